@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace LicenseControlLib.DataExtraction
+{
+	public interface IDataExtractionService
+	{
+		List<string> GetFiscalIds();
+	}
+}

@@ -1,0 +1,9 @@
+namespace LicenseControl.DI
+{
+    public enum LicenceTypeEnum
+    {
+        None,
+        Production,
+        Homologation
+    }
+}

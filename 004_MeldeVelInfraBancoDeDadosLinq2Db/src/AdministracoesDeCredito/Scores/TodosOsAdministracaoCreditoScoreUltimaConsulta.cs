@@ -1,0 +1,47 @@
+using MeldeVel.Dominio.AdministracoesDeCredito.Scores;
+using MeldeVel.Dominio.CobrancaBancaria.Empresa;
+using MeldeVel.Dominio.Integridade;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using LinqToDB.Mapping;
+using System.Collections.Generic;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AdministracoesDeCredito.Scores
+{
+    /// <summary>
+    /// Repository for the last-query rows of a credit score, keyed by the score code they belong
+    /// to.
+    /// </summary>
+    public class TodosOsAdministracaoCreditoScoreUltimaConsulta : Repositorio<AdministracaoCreditoScoreUltimaConsulta>, ITodosOsAdministracaoCreditoScoreUltimaConsulta
+    {
+        private readonly IBancoDeDadosAddon _bancoDeDadosAddon;
+
+        public TodosOsAdministracaoCreditoScoreUltimaConsulta(IControleDeTransacao controleDeTransacao, IBancoDeDadosAddon bancoDeDadosAddon) : base(controleDeTransacao)
+        {
+            _bancoDeDadosAddon = bancoDeDadosAddon;
+        }
+
+        /// <summary>
+        /// Left empty, so this repository adds no fluent mapping of its own.
+        /// </summary>
+        protected override void DefinirExtrutura(FluentMappingBuilder fluentMappingBuilder)
+        {
+        }
+
+        /// <summary>
+        /// Inserts the whole list in one IncluirBook call; a null list throws before any database
+        /// work.
+        /// </summary>
+        public void Incluir(List<AdministracaoCreditoScoreUltimaConsulta> ultimasConsultas)
+        {
+            IncluirBook(_bancoDeDadosAddon.BancoDeDados, ultimasConsultas.ToArray());
+        }
+
+        /// <summary>
+        /// Returns every last-query row whose ScoreCodigo equals the given score id.
+        /// </summary>
+        public List<AdministracaoCreditoScoreUltimaConsulta> ObterPorScore(int scoreId)
+        {
+            return ObterPor(_bancoDeDadosAddon.BancoDeDados, c => c.ScoreCodigo == scoreId);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
+{
+    public static class ExtencoesParaObjetosDoBancoDeDados
+    {
+        /// <summary>
+        /// Must be assigned before PrefixoDaMigrationCobranca or EhAmbienteCcc is called, or they
+        /// throw NullReferenceException.
+        /// </summary>
+        public static ITipoDeAmbiente TipoDeAmbiente { get; set; }
+        public static string PrefixoDeTabela(this string objectName)
+        {
+            return $"IV_IB_{objectName}";
+        }
+
+        public static string PrefixoDaCobranca(this string objectName)
+        {
+            return $"IV_IB_{objectName}";
+        }
+        
+        public static string PrefixoDaMigrationCobranca(this string objectName)
+        {
+            // The prefix is applied only in the cloud environment; on-premise names stay
+            // unprefixed.
+            var nomeDoObjeto = TipoDeAmbiente.AmbienteCloud ? $"IV_IB_{objectName}" : objectName;
+            return $"{nomeDoObjeto}";
+        }
+
+        public static bool EhAmbienteCcc()
+        {
+            return TipoDeAmbiente.AmbienteCloud;
+        }
+    }
+}

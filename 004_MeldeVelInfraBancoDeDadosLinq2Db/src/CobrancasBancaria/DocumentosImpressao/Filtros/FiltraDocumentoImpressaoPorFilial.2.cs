@@ -1,0 +1,22 @@
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpressao.Filtros
+{
+    using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
+    using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao.Filtros;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Linq.Expressions;
+
+    public class FiltraDocumentoImpressaoPorFilial : IFiltraDocumentoImpressaoPorFilial
+    {
+        /// <summary>
+        /// No empty check: an empty list gives an IN with no values, which matches no documents.
+        /// </summary>
+        public Expression<Func<DocumentoImpressao, bool>> ObterExpressaoParaFiltro()
+        {
+            return s => FilialIds.Contains(s.FilialCodigo);
+        }
+
+        public List<int> FilialIds { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Linq.Expressions;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.Filtro;
+using MeldeVel.Dominio.Filtros;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDeCartao.Filtros
+{
+    /// <summary>
+    /// Compares Cancelado against the stored integer flag exactly.
+    /// </summary>
+    public class FiltroComprovanteDeCartaoPorStatusCancelado : FiltroComprovanteDeCartao, IFiltroComprovanteDeCartaoPorStatusCancelado
+    {
+        public int Cancelado { get; set; }
+
+        public override Expression<Func<ComprovanteDeCartaoSap, bool>> ObterExpressaoLambdaParaFiltro()
+        {
+            return c => c.Cancelado == Cancelado;
+        }
+    }
+}

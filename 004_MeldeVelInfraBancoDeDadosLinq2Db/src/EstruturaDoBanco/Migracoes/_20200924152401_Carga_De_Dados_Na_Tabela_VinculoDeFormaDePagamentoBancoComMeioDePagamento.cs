@@ -1,0 +1,104 @@
+using FluentMigrator;
+using MeldeVel.Dominio.Pagamentos.Administracoes;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
+using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using MeldeVel.Infra.Tipos.Extensoes;
+using System.Collections.Generic;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
+{
+    [Migration(20200924152401L,"Carga de Dados na Tabela [VinculoDeFormaDePagamentoBancoComMeioDePagamento]")]
+    public class _20200924152401_Carga_De_Dados_Na_Tabela_VinculoDeFormaDePagamentoBancoComMeioDePagamento : Migration
+    {
+        private readonly string _nomeDaTabela =
+            ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela(nameof(VinculoDeFormaDePagamentoBancoComMeioDePagamento));
+
+        /// <summary>
+        /// Each entry links a payment method to the bank's payment form; PIX options use NaoApoia
+        /// for the slip segment.
+        /// </summary>
+        private readonly List<VinculoDeFormaDePagamentoBancoComMeioDePagamento>
+            _listaDeVinculoDeFormaDePagamentoComMeioDePagamento =
+                new List<VinculoDeFormaDePagamentoBancoComMeioDePagamento>
+                {
+                    ObterTipoTransferenciaPixNoBanco(),
+                    ObterTipoTransferenciaPixOutroBanco(),
+                    ObterTipoBoletoPixNoBanco(),
+                    ObterTipoBoletoPixOutroBanco()
+                };
+
+        private static VinculoDeFormaDePagamentoBancoComMeioDePagamento ObterTipoTransferenciaPixNoBanco()
+        {
+            return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
+            {
+                MeioDePagamento = TiposDeMeioPagamento.PixTransferencia,
+                TipoDeTransferencia = TiposDeTransferenciaEnum.PixTransfProprioBanco,
+                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoApoia,
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixTransferenciaNoBanco
+            };
+        }
+
+        private static VinculoDeFormaDePagamentoBancoComMeioDePagamento ObterTipoTransferenciaPixOutroBanco()
+        {
+            return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
+            {
+                MeioDePagamento = TiposDeMeioPagamento.PixTransferencia,
+                TipoDeTransferencia = TiposDeTransferenciaEnum.PixTransOutroBanco,
+                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoApoia,
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixTransferenciaOutroBanco
+            };
+        }
+
+        /// <summary>
+        /// PIX QR code entries have no transfer type, so TipoDeTransferencia is Nenhum.
+        /// </summary>
+        private static VinculoDeFormaDePagamentoBancoComMeioDePagamento ObterTipoBoletoPixNoBanco()
+        {
+            return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
+            {
+                MeioDePagamento = TiposDeMeioPagamento.PixQrCode,
+                TipoDeTransferencia = TiposDeTransferenciaEnum.Nenhum,
+                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoApoia,
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixQrCodeNoBanco
+            };
+        }
+
+        private static VinculoDeFormaDePagamentoBancoComMeioDePagamento ObterTipoBoletoPixOutroBanco()
+        {
+            return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
+            {
+                MeioDePagamento = TiposDeMeioPagamento.PixQrCode,
+                TipoDeTransferencia = TiposDeTransferenciaEnum.Nenhum,
+                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoApoia,
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixQrCodeOutroBanco
+            };
+        }
+
+        public override void Up()
+        {
+            foreach (var vinculo in _listaDeVinculoDeFormaDePagamentoComMeioDePagamento)
+            {
+                // The enums are stored as their numbers; TipoDeTransferenciaId is short to match
+                // the short codes in TiposDeTransferencia.
+                Insert.IntoTable(_nomeDaTabela).Row(
+                    new
+                    {
+                        MeioDePagamentoId = vinculo.MeioDePagamento.To<int>(),
+                        TipoDeTransferenciaId = vinculo.TipoDeTransferencia.To<short>(),
+                        SegmentoDoBoletoId = vinculo.SegmentoDoBoleto.To<int>(),
+                        FormaDePagamentoBancoId = vinculo.FormaDePagamentoBanco.To<int>()
+                    });
+            }
+        }
+
+        /// <summary>
+        /// Down does nothing, so these link rows stay after a rollback.
+        /// </summary>
+        public override void Down()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using FluentMigrator;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
+{
+    /// <summary>
+    /// Adds the currency code and foreign-currency total to Pagamento, both nullable.
+    /// </summary>
+    [Migration(20230515090645, "Criação dos Campos [Moeda, TotalMoedaEstrangeira] na Tabela Pagamento")]
+    public class _20230515090645_Criacao_Campo_Na_Tabela_Pagamento : Migration
+    {
+        private readonly string _nomeDaTabela = ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela("Pagamento");
+
+        public override void Up()
+        {
+            Create.Column("Moeda").OnTable(_nomeDaTabela).AsString().Nullable();
+            Create.Column("TotalMoedaEstrangeira").OnTable(_nomeDaTabela).AsDecimal().Nullable();
+        }
+
+        /// <summary>
+        /// Dropping these columns discards any stored currency data.
+        /// </summary>
+        public override void Down()
+        {
+            Delete.Column("Moeda").FromTable(_nomeDaTabela);
+            Delete.Column("TotalMoedaEstrangeira").FromTable(_nomeDaTabela);
+        }
+    }
+}

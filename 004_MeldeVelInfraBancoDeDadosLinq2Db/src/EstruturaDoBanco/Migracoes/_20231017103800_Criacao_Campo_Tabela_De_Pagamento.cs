@@ -1,0 +1,27 @@
+using FluentMigrator;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.Atributos;
+using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
+{
+    /// <summary>
+    /// Adds nullable GrupoParceiro to the Pagamento table. The field name says Parametro but it
+    /// holds the Pagamento table name.
+    /// </summary>
+    [Migration(20231017103800, "Criação de Coluna GrupoParceiro na Tabela de Pagamento")]
+    public class _20231017103800_Criacao_Campo_Tabela_De_Pagamento : Migration
+    {
+        private readonly string _nomeDaTabelaParametro = PrefixoDeTabela(nameof(Pagamento));
+
+        public override void Up()
+        {
+            // Existing payments get null.
+            Create.Column("GrupoParceiro").OnTable(_nomeDaTabelaParametro).AsInt32().Nullable();
+        }
+
+        public override void Down()
+        {
+            Delete.Column("GrupoParceiro").FromTable(_nomeDaTabelaParametro);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Linq.Expressions;
+using MeldeVel.Dominio.Pagamentos.ParcelaClientes;
+using MeldeVel.Dominio.Pagamentos.ParcelaClientes.Filtros;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.ParcelaClientes.Filtros;
+
+public class FiltroParcelasClientePorDataDocumento : IFiltroParcelasClientePorDataDocumento
+{
+    public DateTime? DataDeInicio { get ; set ; }
+
+    public DateTime? DataDeTermino { get ; set ; }
+
+    public Expression<Func<Dominio.Pagamentos.ParcelaClientes.ParcelaCliente , bool>> ObterExpressaoLambdaParaFiltro()
+    {
+        if (DataDeInicio.HasValue && DataDeTermino.HasValue)
+        {
+            return c => c.DataDocumento >= DataDeInicio && c.DataDocumento <= DataDeTermino;
+        }
+        if (DataDeInicio == null && DataDeTermino.HasValue)
+        {
+            return c => c.DataDocumento <= DataDeTermino;
+        }
+        if (DataDeInicio.HasValue && DataDeTermino == null)
+        {
+            return c => c.DataDocumento >= DataDeInicio;
+        }
+
+        return null;
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Linq.Expressions;
+using MeldeVel.Dominio.Pagamentos.Parcelas;
+using MeldeVel.Dominio.Pagamentos.Parcelas.Filtros;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas.Filtros;
+
+public class FiltroPorGrupoParceiro : IFiltroPorGrupoParceiro
+{
+    public int CodigoGrupo { get ; set ; }
+
+    public Expression<Func<Dominio.Pagamentos.Parcelas.Parcela , bool>> ObterExpressaoLambdaParaFiltro()
+    {
+        return x => x.GrupoParceiro == CodigoGrupo;
+    }
+}

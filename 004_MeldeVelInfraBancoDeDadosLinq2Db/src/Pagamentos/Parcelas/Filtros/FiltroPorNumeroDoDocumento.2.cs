@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using MeldeVel.Dominio.Pagamentos.Parcelas;
+using MeldeVel.Dominio.Pagamentos.Parcelas.Filtros;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas.Filtros;
+
+public class FiltroPorNumeroDoDocumento : FiltroParaParcela, IFiltroPorNumeroDoDocumento
+{
+    public List<int> NumeroDoDocumento { get ; set ; }
+
+    public override Expression<Func<Dominio.Pagamentos.Parcelas.Parcela , bool>> ObterExpressaoLambdaParaFiltro()
+    {
+        return s => NumeroDoDocumento.Contains(s.NumeroInterno);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using MeldeVel.Dominio.Pagamentos.Parcelas;
+using MeldeVel.Dominio.Pagamentos.Parcelas.Filtros;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas.Filtros
+{
+    public class FiltroPorNumeroDoDocumento : FiltroParaParcela, IFiltroPorNumeroDoDocumento
+    {
+        public List<int> NumeroDoDocumento { get; set; }
+
+        public override Expression<Func<Parcela, bool>> ObterExpressaoLambdaParaFiltro()
+        {
+            // The list is matched against NumeroInterno, the same column FiltroPorChave keys on.
+            return s => this.NumeroDoDocumento.Contains(s.NumeroInterno);
+        }
+    }
+}

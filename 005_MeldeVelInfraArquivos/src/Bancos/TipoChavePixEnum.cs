@@ -1,0 +1,23 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Infra.Arquivos.Bancos
+{
+  /// <summary>
+  /// NaoDefinido is 0, so default(TipoChavePixEnum) means no key type was chosen.
+  /// </summary>
+  public enum TipoChavePixEnum
+  {
+    [Description("Não Informado")]
+    NaoDefinido = 0,
+    [Description("Telefone")]
+    ChaveTelefone = 1,
+    [Description("E-mail")]
+    ChaveEmail = 2,
+    [Description("CPF/CNPJ")]
+    ChaveCpfCnpj = 3,
+    [Description("Chave Aleatória")]
+    ChaveAleatoria = 4,
+    [Description("Chave Dados Bancarios")]
+    ChaveDadosBancarios = 5
+  }
+}

@@ -1,0 +1,95 @@
+using FileHelpers;
+using MeldeVel.Infra.Arquivos.Conversores;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab240.Registros;
+
+/// <summary>
+/// Payment-limit variant of the Y segment. Each limit has a type flag followed by one absolute
+/// field and one percentage field.
+/// </summary>
+[FixedLengthRecord(FixedMode.ExactLength)]
+public class BancoAbcCob240SegmentoY53
+{
+    [FieldFixedLength(3)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string Banco;
+
+    [FieldFixedLength(4)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string LoteDeServico;
+
+    [FieldFixedLength(5)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string SequencialRegistroLote;
+
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Left, ' ')]
+    public string Brancos;
+
+    [FieldFixedLength(2)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string CodigoMovimentoRemessa;
+
+    [FieldFixedLength(2)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string CodigoRegistroOpcional;
+
+    [FieldFixedLength(2)]
+    [FieldAlign(AlignMode.Left, ' ')]
+    public string TipoDePagamento;
+
+    /// <summary>
+    /// Declared as decimal but without a converter, so FileHelpers' default decimal handling
+    /// applies to these 2 columns instead of TwoDecimalsConverter.
+    /// </summary>
+    [FieldFixedLength(2)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public decimal QuantidadePagamento;
+
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeValor;
+
+    [FieldFixedLength(15)]
+    [FieldConverter(typeof(TwoDecimalsConverter))]
+    [FieldAlign(AlignMode.Right, '0')]
+    public decimal ValorMaximo;
+
+    /// <summary>
+    /// Percentages use FiveDecimalsConverter while the absolute amounts next to them use
+    /// TwoDecimalsConverter, so the two fields are not interchangeable.
+    /// </summary>
+    [FieldFixedLength(15)]
+    [FieldConverter(typeof(FiveDecimalsConverter))]
+    [FieldAlign(AlignMode.Right, '0')]
+    public decimal ValorMaximoPercentual;
+
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeValorMinimo;
+
+    [FieldFixedLength(15)]
+    [FieldConverter(typeof(TwoDecimalsConverter))]
+    [FieldAlign(AlignMode.Right, '0')]
+    public decimal ValorMinimo;
+
+    [FieldFixedLength(15)]
+    [FieldConverter(typeof(FiveDecimalsConverter))]
+    [FieldAlign(AlignMode.Right, '0')]
+    public decimal ValorMinimoPercentual;
+
+    /// <summary>
+    /// The filler width must be adjusted whenever the limit field widths above change.
+    /// </summary>
+    [FieldFixedLength(185)]
+    [FieldAlign(AlignMode.Left, ' ')]
+    public string Brancos2;
+
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "3";
+
+    [FieldFixedLength(1)]
+    public string Segmento = "Y";
+
+}

@@ -1,0 +1,67 @@
+using FileHelpers;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Registros
+{
+    /// <summary>
+    /// Type 7 address record for the slip with the same Agencia, ContaCorrente and NossoNumero.
+    /// </summary>
+    [FixedLengthRecord(FixedMode.ExactLength)]
+    public class BancoBradescoCob400OssDetalhe7
+    {
+        #region Detalhe 7
+
+        /// <summary>
+        /// Right-aligned with '0', so a short address is padded with leading zeros, not trailing
+        /// spaces.
+        /// </summary>
+        [FieldFixedLength(45)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Endereco;
+
+        [FieldFixedLength(8)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Cep;
+
+        [FieldFixedLength(20)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Cidade;
+
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Uf;
+
+        [FieldFixedLength(290)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Agencia;
+
+        [FieldFixedLength(7)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string ContaCorrente;
+
+        /// <summary>
+        /// A single column, so the alignment only matters when the value is empty, in which case it
+        /// is written as a space.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, ' ')]
+        public string DigitoContaCorrente;
+
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string NossoNumero;
+
+        [FieldFixedLength(6)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string SequencialArquivo;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "7";
+
+        #endregion
+    }
+}

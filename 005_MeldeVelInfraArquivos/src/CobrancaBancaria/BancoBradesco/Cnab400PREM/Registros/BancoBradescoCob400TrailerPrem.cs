@@ -1,0 +1,19 @@
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Registros
+{
+    using FileHelpers;
+
+    [FixedLengthRecord]
+    public class BancoBradescoCob400TrailerPrem
+    {
+        /// <summary>
+        /// The 393 blanks plus the 6-digit counter and the 1-character type make the 400-column
+        /// line.
+        /// </summary>
+        [FieldFixedLength(393)][FieldAlign(AlignMode.Left,' ')] public string Brancos;
+        [FieldFixedLength(06)][FieldAlign(AlignMode.Right, '0')] public string SequencialArquivo;
+        /// <summary>
+        /// This "9" marks the trailer record.
+        /// </summary>
+        [FieldFixedLength(01)] [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "9";
+    }
+}

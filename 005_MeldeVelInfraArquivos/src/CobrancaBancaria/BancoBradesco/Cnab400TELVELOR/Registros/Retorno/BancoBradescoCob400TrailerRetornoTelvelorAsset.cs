@@ -1,0 +1,137 @@
+using FileHelpers;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR.Registros.Retorno
+{
+    /// <summary>
+    /// Return trailer. Fields are read strictly in declaration order, so each width fixes where
+    /// every later field starts.
+    /// </summary>
+    [FixedLengthRecord]
+    public class BancoBradescoCob400TrailerRetornoTelvelorAsset
+    {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int Operacao;
+
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int TipoDeServico;
+
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Banco;
+
+        [FieldFixedLength(10)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos1;
+
+        /// <summary>
+        /// Counts and totals are kept as raw digit strings, with no decimal conversion. Any scaling
+        /// is left to the caller.
+        /// </summary>
+        [FieldFixedLength(8)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TitulosCobrancaSimples;
+
+        [FieldFixedLength(14)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TotalCobrancaSimples;
+
+        [FieldFixedLength(8)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string AvisoBancario1;
+
+        [FieldFixedLength(10)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos2;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string QuantidadeEntrada;
+
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string ValorTituloEntrada;
+
+        /// <summary>
+        /// Left alignment with '0' padding: when writing, a short value gets zeros on its right,
+        /// which changes its numeric meaning. Several count and value fields below share this
+        /// alignment.
+        /// </summary>
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string ValorRegistroLiquidacao;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string QuantidadeLiquidacao;
+
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string ValorRegistroOcorrencia;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string QuantidadeBaixas;
+
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string ValorRegistroBaixa;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string QuantidadeTituloCancelado;
+
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string ValorTitulosCancelados;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string QuantidadeTituloAlterado;
+
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string ValorTitulosAlterado;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string QuantidadeTituloAbatimento;
+
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string ValorTitulosAbatimento;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string QuantidadeTituloProtesto;
+
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string ValorTitulosProtesto;
+
+        [FieldFixedLength(174)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos4;
+
+        [FieldFixedLength(15)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string ValorTitulosRateio;
+
+        [FieldFixedLength(8)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string QuantidadeTituloRateio;
+
+        [FieldFixedLength(9)]
+        [FieldAlign(AlignMode.Right, ' ')]
+        public string Brancos5;
+
+        [FieldFixedLength(6)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string SequencialRegistro;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+    }
+}

@@ -1,0 +1,7 @@
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa
+{
+    public class FormaCadastramentoTituloBancoCaixa
+    {
+        public const string ComCadastramento = "1";
+    }
+}

@@ -1,0 +1,19 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
+{
+  /// <summary>
+  /// BoletoERemessa is 3, equal to Boleto (1) plus Remessa (2), but the enum is not marked Flags.
+  /// </summary>
+  public enum DestinoMensagenEnum
+  {
+    [Description("Não definido")]
+    NaoDefinido = 0,
+    [Description("Boleto")]
+    Boleto = 1,
+    [Description("Remessa")]
+    Remessa = 2,
+    [Description("Boleto e Remessa")]
+    BoletoERemessa = 3
+  }
+}

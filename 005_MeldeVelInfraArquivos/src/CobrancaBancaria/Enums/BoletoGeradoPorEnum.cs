@@ -1,0 +1,17 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
+{
+  /// <summary>
+  /// Records whether the bank or the company issued the slip.
+  /// </summary>
+  public enum BoletoGeradoPorEnum
+  {
+    [Description("Não Definido")]
+    NaoDefinido = 0,
+    [Description("Banco")]
+    Banco = 1,
+    [Description("Empresa")]
+    Empresa = 2
+  }
+}

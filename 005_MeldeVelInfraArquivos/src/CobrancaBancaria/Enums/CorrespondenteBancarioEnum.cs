@@ -1,0 +1,62 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
+{
+  /// <summary>
+  /// Leading zeros are decimal in C#, not octal: 010 is 10 and 099 is 99.
+  /// </summary>
+  public enum CorrespondenteBancarioEnum
+  {
+    [Description("Nenhum")]
+    None = 0,
+    /// <summary>
+    /// The trailing number in each name is the bank acting as correspondent: 237, 341 or 033.
+    /// </summary>
+    [Description("Banco SIFRA como correspondente Bradesco")]
+    SifraBancoCorrespondente237 = 001,
+    [Description("Banco FDIC como correspondente Bradesco")]
+    FDicBancoCorrespondente237 = 002,
+    [Description("Banco LS Interbank como correspondente Bradesco")]
+    LsInterBankBancoCorrespondente237 = 003,
+    [Description("Banco NA Fomento Mercantil como correspondente Bradesco")]
+    NaFomentoBancoCorrespondente237 = 004,
+    [Description("Banco Ixmevik como Correspondente Bradesco")]
+    IxmevikBancoCorrespondente237 = 005,
+    [Description("Banco Daycoval como Correspondente Bradesco")]
+    DaycovalBancoCorrespondente237 = 006,
+    [Description("Banco Obmelor como Correspondente Bradesco")]
+    ObmelorBancoCorrespondente237 = 007,
+    [Description("Banco Pará S.A Correspondente Bradesco")]
+    BanParaBancoCorrespondente237 = 008,
+    [Description("Banco Paulista Correspondente Bradesco")]
+    BanPaulistaBancoCorrespondente237 = 009,
+    /// <summary>
+    /// OutrosBancoCorrespondente237 is 99, kept apart from the sequential 1 to 19.
+    /// </summary>
+    [Description("Outros Bancos Correspondente Bradesco")]
+    OutrosBancoCorrespondente237 = 099,
+    /// <summary>
+    /// Values continue from 10 after 9, so new members need an unused number.
+    /// </summary>
+    [Description("Banco Daycoval como Correspondente Itau")]
+    DaycovalCorrespondente341 = 010,
+    [Description("Banco ABC como Correspondente Itau")]
+    BancoAbcCorrespondente341 = 011,
+    [Description("Banco Pine como Correspondente Bradesco")]
+    BancoPineCorrespondente237 = 012,
+    [Description("Banco Tokio Mitisubshi como Correspondente Bradesco")]
+    BancoTokioMtbCorrespondente237 = 013,
+    [Description("Uniprime Cooperativa de Credito como Correspondente Bradesco")]
+    BancoUniprimeCorrespondente237 = 014,
+    [Description("Banco Ixmevik como Correspondente Santader")]
+    BancoIxmevikCorrespondente033 = 015,
+    [Description("Banco RNX FDIC como correspondente Bradesco")]
+    BancoRnxMelranixCorrespondente237 = 016,
+    [Description("Banco BBM como correspondente Bradesco")]
+    BancoBbmCorrespondente237 = 017,
+    [Description("Banco Apoio Securitizadora como correspondente Bradesco")]
+    BancoApoioSecuritizadoraCorrespondente237 = 018,
+    [Description("Banco Quatá investimento como correspondente Bradesco")]
+    BancoQuataInvestimentosCorrespondente237 = 019
+  }
+}

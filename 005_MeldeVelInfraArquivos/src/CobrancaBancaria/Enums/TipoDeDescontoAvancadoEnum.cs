@@ -1,0 +1,23 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
+{
+  /// <summary>
+  /// Each value names where an advanced discount percentage is read from.
+  /// </summary>
+  public enum TipoDeDescontoAvancadoEnum
+  {
+    [Description("Não definido")]
+    NaoDefinido = 0,
+    [Description("Percentual fixo")]
+    PercentualFixo = 1,
+    [Description("Campo de usuário da parcela")]
+    CampoDeUsuarioParcela = 2,
+    [Description("Do percentual do desconto atribuído no parceiro")]
+    PercentualNoParceiro = 3,
+    [Description("Do percentual do desconto atribuído na condição de pagamento")]
+    PercentualCondicaoPagamento = 4,
+    [Description("Campo de usuário no cabeçalho do documento")]
+    CampoDeUsuarioCabecalhoDocumento = 5
+  }
+}

@@ -1,0 +1,23 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
+{
+  /// <summary>
+  /// CancelarProtestoNegativar jumps to 9, leaving 5 to 8 unused.
+  /// </summary>
+  public enum TipoProtestoNegativacaoEnum
+  {
+    [Description("Não protestar")]
+    NaoProtestar = 0,
+    [Description("Protestar")]
+    Protestar = 1,
+    [Description("Protestar em dias úteis")]
+    ProtestarEmDiaUteis = 2,
+    [Description("Negativar")]
+    Negativar = 3,
+    [Description("Utilizar Perfil Beneficiário")]
+    UtilizarPerfilBeneficiario = 4,
+    [Description("Cancelar Protesto/Negativação")]
+    CancelarProtestoNegativar = 9
+  }
+}

@@ -1,0 +1,25 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
+{
+  /// <summary>
+  /// Zero means undefined; the other kinds each map to a fixed number.
+  /// </summary>
+  public enum TipoMensagemEnum
+  {
+    [Description("Não definido")]
+    NaoDefinido = 0,
+    [Description("Juros")]
+    Juros = 1,
+    [Description("Multas")]
+    Multa = 2,
+    [Description("Descontos")]
+    Desconto = 3,
+    [Description("Protesto")]
+    Protesto = 4,
+    [Description("Outras")]
+    Outras = 5,
+    [Description("Abatimento")]
+    Abatimento = 6
+  }
+}

@@ -1,0 +1,156 @@
+using FileHelpers;
+using MeldeVel.Infra.Arquivos.Conversores;
+
+namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Retorno
+{
+    /// <summary>
+    /// Fixed-width header record of a return file, parsed field by field in declaration order, so
+    /// reordering or resizing fields shifts every later position. ExactLength makes a line of any
+    /// other length fail to parse.
+    /// </summary>
+    [FixedLengthRecord(FixedMode.ExactLength)]
+    public class BancoCCBCob400HeaderRetorno
+    {
+        /// <summary>
+        ///     Código do registro
+        ///     Tamanho: 01 / Posicao 001 ate 001
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int IdentificacaoRetorno;
+
+        /// <summary>
+        ///     1 RETORNO
+        ///     7 LITERAL DE RETORNO
+        ///     Tamanho: 07 / Posicao 002 ate 008
+        /// </summary>
+        [FieldFixedLength(7)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string LiteralRetorno;
+
+        /// <summary>
+        ///     1 01 – COBRANÇA
+        ///     Tamanho: 02 / Posicao 009 ate 010
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int TipoDeServico;
+
+        /// <summary>
+        ///     1 COBRANÇA
+        ///     15 LITERAL DE COBRANÇA
+        ///     Tamanho: 15 / Posicao 011 ate 025
+        /// </summary>
+        [FieldFixedLength(15)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string LiteralServico;
+
+        /// <summary>
+        ///     2. Preencher informando: "000000"
+        ///     10 CÓDIGO DA EMPRESA
+        ///     Tamanho: 10 / Posicao 026 ate 035
+        /// </summary>
+        [FieldFixedLength(10)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoEmpresa;
+
+        /// <summary>
+        ///     Brancos
+        ///     Tamanho: 10 / Posicao 036 ate 045
+        /// </summary>
+        [FieldFixedLength(10)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Brancos1;
+
+        /// <summary>
+        ///     3 INFORMAR COM ZEROS:
+        ///     Tamanho: 03 / Posicao 046 ate 048
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoAgencia;
+
+        /// <summary>
+        ///     30 NOME DA EMPRESA
+        ///     Tamanho: 30 / Posicao 049 ate 078
+        /// </summary>
+        [FieldFixedLength(30)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string NomeDaEmpresa;
+
+        /// <summary>
+        ///     Código do Banco
+        ///     Tamanho: 03 / Posicao 079 ate 081
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoBanco;
+
+        /// <summary>
+        ///     4 BANCO CENTRAL
+        ///     15 LITERAL
+        ///     Tamanho: 15 / Posicao 082 ate 096
+        /// </summary>
+        [FieldFixedLength(15)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string NomeDoBanco;
+
+        /// <summary>
+        ///     6 DATA DA GRAVAÇÃO
+        ///     Tamanho: 06 / Posicao 097 ate 102
+        /// </summary>
+        [FieldFixedLength(6)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string DataGeracao;
+
+        /// <summary>
+        ///     Para crédito ="31600" fixo
+        ///     Tamanho: 5 / Posicao 103 ate 107
+        /// </summary>
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Densidade;
+
+        /// <summary>
+        ///     “DEN”fixo
+        ///     Tamanho: 03 / Posicao 108 ate 110
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LiteralDensidade;
+
+        /// <summary>
+        ///     7 NÚMERO DA REMESSA
+        ///     7 NÚMERO DO PROCESSAMENTO
+        ///     Tamanho: 07 / Posicao 111 ate 117
+        /// </summary>
+        [FieldFixedLength(7)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string NumeroProcessamento;
+
+        /// <summary>
+        ///     Brancos
+        ///     Tamanho: 279 / Posicao 118 ate 396.
+        /// </summary>
+        [FieldFixedLength(279)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos2;
+
+        /// <summary>
+        ///     00001 (sequencia do arquivo)
+        ///     6 NÚMERO SEQÜENCIAL
+        ///     Tamanho: 06 / Posicao 397 ate 402
+        /// </summary>
+        [FieldFixedLength(6)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string SequencialRegistro;
+
+        /// <summary>
+        ///     Código do Registro - Tipo 0
+        ///     Tamanho: 01 / Posicao 403 ate 403
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+    }
+}

@@ -1,0 +1,255 @@
+using System.Collections.Generic;
+using MeldeVel.Infra.Tipos.Extensoes;
+
+namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Bradesco.Cnab240
+{
+    /// <summary>
+    /// Layout "237_EXT_240", registered for bank code "237" and country "BR", describing which
+    /// statement codes exist and whether each is a debit or a credit.
+    /// </summary>
+    public class ExtratoCnab240BradescoLayout : ILayoutDeExtrato, Layouts.ILayoutBancario
+    {
+        public string CodigoDoLayout => "237_EXT_240";
+        public string DescricaoDoLayout => "Extrato Cnab 240 Bradesco";
+        public List<string> CodigosDeBanco => new List<string> { "237" };
+        public List<string> Paises => new List<string> { "BR" };
+
+        /// <summary>
+        /// Exposes the generic layout type as its integer value, so it stays in step with the enum
+        /// ordering.
+        /// </summary>
+        public int TipoLayout => Layouts.EnumTipoLayoutGenerico.LayoutExtrato.To<int>();
+
+        /// <summary>
+        /// Returns a new dictionary on every call, so callers may change it freely. Descriptions
+        /// are padded with trailing spaces to a fixed width; callers comparing text should trim
+        /// them.
+        /// </summary>
+        public Dictionary<string, string> ObterCategorias()
+        {
+            // Codes in the 1xx range are debit categories and 2xx are credit categories, matching
+            // ObterSituacaoDasCategorias; "116" has no entry in either table.
+            var ocorrencias = new Dictionary<string, string>
+            {
+                { "000", "Não informado" },
+                {
+                    "101",
+                    "cheques                                "
+                },
+                {
+                    "102",
+                    "encargos                               "
+                },
+                {
+                    "103",
+                    "estornos                               "
+                },
+                {
+                    "104",
+                    "lançamento avisado                     "
+                },
+                {
+                    "105",
+                    "tarifas                                "
+                },
+                {
+                    "106",
+                    "aplicação                              "
+                },
+                {
+                    "107",
+                    "empréstimo/financiamento               "
+                },
+                {
+                    "108",
+                    "câmbio                                 "
+                },
+                {
+                    "109",
+                    "CPMF                                   "
+                },
+                {
+                    "110",
+                    "IOF                                    "
+                },
+                {
+                    "111",
+                    "imposto de renda                       "
+                },
+                {
+                    "112",
+                    "pagamento fornecedores                 "
+                },
+                {
+                    "113",
+                    "pagamento funcionários                 "
+                },
+                {
+                    "114",
+                    "saque eletrônico                       "
+                },
+                {
+                    "115",
+                    "ações                                  "
+                },
+                {
+                    "117",
+                    "transferência entre contas             "
+                },
+                {
+                    "118",
+                    "devolução da compensação               "
+                },
+                {
+                    "119",
+                    "devolução de cheque depositado         "
+                },
+                {
+                    "120",
+                    "transferência interbancária (DOC/TED)  "
+                },
+                {
+                    "121",
+                    "antecipação a fornecedores             "
+                },
+                {
+                    "122",
+                    "OC/AEROPS                              "
+                },
+                {
+                    "201",
+                    "depósitos                              "
+                },
+                {
+                    "202",
+                    "líquido de cobrança                    "
+                },
+                {
+                    "203",
+                    "devolução de cheques                   "
+                },
+                {
+                    "204",
+                    "estorno                                "
+                },
+                {
+                    "205",
+                    "lançamentos avisado                    "
+                },
+                {
+                    "206",
+                    "resgate de aplicação                   "
+                },
+                {
+                    "207",
+                    "empréstimo / financiamento             "
+                },
+                {
+                    "208",
+                    "câmbio                                 "
+                },
+                {
+                    "209",
+                    "transferência interbancária(DOC / TED) "
+                },
+                {
+                    "210",
+                    "ações                                  "
+                },
+                {
+                    "211",
+                    "dividendos                             "
+                },
+                {
+                    "212",
+                    "seguro                                 "
+                },
+                {
+                    "213",
+                    "transferência entre contas             "
+                },
+                {
+                    "214",
+                    "depósitos especiais                    "
+                },
+                {
+                    "215",
+                    "devolução da compensação               "
+                },
+                {
+                    "216",
+                    "OCT                                    "
+                },
+                {
+                    "217",
+                    "Pagamentos Fornecedores                "
+                },
+                {
+                    "218",
+                    "Pagamentos Diversos                    "
+                },
+                {
+                    "219",
+                    "Pagamentos Salários                    "
+                },
+            };
+            return ocorrencias;
+        }
+
+        /// <summary>
+        /// Maps each category code to the debit or credit enum as an int. Its keys must stay the
+        /// same as the ObterCategorias keys, or a code would have a description but no direction,
+        /// or the reverse. "000" maps to NaoInformado.
+        /// </summary>
+        public Dictionary<string, int> ObterSituacaoDasCategorias()
+        {
+            // https://cobranca.bradesco.com.br/jsp/tabelas/SSO/pdf/extrato_cta_40_240.pdf
+            // Página 47
+            var situacaoDasCategorias = new Dictionary<string, int>
+            {
+                { "000",  ExtratoTipoDebitoCreditoEnum.NaoInformado.To<int>() },
+                { "101",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "102",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "103",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "104",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "105",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "106",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "107",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "108",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "109",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "110",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "111",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "112",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "113",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "114",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "115",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "117",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "118",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "119",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "120",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "121",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "122",  ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "201",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "202",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "203",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "204",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "205",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "206",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "207",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "208",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "209",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "210",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "211",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "212",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "213",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "214",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "215",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "216",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "217",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "218",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "219",  ExtratoTipoDebitoCreditoEnum.Credito.To<int>() }
+            };
+            return situacaoDasCategorias;
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Caixa.Cnab240.Registros
+{
+}

@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using MeldeVel.Infra.Arquivos.Layouts;
+using MeldeVel.Infra.Tipos.Extensoes;
+
+namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Votorantim.Cnab240
+{
+    /// <summary>
+    /// Category codes for bank 655 statements, with their debit or credit sense.
+    /// </summary>
+    public class ExtratoCnab240VotorantimLayout : ILayoutDeExtrato
+    {
+
+        /// <summary>
+        /// Must be unique across readers, because it is the dictionary key in the handler factory.
+        /// </summary>
+        public string CodigoDoLayout => "655_EXT_240";
+        public string DescricaoDoLayout => "Extrato Cnab 240 Votorantim";
+
+        public List<string> CodigosDeBanco => new List<string> { "655" };
+
+        public List<string> Paises => new List<string> { "BR" };
+
+        public int TipoLayout => EnumTipoLayoutGenerico.LayoutExtrato.To<int>();
+
+        /// <summary>
+        /// Descriptions are right-padded with spaces to a fixed width, so trim them before
+        /// comparing or displaying. "000" stands for a missing category. Code 116 does not appear
+        /// here, so a lookup of it finds nothing.
+        /// </summary>
+        public Dictionary<string, string> ObterCategorias()
+        {
+            // A new dictionary is built on each call, so callers may change it without affecting
+            // others.
+            Dictionary<string, string> categorias = new Dictionary<string, string>
+            {
+                { "000", "Não informado" },
+                { "101", "cheques                                " },
+                { "102", "encargos                               " },
+                { "103", "estornos                               " },
+                { "104", "lançamento avisado                     " },
+                { "105", "tarifas                                " },
+                { "106", "aplicação                              " },
+                { "107", "empréstimo/financiamento               " },
+                { "108", "câmbio                                 " },
+                { "109", "CPMF                                   " },
+                { "110", "IOF                                    " },
+                { "111", "imposto de renda                       " },
+                { "112", "pagamento fornecedores                 " },
+                { "113", "pagamento funcionários                 " },
+                { "114", "saque eletrônico                       " },
+                { "115", "ações                                  " },
+                { "117", "transferência entre contas             " },
+                { "118", "devolução da compensação               " },
+                { "119", "devolução de cheque depositado         " },
+                { "120", "transferência interbancária (DOC/TED)  " },
+                { "121", "antecipação a fornecedores             " },
+                { "122", "OC/AEROPS                              " },
+                { "201", "depósitos                              " },
+                { "202", "líquido de cobrança                    " },
+                { "203", "devolução de cheques                   " },
+                { "204", "estorno                                " },
+                { "205", "lançamentos avisado                    " },
+                { "206", "resgate de aplicação                   " },
+                { "207", "empréstimo / financiamento             " },
+                { "208", "câmbio                                 " },
+                { "209", "transferência interbancária(DOC / TED) " },
+                { "210", "ações                                  " },
+                { "211", "dividendos                             " },
+                { "212", "seguro                                 " },
+                { "213", "transferência entre contas             " },
+                { "214", "depósitos especiais                    " },
+                { "215", "devolução da compensação               " },
+                { "216", "OCT                                    " },
+                { "217", "Pagamentos Fornecedores                " },
+                { "218", "Pagamentos Diversos                    " },
+                { "219", "Pagamentos Salários                    " }
+            };
+
+            return categorias;
+        }
+
+        /// <summary>
+        /// Same keys as ObterCategorias. Any code added there needs a matching entry here. The 1xx
+        /// codes are debits, the 2xx codes are credits, and "000" is not informed.
+        /// </summary>
+        public Dictionary<string, int> ObterSituacaoDasCategorias()
+        {
+            // Values are the enum's integer form, so they rely on the enum's numbering staying
+            // fixed.
+            Dictionary<string, int> categorias = new Dictionary<string, int>
+            {
+                { "000", ExtratoTipoDebitoCreditoEnum.NaoInformado.To<int>() },
+                { "101", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "102", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "103", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "104", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "105", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "106", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "107", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "108", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "109", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "110", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "111", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "112", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "113", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "114", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "115", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "117", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "118", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "119", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "120", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "121", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "122", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "201", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "202", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "203", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "204", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "205", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "206", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "207", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "208", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "209", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "210", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "211", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "212", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "213", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "214", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "215", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "216", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "217", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "218", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() },
+                { "219", ExtratoTipoDebitoCreditoEnum.Credito.To<int>() }
+            };
+
+            return categorias;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace MeldeVel.Infra.Arquivos.Manipuladores
+{
+    public abstract class BaseGeradorDeArquivoDeRemessa : BaseServicosFileHelpers
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240
+{
+    /// <summary>
+    /// Taxpayer ID type codes, kept as one-character strings so they can be written straight into a
+    /// single-column field. Code 5 is not defined here.
+    /// </summary>
+    public class TipoDeIdentificacaoContribuiteBradescoPag240
+    {
+        public const string CNPJ = "1";
+        public const string CPF = "2";
+        public const string NITPISPASEP = "3";
+        public const string CEI = "4";
+        public const string NB = "6";
+        public const string NTitulo = "7";
+        public const string DEBCAD = "8";
+        public const string REFERENCIA = "9";
+    }
+}

@@ -1,0 +1,148 @@
+using FileHelpers;
+using MeldeVel.Infra.Arquivos.Conversores;
+
+namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
+{
+    /// <summary>
+    /// One 240-column record for a Darj tax payment. FileHelpers lays fields out in declaration
+    /// order, so the widths here add up to exactly 240 (233 data columns plus 7 fixed columns at
+    /// the end). Resizing, adding or reordering a field shifts every column after it.
+    /// </summary>
+    [FixedLengthRecord()]
+    public class ItauPag240PixDarj
+    {
+        #region Campos do Registro
+
+        [FieldFixedLength(4)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int CodigoDoLote;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int NumeroSequencialDoRegistro;
+
+        [FieldFixedLength(3)]
+        [CampoObrigatorio()]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int TipoDeMovimento;
+
+        [FieldFixedLength(4)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int CodigoDeReceita;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDaInscricaoDoContribuinte;
+
+        [FieldFixedLength(14)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string NumeroDaInscricaoDoContribuinte;
+
+        /// <summary>
+        /// No FieldAlign is set here, unlike the neighbouring numeric fields, so FileHelpers'
+        /// default alignment applies rather than zero padding.
+        /// </summary>
+        [FieldFixedLength(8)]
+        public int NumeroDaInscricaoEstadual;
+
+        [FieldFixedLength(16)]
+        public int NumeroDoDocumentoDeOrigem;
+
+        /// <summary>
+        /// One filler column. Together with Brancos2 it keeps the amounts and dates on their
+        /// expected columns.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos1;
+
+        /// <summary>
+        /// The five amounts are each 14 columns wide, zero-padded on the left. Their text form is
+        /// produced by TwoDecimalsConverter.
+        /// </summary>
+        [FieldFixedLength(14)]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorPrincipal;
+
+        [FieldFixedLength(14)]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorDaAtualizacaoMonetaria;
+
+        [FieldFixedLength(14)]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorDaMora;
+
+        [FieldFixedLength(14)]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorDaMulta;
+
+        [FieldFixedLength(14)]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorTotal;
+
+        /// <summary>
+        /// This is a string, so the caller supplies the 8 characters already formatted. A shorter
+        /// value is padded with leading zeros.
+        /// </summary>
+        [FieldFixedLength(8)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string DataDeVencimento;
+
+        [FieldFixedLength(8)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string DataDoPagamento;
+
+        [FieldFixedLength(6)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string PeriodoDeReferencia;
+
+        [FieldFixedLength(10)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos2;
+
+        [FieldFixedLength(30)]
+        public string NomeDoContribuinte;
+
+        [FieldFixedLength(20)]
+        public string NumeroDocAtribuidoPelaEmpresa;
+
+        [FieldFixedLength(15)]
+        public string NumeroaDocAtribuidoPeloBanco;
+
+        [FieldFixedLength(10)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string OcorrenciasDeRetorno;
+
+
+        #endregion
+
+        #region Campos Fixos
+
+        /// <summary>
+        /// These fixed values are written after OcorrenciasDeRetorno because of declaration order.
+        /// Tributo "04" is what marks this record as a Darj payment.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [CampoObrigatorio()]
+        public string CodigoDoBanco = "341";
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "3";
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string Segmento = "N";
+
+        [FieldFixedLength(2)]
+        [CampoObrigatorio()]
+        public string Tributo = "04";
+
+        #endregion
+    }
+}

@@ -1,0 +1,238 @@
+using FileHelpers;
+using MeldeVel.Infra.Arquivos.Conversores;
+using System;
+
+namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros.Lote4
+{
+    /// <summary>
+    /// Descrição    = Detalhe – Segmento N (GPS)
+    ///  Tipo         = Detalhe
+    /// Tamanho      = 240
+    /// </summary>
+    [FixedLengthRecord]
+    public class Caixa240SegmentoN1Gps
+    {
+        /// <summary>
+        /// Código do Banco na Compensação
+        /// De 001 até 003
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(3)]
+        [CampoObrigatorio]
+        public string CodigoDoBanco = "104";
+
+        /// <summary>
+        /// Lote de Serviço
+        /// De 004 até 007
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(4)]
+
+        [FieldAlign(AlignMode.Right, '0')]
+        public int LoteDeServico;
+
+        /// <summary>
+        /// Tipo de Registro
+        /// De 008 até 008
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(1)]
+
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
+        /// <summary>
+        /// Nº Sequencial do Registro no Lote
+        /// De 009 até 013
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(5)]
+
+        [FieldAlign(AlignMode.Right, '0')]
+        public int NumeroSequencialDoRegistro;
+
+        /// <summary>
+        /// Código do Segmento do Reg. Detalhe
+        /// De 014 até 014
+        /// Tipo = alfanumérico
+        /// </summary>
+        [FieldFixedLength(1)]
+
+        [CampoObrigatorio]
+        public string Segmento = "N";
+
+        /// <summary>
+        /// Tipo de Movimento
+        /// De 015 até 015
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(1)]
+
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int TipoDeMovimento;
+
+        /// <summary>
+        /// Código da Instrução para Movimento
+        /// De 016 até 017
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(2)]
+
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+
+        public string CodigoDeInstrucaoParaMovimento;
+
+        /// <summary>
+        /// Nº do Doc. Atribuído pela Empresa
+        /// De 018 até 037
+        /// Tipo = alfanumérico
+        /// </summary>
+        [FieldFixedLength(20)]
+
+        public string NumeroDocAtribuidoPelaEmpresa;
+
+        /// <summary>
+        /// Nº do Doc. Atribuído pelo Banco
+        /// De 038 até 057
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(20)]
+
+        public string NumeroaDocAtribuidoPeloBanco;
+
+        /// <summary>
+        /// Nome do Contribuinte
+        /// De 058 até 087
+        /// Tipo = alfanumérico
+        /// </summary>
+        [FieldFixedLength(30)]
+
+        public string Contribuinte;
+
+        /// <summary>
+        /// Data do Pagamento
+        /// De 088 até 095
+        /// Tipo = data
+        /// </summary>
+        [FieldFixedLength(8)]
+
+        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        public DateTime DataDoPagamento;
+
+        /// <summary>
+        /// Valor do Pagamento
+        /// De 096 até 110
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(15)]
+
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorDoPagamento;
+
+        /// <summary>
+        /// Código da Receita do Tributo
+        /// De 111 até 116
+        /// Tipo = alfanumérico
+        /// </summary>
+        [FieldFixedLength(6)]
+
+        public string CodigoDaReceita;
+
+        /// <summary>
+        /// Tipo de Identificação do Contribuinte
+        /// De 117 até 118
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(2)]
+
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDaInscricaoDaEmpresa;
+
+        /// <summary>
+        /// Identificação do Contribuinte
+        /// De 119 até 132
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(14)]
+
+        [FieldAlign(AlignMode.Right, '0')]
+        public string NumeroDaInscricaoDaEmpresa;
+
+        /// <summary>
+        /// Mês/Ano (Competência)
+        /// De 133 até 138
+        /// Tipo = data
+        /// </summary>
+        [FieldFixedLength(6)]
+
+        [FieldConverter(ConverterKind.Date, "MMyyyy")]
+        public DateTime Competencia;
+
+        /// <summary>
+        /// Valor do Tributo
+        /// De 139 até 153
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(15)]
+
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorDoTributo;
+
+        /// <summary>
+        /// Valor Outras Entidades
+        /// De 154 até 168
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(15)]
+
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorOutraEntidade;
+
+        /// <summary>
+        /// Atualização Monetária
+        /// De 169 até 183
+        /// Tipo = numérico
+        /// </summary>
+        [FieldFixedLength(15)]
+
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorAtualizacaoMonetaria;
+
+        /// <summary>
+        /// Uso Exclusivo FEBRABAN/CNAB
+        /// De 184 até 228
+        /// Tipo = alfa
+        /// </summary>
+        [FieldFixedLength(45)]
+
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos;
+
+        /// <summary>
+        /// Código de Ocorrências do Retorno
+        /// De 229 até 238
+        /// Tipo = alfa
+        /// </summary>
+        [FieldFixedLength(10)]
+
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string OcorrenciasDeRetorno;
+
+        /// <summary>
+        /// Tributo
+        /// De 239 até 240
+        /// Tipo = núméricos
+        /// </summary>
+        [FieldFixedLength(2)]
+
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int Tributo = 17;
+    }
+}

@@ -1,0 +1,17 @@
+namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik
+{
+    /* Significados dos códigos encontrados no [Tipo	2]
+     * A finalidade de cada valor devem estar descritos no manual do layout do tributo, com exemplos*/
+
+    //https://portal.febraban.org.br/pagina/3172/34/pt-br/pagamento_tributo_layouts
+    //https://portal.febraban.org.br/arquivo/2799/pt-br
+
+    public enum TipoDeInformacaoIxmevik //Registro 1; campo [Tipo	2]- Tipo de informação 
+    {
+        /// <summary>
+        /// Same 1 and 2 meanings as the other TipoDeInformacao enums.
+        /// </summary>
+        EmpresaBancoNaoValida = 1,
+        BancoValidaInformacao = 2
+    }
+}

@@ -1,0 +1,31 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis
+{
+    /// <summary>
+    /// Tipo do Pagamento Online
+    /// </summary>
+    public enum EnumTipoPagamentoOnline
+    {
+        /// <summary>
+        /// Values are implicit, running from NaoInformado = 0 to PagamentoTributoSemCodigoDeBarras
+        /// = 7, so the member order is the stored value.
+        /// </summary>
+        [Description("Não Informado")]
+        NaoInformado,
+        [Description("Transferência Pix")]
+        TransferenciaPix,
+        [Description("Pagamento PIX QrCode")]
+        PagamentoPixQrCode,
+        [Description("Pagamento Transferencia")]
+        PagamentoTransferencia,
+        [Description("Pagamento Ted")]
+        PagamentoTed,
+        [Description("Pagamento Boleto")]
+        PagamentoBoleto,
+        [Description("Pagamento Boleto Arrecadação")]
+        PagamentoArrecadacao,
+        [Description("Tributo sem Código de Barras")]
+        PagamentoTributoSemCodigoDeBarras
+    }
+}

@@ -1,0 +1,139 @@
+using FileHelpers;
+using System;
+
+namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote4
+{
+    /// <summary>
+    /// Segment N detail for the vehicle tax slip. Vehicle fields follow the company registration.
+    /// </summary>
+    [FixedLengthRecord]
+    public class Safra240SegmentoN5Ipva
+    {
+        #region "Header N"
+
+        [FieldFixedLength(3)]
+        [CampoObrigatorio]
+        public string CodigoDoBanco = "422";
+
+        [FieldFixedLength(4)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int CodigoDoLote;
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int NumeroSequencialDoRegistro;
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "N";
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int TipoDeMovimento;
+
+        [FieldFixedLength(2)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int CodigoDeInstrucaoParaMovimento;
+
+        #endregion
+
+        [FieldFixedLength(20)]
+        public string NumeroDocAtribuidoPelaEmpresa;
+
+        [FieldFixedLength(20)]
+        public string NumeroaDocAtribuidoPeloBanco;
+
+        [FieldFixedLength(30)]
+        public string Contribuinte;
+
+        [FieldFixedLength(8)]
+        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        public DateTime DataDoPagamento;
+
+        [FieldFixedLength(15)]
+        [FieldConverter(typeof(MeldeVel.Infra.Arquivos.Conversores.TwoDecimalsConverter))]
+        [FieldAlign(AlignMode.Right, '0')]
+        public decimal ValorDoPagamento;
+
+        [FieldFixedLength(6)]
+        [FieldAlign(AlignMode.Left)]
+        public string CodigoDaReceita;
+
+        [FieldFixedLength(2)]
+        [CampoObrigatorio]
+        public int TipoDaInscricaoDaEmpresa;
+
+        [FieldFixedLength(14)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string NumeroDaInscricaoDaEmpresa;
+
+        /// <summary>
+        /// Text, zero-padded to four positions.
+        /// </summary>
+        [FieldFixedLength(4)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string AnoBase;
+
+        /// <summary>
+        /// Text so leading zeros survive; padded to 9.
+        /// </summary>
+        [FieldFixedLength(9)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Renavam;
+
+        /// <summary>
+        /// Left-aligned, so a single character is padded on the right.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left)]
+        public string Uf;
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodMunicipio;
+
+        /// <summary>
+        /// Left-aligned and 7 wide; a longer plate would not fit.
+        /// </summary>
+        [FieldFixedLength(7)]
+        [FieldAlign(AlignMode.Left)]
+        public string Placa;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left)]
+        public string OpcaoPagamento;
+
+        /// <summary>
+        /// Twelve positions, zero-padded, held separately from the 9-position field above.
+        /// </summary>
+        [FieldFixedLength(12)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string NovoRenavam;
+
+        /// <summary>
+        /// Filler of 55 positions.
+        /// </summary>
+        [FieldFixedLength(55)]
+        [FieldAlign(AlignMode.Left)]
+        public string Brancos;
+
+        [FieldFixedLength(10)]
+        [FieldAlign(AlignMode.Left)]
+        public string OcorrenciasDeRetorno;
+
+        /// <summary>
+        /// Declared last, so FileHelpers writes it after the return codes. Convert.ToInt32("07")
+        /// yields 7, which the zero padding writes back as "07".
+        /// </summary>
+        [FieldFixedLength(2)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int Tributo = Convert.ToInt32("07");
+    }
+}

@@ -1,0 +1,150 @@
+using System.Collections.Generic;
+using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
+
+namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Braspag
+{
+    public partial class TabelasDaBraspag : TabelasOperadoraCartao
+    {
+        /// <summary>
+        /// Returns the reference table that maps a product code, within one acquirer/network code,
+        /// to its readable description. A product is identified only by the pair (Codigo,
+        /// Operadora). The same Codigo recurs under different Operadora values with unrelated
+        /// meanings: "1" is "Agiplan crédito à vista" under Operadora "1", "Master Card" under "2",
+        /// "Título" under "5" and "Crédito Visa" under "7", "9" and "10". A lookup by Codigo alone
+        /// can therefore pick the wrong product. Within each Operadora the Codigo values in this
+        /// list are distinct, so a lookup by both fields finds at most one entry.
+        /// </summary>
+        public override List<ProdutoDoCartao> ObterProdutos()
+        {
+            return new List<ProdutoDoCartao>()
+            {
+                new ProdutoDoCartao() {Codigo = "1",Operadora = "1",Descricao = "Agiplan crédito à vista   "},
+                new ProdutoDoCartao() {Codigo = "2",Operadora = "1",Descricao = "Agiplan parcelado loja    "},
+                new ProdutoDoCartao() {Codigo = "3",Operadora = "1",Descricao = "Banescard crédito à vista "},
+                new ProdutoDoCartao() {Codigo = "4",Operadora = "1",Descricao = "Banescard parcelado loja  "},
+                new ProdutoDoCartao() {Codigo = "5",Operadora = "1",Descricao = "Esplanada crédito à vista "},
+                new ProdutoDoCartao() {Codigo = "6",Operadora = "1",Descricao = "CredZ crédito à vista     "},
+                new ProdutoDoCartao() {Codigo = "7",Operadora = "1",Descricao = "Esplanada parcelado loja  "},
+                new ProdutoDoCartao() {Codigo = "8",Operadora = "1",Descricao = "Credz parcelado loja      "},
+                new ProdutoDoCartao() {Codigo = "9",Operadora = "1",Descricao = "Elo Crediário\t\t\t\t\t\t  "},
+
+                new ProdutoDoCartao() {Codigo = "10",Operadora = "1",Descricao = "MasterCard crédito à vista           "},
+                new ProdutoDoCartao() {Codigo = "11",Operadora = "1",Descricao = "Maestro                              "},
+                new ProdutoDoCartao() {Codigo = "12",Operadora = "1",Descricao = "MasterCard parcelado loja            "},
+                new ProdutoDoCartao() {Codigo = "13",Operadora = "1",Descricao = "Elo Construcard                      "},
+                new ProdutoDoCartao() {Codigo = "14",Operadora = "1",Descricao = "Elo Agro Débito                      "},
+                new ProdutoDoCartao() {Codigo = "15",Operadora = "1",Descricao = "Elo Agro Custeio                     "},
+                new ProdutoDoCartao() {Codigo = "16",Operadora = "1",Descricao = "Elo Agro Investimento                "},
+                new ProdutoDoCartao() {Codigo = "17",Operadora = "1",Descricao = "Elo Agro Custeio + Débito            "},
+                new ProdutoDoCartao() {Codigo = "18",Operadora = "1",Descricao = "Elo Agro Investimento + Débito       "},
+                new ProdutoDoCartao() {Codigo = "19",Operadora = "1",Descricao = "Discover crédito à vista             "},
+                new ProdutoDoCartao() {Codigo = "20",Operadora = "1",Descricao = "Diners crédito à vista               "},
+                new ProdutoDoCartao() {Codigo = "21",Operadora = "1",Descricao = "Diners parcelado loja                "},
+                new ProdutoDoCartao() {Codigo = "22",Operadora = "1",Descricao = "Agro Custeio + Electron              "},
+                new ProdutoDoCartao() {Codigo = "23",Operadora = "1",Descricao = "Agro Investimento + Electron         "},
+                new ProdutoDoCartao() {Codigo = "24",Operadora = "1",Descricao = "FCO Investimento                     "},
+                new ProdutoDoCartao() {Codigo = "25",Operadora = "1",Descricao = "Agro Electron                        "},
+                new ProdutoDoCartao() {Codigo = "26",Operadora = "1",Descricao = "Agro Custeio                         "},
+                new ProdutoDoCartao() {Codigo = "27",Operadora = "1",Descricao = "Agro Investimento                    "},
+                new ProdutoDoCartao() {Codigo = "28",Operadora = "1",Descricao = "FCO Giro                             "},
+
+                new ProdutoDoCartao() {Codigo = "33",Operadora = "1",Descricao = "JCB                                  "},
+                new ProdutoDoCartao() {Codigo = "36",Operadora = "1",Descricao = "Saque com cartão de Débito VISA      "},
+                new ProdutoDoCartao() {Codigo = "37",Operadora = "1",Descricao = "Flex Car Visa Vale                   "},
+                new ProdutoDoCartao() {Codigo = "38",Operadora = "1",Descricao = "CredSystem crédito à vista           "},
+                new ProdutoDoCartao() {Codigo = "39",Operadora = "1",Descricao = "CredSystem parcelado loja            "},
+                new ProdutoDoCartao() {Codigo = "40",Operadora = "1",Descricao = "Visa Crédito à Vista                 "},
+                new ProdutoDoCartao() {Codigo = "41",Operadora = "1",Descricao = "Visa Electron Débito à Vista         "},
+                new ProdutoDoCartao() {Codigo = "42",Operadora = "1",Descricao = "Visa Pedágio                         "},
+                new ProdutoDoCartao() {Codigo = "43",Operadora = "1",Descricao = "Visa Parcelado Loja                  "},
+                new ProdutoDoCartao() {Codigo = "44",Operadora = "1",Descricao = "Visa Electron Pré-Datado             "},
+                new ProdutoDoCartao() {Codigo = "45",Operadora = "1",Descricao = "Alelo Refeição (Bandeira Visa/Elo)   "},
+                new ProdutoDoCartao() {Codigo = "46",Operadora = "1",Descricao = "Alelo Alimentação (Bandeira Visa/Elo)"},
+                new ProdutoDoCartao() {Codigo = "59",Operadora = "1",Descricao = "Alelo Auto                           "},
+                new ProdutoDoCartao() {Codigo = "61",Operadora = "1",Descricao = "SoroCred crédito à vista             "},
+                new ProdutoDoCartao() {Codigo = "62",Operadora = "1",Descricao = "SoroCred parcelado loja              "},
+                new ProdutoDoCartao() {Codigo = "64",Operadora = "1",Descricao = "Visa Crediário                       "},
+                new ProdutoDoCartao() {Codigo = "65",Operadora = "1",Descricao = "Alelo Refeição (Bandeira Elo)        "},
+                new ProdutoDoCartao() {Codigo = "66",Operadora = "1",Descricao = "Alelo Alimentação (Bandeira Elo)     "},
+                new ProdutoDoCartao() {Codigo = "67",Operadora = "1",Descricao = "Visa Capital de Giro                 "},
+                new ProdutoDoCartao() {Codigo = "68",Operadora = "1",Descricao = "Visa Crédito Imobiliário             "},
+                new ProdutoDoCartao() {Codigo = "69",Operadora = "1",Descricao = "Cultura Visa Vale                    "},
+                new ProdutoDoCartao() {Codigo = "70",Operadora = "1",Descricao = "Elo Crédito                          "},
+                new ProdutoDoCartao() {Codigo = "71",Operadora = "1",Descricao = "Elo Débito a Vista                   "},
+                new ProdutoDoCartao() {Codigo = "72",Operadora = "1",Descricao = "Elo Parcelado Loja                   "},
+                new ProdutoDoCartao() {Codigo = "79",Operadora = "1",Descricao = "Pagamento Carne Visa Electron        "},
+                new ProdutoDoCartao() {Codigo = "89",Operadora = "1",Descricao = "Elo Crédito Imobiliário              "},
+                new ProdutoDoCartao() {Codigo = "94",Operadora = "1",Descricao = "Banescard Débito                     "},
+                new ProdutoDoCartao() {Codigo = "96",Operadora = "1",Descricao = "Cabal crédito à vista                "},
+                new ProdutoDoCartao() {Codigo = "97",Operadora = "1",Descricao = "Cabal Débito                         "},
+                new ProdutoDoCartao() {Codigo = "98",Operadora = "1",Descricao = "Cabal parcelado loja                 "},
+                
+                new ProdutoDoCartao() {Codigo = "0",Operadora = "2",Descricao = "Outras Bandeiras"},
+                new ProdutoDoCartao() {Codigo = "1",Operadora = "2",Descricao = "Master Card"},
+                new ProdutoDoCartao() {Codigo = "2",Operadora = "2",Descricao = "Diners Club"},
+                new ProdutoDoCartao() {Codigo = "3",Operadora = "2",Descricao = "Visa"},
+                new ProdutoDoCartao() {Codigo = "4",Operadora = "2",Descricao = "Cabal"},
+                new ProdutoDoCartao() {Codigo = "5",Operadora = "2",Descricao = "Hipercard"},
+                new ProdutoDoCartao() {Codigo = "6",Operadora = "2",Descricao = "Sorocred"},
+                new ProdutoDoCartao() {Codigo = "7",Operadora = "2",Descricao = "CUP"},
+                new ProdutoDoCartao() {Codigo = "8",Operadora = "2",Descricao = "Credsystem (mais)"},
+                new ProdutoDoCartao() {Codigo = "9",Operadora = "2",Descricao = "Sicred"},
+                new ProdutoDoCartao() {Codigo = "JC",Operadora = "2",Descricao = "JCB"},
+                new ProdutoDoCartao() {Codigo = "A",Operadora = "2",Descricao = "Avista"},
+                new ProdutoDoCartao() {Codigo = "B",Operadora = "2",Descricao = "Banescard"},
+                new ProdutoDoCartao() {Codigo = "E",Operadora = "2",Descricao = "Elo"},
+                new ProdutoDoCartao() {Codigo = "J",Operadora = "2",Descricao = "JCB"},
+                new ProdutoDoCartao() {Codigo = "X",Operadora = "2",Descricao = "Amex"},
+                new ProdutoDoCartao() {Codigo = "Z",Operadora = "2",Descricao = "Credz"},
+                
+                new ProdutoDoCartao() {Codigo = "001",Operadora = "3",Descricao = "American Express"},
+                new ProdutoDoCartao() {Codigo = "1",Operadora = "5",Descricao = "Título                           "},
+                new ProdutoDoCartao() {Codigo = "2",Operadora = "5",Descricao = "Convênio                         "},
+                new ProdutoDoCartao() {Codigo = "3",Operadora = "5",Descricao = "Crédito Digital                  "},
+                new ProdutoDoCartao() {Codigo = "00",Operadora = "5",Descricao = "Cupom Eletrônico                 "},
+                new ProdutoDoCartao() {Codigo = "CE",Operadora = "5",Descricao = "Cupom Eletrônico                 "},
+                new ProdutoDoCartao() {Codigo = "CP",Operadora = "5",Descricao = "Cupom Papel                      "},
+                new ProdutoDoCartao() {Codigo = "SM",Operadora = "5",Descricao = "Cartão de Crédito MASTERCARD     "},
+                new ProdutoDoCartao() {Codigo = "SV",Operadora = "5",Descricao = "Cartão de Crédito VISA           "},
+                new ProdutoDoCartao() {Codigo = "SR",Operadora = "5",Descricao = "Cartão de Débito MAESTRO         "},
+                new ProdutoDoCartao() {Codigo = "SE",Operadora = "5",Descricao = "Cartão de Débito VISA ELECTRON   "},
+                new ProdutoDoCartao() {Codigo = "PV",Operadora = "5",Descricao = "Pagamento Carnê – Débito VISA    "},
+                new ProdutoDoCartao() {Codigo = "PM",Operadora = "5",Descricao = "Pagamento Carnê – Débito MAESTRO "},
+                new ProdutoDoCartao() {Codigo = "PR",Operadora = "5",Descricao = "Pagamento Recorrente             "},
+                
+                new ProdutoDoCartao() {Codigo = "24",Operadora = "6",Descricao = "Ticket Refeição    "},
+                new ProdutoDoCartao() {Codigo = "25",Operadora = "6",Descricao = "Ticket Alimentação "},
+                new ProdutoDoCartao() {Codigo = "26",Operadora = "6",Descricao = "Ticket Parceiro    "},
+                new ProdutoDoCartao() {Codigo = "27",Operadora = "6",Descricao = "Ticket Cultura     "},
+
+                new ProdutoDoCartao() {Codigo = "1",Operadora = "7",Descricao = "Crédito Visa      "},
+                new ProdutoDoCartao() {Codigo = "2",Operadora = "7",Descricao = "Crédito Master    "},
+                new ProdutoDoCartao() {Codigo = "4",Operadora = "7",Descricao = "Crédito Elo       "},
+                new ProdutoDoCartao() {Codigo = "15",Operadora = "7",Descricao = "Crédito Hipercard "},
+                new ProdutoDoCartao() {Codigo = "35",Operadora = "7",Descricao = "Mastercard Maestro"},
+                new ProdutoDoCartao() {Codigo = "36",Operadora = "7",Descricao = "Visa Electron     "},
+                new ProdutoDoCartao() {Codigo = "38",Operadora = "7",Descricao = "Débito Elo        "},
+                new ProdutoDoCartao() {Codigo = "39",Operadora = "7",Descricao = "Débito Hipercard  "},
+
+                new ProdutoDoCartao() {Codigo = "28",Operadora = "8",Descricao = "Sodexo Refeição   "},
+                new ProdutoDoCartao() {Codigo = "29",Operadora = "8",Descricao = "Sodexo Alimentação"},
+                new ProdutoDoCartao() {Codigo = "30",Operadora = "8",Descricao = "Sodexo Gift       "},
+                new ProdutoDoCartao() {Codigo = "31",Operadora = "8",Descricao = "Sodexo Premium    "},
+                new ProdutoDoCartao() {Codigo = "32",Operadora = "8",Descricao = "Sodexo Cultura    "},
+                new ProdutoDoCartao() {Codigo = "1",Operadora = "9",Descricao = "Crédito Visa      "},
+                new ProdutoDoCartao() {Codigo = "2",Operadora = "9",Descricao = "Crédito Master    "},
+                new ProdutoDoCartao() {Codigo = "35",Operadora = "9",Descricao = "Mastercard Maestro"},
+                new ProdutoDoCartao() {Codigo = "36",Operadora = "9",Descricao = "Visa Electron     "},
+
+                new ProdutoDoCartao() {Codigo = "1",Operadora = "10",Descricao = "Crédito Visa      "},
+                new ProdutoDoCartao() {Codigo = "2",Operadora = "10",Descricao = "Crédito Master    "},
+                new ProdutoDoCartao() {Codigo = "4",Operadora = "10",Descricao = "Crédito Elo       "},
+                new ProdutoDoCartao() {Codigo = "11",Operadora = "10",Descricao = "Crédito Cabal     "},
+                new ProdutoDoCartao() {Codigo = "35",Operadora = "10",Descricao = "Mastercard Maestro"},
+                new ProdutoDoCartao() {Codigo = "36",Operadora = "10",Descricao = "Visa Electron     "},
+                new ProdutoDoCartao() {Codigo = "37",Operadora = "10",Descricao = "Débito Cabal      "},
+                new ProdutoDoCartao() {Codigo = "38",Operadora = "10",Descricao = "Débito Elo        "},
+             };
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using MeldeVel.Dominio.Comum.Enumeradores;
+using Obberel.UI;
+using Obberel.DI;
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
+
+namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
+{
+    public partial class FormBeletoAgrupadoParcela : Obberel.UI.Form
+    {
+        private readonly BoletoDeCobranca _boletoDeCobranca;
+        private readonly ITodosOsBoletoDeCobrancaParcela _todosOsBoletoDeCobrancaParcela;
+        private readonly List<BaseParaEnumerador<TipoDeDocumentoDeBoletoEnum>> _tipoDeDocumentoDeBoleto;
+
+        /// <summary>
+        /// Lists the instalments of one grouped slip. The data is loaded once in the constructor
+        /// and is not refreshed while the window is open.
+        /// </summary>
+        public FormBeletoAgrupadoParcela(BoletoDeCobranca boletoDeCobranca)
+        {
+            InitializeComponent();
+            _boletoDeCobranca = boletoDeCobranca;
+            _todosOsBoletoDeCobrancaParcela = this.Resolve<ITodosOsBoletoDeCobrancaParcela>();
+            _tipoDeDocumentoDeBoleto = this.Resolve<ITodosOsEnumeradores>().ObterTodos<TipoDeDocumentoDeBoletoEnum>();
+            FormatarGridParcelas();
+            PreencherGridParcelas();
+        }
+
+        private void PreencherGridParcelas()
+        {
+            // The repository takes a list of slip codes, so this single code is wrapped in a list.
+            // An empty result leaves the grid empty.
+            var parcelas = _todosOsBoletoDeCobrancaParcela.ObterPor(new List<int> { _boletoDeCobranca.Codigo });
+
+            installGrid.DataSource = parcelas;
+            installView.BestFitColumns();
+        }
+
+        private void ViewDocDocumentoIdLinkedClick(object sender, ButtonPressedEventArgs e)
+        {
+            try
+            {
+
+                // Clicks with no valid focused row, for example on an empty grid, are ignored.
+                if (!installView.IsValidRowHandle(installView.FocusedRowHandle))
+                    return;
+
+                var parcela = installView.GetRow(installView.FocusedRowHandle) as BoletoDeCobrancaParcela;
+
+                if (parcela == null) return;
+
+                var documentoId = parcela.DocumentoId;
+                var tipoDocumento = parcela.TipoDocumento;
+
+                var args = new LinkedButtonEventArgs
+                {
+                    LinkedObjectType = (BoLinkedObject)Math.Abs(tipoDocumento),
+                    Values = new List<object> { documentoId }
+                };
+
+                Obberel.UI.Application.GetInstance().PeformLinkedButton(this, args);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex, false);
+            }
+        }
+
+        private void cancelButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DialogResult = DialogResult.Cancel;
+                Close();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex, false);
+            }
+        }
+    }
+}

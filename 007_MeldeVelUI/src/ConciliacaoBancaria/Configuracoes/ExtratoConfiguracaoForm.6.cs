@@ -1,0 +1,23 @@
+using System;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout;
+using MeldeVel.Aplicacao.Bancos;
+using MeldeVel.Aplicacao.ConciliacaoBancaria.GeracaoDeArquivos;
+using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
+using MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline;
+using MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline.Ninject.Abstracoes;
+using MeldeVel.Infra.Arquivos.ConciliacaoBancaria;
+using Obberel.UI;
+using Ninject;
+
+namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
+{
+    public partial class ExtratoConfiguracaoForm : Form
+    {
+        /// <summary>
+        /// Returns the layout combo's selected value; the configuration argument is not read. Any
+        /// control change puts the form in update mode.
+        /// </summary>
+        private object ObterValorDoLayoutSelecionado(ExtratoConfiguracao c) => cbLayout.Selected.Value; private void AoAlterarControle(object s, EventArgs e) => AtualizarModoParaUpdate();
+    }
+}

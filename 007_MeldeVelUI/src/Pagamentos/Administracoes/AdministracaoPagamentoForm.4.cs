@@ -1,0 +1,202 @@
+using DevExpress.Data;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using FluentValidation;
+using MeldeVel.Dominio.Comum.Enumeradores;
+using MeldeVel.Dominio.EnviosDeBoletoPorEmail;
+using MeldeVel.Dominio.Filiais;
+using MeldeVel.Dominio.FormasDePagamento;
+using MeldeVel.Dominio.InformacoesDeBoleto;
+using MeldeVel.Dominio.Pagamentos.Administracoes;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Cnabs;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Generator;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Metodos;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Ocorrencias;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
+using MeldeVel.Dominio.Pagamentos.Authentications;
+using MeldeVel.Dominio.Pagamentos.Authentications.Response;
+using MeldeVel.Dominio.Pagamentos.Boletos;
+using MeldeVel.Dominio.Pagamentos.Boletos.Authentications;
+using MeldeVel.Dominio.Pagamentos.Boletos.BoletoItau;
+using MeldeVel.Dominio.Pagamentos.Comum;
+using MeldeVel.Dominio.Pagamentos.Comum.Bancos;
+using MeldeVel.Dominio.Pagamentos.Contratos;
+using MeldeVel.Dominio.Pagamentos.DDAs;
+using MeldeVel.Dominio.Pagamentos.EmailsDePagamentos;
+using MeldeVel.Dominio.Pagamentos.Enums;
+using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
+using MeldeVel.Dominio.Pagamentos.Generator.Cnabs.CnabsLayoutPadrao;
+using MeldeVel.Dominio.Pagamentos.Guias;
+using MeldeVel.Dominio.Pagamentos.Guias.Validacao;
+using MeldeVel.Dominio.Pagamentos.Parcelas;
+using MeldeVel.Dominio.Pagamentos.Parcelas.CodigosDeBarras;
+using MeldeVel.Dominio.Pagamentos.Parcelas.MovimentacoesEscruturais;
+using MeldeVel.Dominio.Pagamentos.Pix;
+using MeldeVel.Dominio.Pagamentos.Pix.Authentications;
+using MeldeVel.Dominio.Pagamentos.Pix.Responses;
+using MeldeVel.Dominio.Pagamentos.PixAutomatico;
+using MeldeVel.Dominio.Pagamentos.TiposDeMeiosDePagamentos;
+using MeldeVel.Dominio.Pagamentos.Validacao;
+using MeldeVel.Dominio.Pagamentos.VinculoEmpresaFilial;
+using MeldeVel.Dominio.Pagamentos.Vouchers;
+using MeldeVel.Dominio.Parceiros;
+using MeldeVel.Dominio.Usuarios;
+using MeldeVel.Infra.Arquivos;
+using MeldeVel.UI.Comum;
+using MeldeVel.UI.Comum.BarrasDeProgesso;
+using MeldeVel.UI.Comum.Observador;
+using MeldeVel.UI.Erros;
+using MeldeVel.UI.Erros.Pagamentos;
+using MeldeVel.UI.Extensoes;
+using MeldeVel.UI.Formularios;
+using MeldeVel.UI.Pagamentos.Administracoes.Arquivos.CSV;
+using MeldeVel.UI.Pagamentos.Administracoes.ExibirRelatoriosDePaginaQueNaoExistem;
+using MeldeVel.UI.Pagamentos.Administracoes.Generators;
+using MeldeVel.UI.Pagamentos.Administracoes.Metodos;
+using MeldeVel.UI.Pagamentos.Administracoes.ObservacoesParaPagamentoCaixa;
+using MeldeVel.UI.Pagamentos.Administracoes.Opcoes;
+using MeldeVel.UI.Pagamentos.Arquivos;
+using MeldeVel.UI.Pagamentos.Caixa;
+using MeldeVel.UI.Pagamentos.Caixa.CaixaDemonstrativo;
+using MeldeVel.UI.Pagamentos.Contratos;
+using MeldeVel.UI.Pagamentos.DDAs;
+using MeldeVel.UI.Pagamentos.Extensoes;
+using MeldeVel.UI.Pagamentos.FormasDePagamento;
+using MeldeVel.UI.Pagamentos.FormasDePagamento.Modelos.DDAs;
+using MeldeVel.UI.Pagamentos.Fornecedores.Form;
+using MeldeVel.UI.Pagamentos.Guias;
+using MeldeVel.UI.Pagamentos.Integracoes;
+using MeldeVel.UI.Pagamentos.ModelosArquivosBoletos.BoletoItau;
+using MeldeVel.UI.Pagamentos.PagamentosParcelados;
+using MeldeVel.UI.Pagamentos.Parcelas;
+using MeldeVel.UI.Pagamentos.PreviewPDF;
+using MeldeVel.UI.Pagamentos.Relatorios;
+using MeldeVel.UI.Pagamentos.Renegociacoes;
+using MeldeVel.UI.Pagamentos.TiposDeMeiosDePagamento;
+using MeldeVel.UI.Pagamentos.Validacao;
+using MeldeVel.UI.Pagamentos.VinculoEmpresaFilial;
+using MeldeVel.UI.Pagamentos.Vouchers.Listagem;
+using MeldeVel.UI.Pagamentos.Vouchers.Principal;
+using MeldeVel.UI.Properties;
+using MeldeVel.Validacao;
+using Obberel.DI;
+using Obberel.Framework.Exception;
+using Obberel.Framework.Navegador;
+using Obberel.Interface.Support.CommandPattern;
+using Obberel.Interface.Support.Componentes;
+using Obberel.UI;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace MeldeVel.UI.Pagamentos.Administracoes;
+
+public partial class AdministracaoPagamentoForm : Obberel.UI.Form
+{
+    /// <summary>
+    /// Looks the column up by field name, so coluna must name a column that exists in
+    /// gridViewDeParcelas.
+    /// </summary>
+    private void PermitirEdicaoDasCeluas(string coluna)
+    {
+        gridViewDeParcelas.Columns[coluna].PermitirEdicao();
+    }
+    /// <summary>
+    /// Runs before the grid handles the click, so a press on the selector checkbox, or one that
+    /// meets the all-rows check, can be passed to ParaEventoDeSelecao instead of changing the
+    /// selection.
+    /// </summary>
+    private void GridViewDeParcelas_MouseDown(object s, MouseEventArgs e)
+    {
+        try
+        {
+            // When row selection is allowed, the grid keeps its normal click behaviour.
+            if (_permitirSelecionarParcelas)
+                return;
+
+            if (s is not GridView gridView)
+                return;
+
+            // The count is taken before the grid processes the click, so it reflects the selection
+            // as it stood when the button went down.
+            var totalDeLinhasSelecionadas = gridView.GetSelectedRows().Length;
+            GridHitInfo info = gridView.CalcHitInfo(e.X, e.Y);
+
+            // "DX$CheckboxSelectorColumn" is the field name DevExpress gives its built-in checkbox
+            // selector column, so this catches clicks on the selection boxes themselves.
+            if (VerificarSeForamSelecionasTodasAslinhas(gridView, totalDeLinhasSelecionadas, info.RowHandle)
+                    || !_permitirSelecionarParcelas
+                            && info.Column?.FieldName == "DX$CheckboxSelectorColumn")
+
+            {
+                ParaEventoDeSelecao(e);
+            }
+        }
+        catch (Exception exception)
+        {
+            // Any failure here goes to the status bar rather than escaping the mouse event
+            // handler.
+            SetTextOnStatusBar(exception.Message, BoMessageTime.Infinity);
+        }
+    }
+
+    /// <summary>
+    /// menuVinculoDdaClicado.Tag must hold a TipoVinculoDdaEnum; any other value fails the cast
+    /// inside the first handler and is shown as an error.
+    /// </summary>
+    private void VincularPagamentoNoDda(ToolStripMenuItem menuVinculoDdaClicado)
+    {
+        BackgroundWorker worker;
+        // Every phase reports against the same scale: 0 of 20 when it starts, and 20 of 20 once
+        // linking ends.
+        int tamanhoMaximo = 20;
+        string mensagem = "[MeldeVel] Aguarde, o vínculo dos pagamentos com o DDA está em andamento...";
+        List<Dominio.Pagamentos.DDAs.Dda> listaDeDda = new();
+        List<Dominio.Pagamentos.DDAs.Dda> ddasComErros;
+
+        worker = new BackgroundWorker();
+        worker.WorkerReportsProgress = true;
+        // Handlers on DoWork run in the order they were added, so the open DDA list is built here
+        // before the second handler links it.
+        worker.DoWork += delegate (object workSender, DoWorkEventArgs workEvent)
+        {
+            try
+            {
+                worker.StepProgress(0, tamanhoMaximo, mensagem);
+                listaDeDda = _servicoDeDda.MontarListaDeDdaEmAberto(listaDeDda, (TipoVinculoDdaEnum)menuVinculoDdaClicado.Tag);
+            }
+            catch (Exception exc)
+            {
+                // On failure listaDeDda keeps its earlier value, initially the empty list, and the
+                // next handler still runs with it.
+                ShowMessageError(exc, false);
+            }
+        };
+
+        worker.DoWork += delegate (object workSender, DoWorkEventArgs workEvent)
+        {
+            try
+            {
+                // The progress callback below captures this variable, so the new text must be set
+                // here, before linking starts, for the callback to show it.
+                mensagem = "[MeldeVel] Aguarde, realizando o vínculo dos pagamentos...";
+                worker.StepProgress(0, tamanhoMaximo, mensagem);
+                ddasComErros = _servicoDeDda.VinculaPagamentoNoDda(listaDeDda, progresso => worker.StepProgress(progresso, tamanhoMaximo, mensagem));
+                worker.StepProgress(tamanhoMaximo, tamanhoMaximo,
+                    "[MeldeVel] Aplicando os filtros para busca de DDA novamente...");
+            }
+            catch (Exception exc)
+            {
+                ShowMessageError(exc, false);
+            }
+        };
+    }
+}

@@ -1,0 +1,22 @@
+using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.ContaCorrente;
+using MeldeVel.Dominio.Aplicacoes;
+using MeldeVel.Dominio.Entidades;
+using Obberel.DI.B1.WinForms.Controles;
+using Obberel.DI.WinForms.Controles;
+using Obberel.Framework.Informacoes.Controles.Expressoes;
+using Obberel.Framework.Informacoes.Controles.Propriedades;
+using Obberel.Framework.Informacoes.Dados;
+using Obberel.Framework.Informacoes.Dados.Resultados;
+using Obberel.UI.Controles.Elementos;
+
+namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
+{
+    public partial class DadosDoContaCorrentUserControl : MeioDePagamentoBase, IControleDeMeioDePagamento
+    {
+        /// <summary>
+        /// The logger is looked up by a fixed string rather than by type, so renaming or moving
+        /// this class leaves the logger name, and any log4net configuration keyed on it, unchanged.
+        /// </summary>
+        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DadosDoContaCorrentUserControl");
+    }
+}

@@ -1,0 +1,6 @@
+namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
+{
+    public partial class RetornoOrdemDePagamentoForm : Obberel.UI.Form
+    {
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using FileHelpers;
+using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
+using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
+
+namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag.V704
+{
+    /// <summary>
+    /// Fields bind to columns by declaration order, and this layout differs from the plain credit
+    /// one only by the installment columns.
+    /// </summary>
+    [DelimitedRecord(",")]
+    public class SipagDetalhamentoOrdemPagamentoCreditoParceladoV704
+    {
+        public String TipoDeRegistro;
+        public String BandeiraDoCartao;
+        public String DataDoPagamento;
+        public String CodigoDoCliente;
+        public String CodigoDaCentralizadoraPagto;
+        public String OCDOC;
+        public String NroDoResumoDeVenda;
+        public String QuantidadeDeROCs;
+        public String TipoDePagamento;
+        public String TipoDeTransacao;
+        public String CodigoDaDescricaoDaTransacao;
+        public String DescricaoDaTransacao;
+        public String ResumoDePagamento;
+        public String CNPJBeneficiarioLockin;
+        public String TipoLockin;
+        public String TipoDeConta;
+        public String StatusDePagamento;
+        public String DescricaoTransacaoPagto;
+        public String ChargebackComprovanteDeReferencia;
+        public String ReferenciaDeVenda;
+        public String TipoDeTransacaoDeVenda;
+        public String DataDaTransacao;
+        public String HorarioDaCriacaoDaTransacao;
+        /// <summary>
+        /// These two installment columns sit before Conta, so every later field depends on them
+        /// being in this position.
+        /// </summary>
+        public String NrParcelaComprovante;
+        public String TotalParcelas;
+        public String Conta;
+        public String DataGeracaoSOC;
+        public String DataPagamentoSOC;
+        public String NumeroDeControleDoCliente;
+        public String NumeroDoCartao;
+        public String CodigoDeAutorizacao;
+        public String NrDoComprovanteDeVenda;
+        public String TipoDoComprovante;
+        public String ValorBrutoROC;
+        public String ValorTaxaEImpostosROC;
+        public String ValorLiquidoROC;
+        public String ValorTaxaDeAntecipacaoROC;
+        public String ValorLiquidoComAntecipacao;
+        public String NumDeSeqDoRegistro;
+    }
+}

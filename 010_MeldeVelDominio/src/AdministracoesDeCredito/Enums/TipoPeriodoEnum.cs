@@ -1,0 +1,12 @@
+using MeldeVel.Dominio.Comum.Enumeradores;
+using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
+
+namespace MeldeVel.Dominio.AdministracoesDeCredito.Enums
+{
+    /// <summary>
+    /// Option list over PeriodicidadeRemessaEnum values, for the remittance period of a layout.
+    /// </summary>
+    public class TipoPeriodoEnum : BaseParaEnumerador<PeriodicidadeRemessaEnum>
+    {
+    }
+}

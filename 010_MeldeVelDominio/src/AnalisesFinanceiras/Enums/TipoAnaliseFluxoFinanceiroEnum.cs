@@ -1,0 +1,31 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Dominio.AnalisesFinanceiras.Enums
+{
+    /// <summary>
+    /// Kinds of cash-flow analysis.
+    /// </summary>
+    public enum TipoAnaliseFluxoFinanceiroEnum
+    {
+        [Description("Não Informado")]
+        NaoInformado = 0,
+
+        /// <summary>
+        /// Grouped totals.
+        /// </summary>
+        [Description("Análise Agrupado")]
+        AnaliseAgrupado = 1,
+
+        /// <summary>
+        /// Detailed rows.
+        /// </summary>
+        [Description("Análise Detalhada")]
+        AnaliseDetalhada = 2,
+
+        /// <summary>
+        /// Comparison between figures.
+        /// </summary>
+        [Description("Comparação")]
+        Comparacao = 3
+    }
+}

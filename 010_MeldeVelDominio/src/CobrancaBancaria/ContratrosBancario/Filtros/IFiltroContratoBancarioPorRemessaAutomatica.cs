@@ -1,0 +1,7 @@
+namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Filtros
+{
+    public interface IFiltroContratoBancarioPorRemessaAutomatica : IFiltroContratoBancario
+    {
+        bool RemessaAutomatica { get; set; }
+    }
+}

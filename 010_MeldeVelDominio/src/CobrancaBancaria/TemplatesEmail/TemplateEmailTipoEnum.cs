@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail
+{
+    /// <summary>
+    /// Type of title a template targets; 0 is the default used by the company lookup overload.
+    /// </summary>
+    public enum TemplateEmailTipoEnum
+    {
+        [Description("Título Bancário")]
+        TituloBancario = 0,
+
+        [Description("Contas a Receber")]
+        ContaAReceber = 1
+    }
+}

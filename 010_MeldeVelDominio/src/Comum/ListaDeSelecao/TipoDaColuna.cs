@@ -1,0 +1,23 @@
+namespace MeldeVel.Dominio.Comum.ListaDeSelecao
+{
+    /// <summary>
+    /// Column data types in a selection list; ft_NotDefined (0) is the unset default.
+    /// </summary>
+    public enum TipoDaColuna
+    {
+        ft_NotDefined = 0,
+        ft_AlphaNumeric = 1,
+        ft_Integer = 2,
+        ft_Text = 3,
+        ft_Date = 4,
+        ft_Float = 5,
+        ft_ShortNumber = 6,
+        ft_Quantity = 7,
+        ft_Price = 8,
+        ft_Rate = 9,
+        ft_Measure = 10,
+        ft_Sum = 11,
+        ft_Percent = 12,
+        ft_Boolean = 13
+    }
+}

@@ -1,0 +1,11 @@
+using System.Linq.Expressions;
+
+namespace MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.Filtro;
+
+/// <summary>
+/// Filter on one document number.
+/// </summary>
+public interface IFiltroComprovanteDeCartaoPorDocumento : IFiltroComprovanteDeCartao
+{
+    int Documento { get; set; }
+}

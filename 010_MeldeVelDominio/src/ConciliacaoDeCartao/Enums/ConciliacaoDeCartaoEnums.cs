@@ -1,0 +1,143 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
+
+/// <summary>
+/// Define de onde provém a conta contábil do cartão.
+/// </summary>
+public enum OrigemContaContabilCartaoEnum
+{
+    /// <summary>
+    /// Nenhuma means no source is set for the ledger account.
+    /// </summary>
+    Nenhuma = 0,
+    Contrato = 1,
+    Produto = 2
+}
+
+/// <summary>
+/// A origem do número do comprovante pode ser a padrão do sistema ou do campo de usuário do CR
+/// </summary>
+public enum OrigemNumeroDoComprovanteEnum
+{
+    [Description("Padrão")]
+    Padrao = 0,
+
+    [Description("Campo de Usuário do CR")]
+    CampoDeUsuarioDoCr = 1
+}
+
+/// <summary>
+/// Status of an imported movement; values are stored, so keep the numbers fixed.
+/// </summary>
+public enum StatusDoMovimentoDeCartaoEnum
+{
+    Aberto = 0,
+    Aprovado = 1,
+    Processado = 2,
+}
+
+/// <summary>
+/// Action to take on a card receipt; Nenhuma means no action.
+/// </summary>
+public enum TipoAcaoDeComprovanteDeCartaoEnum
+{
+    Nenhuma = 0,
+    ReconhecerVenda = 1,
+    ReconhecerPagamento = 2,
+    ReconhecerCancelamento = 3,
+    ProcessarAjustes = 4
+}
+
+public enum TipoDeConciliacaoManualEnum
+{
+    [Description("Nenhum")]
+    Nenhum = 0,
+
+    [Description("Conciliar")]
+    Conciliar = 1,
+
+    [Description("Gerar LCMs")]
+    GerarLcm = 2,
+}
+
+/// <summary>
+/// Kinds of ledger account a contract or product can supply; the numbers are persisted.
+/// </summary>
+public enum TipoDeContaContabilEnum
+{
+    ContaContabilProvisao = 0,
+    ContaContabilBanco = 1,
+    ContaContabilComissao = 2,
+    ContaContabilAntecipacao = 3,
+    ContaContabilCancelamento = 4,
+    ContaContabilAjusteDebito = 5,
+    ContaContabilAjusteCredito = 6,
+    ContaContabilAjusteAluguel = 7,
+    ContaContabilAjusteAluguelCredito = 8
+}
+
+/// <summary>
+/// Which field identifies a receipt when matching; Nenhum means none is set.
+/// </summary>
+public enum TipoDeIdentificadorDeComprovanteEnum
+{
+    Nenhum = 0,
+    NumeroDocumentoNsu = 1,
+    NumeroDaAutorizacao = 2,
+    NumeroDoTid = 3
+}
+
+/// <summary>
+/// Numbering starts at 1, so a 0 value matches no movement type.
+/// </summary>
+public enum TipoDeMovimentoCartaoEnum
+{
+    [Description("Venda a Crédito")]
+    VendaCredito = 1,
+
+    [Description("Reagendamento")]
+    Reagendamento = 2,
+
+    [Description("Ajuste a Crédito")]
+    AjusteCredito = 3,
+
+    [Description("Ajuste a Débito")]
+    AjusteDebito = 4,
+
+    [Description("Ajuste de Aluguel")]
+    AjusteAluguel = 5,
+
+    [Description("Cancelamento")]
+    Cancelamento = 6,
+
+    [Description("Charge Back")]
+    ChargeBack = 7,
+
+    [Description("Antecipação")]
+    Antecipacao = 8,
+
+    [Description("Liquidacao Crédito")]
+    LiquidacaoCredito = 9,
+
+    [Description("Liquidacao Débito")]
+    LiquidacaoDebito = 10,
+
+    [Description("Venda Débito")]
+    VendaDebito = 11,
+
+    [Description("Ajuste Aluguel a Crédito")]
+    AjusteAluguelCredito = 12,
+
+    [Description("Charge Back Crédito")]
+    ChargeBackCredito = 13,
+
+    [Description("Cancelamento Parcial")]
+    CancelamentoParcial = 14,
+
+    [Description("Negociação Crédito")]
+    NegociacaoCredito = 15,
+
+    [Description("Liquidação Negociação Crédito")]
+    LiquidacaoNegociacaoCredito = 16
+}

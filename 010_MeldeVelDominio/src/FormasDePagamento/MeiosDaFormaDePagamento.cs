@@ -1,0 +1,13 @@
+namespace MeldeVel.Dominio.FormasDePagamento
+{
+    /// <summary>
+    /// Numbers are fixed and Nenhum is -1, so 0 stands for Cheque and not for "none".
+    /// </summary>
+    public enum MeiosDaFormaDePagamento
+    {
+        Nenhum = -1,
+        Cheque = 0,
+        Transferencia = 1,
+        Boleto = 2
+    }
+}

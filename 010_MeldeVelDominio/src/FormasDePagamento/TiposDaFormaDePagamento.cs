@@ -1,0 +1,21 @@
+namespace MeldeVel.Dominio.FormasDePagamento
+{
+    /// <summary>
+    /// Numbers are fixed; 0 means outgoing payment and -1 means none.
+    /// </summary>
+    public enum TiposDaFormaDePagamento
+    {
+        /// <summary>
+        /// SAP treats this type as Default/None
+        /// </summary>
+        Nenhum = -1,
+        /// <summary>
+        /// SAP treats this type as Outgoing Payment
+        /// </summary>
+        Pagamento = 0,
+        /// <summary>
+        /// SAP treats this type as Incoming Payment
+        /// </summary>
+        Recebimento = 1
+    }
+}

@@ -1,0 +1,18 @@
+namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
+{
+    /// <summary>
+    /// Value 8 is skipped; UsoInternoDoBanco is 9.
+    /// </summary>
+    public enum TipoSegmentoDeBoletoEnum : int
+    {
+        NaoDefinido = 0,
+        Prefeituras = 1,
+        Saneamento = 2,
+        EnergiaEletricaGas = 3,
+        Telecomunicacoes = 4,
+        OrgaosGovernamentais = 5,
+        CarnesEAssemelhados = 6,
+        MultasDeTransito = 7,
+        UsoInternoDoBanco = 9
+    }
+}

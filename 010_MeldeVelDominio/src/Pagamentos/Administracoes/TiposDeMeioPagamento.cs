@@ -1,0 +1,34 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Dominio.Pagamentos.Administracoes
+{
+    /// <summary>
+    /// Stored integers; renumbering them would break stored data and the report filter flags.
+    /// </summary>
+    public enum TiposDeMeioPagamento : int
+    {
+        [Description("Não Configurado")]
+        NaoConfigurado = 0,
+        [Description("Boleto")]
+        Boleto = 1,
+        [Description("Transferência")]
+        Transferencia = 2,
+        [Description("Boleto de Arrecadação")]
+        BoletoDeArrecadacao = 3,
+        [Description("Tributo sem Código de Barras")]
+        TributoSemCodigoDeBarras = 4,
+        [Description("Transferência entre contas")]
+        TransferenciaEntreContas = 5,
+        [Description("Ordem de Pagamento a disposição")]
+        OrdemDePagamentoADisposicao = 6,
+        [Description("Transferência para cliente")]
+        TransferenciaParaCliente = 7,
+        /// <summary>
+        /// Pix values 8 and 9 match the last two flags of the report filter.
+        /// </summary>
+        [Description("Pix Transferência")]
+        PixTransferencia = 8,
+        [Description("Pix Qr Code")]
+        PixQrCode = 9,
+    }
+}

@@ -1,0 +1,17 @@
+namespace MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia
+{
+    /// <summary>
+    /// Transfer kinds; zero means none was chosen, and the PIX values split same-bank from
+    /// other-bank transfers.
+    /// </summary>
+    public enum TiposDeTransferenciaEnum
+    {
+        Nenhum = 0,
+        TED_CIP = 1,
+        TED_STR = 2,
+        DOC = 3,
+        CreditoEmContra = 4,
+        PIXTransferenciaProprioBanco = 5,
+        PIXTransferenciaOutroBanco = 6
+    }
+}

@@ -1,0 +1,19 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Dominio.Pagamentos.Enums
+{
+    /// <summary>
+    /// Posting type for a payment; zero means not configured.
+    /// </summary>
+    public enum TipoLancamentoPagamentoEnum
+    {
+        [Description("Não Configurado")]
+        NaoConfigurado = 0,
+        [Description("Liquidação Mútuo")]
+        LiquidacaoMutuo,
+        [Description("Contas a Pagar")]
+        ContasPagar,
+        [Description("Risco Sacado")]
+        RiscoSacado
+    }
+}

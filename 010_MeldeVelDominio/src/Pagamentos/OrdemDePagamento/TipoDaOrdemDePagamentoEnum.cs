@@ -1,0 +1,19 @@
+using System.ComponentModel;
+
+namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
+{
+   /// <summary>
+   /// Order type; zero is Nenhum and the rest follow in the declared order.
+   /// </summary>
+   public enum TipoDaOrdemDePagamentoEnum
+   {
+       [Description("Nenhum")]
+       Nenhum = 0,
+       [Description("Inclusão Pagamento")]
+       InclusaoDePagamento,
+       [Description("Exclusão Pagamento")]
+       ExclusaoDePagamento,
+       [Description("Inclusão Pagamento Online")]
+       InclusaoDePagamentoOnline
+   }
+}

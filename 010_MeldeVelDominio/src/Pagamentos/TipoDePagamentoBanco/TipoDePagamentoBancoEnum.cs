@@ -1,0 +1,15 @@
+namespace MeldeVel.Dominio.Pagamentos.TipoDePagamentoBanco
+{
+    /// <summary>
+    /// Later members count up from 1 in order, so inserting a member in the middle shifts every
+    /// value after it.
+    /// </summary>
+    public enum TipoDePagamentoBancoEnum
+    {
+        Fornecedor = 1,
+        Salarios,
+        Beneficio,
+        Tributo,
+        Cliente
+    }
+}

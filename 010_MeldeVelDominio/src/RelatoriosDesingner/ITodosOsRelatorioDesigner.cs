@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace MeldeVel.Dominio.RelatoriosDesingner
+{
+    public interface ITodosOsRelatorioDesigner
+    {
+        MemoryStream EditarLayoutRelatorio(MemoryStream formato, string nomeDoFormato);
+    }
+}

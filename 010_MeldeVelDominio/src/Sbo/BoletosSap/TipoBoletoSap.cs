@@ -1,0 +1,8 @@
+namespace MeldeVel.Dominio.Sbo.BoletosSap
+{
+    public class TipoBoletoSap
+    {
+        public const string TipoBoletoReceber = "I";
+        public const string TipoBoletoPagar = "O";
+    }
+}

@@ -1,0 +1,48 @@
+namespace MeldeVel.Dominio.Sbo.Documentos
+{
+    /// <summary>
+    /// Values are ERP object type codes and must match them. Negative values mark reserve invoices,
+    /// and large codes such as 540000006 are kept as the ERP uses them.
+    /// </summary>
+    public enum ObjetoDeDocumentoEnum
+    {
+        oNone=0,
+        oInvoices =13,
+        oInvoicesReserve = -13,
+        oCreditNotes = 14,
+        oDeliveryNotes = 15,
+        oReturns = 16,
+        oOrders = 17,
+        oPurchaseInvoices = 18,
+        oPurchaseInvoicesReserve = -18,
+        oPurchaseCreditNotes = 19,
+        oPurchaseDeliveryNotes = 20,
+        oPurchaseReturns = 21,
+        oPurchaseOrders = 22,
+        oQuotations = 23,
+        oIncomingPayments = 24,
+        oDeposit = 25,
+        oJournalEntry = 30,
+        oVendorPayments = 46,
+        oInventoryGenEntry = 59,
+        oInventoryGenExit = 60,
+        oDrafts = 112,
+        oCorrectionPurchaseInvoice = 163,
+        oCorrectionPurchaseInvoiceReversal = 164,
+        oCorrectionARInvoice = 165,
+        oCorrectionInvoiceReversal = 166,
+        oBillOfExchangTransaction = 182,
+        oProductionOrder = 202,
+        oDownPayments = 203,
+        oPurchaseDownPayments = 204,
+        oCorrectionInvoice = 132,
+        oStockUpdate = 58,
+        oWorkInstructions = 68,
+        oInventoryTransfers = 67,
+        oInventoryRevaluation = 162,        
+        oLandedCosts = 69,
+        oPurchaseQuotations = 540000006,
+        oBlanketAgreement = 1250000025,
+        oWizardTax = 243000002
+    }
+}

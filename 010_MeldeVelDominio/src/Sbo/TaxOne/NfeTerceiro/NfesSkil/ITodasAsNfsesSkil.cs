@@ -1,0 +1,16 @@
+using MeldeVel.Dominio.CobrancaBancaria.Empresa;
+using MeldeVel.Dominio.Sbo.Documentos;
+using System.Collections.Generic;
+
+namespace MeldeVel.Dominio.Sbo.TaxOne.NfeTerceiro.NfesSkil
+{
+    /// <summary>
+    /// The Skil NFS-e lookup has the same signature shape as the B1Plus one.
+    /// </summary>
+    public interface ITodasAsNfsesSkil
+    {
+        NfseTerceiro ObterPor(EmpresaLocal empresaLocal, IdDoDocumento idDoDocumento);
+
+        List<NfseTerceiro> ObterPor(EmpresaLocal empresaLocal, List<IdDoDocumento> idsDoDocumento);
+    }
+}
