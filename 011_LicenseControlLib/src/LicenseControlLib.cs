@@ -1,5 +1,6 @@
 using LicenseControlLib.ApiRequests;
 using LicenseControlLib.Exceptions;
+using LicenseControlLib.Extension;
 using LicenseControlLib.Models;
 using LicenseControlLib.Repositorio;
 using LicenseControlLib.Repositories;
@@ -260,19 +261,19 @@ namespace LicenseControlLib.Repositories
             }
         }
 
-        public static List<T> Get<T>(string sql, DbConnectionString connectionParameter, Func<System.Data.IDataReader, T> execucaoDataReader)
+        public static List<T> Get<T>(string query, DbConnectionString dbConnectionString, Func<System.Data.IDataReader, T> parser)
         {
             var listaRetorno = new List<T>();
-            using (var connection = GetDbConnection(connectionParameter))
+            using (var connection = GetDbConnection(dbConnectionString))
             {
                 connection.Open();
                 using (var command = connection.CreateCommand())
                 {
-                    command.CommandText = sql;
+                    command.CommandText = query;
                     var reader = command.ExecuteReader();
                     while (reader.Read())
                     {
-                        T item = execucaoDataReader(reader);
+                        T item = parser(reader);
                         listaRetorno.Add((T)Convert.ChangeType(item, typeof(T)));
                     }
                 }
@@ -646,6 +647,8 @@ namespace LicenseControlLib.Models
 
 namespace LicenseControlLib.ApiRequests
 {
+    using System;
+
     public static class ApiConfigurations
     {
         public static string baseUrl { get; private set; }
@@ -656,10 +659,28 @@ namespace LicenseControlLib.ApiRequests
         public static string k { get; private set; }
         private static string _k = "YOUR_API_KEY";
 
+        /// <summary>
+        /// The licence server's address and key come from the settings LicenseServerUrl and
+        /// LicenseServerKey (app.config, else the environment); the given values stand otherwise.
+        /// </summary>
         static ApiConfigurations()
         {
-            baseUrl = _u;
-            k = _k;
+            baseUrl = Setting("LicenseServerUrl") ?? _u;
+            k = Setting("LicenseServerKey") ?? _k;
         }
+
+        private static string Setting(string name) =>
+            System.Configuration.ConfigurationManager.AppSettings[name] ?? Environment.GetEnvironmentVariable(name);
+    }
+}
+
+namespace LicenseControlLib.Exceptions
+{
+    /// <summary>
+    /// The licence server refused a CNPJ for the product's order (server code L013).
+    /// </summary>
+    public class CNPJNaoValidoParaProdutoPedidoException : Exception
+    {
+        public CNPJNaoValidoParaProdutoPedidoException(string message) : base(message) { }
     }
 }

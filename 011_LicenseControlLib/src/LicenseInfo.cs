@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;
 using System.Text;
 using System.Linq;
+using LicenseControl.DI;
 
 namespace LicenseControlLib
 {

@@ -1,3 +1,4 @@
+using LicenseControl.DI;
 using LicenseControlLib.ApiRequests.Exceptions;
 using LicenseControlLib.ApiRequests.Models;
 using LicenseControlLib.ApiRequests.Repositories;

@@ -1,5 +1,3 @@
-using Obberel.Framework.DI;
-
 namespace Obberel.DI.B1
 {
     public enum eDBObject

@@ -140,7 +140,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
             set { m_ID.Value = value; }
         }
 
-        public meldeVel
+        public int Bank
         {
             get { return m_Bank.GetInt32(); }
 

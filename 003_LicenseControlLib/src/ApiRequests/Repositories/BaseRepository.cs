@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using Jil;
 using LicenseControlLib.ApiRequests.Exceptions;
 using LicenseControlLib.ApiRequests.Interfaces;
 using LicenseControlLib.ApiRequests.Models;

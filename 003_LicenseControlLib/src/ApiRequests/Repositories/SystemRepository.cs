@@ -8,11 +8,11 @@ namespace LicenseControlLib.ApiRequests.Repositories
     /// <summary>
     /// Online registration adds a 400 check on top of the base error handling.
     /// </summary>
-    public class SystemRepository : BaseRepository
+    public class SystemRepository : BaseRepository, IDisposable
     {
         private const string _registrarSistemaRoute = "licensing/registrar_sistema";
 
-        public static RetornoDoRegistroOnline RegistroOnline(RequisicaoDoRegistroOnline requisicaoDoRegistroOnline)
+        public RetornoDoRegistroOnline RegistroOnline(RequisicaoDoRegistroOnline requisicaoDoRegistroOnline)
         {
             var response = Post<RetornoDoRegistroOnline>(requisicaoDoRegistroOnline, _registrarSistemaRoute);
 
@@ -30,6 +30,10 @@ namespace LicenseControlLib.ApiRequests.Repositories
                 // Relies on a parsed error body containing a code and a message.
                 throw new Exception(response.Data.Codigo + ": " + response.Data.Mensagem);
             }
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

@@ -19,7 +19,7 @@ namespace LicenseControlLib.ApiRequests.Services
         /// </summary>
         public LicenseInfo DadosDaLicenca(RequisicaoDaChaveDaLicenca requisicaoDaChaveDaLicenca)
         {
-            RetornoDaChaveDaLicenca retornoDaChaveDaLicenca = LicenseRepository.ChaveDaLicenca(requisicaoDaChaveDaLicenca);
+            RetornoDaChaveDaLicenca retornoDaChaveDaLicenca = new LicenseRepository().ChaveDaLicenca(requisicaoDaChaveDaLicenca);
             LicenseInfo licenseInfo = LicenseInfoService.GetLicense(retornoDaChaveDaLicenca.Licenca);
             licenseInfo.HashLicenseId = retornoDaChaveDaLicenca.HashLicenseId;
             return licenseInfo;
@@ -27,7 +27,7 @@ namespace LicenseControlLib.ApiRequests.Services
 
         public void InutilizarLicenca(string hashLicenseId)
         {
-            LicenseRepository.InutilizaLicenca(new RequisicaoDaInutilizacaoDaLicenca { HashLicenseId = hashLicenseId });
+            new LicenseRepository().InutilizaLicenca(new RequisicaoDaInutilizacaoDaLicenca { HashLicenseId = hashLicenseId });
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace LicenseControlLib.ApiRequests.Services
         /// </summary>
         public int? LicencaOkOuEstouraExcecao(RequisicaoDaLicencaOk requisicaoDaLicencaOk)
         {
-            RetornoDaLicencaOk retornoDaLicencaOk = LicenseRepository.LicencaOk(requisicaoDaLicencaOk);
+            RetornoDaLicencaOk retornoDaLicencaOk = new LicenseRepository().LicencaOk(requisicaoDaLicencaOk);
             return requisicaoDaLicencaOk.BuscarDiasParaExpirar ? retornoDaLicencaOk.DiasParaExpirar : (int?)null;
         }
     }
