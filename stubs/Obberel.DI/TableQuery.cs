@@ -300,6 +300,8 @@ namespace Obberel.DI
             var type = field?.Type;
             if (value is string && type != System.Data.DbType.String)
                 type = null;
+            if (type == System.Data.DbType.DateTime2)
+                type = System.Data.DbType.DateTime;
             parameters.Add(new DbParameterValue(name, value is Enum ? Convert.ToInt32(value) : value, type));
             return name;
         }

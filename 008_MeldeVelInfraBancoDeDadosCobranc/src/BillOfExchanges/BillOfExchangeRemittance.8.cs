@@ -6,7 +6,6 @@ using System.Text;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
 using CobreBemX;
 using Obberel.Framework;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 {

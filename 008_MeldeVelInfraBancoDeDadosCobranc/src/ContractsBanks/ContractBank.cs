@@ -3,34 +3,17 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.AccountPlan;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Archives;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BusinessPartners;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Financial;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Financial.Description;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Integrity;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Webservice;
 using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Banks;
 using Obberel.DI.B1.BusinessPartners;
-using Obberel.DI.B1.Financial;
-using Obberel.DI.B1.Incoming;
-using Obberel.DI.B1.Incoming.Commons;
 using Obberel.DI.B1.Documents;
-using Obberel.DI.B1.Documents.DocumentLine;
-using Obberel.DI.B1.ItemMasterData;
-using Obberel.DI.B1.MarketingDocuments.Invoices;
-using Obberel.DI.B1.MarketingDocuments.InvoicesDown;
-using Obberel.DI.B1.MarketingDocuments.InvoicesReservs;
-using Obberel.DI.B1.MarketingDocuments.InvoicesReservsDown;
-using Obberel.DI.B1.Payment;
-using Obberel.DI.B1.Structs;
 using Obberel.Framework;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.DataBaseUpgrade;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks {
     public class ContractBank : TableAdapter {

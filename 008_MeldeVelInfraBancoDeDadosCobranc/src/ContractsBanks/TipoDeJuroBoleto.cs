@@ -1,5 +1,4 @@
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common;
-using Obberel.Framework.Collection.Extensions;
 using System.Collections.Generic;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.DataBase;
 using Obberel.DI;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.DocumentLayouts

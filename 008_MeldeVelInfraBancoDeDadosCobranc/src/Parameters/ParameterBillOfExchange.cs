@@ -1,7 +1,6 @@
 using System.Data;
 using System.Linq;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common.FieldTypes;
 using Obberel.DI;
 using Obberel.Framework;
 

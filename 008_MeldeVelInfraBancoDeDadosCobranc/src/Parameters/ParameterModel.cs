@@ -1,7 +1,6 @@
 using Obberel.DI;
 using System.Collections.Generic;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common.FieldTypes;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Parameters
 {

@@ -1,13 +1,9 @@
 #region Using directives
 
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges.Enums;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Chart.Add;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Infra.Data.Comum;
 using Obberel.DI;
 using Obberel.Framework;
-using Obberel.Framework.SAPBO;
 using System;
 using System.Collections.Generic;
 using System.Data;

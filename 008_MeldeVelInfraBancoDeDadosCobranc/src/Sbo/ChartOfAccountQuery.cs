@@ -1,4 +1,3 @@
-using Obberel.DI.B1.ChartOfAccounts;
 using Obberel.DI.B1.Banks;
 using Obberel.DI;
 

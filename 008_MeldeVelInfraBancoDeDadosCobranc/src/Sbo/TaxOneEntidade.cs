@@ -1,6 +1,5 @@
 using Obberel.DI;
 using Obberel.DI.B1;
-using Obberel.DI.B1.Jobs;
 
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank.Sifra
 {
