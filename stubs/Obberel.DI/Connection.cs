@@ -111,6 +111,11 @@ namespace Obberel.DI
 
         public DataTable SqlServerQuery(string sql) => Query(sql);
 
+        /// <summary>The query with its parameters, each a field named as in the SQL.</summary>
+        public DataTable SqlServerQuery(string sql, System.Collections.Generic.IEnumerable<TableAdapterField> parameters) =>
+            Query(sql, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(parameters ?? new TableAdapterField[0],
+                f => new DbParameterValue(f.Name, f.Value, f.Type == DbType.Object ? (DbType?)null : f.Type))));
+
         public DataTable Query(string sql, params DbParameterValue[] parameters)
         {
             return Run(command =>

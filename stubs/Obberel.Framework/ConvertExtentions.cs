@@ -1,0 +1,43 @@
+// Stand-in for the maker's Obberel.Framework (not published): ConvertExtentions, the conversions
+// its callers use: To<T> (null and DBNull give default(T); enums to and from numbers; text read in
+// the invariant culture; "Y"/"N" as booleans) and Fmt (string.Format as an extension).
+using System;
+using System.Globalization;
+
+namespace Obberel.Framework
+{
+    public static partial class ConvertExtentions
+    {
+        public static T To<T>(this object value)
+        {
+            var type = typeof(T);
+            var target = Nullable.GetUnderlyingType(type) ?? type;
+
+            if (value == null || value == DBNull.Value)
+                return default(T);
+            if (target.IsInstanceOfType(value))
+                return (T)value;
+            if (target.IsEnum)
+                return (T)Enum.ToObject(target, value is string s ? (int)decimal.Parse(s, CultureInfo.InvariantCulture) : Convert.ToInt32(value, CultureInfo.InvariantCulture));
+            if (target == typeof(string))
+                return (T)(object)Convert.ToString(value, CultureInfo.InvariantCulture);
+            if (target == typeof(bool) && value is string flag)
+            {
+                flag = flag.Trim();
+                if (flag.Length == 0 || flag.Equals("N", StringComparison.OrdinalIgnoreCase) || flag == "0")
+                    return (T)(object)false;
+                if (flag.Equals("Y", StringComparison.OrdinalIgnoreCase) || flag == "1")
+                    return (T)(object)true;
+            }
+
+            if (value is string text && text.Trim().Length == 0)
+                return default(T);
+            if (value is Enum)
+                value = Convert.ToInt64(value, CultureInfo.InvariantCulture);
+
+            return (T)Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
+        }
+
+        public static string Fmt(this string format, params object[] args) => string.Format(format, args);
+    }
+}
