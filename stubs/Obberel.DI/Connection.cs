@@ -34,6 +34,15 @@ namespace Obberel.DI
         public string UserName { get; set; }
         public string Password { get; set; }
         public bool IsHostedEnvironment { get; set; }
+
+        private string _database;
+
+        /// <summary>The database the add-on's own SQL names; the company database unless set.</summary>
+        public string Database
+        {
+            get { return _database ?? CompanyDb; }
+            set { _database = value; }
+        }
         public DbServerType DbServerType { get; set; } = DbServerType.dst_HANADB;
 
         /// <summary>Assembly-qualified name of the ADO.NET DbConnection type.</summary>
@@ -129,10 +138,19 @@ namespace Obberel.DI
 
         public int SqlServerExecute(string sql) => Execute(sql);
 
+        /// <summary>The command with its parameters, each a field named as in the SQL.</summary>
+        public int SqlServerExecute(string sql, System.Collections.Generic.IEnumerable<TableAdapterField> parameters) =>
+            Execute(sql, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(parameters ?? new TableAdapterField[0],
+                f => new DbParameterValue(f.Name, f.Value, f.Type == DbType.Object ? (DbType?)null : f.Type))));
+
         public int Execute(string sql, params DbParameterValue[] parameters) =>
             Run(command => command.ExecuteNonQuery(), sql, parameters);
 
         public T SqlExecuteScalar<T>(string sql) => Scalar<T>(sql);
+
+        public T SqlExecuteScalar<T>(string sql, System.Collections.Generic.IEnumerable<TableAdapterField> parameters) =>
+            Scalar<T>(sql, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(parameters ?? new TableAdapterField[0],
+                f => new DbParameterValue(f.Name, f.Value, f.Type == DbType.Object ? (DbType?)null : f.Type))));
 
         public T Scalar<T>(string sql, params DbParameterValue[] parameters)
         {

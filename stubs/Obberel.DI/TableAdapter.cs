@@ -20,6 +20,10 @@ namespace Obberel.DI
         Modified = 2,
         Update = Modified,
         Updated = Modified,
+        Upd = Modified,
+        A = Added,
+        D = Removed,
+        Del = Removed,
         Removed = 3,
         Remove = Removed,
         Deleted = Removed,
@@ -109,7 +113,62 @@ namespace Obberel.DI
 
         public TableAdapterField GetTableField(string name) => Collumns[name];
 
-        public string FullTableName => new SqlBuilder(Connection.Instance.IsHana).TableRef(DBName, TableName);
+        public string FullTableName() => new SqlBuilder(Connection.Instance.IsHana).TableRef(DBName, TableName);
+
+        public eState StateRecord
+        {
+            get { return State; }
+            set { State = value; }
+        }
+
+        /// <summary>The table has fixed rows (InicialValues) that UpdateValues keeps.</summary>
+        public bool InicialValue { get; set; }
+
+        public void CopyBy<T>(T source) where T : TableAdapter => CopyBy((TableAdapter)source);
+
+        /// <summary>Loads the row's values from a data row.</summary>
+        public void FillFields(DataRow row, bool fillUserFields = true) => LoadFromRow(row);
+
+        /// <summary>Reads the row whose key fields, in order, hold the values.</summary>
+        public bool GetByKey(params object[] keys)
+        {
+            var keyFields = KeyFields;
+            for (var i = 0; i < keys.Length && i < keyFields.Count; i++)
+                keyFields[i].Value = keys[i];
+            return GetByKey();
+        }
+
+        /// <summary>The changes made through this row, when a caller keeps them.</summary>
+        public List<Log> LogCollection { get; set; }
+
+        public event TableAdapterEventHandler OnAfterCreate;
+        public event TableAdapterEventHandler OnBeforeLoadValues;
+
+        /// <summary>The fixed rows of the table, as the OnBeforeLoadValues handlers set them.</summary>
+        public List<TableAdapter> InicialValues { get; set; } = new List<TableAdapter>();
+
+        public List<TableAdapter> LoadValues()
+        {
+            OnBeforeLoadValues?.Invoke(this, new TableAdapterEventArgs(this));
+            return InicialValues;
+        }
+
+        /// <summary>Adds the fixed rows the table lacks and refreshes the ones it has.</summary>
+        public void UpdateValues()
+        {
+            foreach (var row in LoadValues())
+            {
+                row.DBName = DBName;
+                var exists = row.Exists();
+                row.State = exists ? eState.Modified : eState.Added;
+                row.Save();
+            }
+        }
+
+        private void Logar(eState action)
+        {
+            LogCollection?.Add(new Log { Date = DateTime.Now, TableName = TableName, Action = action, Key = string.Join(";", KeyFields.Select(k => k.GetString())) });
+        }
 
         /// <summary>
         /// Creates the table when the database lacks it. Tables of SAP Business One override this
@@ -121,7 +180,7 @@ namespace Obberel.DI
             var sql = new SqlBuilder(connection.IsHana);
             try
             {
-                connection.Query("SELECT 1 FROM " + FullTableName + " WHERE 1 = 0");
+                connection.Query("SELECT 1 FROM " + FullTableName() + " WHERE 1 = 0");
                 return;
             }
             catch (Exception)
@@ -131,7 +190,8 @@ namespace Obberel.DI
             var columns = Collumns.Where(f => !f.Virtual).Select(f => sql.Quote(f.Name) + " " + sql.ColumnType(f, KeyFields.Count == 1)).ToList();
             if (KeyFields.Count > 0 && !(KeyFields.Count == 1 && KeyFields[0].AutoNumber))
                 columns.Add("PRIMARY KEY (" + string.Join(", ", KeyFields.Select(f => sql.Quote(f.Name))) + ")");
-            connection.Execute("CREATE TABLE " + FullTableName + " (" + string.Join(", ", columns) + ")");
+            connection.Execute("CREATE TABLE " + FullTableName() + " (" + string.Join(", ", columns) + ")");
+            OnAfterCreate?.Invoke(this, new TableAdapterEventArgs(this));
         }
 
         /// <summary>Takes the values, state and database of another row of the same table.</summary>
@@ -245,6 +305,7 @@ namespace Obberel.DI
                     auto.Load(TableAdapterField.ConvertTo(Connection.Instance.Scalar<object>(Connection.Instance.IdentitySql), auto.Type == DbType.Int64 ? typeof(long) : typeof(int)));
 
                 State = eState.None;
+                Logar(eState.Added);
                 OnAfterAdd?.Invoke(this, args);
                 trans.Complete();
             }
@@ -262,6 +323,7 @@ namespace Obberel.DI
                 var parameters = new List<DbParameterValue>();
                 Connection.Instance.Execute(new SqlBuilder(Connection.Instance.IsHana).Update(this, parameters), parameters.ToArray());
                 State = eState.None;
+                Logar(eState.Modified);
                 OnAfterUpdate?.Invoke(this, args);
                 trans.Complete();
             }
@@ -279,6 +341,7 @@ namespace Obberel.DI
                 var parameters = new List<DbParameterValue>();
                 Connection.Instance.Execute(new SqlBuilder(Connection.Instance.IsHana).Delete(this, parameters), parameters.ToArray());
                 State = eState.Removed;
+                Logar(eState.Removed);
                 OnAfterRemove?.Invoke(this, args);
                 trans.Complete();
             }
@@ -321,15 +384,21 @@ namespace Obberel.DI
         }
     }
 
+    /// <summary>A change made through a row: when, which table and key, and what.</summary>
+    public partial class Log
+    {
+        public DateTime Date { get; set; }
+        public string TableName { get; set; }
+        public string Key { get; set; }
+        public eState Action { get; set; }
+        public string Description { get; set; }
+    }
+
     /// <summary>A lookup table of ID and Description, seeded with InicialValues.</summary>
     public partial class TableAdapterDomain<T> : TableAdapter where T : struct
     {
         private readonly TableAdapterField m_ID = new TableAdapterField("ID", "Código", DbType.Int32, 11, 0, true);
         private readonly TableAdapterField m_Description = new TableAdapterField("Description", "Descrição", 100);
-
-        public event TableAdapterEventHandler OnBeforeLoadValues;
-
-        public List<TableAdapter> InicialValues { get; set; } = new List<TableAdapter>();
 
         public TableAdapterDomain(string tableName) : base(tableName)
         {
@@ -345,13 +414,6 @@ namespace Obberel.DI
         {
             get { return m_Description.GetString(); }
             set { m_Description.Value = value; }
-        }
-
-        /// <summary>The seed rows, as the OnBeforeLoadValues handlers set them.</summary>
-        public List<TableAdapter> LoadValues()
-        {
-            OnBeforeLoadValues?.Invoke(this, new TableAdapterEventArgs(this));
-            return InicialValues;
         }
     }
 

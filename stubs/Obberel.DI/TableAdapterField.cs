@@ -86,6 +86,7 @@ namespace Obberel.DI
         public decimal GetDecimal() => ConvertTo<decimal>(_value);
         public double GetDouble() => ConvertTo<double>(_value);
         public bool GetBoolean() => ConvertTo<bool>(_value);
+        public bool GetBool() => GetBoolean();
         public DateTime GetDateTime() => ConvertTo<DateTime>(_value);
         public DateTime? GetDateTimeNull() => IsNull ? (DateTime?)null : GetDateTime();
         public string GetString() => IsNull ? string.Empty : Convert.ToString(_value, CultureInfo.InvariantCulture);

@@ -37,7 +37,8 @@ namespace Obberel.DI
     public enum eRelationship
     {
         and,
-        or
+        or,
+        Equal_To = and
     }
 
     public enum eJoinRelationShip
@@ -109,6 +110,12 @@ namespace Obberel.DI
     {
         public eRelationship Relationship { get; set; } = eRelationship.and;
 
+        public eRelationship Relation
+        {
+            get { return Relationship; }
+            set { Relationship = value; }
+        }
+
         public WhereCollection()
         {
         }
@@ -150,6 +157,7 @@ namespace Obberel.DI
         public List<Join> Joins { get; } = new List<Join>();
         public List<KeyValuePair<TableAdapterField, eOrder>> OrderBy { get; } = new List<KeyValuePair<TableAdapterField, eOrder>>();
         public int Top { get; set; }
+        public bool Distinct { get; set; }
 
         public TableQuery()
         {
@@ -225,7 +233,7 @@ namespace Obberel.DI
             if (columns.Count == 0)
                 columns.Add("*");
 
-            var sql = new StringBuilder("SELECT ");
+            var sql = new StringBuilder(query.Distinct ? "SELECT DISTINCT " : "SELECT ");
             if (query.Top > 0 && !IsHana)
                 sql.Append("TOP " + query.Top + " ");
             sql.Append(string.Join(", ", columns.Distinct()));

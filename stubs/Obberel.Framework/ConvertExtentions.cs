@@ -41,3 +41,19 @@ namespace Obberel.Framework
         public static string Fmt(this string format, params object[] args) => string.Format(format, args);
     }
 }
+
+namespace Obberel.Framework
+{
+    public static partial class ConvertExtentions
+    {
+        /// <summary>True for null or a sequence without items.</summary>
+        public static bool IsEmpty<T>(this System.Collections.Generic.IEnumerable<T> list) =>
+            list == null || !System.Linq.Enumerable.Any(list);
+
+        /// <summary>The day's first moment, 00:00:00.</summary>
+        public static DateTime FirstHour(this DateTime date) => date.Date;
+
+        /// <summary>The day's last second, 23:59:59.</summary>
+        public static DateTime LastHour(this DateTime date) => date.Date.AddDays(1).AddSeconds(-1);
+    }
+}

@@ -11,6 +11,7 @@ using CobreBemX;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Archives;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges.NotaFiscal;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.InstructionsProtest;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Scripts;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CobreBemX;
 using Obberel.Framework;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using Obberel.DI;
 using Obberel.DI.B1;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo;

@@ -7,6 +7,7 @@ using System.Linq;
 using CobreBemX;
 
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo;
 
 using Obberel.DI.B1.Documents;

@@ -7,6 +7,7 @@ using Obberel.DI.B1.BusinessPartners;
 using Obberel.Framework;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Archives;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Remittances;
 using log4net;
 using System.Globalization;

@@ -8,6 +8,7 @@ using System.Text;
 using CobreBemX;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Remittances;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;

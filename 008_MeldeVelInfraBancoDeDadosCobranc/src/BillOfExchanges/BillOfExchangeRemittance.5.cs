@@ -1,4 +1,5 @@
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo;
 using Obberel.DI.B1.Documents;
 using Obberel.Framework;

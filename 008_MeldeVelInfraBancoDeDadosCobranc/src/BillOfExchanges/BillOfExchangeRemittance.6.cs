@@ -1,6 +1,7 @@
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using log4net;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Documents;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using CobreBemX;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using Obberel.Framework;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges

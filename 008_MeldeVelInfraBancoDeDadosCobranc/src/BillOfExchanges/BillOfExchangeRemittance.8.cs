@@ -6,6 +6,7 @@ using System.Text;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
 using CobreBemX;
 using Obberel.Framework;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 {

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using CobreBemX;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Remittances;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;

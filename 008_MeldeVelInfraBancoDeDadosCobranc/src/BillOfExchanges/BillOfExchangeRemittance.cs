@@ -6,7 +6,7 @@ using Obberel.DI;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 {
-public class BillOfExchangeRemittance
+public partial class BillOfExchangeRemittance
 {
     private const string BancoDaycovalSa = "BANCO DAYCOVAL SA";
     private const string Codigo16ParaInstrucao1BancoSafra = "16";

@@ -359,7 +359,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies
         private void ValidateChangeCompanyDb()
         {
             // Reads the stored row for this Id to compare against the values being saved.
-            var preCompany = this.DbMeldeVel.GetByKey<CompanyLocal>(this.Id);
+            var preCompany = DbMeldeVel.GetByKey<CompanyLocal>(this.Id);
             // No stored row means this is an insert, so there is no earlier database to protect.
             if (preCompany == null) return;
             // The comparison is exact and ordinal, so a change only in letter case still counts as
@@ -368,7 +368,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies
 
             // Slips are matched by company Id, not by database name, so every slip ever generated
             // for this Id counts.
-            var listBoe = this.DbMeldeVel.GetAll<BillOfExchange>(
+            var listBoe = DbMeldeVel.GetAll<BillOfExchange>(
                 new KeyValuePair<string, object>(BillOfExchange.FieldsName.CompanyID, this.Id));
 
             // One existing slip is enough to block the change; the message reports how many there

@@ -43,7 +43,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Integrity
             // In the hosted environment the validation procedure lives in the company database
             // itself. Otherwise it lives in the MeldeVel database, and calls are qualified with
             // that name.
-            _dbName = ehCloud ? pCompanyDb : new DataBase.DbMeldeVel().DataBaseName; // no cloud o nomedobanco é o mesmo da tabela
+            _dbName = ehCloud ? pCompanyDb : new DbMeldeVel().DataBaseName; // no cloud o nomedobanco é o mesmo da tabela
             _settingTable = DataBaseConstants.ObterPrefixoDeTabelaCobranca("Setting");
             _billOfExchangeTable = DataBaseConstants.ObterPrefixoDeTabelaCobranca("BillOfExchange");
             _billOfExchangeInstallmentTable = DataBaseConstants.ObterPrefixoDeTabelaCobranca("BillOfExchangeInstallment");

@@ -328,7 +328,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Parameters
             query.Where.Add(new QueryParam(m_Computer, System.Environment.MachineName));
             query.Where.Add(new QueryParam(m_UserName, pUserName));
 
-            var sqlGenerator = SqlDialects.SqlDialectFactory.Generator;
+            var sqlGenerator = Obberel.DI.SqlDialects.SqlDialectFactory.Generator;
             var statmentWithParams = sqlGenerator.GetSelectStatment(query);
 
             var testeSql = Connection.Instance.SqlServerQuery(statmentWithParams.Item1, statmentWithParams.Item2);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using Obberel.DI;
+using Obberel.Framework;
 using System.Linq;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Common;
 

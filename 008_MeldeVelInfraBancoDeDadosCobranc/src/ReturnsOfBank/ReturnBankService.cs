@@ -22,6 +22,7 @@ using SAPbobsCOM;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank.Sifra;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico.Exceptions;

@@ -1,3 +1,4 @@
+using Obberel.DI.B1.ChartOfAccounts;
 using Obberel.DI.B1.Banks;
 using Obberel.DI;
 

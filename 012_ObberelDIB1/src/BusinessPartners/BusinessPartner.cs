@@ -30,6 +30,7 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string IntrstRate = "IntrstRate";
             public static readonly string Discount = "Discount";
             public static readonly string CollecAuth = "CollecAuth";
+            public static readonly string CntctPrsn = "CntctPrsn";
         }
 
         public struct Description
@@ -49,6 +50,7 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string IntrstRate = "Taxa de Juros";
             public static readonly string Discount = "Desconto";
             public static readonly string CollecAuth = "Autorização de Débito";
+            public static readonly string CntctPrsn = "Pessoa de Contato";
         }
 
         private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, DbType.String, 15, isPk: true);
@@ -66,6 +68,7 @@ namespace Obberel.DI.B1.BusinessPartners
         private readonly TableAdapterField m_IntrstRate = new TableAdapterField(FieldsName.IntrstRate, Description.IntrstRate, DbType.Decimal, 19, 6);
         private readonly TableAdapterField m_Discount = new TableAdapterField(FieldsName.Discount, Description.Discount, DbType.Decimal, 19, 6);
         private readonly TableAdapterField m_CollecAuth = new TableAdapterField(FieldsName.CollecAuth, Description.CollecAuth, 1);
+        private readonly TableAdapterField m_CntctPrsn = new TableAdapterField(FieldsName.CntctPrsn, Description.CntctPrsn, 90);
 
         public BusinessPartner() : base("OCRD", false)
         {
@@ -97,6 +100,7 @@ namespace Obberel.DI.B1.BusinessPartners
         public decimal IntrstRate { get { return m_IntrstRate.GetDecimal(); } set { m_IntrstRate.Value = value; } }
         public decimal Discount { get { return m_Discount.GetDecimal(); } set { m_Discount.Value = value; } }
         public string CollecAuth { get { return m_CollecAuth.GetString(); } set { m_CollecAuth.Value = value; } }
+        public string CntctPrsn { get { return m_CntctPrsn.GetString(); } set { m_CntctPrsn.Value = value; } }
 
         public bool GetByKey(string cardCode)
         {

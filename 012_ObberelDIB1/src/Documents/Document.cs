@@ -91,6 +91,11 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_Printed = new TableAdapterField(FieldsName.Printed, Description.Printed, 1);
         private readonly TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, Description.Comments, 254);
 
+        /// <summary>A document of the object type given by any enum of SAP's object codes.</summary>
+        public Document(string companyDb, System.Enum objectType) : this(companyDb, (eDocumentObjectType)Convert.ToInt32(objectType))
+        {
+        }
+
         public Document() : this(null, eDocumentObjectType.oInvoices)
         {
         }

@@ -75,3 +75,16 @@ namespace Obberel.DI.B1.Documents
         }
     }
 }
+
+namespace Obberel.DI.B1.Documents
+{
+    public static class DocumentObjectType
+    {
+        /// <summary>The table suffix of the object type: "INV" for invoices, "DPI" for down payments, ...</summary>
+        public static string GetTableNameSufix(eDocumentObjectType type) => DocumentTables.Header(type).Substring(1);
+
+        public static int ToInt32(eDocumentObjectType type) => (int)type;
+
+        public static eDocumentObjectType ToDocumentObjectTypeEnum(int type) => (eDocumentObjectType)type;
+    }
+}

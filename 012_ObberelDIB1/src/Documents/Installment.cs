@@ -42,6 +42,10 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_PaidFC = new TableAdapterField(FieldsName.PaidFC, Description.PaidFC, DbType.Decimal, 19, 6);
         private readonly TableAdapterField m_Status = new TableAdapterField(FieldsName.Status, Description.Status, 1);
 
+        public Installment(string companyDb, Enum objectType) : this(companyDb, (eDocumentObjectType)Convert.ToInt32(objectType))
+        {
+        }
+
         public Installment() : this(null, eDocumentObjectType.oInvoices)
         {
         }

@@ -48,6 +48,9 @@ namespace Obberel.DI.B1.Helpers
             return document;
         }
 
+        public static Document GetDocument(int docEntry, Enum docType, string companyDb) =>
+            GetDocument(docEntry, (eDocumentObjectType)Convert.ToInt32(docType), companyDb);
+
         public static BusinessPartner GetBusinessPartner(string cardCode, string companyDb)
         {
             var partner = new BusinessPartner(companyDb);

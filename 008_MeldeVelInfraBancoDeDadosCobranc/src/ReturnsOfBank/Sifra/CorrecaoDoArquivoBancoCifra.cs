@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank.Sifra
 {
