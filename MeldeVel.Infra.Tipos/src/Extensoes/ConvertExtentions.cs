@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 
 namespace MeldeVel.Infra.Tipos.Extensoes
 {
     /// <summary>
     /// Small conversion and emptiness helpers shared across the infrastructure types.
     /// </summary>
-    public static class ConvertExtentions
+    public static partial class ConvertExtentions
     {
         public static T To<T>(this object value)
         {
@@ -19,6 +20,36 @@ namespace MeldeVel.Infra.Tipos.Extensoes
         public static bool IsEmpty<T>(this IEnumerable<T> list)
         {
             return !list.Any();
+        }
+
+        /// <summary>Takes the accents off letters ("São João" gives "Sao Joao"); null stays null.</summary>
+        public static string NoAccents(this string texto)
+        {
+            if (string.IsNullOrEmpty(texto)) return texto;
+            var decomposto = texto.Normalize(NormalizationForm.FormD);
+            var sb = new StringBuilder(decomposto.Length);
+            foreach (var c in decomposto)
+                if (System.Globalization.CharUnicodeInfo.GetUnicodeCategory(c) != System.Globalization.UnicodeCategory.NonSpacingMark)
+                    sb.Append(c);
+            return sb.ToString().Normalize(NormalizationForm.FormC);
+        }
+
+        /// <summary>Replaces each of the characters in <paramref name="caracteres"/> by
+        /// <paramref name="substituto"/>: "1.234,56".RemoveCharacter(",.") gives "123456".</summary>
+        public static string RemoveCharacter(this string texto, string caracteres, string substituto = "")
+        {
+            if (string.IsNullOrEmpty(texto) || string.IsNullOrEmpty(caracteres)) return texto;
+            var sb = new StringBuilder(texto.Length);
+            foreach (var c in texto)
+                if (caracteres.IndexOf(c) >= 0) sb.Append(substituto);
+                else sb.Append(c);
+            return sb.ToString();
+        }
+
+        /// <summary>string.Format with the text as the format.</summary>
+        public static string Fmt(this string formato, params object[] argumentos)
+        {
+            return string.Format(formato, argumentos);
         }
     }
 }
