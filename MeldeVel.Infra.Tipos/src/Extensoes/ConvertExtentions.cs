@@ -17,6 +17,19 @@ namespace MeldeVel.Infra.Tipos.Extensoes
             return (T)Convert.ChangeType(value, typeof(T), null);
         }
 
+        /// <summary>Converts to <paramref name="tipo"/> for a value read from the database:
+        /// null or DBNull gives the type's default (null for classes and Nullable), a Nullable
+        /// target converts to its underlying type, an enum target takes the number.</summary>
+        public static object To(this object value, Type tipo)
+        {
+            if (value == null || value is DBNull)
+                return tipo.IsValueType && Nullable.GetUnderlyingType(tipo) == null ? Activator.CreateInstance(tipo) : null;
+            var alvo = Nullable.GetUnderlyingType(tipo) ?? tipo;
+            if (alvo.IsInstanceOfType(value)) return value;
+            if (alvo.IsEnum) return Enum.ToObject(alvo, Convert.ChangeType(value, Enum.GetUnderlyingType(alvo), null));
+            return Convert.ChangeType(value, alvo, null);
+        }
+
         public static bool IsEmpty<T>(this IEnumerable<T> list)
         {
             return !list.Any();
