@@ -19,6 +19,9 @@ namespace MeldeVel.Infra.Tipos.Extensoes
             _casasDecimais = casasDecimais;
         }
 
+        /// <summary>Blank fields reach StringToField and read as 0 instead of failing.</summary>
+        protected override bool CustomNullHandling => true;
+
         public override object StringToField(string from) => ParaDecimal(from, _casasDecimais);
 
         public override string FieldToString(object fieldValue) => ParaTexto(fieldValue, _casasDecimais);

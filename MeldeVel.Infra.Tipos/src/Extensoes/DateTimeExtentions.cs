@@ -36,6 +36,9 @@ namespace MeldeVel.Infra.Tipos.Extensoes
             return zona == DateTimeKind.Utc ? utc : utc.ToLocalTime();
         }
 
+        /// <summary>The last day of the date's month (14 March gives 31 March).</summary>
+        public static DateTime LastDayOfMonth(this DateTime data) => new DateTime(data.Year, data.Month, DateTime.DaysInMonth(data.Year, data.Month));
+
         /// <summary>Quarter of the year, 1 to 4.</summary>
         public static int ObterTrimestre(this DateTime data) => (data.Month - 1) / 3 + 1;
 

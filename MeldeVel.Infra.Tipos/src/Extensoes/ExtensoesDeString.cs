@@ -268,6 +268,9 @@ namespace MeldeVel.Infra.Tipos.Extensoes
             return resto < 2 ? 0 : 11 - resto;
         }
 
+        /// <summary>The text's bytes in UTF-8.</summary>
+        public static byte[] GetBytes(this string texto) => Encoding.UTF8.GetBytes(texto ?? string.Empty);
+
         public static string GetNullIfIsEmpty(this string texto) => string.IsNullOrWhiteSpace(texto) ? null : texto;
 
         public static bool IsVazio(this string texto) => string.IsNullOrEmpty(texto);
