@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Conciliacao.BaseObjetcs;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using System;

@@ -1,13 +1,7 @@
 using System;
 using FileHelpers;
-using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno.Enums;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno.Layouts.V1.Enums;
-using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno.Layouts.V1.Registros;
-using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno.Layouts.V1.Registros.Detalhe;
-using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno.Layouts.V1.Registros.Header;
-using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno.Layouts.V1.Registros.Trailler;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System.Linq;
 using System.Collections.Generic;

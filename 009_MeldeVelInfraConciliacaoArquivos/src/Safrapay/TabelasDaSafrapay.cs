@@ -8,7 +8,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Safrapay
     /// TabelasOperadoraCartao overrides. Every entry in all three tables carries Operadora "009",
     /// so new entries should use the same operator code as the rest.
     /// </summary>
-    public class TabelasDaSafrapay : TabelasOperadoraCartao
+    public partial class TabelasDaSafrapay : TabelasOperadoraCartao
     {
         /// <summary>
         /// Builds a new list and new entries on every call. A caller that adds, removes or edits

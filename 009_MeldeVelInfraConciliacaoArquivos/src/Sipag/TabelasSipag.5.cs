@@ -7,7 +7,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag
     /// Sipag reference tables; every entry carries operator code "026", matching the single key
     /// returned by ObterOperadoras and the layout's OperadoraCodigo.
     /// </summary>
-    public class TabelasSipag : TabelasOperadoraCartao
+    public partial class TabelasSipag : TabelasOperadoraCartao
     {
         /// <summary>
         /// Only one transaction type, "00", is listed, so every Sipag transaction maps to that

@@ -3,7 +3,7 @@ using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 
 namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.WynkPay
 {
-    public class TabelasDaWynkPay : TabelasOperadoraCartao
+    public partial class TabelasDaWynkPay : TabelasOperadoraCartao
     {
         public override List<TipoTransacaoCartao> ObterTipoDeTransacao()
         {

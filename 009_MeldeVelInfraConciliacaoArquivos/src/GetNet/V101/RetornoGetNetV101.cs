@@ -4,7 +4,6 @@ using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Layouts.GetNet.V101;
 using static System.Convert;
 using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
 using static MeldeVel.Infra.Tipos.Extensoes.ExtensoesDeString;

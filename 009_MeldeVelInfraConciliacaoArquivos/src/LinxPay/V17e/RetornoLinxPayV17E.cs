@@ -4,7 +4,6 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V17e
     using System.Collections.Generic;
     using System.Linq;
     using FileHelpers;
-    using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.Dtos;
     using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
     using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
     using MeldeVel.Infra.Tipos.Extensoes;

@@ -3,7 +3,6 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V40
   using FileHelpers;
   using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
   using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-  using MeldeVel.Infra.Conciliacao.Enums;
   using MeldeVel.Infra.Tipos.Extensoes;
   using System;
   using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using FileHelpers;
-using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.BasedeLeitorDeArquivos;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
-using MeldeVel.Infra.Conciliacao.Json.ConciliacaoDeCartao;
+using Enums = MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FileHelpers;
-using MeldeVel.Infra.Conciliacao.Arquivos.UteisParaArquivos;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;

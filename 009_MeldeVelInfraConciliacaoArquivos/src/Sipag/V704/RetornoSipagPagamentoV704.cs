@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Layouts;
 using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag.V704.Pagamento;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;

@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Conciliacao.Arquivos.Comhon;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;

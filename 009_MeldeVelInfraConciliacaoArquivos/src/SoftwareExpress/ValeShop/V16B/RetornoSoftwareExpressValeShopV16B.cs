@@ -3,7 +3,6 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
     using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
     using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
     using FileHelpers;
-    using Layouts;
     using System;
     using System.Collections.Generic;
     using System.Linq;
