@@ -524,6 +524,7 @@ namespace MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums
         VendasParceladasParaPosPagoEPreEPosPagodoTipoPedido = 39,
         ViaWebService = 40,
         Ws = 41,
+        SoftwareExpress_SoftwareExpressCredSystem = 42,
     }
 
     public enum TipoDeComunicacaoGenerico
@@ -679,6 +680,8 @@ namespace MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums
         TransacaoId = 103,
         Venda = 104,
         VendaPor = 105,
+        NsuDaAutorizacao = 106,
+        NumeroDoConvenio = 107,
     }
 
 }

@@ -526,7 +526,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V14._
             // used if positive, otherwise the single sale or installment value, so a blank total
             // still yields a gross amount.
             var valor = totalDeParcelas > NumeroUm ? transacao.ValorTotalVenda : transacao.ValorTotalVenda > decimal.Zero ? transacao.ValorTotalVenda : transacao.ValorVendaOuParcela;
-            return decimal.Round(valor, digits: 2);
+            return decimal.Round(valor, decimals: 2);
         }
 
         /// <summary>
@@ -568,7 +568,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V14._
             var valorTaxa = (registroResumoDeVenda.PercentualTaxaAdmin * valorBruto) / new decimal(100);
             var valorLiquido = valorBruto - valorTaxa;
             var valorLiquidoParcela = valorLiquido / ObterTotalDeParcelas(transacao);
-            return decimal.Round(valorLiquidoParcela, digits: 4);
+            return decimal.Round(valorLiquidoParcela, decimals: 4);
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V14._
             // (totalDeParcelas - 1) is at least 1. Example: bruto 300, taxa 3, first net 97, 3
             // installments gives (291 - 97) / 2 = 97.
             var valorLiquidoDemaisParcelas = (valorLiquidoTotal - ObterValorValorLiquidoDa1Parcela(transacao, registroResumoDeVenda)) / (totalDeParcelas - 1);
-            return decimal.Round(valorLiquidoDemaisParcelas, digits: 4);
+            return decimal.Round(valorLiquidoDemaisParcelas, decimals: 4);
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V14._
             var valorBruto = ObterValorBrutoDaVenda(transacao);
             // The fee is always computed from the percentage on the summary and the gross sale,
             // not read from the file, and rounded to 2 places.
-            return decimal.Round((registroResumoDeVenda.PercentualTaxaAdmin * valorBruto) / new decimal(100), digits: 2);
+            return decimal.Round((registroResumoDeVenda.PercentualTaxaAdmin * valorBruto) / new decimal(100), decimals: 2);
         }
 
         /// <summary>
