@@ -1,4 +1,5 @@
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
+using Enums = MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

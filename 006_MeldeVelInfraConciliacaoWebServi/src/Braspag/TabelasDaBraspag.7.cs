@@ -8,7 +8,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Braspag
     /// ObterOperadoras, so the Operadora values "1" to "10" must stay in step with those dictionary
     /// keys.
     /// </summary>
-    public class TabelasDaBraspag : TabelasOperadoraCartao
+    public partial class TabelasDaBraspag : TabelasOperadoraCartao
     {
         /// <summary>
         /// Braspag gets no real transaction types. Every processor gets the single code "0", so

@@ -11,7 +11,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.EExtrato
     /// repeated for each other acquirer key, so a table holds its default rows times the number of
     /// acquirers.
     /// </summary>
-    public class TabelasDaEExtrato : TabelasOperadoraCartao
+    public partial class TabelasDaEExtrato : TabelasOperadoraCartao
     {
         /// <summary>
         /// Only one capture type, "0" meaning all, so the result has one row per acquirer.

@@ -1,8 +1,6 @@
 using FileHelpers;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Adyen.V10.Registros;
-using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Adyen.V8;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Tipos.Formatadoess;
 using MeldeVel.Infra.Tipos.Timings;

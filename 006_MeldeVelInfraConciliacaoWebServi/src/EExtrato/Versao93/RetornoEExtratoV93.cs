@@ -465,5 +465,10 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.EExtrato.Ve
 
             return ComunicadorWebService.ObtenhaResposta();
         }
+
+        protected override object ObterToken()
+        {
+            return ComunicadorWebService.ObterToken();
+        }
     }
 }

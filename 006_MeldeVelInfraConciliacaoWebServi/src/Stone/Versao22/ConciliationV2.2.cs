@@ -1,6 +1,5 @@
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Comuns;
-using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stone.Versao2;
 using System;
 using System.CodeDom.Compiler;
