@@ -162,7 +162,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V10
         private static bool SeFor2ComprovanteDeVenda(string recordString) =>
             recordString.StartsWith("2") &&
             new[] { "C", "X", "E" }.Contains(recordString.Substring(143, 1)) &&
-            recordString.Substring(172, 2).Equals(DoisEspacosEmBranco);
+            recordString.Substring(175, 2).Equals(DoisEspacosEmBranco);
 
         /// <summary>
         /// A type-3 line counts as an adjustment only when its two-character code at positions

@@ -151,7 +151,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
         private static bool SeFor2ComprovanteDeVenda(string recordString) =>
             recordString.StartsWith("2") &&
             new[] { "C", "X", "E" }.Contains(recordString.Substring(143, 1)) &&
-            recordString.Substring(172, 2).Equals(DoisEspacosEmBranco);
+            recordString.Substring(175, 2).Equals(DoisEspacosEmBranco);
 
         /// <summary>
         /// A type 3 line is an adjustment only if the two characters at offset 133 match a credit

@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao;
+using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V10;
+using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.RedeCard.EEVC;
+using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
+using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
+using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao;
+using Xunit;
+
+namespace MeldeVel.Tests.Conciliacao
+{
+    /// <summary>
+    /// Statement files read as the card import job reads them: the kernels' IConciliacaoCartao
+    /// (ConciliacaoCartao) is given the file path, the layout is identified from the header and
+    /// the acquirer's reader turns the lines into transactions.
+    /// </summary>
+    public class LeitoresDeExtratoDeCartaoTests
+    {
+        private static readonly string Dados = Path.Combine(Path.GetDirectoryName(typeof(LeitoresDeExtratoDeCartaoTests).Assembly.Location), "Conciliacao", "Dados");
+
+        /// <summary>The installed layouts, as the domain's service lists them from the readers.</summary>
+        private class Layouts : IServicoDeLayoutDeConciliacaoDeCartao
+        {
+            public List<ILayoutDeConciliacaoDeCartao> ObterTodosLayouts() => new List<ILayoutDeConciliacaoDeCartao>
+                { new RetornoRedeCardEevc().LayoutDeConciliacaoDeCartao, new RetornoGetNetV10().LayoutDeConciliacaoDeCartao };
+            public List<ILayoutDeConciliacaoDeCartao> ObterLayoutsPorOperadora(string codigo) => ObterTodosLayouts().Where(c => c.OperadoraCodigo == codigo).ToList();
+            public ILayoutDeConciliacaoDeCartao ObterLayoutPorOperadoraECodigo(string codigo, string layout) => ObterLayoutsPorOperadora(codigo).FirstOrDefault(c => c.CodigoDoLayout == layout);
+        }
+
+        private static IConciliacaoCartao Leia(string caminho)
+        {
+            var layouts = new Layouts();
+            var identifica = new ConciliacaoDeCartaoIdentificaLayout(layouts);
+            IConciliacaoCartao conciliacao = new ConciliacaoCartao(new ConciliacaoDeCartaoAquivo(layouts, identifica), new ConciliacaoCartaoWebService(layouts, identifica));
+            conciliacao.PathArquivo = caminho;
+            conciliacao.TipoDeComunicacao = TipoDeComunicacaoGenerico.Arquivo;
+            conciliacao.LeiaRetornoConciliacao();
+            return conciliacao;
+        }
+
+        [Fact]
+        public void RedeCard_EEVC_le_venda_a_vista_e_parcelada_com_suas_parcelas()
+        {
+            var conciliacao = Leia(Path.Combine(Dados, "RedeCardEevc.txt"));
+
+            Assert.Equal("EEVC", conciliacao.LayoutDeConciliacaoDeCartao);
+            Assert.Equal("001", conciliacao.Operadora);
+            Assert.Equal(new DateTime(2024, 1, 15), conciliacao.DataEHoraDoArquivo);
+            Assert.Equal(2, conciliacao.TransacaoDeCartao.Count);
+
+            var aVista = conciliacao.TransacaoDeCartao[0];
+            Assert.Equal(TipoDeOperacao.VendaRotativo, aVista.TipoDeOperacao);
+            Assert.Equal(TipoDeConciliacao.Venda, aVista.TipoDeConciliacao);
+            Assert.Equal("3", aVista.Bandeira);
+            Assert.Equal(101, aVista.NumeroRvRo);
+            Assert.Equal("000000123456", aVista.NumeroDocNsu);
+            Assert.Equal(100.00m, aVista.ValorVenda);
+            Assert.Equal(2.50m, aVista.ValorTaxaDeDesconto);
+            Assert.Equal(97.50m, aVista.ValorLiquido);
+            Assert.Equal(2.5m, aVista.PercentualTaxaDeDesconto);
+            Assert.Equal(new DateTime(2024, 1, 15), aVista.DataTransacaoCv);
+            Assert.Equal(new DateTime(2024, 2, 14), aVista.DataVencimento);
+            Assert.Equal(1, aVista.NumeroDeParcelas);
+            var unica = Assert.Single(aVista.Parcelas);
+            Assert.Equal("01", unica.NumeroParcela);
+            Assert.Equal(97.50m, unica.ValorParcela);
+
+            var parcelada = conciliacao.TransacaoDeCartao[1];
+            Assert.Equal(TipoDeOperacao.VendaParceladoSemJuros, parcelada.TipoDeOperacao);
+            Assert.Equal("1", parcelada.Bandeira);
+            Assert.Equal(300.00m, parcelada.ValorVenda);
+            Assert.Equal(291.00m, parcelada.ValorLiquido);
+            Assert.Equal(3, parcelada.NumeroDeParcelas);
+            Assert.Equal(new[] { "01", "02", "03" }, parcelada.Parcelas.Select(p => p.NumeroParcela));
+            Assert.Equal(new[] { new DateTime(2024, 2, 14), new DateTime(2024, 3, 15), new DateTime(2024, 4, 15) }, parcelada.Parcelas.Select(p => p.DataVencimento));
+            Assert.All(parcelada.Parcelas, p => Assert.Equal(97.00m, p.ValorParcela));
+        }
+
+        [Fact]
+        public void GetNet_V10_le_venda_e_pagamento_de_parcela()
+        {
+            var conciliacao = Leia(Path.Combine(Dados, "GetNetV10.txt"));
+
+            Assert.Equal("V.10", conciliacao.LayoutDeConciliacaoDeCartao);
+            Assert.Equal("007", conciliacao.Operadora);
+            Assert.Equal(2, conciliacao.TransacaoDeCartao.Count);
+
+            // Summaries are taken in branch + RV order: RV 190 (a payment) before RV 201 (a sale).
+            var pagamento = conciliacao.TransacaoDeCartao[0];
+            Assert.Equal(TipoDeConciliacao.Pagamento, pagamento.TipoDeConciliacao);
+            Assert.Equal(TipoDeOperacao.PagamentoCredito, pagamento.TipoDeOperacao);
+            Assert.Equal("CMP", pagamento.Bandeira);
+            Assert.Equal(150.00m, pagamento.ValorVenda);
+            Assert.Equal(3.00m, pagamento.ValorTaxaDeDesconto);
+            Assert.Equal(147.00m, pagamento.ValorLiquido);
+            Assert.Equal(3, pagamento.NumeroDeParcelas);
+            Assert.Equal(new DateTime(2024, 1, 16), pagamento.DataVencimento);
+            var segunda = Assert.Single(pagamento.Parcelas);
+            Assert.Equal("02", segunda.NumeroParcela);
+            Assert.Equal(147.00m, segunda.ValorParcela);
+
+            var venda = conciliacao.TransacaoDeCartao[1];
+            Assert.Equal(TipoDeConciliacao.Venda, venda.TipoDeConciliacao);
+            Assert.Equal(TipoDeOperacao.VendaCreditoAVista, venda.TipoDeOperacao);
+            Assert.Equal("CVC", venda.Bandeira);
+            Assert.Equal(200.00m, venda.ValorVenda);
+            Assert.Equal(196.00m, venda.ValorLiquido);
+            Assert.Equal(2m, venda.PercentualTaxaDeDesconto);
+            Assert.Equal(new DateTime(2024, 1, 15), venda.DataTransacaoCv);
+            Assert.Equal(new DateTime(2024, 2, 14), venda.DataVencimento);
+            Assert.Equal(196.00m, Assert.Single(venda.Parcelas).ValorParcela);
+        }
+
+        /// <summary>
+        /// A line of a record type the layout does not have, or an amount that is not a number,
+        /// stops the whole read with the reader's message.
+        /// </summary>
+        [Theory]
+        [InlineData("RedeCardEevc.txt", 2, 0, "099", "Arquivo incompatível com o Layout [EEVC")]
+        [InlineData("RedeCardEevc.txt", 2, 37, "0000000000ABC12", "ABC12")]
+        [InlineData("GetNetV10.txt", 2, 0, "7", "Arquivo incompatível com o Layout [V.10")]
+        public void Linha_malformada_interrompe_a_leitura(string arquivo, int linha, int posicao, string texto, string mensagem)
+        {
+            var linhas = File.ReadAllLines(Path.Combine(Dados, arquivo));
+            linhas[linha] = linhas[linha].Substring(0, posicao) + texto + linhas[linha].Substring(posicao + texto.Length);
+            var caminho = Path.Combine(Path.GetTempPath(), "p009-" + Guid.NewGuid() + ".txt");
+            File.WriteAllLines(caminho, linhas);
+            try
+            {
+                var erro = Assert.ThrowsAny<Exception>(() => Leia(caminho));
+                Assert.Contains(mensagem, erro.Message);
+            }
+            finally
+            {
+                File.Delete(caminho);
+            }
+        }
+    }
+}
