@@ -17,6 +17,12 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito
 
         protected abstract AdministracaoCredito ConvertaListaDeRegistrosEmTransacaoAdminCredito(object[] listaDeRegistrosDoArquivo, Action<int, int, string> progresso);
 
+        // A reader only reads: it has no records to write.
+        protected override System.Collections.IEnumerable CrieListaDeRegistros()
+        {
+            throw new System.NotSupportedException();
+        }
+
         protected object[] ObtenhaListaDeRegistros(string nomeDoArquivo)
         {
             // The encoding is chosen per file before reading. With ThrowException, the first

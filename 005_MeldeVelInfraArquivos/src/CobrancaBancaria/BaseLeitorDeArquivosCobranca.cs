@@ -7,6 +7,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
     public abstract class BaseLeitorDeArquivosCobranca : Manipuladores.BaseServicosFileHelpers
     {
         protected abstract ContaCorrenteCobranca ConvertaListaDeRegistrosEmOcorrenciaCobranca(object[] listaDeRegistrosDoArquivo, Action<int, int, string> progresso);
+
+        // A reader only reads: it has no records to write.
+        protected override System.Collections.IEnumerable CrieListaDeRegistros()
+        {
+            throw new System.NotSupportedException();
+        }
         /// <summary>
         /// Throws on the first malformed line instead of skipping it, so a file is never half-read.
         /// </summary>

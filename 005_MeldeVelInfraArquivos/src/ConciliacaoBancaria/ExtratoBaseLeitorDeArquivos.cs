@@ -14,6 +14,12 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria
     {
         protected abstract ExtratoArquivo ConvertaListaDeRegistrosEmExtratoArquivo(object[] listaDeRegistrosDoArquivoDeExtrato);
 
+        // A reader only reads: it has no records to write.
+        protected override System.Collections.IEnumerable CrieListaDeRegistros()
+        {
+            throw new System.NotSupportedException();
+        }
+
         protected object[] ObtenhaListaDeRegistros(string nomeDoArquivo)
         {
             // Encoding is detected per file before reading, because the engine is reused.

@@ -10,6 +10,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento
         //  Esse método deverá ser implementado por cada layout
         protected abstract ContaCorrente ConvertaListaDeRegistrosEmContaCorrente(object[] listaDeRegistrosDoArquivoDeRetorno);
 
+        // A reader only reads: it has no records to write.
+        protected override System.Collections.IEnumerable CrieListaDeRegistros()
+        {
+            throw new System.NotSupportedException();
+        }
+
         #region Métodos protegidos
 
         protected object[] ObtenhaListaDeRegistros(string nomeDoArquivo)

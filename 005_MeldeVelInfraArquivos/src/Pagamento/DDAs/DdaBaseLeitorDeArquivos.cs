@@ -13,6 +13,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs
     {
         protected abstract DdaArquivo ConvertaListaDeRegistrosEmDdaArquivo(object[] listaDeRegistrosDoArquivoDeDda);
 
+        // A reader only reads: it has no records to write.
+        protected override System.Collections.IEnumerable CrieListaDeRegistros()
+        {
+            throw new System.NotSupportedException();
+        }
+
         protected object[] ObtenhaListaDeRegistros(string nomeDoArquivo)
         {
             // The encoding must be set before ReadFile, or the engine decodes with its current

@@ -14,7 +14,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 		[FileHelpers.FieldFixedLength(6), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
 		public int QuantidadeRegistroArquivo;
 
-		[FileHelpers.FieldFixedLength(13), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0'), FileHelpers.FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter))]
+		[FileHelpers.FieldFixedLength(13), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0'), FileHelpers.FieldConverter(typeof(Conversores.TwoDecimalsConverter))]
 		public decimal ValorTotalTitulos;
 
 		/// <summary>

@@ -10,7 +10,6 @@ using Newtonsoft.Json.Linq;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
 using RestSharp;
-using IJsonSerializer = RestSharp.Serializers.IJsonSerializer;
 using ProcessamentoOnline = MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoBradesco.ApiV33

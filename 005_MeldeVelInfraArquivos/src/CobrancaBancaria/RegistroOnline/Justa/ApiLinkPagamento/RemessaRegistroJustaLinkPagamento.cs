@@ -395,7 +395,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             if (string.IsNullOrEmpty(aliasName))
                 throw new Exception(string.Format("O parametro Api [{0}] não pode ser nulo ou em branco no {1}", "TIPO DE ESTABELECIMENTO", this.ProcessoWebService));
 
-            var cnfg = new SimpleJson.JsonObject {
+            var cnfg = new JsonObject {
                 { "tradeName", documentoCobranca.Cedente?.Nome?.RemovaAcentos() },
                 { "aliasName", aliasName },
                 { "corporateName", documentoCobranca.Cedente?.Nome?.RemovaAcentos() },
@@ -414,7 +414,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             return cnfg;
         }
 
-        private void PreencherCnae(SimpleJson.JsonObject objCorpo)
+        private void PreencherCnae(JsonObject objCorpo)
         {
             var cnae = this.RegistroOnlineCobranca.ParametrosApi?.FirstOrDefault(p => p.Nome == "CNAE")?.Valor;
             if (string.IsNullOrEmpty(cnae))
@@ -423,7 +423,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             objCorpo.Add("cnae", cnae);
         }
 
-        private void PreencherDataCriacaoEmpresa(SimpleJson.JsonObject objCorpo)
+        private void PreencherDataCriacaoEmpresa(JsonObject objCorpo)
         {
             var dataCriacao = this.RegistroOnlineCobranca.ParametrosApi?.FirstOrDefault(p => p.Nome == ParametroDataCriacao)?.Valor;
             if (string.IsNullOrEmpty(dataCriacao))
@@ -432,9 +432,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             objCorpo.Add("constitutionDate", dataCriacao);
         }
 
-        private void PreencherEnderecoCredenciar(SimpleJson.JsonObject objCorpo, DocumentoCobranca documentoCobranca)
+        private void PreencherEnderecoCredenciar(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
         {
-            var address = new SimpleJson.JsonObject {
+            var address = new JsonObject {
                 {"street", documentoCobranca.Cedente?.Endereco?.MaxLength(50) },
                 {"number", documentoCobranca.Cedente?.NumeroDoEndereco },
                 {"postalCode", documentoCobranca.Cedente?.Cep?.NoSimbols()},
@@ -446,7 +446,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             objCorpo.Add("address", address);
         }
 
-        private void PreencherOwner(SimpleJson.JsonObject objCorpo, DocumentoCobranca documentoCobranca)
+        private void PreencherOwner(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
         {
             // The owner's birth date reuses the company creation date parameter.
             var birthdate = this.RegistroOnlineCobranca.ParametrosApi?.FirstOrDefault(p => p.Nome == ParametroDataCriacao)?.Valor;
@@ -462,7 +462,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             if (string.IsNullOrEmpty(phone))
                 throw new Exception(string.Format("O parametro Api [{0}] não pode ser nulo ou em branco no {1}", ParametroTelefone, this.ProcessoWebService));
 
-            var owner = new SimpleJson.JsonObject {
+            var owner = new JsonObject {
                 { "name", documentoCobranca.Cedente?.Nome?.RemovaAcentos() },
                 { "legalDocument", documentoCobranca.Cedente?.CnpjCpf?.RemovaSimbolos() },
                 { "email", documentoCobranca.Cedente?.EnderecoDeEmail },
@@ -475,7 +475,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             objCorpo.Add("owner", owner);
         }
 
-        private void PreencherContaBancaria(SimpleJson.JsonObject objCorpo, DocumentoCobranca documentoCobranca)
+        private void PreencherContaBancaria(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
         {
             var backCode = this.RegistroOnlineCobranca.ParametrosApi?.FirstOrDefault(p => p.Nome == "CODIGO DO BANCO")?.Valor;
             if (string.IsNullOrEmpty(backCode))
@@ -493,7 +493,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
                             ? decimal.Zero.ToString()
                             : documentoCobranca.ContaCorrenteCedente?.DigitoVerificadorDaConta?.RemovaSimbolos());
 
-            var accountBank = new SimpleJson.JsonObject {
+            var accountBank = new JsonObject {
                 { "legalDocument", documentoCobranca.Cedente?.CnpjCpf?.RemovaSimbolos() },
                 { "bankCode", backCode },
                 { "type", type },
@@ -510,7 +510,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             // ValorDocumento is sent in cents: 150.75 becomes 15075 before the To<int> conversion,
             // so the payload carries an integer amount.
             var amountToPay = documentoCobranca.ValorDocumento * NumeroCem;
-            var objCorpo = new SimpleJson.JsonObject
+            var objCorpo = new JsonObject
             {
                 { "expirationDate", expirationDate },
                 { "totalValue", amountToPay.To<int>() },
@@ -528,13 +528,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             return objCorpo;
         }
 
-        private void PreencherProdutos(SimpleJson.JsonObject objCorpo)
+        private void PreencherProdutos(JsonObject objCorpo)
         {
             // Without the NOME DO PRODUTO parameter a default product name is used; value and
             // amount are sent empty.
             var nomeDoProduto = this.RegistroOnlineCobranca.ParametrosApi?.FirstOrDefault(p => p.Nome == "NOME DO PRODUTO")?.Valor ?? "LinkDePagamento";
-            var listaProdutos = new List<SimpleJson.JsonObject> {
-                new SimpleJson.JsonObject {
+            var listaProdutos = new List<JsonObject> {
+                new JsonObject {
                     { "name", nomeDoProduto },
                     { "value", "" },
                     { "amount", "" }
@@ -543,7 +543,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             objCorpo.Add("Products", listaProdutos);
         }
 
-        private void PreencherCustomer(SimpleJson.JsonObject objCorpo, DocumentoCobranca documentoCobranca)
+        private void PreencherCustomer(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
         {
             // The TELEFONE parameter is required even when no customer is sent, because it is
             // checked before the payer name.
@@ -558,13 +558,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
                 return;
             }
 
-            var listaCustomer = new List<SimpleJson.JsonObject> {
-                new SimpleJson.JsonObject {
+            var listaCustomer = new List<JsonObject> {
+                new JsonObject {
                     { "name", documentoCobranca.Sacado?.Nome.NoSimbols().MaxLength(255) },
                     { "phone", fone.RemovaSimbolos().RemovaEspacos().MaxLength(10) },
                     { "email", documentoCobranca.Sacado?.EnderecoDeEmail.MaxLength(100) },
                     { "legalDocument", documentoCobranca.Sacado?.CnpjCpf.NoSimbols() },
-                    { "address", new SimpleJson.JsonObject {
+                    { "address", new JsonObject {
                             { "type", "COMERCIAL" },
                             { "street", documentoCobranca.Sacado?.Endereco.MaxLength(50) },
                             { "number", documentoCobranca.Sacado?.NumeroDoEndereco },
@@ -582,7 +582,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             objCorpo.Add("customer", listaCustomer);
         }
 
-        private void PreencherUrlDeRedirecionamento(SimpleJson.JsonObject objCorpo)
+        private void PreencherUrlDeRedirecionamento(JsonObject objCorpo)
         {
             var paramUrlRedirecionamento = this.RegistroOnlineCobranca.ParametrosApi?.FirstOrDefault(p => p.Nome == "URL DE REDIRECIONAMENTO")?.Valor;
             if (string.IsNullOrEmpty(paramUrlRedirecionamento))
@@ -591,7 +591,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
             objCorpo.Add("redirectUrl", paramUrlRedirecionamento);
         }
 
-        private void PreencherLogoUrlEmpresa(SimpleJson.JsonObject objCorpo)
+        private void PreencherLogoUrlEmpresa(JsonObject objCorpo)
         {
             // The logo URL is optional and is sent as an empty string when the parameter is
             // missing.

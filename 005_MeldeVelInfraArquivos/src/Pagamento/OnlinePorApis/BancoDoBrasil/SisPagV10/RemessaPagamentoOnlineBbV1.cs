@@ -6,7 +6,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoDoBrasil.SisPagV1
 	using System.Collections.Generic;
 	using System.Linq;
 	using RestSharp;
-	using SimpleJson;
 	using MeldeVel.Infra.Tipos.Extensoes;
 	using Newtonsoft.Json;
 	using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;

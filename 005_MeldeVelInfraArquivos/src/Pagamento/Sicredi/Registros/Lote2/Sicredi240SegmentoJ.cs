@@ -34,15 +34,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote2
         public string NomeDoFavorecido;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDeVencimento;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDoTitulo;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDoDescontoMaisAbatimento;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDoAcrescimo;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDoPagamento;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDoPagamento;
         /// <summary>
         /// A string padded with zeros, not a decimal going through the converter, so the caller

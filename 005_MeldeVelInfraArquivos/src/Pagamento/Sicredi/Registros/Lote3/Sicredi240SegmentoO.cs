@@ -37,7 +37,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote3
         public DateTime DataDoVencimento;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDoPagamento;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorAPagar;
         [FieldFixedLength(20), FieldAlign(AlignMode.Left, ' ')]
         public string NumeroDocAtribuidoPelaEmpresa;

@@ -44,7 +44,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote4
         public string Contribuinte;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDoPagamento;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDoPagamento;
         [FieldFixedLength(6)]
         public string CodigoDaReceita;
@@ -58,11 +58,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote4
         /// </summary>
         [FieldFixedLength(6), FieldConverter(ConverterKind.Date, "MMyyyy")]
         public DateTime Competencia;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDoTributo;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorOutraEntidade;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorAtualizacaoMonetaria;
         /// <summary>
         /// 45 columns of filler that keep the record at 240 columns after the three 15-column value

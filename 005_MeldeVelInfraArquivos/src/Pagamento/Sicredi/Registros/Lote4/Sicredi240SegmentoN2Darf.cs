@@ -37,7 +37,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote4
         public string Contribuinte;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDoPagamento;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDoPagamento;
         [FieldFixedLength(6), FieldAlign(AlignMode.Left, ' ')]
         public string CodigoDaReceita;
@@ -61,11 +61,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote4
         /// </summary>
         [FieldFixedLength(17), FieldAlign(AlignMode.Right, '0')]
         public string NumeroDeReferencia;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorPrincipal;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDeMulta;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDeJuros;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataVencimento;

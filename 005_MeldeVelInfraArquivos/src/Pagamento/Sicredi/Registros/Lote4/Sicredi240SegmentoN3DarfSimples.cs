@@ -39,7 +39,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote4
         public string Contribuinte;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDoPagamento;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDoPagamento;
         [FieldFixedLength(6), FieldAlign(AlignMode.Left, ' ')]
         public string CodigoDaReceita;
@@ -49,19 +49,19 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote4
         public string NumeroDaInscricaoDaEmpresa;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime PeriodoDeApuracao;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ReceitaBruta;
         /// <summary>
         /// Only 7 columns wide, not the usual 15, so a value that needs more digits than the field
         /// holds cannot fit in it.
         /// </summary>
-        [FieldFixedLength(7), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(7), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal PercencualReceitaBruta;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorPrincipal;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorMulta;
-        [FieldFixedLength(15), FieldConverter(typeof(Arquivos.Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(15), FieldConverter(typeof(Conversores.TwoDecimalsConverter)), FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDeJuros;
         /// <summary>
         /// 21 columns of filler that bring the record to 240 columns.
