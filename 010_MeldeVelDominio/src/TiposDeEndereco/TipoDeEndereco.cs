@@ -1,4 +1,3 @@
-using MeldeVel.Dominio.Comum.Entidades;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.TiposDeEndereco

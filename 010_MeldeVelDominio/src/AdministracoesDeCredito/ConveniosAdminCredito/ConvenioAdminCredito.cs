@@ -1,6 +1,5 @@
 using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
 using MeldeVel.Dominio.Arquivos;
-using MeldeVel.Dominio.Comum.Utilidades;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using LinqToDB.Mapping;
 using System;

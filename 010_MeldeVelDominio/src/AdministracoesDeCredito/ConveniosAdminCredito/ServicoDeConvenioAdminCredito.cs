@@ -1,10 +1,8 @@
 using FluentValidation;
 using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
 using MeldeVel.Dominio.Comum.Validacoes;
-using MeldeVel.Dominio.Doutores;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.Integridade;
-using MeldeVel.Dominio.ModelosCertificadosDigitais.Certificados;
 using MeldeVel.Dominio.Sbo.CamposDeUsuario;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;

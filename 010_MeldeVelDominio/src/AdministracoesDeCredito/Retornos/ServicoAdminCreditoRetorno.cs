@@ -4,7 +4,6 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Retornos
     using System.Collections.Generic;
     using System.IO;
     using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
-    using MeldeVel.Dominio.AdministracoesDeCredito.eventoscobranca;
     using MeldeVel.Dominio.AdministracoesDeCredito.Retornos.Filtros;
     using MeldeVel.Dominio.AdministracoesDeCredito.ServicosLayouts;
     using MeldeVel.Dominio.CobrancaBancaria.Excecoes;

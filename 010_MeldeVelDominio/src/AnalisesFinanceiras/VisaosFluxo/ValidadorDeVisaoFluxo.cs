@@ -137,7 +137,7 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo
         {
             // The error message is built before the check, so it can name the actual flow type and
             // analysis type of this view.
-            contexto.Rule.CurrentValidator.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Tipo de Fluxo [{visaoFluxo.TipoFluxoEnum.GetDescription()}] não permitido para o tipo de analise [{visaoFluxo.TipoAnaliseEnum.GetDescription()}]!");
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Tipo de Fluxo [{visaoFluxo.TipoFluxoEnum.GetDescription()}] não permitido para o tipo de analise [{visaoFluxo.TipoAnaliseEnum.GetDescription()}]!");
 
             if (visaoFluxo.TipoAnaliseEnum == Enums.TipoAnaliseFluxoFinanceiroEnum.AnaliseAgrupado
                     && visaoFluxo.TipoFluxoEnum == Enums.TipoFluxoFinanceiroEnum.Ambos)

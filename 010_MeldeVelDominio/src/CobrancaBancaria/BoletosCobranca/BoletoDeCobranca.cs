@@ -1,9 +1,6 @@
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.Dominio.CobrancaBancaria.ParceirosDeNegocio;
 using MeldeVel.Dominio.CobrancaBancaria.Servicos;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Dominio.Sbo.Documentos.ReceitaFederal.NotaFiscalEletronica;
-using MeldeVel.Dominio.Sbo.DocumentosDeVendas;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;

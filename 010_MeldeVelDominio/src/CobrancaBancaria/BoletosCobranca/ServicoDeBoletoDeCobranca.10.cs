@@ -1,7 +1,6 @@
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.InstrucoesBancaria;
 using MeldeVel.Dominio.CobrancaBancaria.RelatoriosModeloDeFatura;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.Documentos;

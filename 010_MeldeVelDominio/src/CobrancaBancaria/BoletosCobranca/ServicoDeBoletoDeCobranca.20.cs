@@ -3,7 +3,6 @@ using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Localizacoes;
 using MeldeVel.Dominio.Parceiros;
-using MeldeVel.Dominio.Parceiros.Conectores;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.TaxOne;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;

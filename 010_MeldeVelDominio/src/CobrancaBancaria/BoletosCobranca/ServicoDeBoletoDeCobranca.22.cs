@@ -1,20 +1,13 @@
-using MeldeVel.Dominio.CobrancaBancaria.CamposGerenciados;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.Dominio.CobrancaBancaria.EntidadeCobranca;
-using MeldeVel.Dominio.CobrancaBancaria.Extratos;
-using MeldeVel.Dominio.CobrancaBancaria.Templates;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Dominio.CobrancaBancaria.AcessoBancaria.Interfaces;
-using MeldeVel.Dominio.CobrancaBancaria.ArquivosRetorno;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.InstrucoesDeProtesto;
 using MeldeVel.Infra.Arquivos.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Dominio.CobrancaBancaria.Mapeadores.Base;
 using MeldeVel.Infra.Conciliacao.Arquivos.Utilitarios;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca

@@ -1,25 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Dominio.Sbo.InventApp;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Dominio.CobrancaBancaria.ComparadorDeTaxaMoedas;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.Contas;
 using MeldeVel.Dominio.Parceiros;
-using MeldeVel.Dominio.Parceiros.Enums;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Tipos.Exceptions;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Dominio.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Conciliacao.Arquivos.Eventos;
 using MeldeVel.Infra.Conciliacao.Arquivos.Eventos.BaixaDeTituloAReceber;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
-using MeldeVel.Dominio.Multiempresas;
 
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca

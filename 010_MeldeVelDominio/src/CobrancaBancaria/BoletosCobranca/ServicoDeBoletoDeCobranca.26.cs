@@ -1,4 +1,3 @@
-using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.Filtro;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Filtros;
@@ -6,12 +5,9 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa.Filtro;
 using MeldeVel.Dominio.CobrancaBancaria.ParametrosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.RelatoriosModeloDeFatura;
-using MeldeVel.Dominio.Compartilhados.Validacoes;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.Dominio.LogsSistema;
 using MeldeVel.Dominio.Parceiros;
-using MeldeVel.Dominio.RelatorioFatura;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Tipos.Extensoes;

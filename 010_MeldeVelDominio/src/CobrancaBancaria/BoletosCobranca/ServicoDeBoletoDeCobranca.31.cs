@@ -1,34 +1,12 @@
 #region
 
 using FluentValidation.Results;
-using MeldeVel.Dominio.CobrancaBancaria.Bancos;
-using MeldeVel.Dominio.CobrancaBancaria.BancosCobranca;
-using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.Bases.Relatorios.Cobrancas;
-using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.CnabCobrancas;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Exceptions;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
-using MeldeVel.Dominio.CobrancaBancaria.Geral;
-using MeldeVel.Dominio.CobrancaBancaria.MensagensDeOcorrencia;
-using MeldeVel.Dominio.CobrancaBancaria.MotivosDeMovimentos;
-using MeldeVel.Dominio.CobrancaBancaria.Movimentos;
-using MeldeVel.Dominio.CobrancaBancaria.MovimentosCobrancas;
-using MeldeVel.Dominio.CobrancaBancaria.MovimentosDevolucao;
-using MeldeVel.Dominio.CobrancaBancaria.MovimentosProtesto;
-using MeldeVel.Dominio.CobrancaBancaria.PagamentosPixOnline;
-using MeldeVel.Dominio.CobrancaBancaria.PendenciasDeProcessamento;
-using MeldeVel.Dominio.CobrancaBancaria.RegistroCobrancas;
 using MeldeVel.Dominio.CobrancaBancaria.RegistrosOnline;
 using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca;
-using MeldeVel.Dominio.CobrancaBancaria.Setup;
-using MeldeVel.Dominio.CobrancaBancaria.StatusCobrancasEnviosPix;
-using MeldeVel.Dominio.CobrancaBancaria.StatusMensagensDeCobranca;
-using MeldeVel.Dominio.CobrancaBancaria.TiposPix;
-using MeldeVel.Dominio.CobrancaBancaria.ZonasRegionaisDeConvenios;
 using MeldeVel.Dominio.CredenciamentosExterno;
-using MeldeVel.Dominio.CtsEntidadesFinanceiras;
-using MeldeVel.Dominio.CtsTiposDePix;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BaixaOperacional;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Boleto;
@@ -48,9 +26,6 @@ using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Dominio.CobrancaBancaria.MotivosDeCancelamentoDeBoletos;
-using MeldeVel.Dominio.CtsEntidadesFinanceiras.Remessas;
-using MeldeVel.Dominio.CtsEntidadesFinanceiras.Retornos;
 
 #endregion
 

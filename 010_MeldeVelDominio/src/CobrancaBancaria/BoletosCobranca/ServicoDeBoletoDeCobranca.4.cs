@@ -1,11 +1,9 @@
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Filtros;
-using MeldeVel.Dominio.CobrancaBancaria.ContratosBancarios;
 using MeldeVel.Dominio.CobrancaBancaria.DanfesEXmls;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.Excecoes;
-using MeldeVel.Dominio.CobrancaBancaria.HistoricosDeBoletos;
 using MeldeVel.Dominio.CobrancaBancaria.ParametrosCobranca;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Integridade;

@@ -287,7 +287,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
                 // Swaps in a message built at run time, so the error names the exact modalities in
                 // conflict. Because this changes the current validator's message source, the
                 // assignment must come before returning false.
-                contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource(mensagem);
+                contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource(mensagem);
 
                 return false;
             }
@@ -310,7 +310,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
                     $"Não permitido licença com modalidade [{licencaJurosCustodiaCheque.ModalidadeEnum.GetDescription()}] junto " +
                     $"com licença(s) de modalidade(s) [{string.Join(",", outrasLicenca)}], no mesmo contrato";
 
-                contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource(mensagem);
+                contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource(mensagem);
 
                 return false;
             }
@@ -347,7 +347,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
 
             var nomeStatus = string.Join(", ", status.Select(x => x));
 
-            contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource($"Processamento Automático não permitido para Ações da Remessa [{nomesAcoes}] com Status [{nomeStatus}]!");
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource($"Processamento Automático não permitido para Ações da Remessa [{nomesAcoes}] com Status [{nomeStatus}]!");
 
             // Passes only when no action remains after the filter.
             return possuiAcoesMarcadas.Any() == false;

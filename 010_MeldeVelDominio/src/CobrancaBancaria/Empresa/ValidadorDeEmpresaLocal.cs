@@ -131,7 +131,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
 		{
 			if (empresa.EnviarMensagemWatsApp) return true;
 
-			if (!empresa.EnviarMensagemWatsApp) contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource($"WhatsApp não habilitado para a empresa [{empresa.Codigo}-{empresa.NomeDaEmpresa}]");
+			if (!empresa.EnviarMensagemWatsApp) contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource($"WhatsApp não habilitado para a empresa [{empresa.Codigo}-{empresa.NomeDaEmpresa}]");
 			return false;
 		}
 
@@ -180,7 +180,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
 		/// </summary>
 		private bool RetornoSeNaoExisteBoletoParaAEmpresa(EmpresaLocal empresaLocal, string operacao, PropertyValidatorContext contexto)
 		{
-			contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource($"{operacao} não permitido para a empresa [{empresaLocal.Codigo} - {empresaLocal.NomeDaEmpresa}], " +
+			contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource($"{operacao} não permitido para a empresa [{empresaLocal.Codigo} - {empresaLocal.NomeDaEmpresa}], " +
 				$"Banco de Dados [{empresaLocal.BancoDeDados}], Multi-Filial [{empresaLocal.CodigoDaFilial}],\n" +
 				"Existem boletos gerados para essa empresa!");
 			return !_todosOsBoletosDeCobranca.ExisteBoletoComAEmpresa(empresaLocal.Codigo);

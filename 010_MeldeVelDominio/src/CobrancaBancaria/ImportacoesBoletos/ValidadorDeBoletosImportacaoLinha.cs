@@ -1,6 +1,5 @@
 using FluentValidation;
 using MeldeVel.Dominio.Comum.Enumeradores;
-using MeldeVel.Dominio.ModuloNF.Enumeradores;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;

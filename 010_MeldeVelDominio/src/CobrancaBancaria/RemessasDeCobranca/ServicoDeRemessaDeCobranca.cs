@@ -14,8 +14,6 @@ using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts;
 using MeldeVel.Dominio.Comum;
-using MeldeVel.Dominio.Comum.Extensoes;
-using MeldeVel.Dominio.Comum.Util;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.Filtros;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;

@@ -4,7 +4,6 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Ocorrencias; 
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Parametros; 
 using MeldeVel.Dominio.Comum.Enumeradores; 
-using MeldeVel.Dominio.Excecoes;
 using MeldeVel.Dominio.Integridade; 
 using MeldeVel.Dominio.Parceiros;  
 using MeldeVel.Dominio.Sbo.Documentos;

@@ -1,7 +1,6 @@
 using FluentValidation; 
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Parametros;
-using MeldeVel.Dominio.Excecoes;
 using System.Linq; 
 
 namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes

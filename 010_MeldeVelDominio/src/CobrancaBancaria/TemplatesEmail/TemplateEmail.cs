@@ -1,4 +1,3 @@
-using MeldeVel.Dominio.Comum.Entidades;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;

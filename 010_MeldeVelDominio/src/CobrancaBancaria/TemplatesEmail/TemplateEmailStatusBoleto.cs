@@ -1,4 +1,3 @@
-using MeldeVel.Dominio.Comum.Entidades;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail
 {

@@ -1,7 +1,6 @@
 using FluentValidation;
 using MeldeVel.Dominio.ConciliacaoBancaria.Enums;
 using MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline;
-using MeldeVel.Dominio.Comum.ExportacaoPDF.Modelos;
 using MeldeVel.Dominio.Comum.Validacoes;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Integridade;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using MeldeVel.Dominio.Bancos;
-using MeldeVel.Dominio.ConciliacaoBancaria.Arquivos;
 using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Dominio.ConciliacaoBancaria.Enums;
 using MeldeVel.Dominio.DetalhesDaEmpresas;

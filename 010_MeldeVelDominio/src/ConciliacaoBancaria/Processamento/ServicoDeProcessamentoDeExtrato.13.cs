@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Dominio.ConciliacaoBancaria.Enums;
-using MeldeVel.Dominio.ContasContabeis.PlanosDeContas;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.ReconciliacoesExternas;
-using MeldeVel.Dominio.Sbo.Transacoes;
 
 namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 {

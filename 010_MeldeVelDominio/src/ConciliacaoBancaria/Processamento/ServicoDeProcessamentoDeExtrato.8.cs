@@ -3,29 +3,18 @@ using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao.Filtros;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Dominio.ConciliacaoBancaria.Enums;
-using MeldeVel.Dominio.ConciliacaoBancaria.Filiais;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Integridade;
-using MeldeVel.Dominio.Sbo.Configuracoes;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.ExtratosBancarios;
-using MeldeVel.Dominio.Sbo.Filiais;
-using MeldeVel.Dominio.Sbo.Filiais.Filtros;
-using MeldeVel.Dominio.Sbo.JornalEntrys;
-using MeldeVel.Dominio.Sbo.Reconciliacoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Dominio.Sbo.Extrato;
 using ExtensoesDeString = MeldeVel.Infra.Tipos.Extensoes.ExtensoesDeString;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Sbo.ContasRecebers;
-using MeldeVel.Dominio.CobrancaBancaria.ConfiguracaoBancaria.ContaContabil;
-using MeldeVel.Dominio.Sbo.Banks;
-using MeldeVel.Dominio.ConciliacaoBancaria.Calendarios;
 using MeldeVel.Infra.Arquivos.MeldeVel.Infra.Tipos.ProductivityTools;
-using MeldeVel.Dominio.Sbo.ContaContabils;
 
 namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 {

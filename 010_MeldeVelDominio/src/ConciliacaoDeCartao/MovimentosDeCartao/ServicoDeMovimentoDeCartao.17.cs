@@ -1,8 +1,6 @@
 using FluentValidation.Results;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Extensoes;
-using MeldeVel.Dominio.ConciliacaoDeCartao.LocalPagamentos;
 using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao.Filtro;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;

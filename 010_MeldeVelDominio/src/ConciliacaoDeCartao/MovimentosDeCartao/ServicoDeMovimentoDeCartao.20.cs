@@ -1,14 +1,7 @@
 using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao.Filtro;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
 using MeldeVel.Dominio.ConciliacaoDeCartao.MotivoDeAjuste;
-using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao.Listas;
-using MeldeVel.Dominio.ConciliacaoDeCartao.RegrasDeCartao;
-using MeldeVel.Dominio.ImportacaoDeArquivo.ArquivoIntegrado.DetalheTransacao;
-using MeldeVel.Dominio.ImportacaoDeItau.Cnab240.Segmento.U;
-using MeldeVel.Dominio.Persistencia;
-using MeldeVel.Dominio.Valores;
 using MeldeVel.Infra.Arquivos.ImportacaoIndividualPorOperadora.Generico.CSV.Rede;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.Infra.Tipos.Texto;

@@ -1,7 +1,6 @@
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.Filtro;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao.Filtro;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.FiliaisDoContrato;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;

@@ -1,17 +1,7 @@
-using MeldeVel.Dominio.CobrancaBancaria.ArquivosEnvio.Cnab240.HSBC;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Arquivos.RalnodexFurtoEPurtoParcial;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Arquivos.Redecard;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Arquivos.Sipag;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Bandeiras;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Cartoes;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.Repository;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
-using MeldeVel.Dominio.ConciliacaoDeCartao.GestaoDeCartao;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ResumosDeCartao;
-using MeldeVel.Dominio.ConciliacaoDeCartao.VendasGerador;
-using MeldeVel.Dominio.Excecoes;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.Depositos;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;

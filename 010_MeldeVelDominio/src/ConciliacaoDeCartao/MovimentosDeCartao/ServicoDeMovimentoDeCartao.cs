@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Dominio.Boletos;
-using MeldeVel.Dominio.Conciliacao.Boletos;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Bandeiras;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.Filtro;
@@ -13,28 +11,18 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato.TaxasParcelamento;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Equipamentos;
 using MeldeVel.Dominio.ConciliacaoDeCartao.MotivoDeAjuste;
-using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao.ConciliacaoErrada;
 using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao.Filtro;
-using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao.MovimentosLoteBB;
-using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao.ProcessarConciliacao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Operadoras;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Operadoras.TiposDeMovimento;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Sbo;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.Dominio.Enumeradores;
-using MeldeVel.Dominio.Exeptions;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo;
 using MeldeVel.Dominio.Sbo.ContasRecebers;
 using MeldeVel.Dominio.Sbo.Depositos;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
-using MeldeVel.Dominio.Sincronizacao.SincronizarDadosSap.Info;
 using MeldeVel.Infra.Conciliacao.WebServices;
 using MeldeVel.Infra.Tipos;
 using B1SLayer;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Empresas;
-using MeldeVel.Dominio.GerenciamentoDeBoletos.Enums;
 
 namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
 {

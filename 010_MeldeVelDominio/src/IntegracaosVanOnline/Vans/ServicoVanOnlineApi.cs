@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FluentValidation;
-using MeldeVel.Dominio.Comum.Servicos;
 using MeldeVel.Dominio.Comum.Validacoes;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.IntegracaosVanOnline.Layouts;

@@ -57,7 +57,7 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline.Vans
         bool ValidaVinculoNoProcesso(VanOnlineApi vanOnlineApi, PropertyValidatorContext contexto, string mensagemPadrao)
         {
             var mensagemRetorno = _todasAsVanOnlineApi.ValidaVanVinculadaProcesso(vanOnlineApi.Id);
-            contexto.Rule.CurrentValidator.ErrorMessageSource =
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource =
                 new FluentValidation.Resources.StaticStringSource(mensagemPadrao + " " + mensagemRetorno);
             return string.IsNullOrEmpty(mensagemRetorno?.Trim());
         }
@@ -69,14 +69,14 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline.Vans
         bool EhChaveCertificadoValida(VanOnlineApi vanApi, int certificadoId, PropertyValidatorContext contexto)
         {
             if (vanApi.IntegracaoVanOnlineApi == null || !vanApi.IntegracaoVanOnlineApi.HabilitaCertificado) return true;
-            contexto.Rule.CurrentValidator.ErrorMessageSource =
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource =
                 new FluentValidation.Resources.StaticStringSource("O campo [" + vanApi.IntegracaoVanOnlineApi.LabelCertificado + "] obrigatório não foi prenchido!");
             return vanApi.CertificadoApi > 0;
         }
 
         bool EhApiValida(VanOnlineApi vanApi, string versaoApi, PropertyValidatorContext contexto)
         {
-            contexto.Rule.CurrentValidator.ErrorMessageSource =
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource =
                 new FluentValidation.Resources.StaticStringSource("A Api [" + vanApi.VersaoApi + "] não foi encontrada!");
             return vanApi.IntegracaoVanOnlineApi != null;
         }
@@ -87,21 +87,21 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline.Vans
         bool EhChaveAutenticacao1Valida(VanOnlineApi vanApi, string chaveAutenticacao1, PropertyValidatorContext contexto)
         {
             if (vanApi.IntegracaoVanOnlineApi == null || !vanApi.IntegracaoVanOnlineApi.HabilitaChaveAutenticacao1) return true;
-            contexto.Rule.CurrentValidator.ErrorMessageSource =
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource =
                 new FluentValidation.Resources.StaticStringSource("O campo [" + vanApi.IntegracaoVanOnlineApi.LabelChaveAutenticacao1 + "] obrigatório não foi prenchido!");
             return !string.IsNullOrEmpty(chaveAutenticacao1?.Trim());
         }
         bool EhChaveAutenticacao2Valida(VanOnlineApi vanApi, string chaveAutenticacao2, PropertyValidatorContext contexto)
         {
             if (vanApi.IntegracaoVanOnlineApi == null || !vanApi.IntegracaoVanOnlineApi.HabilitaChaveAutenticacao2) return true;
-            contexto.Rule.CurrentValidator.ErrorMessageSource =
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource =
                 new FluentValidation.Resources.StaticStringSource("O campo [" + vanApi.IntegracaoVanOnlineApi.LabelChaveAutenticacao2 + "] obrigatório não foi prenchido!");
             return !string.IsNullOrEmpty(chaveAutenticacao2?.Trim());
         }
         bool EhChaveAutenticacao3Valida(VanOnlineApi vanApi, string chaveAutenticacao3, PropertyValidatorContext contexto)
         {
             if (vanApi.IntegracaoVanOnlineApi == null || !vanApi.IntegracaoVanOnlineApi.HabilitaChaveAutenticacao3) return true;
-            contexto.Rule.CurrentValidator.ErrorMessageSource =
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource =
                 new FluentValidation.Resources.StaticStringSource("O campo [" + vanApi.IntegracaoVanOnlineApi.LabelChaveAutenticacao3 + "] obrigatório não foi prenchido!");
             return !string.IsNullOrEmpty(chaveAutenticacao3?.Trim());
         }

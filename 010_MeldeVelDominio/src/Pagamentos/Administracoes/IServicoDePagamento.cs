@@ -16,7 +16,6 @@ using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Dominio.Sbo.Fornecedores;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,5 @@
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.Dominio.DetalhesDaEmpresas.Origens;
 using MeldeVel.Dominio.Integridade;
-using MeldeVel.Dominio.Menus;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Ocorrencias;
 using MeldeVel.Dominio.Pagamentos.Administracoes.PixQrCodes;
@@ -10,7 +8,6 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta;
 using MeldeVel.Dominio.Pagamentos.Bancos;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
-using MeldeVel.Dominio.ServicoDatas;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;

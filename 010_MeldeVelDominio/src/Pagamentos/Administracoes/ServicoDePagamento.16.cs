@@ -10,7 +10,6 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.Filtros;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Ocorrencias;
 using MeldeVel.Dominio.Pagamentos.Administracoes.PagamentosManual;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
-using MeldeVel.Dominio.Pagamentos.Auxiliares;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Dominio.Pagamentos.Parametros;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.Filiais;
-using MeldeVel.Dominio.Geral.Clientes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos.Filtros;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Filtros;

@@ -1,27 +1,14 @@
 #region Usings
 
-using MeldeVel.Dominio.Comum.Histories;
 using MeldeVel.Dominio.Comum.VencimentosEmDiaUtils;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
-using MeldeVel.Dominio.Pagamentos.Administracoes.BoletosEnvioDadosExternos;
-using MeldeVel.Dominio.Pagamentos.Administracoes.Enums.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Filtros;
-using MeldeVel.Dominio.Pagamentos.Administracoes.FormasDePagamento;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Ocorrencias;
-using MeldeVel.Dominio.Pagamentos.Administracoes.Oportunidades;
-using MeldeVel.Dominio.Pagamentos.Administracoes.Oportunidades.Servicos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
-using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencias;
 using MeldeVel.Dominio.Pagamentos.Bancos;
 using MeldeVel.Dominio.Pagamentos.Contratos;
-using MeldeVel.Dominio.Pagamentos.Daycoval;
 using MeldeVel.Dominio.Pagamentos.Enums;
-using MeldeVel.Dominio.Pagamentos.History;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
-using MeldeVel.Dominio.Pagamentos.Parcelas.Enums;
-using MeldeVel.Dominio.Pagamentos.Parcelas.Extensions;
-using MeldeVel.Dominio.Pagamentos.Parcelas.FiltrosAvancadosPagamentos;
-using MeldeVel.Dominio.Pagamentos.Parceiros;
 using System;
 using System.Collections.Generic;
 using System.Linq;

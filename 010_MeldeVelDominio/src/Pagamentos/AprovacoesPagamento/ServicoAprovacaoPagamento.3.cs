@@ -10,7 +10,6 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta.Filtro
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente.Filtros;
 using MeldeVel.Dominio.Pagamentos.AdmintracoesAprovacao;
-using MeldeVel.Dominio.Pagamentos.AdmintracoesAprovacao.Filtros;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 
 namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento

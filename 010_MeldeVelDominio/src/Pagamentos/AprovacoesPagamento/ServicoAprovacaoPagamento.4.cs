@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Dominio.DocumentosApagar.Contratos;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Infra.Arquivos.Extensoes;
 using MeldeVel.Infra.Arquivos.PDF;

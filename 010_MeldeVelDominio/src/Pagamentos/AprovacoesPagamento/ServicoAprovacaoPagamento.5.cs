@@ -1,8 +1,6 @@
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta.Filtros;
 using MeldeVel.Dominio.Pagamentos.AdmintracoesAprovacao;
 using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
-using MeldeVel.Dominio.Pagamentos.ContratosBorderos;
-using MeldeVel.Dominio.Pagamentos.Movimentos;
 using System;
 using System.Collections.Generic;
 using System.Linq;

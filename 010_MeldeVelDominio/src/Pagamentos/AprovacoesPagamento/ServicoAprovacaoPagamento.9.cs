@@ -2,22 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.ContextoDaAplicacao;
-using MeldeVel.Dominio.Eventos;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Pagamentos.AdmintracoesAprovacao;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Ocorrencias;
-using MeldeVel.Dominio.Pagamentos.Administracoes.PagamentosEspeciais;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente;
-using MeldeVel.Dominio.Pagamentos.Conciliacao;
-using MeldeVel.Dominio.Pagamentos.ContaMovimento;
 using MeldeVel.Dominio.Pagamentos.Contratos;
-using MeldeVel.Dominio.Pagamentos.Devolucao;
-using MeldeVel.Dominio.Pagamentos.DocumentosBloqueio;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
-using MeldeVel.Dominio.Pagamentos.PrevisaoPagamento;
-using MeldeVel.Dominio.Pagamentos.ProgramacoesPagamentos;
 
 namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 {

@@ -1,6 +1,5 @@
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.Dominio.Exceptions;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.ParametroGerais;

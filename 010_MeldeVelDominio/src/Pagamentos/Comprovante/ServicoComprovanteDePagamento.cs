@@ -6,7 +6,6 @@ using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente;
-using MeldeVel.Dominio.Pagamentos.Ordens;
 using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Templates;

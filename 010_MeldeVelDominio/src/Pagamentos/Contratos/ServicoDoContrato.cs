@@ -15,7 +15,6 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos.Filtros;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Filtros;
 using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
 using MeldeVel.Dominio.Pagamentos.Contratos.FiliaisDoContratoDePagamento;
-using MeldeVel.Dominio.Pagamentos.Contratos.FormasDeLancamentoPagamento;
 using MeldeVel.Dominio.Pagamentos.OrdemDePagamento;
 using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Sbo.ContasContabils;

@@ -67,7 +67,7 @@ namespace MeldeVel.Dominio.Pagamentos.Contratos
             {
                 if (contrato.Filiais.Count() < 1)
                 {
-                    contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource("Selecione uma filial!");
+                    contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource("Selecione uma filial!");
                     return false;
                 }
                 if (contrato.AgrupaBaixaTipoPag)
@@ -77,12 +77,12 @@ namespace MeldeVel.Dominio.Pagamentos.Contratos
                     // non-empty at this point.
                     if (contrato.Filiais.FirstOrDefault().Transitoria == false)
                     {
-                        contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource("Transitória deve estar marcada!");
+                        contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource("Transitória deve estar marcada!");
                         return false;
                     }
                     // The message is set before the result is computed, so it shows only if some
                     // branch has no clearing account.
-                    contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource("Conta Transitória não pode ser vazia!");
+                    contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource("Conta Transitória não pode ser vazia!");
                     return contrato.Filiais.Count(x => string.IsNullOrEmpty(x.ContaTransitoria)) <= 0;
                 }
                 
@@ -91,7 +91,7 @@ namespace MeldeVel.Dominio.Pagamentos.Contratos
                 if (contrato.Filiais.Any(x => x.Transitoria))
                 {
                     var filiaisTransitorias = contrato.Filiais.Where(x => x.Transitoria).ToList();
-                    contexto.Rule.CurrentValidator.ErrorMessageSource = new StaticStringSource("Conta de Débito/Crédito não pode ser vazia!");
+                    contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new StaticStringSource("Conta de Débito/Crédito não pode ser vazia!");
                     return filiaisTransitorias.Count(x => string.IsNullOrEmpty(x.ContaDebito) || string.IsNullOrEmpty(x.ContaCredito)) <= 0;
                 }
             }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MeldeVel.Dominio.CondicoesDePagamentos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Integridade;
-using MeldeVel.Dominio.Notificacoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Comprovante;

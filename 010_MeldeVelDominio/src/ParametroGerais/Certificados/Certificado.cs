@@ -285,7 +285,7 @@ namespace MeldeVel.Dominio.ParametroGerais.Certificados
             var messageErro = operacao + " não permitido pois este certificado está vinculado ao(s) " +
                 contratosCobrancaVinculados + contratosPagamentoVinculados + contratosExtratoBancarioVinculados;
 
-            contexto.Rule.CurrentValidator.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource(messageErro);
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource(messageErro);
             return false;
         }
 

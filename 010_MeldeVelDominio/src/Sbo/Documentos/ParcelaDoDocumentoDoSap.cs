@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.Sbo.CamposDeUsuario;
-using MeldeVel.Dominio.Sbo.Parceiros;
-using MeldeVel.Dominio.Sbo.Parceiros.Filtros;
 using LinqToDB.Mapping;
 
 namespace MeldeVel.Dominio.Sbo.Documentos

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FluentValidation.Results;
-using MeldeVel.Dominio.Comum.Servicos;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Sbo.Documentos.Filtros;
 

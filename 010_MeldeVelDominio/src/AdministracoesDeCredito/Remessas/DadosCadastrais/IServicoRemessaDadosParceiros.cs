@@ -1,6 +1,5 @@
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.Filtros;
-using MeldeVel.Dominio.CobrancaBancaria.Boletos;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca;

@@ -1,5 +1,4 @@
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.Filtros;
-using MeldeVel.Dominio.CobrancaBancaria.Boletos;
 using System.Collections.Generic;
 
 namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais

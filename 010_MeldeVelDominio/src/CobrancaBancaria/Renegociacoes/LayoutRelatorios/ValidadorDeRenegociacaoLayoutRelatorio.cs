@@ -48,7 +48,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.LayoutRelatorios
             string parametros = "Parametro(s) de Renegociação [" + string.Join(",", existeParamentroVinculados.Select(c => c.Codigo)) + "]";
             // The message is set per call because it carries the layout code and the linked
             // parameter codes; a fixed WithMessage could not include them.
-            contexto.Rule.CurrentValidator.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Remoção do Layout [{codigo}] não permitido pois este layout esta vinculado ao(s) {parametros}");
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Remoção do Layout [{codigo}] não permitido pois este layout esta vinculado ao(s) {parametros}");
 
             return false;
         }

@@ -1,6 +1,5 @@
 using MeldeVel.Dominio.CobrancaBancaria.Arquivos;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.LayoutRelatorios;
-using MeldeVel.Dominio.Comum.Utils;
 using System;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Parametros

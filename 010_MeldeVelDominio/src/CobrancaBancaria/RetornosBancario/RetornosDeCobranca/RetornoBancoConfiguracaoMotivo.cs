@@ -1,4 +1,3 @@
-using MeldeVel.Dominio.Comum.Extensions;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca

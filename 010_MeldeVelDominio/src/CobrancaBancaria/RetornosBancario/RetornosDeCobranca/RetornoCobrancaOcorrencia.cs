@@ -1,4 +1,3 @@
-using MeldeVel.Dominio.Financeiro.BorderosDeImportacao.Situacoes;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.Integridade;
-using MeldeVel.Dominio.CobrancaBancaria.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;

@@ -1,10 +1,8 @@
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.Dominio.CobrancaBancaria.CredorBancario;
 using MeldeVel.Dominio.Bancos;
 using MeldeVel.Dominio.Sbo.CentrosDeCusto;
 using MeldeVel.Dominio.CobrancaBancaria.BancoCamposDaOcorrencia;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
-using MeldeVel.Dominio.CobrancaBancaria.BoletosDesconto;
 using MeldeVel.Dominio.CobrancaBancaria.ModalidadesDoBanco;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;

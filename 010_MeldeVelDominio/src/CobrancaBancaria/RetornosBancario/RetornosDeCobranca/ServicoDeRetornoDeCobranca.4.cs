@@ -4,7 +4,6 @@ using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario;
-using MeldeVel.Dominio.Conciliacao.Modelo;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;

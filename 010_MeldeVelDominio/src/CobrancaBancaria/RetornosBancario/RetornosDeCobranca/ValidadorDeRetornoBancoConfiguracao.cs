@@ -47,7 +47,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
         {
             var retornocoBancoConfiguracaoCopy = retornoConfiguracao.Copy();
             // The message is replaced on each call so it shows the occurrence being validated.
-            contexto.Rule.CurrentValidator.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Já existe essa configuração cadastrada para a ocorrência [{retornocoBancoConfiguracaoCopy.OcorrenciaCodigo} - {retornocoBancoConfiguracaoCopy.OcorrenciaNome}]");
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Já existe essa configuração cadastrada para a ocorrência [{retornocoBancoConfiguracaoCopy.OcorrenciaCodigo} - {retornocoBancoConfiguracaoCopy.OcorrenciaNome}]");
             return !_todosOsRetornoBancoConfiguracao.ValidaSeExisteConfiguracaoCadastrada(retornoConfiguracao);
         }
 
@@ -74,7 +74,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                 }
             }
 
-            contexto.Rule.CurrentValidator.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Deve haver somente um N° de Motivo para cada linha da ocorrência [{retornocoBancoConfiguracaoCopy.OcorrenciaCodigo} - {retornocoBancoConfiguracaoCopy.OcorrenciaNome}]");
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Deve haver somente um N° de Motivo para cada linha da ocorrência [{retornocoBancoConfiguracaoCopy.OcorrenciaCodigo} - {retornocoBancoConfiguracaoCopy.OcorrenciaNome}]");
             return !deuErro;
         }
 
@@ -101,7 +101,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                 }
             }
 
-            contexto.Rule.CurrentValidator.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Deve haver somente uma prioridade para cada motivo da ocorrência [{retornocoBancoConfiguracaoCopy.OcorrenciaCodigo} - {retornocoBancoConfiguracaoCopy.OcorrenciaNome}]");
+            contexto.Rule.CurrentValidator.Options.ErrorMessageSource = new FluentValidation.Resources.StaticStringSource($"Deve haver somente uma prioridade para cada motivo da ocorrência [{retornocoBancoConfiguracaoCopy.OcorrenciaCodigo} - {retornocoBancoConfiguracaoCopy.OcorrenciaNome}]");
             return !deuErro;
         }
 

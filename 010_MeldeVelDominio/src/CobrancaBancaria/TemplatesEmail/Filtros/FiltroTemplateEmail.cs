@@ -1,4 +1,3 @@
-using MeldeVel.Dominio.Comum.Entidades;
 using System;
 using System.Collections.Generic;
 

@@ -1,13 +1,8 @@
 using FluentValidation;
-using MeldeVel.Dominio.DetalhesDaEmpresas.ContasBancariasDaEmpresa.Excecoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Bancos;
 using MeldeVel.Dominio.Pagamentos.Contratos;
-using MeldeVel.Dominio.Pagamentos.Fornecedores;
-using MeldeVel.Dominio.Pagamentos.Fornecedores.Excecoes;
-using MeldeVel.Dominio.Pagamentos.Pagantes;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
-using MeldeVel.Dominio.Pagamentos.ParcelasAgrupadas;
 using MeldeVel.Dominio.Pagamentos.TipoDePagamentoBanco;
 using System;
 

@@ -1,5 +1,4 @@
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
-using MeldeVel.Dominio.Pagamentos.Administracoes.Nfes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Ocorrencias;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
 using MeldeVel.Dominio.Pagamentos.ParcelaClientes;

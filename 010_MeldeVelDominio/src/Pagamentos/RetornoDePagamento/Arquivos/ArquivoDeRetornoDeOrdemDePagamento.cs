@@ -1,5 +1,3 @@
-using MeldeVel.Dominio.Auditorias;
-using MeldeVel.Dominio.Geral.EntidadesDeDominio;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Infra.Arquivos.Extensoes;

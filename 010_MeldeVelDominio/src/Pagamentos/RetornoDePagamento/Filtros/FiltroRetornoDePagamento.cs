@@ -1,6 +1,5 @@
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
-using MeldeVel.Dominio.Pagamentos.Bancos.Arquivos;
 using System;
 using System.Collections.Generic;
 
