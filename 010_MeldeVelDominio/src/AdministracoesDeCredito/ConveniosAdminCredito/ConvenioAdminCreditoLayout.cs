@@ -1,4 +1,5 @@
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
+using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using LinqToDB.Mapping;
 
@@ -29,9 +30,9 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito
         /// Typed view over TipoPeriodo, with an unchecked cast.
         /// </summary>
         [NotColumn]
-        public PeriodicidadeRemessaEnum TipoPeriodoEnum
+        public TipoPeriodoAdminEnum TipoPeriodoEnum
         {
-            get { return (PeriodicidadeRemessaEnum)TipoPeriodo; }
+            get { return (TipoPeriodoAdminEnum)TipoPeriodo; }
             set { TipoPeriodo = (int)value; }
         }
         [Column]

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using static MeldeVel.Dominio.Comum.Utilidades.Utilidades;
 
 namespace MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito
 {

@@ -4,9 +4,9 @@ using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 namespace MeldeVel.Dominio.AdministracoesDeCredito.Enums
 {
     /// <summary>
-    /// Option list over PeriodicidadeRemessaEnum values, for the remittance period of a layout.
+    /// Option list over TipoPeriodoAdminEnum values, for the remittance period of a layout.
     /// </summary>
-    public class TipoPeriodoEnum : BaseParaEnumerador<PeriodicidadeRemessaEnum>
+    public class TipoPeriodoEnum : BaseParaEnumerador<TipoPeriodoAdminEnum>
     {
     }
 }

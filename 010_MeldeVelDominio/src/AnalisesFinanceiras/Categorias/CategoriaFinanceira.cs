@@ -8,10 +8,10 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.Categorias
     [Table("@IB_CATEG_FIN")]
     public class CategoriaFinanceira
     {
-        [Column(ColumnName = "Code", IsPrimaryKey = true, IsIdentity = true)]
+        [Column(Name = "Code", IsPrimaryKey = true, IsIdentity = true)]
         public string? Codigo { get; set; }
 
-        [Column(ColumnName = "Name")]
+        [Column(Name = "Name")]
         public string? Nome { get; set; }
     }
 }

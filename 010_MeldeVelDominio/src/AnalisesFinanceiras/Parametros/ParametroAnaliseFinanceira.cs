@@ -9,7 +9,7 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.Parametros
     [Table("IV_IB_ParametroAnaliseFinanceira")]
     public class ParametroAnaliseFinanceira
     {
-        [Column(ColumnName = "Codigo", IsPrimaryKey = true, IsIdentity = true)]
+        [Column(Name = "Codigo", IsPrimaryKey = true, IsIdentity = true)]
         public int Codigo { get; set; }
 
         [Column]

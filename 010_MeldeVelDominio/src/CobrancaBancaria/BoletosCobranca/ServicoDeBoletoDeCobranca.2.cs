@@ -44,7 +44,6 @@ using MeldeVel.Infra.Tipos.ExtensoesDeTipos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static MeldeVel.Dominio.Constantes.Constantes;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 {

@@ -17,7 +17,6 @@ using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.ArquivosDeBoleto;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
-using Itau = MeldeVel.Dominio.CobrancaBancaria.Boletos.Itau;
 using System;
 
 

@@ -11,7 +11,6 @@ using MeldeVel.Infra.Tipos.LogsCadastro;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static MeldeVel.Dominio.Comum.Validacoes.ValidacoesExtentions;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FluentValidation;
-using MeldeVel.Arq.Extensoes;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;

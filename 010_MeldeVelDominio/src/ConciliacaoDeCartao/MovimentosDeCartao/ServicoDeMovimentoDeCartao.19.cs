@@ -4,7 +4,6 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
     using ContratoDeCartao;
     using Enums;
     using Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-    using Sbo.BaixasParciais;
     using Sbo.ContasRecebers;
     using Sbo.Depositos;
     using Sbo.LancamentosContabil;

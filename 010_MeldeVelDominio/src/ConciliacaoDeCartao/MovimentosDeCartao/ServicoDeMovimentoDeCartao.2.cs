@@ -31,10 +31,7 @@ using System.Transactions;
 using ConciliacaoAbrangente = MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums.ConciliacaoAbrangente;
 using EnumsConta = MeldeVel.Infra.Conciliacao.Enums.Conta;
 using EnumsDocumento = MeldeVel.Infra.Conciliacao.Enums.Documento;
-using OrdenacaoArquivoContrato = MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.RegraCapturaLinhaArquivoMovimento.OrdenacaoArquivoContrato;
-using OrdenacaoArquivoContratoFiltro = MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.RegraCapturaLinhaArquivoMovimento.Filtro.OrdenacaoArquivoContratoFiltro;
 using ContratoModel = MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ContratoDeCartaoDeCredito;
-using ContratoFiltroModel = MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ContratoDeCartaoDeCreditoFiltro;
 using ContratoEnumsModel = MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
 
 namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao

@@ -25,31 +25,8 @@ using System.Reflection;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes
 {
-    public partial class ServicoDePagamento(
-        IValidator<PagamentoManual> validatorPagamentoManual,
-        IParametroGeralPagamentoBuscador parametroGeralPagamentoBuscador,
-        ITodosOsBancos todosOsBancos,
-        ITodosOsBoletos todosOsBoletos,
-        ITodosOsTiposDeBoleto todosOsTiposDeBoleto,
-        ITodasOcorrenciasDoPagamento todasOcorrenciasDoPagamento,
-        ITodosOsPagamento todosOsPagamento,
-        IUsuarioConectado usuarioConectado,
-        IServicoDoContrato servicoDoContrato,
-        ITodasAsContasBancariasDoParceiro todasAsContasBancariasDoParceiro,
-        ITodasAsFiliais todasAsFiliais,
-        ITodosOsSboItensDeFormulario todosOsSboItensDeFormulario,
-        ITodosTipoSegmentoDeBoleto todosTipoSegmentoDeBoleto,
-        ITodosOsUsuariosSbo todosOsUsuariosSbo,
-        ITodosTipoDeTransferencia todosTipoDeTransferencia,
-        ITodosOsTiposDeFormasDePagamentoBanco todosOsTiposDeFormasDePagamentoBanco,
-        ITodosSboVersion todosSboVersion,
-        ITodasAsPropriedadeDadoUsuario todasAsPropriedadeDadoUsuario,
-        ITodasAsTemplateDeString todasAsTemplateDeString,
-        ParametroGeral parametroGeral) : IServicoDePagamento
+    public partial class ServicoDePagamento : IServicoDePagamento
     {
-        private readonly ITodosTipoSegmentoDeBoleto _todosTipoSegmentoDeBoleto = todosTipoSegmentoDeBoleto;
-        private readonly ITodosOsTiposDeBoleto _todosOsTiposDeBoleto = todosOsTiposDeBoleto;
-
         /// <summary>
         /// Builds one cheque per installment, or a single cheque for the whole total when
         /// PagamentoUnicoParaBanco is set. Numbering starts at NumeroInicialCheque and rises by one

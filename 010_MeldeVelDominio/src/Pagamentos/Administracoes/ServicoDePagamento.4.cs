@@ -19,14 +19,8 @@ using MeldeVel.Dominio.ParametroGerais;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes
 {
-	public class ServicoDePagamento : IServicoDePagamento
+	public partial class ServicoDePagamento : IServicoDePagamento
 	{
-		private readonly IValidator<Boleto> _validatorDePagamento;
-		private readonly ITodosOsContratos _todosContratos;
-		private readonly ITodasAsTransacoesDeStatusDeBaixa _todasAsTransacoesDeStatusDeBaixa;
-		private readonly IServicoDeSboCentroDeCusto _servicoDeSboCentroDeCusto;
-		private Parametro _parametrosPagamento;
-		private readonly ParametroGeral _parametroGeral;
 
 		private Pagamento ObterPagamento(Boleto previsao)
 		{

@@ -21,9 +21,7 @@ using System.Collections.Generic;
 using MeldeVel.Infra.Arquivos.Bancos;
 using System.Data;
 using MeldeVel.Infra.Tipos;
-using Sicredi.Bancario.Recebimentos.Models.Dicts.error_catalog.v1;
 using MeldeVel.Infra.Pagamentos;
-using ProcedureCodigosDeBarras = MeldeVel.Dominio.Comum.ExtensorDeProcedures.ProcedurasComoMetodos.CodigosDeBarras;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes
 {

@@ -38,10 +38,8 @@ using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Dominio.Sbo.PropriedadeDados;
 using MeldeVel.Dominio.Sbo.Usuarios;
 using MeldeVel.Dominio.Templates;
-using static MeldeVel.Dominio.Collection.ExtendedEnumerable;
 using static MeldeVel.Dominio.Pagamentos.Administracoes.Boletos.Filtros.IFiltroBoletoPorMeiosDePagamento;
 using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
-using Cnab444.ArquivoRetorno.Itau;
 using Cnab240.ArquivoRetorno.Itau;
 using LinqToDB.Mapping;
 

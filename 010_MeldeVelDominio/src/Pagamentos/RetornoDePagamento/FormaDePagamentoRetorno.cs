@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento;
 
 /// <summary>

@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static MeldeVel.Dominio.Movimentacoes.Transferencias.ServicoDeTransferenciaEntreConta;
 
 
 namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.FormasDePagamento;
 using MeldeVel.Dominio.Integridade;

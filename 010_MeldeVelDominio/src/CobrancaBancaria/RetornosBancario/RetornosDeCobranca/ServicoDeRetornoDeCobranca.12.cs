@@ -21,7 +21,6 @@ using System.Data;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Caixa;
-using RomaneiosDto = MeldeVel.Dominio.Sbo.SuporteDoSap.Objetos.RomaneiosDto;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.TipoRegistros;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca

@@ -1,6 +1,4 @@
-using Dominio.Integracoes;
 using FluentValidation;
-using MeldeVel.Comum;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
@@ -12,8 +10,6 @@ using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Retorno;
-using MeldeVel.Util;
-using MeldeVel.Util.Log;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -40,7 +40,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta
         private readonly Templates.ITodasAsTemplateDeString _todasAsTemplateDeString;
         private readonly Sbo.ContasPagar.ITodosOsContaPagarDoSap _todosOsContaPagarDoSap;
         private readonly Sbo.LancamentosContabil.ITodosOsLancamentoContabilDoSap _todosOsLancamentoContabilDoSap;
-        private readonly Bancos.ITodosOsBancos _todosOsBancos;
+        private readonly Dominio.Bancos.ITodosOsBancos _todosOsBancos;
         private readonly Transferencia.ITodosTipoDeTransferencia _todosTipoDeTransferencia;
         private readonly Filiais.ITodasAsFiliais _todasAsFiliais;
         private readonly ITodosOsTiposDeFormasDePagamentoBanco _todosOsTiposDeFormasDePagamentoBanco;
@@ -63,7 +63,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta
             ITodasAsTemplateDeString todasAsTemplateDeString,
             Sbo.ContasPagar.ITodosOsContaPagarDoSap todosOsContaPagarDoSap,
             Sbo.LancamentosContabil.ITodosOsLancamentoContabilDoSap todosOsLancamentoContabilDoSap,
-            Bancos.ITodosOsBancos todosOsBancos,
+            Dominio.Bancos.ITodosOsBancos todosOsBancos,
             Transferencia.ITodosTipoDeTransferencia todosTipoDeTransferencia,
             Filiais.ITodasAsFiliais todasAsFiliais,
             ITodosOsTiposDeFormasDePagamentoBanco todosOsTiposDeFormasDePagamentoBanco)
