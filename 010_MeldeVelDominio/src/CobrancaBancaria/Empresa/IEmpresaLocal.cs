@@ -5,5 +5,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
     /// </summary>
     public interface IEmpresaLocal : IEmpresa
     {
+        string NomeDaEmpresa { get; set; }
+        int DiaBuscaDocumento { get; set; }
+        bool GerarBoletoAposAutorizacaoNf { get; set; }
+        bool UsaTaxNfe { get; set; }
+        bool UsaTaxNfse { get; set; }
+        bool UsarNfeTerceiro { get; set; }
     }
 }
