@@ -1,7 +1,6 @@
 using System;
 using FluentMigrator;
 
-using calvavel.ninject;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using FluentMigrator.Runner;
 

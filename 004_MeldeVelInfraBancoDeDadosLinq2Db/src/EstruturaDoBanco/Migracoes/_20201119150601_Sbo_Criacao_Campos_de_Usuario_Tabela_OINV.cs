@@ -1,7 +1,6 @@
 using FluentMigrator;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using calvavel.ninject;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 {

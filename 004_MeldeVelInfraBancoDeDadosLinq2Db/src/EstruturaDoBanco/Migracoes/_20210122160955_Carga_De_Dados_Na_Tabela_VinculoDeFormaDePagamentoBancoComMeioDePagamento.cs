@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using FluentMigrator;
 
-using calvavel.ninject;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;

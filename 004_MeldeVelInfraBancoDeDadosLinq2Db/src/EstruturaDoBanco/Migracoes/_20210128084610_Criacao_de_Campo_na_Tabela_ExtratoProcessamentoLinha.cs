@@ -1,7 +1,6 @@
 using FluentMigrator;
 using FluentMigrator.Runner;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using calvavel.ninject;
 using System;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
