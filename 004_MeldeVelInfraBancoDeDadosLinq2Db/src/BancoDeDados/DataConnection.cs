@@ -1,5 +1,5 @@
 using MeldeVel.Dominio.ContextoDaAplicacao;
-using LinqToDB.Configuration;
+using LinqToDB;
 using LinqToDB.Data;
 using System;
 
@@ -9,8 +9,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
     {
         public IDbConnectionString DbConnectionString { get; }
 
-        public DataConnection(LinqToDBConnectionOptions<DataConnection> options, IDbConnectionString dbConnectionString)
-            : base(options)
+        public DataConnection(DataOptions<DataConnection> options, IDbConnectionString dbConnectionString)
+            : base(options.Options)
         {
             DbConnectionString = dbConnectionString;
 

@@ -1,13 +1,16 @@
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Infra.Tipos.Extensoes;
 using LinqToDB;
-using LinqToDB.Configuration;
+using LinqToDB.DataProvider.MySql;
 using LinqToDB.DataProvider.SqlServer;
+using LinqToDB.Mapping;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
 {
     public class DataConnectionFactory : IDataConnectionFactory
     {
+        // One mapping schema of our own for every connection: the providers' own schemas are locked in linq2db 6.
+        private static readonly MappingSchema MappingSchema = new MappingSchema();
         private IDbConnectionString _dbConnectionString;
 
         public DataConnectionFactory(IDbConnectionString dbConnectionString)
@@ -25,14 +28,14 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
         /// </summary>
         private DataConnection GetNewConnection(string dbName)
         {
-            var connOptionsBuilder = new LinqToDBConnectionOptionsBuilder();
+            var connOptionsBuilder = new DataOptions().UseMappingSchema(MappingSchema);
             IDbConnectionString connectionString = GetDbConnectionStringBy(dbName);
 
-            ConfigureDbConnection(connectionString, connOptionsBuilder);
+            connOptionsBuilder = ConfigureDbConnection(connectionString, connOptionsBuilder);
 
             // The connection receives the original connection string object, not the per-database
             // copy used to configure it.
-            return new DataConnection(connOptionsBuilder.Build<DataConnection>(), _dbConnectionString);
+            return new DataConnection(new DataOptions<DataConnection>(connOptionsBuilder), _dbConnectionString);
         }
 
         private IDbConnectionString GetDbConnectionStringBy(string dbName)
@@ -45,17 +48,22 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
             return connectionString;
         }
 
-        private void ConfigureDbConnection(IDbConnectionString connConnectionString, LinqToDBConnectionOptionsBuilder connBuilder)
+        private DataOptions ConfigureDbConnection(IDbConnectionString connConnectionString, DataOptions connBuilder)
         {
-            // HANA goes through the ODBC provider name; anything else is treated as SQL Server
+            // HANA goes through the ODBC provider name (MariaDB, standing in for HANA, through
+            // MySqlConnector when the server setting names it); anything else is treated as SQL Server
             // through System.Data.SqlClient.
+            if (connConnectionString.EhMariaDb())
+            {
+                return connBuilder.UseMySql(connConnectionString.StringDeConexaoMariaDb(connConnectionString.CompanyDb), MySqlVersion.MariaDB10, MySqlProvider.MySqlConnector);
+            }
             if (connConnectionString.IsHana)
             {
-                connBuilder.UseConnectionString("SapHana.Odbc", connConnectionString.ConnectionString);
+                return connBuilder.UseConnectionString("SapHana.Odbc", connConnectionString.ConnectionString);
             }
             else
             {
-                connBuilder.UseSqlServer(connConnectionString.ConnectionString, SqlServerProvider.SystemDataSqlClient, SqlServerVersion.v2012);
+                return connBuilder.UseSqlServer(connConnectionString.ConnectionString, SqlServerVersion.v2012, SqlServerProvider.SystemDataSqlClient);
             }
         }
     }

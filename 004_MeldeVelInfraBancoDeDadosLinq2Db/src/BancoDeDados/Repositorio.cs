@@ -40,7 +40,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
                 DataConnection.ClearObjectReaderCache();
                 // Subclasses apply their mapping on every call, against the mapping schema of the
                 // connection in hand.
-                DefinirExtrutura(banco.MappingSchema.GetFluentMappingBuilder());
+                var fluentMappingBuilder = new FluentMappingBuilder(banco.MappingSchema);
+                DefinirExtrutura(fluentMappingBuilder);
+                fluentMappingBuilder.Build();
                 controleTransacao.DataConnection<DataConnection>(bancoDeDados);
           
                 retorno = insideBanco(banco);

@@ -5,7 +5,6 @@ using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Localizacoes;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ListaDeSelecao;
 using LinqToDB.Mapping;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Localizacoes

@@ -7,7 +7,6 @@ using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Parceiros.Filtros;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.Parceiros.CondicoesListaDeSelecao;
 using MeldeVel.Dominio.Templates;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario;

@@ -10,7 +10,6 @@ using MeldeVel.Dominio.Parceiros.Filtros;
 using MeldeVel.Dominio.Templates;
 using MeldeVel.Dominio.TiposDeEndereco;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros.Filtros;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 using MeldeVel.Infra.Tipos.Extensoes;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using MeldeVel.Dominio.CobrancaBancaria;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
-using MeldeVel.Dominio.DataAccessObject;
 using MeldeVel.Dominio.Generico.Repositorios;
 using MeldeVel.Dominio.Parceiros;
 

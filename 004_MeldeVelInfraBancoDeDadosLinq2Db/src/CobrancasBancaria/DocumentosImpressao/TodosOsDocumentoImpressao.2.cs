@@ -10,7 +10,6 @@ using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using static LinqToDB.Sql;
 using static LinqToDB.LinqExtensions;
-using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DefinidorFunc;
 using System.Diagnostics.CodeAnalysis;
 
 

@@ -7,7 +7,6 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
     using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
     using MeldeVel.Dominio.CobrancaBancaria.Empresa;
     using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
-    using MeldeVel.Dominio.CobrancaBancaria.Parceiro;
     using System.Collections.Generic;
     using LinqToDB.Linq;
     using MeldeVel.Dominio.Sbo.LancamentosContabil;

@@ -6,7 +6,6 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using LinqToDB;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpressao.Filtros;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.Empresas;
 
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpressao

@@ -3,12 +3,8 @@ using LinqToDB;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.NaturezaFinanceira;
-using MeldeVel.Dominio.CobrancaBancaria.Tipos;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
-using MeldeVel.Dominio.Sbo.Transacoes.Contabil.LancamentosContabil;
-using MeldeVel.Dominio.Spot.TiposDeDestino;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpressao;

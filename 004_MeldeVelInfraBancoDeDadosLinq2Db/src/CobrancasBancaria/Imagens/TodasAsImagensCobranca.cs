@@ -1,9 +1,6 @@
 using System.IO;
 using MeldeVel.Dominio.CobrancaBancaria.Arquivos;
-using MeldeVel.Dominio.CobrancaBancaria.Boletos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Imagens;
-using MeldeVel.Infra.Imagens;
-using MeldeVel.Infra.Tipos.String;
 using Ionic.Zip;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.Imagens

@@ -3,7 +3,6 @@ using System.Linq;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Bandeiras;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
 using MeldeVel.Dominio.ContextoDaAplicacao;
-using MeldeVel.Dominio.Infraestrutura;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using LinqToDB.Mapping;

@@ -1,7 +1,6 @@
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 
 using FluentMigrator;
-using MeldeVel.Dominio.Pagamentos.Administracoes.Retornos;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Extensoes;
 

@@ -2,7 +2,6 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 
 using FluentMigrator;
 using MeldeVel.Dominio.ContextoDaAplicacao;
-using MeldeVel.Dominio.Pagamentos.Administracoes.CartaoDeCredito.Consolidacao;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Extensoes;
 

@@ -1,5 +1,4 @@
 using FluentMigrator;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.Atributos;
 using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes

@@ -1,7 +1,6 @@
 using FluentMigrator;
 using System;
 using System.Collections.Generic;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.Atributos;
 using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes

@@ -1,5 +1,4 @@
 using FluentMigrator;
-using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.BancoDeDadosExceptions;
 using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes

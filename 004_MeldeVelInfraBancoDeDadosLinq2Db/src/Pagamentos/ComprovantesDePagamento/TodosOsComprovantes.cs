@@ -27,7 +27,6 @@ using LinqToDB.Mapping;
 using LinqToDB;
 using System.Linq;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Administracoes.Boletos;
-using MeldeVel.Dominio.Pagamentos.Formas;
 using System.Net.Mail;
 using MeldeVel.Infra.Arquivos;
 using MeldeVel.Dominio.Sbo.AnexosDocumentos;

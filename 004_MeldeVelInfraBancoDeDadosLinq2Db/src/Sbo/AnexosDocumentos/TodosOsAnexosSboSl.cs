@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.ContextoDaAplicacao;
-using MeldeVel.Dominio.Duplicatas;
 using MeldeVel.Dominio.Sbo;
 using MeldeVel.Dominio.Sbo.AnexosDocumentos;
 using MeldeVel.Dominio.Sbo.ContasPagar;

@@ -1,7 +1,6 @@
 using System.Linq;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Sbo.AnexosDocumentos;
-using MeldeVel.Infra.BancoDeDados.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.AnexosDocumentos

@@ -9,7 +9,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
     /// <summary>
     /// Repository of receivable payment slips read from the ERP tables.
     /// </summary>
-    public class TodosOsBoletoReceberDoSap :
+    public partial class TodosOsBoletoReceberDoSap :
         BancoDeDados.Repositorio<BoletoDoSap>,
         ITodosOsBoletoReceberDoSap
     {

@@ -3,7 +3,6 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.CamposDeUsuario;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.Mapeamento;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 using LinqToDB;
 using LinqToDB.Data;

@@ -5,7 +5,6 @@ using MeldeVel.Dominio.Sbo;
 using MeldeVel.Dominio.Sbo.ContasRecebers;
 using MeldeVel.Dominio.Sbo.DepositosCheque;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.DepositosCheque.Modelos;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 using LinqToDB;

@@ -4,17 +4,13 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Filtros;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Dominio.Sbo.Pacote;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Data;
 using LinqToDB.Mapping;
 using System.Linq;
 using DataConnection = MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DataConnection;
-using MeldeVel.Dominio.Seguranca.Usuarios;
 using System.Linq.Expressions;
-using MeldeVel.Dominio.Seguranca.UsuariosGrupo;
-using MeldeVel.Dominio.Seguranca.Pacotes;
 using MeldeVel.Dominio.Sbo.Itens;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos

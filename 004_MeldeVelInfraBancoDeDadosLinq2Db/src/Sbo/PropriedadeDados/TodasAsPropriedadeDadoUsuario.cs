@@ -3,6 +3,7 @@ using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.PropriedadeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using LinqToDB.Data;
+using DataConnection = MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DataConnection;
 using LinqToDB.Mapping;
 using System;
 using System.Collections.Generic;

@@ -2,8 +2,6 @@ using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.ReconciliacoesExternas;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.RelatoriosSql.Query;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.RelatoriosSql.Repositorio;
 using LinqToDB;
 using System.Collections.Generic;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;

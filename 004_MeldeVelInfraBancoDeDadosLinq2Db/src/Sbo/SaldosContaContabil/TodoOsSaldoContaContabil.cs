@@ -1,6 +1,5 @@
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Integridade;
-using MeldeVel.Dominio.Sbo.ClassesCompativeis;
 using MeldeVel.Dominio.Sbo.ContasContabils;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Dominio.Sbo.SaldosContaContabil;

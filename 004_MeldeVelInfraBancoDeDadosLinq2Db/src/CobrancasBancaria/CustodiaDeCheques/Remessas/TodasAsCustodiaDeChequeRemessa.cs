@@ -4,7 +4,6 @@ using LinqToDB.Mapping;
 using MeldeVel.Dominio;
 using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.Ocorrencias;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Cobrancas.Enums;

@@ -5,7 +5,6 @@ using MeldeVel.Dominio;
 using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques;
 using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.Ocorrencias;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Cobrancas.Enums;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.CobrancaBancaria.Arquivos;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.Escritorios;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Ocorrencias;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Parametros;
 using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;

@@ -2,7 +2,6 @@ using FluentMigrator;
 using MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.PS;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoes
 {

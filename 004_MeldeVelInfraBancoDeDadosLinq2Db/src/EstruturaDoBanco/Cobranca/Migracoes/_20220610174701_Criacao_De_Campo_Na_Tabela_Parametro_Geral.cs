@@ -1,7 +1,6 @@
 using FluentMigrator;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Infra.Tipos.PS;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoes
 {

@@ -15,7 +15,6 @@ using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Dominio.Pagamentos.OrdemDePagamento.ContasAPagar;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.ExtensoesDeClasse;
 
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.OrdensDePagamento.ContasAPagar

@@ -10,7 +10,6 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesSkil
     using MeldeVel.Dominio.DetalhesDaEmpresas;
     using MeldeVel.Dominio.Filiais;
     using MeldeVel.Dominio.Integridade;
-    using MeldeVel.Dominio.Sbo.Constantes.TaxOne;
     using MeldeVel.Dominio.Sbo.Documentos;
     using MeldeVel.Dominio.Sbo.TaxOne.NfeTerceiro;
     using MeldeVel.Dominio.Sbo.TaxOne.NfeTerceiro.NfesSkil;

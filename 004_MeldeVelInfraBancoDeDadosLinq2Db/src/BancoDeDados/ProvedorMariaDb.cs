@@ -1,0 +1,30 @@
+using System;
+using MeldeVel.Dominio.ContextoDaAplicacao;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
+{
+    /// <summary>
+    /// MariaDB stands in for HANA where neither HANA nor SQL Server runs: a connection whose server setting names it
+    /// ("MariaDB@host:port", in the form HANA's "NDB@host:port" has) runs in the HANA mode on MariaDB.
+    /// </summary>
+    public static class ProvedorMariaDb
+    {
+        public const string Prefixo = "MariaDB@";
+
+        public static bool EhMariaDb(this IDbConnectionString connectionString) =>
+            connectionString?.Server?.StartsWith(Prefixo, StringComparison.OrdinalIgnoreCase) == true;
+
+        /// <summary>
+        /// The MySqlConnector connection string for the named database; an empty name opens no database.
+        /// </summary>
+        public static string StringDeConexaoMariaDb(this IDbConnectionString connectionString, string bancoDeDados)
+        {
+            var endereco = connectionString.Server.Substring(Prefixo.Length);
+            var separador = endereco.LastIndexOf(':');
+            var servidor = separador > 0 ? endereco.Substring(0, separador) : endereco;
+            var porta = separador > 0 ? endereco.Substring(separador + 1) : "3306";
+            var banco = string.IsNullOrWhiteSpace(bancoDeDados) ? "" : $"Database={bancoDeDados.Replace("\"", "")};";
+            return $"Server={servidor};Port={porta};{banco}User ID={connectionString.DbUser};Password={connectionString.DbPassword};Default Command Timeout=0;Allow User Variables=true";
+        }
+    }
+}
