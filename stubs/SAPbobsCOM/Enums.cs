@@ -42,4 +42,5 @@ namespace SAPbobsCOM
     public enum BoFormattedSearchActionEnum { bofsaNone = 0, bofsaValidValues = 1, bofsaQuery = 2 }
     public enum BoUPTOptions { bou_FullReadNone = 0, bou_FullNone = 1, bou_FullReadNone2 = 2 }
     public enum BoPermission { boper_Full = 0, boper_ReadOnly = 1, boper_None = 2 }
+    public enum BoUDOObjType { boud_MasterData = 1, boud_Document = 3 }
 }

@@ -27,6 +27,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
             return $"{nomeDoObjeto}";
         }
 
+        // Plain-call forms for the files that import this class with "using static", which brings the extension
+        // methods above in only for extension calls ("X".PrefixoDeTabela()), not for PrefixoDeTabela("X").
+        public static string PrefixoDeTabela(string objectName, bool chamadaSimples = true) => objectName.PrefixoDeTabela();
+        public static string PrefixoDaCobranca(string objectName, bool chamadaSimples = true) => objectName.PrefixoDaCobranca();
+        public static string PrefixoDaMigrationCobranca(string objectName, bool chamadaSimples = true) => objectName.PrefixoDaMigrationCobranca();
+
         public static bool EhAmbienteCcc()
         {
             return TipoDeAmbiente.AmbienteCloud;

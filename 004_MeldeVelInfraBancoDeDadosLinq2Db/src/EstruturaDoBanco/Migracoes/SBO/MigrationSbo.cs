@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
 
 using FluentMigrator;
 
-public abstract class MigrationSbo : MigrationBase
+public abstract class MigrationSbo : MigrationBase, IMigrationSbo
 {
     /// <summary>
     /// The repository is resolved once per migration instance from the container.

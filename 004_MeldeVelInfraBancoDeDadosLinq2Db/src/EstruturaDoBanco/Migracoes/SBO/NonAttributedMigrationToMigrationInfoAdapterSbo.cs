@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
 /// <summary>
 /// Wraps a migration with no attribute; version is fixed at -1 and there are no traits.
 /// </summary>
-public class NonAttributedMigrationToMigrationInfoAdapterSbo
+public class NonAttributedMigrationToMigrationInfoAdapterSbo : IMigrationInfoSbo
 {
     public NonAttributedMigrationToMigrationInfoAdapterSbo(IMigrationSbo migration)
     {
