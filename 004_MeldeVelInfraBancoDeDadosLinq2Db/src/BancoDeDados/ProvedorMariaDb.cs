@@ -1,4 +1,5 @@
 using System;
+using FluentMigrator.Runner;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
@@ -26,5 +27,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
             var banco = string.IsNullOrWhiteSpace(bancoDeDados) ? "" : $"Database={bancoDeDados.Replace("\"", "")};";
             return $"Server={servidor};Port={porta};{banco}User ID={connectionString.DbUser};Password={connectionString.DbPassword};Default Command Timeout=0;Allow User Variables=true";
         }
+
+        /// <summary>
+        /// The migrations' processor in the HANA mode: HANA's, or MySQL's on MariaDB.
+        /// </summary>
+        public static IMigrationRunnerBuilder AddHanaOuMariaDb(this IMigrationRunnerBuilder builder, IDbConnectionString connectionString) =>
+            connectionString.EhMariaDb() ? builder.AddMySql5() : builder.AddHana();
+
     }
 }

@@ -69,7 +69,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca
                     .AddFluentMigratorCore()
                     .ConfigureRunner(
                         rb => rb
-                            .AddHana().WithGlobalConnectionString(_dbConnectionString.ConnectionStringDoAddon)
+                            .AddHanaOuMariaDb(_dbConnectionString).WithGlobalConnectionString(_dbConnectionString.EhMariaDb() ? _dbConnectionString.StringDeConexaoMariaDb(_dbConnectionString.BancoDeDadosDoAddon) : _dbConnectionString.ConnectionStringDoAddon)
                             .WithVersionTable(new VersionTableCobranca())
                             .ScanIn(typeof(VersionTableCobranca).Assembly).For.Migrations()
                             .For.EmbeddedResources()

@@ -62,8 +62,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     .AddFluentMigratorCore()
                     .ConfigureRunner(
                         rb => rb
-                                  .AddHana()
-                                  .WithGlobalConnectionString(_connectionString.ConnectionString)
+                                  .AddHanaOuMariaDb(_connectionString)
+                                  .WithGlobalConnectionString(_connectionString.EhMariaDb() ? _connectionString.StringDeConexaoMariaDb(_connectionString.CompanyDb) : _connectionString.ConnectionString)
                                   .WithVersionTable(new VersionTable())
                                   .ScanIn(typeof(VersionTable).Assembly).For.Migrations()
                                   .For.EmbeddedResources())

@@ -51,8 +51,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations
                                                         .AddFluentMigratorCore()
                                                         .ConfigureRunner(
                                                                         rb => rb
-                                                                        .AddHana()
-                                                                        .WithGlobalConnectionString(_dbConnectionString.ConnectionStringDoAddon)
+                                                                        .AddHanaOuMariaDb(_dbConnectionString)
+                                                                        .WithGlobalConnectionString(_dbConnectionString.EhMariaDb() ? _dbConnectionString.StringDeConexaoMariaDb(_dbConnectionString.BancoDeDadosDoAddon) : _dbConnectionString.ConnectionStringDoAddon)
                                                                         .WithVersionTable(new VersionTableCobrancaPreMigrations())
                                                                         .ScanIn(new[] { typeof(VersionTableCobrancaPreMigrations).Assembly })
                                                                         .For.Migrations()

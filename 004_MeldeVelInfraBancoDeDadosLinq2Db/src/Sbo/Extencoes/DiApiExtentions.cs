@@ -88,7 +88,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
             finally
             {
                 if (command != null)
-                    Marshal.ReleaseComObject(command);
+                    command.ReleaseCom();
             }
         }
 
@@ -107,7 +107,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
             finally
             {
                 if (command != null)
-                    Marshal.ReleaseComObject(command);
+                    command.ReleaseCom();
             }
         }
 
@@ -152,7 +152,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
             finally
             {
                 if (companyRecordSet != null)
-                    Marshal.ReleaseComObject(companyRecordSet);
+                    companyRecordSet.ReleaseCom();
             }
         }
 
@@ -179,7 +179,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
 
         public static void ReleaseCom(this object comObject)
         {
-            if (comObject != null)
+            // Only COM objects are released; the DI API's stand-in hands out plain objects.
+            if (comObject != null && Marshal.IsComObject(comObject))
                 Marshal.ReleaseComObject(comObject);
         }
     }

@@ -106,7 +106,7 @@ public static class ExtensionsForIMigrationInfoSbo
             // The recordset is released even when the query throws, so COM handles do not build
             // up.
             if (recordSet != null)
-                Marshal.ReleaseComObject(recordSet);
+                recordSet.ReleaseCom();
         }
     }
 
@@ -161,7 +161,7 @@ public static class ExtensionsForIMigrationInfoSbo
         finally
         {
             if (recordSet != null)
-                Marshal.ReleaseComObject(recordSet);
+                recordSet.ReleaseCom();
         }
     }
 
@@ -180,7 +180,8 @@ public static class ExtensionsForIMigrationInfoSbo
 
     public static void ReleaseCom(this object comObject)
     {
-        if (comObject != null)
+        // Only COM objects are released; the DI API's stand-in hands out plain objects.
+        if (comObject != null && Marshal.IsComObject(comObject))
             Marshal.ReleaseComObject(comObject);
     }
 }

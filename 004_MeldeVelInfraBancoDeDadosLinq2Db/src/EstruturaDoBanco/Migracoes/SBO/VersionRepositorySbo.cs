@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO
                 // The recordset is released in finally so the COM handle does not leak when a
                 // query or read throws.
                 if (recordset != null)
-                    Marshal.ReleaseComObject(recordset);
+                    recordset.ReleaseCom();
             }
         }
 
