@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using MeldeVel.Infra.Tipos.Extensoes;
-using SyteVel.Client.ServicesConnection;
+using InventApp.Client.ServicesConnection;
 
 namespace MeldeVel.Service.Servicos
 {
@@ -14,7 +14,7 @@ namespace MeldeVel.Service.Servicos
         /// first run (DateTime.MinValue) always passes the interval check but is still subject to
         /// the daily window.
         /// </summary>
-        public static bool EhHoraDeExecutar(SyteVel.Client.ServicesConnection.Service _servicoDeConexao, DateTime ultimaExecucao)
+        public static bool EhHoraDeExecutar(InventApp.Client.ServicesConnection.Service _servicoDeConexao, DateTime ultimaExecucao)
         {
             var tempo = _servicoDeConexao.Parametros
                 ?.FirstOrDefault(p => p.Nome?.ToUpper() == ProcessoDoServico.NomeParametroTempoExecucao.ToUpper())

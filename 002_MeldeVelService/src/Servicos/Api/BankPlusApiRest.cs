@@ -1,5 +1,5 @@
-using SyteVel.Client.InfrasLiteDb;
-using SyteVel.Client.LiteDbLoggers;
+using InventApp.Client.InfrasLiteDb;
+using InventApp.Client.LiteDbLoggers;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.LogsServicos;
@@ -26,7 +26,7 @@ internal class BankPlusApiRest : ServiceBase
         NomeDeExibicao = "BankPlus [API Rest]",
         ServicoDependencia = BankPlusServiceMonitor.DefinicaoDeServico.NomeDoServico
     };
-    private readonly SyteVel.Client.ServicesConnection.Service _servicoDeConexao;
+    private readonly InventApp.Client.ServicesConnection.Service _servicoDeConexao;
     private readonly IServicoProcessamentoLogs? _servicoProcessamentoLogs;
     private readonly ILogger<BankPlusApiRest> _log;
 

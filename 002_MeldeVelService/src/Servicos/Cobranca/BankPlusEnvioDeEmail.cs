@@ -1,5 +1,5 @@
-using SyteVel.Client.DesktopServiceLogging;
-using SyteVel.Client.Efetivacoes;
+using InventApp.Client.DesktopServiceLogging;
+using InventApp.Client.Efetivacoes;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
@@ -10,9 +10,9 @@ using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.LogsServicos;
 using MeldeVel.Service.Configuration;
-using SyteVel.Client.InfrasLiteDb;
-using SyteVel.Client.LiteDbLoggers;
-using SyteVel.Client.ServicesConnection;
+using InventApp.Client.InfrasLiteDb;
+using InventApp.Client.LiteDbLoggers;
+using InventApp.Client.ServicesConnection;
 using Microsoft.Extensions.Logging;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -37,7 +37,7 @@ internal class BankPlusEnvioDeEmail : ServiceBase
     public const string ProcessoEnvioDeEmailCobranca = "--mult-envio-email-cobranca";
 
     private DateTime _ultimaExecucao;
-    private readonly SyteVel.Client.ServicesConnection.Service _servicoDeConexao;
+    private readonly InventApp.Client.ServicesConnection.Service _servicoDeConexao;
     private readonly ILogger<BankPlusEnvioDeEmail> _log;
     private readonly IServicoProcessamentoLogs? _servicoProcessamentoLogs;
     private readonly BackgroundWorker _backgroundWorker = new()

@@ -16,8 +16,8 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Diagnostics;
 using System.Windows.Forms;
-using SyteVel.Client.InfrasLiteDb;
-using SyteVel.Client.LiteDbLoggers;
+using InventApp.Client.InfrasLiteDb;
+using InventApp.Client.LiteDbLoggers;
 
 namespace MeldeVel.Service.Servicos.Cobranca
 {
@@ -37,7 +37,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
         private readonly BackgroundWorker _backgroundWorker = new() { WorkerSupportsCancellation = true };
         public const string ProcessoEnvioDeTempateEmail = "--mult-envio-email-template";
         private DateTime _ultimaExecucao;
-        private readonly SyteVel.Client.ServicesConnection.Service _servicoDeConexao;
+        private readonly InventApp.Client.ServicesConnection.Service _servicoDeConexao;
         private readonly ILogger<BankPlusEnvioDeTempateEmail> _log;
         private IContainer components = null;
 

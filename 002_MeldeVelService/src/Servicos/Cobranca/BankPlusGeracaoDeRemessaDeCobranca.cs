@@ -37,7 +37,7 @@ internal class BankPlusGeracaoDeRemessaDeCobranca : ServiceBase
     /// Cancellation is enabled here, and OnStop sets it again before calling CancelAsync.
     /// </summary>
     private readonly BackgroundWorker _backgroundWorker = new() { WorkerSupportsCancellation = true };
-    private readonly Service _servicoDeConexao;
+    private readonly InventApp.Client.ServicesConnection.Service _servicoDeConexao;
     private readonly ILogger<BankPlusGeracaoDeRemessaDeCobranca> _log;
     private IContainer components = null;
 

@@ -36,7 +36,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
         public const string ProcessoImportacaoDeRetornoDeCobranca = "--mult-importacao-retorno-cobranca";
 
         private DateTime _ultimaExecucao;
-        private readonly Service _servicoDeConexao;
+        private readonly InventApp.Client.ServicesConnection.Service _servicoDeConexao;
         private readonly ILogger<BankPlusImportacaoDeRetornoDeCobranca> _log;
         public BankPlusImportacaoDeRetornoDeCobranca()
         {

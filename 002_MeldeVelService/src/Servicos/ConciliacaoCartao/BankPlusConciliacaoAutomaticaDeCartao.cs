@@ -46,7 +46,7 @@ internal class BankPlusConciliacaoAutomaticaDeCartao : ServiceBase
     public const string ProcessoConciliacaoAutomaticaCartao = "--mult-conciliacao-automatica-cartao";
     private DateTime _ultimaExecucao;
 
-    private readonly Service _servicoDeConexao;
+    private readonly InventApp.Client.ServicesConnection.Service _servicoDeConexao;
     private readonly IServicoProcessamentoLogs? _servicoProcessamentoLogs;
     private readonly ILogger<BankPlusConciliacaoAutomaticaDeCartao> _log;
     private readonly BackgroundWorker _backgroundWorker = new() {WorkerSupportsCancellation = true};

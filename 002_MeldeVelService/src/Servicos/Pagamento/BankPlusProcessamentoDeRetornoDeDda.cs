@@ -13,9 +13,9 @@ using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.DDAs;
 using MeldeVel.Dominio.Pagamentos.DDAs.Filtros;
 using MeldeVel.Service.Configuration;
-using SyteVel.Client.InfrasLiteDb;
-using SyteVel.Client.ServicesConnection;
-using SyteVel.Client.LiteDbLoggers;
+using InventApp.Client.InfrasLiteDb;
+using InventApp.Client.ServicesConnection;
+using InventApp.Client.LiteDbLoggers;
 using Microsoft.Extensions.Logging;
 
 namespace MeldeVel.Service.Servicos.Pagamento;
@@ -36,7 +36,7 @@ internal class BankPlusProcessamentoDeRetornoDeDda : ServiceBase
         
     }; 
     private readonly BackgroundWorker _backgroundWorker = new BackgroundWorker {WorkerSupportsCancellation = true};
-    private readonly SyteVel.Client.ServicesConnection.Service _servicoDeConexao;
+    private readonly InventApp.Client.ServicesConnection.Service _servicoDeConexao;
     private DateTime _ultimaExecucao;
     private readonly ILogger<BankPlusProcessamentoDeRetornoDeDda> _log;
     private IServicoProcessamentoLogs _servicoProcessamentoLogs;

@@ -9,7 +9,7 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Service.Configuration;
-using SyteVel.Client.LiteDbLoggers;
+using InventApp.Client.LiteDbLoggers;
 using Microsoft.Extensions.Logging;
 using Nancy;
 using Nancy.Responses;
@@ -55,7 +55,7 @@ namespace MeldeVel.Service.Servicos.Api.v1
             var servicoDeArquivos = this.Resolve<IServicoDeArquivoCobranca>();
             // Log events go to a LiteDB repository resolved from the kernel, not from the module
             // container, and everything from Debug upward is kept.
-            var todosOsEventosRepositorioLiteDb = SrvMeldeVelKernel.Instance.Resolve<SyteVel.Client.InfrasLiteDb.RepositorioLiteDb<EventoLog>>();
+            var todosOsEventosRepositorioLiteDb = SrvMeldeVelKernel.Instance.Resolve<InventApp.Client.InfrasLiteDb.RepositorioLiteDb<EventoLog>>();
             var dbLoggerFactory = LoggerFactory.Create(c => c.AddDbLiteProvider(todosOsEventosRepositorioLiteDb, LogLevel.Debug));
             _log = dbLoggerFactory.CreateLogger<ApiBoleto>();
 

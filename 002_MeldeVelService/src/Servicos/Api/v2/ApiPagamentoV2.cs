@@ -1,7 +1,7 @@
 using MeldeVel.Dominio.Pagamentos.AprovacoesPagamento;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Service.Servicos.Api;
-using SyteVel.Client.LiteDbLoggers;
+using InventApp.Client.LiteDbLoggers;
 using Microsoft.Extensions.Logging;
 using Nancy;
 using Nancy.Authentication.Stateless;
@@ -31,7 +31,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
             StatelessAuthentication.Enable(this, statelessAuthConfig);
 
             //# Log de Eventos da Conciliação
-            var todoOsEventoLogRepositorio = SrvMeldeVelKernel.Instance.Resolve<SyteVel.Client.InfrasLiteDb.RepositorioLiteDb<EventoLog>>();
+            var todoOsEventoLogRepositorio = SrvMeldeVelKernel.Instance.Resolve<InventApp.Client.InfrasLiteDb.RepositorioLiteDb<EventoLog>>();
             var loggerFactory = LoggerFactory.Create(c => c.AddDbLiteProvider(todoOsEventoLogRepositorio, LogLevel.Debug));
             
             var log = loggerFactory.CreateLogger<ApiPagamentoV2>();

@@ -23,15 +23,15 @@ using System.Windows.Forms;
 
 namespace MeldeVel.Service.Servicos.Cobranca
 {
-    internal class IntegrationBankImpressaoDeBoleto : ServiceBase
+    internal class BankPlusImpressaoDeBoleto : ServiceBase
     {
         private IServicoProcessamentoLogs _servicoProcessamentoLogs;
-        private static readonly ILog Log = LogManager.GetLogger(typeof(IntegrationBankImpressaoDeBoleto).Name);
+        private static readonly ILog Log = LogManager.GetLogger(typeof(BankPlusImpressaoDeBoleto).Name);
 
         public static readonly DefinicaoDeServico DefinicaoDeServico = new DefinicaoDeServico
         {
             NomeDoServico = "BankPlusImpressaoDeBoleto",
-            ClasseDoServico = typeof(IntegrationBankImpressaoDeBoleto),
+            ClasseDoServico = typeof(BankPlusImpressaoDeBoleto),
             Commando = "--impressaoboleto",
             NomeDeExibicao = "BankPlus [Impressão de Boleto de Cobrança]",
             ServicoDependencia = IntegrationBankServiceMonitor.DefinicaoDeServico.NomeDoServico
@@ -42,7 +42,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
         private DateTime _ultimaExecucao;
         private IContainer components = null;
 
-        public IntegrationBankImpressaoDeBoleto()
+        public BankPlusImpressaoDeBoleto()
         {
             // The name set in InitializeComponent is overwritten on the next line by the
             // definition's service name.
@@ -323,7 +323,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
         private void InitializeComponent()
         {
             components = new Container();
-            ServiceName = "IntegrationBankImpressaoDeBoleto";
+            ServiceName = "BankPlusImpressaoDeBoleto";
         }
     }
 }

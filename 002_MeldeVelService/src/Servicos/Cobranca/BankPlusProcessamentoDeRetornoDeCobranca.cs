@@ -24,7 +24,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
     /// executable with the return-processing argument and waits for it to exit. The return files
     /// are then processed in that child process by ProcessarRetornoDeCobranca.
     /// </summary>
-    internal class IntegrationBankProcessamentoDeRetornoDeCobranca : ServiceBase
+    internal class BankPlusProcessamentoDeRetornoDeCobranca : ServiceBase
     {
         /// <summary>
         /// The child process is started with this argument, so it must match whatever dispatches
@@ -36,7 +36,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
         /// depends on how EhHoraDeExecutar treats that value.
         /// </summary>
         private DateTime _ultimaExecucao;
-        private static readonly ILog Log = LogManager.GetLogger(typeof(IntegrationBankProcessamentoDeRetornoDeCobranca).Name);
+        private static readonly ILog Log = LogManager.GetLogger(typeof(BankPlusProcessamentoDeRetornoDeCobranca).Name);
         private readonly BackgroundWorker _backgroundWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
         /// <summary>
         /// This stays null until SetaConfiguracaoBanco runs, and this service only calls that in
@@ -48,13 +48,13 @@ namespace MeldeVel.Service.Servicos.Cobranca
         public static readonly DefinicaoDeServico DefinicaoDeServico = new DefinicaoDeServico
         {
             NomeDoServico = "BankPlusProcessamentoDeRetornoDeCobranca",
-            ClasseDoServico = typeof(IntegrationBankProcessamentoDeRetornoDeCobranca),
+            ClasseDoServico = typeof(BankPlusProcessamentoDeRetornoDeCobranca),
             Commando = "--processaretorno",
             NomeDeExibicao = "BankPlus [Processamento de Retorno de Cobrança]",
             ServicoDependencia = IntegrationBankServiceMonitor.DefinicaoDeServico.NomeDoServico,
         };
 
-        public IntegrationBankProcessamentoDeRetornoDeCobranca()
+        public BankPlusProcessamentoDeRetornoDeCobranca()
         {
             // InitializeComponent sets a ServiceName of its own, so the assignment below must come
             // after it to win.
@@ -342,7 +342,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
         void InitializeComponent()
         {
             _components = new Container();
-            ServiceName = "IntegrationBankProcessamentoDeRetornoDeCobranca";
+            ServiceName = "BankPlusProcessamentoDeRetornoDeCobranca";
         }
 
         #endregion

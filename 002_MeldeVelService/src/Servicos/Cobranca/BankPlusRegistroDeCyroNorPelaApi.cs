@@ -22,7 +22,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
     /// Service that, on its own interval, starts this executable with the online API registration
     /// argument, and then registers payment slips for each configured database.
     /// </summary>
-    class IntegrationBankRegistroDeCyroNorPelaApi : ServiceBase
+    class BankPlusRegistroDeCyroNorPelaApi : ServiceBase
     {
         /// <summary>
         /// The child process is started with this argument, so it must match the dispatcher that
@@ -30,20 +30,20 @@ namespace MeldeVel.Service.Servicos.Cobranca
         /// </summary>
         public const string ProcessoRegistroDeCyroNorPelaApi = "--mult-registro-online-api";
         private DateTime _ultimaExecucao;
-        private static readonly ILog Log = LogManager.GetLogger(typeof(IntegrationBankRegistroDeCyroNorPelaApi).Name);
+        private static readonly ILog Log = LogManager.GetLogger(typeof(BankPlusRegistroDeCyroNorPelaApi).Name);
         private readonly BackgroundWorker _backgroundWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
         private IServicoProcessamentoLogs _servicoProcessamentoLogs;
 
         public static readonly DefinicaoDeServico DefinicaoDeServico = new DefinicaoDeServico
         {
             NomeDoServico = "BankPlusRegistroDeCyroNorPelaApi",
-            ClasseDoServico = typeof(IntegrationBankRegistroDeCyroNorPelaApi),
+            ClasseDoServico = typeof(BankPlusRegistroDeCyroNorPelaApi),
             Commando = "--registroBoletoAPI",
             NomeDeExibicao = "BankPlus [Registro Online de Boleto pela API]",
             ServicoDependencia = IntegrationBankServiceMonitor.DefinicaoDeServico.NomeDoServico,
         };
 
-        public IntegrationBankRegistroDeCyroNorPelaApi()
+        public BankPlusRegistroDeCyroNorPelaApi()
         {
             InitializeComponent();
             ServiceName = DefinicaoDeServico.NomeDoServico;
