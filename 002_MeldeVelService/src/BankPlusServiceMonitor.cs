@@ -215,7 +215,7 @@ namespace MeldeVel.Service
 
             File.Delete(nomeDoArquivo);
 
-            Servicos.ProcessoDoServico.Reiniciar(source.NomeDoServico, usarTaskKill: true);
+            Servicos.ProcessoDoServico.Reiniciar(source.NomeDoServico, aguardar: true);
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace MeldeVel.Service
         {
             Log.Info(Servicos.ProcessoDoServico.ObterTextoCompletoDoServico(source));
 
-            Servicos.ProcessoDoServico.Reiniciar(source.NomeDoServico, usarTaskKill: true);
+            Servicos.ProcessoDoServico.Reiniciar(source.NomeDoServico, aguardar: true);
         }
 
         private static void RemoverDiretoriosDeLogsCasoNecessario()

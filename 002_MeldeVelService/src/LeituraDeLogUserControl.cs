@@ -12,6 +12,12 @@ using MeldeVel.Service;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Service.Servicos;
 using MeldeVel.Service.Servicos.Utils;
+using MeldeVel.Service.Servicos.Api;
+using MeldeVel.Service.Servicos.Cobranca;
+using MeldeVel.Service.Servicos.ConciliacaoBancaria;
+using MeldeVel.Service.Servicos.ConciliacaoCartao;
+using MeldeVel.Service.Servicos.IntegracaoVanApi;
+using MeldeVel.Service.Servicos.Pagamento;
 using log4net;
 using Obberel.Framework;
 using Obberel.UI.Helpers.Extentions;
@@ -75,7 +81,7 @@ namespace MeldeVel.Service
             // Port, token and token generation apply only to the REST API service.
             tokenButton.Visible =tokenApiLb.Visible = tokenApiEd.Visible =
             portaApiEdt.Visible = portaApiLb.Visible =
-                definicaoDeServico.NomeDoServico == MeldeVel.Service.Servicos.Api.IntegrationBankApiRest.DefinicaoDeServico.NomeDoServico;
+                definicaoDeServico.NomeDoServico == MeldeVel.Service.Servicos.Api.BankPlusApiRest.DefinicaoDeServico.NomeDoServico;
 
             GetTempoParaExecucao();
 		}
@@ -89,56 +95,56 @@ namespace MeldeVel.Service
 		{
 			switch (_definicaoDeServico.NomeDoServico)
 			{
-				case ServicoGeracaoDeBoleto.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusGeracaoDeBoleto.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoGeracaoBoleto / 1000;
 					break;
-				case ServicoGeracaoDeRemessaDeCobranca.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusGeracaoDeRemessaDeCobranca.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoRemessaCobranca / 1000;
 					break;
-				case ServicoImpressaoDeBoleto.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusImpressaoDeBoleto.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoImpressaoBoleto / 1000;
 					break;
-				case ServicoEnvioDeEmail.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusEnvioDeEmail.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoEnvioEmail / 1000;
 					break;
-				case ServicoEnvioDeTemplateEmail.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusEnvioDeTempateEmail.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoEnvioTemplateEmail / 1000;
 					break;
-				case ServicoImportacaoDeRetornoDeCobranca.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusImportacaoDeRetornoDeCobranca.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoImportacaoRetorno / 1000;
 					break;
-				case ServicoProcessamentoDeRetornoDeCobranca.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusProcessamentoDeRetornoDeCobranca.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoProcessamentoRetorno / 1000;
 					break;
-                case MeldeVel.Service.Servicos.Api.IntegrationBankApiRest.DefinicaoDeServico.NomeDoServico:
+                case var nome when nome == MeldeVel.Service.Servicos.Api.BankPlusApiRest.DefinicaoDeServico.NomeDoServico:
                     tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoApiRest / 1000;
                     tokenApiEd.EditValue = ServiceConfig.TokenApi;
                     portaApiEdt.EditValue = ServiceConfig.Porta;
                     break;
 
-                case ServicoProcessamentoDeRetornoDePagamento.DefinicaoDeServico.NomeDoServico:
+                case var nome when nome == BankPlusProcessamentoDeRetornoDePagamento.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoProcessamentoRetornoPagamento / 1000;
 					break;
-				case ServicoProcessamentoDeRetornoDeDda.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusProcessamentoDeRetornoDeDda.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoProcessamentoDda / 1000;
 					break;
-				case ServicoProcessamentoDeExtrato.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusProcessamentoDeExtrato.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoProcessamentoDeExtrato / 1000;
 					break;
-				case ServicoImportacaoRetornoConciliacaoCartao.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusImportacaoRetornoConciliacaoCartao.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoImportacaoDeRetornoCartao / 1000;
 					break;
-				case ServicoConciliacaoAutomaticaDeCartao.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusConciliacaoAutomaticaDeCartao.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoConciliacaoAutomaticaDeCartao / 1000;
 					break;
-				case ServicoRegistroDeCyroNorPelaApi.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusRegistroDeCyroNorPelaApi.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoRegistroOnlineBoletoApi / 1000;
 					break;
-				case ServicoIntegracaoVanOnlineApi.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusIntegracaoVanOnlineApi.DefinicaoDeServico.NomeDoServico:
 					tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoIntegracaoVanOnlineApi / 1000;
 					break;
 
-                case ServicoBankPlusWebHook.DefinicaoDeServico.NomeDoServico:
+                case var nome when nome == BankPlusWebHook.DefinicaoDeServico.NomeDoServico:
                     tempoExecucaoEdit.EditValue = ServiceConfig.TempoExecucaoBankPlusWebHook / 1000;
                     break;
             }
@@ -284,7 +290,7 @@ namespace MeldeVel.Service
 
 		private string ObterNomeServicoExibicao()
 		{
-			if (_definicaoDeServico.NomeDoServico != MeldeVel.Service.Servicos.Api.IntegrationBankApiRest.DefinicaoDeServico.NomeDoServico)
+			if (_definicaoDeServico.NomeDoServico != MeldeVel.Service.Servicos.Api.BankPlusApiRest.DefinicaoDeServico.NomeDoServico)
 			{
 				return _definicaoDeServico.NomeDeExibicao;
 			}
@@ -311,56 +317,56 @@ namespace MeldeVel.Service
 
 			switch (_definicaoDeServico.NomeDoServico)
 			{
-                case MeldeVel.Service.Servicos.Api.IntegrationBankApiRest.DefinicaoDeServico.NomeDoServico:
+                case var nome when nome == MeldeVel.Service.Servicos.Api.BankPlusApiRest.DefinicaoDeServico.NomeDoServico:
                     ServiceConfig.TempoExecucaoApiRest = tempoEmMilisegundos;
                     // An empty port field falls back to 9992.
                     ServiceConfig.Porta = (portaApiEdt.EditValue ?? 9992).To<int>();
                     break;
 
-                case ServicoGeracaoDeBoleto.DefinicaoDeServico.NomeDoServico:
+                case var nome when nome == BankPlusGeracaoDeBoleto.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoGeracaoBoleto = tempoEmMilisegundos;
 					break;
-				case ServicoGeracaoDeRemessaDeCobranca.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusGeracaoDeRemessaDeCobranca.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoRemessaCobranca = tempoEmMilisegundos;
 					break;
-				case ServicoImpressaoDeBoleto.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusImpressaoDeBoleto.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoImpressaoBoleto = tempoEmMilisegundos;
 					break;
-				case ServicoEnvioDeEmail.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusEnvioDeEmail.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoEnvioEmail = tempoEmMilisegundos;
 					break;
-				case ServicoEnvioDeTemplateEmail.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusEnvioDeTempateEmail.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoEnvioTemplateEmail = tempoEmMilisegundos;
 					break;
-				case ServicoImportacaoDeRetornoDeCobranca.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusImportacaoDeRetornoDeCobranca.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoImportacaoRetorno = tempoEmMilisegundos;
 					break;
-				case ServicoProcessamentoDeRetornoDeCobranca.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusProcessamentoDeRetornoDeCobranca.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoProcessamentoRetorno = tempoEmMilisegundos;
 					break;
-				case ServicoProcessamentoDeRetornoDePagamento.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusProcessamentoDeRetornoDePagamento.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoProcessamentoRetornoPagamento = tempoEmMilisegundos;
 					break;
-				case ServicoProcessamentoDeRetornoDeDda.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusProcessamentoDeRetornoDeDda.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoProcessamentoDda = tempoEmMilisegundos;
 					break;
-				case ServicoProcessamentoDeExtrato.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusProcessamentoDeExtrato.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoProcessamentoDeExtrato = tempoEmMilisegundos;
 					break;
-				case ServicoImportacaoRetornoConciliacaoCartao.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusImportacaoRetornoConciliacaoCartao.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoImportacaoDeRetornoCartao = tempoEmMilisegundos;
 					break;
-				case ServicoConciliacaoAutomaticaDeCartao.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusConciliacaoAutomaticaDeCartao.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoConciliacaoAutomaticaDeCartao = tempoEmMilisegundos;
 					break;
-				case ServicoRegistroDeCyroNorPelaApi.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusRegistroDeCyroNorPelaApi.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoRegistroOnlineBoletoApi = tempoEmMilisegundos;
 					break;
-				case ServicoIntegracaoVanOnlineApi.DefinicaoDeServico.NomeDoServico:
+				case var nome when nome == BankPlusIntegracaoVanOnlineApi.DefinicaoDeServico.NomeDoServico:
 					ServiceConfig.TempoExecucaoIntegracaoVanOnlineApi = tempoEmMilisegundos;
 					break;
 
-                case ServicoBankPlusWebHook.DefinicaoDeServico.NomeDoServico:
+                case var nome when nome == BankPlusWebHook.DefinicaoDeServico.NomeDoServico:
                     ServiceConfig.TempoExecucaoBankPlusWebHook = tempoEmMilisegundos;
                     break;
             }

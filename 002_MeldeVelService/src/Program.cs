@@ -269,7 +269,7 @@ namespace MeldeVel.Service
 
             // Takes the text after the last "=", e.g. "registered_service_id=42" gives "42"; an
             // argument without "=" returns the whole argument.
-            string? servicoConexaoId = value?.Split("=").LastOrDefault();
+            string? servicoConexaoId = value?.Split('=').LastOrDefault();
 
             if (string.IsNullOrEmpty(servicoConexaoId))
             {

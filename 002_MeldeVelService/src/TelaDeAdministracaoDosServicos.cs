@@ -26,7 +26,7 @@ namespace MeldeVel.Service
         {
             InitializeComponent();
             // Appends the program version to the designer caption.
-            base.Text += @" - " + Program.ObterVersao();
+            base.Text += @" - " + System.Windows.Forms.Application.ProductVersion;
             SetShowInTaskBar(true);
             // The controls are filled before the status loops start, so the loops can find every
             // service label in the dictionary.

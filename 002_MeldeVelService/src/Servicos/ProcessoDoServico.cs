@@ -255,7 +255,7 @@ namespace MeldeVel.Service.Servicos
         private static void SetTempoParaExecucao(string serviceFullName)
         {
             var partesDoFullName = serviceFullName.Split('.');
-            var nomeDoServico = partesDoFullName[^1];
+            var nomeDoServico = partesDoFullName[partesDoFullName.Length - 1];
             ObterTempoParaExecucao(nomeDoServico);
         }
 

@@ -50,7 +50,7 @@ namespace MeldeVel.Service.Servicos.IntegracaoVanApi
 
             // All log output from this class goes to the LiteDB event store at Debug level and
             // above.
-            var eventoLogRepository = this.Resolve<InventApp.Client.InfrasLiteDb.RepositorioLiteDb<InventApp.Client.LiteDbLoggers.EventoLog>>(SrvMeldeVelKernel.Instance);
+            var eventoLogRepository = SrvMeldeVelKernel.Instance.Resolve<InventApp.Client.InfrasLiteDb.RepositorioLiteDb<InventApp.Client.LiteDbLoggers.EventoLog>>();
             var factory = LoggerFactory.Create(c => c.AddDbLiteProvider(eventoLogRepository, LogLevel.Debug));
             _log = factory.CreateLogger<BankPlusIntegracaoVanOnlineApi>();
 
