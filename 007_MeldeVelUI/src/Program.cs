@@ -6,7 +6,6 @@ using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
-using MeldeVel.Dominio.Parametros.Database;
 using MeldeVel.Dominio.Sbo.Autorizacao;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Integrity;

@@ -1,5 +1,4 @@
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
-using MeldeVel.Dominio.Parametros.Database;
 using MeldeVel.UI.Licenciamento;
 using LicenseControl.DI;
 using LicenseControl.DI.Enums;
@@ -8,7 +7,6 @@ using LicenseControlLib;
 using Obberel.DI;
 using Obberel.UI;
 using System.Reflection;
-using MeldeVel.UI.Licenciamento.LicenseDataExtraction;
 using SAPbouiCOM;
 
 namespace MeldeVel.UI

@@ -1,7 +1,5 @@
 using MeldeVel.Dominio.AnalisesFinanceiras.Categorias;
-using MeldeVel.Dominio.CobrancaBancaria.NotasFaturas;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.RendasRecorrentes.Pessoas;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Framework;

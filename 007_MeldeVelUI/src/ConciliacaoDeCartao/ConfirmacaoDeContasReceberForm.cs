@@ -11,8 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.Dominio.ConciliacaoDeCartao.AdquirentesDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.TipoDeMovimentoDeVendaCartao;
 using MeldeVel.Dominio.Sbo.Projetos;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MeldeVel.Dominio.Arquivos.RegCNABParam;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;

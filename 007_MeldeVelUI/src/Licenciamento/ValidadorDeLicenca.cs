@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Licenciamento;
-using MeldeVel.UI.Configuracao;
 using LicenseControl.DI;
 using LicenseControlLib;
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using MeldeVel.Dominio.Suporte;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
 using MeldeVel.Infra.Conciliacao;
 using Obberel.UI;

@@ -11,7 +11,6 @@ using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;
 using Obberel.DI;

@@ -36,12 +36,8 @@ using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Infra.Tipos.Helpers;
-using MeldeVel.UI.Comum.Form;
-using MeldeVel.UI.Comum.Helpers;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.UI.Pagamentos.Extensoes.TiposMeioDePagamentos;
 using Obberel.UI;
 
 namespace MeldeVel.UI.Pagamentos

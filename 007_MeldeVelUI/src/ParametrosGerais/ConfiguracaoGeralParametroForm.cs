@@ -3,7 +3,6 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
-using MeldeVel.UI.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using System;

@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.Comum.Repositorio.Linq2Db;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Parceiros.Filtros;
 using MeldeVel.Infra.Tipos.Extensoes;

@@ -4,15 +4,10 @@ using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
 using MeldeVel.Dominio.Comum.Enumeradores;
-using MeldeVel.Dominio.Caixa;
 using MeldeVel.Dominio.Filiais;
-using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
-using MeldeVel.Infra.Arquivos.AdminCredito.Layout;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Servicos.Comuns;
-using MeldeVel.Servicos.Seguranca;
 using MeldeVel.UI.Filiais;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Geral.Extensoes;
@@ -22,10 +17,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
-using MeldeVel.Servicos.Pagamentos;
-using MeldeVel.Servicos;
-using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Contratos.Dtos;
-
 namespace MeldeVel.UI.AdministracoesDeCredito.Configuracoes
     {
     public partial class FormAdminCreditoConvenio : Obberel.UI.Form

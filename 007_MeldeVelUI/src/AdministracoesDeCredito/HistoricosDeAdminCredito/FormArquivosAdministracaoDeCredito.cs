@@ -8,7 +8,6 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.TiposDeDocumentoFinanceiroES;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.UI.AdministracoesDeCredito.Configuracoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;

@@ -7,7 +7,6 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Filiais;
-using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Serasa.DadosCadastraisXml;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Comum.BarrasDeProgesso;

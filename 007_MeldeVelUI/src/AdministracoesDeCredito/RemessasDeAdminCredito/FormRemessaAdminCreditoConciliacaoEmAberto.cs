@@ -5,7 +5,6 @@ using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas;
 using MeldeVel.Dominio.AdministracoesDeCredito.Retornos;
 using MeldeVel.Dominio.AdministracoesDeCredito.Retornos.Filtros;
-using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.UI.AdministracoesDeCredito.Configuracoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;

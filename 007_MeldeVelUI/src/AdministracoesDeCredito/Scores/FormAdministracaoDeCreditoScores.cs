@@ -9,7 +9,6 @@ using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.FormasDePagamento;
-using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using DevExpress.XtraGrid.Views.Base;

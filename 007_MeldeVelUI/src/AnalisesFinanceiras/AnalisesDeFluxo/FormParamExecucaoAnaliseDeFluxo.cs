@@ -6,7 +6,6 @@ using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Tipos.Reflexao;
-using MeldeVel.UI.Componentes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using System;

@@ -1,11 +1,9 @@
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
 {
     using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
-    using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo.Layouts;
     using Obberel.UI;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
-    using MeldeVel.Dominio.Comum.Linq2Db;
     using MeldeVel.Dominio.Comum;
     using MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo;
 

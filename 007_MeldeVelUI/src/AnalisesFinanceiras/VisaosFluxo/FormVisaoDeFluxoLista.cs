@@ -5,7 +5,6 @@ namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
     using MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo;
     using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
     using MeldeVel.Dominio.AutorizacoesDeUsuario;
-    using MeldeVel.Dominio.Comum.Exceptions;
     using MeldeVel.Dominio.Comum;
     using MeldeVel.Dominio.ContextoDaAplicacao;
     using MeldeVel.Dominio.DetalhesDaEmpresas;

@@ -22,30 +22,17 @@ using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.ParametrosCobranca;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.UI.CobrancaEletronica.Relatorios;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
-using MeldeVel.UI.Extentions;
 using System.ComponentModel;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.ContextoDaAplicacao;
-using MeldeVel.Dominio.DAL;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Template;
-using MeldeVel.Dominio.Copiar;
-using MeldeVel.UI.CobrancaEletronica.BaixarDeNotasDeSaida;
-using MeldeVel.UI.CobrancaEletronica.BoletosParaEnvioPorEmail.Visualizador;
-using MeldeVel.UI.Extentions.Item;
-using MeldeVel.UI.Factory;
-using MeldeVel.UI.Helper;
-using MeldeVel.UI.Helper.Extensions;
 using MeldeVel.UI.Pagamentos;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.Infra.Arquivos.NotaFiscalServicoCte;
-
 namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
 {
     public partial class FormContaAReceber : Obberel.UI.Form

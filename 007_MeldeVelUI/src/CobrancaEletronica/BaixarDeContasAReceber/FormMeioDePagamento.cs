@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Columns;
 using MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Sbo.ContasContabils;

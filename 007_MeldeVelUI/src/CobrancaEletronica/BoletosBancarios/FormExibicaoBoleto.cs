@@ -5,8 +5,6 @@ using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Comum.Enumeradores;
-using MeldeVel.UI.CentralDeParceiro.Parceiro.Permissoes;
-using MeldeVel.UI.CobrancaEletronica.EnderecoEletronico;
 using Obberel.UI;
 using Obberel.UI.Configuration;
 using MeldeVel.Infra.Arquivos.Bancos;

@@ -11,42 +11,20 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
-using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.Bordero;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.Filtros;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.Dominio.CobrancaBancaria.CommunicacaoDeBoleto;
-using MeldeVel.Dominio.CobrancaBancaria.Configuracao;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
-using MeldeVel.Dominio.CobrancaBancaria.Eventos;
-using MeldeVel.Dominio.CobrancaBancaria.Eventos.Arquivo;
-using MeldeVel.Dominio.CobrancaBancaria.Eventos.Filtros;
-using MeldeVel.Dominio.CobrancaBancaria.Eventos.Kananga;
-using MeldeVel.Dominio.CobrancaBancaria.Eventos.TiposDeEventos;
-using MeldeVel.Dominio.CobrancaBancaria.ExportacaoContratos;
-using MeldeVel.Dominio.CobrancaBancaria.SMTPs;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.RelatoriosModeloDeFatura;
 using MeldeVel.Dominio.Comum.Enumeradores;
-using MeldeVel.Dominio.Conciliacao.Geral;
-using MeldeVel.Dominio.Consultas.Financeiro.TituloAReceber;
-using MeldeVel.Dominio.Endereco;
-using MeldeVel.Dominio.Multi.Empresa;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.UnidadesDeTrabalho;
-using MeldeVel.UI.CobrancaEletronica.BoletosBancarios.Bordero;
 using MeldeVel.UI.CobrancaEletronica.Emails;
-using MeldeVel.UI.CobrancaEletronica.InstrucoesDeCobrancas;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
-using MeldeVel.UI.Consultas.SAP;
-using MeldeVel.UI.Extensoes;
 using Obberel.Framework;
 using Obberel.UI;
 using Microsoft.Extensions.DependencyInjection;
-using MeldeVel.UI.Pagamentos.Contratos;
-
-
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 {
     public partial class FormManutencaoBoleto : Obberel.UI.Form

@@ -1,4 +1,3 @@
-using MeldeVel.Abstractions;
 using MeldeVel.Dominio;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;

@@ -20,32 +20,17 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Dominio.Parceiros.Filtros;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
-using MeldeVel.Dominio.Dtos;
 using MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.ParametroGerais;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.RelatorioNota;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Dominio.FormasDePagamento;
-using MeldeVel.Infra.BancoDeDados.FormasDePagamento;
-using MeldeVel.Dominio.CobrancaBancaria.AlteracoesCobrancaItem;
-using MeldeVel.Dominio.CobrancaBancaria.Alcance;
-using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.HistoricoDeBoletoCobranca;
-using MeldeVel.Infra.BancoDeDados.Pagamentos.Parcelas.TabelasExternas.Relatorio;
-using MeldeVel.Dominio.CobrancaBancaria.ValidacoesDeBoletos;
-using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.Oportunidade;
-using MeldeVel.Infra.BancoDeDados.FormasDePagamento.TabelasExternas.Localizacao;
-using MeldeVel.Dominio.FormasDePagamento.Localizacao;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.UI.Pagamentos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca;
-using MeldeVel.Infra.Arquivos.Arquivos.JsonIo;
-using MeldeVel.Infra.Arquivos.Arquivos.Validadores.MonitorDeCausas;
 using Obberel.UI.ErrorsValidate;
 using MeldeVel.Dominio.Filiais;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.ArquivosRetorno;
-
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 {
     public partial class FormManutencaoBoleto : Obberel.UI.Form

@@ -11,8 +11,6 @@ using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.Projetos;
 using MeldeVel.Dominio.Sbo.Usuarios;
 using Obberel.Framework;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.Enum;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.Fluxo.Comum.FluentMigratorHelpers;
 using MeldeVel.UI.CobrancaEletronica.EmpresasLocal;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;

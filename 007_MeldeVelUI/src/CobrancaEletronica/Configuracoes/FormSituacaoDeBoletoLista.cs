@@ -7,7 +7,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
-using MeldeVel.UI.ExtensoesDeNinject;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 

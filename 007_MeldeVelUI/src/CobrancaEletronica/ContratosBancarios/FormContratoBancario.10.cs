@@ -1,8 +1,6 @@
 using DevExpress.XtraGrid.Columns;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.CamposDeInstrucoesEspecificas;
-using MeldeVel.Dominio.CobrancaBancaria.ParametroBanco;
 using MeldeVel.Dominio.CobrancaBancaria.RegistrosOnline;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.CobrancaBancaria.Servicos;
@@ -14,9 +12,6 @@ using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Arquivos.WebHook.Enums;
 using MeldeVel.Infra.Conciliacao.Atributos;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.UI.CobrancaEletronica.ItensDePedidoDeVenda;
-using MeldeVel.UI.Conciliacao;
-using MeldeVel.UI.Conciliacao.ConciliacaoBancaria;
 using MeldeVel.UI.Properties;
 using Obberel.DI;
 using Obberel.UI;
@@ -29,11 +24,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using MeldeVel.Dominio.Configuracoes.Programa;
 using static System.String;
 using MeldeVel.Dominio.WebHook;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.EntradaAutomatica;
-
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {
     public partial class FormContratoBancario : Obberel.UI.Form

@@ -1,7 +1,5 @@
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.UI.CobrancaEletronica.ContratoBancario.Componentes;
-using MeldeVel.UI.Janelas.Funcionarios;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Extended.Framework.Extensions;
 using Obberel.Extended.Framework.FormularioDeCadastroBasico.Commands;

@@ -2,20 +2,13 @@ using System;
 using System.Collections.Generic;
 using Obberel.UI;
 using Obberel.DI;
-using MeldeVel.Dominio.Dtos;
-using MeldeVel.Dominio.Conciliacao;
 using Obberel.Framework;
 using MeldeVel.Dominio.Comum;
-using MeldeVel.Dominio.ValueObjects;
-using MeldeVel.Dominio.Contabil;
-using MeldeVel.Dominio.CobrancaEletronica;
 using System.Windows.Forms;
-using MeldeVel.Dominio.Comum.Util;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraEditors;
 using Obberel.Dominio.ValueObjects;
-using MeldeVel.Dominio.BancoDBto;
 using System.Runtime.CompilerServices;
 /// <summary>
 /// Interface de cadastro de contratos bancários.

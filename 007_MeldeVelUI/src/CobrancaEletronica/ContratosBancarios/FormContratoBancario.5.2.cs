@@ -7,20 +7,14 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.CobrancaEletronica.EmpresasLocal;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.CommonUI.Dialogs;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Ninject;
-using MeldeVel.UI.Pagamentos.Utils;
 using System;
 using System.ComponentModel;
 using System.Data;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using DevExpress.XtraGrid.Columns;
-using MeldeVel.Dominio.Comum.Emails;
-using MeldeVel.Dominio.Comum.ListaDeSelecao.TiposDeListaDeSelecao;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
-using MeldeVel.UI.Pagamentos.CommonUI.ParceirosDeNegocios;
-using MeldeVel.UI.Pagamentos.Pagador;
 using MeldeVel.Infra.Tipos.Dtos;
 
 

@@ -9,7 +9,6 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.CobrancaEletronica.BoletosBancarios;
-using MeldeVel.UI.Utils;
 using Obberel.UI;
 using System;
 using System.Collections.Generic;

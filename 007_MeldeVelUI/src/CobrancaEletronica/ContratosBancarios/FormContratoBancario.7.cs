@@ -1,15 +1,7 @@
 #region
 
 using DevExpress.Utils.Drawing;
-using MeldeVel.Framework.UI.Classes;
 using MeldeVel.Infra.Arquivos;
-using MeldeVel.Infra.Arquivos.Boleto.Remessa;
-using MeldeVel.Infra.Arquivos.Boleto.Retorno;
-using MeldeVel.Infra.Arquivos.Boleto111.Remessa;
-using MeldeVel.Infra.Arquivos.Boleto111.Retorno;
-using MeldeVel.Infra.Arquivos.Classes;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.V3.Tabelas;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.V3.Tabelas.SAP;
 using MeldeVel.Infra.Conciliacao.Arquivos;
 using MeldeVel.Infra.Conciliacao.Arquivos.Boleto;
 using MeldeVel.Infra.Conciliacao.Arquivos.Boleto.Api.Models;
@@ -19,10 +11,6 @@ using MeldeVel.Infra.Conciliacao.DadosFinanceiros;
 using MeldeVel.Infra.Conciliacao.Objetos;
 using MeldeVel.Infra.Conciliacao.WebServices.Boleto;
 using MeldeVel.Infra.Tipos;
-using MeldeVel.UI.CobrancaEletronica.ContatosBancarios;
-using MeldeVel.UI.CobrancaEletronica.Convenios;
-using MeldeVel.UI.Cobrancas;
-using MeldeVel.UI.Infra.BancoDeDados;
 using Ninject;
 using Obberel.Framework.Validator;
 using Obberel.UI;
@@ -33,9 +21,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using MeldeVel.Conciliacao.Servicos.Boleto.DebitoConvenio;
-using MeldeVel.Domain.CobrancaEletronica.ImportadorRemessa.Servico;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.V3.Processes;
 using Obberel.DI;
 using ContratoDebitoServico = MeldeVel.Infra.BancoDeDados.Linq2Db.V3.Tabelas.ContratoDebitoServico;
 using FileMode = System.IO.FileMode;
@@ -43,8 +28,6 @@ using Filter = DevExpress.XtraRichEdit.Filter;
 using Process = System.Diagnostics.Process;
 using Usuario = MeldeVel.Infra.BancoDeDados.Linq2Db.V3.Tabelas.Usuario;
 using Web.App.Boleto.Implementacao.Api.models.DebitoConvenio;
-using MeldeVel.Infra.BancoDeDados.Interfaces.Repository.Interface.Tabelas;
-using MeldeVel.UI.CobrancaEletronica.BoletosApi;
 using Web.App.Boleto.Interface.Api;
 using Web.App.Boleto.Interface.Api.DebitoConvenio;
 

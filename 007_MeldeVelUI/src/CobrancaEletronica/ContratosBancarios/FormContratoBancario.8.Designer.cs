@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.UI.CobrancaEletronica.Contas;
-using MeldeVel.Infra.Arquivos.ObjetoDeValor;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;

@@ -1,5 +1,3 @@
-using MeldeVel.UI.ConciliacaoBancaria.Contrato;
-
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {
     partial class FormContratoBancario

@@ -14,8 +14,6 @@ using MeldeVel.UI.Sbo;
 using MeldeVel.Dominio.Sbo.ContasContabils;
 using MeldeVel.Dominio.FormasDePagamento;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.UI.Arquivos;
-
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {
     public partial class FormContratoBancarioEmpresa : Obberel.UI.Form

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Obberel.Framework;
 using MeldeVel.Dominio.Comum.Enumeradores;
-using MeldeVel.Dominio.Conciliacao.Enumeradores;
 using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;

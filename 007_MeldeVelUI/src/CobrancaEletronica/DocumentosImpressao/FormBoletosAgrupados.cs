@@ -3,7 +3,6 @@ using DevExpress.XtraGrid.Views.Base;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Comum.Enumeradores;
-using MeldeVel.Dominio.Localidades;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
 using Obberel.Framework;
 using System;

@@ -26,7 +26,6 @@ using MeldeVel.Dominio.ParametroGerais;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.Municipios;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.CobrancaBancaria.DocumentosImpressao.RelatorioDeDocumentoImpressao;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.CobrancaEletronica.BoletosBancarios;
 using MeldeVel.UI.Comum.BarrasDeProgesso;

@@ -9,7 +9,6 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Layout;
     using MeldeVel.Dominio.AutorizacoesDeUsuario;
-    using MeldeVel.Dominio.AutorizacoesDeUsuario.ServicosDeAplicacao;
     using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
     using MeldeVel.Dominio.CobrancaBancaria.Empresa;
     using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca;

@@ -22,7 +22,6 @@ using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
 using MeldeVel.UI.CobrancaEletronica.Emails;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
-using MeldeVel.UI.Comum.ListaSelecao;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using System.Linq.Expressions;
 using Obberel.DI;

@@ -5,7 +5,6 @@ using MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail;
 using MeldeVel.Dominio.CobrancaBancaria.WhatsApps;
 using MeldeVel.Dominio.FormasDePagamento;
 using MeldeVel.Dominio.Templates;
-using MeldeVel.UI.CobrancaEletronica.Helpers;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using System;

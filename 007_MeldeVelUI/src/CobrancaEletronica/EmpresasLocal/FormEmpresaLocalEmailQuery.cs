@@ -4,7 +4,6 @@ using System.Data;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Templates;
-using MeldeVel.UI.Helpers.Resolvers;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;

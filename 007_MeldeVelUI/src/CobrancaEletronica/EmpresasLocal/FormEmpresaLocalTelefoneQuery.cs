@@ -5,8 +5,6 @@ using DevExpress.XtraRichEdit.API.Native;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Templates;
-using MeldeVel.UI.Cobranca.Internal.Extentions;
-using MeldeVel.UI.CobrancaEletronica.EmailsTemplate.Internal.Extentions;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;

@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Views.Base;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.CobrancaBancaria.InstrucoesDeProtesto;
 using MeldeVel.Dominio.Comum;
-using MeldeVel.Dominio.Comum.Utils;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;

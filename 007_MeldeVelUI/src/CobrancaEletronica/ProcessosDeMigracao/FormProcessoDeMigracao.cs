@@ -1,6 +1,5 @@
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao;
-using MeldeVel.Infra.Comum;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using System;

@@ -21,7 +21,6 @@ using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
-using MeldeVel.Dominio.ParametroGerais.Filtros;
 using MeldeVel.UI.CobrancaEletronica.BoletosBancarios;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
@@ -29,8 +28,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Framework;
 using Obberel.UI;
 using DevExpress.Data;
-using MeldeVel.Dominio.Comum.Enumeradores.Enumeradores;
-using MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca.Enumuradores;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 

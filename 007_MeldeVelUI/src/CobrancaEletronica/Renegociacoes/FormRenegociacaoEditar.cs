@@ -2,14 +2,11 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.Exceptions;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Parametros;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.FormasDePagamento;
-using MeldeVel.Dominio.Titulos;
-using MeldeVel.UI.Extentions;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Di;
 using Obberel.UI;
@@ -21,12 +18,8 @@ using System;
 using MeldeVel.Dominio.Filiais;
 using Obberel.Framework.Funcoes;
 using MeldeVel.Dominio.Sbo;
-using MeldeVel.Dominio.Sbo.Juros;
 using MeldeVel.Dominio.Sbo.Vendedores;
 using MeldeVel.Dominio.Parceiros;
-using MeldeVel.Dominio.Parceiros.Exceptions;
-using MeldeVel.Dominio.Sbo.ParceirosDeNegocios;
-
 namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
 {
     public partial class FormRenegociacaoEditar : Obberel.UI.Form

@@ -1,15 +1,11 @@
-using MeldeVel.Dominio.Cnab;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.Comum.MensagensPadroes;
 using MeldeVel.Dominio.ConciliacaoBancaria;
 using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Sbo.CentrosDeCusto;
 using MeldeVel.Dominio.Sbo.ContasContabils;
 using MeldeVel.Dominio.Sbo.Projetos;
-using MeldeVel.UI.Comum.ImportarOuExportarConfiguracao;
-using MeldeVel.UI.Comum.ImportarOuExportarConfiguracoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;

@@ -1,11 +1,8 @@
 using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using MeldeVel.Aplicacao.Bancos;
-using MeldeVel.Aplicacao.ConciliacaoBancaria.GeracaoDeArquivos;
 using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline;
-using MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline.Ninject.Abstracoes;
 using MeldeVel.Infra.Arquivos.ConciliacaoBancaria;
 using Obberel.UI;
 using Ninject;

@@ -2,8 +2,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
-using MeldeVel.UI.Comercial.ContratosDeCobranca;
-
 namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 {
     partial class ExtratoBancarioProcessamentoForm

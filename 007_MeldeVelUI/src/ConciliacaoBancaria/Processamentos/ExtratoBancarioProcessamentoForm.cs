@@ -8,11 +8,9 @@ using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Dominio.ConciliacaoBancaria.Enums;
-using MeldeVel.Dominio.ConciliacaoBancaria.Papeis;
 using MeldeVel.Dominio.ConciliacaoBancaria.Processamento;
 using MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.Dominio.Sbo.Bancos;
 using MeldeVel.Dominio.Sbo.CentrosDeCusto;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
 using MeldeVel.Dominio.Sbo.Usuarios;
@@ -25,10 +23,7 @@ using MeldeVel.UI.Sbo;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using StaticText = Obberel.UI.StaticText;
-using MeldeVel.Dominio.ConciliacaoBancaria.Preparacoes;
 using MeldeVel.UI.CobrancaEletronica.RertornosBancario.RetornosDeCobranca;
-using MeldeVel.UI.ConciliacaoBancaria.Preparacoes;
-
 namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos;
 
 public partial class ExtratoBancarioProcessamentoForm : Obberel.UI.Form

@@ -12,20 +12,13 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using FluentValidation.Attributes;
 using MeldeVel.Dominio.Bancos;
-using MeldeVel.Dominio.ParametroDePIX;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ConciliacaoVenda.Entidades;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ConciliacaoVenda.Servicos;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio;
-using MeldeVel.Dominio.AutorizacoesDeUsuario.UsuarioLogado;
-using MeldeVel.Infra.Exportacao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ConciliacaoVenda.Servicos.Validacoes;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Layouts;
-using MeldeVel.UI.ConciliacaoDeCartao.Filtros.Repositorio;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
@@ -40,9 +33,6 @@ using MeldeVel.Infra.Arquivos;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.TiposDeExtrato;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Operadoras;
-using MeldeVel.Dominio.Diagnostico;
-
-
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {
     public partial class ConciliacaoDeVendaForm : Obberel.UI.Form

@@ -1,6 +1,5 @@
 using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao;
 using MeldeVel.UI.ConciliacaoDeCartao;
-using MeldeVel.UI.Utilidades;
 using Obberel.UI;
 using System;
 using System.Collections.Generic;

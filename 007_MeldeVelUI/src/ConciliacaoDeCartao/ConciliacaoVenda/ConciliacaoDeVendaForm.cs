@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.Filtro;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ConciliacaoDeVendaComCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.FiliaisDoContrato;
@@ -34,13 +33,10 @@ using Obberel.UI;
 using log4net;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-using MeldeVel.Dominio.ConciliacaoDeCartao.TipoDeMovimentoDeVendaCartao.Enums;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.Dominio.Utilidades;
 using MeldeVel.Infra.Conciliacao.Utils;
 using MeldeVel.Infra.Tipos;
-using MeldeVel.Dominio.IntegracaoSap.ConciliacaoContasAReceber.Vendas;
 using MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento;
 
 

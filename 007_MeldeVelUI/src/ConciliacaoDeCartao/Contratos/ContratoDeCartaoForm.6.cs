@@ -1,12 +1,7 @@
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio;
-using MeldeVel.Dominio.Banco;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Adquirentes;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Contratos;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Operadoras;
-using MeldeVel.Dominio.CondicoesPagtoReceb;
 using MeldeVel.Dominio.Filiais;
-using MeldeVel.UI.Componentes.Progress;
 using Obberel.DI;
 using Obberel.Framework.Mensageria.Interface;
 using Obberel.UI;

@@ -17,7 +17,6 @@ using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.UI.Filiais;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.UI.Pagamentos.Extensoes.TiposMeioDePagamentos;
 using MeldeVel.UI.Sbo;
 using Ninject;
 using Obberel.UI;

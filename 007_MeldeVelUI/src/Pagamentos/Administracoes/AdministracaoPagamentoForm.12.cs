@@ -5,7 +5,6 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.Filtros;
 using MeldeVel.Dominio.Pagamentos.DDAs.Filtros;
 using MeldeVel.Dominio.Pagamentos.Parcelas.Filtros;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.DI;
 using Obberel.DI.B1.Projects;

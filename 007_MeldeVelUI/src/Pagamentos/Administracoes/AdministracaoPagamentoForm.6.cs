@@ -8,25 +8,17 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using Castle.Core.Internal;
 using DevExpress.XtraEditors.Repository;
-using MeldeVel.Dominio.Auth.Usuarios;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Ocorrencias;
-using MeldeVel.Dominio.Pagamentos.Consultas;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
-using MeldeVel.UI.Comum.Extensoes;
-using MeldeVel.UI.Comum.FormOpcoesDeArquivo;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.Boletos;
-using MeldeVel.UI.Pagamentos.Consultas;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Pagamentos.LogsErrosProcessoPagamentos;
-using MeldeVel.UI.Pagamentos.NotificacoesPagamentos;
 using Obberel.DI;
 using Obberel.Framework.PoolDeDesenvolvimento;
 using Obberel.UI;
@@ -36,14 +28,6 @@ using static MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca;
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Filiais;
-using MeldeVel.Dominio.Pagamentos.Administracoes.RemessasDoPagamento.ModelosCnab.Sicredi;
-using MeldeVel.Dominio.Pagamentos.Administracoes.RemessasDoPagamento;
-using MeldeVel.Dominio.Pagamentos.DirCred;
-using MeldeVel.Dominio.Pagamentos.DirCred.ModelosCnab.Sicredi;
-using MeldeVel.Infra.Arquivos.Cnab.Sicredi.Seguro;
-using MeldeVel.UI.Pagamentos.Influenciadores;
-
-
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {
     public partial class AdministracaoPagamentoForm : Obberel.UI.Form

@@ -10,21 +10,14 @@ using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.PixQrCodes;
 using MeldeVel.Dominio.Pagamentos.DDAs;
-using MeldeVel.UI.Inicializacoes;
-using MeldeVel.UI.Pagamentos.Administracoes.Filtros;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.PagamentosManual;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.PixQrCodes;
 using MeldeVel.UI.Properties;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using MeldeVel.Dominio.Pagamentos.Boletos;
 using Obberel.UI.Helpers;
-using MeldeVel.UI.Pagamentos.Administracoes.Relatorios;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
-using MeldeVel.UI.Pagamentos.Administracoes.OrdemDePagamentos;
-using MeldeVel.Dominio.Email;
-
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {
 	public partial class AdministracaoPagamentoForm : Obberel.UI.Form

@@ -7,8 +7,6 @@ using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.DDAs;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Dominio.Pagamentos.Parametros;
-using MeldeVel.UI.Pagamentos.Administracoes.Localizar;
-using MeldeVel.UI.Pagamentos.Administracoes.Pagamento;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Framework;
 using Obberel.UI;

@@ -17,7 +17,6 @@ using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
 using MeldeVel.Dominio.Pagamentos.DDAs;
 using MeldeVel.Dominio.ParametroGerais;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;

@@ -1,17 +1,8 @@
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Comum;
-using MeldeVel.Dominio.Comum.Extencoes;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.Comum.Padroes;
-using MeldeVel.Dominio.Comum.Validacoes;
 using MeldeVel.Dominio.Pagamentos.AdmintracoesAprovacao;
-using MeldeVel.Dominio.Pagamentos.AgrupadoresDeProvisoes;
-using MeldeVel.Dominio.Pagamentos.ListaSelecao;
-using MeldeVel.Dominio.Pagamentos.TitulosAPagar;
-using MeldeVel.Dominio.Repositorios;
-using MeldeVel.Dominio.Usuarios;
-using MeldeVel.UI.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using System;

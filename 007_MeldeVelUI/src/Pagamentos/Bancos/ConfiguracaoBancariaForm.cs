@@ -8,7 +8,6 @@ using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.TipoDePagamentoBanco;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using DevExpress.XtraGrid.Views.Grid;
 using Obberel.DI;
 using Obberel.DI.B1.Banks;

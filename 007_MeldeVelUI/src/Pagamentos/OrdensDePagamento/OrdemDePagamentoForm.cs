@@ -25,14 +25,12 @@ using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Comum;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using DevExpress.XtraEditors.DXErrorProvider;
-using MeldeVel.UI.Pagamentos.Administracoes.Comuns;
 using MeldeVel.Dominio.Filiais;
 
 namespace MeldeVel.UI.Pagamentos.OrdensDePagamento;

@@ -5,7 +5,6 @@ using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Validacao;

@@ -1,8 +1,6 @@
 using DevExpress.XtraEditors.Repository;
-using MeldeVel.Dominio.Eventos;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.Pagamentos.RetornoDePagamento;
-using MeldeVel.UI.Logs;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Ninject;
 using Obberel.UI;
@@ -15,9 +13,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using Obberel.Framework;
-using MeldeVel.Infra.BancoDeDados.Pagamentos;
 using MeldeVel.Infra.Tipos;
-using MeldeVel.Infra.BancoDeDados.Configuracoes.Antigo;
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.Parceiros;
 

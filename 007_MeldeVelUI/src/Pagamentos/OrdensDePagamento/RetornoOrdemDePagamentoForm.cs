@@ -17,8 +17,6 @@ using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
 using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Pagamentos.RetornoDePagamento;
 using MeldeVel.Dominio.Pagamentos.RetornoDePagamento.Filtros;
-using MeldeVel.Dominio.Tipos;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Properties;
 using Obberel.UI;
 

@@ -21,7 +21,6 @@ using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Dominio.Pagamentos.Parcelas.Filtros;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Filiais;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;
 using Obberel.UI;

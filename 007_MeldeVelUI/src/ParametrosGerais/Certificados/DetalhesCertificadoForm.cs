@@ -3,7 +3,6 @@ namespace MeldeVel.UI.ParametrosGerais.Certificados
 	using System;
 	using System.Windows.Forms;
 	using DevExpress.XtraEditors;
-	using MeldeVel.Dominio.Comum.Validacoes;
 	using MeldeVel.Dominio.Filiais;
 	using MeldeVel.Dominio.ParametroGerais.Certificados;
 	using MeldeVel.Dominio.Sbo;

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using MeldeVel.Dominio.CobrancaBancaria.Conciliacao.ArquivoBolera;
 using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques;
 using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;

@@ -14,7 +14,6 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa.Filtro;
 using MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao;
 using MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao.B1Bank;
 using MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao.B1Bank.Filtros;
-using MeldeVel.Dominio.Comum.BarraDeProgresso;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.ContextoDaAplicacao;

@@ -1,7 +1,6 @@
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao.B1Bank;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.Comum.Utils;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Listas.ListaDeSelecao;

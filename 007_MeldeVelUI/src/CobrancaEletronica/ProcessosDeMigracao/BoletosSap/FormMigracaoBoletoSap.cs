@@ -28,7 +28,6 @@ using MeldeVel.UI.Comum.BarrasDeProgesso;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.CobrancaEletronica.BoletosBancarios;
 using MeldeVel.UI.CobrancaEletronica.EmpresasLocal;
-using MeldeVel.UI.CobrancaEletronica.TiposDeObjetos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using AppExtentions = MeldeVel.UI.AppExtentions;

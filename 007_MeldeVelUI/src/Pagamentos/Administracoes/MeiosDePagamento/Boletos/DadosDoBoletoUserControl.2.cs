@@ -1,13 +1,10 @@
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
 {
     using MeldeVel.Dominio.Bancos;
-    using MeldeVel.Dominio.CartaoDeCredito.Operadoras;
-    using MeldeVel.Dominio.CentrosDeCusto;
     using MeldeVel.Dominio.Parceiros;
     using MeldeVel.Dominio.Pagamentos.Administracoes;
     using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
     using MeldeVel.Dominio.Pagamentos.Contratos;
-    using MeldeVel.Dominio.Pagamentos.FluxoDePagamentos;
     using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
     using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento.Filtros;
     using MeldeVel.Dominio.Pagamentos.Parametros;
@@ -15,9 +12,6 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
     using MeldeVel.Dominio.Sbo.ItensDeFormulario;
     using MeldeVel.Infra.Tipos.Extensoes;
     using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
-    using MeldeVel.UI.Extensoes;
-    using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.OutrosMeiosDePagamentoSBO.Controles;
-    using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.OutrosMeiosDePagamentoSBO.Extensoes;
     using MeldeVel.UI.Pagamentos.Extensoes;
     using Obberel.UI;
     using System;

@@ -2,9 +2,7 @@ using DevExpress.XtraEditors;
 
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
-using MeldeVel.Dominio.Pagamentos.Administracoes.Repositorios;
 using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento.Filtros;
-using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento.Repositorio;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;

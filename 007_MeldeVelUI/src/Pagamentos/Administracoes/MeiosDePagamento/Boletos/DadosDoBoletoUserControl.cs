@@ -1,12 +1,7 @@
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.Pagamentos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
-using MeldeVel.Dominio.Utilidades.Excecoes;
-using MeldeVel.Infra.Contrato;
-using MeldeVel.Infra.Excecoes;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.UI.WindowsForms.Dev.Util;
-using MeldeVel.UI.WindowsForms.Util;
 using log4net;
 using Obberel.Framework.Threads;
 using System;

@@ -12,7 +12,6 @@ using MeldeVel.Dominio.Sbo.ContasContabils;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;
 using Obberel.UI;

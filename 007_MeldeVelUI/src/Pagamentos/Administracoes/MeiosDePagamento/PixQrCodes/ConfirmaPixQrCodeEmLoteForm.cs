@@ -9,7 +9,6 @@ using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using System;
 using System.Collections.Generic;
@@ -22,7 +21,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using Obberel.UI.Helpers.Extentions;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using Boleto = MeldeVel.Dominio.Pagamentos.Administracoes.Boletos.Boleto;
-using MeldeVel.Dominio.Pagamentos.Administracoes.Codigo;
 using MeldeVel.UI.Pagamentos.Bancos;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.PixQrCodes

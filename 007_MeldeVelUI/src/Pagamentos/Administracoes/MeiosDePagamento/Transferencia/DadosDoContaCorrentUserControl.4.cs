@@ -6,26 +6,17 @@ using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using AutorizacaoDeUsuario = MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
-using MeldeVel.Dominio.Pagamentos.Administracoes.TedDOCsCIPPrConta;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Parceiros;
-using MeldeVel.Dominio.Testes;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parametros;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros;
 using Obberel.Framework;
 
 using Obberel.UI;
 using Obberel.UI.Dialog;
-using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TedDocCip;
-using MeldeVel.Dominio.Extensoes;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Parametros;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.UI.Pagamentos.Cadastros.Fornecedores.ContasBancarias;
-using MeldeVel.UI.Pagamentos.Contratos;
-using MeldeVel.UI.Pagamentos.Administracoes.Contratos;
-
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {
     public partial class DadosDoContaCorrentUserControl : MeioDePagamentoBase, IControleDeMeioDePagamento

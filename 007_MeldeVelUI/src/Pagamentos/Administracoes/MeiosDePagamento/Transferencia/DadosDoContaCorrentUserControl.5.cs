@@ -1,6 +1,3 @@
-using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.ContaCorrente;
-using MeldeVel.Dominio.Aplicacoes;
-using MeldeVel.Dominio.Entidades;
 using Obberel.DI.B1.WinForms.Controles;
 using Obberel.DI.WinForms.Controles;
 using Obberel.Framework.Informacoes.Controles.Expressoes;

@@ -19,7 +19,6 @@ using MeldeVel.Dominio.Sbo.ItensDeFormulario;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using Obberel.UI;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia

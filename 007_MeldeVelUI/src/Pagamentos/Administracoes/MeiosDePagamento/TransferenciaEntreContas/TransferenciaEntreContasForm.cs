@@ -25,14 +25,9 @@ using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento.Filtro
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.UI.Sbo;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Dominio.Sbo.Projetos;
 using MeldeVel.Dominio.Pagamentos.Parametros;
-using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta.MeiosDePagamento;
-using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaEntreConta;
-
-
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaEntreContas
 {
     public partial class TransferenciaEntreContasForm : Form

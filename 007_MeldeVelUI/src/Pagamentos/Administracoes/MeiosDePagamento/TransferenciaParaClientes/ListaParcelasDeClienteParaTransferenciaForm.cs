@@ -4,20 +4,14 @@ using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.Filtros;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.Parceiros;
-using MeldeVel.Dominio.Pagamentos.Administracoes.MeiosPagamentos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente;
 using MeldeVel.Dominio.Pagamentos.Bancos;
-using MeldeVel.Dominio.Pagamentos.Bancos.Filtros;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
-using MeldeVel.Dominio.Pagamentos.ContratosFinanceirosPag.Filtros;
-using MeldeVel.Dominio.Pagamentos.ContratosFinanceirosRecb;
 using MeldeVel.Dominio.Pagamentos.ParcelaClientes;
 using MeldeVel.Dominio.Pagamentos.ParcelaClientes.Filtros;
 using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.ParcelasDeTransferencia;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Parceiros;
 using MeldeVel.UI.Sbo;
@@ -31,8 +25,6 @@ using System.Windows.Forms;
 using MeldeVel.UI.Filiais;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.UI.Comum.ListaDeSelecao.Helpers;
-
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaParaClientes
 {
     public partial class ListaParcelasDeClienteParaTransferenciaForm : Obberel.UI.Form

@@ -13,7 +13,6 @@ using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 

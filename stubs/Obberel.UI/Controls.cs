@@ -1,0 +1,165 @@
+// Stand-in for the maker's Obberel.UI library: the controls its forms are built of, on the DevExpress stand-in's
+// editors and on WinForms. Each holds and returns its value and raises its events. Called members only.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace Obberel.UI
+{
+    /// <summary>Where a control's value is stored (table and field); the forms set none here.</summary>
+    public interface IDataSourceInformation { }
+
+    public partial class StaticText : Label
+    {
+        public Control? LinkedTo { get; set; }
+        public object? DataSourceInformation { get; set; }
+    }
+
+    public partial class EditText : TextEdit
+    {
+        public object? DataSourceInformation { get; set; }
+        public BoDataType DataType { get; set; }
+        public int DecimalPlaces { get; set; }
+        public object? Value { get => EditValue; set => EditValue = value; }
+    }
+
+    public partial class EditTextButton : ButtonEdit
+    {
+        public object? DataSourceInformation { get; set; }
+        public BoDataType DataType { get; set; }
+        public int DecimalPlaces { get; set; }
+        public object? Value { get => EditValue; set => EditValue = value; }
+    }
+
+    public partial class EditTextCalc : CalcEdit
+    {
+        public object? DataSourceInformation { get; set; }
+        public BoDataType DataType { get; set; }
+        public int DecimalPlaces { get; set; }
+    }
+
+    public partial class EditDateTime : DateEdit
+    {
+        public object? DataSourceInformation { get; set; }
+    }
+
+    public partial class EditMemo : MemoEdit
+    {
+        public object? DataSourceInformation { get; set; }
+        public bool UseOptimizedRendering { get; set; }
+    }
+
+    /// <summary>One value of a ComboBox: the value and its description.</summary>
+    public partial class ValidValue
+    {
+        public ValidValue(string value, string description) { Value = value; Description = description; }
+        public string Value { get; }
+        public string Description { get; }
+        internal eShowTextCombo Show { get; set; } = eShowTextCombo.Description;
+        public override string ToString() => Show switch
+        {
+            eShowTextCombo.Value => Value,
+            eShowTextCombo.ValueAndDescription => Value + " - " + Description,
+            _ => Description
+        };
+    }
+
+    public partial class ValidValues
+    {
+        private readonly ComboBox _owner;
+        internal ValidValues(ComboBox owner) { _owner = owner; }
+        internal List<ValidValue> List { get; } = new List<ValidValue>();
+        public int Count => List.Count;
+        public ValidValue Add(string value, string description)
+        {
+            var v = new ValidValue(value, description) { Show = _owner.ShowTextCombo };
+            List.Add(v);
+            _owner.Properties.Items.Add(v);
+            return v;
+        }
+        public void Clear() { List.Clear(); _owner.Properties.Items.Clear(); }
+        public ValidValue Item(object index) => index is int i ? List[i] : List.First(v => v.Value == index.ToString());
+        public void Remove(object index) { var v = Item(index); List.Remove(v); _owner.Properties.Items.Remove(v); }
+    }
+
+    /// <summary>A combo of ValidValues (value + description); Selected is the chosen one.</summary>
+    public partial class ComboBox : ComboBoxEdit
+    {
+        public ComboBox() { ValidValues = new ValidValues(this); }
+        public ValidValues ValidValues { get; }
+        public object? DataSourceInformation { get; set; }
+        public eValueAlign ValueAlign { get; set; }
+        public eShowTextCombo ShowTextCombo { get; set; } = eShowTextCombo.Description;
+        public ValidValue? Selected => EditValue as ValidValue;
+        public void Select(object value, BoSearchKey searchKey = BoSearchKey.psk_ByValue)
+        {
+            ValidValue? v = searchKey switch
+            {
+                BoSearchKey.psk_Index => value is int i && i >= 0 && i < ValidValues.Count ? ValidValues.List[i] : null,
+                BoSearchKey.psk_ByDescription => ValidValues.List.FirstOrDefault(x => x.Description == value?.ToString()),
+                _ => ValidValues.List.FirstOrDefault(x => x.Value == value?.ToString())
+            };
+            EditValue = v;
+        }
+    }
+
+    public partial class ComboBoxSimple : ComboBoxEdit
+    {
+        public object? DataSourceInformation { get; set; }
+    }
+
+    public partial class CheckBox : System.Windows.Forms.CheckBox
+    {
+        public object? DataSourceInformation { get; set; }
+    }
+
+    public partial class OptionBtn : RadioButton
+    {
+        public object? DataSourceInformation { get; set; }
+    }
+
+    public partial class Button : SimpleButton
+    {
+        public object? DataSourceInformation { get; set; }
+        public bool LockedIcon { get; set; }
+        public bool ExtendWidth { get; set; }
+        public bool ThemeAware { get; set; }
+    }
+
+    public partial class LinkedButtonEventArgs : EventArgs
+    {
+        public BoLinkedObject LinkedObject { get; set; }
+        public string LinkedObjectKey { get; set; } = "";
+    }
+
+    /// <summary>The orange arrow beside a field: opens the linked record.</summary>
+    public partial class LinkedButton : Button
+    {
+        public LinkedButton() { Text = "→"; Size = new Size(16, 16); }
+        public Control? LinkedTo { get; set; }
+        public BoLinkedObject LinkedObjectType { get; set; }
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            Application.GetInstance().PeformLinkedButton(this, new LinkedButtonEventArgs { LinkedObject = LinkedObjectType, LinkedObjectKey = LinkedTo?.Text ?? "" });
+        }
+    }
+
+    public partial class ChooseButton : Button { }
+
+    public partial class DataGrid : DevExpress.XtraGrid.GridControl
+    {
+        public bool DontSavePosition { get; set; }
+        public string ColumnFilterOptionsName { get; set; } = "";
+        public string ClickToAddText { get; set; } = "";
+    }
+
+    public partial class TabControl : DevExpress.XtraTab.XtraTabControl { }
+
+    public partial class GroupBox : System.Windows.Forms.GroupBox { }
+
+    public partial class SpliContainer : SplitContainerControl { }
+}

@@ -1,0 +1,81 @@
+// Stand-in for the maker's Obberel.UI library: the add-on's Form (on the DevExpress stand-in's XtraForm) with its
+// mode (FormMode / UpdateFormMode), error and question dialogs, and the exception dialog. Called members only.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace Obberel.UI
+{
+    public partial class Form : XtraForm
+    {
+        public Form()
+        {
+            Font = new Font("Tahoma", 8.25F);
+            StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        /// <summary>The form's mode; the OK/Add/Update button's caption follows it.</summary>
+        public BoFormMode FormMode { get; set; } = BoFormMode.fm_OK_MODE;
+
+        /// <summary>Sets the mode and the caption of the form's confirm button: OK, Adicionar or Atualizar.</summary>
+        public void UpdateFormMode(System.Windows.Forms.Control button, BoFormMode mode)
+        {
+            FormMode = mode;
+            if (button == null) return;
+            switch (mode)
+            {
+                case BoFormMode.fm_ADD_MODE: button.Text = "Adicionar"; break;
+                case BoFormMode.fm_UPDATE_MODE:
+                case BoFormMode.fm_UPDATE_NO_LOAD_MODE:
+                case BoFormMode.fm_EDIT_MODE: button.Text = "Atualizar"; break;
+                case BoFormMode.fm_FIND_MODE: button.Text = "Procurar"; break;
+                default: button.Text = "OK"; break;
+            }
+        }
+
+        /// <summary>Shows the error in the exception dialog, or on the status bar when asked.</summary>
+        public void ShowMessageError(Exception exception, bool showDialog = true)
+        {
+            if (showDialog) MessageExceptionForm.Show(exception);
+            else ShowMessageErrorInStatusBar(exception);
+        }
+
+        public void ShowMessageErrorInStatusBar(Exception exception)
+            => Application.GetInstance().SetTextOnStatusBar(exception.Message, BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);
+
+        /// <summary>Asks a yes/no question; true for yes.</summary>
+        public bool ConfirmQuertion(string question)
+            => XtraMessageBox.Show(question, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+
+        /// <summary>Closes the form after the user confirms.</summary>
+        public void ConfirmAndClose()
+        {
+            if (ConfirmQuertion("Deseja fechar o formulário?")) Close();
+        }
+    }
+
+    /// <summary>The add-on's exception dialog: the message and, on request, the details.</summary>
+    public partial class MessageExceptionForm : System.Windows.Forms.Form
+    {
+        public MessageExceptionForm(Exception exception)
+        {
+            Text = "Erro";
+            Size = new Size(480, 220);
+            StartPosition = FormStartPosition.CenterScreen;
+            var box = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical, Text = exception.Message + Environment.NewLine + Environment.NewLine + exception };
+            var ok = new System.Windows.Forms.Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Controls.Add(box);
+            Controls.Add(ok);
+            AcceptButton = ok;
+        }
+
+        public static void Show(Exception exception)
+        {
+            Console.Error.WriteLine("[Erro] " + exception.Message);
+            if (Environment.GetEnvironmentVariable("MELDEVEL_UI_UNATTENDED") == "1") return;
+            using var f = new MessageExceptionForm(exception);
+            f.ShowDialog();
+        }
+    }
+}
