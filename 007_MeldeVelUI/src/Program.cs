@@ -18,11 +18,30 @@ using Obberel.DI.B1.Helpers;
 using SAPbobsCOM;
 using SAPbouiCOM;
 using ApplicationSAP = Obberel.UI.ApplicationSAP;
+using BoEventTypes = SAPbouiCOM.BoEventTypes;
+using BoFormMode = SAPbouiCOM.BoFormMode;
+using BoMessageTime = SAPbouiCOM.BoMessageTime;
+using ItemEvent = SAPbouiCOM.ItemEvent;
 
 namespace MeldeVel.UI
 {
     internal static class Program
     {
+        /// <summary>
+        /// Creates the add-on application over the SAP client, subscribes the start, menu, item-event and shutdown
+        /// handlers and runs the message loop.
+        /// </summary>
+        [STAThread]
+        private static void Main()
+        {
+            var app = new ApplicationSAP();
+            app.OnStartConnection += app_OnStartConnection;
+            app.OnStartCreateMenu += app_OnStartCreateMenu;
+            app.OnShutDown += app_OnShutDown;
+            app.SAPApp.ItemEvent += SAPApp_ItemEvent;
+            app.Run();
+        }
+
         private static void app_OnShutDown(object sender, ApplicationEventArgs e)
         {
             try

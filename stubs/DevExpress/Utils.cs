@@ -156,4 +156,14 @@ namespace DevExpress.Data
     public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
     public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
     public enum SummaryMode { AllRows, Selection, Mixed }
+    public enum CollectionChangeAction { Add = 1, Remove = 2, Refresh = 3 }
+
+    public partial class SelectionChangedEventArgs : EventArgs
+    {
+        public SelectionChangedEventArgs() { }
+        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
+        public CollectionChangeAction Action { get; }
+        public int ControllerRow { get; }
+    }
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 }

@@ -316,7 +316,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
                 FocusedRowObjectChanged?.Invoke(this, EventArgs.Empty);
             }
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
+            SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs(DevExpress.Data.CollectionChangeAction.Refresh, _focused));
             var col = Table.CurrentCell?.OwningColumn?.Tag as GridColumn;
             if (col != _focusedColumn) { _focusedColumn = col; FocusedColumnChanged?.Invoke(this, EventArgs.Empty); }
         }
@@ -514,7 +514,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler? FocusedRowChanged;
         public event EventHandler? FocusedRowObjectChanged;
         public event EventHandler? FocusedColumnChanged;
-        public event EventHandler? SelectionChanged;
+        public event DevExpress.Data.SelectionChangedEventHandler? SelectionChanged;
         public event CellValueChangedEventHandler? CellValueChanged;
         public event CellValueChangedEventHandler? CellValueChanging;
         public event CustomColumnDisplayTextEventHandler? CustomColumnDisplayText;
@@ -547,6 +547,18 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
+    public partial class RowCellCustomDrawEventArgs : EventArgs
+    {
+        public int RowHandle { get; internal set; }
+        public DevExpress.XtraGrid.Columns.GridColumn? Column { get; internal set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public object? CellValue { get; internal set; }
+        public string DisplayText { get; set; } = "";
+        public Rectangle Bounds { get; internal set; }
+        public Graphics? Graphics { get; internal set; }
+        public bool Handled { get; set; }
+    }
+    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
     public partial class BaseContainerValidateEditorEventArgs : EventArgs
     {
         public object? Value { get; set; }
@@ -621,18 +633,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool HighPriority { get; set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
-    public partial class RowCellCustomDrawEventArgs : EventArgs
-    {
-        public int RowHandle { get; internal set; }
-        public DevExpress.XtraGrid.Columns.GridColumn? Column { get; internal set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public object? CellValue { get; internal set; }
-        public string DisplayText { get; set; } = "";
-        public Rectangle Bounds { get; internal set; }
-        public Graphics? Graphics { get; internal set; }
-        public bool Handled { get; set; }
-    }
-    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
     public partial class PopupMenuShowingEventArgs : EventArgs
     {

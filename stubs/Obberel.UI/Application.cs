@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Obberel.UI.Helpers;
 
 namespace Obberel.UI
 {
@@ -62,7 +63,7 @@ namespace Obberel.UI
 
         /// <summary>Opens the record a linked (orange arrow) button points at; the SAP forms don't run here.</summary>
         public void PeformLinkedButton(object sender, LinkedButtonEventArgs e)
-            => SetTextOnStatusBar("Objeto vinculado " + e.LinkedObject + " " + e.LinkedObjectKey + " não pode ser aberto sem o cliente SAP", BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Warning);
+            => SetTextOnStatusBar("Objeto vinculado " + e.LinkedObjectType + " " + string.Join(", ", e.Values) + " não pode ser aberto sem o cliente SAP", BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Warning);
 
         /// <summary>Connects, creates the menus and runs the message loop until the main form closes.</summary>
         public void Run()

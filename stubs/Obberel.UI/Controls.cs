@@ -131,8 +131,8 @@ namespace Obberel.UI
 
     public partial class LinkedButtonEventArgs : EventArgs
     {
-        public BoLinkedObject LinkedObject { get; set; }
-        public string LinkedObjectKey { get; set; } = "";
+        public BoLinkedObject LinkedObjectType { get; set; }
+        public List<object> Values { get; set; } = new List<object>();
     }
 
     /// <summary>The orange arrow beside a field: opens the linked record.</summary>
@@ -144,7 +144,7 @@ namespace Obberel.UI
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            Application.GetInstance().PeformLinkedButton(this, new LinkedButtonEventArgs { LinkedObject = LinkedObjectType, LinkedObjectKey = LinkedTo?.Text ?? "" });
+            Application.GetInstance().PeformLinkedButton(this, new LinkedButtonEventArgs { LinkedObjectType = LinkedObjectType, Values = { LinkedTo?.Text ?? "" } });
         }
     }
 

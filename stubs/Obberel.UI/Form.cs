@@ -4,6 +4,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Obberel.UI.Helpers;
 
 namespace Obberel.UI
 {
@@ -54,7 +55,10 @@ namespace Obberel.UI
             if (ConfirmQuertion("Deseja fechar o formulário?")) Close();
         }
     }
+}
 
+namespace Obberel.UI.Helpers
+{
     /// <summary>The add-on's exception dialog: the message and, on request, the details.</summary>
     public partial class MessageExceptionForm : System.Windows.Forms.Form
     {

@@ -1,3 +1,4 @@
+using System;
 using MeldeVel.Dominio.AnalisesFinanceiras.Enums;
 using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;

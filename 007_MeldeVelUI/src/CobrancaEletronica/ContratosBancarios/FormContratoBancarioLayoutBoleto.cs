@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;

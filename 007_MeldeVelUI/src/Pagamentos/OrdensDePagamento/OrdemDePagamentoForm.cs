@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
