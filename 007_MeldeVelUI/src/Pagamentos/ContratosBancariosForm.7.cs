@@ -93,7 +93,6 @@ namespace MeldeVel.UI.Pagamentos
 
         private Obberel.UI.EditText contaRiscoSacadoCodigoEdit;
         private Obberel.UI.EditTextButton contaRiscoSacadoDescricaoEdit;
-        private Obberel.UI.Button novoButton;
         private Obberel.UI.SpliContainer divisaoDeContrato;
         private Obberel.UI.CheckBox ckbExibirVinculadosParcelas;
         private DevExpress.XtraGrid.GridControl gridDeContratos;

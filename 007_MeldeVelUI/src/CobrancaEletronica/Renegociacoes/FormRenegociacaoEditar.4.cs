@@ -104,7 +104,6 @@ public partial class FormRenegociacaoEditar : Form
 
 	protected StaticText staticText14;
 
-	protected EditTextButton txtCodigoParceiroNegocio;
 
 	protected StaticText staticText6;
 

@@ -14,8 +14,6 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {
     public partial class ConciliacaoDePagamentoForm : Obberel.UI.Form
     {
-        private readonly ITodosComprovanteDeCartaoDoSap _todosComprovanteDeCartaoDoSap;
-        private DevExpress.XtraGrid.Views.Grid.GridView ViewMovimentoConciliado;
 
         /// <summary>
         /// Opens the history log of the card receipt linked to the focused reconciled movement.

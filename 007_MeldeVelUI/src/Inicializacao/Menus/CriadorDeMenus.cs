@@ -49,7 +49,6 @@ using MeldeVel.UI.Pagamentos.Bancos;
 using MeldeVel.UI.Pagamentos.OrdensDePagamento;
 using MeldeVel.UI.Properties;
 using MeldeVel.UI.Utilitarios;
-using IMenuItem = Obberel.UI.IMenuItem;
 using IApplication = SAPbouiCOM.IApplication;
 using BoFormObjectEnum = SAPbouiCOM.BoFormObjectEnum;
 

@@ -21,7 +21,6 @@ namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
 {
     public partial class RetornoOrdemDePagamentoForm : Obberel.UI.Form
     {
-        private readonly ITodasAsFiliais _todasAsFiliais;
 
         /// <summary>
         /// Colours each occurrence cell: green means validated with an empty processing log, khaki

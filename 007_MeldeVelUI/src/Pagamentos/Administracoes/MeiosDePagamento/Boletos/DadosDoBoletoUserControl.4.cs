@@ -112,13 +112,5 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
             _meioDePagamentoBoleto.FormaDePagamentoBanco = bancoDaLinhaDigitavel != bancoDoContrato && _linhaDigitavelDoBoleto.TipoDeBoleto == TiposDeMeioDePagamentoBoleto.BoletoCobrancaBancaria ? TiposDeFormaDePagamentoBancoEnum.Tornevio : _meioDePagamentoBoleto.FormaDePagamentoBanco;
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -62,7 +62,6 @@ public partial class DadosDoBoletoUserControl : MeioDePagamentoBase, IControleDe
 
     #region Controles
 
-    private System.ComponentModel.IContainer components = null;
     private EditText valorDoBoletoEdit;
     private StaticText valorBoletoLabel;
     private StaticText dataPagamentoLavel;

@@ -14,6 +14,5 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
         /// The logger is looked up by a fixed string rather than by type, so renaming or moving
         /// this class leaves the logger name, and any log4net configuration keyed on it, unchanged.
         /// </summary>
-        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DadosDoContaCorrentUserControl");
     }
 }
