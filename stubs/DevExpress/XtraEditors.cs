@@ -475,7 +475,7 @@ namespace DevExpress.XtraEditors
 
     public partial class ButtonEdit : TextEdit
     {
-        private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, FlowDirection = FlowDirection.RightToLeft, WrapContents = false, Margin = Padding.Empty };
+        protected readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, FlowDirection = FlowDirection.RightToLeft, WrapContents = false, Margin = Padding.Empty };
         public ButtonEdit()
         {
             Controls.Add(_buttons);
@@ -518,6 +518,7 @@ namespace DevExpress.XtraEditors
         {
             _combo = new System.Windows.Forms.ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDown };
             _box.Visible = false;
+            _buttons.Visible = false;
             Controls.Add(_combo);
             _combo.BringToFront();
             Properties.Items.Changed += (s, e) => Reload();
