@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Data;
 using DevExpress.Data;
@@ -17,7 +18,6 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.FormasDePagamento;
-using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;

@@ -2,14 +2,11 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.Exceptions;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Parametros;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.FormasDePagamento;
-using MeldeVel.Dominio.Titulos;
-using MeldeVel.UI.Extentions;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Di;
 using Obberel.UI;
@@ -21,12 +18,8 @@ using System;
 using MeldeVel.Dominio.Filiais;
 using Obberel.Framework.Funcoes;
 using MeldeVel.Dominio.Sbo;
-using MeldeVel.Dominio.Sbo.Juros;
 using MeldeVel.Dominio.Sbo.Vendedores;
 using MeldeVel.Dominio.Parceiros;
-using MeldeVel.Dominio.Parceiros.Exceptions;
-using MeldeVel.Dominio.Sbo.ParceirosDeNegocios;
-
 namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
 {
     public partial class FormRenegociacaoEditar : Obberel.UI.Form
@@ -54,67 +47,6 @@ namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
         private ITodasAsFormaDePagamentoParceiro _todasAsFormaDePagamentoParceiro;
         private List<FormaDePagamentoParceiro> _listaFormaPagamentoParceiros;
 
-        private Obberel.UI.Button cmdOk;
-        private Obberel.UI.Button cmdCancelar;
-        private DevExpress.XtraTab.XtraTabPage pagProposta;
-        private DevExpress.XtraTab.XtraTabPage pagGeral;
-        private SpliContainer spliContainer1;
-        private System.Windows.Forms.Panel panel2;
-        private Obberel.UI.DataGrid gridParcelas;
-        private GridView viewParcelas;
-        private GridView gridView1;
-        private Obberel.UI.TabControl tabControl1;
-        private SpliContainer spliContainer2;
-        private Obberel.UI.Button cmdRemover;
-        private Obberel.UI.Button cmdAdicionar;
-        private StaticText staticText8;
-        private EditTextButton txtQuantidadeParcelas;
-        private StaticText staticText7;
-        private Obberel.UI.DataGrid gridPropostas;
-        private GridView viewPropostas;
-        private GridView gridView3;
-        private Obberel.UI.Button cmdGerar;
-        private System.Windows.Forms.Panel panel1;
-        private EditTextButton txtTaxaPercentual;
-        private EditTextButton txtMultaPercentual;
-        private EditTextButton txtNomeParceiroNegocio;
-        private StaticText staticText6;
-        private StaticText staticText5;
-        private StaticText staticText4;
-        private EditTextButton txtJurosPercentual;
-        private StaticText staticText2;
-        private StaticText fornecedorPrevisaoStatic;
-        private StaticText staticText9;
-        private EditTextButton txtValorTotalRenegociado;
-        private EditTextButton txtValorTotalTaxa;
-        private EditTextButton txtValorTotalMulta;
-        private StaticText staticText10;
-        private StaticText staticText11;
-        private StaticText staticText12;
-        private EditTextButton txtValorTotalJuros;
-        private EditDateTime dataVencimentoProposta;
-        private EditDateTime dataRenegociacao;
-        private LinkedButton parceiroDeNegocioLinked;
-        private EditTextButton txtCodigoParceiroNegocio;
-        private StaticText staticText13;
-        private EditTextButton txtNomeFilial;
-        private EditTextButton txtCodigoFilial;
-        private StaticText staticText1;
-        private EditTextButton txtDescontoPercentual;
-        private StaticText staticText14;
-        private EditTextButton txtValorTotalDesconto;
-        private StaticText staticText15;
-        private Obberel.UI.ComboBox cboFormaDePagamentoProposta;
-        private StaticText staticText16;
-        private EditMemo txtComentario;
-        private StaticText staticText17;
-        private Obberel.UI.ComboBox cboFormaPgto;
-        private StaticText staticText3;
-        private EditTextButton txtDiasIntervaloParcela;
-        private StaticText staticText18;
-        private Obberel.UI.ComboBox cboVendedor;
-        private StaticText staticText19;
-        private System.ComponentModel.IContainer components = null;
 
 
         public FormRenegociacaoEditar(Renegociacao renegociacao, BoFormMode statusFormulario = BoFormMode.AdicionarRegistro)

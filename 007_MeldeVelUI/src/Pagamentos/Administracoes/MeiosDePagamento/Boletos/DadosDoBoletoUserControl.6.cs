@@ -4,35 +4,24 @@ using System.Linq;
 using MeldeVel.Dominio.Bancos;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Filiais;
-using MeldeVel.Infra.BancoDeDados.AcessoADados.ColunasDasTabelas;
-using MeldeVel.Infra.BancoDeDados.AcessoADados.Querys;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
-using MeldeVel.Dominio.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.ParametroGerais;
 using MeldeVel.Dominio.Parceiros;
-using MeldeVel.Dominio.Pagamentos.Modelos.Contratos.Filtros;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
-using MeldeVel.Dominio.Pagamentos.ExcessoesDeSelecao;
 using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Dominio.Pagamentos.Parametros;
-using MeldeVel.Dominio.Pagamentos.Parceiros;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
-using MeldeVel.Dominio.Sbo.Parceiros.Repositorios.Seletor.Parceiros;
 using MeldeVel.Infra.Tipos.Dominios;
 using MeldeVel.Infra.Tipos.Dominios.Extensoes;
 using MeldeVel.Infra.Tipos.Linhas;
 using MeldeVel.Infra.Tipos.Sbo;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
-using MeldeVel.UI.Pagamentos.Administracoes.Boletos;
-using MeldeVel.UI.Pagamentos.Contratos;
-using MeldeVel.UI.Pagamentos.ExcessoesDeSelecao.Parceiros;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.UI.Sbo.Extensoes;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
@@ -73,7 +62,6 @@ public partial class DadosDoBoletoUserControl : MeioDePagamentoBase, IControleDe
 
     #region Controles
 
-    private System.ComponentModel.IContainer components = null;
     private EditText valorDoBoletoEdit;
     private StaticText valorBoletoLabel;
     private StaticText dataPagamentoLavel;

@@ -1,6 +1,3 @@
-using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.ContaCorrente;
-using MeldeVel.Dominio.Aplicacoes;
-using MeldeVel.Dominio.Entidades;
 using Obberel.DI.B1.WinForms.Controles;
 using Obberel.DI.WinForms.Controles;
 using Obberel.Framework.Informacoes.Controles.Expressoes;
@@ -17,6 +14,5 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
         /// The logger is looked up by a fixed string rather than by type, so renaming or moving
         /// this class leaves the logger name, and any log4net configuration keyed on it, unchanged.
         /// </summary>
-        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DadosDoContaCorrentUserControl");
     }
 }
