@@ -1,10 +1,7 @@
 using DevExpress.XtraGrid.Views.Base;
 using LicenseControlLib.ApiRequests.Models;
 using LicenseControlLib.ApiRequests.Repositories;
-using Obberel.Framework.Agents;
-using Obberel.Framework.AppErrors;
 using Obberel.UI;
-using Obberel.UI.Extensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using LicenseControlLib.ApiRequests.Repositories;
 using LicenseControlLib.ApiRequests.Services;
 using LicenseControlLib.Models;
 using Obberel.DI;
-using Obberel.UI.Extensions;
 using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;
