@@ -30,6 +30,9 @@ namespace Obberel.DI
 
         public bool Modified { get; set; }
 
+        /// <summary>A column, or SQL text in the select list (its Value).</summary>
+        public eFieldType FieldType { get; set; }
+
         /// <summary>A field of the class that has no column in the table.</summary>
         public bool Virtual { get; set; }
 

@@ -51,6 +51,15 @@ namespace Obberel.DI
         Right
     }
 
+    /// <summary>What a select field is: a column, or SQL text written as it is (its Value).</summary>
+    public enum eFieldType
+    {
+        Field,
+        Constant,
+        Raw,
+        Custom
+    }
+
     public enum eOrder
     {
         Asc,
@@ -59,6 +68,7 @@ namespace Obberel.DI
 
     public partial class QueryParam
     {
+        /// <summary>How the param joins the one before it; the WhereCollection's Relation decides.</summary>
         private object _value1;
         private bool _hasValue;
 
@@ -250,15 +260,7 @@ namespace Obberel.DI
                 wheres.Add(query.Where);
             wheres.AddRange(query.Wheres.Where(w => w.Count > 0));
             if (wheres.Count > 0)
-            {
-                sql.Append(" WHERE ");
-                for (var i = 0; i < wheres.Count; i++)
-                {
-                    if (i > 0)
-                        sql.Append(wheres[i].Relationship == eRelationship.or ? " OR " : " AND ");
-                    sql.Append("(").Append(Conditions(wheres[i], query, parameters)).Append(")");
-                }
-            }
+                sql.Append(" WHERE ").Append(string.Join(" AND ", wheres.Select(w => "(" + Conditions(w, query, parameters) + ")")));
 
             if (query.OrderBy.Count > 0)
                 sql.Append(" ORDER BY ").Append(string.Join(", ", query.OrderBy.Select(o => Column(o.Key, query) + (o.Value == eOrder.Desc ? " DESC" : string.Empty))));
@@ -276,6 +278,12 @@ namespace Obberel.DI
 
             foreach (var field in source.Fields)
             {
+                if (field.FieldType != eFieldType.Field)
+                {
+                    columns.Add(Convert.ToString(field.Value) + " AS " + Quote(field.ColumnName));
+                    continue;
+                }
+
                 var column = Column(field, main);
                 columns.Add(string.IsNullOrEmpty(field.Alias) ? column : column + " AS " + Quote(field.Alias));
             }
@@ -287,19 +295,11 @@ namespace Obberel.DI
             return AliasOf(query) == null ? table : table + " " + Quote(query.Alias);
         }
 
-        public string Conditions(IEnumerable<QueryParam> conditions, TableQuery main, List<DbParameterValue> parameters)
+        /// <summary>The collection's conditions, joined by its Relation (AND unless it says OR).</summary>
+        public string Conditions(WhereCollection conditions, TableQuery main, List<DbParameterValue> parameters)
         {
-            var sql = new StringBuilder();
-            var first = true;
-            foreach (var condition in conditions)
-            {
-                if (!first)
-                    sql.Append(condition.Relationship == eRelationship.or ? " OR " : " AND ");
-                first = false;
-                sql.Append(Condition(condition, main, parameters));
-            }
-
-            return sql.ToString();
+            var separator = conditions.Relation == eRelationship.or ? " OR " : " AND ";
+            return string.Join(separator, conditions.Select(c => Condition(c, main, parameters)));
         }
 
         private string Parameter(object value, TableAdapterField field, List<DbParameterValue> parameters)

@@ -1,5 +1,6 @@
 using Obberel.DI.B1.Helpers;
 using Obberel.DI.B1;
+using Obberel.DI.B1.CenterCosts;
 using Obberel.DI;
 using SAPbobsCOM;
 using System.Linq;

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Obberel.DI;
 using Obberel.DI.B1;
+using Obberel.DI.B1.Version;
 using Obberel.Framework;
 using SAPbobsCOM;
 
