@@ -1,9 +1,15 @@
 using CobreBemX;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Base.TE;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BeFooters.Historic;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Extensions;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.InvoicesProccesses;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo;
+using Obberel.DI.B1.BP.History;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.DI.B1.Documents;
+using Obberel.DI.B1.Extensions;
 using Obberel.DI.B1.Helpers;
 using Obberel.Framework;
 using System;

@@ -7,8 +7,10 @@ using CobreBemX;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
 using Obberel.DI;
 using Obberel.DI.B1;
+using Obberel.DI.B1.Administrations;
 using Obberel.DI.B1.Documents;
 using Obberel.Framework;
+using Obberel.Framework.Config;
 using SAPbobsCOM;
 
 #endregion
