@@ -17,6 +17,14 @@ namespace MeldeVel.Infra.Tipos.Extensoes
             return (T)Convert.ChangeType(value, typeof(T), null);
         }
 
+        /// <summary>To&lt;T&gt; with a chosen culture. Also the form found by files that import
+        /// this class with "using static" and call To&lt;int&gt;(valor) by its simple name, which
+        /// does not see extension methods.</summary>
+        public static T To<T>(object value, IFormatProvider formato = null)
+        {
+            return (T)Convert.ChangeType(value, typeof(T), formato);
+        }
+
         /// <summary>Converts to <paramref name="tipo"/> for a value read from the database:
         /// null or DBNull gives the type's default (null for classes and Nullable), a Nullable
         /// target converts to its underlying type, an enum target takes the number.</summary>

@@ -27,6 +27,14 @@ namespace MeldeVel.Infra.Tipos.Extensoes
             return new string(texto.Where(c => !char.IsWhiteSpace(c)).ToArray());
         }
 
+        /// <summary>Keeps ASCII only: accented letters lose the accent ("Ç" gives "C") and other
+        /// non-ASCII characters are dropped.</summary>
+        public static string ConvertToAscii(this string texto)
+        {
+            if (string.IsNullOrEmpty(texto)) return texto;
+            return new string(texto.NoAccents().Where(c => c < 128).ToArray());
+        }
+
         public static string NoSpaces(this string texto) => texto.RemovaEspacos();
 
         /// <summary>Line breaks become single spaces.</summary>
