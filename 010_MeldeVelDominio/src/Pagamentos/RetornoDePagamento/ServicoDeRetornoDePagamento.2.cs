@@ -3,9 +3,7 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta;
 using MeldeVel.Dominio.Pagamentos.Bancos;
 using MeldeVel.Dominio.Pagamentos.Contratos;
-using MeldeVel.Dominio.Pagamentos.NaturezasDaTransacao;
 using MeldeVel.Dominio.Pagamentos.Parametros;
-using MeldeVel.Dominio.Pagamentos.Vendedores;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Pagamento;
 using MeldeVel.Infra.Arquivos.Pagamento.CNAB240;
@@ -14,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static MeldeVel.Dominio.Movimentacoes.Transferencias.ServicoDeTransferenciaEntreConta;
 
 
 namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
