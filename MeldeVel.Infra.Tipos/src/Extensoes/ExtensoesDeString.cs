@@ -107,16 +107,14 @@ namespace MeldeVel.Infra.Tipos.Extensoes
         public static string AddZerosTheLeft(this string texto, int tamanho) => (texto ?? string.Empty).PadLeft(tamanho, '0');
 
         /// <summary>
-        /// Puts <paramref name="valor"/> in the 1-based positions <paramref name="inicio"/> to
-        /// <paramref name="fim"/> of a fixed-width line, cut or blank-padded to that width, so the
-        /// other fields keep their columns.
+        /// Replaces the 1-based, inclusive positions <paramref name="inicio"/> to
+        /// <paramref name="fim"/> of a fixed-width line with <paramref name="valor"/>. The value is
+        /// put in as it is: one longer than the range makes the line grow.
         /// </summary>
         public static string InsertWithRemove(this string linha, int inicio, int fim, string valor)
         {
-            var tamanho = fim - inicio + 1;
             linha = (linha ?? string.Empty).PadRight(fim, ' ');
-            valor = (valor ?? string.Empty).PadRight(tamanho, ' ').Substring(0, tamanho);
-            return linha.Remove(inicio - 1, tamanho).Insert(inicio - 1, valor);
+            return linha.Remove(inicio - 1, fim - inicio + 1).Insert(inicio - 1, valor ?? string.Empty);
         }
 
         /// <summary>
