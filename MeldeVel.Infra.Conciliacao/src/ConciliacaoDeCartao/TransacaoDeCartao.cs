@@ -52,7 +52,7 @@ namespace MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao
         public int NumeroRvRo { get; set; }
         public string Operadora { get; set; }
         public string PaisDoCartao { get; set; }
-        public List<TransacaoDeCartaoParcela> Parcelas { get; set; }
+        public List<TransacaoDeCartaoParcela> Parcelas { get; set; } = new List<TransacaoDeCartaoParcela>();
         public decimal PercentualTaxaDeDesconto { get; set; }
         public string Produto { get; set; }
         public string Projeto { get; set; }

@@ -46,7 +46,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.BancoRendim
 
             var _int = Convert.ToInt32(conta);
 
-            using (var wsOperacoes = new BancoRendimentoCartao.GerenciadorOperacoesClient())
+            using (var wsOperacoes = new BancoRendimentoCartao.GerenciadorOperacoesClient(WsBaseUri))
             {
                 // This blocks until the async SOAP call finishes. The client is disposed when the
                 // using block ends, after the result is read.

@@ -17,6 +17,35 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stripe.V10.
         public string url { get; set; }
     }
 
+    /// <summary>
+    /// An invoice of the invoices list, or one of its lines (lines.data). Amounts are in the
+    /// currency's smallest unit; times are Unix seconds.
+    /// </summary>
+    public class DataVenda
+    {
+        public string id { get; set; }
+        public string @object { get; set; }
+        public string number { get; set; }
+        public string customer { get; set; }
+        public CustomerAddress customer_address { get; set; }
+        public AutomaticTax automatic_tax { get; set; }
+        public string status { get; set; }
+        public long created { get; set; }
+        public long due_date { get; set; }
+        public string total { get; set; }
+        public string total_excluding_tax { get; set; }
+        public string amount_excluding_tax { get; set; }
+        public string tax { get; set; }
+        public string default_payment_method { get; set; }
+        public LinhasDaVenda lines { get; set; }
+    }
+
+    /// <summary>The invoice's lines list.</summary>
+    public class LinhasDaVenda
+    {
+        public List<DataVenda> data { get; set; }
+    }
+
     public class AutomaticTax
     {
         public bool enabled { get; set; }
