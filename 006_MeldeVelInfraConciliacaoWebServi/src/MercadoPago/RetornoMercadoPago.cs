@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
+using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.MercadoPago.Retorno;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Tipos.Formatadoess;
 using RestSharp;

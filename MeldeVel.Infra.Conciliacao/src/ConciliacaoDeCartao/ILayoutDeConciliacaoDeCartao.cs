@@ -61,7 +61,7 @@ namespace MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao
         string WsApi { get; set; }
         Dictionary<string, string> WsHeaders { get; set; }
         Dictionary<string, object> WsParams { get; set; }
-        object ObtenhaResposta();
+        dynamic ObtenhaResposta();
         object ObterToken();
     }
 }

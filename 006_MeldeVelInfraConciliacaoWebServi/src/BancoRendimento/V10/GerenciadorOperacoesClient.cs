@@ -34,6 +34,8 @@ namespace BancoRendimentoCartao
     [DataContract(Name = "RetornoBuscaOperacoes")]
     public partial class RetornoBuscaOperacoes
     {
+        [DataMember] public bool Sucesso { get; set; }
+        [DataMember] public string Mensagem { get; set; }
         [DataMember] public RegistroGridViewGerenciador[] Operacoes { get; set; }
     }
 

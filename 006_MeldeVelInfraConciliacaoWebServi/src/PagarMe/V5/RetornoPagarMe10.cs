@@ -3,6 +3,7 @@
 using System;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
+using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5.Retorno;
 using MeldeVel.Infra.Tipos.Formatadoess;
 using MeldeVel.Infra.Tipos.Extensoes;
 using RestSharp.Deserializers;
