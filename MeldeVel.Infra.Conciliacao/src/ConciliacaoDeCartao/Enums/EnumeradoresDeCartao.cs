@@ -1,6 +1,7 @@
 namespace MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums
 {
-    // Members are the ones the acquirer layouts, readers and the domain use; Nenhum (where used) is 0.
+    // Members are the ones the acquirer layouts, readers and the domain use; Nenhum (where used) is 0, but in
+    // TipoDeComunicacaoGenerico, whose first codes are the stored ones.
     public enum TipoDeConciliacao
     {
         Nenhum = 0,
@@ -527,39 +528,43 @@ namespace MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums
         SoftwareExpress_SoftwareExpressCredSystem = 42,
     }
 
+    /// <summary>
+    /// Arquivo, WebService and WebServiceRest have the codes the consolidator stores (0, 1, 2; Tipos'
+    /// TipoDeComunicacaoEnum), which the domain casts to this enum.
+    /// </summary>
     public enum TipoDeComunicacaoGenerico
     {
-        Nenhum = 0,
-        Nenhuma = 0,
-        Arquivo = 1,
-        ArquivoBaixadoPelaDATAviaFTP = 2,
-        ArquivoFtp = 3,
-        ArquivoManual = 4,
-        Arquivos = 5,
-        DllCnab = 6,
-        Download = 7,
-        Ftp = 8,
-        FTP = 9,
-        GeracaoDeArquivo = 10,
-        Get = 11,
-        LeituraDeArquivo = 12,
-        LeituraDeDiretorio = 13,
-        Manual = 14,
-        NaoDefinido = 15,
-        NaoEhNecessario = 16,
-        NaoPossui = 17,
-        NaoSeAplica = 18,
-        None = 19,
-        PorReq = 20,
-        Rest = 21,
-        RestService = 22,
-        ServicoDeArquivos = 23,
-        SFTP = 24,
-        SftpParaVisualizar = 25,
-        Upload = 26,
-        UploadArquivos = 27,
-        WebService = 28,
-        WebServiceRest = 29,
+        Arquivo = 0,
+        WebService = 1,
+        WebServiceRest = 2,
+        Nenhum = 3,
+        Nenhuma = 3,
+        ArquivoBaixadoPelaDATAviaFTP = 4,
+        ArquivoFtp = 5,
+        ArquivoManual = 6,
+        Arquivos = 7,
+        DllCnab = 8,
+        Download = 9,
+        Ftp = 10,
+        FTP = 11,
+        GeracaoDeArquivo = 12,
+        Get = 13,
+        LeituraDeArquivo = 14,
+        LeituraDeDiretorio = 15,
+        Manual = 16,
+        NaoDefinido = 17,
+        NaoEhNecessario = 18,
+        NaoPossui = 19,
+        NaoSeAplica = 20,
+        None = 21,
+        PorReq = 22,
+        Rest = 23,
+        RestService = 24,
+        ServicoDeArquivos = 25,
+        SFTP = 26,
+        SftpParaVisualizar = 27,
+        Upload = 28,
+        UploadArquivos = 29,
         Wsapi = 30,
         WsPush = 31,
     }
