@@ -18,8 +18,9 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.MercadoPago
             {
                 new BandeiraCartao { Codigo = "1", Operadora = Operadora, Descricao = "Cartão de crédito", CodigoExterno = "credit_card" },
                 new BandeiraCartao { Codigo = "2", Operadora = Operadora, Descricao = "Cartão de débito", CodigoExterno = "debit_card" },
-                new BandeiraCartao { Codigo = "3", Operadora = Operadora, Descricao = "Cartão pré-pago", CodigoExterno = "prepaid_card" },
-                new BandeiraCartao { Codigo = "4", Operadora = Operadora, Descricao = "Saldo em conta", CodigoExterno = "account_money" },
+                new BandeiraCartao { Codigo = "3", Operadora = Operadora, Descricao = "Pix", CodigoExterno = "pix" },
+                new BandeiraCartao { Codigo = "4", Operadora = Operadora, Descricao = "Boleto", CodigoExterno = "boleto" },
+                new BandeiraCartao { Codigo = "5", Operadora = Operadora, Descricao = "TED", CodigoExterno = "ted" },
             };
         }
 
@@ -29,8 +30,9 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.MercadoPago
             {
                 new ProdutoDoCartao { Codigo = "1", Operadora = Operadora, Descricao = "Cartão de crédito", CodigoExterno = "credit_card" },
                 new ProdutoDoCartao { Codigo = "2", Operadora = Operadora, Descricao = "Cartão de débito", CodigoExterno = "debit_card" },
-                new ProdutoDoCartao { Codigo = "3", Operadora = Operadora, Descricao = "Cartão pré-pago", CodigoExterno = "prepaid_card" },
-                new ProdutoDoCartao { Codigo = "4", Operadora = Operadora, Descricao = "Saldo em conta", CodigoExterno = "account_money" },
+                new ProdutoDoCartao { Codigo = "3", Operadora = Operadora, Descricao = "Pix", CodigoExterno = "pix" },
+                new ProdutoDoCartao { Codigo = "4", Operadora = Operadora, Descricao = "Boleto", CodigoExterno = "boleto" },
+                new ProdutoDoCartao { Codigo = "5", Operadora = Operadora, Descricao = "TED", CodigoExterno = "ted" },
             };
         }
 
