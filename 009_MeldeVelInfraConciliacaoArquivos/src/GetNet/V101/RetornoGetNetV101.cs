@@ -5,7 +5,6 @@ using FileHelpers;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using static System.Convert;
-using MeldeVel.Infra.Tipos.Extensoes;
 using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
 using static MeldeVel.Infra.Tipos.Extensoes.ExtensoesDeString;
 
@@ -224,11 +223,11 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
             // 100.00 gives 2.5. Gross zero throws for decimal values.
             var percentualDedescon = Math.Abs(Math.Round((resumoTransacional.ValorTaxaDesconto / resumoTransacional.ValorBruto) * 100, 5));
 
-            var numeroDaParcela = ConvertExtentions.To<int>(resumoTransacional.NumeroParcelaRv);
+            var numeroDaParcela = To<int>(resumoTransacional.NumeroParcelaRv);
 
             // An instalment number of 0 is treated as a single instalment, so NumeroDeParcelas is
             // at least 1.
-            var numeroTotalDeParcelas = ToInt32(resumoTransacional.NumeroParcelaRv)==0 ? ConvertExtentions.To<int>(1) : ToInt32(resumoTransacional.NumeroParcelaRv);
+            var numeroTotalDeParcelas = ToInt32(resumoTransacional.NumeroParcelaRv)==0 ? To<int>(1) : ToInt32(resumoTransacional.NumeroParcelaRv);
 
             var dataPgto = resumoTransacional.DataDoPagamento.ConverteStringParaData("ddMMyyyy");
 
@@ -241,7 +240,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
                 Operadora = ConciliacaoDeCartao.Operadora,
                 NumeroFilial = resumoTransacional.NumeroDaFilial.Trim(),
                 Bandeira = string.Empty,
-                NumeroRvRo = ConvertExtentions.To<int>(resumoTransacional.NumeroDoRv),
+                NumeroRvRo = To<int>(resumoTransacional.NumeroDoRv),
                 DataRvRo = dataTransacao,
                 BancoCredito = resumoTransacional.Banco,
                 AgenciaCredito = resumoTransacional.Agencia,
@@ -262,7 +261,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
                 Produto = resumoTransacional.Produto,
                 TipoDeCaptura = resumoTransacional.FormaDeCaptura,
                 TipoDeTransacao = 1.ToString("00"),
-                NumeroDaParacelaRv = ConvertExtentions.To<int>(resumoTransacional.NumeroParcelaRv).ToString("00"),
+                NumeroDaParacelaRv = To<int>(resumoTransacional.NumeroParcelaRv).ToString("00"),
                 HoraDaTransacaoCv = string.Empty,
                 NumeroDoTerminalCv = string.Empty,
                 NumeroDoBilhete1 = string.Empty,
@@ -312,7 +311,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
             // Credits via adjustment are always grouped by reason; other kinds use the NSU when it
             // is above zero, else the reason.
             if (tipoDeOperacao != TipoDeOperacao.CreditoViaAjuste)
-                tipoAgrupadorNaBaixaEnum = ConvertExtentions.To<int>(comprovante.NumeroNsu) > 0 ? TipoAgrupadorNaBaixaEnum.ByNumeroNsuAjuste : TipoAgrupadorNaBaixaEnum.ByMotivoAjuste;
+                tipoAgrupadorNaBaixaEnum = To<int>(comprovante.NumeroNsu) > 0 ? TipoAgrupadorNaBaixaEnum.ByNumeroNsuAjuste : TipoAgrupadorNaBaixaEnum.ByMotivoAjuste;
 
             var dataDoPgto = resumo.DataDoPagamento.ConverteStringParaData("ddMMyyyy");
 
@@ -325,7 +324,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
                 Operadora = ConciliacaoDeCartao.Operadora,
                 NumeroFilial = comprovante.NumeroDaFilial.Trim(),
                 Bandeira = string.Empty,
-                NumeroRvRo = ConvertExtentions.To<int>(comprovante.NumeroRv),
+                NumeroRvRo = To<int>(comprovante.NumeroRv),
                 DataRvRo = comprovante.DataRv.ConverteStringParaData("ddMMyyyy"),
                 BancoCredito = resumo.Banco,
                 AgenciaCredito = resumo.Agencia,
@@ -337,7 +336,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
                 ValorVenda = Math.Abs(comprovante.ValorAjuste),
                 ValorTaxaDeDesconto = valorTaxaDeDesconto,
                 PercentualTaxaDeDesconto = percentualDedescon,
-                NumeroDeParcelas = ConvertExtentions.To<int>(0),
+                NumeroDeParcelas = To<int>(0),
                 ValorLiquido = valorLiquido,
                 StatusTransacao = resumo.TipoPagamento,
                 MotivoAjuste = comprovante.MotivoAjuste,
@@ -406,7 +405,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
                 // Only receipts whose instalment number equals the summary's instalment are taken,
                 // so each summary yields the receipts for that one instalment. Branch and RV are
                 // compared trimmed.
-                foreach (var comprovante in comprovantes.Where(x => x.NumeroDaFilial.Trim() == resumo.NumeroDaFilial.Trim() && x.NumeroRv.Trim() == resumo.NumeroDoRv.Trim() && ConvertExtentions.To<int>(x.NumeroDaParcela) == ConvertExtentions.To<int>(resumo.NumeroParcelaRv)).OrderBy(x=> x.NumeroDaParcela))
+                foreach (var comprovante in comprovantes.Where(x => x.NumeroDaFilial.Trim() == resumo.NumeroDaFilial.Trim() && x.NumeroRv.Trim() == resumo.NumeroDoRv.Trim() && To<int>(x.NumeroDaParcela) == To<int>(resumo.NumeroParcelaRv)).OrderBy(x=> x.NumeroDaParcela))
                 {
                     var transacao = ObterTransacao(resumo, comprovante);
 
@@ -419,9 +418,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
         {
             var percentualDeDesconto = Math.Abs(Math.Round(resumo.ValorTaxaDesconto / resumo.ValorBruto * 100, 5));
 
-            var numeroDaParcela = ConvertExtentions.To<int>(comprovante.NumeroDaParcela);
+            var numeroDaParcela = To<int>(comprovante.NumeroDaParcela);
 
-            var numeroTotalDeParcelas = ToInt32(comprovante.NumeroParcelas)==0 ? ConvertExtentions.To<int>(1) : ToInt32(comprovante.NumeroParcelas);
+            var numeroTotalDeParcelas = ToInt32(comprovante.NumeroParcelas)==0 ? To<int>(1) : ToInt32(comprovante.NumeroParcelas);
 
             // A zero instalment value means a single-payment sale, so the whole transaction value
             // is used.
@@ -447,7 +446,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
                 Operadora = ConciliacaoDeCartao.Operadora,
                 NumeroFilial = comprovante.NumeroDaFilial.Trim(),
                 Bandeira = comprovante.Bandeira.Trim(),
-                NumeroRvRo = ConvertExtentions.To<int>(resumo.NumeroDoRv),
+                NumeroRvRo = To<int>(resumo.NumeroDoRv),
                 DataRvRo = dataRV,
                 BancoCredito = resumo.Banco,
                 AgenciaCredito = resumo.Agencia,
@@ -468,7 +467,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
                 Produto = resumo.Produto,
                 TipoDeCaptura = resumo.FormaDeCaptura,
                 TipoDeTransacao = 1.ToString("00"),
-                NumeroDaParacelaRv = ConvertExtentions.To<int>(comprovante.NumeroDaParcela).ToString("00"),
+                NumeroDaParacelaRv = To<int>(comprovante.NumeroDaParcela).ToString("00"),
                 HoraDaTransacaoCv = comprovante.HoraTransacao,
                 NumeroDoTerminalCv = comprovante.NumeroTerminal,
                 NumeroDoBilhete1 = string.Empty,
@@ -493,7 +492,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
         /// </summary>
         private static void FormatarParcelasDaTransacao(TransacaoDeCartao transacao)
         {
-            var numeroDaParcela = ConvertExtentions.To<int>(transacao.NumeroDaParacelaRv);
+            var numeroDaParcela = To<int>(transacao.NumeroDaParacelaRv);
 
             var valorLiquido = numeroDaParcela == 1 ? transacao.ValorLiquidoParcela1 : transacao.ValorLiquidoDemaisParcelas;
 
