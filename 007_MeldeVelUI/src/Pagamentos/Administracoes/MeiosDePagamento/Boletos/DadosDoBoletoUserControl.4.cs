@@ -2,11 +2,8 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
-using MeldeVel.Dominio.Pagamentos.Clientes.Pagadores;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
-using MeldeVel.UI.Pagamentos.Clientes.Pagadores;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using System;
@@ -115,13 +112,5 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
             _meioDePagamentoBoleto.FormaDePagamentoBanco = bancoDaLinhaDigitavel != bancoDoContrato && _linhaDigitavelDoBoleto.TipoDeBoleto == TiposDeMeioDePagamentoBoleto.BoletoCobrancaBancaria ? TiposDeFormaDePagamentoBancoEnum.Tornevio : _meioDePagamentoBoleto.FormaDePagamentoBanco;
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

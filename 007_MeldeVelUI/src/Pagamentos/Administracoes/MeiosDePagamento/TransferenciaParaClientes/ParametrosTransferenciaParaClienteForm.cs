@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
@@ -13,7 +14,6 @@ using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
-using MeldeVel.UI.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 
