@@ -1,4 +1,3 @@
-using MeldeVel.Infra.Tipos.LogsServicos;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using System;
-using MeldeVel.Infra.Tipos.Comum;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.LogsServicos

@@ -22,7 +22,6 @@ using MeldeVel.Infra.Arquivos.AdministracoesDeCredito;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Extensoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas

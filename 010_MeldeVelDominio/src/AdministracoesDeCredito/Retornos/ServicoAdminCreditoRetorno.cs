@@ -13,8 +13,6 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Retornos
     using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
     using MeldeVel.Infra.Arquivos.Arquivos;
     using MeldeVel.Infra.Conciliacao;
-    using MeldeVel.Infra.Conciliacao.Model;
-    using MeldeVel.Infra.Conciliacao.TodosMetodos;
     using MeldeVel.Infra.Tipos.Extensoes;
     using Dominio.Integridade;
     using System.Linq;

@@ -11,7 +11,6 @@ using MeldeVel.Dominio.CobrancaBancaria.WhatsApps;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Infra.Arquivos.Excel.Comum.Interfaces;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca

@@ -7,7 +7,6 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
 using MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Tipos.Excecoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca

@@ -11,18 +11,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
     using MeldeVel.Infra.Arquivos.Bancos;
     using MeldeVel.Infra.Arquivos.CobrancaBancaria;
     using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-    using MeldeVel.Infra.Arquivos.HashCode;
     using System;
     using System.Collections.Generic;
-    using MeldeVel.Infra.Arquivos.CobrancaBancaria.Boleto;
     using MeldeVel.Infra.Tipos.Extensoes;
-    using ArquivoRetornoCodigoDeOcorrenciaEnum = MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums.TipoDeOcorrenciaEnum;
     using ConvertExtentions = MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
     using StringExtentions = MeldeVel.Infra.Tipos.Extensoes.StringExtentions;
     using System.Linq;
-    using MeldeVel.Infra.Arquivos.Retorno.Enums;
-    using static MeldeVel.Infra.Arquivos.CobrancaBancaria.ConstantesDeBancos;
-    using static MeldeVel.Infra.Arquivos.CobrancaBancaria.ConstantesDeBoletoDeCobranca;
 
     public partial class ServicoDeBoletoDeCobranca : IServicoDeBoletoDeCobranca
     {

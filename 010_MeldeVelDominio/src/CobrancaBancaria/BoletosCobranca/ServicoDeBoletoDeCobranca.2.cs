@@ -1,5 +1,4 @@
 using FluentValidation.Results;
-using InventApp.Client.Domain.Folders.Docs.Code.Base;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Comum.VencimentosEmDiaUtils;
@@ -40,7 +39,6 @@ using MeldeVel.Dominio.Sbo.TaxOne.NfeTerceiro.NfesSkil;
 using MeldeVel.Dominio.Templates;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.WebHook;
-using MeldeVel.Infra.Tipos.ExtensoesDeTipos;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,11 +4,9 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.InstrucoesDeProtesto;
-using MeldeVel.Infra.Arquivos.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Infra.Conciliacao.Arquivos.Utilitarios;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 {

@@ -9,10 +9,7 @@ using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Tipos.Exceptions;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Conciliacao.Arquivos.Eventos;
-using MeldeVel.Infra.Conciliacao.Arquivos.Eventos.BaixaDeTituloAReceber;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 
 

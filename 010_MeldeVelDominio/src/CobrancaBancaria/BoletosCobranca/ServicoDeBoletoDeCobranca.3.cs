@@ -4,7 +4,6 @@ using MeldeVel.Dominio.CobrancaBancaria.ParametrosCobranca;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.Empresas;
 using MeldeVel.Infra.Arquivos;
-using MeldeVel.Infra.ClasseUtil;
 using System;
 using System.Collections.Generic;
 using System.Linq;

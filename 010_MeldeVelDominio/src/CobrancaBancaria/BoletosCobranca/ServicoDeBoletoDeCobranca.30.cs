@@ -6,12 +6,9 @@ using MeldeVel.Dominio.CobrancaBancaria.Emails;
 using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca;
 using MeldeVel.Dominio.ParametroGerais.Certificados;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BoletoCobranca.Records;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.CobrancaPix;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Arquivos.WebHook;
-using MeldeVel.Infra.Tipos.Documentos;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca

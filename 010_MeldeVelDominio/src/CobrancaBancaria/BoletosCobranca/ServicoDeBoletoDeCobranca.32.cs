@@ -4,27 +4,15 @@ using MeldeVel.Dominio.CobrancaBancaria.Emails;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca;
-using MeldeVel.Infra.Arquivos.Checksum;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.EntityFramework;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline;
 using MeldeVel.Infra.Conciliacao.Arquivos;
 using MeldeVel.Infra.Conciliacao.WebServices;
-using MeldeVel.Infra.WebServices.InventApp;
-using MeldeVel.Infra.Tipos.Email;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using MeldeVel.Infra.Arquivos.Routers;
-using MeldeVel.Infra.Arquivos.Relatorios.Banco;
-using MeldeVel.Infra.Recursos.RecursosDanfePdf;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.ClientesFornecedores;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.ConfiguracoesBancarias;
-using MeldeVel.Infra.Works.Email;
-using MeldeVel.Infra.WebServices.DocumentosFiscais;
-using MeldeVel.Infra.WebServices.DocumentosFiscais.Despesas;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 {

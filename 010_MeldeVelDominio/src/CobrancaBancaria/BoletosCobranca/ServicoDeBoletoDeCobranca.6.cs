@@ -14,13 +14,11 @@ using MeldeVel.Dominio.CobrancaBancaria.RelatoriosModeloDeFatura;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Infra.ArquivosDeBoleto;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 
 
-using InventApp.Client.Extensoes;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 {

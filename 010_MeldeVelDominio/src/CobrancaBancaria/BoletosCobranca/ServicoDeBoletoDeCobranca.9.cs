@@ -9,27 +9,7 @@ using MeldeVel.Dominio.CobrancaBancaria.RelatoriosModeloDeFatura;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Infra.Arquivos.Buscadores;
-using MeldeVel.Infra.Arquivos.Composites;
-using MeldeVel.Infra.Arquivos.DTO;
 using MeldeVel.Infra.Arquivos.Extensoes;
-using MeldeVel.Infra.Arquivos.Geradores;
-using MeldeVel.Infra.Arquivos.Interfaces.Buscadores;
-using MeldeVel.Infra.Arquivos.Interfaces.Composites;
-using MeldeVel.Infra.Arquivos.Interfaces.DanfeXmls;
-using MeldeVel.Infra.Arquivos.Interfaces.Extensoes;
-using MeldeVel.Infra.Arquivos.Interfaces.Geradores;
-using MeldeVel.Infra.Arquivos.Interfaces.ModelosDeImpressao.ModelosDeImpressaoBoleto;
-using MeldeVel.Infra.Arquivos.Interfaces.ModelosDeImpressao.ModelosDeImpressaoBoletoAvulso;
-using MeldeVel.Infra.Arquivos.Interfaces.ModelosDeImpressao.ModelosDeImpressaoPadrao.Dto;
-using MeldeVel.Infra.Arquivos.Interfaces.Serialize;
-using MeldeVel.Infra.Arquivos.Interfaces.Traducao;
-using MeldeVel.Infra.Arquivos.Interfaces.Validacoes;
-using MeldeVel.Infra.Arquivos.ModelosDeImpressao.ModelosDeImpressaoLancamentoContabil.Dto;
-using MeldeVel.Infra.Arquivos.ModelosDeImpressao.ModelosDeImpressaoPadrao.Dto;
-using MeldeVel.Infra.Arquivos.Serialize;
-using MeldeVel.Infra.Arquivos.Traducao;
-using MeldeVel.Infra.Arquivos.Validacoes;
 using MeldeVel.Infra.Tipos;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca

@@ -40,7 +40,6 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline;
 using MeldeVel.Infra.Arquivos.WebHook;
 using MeldeVel.Infra.Conciliacao.Arquivos;
 using MeldeVel.Infra.Tipos;
-using MeldeVel.Infra.Tipos.Validacao.Resultado;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 {

@@ -15,9 +15,6 @@ using MeldeVel.Dominio.Sbo.ContasPagar;
 using MeldeVel.Dominio.Sbo.ContasRecebers;
 using MeldeVel.Dominio.Sbo.ExtratosBancarios;
 using MeldeVel.Infra.Arquivos;
-using MeldeVel.Infra.Arquivos.Abstracoes;
-using MeldeVel.Infra.Arquivos.Csv;
-using MeldeVel.Infra.Conciliacao.Arquivos.Leitores;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento

@@ -14,7 +14,6 @@ using System.Linq;
 using ExtensoesDeString = MeldeVel.Infra.Tipos.Extensoes.ExtensoesDeString;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Sbo.ContasRecebers;
-using MeldeVel.Infra.Arquivos.MeldeVel.Infra.Tipos.ProductivityTools;
 
 namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 {

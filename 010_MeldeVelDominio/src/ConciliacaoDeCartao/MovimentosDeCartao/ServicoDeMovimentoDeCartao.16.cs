@@ -14,7 +14,6 @@ using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Infra.Arquivos;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-using MeldeVel.Infra.Conciliacao.Extensoes;
 using MeldeVel.Infra.Conciliacao.WebServices;
 using MeldeVel.Infra.Tipos.Extensoes;
 using InventApp.Client;

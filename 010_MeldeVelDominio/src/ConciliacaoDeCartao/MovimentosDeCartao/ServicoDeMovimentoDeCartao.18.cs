@@ -10,7 +10,6 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato.TaxasParcelamento;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
 using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao.Filtro;
-using MeldeVel.Infra.Tipos.ExtensoesLinq;
 using InventApp.Client;
 
 namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao

@@ -2,7 +2,6 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
 using MeldeVel.Dominio.ConciliacaoDeCartao.MotivoDeAjuste;
-using MeldeVel.Infra.Arquivos.ImportacaoIndividualPorOperadora.Generico.CSV.Rede;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.Infra.Tipos.Texto;
 using System;

@@ -4,7 +4,6 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.FiliaisDoContrato;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-using InventApp.Client.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

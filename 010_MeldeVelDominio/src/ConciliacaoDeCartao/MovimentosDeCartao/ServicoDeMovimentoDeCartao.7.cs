@@ -6,7 +6,6 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.FiliaisDoContrato;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
-using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Helpers;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;

@@ -8,8 +8,6 @@ using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.Sbo.Adiantamentos;
-using MeldeVel.Infra.Conciliacao.Arquivos.GestaoDeArquivos;
-using MeldeVel.Infra.Tipos.Tipos.Multimoedas;
 using System;
 using System.Collections.Generic;
 using System.Linq;

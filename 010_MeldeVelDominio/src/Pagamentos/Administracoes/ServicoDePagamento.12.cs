@@ -10,18 +10,11 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
     using MeldeVel.Dominio.Pagamentos.Parametros;
     using MeldeVel.Dominio.Pagamentos.Parcelas;
     using MeldeVel.Dominio.Parceiros;
-    using MeldeVel.Infra.Arquivos.Boletos.Cnab400;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using MeldeVel.Dominio.Arquivos;
-    using static Infra.Arquivos.Boletos.Brasil.Constantes.CodigosDeBarras;
-    using Conciliacao.Tipos.Importadores;
-    using Infra.Conciliacao.Arquivos.Remessas.Scripts;
     using MeldeVel.Dominio.Filiais;
-    using MeldeVel.Infra.Conciliacao.Arquivos.Remessas.B2BJuros;
-    using MeldeVel.Infra.Conciliacao.Arquivos.Remessas.BancoCredito;
-    using MeldeVel.Infra.Conciliacao.Arquivos.Retornos.Extrato240.Api.Hsbc;
 
     public partial class ServicoDePagamento : IServicoDePagamento
     {

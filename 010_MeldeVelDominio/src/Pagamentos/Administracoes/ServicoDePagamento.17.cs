@@ -11,7 +11,6 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente.Filtros;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
-using MeldeVel.Infra.Conciliacao.Contratos;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes

@@ -42,11 +42,6 @@ using MeldeVel.Dominio.Sbo.Usuarios;
 using MeldeVel.Dominio.Templates;
 using MeldeVel.Infra.Arquivos.Extensoes;
 using MeldeVel.Infra.Conciliacao;
-using MeldeVel.Infra.Conciliacao.Arquivos.Classes;
-using MeldeVel.Infra.Conciliacao.Arquivos.Contexto;
-using MeldeVel.Infra.Conciliacao.Webservices.B1SLayer.Services.V1_0.Pagamentos.AddressEndPoints;
-using MeldeVel.Infra.Conciliacao.Webservices.B1SLayer.Services.V1_0.Pagamentos.Models.CashFlowPayout;
-using MeldeVel.Infra.Conciliacao.Webservices.B1SLayer.Services.V1_0.Pagamentos.Models.Pagamento;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using LinqToDB;
@@ -55,7 +50,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Net.Http;
-using static MeldeVel.Infra.Arquivos.Contexto.RemessaHeader400Arquivo240HelperBase;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes
 {

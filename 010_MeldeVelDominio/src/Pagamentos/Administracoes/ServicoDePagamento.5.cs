@@ -1,9 +1,6 @@
 using FluentValidation;
 using MeldeVel.Infra.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.Cnab240;
-using MeldeVel.Infra.Arquivos.Cnab240.Itau;
-using MeldeVel.Infra.Arquivos.Cnab240.Itau.Segmentos.Tributos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.DetalhesDaEmpresas;

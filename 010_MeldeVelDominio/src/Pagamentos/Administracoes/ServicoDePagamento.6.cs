@@ -18,14 +18,8 @@ using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Dominio.Pagamentos.TipoDePagamentoBanco;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.Connections;
-using MeldeVel.Infra.Conciliacao.Conciliacao;
-using MeldeVel.Infra.Conciliacao.Conciliacao.Arquivos.Contratos;
-using MeldeVel.Infra.Conciliacao.Conciliacao.WebServicesDePagamento.Modelos;
-using MeldeVel.Infra.Log;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.ValidationPlus;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes
 {

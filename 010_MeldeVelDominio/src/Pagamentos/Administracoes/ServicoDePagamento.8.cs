@@ -21,7 +21,6 @@ using System.Collections.Generic;
 using MeldeVel.Infra.Arquivos.Bancos;
 using System.Data;
 using MeldeVel.Infra.Tipos;
-using MeldeVel.Infra.Pagamentos;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes
 {

@@ -40,7 +40,6 @@ using MeldeVel.Dominio.Sbo.Usuarios;
 using MeldeVel.Dominio.Templates;
 using static MeldeVel.Dominio.Pagamentos.Administracoes.Boletos.Filtros.IFiltroBoletoPorMeiosDePagamento;
 using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
-using Cnab240.ArquivoRetorno.Itau;
 using LinqToDB.Mapping;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes

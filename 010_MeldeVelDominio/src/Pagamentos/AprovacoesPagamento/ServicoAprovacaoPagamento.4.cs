@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Infra.Arquivos.Extensoes;
-using MeldeVel.Infra.Arquivos.PDF;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente;
 using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente.Filtros;

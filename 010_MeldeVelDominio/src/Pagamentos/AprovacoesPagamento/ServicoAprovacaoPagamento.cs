@@ -19,7 +19,6 @@ using MeldeVel.Dominio.Pagamentos.OrdemDePagamento;
 using MeldeVel.Dominio.Pagamentos.OrdemDePagamento.Filtros;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Tipos.Enum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using MeldeVel.Infra.Tipos.Enum;
 
 namespace MeldeVel.Dominio.Pagamentos.Contratos
 {

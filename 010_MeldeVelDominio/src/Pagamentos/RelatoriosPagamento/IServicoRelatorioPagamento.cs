@@ -1,5 +1,4 @@
 using MeldeVel.Dominio.Pagamentos.RelatoriosPagamento.Filtros;
-using MeldeVel.Infra.Arquivos.Pdf;
 using System.IO;
 
 namespace MeldeVel.Dominio.Pagamentos.RelatoriosPagamento

@@ -10,8 +10,6 @@ using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Enums;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Infra.Arquivos;
-using MeldeVel.Infra.Notificacoes;
-using MeldeVel.Infra.Tipos.Extension;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento

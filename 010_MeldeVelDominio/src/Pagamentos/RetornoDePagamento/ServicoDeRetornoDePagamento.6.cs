@@ -1,4 +1,3 @@
-using MeldeVel.Infra.Arquivos.Pagamento.Registros.Interfaces;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.RetornoDePagamento.Filtros;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;

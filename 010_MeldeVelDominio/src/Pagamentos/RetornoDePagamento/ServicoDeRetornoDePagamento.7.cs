@@ -10,7 +10,6 @@ using MeldeVel.Dominio.Pagamentos.OrdemDePagamento.ContasAPagar;
 using MeldeVel.Dominio.Pagamentos.RetornoDePagamento.Arquivos;
 using MeldeVel.Dominio.Pagamentos.RetornoDePagamento.Filtros;
 using MeldeVel.Infra.Arquivos.Extensoes;
-using MeldeVel.Infra.Arquivos.Servicos.Repositorios;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;

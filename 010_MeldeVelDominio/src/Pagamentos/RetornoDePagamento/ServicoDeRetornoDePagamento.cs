@@ -20,8 +20,6 @@ using MeldeVel.Dominio.Pagamentos.RetornoDePagamento.Filtros;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Pagamento;
-using MeldeVel.Infra.Arquivos.Pagamento.Api;
-using MeldeVel.Infra.Conciliacao.Arquivos._Bindings;
 using MeldeVel.Infra.Conciliacao.WebServices;
 using MeldeVel.Infra.Tipos.Extensoes;
 

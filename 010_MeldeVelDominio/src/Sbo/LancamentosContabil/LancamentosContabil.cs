@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LinqToDB.Mapping;
 using MeldeVel.Dominio.Sbo.CamposDeUsuario;
-using MeldeVel.Infra.Conciliacao.Enumerados;
 
 namespace MeldeVel.Dominio.Sbo.LancamentosContabil
 {

@@ -1,5 +1,4 @@
 using LinqToDB.Mapping;
-using MeldeVel.Infra.Conciliacao.Enumerados;
 using MeldeVel.Infra.Conciliacao;
 
 namespace MeldeVel.Dominio.Sbo.ReconciliacoesExternas

@@ -1,4 +1,5 @@
 using System;
+using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 
 namespace MeldeVel.Dominio.AdministracoesDeCredito.Retornos.Filtros

@@ -10,14 +10,6 @@ using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca.Filt
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.NCR;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Rebanho;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Safra;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Tornevio;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Ixmevik;
-using MeldeVel.Infra.Arquivos.EDI;
-using MeldeVel.Infra.Arquivos.EDI.Bradesco;
-using MeldeVel.Infra.Arquivos.EDI.SantanderNovo;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca

@@ -12,7 +12,6 @@ using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.ContasRecebers;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
-using MeldeVel.Infra.Arquivos.Helpers;
 using MeldeVel.Infra.Conciliacao;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
@@ -20,8 +19,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Caixa;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.TipoRegistros;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 {

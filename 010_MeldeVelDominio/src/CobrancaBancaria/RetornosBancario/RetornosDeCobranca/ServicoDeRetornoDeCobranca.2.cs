@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using MeldeVel.Infra.Tipos.Enumeradores;
 namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 {
     public partial class ServicoDeRetornoDeCobranca : IServicoDeRetornoDeCobranca

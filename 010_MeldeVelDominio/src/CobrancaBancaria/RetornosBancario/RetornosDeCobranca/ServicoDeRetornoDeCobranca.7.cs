@@ -9,7 +9,6 @@ using MeldeVel.Dominio.Sbo.ContasContabils;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Retorno;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,8 +4,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using MeldeVel.Infra.Arquivos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.DetalhesDaEmpresa;
-using MeldeVel.Infra.Tipos.Excecoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FluentValidation;
 using MeldeVel.Dominio.Pagamentos.Contratos;
-using MeldeVel.Infra.Tipos.Comum;
 
 namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
 {
