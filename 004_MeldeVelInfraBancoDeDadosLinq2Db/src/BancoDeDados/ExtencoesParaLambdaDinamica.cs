@@ -10,7 +10,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
         /// Builds t =&gt; t.Prop.ToString().Contains(value) for filtering by partial text; booleans
         /// fall back to equality.
         /// </summary>
-        public static Expression<Func<T, bool>> ObterExpressaoDinamicaQueContenha<T>(string propriedade, object valor)
+        public static Expression<Func<T, bool>> ObterExpressaoDinamicaQueContenha<T>(this string propriedade, object valor)
         {
             var parametro = Expression.Parameter(typeof(T), "t");
 
@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
         /// <summary>
         /// Builds t =&gt; t.Prop == value, converting the value to the property type first.
         /// </summary>
-        public static Expression<Func<T, bool>> ObterExpressaoDinamicaDeIgualdade<T>(string propriedade, object valor)
+        public static Expression<Func<T, bool>> ObterExpressaoDinamicaDeIgualdade<T>(this string propriedade, object valor)
         {
             var parametro = Expression.Parameter(typeof(T), "t");
 
