@@ -4,14 +4,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraSplashScreen;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
-using MeldeVel.Dominio.ConciliacaoDeCartao.ConciliacaoDePagamento;
-using MeldeVel.Dominio.ConciliacaoDeCartao.FormasDePagamento;
-using MeldeVel.Dominio.ConciliacaoDeCartao.LotesDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao;
-using MeldeVel.Dominio.ConciliacaoDeCartao.Resultados;
-using MeldeVel.Dominio.ConciliacaoDeCartao.StatusDaConciliacao;
-using MeldeVel.Dominio.ConciliacaoDeCartao.TiposDePagamento;
-using MeldeVel.Dominio.ConciliacaoDeCartao.TiposDoCliente;
 using MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda;
 using System;
 using System.Collections.Generic;
@@ -21,8 +14,6 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {
     public partial class ConciliacaoDePagamentoForm : Obberel.UI.Form
     {
-        private readonly ITodosComprovanteDeCartaoDoSap _todosComprovanteDeCartaoDoSap;
-        private DevExpress.XtraGrid.Views.Grid.GridView ViewMovimentoConciliado;
 
         /// <summary>
         /// Opens the history log of the card receipt linked to the focused reconciled movement.

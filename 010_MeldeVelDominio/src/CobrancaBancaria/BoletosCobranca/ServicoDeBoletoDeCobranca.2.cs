@@ -2,9 +2,7 @@ using FluentValidation.Results;
 using InventApp.Client.Domain.Folders.Docs.Code.Base;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.Comum.Enumeradores;
-using MeldeVel.Dominio.Comum.Linq2db;
 using MeldeVel.Dominio.Comum.VencimentosEmDiaUtils;
-using MeldeVel.Dominio.Configuracoes;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.Filtros;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
@@ -14,8 +12,6 @@ using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
 using MeldeVel.Dominio.CobrancaBancaria.DanfesEXmls;
-using MeldeVel.Dominio.CobrancaBancaria.Enumeradores;
-using MeldeVel.Dominio.CobrancaBancaria.Exceptions;
 using MeldeVel.Dominio.CobrancaBancaria.Impressoes;
 using MeldeVel.Dominio.CobrancaBancaria.InstrucoesDeProtesto;
 using MeldeVel.Dominio.CobrancaBancaria.ParametrosCobranca;
@@ -23,11 +19,9 @@ using MeldeVel.Dominio.CobrancaBancaria.RelatoriosModeloDeFatura;
 using MeldeVel.Dominio.CobrancaBancaria.RegistrosOnline;
 using MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts;
 using MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail;
-using MeldeVel.Dominio.Configuracao;
 using MeldeVel.Dominio.CobrancaBancaria.WhatsApps;
 using MeldeVel.Dominio.CredenciamentosExterno;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.Dominio.Diversos.Serializadores;
 using MeldeVel.Dominio.FormasDePagamento;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Licenciamento;
@@ -50,7 +44,6 @@ using MeldeVel.Infra.Tipos.ExtensoesDeTipos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static MeldeVel.Dominio.Constantes.Constantes;
 
 namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 {

@@ -1,7 +1,6 @@
 using FluentValidation;
 using MeldeVel.Dominio.ConciliacaoBancaria.Enums;
 using MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline;
-using MeldeVel.Dominio.Comum.ExportacaoPDF.Modelos;
 using MeldeVel.Dominio.Comum.Validacoes;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Integridade;
@@ -12,7 +11,6 @@ using MeldeVel.Infra.Tipos.LogsCadastro;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static MeldeVel.Dominio.Comum.Validacoes.ValidacoesExtentions;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes
