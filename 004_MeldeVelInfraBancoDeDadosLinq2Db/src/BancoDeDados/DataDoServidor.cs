@@ -1,6 +1,7 @@
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Integridade;
+using LinqToDB.Data;
 using LinqToDB.Mapping;
 using System;
 

@@ -188,7 +188,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
                 if(((List<object>)item.Filtros).Any())
                     continue;
 
-                var parametroExpression = item.Operacao == CondicaoOperacaoEnum.Igual 
+                var parametroExpression = item.Operacao == CondicaoOperacaoEnum.IgualA 
                     ? item.Propriedade.ObterExpressaoDinamicaDeIgualdade<TModelo>(item.ValorDaPropriedade) 
                     : item.Propriedade.ObterExpressaoDinamicaQueContenha<TModelo>(item.ValorDaPropriedade);
 
@@ -199,7 +199,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
                     denpendenciaExpressao = parametroExpression;
                     continue;
                 }
-                denpendenciaExpressao = item.CriterioConsulta == CriterioConsultaEnum.Ou 
+                denpendenciaExpressao = item.CriterioConsulta == CriterioConsultaEnum.Or 
                     ? denpendenciaExpressao.CombinarComAClausulaOr(parametroExpression) 
                     : denpendenciaExpressao.CombinarComAClausulaAnd(parametroExpression);
             }

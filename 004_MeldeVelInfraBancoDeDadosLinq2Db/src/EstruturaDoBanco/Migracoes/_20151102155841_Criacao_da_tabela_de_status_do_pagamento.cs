@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using FluentMigrator;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using StatusDePagamento = MeldeVel.Dominio.Pagamentos.Administracoes.StatusDoPagamentoEnum;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 {

@@ -10,7 +10,7 @@ using MeldeVel.Infra.Tipos.Extensoes;
 [Migration(20210628103855, "Criação de cmpos [DividaAtivaEtiqueta, NumeroParcelaNotificacao] na Tabela  [BoletoComplemento] para Pagamento")]
 public class _20210628103855_Criacao_de_Campos_na_Tabela_BoletoComplemento : Migration
 {
-    private readonly string _nomeDaTabelaBoletoComplemento = nameof(BoletoComplemento).PrefixoDeTabela();
+    private readonly string _nomeDaTabelaBoletoComplemento = "BoletoComplemento".PrefixoDeTabela();
     public override void Up()
     {
         // Each column is added through its own Alter call; both are nullable, so the change

@@ -12,7 +12,7 @@ using MeldeVel.Infra.Tipos.Extensoes;
 public class _20210707154222_Criacao_Campo_na_Tabela_ContratoDePagamento
     : Migration
 {
-    private readonly string _nomeDaTabela = nameof(ContratoDePagamento).PrefixoDeTabela();
+    private readonly string _nomeDaTabela = "ContratoDePagamento".PrefixoDeTabela();
 
     public override void Up()
     {

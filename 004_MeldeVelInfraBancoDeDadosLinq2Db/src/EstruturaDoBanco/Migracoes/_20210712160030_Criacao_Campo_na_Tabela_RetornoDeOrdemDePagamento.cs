@@ -3,6 +3,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 using FluentMigrator;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Extensoes;
+using MeldeVel.Dominio.Pagamentos.RetornoDePagamento;
 
 /// <summary>
 /// Adds a nullable integer column; the next migration fills it from DataDeCriacao.

@@ -3,6 +3,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 using FluentMigrator;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Extensoes;
+using MeldeVel.Dominio.Pagamentos.RetornoDePagamento;
 
 /// <summary>
 /// Fills AnoMesArquivo with the year and month of DataDeCriacao, for example 2021-07-12 becomes

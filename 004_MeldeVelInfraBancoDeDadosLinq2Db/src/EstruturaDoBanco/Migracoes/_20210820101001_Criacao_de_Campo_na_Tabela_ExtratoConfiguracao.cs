@@ -4,6 +4,7 @@ using FluentMigrator;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Extensoes;
+using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 
 /// <summary>
 /// The description mentions UsarAgenciaNaIdentificacaoDaContaBancaria, but the column actually

@@ -4,6 +4,7 @@ using FluentMigrator;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Extensoes;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
 
 /// <summary>
 /// Adds card reconciliation settings with defaults so existing consolidators get values without a

@@ -1,6 +1,7 @@
 using FluentMigrator;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
+using MeldeVel.Dominio.Pagamentos.Parametros;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 {

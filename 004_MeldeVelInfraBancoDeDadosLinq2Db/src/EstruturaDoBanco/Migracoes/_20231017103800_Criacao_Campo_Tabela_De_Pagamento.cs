@@ -1,5 +1,6 @@
 using FluentMigrator;
 using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
+using MeldeVel.Dominio.Pagamentos.Administracoes;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 {

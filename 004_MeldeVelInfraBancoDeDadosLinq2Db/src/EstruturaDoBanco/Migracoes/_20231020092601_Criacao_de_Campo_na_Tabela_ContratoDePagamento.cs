@@ -10,7 +10,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
     [Migration(20231020092601, "Criacao dos Campos [DdaNrUltimoRegistroApi, DdaRefreshTokenApi] na Tabela ContratoDePagamento")]
     public class _20231020092601_Criacao_de_Campo_na_Tabela_ContratoDePagamento : Migration
     {
-        private readonly string _nomeDaTabela = PrefixoDeTabela(nameof(ContratoDePagamento));
+        private readonly string _nomeDaTabela = PrefixoDeTabela("ContratoDePagamento");
 
         public override void Up()
         {

@@ -2,6 +2,7 @@ using FluentMigrator;
 using System;
 using System.Collections.Generic;
 using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 {

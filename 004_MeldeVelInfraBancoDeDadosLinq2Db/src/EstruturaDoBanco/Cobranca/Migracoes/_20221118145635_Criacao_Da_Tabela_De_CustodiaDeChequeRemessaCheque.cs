@@ -1,5 +1,6 @@
 using FluentMigrator;
 using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
+using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas;
 
 // ReSharper disable once CheckNamespace
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoes

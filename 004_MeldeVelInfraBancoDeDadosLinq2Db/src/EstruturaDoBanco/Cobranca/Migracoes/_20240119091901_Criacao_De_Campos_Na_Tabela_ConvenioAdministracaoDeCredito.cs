@@ -6,7 +6,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
 [Migration(20240119091901, "Criação dos Campos [TokenApi] da Tabela [ConvenioAdministracaoDeCredito]")]
 public class _20240119091901_Criacao_De_Campos_Na_Tabela_ConvenioAdministracaoDeCredito : Migration
 {
-    private readonly string _nomeDaTabela = PrefixoDaCobranca(nameof(ConvenioAdministracaoDeCredito));
+    private readonly string _nomeDaTabela = PrefixoDaCobranca("ConvenioAdministracaoDeCredito");
 
     public override void Up()
     {     

@@ -6,7 +6,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
 [Migration(20240119112159, "Criação de campo [ConfigTelefoneNoParceiro] na tabela Parâmetros Gerais")]
 public class _20240119112159_Criacao_Campo_Tabela_ParametrosGerais : Migration
 {
-    private readonly string _nomeDaTabela = PrefixoDaCobranca(nameof(ParametrosGerais));
+    private readonly string _nomeDaTabela = PrefixoDaCobranca("ParametrosGerais");
 
     public override void Up()
     {
