@@ -26,7 +26,6 @@ using MeldeVel.Infra.BancoDeDados.ConexaoHelper;
 using MeldeVel.Infra.BancoDeDados.Contexto;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
 using MeldeVel.Infra.Linq2Db.Contexto;
-using MeldeVel.Service.Servicos.Cobranca.GeraCobrancaApi;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
 using MeldeVel.Dominio.Conciliacao.BoletosTransmitidos;

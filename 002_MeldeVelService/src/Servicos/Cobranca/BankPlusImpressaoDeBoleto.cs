@@ -7,7 +7,6 @@ using MeldeVel.Dominio.CobrancaBancaria.Servicos;
 using MeldeVel.Dominio.LogsServicos;
 using MeldeVel.Dominio.Sbo;
 using MeldeVel.Service.Configuration;
-using MeldeVel.Service.Configuration.DI;
 using log4net;
 using Ninject;
 using System;
