@@ -28,7 +28,7 @@ namespace InventApp.Client.LiteDbLoggers
 
     public static partial class LiteDbLoggerExtensions
     {
-        public static ILoggingBuilder AddDbLiteProvider(this ILoggingBuilder builder, RepositorioLiteDb<EventoLog> repositorio, LogLevel nivelMinimo)
+        public static ILoggingBuilder AddDbLiteProvider(this ILoggingBuilder builder, RepositorioLiteDb<EventoLog> repositorio, LogLevel nivelMinimo = LogLevel.Debug)
         {
             builder.SetMinimumLevel(nivelMinimo);
             builder.AddProvider(new LiteDbLoggerProvider(repositorio, nivelMinimo));
@@ -41,7 +41,7 @@ namespace InventApp.Client.LiteDbLoggers
         private readonly RepositorioLiteDb<EventoLog> _repositorio;
         private readonly LogLevel _nivelMinimo;
 
-        public LiteDbLoggerProvider(RepositorioLiteDb<EventoLog> repositorio, LogLevel nivelMinimo)
+        public LiteDbLoggerProvider(RepositorioLiteDb<EventoLog> repositorio, LogLevel nivelMinimo = LogLevel.Debug)
         {
             _repositorio = repositorio;
             _nivelMinimo = nivelMinimo;

@@ -9,7 +9,6 @@ using InventApp.Client.InfrasLiteDb;
 using InventApp.Client.LiteDbLoggers;
 using MeldeVel.Dominio.Comum;
 using Microsoft.Extensions.Logging;
-using Obberel.Framework.Injecao;
 
 namespace MeldeVel.Service.Configuration
 {

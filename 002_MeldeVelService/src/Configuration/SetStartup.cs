@@ -1,6 +1,4 @@
 using log4net;
-using MeldeVel.AdapterException;
-using MeldeVel.Dominio.CobrancaBancaria.Dao;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
 using MeldeVel.Dominio.ContextoDaAplicacao;
@@ -10,10 +8,8 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
 using Microsoft.Extensions.Logging;
 using SAPbobsCOM;
-using Obberel.Framework.Injecao;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.CobrancaBancaria.Servicos;
-using MeldeVel.Dominio.CobrancaBancaria.Dominio.Ocorrencias;
 using InventApp.Client;
 using InventApp.Client.LiteDbLoggers;
 using InventApp.Client.InfrasLiteDb;

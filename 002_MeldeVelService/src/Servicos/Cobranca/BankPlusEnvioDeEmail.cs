@@ -1,5 +1,3 @@
-using InventApp.Client.DesktopServiceLogging;
-using InventApp.Client.Efetivacoes;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
