@@ -150,6 +150,19 @@ namespace DevExpress.Utils.Menu
     }
 }
 
+namespace DevExpress.Export
+{
+    public enum ClipboardMode { Default, Formatted, PlainText }
+}
+
+namespace DevExpress.Data.Mask
+{
+    public partial class MaskManager { }
+    public partial class NumericMaskManager : MaskManager { }
+    public partial class RegExpMaskManager : MaskManager { }
+    public partial class DateTimeMaskManager : MaskManager { }
+}
+
 namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }

@@ -95,6 +95,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool SmartVertScrollBar { get; set; } = true;
         public bool KeepFocusedRowOnUpdate { get; set; } = true;
         public bool FocusLeaveOnTab { get; set; }
+        public bool KeepGroupExpandedOnSorting { get; set; } = true;
     }
     public partial class ColumnViewOptionsSelection
     {
@@ -106,7 +107,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool InvertSelection { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
-        public bool CheckBoxSelectorColumnWidth { get; set; }
+        public int CheckBoxSelectorColumnWidth { get; set; }
         public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
     }
     public partial class ColumnViewOptionsView
@@ -125,7 +126,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowHorizontalLines { get; set; } = true;
         public bool ShowVerticalLines { get; set; } = true;
-        public bool ShowButtonMode { get; set; }
         public bool ShowFilterPanelMode { get; set; }
         public bool ShowErrorPanel { get; set; }
         public bool AllowCellMerge { get; set; }
@@ -134,8 +134,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowHtmlDrawHeaders { get; set; }
         public bool BestFitMaxRowCount { get; set; }
         public bool ShowPreview { get; set; }
-        public bool WaitAnimationOptions { get; set; }
+        public DevExpress.XtraEditors.WaitAnimationOptions WaitAnimationOptions { get; set; }
         public DevExpress.XtraGrid.Views.Grid.ShowFilterPanelMode ShowFilterPanelModeEnum { get; set; }
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
     }
     public partial class ColumnViewOptionsCustomization
     {
@@ -146,6 +147,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowColumnResizing { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
         public bool AllowRowSizing { get; set; }
+        public bool AllowBandMoving { get; set; } = true;
     }
     public partial class ColumnViewOptionsMenu
     {
@@ -153,6 +155,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool EnableFooterMenu { get; set; } = true;
         public bool EnableGroupPanelMenu { get; set; } = true;
         public bool ShowGroupSortSummaryItems { get; set; } = true;
+        public bool ShowSplitItem { get; set; } = true;
+        public bool ShowConditionalFormattingItem { get; set; }
+        public bool ShowAutoFilterRowItem { get; set; } = true;
+        public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
     }
     public partial class ColumnViewOptionsFind
     {
@@ -167,6 +173,8 @@ namespace DevExpress.XtraGrid.Views.Base
     public partial class ColumnViewOptionsDetail
     {
         public bool EnableMasterViewMode { get; set; } = true;
+        public bool AllowZoomDetail { get; set; } = true;
+        public bool AllowOnlyOneMasterRowExpanded { get; set; }
         public bool ShowDetailTabs { get; set; } = true;
         public bool AllowExpandEmptyDetails { get; set; }
         public bool SmartDetailExpand { get; set; } = true;
@@ -184,6 +192,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowMRUFilterList { get; set; } = true;
         public bool ShowAllTableValuesInFilterPopup { get; set; }
         public DefaultBoolean ColumnFilterPopupMode { get; set; }
+        public DefaultBoolean UseNewCustomFilterDialog { get; set; }
     }
     public partial class ColumnViewOptionsNavigation
     {
@@ -191,6 +200,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool EnterMoveNextColumn { get; set; }
         public bool AutoMoveRowFocus { get; set; } = true;
     }
+    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
+
+    public partial class ColumnViewOptionsClipboard
+    {
+        public DefaultBoolean AllowCopy { get; set; }
+        public DefaultBoolean CopyColumnHeaders { get; set; }
+        public DevExpress.Export.ClipboardMode ClipboardMode { get; set; }
+    }
+
     public partial class ViewAppearances
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
@@ -209,6 +227,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
         public AppearanceObject TopNewRow { get; } = new AppearanceObject();
+        public AppearanceObject VertLine { get; } = new AppearanceObject();
+        public AppearanceObject HorzLine { get; } = new AppearanceObject();
     }
 
     /// <summary>A view with columns over the grid's rows; row handles are the data source's indexes.</summary>
@@ -229,6 +249,20 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsNavigation OptionsNavigation { get; } = new ColumnViewOptionsNavigation();
         public ViewAppearances Appearance { get; } = new ViewAppearances();
         public ViewAppearances AppearancePrint { get; } = new ViewAppearances();
+        public ColumnViewOptionsClipboard OptionsClipboard { get; } = new ColumnViewOptionsClipboard();
+        public int DetailHeight { get; set; } = 350;
+        public object? DataSource => GridControl?.DataSource;
+        /// <summary>The editor of the cell being edited: none here, cells are edited in the grid's own cell editors.</summary>
+        public DevExpress.XtraEditors.BaseEdit? ActiveEditor => null;
+        public void RefreshEditor(bool updateEditorValue) => Table?.Refresh();
+        public int GetFocusedDataSourceRowIndex() => FocusedRowHandle;
+        public bool IsVisible => GridControl?.Visible ?? false;
+        public void ShowLoadingPanel() { }
+        public void HideLoadingPanel() { }
+        public void StartIncrementalSearch(string text) { }
+        public event EventHandler? FocusedRowLoaded;
+        public event DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler? RowCellClick;
+        public event EventHandler? ColumnPositionChanged;
         public DevExpress.XtraGrid.StyleFormatConditionCollection FormatConditions { get; } = new DevExpress.XtraGrid.StyleFormatConditionCollection();
         public DevExpress.XtraGrid.GridGroupSummaryItemCollection GroupSummary { get; } = new DevExpress.XtraGrid.GridGroupSummaryItemCollection();
         public List<GridColumnSortInfo> SortInfo { get; } = new List<GridColumnSortInfo>();
@@ -339,12 +373,25 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             Click?.Invoke(this, EventArgs.Empty);
             RowClick?.Invoke(this, new RowClickEventArgs(row));
+            if (row >= 0 && col >= 0) RowCellClick?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(row, Table!.Columns[col].Tag as GridColumn) { CellValue = Table.Rows[row].Cells[col].Value });
             if (row >= 0 && col >= 0 && Table!.Columns[col].Tag is GridColumn gc && gc.ColumnEdit is RepositoryItemButtonEdit be && be.Buttons.Count > 0)
                 be.RaiseButtonClick(this, be.Buttons[0]);
         }
         internal void OnTableCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             if (e.ColumnIndex < 0 || e.RowIndex < 0 || Table == null) return;
+            foreach (var fc in FormatConditions)
+            {
+                if (fc.Column == null || !fc.Appearance.Options.UseBackColor && !fc.Appearance.Options.UseForeColor) continue;
+                var own = Table.Columns[e.ColumnIndex].Tag as GridColumn;
+                if (!fc.ApplyToRow && own != fc.Column) continue;
+                var v = GetRowCellValue(e.RowIndex, fc.Column);
+                bool eq = v != null && fc.Value1 != null && (Equals(v, fc.Value1) || v.ToString() == fc.Value1.ToString() || (v is bool bv && bv == (fc.Value1.ToString() == "1")));
+                bool hit = fc.Condition == DevExpress.XtraGrid.FormatConditionEnum.Equal ? eq : fc.Condition == DevExpress.XtraGrid.FormatConditionEnum.NotEqual && !eq;
+                if (!hit) continue;
+                if (fc.Appearance.Options.UseBackColor) e.CellStyle.BackColor = fc.Appearance.BackColor;
+                if (fc.Appearance.Options.UseForeColor) e.CellStyle.ForeColor = fc.Appearance.ForeColor;
+            }
             if (Table.Columns[e.ColumnIndex].Tag is GridColumn gc && CustomColumnDisplayText != null)
             {
                 var a = new CustomColumnDisplayTextEventArgs { Column = gc, Value = e.Value, ListSourceRowIndex = e.RowIndex, DisplayText = gc.DisplayFormat.GetDisplayText(e.Value) };
@@ -546,9 +593,16 @@ namespace DevExpress.XtraGrid.Views.Base
         public event InvalidValueExceptionEventHandler? InvalidValueException;
     }
 
+    public partial class RowCellCustomDrawInfo
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public string DisplayText { get; set; } = "";
+    }
+
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
     public partial class RowCellCustomDrawEventArgs : EventArgs
     {
+        public RowCellCustomDrawInfo Info { get; } = new RowCellCustomDrawInfo();
         public int RowHandle { get; internal set; }
         public DevExpress.XtraGrid.Columns.GridColumn? Column { get; internal set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -604,6 +658,16 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum GroupFooterShowMode { Hidden, VisibleIfExpanded, VisibleAlways }
     public enum ShowFilterPanelMode { Default, ShowAlways, Never }
     public enum GridMenuType { Column, Group, Summary, Row, User, AutoFilter }
+
+    public partial class RowCellClickEventArgs : MouseEventArgs
+    {
+        public RowCellClickEventArgs(int rowHandle, DevExpress.XtraGrid.Columns.GridColumn? column) : base(MouseButtons.Left, 1, 0, 0, 0) { RowHandle = rowHandle; Column = column; }
+        public int RowHandle { get; }
+        public DevExpress.XtraGrid.Columns.GridColumn? Column { get; }
+        public object? CellValue { get; internal set; }
+        public bool Handled { get; set; }
+    }
+    public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
 
     public partial class InitNewRowEventArgs : EventArgs { public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; } public int RowHandle { get; } }
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);

@@ -30,6 +30,22 @@ namespace DevExpress.XtraEditors.Mask
         public bool ShowPlaceHolders { get; set; } = true;
         public AutoCompleteType AutoComplete { get; set; }
         public System.Globalization.CultureInfo? Culture { get; set; }
+
+        /// <summary>Sets one mask setting by name: "mask" (the mask text), "MaskManagerType", and the flags.</summary>
+        public void Set(string name, object? value)
+        {
+            switch (name)
+            {
+                case "mask": EditMask = value?.ToString() ?? ""; break;
+                case "MaskManagerType":
+                    var n = (value as Type)?.Name ?? "";
+                    MaskType = n.StartsWith("Numeric") ? MaskType.Numeric : n.StartsWith("RegExp") ? MaskType.RegEx : n.StartsWith("DateTime") ? MaskType.DateTime : MaskType.Simple;
+                    break;
+                case "showPlaceholders": ShowPlaceHolders = Convert.ToBoolean(value); break;
+                case "allowBlankInput": IgnoreMaskBlank = Convert.ToBoolean(value); break;
+                case "saveLiteral": SaveLiteral = Convert.ToBoolean(value); break;
+            }
+        }
     }
 }
 
@@ -39,6 +55,7 @@ namespace DevExpress.XtraEditors.Controls
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
     public enum EditValueChangedFiringMode { Default, Buffered }
+    public enum BestFitMode { None, BestFit, BestFitResizePopup }
     public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
 
     public partial class EditorButtonImageOptions
@@ -65,6 +82,7 @@ namespace DevExpress.XtraEditors.Controls
         public string ToolTip { get; set; } = "";
         public object? Tag { get; set; }
         public EditorButtonImageOptions ImageOptions { get; set; } = new EditorButtonImageOptions();
+        public SerializableAppearanceObject Appearance { get; } = new SerializableAppearanceObject();
         public Image? Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
         public int Index { get; internal set; }
     }
@@ -119,6 +137,7 @@ namespace DevExpress.XtraEditors.Controls
         public void Add(object value, bool isChecked) => base.Add(new CheckedListBoxItem(value, isChecked));
         public void AddRange(CheckedListBoxItem[] items) => base.AddRange(items);
         public CheckedListBoxItem this[object value] => this.First(i => Equals(i.Value, value));
+        public List<object?> GetCheckedValues() => this.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value).ToList();
     }
 
     public partial class ImageComboBoxItem
@@ -205,13 +224,15 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get; set; }
         public int MaxLength { get; set; }
         public CharacterCasing CharacterCasing { get; set; }
+        public bool UseSystemPasswordChar { get; set; }
         public HorzAlignment TextAlignment { get; set; }
         public override BaseEdit CreateEditor() => new TextEdit();
     }
 
     public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
-        public RepositoryItemButtonEdit() { Buttons.Add(new EditorButton()); }
+        public bool Enabled { get; set; } = true;
+        public event KeyEventHandler? QueryProcessKey;
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get; set; }
         public event ButtonPressedEventHandler? ButtonClick;
@@ -236,6 +257,7 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public bool Sorted { get; set; }
         public int DropDownRows { get; set; } = 7;
+        public bool ShowToolTips { get; set; } = true;
         public event EventHandler? SelectedIndexChanged;
         public event EventHandler? SelectedValueChanged;
         internal void RaiseSelected(object sender) { SelectedIndexChanged?.Invoke(sender, EventArgs.Empty); SelectedValueChanged?.Invoke(sender, EventArgs.Empty); }
@@ -258,16 +280,20 @@ namespace DevExpress.XtraEditors.Repository
         public object? DataSource { get; set; }
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
+        public CheckedListBoxItemCollection GetItems() => Items;
         public override BaseEdit CreateEditor() => new CheckedComboBoxEdit();
     }
 
     public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
-        public RepositoryItemTextEdit CalendarTimeProperties { get; } = new RepositoryItemTextEdit();
-        public RepositoryItemTextEdit VistaTimeProperties { get; } = new RepositoryItemTextEdit();
+        public RepositoryItemButtonEdit CalendarTimeProperties { get; } = new RepositoryItemButtonEdit();
+        public RepositoryItemButtonEdit VistaTimeProperties { get; } = new RepositoryItemButtonEdit();
         public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
         public DefaultBoolean ShowClear { get; set; }
+        public DateTime NullDate { get; set; } = DateTime.MinValue;
+        public string NullValuePrompt { get; set; } = "";
+        public bool NullValuePromptShowForEmptyValue { get; set; }
         public override BaseEdit CreateEditor() => new DateEdit();
     }
 
@@ -287,6 +313,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public bool WordWrap { get; set; } = true;
         public ScrollBars ScrollBars { get; set; }
+        public bool AcceptsTab { get; set; }
         public override BaseEdit CreateEditor() => new MemoEdit();
     }
 
@@ -310,6 +337,7 @@ namespace DevExpress.XtraEditors.Repository
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public bool ShowHeader { get; set; } = true;
         public bool ShowFooter { get; set; }
+        public BestFitMode BestFitMode { get; set; }
         public override BaseEdit CreateEditor() => new LookUpEdit();
     }
 
@@ -403,6 +431,7 @@ namespace DevExpress.XtraEditors
             {
                 if (Equals(_editValue, value)) return;
                 if (!PropertiesBase.RaiseEditValueChanging(this, _editValue, value)) return;
+                OldEditValue = _editValue;
                 _editValue = value;
                 _settingText = true;
                 try { ShowValue(value); } finally { _settingText = false; }
@@ -443,6 +472,7 @@ namespace DevExpress.XtraEditors
         public event ChangingEventHandler? EditValueChanging { add => PropertiesBase.EditValueChanging += value; remove => PropertiesBase.EditValueChanging -= value; }
         public bool ReadOnly { get => PropertiesBase.ReadOnly; set => PropertiesBase.ReadOnly = value; }
         public bool IsModified { get; set; }
+        public object? OldEditValue { get; private set; }
         public string ErrorText { get; set; } = "";
         public void SelectAll() { }
         public bool DoValidate() => Validate();
@@ -727,6 +757,7 @@ namespace DevExpress.XtraEditors
     }
 
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+    public enum WaitAnimationOptions { Default, Panel, Indicator }
     public enum SplitFixedPanel { None, Panel1, Panel2 }
 
     public partial class SplitGroupPanel : Panel, ISupportInitialize

@@ -225,7 +225,7 @@ namespace DevExpress.XtraGrid.Columns
     {
         private bool _visible;
         private int _visibleIndex = -1;
-        internal ColumnView? View;
+        public ColumnView? View { get; internal set; }
         public GridColumn() { }
         public string Name { get; set; } = "";
         public string FieldName { get; set; } = "";
@@ -246,6 +246,12 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceCell => _appCell;
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public RepositoryItem? ColumnEdit { get; set; }
+        private RepositoryItem? _defaultEdit;
+        /// <summary>The editor the column's cells use: its ColumnEdit, else a text editor of its own.</summary>
+        public RepositoryItem RealColumnEdit => ColumnEdit ?? (_defaultEdit ??= new RepositoryItemTextEdit());
+        public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
+        public FormatInfo GroupFormat { get; } = new FormatInfo();
+        public bool AllowSummaryMenu { get; set; } = true;
         public UnboundColumnType UnboundType { get; set; }
         public string UnboundExpression { get; set; } = "";
         public ColumnSortOrder SortOrder { get; set; }

@@ -5,6 +5,23 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraRichEdit
 {
+    public partial class RichEditControlOptions
+    {
+        public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
+    }
+    public partial class RichEditBehaviorOptions { public bool ShowPopupMenu { get; set; } = true; }
+
+    /// <summary>The document of a RichEditControl: its text and the caret position.</summary>
+    public partial class RichEditDocument
+    {
+        private readonly RichTextBox _box;
+        internal RichEditDocument(RichTextBox box) { _box = box; }
+        public int CaretPosition => _box.SelectionStart;
+        public string Text { get => _box.Text; set => _box.Text = value; }
+        public void InsertText(int position, string text) { _box.Text = _box.Text.Insert(Math.Min(position, _box.TextLength), text); _box.SelectionStart = position + text.Length; }
+        public void AppendText(string text) => _box.AppendText(text);
+    }
+
     public enum RichEditViewType { PrintLayout, Draft, Simple }
     public enum DocumentLayoutUnit { Document, Twip, Pixel, Point }
 
@@ -22,6 +39,9 @@ namespace DevExpress.XtraRichEdit
         public string RtfText { get => _box.Rtf; set => _box.Rtf = value; }
         public string HtmlText { get => _box.Text; set => _box.Text = value ?? ""; }
         public bool ReadOnly { get => _box.ReadOnly; set => _box.ReadOnly = value; }
+        public RichEditDocument Document => _document ??= new RichEditDocument(_box);
+        private RichEditDocument? _document;
+        public RichEditControlOptions Options { get; } = new RichEditControlOptions();
         public new event EventHandler? TextChanged;
         public event EventHandler? ContentChanged;
     }

@@ -11,12 +11,15 @@ namespace DevExpress.XtraTab
     {
         public bool PageVisible { get => Visible; set { if (Parent is TabControl tc) { if (!value) tc.TabPages.Remove(this); } Visible = value; } }
         public bool PageEnabled { get => Enabled; set => Enabled = value; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public PageAppearance Appearance { get; } = new PageAppearance();
         public Image? Image { get; set; }
         public int TabPageWidth { get; set; }
+        public int MaxTabPageWidth { get; set; }
+        public DefaultBoolean ShowCloseButton { get; set; }
+        public XtraTabControl? TabControl => Parent?.Parent as XtraTabControl;
     }
 
-    public partial class XtraTabPageCollection
+    public partial class XtraTabPageCollection : System.Collections.Generic.IEnumerable<XtraTabPage>
     {
         private readonly XtraTabControl _owner;
         internal XtraTabPageCollection(XtraTabControl owner) { _owner = owner; }
@@ -30,7 +33,9 @@ namespace DevExpress.XtraTab
         public void Insert(int i, XtraTabPage p) => Pages.Insert(i, p);
         public bool Contains(XtraTabPage p) => Pages.Contains(p);
         public int IndexOf(XtraTabPage p) => Pages.IndexOf(p);
-        public System.Collections.IEnumerator GetEnumerator() => Pages.GetEnumerator();
+        public XtraTabPage Add() => Add("");
+        public System.Collections.Generic.IEnumerator<XtraTabPage> GetEnumerator() => Pages.Cast<XtraTabPage>().GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => Pages.GetEnumerator();
     }
 
     public partial class TabPageChangedEventArgs : EventArgs
@@ -86,10 +91,17 @@ namespace DevExpress.XtraTab
         public DefaultBoolean MultiLine { get; set; }
         public DefaultBoolean ShowTabHeader { get; set; }
         public TabHeaderLocation HeaderLocation { get; set; }
+        public TabPageImagePosition PageImagePosition { get; set; }
+        public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
+        public TabOrientation HeaderOrientation { get; set; }
+        public event EventHandler? CloseButtonClick;
         public void BeginInit() { }
         public void EndInit() { }
         public event TabPageChangedEventHandler? SelectedPageChanged;
         public event TabPageChangingEventHandler? SelectedPageChanging;
     }
     public enum TabHeaderLocation { Top, Bottom, Left, Right }
+    public enum TabPageImagePosition { None, Near, Far, Center }
+    public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InActiveTabPageAndTabControlHeader, InAllTabPagesAndTabControlHeader, InTabControlHeader }
+    public enum TabOrientation { Default, Horizontal, Vertical }
 }

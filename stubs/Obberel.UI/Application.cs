@@ -12,8 +12,20 @@ using Obberel.UI.Helpers;
 namespace Obberel.UI
 {
     public enum BoMenuType { mt_STRING = 1, mt_POPUP = 2, mt_SEPERATOR = 3 }
-    public enum BoMessageTime { bmt_Short, bmt_Medium, bmt_Long }
-    public enum BoStatusBarMessageType { smt_None, smt_Warning, smt_Error, smt_Success }
+    public enum BoMessageTime
+    {
+        bmt_Short, bmt_Medium, bmt_Long,
+        Short = bmt_Short, Medium = bmt_Medium, Long = bmt_Long, bo_TimeMedium = bmt_Medium, Bms5 = bmt_Short,
+        WaitSeconds = bmt_Short, WaitFiveSeconds = bmt_Short, SuccessShortTime = bmt_Short, tSoundError = bmt_Short,
+        Slow = bmt_Long, Waiting = bmt_Long, WaitingSecond = bmt_Medium, waitUntilMouseMove = bmt_Long,
+        waUntilNextMessage = bmt_Long, WaitForever = bmt_Long, Forever = bmt_Long, Infinity = bmt_Long
+    }
+    public enum BoStatusBarMessageType
+    {
+        smt_None, smt_Warning, smt_Error, smt_Success,
+        Error = smt_Error, Erro = smt_Error, Smsg_Error = smt_Error, SBMT_Error = smt_Error, sp_Error = smt_Error,
+        Warning = smt_Warning, SBMT_Success = smt_Success, SBMT_None = smt_None
+    }
 
     public partial class ApplicationEventArgs : EventArgs { }
     public delegate void ApplicationEventHandler(object sender, ApplicationEventArgs e);
@@ -49,6 +61,24 @@ namespace Obberel.UI
         /// <summary>The hidden main form of the add-on, on which the message loop runs.</summary>
         public Form MainForm() => _mainForm ??= CreateMainForm();
         protected virtual Form CreateMainForm() => new Form { Text = "Obberel.UI", ShowInTaskbar = false };
+
+        /// <summary>
+        /// The connection parameters of the session: Obberel.DI's configured connection, with the company, user and
+        /// server the client is logged on to where the settings leave them empty.
+        /// </summary>
+        public Obberel.DI.ConnectionParameter GetParam()
+        {
+            var p = Obberel.DI.Connection.Instance.ConnectionParameter;
+            var company = Company;
+            if (company != null)
+            {
+                if (string.IsNullOrEmpty(p.CompanyDb)) p.CompanyDb = company.DatabaseName;
+                if (string.IsNullOrEmpty(p.UserName)) p.UserName = company.UserName;
+                if (string.IsNullOrEmpty(p.Server)) p.Server = company.ServerName;
+            }
+            if (this is ApplicationSAP sap) p.IsHostedEnvironment = sap.SAPApp.IsHostedEnvironment;
+            return p;
+        }
 
         public virtual MenuItem GetMenu(string uid) => throw new InvalidOperationException("No client menus here");
 
@@ -187,6 +217,8 @@ namespace Obberel.UI
         public event MenuEventHandler? OnAfterClick;
 
         /// <summary>Clicks the entry: before-click handlers may cancel (BubbleEvent false), then after-click handlers run.</summary>
+        public void Activate() => PerformClick();
+
         public void PerformClick()
         {
             var e = new MenuEventArgs(this);

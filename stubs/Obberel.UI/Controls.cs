@@ -18,7 +18,7 @@ namespace Obberel.UI
         public object? DataSourceInformation { get; set; }
     }
 
-    public partial class EditText : TextEdit
+    public partial class EditText : ButtonEdit
     {
         public object? DataSourceInformation { get; set; }
         public BoDataType DataType { get; set; }
@@ -28,6 +28,12 @@ namespace Obberel.UI
 
     public partial class EditTextButton : ButtonEdit
     {
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            if (Properties.Buttons.Count == 0) Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton());
+            base.OnHandleCreated(e);
+        }
+
         public object? DataSourceInformation { get; set; }
         public BoDataType DataType { get; set; }
         public int DecimalPlaces { get; set; }
@@ -127,6 +133,7 @@ namespace Obberel.UI
         public bool LockedIcon { get; set; }
         public bool ExtendWidth { get; set; }
         public bool ThemeAware { get; set; }
+        public string ToolTipTitle { get; set; } = "";
     }
 
     public partial class LinkedButtonEventArgs : EventArgs
@@ -161,5 +168,9 @@ namespace Obberel.UI
 
     public partial class GroupBox : System.Windows.Forms.GroupBox { }
 
-    public partial class SpliContainer : SplitContainerControl { }
+    public partial class SpliContainer : SplitContainerControl
+    {
+        public BorderStyle BorderStyle { get; set; }
+        public void SetPanelCollapsed(bool collapsed) => PanelVisibility = collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both;
+    }
 }

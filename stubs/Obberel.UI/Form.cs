@@ -45,6 +45,15 @@ namespace Obberel.UI
         public void ShowMessageErrorInStatusBar(Exception exception)
             => Application.GetInstance().SetTextOnStatusBar(exception.Message, BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);
 
+        /// <summary>Tells the user the operation went well (status bar, success).</summary>
+        public void ShowSucessfullMessage(string message = "Operação realizada com sucesso.")
+            => Application.GetInstance().SetTextOnStatusBar(message, BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Success);
+
+        public void SetTextOnStatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
+            => Application.GetInstance().SetTextOnStatusBar(text, time, type);
+
+        public int MessageBox(string text) => Application.GetInstance().MessageBox(text);
+
         /// <summary>Asks a yes/no question; true for yes.</summary>
         public bool ConfirmQuertion(string question)
             => XtraMessageBox.Show(question, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;

@@ -3,6 +3,12 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils.Menu;
+using System.Collections.Generic;
+using System.Drawing;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace Obberel.UI.Helpers
@@ -32,6 +38,49 @@ namespace Obberel.UI.Helpers.Extentions
             view.RefreshData();
         }
 
+        /// <summary>The selected rows' objects (the focused one when none is selected).</summary>
+        public static List<T> GetRowsSelected<T>(this GridView view)
+            => view.GetSelectedRows().Select(view.GetRow).OfType<T>().ToList();
+
+        /// <summary>Adds "Excluir" to the row menu: deletes the selected rows, then calls back.</summary>
+        public static void IncluirMenuDeExclusao(this GridView view, EventHandler? aposExcluir = null)
+            => view.IncluirMenuItem("Excluir", (s, e) => { view.DeleteSelectedRows(); aposExcluir?.Invoke(view, EventArgs.Empty); });
+
+        /// <summary>Adds an item to the view's row menu.</summary>
+        public static void IncluirMenuItem(this GridView view, string caption, EventHandler click, Image? image = null)
+            => view.PopupMenuShowing += (s, e) => e.Menu?.Items.Add(new DXMenuItem(caption, click, image));
+
+        public static void SetEditable(this GridView view, IEnumerable<string> fieldNames, bool editable)
+        {
+            foreach (var name in fieldNames) { var c = view.Columns[name]; if (c != null) c.OptionsColumn.AllowEdit = editable; }
+            view.RefreshData();
+        }
+
+        public static void SetVisible(this GridView view, IEnumerable<string> fieldNames, bool visible)
+        {
+            foreach (var name in fieldNames) { var c = view.Columns[name]; if (c != null) c.Visible = visible; }
+        }
+
+        /// <summary>Paints the rows by the view's format conditions.</summary>
+        public static void SetColors(this GridView view) => view.RefreshData();
+
+        /// <summary>Puts the orange arrow in the column's cells: a click opens the linked record.</summary>
+        public static GridColumn SetLinkedButton(this GridColumn column, BoLinkedObject linkedObject)
+            => column.SetLinkedButton((s, e) =>
+            {
+                var key = column.View?.GetFocusedRowCellValue(column);
+                Application.GetInstance().PeformLinkedButton(s, new LinkedButtonEventArgs { LinkedObjectType = linkedObject, Values = { key ?? "" } });
+            });
+
+        public static GridColumn SetLinkedButton(this GridColumn column, ButtonPressedEventHandler click)
+        {
+            var edit = new RepositoryItemButtonEdit();
+            edit.Buttons.Add(new EditorButton(ButtonPredefines.Glyph) { Caption = "→" });
+            edit.ButtonClick += click;
+            column.ColumnEdit = edit;
+            return column;
+        }
+
         /// <summary>Adds "Exportar para Excel" to the view's row menu: the rows go to a file the user picks.</summary>
         public static void CreateMenuExport(this GridView view)
         {
@@ -43,6 +92,66 @@ namespace Obberel.UI.Helpers.Extentions
                     if (dialog.ShowDialog() == DialogResult.OK) view.GridControl?.ExportToXlsx(dialog.FileName);
                 }));
             };
+        }
+    }
+}
+
+namespace Obberel.UI
+{
+    /// <summary>An entry of a combo filled by PreencherComboCom: the code and the text shown.</summary>
+    public partial class ItemDeCombo
+    {
+        public ItemDeCombo(object? codigo, string descricao) { Codigo = codigo; Descricao = descricao; }
+        public object? Codigo { get; }
+        public string Descricao { get; }
+        public override string ToString() => Descricao;
+    }
+
+    public static partial class ExtensoesDeCombo
+    {
+        /// <summary>Fills the combo with the values, each shown by its description and kept with its code.</summary>
+        public static void PreencherComboCom<T>(this ComboBoxEdit combo, IEnumerable<T> valores, Func<T, object?> obterCodigo, Func<T, string> obterDescricao)
+        {
+            combo.Properties.Items.BeginUpdate();
+            combo.Properties.Items.Clear();
+            foreach (var v in valores) combo.Properties.Items.Add(new ItemDeCombo(obterCodigo(v), obterDescricao(v)));
+            combo.Properties.Items.EndUpdate();
+        }
+
+        /// <summary>Selects the entry whose code equals the given one (compared as text); none when no entry has it.</summary>
+        public static void AtribuirElementoPorCodigo(this ComboBoxEdit combo, object? codigo)
+            => combo.EditValue = combo.Properties.Items.OfType<ItemDeCombo>().FirstOrDefault(i => Equals(i.Codigo, codigo) || i.Codigo?.ToString() == codigo?.ToString());
+
+        /// <summary>The selected entry's code, converted to T; default when nothing is selected.</summary>
+        public static T ObterCodigo<T>(this ComboBoxEdit combo)
+        {
+            var codigo = (combo.EditValue as ItemDeCombo)?.Codigo;
+            if (codigo == null) return default!;
+            if (codigo is T t) return t;
+            var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            return (T)(type.IsEnum ? Enum.ToObject(type, codigo) : Convert.ChangeType(codigo, type));
+        }
+
+        public static object? ObterCodigo(this ComboBoxEdit combo) => (combo.EditValue as ItemDeCombo)?.Codigo;
+    }
+
+    public static partial class ExtensoesDaGridView
+    {
+        /// <summary>Adds a sum of the field to the group rows.</summary>
+        public static void AdicionarSomatoriaGrupo(this GridView view, string fieldName, string formato = "{0:N2}")
+            => view.GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, fieldName, view.Columns[fieldName], formato);
+
+        /// <summary>Adds an average of the field to the group rows.</summary>
+        public static void AdicionarMediaGrupo(this GridView view, string fieldName, string formato = "{0:N2}")
+            => view.GroupSummary.Add(DevExpress.Data.SummaryItemType.Average, fieldName, view.Columns[fieldName], formato);
+
+        /// <summary>Shows the sum of the field in the footer.</summary>
+        public static void AddSumSummary(this GridView view, string fieldName, string formato)
+        {
+            var c = view.Columns[fieldName];
+            if (c == null) return;
+            c.Summary.Add(DevExpress.Data.SummaryItemType.Sum, fieldName, formato);
+            view.OptionsView.ShowFooter = true;
         }
     }
 }
