@@ -63,6 +63,24 @@ namespace MeldeVel.UI.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Selecione a empresa..
+        /// </summary>
+        internal static string Mensagens_SelecioneaEmpresa {
+            get {
+                return ResourceManager.GetString("Mensagens_SelecioneaEmpresa", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Operação realizada com sucesso..
+        /// </summary>
+        internal static string Mensagens_Operacaorealizadacomsucesso {
+            get {
+                return ResourceManager.GetString("Mensagens_Operacaorealizadacomsucesso", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap accept {
