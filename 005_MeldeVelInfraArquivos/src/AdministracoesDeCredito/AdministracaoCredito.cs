@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Infra.Tipos.Extensions;
 using MeldeVel.Infra.Arquivos.Manipuladores;
 
 namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito

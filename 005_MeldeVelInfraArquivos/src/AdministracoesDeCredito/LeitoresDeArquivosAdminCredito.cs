@@ -1,10 +1,5 @@
 using System.Runtime.CompilerServices;
-using MeldeVel.Infra.Arquivos.AlertasDeTransacao;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.ContasAPagar;
-using MeldeVel.Infra.Arquivos.ContasAReceber;
-using MeldeVel.Infra.Arquivos.ContasBancarias;
-using MeldeVel.Infra.Arquivos.Fabricas;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Arquivos.Manipuladores;
 using MeldeVel.Infra.Arquivos.Bancos;

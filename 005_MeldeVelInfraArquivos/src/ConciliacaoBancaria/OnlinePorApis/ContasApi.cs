@@ -1,5 +1,4 @@
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Arquivos.ProcessamentoAutomatico;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 
 namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis

@@ -9,7 +9,6 @@ using MeldeVel.Infra.Arquivos.Manipuladores;
 using MeldeVel.Infra.Arquivos.Pagamento.CNAB240;
 using MeldeVel.Infra.Arquivos.Pagamento.Enums;
 using MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Enumeradores;
-using MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Layouts;
 using MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros;
 using MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros.Lote1;
 using MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros.Lote2;

@@ -1,5 +1,4 @@
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Tipos.Classes;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System.Collections.Generic;
 

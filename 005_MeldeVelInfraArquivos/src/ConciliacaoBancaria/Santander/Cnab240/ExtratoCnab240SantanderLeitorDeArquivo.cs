@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.ConciliacaoBancaria.FimExtrato;
 using MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Santander.Cnab240.Registros;
 using System;
 using System.IO;

@@ -5,7 +5,6 @@ using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Manipuladores;
-using MeldeVel.Infra.Arquivos.Pagamento.Utilidades;
 using MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.Bradesco183.Registros;
 using MeldeVel.Infra.Arquivos.Pagamento.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;

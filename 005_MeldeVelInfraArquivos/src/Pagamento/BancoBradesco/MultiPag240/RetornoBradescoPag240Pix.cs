@@ -11,7 +11,6 @@ using MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.Reto
 using MeldeVel.Infra.Arquivos.Pagamento.CNAB240;
 using MeldeVel.Infra.Arquivos.Pagamento.DDAs.Bradesco240.Registros;
 using MeldeVel.Infra.Arquivos.Pagamento.Enums;
-using MeldeVel.Infra.Arquivos.Pagamento.RetornoBancario.CNAB240;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240

@@ -6,7 +6,6 @@ using MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote1;
 using MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote2;
 using MeldeVel.Infra.Arquivos.Pagamento.CNAB240;
 using MeldeVel.Infra.Arquivos.Pagamento.Enums;
-using MeldeVel.Infra.Tipos.Arrays;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;

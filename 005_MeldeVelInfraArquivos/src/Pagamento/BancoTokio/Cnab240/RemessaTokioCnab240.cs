@@ -7,7 +7,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240
     using FileHelpers;
     using MeldeVel.Infra.Arquivos.Arquivos;
     using MeldeVel.Infra.Arquivos.Bancos;
-    using MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.CNAB240;
     using MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240.Registros;
     using MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240.Registros.Lote1;
     using MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240.Registros.Lote2;

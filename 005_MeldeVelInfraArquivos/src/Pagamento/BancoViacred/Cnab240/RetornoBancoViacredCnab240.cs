@@ -2,7 +2,6 @@ using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Conversores;
 using MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros;
-using MeldeVel.Infra.Arquivos.Pagamento.Cnab240Hibrido;
 using MeldeVel.Infra.Arquivos.Pagamento.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;

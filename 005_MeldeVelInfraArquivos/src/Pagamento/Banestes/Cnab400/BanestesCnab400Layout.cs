@@ -1,10 +1,5 @@
 using MeldeVel.Infra.Arquivos.Conversores;
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Arquivos.Pagamento.BancoDoBrasil.Cnab240.Registro_1._Lote_1;
-using MeldeVel.Infra.Arquivos.Pagamento.BancoDoBrasil.Cnab400;
-using MeldeVel.Infra.Arquivos.Pagamento.Itau.Cnab400.Administrativo.UGB;
-using MeldeVel.Infra.Arquivos.Pagamento.Santander.Cnab240.UGB.Layouts;
-using MeldeVel.Infra.Tipos.Collections;
 using MeldeVel.Infra.Tipos.Extensoes;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Arquivos.Layouts.BancosLayouts;
 using MeldeVel.Infra.Arquivos.Manipuladores;
 using MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240.Enumeradores;
 using MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240.Remessa;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Arquivos.Bancos.Padroes;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
-using MeldeVel.Infra.Arquivos.Pagamento.R240;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
 {

@@ -4,7 +4,6 @@ using MeldeVel.Infra.Arquivos.Pagamento.CNAB240;
 using MeldeVel.Infra.Arquivos.Pagamento.DDAs;
 using MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros;
 using MeldeVel.Infra.Arquivos.Pagamento.Enums;
-using MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Febraban240HeaderEspecificos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Linq;

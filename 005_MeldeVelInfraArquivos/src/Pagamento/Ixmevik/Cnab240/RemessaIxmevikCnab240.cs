@@ -10,10 +10,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
   using MeldeVel.Infra.Arquivos.Bancos;
   using MeldeVel.Infra.Arquivos.Manipuladores;
   using MeldeVel.Infra.Arquivos.Pagamento.CNAB240;
-  using MeldeVel.Infra.Arquivos.Pagamento.CNAB400;
   using MeldeVel.Infra.Arquivos.Pagamento.Enums;
   using MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros;
-  using MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Interfaces;
   using MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote1;
   using MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote2;
   using MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote3;

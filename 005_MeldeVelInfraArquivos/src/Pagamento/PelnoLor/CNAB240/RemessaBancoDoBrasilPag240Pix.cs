@@ -1,5 +1,4 @@
 using FileHelpers;
-using FileHelpers.RunTime;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Manipuladores;

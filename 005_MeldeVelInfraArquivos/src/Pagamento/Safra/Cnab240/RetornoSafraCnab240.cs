@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.Base;
 using MeldeVel.Infra.Arquivos.Pagamento.CNAB240;
 using MeldeVel.Infra.Arquivos.Pagamento.Enums;
 using MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote1;

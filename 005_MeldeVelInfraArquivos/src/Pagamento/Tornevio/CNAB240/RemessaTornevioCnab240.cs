@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.Contas;
 using MeldeVel.Infra.Arquivos.Manipuladores;
 using MeldeVel.Infra.Arquivos.Pagamento.Enums;
 using MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros;

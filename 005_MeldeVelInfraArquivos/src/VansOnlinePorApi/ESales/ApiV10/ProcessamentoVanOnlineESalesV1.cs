@@ -709,5 +709,13 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.ESales.ApiV10
             var erroToken = ObterEPreencherTokenSeNecessario();
             return string.IsNullOrEmpty(erroToken) ? "Teste de comunicação realizado com sucesso! Token Gerado:[" + IntegracaoVanOnline.Token + "]" : erroToken;
         }
+
+        /// <summary>
+        /// Results are already written into ArquivosVan, so the integration is returned as it is.
+        /// </summary>
+        protected override IIntegracaoVanOnline ConverterRespostaRegistro(object respostaDoWebService)
+        {
+            return IntegracaoVanOnline;
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.TiposRegistro;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoDoBrasil.Cnab300.Registros

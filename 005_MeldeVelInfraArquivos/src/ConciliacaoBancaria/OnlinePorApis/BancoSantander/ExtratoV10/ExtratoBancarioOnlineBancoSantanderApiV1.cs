@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis.BancoSantander.ExtratoV10.Retorno;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
-using MeldeVel.Infra.Tipos.BancoCentralDoBrasil;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Tipos.TiposDeComunicacao;
 using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;

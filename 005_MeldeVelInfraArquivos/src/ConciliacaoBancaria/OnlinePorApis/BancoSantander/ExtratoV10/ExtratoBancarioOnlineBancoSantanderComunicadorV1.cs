@@ -7,13 +7,7 @@ using System.Security.Cryptography.X509Certificates;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using RestSharp.Deserializers;
 using MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis.BancoSantander.ExtratoV10.Retorno;
-using MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis.BancoSantander.Dominio;
-using MeldeVel.Infra.Tipos.BancoCentralDoBrasil;
-using MeldeVel.Infra.Tipos.BancoMoney;
-using MeldeVel.Infra.Tipos.Convertedores;
 using Newtonsoft.Json;
-using MeldeVel.Infra.Arquivos.Integracao.Dominio;
-using MeldeVel.Infra.Tipos.Validadores;
 
 namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis.BancoSantander.ExtratoV10
 {

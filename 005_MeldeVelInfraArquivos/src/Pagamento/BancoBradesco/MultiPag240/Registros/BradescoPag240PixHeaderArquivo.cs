@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Registros;
 using System;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros

@@ -1,7 +1,5 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Manipuladores;
-using MeldeVel.Infra.Arquivos.MultiConta.Entidades;
-using MeldeVel.Infra.Arquivos.MultiConta.Enumeradores;
 using MeldeVel.Infra.Arquivos.Pagamento.BancoJPMorgan.EstadosUnidos.Pag_Csv.Registros;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;

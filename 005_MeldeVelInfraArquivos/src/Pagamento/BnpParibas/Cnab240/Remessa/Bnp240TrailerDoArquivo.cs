@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Validadores;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240.Remessa
 {

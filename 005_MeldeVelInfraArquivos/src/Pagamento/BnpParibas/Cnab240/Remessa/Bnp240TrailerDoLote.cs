@@ -1,6 +1,5 @@
 using MeldeVel.Infra.Arquivos.Conversores;
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Validadores;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240.Remessa
 {

@@ -1,8 +1,6 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.Efi.CNAB;
 using MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240;
-using MeldeVel.Infra.Arquivos.Pagamento.Santander.CnabAtt.Registros;
 using System;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros

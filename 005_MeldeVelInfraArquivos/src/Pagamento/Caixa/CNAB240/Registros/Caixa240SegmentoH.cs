@@ -1,7 +1,5 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.Efi.CNAB;
-using MeldeVel.Infra.Arquivos.Pagamento.Santander.CnabAtt.Registros;
 using System;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros

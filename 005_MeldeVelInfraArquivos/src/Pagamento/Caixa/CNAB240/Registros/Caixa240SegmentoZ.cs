@@ -1,6 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Efi.CNAB;
-using MeldeVel.Infra.Arquivos.Pagamento.Santander.CnabAtt.Registros;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros
 {

@@ -226,13 +226,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Chile.Pl1024
         /// Savings accounts give "02". Current accounts and every other account type fall back to
         /// "01", the same value as the local transaction code.
         /// </summary>
-        private string ObterTipoDeConta(Arquivos.Bancos.TipoContaBancariaEnum tipoConta)
+        private string ObterTipoDeConta(Bancos.TipoContaBancariaEnum tipoConta)
         {
             switch (tipoConta)
             {
-                case Arquivos.Bancos.TipoContaBancariaEnum.ContaCorrente:
+                case Bancos.TipoContaBancariaEnum.ContaCorrente:
                     return CodigoDeTransacaoLocal;
-                case Arquivos.Bancos.TipoContaBancariaEnum.ContaPoupanca:
+                case Bancos.TipoContaBancariaEnum.ContaPoupanca:
                     return "02";
                 default:
                     return CodigoDeTransacaoLocal;

@@ -1,6 +1,5 @@
 using FileHelpers;
 using System;
-using MeldeVel.Infra.Arquivos.Attributes;
 using MeldeVel.Infra.Arquivos.Conversores;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240.Registros

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
-using MeldeVel.Infra.Bases;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
 {

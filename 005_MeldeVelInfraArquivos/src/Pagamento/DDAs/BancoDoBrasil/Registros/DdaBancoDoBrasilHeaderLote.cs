@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using FileHelpers;
-using MeldeVel.Infra.Bases;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
 {

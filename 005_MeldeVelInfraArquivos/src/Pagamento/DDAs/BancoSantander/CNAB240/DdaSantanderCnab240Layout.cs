@@ -1,11 +1,7 @@
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.Bancos.Bradesco;
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Tipos.Config;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Geradores;
-using MeldeVel.Infra.Tipos.Log.Mensagens;
 using System.Collections.Generic;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSantander.CNAB240

@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Validador;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240.Registros
 {

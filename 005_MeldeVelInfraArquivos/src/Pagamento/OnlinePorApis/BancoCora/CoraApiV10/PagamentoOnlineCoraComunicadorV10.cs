@@ -7,7 +7,6 @@ using System.Security.Cryptography.X509Certificates;
 using RestSharp;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
-using static MeldeVel.Infra.Arquivos.Agente.Funcoes.TokenWebApiBancoCoraSisPagV10;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoCora.CoraApiV10
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Pagamento.CNAB240;
-using MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Convenio;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Arrecadacao

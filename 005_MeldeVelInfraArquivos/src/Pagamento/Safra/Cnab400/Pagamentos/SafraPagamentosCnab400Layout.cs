@@ -1,8 +1,4 @@
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Arquivos.Layouts.Cnab400;
-using MeldeVel.Infra.Arquivos.Layouts.Cnab400.EfetivacaoParcialDePagamentos;
-using MeldeVel.Infra.Arquivos.Layouts.Cnab400.EfetuacaoDePagamentos;
-using MeldeVel.Infra.Arquivos.Layouts.Cnab400.Pagamentos;
 using MeldeVel.Infra.Arquivos.Pagamento;
 using System.Collections.Generic;
 using MeldeVel.Infra.Tipos.Extensoes;

@@ -1,4 +1,3 @@
-using MeldeVel.Infra.Arquivos.Registros;
 using FileHelpers;
 using System;
 

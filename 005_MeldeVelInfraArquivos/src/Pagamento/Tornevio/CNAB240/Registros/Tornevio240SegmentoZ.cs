@@ -1,5 +1,4 @@
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.Registros;
 using FileHelpers;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros

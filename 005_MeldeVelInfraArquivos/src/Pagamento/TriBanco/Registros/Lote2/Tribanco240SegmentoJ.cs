@@ -1,6 +1,5 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.Pagamento.Layout240;
 using System;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros.Lote2

@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Pagamento.Layout240;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros.Lote2
 {

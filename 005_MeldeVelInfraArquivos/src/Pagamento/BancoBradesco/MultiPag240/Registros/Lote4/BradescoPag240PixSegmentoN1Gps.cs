@@ -1,6 +1,5 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.Registros;
 using System;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.Lote4

@@ -1,7 +1,6 @@
 using System;
 using MeldeVel.Infra.Arquivos.Conversores;
 using MeldeVel.Infra.Tipos;
-using MeldeVel.Infra.Tipos.Codigos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using FileHelpers;
 

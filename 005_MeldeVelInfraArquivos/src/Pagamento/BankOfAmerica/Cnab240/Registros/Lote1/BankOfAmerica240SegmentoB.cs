@@ -1,6 +1,5 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab400;
 using MeldeVel.Infra.Tipos;
 using System;
 

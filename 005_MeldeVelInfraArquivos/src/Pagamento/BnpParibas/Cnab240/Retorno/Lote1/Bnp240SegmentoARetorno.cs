@@ -1,7 +1,6 @@
 using System;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.Validadores;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240.Retorno.Lote1
 {

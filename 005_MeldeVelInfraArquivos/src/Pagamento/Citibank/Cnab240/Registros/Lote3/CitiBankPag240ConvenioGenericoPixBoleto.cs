@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Attributes;
 using MeldeVel.Infra.Arquivos.Conversores;
 using System;
 

@@ -1,6 +1,5 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.Validador;
 
 namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240.Registros.Lote3
 {
