@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Obberel.DI.SqlDialects
 {
-    public interface ISqlQueryGenerator
+    public partial interface ISqlQueryGenerator
     {
         string SetQuote(string name);
         string MakeFullTableName(string dbName, string tableName);
