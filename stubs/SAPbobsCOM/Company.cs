@@ -1,7 +1,7 @@
 // Stand-in for SAP Business One's DI API (SAPbobsCOM) Company: a plain host stand-in. Connect opens an ADO.NET
-// connection (MySqlConnector, MariaDB) to the server named by the setting SAPbobsCOM.ConnectionString (app setting
-// or environment variable SAPBOBSCOM_CONNECTIONSTRING) with CompanyDB as the database; without the setting it uses
-// Server, CompanyDB, DbUserName and DbPassword. Recordsets run their SQL on that connection.
+// connection (MySqlConnector, MariaDB) to Server (host:port, or HANA's form NDB@host:port) with DbUserName, DbPassword
+// and CompanyDB as the database; the setting SAPbobsCOM.ConnectionString (app setting, or environment variable
+// SAPBOBSCOM_CONNECTIONSTRING) overrides server and credentials. Recordsets run their SQL on that connection.
 using System;
 using System.Configuration;
 using System.Data.Common;
@@ -77,8 +77,12 @@ namespace SAPbobsCOM
             var configurada = Environment.GetEnvironmentVariable("SAPBOBSCOM_CONNECTIONSTRING");
             if (string.IsNullOrWhiteSpace(configurada))
                 configurada = ConfigurationManager.AppSettings["SAPbobsCOM.ConnectionString"];
+            // A server in HANA's form ("NDB@host:port", "MariaDB@host:port") names the host and port after the "@".
+            var endereco = Server.Contains("@") ? Server.Substring(Server.IndexOf('@') + 1) : Server;
+            var porta = endereco.LastIndexOf(':') > 0 ? endereco.Substring(endereco.LastIndexOf(':') + 1) : "3306";
+            var servidor = endereco.LastIndexOf(':') > 0 ? endereco.Substring(0, endereco.LastIndexOf(':')) : endereco;
             var builder = new MySqlConnectionStringBuilder(string.IsNullOrWhiteSpace(configurada)
-                ? $"Server={Server};User ID={DbUserName};Password={DbPassword}"
+                ? $"Server={servidor};Port={porta};User ID={DbUserName};Password={DbPassword}"
                 : configurada);
             if (!string.IsNullOrWhiteSpace(CompanyDB))
                 builder.Database = CompanyDB.Replace("\"", "");

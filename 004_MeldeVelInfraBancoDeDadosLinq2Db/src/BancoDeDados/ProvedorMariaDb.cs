@@ -1,5 +1,8 @@
 using System;
+using FluentMigrator;
 using FluentMigrator.Runner;
+using FluentMigrator.Runner.Generators.MySql;
+using Microsoft.Extensions.DependencyInjection;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
@@ -31,8 +34,25 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
         /// <summary>
         /// The migrations' processor in the HANA mode: HANA's, or MySQL's on MariaDB.
         /// </summary>
-        public static IMigrationRunnerBuilder AddHanaOuMariaDb(this IMigrationRunnerBuilder builder, IDbConnectionString connectionString) =>
-            connectionString.EhMariaDb() ? builder.AddMySql5() : builder.AddHana();
+        public static IMigrationRunnerBuilder AddHanaOuMariaDb(this IMigrationRunnerBuilder builder, IDbConnectionString connectionString)
+        {
+            if (!connectionString.EhMariaDb())
+                return builder.AddHana();
+            builder.AddMySql5();
+            builder.Services.AddScoped<MySqlQuoter, QuoterMariaDb>();
+            return builder;
+        }
+
+
+        /// <summary>
+        /// MySQL's quoter, with the server's timestamp for the migrations' CurrentDateTimeOffset default, which
+        /// MySQL's generator doesn't write and MariaDB takes as CURRENT_TIMESTAMP.
+        /// </summary>
+        private class QuoterMariaDb : MySqlQuoter
+        {
+            public override string FormatSystemMethods(SystemMethods value) =>
+                value == SystemMethods.CurrentDateTimeOffset ? "CURRENT_TIMESTAMP" : base.FormatSystemMethods(value);
+        }
 
     }
 }

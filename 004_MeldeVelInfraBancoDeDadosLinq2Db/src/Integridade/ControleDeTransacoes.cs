@@ -255,7 +255,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade
 
             if(string.Equals(_dataConnection.Connection.Database, database, StringComparison.InvariantCultureIgnoreCase)) return _dataConnection as T;
             
-            if (_empresaDoSapConectada.IsHana)
+            if (_dataConnection.DataProvider.Name.Contains("SapHana"))
             {
                 var dbCommand = _dataConnection.CreateCommand();
                 // Embedded double quotes are doubled so the schema name stays one quoted

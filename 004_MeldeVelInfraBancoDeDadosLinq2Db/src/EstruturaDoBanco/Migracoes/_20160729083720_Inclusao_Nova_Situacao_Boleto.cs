@@ -28,7 +28,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 Insert.IntoTable(TabelaDeBoletoSituacao)
                     .Row(new
                     {
-                        Codigo = situacao.Key,
+                        Id = situacao.Key,
                         Descricao = situacao.Value
                     })
                 ;

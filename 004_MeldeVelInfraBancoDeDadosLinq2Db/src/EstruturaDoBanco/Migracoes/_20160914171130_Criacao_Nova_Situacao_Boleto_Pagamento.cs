@@ -16,7 +16,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         internal static readonly string TabelaDeOrdemDePagamento = ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela("OrdemDePagamento");
         internal static readonly string TabelaPagamentoDaOrdemDePagamento = ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela("PagamentosDaOrdemDePagamento");
         /// <summary>
-        /// Each entry becomes one row with key as Codigo and value as Descricao; Down deletes by
+        /// Each entry becomes one row with key as Id and value as Descricao; Down deletes by
         /// the same pairs.
         /// </summary>
         private readonly Dictionary<int, string> _situacoes = new Dictionary<int, string>() { { 7, "Vinculado OP" } };
@@ -28,7 +28,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             foreach (var item in _situacoes)
             {
-                Insert.IntoTable(TabelaDeBoletoSituacao).Row(new { Codigo = item.Key, Descricao = item.Value });
+                Insert.IntoTable(TabelaDeBoletoSituacao).Row(new { Id = item.Key, Descricao = item.Value });
             }
 
             // Sets status 7 on OBOE slips in status G that belong to a payment of an order with
@@ -59,7 +59,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             foreach (var item in _situacoes)
             {
-                Delete.FromTable(TabelaDeBoletoSituacao).Row(new { Codigo = item.Key, Descricao = item.Value });
+                Delete.FromTable(TabelaDeBoletoSituacao).Row(new { Id = item.Key, Descricao = item.Value });
             }
         }
     }

@@ -6,7 +6,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 {
     /// <summary>
     /// Adds code -1 to the BoletoSituacao table. Inserting a code that already exists fails if
-    /// Codigo is unique.
+    /// Id is unique.
     /// </summary>
     [Migration(20190226152202, "Inclusão Descrição Aguardando Aprovação para Situação do boleto ")]
     public class _20190226152202_Inclusao_Descricao_Aguardando_Aprovacao_Tabela_Boleto_Situacao : Migration
@@ -27,7 +27,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Insert.IntoTable(_nomeDaTabelaDeSituacaoDeBoleto).Row(new
                 {
-                   Codigo = situacaoBoleto.Key,
+                   Id = situacaoBoleto.Key,
                    Descricao = situacaoBoleto.Value
                 });
             }
@@ -41,7 +41,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 // was edited stays.
                 Delete.FromTable(_nomeDaTabelaDeSituacaoDeBoleto).Row(new
                 {
-                    Codigo= situacaoBoleto.Key,
+                    Id= situacaoBoleto.Key,
                     Descricao = situacaoBoleto.Value
                 });
             }

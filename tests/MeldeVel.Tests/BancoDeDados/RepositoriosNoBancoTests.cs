@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MeldeVel.Dominio.Comum.ListaDeSelecao;
+using MeldeVel.Dominio.ContextoDaAplicacao;
+using MeldeVel.Dominio.Integridade;
+using MeldeVel.Dominio.Sbo.Projetos;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Projetos;
+using Ninject;
+using SAPbobsCOM;
+using Xunit;
+
+namespace MeldeVel.Tests.BancoDeDados
+{
+    /// <summary>
+    /// The repositories as the programs' kernels bind them (linq2db through the connection factory, the DI API through
+    /// the company factory, one transaction control), on MariaDB in the HANA mode, over SAP's company tables made by
+    /// the tests' data.
+    /// </summary>
+    public class RepositoriosNoBancoTests
+    {
+        class EmpresaDoSap : IEmpresaDoSapConectada
+        {
+            public string CompanyDb { get; set; }
+            public string NomeDaEmpresa { get; set; }
+            public bool TemFilial => CodigoDaFilial > 0;
+            public int CodigoDaFilial { get; set; }
+            public bool IsHana { get; set; } = true;
+            public bool IsSqlServer => !IsHana;
+            public bool AmbienteCloud { get; set; }
+        }
+
+        class Usuario : IUsuarioConectado
+        {
+            public int UserId { get; set; } = 1;
+            public string UserName { get; set; } = "manager";
+            public string Password { get; set; } = "";
+        }
+
+        /// <summary>The company session the screens hold, on the company database.</summary>
+        class EmpresaDasTelas : ISboCompany<ICompany>
+        {
+            readonly DbConnectionString _conexao;
+            ICompany _company;
+            public EmpresaDasTelas(DbConnectionString conexao) { _conexao = conexao; }
+            public ICompany EmpresaSboLogada
+            {
+                get
+                {
+                    if (_company != null) return _company;
+                    var company = new Company { Server = _conexao.Server, CompanyDB = _conexao.CompanyDb, DbUserName = _conexao.DbUser, DbPassword = _conexao.DbPassword, DbServerType = BoDataServerTypes.dst_HANADB };
+                    Assert.Equal(0, company.Connect());
+                    return _company = company;
+                }
+            }
+            public void Invalidate() => _company = null;
+        }
+
+        static IKernel Kernel(string companhia)
+        {
+            var conexao = BancoDeTeste.NovaConexao(companhia, companhia + "ADDON");
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RepositoriosNoBancoTests).Assembly.Location), "BancoDeDados", "Dados", "TabelasDoSap.sql")));
+            var empresa = new EmpresaDoSap { CompanyDb = conexao.CompanyDb };
+            var kernel = new StandardKernel();
+            kernel.Bind<IDbConnectionString>().ToConstant(conexao);
+            kernel.Bind<ITiposDeConexaoComBancoDeDados>().ToConstant(new TiposDeConexaoComBancoDeDados { EhHana = true });
+            kernel.Bind<IEmpresaDoSapConectada>().ToConstant(empresa);
+            kernel.Bind<IEmpresaLogada>().ToConstant(empresa);
+            kernel.Bind<IUsuarioConectado>().ToConstant(new Usuario());
+            kernel.Bind<ISboCompany<ICompany>>().ToConstant(new EmpresaDasTelas(conexao));
+            kernel.Bind<ISboCompanyFactory>().To<SboCompanyFactory>();
+            kernel.Bind<IDataConnectionFactory>().To<DataConnectionFactory>();
+            kernel.Bind<IControleDeTransacao>().To<ControleDeTransacoes>();
+            kernel.Bind<IUserFieldRepository>().To<UserFieldRepository>();
+            kernel.Bind<ITodosOsSboProjeto>().To<TodosOsSboProjeto>();
+            return kernel;
+        }
+
+        [Fact]
+        public void A_lista_de_selecao_le_os_projetos_do_SAP_com_a_busca_e_as_condicoes()
+        {
+            var projetos = (TodosOsSboProjeto)Kernel("SBOPROJETOS").Get<ITodosOsSboProjeto>();
+
+            Assert.Equal("Obra Centro", projetos.ObterPor(null, "OBRA-01").PrjName);
+            Assert.Equal("Não", projetos.ObterPor(null, "OBRA-02").Active);
+            Assert.Equal(new[] { "OBRA-01", "OBRA-02" }, projetos.ObterPor("PrjName", "Obra", (List<CondicaoListaDeSelecao>)null).Select(p => p.PrjCode).OrderBy(c => c));
+            var soAtivos = new List<CondicaoListaDeSelecao> { new CondicaoListaDeSelecao { Propriedade = "Active", ValorDaPropriedade = "Sim", Operacao = CondicaoOperacaoEnum.IgualA, Filtros = new List<object>() } };
+            Assert.Equal(new[] { "OBRA-01" }, projetos.ObterPor("PrjName", "Obra", soAtivos).Select(p => p.PrjCode));
+        }
+
+        [Fact]
+        public void O_campo_de_usuario_entra_na_tabela_do_SAP_pela_DI_API_uma_vez_so()
+        {
+            var kernel = Kernel("SBOCAMPOS");
+            var campos = kernel.Get<IUserFieldRepository>();
+            var campo = new UserField { SboTableName = "OINV", FieldName = "WB_RouteNumber", FieldDescription = "Número da Rota", EditSize = 50, Type = BoFieldTypes.db_Alpha, SubType = BoFldSubTypes.st_None, Mandatory = BoYesNoEnum.tNO };
+
+            campos.Add(campo);
+            campos.Add(campo);
+
+            Assert.True(campos.ColumnExists("OINV", "WB_RouteNumber"));
+            var conexao = (DbConnectionString)kernel.Get<IDbConnectionString>();
+            Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM CUFD WHERE \"TableID\" = 'OINV' AND \"AliasID\" = 'WB_RouteNumber'")));
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, "INSERT INTO OINV (\"DocEntry\", \"U_WB_RouteNumber\") VALUES (1, 'R-15')");
+        }
+    }
+}
