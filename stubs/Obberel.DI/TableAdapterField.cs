@@ -30,6 +30,9 @@ namespace Obberel.DI
 
         public bool Modified { get; set; }
 
+        /// <summary>A column, or SQL text in the select list (its Value).</summary>
+        public eFieldType FieldType { get; set; }
+
         /// <summary>A field of the class that has no column in the table.</summary>
         public bool Virtual { get; set; }
 
@@ -86,6 +89,7 @@ namespace Obberel.DI
         public decimal GetDecimal() => ConvertTo<decimal>(_value);
         public double GetDouble() => ConvertTo<double>(_value);
         public bool GetBoolean() => ConvertTo<bool>(_value);
+        public bool GetBool() => GetBoolean();
         public DateTime GetDateTime() => ConvertTo<DateTime>(_value);
         public DateTime? GetDateTimeNull() => IsNull ? (DateTime?)null : GetDateTime();
         public string GetString() => IsNull ? string.Empty : Convert.ToString(_value, CultureInfo.InvariantCulture);

@@ -37,7 +37,8 @@ namespace Obberel.DI
     public enum eRelationship
     {
         and,
-        or
+        or,
+        Equal_To = and
     }
 
     public enum eJoinRelationShip
@@ -50,6 +51,15 @@ namespace Obberel.DI
         Right
     }
 
+    /// <summary>What a select field is: a column, or SQL text written as it is (its Value).</summary>
+    public enum eFieldType
+    {
+        Field,
+        Constant,
+        Raw,
+        Custom
+    }
+
     public enum eOrder
     {
         Asc,
@@ -58,6 +68,7 @@ namespace Obberel.DI
 
     public partial class QueryParam
     {
+        /// <summary>How the param joins the one before it; the WhereCollection's Relation decides.</summary>
         private object _value1;
         private bool _hasValue;
 
@@ -109,6 +120,12 @@ namespace Obberel.DI
     {
         public eRelationship Relationship { get; set; } = eRelationship.and;
 
+        public eRelationship Relation
+        {
+            get { return Relationship; }
+            set { Relationship = value; }
+        }
+
         public WhereCollection()
         {
         }
@@ -150,6 +167,7 @@ namespace Obberel.DI
         public List<Join> Joins { get; } = new List<Join>();
         public List<KeyValuePair<TableAdapterField, eOrder>> OrderBy { get; } = new List<KeyValuePair<TableAdapterField, eOrder>>();
         public int Top { get; set; }
+        public bool Distinct { get; set; }
 
         public TableQuery()
         {
@@ -225,7 +243,7 @@ namespace Obberel.DI
             if (columns.Count == 0)
                 columns.Add("*");
 
-            var sql = new StringBuilder("SELECT ");
+            var sql = new StringBuilder(query.Distinct ? "SELECT DISTINCT " : "SELECT ");
             if (query.Top > 0 && !IsHana)
                 sql.Append("TOP " + query.Top + " ");
             sql.Append(string.Join(", ", columns.Distinct()));
@@ -242,15 +260,7 @@ namespace Obberel.DI
                 wheres.Add(query.Where);
             wheres.AddRange(query.Wheres.Where(w => w.Count > 0));
             if (wheres.Count > 0)
-            {
-                sql.Append(" WHERE ");
-                for (var i = 0; i < wheres.Count; i++)
-                {
-                    if (i > 0)
-                        sql.Append(wheres[i].Relationship == eRelationship.or ? " OR " : " AND ");
-                    sql.Append("(").Append(Conditions(wheres[i], query, parameters)).Append(")");
-                }
-            }
+                sql.Append(" WHERE ").Append(string.Join(" AND ", wheres.Select(w => "(" + Conditions(w, query, parameters) + ")")));
 
             if (query.OrderBy.Count > 0)
                 sql.Append(" ORDER BY ").Append(string.Join(", ", query.OrderBy.Select(o => Column(o.Key, query) + (o.Value == eOrder.Desc ? " DESC" : string.Empty))));
@@ -268,6 +278,12 @@ namespace Obberel.DI
 
             foreach (var field in source.Fields)
             {
+                if (field.FieldType != eFieldType.Field)
+                {
+                    columns.Add(Convert.ToString(field.Value) + " AS " + Quote(field.ColumnName));
+                    continue;
+                }
+
                 var column = Column(field, main);
                 columns.Add(string.IsNullOrEmpty(field.Alias) ? column : column + " AS " + Quote(field.Alias));
             }
@@ -279,19 +295,11 @@ namespace Obberel.DI
             return AliasOf(query) == null ? table : table + " " + Quote(query.Alias);
         }
 
-        public string Conditions(IEnumerable<QueryParam> conditions, TableQuery main, List<DbParameterValue> parameters)
+        /// <summary>The collection's conditions, joined by its Relation (AND unless it says OR).</summary>
+        public string Conditions(WhereCollection conditions, TableQuery main, List<DbParameterValue> parameters)
         {
-            var sql = new StringBuilder();
-            var first = true;
-            foreach (var condition in conditions)
-            {
-                if (!first)
-                    sql.Append(condition.Relationship == eRelationship.or ? " OR " : " AND ");
-                first = false;
-                sql.Append(Condition(condition, main, parameters));
-            }
-
-            return sql.ToString();
+            var separator = conditions.Relation == eRelationship.or ? " OR " : " AND ";
+            return string.Join(separator, conditions.Select(c => Condition(c, main, parameters)));
         }
 
         private string Parameter(object value, TableAdapterField field, List<DbParameterValue> parameters)
