@@ -3,15 +3,12 @@ using MeldeVel.Dominio.CobrancaBancaria.Servicos;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.LogsServicos;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.Tabelas;
 using MeldeVel.Service.Configuration;
 using InventApp.Client;
 using InventApp.Client.InfrasLiteDb;
 using InventApp.Client.LiteDbLoggers;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
-using Obberel.Comum.Mensagens;
-using Obberel.Framework.Extensoes;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -20,17 +17,10 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Infra.Comum.Extensoes;
 using MeldeVel.Infra.BancoDeDados;
-using MeldeVel.Infra.BancoDeDados.ConexaoHelper;
-using MeldeVel.Infra.BancoDeDados.Contexto;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
-using MeldeVel.Infra.Linq2Db.Contexto;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
-using MeldeVel.Dominio.Conciliacao.BoletosTransmitidos;
-using MeldeVel.Dominio.Conciliacao.LayoutRetorno;
-using MeldeVel.Infra.Digitalizacao;
 
 namespace MeldeVel.Service.Servicos.Cobranca
 {

@@ -6,7 +6,6 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao;
 using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.LogsServicos;
-using MeldeVel.Infra.Arquivos.Util;
 using MeldeVel.Service.Configuration;
 using InventApp.Client.InfrasLiteDb;
 using InventApp.Client.LiteDbLoggers;
