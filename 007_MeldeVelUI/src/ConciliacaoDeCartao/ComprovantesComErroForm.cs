@@ -8,6 +8,7 @@ using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao
 {

@@ -9,6 +9,7 @@ using MeldeVel.Infra.Tipos.LogsCadastro;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 #endregion
 

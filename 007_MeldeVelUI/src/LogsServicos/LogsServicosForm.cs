@@ -4,6 +4,7 @@ using Obberel.UI;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.LogsServicos
 {

@@ -20,6 +20,7 @@ using DMT = MeldeVel.Dominio.Pagamentos.Contratos.DominioMensagensDeContratos;
 using CodigoMensagem = MeldeVel.Tipos.Pagamentos.CodigosMensagensDeContratos;
 using DevExpress.Utils;
 using System.Drawing;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos
 {

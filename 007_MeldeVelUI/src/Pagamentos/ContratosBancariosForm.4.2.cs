@@ -24,6 +24,7 @@ using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.Pagamentos
 {

@@ -15,6 +15,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 
 

@@ -13,6 +13,7 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Properties;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Parceiros
 {

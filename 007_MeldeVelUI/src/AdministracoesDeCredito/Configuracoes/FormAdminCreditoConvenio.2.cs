@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 namespace MeldeVel.UI.AdministracoesDeCredito.Configuracoes
     {
     public partial class FormAdminCreditoConvenio : Obberel.UI.Form

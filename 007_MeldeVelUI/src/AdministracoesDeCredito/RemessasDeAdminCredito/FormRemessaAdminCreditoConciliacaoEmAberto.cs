@@ -9,6 +9,7 @@ using MeldeVel.UI.AdministracoesDeCredito.Configuracoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AdministracoesDeCredito.RemessasDeAdminCredito
 {

@@ -26,6 +26,7 @@ using MeldeVel.UI.CobrancaEletronica.RertornosBancario.RetornosDeCobranca;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.DI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 namespace MeldeVel.UI.AdministracoesDeCredito.RetornosDeAdminCredito
 {
     public partial class FormRetornoAdminCredito : Obberel.UI.Form

@@ -12,6 +12,7 @@ using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AdministracoesDeCredito.Scores
 {

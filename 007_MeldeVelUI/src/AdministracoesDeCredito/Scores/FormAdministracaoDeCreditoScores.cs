@@ -21,6 +21,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Menu;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AdministracoesDeCredito.Scores;
 

@@ -11,6 +11,7 @@ using Obberel.UI;
 using System;
 using System.ComponentModel;
 using System.Linq;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.AnalisesDeFluxo
 {

@@ -9,6 +9,7 @@ using MeldeVel.Dominio.Parceiros;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Extensions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.Parametros
 {

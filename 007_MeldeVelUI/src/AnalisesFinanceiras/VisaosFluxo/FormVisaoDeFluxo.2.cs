@@ -14,6 +14,7 @@ using MeldeVel.UI.Sbo;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Usuario;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
 {

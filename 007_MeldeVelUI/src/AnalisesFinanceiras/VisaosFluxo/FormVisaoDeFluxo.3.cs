@@ -14,6 +14,7 @@ using MeldeVel.UI.Sbo;
 using Obberel.UI.Helpers.Extentions;
 using MeldeVel.Dominio.AnalisesFinanceiras.Categorias;
 using Obberel.DI;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo {
     public partial class FormVisaoDeFluxo : Obberel.UI.Form {
 

@@ -16,6 +16,7 @@ using MeldeVel.UI.Sbo;
 using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
 {

@@ -15,6 +15,7 @@ using System.Windows.Forms;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Dominio.Sbo.Usuarios;
 using MeldeVel.UI;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.AdministracoesDeAprovacao
 {

@@ -7,7 +7,7 @@ using Obberel.UI;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using static MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDaGridParaClasses;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using Obberel.Framework;
 using System.Collections.Generic;
 

@@ -21,6 +21,7 @@ using MeldeVel.UI.Sbo;
 
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
 {

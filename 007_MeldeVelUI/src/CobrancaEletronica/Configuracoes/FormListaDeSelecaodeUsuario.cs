@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using Obberel.UI.Helpers.Extentions;
 using System.Linq;
 using System.Windows.Forms;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
 {

@@ -14,6 +14,7 @@ using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {

@@ -16,6 +16,7 @@ using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using DevExpress.XtraGrid.Columns;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
 using MeldeVel.Infra.Tipos.Dtos;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios

@@ -3,6 +3,7 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 {

@@ -17,7 +17,7 @@ using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
 using Formato = Obberel.UI.Helpers.Extentions.GridViewExtension;
-using static MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDaGridParaClasses;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao;
 

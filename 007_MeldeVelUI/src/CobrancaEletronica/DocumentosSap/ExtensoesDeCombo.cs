@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
 {

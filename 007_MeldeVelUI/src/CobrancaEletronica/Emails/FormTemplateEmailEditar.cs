@@ -23,6 +23,7 @@ using MeldeVel.Infra.Arquivos;
 using Form = Obberel.UI.Form;
 using CheckBox = Obberel.UI.CheckBox;
 using ComboBox = Obberel.UI.ComboBox;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.Emails
 {

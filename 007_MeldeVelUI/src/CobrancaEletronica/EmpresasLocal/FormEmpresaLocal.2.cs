@@ -35,6 +35,7 @@ using ExtensoesDaGridParaClasses = MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDaG
 using ExtensoesDoFormulario = MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDoFormulario;
 using CheckBox = Obberel.UI.CheckBox;
 using ComboBox = Obberel.UI.ComboBox;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.EmpresasLocal
 {

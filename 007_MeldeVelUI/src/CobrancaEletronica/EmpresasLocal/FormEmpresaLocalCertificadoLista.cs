@@ -13,6 +13,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Form = Obberel.UI.Form;
 using Button = Obberel.UI.Button;
 using DataGrid = Obberel.UI.DataGrid;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.EmpresasLocal
 {

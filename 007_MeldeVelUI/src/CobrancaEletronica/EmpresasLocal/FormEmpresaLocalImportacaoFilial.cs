@@ -8,6 +8,7 @@ using MeldeVel.Dominio.Filiais;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 
 namespace MeldeVel.UI.CobrancaEletronica.EmpresasLocal

@@ -27,6 +27,7 @@ using Obberel.UI.Helpers.Extentions;
 using Form = Obberel.UI.Form;
 using Button = Obberel.UI.Button;
 using DataGrid = Obberel.UI.DataGrid;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.EmpresasLocal
 {

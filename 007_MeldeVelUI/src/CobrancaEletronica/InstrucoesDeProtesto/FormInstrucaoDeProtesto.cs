@@ -11,6 +11,7 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using Traducoes = MeldeVel.Dominio.CobrancaBancaria.InstrucoesDeProtesto.Traducoes;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.InstrucoesDeProtesto
 {

@@ -10,6 +10,7 @@ using Obberel.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.InstrucoesDeProtesto
 {

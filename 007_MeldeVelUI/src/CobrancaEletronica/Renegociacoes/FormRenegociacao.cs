@@ -40,6 +40,7 @@ using ComboBox = Obberel.UI.ComboBox;
 using Form = Obberel.UI.Form;
 using FormaDePagamento = MeldeVel.Dominio.FormasDePagamento.FormaDePagamento;
 using Parceiro = MeldeVel.Dominio.Parceiros.Parceiro;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
 {

@@ -24,6 +24,7 @@ namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
+    using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
     /// <summary>
     /// Dialog that lists installments eligible for renegotiation for the company resolved at

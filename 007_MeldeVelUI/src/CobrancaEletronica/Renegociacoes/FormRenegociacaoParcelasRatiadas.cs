@@ -5,6 +5,7 @@ using Obberel.UI;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
 {

@@ -21,6 +21,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using GridColumn = DevExpress.XtraGrid.Columns.GridColumn;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes;
 

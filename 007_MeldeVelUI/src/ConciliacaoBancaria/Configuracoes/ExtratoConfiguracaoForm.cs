@@ -27,6 +27,7 @@ using DR = DevExpress.Utils.DefaultBoolean;
 using DialogResult = Obberel.UI.BoMessageBoxResult;
 using ContentAlignment = System.Drawing.ContentAlignment;
 using Microsoft.Extensions.DependencyInjection;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
 {

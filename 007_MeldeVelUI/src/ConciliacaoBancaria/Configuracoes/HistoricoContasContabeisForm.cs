@@ -16,6 +16,7 @@ using Obberel.DI;
 using Obberel.UI.Helpers.Extentions;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
 {

@@ -18,6 +18,7 @@ using MeldeVel.UI.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 {

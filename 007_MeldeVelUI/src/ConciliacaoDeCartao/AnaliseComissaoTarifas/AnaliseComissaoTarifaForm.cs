@@ -29,6 +29,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using static MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.AnaliseComissaoTarifas
 {

@@ -8,6 +8,7 @@ using Obberel.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.AnaliseComissaoTarifas
 {

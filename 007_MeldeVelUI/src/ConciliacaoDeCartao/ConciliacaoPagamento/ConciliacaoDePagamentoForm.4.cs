@@ -12,6 +12,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
     using Obberel.UI;
     using Obberel.UI.DevExpress;
     using Obberel.UI.Helpers.Extentions;
+    using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
     public partial class ConciliacaoDePagamentoForm : Obberel.UI.Form
     {

@@ -6,6 +6,7 @@ using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using System.Drawing;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {

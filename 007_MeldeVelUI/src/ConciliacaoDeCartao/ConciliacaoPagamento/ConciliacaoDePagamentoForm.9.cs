@@ -25,6 +25,7 @@ using Obberel.DI.Validation.Extensions;
 using Obberel.UI;
 using Obberel.UI.FormPlugins.Vinculo;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {

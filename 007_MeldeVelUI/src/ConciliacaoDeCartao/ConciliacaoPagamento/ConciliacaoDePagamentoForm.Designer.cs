@@ -11,7 +11,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
     using DevExpress.XtraGrid.Views.Grid;
     using Obberel.UI;
     using Obberel.UI.Helpers.Extentions;
-    using static MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDaGridParaClasses;
+    using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
     public partial class ConciliacaoDePagamentoForm : Form
     {

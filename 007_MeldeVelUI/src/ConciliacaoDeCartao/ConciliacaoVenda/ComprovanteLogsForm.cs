@@ -7,6 +7,7 @@ using Obberel.UI;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using System.Linq.Expressions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {

@@ -20,6 +20,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using MeldeVel.UI.Properties;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {

@@ -29,6 +29,7 @@ using Microsoft.Extensions.DependencyInjection;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDePix.Enums;
 using Obberel.Log;
 using MeldeVel.UI.Pagamentos.Extensoes;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {

@@ -30,6 +30,7 @@ using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Tela;
 using Ninject;
 using NLog.LayoutRenderers;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {

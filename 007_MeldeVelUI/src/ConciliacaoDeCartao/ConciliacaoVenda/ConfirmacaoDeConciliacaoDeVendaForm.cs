@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using Form = Obberel.UI.Form;
 using Label = System.Windows.Forms.Label;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {

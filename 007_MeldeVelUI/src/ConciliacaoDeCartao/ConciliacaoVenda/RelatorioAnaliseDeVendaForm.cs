@@ -21,6 +21,7 @@ using Obberel.UI;
 using Obberel.UI.Helpers;
 using DevExpress.XtraGrid.Views.Base;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {

@@ -38,6 +38,7 @@ using EditText = Obberel.UI.EditText;
 using Form = Obberel.UI.Form;
 using StaticText = Obberel.UI.StaticText;
 using TabControl = Obberel.UI.TabControl;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 #endregion
 

@@ -28,6 +28,7 @@ using GroupBox = Obberel.UI.GroupBox;
 using GridControl = DevExpress.XtraGrid.GridControl;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 using SpliContainer = Obberel.UI.SpliContainer;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
 {

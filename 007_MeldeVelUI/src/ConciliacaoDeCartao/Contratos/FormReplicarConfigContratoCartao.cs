@@ -17,6 +17,7 @@ using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
 using Form = Obberel.UI.Form;
 using Button = Obberel.UI.Button;
 using DataGrid = Obberel.UI.DataGrid;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
 {

@@ -11,6 +11,7 @@ using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Equipamentos

@@ -3,6 +3,7 @@ using DevExpress.XtraEditors;
 using Obberel.UI;
 using Obberel.Framework;
 using MeldeVel.UI.Pagamentos.Extensoes;
+using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 

@@ -3,6 +3,7 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using MeldeVel.UI.Pagamentos.Extensoes;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes {
     public partial class AdministracaoPagamentoForm : Obberel.UI.Form {

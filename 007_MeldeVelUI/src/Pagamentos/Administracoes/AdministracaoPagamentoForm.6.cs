@@ -28,6 +28,7 @@ using static MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca;
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Filiais;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {
     public partial class AdministracaoPagamentoForm : Obberel.UI.Form

@@ -13,6 +13,7 @@ using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using System.Collections.Generic;
 using System.Drawing;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {

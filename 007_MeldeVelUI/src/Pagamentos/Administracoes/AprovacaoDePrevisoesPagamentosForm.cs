@@ -22,6 +22,7 @@ using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
 using MeldeVel.Dominio.Pagamentos.Parametros;
 using MeldeVel.Dominio.Parceiros;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {

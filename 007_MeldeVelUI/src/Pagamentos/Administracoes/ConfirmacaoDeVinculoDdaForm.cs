@@ -21,6 +21,7 @@ using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {

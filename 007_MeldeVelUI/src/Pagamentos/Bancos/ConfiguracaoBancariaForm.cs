@@ -19,6 +19,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.Bancos
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System;
 using MeldeVel.UI;
+using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.Pagamentos.Bancos
 {

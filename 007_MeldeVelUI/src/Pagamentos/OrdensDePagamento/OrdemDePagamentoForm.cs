@@ -33,6 +33,7 @@ using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using DevExpress.XtraEditors.DXErrorProvider;
 using MeldeVel.Dominio.Filiais;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.OrdensDePagamento;
 

@@ -19,6 +19,7 @@ using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Linq;
 using static MeldeVel.Dominio.Pagamentos.Parametros.Parametro;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
 {

@@ -16,6 +16,7 @@ using Obberel.Framework;
 using MeldeVel.Infra.Tipos;
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.Parceiros;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
 {

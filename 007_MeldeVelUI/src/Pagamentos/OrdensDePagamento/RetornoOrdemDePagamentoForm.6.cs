@@ -11,6 +11,7 @@ using System.Linq;
 using System;
 using Obberel.UI;
 using MeldeVel.Dominio.Pagamentos.Parametros;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
 {

@@ -38,6 +38,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Form = Obberel.UI.Form;
 using MeldeVel.UI.Properties;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Retornos
 {

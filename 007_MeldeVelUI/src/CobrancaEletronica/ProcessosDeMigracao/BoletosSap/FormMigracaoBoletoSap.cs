@@ -37,6 +37,7 @@ using BoStatusBarMessageType = Obberel.UI.BoStatusBarMessageType;
 using DefaultBoolean = DevExpress.Utils.DefaultBoolean;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 using TextEditStyles = DevExpress.XtraEditors.Controls.TextEditStyles;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao.BoletosSap;
 

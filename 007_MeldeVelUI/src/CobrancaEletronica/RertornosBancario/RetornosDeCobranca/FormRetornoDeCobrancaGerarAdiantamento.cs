@@ -9,6 +9,7 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.RertornosBancario.RetornosDeCobranca
 {

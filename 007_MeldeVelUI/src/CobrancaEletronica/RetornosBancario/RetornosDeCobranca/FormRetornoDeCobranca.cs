@@ -42,6 +42,7 @@ using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using ComboBox = Obberel.UI.ComboBox;
 using Control = System.Windows.Forms.Control;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 #endregion
 

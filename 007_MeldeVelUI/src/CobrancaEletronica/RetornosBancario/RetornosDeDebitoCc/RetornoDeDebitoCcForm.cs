@@ -28,6 +28,7 @@ using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using MeldeVel.UI.Properties;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.RetornosBancario.RetornosDeDebitoCc
 {

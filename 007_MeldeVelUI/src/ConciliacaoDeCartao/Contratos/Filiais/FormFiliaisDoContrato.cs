@@ -11,6 +11,7 @@ using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Filiais;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.FiliaisDoContrato;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos.Filiais
 {

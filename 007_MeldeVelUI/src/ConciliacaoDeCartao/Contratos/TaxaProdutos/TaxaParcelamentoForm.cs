@@ -19,6 +19,7 @@ using Button = Obberel.UI.Button;
 using DataGrid = Obberel.UI.DataGrid;
 using Form = Obberel.UI.Form;
 using GroupBox = Obberel.UI.GroupBox;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos.TaxaProdutos;
 

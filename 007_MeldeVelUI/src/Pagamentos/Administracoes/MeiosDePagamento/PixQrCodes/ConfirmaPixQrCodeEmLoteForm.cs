@@ -22,6 +22,7 @@ using Obberel.UI.Helpers.Extentions;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using Boleto = MeldeVel.Dominio.Pagamentos.Administracoes.Boletos.Boleto;
 using MeldeVel.UI.Pagamentos.Bancos;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.PixQrCodes
 {

@@ -29,6 +29,8 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 
 using System.Drawing;
 using System.Windows.Forms;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
+using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {

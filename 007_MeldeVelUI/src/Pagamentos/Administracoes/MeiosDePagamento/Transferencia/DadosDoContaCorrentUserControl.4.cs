@@ -17,6 +17,7 @@ using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Dialog;
 using MeldeVel.UI.Pagamentos.Extensoes;
+using MeldeVel.Service.Extencoes;
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {
     public partial class DadosDoContaCorrentUserControl : MeioDePagamentoBase, IControleDeMeioDePagamento

@@ -20,6 +20,7 @@ using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
+using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {

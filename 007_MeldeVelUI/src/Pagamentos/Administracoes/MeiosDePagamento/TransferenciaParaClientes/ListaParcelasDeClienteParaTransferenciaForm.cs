@@ -25,6 +25,7 @@ using System.Windows.Forms;
 using MeldeVel.UI.Filiais;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaParaClientes
 {
     public partial class ListaParcelasDeClienteParaTransferenciaForm : Obberel.UI.Form

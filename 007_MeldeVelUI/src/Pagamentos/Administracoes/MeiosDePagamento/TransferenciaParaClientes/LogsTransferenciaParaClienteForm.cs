@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
 using static Obberel.UI.Application;
 using static Obberel.UI.BoLinkedObject;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaParaClientes
 {
