@@ -98,43 +98,6 @@ namespace Obberel.UI.Helpers.Extentions
 
 namespace Obberel.UI
 {
-    /// <summary>An entry of a combo filled by PreencherComboCom: the code and the text shown.</summary>
-    public partial class ItemDeCombo
-    {
-        public ItemDeCombo(object? codigo, string descricao) { Codigo = codigo; Descricao = descricao; }
-        public object? Codigo { get; }
-        public string Descricao { get; }
-        public override string ToString() => Descricao;
-    }
-
-    public static partial class ExtensoesDeCombo
-    {
-        /// <summary>Fills the combo with the values, each shown by its description and kept with its code.</summary>
-        public static void PreencherComboCom<T>(this ComboBoxEdit combo, IEnumerable<T> valores, Func<T, object?> obterCodigo, Func<T, string> obterDescricao)
-        {
-            combo.Properties.Items.BeginUpdate();
-            combo.Properties.Items.Clear();
-            foreach (var v in valores) combo.Properties.Items.Add(new ItemDeCombo(obterCodigo(v), obterDescricao(v)));
-            combo.Properties.Items.EndUpdate();
-        }
-
-        /// <summary>Selects the entry whose code equals the given one (compared as text); none when no entry has it.</summary>
-        public static void AtribuirElementoPorCodigo(this ComboBoxEdit combo, object? codigo)
-            => combo.EditValue = combo.Properties.Items.OfType<ItemDeCombo>().FirstOrDefault(i => Equals(i.Codigo, codigo) || i.Codigo?.ToString() == codigo?.ToString());
-
-        /// <summary>The selected entry's code, converted to T; default when nothing is selected.</summary>
-        public static T ObterCodigo<T>(this ComboBoxEdit combo)
-        {
-            var codigo = (combo.EditValue as ItemDeCombo)?.Codigo;
-            if (codigo == null) return default!;
-            if (codigo is T t) return t;
-            var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
-            return (T)(type.IsEnum ? Enum.ToObject(type, codigo) : Convert.ChangeType(codigo, type));
-        }
-
-        public static object? ObterCodigo(this ComboBoxEdit combo) => (combo.EditValue as ItemDeCombo)?.Codigo;
-    }
-
     public static partial class ExtensoesDaGridView
     {
         /// <summary>Adds a sum of the field to the group rows.</summary>
