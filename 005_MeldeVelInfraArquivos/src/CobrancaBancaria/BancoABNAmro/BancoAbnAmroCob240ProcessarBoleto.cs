@@ -1,7 +1,5 @@
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoABNAmro.Cnab150;
 using MeldeVel.Infra.Arquivos.ModulosDeCalculos;
-using MeldeVel.Infra.Arquivos.ObterLayoutApoio;
-using MeldeVel.Infra.Arquivos.TiposDeCalculos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;

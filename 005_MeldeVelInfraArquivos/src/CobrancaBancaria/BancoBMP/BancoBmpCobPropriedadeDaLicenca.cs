@@ -1,5 +1,4 @@
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.LicencaDeUso;
 using System.Collections.Generic;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP

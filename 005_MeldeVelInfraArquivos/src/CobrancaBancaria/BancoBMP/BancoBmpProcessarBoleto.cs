@@ -1,4 +1,3 @@
-using MeldeVel.Infra.Arquivos.LicencaDeUso;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Arquivos.ModulosDeCalculos;
 using System;

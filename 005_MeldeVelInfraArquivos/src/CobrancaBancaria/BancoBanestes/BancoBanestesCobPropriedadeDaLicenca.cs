@@ -1,9 +1,6 @@
 #region
 
 using System.Collections.Generic;
-using MeldeVel.Arquitetura.Nucleo.Comandos;
-using MeldeVel.Arquitetura.Nucleo.Servicos;
-using MeldeVel.Infra.Servicos.Entidades;
 
 #endregion
 

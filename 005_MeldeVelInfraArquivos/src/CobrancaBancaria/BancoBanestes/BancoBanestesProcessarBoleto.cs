@@ -3,15 +3,9 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using MeldeVel.Arquitetura.Nucleo.Comandos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400;
-using MeldeVel.Infra.Arquivos.Entidades;
 using MeldeVel.Infra.Arquivos.ModulosDeCalculos;
-using MeldeVel.Infra.Arquivos.ProcessadorBoleto.Comandos;
-using MeldeVel.Infra.Entidades.Constantes;
-using MeldeVel.Infra.Servicos.Entidades;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Relatorio.Entidades;
 
 #endregion
 

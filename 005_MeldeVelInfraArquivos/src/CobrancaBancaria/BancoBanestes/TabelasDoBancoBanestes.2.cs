@@ -10,7 +10,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes
     /// event code with the bank's text and the status a matching bill should take. Some entries
     /// also carry the bank's detailed reason codes.
     /// </summary>
-    public class TabelasDoBancoBanestes : TabelasDoBanco
+    public partial class TabelasDoBancoBanestes : TabelasDoBanco
     {
         /// <summary>
         /// Builds the whole table from scratch on every call, with a new list and new entry objects

@@ -1,6 +1,5 @@
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240SOF.Cnab240;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400.BancoItauLibs;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400SOF;
 using MeldeVel.Infra.Arquivos.Extensoes;
 using MeldeVel.Infra.Arquivos.ModulosDeCalculos;

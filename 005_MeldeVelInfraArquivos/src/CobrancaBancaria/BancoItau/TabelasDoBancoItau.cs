@@ -5,6 +5,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau
     public partial class TabelasDoBancoItau : TabelasDoBanco
     {
         /// <summary>
+        /// Itaú's return occurrences with their reasons, as the Guanabara layout's table holds them.
+        /// </summary>
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => new Cnab400Guanabara.TabelasDoBancoItauCob400Guanabara().OcorrenciaBancarias();
+
+        /// <summary>
         /// Returns a new dictionary on every call, so callers may modify it without affecting later
         /// calls. Keys are two-digit codes with gaps (no 10 to 12, 14), and descriptions are
         /// right-padded to a common width of 30.

@@ -8,7 +8,6 @@ using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240.Registros.Retorno_400;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.OcorrenciaCNAB;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime

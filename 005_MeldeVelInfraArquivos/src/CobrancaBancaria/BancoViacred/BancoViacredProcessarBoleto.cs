@@ -1,5 +1,3 @@
-using MeldeVel.Infra.Arquivos.AcoesDeArquivos;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.PelnoLor;
 using MeldeVel.Infra.Arquivos.ModulosDeCalculos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System.Collections.Generic;

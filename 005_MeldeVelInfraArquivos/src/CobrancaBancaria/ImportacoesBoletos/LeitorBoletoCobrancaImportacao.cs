@@ -1,4 +1,3 @@
-using MeldeVel.Domain.Entities.CbBancaria;
 using System;
 using System.Linq;
 using FileHelpers;

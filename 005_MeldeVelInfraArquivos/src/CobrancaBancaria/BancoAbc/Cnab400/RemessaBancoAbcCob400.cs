@@ -1,5 +1,4 @@
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Abstratas;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnba400;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;

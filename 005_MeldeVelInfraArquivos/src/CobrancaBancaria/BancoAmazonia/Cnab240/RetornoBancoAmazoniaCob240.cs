@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Bancos.Layout;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registros;
 using MeldeVel.Infra.Tipos.Extensoes;
 

@@ -6,7 +6,6 @@ using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Retorno;
 using MeldeVel.Infra.Arquivos.Arquivos;
-using MeldeVel.Infra.Arquivos.Excecoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400

@@ -1,7 +1,4 @@
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
-using MeldeVel.Infra.Arquivos.Bancos.Contatos;
-using MeldeVel.Infra.Arquivos.Bancos.PagadorBanco;
-using MeldeVel.Infra.Arquivos.Bancos.QrCode;
 using MeldeVel.Infra.Arquivos.Bancos;
 
 using System.Collections.Generic;

@@ -6,10 +6,8 @@ using FileHelpers;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Boletos;
 using MeldeVel.Infra.Arquivos.NotasFiscais;
 using MeldeVel.Infra.Tipos.Extensoes;
-using static MeldeVel.Infra.Arquivos.Arquivos.EnumTipoDeArquivo;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240
 {

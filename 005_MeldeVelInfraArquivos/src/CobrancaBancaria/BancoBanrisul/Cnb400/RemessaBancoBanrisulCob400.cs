@@ -4,7 +4,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb400
     using System.Globalization;
     using System.Linq;
     using Bancos;
-    using Boletos;
     using Enums;
     using Extensoes;
     using FileHelpers;

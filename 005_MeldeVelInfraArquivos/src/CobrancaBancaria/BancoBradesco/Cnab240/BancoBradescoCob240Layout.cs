@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using MeldeVel.Infra.Arquivos.Bancos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Bancos.CobrancaBancaria_v2;
 using MeldeVel.Infra.Arquivos.Extensoes;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;

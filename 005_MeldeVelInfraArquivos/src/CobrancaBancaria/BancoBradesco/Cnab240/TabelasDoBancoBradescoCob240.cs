@@ -1,5 +1,4 @@
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
-using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias.Modelos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System.Collections.Generic;
 

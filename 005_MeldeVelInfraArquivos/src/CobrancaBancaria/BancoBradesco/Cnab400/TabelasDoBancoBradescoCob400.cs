@@ -5,6 +5,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400
 	public partial class TabelasDoBancoBradescoCob400 : TabelasDoBanco
 	{
 		/// <summary>
+		/// Bradesco's CNAB 400 return occurrences, as the KSF layout's table holds them.
+		/// </summary>
+		public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => new Cnab400KSF.TabelasDoBancoBradescoCob400Ksf().OcorrenciaBancarias();
+
+		/// <summary>
 		/// Returns the document kinds keyed by a two-digit code with a leading zero, so "1" will
 		/// not find "01". Each description is padded to 18 characters, and the padding belongs to
 		/// the value. A new dictionary is built on every call, so callers may change it freely.

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradescoF.Cnab400F;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.PelnoLoreiro.Cnab400;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;
 

@@ -1,7 +1,6 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400C6.Registros;
-using MeldeVel.Infra.Arquivos.Exceptions;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections;

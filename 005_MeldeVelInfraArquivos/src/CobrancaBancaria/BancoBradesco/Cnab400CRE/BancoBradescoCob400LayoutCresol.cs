@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MeldeVel.Infra.Arquivos.Bancos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400LSI.Remessa;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;
 

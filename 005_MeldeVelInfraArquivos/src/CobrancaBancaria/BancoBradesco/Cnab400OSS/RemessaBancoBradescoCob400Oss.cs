@@ -3,7 +3,6 @@ using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.Mensagens;
 using MeldeVel.Infra.Arquivos.NotasFiscais;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;

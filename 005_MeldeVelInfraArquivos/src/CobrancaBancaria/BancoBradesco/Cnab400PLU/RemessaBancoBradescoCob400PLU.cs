@@ -6,7 +6,6 @@ using System.Linq;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU.Registros;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab400;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Tipos.FuncionalDatas;
 

@@ -5,7 +5,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX
     using MeldeVel.Infra.Arquivos.Arquivos;
     using MeldeVel.Infra.Arquivos.Bancos;
     using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX.Registros;
-    using MeldeVel.Infra.Arquivos.GeradoSingular;
     using MeldeVel.Infra.Tipos.Extensoes;
 
     using System.Collections;

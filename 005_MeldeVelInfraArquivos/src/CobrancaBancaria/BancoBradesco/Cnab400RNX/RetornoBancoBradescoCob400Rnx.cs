@@ -2,7 +2,6 @@ using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX.Registros.Retorno;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX.Registros.Retorno.Base;
 using MeldeVel.Infra.Arquivos.Conversores;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;

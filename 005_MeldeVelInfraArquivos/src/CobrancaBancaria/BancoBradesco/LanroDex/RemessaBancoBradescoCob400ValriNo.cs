@@ -1,7 +1,6 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Registros;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Utils;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections;

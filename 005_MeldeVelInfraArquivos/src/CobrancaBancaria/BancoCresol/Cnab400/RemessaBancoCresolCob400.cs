@@ -7,7 +7,6 @@ using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCresol.Cnab400.Registros;
 

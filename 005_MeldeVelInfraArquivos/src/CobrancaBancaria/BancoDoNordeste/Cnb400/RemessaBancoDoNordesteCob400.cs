@@ -1,7 +1,6 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400.Registros;
-using MeldeVel.Infra.Arquivos.Mensagens;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections;

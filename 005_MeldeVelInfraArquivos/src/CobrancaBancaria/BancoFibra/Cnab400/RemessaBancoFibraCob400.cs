@@ -1,7 +1,6 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.Integracao.MensagensMontadas.DuplicataMercantil;
 using MeldeVel.Infra.Arquivos.NotasFiscais;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;

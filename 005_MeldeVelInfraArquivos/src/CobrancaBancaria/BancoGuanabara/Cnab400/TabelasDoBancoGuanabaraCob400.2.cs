@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400
     /// <summary>
     /// Tabelas bancárias para CNAB400.
     /// </summary>
-    public class TabelasDoBancoGuanabaraCob400 : TabelasDoBanco
+    public partial class TabelasDoBancoGuanabaraCob400 : TabelasDoBanco
     {
         #region Métodos Sobrescritos
 

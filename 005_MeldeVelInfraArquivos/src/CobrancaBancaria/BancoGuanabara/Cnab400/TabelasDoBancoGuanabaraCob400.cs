@@ -8,7 +8,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400
     /// Return-occurrence table for this bank's 400-position layout. The class holds no state;
     /// everything is produced by the single override below.
     /// </summary>
-    public class TabelasDoBancoGuanabaraCob400 : TabelasDoBanco
+    public partial class TabelasDoBancoGuanabaraCob400 : TabelasDoBanco
     {
         /// <summary>
         /// Builds the whole table from scratch on every call. That is 16 occurrences and 278 reason

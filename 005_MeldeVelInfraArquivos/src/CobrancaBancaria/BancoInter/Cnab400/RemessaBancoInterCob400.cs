@@ -2,7 +2,6 @@ using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Layout;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections;

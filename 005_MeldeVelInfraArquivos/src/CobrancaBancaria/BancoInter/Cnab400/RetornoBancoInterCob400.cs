@@ -5,8 +5,6 @@ using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400.Registros.Retorno;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Registro;
-using MeldeVel.Infra.Arquivos.Retorno;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Arquivos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Financeiro;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400.E_billing;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;
 

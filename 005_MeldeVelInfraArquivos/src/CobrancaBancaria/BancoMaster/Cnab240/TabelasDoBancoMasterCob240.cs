@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Bancos.Ocorrencias;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Contratos;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240
 {

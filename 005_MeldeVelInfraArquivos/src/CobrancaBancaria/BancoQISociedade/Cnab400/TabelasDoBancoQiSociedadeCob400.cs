@@ -1,9 +1,5 @@
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
-using Infra.Tipos.Utils.Utils;
-using Infra.Tipos.Utils.Extensoes;
 using System.Collections.Generic;
-using Infra.Tipos.Utils;
-using Infra.Tipos.Utils.Enums;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
 {

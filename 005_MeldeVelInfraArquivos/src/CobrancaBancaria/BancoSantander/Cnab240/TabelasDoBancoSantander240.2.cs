@@ -6,7 +6,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240
     /// Bank-specific code tables for the 240-column remittance layout. Each call builds a new
     /// dictionary, so callers may change the result without affecting later calls.
     /// </summary>
-    public class TabelasDoBancoSantander240 : TabelasDoBanco
+    public partial class TabelasDoBancoSantander240 : TabelasDoBanco
     {
         /// <summary>
         /// Maps the two-digit document species code written in segment P's EspecieTitulo to a

@@ -1,4 +1,3 @@
-using MeldeVel.Infra.Arquivos.Remessa.Cob240;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVIO
 {

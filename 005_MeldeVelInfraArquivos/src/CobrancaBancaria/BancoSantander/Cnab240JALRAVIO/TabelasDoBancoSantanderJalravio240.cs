@@ -10,7 +10,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
     /// return record can be turned into a status change. Some occurrences also carry reason
     /// sub-codes (Motivos), and each reason has its own status.
     /// </summary>
-    public class TabelasDoBancoSantanderJalravio240 : TabelasDoBanco
+    public partial class TabelasDoBancoSantanderJalravio240 : TabelasDoBanco
     {
         /// <summary>
         /// Builds and returns a new list on every call, so a caller that edits the result does not

@@ -6,7 +6,6 @@ using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM.Registros.Retorno;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.HelpersCobranca;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM

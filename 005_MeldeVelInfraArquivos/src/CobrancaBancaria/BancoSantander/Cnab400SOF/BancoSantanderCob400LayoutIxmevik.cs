@@ -2,7 +2,6 @@ using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System.Collections.Generic;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Layout.Tabelas;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400SOF
 {

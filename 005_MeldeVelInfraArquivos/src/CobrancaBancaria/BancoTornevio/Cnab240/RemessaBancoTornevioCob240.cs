@@ -4,7 +4,6 @@ using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.Helpers;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections;

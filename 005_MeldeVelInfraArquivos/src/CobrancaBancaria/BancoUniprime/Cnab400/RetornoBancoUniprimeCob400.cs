@@ -4,9 +4,6 @@ using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registros.Retorno;
-using MeldeVel.Infra.Arquivos.Cobrancabancaria;
-using MeldeVel.Infra.Arquivos.Cobrancabancaria.Bancos;
-using MeldeVel.Infra.Arquivos.OcorrenciasBancarias;
 using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400

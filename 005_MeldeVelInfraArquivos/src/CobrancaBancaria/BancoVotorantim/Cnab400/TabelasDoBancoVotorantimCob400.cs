@@ -1,6 +1,5 @@
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Bancos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System.Collections.Generic;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.Bancos.Enumeradores;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BsFactoring.CNAB444.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Arquivos.NotasFiscais;

@@ -1,7 +1,6 @@
 using FileHelpers;
 using System;
 using MeldeVel.Infra.Arquivos.Conversores;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab400;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros
 {

@@ -1,6 +1,5 @@
 using System;
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Atributos;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7.Registros
 {

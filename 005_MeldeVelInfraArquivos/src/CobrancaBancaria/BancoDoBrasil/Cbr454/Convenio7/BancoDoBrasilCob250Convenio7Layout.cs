@@ -1,5 +1,4 @@
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Itau;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using System.Collections.Generic;

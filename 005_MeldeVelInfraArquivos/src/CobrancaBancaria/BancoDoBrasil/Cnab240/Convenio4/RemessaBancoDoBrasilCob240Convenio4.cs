@@ -8,10 +8,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
     using MeldeVel.Infra.Tipos.Extensoes;
     using MeldeVel.Infra.Arquivos.Arquivos;
     using MeldeVel.Infra.Arquivos.Bancos;
-    using MeldeVel.Infra.Arquivos.Banrisul.Cnab240;
     using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registros;
     using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-    using MeldeVel.Infra.Arquivos.Shared.Interfaces;
 
     public class RemessaBancoDoBrasilCob240Convenio4 : BaseGerarArquivoRemessaCobranca
     {

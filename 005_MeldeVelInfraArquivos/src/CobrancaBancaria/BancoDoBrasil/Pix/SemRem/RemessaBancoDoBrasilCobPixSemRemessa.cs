@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Internacional.Pix.Enum;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Pix.SemRem
 {

@@ -10,7 +10,6 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Arquivos.Remessa;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400.Carteira041
 {

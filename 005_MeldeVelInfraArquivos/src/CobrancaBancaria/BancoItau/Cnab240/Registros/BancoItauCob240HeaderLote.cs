@@ -1,6 +1,4 @@
-using MeldeVel.Infra.Arquivos.Utilitarios;
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Converter;
 using System;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros

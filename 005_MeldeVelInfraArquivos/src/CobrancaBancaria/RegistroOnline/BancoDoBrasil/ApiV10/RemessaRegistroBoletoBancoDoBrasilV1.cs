@@ -4,7 +4,6 @@ using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.ApiV10;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.ApiV10.Retornos;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
 using RestSharp;

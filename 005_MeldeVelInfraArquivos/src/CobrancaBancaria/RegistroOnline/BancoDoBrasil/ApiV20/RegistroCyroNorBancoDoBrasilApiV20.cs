@@ -4,7 +4,6 @@ using RestSharp;
 using RestSharp.Deserializers;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.ApiV20.Retornos;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.ApiV20
 {

@@ -1,7 +1,5 @@
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoBb;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.Retornos;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
 using Newtonsoft.Json;

@@ -4,14 +4,10 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV20.RetornoApi;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV20.RetornoApi.JsonConvertersCustomizado;
 using Newtonsoft.Json.Converters;
 using RestSharp;
 using RestSharp.Deserializers;
 
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV20.RequestApi;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV20.ModelosAuxiliares;
 
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV20

@@ -1,6 +1,5 @@
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV20.Retornos;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
-using MeldeVel.Infra.Arquivos.RetornoRegistroOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
 using RestSharp;
 using RestSharp.Deserializers;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.ApiV10.Retornos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSafra.ApiV20.Retornos;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Arquivos.Bancos;

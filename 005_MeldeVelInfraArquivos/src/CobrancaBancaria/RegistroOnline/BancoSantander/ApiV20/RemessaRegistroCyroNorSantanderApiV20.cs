@@ -4,8 +4,6 @@ using System.Globalization;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander.ApiV20.Retornos;
-using MeldeVel.Infra.Arquivos.Generico.Mensagens;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Enumeradores;
 using MeldeVel.Infra.Tipos.Extensoes;

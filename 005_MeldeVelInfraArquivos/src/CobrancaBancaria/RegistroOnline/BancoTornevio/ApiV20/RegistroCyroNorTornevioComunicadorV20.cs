@@ -1,4 +1,3 @@
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.ApiV20.Retornos;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using RestSharp;
 using RestSharp.Deserializers;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using FileHelpers;
-using MeldeVel.Comunicacao.Util;
-using MeldeVel.Infra.Arquivos.LayoutsParaImpressao;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
 using Newtonsoft.Json;

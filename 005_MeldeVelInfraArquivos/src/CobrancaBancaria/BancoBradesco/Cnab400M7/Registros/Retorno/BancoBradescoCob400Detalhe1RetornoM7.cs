@@ -1,6 +1,5 @@
 using System;
 using FileHelpers;
-using MeldeVel.Infra.Arquivos.Atributos;
 using MeldeVel.Infra.Arquivos.Conversores;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7.Registros.Retorno

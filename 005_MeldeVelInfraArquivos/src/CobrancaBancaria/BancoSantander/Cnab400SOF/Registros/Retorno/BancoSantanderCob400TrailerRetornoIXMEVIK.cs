@@ -1,7 +1,5 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos;
-using MeldeVel.Infra.Arquivos.Bancos.Extensoes;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.Retornos;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400SOF.Registros.Retorno
 {
