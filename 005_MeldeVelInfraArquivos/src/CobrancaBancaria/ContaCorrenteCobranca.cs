@@ -327,7 +327,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
         /// </summary>
         /// <param name="bancoNumero"></param>
         /// <param name="caminhoPadrao"></param>
-        public void AtribuiLogoDoBanco(string bancoNumero, string caminhoPadrao)
+        public void AtribuiLogoDoBanco(string bancoNumero, string caminhoPadrao = null)
         {
             // As in CarregarLicenca, remittance and generation skip the logo.
             if (EhRemessa || EhGeracao) return;

@@ -151,6 +151,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
     /// </summary>
     void AtribuirBanco(string bancoCodigo, string bancoNumero, string bancoNome);
 
-    void AtribuiLogoDoBanco(string bancoNumero, string caminhoPadrao);
+    void AtribuiLogoDoBanco(string bancoNumero, string caminhoPadrao = null);
   }
 }

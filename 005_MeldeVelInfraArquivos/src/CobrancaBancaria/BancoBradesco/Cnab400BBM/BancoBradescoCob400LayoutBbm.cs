@@ -1,7 +1,7 @@
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400;
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
+using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
 using System.Collections.Generic;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM;

@@ -9,6 +9,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
     public class TabelasDoBancoBradescoCob400Draravia : TabelasDoBanco
     {
         /// <summary>
+        /// Bradesco's CNAB 400 return occurrences (TabelasDoBancoBradescoCob400).
+        /// </summary>
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => new Cnab400.TabelasDoBancoBradescoCob400().OcorrenciaBancarias();
+
+        /// <summary>
         /// Keys match the two-digit Especie field of detail record 1. Descriptions are padded to a
         /// common width of eighteen characters, so keep the padding when adding entries.
         /// </summary>

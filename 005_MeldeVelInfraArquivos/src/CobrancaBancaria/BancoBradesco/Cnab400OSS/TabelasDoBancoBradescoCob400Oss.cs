@@ -9,6 +9,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS
     public class TabelasDoBancoBradescoCob400Oss : TabelasDoBanco
     {
         /// <summary>
+        /// Bradesco's CNAB 400 return occurrences (TabelasDoBancoBradescoCob400).
+        /// </summary>
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => new Cnab400.TabelasDoBancoBradescoCob400().OcorrenciaBancarias();
+
+        /// <summary>
         /// Document kinds keyed by the two-digit code that goes in the detail record's Especie
         /// field. Each call builds a new dictionary, so a caller may change its copy without
         /// affecting later calls.

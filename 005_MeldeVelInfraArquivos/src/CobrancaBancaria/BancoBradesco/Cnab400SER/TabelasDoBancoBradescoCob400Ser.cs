@@ -5,6 +5,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER
     public partial class TabelasDoBancoBradescoCob400Ser : TabelasDoBanco
     {
         /// <summary>
+        /// Bradesco's CNAB 400 return occurrences (TabelasDoBancoBradescoCob400).
+        /// </summary>
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => new Cnab400.TabelasDoBancoBradescoCob400().OcorrenciaBancarias();
+
+        /// <summary>
         /// Retorna o dicionário de espécies de documentos
         /// </summary>
         /// <returns>Dicioanário</returns>

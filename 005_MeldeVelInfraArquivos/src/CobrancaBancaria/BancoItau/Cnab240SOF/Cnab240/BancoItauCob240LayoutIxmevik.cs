@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.Layouts;
-using MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
+using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240SOF.Cnab240
 {

@@ -9,6 +9,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240SOF.Cnab240
     public class TabelasDoBancoItauCob240Ixmevik : TabelasDoBanco
     {
         /// <summary>
+        /// Itaú's return occurrences (TabelasDoBancoItau).
+        /// </summary>
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => new BancoItau.TabelasDoBancoItau().OcorrenciaBancarias();
+
+        /// <summary>
         /// Keys are two-digit zero-padded codes, matching the two-column EspecieTitulo field of
         /// segment P. "99" is the catch-all. The descriptions start with the abbreviation and keep
         /// their trailing spaces, so callers that display or compare them must trim.
