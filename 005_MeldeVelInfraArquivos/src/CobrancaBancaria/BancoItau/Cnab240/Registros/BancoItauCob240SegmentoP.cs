@@ -23,8 +23,21 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// Defaults to "3", which detail records share. On reading, the value from the line
+        /// replaces it.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// The segment letter, in column 14, tells P, Q and R lines apart.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "P";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -164,19 +177,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos8;
-
-        /// <summary>
-        /// Defaults to "3", which detail records share. On reading, the value from the line
-        /// replaces it.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// The segment letter occupies the last column and tells P, Q and R lines apart.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "P";
         #endregion
 
         #region construtores

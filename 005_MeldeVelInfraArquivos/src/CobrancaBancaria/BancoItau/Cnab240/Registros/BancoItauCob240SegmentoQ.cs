@@ -21,8 +21,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// Defaults to "3" for written records. Reading overwrites it with the value from the line.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// "Q" marks this layout, in column 14.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "Q";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -87,18 +99,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
 
         [FieldFixedLength(28), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos5;
-
-        /// <summary>
-        /// Defaults to "3" for written records. Reading overwrites it with the value from the line.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// "Q" marks this layout. It must stay in the last column.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "Q";
         #endregion
 
         #region construtores

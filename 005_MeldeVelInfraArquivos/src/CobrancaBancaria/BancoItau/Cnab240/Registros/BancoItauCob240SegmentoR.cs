@@ -21,8 +21,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// Defaults to "3". A value read from a line replaces it.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// "R" sits in column 14 and identifies this layout.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "R";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -110,18 +122,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
 
         [FieldFixedLength(9), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos7;
-
-        /// <summary>
-        /// Defaults to "3". A value read from a line replaces it.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// "R" sits in the last column and identifies this layout.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "R";
         #endregion
 
         #region construtores

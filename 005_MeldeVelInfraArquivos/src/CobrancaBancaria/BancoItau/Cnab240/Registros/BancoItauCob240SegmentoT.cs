@@ -21,8 +21,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// Holds "3" by default, but reading replaces it with the value in the line.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// "T" in column 14 identifies this layout among the return records.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "T";
 
         /// <summary>
         /// A one-character flag read as-is from the line.
@@ -135,18 +147,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
 
         [FieldFixedLength(17), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos8;
-
-        /// <summary>
-        /// Holds "3" by default, but reading replaces it with the value in the line.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// "T" in the last column identifies this layout among the return records.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "T";
         #endregion
 
         #region construtores

@@ -21,8 +21,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// Defaults to "3". Reading replaces it with the line's value.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// "U" in column 14 identifies this layout.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "U";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -94,18 +106,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
 
         [FieldFixedLength(7), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-
-        /// <summary>
-        /// Defaults to "3". Reading replaces it with the line's value.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// "U" in the last column identifies this layout.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "U";
         #endregion
 
         #region construtores

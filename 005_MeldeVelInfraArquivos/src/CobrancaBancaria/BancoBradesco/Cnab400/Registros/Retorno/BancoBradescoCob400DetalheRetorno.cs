@@ -19,6 +19,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400.Registr
     [FixedLengthRecord]
     public class BancoBradescoCob400Detalhe1Retorno
     {
+        /// <summary>
+        /// 001 - 001
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         /// 002 - 003
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -358,13 +365,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400.Registr
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialRegistro;
-
-        /// <summary>
-        /// 001 - 001
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 
     /// <summary>
@@ -378,6 +378,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400.Registr
     [FixedLengthRecord]
     public class BancoBradescoCob400Detalhe4Retorno
     {
+        /// <summary>
+        /// 001 - 001
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "4";
+
         /// <summary>
         /// 002 - 004
         /// Carteira
@@ -443,12 +450,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400.Registr
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialRegistro;
-
-        /// <summary>
-        /// 001 - 001
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "4";
     }
 }

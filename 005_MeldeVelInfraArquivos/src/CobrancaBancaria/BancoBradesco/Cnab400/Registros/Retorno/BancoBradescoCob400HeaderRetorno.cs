@@ -14,6 +14,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400.Registr
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderRetorno
     {
+        /// 001 - 001
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
         /// 002 - 002
         /// Id Retorno
@@ -120,11 +125,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400.Registr
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialRegistro;
-
-        /// 001 - 001
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 
     /// <summary>
@@ -140,6 +140,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400.Registr
     [FixedLengthRecord]
     public class BancoBradescoCob400TrailerRetorno
     {
+        /// <summary>
+        /// 001 - 001
+        /// '9'
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         /// <summary>
         /// 002 - 002
         /// Id Retorno
@@ -341,13 +349,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400.Registr
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialRegistro;
-
-        /// <summary>
-        /// 001 - 001
-        /// '9'
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

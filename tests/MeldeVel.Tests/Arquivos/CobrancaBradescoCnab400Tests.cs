@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using MeldeVel.Tests.Arquivos;
+using Xunit;
+
+namespace MeldeVel.Tests.Arquivos
+{
+    /// <summary>
+    /// Bradesco CNAB 400 collection through ContaCorrenteCobranca, as the service runs it: the
+    /// remittance is calculated (nosso número, bar code, digitable line) and written; a return file
+    /// is read into occurrences.
+    /// </summary>
+    public class CobrancaBradescoCnab400Tests
+    {
+        [Fact]
+        public void RemessaCalculaOBoletoEGravaOsCamposNasColunas()
+        {
+            var conta = CnabTeste.Conta("237_Cnab400", "237", "1234-5", "0012345", "6", "09");
+            var documento = CnabTeste.Documento();
+            conta.DocumentosCobranca.Add(documento);
+            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
+
+            conta.GeraArquivoDeRemessa(arquivo);
+
+            // Worked out by hand: free field = agency 1234 + wallet 09 + nosso número 00000000123
+            // + account 0012345 + 0; due 03/03/2025 is factor 1009 (base 22/02/2025 = 1000);
+            // value 150,00. Modulo 11 (weights 2..9) over the other 43 digits gives 7; the
+            // modulo 10 digits of the three free-field blocks are 5, 9 and 1.
+            Assert.Equal("23797100900000150001234090000000012300123450", documento.CodigoDeBarras);
+            Assert.Equal("23791.23405 90000.000019 23001.234501 7 10090000015000", documento.LinhaDigitavel);
+
+            var linhas = File.ReadAllLines(arquivo);
+            File.Delete(arquivo);
+            Assert.Equal(3, linhas.Length);
+            Assert.All(linhas, l => Assert.Equal(400, l.Length));
+            Assert.Equal("01REMESSA01COBRANCA", CnabTeste.Colunas(linhas[0], 1, 19));
+            Assert.Equal("237", CnabTeste.Colunas(linhas[0], 77, 79));
+            var detalhe = linhas[1];
+            Assert.Equal("1", CnabTeste.Colunas(detalhe, 1, 1));
+            Assert.Equal("00090123400123456", CnabTeste.Colunas(detalhe, 21, 37));
+            Assert.Equal("000000000123", CnabTeste.Colunas(detalhe, 71, 82));
+            Assert.Equal("01", CnabTeste.Colunas(detalhe, 109, 110));
+            Assert.Equal("030325", CnabTeste.Colunas(detalhe, 121, 126));
+            Assert.Equal("0000000015000", CnabTeste.Colunas(detalhe, 127, 139));
+            Assert.Equal("01", CnabTeste.Colunas(detalhe, 219, 220));
+            Assert.Equal("00012345678909", CnabTeste.Colunas(detalhe, 221, 234));
+            Assert.Equal("000002", CnabTeste.Colunas(detalhe, 395, 400));
+            Assert.Equal("9", CnabTeste.Colunas(linhas[2], 1, 1));
+            Assert.Equal("000003", CnabTeste.Colunas(linhas[2], 395, 400));
+        }
+
+        private static string Header() => CnabTeste.Linha(400, (1, "02RETORNO01COBRANCA"), (27, "00000000000004567890"),
+            (47, "EMPRESA TESTE LTDA"), (77, "237BRADESCO"), (95, "040325"), (395, "000001"));
+
+        private static string Detalhe(string ocorrencia, string dataOcorrencia) => CnabTeste.Linha(400, (1, "102"),
+            (4, "11222333000181"), (153, new string('0', 140)), (21, "00090123400123456"), (38, "55"), (71, "000000001239"), (108, "9"),
+            (109, ocorrencia), (111, dataOcorrencia), (117, "NF1001"), (147, "030325"), (153, "0000000015000"),
+            (176, "0000000000250"), (254, "0000000014750"), (296, "050325"), (319, "0000000000"), (395, "000002"));
+
+        private static string Trailer() => CnabTeste.Linha(400, (1, "9201237"), (395, "000003"));
+
+        [Fact]
+        public void RetornoLeLiquidacaoComValoresEDatas()
+        {
+            var conta = CnabTeste.Conta("237_Cnab400", "237", "1234-5", "0012345", "6", "09");
+            var arquivo = CnabTeste.ArquivoTemporario(Header(), Detalhe("06", "040325"), Trailer());
+
+            conta.LeiaArquivoDeRetorno(arquivo);
+            File.Delete(arquivo);
+
+            var ocorrencia = Assert.Single(conta.OcorrenciasCobranca);
+            Assert.Equal("06", ocorrencia.OcorrenciaCodigo);
+            Assert.Equal("000000001239", ocorrencia.NossoNumero);
+            Assert.Equal("55", ocorrencia.NumeroControle);
+            Assert.Equal("NF1001", ocorrencia.NumeroDocumento.Trim());
+            Assert.Equal(150.00m, ocorrencia.ValorPago);
+            Assert.Equal(147.50m, ocorrencia.ValorCredito);
+            Assert.Equal(2.50m, ocorrencia.ValorTaxaCobranca);
+            Assert.Equal("04/03/2025", ocorrencia.DataOcorrencia);
+            Assert.Equal("05/03/2025", ocorrencia.DataCredito);
+            Assert.True(ocorrencia.Pagamento);
+            Assert.Equal("237", ocorrencia.Banco);
+        }
+
+        [Fact]
+        public void RetornoComDataDeOcorrenciaInvalidaParaNaLinha()
+        {
+            var conta = CnabTeste.Conta("237_Cnab400", "237", "1234-5", "0012345", "6", "09");
+            var arquivo = CnabTeste.ArquivoTemporario(Header(), Detalhe("06", "31XX25"), Trailer());
+
+            try
+            {
+                Assert.ThrowsAny<FileHelpers.FileHelpersException>(() => conta.LeiaArquivoDeRetorno(arquivo));
+            }
+            finally
+            {
+                File.Delete(arquivo);
+            }
+        }
+    }
+}
