@@ -8,6 +8,7 @@ public enum EnumTipoDeServico
     Debentures = 15,
     Fornecedores = 20,
     Tributos = 22,
+    ServicosConcessionarias = Tributos, // contas de concessionárias vão no serviço 22, com os tributos
     Salarios = 30,
     FundoDeInvestimentos = 40,
     SinistrosDeSeguros = 50,

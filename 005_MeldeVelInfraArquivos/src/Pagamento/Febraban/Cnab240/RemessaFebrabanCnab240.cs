@@ -906,11 +906,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240
             // With no key type and a blank key, Informacao11 is overwritten with "05" and
             // Informacao12 carries the account type as two digits. An unset account type, or
             // ChaveDeEnderecamento, is sent as ContaCorrente.
-            if (transacaoDePagamento.TipoChavePix == TipoChavePixEnum.NaoInformado && string.IsNullOrEmpty(transacaoDePagamento.ChavePix?.Trim()))
+            if (transacaoDePagamento.TipoChavePix == TipoChavePixEnum.NaoDefinido && string.IsNullOrEmpty(transacaoDePagamento.ChavePix?.Trim()))
             {
                 registroDeSegmentoB.Informacao11 = "05";
 
-                registroDeSegmentoB.Informacao12 = (transacaoDePagamento.ContaFavorecido.TipoConta == TipoContaBancariaEnum.NaoInformado || transacaoDePagamento.ContaFavorecido.TipoConta == TipoContaBancariaEnum.ChaveDeEnderecamento)
+                registroDeSegmentoB.Informacao12 = (transacaoDePagamento.ContaFavorecido.TipoConta == TipoContaBancariaEnum.NaoDefinido || transacaoDePagamento.ContaFavorecido.TipoConta == TipoContaBancariaEnum.ChaveDeEnderecamento)
                     ? TipoContaBancariaEnum.ContaCorrente.To<int>().ToString("00")
                     : transacaoDePagamento.ContaFavorecido.TipoConta.To<int>().ToString("00");
             }

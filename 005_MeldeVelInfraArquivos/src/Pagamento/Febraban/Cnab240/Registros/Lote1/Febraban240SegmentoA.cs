@@ -96,6 +96,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote1
         [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDoPagamento; //8
 
+        /// <summary>
+        /// Defaults to "GALTAVEX", which fills all 3 columns.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, ' ')]
+        public string MoedaTipo = "GALTAVEX"; //3
+
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
         public string QuantidadeMoeda; //15
@@ -112,13 +119,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote1
         [FieldFixedLength(20)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string NossoNumero; //20
-
-        /// <summary>
-        /// Defaults to "GALTAVEX", which fills all 3 columns.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, ' ')]
-        public string MoedaTipo = "GALTAVEX"; //3
 
         /// <summary>
         /// Unlike DataDoPagamento, this date is a plain 8-column string with no date conversion, so
