@@ -6,6 +6,7 @@ using MeldeVel.Dominio.AdministracoesDeCredito.Remessas;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.Filtros;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Integridade;
+using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
 using MeldeVel.Infra.Tipos.Conversoes.Listas;

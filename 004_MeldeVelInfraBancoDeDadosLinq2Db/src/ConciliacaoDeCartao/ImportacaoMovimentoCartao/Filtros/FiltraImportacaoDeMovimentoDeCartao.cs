@@ -1,5 +1,6 @@
 using MeldeVel.Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao.Filtro;
 using MeldeVel.Dominio.Filtros;
+using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

@@ -3,6 +3,7 @@ using MeldeVel.Dominio.Filtros;
 using System;
 
 using System.Linq.Expressions;
+using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ImportacaoMovimentoCartao.Filtros
 {
