@@ -12,8 +12,6 @@ using MeldeVel.Dominio.Templates;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario;
 using MeldeVel.Infra.Tipos;
-using MeldeVel.Infra.Tipos.Basicos;
-using MeldeVel.Infra.Tipos.Basicos.EColunas;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
 {

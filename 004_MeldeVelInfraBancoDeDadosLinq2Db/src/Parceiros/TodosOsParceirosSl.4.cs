@@ -13,7 +13,6 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Extensoes.Messages;
 using LinqToDB;
 using SimpleJson;
 

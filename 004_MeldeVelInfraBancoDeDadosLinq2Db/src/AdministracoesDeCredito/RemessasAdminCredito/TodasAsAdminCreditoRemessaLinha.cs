@@ -9,7 +9,6 @@ using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
-using MeldeVel.Infra.Tipos.Conversoes.Listas;
 using MeldeVel.Infra.Tipos.Extensoes;
 using LinqToDB;
 using LinqToDB.Mapping;

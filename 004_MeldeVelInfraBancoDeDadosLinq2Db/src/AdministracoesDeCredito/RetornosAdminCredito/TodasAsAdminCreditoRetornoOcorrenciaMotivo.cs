@@ -5,7 +5,6 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
-using MeldeVel.Infra.Tipos.Conversoes.Listas;
 using LinqToDB;
 using LinqToDB.Mapping;
 

@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using MeldeVel.Dominio.CobrancaBancaria;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
-using MeldeVel.Dominio.Generico.Repositorios;
 using MeldeVel.Dominio.Parceiros;
 
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Infra.Tipos.Extension_Methods;
 using LinqToDB;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpressao

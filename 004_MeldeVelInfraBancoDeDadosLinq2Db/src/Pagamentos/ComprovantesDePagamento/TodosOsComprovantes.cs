@@ -32,7 +32,6 @@ using MeldeVel.Infra.Arquivos;
 using MeldeVel.Dominio.Sbo.AnexosDocumentos;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Dominio.Parceiros.Enum;
 using MeldeVel.Dominio.ParametroGerais;
 using MeldeVel.Dominio.TiposDeEndereco;
 using MeldeVel.Infra.Tipos.Extensoes;

@@ -7,7 +7,6 @@ using MeldeVel.Dominio.Sbo.AnexosDocumentos;
 using MeldeVel.Dominio.Sbo.ContasPagar;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.LancamentosContabil;
-using MeldeVel.Infra.BancoDeDados.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using SAPbobsCOM;
 using IDocuments = SAPbobsCOM.IDocuments;

@@ -6,7 +6,6 @@ using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.BoletosSap;
 using MeldeVel.Dominio.Sbo.BoletosSap.Filtros;
 using MeldeVel.Dominio.Sbo.Documentos;
-using MeldeVel.Dominio.Sbo.FaturasSap.Filtros;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap.Filtros;
 using MeldeVel.Infra.Tipos.Extensoes;

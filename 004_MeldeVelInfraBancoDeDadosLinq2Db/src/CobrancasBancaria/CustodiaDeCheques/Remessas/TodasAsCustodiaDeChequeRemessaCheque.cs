@@ -7,7 +7,6 @@ using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Infra.Tipos.Cobrancas.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
