@@ -1,7 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using FluentMigrator;
 using FluentMigrator.Runner;
 using FluentMigrator.Runner.Generators.MySql;
+using FluentMigrator.Runner.Initialization;
+using FluentMigrator.Runner.Processors;
+using FluentMigrator.Runner.Processors.MySql;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
 using Microsoft.Extensions.DependencyInjection;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 
@@ -40,7 +48,44 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
                 return builder.AddHana();
             builder.AddMySql5();
             builder.Services.AddScoped<MySqlQuoter, QuoterMariaDb>();
+            builder.Services.AddScoped<MySql5Processor, ProcessadorMariaDb>();
             return builder;
+        }
+
+        /// <summary>
+        /// MySQL's processor, answering also to the migrations' IfDatabase("Hana"), since the add-on runs in its HANA
+        /// mode on MariaDB: the HANA branches' given SQL runs here, with HANA's column-change form
+        /// ALTER TABLE t ALTER (c type) read as MariaDB's MODIFY c type.
+        /// </summary>
+        private class ProcessadorMariaDb : MySql5Processor
+        {
+            static readonly Regex AlterDaHana = new Regex(@"\bALTER\s*\((.*)\)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+            public ProcessadorMariaDb(MySqlDbFactory factory, MySql5Generator generator, ILogger<MySql5Processor> logger, IOptionsSnapshot<ProcessorOptions> options, IConnectionStringAccessor connectionStringAccessor)
+                : base(factory, generator, logger, options, connectionStringAccessor)
+            {
+            }
+
+            public override IList<string> DatabaseTypeAliases => base.DatabaseTypeAliases.Concat(new[] { ConstantesDoBancoDados.HanaForMigration }).ToList();
+
+            public override void Execute(string template, params object[] args) => base.Execute(ParaMariaDb(template), args);
+
+            // MariaDB takes a new auto-increment column only as a key, so an identity key column is added with its key.
+            public override void Process(FluentMigrator.Expressions.CreateColumnExpression expression)
+            {
+                if (!(expression.Column.IsIdentity && expression.Column.IsPrimaryKey))
+                {
+                    base.Process(expression);
+                    return;
+                }
+                var sql = Generator.Generate(expression).Trim().TrimEnd(';');
+                Process(sql.Contains("PRIMARY KEY") ? sql : sql + " PRIMARY KEY");
+            }
+
+            protected override void Process(string sql) => base.Process(ParaMariaDb(sql));
+
+            static string ParaMariaDb(string sql) =>
+                sql != null && sql.TrimStart().StartsWith("ALTER TABLE", StringComparison.OrdinalIgnoreCase) ? AlterDaHana.Replace(sql, "MODIFY $1") : sql;
         }
 
 
