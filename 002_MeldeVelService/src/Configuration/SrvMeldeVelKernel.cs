@@ -92,7 +92,6 @@ using MeldeVel.Infra.Arquivos.VansOnlinePorApi;
 using MeldeVel.Infra.Arquivos.WebHook;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.DataModels.Enums;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
