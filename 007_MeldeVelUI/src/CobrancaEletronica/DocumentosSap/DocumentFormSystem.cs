@@ -26,6 +26,10 @@ using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using System.Linq.Expressions;
 using Obberel.DI;
 using DataTable = SAPbouiCOM.DataTable;
+using BoFormMode = SAPbouiCOM.BoFormMode;
+using BoMessageTime = SAPbouiCOM.BoMessageTime;
+using BoStatusBarMessageType = SAPbouiCOM.BoStatusBarMessageType;
+using ValidValue = SAPbouiCOM.ValidValue;
 using StatusDeBoletoEnum = MeldeVel.Infra.Arquivos.CobrancaBancaria.StatusDeBoletoEnum;
 using ModalidadeDeBoletoEnum = MeldeVel.Infra.Arquivos.CobrancaBancaria.ModalidadeDeBoletoEnum;
 using MeldeVel.Dominio.CobrancaBancaria.RelatoriosModeloDeFatura;
@@ -96,6 +100,68 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
         public void FormLoad(ItemEvent pEvent, bool bubleevent)
         {
             InitializeItems();
+        }
+
+        /// <summary>
+        /// Adds the collection tab to the document form when it loads: its folder beside the tax folder, the
+        /// instalments grid over the DTPay data table (where the line grid stands), and the buttons under the grid;
+        /// FormResize lays the buttons out.
+        /// </summary>
+        private void InitializeItems()
+        {
+            var pastaDeImpostos = GetItem(UniqueId.ItmTaxFolder);
+            var itemDaPasta = FormBind.Items.Add(UniqueId.ItmPayFolder, BoFormItemTypes.it_FOLDER);
+            itemDaPasta.Top = pastaDeImpostos.Top;
+            itemDaPasta.Left = pastaDeImpostos.Left + pastaDeImpostos.Width;
+            itemDaPasta.Width = pastaDeImpostos.Width;
+            itemDaPasta.Height = pastaDeImpostos.Height;
+            var pasta = (Folder)itemDaPasta.Specific;
+            pasta.Caption = "Cobrança";
+            pasta.GroupWith(UniqueId.ItmTaxFolder);
+
+            var gradeDeLinhas = GetItem(UniqueId.ItmLineGrid);
+            _payGridItem = FormBind.Items.Add(UniqueId.ItmGridPay, BoFormItemTypes.it_GRID);
+            _payGridItem.Top = gradeDeLinhas.Top;
+            _payGridItem.Left = gradeDeLinhas.Left;
+            _payGridItem.Width = gradeDeLinhas.Width;
+            _payGridItem.Height = gradeDeLinhas.Height - 25;
+            _payGridItem.FromPane = UniqueId.PanelLevel;
+            _payGridItem.ToPane = UniqueId.PanelLevel;
+            var dataTable = FormBind.DataSources.DataTables.Add(UniqueId.DtPay);
+            CriarColunasParaDataTable(dataTable);
+            ((Grid)_payGridItem.Specific).DataTable = dataTable;
+
+            _itmCrate = AdicionarBotao(UniqueId.ItmCreate, "Gerar Boleto", out _butCrate);
+            _itmRegist = AdicionarBotaoCombo(UniqueId.ItmRegist, BotaoApiOnlineCaption, out _butRegist, (MnenuRegistrar, "Registrar"), (MmenuConsultar, "Consultar"));
+            _butRegist.ComboSelectBefore += cmdRegister_ComboBeforeSelect;
+            _butRegist.ComboSelectAfter += cmdRegister_ComboSelectAfter;
+            _itmViewer = AdicionarBotao(UniqueId.ItmViewer, "Visualizar", out _butViewer);
+            _itmEnviar = AdicionarBotaoCombo(UniqueId.ItmEmail, BotaoEnviarCaption, out _butEnviar, (MnenuWhatsapp, "WhatsApp"), (MmenuEmail, "E-mail"));
+            _butEnviar.ComboSelectBefore += cmdEnviar_ComboBeforeSelect;
+            _butEnviar.ComboSelectAfter += cmdEnviar_ComboSelectAfter;
+            _itmCancel = AdicionarBotao(UniqueId.ItmCancel, "Cancelar", out _butCancel);
+            _itmExport = AdicionarBotao(UniqueId.ItmExport, "Exportar", out _butExport);
+            _itmHist = AdicionarBotao(UniqueId.ItmHist, "Histórico", out _butHist);
+            FormResize(null, true);
+        }
+
+        private Item AdicionarBotao(string uniqueId, string caption, out SAPbouiCOM.Button botao)
+        {
+            var item = FormBind.Items.Add(uniqueId, BoFormItemTypes.it_BUTTON);
+            item.Width = 100;
+            botao = (SAPbouiCOM.Button)item.Specific;
+            botao.Caption = caption;
+            return item;
+        }
+
+        private Item AdicionarBotaoCombo(string uniqueId, string caption, out ButtonCombo botao, params (string Valor, string Descricao)[] opcoes)
+        {
+            var item = FormBind.Items.Add(uniqueId, BoFormItemTypes.it_BUTTON_COMBO);
+            item.Width = 100;
+            botao = (ButtonCombo)item.Specific;
+            botao.Caption = caption;
+            foreach (var opcao in opcoes) botao.ValidValues.Add(opcao.Valor, opcao.Descricao);
+            return item;
         }
 
         [FormSystemEvent(EventType = BoEventTypes.et_FORM_RESIZE, BeforeAction = false)]

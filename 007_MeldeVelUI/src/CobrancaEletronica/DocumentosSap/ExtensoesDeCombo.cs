@@ -47,7 +47,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
             return comboDeBanco;
         }
 
-        public static ComboBoxColumn SpecificGridComboColumn<TSource, TProperty>(Grid grid, Expression<Func<TSource, TProperty>> fieldName)
+        public static ComboBoxColumn SpecificGridComboColumn<TSource, TProperty>(this Grid grid, Expression<Func<TSource, TProperty>> fieldName)
         {
             var nomeDaPropriedade = fieldName.GetPropertyInfo().Name;
             return SpecificGridColumn<ComboBoxColumn>(grid, nomeDaPropriedade);
