@@ -52,7 +52,8 @@ namespace Obberel.UI
         public void SetTextOnStatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
             => Application.GetInstance().SetTextOnStatusBar(text, time, type);
 
-        public int MessageBox(string text) => Application.GetInstance().MessageBox(text);
+        public DialogResult MessageBox(string text, MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
+            => XtraMessageBox.Show(text, Text, buttons, icon);
 
         /// <summary>Asks a yes/no question; true for yes.</summary>
         public bool ConfirmQuertion(string question)

@@ -1,0 +1,76 @@
+using System;
+using System.Windows.Forms;
+using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Parametros;
+using Obberel.UI;
+
+namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
+{
+    /// <summary>
+    /// The renegotiation parameters opened by the menu, one per company: all of them in a grid; "Novo" and
+    /// "Editar" open FormRenegociacaoParametro and "Remover" deletes the focused one; the list is read again after.
+    /// </summary>
+    public class FormRenegociacaoParametroLista : Obberel.UI.Form
+    {
+        private readonly IServicoDeRenegociacaoParametro _servicoDeRenegociacaoParametro;
+        private readonly Obberel.UI.DataGrid grdParametros = new Obberel.UI.DataGrid { Dock = DockStyle.Fill };
+        private readonly DevExpress.XtraGrid.Views.Grid.GridView viewParametros = new DevExpress.XtraGrid.Views.Grid.GridView();
+
+        public FormRenegociacaoParametroLista(IServicoDeRenegociacaoParametro servicoDeRenegociacaoParametro)
+        {
+            _servicoDeRenegociacaoParametro = servicoDeRenegociacaoParametro;
+            Text = "Parâmetros de Renegociação";
+            Size = new System.Drawing.Size(800, 450);
+            grdParametros.MainView = viewParametros;
+            viewParametros.OptionsBehavior.Editable = false;
+            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
+            botoes.Controls.Add(Botao("OK", (s, e) => Close()));
+            botoes.Controls.Add(Botao("Novo", (s, e) => Editar(new RenegociacaoParametro())));
+            botoes.Controls.Add(Botao("Editar", (s, e) => Editar(viewParametros.GetFocusedRow() as RenegociacaoParametro)));
+            botoes.Controls.Add(Botao("Remover", (s, e) => Remover(viewParametros.GetFocusedRow() as RenegociacaoParametro)));
+            Controls.Add(grdParametros);
+            Controls.Add(botoes);
+            PreencherControles();
+        }
+
+        private static Obberel.UI.Button Botao(string texto, EventHandler click)
+        {
+            var botao = new Obberel.UI.Button { Text = texto, Width = 75 };
+            botao.Click += click;
+            return botao;
+        }
+
+        private void PreencherControles()
+        {
+            grdParametros.DataSource = _servicoDeRenegociacaoParametro.ObterTodos();
+        }
+
+        private void Editar(RenegociacaoParametro parametro)
+        {
+            try
+            {
+                if (parametro == null) throw new Exception("Não há linha selecionada");
+                new FormRenegociacaoParametro(parametro).ShowDialog(this);
+                PreencherControles();
+            }
+            catch (Exception exception)
+            {
+                ShowMessageError(exception);
+            }
+        }
+
+        private void Remover(RenegociacaoParametro parametro)
+        {
+            try
+            {
+                if (parametro == null) throw new Exception("Não há linha selecionada");
+                if (!ConfirmQuertion("Deseja remover o parâmetro selecionado?")) return;
+                _servicoDeRenegociacaoParametro.RemoverPor(parametro.Codigo);
+                PreencherControles();
+            }
+            catch (Exception exception)
+            {
+                ShowMessageError(exception);
+            }
+        }
+    }
+}
