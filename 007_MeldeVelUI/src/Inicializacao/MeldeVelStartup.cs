@@ -1,3 +1,4 @@
+using System;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
 using MeldeVel.Dominio.Comum;

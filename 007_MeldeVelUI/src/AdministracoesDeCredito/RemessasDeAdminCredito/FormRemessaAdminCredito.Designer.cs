@@ -18,7 +18,7 @@ using System.Windows.Forms;
 
 namespace MeldeVel.UI.AdministracoesDeCredito.RemessasDeAdminCredito
 {
-    partial class FormRemessaAdminCredito
+    public partial class FormRemessaAdminCredito : Obberel.UI.Form
     {
         private ContextMenuStrip AddMenu { get; set; }
 

@@ -18,7 +18,7 @@ namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
     using System.Drawing;
     using System.Windows.Forms;
 
-    public partial class FormVisaoDeFluxoLista : Form
+    public partial class FormVisaoDeFluxoLista : Obberel.UI.Form
     {
         #region Constructor
 
