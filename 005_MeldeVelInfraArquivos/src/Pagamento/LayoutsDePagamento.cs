@@ -27,7 +27,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento
                 if (!(Activator.CreateInstance(type) is BaseGeradorDeArquivoDeRemessa retornoTemp))
                     continue;
 
-                layouts.Add(retornoTemp.LayoutBancario);
+                layouts.Add((ILayoutDePagamento)retornoTemp.LayoutBancario);
             }
 
 
@@ -42,7 +42,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento
                 if (!(Activator.CreateInstance(type) is DdaBaseLeitorDeArquivos retornoTemp))
                     continue;
 
-                layouts.Add(retornoTemp.LayoutBancario);
+                layouts.Add((ILayoutDePagamento)retornoTemp.LayoutBancario);
             }
 
             return layouts;

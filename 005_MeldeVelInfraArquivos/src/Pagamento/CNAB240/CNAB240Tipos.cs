@@ -69,6 +69,10 @@ public enum EnumFinalidadeDoDoc
 /// </summary>
 public enum EnumFormaDePagamento
 {
+    /// <summary>
+    /// No batch header read yet.
+    /// </summary>
+    NaoDefinida = 0,
     CreditoEmContaCorrenteDoProprioBanco = 1,
     ChequePagamentoAdministrativo = 2,
     TransferenciasOutrosBancos = 3,

@@ -506,8 +506,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240
 
             // formaPag is shared by all the loops below. When a payment's lot has no matching
             // header, the value from the previous payment is kept, even if it came from another
-            // segment kind. It stays ASerDefinido only while no header has been found yet.
-            var formaPag = EnumFormaDePagamento.ASerDefinido;
+            // segment kind. It stays NaoDefinida only while no header has been found yet.
+            var formaPag = EnumFormaDePagamento.NaoDefinida;
 
 
             foreach (var segmentoA in pagsA)

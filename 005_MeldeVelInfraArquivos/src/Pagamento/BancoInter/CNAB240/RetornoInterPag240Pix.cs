@@ -303,8 +303,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoInter.CNAB240
 
             // formaPagamento lives outside the loops. When a segment's batch has no matching
             // header, it keeps the value set for the previous segment, even across the A, J and O
-            // loops. Before any match it stays ConcecaoDeCreditoEmConta.
-            var formaPagamento = EnumFormaDePagamento.ConcecaoDeCreditoEmConta;
+            // loops. Before any match it stays CreditoEmContaCorrenteDoProprioBanco.
+            var formaPagamento = EnumFormaDePagamento.CreditoEmContaCorrenteDoProprioBanco;
 
             foreach (var segmentoA in listaSegmentoA)
             {

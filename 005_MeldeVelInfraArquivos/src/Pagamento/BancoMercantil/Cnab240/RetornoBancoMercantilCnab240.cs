@@ -321,9 +321,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240
             var segmentosDeAutenticacao = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoMercantil240SegmentoZ)).Cast<BancoMercantil240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
 
             // This one variable is shared by all four loops. When no lot header matches an item,
-            // the item keeps the value set for the one before it, or Nenhuma if no earlier item
+            // the item keeps the value set for the one before it, or NaoDefinida if no earlier item
             // set one.
-            var formaDePagamento = EnumFormaDePagamento.Nenhuma;
+            var formaDePagamento = EnumFormaDePagamento.NaoDefinida;
 
             foreach (var segmentoA in segmentosAs)
             {

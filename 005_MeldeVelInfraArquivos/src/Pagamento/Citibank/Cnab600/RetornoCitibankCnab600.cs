@@ -92,7 +92,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab600
             var listaDePagementosComTributos = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(CitiBank600PagamentoSemTributoRetorno)).Cast<CitiBank600PagamentoSemTributoRetorno>();
             var listaDePagamentosSemTributo = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(CitiBank600PagamentoComTributoRetorno)).Cast<CitiBank600PagamentoComTributoRetorno>();
             // Every payment from this file is marked as a transfer.
-            var formaDePagamento = EnumFormaDePagamento.Transferencia;
+            var formaDePagamento = EnumFormaDePagamento.TransferenciasOutrosBancos;
 
             foreach (var pagamentoSemTributo in listaDePagementosComTributos)
             {

@@ -213,7 +213,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240
             var listZ = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Hsbc240RetornoDetalheDoSegmentoZ)).Cast<Hsbc240RetornoDetalheDoSegmentoZ>().ToList();
             // This value is kept across all three loops below. A payment whose batch has no header
             // reuses the previous payment's form, or this default if no header matched before.
-            EnumFormaDePagamento formaDePagamento = EnumFormaDePagamento.Credito_Em_Conta_Corrente;
+            EnumFormaDePagamento formaDePagamento = EnumFormaDePagamento.CreditoEmContaCorrenteDoProprioBanco;
             foreach (var segmentoA in lista)
             {
                 var header = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Hsbc240RegistroHeaderDoLote)).Cast<Hsbc240RegistroHeaderDoLote>().FirstOrDefault(x => x.LoteDeServico == segmentoA.LoteDeServico);
