@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using MeldeVel.Infra.Arquivos.Pagamento;
+using Xunit;
+
+namespace MeldeVel.Tests.Arquivos.Pagamento
+{
+    /// <summary>
+    /// A payment return read as the payment return job reads it: a ContaCorrente given the layout code
+    /// finds the reader through LayoutsDePagamento and FabricaDeLeitoresDeArquivosDeRetorno, and the
+    /// reader turns the lines into payments.
+    /// </summary>
+    public class RetornoDePagamentoTests
+    {
+        private static readonly string Dados = Path.Combine(Path.GetDirectoryName(typeof(RetornoDePagamentoTests).Assembly.Location), "Arquivos", "Pagamento", "Dados");
+
+        private static ContaCorrente Leia(string arquivo)
+        {
+            var contaCorrente = new ContaCorrente { LayoutDePagamento = "237_PagBradesco" };
+            contaCorrente.LeiaArquivoDeRetornoDePagamento(Path.Combine(Dados, arquivo));
+            return contaCorrente;
+        }
+
+        [Fact]
+        public void Bradesco_PagFor_le_cada_detalhe_com_seus_campos_e_a_data_de_liquidacao_do_header()
+        {
+            var conta = Leia("RetornoBradescoPag183.ret");
+
+            Assert.Equal("237", conta.NumeroDaConta.CodigoDoBanco);
+            Assert.Equal(3, conta.ListaDePagamentos.Count);
+
+            var primeiro = conta.ListaDePagamentos[0];
+            Assert.Equal("123456789", primeiro.Cedente.CnpjCpf);
+            Assert.Equal("01234", primeiro.NumeroDaConta.NumeroDaAgencia);
+            Assert.Equal("0000000567890", primeiro.NumeroDaConta.NumeroDaConta);
+            Assert.Equal(1234.56m, primeiro.ValorDoPagamento);
+            Assert.Equal(1234.56m, primeiro.ValorDoDocumento);
+            Assert.Equal("60746948", primeiro.FinalidadeDocTedTransferenciaPorBanco);
+            Assert.Equal(new DateTime(2021, 3, 6), primeiro.DataDePagamento);
+            Assert.Equal(new[] { "00" }, primeiro.OcorrenciasDeRetorno);
+
+            Assert.Equal(9.90m, conta.ListaDePagamentos[1].ValorDoPagamento);
+            // The trailer's record count comes last.
+            Assert.Equal(4m, conta.ListaDePagamentos.Last().ValorOutrasEntidade);
+        }
+
+        [Fact]
+        public void Linha_que_nenhum_registro_reconhece_interrompe_a_leitura()
+        {
+            var erro = Assert.ThrowsAny<Exception>(() => Leia("RetornoBradescoPag183LinhaInvalida.ret"));
+
+            var mensagens = string.Join("\n", Enumerable.Repeat(erro, 1).Concat(Cadeia(erro)).Select(e => e.Message));
+            Assert.Contains("Layout não identificado", mensagens);
+            Assert.Contains("LINHA QUE NENHUM REGISTRO RECONHECE", mensagens);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Exception> Cadeia(Exception e)
+        {
+            for (var i = e.InnerException; i != null; i = i.InnerException) yield return i;
+        }
+    }
+}
