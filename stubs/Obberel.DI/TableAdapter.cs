@@ -27,7 +27,8 @@ namespace Obberel.DI
         Removed = 3,
         Remove = Removed,
         Deleted = Removed,
-        Delete = Removed
+        Delete = Removed,
+        SmUpdated = Modified
     }
 
     public partial class TableAdapterEventArgs : EventArgs
@@ -120,6 +121,14 @@ namespace Obberel.DI
             get { return State; }
             set { State = value; }
         }
+
+        /// <summary>Marks the row as changed, so the next save updates it.</summary>
+        public void SetModifyState() => State = eState.Modified;
+
+        /// <summary>Whether saving this row writes the change log (LogCollection); callers switch it off for bookkeeping updates.</summary>
+        public bool AutoLog { get; private set; } = true;
+
+        public void SetAutoLog(bool autoLog) => AutoLog = autoLog;
 
         /// <summary>The table has fixed rows (InicialValues) that UpdateValues keeps.</summary>
         public bool InicialValue { get; set; }

@@ -38,7 +38,8 @@ namespace Obberel.DI
     {
         and,
         or,
-        Equal_To = and
+        Equal_To = and,
+        And = and
     }
 
     public enum eJoinRelationShip

@@ -57,3 +57,54 @@ namespace Obberel.Framework
         public static DateTime LastHour(this DateTime date) => date.Date.AddDays(1).AddSeconds(-1);
     }
 }
+
+namespace Obberel.Framework
+{
+    /// <summary>Text helpers that 008's slips, remittances and e-mails call.</summary>
+    public static partial class ConvertExtentions
+    {
+        /// <summary>The text without diacritics (ç → c, ã → a); null stays null.</summary>
+        public static string NoAccents(this string text)
+        {
+            if (string.IsNullOrEmpty(text)) return text;
+            var sb = new System.Text.StringBuilder();
+            foreach (var c in text.Normalize(System.Text.NormalizationForm.FormD))
+                if (System.Globalization.CharUnicodeInfo.GetUnicodeCategory(c) != System.Globalization.UnicodeCategory.NonSpacingMark)
+                    sb.Append(c);
+            return sb.ToString().Normalize(System.Text.NormalizationForm.FormC);
+        }
+
+        /// <summary>At most the first length characters.</summary>
+        public static string MaxLength(this string text, int length) =>
+            text == null || text.Length <= length ? text : text.Substring(0, length);
+
+        /// <summary>Left-padded with zeros to length.</summary>
+        public static string AddZerosTheLeft(this string text, int length) => (text ?? string.Empty).PadLeft(length, '0');
+
+        /// <summary>Each of the characters replaced by replacement.</summary>
+        public static string RemoveCharacter(this string text, string characters, string replacement)
+        {
+            if (string.IsNullOrEmpty(text)) return text;
+            foreach (var c in characters) text = text.Replace(c.ToString(), replacement);
+            return text;
+        }
+
+        public static void CheckForArgumentNull(this object value, string name)
+        {
+            if (value == null || value is string s && s.Length == 0) throw new ArgumentNullException(name);
+        }
+
+        public static void CheckForArgumentNull(this object value, object argument, string name) => CheckForArgumentNull(argument, name);
+
+        public static bool IsZeroOrNull<T>(this System.Collections.Generic.ICollection<T> list) => list == null || list.Count == 0;
+    }
+}
+
+namespace Obberel.Framework
+{
+    public static partial class ConvertExtentions
+    {
+        /// <summary>Right-padded with spaces to length.</summary>
+        public static string AddSpaceWhite(this string text, int length) => (text ?? string.Empty).PadRight(length, ' ');
+    }
+}

@@ -26,8 +26,6 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
     using Obberel.DI.B1.BusinessPartners;
     using Obberel.DI.B1.Documents;
     using Obberel.DI.B1.Helpers;
-    using Obberel.DI.B1.UDT;
-    using Obberel.DI.Extensions;
     using Obberel.Framework;
 
     using Settings;

@@ -10,7 +10,6 @@ using Obberel.DI.B1;
 using Obberel.DI.B1.Administrations;
 using Obberel.DI.B1.Documents;
 using Obberel.Framework;
-using Obberel.Framework.Config;
 using SAPbobsCOM;
 
 #endregion

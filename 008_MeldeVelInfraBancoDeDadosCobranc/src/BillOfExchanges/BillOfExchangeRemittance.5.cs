@@ -339,7 +339,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 // The date in columns 386–391 is the due date shifted by the configured number of
                 // days before interest applies. For example, a due date of 10/05/24 plus 1 day is
                 // written as "110524".
-                var dataVencimento = ObterDataVencimento(line);
+                var dataVencimento = ObterDataDaLinha(line);
                 dataVencimento = dataVencimento.AddDays(contract.AplicarJurosAposDiaDoVencimento);
                 line = line.InsertWithRemove(386, 391, dataVencimento.ToString("ddMMyy"));
 

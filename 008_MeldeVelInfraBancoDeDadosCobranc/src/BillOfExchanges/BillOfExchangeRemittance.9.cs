@@ -646,6 +646,11 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 			return novaLinha;
 		}
 
+		// State handed to ii, ik/il and im (declared by the build they come from, which is lost).
+		private struct es { public ContractBank contract; public string codigoDescontoPorDiaDeAntecipacao, codigoDesconto2, valorDesconto2, dataDesconto2, codigoDesconto3, valorDesconto3, dataDesconto3; }
+		private struct et { public ContaCorrente conta; public ContractBank contract; public BillOfExchange billOfExchange; public int indiceDetalhe; }
+		private struct eu { public List<string> novasLinha; }
+
 		#endregion NewRemittance
 
 		#endregion Methods

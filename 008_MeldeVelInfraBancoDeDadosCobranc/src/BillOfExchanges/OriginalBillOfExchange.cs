@@ -21,6 +21,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
         Undefined = 0,
         Bank = 1,
         Company = 2,
+        Carrier = 3,
     }
 
     public enum BoeModeEnum
@@ -55,7 +56,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
         AwaitingCancellation = 12,
         DespesaCartorio = 13,
         BaixaNoCartao = 14,
-        AguardandoAlteracaoVencimento = 15
+        AguardandoAlteracaoVencimento = 15,
+        Open = 16
     }
 
     /// <summary>

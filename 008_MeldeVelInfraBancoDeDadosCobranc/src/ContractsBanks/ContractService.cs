@@ -3,7 +3,6 @@ using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Remittances;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank;
 using Obberel.DI;
-using Obberel.DI.Db;
 using Obberel.DI.B1.Banks;
 using Obberel.DI.B1.Helpers;
 using CobreBemX;

@@ -50,7 +50,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks
         None = 0,
         DownReturn = 1,
         DontDownDontReturn = 2,
-        CanceDeadlineDownReturn = 3
+        CanceDeadlineDownReturn = 3,
+        Empty = None
     }
 
     /// <summary>

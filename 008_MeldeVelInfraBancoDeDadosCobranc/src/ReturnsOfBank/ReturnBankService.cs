@@ -18,6 +18,10 @@ using Obberel.DI.B1.Documents;
 using Obberel.DI.B1.Helpers;
 using Obberel.Framework;
 using SAPbobsCOM;
+using BillOfExchange = MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges.BillOfExchange;
+using BoeDocTypeEnum = MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges.BoeDocTypeEnum;
+using BoeStatusEnum = MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges.BoeStatusEnum;
+using BoeModeEnum = MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges.BoeModeEnum;
 
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
@@ -1136,8 +1140,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
             {
                 // A single slip counts as closed when its whole document is closed or its
                 // installment is fully paid.
-                return IsDocumentClosed(company.CompanyDb, boe.DocEntry, boe.DocType) ||
-                  IsInstallmentPayed(company.CompanyDb, boe.DocEntry, boe.InstallmentID, boe.DocType);
+                return IsDocumentClosed(company.CompanyDb, boe.DocEntry, (eDocumentObjectType)boe.DocType) ||
+                  IsInstallmentPayed(company.CompanyDb, boe.DocEntry, boe.InstallmentID, (eDocumentObjectType)boe.DocType);
             }
 
             return false;
@@ -2264,7 +2268,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
             // SQL Server reads use nolock, which HANA does not support.
             string dbAlias = Connection.Instance.IsHana ? "" : " with (nolock)";
 
-            if (!ValidateDocumentObjectType(eDocType)) return prjCode;
+            if (!ValidateDocumentObjectType((eDocumentObjectType)eDocType)) return prjCode;
 
             switch (setting.PrjCodeSourceEnum)
             {
@@ -2492,7 +2496,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
 
                     oPgto = pDiCompany.GetBusinessObject(BoObjectTypes.oIncomingPayments) as Payments;
                     BusinessPartner bpl = B1Helper.GetBusinessPartner(boe.CardCode, pDiCompany.CompanyDB);
-                    oPgto.DocObjectCode = BoPaymentsObjectType.bopot_IncomingPayments;
+                    oPgto.DocObjectCode = (BoObjectTypes)BoPaymentsObjectType.bopot_IncomingPayments; // the SAPbobsCOM stand-in types DocObjectCode as BoObjectTypes (same value, 24)
                     oPgto.DocType = BoRcptTypes.rCustomer;
                     oPgto.CardCode = boe.CardCode;
                     oPgto.CardName = bpl.CardName;

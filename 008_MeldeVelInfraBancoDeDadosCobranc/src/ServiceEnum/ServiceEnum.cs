@@ -23,6 +23,9 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ServiceEnum
         Pending = 1,
         Send = 2,
         Error = 3,
-        NotGenerate = 4
+        NotGenerate = 4,
+        Sended = Send,
+        SendError = Error,
+        Canceled = 5
     }
 }

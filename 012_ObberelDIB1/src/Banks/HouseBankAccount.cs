@@ -53,6 +53,10 @@ namespace Obberel.DI.B1.Banks
         {
         }
 
+        /// <summary>The house bank accounts of a bank.</summary>
+        public System.Collections.Generic.List<HouseBankAccount> GetByBankCode(string bankCode) =>
+            Helpers.B1Helper.GetAll<HouseBankAccount>(DBName, new System.Collections.Generic.KeyValuePair<string, object>(FieldsName.BankCode, bankCode));
+
         public int AbsEntry { get { return m_AbsEntry.GetInt32(); } set { m_AbsEntry.Value = value; } }
         public string BankCode { get { return m_BankCode.GetString(); } set { m_BankCode.Value = value; } }
         public string Country { get { return m_Country.GetString(); } set { m_Country.Value = value; } }

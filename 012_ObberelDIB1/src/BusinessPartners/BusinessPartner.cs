@@ -54,6 +54,7 @@ namespace Obberel.DI.B1.BusinessPartners
         }
 
         private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, DbType.String, 15, isPk: true);
+        private readonly TableAdapterField m_CardFName = new TableAdapterField("CardFName", "Nome Fantasia", 100);
         private readonly TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, Description.CardName, 100);
         private readonly TableAdapterField m_CardType = new TableAdapterField(FieldsName.CardType, Description.CardType, 1);
         private readonly TableAdapterField m_Phone1 = new TableAdapterField(FieldsName.Phone1, Description.Phone1, 20);
@@ -85,6 +86,7 @@ namespace Obberel.DI.B1.BusinessPartners
         }
 
         public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
+        public string CardFName { get { return m_CardFName.GetString(); } set { m_CardFName.Value = value; } }
         public string CardName { get { return m_CardName.GetString(); } set { m_CardName.Value = value; } }
         public string CardType { get { return m_CardType.GetString(); } set { m_CardType.Value = value; } }
         public eCardType CardTypeEnum => CardType == "S" ? eCardType.cSupplier : CardType == "L" ? eCardType.cLid : eCardType.cCustomer;

@@ -38,6 +38,8 @@ namespace Obberel.DI.B1.BusinessPartners
         private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, DbType.String, 15, isPk: true);
         private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, Description.Address, DbType.String, 50, isPk: true);
         private readonly TableAdapterField m_AdresType = new TableAdapterField(FieldsName.AdresType, Description.AdresType, DbType.String, 1, isPk: true);
+        private readonly TableAdapterField m_AddrType = new TableAdapterField("AddrType", "Tipo de Logradouro", 100);
+        private readonly TableAdapterField m_Building = new TableAdapterField("Building", "Complemento", 100);
         private readonly TableAdapterField m_Street = new TableAdapterField(FieldsName.Street, Description.Street, 100);
         private readonly TableAdapterField m_StreetNo = new TableAdapterField(FieldsName.StreetNo, Description.StreetNo, 100);
         private readonly TableAdapterField m_Block = new TableAdapterField(FieldsName.Block, Description.Block, 100);
@@ -65,6 +67,8 @@ namespace Obberel.DI.B1.BusinessPartners
         public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
         public string Address { get { return m_Address.GetString(); } set { m_Address.Value = value; } }
         public string AdresType { get { return m_AdresType.GetString(); } set { m_AdresType.Value = value; } }
+        public string AddrType { get { return m_AddrType.GetString(); } set { m_AddrType.Value = value; } }
+        public string Building { get { return m_Building.GetString(); } set { m_Building.Value = value; } }
         public string Street { get { return m_Street.GetString(); } set { m_Street.Value = value; } }
         public string StreetNo { get { return m_StreetNo.GetString(); } set { m_StreetNo.Value = value; } }
         public string Block { get { return m_Block.GetString(); } set { m_Block.Value = value; } }

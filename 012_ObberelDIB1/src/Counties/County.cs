@@ -45,6 +45,7 @@ namespace Obberel.DI.B1.Counties
         }
 
         public int AbsId { get { return m_AbsId.GetInt32(); } set { m_AbsId.Value = value; } }
+        public int AbsID { get { return AbsId; } set { AbsId = value; } }
         public string Code { get { return m_Code.GetString(); } set { m_Code.Value = value; } }
         public string Name { get { return m_Name.GetString(); } set { m_Name.Value = value; } }
         public string State { get { return m_State.GetString(); } set { m_State.Value = value; } }

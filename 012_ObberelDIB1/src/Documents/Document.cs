@@ -77,6 +77,7 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_DocDate = new TableAdapterField(FieldsName.DocDate, Description.DocDate, DbType.DateTime);
         private readonly TableAdapterField m_DocDueDate = new TableAdapterField(FieldsName.DocDueDate, Description.DocDueDate, DbType.DateTime);
         private readonly TableAdapterField m_TaxDate = new TableAdapterField(FieldsName.TaxDate, Description.TaxDate, DbType.DateTime);
+        private readonly TableAdapterField m_DocRate = new TableAdapterField("DocRate", "Taxa de Câmbio", DbType.Decimal, 19, 6);
         private readonly TableAdapterField m_DocTotal = new TableAdapterField(FieldsName.DocTotal, Description.DocTotal, DbType.Decimal, 19, 6);
         private readonly TableAdapterField m_DocTotalFC = new TableAdapterField(FieldsName.DocTotalFC, Description.DocTotalFC, DbType.Decimal, 19, 6);
         private readonly TableAdapterField m_DocCur = new TableAdapterField(FieldsName.DocCur, Description.DocCur, 3);
@@ -98,6 +99,13 @@ namespace Obberel.DI.B1.Documents
 
         public Document() : this(null, eDocumentObjectType.oInvoices)
         {
+        }
+
+        /// <summary>A copy of another document: same object type, database and field values.</summary>
+        public Document(Document source) : this(source.DBName, source.DocumentObjectType)
+        {
+            foreach (var field in source.Collumns)
+                if (Collumns[field.Name] is TableAdapterField own) own.Value = field.Value;
         }
 
         /// <summary>A document of the object type, in the company database.</summary>
@@ -127,6 +135,7 @@ namespace Obberel.DI.B1.Documents
         public DateTime DocDate { get { return m_DocDate.GetDateTime(); } set { m_DocDate.Value = value; } }
         public DateTime DocDueDate { get { return m_DocDueDate.GetDateTime(); } set { m_DocDueDate.Value = value; } }
         public DateTime TaxDate { get { return m_TaxDate.GetDateTime(); } set { m_TaxDate.Value = value; } }
+        public decimal DocRate { get { return m_DocRate.GetDecimal(); } set { m_DocRate.Value = value; } }
         public decimal DocTotal { get { return m_DocTotal.GetDecimal(); } set { m_DocTotal.Value = value; } }
         public decimal DocTotalFC { get { return m_DocTotalFC.GetDecimal(); } set { m_DocTotalFC.Value = value; } }
         public string DocCur { get { return m_DocCur.GetString(); } set { m_DocCur.Value = value; } }

@@ -83,6 +83,16 @@ namespace Obberel.DI.B1.Documents
         /// <summary>The table suffix of the object type: "INV" for invoices, "DPI" for down payments, ...</summary>
         public static string GetTableNameSufix(eDocumentObjectType type) => DocumentTables.Header(type).Substring(1);
 
+        /// <summary>The same for another enum or text holding the object code (13, "13").</summary>
+        public static string GetTableNameSufix(System.Enum type) => GetTableNameSufix((eDocumentObjectType)System.Convert.ToInt32(type));
+
+        public static string GetTableNameSufix(string type) => GetTableNameSufix((eDocumentObjectType)int.Parse(type));
+
+        /// <summary>The document's header table in the company database, written [DB]..[OINV].</summary>
+        public static string GetTableNameMaster(eDocumentObjectType type, string companyDb) => $"[{companyDb}]..[{DocumentTables.Header(type)}]";
+
+        public static string GetTableNameMaster(System.Enum type, string companyDb) => GetTableNameMaster((eDocumentObjectType)System.Convert.ToInt32(type), companyDb);
+
         public static int ToInt32(eDocumentObjectType type) => (int)type;
 
         public static eDocumentObjectType ToDocumentObjectTypeEnum(int type) => (eDocumentObjectType)type;

@@ -46,6 +46,11 @@ namespace Obberel.DI.B1.Documents
         {
         }
 
+        /// <summary>By the object code as SAP stores it in ObjType ("13").</summary>
+        public Installment(string companyDb, string objectType) : this(companyDb, (eDocumentObjectType)int.Parse(objectType))
+        {
+        }
+
         public Installment() : this(null, eDocumentObjectType.oInvoices)
         {
         }

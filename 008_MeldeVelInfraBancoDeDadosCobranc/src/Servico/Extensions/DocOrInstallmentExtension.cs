@@ -295,7 +295,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico.Extensions
 
         public static void GetStatusDocSbo(this DocOrInstallment docOrInstallment, ref int statusBoe, ref int statusDanfe, ref int statusXml)
         {
-            var document = new DocumentFromService(docOrInstallment.CompanyDb, docOrInstallment.BoeDocTypeEnum);
+            var document = new DocumentFromService(docOrInstallment.CompanyDb, (eDocumentObjectType)docOrInstallment.BoeDocTypeEnum);
             var query = new TableQuery(document, false);
 
             query.Where.Add(new QueryParam(
