@@ -102,7 +102,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers
 
         private bool ValidaTipoDoMeioPagamento(BaixarContaAReceber baixarContaAReceber)
         {
-            return baixarContaAReceber.TipoDeBaixaContaAReceberEnum != TipoDeBaixarContaAReceberEnum.None;
+            return baixarContaAReceber.TipoDeBaixaContaAReceberEnum != TipoDeBaixarContaAReceberEnum.NaoDefinido;
         }
 
         private bool ValidaMeioDePagamentoChequeValorTotalPagamento(BaixarContaAReceber baixarContaAReceber)

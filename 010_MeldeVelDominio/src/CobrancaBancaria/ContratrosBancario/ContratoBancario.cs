@@ -801,13 +801,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
                 if (Licencas.Count == 0)
                     return OrigemDaLicencaDoContratoEnum.SemLicenca;
 
-                // Any single licence with OrigemBanco set makes the whole contract ViaBanco.
+                // Any single licence with OrigemBanco set makes the whole contract OrigemBanco.
                 // Example: three licences with one from the bank gives a count of 1, so the result
-                // is ViaBanco. Only when every licence is not from the bank does it fall back to
-                // SBO.
+                // is OrigemBanco. Only when every licence is not from the bank does it fall back to
+                // OrigemArquivo.
                 decimal qtdOriBanco = Licencas?.Count(c => c.OrigemBanco) ?? 0;
 
-                return qtdOriBanco > 0 ? OrigemDaLicencaDoContratoEnum.ViaBanco : OrigemDaLicencaDoContratoEnum.SBO;
+                return qtdOriBanco > 0 ? OrigemDaLicencaDoContratoEnum.OrigemBanco : OrigemDaLicencaDoContratoEnum.OrigemArquivo;
 
             }
         }

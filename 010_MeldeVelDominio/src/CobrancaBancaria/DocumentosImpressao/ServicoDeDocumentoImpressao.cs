@@ -415,12 +415,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao
         public List<DocumentoOuParcela> ObterDocumentosParaProcesso(EmpresaLocal empresaLocal, ProcessoDoServicoEnum processoDoServicoEnum, bool chamadoPeloServico = true, int limiteRegistro = 0)
         {
             var configuracao = this._servicoDeConfiguracoesGerais.Obter() ?? new ConfiguracoesGeral.ConfiguracaoGeral();
-            var tipos = new List<int> { (int)TipoDeDocumentoDeBoletoEnum.Sap };
+            var tipos = new List<int> { (int)TipoDeDocumentoDeBoletoEnum.NotaFiscalDeSaida };
 
             if (processoDoServicoEnum != ProcessoDoServicoEnum.EnviarEmail &&
                 processoDoServicoEnum != ProcessoDoServicoEnum.ImprimirDanfe)
             {
-                tipos.Add((int)TipoDeDocumentoDeBoletoEnum.Lcm);
+                tipos.Add((int)TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual);
             }
 
             // A limit of zero or less adds no row limit, because the filter is only applied above

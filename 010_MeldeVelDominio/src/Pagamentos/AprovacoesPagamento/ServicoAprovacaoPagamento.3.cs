@@ -160,8 +160,8 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
             }
             // Forecasts whose situation is not AguardandoAprovacao are collected for the caller's
             // error report.
-            var boletosReprovados = lstBoletosAsc.Where(x => x.BoeSituacaoEnum != BoletoSituacao.AguardandoAprovacao).ToList();
-            var boletosAguardandoAprovacao = lstBoletosAsc.Where(x => x.BoeSituacaoEnum == BoletoSituacao.AguardandoAprovacao).ToList();
+            var boletosReprovados = lstBoletosAsc.Where(x => x.BoletoSituacaoEnum != BoletoSituacao.AguardandoAprovacao).ToList();
+            var boletosAguardandoAprovacao = lstBoletosAsc.Where(x => x.BoletoSituacaoEnum == BoletoSituacao.AguardandoAprovacao).ToList();
             foreach (var itemAAprovar in boletosAguardandoAprovacao)
             {
                 // Each pending forecast gets one occurrence carrying the approver and the reason

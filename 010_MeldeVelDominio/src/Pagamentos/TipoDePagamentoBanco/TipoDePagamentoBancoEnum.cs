@@ -6,10 +6,15 @@ namespace MeldeVel.Dominio.Pagamentos.TipoDePagamentoBanco
     /// </summary>
     public enum TipoDePagamentoBancoEnum
     {
+        NaoDefinido = 0,
         Fornecedor = 1,
         Salarios,
         Beneficio,
         Tributo,
-        Cliente
+        Cliente,
+        Boleto,
+        PIX,
+        TEDDOC,
+        TributoSemCodigoDeBarras
     }
 }
