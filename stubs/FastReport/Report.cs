@@ -87,7 +87,7 @@ namespace FastReport.Export.Pdf
 {
     public partial class PDFExport : ExportBase
     {
-        public enum PdfStandard { None, PdfA_2a, PdfA_3b }
+        public enum PdfStandard { None, PdfA_2a, PdfA_2b, PdfA_3b }
         public PdfStandard PdfCompliance { get; set; }
 
         internal override void Write(string html, Stream stream) => new NReco.PdfGenerator.HtmlToPdfConverter().GeneratePdf(html, null, stream);

@@ -1,7 +1,6 @@
-// Stand-in for FastReport (report designer and renderer), the members 005's slip and receipt printing calls
-// (ImpressaoBoleto, ImpressaoDeComprovante). A plain renderer stand-in: it keeps the .frx template and the
-// registered data, reads the first page's paper size and margins from the template, and its exports write
-// the registered rows as text (see Export/*.p005b.cs).
+// Stand-in for FastReport, the members 005's slip and receipt printing adds to Report.cs: business objects
+// registered as a table of their simple public properties, the template's pages (paper size and margins read
+// from its ReportPage elements), saving the template to a file.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,75 +13,33 @@ using FastReport.Data;
 
 namespace FastReport
 {
-    /// <summary>Base of the report objects; Report is the report an object belongs to.</summary>
-    public partial class Base
+    public partial class Report : IDisposable
     {
-        public Report Report { get; protected set; }
-    }
+        public List<ReportPage> Pages => LeiaPaginas(_layout);
 
-    public partial class Report : Base, IDisposable
-    {
-        public Report()
+        public void RegisterData(IEnumerable data, string name, BOConverterFlags flags, int maxNestingLevel) =>
+            RegisterData(ComoTabela(data.Cast<object>().ToList()), name);
+
+        public void Save(string fileName) => File.WriteAllBytes(fileName, _layout);
+
+        public void Dispose() => _dataSources.Clear();
+
+        private static DataTable ComoTabela(List<object> objetos)
         {
-            Report = this;
+            var tabela = new DataTable();
+            if (objetos.Count == 0) return tabela;
+            var propriedades = objetos[0].GetType().GetProperties()
+                .Where(p => p.GetIndexParameters().Length == 0 && Simples(p.PropertyType)).ToList();
+            foreach (var p in propriedades) tabela.Columns.Add(p.Name);
+            foreach (var o in objetos)
+                tabela.Rows.Add(propriedades.Select(p => (object)Convert.ToString(p.GetValue(o, null), CultureInfo.CurrentCulture)).ToArray());
+            return tabela;
         }
 
-        private byte[] _template = new byte[0];
-        private readonly Dictionary<string, DataSourceBase> _dataSources = new Dictionary<string, DataSourceBase>(StringComparer.OrdinalIgnoreCase);
-        private List<ReportPage> _pages = new List<ReportPage> { new ReportPage() };
-
-        public List<ReportPage> Pages => _pages;
-
-        /// <summary>True after Prepare; the exports render only a prepared report.</summary>
-        public bool IsPrepared { get; private set; }
-
-        internal IEnumerable<DataSourceBase> DataSources => _dataSources.Values;
-
-        /// <summary>Loads an .frx template; its ReportPage elements give the pages' size and margins.</summary>
-        public void Load(Stream stream)
+        private static bool Simples(Type t)
         {
-            if (stream == null) throw new ArgumentNullException(nameof(stream));
-            if (stream.CanSeek) stream.Position = 0;
-            using (var copy = new MemoryStream())
-            {
-                stream.CopyTo(copy);
-                _template = copy.ToArray();
-            }
-            _pages = LeiaPaginas(_template);
-            IsPrepared = false;
-        }
-
-        public void RegisterData(IEnumerable data, string name, BOConverterFlags flags, int maxNestingLevel)
-        {
-            _dataSources[name] = new DataSourceBase(name, data.Cast<object>().ToList());
-        }
-
-        public void RegisterData(DataTable table, string name)
-        {
-            _dataSources[name] = new DataSourceBase(name, table.Rows.Cast<DataRow>().Cast<object>().ToList());
-        }
-
-        public DataSourceBase GetDataSource(string name)
-        {
-            return _dataSources.TryGetValue(name, out var ds) ? ds : null;
-        }
-
-        /// <summary>Prepares the report from the enabled data sources; false when no template was loaded.</summary>
-        public bool Prepare()
-        {
-            IsPrepared = _template.Length > 0;
-            return IsPrepared;
-        }
-
-        /// <summary>Saves the template as loaded.</summary>
-        public void Save(string fileName)
-        {
-            File.WriteAllBytes(fileName, _template);
-        }
-
-        public void Dispose()
-        {
-            _dataSources.Clear();
+            t = Nullable.GetUnderlyingType(t) ?? t;
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime);
         }
 
         private static List<ReportPage> LeiaPaginas(byte[] template)

@@ -12,7 +12,7 @@ using PdfSharp.Pdf;
 
 namespace NReco.PdfGenerator
 {
-    public enum PageSize { Default, A4, Letter }
+    public enum PageSize { Default, A4, Letter, Custom }
 
     public partial class PageMargins
     {
