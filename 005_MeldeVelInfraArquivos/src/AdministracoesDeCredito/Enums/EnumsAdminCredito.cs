@@ -72,4 +72,42 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums
         [Description("Inativo")]
         Inativo = 3
     }
+
+    /// <summary>
+    /// Kind of movement a bureau layout handles; stored as TipoMovimentoId on remittances and
+    /// returns.
+    /// </summary>
+    public enum EnumTipoDeMovimentoGenerico
+    {
+        [Description("Conciliação")]
+        Conciliacao = 1,
+
+        [Description("Cobrança PEFIN")]
+        CobrancaPefin = 2,
+
+        [Description("Reciprocidade")]
+        Reciprocidade = 3,
+
+        [Description("Dados Cadastrais")]
+        DadosCadastrais = 4
+    }
+
+    /// <summary>
+    /// Operation of a bureau line: inclusion or exclusion of a listing in the PEFIN file, and the
+    /// write-off or reversal a remittance line records.
+    /// </summary>
+    public enum EnumTipoDeOperacao
+    {
+        [Description("Inclusão")]
+        Inclusao = 1,
+
+        [Description("Exclusão")]
+        Exclusao = 2,
+
+        [Description("Baixa")]
+        Baixa = 3,
+
+        [Description("Estorno")]
+        Estorno = 4
+    }
 }

@@ -26,7 +26,7 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Serasa.Cnab600PEFIN
 
         public int TipoLayout => EnumTipoLayoutGenerico.LayoutAdminCreditoRemessaERetorno.To<int>();
 
-        public int TipoMovimento => EnumTipoDeMovimentoGenerico.PEFIN.To<int>();
+        public int TipoMovimento => EnumTipoDeMovimentoGenerico.CobrancaPefin.To<int>();
 
         /// <summary>
         /// Outgoing file name pattern with the generation date followed by file and remittance
