@@ -1,7 +1,6 @@
-// Stand-in for FastReport (report designer and renderer), the members 005's slip and receipt printing calls
-// (ImpressaoBoleto, ImpressaoDeComprovante). A plain renderer stand-in: it keeps the .frx template and the
-// registered data, reads the first page's paper size and margins from the template, and its exports write
-// the registered rows as text (see Export/*.p005b.cs).
+// Stand-in for FastReport: the members 005's slip and receipt printing (ImpressaoBoleto, ImpressaoDeComprovante) calls
+// beyond Report.cs. Business objects are registered as a table of their simple public properties; the pages' paper
+// size and margins are read from the loaded .frx template (FastReport's defaults: A4, 10 mm).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,75 +13,38 @@ using FastReport.Data;
 
 namespace FastReport
 {
-    /// <summary>Base of the report objects; Report is the report an object belongs to.</summary>
-    public partial class Base
+    public partial class Report : IDisposable
     {
-        public Report Report { get; protected set; }
-    }
+        /// <summary>The template's pages (one default A4 page when it names none).</summary>
+        public List<ReportPage> Pages => LeiaPaginas(_layout);
 
-    public partial class Report : Base, IDisposable
-    {
-        public Report()
-        {
-            Report = this;
-        }
+        public void RegisterData(IEnumerable data, string name, BOConverterFlags flags, int maxNestingLevel) => RegisterData(ComoTabela(data), name);
 
-        private byte[] _template = new byte[0];
-        private readonly Dictionary<string, DataSourceBase> _dataSources = new Dictionary<string, DataSourceBase>(StringComparer.OrdinalIgnoreCase);
-        private List<ReportPage> _pages = new List<ReportPage> { new ReportPage() };
-
-        public List<ReportPage> Pages => _pages;
-
-        /// <summary>True after Prepare; the exports render only a prepared report.</summary>
-        public bool IsPrepared { get; private set; }
-
-        internal IEnumerable<DataSourceBase> DataSources => _dataSources.Values;
-
-        /// <summary>Loads an .frx template; its ReportPage elements give the pages' size and margins.</summary>
-        public void Load(Stream stream)
-        {
-            if (stream == null) throw new ArgumentNullException(nameof(stream));
-            if (stream.CanSeek) stream.Position = 0;
-            using (var copy = new MemoryStream())
-            {
-                stream.CopyTo(copy);
-                _template = copy.ToArray();
-            }
-            _pages = LeiaPaginas(_template);
-            IsPrepared = false;
-        }
-
-        public void RegisterData(IEnumerable data, string name, BOConverterFlags flags, int maxNestingLevel)
-        {
-            _dataSources[name] = new DataSourceBase(name, data.Cast<object>().ToList());
-        }
-
-        public void RegisterData(DataTable table, string name)
-        {
-            _dataSources[name] = new DataSourceBase(name, table.Rows.Cast<DataRow>().Cast<object>().ToList());
-        }
-
-        public DataSourceBase GetDataSource(string name)
-        {
-            return _dataSources.TryGetValue(name, out var ds) ? ds : null;
-        }
-
-        /// <summary>Prepares the report from the enabled data sources; false when no template was loaded.</summary>
-        public bool Prepare()
-        {
-            IsPrepared = _template.Length > 0;
-            return IsPrepared;
-        }
-
-        /// <summary>Saves the template as loaded.</summary>
         public void Save(string fileName)
         {
-            File.WriteAllBytes(fileName, _template);
+            using (var file = File.Create(fileName)) Save(file);
         }
 
-        public void Dispose()
+        public void Dispose() => _dataSources.Clear();
+
+        private static DataTable ComoTabela(IEnumerable data)
         {
-            _dataSources.Clear();
+            var itens = data.Cast<object>().ToList();
+            var tabela = new DataTable();
+            var propriedades = itens.Select(i => i.GetType()).Distinct()
+                .SelectMany(t => t.GetProperties()).Where(p => p.GetIndexParameters().Length == 0 && Simples(p.PropertyType))
+                .GroupBy(p => p.Name).Select(g => g.First()).ToList();
+            foreach (var p in propriedades) tabela.Columns.Add(p.Name, typeof(string));
+            foreach (var item in itens)
+                tabela.Rows.Add(propriedades.Select(p => item.GetType().GetProperty(p.Name) is var pi && pi != null
+                    ? (object)Convert.ToString(pi.GetValue(item, null), CultureInfo.CurrentCulture) : null).ToArray());
+            return tabela;
+        }
+
+        private static bool Simples(Type t)
+        {
+            t = Nullable.GetUnderlyingType(t) ?? t;
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime);
         }
 
         private static List<ReportPage> LeiaPaginas(byte[] template)
@@ -105,7 +67,7 @@ namespace FastReport
             }
             catch (System.Xml.XmlException)
             {
-                // Not an XML template: the pages keep FastReport's defaults.
+                // Not an XML template: one page with FastReport's defaults.
             }
             if (pages.Count == 0) pages.Add(new ReportPage());
             return pages;
@@ -116,5 +78,23 @@ namespace FastReport
             var a = e.Attribute(atributo);
             return a != null && float.TryParse(a.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : padrao;
         }
+    }
+}
+
+namespace FastReport.Data
+{
+    public enum BOConverterFlags
+    {
+        None = 0,
+        AllowFields = 1,
+        BrowsableOnly = 2
+    }
+}
+
+namespace FastReport.Utils
+{
+    public static partial class Config
+    {
+        public static bool WebMode { get; set; }
     }
 }
