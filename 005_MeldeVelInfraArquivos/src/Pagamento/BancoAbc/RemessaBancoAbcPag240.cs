@@ -617,7 +617,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
 
 		/// <summary>
 		/// Only Fornecedores looks at the segment. Energy, telecom and sanitation segments become
-		/// Contas, and any other segment becomes OrdemdePagamento. Unlisted payment types fall back
+		/// the utility-bill service, and any other segment becomes Fornecedores. Unlisted payment types fall back
 		/// to Fornecedores and do not throw.
 		/// </summary>
 		private EnumTipoDeServico ConverterParaTipoDePagamento(EnumTipoDePagamentoGenerico tipoDePagamentoGenerico, EnumSegmentoDeBoletoGenerico segmentoDeBoletoGenerico)
@@ -631,7 +631,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
 			switch (tipoDePagamentoGenerico)
 			{
 				case EnumTipoDePagamentoGenerico.Fornecedores:
-					return segmentosEspeciais.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.Contas : EnumTipoDeServico.OrdemdePagamento;
+					return segmentosEspeciais.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes : EnumTipoDeServico.Fornecedores;
 				case EnumTipoDePagamentoGenerico.Salarios:
 					return EnumTipoDeServico.Salarios;
 				case EnumTipoDePagamentoGenerico.Beneficios:

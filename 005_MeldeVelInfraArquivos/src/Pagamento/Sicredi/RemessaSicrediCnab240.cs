@@ -812,7 +812,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
             {
                 case EnumTipoDePagamentoGenerico.Fornecedores:
                     return segmentosDeServico.Contains(segmentoDeBoletoGenerico)
-                        ? EnumTipoDeServico.Dae
+                        ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes
                         : EnumTipoDeServico.Fornecedores;
 
                 case EnumTipoDePagamentoGenerico.Salarios:

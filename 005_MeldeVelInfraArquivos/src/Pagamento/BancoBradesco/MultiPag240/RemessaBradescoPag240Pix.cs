@@ -1131,14 +1131,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240
                 case EnumTipoDePagamentoGenerico.Fornecedores:
                     // For suppliers, DARF Simples is reported as a tax service. Energy, telecom
                     // and sanitation bill segments are reported as utility service. Everything
-                    // else is reported as same-bank title settlement. Callers that pass
+                    // else is reported as Fornecedores. Callers that pass
                     // UsoExclusivoDoBanco therefore always get the last branch for suppliers,
                     // except DARF Simples.
                     return modalidadesDePagamento == EnumModalidadesDePagamentoGenerico.DarfSimples
                         ? EnumTipoDeServico.Tributos
                         : segmentosParaVerificarEmTipoDePagamentoFornecedores.Contains(segmentoDeBoletoGenerico)
-                           ? EnumTipoDeServico.ConcessionariasSaneamentoETelecomunicacoes
-                           : EnumTipoDeServico.LiquidacaoDeTituloEmCobrancaNoProprioBanco;
+                           ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes
+                           : EnumTipoDeServico.Fornecedores;
 
                 case EnumTipoDePagamentoGenerico.Salarios:
                     return EnumTipoDeServico.Salarios;

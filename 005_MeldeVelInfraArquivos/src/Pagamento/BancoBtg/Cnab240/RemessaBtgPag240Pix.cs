@@ -1263,7 +1263,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240
             };
             switch (tipoDePagamentoGenerico)
             {
-                case EnumTipoDePagamentoGenerico.Fornecedores: return segmentosPublicos.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.ConcessionariaPublica : EnumTipoDeServico.Fornecedores;
+                case EnumTipoDePagamentoGenerico.Fornecedores: return segmentosPublicos.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes : EnumTipoDeServico.Fornecedores;
                 case EnumTipoDePagamentoGenerico.Salarios: return EnumTipoDeServico.Salarios;
                 case EnumTipoDePagamentoGenerico.Beneficios: return EnumTipoDeServico.Beneficios;
                 case EnumTipoDePagamentoGenerico.Tributos: return EnumTipoDeServico.Tributos;

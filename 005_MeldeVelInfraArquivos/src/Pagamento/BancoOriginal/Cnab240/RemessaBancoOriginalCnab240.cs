@@ -440,7 +440,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240
             {
                 // The only caller passes UsoExclusivoDoBanco, which is not in the list. Lot
                 // headers therefore always get Fornecedores for this type.
-                case EnumTipoDePagamentoGenerico.Fornecedores: return canalPagamentoEnergiaGas.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.CanalPagamento : EnumTipoDeServico.Fornecedores;
+                case EnumTipoDePagamentoGenerico.Fornecedores: return canalPagamentoEnergiaGas.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes : EnumTipoDeServico.Fornecedores;
                 case EnumTipoDePagamentoGenerico.Salarios: return EnumTipoDeServico.Salarios;
                 case EnumTipoDePagamentoGenerico.Beneficios: return EnumTipoDeServico.Beneficios;
                 case EnumTipoDePagamentoGenerico.Tributos: return EnumTipoDeServico.Tributos;

@@ -789,7 +789,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240
             switch (tipoDePagamentoGenerico)
             {
                 case EnumTipoDePagamentoGenerico.Fornecedores:
-                    return enumSegmetosEmpresa.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.PagamentoContasConcessionaria : EnumTipoDeServico.Fornecedores;
+                    return enumSegmetosEmpresa.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes : EnumTipoDeServico.Fornecedores;
                 case EnumTipoDePagamentoGenerico.Salarios:
                     return EnumTipoDeServico.Salarios;
                 case EnumTipoDePagamentoGenerico.Beneficios:

@@ -617,7 +617,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240
             {
                 case EnumTipoDePagamentoGenerico.Fornecedores:
                     return (EnumTipoDeServico) (segmentos.Contains(segmentoDeBoletoGenerico)
-                        ? EnumTipoDeServico.PagamentoDeConcessionarias
+                        ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes
                         : EnumTipoDeServico.Fornecedores);
                 case EnumTipoDePagamentoGenerico.Salarios:
                     return EnumTipoDeServico.Salarios;

@@ -715,7 +715,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240
 			{
 				case EnumTipoDePagamentoGenerico.Fornecedores:
 					return segmentoConvenio.Contains(segmentoDeBoletoGenerico)
-							   ? EnumTipoDeServico.Concessionarias
+							   ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes
 							   : EnumTipoDeServico.Fornecedores;
 				case EnumTipoDePagamentoGenerico.Salarios:
 					return EnumTipoDeServico.Salarios;

@@ -806,7 +806,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
             {
                 case EnumTipoDePagamentoGenerico.Fornecedores: 
                     return docStoTedStrList.Contains(segmentoDeBoletoGenerico) 
-                        ? EnumTipoDeServico.PagtoContasConsumoAguaLuzEGas 
+                        ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes 
                         : EnumTipoDeServico.Fornecedores;
                 case EnumTipoDePagamentoGenerico.Salarios:
                     return EnumTipoDeServico.Salarios;

@@ -818,7 +818,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240
             switch (tipoDePagamentoGenerico)
             {
                 case EnumTipoDePagamentoGenerico.Fornecedores:
-                    return segmentoServico.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.ServicosConcessionarias : EnumTipoDeServico.Fornecedores;
+                    return segmentoServico.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes : EnumTipoDeServico.Fornecedores;
                 case EnumTipoDePagamentoGenerico.Salarios:
                     return EnumTipoDeServico.Salarios;
                 case EnumTipoDePagamentoGenerico.Beneficios:

@@ -522,7 +522,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
         case EnumTipoDePagamentoGenerico.Fornecedores:
           // Utilities, telecom and sanitation are treated like energy and gas: for Fornecedores,
           // those segments become the consumption-bill service.
-          return listaDeSegmentosIguaisAEnergiaEGas.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.ContasDeConsumoConvenios : EnumTipoDeServico.Fornecedores;
+          return listaDeSegmentosIguaisAEnergiaEGas.Contains(segmentoDeBoletoGenerico) ? EnumTipoDeServico.PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes : EnumTipoDeServico.Fornecedores;
         case EnumTipoDePagamentoGenerico.Salarios:
           return EnumTipoDeServico.Salarios;
         case EnumTipoDePagamentoGenerico.Beneficios:
