@@ -1242,10 +1242,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                     return EnumFormaDeLancamentoCitiBank.DocTed;
 
                 case EnumModalidadesDePagamentoGenerico.TedStr:
-                    return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ? EnumFormaDeLancamentoCitiBank.TedOutroTitular : EnumFormaDeLancamentoCitiBank.TedMesmaTitularidade;
+                    return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ? EnumFormaDeLancamentoCitiBank.TedOutraTitularidade : EnumFormaDeLancamentoCitiBank.TedMesmaTitularidade;
 
                 case EnumModalidadesDePagamentoGenerico.TedCip:
-                    return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ? EnumFormaDeLancamentoCitiBank.TedOutroTitular : EnumFormaDeLancamentoCitiBank.TedMesmaTitularidade;
+                    return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ? EnumFormaDeLancamentoCitiBank.TedOutraTitularidade : EnumFormaDeLancamentoCitiBank.TedMesmaTitularidade;
 
                 case EnumModalidadesDePagamentoGenerico.TituloBancarioProprioBanco:
                 case EnumModalidadesDePagamentoGenerico.TituloBancarioTerceiros:

@@ -1075,10 +1075,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 case EnumModalidadesDePagamentoGenerico.TedCip:
                 case EnumModalidadesDePagamentoGenerico.TedStr:
                     // A TED is sent as other ownership only when the consolidated form says so.
-                    // Every other form is sent as TedPix.
+                    // Every other form is sent as same ownership.
                     return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade
-                               ? Hsbc269EmumFormaDePagamento.TedOutrasTitularidades
-                               : Hsbc269EmumFormaDePagamento.TedPix;
+                               ? Hsbc269EmumFormaDePagamento.TedOutraTitularidade
+                               : Hsbc269EmumFormaDePagamento.TedMesmaTitularidade;
                 case EnumModalidadesDePagamentoGenerico.TituloBancarioTerceiros:
                     return Hsbc269EmumFormaDePagamento.LiquidacaoDeTitulosDeOutrosBancos;
                 case EnumModalidadesDePagamentoGenerico.TituloBancarioProprioBanco:

@@ -850,7 +850,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
             {
                 EnumTipoDePagamentoGenerico.Fornecedores => segmentoDeBoleto switch
                 {
-                    EnumSegmentoDeBoletoGenerico.Prefeituras or EnumSegmentoDeBoletoGenerico.Saneamento or EnumSegmentoDeBoletoGenerico.Energia or EnumSegmentoDeBoletoGenerico.Telecom => EnumTipoDeServico.Tributos,
+                    EnumSegmentoDeBoletoGenerico.Prefeituras or EnumSegmentoDeBoletoGenerico.Saneamento or EnumSegmentoDeBoletoGenerico.EnergiaEletricaEGas or EnumSegmentoDeBoletoGenerico.Telecomunicacoes => EnumTipoDeServico.Tributos,
                     _ => EnumTipoDeServico.Fornecedores
                 },
                 EnumTipoDePagamentoGenerico.Salarios => EnumTipoDeServico.Salarios,
@@ -1083,11 +1083,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
                 EnumModalidadesDePagamentoGenerico.CreditoEmContaPoupanca=> EnumFormaDePagamento.CreditoEmContaPoupanca,
                 EnumModalidadesDePagamentoGenerico.DocCompe => EnumFormaDePagamento.TransferenciasOutrosBancos,
                 EnumModalidadesDePagamentoGenerico.TedCip => formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade
-                    ? EnumFormaDePagamento.TedOutraTitularidade
-                    : EnumFormaDePagamento.TedMesmaTitularidade,
+                    ? EnumFormaDePagamento.TedOutroTitular
+                    : EnumFormaDePagamento.TedMesmoTitutlar,
                 EnumModalidadesDePagamentoGenerico.TedStr => formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade
-                    ? EnumFormaDePagamento.TedOutraTitularidade
-                    : EnumFormaDePagamento.TedMesmaTitularidade,
+                    ? EnumFormaDePagamento.TedOutroTitular
+                    : EnumFormaDePagamento.TedMesmoTitutlar,
                 EnumModalidadesDePagamentoGenerico.PagamentoDeConcessionarias => EnumFormaDePagamento.PagamentoDeContasETributosComCodigoDeBarras,
                 EnumModalidadesDePagamentoGenerico.ChequeDeOrdemDePagamento => EnumFormaDePagamento.ChequePagamentoAdministrativo,
                 EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição => EnumFormaDePagamento.OrdemDePagamento,

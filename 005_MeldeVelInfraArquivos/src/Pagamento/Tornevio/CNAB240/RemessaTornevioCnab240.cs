@@ -1067,9 +1067,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
                 case EnumModalidadesDePagamentoGenerico.DocCompe:
                     return EnumFormaPagamentoTornevio.Doc;
                 case EnumModalidadesDePagamentoGenerico.TedCip:
-                    return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ? EnumFormaPagamentoTornevio.TedOutraTitularidade : EnumFormaPagamentoTornevio.TedMesmaTitularidade; 
+                    return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ? EnumFormaPagamentoTornevio.Ted : EnumFormaPagamentoTornevio.TedMesmaTitularidade; 
                 case EnumModalidadesDePagamentoGenerico.TedStr:
-                    return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ? EnumFormaPagamentoTornevio.TedOutraTitularidade : EnumFormaPagamentoTornevio.TedMesmaTitularidade;
+                    return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ? EnumFormaPagamentoTornevio.Ted : EnumFormaPagamentoTornevio.TedMesmaTitularidade;
                 case EnumModalidadesDePagamentoGenerico.TituloBancarioTerceiros:
                     return EnumFormaPagamentoTornevio.LiquidacaoDeTitulosDeOutrosBancos;
                 case EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição:
