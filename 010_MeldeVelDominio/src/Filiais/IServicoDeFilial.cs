@@ -19,7 +19,7 @@ namespace MeldeVel.Dominio.Filiais
         /// Builds a bank entity for a branch. When utilizarNomeDaFilial is true, the branch name is
         /// used.
         /// </summary>
-        EntidadeBancaria ObterEntidadeFilial(int codigoFilial, string codigoCei, bool utilizarNomeDaFilial = false);
+        EntidadeBancaria ObterEntidadeFilial(int codigoFilial, string codigoCei = null, bool utilizarNomeDaFilial = false);
         /// <summary>
         /// Returns the branches linked to one user code.
         /// </summary>

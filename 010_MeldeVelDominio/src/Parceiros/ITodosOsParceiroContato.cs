@@ -7,7 +7,7 @@ namespace MeldeVel.Dominio.Parceiros
     public interface ITodosOsParceiroContato
     {
         int Incluir(ParceiroContato parceiroContato);
-        ParceiroContato ObterPor(int codigo, string bancoDeDados);
+        ParceiroContato ObterPor(int codigo, string bancoDeDados = null);
         ParceiroContato ObterPor(string contatoId, string parceiroCodigo, string bancoDeDados = null);
         /// <summary>
         /// beneficiarioPagemento defaults to true, so without an argument only payment-beneficiary

@@ -31,7 +31,7 @@ namespace MeldeVel.Dominio.Parceiros
         Parceiro ObterParceiroParaTeste(TipoDeParceiro tipoDeParceiro = TipoDeParceiro.Cliente);
         List<Parceiro> ObterTodosSemCategoriaFinanceira();
         List<Parceiro> ObterTodosPorCategoriaFinanceira(string categoriaCodigo);
-        void AtualizarCategoriaFinanceira(List<Parceiro> parceiros, string categoriaCodigo);
+        void AtualizarCategoriaFinanceira(List<Parceiro> parceiros, string categoriaCodigo = null);
         List<Parceiro> ObterPor(params IFiltroParceiro[] filtros);
         void Incluir(Parceiro parceiros);
         void Remover(Parceiro parceiro);

@@ -38,9 +38,12 @@ namespace MeldeVel.Dominio.Comum.Validacoes
             foreach (var objeto in objetos) validador.ValideParaAtualizar(objeto);
         }
 
+        public static void ValidParaRemover<T>(this IValidator<T> validador, T objeto)
+            => validador.ValidateAndThrow(objeto, RulesSetNames.REMOVER);
+
         public static void ValidParaRemover<T>(this IValidator<T> validador, IEnumerable<T> objetos)
         {
-            foreach (var objeto in objetos) validador.ValidateAndThrow(objeto, RulesSetNames.REMOVER);
+            foreach (var objeto in objetos) validador.ValidParaRemover(objeto);
         }
     }
 }

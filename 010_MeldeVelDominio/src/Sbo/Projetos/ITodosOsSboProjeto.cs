@@ -9,6 +9,6 @@ namespace MeldeVel.Dominio.Sbo.Projetos
     {
         SboProjeto ObterPor(string bancoDeDados, string codigo);
 
-        List<SboProjeto> ObterTodosPor(string bancoDeDados);
+        List<SboProjeto> ObterTodosPor(string bancoDeDados = null);
     }
 }
