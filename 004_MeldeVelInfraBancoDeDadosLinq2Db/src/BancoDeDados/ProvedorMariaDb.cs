@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
         /// <summary>
         /// MySQL's processor, answering also to the migrations' IfDatabase("Hana"), since the add-on runs in its HANA
         /// mode on MariaDB: the HANA branches' given SQL runs here, with HANA's column-change form
-        /// ALTER TABLE t ALTER (c type) read as MariaDB's MODIFY c type.
+        /// ALTER TABLE t ALTER (c type) read as MariaDB's MODIFY c type and UPDATE … FROM as MariaDB's joined UPDATE.
         /// </summary>
         private class ProcessadorMariaDb : MySql5Processor
         {
@@ -84,8 +84,17 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
 
             protected override void Process(string sql) => base.Process(ParaMariaDb(sql));
 
-            static string ParaMariaDb(string sql) =>
-                sql != null && sql.TrimStart().StartsWith("ALTER TABLE", StringComparison.OrdinalIgnoreCase) ? AlterDaHana.Replace(sql, "MODIFY $1") : sql;
+            static readonly Regex UpdateComFrom = new Regex(@"^\s*UPDATE\s+(\w+)\s+SET\s+(.*?)\s+FROM\s+(.*?)(\s+WHERE\s+.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+            // HANA's and SQL Server's UPDATE alias SET … FROM joins is MariaDB's UPDATE joins SET ….
+            static string ParaMariaDb(string sql)
+            {
+                if (sql == null) return null;
+                if (sql.TrimStart().StartsWith("ALTER TABLE", StringComparison.OrdinalIgnoreCase))
+                    return AlterDaHana.Replace(sql, "MODIFY $1");
+                var update = UpdateComFrom.Match(sql);
+                return update.Success ? $"UPDATE {update.Groups[3].Value} SET {update.Groups[2].Value}{update.Groups[4].Value}" : sql;
+            }
         }
 
 
