@@ -10,6 +10,7 @@ using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using LinqToDB.Mapping;
 using SAPbobsCOM;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
 {
@@ -208,7 +209,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
                 {
                     // The COM object is released even when an exception is thrown.
                     if (bpNegocio != null)
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(bpNegocio);
+                        bpNegocio.ReleaseCom();
                 }
             }
         }

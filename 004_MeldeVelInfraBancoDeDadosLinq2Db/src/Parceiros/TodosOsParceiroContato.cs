@@ -11,6 +11,7 @@ using MeldeVel.Infra.Tipos.Extensoes;
 using LinqToDB;
 using LinqToDB.Mapping;
 using SAPbobsCOM;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
 {
     public class TodosOsParceiroContato : Repositorio<ParceiroContato>, ITodosOsParceiroContato
@@ -249,7 +250,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
                 {
                     // The business object is a COM object and is released explicitly even when
                     // GetByKey or Update throws.
-                    if (parceiros != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(parceiros);
+                    if (parceiros != null) parceiros.ReleaseCom();
                 }
             }
         }

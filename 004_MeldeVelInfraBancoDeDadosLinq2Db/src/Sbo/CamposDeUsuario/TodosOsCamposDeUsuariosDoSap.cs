@@ -12,6 +12,7 @@ using MeldeVel.Dominio.Sbo.CamposDeUsuario;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.Tipos.Extensoes;
 using SAPbobsCOM;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 {
@@ -129,7 +130,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
                 if (retornoCodigo == 0)
                 {
                     controle.Complete();
-                    Marshal.ReleaseComObject(oUserTable);
+                    oUserTable.ReleaseCom();
                     return;
                 }
 
@@ -229,7 +230,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
             {
                 // Released in finally so the COM object is freed even when setup or Add throws.
                 if (userFieldsMd != null)
-                    Marshal.ReleaseComObject(userFieldsMd);
+                    userFieldsMd.ReleaseCom();
             }
         }
     }

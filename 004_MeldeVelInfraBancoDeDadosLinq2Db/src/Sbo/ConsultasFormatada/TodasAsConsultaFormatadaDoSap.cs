@@ -70,13 +70,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ConsultasFormatada
                             throw new Exception("Erro ao tentar adicionar a consulta formatada ao formulário.");
                         // Complete runs once per form, after each successful Add or Update.
                         session.Complete();
-                        Marshal.ReleaseComObject(formattedSearches);
+                        formattedSearches.ReleaseCom();
                     }         
                 }
             }
             finally
             {
-                if(formattedSearches != null) Marshal.ReleaseComObject(formattedSearches);
+                if(formattedSearches != null) formattedSearches.ReleaseCom();
             }
         }
 
@@ -139,7 +139,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ConsultasFormatada
                                                     $" [{consultaFormatadaSap.Nome}] " +
                                                     $" para consulta formatada no SAP");
                             queryId = ObterQueryIdOuIncluirSeNaoExiste(company,consultaFormatadaSap);
-                            Marshal.ReleaseComObject(sapQuery);
+                            sapQuery.ReleaseCom();
                         }
                         session.Complete();
                         return queryId;
@@ -153,14 +153,14 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ConsultasFormatada
                     }
                     finally
                     {
-                        if(sapQuery != null) Marshal.ReleaseComObject(sapQuery);
+                        if(sapQuery != null) sapQuery.ReleaseCom();
                     } 
                     
                 }
             }
             finally
             {
-                if(sapQuery != null) Marshal.ReleaseComObject(sapQuery);
+                if(sapQuery != null) sapQuery.ReleaseCom();
             }
         }
         
@@ -202,7 +202,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ConsultasFormatada
                             // The new category key comes back as a string from GetNewObjectKey and
                             // is converted to int.
                             categoriaId = company.GetNewObjectKey().To<int>();
-                            Marshal.ReleaseComObject(queryCategories);
+                            queryCategories.ReleaseCom();
                         }
                         session.Complete();
                         return categoriaId;
@@ -214,13 +214,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ConsultasFormatada
                     }
                     finally
                     {
-                        if(queryCategories != null) Marshal.ReleaseComObject(queryCategories);
+                        if(queryCategories != null) queryCategories.ReleaseCom();
                     }
                 }
             }
             finally
             {
-                if(queryCategories != null) Marshal.ReleaseComObject(queryCategories);
+                if(queryCategories != null) queryCategories.ReleaseCom();
             }
         }
 

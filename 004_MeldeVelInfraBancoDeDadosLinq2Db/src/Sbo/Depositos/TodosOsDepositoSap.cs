@@ -171,7 +171,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Depositos
 
                 // The company service COM object is released explicitly so that the handle does
                 // not remain open.
-                Marshal.ReleaseComObject(service);
+                service.ReleaseCom();
 
                 return absEntryResult;
             }

@@ -9,6 +9,7 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using System.Linq;
 using System.Runtime.InteropServices;
 using MeldeVel.Dominio.Comum;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.DepositosCheque
 {
@@ -157,7 +158,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.DepositosCheque
                 conexao.Complete();
 
                 // Explicit COM release, reached only when no exception occurs earlier.
-                Marshal.ReleaseComObject(companyService);
+                companyService.ReleaseCom();
 
                 // The new deposit's AbsEntry is written back to every item after commit, so
                 // callers can use it later, for example to cancel.
@@ -183,7 +184,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.DepositosCheque
 
                 conexao.Complete();
 
-                Marshal.ReleaseComObject(companyService);
+                companyService.ReleaseCom();
             }
         }
     }

@@ -9,6 +9,7 @@ using System.Linq;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using System.Runtime.InteropServices;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.PreLancamentosContabil
 {
@@ -160,7 +161,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.PreLancamentosContabil
 
                 var loteDoLancamento = lancamentos.OrderByDescending(p => p.NumeroLote).FirstOrDefault()?.NumeroLote;
 
-                Marshal.ReleaseComObject(journalVoucher);
+                journalVoucher.ReleaseCom();
 
                 // 0 is also returned when the lookup finds no matching open draft, so callers
                 // cannot tell that case apart from an empty entry.

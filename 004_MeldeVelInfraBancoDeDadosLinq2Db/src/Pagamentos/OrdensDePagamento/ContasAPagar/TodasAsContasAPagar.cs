@@ -255,7 +255,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.OrdensDePagamento.Conta
                 // Releases only the last payment object built; objects from earlier attempts are
                 // not released here.
                 if (paymentsObject != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(paymentsObject);
+                    paymentsObject.ReleaseCom();
             }
         }
 
