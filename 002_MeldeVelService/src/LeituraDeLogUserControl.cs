@@ -19,7 +19,6 @@ using MeldeVel.Service.Servicos.ConciliacaoCartao;
 using MeldeVel.Service.Servicos.IntegracaoVanApi;
 using MeldeVel.Service.Servicos.Pagamento;
 using log4net;
-using Obberel.Framework;
 using Obberel.UI.Helpers.Extentions;
 
 namespace MeldeVel.Service

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Service.Servicos;
+using MeldeVel.Dominio.Sbo;
 using log4net;
 using Obberel.DI;
 using Obberel.Framework;
@@ -152,9 +153,12 @@ namespace MeldeVel.Service
 
             // The memory limit in MB, from the numeric editor, is converted to int.
             ServiceConfig.MemoriaParaReiniciarServico = edMemoria.EditValue.To<int>();
-            // Connects with the values just written to ServiceConfig. Any failure throws up to the
-            // button handler, which shows the error.
-            Program.SetSetupConnectionAndConncted(base.Text, true);
+            // Connects with the values just written to ServiceConfig (the kernel is set up from them
+            // and the configured databases are looked up). Any failure throws up to the button
+            // handler, which shows the error.
+            this.Resolve<ServicoDeEstrutruaDeBanco>().SetaConfiguracaoBanco(_log);
+            this.Resolve<ITodasAsVersaoDoBancoDeDados>().ObterSeExistirPor(
+                ServiceConfig.ObterListaDeBancosDeDadosConfigurados().Select(x => x.BancoDeDados.Trim()).ToList());
         }
 
         /// <summary>
@@ -317,7 +321,7 @@ namespace MeldeVel.Service
 
             // Lets the UI repaint during the long start, stop and restart loops that run on the UI
             // thread.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         private delegate void SetTextCallback(StaticText staticText, string text);
@@ -418,7 +422,7 @@ namespace MeldeVel.Service
 
             AtribuirCorAoLabel(statusDoServicoStatic, ObterStatusDoServico(_integrationBankMonitorService.NomeDoServico));
 
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         //Método que habilita e desabilita os botoões parar, iniciar e reiniciar

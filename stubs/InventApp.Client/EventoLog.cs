@@ -28,7 +28,8 @@ namespace InventApp.Client.LiteDbLoggers
 
     public static partial class LiteDbLoggerExtensions
     {
-        public static ILoggingBuilder AddDbLiteProvider(this ILoggingBuilder builder, RepositorioLiteDb<EventoLog> repositorio, LogLevel nivelMinimo = LogLevel.Debug)
+        public static ILoggingBuilder AddDbLiteProvider<TRepositorio>(this ILoggingBuilder builder, TRepositorio repositorio, LogLevel nivelMinimo = LogLevel.Debug)
+            where TRepositorio : RepositorioLiteDb<EventoLog>
         {
             builder.SetMinimumLevel(nivelMinimo);
             builder.AddProvider(new LiteDbLoggerProvider(repositorio, nivelMinimo));

@@ -45,6 +45,11 @@ namespace Nancy
         public virtual void Put(string path, Func<dynamic, object> action) => AddRoute("PUT", path, action);
         public virtual void Patch(string path, Func<dynamic, object> action) => AddRoute("PATCH", path, action);
         public virtual void Delete(string path, Func<dynamic, object> action) => AddRoute("DELETE", path, action);
+        public virtual void Get<T>(string path, Func<dynamic, T> action) => AddRoute("GET", path, p => action(p));
+        public virtual void Post<T>(string path, Func<dynamic, T> action) => AddRoute("POST", path, p => action(p));
+        public virtual void Put<T>(string path, Func<dynamic, T> action) => AddRoute("PUT", path, p => action(p));
+        public virtual void Patch<T>(string path, Func<dynamic, T> action) => AddRoute("PATCH", path, p => action(p));
+        public virtual void Delete<T>(string path, Func<dynamic, T> action) => AddRoute("DELETE", path, p => action(p));
 
         private void AddRoute(string method, string path, Func<dynamic, object> action)
         {

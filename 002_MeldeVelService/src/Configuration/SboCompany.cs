@@ -61,7 +61,7 @@ namespace MeldeVel.Service.Configuration
 
             // With no stored connection, an empty ServiceConnection is used, so Connect runs with
             // its default values and the failure surfaces as the exception below.
-            var inventAppConnection = servicesConnection.Connection ?? new ServicesConnection.ServiceConnection();
+            var inventAppConnection = servicesConnection.Connection ?? new InventApp.Client.ServicesConnection.ServiceConnection();
 
 
             var todoOsEventoLogRepositorio = SrvMeldeVelKernel.Instance.Resolve<RepositorioLiteDb<EventoLog>>();

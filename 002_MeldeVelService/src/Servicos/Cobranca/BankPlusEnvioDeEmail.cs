@@ -241,7 +241,7 @@ internal class BankPlusEnvioDeEmail : ServiceBase
         {
             // Slips are looked up for every selected company, even one that has only DANFE or XML
             // sending enabled.
-            var boletosParaEnvio = serviceBoletoCobranca.ObterBoletosParaProcesso(empresa, ProcessoDoServicoEnum.EnvioEmail);
+            var boletosParaEnvio = serviceBoletoCobranca.ObterBoletosParaProcesso(empresa, ProcessoDoServicoEnum.EnviarEmail);
             if (boletosParaEnvio.Any())
             {
                 _log.LogInformation($"Iniciando o envio de boletos por email, da empresa [{empresa.Codigo} - {empresa.NomeDaEmpresa}]");
@@ -271,7 +271,7 @@ internal class BankPlusEnvioDeEmail : ServiceBase
             if (!empresa.EnviarDanfe && !empresa.EnviarXml)
                 continue;
 
-            var documentosImpressaoParaEnvio = serviceDocumentosImpressao.ObterDocumentosParaProcesso(empresa, ProcessoDoServicoEnum.EnvioEmail, true);
+            var documentosImpressaoParaEnvio = serviceDocumentosImpressao.ObterDocumentosParaProcesso(empresa, ProcessoDoServicoEnum.EnviarEmail, true);
             if (documentosImpressaoParaEnvio.Any())
             {
                 _log.LogInformation($"Iniciando o envio dos DANFEs por email, da empresa [{empresa.Codigo} - {empresa.NomeDaEmpresa}]");

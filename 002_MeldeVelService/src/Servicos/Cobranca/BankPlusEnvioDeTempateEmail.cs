@@ -221,11 +221,11 @@ namespace MeldeVel.Service.Servicos.Cobranca
             var servEnvioEmail = this.Resolve<IServicoDeBoletoDeCobranca>();
             var servEnvioTemplateEmail = this.Resolve<IServicoDeTemplateEmail>();
 
-            // Only templates of type EnvioBoleto are used. Inactive templates are filtered out
+            // Only templates of type TituloBancario are used. Inactive templates are filtered out
             // below.
             var tiposTemplatesParaEnvioBoletos = new List<TemplateEmailTipoEnum>()
             {
-                TemplateEmailTipoEnum.EnvioBoleto,
+                TemplateEmailTipoEnum.TituloBancario,
             };
 
             foreach (var empresa in empresas)

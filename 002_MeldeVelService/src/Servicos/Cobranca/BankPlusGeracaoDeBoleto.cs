@@ -18,7 +18,6 @@ using System.Threading;
 using System.Windows.Forms;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Infra.BancoDeDados;
-using MeldeVel.Infra.BancoDeDados.Linq2Db;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
 
@@ -264,7 +263,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                 {
                     // Each enabled company is processed independently. A company without pending
                     // documents is skipped and the loop moves on.
-                    var documentos = servicoImpressao.ObterDocumentosParaProcesso(empresaLocal, ProcessoDoServicoEnum.GerarCobrancaTituloDataBase);
+                    var documentos = servicoImpressao.ObterDocumentosParaProcesso(empresaLocal, ProcessoDoServicoEnum.GeracaoDeBoleto);
 
                     if (!documentos.Any())
                     {

@@ -202,14 +202,14 @@ namespace MeldeVel.Service.Servicos.Cobranca
 
                     if (empresaLocal.ImpressaoBoleto)
                     {
-                        listaDeBoletos = servicoDeBoleto.ObterBoletosParaProcesso(empresaLocal, ProcessoDoServicoEnum.ImpressaoAutomatica, 0);
+                        listaDeBoletos = servicoDeBoleto.ObterBoletosParaProcesso(empresaLocal, ProcessoDoServicoEnum.ImprimirBoleto, 0);
                     }
 
                     if (empresaLocal.ImpressaoDeDanfe)
                     {
-                        // Documents are fetched with the IntegracaoSap process value, not
-                        // ImpressaoAutomatica as the boletos are.
-                        documentosOuParcelas = servicoDeDocumentoImpressao.ObterDocumentosParaProcesso(empresaLocal, ProcessoDoServicoEnum.IntegracaoSap, true, 0);
+                        // Documents are fetched for DANFE printing (ImprimirDanfe), the boletos
+                        // for boleto printing (ImprimirBoleto).
+                        documentosOuParcelas = servicoDeDocumentoImpressao.ObterDocumentosParaProcesso(empresaLocal, ProcessoDoServicoEnum.ImprimirDanfe, true, 0);
                     }
 
                     // A company with nothing to print is logged once and skipped before any

@@ -216,7 +216,7 @@ internal class BankPlusProcessamentoDeExtrato : ServiceBase
                 filtroBancoExtratoProcessamento.BancoCodigo = configuracao.BancoCodigo;
                 filtrosProcessamento.Add(filtroBancoExtratoProcessamento);
                 
-                filtroStatusExtratoProcessamento.StatusIds = new List<int> {ExtratoProcessamentoStatusEnum.AguardandoBaixa.To<int>()};
+                filtroStatusExtratoProcessamento.StatusIds = new List<int> {ExtratoProcessamentoStatusEnum.Aberto.To<int>()};
                 filtrosProcessamento.Add(filtroStatusExtratoProcessamento);
                 
                 // An import failure for one bank is logged and swallowed, so extracts already
@@ -263,10 +263,10 @@ internal class BankPlusProcessamentoDeExtrato : ServiceBase
                         
                         servicoProcessamentoLogs?.GravarLogCasoNecessario(DefinicaoDeServico.NomeDoServico, error, msg);
                         _log.LogError(error, msg);
-                        // A failed item is put back to AguardandoBaixa with its error recorded, so
+                        // A failed item is put back to Aberto with its error recorded, so
                         // the next run can retry it until the attempt limit filters it out. The
                         // other files in the loop still run.
-                        servicoDeProcessamentoDeExtrato.AtualizarStatusExtratoComoErroNoProcessamento(new List<ExtratoProcessamento> {r},ExtratoProcessamentoStatusEnum.AguardandoBaixa);
+                        servicoDeProcessamentoDeExtrato.AtualizarStatusExtratoComoErroNoProcessamento(new List<ExtratoProcessamento> {r},ExtratoProcessamentoStatusEnum.Aberto);
                     }
                     
                 });
@@ -276,7 +276,7 @@ internal class BankPlusProcessamentoDeExtrato : ServiceBase
                 if (!configuracao.ConciliacaoAutomatica) continue;
                 
                 // The same filter instances are reused: the status filter is switched to
-                // Processado here and reset to AguardandoBaixa at the top of the next bank's
+                // Processado here and reset to Aberto at the top of the next bank's
                 // iteration. The bank filter still holds this configuration's code.
                 filtroStatusExtratoProcessamento.StatusIds = new List<int> {ExtratoProcessamentoStatusEnum.Processado.To<int>()};
                 

@@ -235,13 +235,13 @@ internal class BankPlusConciliacaoAutomaticaDeCartao : ServiceBase
                 // loop moves on to the next.
                 try
                 {
-                    // Only pending movements for this consolidator in the Processando service
+                    // Only pending movements for this consolidator in the automatic reconciliation service
                     // state are fetched. The first query asks for the FluxoFinanceiro origin.
                     var filtroMovimentoDeCartao = new FiltroMovimentoDeCartao
                     {
                         ConsolidadorCodigo = consolidadorDeCartao.Codigo,
-                        ProcessoConciliacaoServicoEnum = ReleaseApp.Processando,
-                        StatusIds = new List<int> {(int) TipoDeConciliacaoStatus.Pendente},
+                        ProcessoConciliacaoServicoEnum = ReleaseApp.ServicoConciliacaoAutomatica,
+                        StatusIds = new List<int> {(int) MeldeVel.Dominio.ConciliacaoDeCartao.Enums.StatusDoMovimentoDeCartaoEnum.Aberto},
                         Origem = TipoDeConciliacao.FluxoFinanceiro.To<int>()
                     };
 

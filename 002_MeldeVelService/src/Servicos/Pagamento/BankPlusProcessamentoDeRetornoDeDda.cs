@@ -274,7 +274,7 @@ internal class BankPlusProcessamentoDeRetornoDeDda : ServiceBase
                     var ddaNaoVinculados = _servicoDeDda.ObterPor(new FiltroDeDda{CodigoDoContrato = contratoBancarioDePagamento.Codigo ,
                         DataVencimentoDe = dtaVencimentoDe ,DataVencimentoAte = dtaVencimentoAte ,
                         StatusId = 0 ,
-                        ProcessoDdaServicoEnum = ProcessoDdaServicoEnum.VinculoAutomatico });
+                        ProcessoDdaServicoEnum = ProcessoDdaServicoEnum.ServicoVinculo });
 
                     if (!ddaNaoVinculados.Any())
                     {
@@ -290,13 +290,13 @@ internal class BankPlusProcessamentoDeRetornoDeDda : ServiceBase
                     // for the bills they handle, so the rest keep the default message.
                     AtualizarLogDeVinculoViaServico(ddaNaoVinculados);
 
-                    // The pass order sets the matching priority: duplicate check first, then
-                    // expected value, then value and balance. The same list goes into every pass,
+                    // The pass order sets the matching priority: fiscal id first, then
+                    // document number, then invoice number. The same list goes into every pass,
                     // so which bills a later pass still offers depends on what
                     // MontarListaDeDdaEmAberto does with bills linked earlier.
-                    VincularAutomaticoDda(ddaNaoVinculados, TipoVinculoDdaEnum.Duplicidade);
-                    VincularAutomaticoDda(ddaNaoVinculados, TipoVinculoDdaEnum.ValorPrevisto);
-                    VincularAutomaticoDda(ddaNaoVinculados, TipoVinculoDdaEnum.ValorESaldo);
+                    VincularAutomaticoDda(ddaNaoVinculados, TipoVinculoDdaEnum.VinculoAutomaticoPorIdentificacaoFiscal);
+                    VincularAutomaticoDda(ddaNaoVinculados, TipoVinculoDdaEnum.VinculoAutomaticoPorDocumento);
+                    VincularAutomaticoDda(ddaNaoVinculados, TipoVinculoDdaEnum.VinculoAutomaticoPorNumeroFatura);
                     
                     _log.LogInformation( $"Fim do processo de vínculo automático para o contrato [{contratoBancarioDePagamento.DescricaoComContaEBanco}] da base de dados [{empresaDb}]");
                     

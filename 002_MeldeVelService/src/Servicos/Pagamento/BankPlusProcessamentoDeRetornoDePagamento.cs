@@ -203,7 +203,7 @@ namespace MeldeVel.Service.Servicos.Pagamento
         /// <summary>
         /// This is the entry point for the child process started with
         /// ProcessoLeituraRetornoPagamento. It works through every contract that processes returns
-        /// through the service in three stages: import, then validate Carregado files, then settle
+        /// through the service in three stages: import, then validate Aberto files, then settle
         /// Validado files.
         /// </summary>
         public void ProcessarRetornoPagamento()
@@ -266,12 +266,12 @@ namespace MeldeVel.Service.Servicos.Pagamento
                     }
 
                     // This re-reads from the repository after the import, so files brought in by
-                    // this contract's import above are included, along with Carregado files left
+                    // this contract's import above are included, along with Aberto files left
                     // over from earlier cycles. A file that failed before is retried only while
                     // its attempt count is below the limit. For example, with a limit of 3, counts
                     // 0, 1 and 2 are retried and 3 is skipped.
                     var retornosCarregados = todoOsRetornoDePagamento
-                        .ObterTodasPorStatus(contrato.Codigo, StatusDoRetornoDeOrdemDePagamento.Carregado)
+                        .ObterTodasPorStatus(contrato.Codigo, StatusDoRetornoDeOrdemDePagamento.Aberto)
                         .Where(x => !x.ErroDeProcessamento || x.NrTentativaProcessamento <  nrTentativaProcessamentoRetorno)
                         .ToList();
                     

@@ -29,9 +29,9 @@ namespace MeldeVel.Service.Servicos.Api.Models
         {
              switch (tipoDeDocumentoEnum)
              {
-                 case TipoDeDocumentoDeBoletoEnum.NotaFiscal: return "notafiscal";
-                 case TipoDeDocumentoDeBoletoEnum.Adiantamento: return "adiantamento";
-                 case TipoDeDocumentoDeBoletoEnum.Lcm: return "lcm";
+                 case TipoDeDocumentoDeBoletoEnum.NotaFiscalDeSaida: return "notafiscal";
+                 case TipoDeDocumentoDeBoletoEnum.AdiantamentoDeCliente: return "adiantamento";
+                 case TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual: return "lcm";
                  default: return "boleto";
              }
         }

@@ -9,6 +9,7 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Service.Configuration;
+using MeldeVel.Service.Servicos.Api.Models;
 using InventApp.Client.LiteDbLoggers;
 using Microsoft.Extensions.Logging;
 using Nancy;

@@ -10,6 +10,7 @@ using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Service.Configuration;
+using MeldeVel.Service.Servicos.Api.Models;
 using Microsoft.Extensions.Logging;
 using Nancy;
 using Nancy.Authentication.Stateless;

@@ -12,6 +12,7 @@ using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
 using MeldeVel.Service.Configuration;
+using MeldeVel.Service.Servicos.Api.Models;
 using InventApp.Client.InfrasLiteDb;
 using InventApp.Client.LiteDbLoggers;
 using Microsoft.Extensions.Logging;

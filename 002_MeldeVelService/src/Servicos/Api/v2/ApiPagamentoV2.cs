@@ -1,5 +1,6 @@
 using MeldeVel.Dominio.Pagamentos.AprovacoesPagamento;
 using MeldeVel.Service.Configuration;
+using MeldeVel.Service.Servicos.Api.Models;
 using MeldeVel.Service.Servicos.Api;
 using InventApp.Client.LiteDbLoggers;
 using Microsoft.Extensions.Logging;

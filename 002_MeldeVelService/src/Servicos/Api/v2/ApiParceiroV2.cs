@@ -4,6 +4,7 @@ using MeldeVel.Dominio.Parceiros.Filtros;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.Sbo.Documentos.Filtros;
 using MeldeVel.Service.Configuration;
+using MeldeVel.Service.Servicos.Api.Models;
 using InventApp.Client.InfrasLiteDb;
 using InventApp.Client.LiteDbLoggers;
 using Microsoft.Extensions.Logging;
@@ -16,7 +17,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Security.Cryptography;
 using static System.Net.Mime.MediaTypeNames;
 namespace MeldeVel.Service.Servicos.Api.v2
@@ -262,7 +262,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         // An absent "ordem" leaves the ordering undetermined. Any value other than
                         // "D" in any case means ascending, so for example "x" sorts ascending.
                         ordemSolicitada = ordemSolicitada?.Trim() ?? "";
-                        TipoOrdenacaoEnum tipoOrdenacao = TipoOrdenacaoEnum.Inderterminada;
+                        TipoOrdenacaoEnum tipoOrdenacao = TipoOrdenacaoEnum.NaoOrdenar;
                         if (!string.IsNullOrEmpty(ordemSolicitada))
                         {
                             tipoOrdenacao = ordemSolicitada.ToUpper().Equals(TipoOrdenacaoDecrescente) ? TipoOrdenacaoEnum.Decrescente : TipoOrdenacaoEnum.Crescente;
@@ -282,7 +282,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                             TipoOrdenacao = tipoOrdenacao,
                             ParceiroCodigo = parceiroCodigo,
                             ComItems = true,
-                            Tipos = new List<int> { (int)TipoDeObjetosDoSap.NotaLancamentoFornecedor, (int)TipoDeObjetosDoSap.NotaLancamentoFornecedorProvisoria }
+                            Tipos = new List<int> { (int)ObjetoDeDocumentoEnum.oPurchaseInvoices, (int)ObjetoDeDocumentoEnum.oPurchaseInvoicesReserve }
                         };
                         // Open status is always included. Closed status is added only when the
                         // caller did not ask for open-only.
@@ -370,7 +370,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                             ParceiroCodigo = parceiroCodigo,
                             DocumentosIds = new List<int> { numeroDocumento },
                             ComItems = true,
-                            Tipos = new List<int> { (int)TipoDeObjetosDoSap.NotaLancamentoFornecedor, (int)TipoDeObjetosDoSap.NotaLancamentoFornecedorProvisoria }
+                            Tipos = new List<int> { (int)ObjetoDeDocumentoEnum.oPurchaseInvoices, (int)ObjetoDeDocumentoEnum.oPurchaseInvoicesReserve }
                         };
                         filter.Status.Add(TipoDeObjetosDoSapExtencao.GetStatusDoDocumentoEnum(StatusDoDocumentoEnum.Aberto));
                         filter.Status.Add(TipoDeObjetosDoSapExtencao.GetStatusDoDocumentoEnum(StatusDoDocumentoEnum.Fechado));
