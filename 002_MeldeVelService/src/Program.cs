@@ -70,6 +70,13 @@ namespace MeldeVel.Service
             Application.CurrentCulture = new CultureInfo("pt-BR");
             CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
 
+            // Without arguments, at a desktop, the start opens the services' administration screen.
+            if (arg.Length == 0 && Environment.UserInteractive)
+            {
+                Application.Run(new TelaDeAdministracaoDosServicos());
+                return;
+            }
+
             // The "--mult-*" one-shot modes run and exit without ever entering the service host.
             if (ExecuteMultProcess(arg))
                 return;
