@@ -70,8 +70,9 @@ namespace MeldeVel.Service
             Application.CurrentCulture = new CultureInfo("pt-BR");
             CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
 
-            // Without arguments, at a desktop, the start opens the services' administration screen.
-            if (arg.Length == 0 && Environment.UserInteractive)
+            // Without arguments the start opens the services' administration screen (a service is
+            // always started with its command and its registered_service_id).
+            if (arg.Length == 0)
             {
                 Application.Run(new TelaDeAdministracaoDosServicos());
                 return;
@@ -157,12 +158,28 @@ namespace MeldeVel.Service
 
             // Matches the fixed name of an older installation, not the per-connection "INV_<Id>"
             // name.
-            var servicoInstalado = ServiceController.GetServices()
+            var servicoInstalado = ObterServicosInstalados()
                 .FirstOrDefault(c => classeDoServico.NomeDoServico.Equals(c.ServiceName));
 
             if (servicoInstalado != null)
             {
                 throw new Exception($"Já existe um serviço antigo de nome [{classeDoServico.NomeDoServico}] da classe [{classeDoServico.NomeDeExibicao}] instalado na máquina! Remova o serviço [{classeDoServico.NomeDoServico}] ou faça a desinstalação do pacote BankPlus Service");
+            }
+        }
+
+        /// <summary>
+        /// The services installed on the machine; none where the platform has no service control
+        /// manager to ask (Mono outside Windows, whose ServiceController is not implemented).
+        /// </summary>
+        private static ServiceController[] ObterServicosInstalados()
+        {
+            try
+            {
+                return ServiceController.GetServices();
+            }
+            catch (NotImplementedException)
+            {
+                return new ServiceController[0];
             }
         }
 
@@ -315,8 +332,10 @@ namespace MeldeVel.Service
         private static void ChangeName(string windowName)
         {
             Process currentProcess = Process.GetCurrentProcess();
-            // A service process usually has no main window, so the handle is zero and the call has
-            // no effect.
+            // A service process usually has no main window, so the handle is zero and there is
+            // nothing to rename (where user32 does not exist, as under Mono, the call would throw).
+            if (currentProcess.MainWindowHandle == IntPtr.Zero)
+                return;
             SetWindowText(currentProcess.MainWindowHandle, windowName);
         }
 
