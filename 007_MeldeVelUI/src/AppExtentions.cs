@@ -22,12 +22,6 @@ namespace MeldeVel.UI
             return tTarget;
         }
 
-        /// <summary>
-        /// The same, for callers that name the constructor arguments as (name, value) tuples.
-        /// </summary>
-        public static TT Resolve<TT>(this object anyClass, (string Key, object Value) parameter, params (string Key, object Value)[] parameters)
-            => anyClass.Resolve<TT>(new[] { parameter }.Concat(parameters).Select(p => new KeyValuePair<string, object>(p.Key, p.Value)).ToArray());
-
         public static IKernel CurrentKernel(this object anyClass)
         {
             return AppMeldeVelKernel.Instance;

@@ -185,8 +185,8 @@ namespace SAPbouiCOM
     public partial class Forms
     {
         public int Count => 0;
-        public object GetFormByTypeAndCount(object type, int count) => throw new InvalidOperationException("SAP form " + type + " is not open here");
-        public object ActiveForm => throw new InvalidOperationException("No SAP form is open here");
+        public Form GetFormByTypeAndCount(object type, int count) => throw new InvalidOperationException("SAP form " + type + " is not open here");
+        public Form ActiveForm => throw new InvalidOperationException("No SAP form is open here");
     }
 }
 

@@ -24,7 +24,7 @@ using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using MeldeVel.Service.Extencoes;
+using ItemComboBox = MeldeVel.Service.Extencoes.ItemComboBox;
 
 namespace MeldeVel.UI.Pagamentos
 {

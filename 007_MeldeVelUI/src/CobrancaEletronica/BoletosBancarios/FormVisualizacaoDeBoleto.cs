@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using XtraTabControl = DevExpress.XtraTab.XtraTabControl;
 using Form = Obberel.UI.Form;
 using Button = Obberel.UI.Button;
+using Application = System.Windows.Forms.Application;
 
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios;
 

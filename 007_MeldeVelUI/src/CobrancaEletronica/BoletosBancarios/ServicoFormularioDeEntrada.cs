@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using Form = Obberel.UI.Form;
+using Application = System.Windows.Forms.Application;
 
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios;
 

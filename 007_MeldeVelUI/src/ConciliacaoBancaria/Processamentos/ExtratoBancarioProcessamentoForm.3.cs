@@ -19,7 +19,6 @@ using MeldeVel.UI.Sbo;
 using Microsoft.Extensions.DependencyInjection;
 using Obberel.UI;
 using Obberel.UI.Extencoes;
-using SAPbouiCOM;
 using System;
 using System.Collections.Generic;
 using System.Data;

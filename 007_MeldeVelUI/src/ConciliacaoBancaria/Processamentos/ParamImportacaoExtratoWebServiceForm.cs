@@ -16,7 +16,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
         private readonly List<OrigemDeImportacaoDeExtratoApi> _origemDeImportacaoDeExtratoApi;
         private Obberel.UI.Button cmdOk;
         private Obberel.UI.Button cmdCancelar;
-        private GroupBox gbParam;
+        private System.Windows.Forms.GroupBox gbParam;
         private StaticText dataLancamentoStatic;
         private EditDateTime dataOperacaoInicialEdit;
         private StaticText dataLancamentoFinalStatic;

@@ -24,6 +24,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {

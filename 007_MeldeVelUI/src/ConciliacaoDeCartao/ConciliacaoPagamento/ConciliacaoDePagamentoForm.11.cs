@@ -17,6 +17,7 @@ using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Extensions;
 using Obberel.UI.Helpers.Extentions;
+using Application = System.Windows.Forms.Application;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {

@@ -43,6 +43,7 @@ using System.Windows.Forms;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Dominio.ConciliacaoDeCartao;
 using DevExpress.XtraRichEdit.Model;
+using Application = System.Windows.Forms.Application;
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {
     public partial class ConciliacaoDePagamentoForm : Obberel.UI.Form

@@ -30,6 +30,7 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using Button = Obberel.UI.Button;
 using MessageBox = Obberel.UI.MessageBox;
 using Form = Obberel.UI.Form;
+using Application = System.Windows.Forms.Application;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {

@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {

@@ -22,6 +22,7 @@ using Obberel.UI.Helpers;
 using DevExpress.XtraGrid.Views.Base;
 using Obberel.UI.Helpers.Extentions;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
+using Application = System.Windows.Forms.Application;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {

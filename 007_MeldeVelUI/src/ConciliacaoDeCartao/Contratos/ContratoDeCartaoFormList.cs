@@ -161,9 +161,9 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
                 _permissao.TemPermisssao(Seguranca.ConciliacaoDeCartaoContratoAdd, TipoDePermissaoEnum.Executar);
                 var consolidador = ObterConsolidadorSelecionado();
                 var contratoDeCartaoForm = this.Resolve<Contratos.ContratoDeCartaoForm>
-                    (("consolidadorDeCartao", consolidador),
-                        ("contratoDeCartao", new ContratoDeCartaoDeCredito()),
-                        ("formMode", BoFormMode.Add));
+                    (new("consolidadorDeCartao", consolidador),
+                        new("contratoDeCartao", new ContratoDeCartaoDeCredito()),
+                        new("formMode", BoFormMode.Add));
 
                 // A cancelled dialog leaves the grid as it is and shows no success message.
                 if (contratoDeCartaoForm.ShowDialog(this) != DialogResult.OK) return;
@@ -190,9 +190,9 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
                 var contrato = ObterContratoSelecionado();
 
                 var contratoDeCartaoForm = this.Resolve<Contratos.ContratoDeCartaoForm>
-                    (("consolidadorDeCartao", consolidador),
-                        ("contratoDeCartao", contrato),
-                        ("formMode", BoFormMode.Update));
+                    (new("consolidadorDeCartao", consolidador),
+                        new("contratoDeCartao", contrato),
+                        new("formMode", BoFormMode.Update));
 
                 if (contratoDeCartaoForm.ShowDialog(this) != DialogResult.OK) return;
 
@@ -304,8 +304,8 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
                 // Opened in Ok mode, and the result is ignored: the grids are not refreshed
                 // afterwards.
                 var consolidadorDeCartaoForm = this.Resolve<ConsolidadorDeCartaoForm>
-                    (("consolidadorDeCartao", consolidador),
-                        ("formMode", BoFormMode.Ok));
+                    (new("consolidadorDeCartao", consolidador),
+                        new("formMode", BoFormMode.Ok));
 
                 consolidadorDeCartaoForm.ShowDialog(this);
             }
@@ -387,9 +387,9 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
                 var contrato = _servicoDeContratoDeCartaoDeCredito.Duplicar(ObterContratoSelecionado());
 
                 var contratoDeCartaoForm = this.Resolve<Contratos.ContratoDeCartaoForm>
-                    (("consolidadorDeCartao", consolidador),
-                        ("contratoDeCartao", contrato),
-                        ("formMode", BoFormMode.Add));
+                    (new("consolidadorDeCartao", consolidador),
+                        new("contratoDeCartao", contrato),
+                        new("formMode", BoFormMode.Add));
 
                 if (contratoDeCartaoForm.ShowDialog(this) != DialogResult.OK) return;
 
@@ -437,7 +437,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
             // The parameter name passed to Resolve comes from nameof, so renaming the local
             // variable also changes the argument name the log form receives.
             var listLog = this.Resolve<FormLogCadastroList>
-                ((nameof(filtroLogCadastro), filtroLogCadastro));
+                (new(nameof(filtroLogCadastro), filtroLogCadastro));
 
             listLog.ShowDialog(this);
         }

@@ -8,6 +8,7 @@ using Obberel.UI;
 
 using System;
 using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
 
 namespace MeldeVel.UI.Inicializacao.Migracoes
 {

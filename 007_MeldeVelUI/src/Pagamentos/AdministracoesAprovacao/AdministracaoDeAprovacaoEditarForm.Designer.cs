@@ -4,6 +4,7 @@ using MeldeVel.Dominio.Pagamentos.AdmintracoesAprovacao;
 using MeldeVel.UI.Pagamentos.AdministracoesAprovacao;
 using Obberel.UI;
 using System.Windows.Forms;
+using DataGrid = Obberel.UI.DataGrid;
 
 namespace MeldeVel.UI.Pagamentos.AdministracoesAprovacao;
 

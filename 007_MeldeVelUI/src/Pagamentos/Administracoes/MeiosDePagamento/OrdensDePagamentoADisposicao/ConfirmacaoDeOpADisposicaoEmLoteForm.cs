@@ -20,7 +20,7 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
-using MeldeVel.Service.Extencoes;
+using ItemComboBox = MeldeVel.Service.Extencoes.ItemComboBox;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.OrdensDePagamentoADisposicao
 {

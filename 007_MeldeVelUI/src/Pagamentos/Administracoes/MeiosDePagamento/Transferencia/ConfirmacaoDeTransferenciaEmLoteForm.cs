@@ -30,7 +30,8 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using System.Drawing;
 using System.Windows.Forms;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
-using MeldeVel.Service.Extencoes;
+using ItemComboBox = MeldeVel.Service.Extencoes.ItemComboBox;
+using DataGrid = Obberel.UI.DataGrid;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {
