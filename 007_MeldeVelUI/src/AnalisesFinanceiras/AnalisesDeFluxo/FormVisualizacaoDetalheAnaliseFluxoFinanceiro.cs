@@ -200,7 +200,7 @@ namespace MeldeVel.UI.AnalisesFinanceiras.AnalisesDeFluxo
         {
             // This maps view properties to the read-only editors that PreencherTela fills. The
             // analysis and flow types are not mapped here; the combos are set separately.
-            _formularioVisaoFluxo = DefinirControlesPara<VisaoFluxo>()
+            _formularioVisaoFluxo = this.DefinirControlesPara<VisaoFluxo>()
                                     .Para(c => c.Id, codigoEd)
                                     .Para(c => c.Descricao, descricaoEd)
                                     .Para(c => c.PeriodoInicio, dataInicialEd)

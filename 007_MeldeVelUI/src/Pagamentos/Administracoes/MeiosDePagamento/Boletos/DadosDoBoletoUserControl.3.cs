@@ -165,7 +165,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
             // Slip fields start hidden and are shown once a slip type is known.
             OcultarControlesDeBoleto();
 
-            _controleDeFormulario = DefinirControlesPara<MeioDePagamentoBoleto>(AdministracaoPagamentoForm)
+            _controleDeFormulario = AdministracaoPagamentoForm.DefinirControlesPara<MeioDePagamentoBoleto>()
             .Para(c => c.LinhaDigitavel, linhaDigitavalEdit)
             .Para(c => c.CodigoBarras, codigoDeBarrasEdit)
             .Para(c => c.CodigoDoBanco, bancoEdit)
