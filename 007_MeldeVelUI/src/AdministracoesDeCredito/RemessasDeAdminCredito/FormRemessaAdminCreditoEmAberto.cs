@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Windows.Forms;
 using System.Data;
 using DevExpress.Data;
 using DevExpress.Utils.Extensions;
