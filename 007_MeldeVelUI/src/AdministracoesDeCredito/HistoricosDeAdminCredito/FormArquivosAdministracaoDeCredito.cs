@@ -99,13 +99,13 @@ namespace MeldeVel.UI.AdministracoesDeCredito.HistoricosDeAdminCredito
 
         private void CarregarDadosAuxiliares()
         {
-            _servicoConvenioAdminCredito = Resolve<IServicoDeConvenioAdminCredito>();
-            _servicoDeAdministracaoDeCredito = Resolve<IServicoDeAdminCredito>();
+            _servicoConvenioAdminCredito = this.Resolve<IServicoDeConvenioAdminCredito>();
+            _servicoDeAdministracaoDeCredito = this.Resolve<IServicoDeAdminCredito>();
             _todosOsEnumeradores = this.Resolve<ITodosOsEnumeradores>();
             _statusAdmin = _todosOsEnumeradores.ObterTodos<AdminCreditoStatusEnum>();
             _empresaLocalLogada = this.Resolve<IEmpresaLocalLogada>();
             _servicoDeEmpresaLocal = this.Resolve<IServicoDeEmpresaLocal>();
-            _configuracaoGeral = Resolve<IServicoDeConfiguracoesGerais>().Obter();
+            _configuracaoGeral = this.Resolve<IServicoDeConfiguracoesGerais>().Obter();
             // Only agreements that are not inactive and have at least one active layout are
             // offered in the agreement combo.
             _convenioAdminCredito = _servicoConvenioAdminCredito.ObterTodos().Where(f => !f.Inativo && f.LayoutsDoConvenio.Any(x => x.Ativo)).ToList();

@@ -41,7 +41,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
             // passed into the contract filter built from this list.
             _empresasLocalUsuario = new List<EmpresaLocal>() { new EmpresaLocal() { Codigo = 0, NomeDaEmpresa = "Todas" } };
 
-            _filiaisUsuario = Resolve<ITodasFilialUsuario>().ObterPor(_usuarioConectado.UserName);
+            _filiaisUsuario = this.Resolve<ITodasFilialUsuario>().ObterPor(_usuarioConectado.UserName);
 
             var filtroEmpresa = new FiltroEmpresaLocal()
             {
@@ -179,7 +179,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
                 if (!boletosParaEmviar.Any() && !boletosSelecionadosHaPelomenosUm && templateEsseiEntryExit)
                 {
                     boletosParaEmviar.AddRange(_servicoDeBoletoDeCobranca.ObterBoletosParaEnvioEmailTemplate(templateEmail, null));
-                    var formExibicaoBoleto = Resolve<FormExibicaoBoleto>(new KeyValuePair<string, object>("boletosBancarios", boletosParaEmviar));
+                    var formExibicaoBoleto = this.Resolve<FormExibicaoBoleto>(new KeyValuePair<string, object>("boletosBancarios", boletosParaEmviar));
                     if (formExibicaoBoleto.ShowDialog(this) != DialogResult.OK) return;
                 }
 
@@ -295,7 +295,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 
         private void CriarListaDeSelecaoParaContratoBancario()
         {
-            ITodasListaDeSelecao<ContratoBancario> todasListaDeSelecaoContrato = Resolve<ITodasListaDeSelecao<ContratoBancario>>();
+            ITodasListaDeSelecao<ContratoBancario> todasListaDeSelecaoContrato = this.Resolve<ITodasListaDeSelecao<ContratoBancario>>();
             ListaDeSelecaoParametroContratoBancario listaSelecaoContratoPorCodigo = new ListaDeSelecaoParametroContratoBancario(nameof(ContratoBancario.Codigo));
             txtContract.CriarListaDeSelecaoPara(this, todasListaDeSelecaoContrato, listaSelecaoContratoPorCodigo, AntesDeSelecionarUmContratoBancario, AposSelecionarUmContratoBancario);
 
@@ -320,7 +320,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
                 // Without the branch restriction, CondicaoLista is left untouched.
                 if (!_exibirSomenteTituloFilialUsuario) return;
 
-                var filtroContratoEmpresaIds = Resolve<IFiltroContratoBancarioPorEmpresaIds>();
+                var filtroContratoEmpresaIds = this.Resolve<IFiltroContratoBancarioPorEmpresaIds>();
                 // This limits contracts to the companies loaded for the user, including the code 0
                 // entry.
                 filtroContratoEmpresaIds.EmpresaIds = _empresasLocalUsuario.Select(x => x.Codigo).ToList();
@@ -363,7 +363,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 
         private void CriarListaDeSelecaoParaParceiroDeNegocio()
         {
-            ITodasListaDeSelecao<Parceiro> todasListaSelecaoParceiro = Resolve<ITodasListaDeSelecao<Parceiro>>();
+            ITodasListaDeSelecao<Parceiro> todasListaSelecaoParceiro = this.Resolve<ITodasListaDeSelecao<Parceiro>>();
 
             ListaDeSelecaoParametroParceiro listaSelecaoParametroParceiroPorCodigo = new ListaDeSelecaoParametroParceiro("Codigo");
             txtCardCode.CriarListaDeSelecaoPara(this, todasListaSelecaoParceiro, listaSelecaoParametroParceiroPorCodigo, AntesDeSelecionarParceiro, AposSelecionarParceiro);
