@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
 using FastReport;
 using MeldeVel.Dominio.Comum.Enumeradores;
@@ -19,8 +18,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using LinqToDB.Common;
 using NLog;
 using Obberel.UI;
-using Obberel.UI.Componentes.Grid.Linq2DBGrid;
-using Obberel.UI.Controladores.Eventos;
 using Obberel.Utilitario.Core.Expressions;
 using Obberel.Orm;
 using SAPbobsCOM;

@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using MeldeVel.Dominio.ParametroGerais;
@@ -19,7 +18,6 @@ using MeldeVel.Infra.Tipos.Extensoes;
 using Obberel.DI;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.DI.Idioma;
-using Obberel.UI.Comum.Grid.Eventos;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using Ninject;

@@ -1,4 +1,3 @@
-using DevExpress.Data.Filtering;
 using System.Collections.Generic;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.Sbo.Empresas;

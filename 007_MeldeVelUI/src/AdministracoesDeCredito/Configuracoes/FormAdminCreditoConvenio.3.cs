@@ -1,4 +1,3 @@
-using DevExpress.XtraLayout;
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
 using MeldeVel.Dominio.AdministracoesDeCredito.Scores;

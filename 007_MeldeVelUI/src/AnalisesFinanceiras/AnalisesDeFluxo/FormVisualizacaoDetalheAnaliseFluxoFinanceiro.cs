@@ -12,7 +12,6 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 using Obberel.UI;
-using Obberel.UI.Receber.Extensoes;
 
 using DevExpress.Utils;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;

@@ -8,7 +8,6 @@ using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
-using Obberel.UI.Extensions;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.Parametros

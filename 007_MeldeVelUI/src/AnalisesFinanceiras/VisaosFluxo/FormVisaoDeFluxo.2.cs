@@ -13,7 +13,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using Obberel.UI.Usuario;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo

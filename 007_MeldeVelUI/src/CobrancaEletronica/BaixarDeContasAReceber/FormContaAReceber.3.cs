@@ -31,8 +31,6 @@ using MeldeVel.Infra.Tipos.Extensoes;
 using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using Obberel.UI.Licenca;
-using Obberel.UI.v1.Mensagens;
 using ComboBox = Obberel.UI.ComboBox;
 using FormasDePagamentoEnumeradores = MeldeVel.Dominio.CobrancaBancaria.FormasDePagamento.FormasDePagamentoEnumeradores;
 

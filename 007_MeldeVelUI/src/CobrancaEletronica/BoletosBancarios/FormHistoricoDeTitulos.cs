@@ -3,8 +3,6 @@ using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using Obberel.UI;
-using Obberel.UI.Configuration;
-using Obberel.UI.Controls;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 

@@ -29,7 +29,6 @@ using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.UI.Pagamentos;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca;
-using Obberel.UI.ErrorsValidate;
 using MeldeVel.Dominio.Filiais;
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 {

@@ -16,7 +16,6 @@ using MeldeVel.UI.Properties;
 using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers;
-using Obberel.UI.MessageBox;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -12,8 +12,6 @@ using Obberel.Framework.ComponentModel;
 using Obberel.Framework.Extensions;
 using Obberel.Framework.ObjectModel;
 using Obberel.UI;
-using Obberel.UI.Extensions;
-using Obberel.UI.UnityOfWorks;
 using XtraForm = DevExpress.XtraEditors.XtraForm;
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios

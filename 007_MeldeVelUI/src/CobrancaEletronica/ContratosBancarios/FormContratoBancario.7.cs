@@ -1,6 +1,5 @@
 #region
 
-using DevExpress.Utils.Drawing;
 using MeldeVel.Infra.Arquivos;
 using MeldeVel.Infra.Conciliacao.Arquivos;
 using MeldeVel.Infra.Conciliacao.Arquivos.Boleto;
@@ -14,7 +13,6 @@ using MeldeVel.Infra.Tipos;
 using Ninject;
 using Obberel.Framework.Validator;
 using Obberel.UI;
-using Obberel.UI.Utility.Shortcut;
 using NLog;
 using System;
 using System.Collections.Generic;

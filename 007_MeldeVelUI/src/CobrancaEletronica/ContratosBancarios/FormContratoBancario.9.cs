@@ -1,5 +1,3 @@
-using DevExpress.XtraEditors.Filtering;
-using DevExpress.XtraEditors.Filtering.Templates;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Sbo.CentrosDeCusto;

@@ -8,7 +8,6 @@ using MeldeVel.Dominio.CobrancaBancaria.RelatoriosModeloDeFatura;
 using MeldeVel.Dominio.RelatoriosDesingner;
 using MeldeVel.Dominio.Templates;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using Obberel.UI.Dependencies;
 using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
-    using DevExpress.Utils.Layout;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Layout;
     using MeldeVel.Dominio.AutorizacoesDeUsuario;
@@ -23,7 +22,6 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
     using MeldeVel.UI.CobrancaEletronica.BoletosBancarios;
     using MeldeVel.UI.CobrancaEletronica.WhatsApps;
     using Obberel.UI;
-    using Obberel.UI.Properties;
     using static MeldeVel.UI.Comum.BarrasDeProgesso.ExtensoesDaBarraDeProgresso;
     using static System.Enum;
     using static System.IntPtr;

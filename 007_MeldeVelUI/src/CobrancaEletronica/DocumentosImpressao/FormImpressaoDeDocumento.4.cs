@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.ViewInfo;
 using MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
@@ -16,7 +15,6 @@ using MeldeVel.UI.Sbo;
 using Obberel.Framework;
 using Obberel.Framework.Exceptions;
 using Obberel.UI;
-using Obberel.UI.Exceptions;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

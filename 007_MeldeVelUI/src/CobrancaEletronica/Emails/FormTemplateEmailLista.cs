@@ -1,4 +1,3 @@
-using DevExpress.LookAndFeel;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;

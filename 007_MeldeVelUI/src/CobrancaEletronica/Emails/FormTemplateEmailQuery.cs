@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using DevExpress.XtraRichEdit.API.Native;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail;
 using MeldeVel.Dominio.Templates;

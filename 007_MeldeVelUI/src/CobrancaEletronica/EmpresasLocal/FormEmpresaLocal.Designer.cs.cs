@@ -1,7 +1,4 @@
 using Obberel.UI;
-using Obberel.UI.AutoCompletarCampos;
-using Obberel.UI.Herramientas;
-using Obberel.UI.Herramientas.Dropdown;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.UI.Pagamentos.Extensoes;
 

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -16,8 +15,6 @@ using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Sbo;
 using Obberel.UI;
-using Obberel.UI.Arquivo;
-using Obberel.UI.Comum.LinkedButton;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -11,7 +11,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;
 using Obberel.Framework.Interface.Request;
 using Obberel.Framework.Interface.Response;
-using Obberel.UI.Attributes;
 using Ninject;
 using SAPbobsCOM;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraEditors;
-using DevExpress.XtraLayout;
 using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline;
 using MeldeVel.Infra.Arquivos.ConciliacaoBancaria;

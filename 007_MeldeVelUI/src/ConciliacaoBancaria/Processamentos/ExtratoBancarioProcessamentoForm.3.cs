@@ -18,7 +18,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;
 using Microsoft.Extensions.DependencyInjection;
 using Obberel.UI;
-using Obberel.UI.Extencoes;
 using System;
 using System.Collections.Generic;
 using System.Data;

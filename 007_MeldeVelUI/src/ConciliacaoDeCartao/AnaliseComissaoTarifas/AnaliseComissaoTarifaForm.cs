@@ -1,6 +1,5 @@
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.FilterEditor;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
@@ -22,7 +21,6 @@ using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
-using Obberel.UI.Drawing.GridView;
 using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;

@@ -15,7 +15,6 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using Obberel.UI;
-using Obberel.UI.Extensions;
 using Obberel.UI.Helpers.Extentions;
 using Application = System.Windows.Forms.Application;
 

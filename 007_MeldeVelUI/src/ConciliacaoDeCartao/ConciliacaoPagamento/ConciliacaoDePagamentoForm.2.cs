@@ -42,7 +42,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.Dominio.ConciliacaoDeCartao;
-using DevExpress.XtraRichEdit.Model;
 using Application = System.Windows.Forms.Application;
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {

@@ -10,7 +10,6 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
     using MeldeVel.UI.Properties;
 
     using Obberel.UI;
-    using Obberel.UI.DevExpress;
     using Obberel.UI.Helpers.Extentions;
     using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 

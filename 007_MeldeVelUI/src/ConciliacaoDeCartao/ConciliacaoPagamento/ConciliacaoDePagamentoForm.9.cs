@@ -23,7 +23,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using log4net;
 using Obberel.DI.Validation.Extensions;
 using Obberel.UI;
-using Obberel.UI.FormPlugins.Vinculo;
 using Obberel.UI.Helpers.Extentions;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 

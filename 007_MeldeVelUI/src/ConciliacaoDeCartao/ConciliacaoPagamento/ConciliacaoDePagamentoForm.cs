@@ -1,4 +1,3 @@
-using DevExpress.XtraPrinting;
 using FluentValidation.Results;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Comum.Enumeradores;
@@ -21,7 +20,6 @@ using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using Obberel.UI;
-using Obberel.UI.ExtencionsionsSaps;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
@@ -16,7 +15,6 @@ using Obberel.Negocio.Utilitario;
 using Obberel.Persistencia.Framework.Fachada;
 using Obberel.Scheduler;
 using Obberel.UI;
-using Obberel.UI.Attributes;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.Utilitario.Antivirus;
 using Obberel.Utilitario.Formatadores;

@@ -1,7 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes.Operations;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;

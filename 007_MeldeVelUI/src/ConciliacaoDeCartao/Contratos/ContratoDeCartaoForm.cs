@@ -11,7 +11,6 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Obberel.Framework;
 using DevExpress.Utils;
-using DevExpress.XtraTabbedMdi;
 using System.Net.Http.Headers;
 using Document = Obberel.Framework.Document;
 using MeldeVel.Infra.Arquivos.Layouts;

@@ -17,21 +17,15 @@ using MeldeVel.Infra.Tipos.Excecoes.Pagamentos.OrdemDePagamentosExternos;
 using MeldeVel.Infra.Tipos.Resources;
 using Obberel.UI;
 using Obberel.UI.Helpers;
-using Obberel.UI.ListViews.Binders;
-using Obberel.UI.UIModal.Base;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.API.Native;
 using Misc = MeldeVel.Dominio.Pagamentos.Misc;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos;
-using DevExpress.XtraBars.Layout;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
-using Obberel.UI.Excel;
 using System.ComponentModel;
 using DevExpress.XtraEditors.Controls;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento;
@@ -46,12 +40,9 @@ using MeldeVel.Infra.Tipos.Enums;
 using IFiliaisApplicationServices = MeldeVel.Dominio.Contratos.IFiliaisApplicationServices;
 using Obberel.DI;
 using PagamentosParcelaResources = MeldeVel.Infra.Tipos.Resources.Pagamentos.Parcelas.ParcelaResources;
-using Obberel.UI.ListViews;
-using Obberel.UI.Resources.Licencas;
 using DevExpress.XtraEditors.Repository;
 using NotasFiscaisResources = MeldeVel.Infra.Tipos.Resources.Documentos.NotasFiscais.NotaFiscalResources;
 using MeldeVel.Infra.Tipos.Excecoes.Pagamentos.OrdemBancariaExterna;
-using Obberel.UI.DescricaoProcesso;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {

@@ -2,7 +2,6 @@ using Castle.Core.Internal;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraRichEdit.Fields.Expression;
 using MeldeVel.Dominio;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
@@ -20,8 +19,6 @@ using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaParaCl
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Pagamentos.RelatoriosPagamento;
 using Obberel.UI.Helpers.Extentions;
-using Obberel.UI.Helpers.Reports;
-using Obberel.UI.Helpers.Settings;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -13,7 +13,6 @@ using System.Diagnostics;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.GroupRow;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.Parceiros;
@@ -27,7 +26,6 @@ using MeldeVel.Dominio.Pagamentos.PagamentosOnline;
 using MeldeVel.UI.Comum;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using Obberel.UI.Grid;
 using static MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes

@@ -7,7 +7,6 @@ using MeldeVel.Infra.Tipos.B1;
 using Microsoft.IdentityModel.Tokens;
 using Microsoft.Win32;
 using Obberel.UI;
-using Obberel.UI.Exceptions;
 using Documento = MeldeVel.Dominio.Administracao.Pagamentos.Documento;
 using MeldeVel.Infra.Tipos.Extrato;
 using NLog;

@@ -22,7 +22,6 @@ using MeldeVel.UI.Pagamentos.LogsErrosProcessoPagamentos;
 using Obberel.DI;
 using Obberel.Framework.PoolDeDesenvolvimento;
 using Obberel.UI;
-using Obberel.UI.Extencoes;
 using Button = Obberel.UI.Button;
 using static MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca;
 using DevExpress.XtraEditors;

@@ -16,7 +16,6 @@ using Obberel.DB.Connection;
 using Obberel.DB.Providers;
 using Obberel.DI.DIContext;
 using Obberel.UI;
-using Obberel.UI.Helpers.UIElements;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Obberel.Framework.Models;

@@ -2,6 +2,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using MeldeVel.UI.Sbo;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Framework;
@@ -550,8 +551,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         private void PrepararListaDeSelecaoParceiros()
         {
             var listaDeSelecao = this.Resolve<ITodasListaDeSelecao<Parceiro>>();
-            var parametroCodigo = new ListaDeSelecaoParceiro("Codigo");
-            var parametroNome = new ListaDeSelecaoParceiro("Nome");
+            var parametroCodigo = new ListaDeSelecaoParametroParceiro("Codigo");
+            var parametroNome = new ListaDeSelecaoParametroParceiro("Nome");
 
             // Code and name boxes share the same list and after-select handler, so picking from
             // either fills both.

@@ -33,7 +33,6 @@ using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
-using DevExpress.XtraEditors.DXErrorProvider;
 using MeldeVel.Dominio.Filiais;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 

@@ -7,7 +7,6 @@ using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
-using Obberel.UI.Validacao;
 
 
 namespace MeldeVel.UI.Pagamentos.OrdensDePagamento

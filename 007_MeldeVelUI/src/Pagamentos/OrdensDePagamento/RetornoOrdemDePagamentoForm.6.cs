@@ -1,5 +1,4 @@
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Selection;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.Pagamentos.RetornoDePagamento;

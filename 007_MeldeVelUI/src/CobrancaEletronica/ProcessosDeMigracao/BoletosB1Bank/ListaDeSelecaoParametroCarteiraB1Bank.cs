@@ -3,7 +3,6 @@ using MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao.B1Bank;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using Obberel.UI;
-using Obberel.UI.Helpers.Listas.ListaDeSelecao;
 using System.Collections.Generic;
 
 namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao.BoletosB1Bank

@@ -6,7 +6,6 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Banks;
 using Obberel.DI.B1.BusinessPartners;
-using Obberel.UI.Commons;
 using Obberel.UI.Helpers;
 using DevExpress.Utils;
 using MeldeVel.Dominio.Comum.Enumeradores;

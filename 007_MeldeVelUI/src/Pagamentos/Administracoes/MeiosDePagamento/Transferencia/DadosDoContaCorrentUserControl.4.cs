@@ -15,7 +15,6 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros;
 using Obberel.Framework;
 
 using Obberel.UI;
-using Obberel.UI.Dialog;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Service.Extencoes;
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia

@@ -4,7 +4,6 @@ using Obberel.Framework.Informacoes.Controles.Expressoes;
 using Obberel.Framework.Informacoes.Controles.Propriedades;
 using Obberel.Framework.Informacoes.Dados;
 using Obberel.Framework.Informacoes.Dados.Resultados;
-using Obberel.UI.Controles.Elementos;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {
