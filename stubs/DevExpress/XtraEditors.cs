@@ -342,7 +342,7 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit { public bool SingleClick { get; set; } public event EventHandler? OpenLink; }
-    public partial class RepositoryItemProgressBar : RepositoryItem { public int Minimum { get; set; } public int Maximum { get; set; } = 100; public bool ShowTitle { get; set; } }
+    public partial class RepositoryItemProgressBar : RepositoryItem { public int Minimum { get; set; } public int Maximum { get; set; } = 100; public bool ShowTitle { get; set; } public int Step { get; set; } = 10; }
     public partial class RepositoryItemPictureEdit : RepositoryItem { }
     public partial class RepositoryItemRichTextEdit : RepositoryItem { }
     public partial class RepositoryItemRadioGroup : RepositoryItem { }
@@ -713,6 +713,26 @@ namespace DevExpress.XtraEditors
     public partial class CalcEdit : PopupBaseEdit
     {
         public decimal Value { get => decimal.TryParse(Text, out var d) ? d : Convert.ToDecimal(_editValue ?? 0m); set => EditValue = value; }
+    }
+
+    /// <summary>A progress bar: Position between Properties.Minimum and Properties.Maximum.</summary>
+    public partial class ProgressBarControl : BaseEdit
+    {
+        private readonly System.Windows.Forms.ProgressBar _bar = new System.Windows.Forms.ProgressBar { Dock = DockStyle.Fill };
+        public ProgressBarControl() { Controls.Add(_bar); Height = 24; }
+        public RepositoryItemProgressBar Properties { get; } = new RepositoryItemProgressBar();
+        public override RepositoryItem PropertiesBase => Properties;
+        public int Position
+        {
+            get => _bar.Value;
+            set
+            {
+                _bar.Minimum = Properties.Minimum;
+                _bar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+                _bar.Value = Math.Max(_bar.Minimum, Math.Min(_bar.Maximum, value));
+            }
+        }
+        public void PerformStep() => Position += Properties.Step;
     }
 
     public partial class LookUpEdit : PopupBaseEdit

@@ -157,6 +157,8 @@ namespace Obberel.UI
 
     public partial class ChooseButton : Button { }
 
+    public partial class ProgressBar : ProgressBarControl { }
+
     public partial class DataGrid : DevExpress.XtraGrid.GridControl
     {
         public bool DontSavePosition { get; set; }

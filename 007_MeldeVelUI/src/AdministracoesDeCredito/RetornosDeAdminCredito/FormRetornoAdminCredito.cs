@@ -1,4 +1,5 @@
 using System;
+using MeldeVel.UI.Comum.BarrasDeProgesso;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -448,7 +449,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RetornosDeAdminCredito
                 var ocorrencias = this.ViewLinhaEmAberto.DataSource as List<AdminCreditoRetornoOcorrencia> ?? new List<AdminCreditoRetornoOcorrencia>();
 
                 var processReturnBackGround = new BackgroundWorker();
-                var statusProcess = new FormProgressoDoRetorno(processReturnBackGround, ocorrencias.Count);
+                var statusProcess = new FormBarraDeProgresso(processReturnBackGround, ocorrencias.Count);
                 processReturnBackGround.WorkerReportsProgress = true;
                 processReturnBackGround.WorkerSupportsCancellation = true;
                 processReturnBackGround.RunWorkerCompleted += this.validadeReturnBackGround_RunWorkerCompleted;
@@ -523,7 +524,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RetornosDeAdminCredito
 
                 var ocorrencias = this.ViewLinhaValidado.DataSource as List<AdminCreditoRetornoOcorrencia> ?? new List<AdminCreditoRetornoOcorrencia>();
 
-                var statusProcess = new FormProgressoDoRetorno(processReturnBackGround, ocorrencias.Count);
+                var statusProcess = new FormBarraDeProgresso(processReturnBackGround, ocorrencias.Count);
                 processReturnBackGround.WorkerReportsProgress = true;
                 processReturnBackGround.WorkerSupportsCancellation = true;
                 processReturnBackGround.RunWorkerCompleted += this.processReturnBackGround_RunWorkerCompleted;

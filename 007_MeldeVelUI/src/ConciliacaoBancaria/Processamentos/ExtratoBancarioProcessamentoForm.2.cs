@@ -53,7 +53,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 
 				var processReturnBackGround = new BackgroundWorker();
 				// The progress form gets the worker and a starting value of zero.
-				var form = new FormProgressoDoRetorno(processReturnBackGround, decimal.Zero.To<int>());
+				var form = new FormBarraDeProgresso(processReturnBackGround, decimal.Zero.To<int>());
 				processReturnBackGround.WorkerReportsProgress = true;
 				processReturnBackGround.WorkerSupportsCancellation = true;
 				cmdReconciliar.Enabled = false;

@@ -175,7 +175,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 
                 Cursor.Current = Cursors.WaitCursor;
                 var processReturnBackGround = new BackgroundWorker();
-                var frmExecutaProcessos = new FormProgressoDoRetorno(processReturnBackGround, decimal.Zero.To<int>());
+                var frmExecutaProcessos = new FormBarraDeProgresso(processReturnBackGround, decimal.Zero.To<int>());
 
                 processReturnBackGround.WorkerReportsProgress = true;
                 processReturnBackGround.WorkerSupportsCancellation = true;
@@ -283,7 +283,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
                 Cursor.Current = Cursors.WaitCursor;
 
                 var processReturnBackGround = new BackgroundWorker();
-                var frmExecutaProcessos = new FormProgressoDoRetorno(processReturnBackGround, decimal.Zero.To<int>());
+                var frmExecutaProcessos = new FormBarraDeProgresso(processReturnBackGround, decimal.Zero.To<int>());
 
                 processReturnBackGround.WorkerReportsProgress = true;
                 processReturnBackGround.WorkerSupportsCancellation = true;
@@ -363,7 +363,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 
                 Cursor.Current = Cursors.WaitCursor;
                 var processReturnBackGround = new BackgroundWorker();
-                var frmExecutaProcessos = new FormProgressoDoRetorno(processReturnBackGround, decimal.Zero.To<int>());
+                var frmExecutaProcessos = new FormBarraDeProgresso(processReturnBackGround, decimal.Zero.To<int>());
 
                 processReturnBackGround.WorkerReportsProgress = true;
                 processReturnBackGround.WorkerSupportsCancellation = true;

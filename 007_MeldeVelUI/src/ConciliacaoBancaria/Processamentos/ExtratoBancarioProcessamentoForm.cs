@@ -509,7 +509,7 @@ public partial class ExtratoBancarioProcessamentoForm : Obberel.UI.Form
 
             Cursor.Current = Cursors.WaitCursor;
             var processReturnBackGround = new BackgroundWorker();
-            FormProgressoDoRetorno progressoDoRetorno = new(processReturnBackGround, 0m.To<int>());
+            FormBarraDeProgresso progressoDoRetorno = new(processReturnBackGround, 0m.To<int>());
             processReturnBackGround.WorkerReportsProgress = true;
             processReturnBackGround.WorkerSupportsCancellation = true;
             // The button stays disabled while the undo runs. It is not re-enabled in this method.

@@ -32,6 +32,7 @@ using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using System;
+using MeldeVel.UI.Comum.BarrasDeProgesso;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -741,7 +742,7 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Retornos
                 var ocorrencias = ViewOccOpen2.DataSource as System.Collections.Generic.List<CustodiaDeChequeRetornoOcorrencia> ??
                                   new System.Collections.Generic.List<CustodiaDeChequeRetornoOcorrencia>();
                 var processReturnBackGround = new BackgroundWorker();
-                var progress = new FormProgressoDoRetorno(processReturnBackGround, ocorrencias.Count);
+                var progress = new FormBarraDeProgresso(processReturnBackGround, ocorrencias.Count);
                 processReturnBackGround.WorkerReportsProgress = true;
                 processReturnBackGround.WorkerSupportsCancellation = true;
                 cmdAdd.Enabled = false;
@@ -829,7 +830,7 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Retornos
                 var processReturnBackGround = new BackgroundWorker();
                 var ocorrencias = ViewOccValidated.DataSource as System.Collections.Generic.List<CustodiaDeChequeRetornoOcorrencia> ??
                                   new System.Collections.Generic.List<CustodiaDeChequeRetornoOcorrencia>();
-                var progress = new FormProgressoDoRetorno(processReturnBackGround, ocorrencias.Count);
+                var progress = new FormBarraDeProgresso(processReturnBackGround, ocorrencias.Count);
                 processReturnBackGround.WorkerReportsProgress = true;
                 processReturnBackGround.WorkerSupportsCancellation = true;
                 cmdProcess.Enabled = false;

@@ -277,8 +277,8 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
             Cursor.Current = Cursors.WaitCursor;
             // A new worker per run, so handlers from earlier runs are not attached to this one.
             processReturnBackGround = new BackgroundWorker();
-            FormProgressoDoRetorno progressForm =
-                new FormProgressoDoRetorno(processReturnBackGround, decimal.Zero.To<int>());
+            FormBarraDeProgresso progressForm =
+                new FormBarraDeProgresso(processReturnBackGround, decimal.Zero.To<int>());
             processReturnBackGround.WorkerReportsProgress = true;
             processReturnBackGround.WorkerSupportsCancellation = true;
 
@@ -356,8 +356,8 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
 
             Cursor.Current = Cursors.WaitCursor;
             processReturnBackGround = new BackgroundWorker();
-            FormProgressoDoRetorno progressForm =
-                new FormProgressoDoRetorno(processReturnBackGround, decimal.Zero.To<int>());
+            FormBarraDeProgresso progressForm =
+                new FormBarraDeProgresso(processReturnBackGround, decimal.Zero.To<int>());
             processReturnBackGround.WorkerReportsProgress = true;
             processReturnBackGround.WorkerSupportsCancellation = true;
 
@@ -1371,7 +1371,7 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
                 ViewOccOpen2.DataSource as List<RetornoCobrancaOcorrencia> ??
                 new List<RetornoCobrancaOcorrencia>();
             processReturnBackGround = new BackgroundWorker();
-            FormProgressoDoRetorno progressForm = new FormProgressoDoRetorno(processReturnBackGround, ocorrencias.Count);
+            FormBarraDeProgresso progressForm = new FormBarraDeProgresso(processReturnBackGround, ocorrencias.Count);
             processReturnBackGround.WorkerReportsProgress = true;
             processReturnBackGround.WorkerSupportsCancellation = true;
 
@@ -1544,7 +1544,7 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
             List<RetornoCobrancaOcorrencia> ocorrencias =
                 ViewOccValidated.DataSource as List<RetornoCobrancaOcorrencia> ??
                 new List<RetornoCobrancaOcorrencia>();
-            FormProgressoDoRetorno progressForm = new FormProgressoDoRetorno(processReturnBackGround, ocorrencias.Count);
+            FormBarraDeProgresso progressForm = new FormBarraDeProgresso(processReturnBackGround, ocorrencias.Count);
             processReturnBackGround.WorkerReportsProgress = true;
             processReturnBackGround.WorkerSupportsCancellation = true;
 
