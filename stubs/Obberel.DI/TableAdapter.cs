@@ -83,6 +83,13 @@ namespace Obberel.DI
             CheckStructure = checkStructure;
         }
 
+        /// <summary>A row of a table that has no class of its own, in the given database; its fields are read from the table.</summary>
+        public TableAdapter(string dbName, string tableName) : this(tableName, false)
+        {
+            if (!string.IsNullOrEmpty(dbName))
+                DBName = dbName;
+        }
+
         /// <summary>The table's fields: the class's TableAdapterField members, base class first.</summary>
         public TableAdapterFieldCollection Collumns
         {
@@ -124,6 +131,9 @@ namespace Obberel.DI
 
         /// <summary>Marks the row as changed, so the next save updates it.</summary>
         public void SetModifyState() => State = eState.Modified;
+
+        /// <summary>The alias that the last query built on this row gave its table.</summary>
+        public string QueryAlias { get; set; }
 
         /// <summary>Whether saving this row writes the change log (LogCollection); callers switch it off for bookkeeping updates.</summary>
         public bool AutoLog { get; private set; } = true;

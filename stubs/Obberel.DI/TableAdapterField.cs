@@ -37,8 +37,22 @@ namespace Obberel.DI
         public bool Virtual { get; set; }
 
         /// <summary>A text column of the given size.</summary>
+        /// <summary>A field with no column yet (read only where the caller's branch sets it).</summary>
+        public TableAdapterField() : this(null, null, DbType.String)
+        {
+        }
+
+        /// <summary>The alias of the query that reads this field's table (T0, T1, ...).</summary>
+        public string TableAlias => Table?.QueryAlias;
+
         public TableAdapterField(string name, string description, int Size)
             : this(name, description, DbType.String, Size)
+        {
+        }
+
+        /// <summary>A user field by its SAP Business One type.</summary>
+        public TableAdapterField(string name, string description, SboAdoType type)
+            : this(name, description, type == SboAdoType.SGv_Alpha ? DbType.String : DbType.Object)
         {
         }
 
@@ -151,6 +165,9 @@ namespace Obberel.DI
 
     public partial class TableAdapterFieldCollection : List<TableAdapterField>
     {
+        /// <summary>Every column of the query's source is selected.</summary>
+        public bool AllFields { get; set; }
+
         public TableAdapterFieldCollection()
         {
         }
@@ -162,5 +179,14 @@ namespace Obberel.DI
         /// <summary>The field of that name, in any letter case; null when there is none.</summary>
         public TableAdapterField this[string name] =>
             this.FirstOrDefault(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
+    }
+}
+
+namespace Obberel.DI
+{
+    /// <summary>SAP Business One's field types (the user fields' ADO types); SGv_Alpha is text.</summary>
+    public enum SboAdoType
+    {
+        SGv_Alpha
     }
 }

@@ -180,7 +180,12 @@ namespace Obberel.DI
             Table = table;
             AllFields = allFields;
             Alias = alias;
+            if (table != null && !string.IsNullOrEmpty(alias))
+                table.QueryAlias = alias;
         }
+
+        /// <summary>Queries whose rows, put together (UNION ALL), are this query's source, under its Alias.</summary>
+        public List<TableQuery> InternalQuery { get; } = new List<TableQuery>();
 
         public string DbName
         {
@@ -238,6 +243,17 @@ namespace Obberel.DI
         public string Select(TableQuery query, List<DbParameterValue> parameters)
         {
             var columns = new List<string>();
+            if (query.InternalQuery.Count > 0)
+            {
+                var union = "(" + string.Join(" UNION ALL ", query.InternalQuery.Select(q => Select(q, parameters))) + ") " + Quote(query.Alias ?? "T");
+                var outer = new StringBuilder(query.Distinct ? "SELECT DISTINCT " : "SELECT ");
+                if (query.Top > 0 && !IsHana)
+                    outer.Append("TOP " + query.Top + " ");
+                outer.Append("* FROM ").Append(union);
+                if (query.Top > 0 && IsHana)
+                    outer.Append(" LIMIT " + query.Top);
+                return outer.ToString();
+            }
             AddColumns(query, query, columns);
             foreach (var join in query.Joins)
                 AddColumns(join.Query, query, columns);
@@ -274,7 +290,7 @@ namespace Obberel.DI
 
         private void AddColumns(TableQuery source, TableQuery main, List<string> columns)
         {
-            if (source.AllFields && source.Table != null)
+            if ((source.AllFields || source.Fields.AllFields) && source.Table != null)
                 columns.AddRange(source.Table.Collumns.Where(f => !f.Virtual).Select(f => Column(f, main)));
 
             foreach (var field in source.Fields)

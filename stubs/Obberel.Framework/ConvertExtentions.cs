@@ -94,7 +94,6 @@ namespace Obberel.Framework
             if (value == null || value is string s && s.Length == 0) throw new ArgumentNullException(name);
         }
 
-        public static void CheckForArgumentNull(this object value, object argument, string name) => CheckForArgumentNull(argument, name);
 
         public static bool IsZeroOrNull<T>(this System.Collections.Generic.ICollection<T> list) => list == null || list.Count == 0;
     }
@@ -106,5 +105,14 @@ namespace Obberel.Framework
     {
         /// <summary>Right-padded with spaces to length.</summary>
         public static string AddSpaceWhite(this string text, int length) => (text ?? string.Empty).PadRight(length, ' ');
+    }
+}
+
+namespace Obberel.Framework
+{
+    /// <summary>Argument checks.</summary>
+    public static class ExpHelper
+    {
+        public static void CheckForArgumentNull(object value, string name) => value.CheckForArgumentNull(name);
     }
 }

@@ -368,7 +368,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 if (string.IsNullOrEmpty(pCompany?.PayMethodCod) && ExceptionByPayMethod)
                 {
                     throw new Servico.Exceptions.NotSetPayMethodException(
-                        $"Não foi configurado o Meio de Pagamento nos parametros da empresa [{pCompany?.CompanyDb}] para geração dos boletos do documento Numero [{doc.Serial}], Tipo [{doc.ObjType.FromBoeDocTypeEnumToString()}]");
+                        $"Não foi configurado o Meio de Pagamento nos parametros da empresa [{pCompany?.CompanyDb}] para geração dos boletos do documento Numero [{doc.Serial}], Tipo [{doc.ObjType.To<BoeDocTypeEnum>().FromBoeDocTypeEnumToString()}]");
                 }
 
                 return pCompany?.PayMethodCod;
@@ -552,7 +552,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 
             if (!isNfse)
                 throw new Exception($"O contrato [{contract.ID}-{contract.Description}] esta configurado para: \"Gerar remessa customizada com informações do boleto e da NFSe para o Banco Itaú\". " +
-                                    $"Esse documento [DocType: {doc.ObjType.FromBoeDocTypeEnumToString()}, DocEntry: {doc.DocEntry}, CompanyId: {pCompany.Id} ] não é do tipo NFSe.");
+                                    $"Esse documento [DocType: {doc.ObjType.To<BoeDocTypeEnum>().FromBoeDocTypeEnumToString()}, DocEntry: {doc.DocEntry}, CompanyId: {pCompany.Id} ] não é do tipo NFSe.");
         }
 
         private static void ValidateDocStatusByGenereateBoe(Document doc, Companies.CompanyLocal pCompany)
@@ -1192,7 +1192,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 
         private bool ExistsBoeNotCanceled(Companies.CompanyLocal company, Installment instalment)
         {
-            return ExistsBoeNotCanceled(company.Id, instalment.DocEntry, instalment.InstlmntID, instalment.ObjType);
+            return ExistsBoeNotCanceled(company.Id, instalment.DocEntry, instalment.InstlmntID, instalment.ObjType.To<BoeDocTypeEnum>());
         }
 
         private bool ExistsBoeNotCanceled(BillOfExchange boe)

@@ -622,7 +622,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Email
         /// Returns the slip PDF name and, when the contract prints the invoice layout and that
         /// report has content, the invoice PDF name as well.
         /// </summary>
-        public List<string> GetBoePdfFileName(CompanyLocal companyLocal, BillOfExchange boe, bool isTest, bool isToSaveFile, ContractBank contractBank)
+        public List<string> GetBoePdfFileName(CompanyLocal companyLocal, BillOfExchange boe, bool isTest = false, bool isToSaveFile = true, ContractBank contractBank = null)
         {
             var htmlToPdf = new HtmlToPdfConverter
             {

@@ -175,7 +175,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Print
             // later calls.
             if (invokeByService && companyLocal != null) Company = companyLocal;
 
-            foreach (BoeDocTypeEnum objType in ObjTypes)
+            foreach (eDocumentObjectType objType in ObjTypes)
             {
                 // Each type adds one subquery to the outer query aliased T_AL. The instalment view
                 // yields one row per instalment, the document view one row per document. The

@@ -101,7 +101,7 @@ namespace Obberel.DI.B1.BusinessPartners
         public string BankCode { get { return m_BankCode.GetString(); } set { m_BankCode.Value = value; } }
         public decimal IntrstRate { get { return m_IntrstRate.GetDecimal(); } set { m_IntrstRate.Value = value; } }
         public decimal Discount { get { return m_Discount.GetDecimal(); } set { m_Discount.Value = value; } }
-        public string CollecAuth { get { return m_CollecAuth.GetString(); } set { m_CollecAuth.Value = value; } }
+        public eYesNo CollecAuth { get { return YesNoClass.ToYesNo(m_CollecAuth.GetString()); } set { m_CollecAuth.Value = YesNoClass.ToYesNoString(value); } }
         public string CntctPrsn { get { return m_CntctPrsn.GetString(); } set { m_CntctPrsn.Value = value; } }
 
         public bool GetByKey(string cardCode)

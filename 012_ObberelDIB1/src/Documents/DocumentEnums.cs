@@ -57,6 +57,8 @@ namespace Obberel.DI.B1.Documents
 
         public static string Lines(eDocumentObjectType type) => Prefix(type) + "1";
 
+        public static string WithholdingTax(eDocumentObjectType type) => Prefix(type) + "5";
+
         private static string Prefix(eDocumentObjectType type)
         {
             switch (type)

@@ -47,7 +47,7 @@ namespace Obberel.DI.B1.Payments
         public string PayMethCod { get { return m_PayMethCod.GetString(); } set { m_PayMethCod.Value = value; } }
         public string Descript { get { return m_Descript.GetString(); } set { m_Descript.Value = value; } }
         public string Type { get { return m_Type.GetString(); } set { m_Type.Value = value; } }
-        public string CllctAutor { get { return m_CllctAutor.GetString(); } set { m_CllctAutor.Value = value; } }
+        public eYesNo CllctAutor { get { return YesNoClass.ToYesNo(m_CllctAutor.GetString()); } set { m_CllctAutor.Value = YesNoClass.ToYesNoString(value); } }
         public string BnkDflt { get { return m_BnkDflt.GetString(); } set { m_BnkDflt.Value = value; } }
     }
 }
