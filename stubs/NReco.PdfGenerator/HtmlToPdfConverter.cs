@@ -12,24 +12,10 @@ using PdfSharp.Pdf;
 
 namespace NReco.PdfGenerator
 {
-    public enum PageSize { Default, A4, Letter }
-
-    public partial class PageMargins
-    {
-        public float? Top { get; set; }
-        public float? Bottom { get; set; }
-        public float? Left { get; set; }
-        public float? Right { get; set; }
-    }
-
+    // PageSize, PageMargins and the converter's page settings (Size, PageWidth, PageHeight, Margins, Zoom) are in
+    // HtmlToPdfConverter.p005b.cs.
     public partial class HtmlToPdfConverter
     {
-        public PageSize Size { get; set; } = PageSize.Default;
-        public float? PageWidth { get; set; }
-        public float? PageHeight { get; set; }
-        public PageMargins Margins { get; set; } = new PageMargins();
-        public float Zoom { get; set; } = 1;
-
         public byte[] GeneratePdf(string htmlContent)
         {
             using (var ms = new MemoryStream()) { GeneratePdf(htmlContent, null, ms); return ms.ToArray(); }
