@@ -8,7 +8,11 @@ public enum EnumTipoDeServico
     Debentures = 15,
     Fornecedores = 20,
     Tributos = 22,
-    ServicosConcessionarias = Tributos, // contas de concessionárias vão no serviço 22, com os tributos
+    /// <summary>
+    /// Utility bills (energy, gas, telecom, sanitation) paid to suppliers: the bill-payment service
+    /// code, as taxes.
+    /// </summary>
+    PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes = 22,
     Salarios = 30,
     FundoDeInvestimentos = 40,
     SinistrosDeSeguros = 50,
@@ -70,6 +74,10 @@ public enum EnumFinalidadeDoDoc
 /// </summary>
 public enum EnumFormaDePagamento
 {
+    /// <summary>
+    /// No batch header read yet.
+    /// </summary>
+    NaoDefinida = 0,
     CreditoEmContaCorrenteDoProprioBanco = 1,
     ChequePagamentoAdministrativo = 2,
     TransferenciasOutrosBancos = 3,

@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -31,7 +33,6 @@ using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
-using DevExpress.XtraEditors.DXErrorProvider;
 using MeldeVel.Dominio.Filiais;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
