@@ -103,6 +103,7 @@ public class BancoSantanderCob400ProcessarBoleto : BaseProcessadorDeBoleto
 	private const int NumeroUm = 1;
 	private const int NumeroOnze = 11;
 	private const int NumeroDez = 10;
+	private const int NumeroNove = 9;
 
 	private readonly Dictionary<string, string> _listaDescricaoCarteira = new()
 		{

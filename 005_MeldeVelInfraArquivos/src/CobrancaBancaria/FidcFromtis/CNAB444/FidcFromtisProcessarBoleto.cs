@@ -111,13 +111,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.FidcFromtis.CNAB444
             // First field is bank code, currency "9" and the first 5 free-field characters; each
             // field gets its own modulo 10 digit.
             var primeiroCampo = numeroBanco + 9.ToString() + campoLivre.Substring(0, 5);
-            var digitoPrimeiroCampo = _moduloDeCalculo.CalculaDigitoModulo10(primeiroCampo, ApenasUmCaracter: true);
+            var digitoPrimeiroCampo = _moduloDeCalculo.CalculaDigitoModulo10(primeiroCampo, somaAlg: true);
 
             var segundoCampo = campoLivre.Substring(5, 10);
-            var digitoSegundoCampo = _moduloDeCalculo.CalculaDigitoModulo10(segundoCampo, ApenasUmCaracter: true);
+            var digitoSegundoCampo = _moduloDeCalculo.CalculaDigitoModulo10(segundoCampo, somaAlg: true);
 
             var terceiroCampo = campoLivre.Substring(15, 10);
-            var digitoTerceiroCampo = _moduloDeCalculo.CalculaDigitoModulo10(terceiroCampo, ApenasUmCaracter: true);
+            var digitoTerceiroCampo = _moduloDeCalculo.CalculaDigitoModulo10(terceiroCampo, somaAlg: true);
 
             var codigoDeBarras = documento.CodigoDeBarras;
             var digitoGeralDoBoleto = codigoDeBarras.Substring(4, 1);
@@ -155,7 +155,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.FidcFromtis.CNAB444
 
             var nossoNumeroCompleto = agencia + contaCorrente + numeroCarteira + nossoNumero;
 
-            var digitoDoNossoNumero = _moduloDeCalculo.CalculaDigitoModulo10(nossoNumeroCompleto, ApenasUmCaracter: true);
+            var digitoDoNossoNumero = _moduloDeCalculo.CalculaDigitoModulo10(nossoNumeroCompleto, somaAlg: true);
 
             var nossoNumeroResultante = $"{nossoNumero}-{digitoDoNossoNumero.ToString()}";
 
