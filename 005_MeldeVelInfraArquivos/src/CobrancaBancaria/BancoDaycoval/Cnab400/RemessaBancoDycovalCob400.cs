@@ -93,7 +93,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDaycoval.Cnab400
             var registroDetalhe1 = new BancoDycovalCob400Detalhe1
             {
                 CodigoDoBanco = this.ContaCorrenteCobranca.Banco,
-                CodigoInscricao = documento.Cedente.TipoDeInscricao == EnumTipoDeInscricao.Cpf ? "01" : "02",
+                CodigoInscricao = documento.Cedente.TipoDeInscricao == Bancos.EnumTipoDeInscricaoGenerico.Cpf ? "01" : "02",
                 NumeroDaInscricao = documento.Cedente.CnpjCpf.RemovaSimbolos(),
                 CodigoDaEmpresa = this.ContaCorrenteCobranca.CodigoConvenio,
                 Ocorrencia = this.ContaCorrenteCobranca.AcaoRemessa,
@@ -103,7 +103,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDaycoval.Cnab400
                 DataEmissao = documento.DataDocumento,
                 DataVencimento = documento.DataVencimento,
                 ValorDoTitulo = documento.ValorDocumento,
-                TipoInscricaoPagador = documento.Sacado.TipoDeInscricao == EnumTipoDeInscricao.Cpf ? "01" : "02",
+                TipoInscricaoPagador = documento.Sacado.TipoDeInscricao == Bancos.EnumTipoDeInscricaoGenerico.Cpf ? "01" : "02",
                 InscricaoPagador = documento.Sacado.CnpjCpf.NoSimbols(),
                 NomePagador = documento.Sacado.Nome.NoAccents().NoSimbols().ToUpper(),
                 Endereco = ObterEnderecoCompletoSacado(documento).NoAccents().NoSimbols().ToUpper(),

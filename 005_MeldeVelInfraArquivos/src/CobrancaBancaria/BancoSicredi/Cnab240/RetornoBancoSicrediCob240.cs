@@ -129,7 +129,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240
 
                     // If the credit date is missing but the occurrence table marks the status as
                     // paid and a value was paid, the record is still treated as a payment.
-                    if (!pagamento && ocorrenciaBancaria?.StatusTitulo == StatusTitulo.Pago && segmentoUItem.ValorPago > 0)
+                    if (!pagamento && ocorrenciaBancaria?.StatusTitulo == (int)StatusDeBoletoEnum.Baixado && segmentoUItem.ValorPago > 0)
                     {
                         pagamento = true;
                     }

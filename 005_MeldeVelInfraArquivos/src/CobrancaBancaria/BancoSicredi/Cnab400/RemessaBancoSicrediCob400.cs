@@ -147,7 +147,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400
                 DataEmissao = documento.DataDocumento,
                 DataVencimento = documento.DataVencimento,
                 ValorDoTitulo = documento.ValorDocumento,
-                TipoInscricaoPagador = (documento.Sacado.TipoDeInscricao == EnumTipoDeInscricao.Pessoa_Fisica) ? "01".To<int>().ToString() : "02".To<int>().ToString(),
+                TipoInscricaoPagador = (documento.Sacado.TipoDeInscricao == Bancos.EnumTipoDeInscricaoGenerico.PessoaFisica) ? "01".To<int>().ToString() : "02".To<int>().ToString(),
                 InscricaoPagador = documento.Sacado.CnpjCpf.NoSimbols(),
                 NomePagador = documento.Sacado.Nome.RemovaAcentos().NoSimbols().ToUpper(),
                 Endereco = ObterEnderecoCompletoSacado(documento).RemovaAcentos().NoSimbols().ToUpper(),

@@ -260,7 +260,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
 
                     // Also counts as paid when the movement code's status is Liquidado or Custas,
                     // even with no credit data.
-                    if(!pagamento && (ocorrenciaBancaria?.StatusTitulo == (Int32) StatusTitulo.Liquidado || ocorrenciaBancaria?.StatusTitulo == (Int32) StatusTitulo.Custas))
+                    if(!pagamento && (ocorrenciaBancaria?.StatusTitulo == (Int32) StatusDeBoletoEnum.Baixado || ocorrenciaBancaria?.StatusTitulo == (Int32) StatusDeBoletoEnum.DespesaCartorio))
                     {
                         pagamento = true;
                     }
