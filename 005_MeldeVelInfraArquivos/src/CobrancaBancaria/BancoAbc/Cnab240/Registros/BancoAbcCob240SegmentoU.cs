@@ -23,9 +23,23 @@ public class BancoAbcCob240SegmentoU
     [FieldAlign(AlignMode.Right, '0')]
     public string LoteDeServico;
 
+    /// <summary>
+    /// The record type and segment letter default to constant values, so records built for writing
+    /// carry them without being set.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "3";
+
     [FieldFixedLength(5)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialRegistroLote;
+
+    /// <summary>
+    /// There is no alignment attribute, so the single character is written as is.
+    /// </summary>
+    [FieldFixedLength(1)]
+    public string Segmento = "U";
 
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Left, ' ')]
@@ -115,18 +129,4 @@ public class BancoAbcCob240SegmentoU
     [FieldFixedLength(7)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string Brancos3;
-
-    /// <summary>
-    /// The record type and segment letter default to constant values, so records built for writing
-    /// carry them without being set.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "3";
-
-    /// <summary>
-    /// There is no alignment attribute, so the single character is written as is.
-    /// </summary>
-    [FieldFixedLength(1)]
-    public string Segmento = "U";
 }

@@ -18,9 +18,16 @@ public class BancoAbcCob240SegmentoY53
     [FieldAlign(AlignMode.Right, '0')]
     public string LoteDeServico;
 
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "3";
+
     [FieldFixedLength(5)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialRegistroLote;
+
+    [FieldFixedLength(1)]
+    public string Segmento = "Y";
 
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Left, ' ')]
@@ -84,12 +91,5 @@ public class BancoAbcCob240SegmentoY53
     [FieldFixedLength(185)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string Brancos2;
-
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "3";
-
-    [FieldFixedLength(1)]
-    public string Segmento = "Y";
 
 }

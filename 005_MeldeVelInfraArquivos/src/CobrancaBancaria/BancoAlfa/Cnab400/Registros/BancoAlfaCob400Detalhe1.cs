@@ -12,6 +12,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoAlfaCob400Detalhe1
     {
+        /// <summary>
+        /// The record-type digit in column 1 tells detail lines apart from the header ("0"), the
+        /// message line ("2") and the trailer ("9").
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(19)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos1;
@@ -181,13 +189,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The record-type digit in column 400 tells detail lines apart from the header ("0"), the
-        /// message line ("2") and the trailer ("9").
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

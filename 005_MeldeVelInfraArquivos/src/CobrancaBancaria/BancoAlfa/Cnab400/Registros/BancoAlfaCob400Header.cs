@@ -10,6 +10,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoAlfaCob400Header
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
         /// Declared as int, so FileHelpers converts it as a number and pads it with '0' to one
         /// column.
@@ -72,9 +76,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -22,9 +22,23 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// Fixed at column 239. Readers that tell segments apart must look here and at the next
+        /// column.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3"; //Tipo de registro,.Code: 3
+
         [FieldFixedLength(05)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// No alignment attribute, and the width is 1, so the default "L" fills column 240 exactly.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "L"; //Segmento do registro.Code: L
 
         /// <summary>
         /// Declared with no fill character, so this uses the FileHelpers default padding.
@@ -223,19 +237,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         #endregion
 
         #endregion
-
-        /// <summary>
-        /// Fixed at column 239. Readers that tell segments apart must look here and at the next
-        /// column.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3"; //Tipo de registro,.Code: 3
-
-        /// <summary>
-        /// No alignment attribute, and the width is 1, so the default "L" fills column 240 exactly.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "L"; //Segmento do registro.Code: L
     }
 }

@@ -21,9 +21,23 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// Fixed at column 239. The same "3" appears in segments Q and L, so only the next column
+        /// tells them apart.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3"; //Tipo de registro,.Code: 3
+
         [FieldFixedLength(05)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// Width 1 with no alignment. The default "P" occupies column 240.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "P"; //Segmento do registro.Code: P
 
         [FieldFixedLength(01)]
         [FieldAlign(AlignMode.Left)]
@@ -207,19 +221,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string AutorizaPagtoParceial;
 
         #endregion
-
-        /// <summary>
-        /// Fixed at column 239. The same "3" appears in segments Q and L, so only the next column
-        /// tells them apart.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3"; //Tipo de registro,.Code: 3
-
-        /// <summary>
-        /// Width 1 with no alignment. The default "P" occupies column 240.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "P"; //Segmento do registro.Code: P
     }
 }

@@ -20,9 +20,22 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// Fixed at column 239, shared with segments P and L.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3"; //Tipo de registro,.Code: 3
+
         [FieldFixedLength(05)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// Width 1 with no alignment. The default "Q" occupies column 240.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "Q"; //Segmento do registro.Code: Q
 
         [FieldFixedLength(01)]
         [FieldAlign(AlignMode.Left)]
@@ -112,18 +125,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string Brancos2;
 
         #endregion
-
-        /// <summary>
-        /// Fixed at column 239, shared with segments P and L.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3"; //Tipo de registro,.Code: 3
-
-        /// <summary>
-        /// Width 1 with no alignment. The default "Q" occupies column 240.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "Q"; //Segmento do registro.Code: Q
     }
 }

@@ -24,9 +24,23 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// TipoDeRegistro and Segmento default to "3" and "P" and occupy the last two columns, 239
+        /// and 240. A reader telling segments apart has to look at column 240 here.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// No alignment is set, which is harmless at width 1.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "P";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -194,19 +208,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        /// TipoDeRegistro and Segmento default to "3" and "P" and occupy the last two columns, 239
-        /// and 240. A reader telling segments apart has to look at column 240 here.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// No alignment is set, which is harmless at width 1.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "P";
     }
 }

@@ -20,9 +20,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "T";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -133,12 +140,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldFixedLength(17)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "T";
     }
 }

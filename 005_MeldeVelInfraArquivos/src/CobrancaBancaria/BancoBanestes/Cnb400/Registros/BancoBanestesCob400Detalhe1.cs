@@ -8,6 +8,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
   /// </summary>
   [FixedLengthRecord(FixedMode.ExactLength)]
   public class BancoBanestesCob400Detalhe1 {
+    /// <summary>
+    /// Record type is the first column of the detail line. It defaults to "1", which separates
+    /// detail lines from the header "0" and the trailer "9".
+    /// </summary>
+    [FieldAlign(AlignMode.Right, '0')]
+    [FieldFixedLength(1)]
+    public string TipoDeRegistro = "1";
+
     #region constructors and destructors
 
     /// <summary>
@@ -337,14 +345,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
     [FieldAlign(AlignMode.Right, '0')]
     [FieldFixedLength(6)]
     public string SequencialArquivo;
-
-    /// <summary>
-    /// Record type is the last column of the detail line. It defaults to "1", which separates
-    /// detail lines from the header "0" and the trailer "9".
-    /// </summary>
-    [FieldAlign(AlignMode.Right, '0')]
-    [FieldFixedLength(1)]
-    public string TipoDeRegistro = "1";
 
     #endregion
   }

@@ -6,6 +6,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
   /// </summary>
   [FixedLengthRecord(FixedMode.ExactLength)]
   public class BancoBanestesCob400Header {
+    /// <summary>
+    /// Defaults to "0" and is written as the first column, before the other fields.
+    /// </summary>
+    [FieldAlign(AlignMode.Right, '0')]
+    [FieldFixedLength(1)]
+    public string TipoDeRegistro = "0";
+
     #region constructors and destructors
 
     /// <summary>
@@ -108,13 +115,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
     [FieldAlign(AlignMode.Right, '0')]
     [FieldFixedLength(6)]
     public string SequencialArquivo;
-
-    /// <summary>
-    /// Defaults to "0" and is written as the last column, after SequencialArquivo.
-    /// </summary>
-    [FieldAlign(AlignMode.Right, '0')]
-    [FieldFixedLength(1)]
-    public string TipoDeRegistro = "0";
 
     #endregion
   }

@@ -6,6 +6,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
   /// </summary>
   [FixedLengthRecord(FixedMode.ExactLength)]
   public class BancoBanestesCob400Trailer {
+    /// <summary>
+    /// Defaults to "9" and closes the trailer line. The 393 blank columns before it leave only the
+    /// sequence number and this type to be filled.
+    /// </summary>
+    [FieldAlign(AlignMode.Right, '0')]
+    [FieldFixedLength(1)]
+    public string TipoDeRegistro = "9";
+
     #region constructors and destructors
 
     /// <summary>
@@ -31,14 +39,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
     [FieldAlign(AlignMode.Right, '0')]
     [FieldFixedLength(6)]
     public string SequencialArquivo;
-
-    /// <summary>
-    /// Defaults to "9" and closes the trailer line. The 393 blank columns before it leave only the
-    /// sequence number and this type to be filled.
-    /// </summary>
-    [FieldAlign(AlignMode.Right, '0')]
-    [FieldFixedLength(1)]
-    public string TipoDeRegistro = "9";
 
     #endregion
   }

@@ -51,11 +51,25 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         public string LoteDeServico;
 
         /// <summary>
+        /// Defaults to "3" so callers don't need to set it. It takes one character of the
+        /// 240-character record.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        /// <summary>
         /// Five digits zero-padded on the left, so sequence 7 is written as "00007".
         /// </summary>
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// Defaults to "R". This is what identifies the record as this segment type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "R";
 
         /// <summary>
         /// One blank in the reserved slot. Left alignment with a space keeps it blank when the
@@ -192,19 +206,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-
-        /// <summary>
-        /// Defaults to "3" so callers don't need to set it. It takes one character of the
-        /// 240-character record.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// Defaults to "R". This is what identifies the record as this segment type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "R";
     }
 }

@@ -31,9 +31,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// Both S layouts default to "S". The S1E2 and S3 variants can't be told apart by this
+        /// value alone.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -71,16 +82,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldFixedLength(78)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        
-        /// <summary>
-        /// Both S layouts default to "S". The S1E2 and S3 variants can't be told apart by this
-        /// value alone.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
     }
 }

@@ -36,9 +36,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// Defaults to "Y". Both Y layouts share this value, so CodigoRegistroOpcional is what
+        /// tells them apart.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "Y";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -102,16 +113,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldFixedLength(85)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        
-        /// <summary>
-        /// Defaults to "Y". Both Y layouts share this value, so CodigoRegistroOpcional is what
-        /// tells them apart.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "Y";
     }
 }

@@ -13,6 +13,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
     public class BancoBpnParibasCob400Detalhe1
     {
         /// <summary>
+        /// Campo Mandatorio do tipo alfanumerico: "G018" Tipo de Registro
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// Campo Mandatorio do tipo alfanumerico: "G004" Agencia de Debito
         /// </summary>
         [FieldFixedLength(5)]
@@ -311,12 +318,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Campo Mandatorio do tipo alfanumerico: "G018" Tipo de Registro
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -13,6 +13,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
     public class BancoBpnParibasCob400Detalhe2
     {
         /// <summary>
+        /// Campo Mandatorio do tipo alfanumerico: "G582" Tipo de Registro
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
+        /// <summary>
         /// Campo Opcional do tipo alfanumerico: "Brancos" Mensagem 1 - Mensagens Gerais 
         /// </summary>
         [FieldFixedLength(80)]
@@ -118,12 +125,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Campo Mandatorio do tipo alfanumerico: "G582" Tipo de Registro
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
 }

@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
     public class BancoBpnParibasCob400Detalhe5
     {
         /// <summary>
+        /// Campo Mandatorio do tipo alfanumerico: "G501" Tipo de Registro
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "5";
+
+        /// <summary>
         /// Campo Opcional do tipo alfanumerico: "G525" EnderecoEmail
         /// </summary>
         [FieldFixedLength(120)]
@@ -29,12 +36,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Campo Mandatorio do tipo alfanumerico: "G501" Tipo de Registro
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "5";
     }
 }

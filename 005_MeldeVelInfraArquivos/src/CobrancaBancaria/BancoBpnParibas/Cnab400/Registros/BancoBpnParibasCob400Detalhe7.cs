@@ -9,6 +9,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
     [FixedLengthRecord]
     public class BancoBpnParibasCob400Detalhe7
     {
+        /// <summary>
+        /// Tipo do registro - fixo 7 (sacador/avalista)
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "7";
+
         #region campos
         /// <summary>
         /// Campo Opcional do tipo alfanumerico: "Endereco"
@@ -86,13 +93,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Tipo do registro - fixo 7 (sacador/avalista)
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "7";
         #endregion
     }
 }

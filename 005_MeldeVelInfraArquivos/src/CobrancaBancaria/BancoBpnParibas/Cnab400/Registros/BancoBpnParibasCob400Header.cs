@@ -12,6 +12,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
     public class BancoBpnParibasCob400Header
     {
         /// <summary>
+        /// Campo Mandatorio do tipo alfanumerico "G018" Identificacao do registro
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// Campo Mandatorio do tipo int "G001" Tipo da operacao
         /// </summary>
         [FieldFixedLength(1)]
@@ -108,12 +115,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Campo Mandatorio do tipo alfanumerico "G018" Identificacao do registro
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
     public class BancoBpnParibasCob400Trailer
     {
         /// <summary>
+        /// Campo Mandatorio do tipo alfanumerico "G298" Tipo de registro
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// Campo Opcional do tipo alfanumerico "Brancos"
         /// </summary>
         [FieldFixedLength(393)]
@@ -22,12 +29,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBpnParibas.Cnab400.Regis
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Campo Mandatorio do tipo alfanumerico "G298" Tipo de registro
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

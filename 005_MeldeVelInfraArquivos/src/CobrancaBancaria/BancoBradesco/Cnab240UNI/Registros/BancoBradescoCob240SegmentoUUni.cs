@@ -25,11 +25,24 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         public string LoteDeServico;
 
         /// <summary>
+        /// 3-Identificação do Registro Detalhe“3”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        /// <summary>
         /// 5 - Número Sequencial do Registro no Lote
         /// </summary>
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// 3 - Código do Segmento
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "U";
 
         /// <summary>
         /// 1 - Brancos
@@ -173,19 +186,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
 
-        /// <summary>
-        /// 3-Identificação do Registro Detalhe“3”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-
-        /// <summary>
-        /// 3 - Código do Segmento
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "U";
 
     }
 }

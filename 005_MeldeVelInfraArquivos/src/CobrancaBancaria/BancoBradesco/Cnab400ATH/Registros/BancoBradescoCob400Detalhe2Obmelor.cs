@@ -11,6 +11,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400Detalhe2Obmelor
     {
+        [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
         /// <summary>
         /// Each message line is 80 characters, left-aligned and space-padded. Longer text cannot
         /// fit in the fixed width.
@@ -81,8 +84,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
 }

@@ -9,6 +9,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM.Regi
 
     public class BancoBradescoCob400Detalhe2Bbm
     {
+        //Brancos
+        //400 -> 400
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
         //Mensagem 1 a ser impressa caso esse imprima Taxa de Permanência.
         //001 -> 080
         [FieldFixedLength(80)]
@@ -100,11 +106,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        //Brancos
-        //400 -> 400
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
 }

@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
     [FixedLengthRecord()]
     public class BancoBradescoCob400Detalhe2Para
     {
+         /// <summary>
+         /// Type code "2" marks this line as a message and extra-discount record.
+         /// </summary>
+         [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right,'0')]
+        public string TipoDeRegistro = "2";
+
         [FieldFixedLength(80)]
         [FieldAlign(AlignMode.Left,' ')]
         public string Mensagem1;
@@ -77,12 +84,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
          [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right,'0')]
         public string SequencialArquivo;
-
-         /// <summary>
-         /// Type code "2" marks this line as a message and extra-discount record.
-         /// </summary>
-         [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right,'0')]
-        public string TipoDeRegistro = "2";
     }
 }

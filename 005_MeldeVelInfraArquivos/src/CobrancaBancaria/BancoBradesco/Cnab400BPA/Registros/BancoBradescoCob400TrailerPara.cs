@@ -9,15 +9,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
     [FixedLengthRecord()]
     public class BancoBradescoCob400TrailerPara
     {
+         [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
          [FieldFixedLength(393)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
          [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-         [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
 
     }
 }

@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
     public class BancoBradescoCob400Detalhe2BsMelranix
     {
         /// <summary>
+        /// Type 2 follows a type 1 detail and carries extra messages and discounts.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
+        /// <summary>
         /// Four 80-column message blocks take up the first 320 columns.
         /// </summary>
         [FieldFixedLength(80)]
@@ -82,13 +89,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Type 2 follows a type 1 detail and carries extra messages and discounts.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
 
     }
 }

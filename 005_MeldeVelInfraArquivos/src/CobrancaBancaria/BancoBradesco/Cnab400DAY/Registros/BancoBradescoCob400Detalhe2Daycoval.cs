@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
     public class BancoBradescoCob400Detalhe2Daycoval
     {
         /// <summary>
+        /// Tipod e registro 2 - sendo 2
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
+        /// <summary>
         /// 01 – 01
         /// </summary>
         [FieldFixedLength(1)]
@@ -52,11 +59,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-        /// <summary>
-        /// Tipod e registro 2 - sendo 2
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
 }

@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
     public class BancoBradescoCob400HeaderDaycoval
     {
         /// <summary>
+        /// Código do tipo de registro: 0 
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// A single numeric digit, zero-padded on the left.
         /// </summary>
         [FieldFixedLength(1)]
@@ -76,11 +83,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-        /// <summary>
-        /// Código do tipo de registro: 0 
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -9,6 +9,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
     public class BancoBradescoCob400TrailerDaycoval
     {
         /// <summary>
+        /// Código do tipo de registro: 9 
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// Brancos 393
         /// </summary>
         [FieldFixedLength(393)]
@@ -20,11 +27,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-        /// <summary>
-        /// Código do tipo de registro: 9 
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
     [FixedLengthRecord]
     public class BancoBradescoCob400DebitoCcDetalhe1
     {
+        /// <summary>
+        /// The default "1" marks the record type. It sits at the start of the line, before the
+        /// sequence number.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public String TipoDeRegistro = "1";
+
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -201,13 +209,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialArquivo;
-
-        /// <summary>
-        /// The default "1" marks the record type. It sits at the end of the line, after the
-        /// sequence number.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public String TipoDeRegistro = "1";
     }
 }

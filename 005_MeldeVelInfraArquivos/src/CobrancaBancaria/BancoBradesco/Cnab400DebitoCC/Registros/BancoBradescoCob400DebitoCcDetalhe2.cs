@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
     [FixedLengthRecord]
     public class BancoBradescoCob400DebitoCcDetalhe2
     {
+        /// <summary>
+        /// The default "2" marks this record type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public String TipoDeRegistro = "2";
+
 
         [FieldFixedLength(80)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -77,12 +84,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialArquivo;
-
-        /// <summary>
-        /// The default "2" marks this record type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public String TipoDeRegistro = "2";
     }
 }

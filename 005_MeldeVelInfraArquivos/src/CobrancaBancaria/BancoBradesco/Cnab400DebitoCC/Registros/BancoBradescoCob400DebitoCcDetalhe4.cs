@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
     [FixedLengthRecord]
     public class BancoBradescoCob400DebitoCcDetalhe4
     {
+        /// <summary>
+        /// The default "4" marks this record type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public String TipoDeRegistro = "4";
+
 
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -39,12 +46,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialArquivo;
-
-        /// <summary>
-        /// The default "4" marks this record type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public String TipoDeRegistro = "4";
     }
 }

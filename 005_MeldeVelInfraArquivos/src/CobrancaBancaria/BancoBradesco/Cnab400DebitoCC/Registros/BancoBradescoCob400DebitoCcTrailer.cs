@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
 	[FixedLengthRecord()]
 	public class BancoBradescoCob400DebitoCcTrailer
 	{
+		/// <summary>
+		/// Type "9" marks the last record. The value is set here, so callers only fill the
+		/// sequence.
+		/// </summary>
+		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "9";
+
 		[FieldFixedLength(393), FieldAlign(AlignMode.Left, ' ')]
 		public string Brancos;
 		/// <summary>
@@ -18,11 +25,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
 		/// </summary>
 		[FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
 		public string SequencialArquivo;
-		/// <summary>
-		/// Type "9" marks the last record. The value is set here, so callers only fill the
-		/// sequence.
-		/// </summary>
-		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "9";
 	}
 }

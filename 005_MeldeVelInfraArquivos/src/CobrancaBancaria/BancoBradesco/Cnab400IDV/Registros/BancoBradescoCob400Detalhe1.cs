@@ -13,6 +13,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
   public class BancoBradescoCob400Detalhe1Indusval
   {
     /// <summary>
+    /// Tipo de Registro.  FIXO 1
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "1";
+
+    /// <summary>
     /// Posição: 002 a 003 01 - CPF, 02 – CNPJ
     /// </summary>
     [FieldFixedLength(2)]
@@ -282,13 +289,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialArquivo;
-
-    /// <summary>
-    /// Tipo de Registro.  FIXO 1
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "1";
   }
 
   /// <summary>
@@ -298,6 +298,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
   [FixedLengthRecord]
   public class BancoBradescoCob400Detalhe2Indusval
   {
+      /// <summary>
+      /// Tipo de Registro. FIXO 2
+      /// </summary>
+      [FieldFixedLength(1)]
+      [FieldAlign(AlignMode.Right, '0')]
+      public string TipoDeRegistro = "2";
+
     /// <summary>
     /// Posição: 002 – 081
     /// Para pagamento com placas leitoras óticas.
@@ -414,13 +421,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
       [FieldFixedLength(6)]
       [FieldAlign(AlignMode.Right, '0')]
       public string SequencialArquivo;
-
-      /// <summary>
-      /// Tipo de Registro. FIXO 2
-      /// </summary>
-      [FieldFixedLength(1)]
-      [FieldAlign(AlignMode.Right, '0')]
-      public string TipoDeRegistro = "2";
   }
 
   /// <summary>
@@ -429,6 +429,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
   [FixedLengthRecord]
   public class BancoBradescoCob400Detalhe4Indusval
   {
+    /// <summary>
+    /// Tipo de Registro. FIXO 4
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "4";
+
     /// <summary>
     /// Posição: 002 a 016
     /// </summary>
@@ -471,13 +478,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialArquivo;
-
-    /// <summary>
-    /// Tipo de Registro. FIXO 4
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "4";
   }
 
 

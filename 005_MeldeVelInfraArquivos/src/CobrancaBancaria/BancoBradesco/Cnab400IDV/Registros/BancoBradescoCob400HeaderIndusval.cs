@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
   public class BancoBradescoCob400HeaderIndusval
   {
     /// <summary>
+    /// Posição: 394 a 394 cod do registro FIXO 0
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "0";
+
+    /// <summary>
     /// Posição: 001 a 001 1 = REMESSA
     /// </summary>
     [FieldFixedLength(1)]
@@ -94,12 +101,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialArquivo;
-
-    /// <summary>
-    /// Posição: 394 a 394 cod do registro FIXO 0
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "0";
   }
 }

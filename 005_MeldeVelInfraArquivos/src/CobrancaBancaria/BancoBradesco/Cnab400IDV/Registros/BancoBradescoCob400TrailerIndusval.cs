@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
     [FixedLengthRecord]
   public class BancoBradescoCob400TrailerIndusval
   {
+    /// <summary>
+    /// Posição: 394 a 394 cod do registro FIXO 9
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "9";
+
     [FieldFixedLength(393)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string Brancos;
@@ -20,12 +27,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Regi
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialArquivo;
-
-    /// <summary>
-    /// Posição: 394 a 394 cod do registro FIXO 9
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "9";
   }
 }

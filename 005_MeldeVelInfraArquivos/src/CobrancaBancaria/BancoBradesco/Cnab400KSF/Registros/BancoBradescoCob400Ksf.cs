@@ -96,11 +96,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
 
     /// <summary>
     /// Title line, record type "1". Its widths also total 400. The sequence number ends at column
-    /// 399 and the type sits in column 400.
+    /// 399 and the type sits in column 1.
     /// </summary>
     [FixedLengthRecordAttribute()]
     public class BancoBradescoCob400Detalhe1Ksf
     {
+        /// <summary>
+        /// Defaults to "1" so each new instance is already a title line.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string AgenciaDebito;
@@ -306,13 +313,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
 
-        /// <summary>
-        /// Defaults to "1" so each new instance is already a title line.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
-
     }
 
     /// <summary>
@@ -322,6 +322,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
     [FixedLengthRecordAttribute()]
     public class BancoBradescoCob400Detalhe2Ksf
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
         [FieldFixedLength(80)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Mensagem1;
@@ -387,15 +391,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         [FieldAlign(AlignMode.Right, '0')]
         public string NossoNumero;
         /// <summary>
-        /// Columns 394-399. The type in column 400 defaults to "2".
+        /// Columns 395-400. The type in column 1 defaults to "2".
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
 
     }
 
@@ -405,6 +405,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
     [FixedLengthRecordAttribute()]
     public class BancoBradescoCob400Detalhe4Ksf
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "4";
+
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string NotaFiscal;
@@ -437,10 +441,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "4";
     }
 
     /// <summary>
@@ -450,16 +450,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
     [FixedLengthRecordAttribute()]
     public class BancoBradescoCob400TrailerKsf
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(393)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
 
     }
 

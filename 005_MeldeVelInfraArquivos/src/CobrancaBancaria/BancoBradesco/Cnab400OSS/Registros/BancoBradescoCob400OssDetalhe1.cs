@@ -12,6 +12,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoBradescoCob400OssDetalhe1
     {
+        /// <summary>
+        /// First column identifies the record kind. The default "1" must stay, or readers will not
+        /// recognize this as a detail line.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         #region Detalhe 1
 
         /// <summary>
@@ -223,14 +231,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Last column identifies the record kind. The default "1" must stay, or readers will not
-        /// recognize this as a detail line.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
 
         #endregion
     }

@@ -15,6 +15,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
     public class BancoBradescoCob400Detalhe1Ser
     {
         /// <summary>
+        ///  ‘1’ Identificação do registro de transação
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// Código da agência onde a empresa mantém a conta de débito automático (ZEROS: quando não for débito automático)
         /// </summary>
         [FieldFixedLength(5)]
@@ -335,12 +342,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        ///  ‘1’ Identificação do registro de transação
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

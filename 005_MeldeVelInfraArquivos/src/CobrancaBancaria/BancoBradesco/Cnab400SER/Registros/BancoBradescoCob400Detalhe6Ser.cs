@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
     public class BancoBradescoCob400Detalhe6Ser
     {
         /// <summary>
+        ///  ‘6’ Identificação do registro opcional
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "6";
+
+        /// <summary>
         /// Código da carteira com 3 posições.
         /// </summary>
         [FieldFixedLength(3)]
@@ -54,13 +61,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        ///  ‘6’ Identificação do registro opcional
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "6";
 
     }
 }

@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class BancoBradescoCob400Detalhe7Ser
     {
+        /// <summary>
+        /// ‘7’ Identificação do registro opcional 
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "7";
+
         //Uso da empresa:
         /// <summary>
         /// Endereço do Sacador Avalista com 45 posições.
@@ -98,13 +105,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// ‘7’ Identificação do registro opcional 
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "7";
 
     }
 }

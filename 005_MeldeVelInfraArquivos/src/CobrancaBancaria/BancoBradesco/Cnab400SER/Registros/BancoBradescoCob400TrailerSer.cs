@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
     public class BancoBradescoCob400TrailerSer
     {
         /// <summary>
+        ///  ‘9’ Identificação do registro trailer
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// A width of 393 leaves 7 columns for the sequence (6) and the type (1), keeping the line
         /// at 400.
         /// </summary>
@@ -26,12 +33,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        ///  ‘9’ Identificação do registro trailer
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

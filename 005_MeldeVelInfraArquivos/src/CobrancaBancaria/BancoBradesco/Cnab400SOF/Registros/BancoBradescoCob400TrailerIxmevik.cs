@@ -10,6 +10,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SOF.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400TrailerIxmevik
     {
+        /// <summary>
+        /// The record type sits in the first column. "9" marks this line as the
+        /// trailer.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(393)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -20,13 +28,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SOF.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The record type sits in the last column, not the first. "9" marks this line as the
-        /// trailer.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -6,11 +6,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Regist
 {
     /// <summary>
     /// Detail layout; with ExactLength, a line whose length differs from the sum of these widths
-    /// (400) fails to parse.
+    /// (1) fails to parse.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoBradescoCob400Detalhe1ValriNo
     {
+        /// <summary>
+        /// The record type is the first column (1), as the selector's detail
+        /// check expects.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricaoEmpresa;
@@ -188,13 +196,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Regist
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The record type is the last column (400), not the first one, as the selector's detail
-        /// check expects.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

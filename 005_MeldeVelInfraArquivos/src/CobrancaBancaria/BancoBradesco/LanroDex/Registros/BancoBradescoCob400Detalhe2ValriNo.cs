@@ -10,6 +10,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Regist
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoBradescoCob400Detalhe2ValriNo
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
         [FieldFixedLength(80)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Mensagem1;
@@ -79,9 +83,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Regist
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
 }

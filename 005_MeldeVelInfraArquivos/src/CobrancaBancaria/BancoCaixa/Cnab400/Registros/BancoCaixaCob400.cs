@@ -14,10 +14,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
     [FixedLengthRecord()]
     public class BancoCaixaCob400Detalhe1
     {
+        /// <summary>
+        /// The initializer only sets the value when writing. On read it is overwritten by column
+        /// 400.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         #region Dados da Empresa
 
         /// <summary>
-        /// Every record here puts its type digit in the last column (400), not the first, so record
+        /// Every record here puts its type digit in the first column (1), so record
         /// kinds are told apart by that final character.
         /// </summary>
         [FieldFixedLength(2)]
@@ -248,14 +256,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The initializer only sets the value when writing. On read it is overwritten by column
-        /// 400.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
         #endregion
     }
     #endregion
@@ -268,6 +268,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
     [FixedLengthRecord()]
     public class BancoCaixaCob400Detalhe2
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
         /// <summary>
         /// Second line for the same slip. It pairs with Detalhe1 through NossoNumero and must
         /// follow it in the file.
@@ -364,10 +368,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
     #endregion
 
@@ -378,6 +378,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
     [FixedLengthRecord()]
     public class BancoCaixaCob400Header
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";   //Sempre 0
+
         /// <summary>
         /// Written with zero padding to one digit. A value of 10 or more will not fit the single
         /// column.
@@ -450,10 +454,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";   //Sempre 0
     }
 
     #endregion
@@ -465,6 +465,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
     [FixedLengthRecord()]
     public class BancoCaixaCob400Trailer
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";   //Sempre 9
+
         [FieldFixedLength(393)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -475,10 +479,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";   //Sempre 9
     }
     #endregion
 }

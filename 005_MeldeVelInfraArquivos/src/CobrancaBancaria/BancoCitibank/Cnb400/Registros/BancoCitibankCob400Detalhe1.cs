@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400.Registro
 	[FixedLengthRecord]
 	public class BancoCitibankCob400Detalhe1
 	{
+		/// <summary>
+		/// Record type is the first column and defaults to "1" when the record is written.
+		/// </summary>
+		[FieldFixedLength(1)]
+		[FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "1";
+
 		[FieldFixedLength(2)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string EmpresaTipoInscricao;
@@ -196,12 +203,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400.Registro
 		[FieldFixedLength(6)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string SequencialRegistro;
-
-		/// <summary>
-		/// Record type is the last column and defaults to "1" when the record is written.
-		/// </summary>
-		[FieldFixedLength(1)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "1";
 	}
 }

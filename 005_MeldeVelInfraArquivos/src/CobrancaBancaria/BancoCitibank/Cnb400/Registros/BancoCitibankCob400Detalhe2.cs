@@ -9,6 +9,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400.Registro
 	[FixedLengthRecord]
 	public class BancoCitibankCob400Detalhe2
 	{
+		/// <summary>
+		/// Defaults to "2", marking this record type when written.
+		/// </summary>
+		[FieldFixedLength(1)]
+		[FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "2";
+
 		[FieldFixedLength(2)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string EmpresaTipoInscricao;
@@ -64,12 +71,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400.Registro
 		[FieldFixedLength(6)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string SequencialArquivo;
-
-		/// <summary>
-		/// Defaults to "2", marking this record type when written.
-		/// </summary>
-		[FieldFixedLength(1)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "2";
 	}
 }

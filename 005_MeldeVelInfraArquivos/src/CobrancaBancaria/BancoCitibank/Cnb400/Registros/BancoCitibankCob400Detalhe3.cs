@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400.Registro
 	[FixedLengthRecord]
 	public class BancoCitibankCob400Detalhe3
 	{
+		/// <summary>
+		/// Defaults to "3", marking this record type when written.
+		/// </summary>
+		[FieldFixedLength(1)]
+		[FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "3";
+
 		[FieldFixedLength(2)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string EmpresaTipoInscricao;
@@ -113,12 +120,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400.Registro
 		[FieldFixedLength(6)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string SequencialArquivo;
-
-		/// <summary>
-		/// Defaults to "3", marking this record type when written.
-		/// </summary>
-		[FieldFixedLength(1)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "3";
 	}
 }

@@ -14,8 +14,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registr
         public string Banco;
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        /// <summary>
+        /// Preset so a new instance always carries the detail-record type and the "S" segment
+        /// letter without the caller setting them.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -41,15 +51,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registr
 
         [FieldFixedLength(78), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        /// Preset so a new instance always carries the detail-record type and the "S" segment
-        /// letter without the caller setting them.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
     }
 }

@@ -11,6 +11,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400.Regist
     [FixedLengthRecord]
     public class BancoDoNordesteCob400Detalhe1Titulo
     {
+        // 425 1 "1"
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         // 26 - 41     Brancos 16
         [FieldFixedLength(16)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -294,11 +299,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400.Regist
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        // 425 1 "1"
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
 
     }
 }

@@ -10,6 +10,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400.Regist
     [FixedLengthRecord]
     public class BancoDoNordesteCob400Trailer
     {
+        // 400
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
 
         [FieldFixedLength(393)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -19,10 +24,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400.Regist
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        // 400
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

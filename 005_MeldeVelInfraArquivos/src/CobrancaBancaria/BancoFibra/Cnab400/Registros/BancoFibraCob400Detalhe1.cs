@@ -7,6 +7,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoFibraCob400Detalhe1
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         // 001-002 Numérico - Zeros - 2
         // "01" - CPF
         // "02" - CNPJ
@@ -317,9 +321,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
 
         // 400-400 Numérico - Zero - 1
         // Identificação do registro
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

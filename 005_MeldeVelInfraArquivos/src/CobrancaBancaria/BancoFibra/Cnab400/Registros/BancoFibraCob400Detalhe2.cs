@@ -12,6 +12,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoFibraCob400Detalhe2
     {
+        // 400-400 Numérico - Zero - 1
+        // Identificação do registro
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
         // 001-001 Numérico – Zero – 1
         // Preencher com 0.
         [FieldFixedLength(1)]
@@ -59,11 +65,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        // 400-400 Numérico - Zero - 1
-        // Identificação do registro
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
 }

@@ -14,6 +14,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoFibraCob400Header
     {
+        // Tipo de Registro 
+        // 400-400 Numérico Zero 1
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         // 001-001 Numérico – Zero – 1
         // Código de Remessa - Fixo: 1
 
@@ -86,11 +92,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        // Tipo de Registro 
-        // 400-400 Numérico Zero 1
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -13,6 +13,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoFibraCob400NotaFiscal
     {
+        // Tipo de Registro 
+        // 400-400 Numérico Zero 1
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "4";
+
         // Número da Nota Fiscal 1
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -83,11 +89,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-    
-        // Tipo de Registro 
-        // 400-400 Numérico Zero 1
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "4";
     }
 }

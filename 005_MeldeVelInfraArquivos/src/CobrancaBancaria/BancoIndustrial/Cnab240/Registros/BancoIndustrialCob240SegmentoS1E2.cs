@@ -23,9 +23,22 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
 
         //S1
         //S2
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        //S1
+        //S2
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// Segmento has no FieldAlign, so a value shorter than one character is padded with
+        /// FileHelpers' default, not zero.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
 
         //S1
         //S2
@@ -68,18 +81,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldFixedLength(78)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        //S1
-        //S2
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// Segmento has no FieldAlign, so a value shorter than one character is padded with
-        /// FileHelpers' default, not zero.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
     }
 }

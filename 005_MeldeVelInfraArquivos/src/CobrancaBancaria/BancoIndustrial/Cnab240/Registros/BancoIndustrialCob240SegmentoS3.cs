@@ -20,9 +20,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         public string LoteDeServico;
 
         //S3 De 5 a 9
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        //S3 De 5 a 9
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
 
         //S3 De 5 a 9
         [FieldFixedLength(1)]
@@ -68,13 +76,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldFixedLength(22)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        //S3 De 5 a 9
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
     }
 }

@@ -23,9 +23,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
 
         //Y03
         //Y53
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        //Y03
+        //Y53
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "Y";
 
         //Y03
         //Y53
@@ -98,14 +107,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldFixedLength(85)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        //Y03
-        //Y53
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "Y";
     }
 }

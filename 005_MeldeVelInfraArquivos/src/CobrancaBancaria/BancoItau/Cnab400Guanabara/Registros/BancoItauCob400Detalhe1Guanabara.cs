@@ -12,8 +12,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
     public class BancoItauCob400Detalhe1Guanabara
     {
         /// <summary>
+        /// Column 1 holds the record type; "1" marks a detail line.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// Columns 1-2. This is the first column because this layout has no leading record-type
-        /// field; the type code is the last column.
+        /// field; the type code is the first column.
         /// </summary>
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -217,18 +224,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
         public string Brancos5;
 
         /// <summary>
-        /// Columns 394-399. This is the line's position in the file and must rise by one per line,
+        /// Columns 395-400. This is the line's position in the file and must rise by one per line,
         /// following the header's number.
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Column 400 holds the record type; "1" marks a detail line.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

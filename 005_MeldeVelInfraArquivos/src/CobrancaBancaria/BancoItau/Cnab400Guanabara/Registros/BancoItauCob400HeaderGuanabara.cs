@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
     public class BancoItauCob400HeaderGuanabara
     {
         /// <summary>
+        /// "0" marks the header, which comes first in the file.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// This field is an int, so column 1 is written as a single digit with no padding text.
         /// </summary>
         [FieldFixedLength(1)]
@@ -64,7 +71,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
         public string DataGeracao;
 
         /// <summary>
-        /// The 294 blanks fill columns 101-393, so the sequence number ends up at columns 394-399.
+        /// The 294 blanks fill columns 101-393, so the sequence number ends up at columns 395-400.
         /// </summary>
         [FieldFixedLength(294)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -73,12 +80,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// "0" marks the header, which comes first in the file.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400.Registros
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoKoboldCob400Detalhe1
     {
+        /// <summary>
+        /// The first column holds the record type "1". The return reader identifies detail
+        /// lines by a leading "1", which comes from its own detail type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         #region Propriedades
 
         /// <summary>
@@ -147,14 +155,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400.Registros
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The last column, 400, holds the record type "1". The return reader identifies detail
-        /// lines by a leading "1", which comes from its own detail type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
 
         #endregion Propriedades
     }

@@ -8,6 +8,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoKoboldCob400Header
     {
+        /// <summary>
+        /// Defaults to "0" so the header line ends with its record type without the caller setting
+        /// it.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         #region Campos
         /// <summary>
         /// Fields are written and read in declaration order, so the widths here add up to the 400
@@ -56,13 +64,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-        /// <summary>
-        /// Defaults to "0" so the header line ends with its record type without the caller setting
-        /// it.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
         #endregion
     }
 }

@@ -8,6 +8,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoKoboldCob400Trailer
     {
+        /// <summary>
+        /// Defaults to "9" so the trailer line ends with its record type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         #region Campos
         /// <summary>
         /// 393 blank columns plus the sequence and type fields give the 400-column line.
@@ -18,12 +25,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-        /// <summary>
-        /// Defaults to "9" so the trailer line ends with its record type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
         #endregion
     }
 }

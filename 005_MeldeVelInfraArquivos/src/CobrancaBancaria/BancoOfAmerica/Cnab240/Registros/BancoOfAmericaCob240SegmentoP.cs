@@ -21,12 +21,27 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public string LoteDeServico;
 
         /// <summary>
+        /// posição 239 - Record type 3 is shared by every detail segment. Only the segment letter
+        /// after it tells P, Q and S apart.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        /// <summary>
         /// posição 008 a 012 - Record sequence inside the batch. Segments P, Q and S for one slip
         /// each take their own number, in the order they are written.
         /// </summary>
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// posição 240 - The segment letter is the first column. It has no alignment attribute, so
+        /// it must stay a single character.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "P";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -234,21 +249,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos6;
-
-        /// <summary>
-        /// posição 239 - Record type 3 is shared by every detail segment. Only the segment letter
-        /// after it tells P, Q and S apart.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// posição 240 - The segment letter is the last column. It has no alignment attribute, so
-        /// it must stay a single character.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "P";
 
     }
 #nullable enable

@@ -19,9 +19,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// posição 240 - Same letter S as the S3 class. Both layouts share the segment letter, so
+        /// the difference lies in the print type and the field layout.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -56,17 +67,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         [FieldFixedLength(140)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// posição 240 - Same letter S as the S3 class. Both layouts share the segment letter, so
-        /// the difference lies in the print type and the field layout.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
 
     }
 #nullable enable

@@ -7,11 +7,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab400.Registros
     /// <summary>
     /// FileHelpers maps fields by declaration order, so the order below is the column order of the
     /// 400-character line. The widths sum to exactly 400, and any width change must be offset
-    /// elsewhere. TipoDeRegistro is declared last, so it is written in column 400.
+    /// elsewhere. TipoDeRegistro is declared last, so it is written in column 1.
     /// </summary>
     [FixedLengthRecord]
     public class BancoSafraCob400Detalhe1
     {
+        /// <summary>
+        /// This default supplies the record type when the object is built for writing. On read, the
+        /// value from the file replaces it.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public string EmpresaTipoInscricao;
 
@@ -187,12 +194,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab400.Registros
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// This default supplies the record type when the object is built for writing. On read, the
-        /// value from the file replaces it.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoSafraCob400Detalhe6
     {
+        /// <summary>
+        /// This default is the record type used when writing. A record read from a file keeps
+        /// whatever the file holds here.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "6";
+
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public string TipoDesconto2;
 
@@ -69,12 +76,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab400.Registros
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// This default is the record type used when writing. A record read from a file keeps
-        /// whatever the file holds here.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "6";
     }
 }

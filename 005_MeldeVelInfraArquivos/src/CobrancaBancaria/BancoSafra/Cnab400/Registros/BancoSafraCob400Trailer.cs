@@ -10,6 +10,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoSafraCob400Trailer
     {
+        /// <summary>
+        /// This default record type applies on write and is overwritten on read.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(367), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
@@ -28,11 +34,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab400.Registros
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// This default record type applies on write and is overwritten on read.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

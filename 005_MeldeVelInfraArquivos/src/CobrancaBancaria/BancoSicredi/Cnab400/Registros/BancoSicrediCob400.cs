@@ -102,6 +102,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
     [FixedLengthRecord]
     public class BancoSicrediCob400Detalhe1
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         /// <summary>
         /// Because the pad character is 'A', an empty value is written as "A" rather than a blank.
         /// </summary>
@@ -372,10 +376,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 
     /// <summary>
@@ -385,6 +385,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
     [FixedLengthRecord]
     public class BancoSicrediCob400Detalhe2
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
         [FieldFixedLength(11)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Filler;
@@ -423,10 +427,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
 
     /// <summary>
@@ -436,6 +436,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
     [FixedLengthRecord]
     public class BancoSicrediCob400Detalhe8
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "8";
+
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NossoNumero;
@@ -474,10 +478,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "8";
     }
 
     /// <summary>
@@ -486,6 +486,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
     [FixedLengthRecord]
     public class BancoSicrediCob400Trailer
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Operacao;
@@ -505,9 +509,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

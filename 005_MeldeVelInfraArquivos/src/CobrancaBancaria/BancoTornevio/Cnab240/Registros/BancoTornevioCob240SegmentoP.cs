@@ -21,9 +21,24 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        /// <summary>
+        /// This default makes every new instance carry record type "3" without the caller setting
+        /// it.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// The segment letter defaults to "P". It lets a reader tell this layout apart from Q, R, S
+        /// and T.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "P";
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -177,19 +192,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldAlign(AlignMode.Left, ' ')]
 
         public string AutorizaPagtoParceial;
-
-        /// <summary>
-        /// This default makes every new instance carry record type "3" without the caller setting
-        /// it.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        /// <summary>
-        /// The segment letter defaults to "P". It lets a reader tell this layout apart from Q, R, S
-        /// and T.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "P";
     }
 }

@@ -16,9 +16,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// This default identifies the record as segment R.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "R";
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -62,7 +72,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         public string DataMulta;
         /// <summary>
         /// ValorMulta is a plain zero-padded string, not a decimal run through
-        /// TwoDecimalsConverter. The caller must supply text already in its final column form.
+        /// TwoDecimalsConverter. The caller must supply text already in its first column form.
         /// </summary>
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -117,13 +127,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        /// <summary>
-        /// This default identifies the record as segment R.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "R";
     }
 }

@@ -15,9 +15,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// Both S layouts carry "S" here, so this letter alone cannot tell S1E2 from S3.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -50,15 +60,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(78)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        /// <summary>
-        /// Both S layouts carry "S" here, so this letter alone cannot tell S1E2 from S3.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
     }
 
     /// <summary>
@@ -74,9 +75,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -107,11 +115,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(22)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
     }
 }

@@ -16,9 +16,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// This default identifies the record as segment T.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "T";
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -122,13 +132,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(17)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        /// <summary>
-        /// This default identifies the record as segment T.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "T";
     }
 }

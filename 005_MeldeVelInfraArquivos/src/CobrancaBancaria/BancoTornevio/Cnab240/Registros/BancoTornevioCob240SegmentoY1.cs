@@ -17,9 +17,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// The defaults mark this as a detail record of segment Y.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "Y";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -78,15 +88,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(85)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        /// The defaults mark this as a detail record of segment Y.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "Y";
     }
 }

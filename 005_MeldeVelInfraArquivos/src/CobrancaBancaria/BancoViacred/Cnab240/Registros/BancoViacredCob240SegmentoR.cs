@@ -17,8 +17,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(4)]
         public string LoteDeServico;
 
+        /// <summary>
+        /// These defaults are written when the caller sets nothing. Both stay fixed for every
+        /// instance of this layout.
+        /// </summary>
+        [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
+
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(5)]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "R";
 
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(1)]
         public string Brancos;
@@ -106,15 +116,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
 
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(9)]
         public string Brancos7;
-
-        /// <summary>
-        /// These defaults are written when the caller sets nothing. Both stay fixed for every
-        /// instance of this layout.
-        /// </summary>
-        [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "R";
     }
 }

@@ -16,8 +16,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(4)]
         public string LoteDeServico;
 
+        [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
+
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(5)]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
 
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(1)]
         public string Brancos;
@@ -49,11 +55,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         /// </summary>
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(22)]
         public string Brancos2;
-
-        [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
     }
 }

@@ -15,8 +15,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(4)]
         public string LoteDeServico;
 
+        [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
+
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(5)]
         public string SequencialRegistroLote;                   //N°Registro no Lote
+
+        [FieldFixedLength(1)]
+        public string Segmento = "T";
 
         /// <summary>
         /// Left-aligned with space padding, so an unset value is written as one blank column rather
@@ -106,11 +112,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
 
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(17)]
         public string Brancos8;
-
-        [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "T";
     }
 }

@@ -11,6 +11,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros.R
     [FixedLengthRecord]
     public class BancoAlfaCob400Detalhe1Retorno
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricao;
@@ -187,7 +191,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros.R
 
         /// <summary>
         /// Columns 327-392. After it, the counter and type fill 395-400, with SequencialRegistro at
-        /// 394-399 and the type at 400 under this layout.
+        /// 395-400 and the type at 1 under this layout.
         /// </summary>
         [FieldFixedLength(66)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -196,9 +200,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros.R
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -12,6 +12,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros.R
     {
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
 
         [FieldFixedLength(7)]
@@ -79,9 +83,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros.R
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -8,6 +8,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros.R
     [FixedLengthRecord]
     public class BancoAlfaCob400TrailerRetorno
     {
+        /// <summary>
+        /// The record type defaults to "9", so a trailer written from a fresh instance carries that
+        /// type without it being set.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         #region Campos do Tipo Serviço
 
         /// <summary>
@@ -146,14 +154,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400.Registros.R
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The record type defaults to "9", so a trailer written from a fresh instance carries that
-        /// type without it being set.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
 
         #endregion Campos do Tipo Totais
     }

@@ -13,8 +13,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoArbi.Cnab400.Registros.R
     public class BancoArbiCob400Detalhe1Retorno
     {
         /// <summary>
+        /// Column 1 identifies a detail line. Reading a file overwrites the default "1", so it
+        /// only takes effect when a record is built in code.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// Columns 1–2. This is the first detail field, so the record type is not at the start of
-        /// the line but at column 400 in TipoDeRegistro.
+        /// the line but at column 1 in TipoDeRegistro.
         /// </summary>
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -202,13 +210,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoArbi.Cnab400.Registros.R
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Column 400 identifies a detail line. Reading a file overwrites the default "1", so it
-        /// only takes effect when a record is built in code.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

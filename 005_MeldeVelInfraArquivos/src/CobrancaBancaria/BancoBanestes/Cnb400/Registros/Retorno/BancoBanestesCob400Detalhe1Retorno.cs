@@ -8,6 +8,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
   /// </summary>
   [FixedLengthRecord(FixedMode.ExactLength)]
   public class BancoBanestesCob400Detalhe1Retorno {
+    /// <summary>
+    /// First column of the line. It defaults to "1", as in the remittance detail.
+    /// </summary>
+    [FieldAlign(AlignMode.Right, '0')]
+    [FieldFixedLength(1)]
+    public string TipoDeRegistro = "1";
+
     #region public fields
 
     /// <summary>
@@ -288,13 +295,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
     [FieldAlign(AlignMode.Right, '0')]
     [FieldFixedLength(6)]
     public string SequencialRegistro;
-
-    /// <summary>
-    /// Last column of the line. It defaults to "1", as in the remittance detail.
-    /// </summary>
-    [FieldAlign(AlignMode.Right, '0')]
-    [FieldFixedLength(1)]
-    public string TipoDeRegistro = "1";
     #endregion
   }
 }

@@ -7,6 +7,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
   /// </summary>
   [FixedLengthRecord(FixedMode.ExactLength)]
   public class BancoBanestesCob400TrailerRetorno {
+    /// <summary>
+    /// Defaults to "9" as the first column of the returned trailer.
+    /// </summary>
+    [FieldAlign(AlignMode.Right, '0')]
+    [FieldFixedLength(1)]
+    public string TipoDeRegistro = "9";
+
     #region public fields
 
     /// <summary>
@@ -102,13 +109,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes.Cnb400.Registro
     [FieldAlign(AlignMode.Right, '0')]
     [FieldFixedLength(6)]
     public string SequencialRegistro;
-
-    /// <summary>
-    /// Defaults to "9" as the final column of the returned trailer.
-    /// </summary>
-    [FieldAlign(AlignMode.Right, '0')]
-    [FieldFixedLength(1)]
-    public string TipoDeRegistro = "9";
 
     #endregion
   }

@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM.Regi
     public class BancoBradescoCob400Detalhe1RetornoBbm
     {
         /// <summary>
+        /// The initializer only sets the value on records created in code; on read, the first column
+        /// of the line overwrites it.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// Parsed as int, so a non-numeric value in these two columns fails the line instead of
         /// being kept as text.
         /// </summary>
@@ -162,12 +169,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM.Regi
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The initializer only sets the value on records created in code; on read, the last column
-        /// of the line overwrites it.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

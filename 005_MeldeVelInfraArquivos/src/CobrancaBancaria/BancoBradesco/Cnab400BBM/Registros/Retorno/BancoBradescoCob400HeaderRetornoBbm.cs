@@ -9,6 +9,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderRetornoBbm
     {
+        /// <summary>
+        /// Header records carry "0" in the first column; detail uses "1" and trailer "9".
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
 
@@ -57,11 +63,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM.Regi
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Header records carry "0" in the last column; detail uses "1" and trailer "9".
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

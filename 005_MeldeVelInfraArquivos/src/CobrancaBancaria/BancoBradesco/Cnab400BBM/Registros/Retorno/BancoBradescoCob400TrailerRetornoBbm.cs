@@ -10,6 +10,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM.Regi
     public class BancoBradescoCob400TrailerRetornoBbm
     {
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
@@ -108,8 +111,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM.Regi
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -12,6 +12,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BMA.Regi
 public class BancoBradescoCob400Detalhe1RetornoBma
 {
     /// <summary>
+    /// The "1" default only matters when a record is written. On read, the value from the last
+    /// column replaces it.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "1";
+
+    /// <summary>
     /// This field is an int, so a non-numeric value in these two columns makes the line fail to
     /// parse.
     /// </summary>
@@ -219,12 +227,4 @@ public class BancoBradescoCob400Detalhe1RetornoBma
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialRegistro;
-
-    /// <summary>
-    /// The "1" default only matters when a record is written. On read, the value from the last
-    /// column replaces it.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "1";
 }

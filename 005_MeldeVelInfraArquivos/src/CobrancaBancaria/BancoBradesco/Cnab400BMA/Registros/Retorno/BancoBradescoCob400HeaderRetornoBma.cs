@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BMA.Regi
 [FixedLengthRecord]
 public class BancoBradescoCob400HeaderRetornoBma
 {
+    /// <summary>
+    /// Marks the header when written. On read it takes the value found in the file.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "0";
+
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, '0')]
     public int Operacao;
@@ -75,11 +82,4 @@ public class BancoBradescoCob400HeaderRetornoBma
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialRegistro;
-
-    /// <summary>
-    /// Marks the header when written. On read it takes the value found in the file.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "0";
 }

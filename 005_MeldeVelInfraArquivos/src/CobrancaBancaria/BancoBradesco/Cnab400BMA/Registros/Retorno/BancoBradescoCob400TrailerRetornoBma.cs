@@ -8,6 +8,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BMA.Regi
 [FixedLengthRecord]
 public class BancoBradescoCob400TrailerRetornoBma
 {
+    /// <summary>
+    /// Marks the trailer when written. On read it takes the value from the file.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "9";
+
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, '0')]
     public int Operacao;
@@ -130,11 +137,4 @@ public class BancoBradescoCob400TrailerRetornoBma
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialRegistro;
-
-    /// <summary>
-    /// Marks the trailer when written. On read it takes the value from the file.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "9";
 }

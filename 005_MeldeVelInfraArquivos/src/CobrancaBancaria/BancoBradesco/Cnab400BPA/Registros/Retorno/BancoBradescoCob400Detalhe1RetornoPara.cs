@@ -12,6 +12,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400Detalhe1RetornoPara
     {
+        /// <summary>
+        /// The default only fills the column when a record is written. On reading, whatever is in
+        /// column 1 overwrites it.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         #region Campo Fixo
 
         /// <summary>
@@ -226,15 +234,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The default only fills the column when a record is written. On reading, whatever is in
-        /// column 400 overwrites it. In this layout the record type is the last column, not the
-        /// first.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
 
         #endregion
     }

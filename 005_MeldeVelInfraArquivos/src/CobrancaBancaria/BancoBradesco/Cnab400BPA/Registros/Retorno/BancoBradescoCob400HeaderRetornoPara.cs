@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderRetornoPara
     {
+        /// <summary>
+        /// On reading this value is replaced by column 1. It only acts as a default when the
+        /// record is written.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         #region Campo Fixo
         /// <summary>
         /// Parsed as an int, so any non-digit in column 1 rejects the header.
@@ -81,14 +89,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// On reading this value is replaced by column 400. It only acts as a default when the
-        /// record is written.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
         #endregion
     }
 }

@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400TrailerRetornoPara
     {
+        /// <summary>
+        /// Overwritten by column 1 on read. It is only a default for writing.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         #region Campo Fixo
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -138,13 +145,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Overwritten by column 400 on read. It is only a default for writing.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
         #endregion
     }
 }

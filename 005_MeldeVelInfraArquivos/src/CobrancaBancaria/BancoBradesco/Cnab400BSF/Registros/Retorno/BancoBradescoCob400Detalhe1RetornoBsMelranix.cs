@@ -13,6 +13,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
     public class BancoBradescoCob400Detalhe1RetornoBsMelranix
     {
         /// <summary>
+        /// First column. It defaults to "1" so a record built in code writes as a detail line; on
+        /// read, the file's value replaces it.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// Read as an int, so a non-numeric value in these two columns makes the parse of the
         /// record fail.
         /// </summary>
@@ -171,12 +178,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
         /// </summary>
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Last column. It defaults to "1" so a record built in code writes as a detail line; on
-        /// read, the file's value replaces it.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -11,6 +11,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
     public class BancoBradescoCob400HeaderRetornoBsMelranix
     {
         /// <summary>
+        /// Defaults to "0" so a header built in code writes with the header type.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// Parsed as an int. Any non-digit here fails the whole header.
         /// </summary>
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
@@ -65,11 +71,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Defaults to "0" so a header built in code writes with the header type.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -12,6 +12,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
     public class BancoBradescoCob400TrailerRetornoBsMelranix
     {
         /// <summary>
+        /// Defaults to "9" so a trailer built in code writes with the trailer type.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// Read as an int, like the header's operation field, so non-digits fail the parse.
         /// </summary>
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
@@ -110,11 +116,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Defaults to "9" so a trailer built in code writes with the trailer type.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

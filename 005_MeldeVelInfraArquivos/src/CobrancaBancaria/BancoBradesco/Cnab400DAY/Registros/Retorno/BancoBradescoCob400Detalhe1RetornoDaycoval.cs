@@ -16,6 +16,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
     public class BancoBradescoCob400Detalhe1RetornoDaycoval
     {
         /// <summary>
+        /// 1 POSIÇÃO	400-400	      1	9	2	1			
+        /// Apenas constar o número 1. Assim sendo todos os registros do arquivo retorno serão identificados, não importando o tamanho do arquivo.
+        /// TIPO-REGISTRO –1 
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// 2 Posições 	1/2 		2 N 0 
         /// Valor = “01” ou “02” 
         /// “01” CPF “02” CGC/CNPJ 
@@ -312,14 +321,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// 1 POSIÇÃO	400-400	      1	9	2	1			
-        /// Apenas constar o número 1. Assim sendo todos os registros do arquivo retorno serão identificados, não importando o tamanho do arquivo.
-        /// TIPO-REGISTRO –1 
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

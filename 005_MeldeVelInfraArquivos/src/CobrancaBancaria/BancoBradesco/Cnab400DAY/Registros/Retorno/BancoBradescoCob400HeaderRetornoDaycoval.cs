@@ -15,6 +15,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
     public class BancoBradescoCob400HeaderRetornoDaycoval
     {
         /// <summary>
+        /// 1 POSIÇÃO 	400-400 	1 9 2 1, 0 IDENTIFICAÇÃO DO REGISTRO 
+        /// Indica o tipo de registro no arquivo retorno, este campo esta sempre associado a opção 0 
+        /// Constante “0 (zero)” 
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// 1 POSIÇÃO 	1 		1 9 2 1 IDENTIFICAÇÃO DO REGISTRO O tipo de operação no arquivo retorno referente ao 
         /// percentual tarifado do débito excedente é sempre o 
         /// fixo 2 correspondente ao retorno 
@@ -139,14 +148,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// 1 POSIÇÃO 	400-400 	1 9 2 1, 0 IDENTIFICAÇÃO DO REGISTRO 
-        /// Indica o tipo de registro no arquivo retorno, este campo esta sempre associado a opção 0 
-        /// Constante “0 (zero)” 
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

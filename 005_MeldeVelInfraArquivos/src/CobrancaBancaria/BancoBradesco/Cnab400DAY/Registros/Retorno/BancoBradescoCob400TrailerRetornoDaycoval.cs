@@ -15,6 +15,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
     public class BancoBradescoCob400TrailerRetornoDaycoval
     {
         /// <summary>
+        /// 1 POSIÇÃO	400-400	      1	9	9	0	IDENTIFICAÇÃO DO REGISTRO
+        /// Apenas constar o número 9
+        /// TIPO-REGISTRO –9 
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// 1 POSIÇÃO 	1 		1 9 2 1, 9 IDENTIFICAÇÃO DO REGISTRO 
         /// Indica o tipo de registro no arquivo retorno Constante “9”;
         /// 9 
@@ -262,14 +271,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// 1 POSIÇÃO	400-400	      1	9	9	0	IDENTIFICAÇÃO DO REGISTRO
-        /// Apenas constar o número 9
-        /// TIPO-REGISTRO –9 
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -13,6 +13,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
     public class BancoBradescoCob400DebitoCcDetalhe1Retorno
     {
         /// <summary>
+        /// Type "1" identifies detail lines. The header uses "0" and the trailer uses "9".
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// The number is parsed into an int, so the two columns must hold digits.
         /// </summary>
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
@@ -136,10 +142,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
         /// </summary>
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-        /// <summary>
-        /// Type "1" identifies detail lines. The header uses "0" and the trailer uses "9".
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

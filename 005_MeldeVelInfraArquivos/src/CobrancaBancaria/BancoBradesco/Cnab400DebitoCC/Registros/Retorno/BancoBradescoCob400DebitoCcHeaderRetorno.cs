@@ -12,6 +12,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
     public class BancoBradescoCob400DebitoCcHeaderRetorno
     {
         /// <summary>
+        /// Type "0" identifies the header line.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// Read as int, so this single column must be a digit.
         /// </summary>
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
@@ -51,10 +57,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
         public string Branco2;
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-        /// <summary>
-        /// Type "0" identifies the header line.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

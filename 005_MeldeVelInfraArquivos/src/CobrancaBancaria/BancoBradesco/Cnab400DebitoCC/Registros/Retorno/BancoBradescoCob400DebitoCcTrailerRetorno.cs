@@ -13,6 +13,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
     public class BancoBradescoCob400DebitoCcTrailerRetorno
     {
         /// <summary>
+        /// Type "9" marks the return trailer, the same code used by the outgoing trailer.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// Parsed as int. It must be numeric or the trailer line fails to read.
         /// </summary>
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
@@ -78,10 +84,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
         public string Brancos5;
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-        /// <summary>
-        /// Type "9" marks the return trailer, the same code used by the outgoing trailer.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

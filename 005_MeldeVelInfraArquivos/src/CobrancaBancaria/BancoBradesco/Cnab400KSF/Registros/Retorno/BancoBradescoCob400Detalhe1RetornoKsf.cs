@@ -13,6 +13,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
     [FixedLengthRecordAttribute()]
     public class BancoBradescoCob400Detalhe1RetornoKsf
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
 
         /// <summary>
         /// Parsed as int from two columns, so the input must be numeric there, not blank.
@@ -224,14 +228,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         public string Brancos9;
 
         /// <summary>
-        /// Columns 394-399. The record type is the last column, 400.
+        /// Columns 395-400.
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderRetornoKsf
     {
+        /// <summary>
+        /// The default "0" is only used when a record is written. On read, the value comes from the
+        /// first column of the line.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
@@ -78,13 +86,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The default "0" is only used when a record is written. On read, the value comes from the
-        /// last column of the line.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

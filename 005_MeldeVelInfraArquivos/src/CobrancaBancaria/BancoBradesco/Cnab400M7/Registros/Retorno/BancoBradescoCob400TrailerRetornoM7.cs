@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7.Regis
     public class BancoBradescoCob400TrailerRetornoM7
     {
         /// <summary>
+        /// The "9" default marks the trailer. It is what writing produces when nothing else is
+        /// assigned.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// This is a one-column numeric field, so only a single digit fits.
         /// </summary>
         [FieldFixedLength(1)]
@@ -135,13 +143,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7.Regis
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The "9" default marks the trailer. It is what writing produces when nothing else is
-        /// assigned.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

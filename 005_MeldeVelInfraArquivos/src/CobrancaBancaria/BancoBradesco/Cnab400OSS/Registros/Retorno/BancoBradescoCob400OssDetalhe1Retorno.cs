@@ -7,13 +7,20 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Registros.Retorno
 {
     /// <summary>
-    /// The record type is in the last column, not the first. Callers must pick this layout by other
-    /// means before parsing a line as a detail. Field widths sum to 400 columns, and field order is
+    /// The record type is in the first column. Field widths sum to 400 columns, and field order is
     /// column order.
     /// </summary>
     [FixedLengthRecord]
     public class BancoBradescoCob400OssDetalhe1Retorno
     {
+        /// <summary>
+        /// This default applies only to records created in code. Reading overwrites it with the
+        /// file's first column.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         /// <summary>
         /// The line starts directly with the registration type. Nothing in this layout reserves a
         /// leading record-type column.
@@ -225,13 +232,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// This default applies only to records created in code. Reading overwrites it with the
-        /// file's last column.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

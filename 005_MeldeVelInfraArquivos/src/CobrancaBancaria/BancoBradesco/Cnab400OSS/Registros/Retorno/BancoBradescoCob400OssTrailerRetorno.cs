@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
     public class BancoBradescoCob400OssTrailerRetorno
     {
         /// <summary>
+        /// This default applies only when a trailer is built in code. On read, the value in the
+        /// first column replaces it.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// The leading fields mirror the header's first columns, Operacao and TipoDeServico, at the
         /// same widths.
         /// </summary>
@@ -129,13 +137,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// This default applies only when a trailer is built in code. On read, the value in the
-        /// last column replaces it.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -9,6 +9,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SOF.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400TrailerRetornoIxmevik
     {
+        /// <summary>
+        /// "9" in the first column identifies the trailer, the same code the outgoing trailer uses.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
@@ -132,12 +139,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SOF.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// "9" in the last column identifies the trailer, the same code the outgoing trailer uses.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

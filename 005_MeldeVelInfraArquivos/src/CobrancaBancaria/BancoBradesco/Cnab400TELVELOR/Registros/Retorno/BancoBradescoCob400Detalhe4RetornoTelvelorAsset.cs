@@ -8,6 +8,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
     [FixedLengthRecord]
     public class BancoBradescoCob400Detalhe4RetornoTelvelorAsset
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "4";
+
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Carteira;
@@ -51,9 +55,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "4";
     }
 }

@@ -11,6 +11,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
     {
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
 
         [FieldFixedLength(2)]
@@ -129,9 +133,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -14,6 +14,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Regist
     public class BancoBradescoCob400Detalhe1RetornoValriNo
     {
         /// <summary>
+        /// The initializer only sets a default for new instances. When reading, FileHelpers
+        /// overwrites it with column 1 of the line.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// This is parsed as an int, so blanks or letters in these two columns make FileHelpers
         /// throw for the whole line rather than yield a value.
         /// </summary>
@@ -223,13 +231,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Regist
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The initializer only sets a default for new instances. When reading, FileHelpers
-        /// overwrites it with column 400 of the line.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

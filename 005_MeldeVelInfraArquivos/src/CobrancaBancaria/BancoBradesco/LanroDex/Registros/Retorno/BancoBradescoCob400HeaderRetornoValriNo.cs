@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Regist
     public class BancoBradescoCob400HeaderRetornoValriNo
     {
         /// <summary>
+        /// The "0" default applies only to newly built objects. Parsed records take the value found
+        /// in column 1.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// As an int, this fails the whole line if its single column is not a digit.
         /// </summary>
         [FieldFixedLength(1)]
@@ -80,13 +88,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex.Regist
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The "0" default applies only to newly built objects. Parsed records take the value found
-        /// in column 400.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -13,6 +13,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros.
     [FixedLengthRecord()]
     public class BancoCaixaCob400Detalhe1Retorno
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         #region Dados da Empresa
 
         [FieldFixedLength(2)]
@@ -191,7 +195,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros.
 
         /// <summary>
         /// Filler covering columns 299 to 393, leaving the sequence number at 394 to 399 and the
-        /// type at 400.
+        /// type at 1.
         /// </summary>
         [FieldFixedLength(95)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -200,10 +204,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros.
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
         #endregion
     }
     #endregion
@@ -215,6 +215,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros.
     [FixedLengthRecord()]
     public class BancoCaixaCob400HeaderRetorno
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";   //Sempre 0
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
@@ -286,10 +290,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros.
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";   //Sempre 0
     }
 
     #endregion

@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros.
     public class BancoCaixaCob400TrailerRetorno
     {
         /// <summary>
+        /// The initializer means a newly created record always writes "9" here, unless it is
+        /// changed before writing.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// Read as an int, so a non-digit in this column makes the read fail instead of yielding
         /// text.
         /// </summary>
@@ -143,13 +151,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros.
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The initializer means a newly created record always writes "9" here, unless it is
-        /// changed before writing.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

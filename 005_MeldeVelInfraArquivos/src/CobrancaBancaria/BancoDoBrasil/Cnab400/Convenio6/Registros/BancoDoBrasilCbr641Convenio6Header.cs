@@ -12,6 +12,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
   public class BancoDoBrasilCbr641Convenio6Header
   {
     /// <summary>
+    /// The initializer only sets the value on new instances. On read, the value from column 1
+    /// overwrites it.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "0";
+
+    /// <summary>
     /// This is read as an int, so a blank or non-numeric first column fails conversion instead of
     /// yielding a string.
     /// </summary>
@@ -66,7 +74,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
     public string NumeroRetorno;
     /// <summary>
     /// This filler spans columns 107 to 393 so that the sequence number lands at 394 to 399 and the
-    /// record type at 400.
+    /// record type at 1.
     /// </summary>
     [FieldFixedLength(287)]
     [FieldAlign(AlignMode.Left, ' ')]
@@ -74,12 +82,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialArquivo;
-    /// <summary>
-    /// The initializer only sets the value on new instances. On read, the value from column 400
-    /// overwrites it.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "0";
   }
 }

@@ -9,12 +9,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
   [FixedLengthRecord]
   public class BancoDoBrasilCbr641Convenio6Trailer
   {
-    [FieldFixedLength(393)]
-    [FieldAlign(AlignMode.Left, ' ')]
-    public string Brancos5;
-    [FieldFixedLength(6)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string SequencialRegistro;
     /// <summary>
     /// As in the other records, the "9" applies to instances built in code. Parsing takes column
     /// 400 from the file.
@@ -22,5 +16,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, '0')]
     public string TipoDeRegistro = "9";
+
+    [FieldFixedLength(393)]
+    [FieldAlign(AlignMode.Left, ' ')]
+    public string Brancos5;
+    [FieldFixedLength(6)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string SequencialRegistro;
   }
 }

@@ -13,6 +13,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Registr
     public class BancoDoBrasilCbr641Detalhe7Retorno
     {
         /// <summary>
+        /// The default "7" only fills instances created in code. When reading, the file's own
+        /// column value replaces it.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "7";
+
+        /// <summary>
         /// Fields named Zeros or Brancos are kept only to hold their columns. Their contents are
         /// not used here.
         /// </summary>
@@ -280,13 +288,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Registr
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The default "7" only fills instances created in code. When reading, the file's own
-        /// column value replaces it.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "7";
     }
 }

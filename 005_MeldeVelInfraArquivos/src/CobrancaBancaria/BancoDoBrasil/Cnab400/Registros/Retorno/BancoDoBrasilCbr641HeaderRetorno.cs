@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Registr
     public class BancoDoBrasilCbr641HeaderRetorno
     {
         /// <summary>
+        /// The default applies only to new instances. When parsing, the value is taken from the
+        /// file.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// Declared as int, so a non-digit in this column makes the conversion fail instead of
         /// yielding a string.
         /// </summary>
@@ -97,13 +105,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Registr
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The default applies only to new instances. When parsing, the value is taken from the
-        /// file.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -13,11 +13,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros.
     /// DataCredito stay strings, so a "000000" with no date still reads. The amounts are scaled by
     /// TwoDecimalsConverter; for example, "0000000012345" becomes 123.45 under that converter's
     /// rule. Ocorrencia is the occurrence code that tells what happened to the slip, and
-    /// TipoDeRegistro "1" is the last column.
+    /// TipoDeRegistro "1" is the first column.
     /// </summary>
     [FixedLengthRecord]
     public class BancoFibraCob400Detalhe1Retorno
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         // 001-002 Numérico - Zeros - 2
         // "01" - CPF
         // "02" - CNPJ
@@ -264,9 +268,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros.
 
         // 400-400 Numérico - Zero - 1
         // Identificação do registro
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -16,6 +16,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros.
     [FixedLengthRecord]
     public class BancoFibraCob400HeaderRetorno
     {
+        // Tipo de Registro 
+        // 400-400 Numérico Zero 1
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         // 001-001 Numérico – Zero – 1
         // Código da Operação
 
@@ -113,11 +119,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros.
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        // Tipo de Registro 
-        // 400-400 Numérico Zero 1
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -11,6 +11,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros.
     [FixedLengthRecord]
     public class BancoFibraCob400TrailerRetorno
     {
+        // Tipo de Registro 
+        // 400-400 Numérico Zero 1
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         // 001-393 Alfanumérico - Brancos – 393
         [FieldFixedLength(393)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -21,11 +27,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros.
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        // Tipo de Registro 
-        // 400-400 Numérico Zero 1
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -16,6 +16,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CalnoLin.Registros.
     public class BancoItauCob400HeaderRetornoCysaTia
     {
         /// <summary>
+        /// First column of the line. FileHelpers overwrites "0" with the value read from the file,
+        /// so the initializer only matters when writing a record.
+        /// </summary>
+        [FieldFixedLength(1)]
+               [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// Declared as int, unlike the other code fields, so a non-digit in column 1 fails the
         /// parse.
         /// </summary>
@@ -90,14 +98,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CalnoLin.Registros.
         [FieldFixedLength(6)]
                [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro; //395-400- 6 "000001" para o primeiro Header
-
-        /// <summary>
-        /// Last column of the line. FileHelpers overwrites "0" with the value read from the file,
-        /// so the initializer only matters when writing a record.
-        /// </summary>
-        [FieldFixedLength(1)]
-               [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
     #endregion
 
@@ -109,6 +109,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CalnoLin.Registros.
     [FixedLengthRecord]
     public class BancoItauCob400TrailerRetornoCysaTia
     {
+        /// <summary>
+        /// First column. The value read from the file replaces "9".
+        /// </summary>
+        [FieldFixedLength(1)]
+               [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(1)]
                [FieldAlign(AlignMode.Right, '0')]
         public string Operacao; //01-01-1 Código Operação = 9 , inidica fim de 1 registro de titulo e 1 de trailler
@@ -132,13 +139,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CalnoLin.Registros.
         [FieldFixedLength(6)]
                [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro; //394-399- 6 Número sequencial de registro 
-
-        /// <summary>
-        /// Last column. The value read from the file replaces "9".
-        /// </summary>
-        [FieldFixedLength(1)]
-               [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 
 
@@ -154,6 +154,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CalnoLin.Registros.
     [FixedLengthRecord]
     public class BancoItauCob400Detalhe1RetornoCysaTia
     {
+        /// <summary>
+        /// First column of the detail line. The value read from the file replaces "1".
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricao; ///01-02-2 Constante = 02 Itaú CNPJ Cliente
@@ -386,13 +393,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CalnoLin.Registros.
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro; ///394-399- Número sequencial de registro Se eu comparar esse número de registro do titulo com o 9 do trailler tambem posso pegar se perdi algo ou o arquivo foi editado
-
-        /// <summary>
-        /// Last column of the detail line. The value read from the file replaces "1".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
     #endregion
 }

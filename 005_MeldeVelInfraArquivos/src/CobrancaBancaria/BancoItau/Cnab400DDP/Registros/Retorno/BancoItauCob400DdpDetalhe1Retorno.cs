@@ -13,6 +13,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
     public class BancoItauCob400DdpDetalhe1Retorno
     {
         /// <summary>
+        /// The initializer only applies to records built in code. When a file is read, the value
+        /// comes from the row's last character.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
         /// The first 393 characters are split across the fields down to SeuNumero, amounts and
         /// blanks. The remaining positions hold SequencialArquivo (6) and TipoDeRegistro (1), for
         /// 400 in total.
@@ -166,13 +173,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The initializer only applies to records built in code. When a file is read, the value
-        /// comes from the row's last character.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 
     /// <summary>
@@ -182,6 +182,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
     [FixedLengthRecord()]
     public class BancoItauCob400DdpHeaderRetorno
     {
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
         /// This is parsed as an int, so a non-digit here fails the whole header.
         /// </summary>
@@ -231,9 +234,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 
     /// <summary>
@@ -243,6 +243,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
     [FixedLengthRecord()]
     public class BancoItauCob400DdpTrailerRetorno
     {
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public string CodigoRetorno;
 
@@ -269,8 +272,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -11,6 +11,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
     [FixedLengthRecord()]
     public class BancoItauCob400Detalhe1RetornoGuanabara
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricaoCedente;
@@ -198,14 +202,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
 
         /// <summary>
         /// Columns 392-399. The sequence here is 8 digits, compared with 6 in the remittance
-        /// layouts; it ends at 399 so the type code stays in column 400.
+        /// layouts; it ends at 399 so the type code stays in column 1.
         /// </summary>
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

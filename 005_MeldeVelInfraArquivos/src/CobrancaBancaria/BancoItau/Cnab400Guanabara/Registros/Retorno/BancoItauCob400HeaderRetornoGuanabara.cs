@@ -9,6 +9,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
     [FixedLengthRecord()]
     public class BancoItauCob400HeaderRetornoGuanabara
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
         /// Read as an int, so column 1 must be a digit or the header fails to parse.
         /// </summary>
@@ -70,7 +74,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
 
         /// <summary>
         /// Columns 108-112 hold the return file's sequence number, separate from the line counter
-        /// at 394-399.
+        /// at 395-400.
         /// </summary>
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -90,9 +94,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

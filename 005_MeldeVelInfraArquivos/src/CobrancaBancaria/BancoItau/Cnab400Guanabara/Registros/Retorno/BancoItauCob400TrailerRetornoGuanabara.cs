@@ -11,6 +11,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
     {
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Operacao;
 
         [FieldFixedLength(2)]
@@ -31,9 +35,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

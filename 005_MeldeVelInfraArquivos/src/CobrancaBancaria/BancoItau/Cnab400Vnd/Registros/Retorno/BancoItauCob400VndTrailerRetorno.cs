@@ -12,6 +12,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Vnd.Registro
     {
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
 
         [FieldFixedLength(2)]
@@ -44,9 +48,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Vnd.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400.Registros
     [FixedLengthRecord]
     public class BancoKoboldCob400Detalhe1Retorno
     {
+        /// <summary>
+        /// Defaults to "1", the detail record type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         #region Campos
         [FieldFixedLength(21)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -96,13 +103,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Defaults to "1", the detail record type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
         #endregion
     }
 }

@@ -12,6 +12,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab400.Registros.
     [FixedLengthRecord]
     public class BancoSafraCob400Detalhe1Retorno
     {
+        /// <summary>
+        /// The record type is read into column 1. The "1" default here matters only for an
+        /// instance created in code.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public string EmpresaTipoInscricao;
 
@@ -155,12 +162,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab400.Registros.
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The record type is read into column 400. The "1" default here matters only for an
-        /// instance created in code.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -9,6 +9,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class BancoSantanderCob400DetalheY02Retorno
     {
+        /// <summary>Campo utilizado para identificar o tipo de registro.</summary>
+        /// <remarks>Cabeçalho:0; Detalhe:2; Trailler:9;</remarks>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "2";
+
         /// <summary>
         /// Sequencia is marked FieldHidden, so it takes no columns in the 400-character line. It is
         /// there for the caller to fill after reading and is never parsed from the file.
@@ -51,11 +57,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>Campo utilizado para identificar o tipo de registro.</summary>
-        /// <remarks>Cabeçalho:0; Detalhe:2; Trailler:9;</remarks>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "2";
     }
 }

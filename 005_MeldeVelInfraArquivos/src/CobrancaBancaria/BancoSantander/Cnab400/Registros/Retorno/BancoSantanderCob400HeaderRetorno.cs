@@ -9,6 +9,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class BancoSantanderCob400HeaderRetorno
     {
+        /// <summary>Campo utilizado para identificar o tipo de registro.</summary>
+        /// <remarks>Cabeçalho:0; Detalhe:1; Trailler:9;</remarks>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
         /// This is column 1. It is read as an int, so a non-digit here makes the header fail to
         /// parse, where the string fields would not. The widths add up to 400:
@@ -95,17 +101,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
         public string NuneroVersao;
 
         /// <summary>
-        /// The record counter takes columns 394-399. The record type then takes the last column,
+        /// The record counter takes columns 395-400. The record type then takes the first column,
         /// 400, even though the remarks list the type codes first.
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>Campo utilizado para identificar o tipo de registro.</summary>
-        /// <remarks>Cabeçalho:0; Detalhe:1; Trailler:9;</remarks>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -9,6 +9,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class BancoSantanderCob400TrailerRetorno
     {
+        /// <summary>Campo utilizado para identificar o tipo de registro.</summary>
+        /// <remarks>Cabeçalho:0; Detalhe:1; Trailler:9;</remarks>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         /// <summary>
         /// The trailer widths add up to exactly 400: 1+2+3+10, then three blocks of
         /// count(8)+total(14)+notice(8), with fillers of 50 and 10 between blocks, then 224+3+6+1.
@@ -83,7 +89,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 
         /// <summary>
         /// This 224-character filler puts NumeroVersao at columns 391-393 and the record counter at
-        /// 394-399.
+        /// 395-400.
         /// </summary>
         [FieldFixedLength(224)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -96,11 +102,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>Campo utilizado para identificar o tipo de registro.</summary>
-        /// <remarks>Cabeçalho:0; Detalhe:1; Trailler:9;</remarks>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

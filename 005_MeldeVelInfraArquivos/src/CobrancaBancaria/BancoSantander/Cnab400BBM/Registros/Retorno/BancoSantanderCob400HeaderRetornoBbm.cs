@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM.Reg
     [FixedLengthRecord]
     public class BancoSantanderCob400HeaderRetornoBbm
     {
+        /// <summary>
+        /// The default "0" marks a header. The trailer uses "9".
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoRemessa;
@@ -79,13 +86,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM.Reg
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The default "0" marks a header. The trailer uses "9".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
 
     }
 }

@@ -12,6 +12,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM.Reg
     [FixedLengthRecord]
     public class BancoSantanderCob400TrailerRetornoBbm
     {
+        /// <summary>
+        /// "9" marks the trailer, as opposed to "0" on the header.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Operacao;
@@ -146,12 +153,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM.Reg
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// "9" marks the trailer, as opposed to "0" on the header.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

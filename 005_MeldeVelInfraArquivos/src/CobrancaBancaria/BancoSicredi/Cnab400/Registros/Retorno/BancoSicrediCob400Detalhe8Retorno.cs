@@ -9,6 +9,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
     [FixedLengthRecord()]
     public class BancoSicrediCob400Detalhe8Retorno
     {
+        //400	-	400        
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "8";
+
         //001	-	015        
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -63,10 +68,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        //400	-	400        
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "8";
     }
 }

@@ -9,6 +9,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
     [FixedLengthRecord()]
     public class BancoSicrediCob400TrailerRetorno
     {
+        //400	-	400
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         //1	-	1
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -36,10 +41,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
 
-
-        //400	-	400
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -12,6 +12,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUnicred.Cnab400.Registro
     [FixedLengthRecord]
     public class BancoUnicredCob400Detalhe1Retorno
     {
+        /// <summary>
+        /// The record type stays last, at position 400, and defaults to "1" for detail lines.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeInscricaoEmpresa;
@@ -173,12 +180,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUnicred.Cnab400.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The record type stays last, at position 400, and defaults to "1" for detail lines.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

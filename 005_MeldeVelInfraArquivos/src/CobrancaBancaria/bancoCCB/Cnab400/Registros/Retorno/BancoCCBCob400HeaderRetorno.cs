@@ -12,6 +12,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
     public class BancoCCBCob400HeaderRetorno
     {
         /// <summary>
+        ///     Código do Registro - Tipo 0
+        ///     Tamanho: 01 / Posicao 403 ate 403
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         ///     Código do registro
         ///     Tamanho: 01 / Posicao 001 ate 001
         /// </summary>
@@ -144,13 +152,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        ///     Código do Registro - Tipo 0
-        ///     Tamanho: 01 / Posicao 403 ate 403
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

@@ -9,6 +9,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Pix.Pix750.Regi
     [FixedLengthRecord]
     public class BancoBradescoCobPix750TrailerRetorno
     {
+        /// <summary>
+        /// Record type 9 marks this line as the trailer. It defaults to "9" so that written records
+        /// carry it without being set.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
 
@@ -32,12 +39,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Pix.Pix750.Regi
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Record type 9 marks this line as the trailer. It defaults to "9" so that written records
-        /// carry it without being set.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }

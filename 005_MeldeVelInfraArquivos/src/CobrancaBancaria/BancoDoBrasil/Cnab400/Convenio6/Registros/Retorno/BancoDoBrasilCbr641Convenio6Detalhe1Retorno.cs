@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
   public class BancoDoBrasilCbr641Convenio6Detalhe1Retorno
   {
     /// <summary>
+    /// Column 1 tells this line apart from the header ("0"), the second detail line ("2") and the
+    /// trailer ("9"). Picking a layout per line depends on that column.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "1";
+
+    /// <summary>
     /// These two zero fields take columns 1 to 16 ahead of the agency, which starts at column 17.
     /// </summary>
     [FieldFixedLength(2)]
@@ -232,17 +240,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
     public string CanalDePagamento;
     /// <summary>
     /// The sequence number sits at columns 394 to 399 in every record type, just before the record
-    /// type at 400.
+    /// type at 1.
     /// </summary>
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialArquivo;
-    /// <summary>
-    /// Column 400 tells this line apart from the header ("0"), the second detail line ("2") and the
-    /// trailer ("9"). Picking a layout per line depends on that column.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "1";
   }
 }

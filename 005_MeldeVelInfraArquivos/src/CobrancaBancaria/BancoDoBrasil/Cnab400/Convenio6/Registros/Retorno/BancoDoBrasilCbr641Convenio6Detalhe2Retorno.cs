@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
   public class BancoDoBrasilCbr641Convenio6Detalhe2Retorno
   {
     /// <summary>
+    /// On read, the value comes from column 1. The "2" only presets instances created in code.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string TipoDeRegistro = "2";
+
+    /// <summary>
     /// Our-number here is 11 digits plus a separate check digit, split differently from the
     /// 12-column field in the first detail line.
     /// </summary>
@@ -188,11 +195,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string SequencialArquivo;
-    /// <summary>
-    /// On read, the value comes from column 400. The "2" only presets instances created in code.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string TipoDeRegistro = "2";
   }
 }
