@@ -19,6 +19,13 @@ public class BancoAbcCob240Trailer
     [FieldAlign(AlignMode.Right, '9')]
     public string LoteDeServico;
 
+    /// <summary>
+    /// The file trailer is identified by record type "9", padded with '9'.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '9')]
+    public string TipoDeRegistro = "9";
+
     [FieldFixedLength(9)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string Brancos;
@@ -38,11 +45,4 @@ public class BancoAbcCob240Trailer
     [FieldFixedLength(205)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string Brancos2;
-
-    /// <summary>
-    /// The file trailer is identified by record type "9", padded with '9'.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '9')]
-    public string TipoDeRegistro = "9";
 }

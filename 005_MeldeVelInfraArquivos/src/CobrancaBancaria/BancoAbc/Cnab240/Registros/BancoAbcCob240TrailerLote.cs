@@ -18,6 +18,14 @@ public class BancoAbcCob240TrailerLote
     [FieldAlign(AlignMode.Right, '0')]
     public string LoteDeServico;
 
+    /// <summary>
+    /// Record type "5" marks the batch trailer. Its alignment pads with '9', the same as the file
+    /// trailer.
+    /// </summary>
+    [FieldFixedLength(1)]
+    [FieldAlign(AlignMode.Right, '9')]
+    public string TipoDeRegistro = "5";
+
     [FieldFixedLength(9)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string Brancos;
@@ -77,12 +85,4 @@ public class BancoAbcCob240TrailerLote
     [FieldFixedLength(117)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string Brancos4;
-
-    /// <summary>
-    /// Record type "5" marks the batch trailer. Its alignment pads with '9', the same as the file
-    /// trailer.
-    /// </summary>
-    [FieldFixedLength(1)]
-    [FieldAlign(AlignMode.Right, '9')]
-    public string TipoDeRegistro = "5";
 }

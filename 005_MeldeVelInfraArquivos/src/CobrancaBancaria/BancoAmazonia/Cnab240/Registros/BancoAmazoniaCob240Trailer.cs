@@ -19,6 +19,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '9')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
@@ -41,9 +45,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         [FieldFixedLength(205)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -19,6 +19,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "5";
+
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
@@ -78,9 +82,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         [FieldFixedLength(117)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "5";
     }
 }

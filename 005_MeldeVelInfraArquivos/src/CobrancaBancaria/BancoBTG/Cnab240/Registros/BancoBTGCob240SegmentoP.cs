@@ -6,7 +6,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
 {
     /// <summary>
     /// The widths add up to 240 in declaration order, and ExactLength enforces this on read. The
-    /// record type and segment code fill columns 239 and 240, after AutorizaPagtoParceial.
+    /// record type and segment code fill columns 8 and 14.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoBTGCob240SegmentoP

@@ -24,6 +24,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         public string LoteDeServico;
 
         /// <summary>
+        /// 1 - Identificação do Registro Detalhe - "5"
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "5";
+
+        /// <summary>
         /// 9 - BRANCOS - Uso Livre do BRANCOS
         /// </summary>
         [FieldFixedLength(9)]
@@ -110,12 +117,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         [FieldFixedLength(117)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;
-
-        /// <summary>
-        /// 1 - Identificação do Registro Detalhe - "5"
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "5";
     }
 }

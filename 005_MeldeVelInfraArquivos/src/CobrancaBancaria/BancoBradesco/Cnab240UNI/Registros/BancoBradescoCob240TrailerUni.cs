@@ -23,6 +23,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         public string LoteDeServico;
 
         /// <summary>
+        /// TIPO DE REGISTRO - '9'
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "9";
+
+        /// <summary>
         /// 9 - BRANCOS - Uso Livre do BRANCOS
         /// </summary>
         [FieldFixedLength(9)]
@@ -56,12 +63,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         [FieldFixedLength(205)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        /// TIPO DE REGISTRO - '9'
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "9";
     }
 }

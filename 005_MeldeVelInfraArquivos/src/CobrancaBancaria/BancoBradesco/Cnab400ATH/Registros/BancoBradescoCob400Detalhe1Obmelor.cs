@@ -12,6 +12,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH.Regi
     [FixedLengthRecord(FixedMode.AllowVariableLength)]
     public class BancoBradescoCob400Detalhe1Obmelor
     {
+        /// <summary>
+        /// Record type "1" is the first column written. Its default value makes each written detail
+        /// carry the type without being set by hand.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
 
         /// <summary>
         /// Numeric codes here are right-aligned and zero-padded. For example, agency 123 is written
@@ -210,13 +218,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH.Regi
 
         [FieldFixedLength(44)] [FieldAlign(AlignMode.Right, '0')]
         public string ChaveNfe;
-
-        /// <summary>
-        /// Record type "1" is the last column written. Its default value makes each written detail
-        /// carry the type without being set by hand.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -12,6 +12,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
     [FixedLengthRecord(FixedMode.AllowVariableLength)]
     public class BancoBradescoCob400Detalhe1Para
     {
+        /// <summary>
+        /// Each record type carries its type code in this field, and here it defaults to "1".
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string  AgenciaDebito;
@@ -170,11 +177,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
         [FieldFixedLength(44)]
         [FieldAlign(AlignMode.Right, '0')]
         public string ChaveNfe;
-        /// <summary>
-        /// Each record type carries its type code in this field, and here it defaults to "1".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

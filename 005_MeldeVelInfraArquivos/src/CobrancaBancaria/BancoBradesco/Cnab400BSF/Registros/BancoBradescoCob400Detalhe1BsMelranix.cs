@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
     [FixedLengthRecord(FixedMode.AllowVariableLength)]
     public class BancoBradescoCob400Detalhe1BsMelranix
     {
+        /// <summary>
+        /// Default marks the line as a type 1 detail; writing the record puts "1" in the last
+        /// column.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string AgenciaDebito;
@@ -210,13 +218,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
         [FieldFixedLength(44)]
         [FieldAlign(AlignMode.Right, '0')]
         public string ChaveNfe;
-
-        /// <summary>
-        /// Default marks the line as a type 1 detail; writing the record puts "1" in the last
-        /// column.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

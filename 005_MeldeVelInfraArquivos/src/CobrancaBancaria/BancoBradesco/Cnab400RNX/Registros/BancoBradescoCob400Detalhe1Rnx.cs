@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX.Regi
     [FixedLengthRecord(FixedMode.AllowVariableLength)]
     public class BancoBradescoCob400Detalhe1Rnx
     {
+        /// <summary>
+        /// The record type is the first column and marks the line as a type 1 detail.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string AgenciaDebito;
@@ -206,12 +213,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX.Regi
         [FieldFixedLength(44)]
         [FieldAlign(AlignMode.Right, '0')]
         public string ChaveNfe;
-
-        /// <summary>
-        /// The record type is the last column and marks the line as a type 1 detail.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

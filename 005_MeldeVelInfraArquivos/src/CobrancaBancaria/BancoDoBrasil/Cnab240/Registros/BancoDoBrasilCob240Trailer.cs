@@ -18,6 +18,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registr
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '9')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(9), FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
 
@@ -36,8 +39,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registr
 
         [FieldFixedLength(205), FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "9";
     }
 }

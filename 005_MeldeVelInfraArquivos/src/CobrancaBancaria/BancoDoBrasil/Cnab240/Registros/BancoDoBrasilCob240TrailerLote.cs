@@ -15,6 +15,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registr
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "5";
+
         [FieldFixedLength(9), FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
 
@@ -26,8 +29,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registr
 
         [FieldFixedLength(217), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "5";
     }
 }

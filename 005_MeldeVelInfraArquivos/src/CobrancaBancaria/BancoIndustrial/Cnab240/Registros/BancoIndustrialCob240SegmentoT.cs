@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
 {
     /// <summary>
     /// This return record for a bill carries the account, bill numbers, due date, face value, payer
-    /// and fees. The widths add up to 240 and end in column 240 with the segment letter.
+    /// and fees. The widths add up to 240; the segment letter is column 14.
     /// </summary>
     [FixedLengthRecord]
     public class BancoIndustrialCob240SegmentoT

@@ -20,6 +20,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '9')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// With '9' as padding, an empty value here still writes "9".
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
@@ -42,12 +49,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldFixedLength(205)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        /// With '9' as padding, an empty value here still writes "9".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
 {
     /// <summary>
     /// The batch closing line, which holds the record count and the count and total for four kinds
-    /// of bill. The widths add up to 240, and the type "5" is in column 240.
+    /// of bill. The widths add up to 240, and the type "5" is in column 8.
     /// </summary>
     [FixedLengthRecord]
     public class BancoIndustrialCob240TrailerLote
@@ -17,6 +17,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "5";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -76,9 +80,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldFixedLength(117)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "5";
     }
 }

@@ -36,6 +36,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
 
+        // 240/240 - Código do Segmento "P"
+        [FieldFixedLength(1)]
+        public string Segmento = "P";
+
         // 014/014 - Preencher com caracteres em branco
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -237,9 +241,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos8;                                                                                                                                                                                                                                                                                                                                                                                                                                                                       
-
-        // 240/240 - Código do Segmento "P"
-        [FieldFixedLength(1)]
-        public string Segmento = "P";
     }
 }

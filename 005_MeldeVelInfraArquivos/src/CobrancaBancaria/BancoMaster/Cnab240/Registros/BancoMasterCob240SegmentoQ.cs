@@ -32,6 +32,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
 
+        // 240/240 - Código do Segmento "Q"
+        [FieldFixedLength(1)]
+        public string Segmento = "Q";
+
         // 014/014 - Preencher com caracteres em branco
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -111,9 +115,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos5;
-
-        // 240/240 - Código do Segmento "Q"
-        [FieldFixedLength(1)]
-        public string Segmento = "Q";
     }
 }

@@ -32,6 +32,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
 
+        // 240/240 - Código do Segmento "R"
+        [FieldFixedLength(1)]
+        public string Segmento = "R";
+
         // 014/014 - Preencher com caracteres em branco
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -151,9 +155,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos7;
-
-        // 240/240 - Código do Segmento "R"
-        [FieldFixedLength(1)]
-        public string Segmento = "R";
     }
 }

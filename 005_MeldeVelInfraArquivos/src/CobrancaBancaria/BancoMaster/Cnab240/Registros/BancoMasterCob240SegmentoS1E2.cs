@@ -32,6 +32,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
 
+        // 240/240 - Código do Segmento "S"
+        [FieldFixedLength(1)]
+        public string Segmento = "S";
+
         // 014/014 - Preencher com caracteres em branco
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -66,9 +70,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldFixedLength(78)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        // 240/240 - Código do Segmento "S"
-        [FieldFixedLength(1)]
-        public string Segmento = "S";
     }
 }

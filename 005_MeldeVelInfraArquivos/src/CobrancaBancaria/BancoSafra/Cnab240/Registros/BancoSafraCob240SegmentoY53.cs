@@ -21,14 +21,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
-        // Posiçăo 8 a 8 (1) Segmento Y
+        // Posiçăo 240 a 240 (1)
         [FieldFixedLength(1)]
-        public string Segmento = "Y";
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
 
         // Posiçăo 9 a 13 (5)
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        // Posiçăo 8 a 8 (1) Segmento Y
+        [FieldFixedLength(1)]
+        public string Segmento = "Y";
 
         // Posiçăo 14 a 14 (1)
         [FieldFixedLength(1)]
@@ -93,10 +98,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240.Registros
         [FieldFixedLength(155)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        // Posiçăo 240 a 240 (1)
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
     }
 }

@@ -15,6 +15,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '9')]
         public string LoteDeServico;
 
+        // Posiçăo 240 a 240 (1)
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "9";
+
         // Posiçăo 8 a 16 (9)
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -39,10 +44,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240.Registros
         [FieldFixedLength(205)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-
-        // Posiçăo 240 a 240 (1)
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -192,7 +192,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         public string Brancos5;// [41] X(041) Uso Exclusivo FEBRABAN / CNAB - BRANCOS (Fixo).
 
         /// <summary>
-        /// The batch layout version defaults to "030". This is the last column of the 240-column
+        /// The batch layout version defaults to "030". This is the first column of the 240-column
         /// batch header.
         /// </summary>
         [FieldFixedLength(3)]
@@ -211,8 +211,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
     [FixedLengthRecord]
     public class BancoSantanderJalravioCob240SegmentoP
     {
-        [FieldFixedLength(1)]
-        public string Segmento = "P";// [1] X(001) (P) P (Fixo).
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -222,9 +220,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;// [4] 9(004) Número sequencial de um, acrescido a cada lote de serviço do arquivo. Preencher com 0001” no primeiro lote, 0002” no segundo lote e assim sucessivamente.
 
+        /// <summary>
+        /// Record type "3" is the first column of this record. Fields are written in declaration
+        /// order, so the segment letter comes first and the record type comes last.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";// [1] 9(001) “3” (Fixo).
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;// [5] 9(005) Nº sequencial de registro do lote, alinhar a direita em zeros a esquerda.
+
+        [FieldFixedLength(1)]
+        public string Segmento = "P";// [1] X(001) (P) P (Fixo).
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -431,14 +440,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldFixedLength(11)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string UsoDoBanco;// [11] X(011) Uso Exclusivo do Banco (SOMENTE PREENCHER PARA CARTEIRA RÁPIDA CERTO). Em Outras modalidades e convênios enviar BRANCOS.
-
-        /// <summary>
-        /// Record type "3" is the last column of this record. Fields are written in declaration
-        /// order, so the segment letter comes first and the record type comes last.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";// [1] 9(001) “3” (Fixo).
     }
     #endregion
 
@@ -451,8 +452,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
     [FixedLengthRecord]
     public class BancoSantanderJalravioCob240SegmentoQ
     {
-        [FieldFixedLength(1)]
-        public string Segmento = "Q";// [1] X(001) Fixo "Q”.
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -462,9 +461,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;// [4] 9(004) Número sequencial de um, acrescido a cada lote de serviço do arquivo. Preencher com 0001” no primeiro lote, 0002” no segundo lote e assim sucessivamente.
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";// [1] 9(001) “3” (Fixo).
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;// [5] 9(005) Nº sequencial de registro do lote, alinhar a direita em zeros a esquerda.
+
+        [FieldFixedLength(1)]
+        public string Segmento = "Q";// [1] X(001) Fixo "Q”.
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -552,10 +558,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldFixedLength(19)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;// [19] X(019) Uso Exclusivo FEBRABAN / CNAB - BRANCOS (Fixo).
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";// [1] 9(001) “3” (Fixo).
     }
     #endregion
 
@@ -567,8 +569,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
     [FixedLengthRecord]
     public class BancoSantanderJalravioCob240SegmentoR
     {
-        [FieldFixedLength(1)]
-        public string Segmento = "R";// [1] X(001) Fixo "R”.
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -578,9 +578,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;// [4] 9(004) Número sequencial de um, acrescido a cada lote de serviço do arquivo. Preencher com 0001” no primeiro lote, 0002” no segundo lote e assim sucessivamente.
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";// [1] 9(001) “3” (Fixo).
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;// [5] 9(005) Nº sequencial de registro do lote, alinhar a direita em zeros a esquerda.
+
+        [FieldFixedLength(1)]
+        public string Segmento = "R";// [1] X(001) Fixo "R”.
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -641,10 +648,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldFixedLength(61)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;// [61] X(061) Uso Exclusivo FEBRABAN / CNAB - BRANCOS (Fixo).
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";// [1] 9(001) “3” (Fixo).
     }
     #endregion
 
@@ -656,8 +659,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
     [FixedLengthRecord]
     public class BancoSantanderJalravioCob240SegmentoS1
     {
-        [FieldFixedLength(1)]
-        public string Segmento = "S";// [1] X(001) (S) S.
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -667,9 +668,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;// [4] 9(004) Número sequencial de um, acrescido a cada lote de serviço do arquivo. Preencher com 0001” no primeiro lote, 0002” no segundo lote e assim sucessivamente.
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";// [1] 9(001) “3” (Fixo).
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;// [5] 9(005) Nº sequencial de registro do lote, alinhar a direita em zero
+
+        [FieldFixedLength(1)]
+        public string Segmento = "S";// [1] X(001) (S) S.
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -702,10 +710,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldFixedLength(119)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;// [119] X(119) BRANCOS.
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";// [1] 9(001) “3” (Fixo).
     }
     #endregion
     #endregion

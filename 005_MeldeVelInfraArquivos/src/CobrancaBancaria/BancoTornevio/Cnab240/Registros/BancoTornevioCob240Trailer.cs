@@ -19,6 +19,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '9')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// The record type defaults to "9" for file trailers.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
@@ -42,13 +49,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(205)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        /// The record type defaults to "9" for file trailers.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "9";
 
     }
 }

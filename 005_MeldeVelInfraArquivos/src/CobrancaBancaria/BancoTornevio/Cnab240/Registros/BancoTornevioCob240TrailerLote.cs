@@ -19,6 +19,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// The record type defaults to "5" for batch trailers.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "5";
+
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
@@ -81,12 +88,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldFixedLength(117)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;
-
-        /// <summary>
-        /// The record type defaults to "5" for batch trailers.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "5";
     }
 }

@@ -18,6 +18,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldAlign(AlignMode.Right, '9'), FieldFixedLength(4)]
         public string LoteDeServico;
 
+        /// <summary>
+        /// The '9' fill only matters when this is empty. The default "9" already fills the single
+        /// column.
+        /// </summary>
+        [FieldAlign(AlignMode.Right, '9'), FieldFixedLength(1)]
+        public string TipoDeRegistro = "9";
+
         [FieldAlign(AlignMode.Right, ' '), FieldFixedLength(9)]
         public string Brancos;
 
@@ -32,12 +39,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
 
         [FieldAlign(AlignMode.Right, ' '), FieldFixedLength(205)]
         public string Brancos2;
-
-        /// <summary>
-        /// The '9' fill only matters when this is empty. The default "9" already fills the single
-        /// column.
-        /// </summary>
-        [FieldAlign(AlignMode.Right, '9'), FieldFixedLength(1)]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -16,6 +16,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(4)]
         public string LoteDeServico;
 
+        [FieldAlign(AlignMode.Right, '9'), FieldFixedLength(1)]
+        public string TipoDeRegistro = "5";
+
         [FieldAlign(AlignMode.Right, ' '), FieldFixedLength(9)]
         public string Brancos;
 
@@ -54,12 +57,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         public string AvisoDeLancamento;
 
         /// <summary>
-        /// 117 blanks bring the record to column 239, leaving column 240 for the "5" record type.
+        /// 117 blanks bring the record to column 240.
         /// </summary>
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(117)]
         public string Brancos4;
-
-        [FieldAlign(AlignMode.Right, '9'), FieldFixedLength(1)]
-        public string TipoDeRegistro = "5";
     }
 }

@@ -17,6 +17,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
+        /// <summary>
+        /// First column of the record; defaults to record type 5.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '9')]
+        public string TipoDeRegistro = "5";
+
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -72,12 +79,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         [FieldFixedLength(117)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-
-        /// <summary>
-        /// Last column of the record; defaults to record type 5.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '9')]
-        public string TipoDeRegistro = "5";
     }
 }

@@ -9,6 +9,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI.Registro
     [FixedLengthRecord()]
     public class BancoItauCob400TrailerRetornoLsInt
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "9";
+
         [FieldFixedLength(393)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
@@ -16,9 +20,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegistro = "9";
     }
 }

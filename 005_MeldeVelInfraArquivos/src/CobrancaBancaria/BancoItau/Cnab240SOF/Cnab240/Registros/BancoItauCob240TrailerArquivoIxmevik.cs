@@ -19,6 +19,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240SOF.Cnab240.
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '9')]
         public string LoteDeServico;
 
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(9), FieldAlign(AlignMode.Left)]
         public string Brancos1;
 
@@ -37,9 +40,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240SOF.Cnab240.
 
         [FieldFixedLength(205), FieldAlign(AlignMode.Left)]
         public string Brancos3;
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
       
 
 
