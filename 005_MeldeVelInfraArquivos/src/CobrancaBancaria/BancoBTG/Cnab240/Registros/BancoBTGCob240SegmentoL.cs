@@ -7,7 +7,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
     /// <summary>
     /// Fields are written in declaration order. The widths add up to exactly 240, and ExactLength
     /// rejects lines of any other length. The record type and segment code are declared last, so
-    /// they fill columns 239 and 240.
+    /// they fill columns 8 and 14.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoBTGCob240SegmentoL
@@ -23,8 +23,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string LoteDeServico;
 
         /// <summary>
-        /// Fixed at column 239. Readers that tell segments apart must look here and at the next
-        /// column.
+        /// Fixed at column 8. Readers that tell segments apart must look here and at column 14.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -35,7 +34,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string SequencialRegistroLote;
 
         /// <summary>
-        /// No alignment attribute, and the width is 1, so the default "L" fills column 240 exactly.
+        /// No alignment attribute, and the width is 1, so the default "L" fills column 14 exactly.
         /// </summary>
         [FieldFixedLength(1)]
         public string Segmento = "L"; //Segmento do registro.Code: L

@@ -22,8 +22,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string LoteDeServico;
 
         /// <summary>
-        /// Fixed at column 239. The same "3" appears in segments Q and L, so only the next column
-        /// tells them apart.
+        /// Fixed at column 8. The same "3" appears in segments Q and L, so only column 14 tells
+        /// them apart.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -34,7 +34,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string SequencialRegistroLote;
 
         /// <summary>
-        /// Width 1 with no alignment. The default "P" occupies column 240.
+        /// Width 1 with no alignment. The default "P" occupies column 14.
         /// </summary>
         [FieldFixedLength(1)]
         public string Segmento = "P"; //Segmento do registro.Code: P

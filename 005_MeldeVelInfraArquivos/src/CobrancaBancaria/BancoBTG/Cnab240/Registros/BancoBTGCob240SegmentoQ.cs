@@ -21,7 +21,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string LoteDeServico;
 
         /// <summary>
-        /// Fixed at column 239, shared with segments P and L.
+        /// Fixed at column 8, shared with segments P and L.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -32,7 +32,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string SequencialRegistroLote;
 
         /// <summary>
-        /// Width 1 with no alignment. The default "Q" occupies column 240.
+        /// Width 1 with no alignment. The default "Q" occupies column 14.
         /// </summary>
         [FieldFixedLength(1)]
         public string Segmento = "Q"; //Segmento do registro.Code: Q

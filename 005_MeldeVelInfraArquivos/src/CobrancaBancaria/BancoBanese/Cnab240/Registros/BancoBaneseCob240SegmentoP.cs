@@ -25,8 +25,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         public string LoteDeServico;
 
         /// <summary>
-        /// TipoDeRegistro and Segmento default to "3" and "P" and occupy the last two columns, 239
-        /// and 240. A reader telling segments apart has to look at column 240 here.
+        /// TipoDeRegistro and Segmento default to "3" and "P" and sit in columns 8 and 14. A
+        /// reader telling segments apart has to look at column 14.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]

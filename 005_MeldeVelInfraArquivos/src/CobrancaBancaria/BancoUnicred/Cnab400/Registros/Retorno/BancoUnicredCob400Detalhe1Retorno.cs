@@ -13,7 +13,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUnicred.Cnab400.Registro
     public class BancoUnicredCob400Detalhe1Retorno
     {
         /// <summary>
-        /// The record type stays last, at position 400, and defaults to "1" for detail lines.
+        /// The record type is first, at position 1, and defaults to "1" for detail lines.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
