@@ -17,6 +17,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
     public class BancoBradescoCob400HeaderRetornoZenveren
     {
         /// <summary>
+        ///     400 **Constar Código “0”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         ///     1 - Tipo Registro
         ///     9 - 1 Identificação do Registro Header
         /// </summary>
@@ -141,13 +148,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        ///     400 **Constar Código “0”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 
     #endregion CNAB 400 - QUARTA - HEADER
@@ -168,6 +168,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400Detalhe1RetornoZenveren
     {
+        /// <summary>
+        ///     * Tipo de Registro
+        ///     * Constar Código “1”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         /// <summary>
         ///     02/03 - * Código da Inscrição
         ///     * Indica CPF ou CNPJ do cedente
@@ -625,14 +633,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        ///     * Tipo de Registro
-        ///     * Constar Código “1”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 
     #endregion
@@ -649,6 +649,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
     [FixedLengthRecord]
     public class BancoBradescoCob400TrailerRetornoZenveren
     {
+        /// <summary>
+        ///     400 **Constar Código “9”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         /// <summary>
         ///     1 / 1 - Tipo de Registro - 9 - Identificação do Registro Trailler
         /// </summary>
@@ -852,13 +859,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        ///     400 **Constar Código “9”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 
     #endregion
