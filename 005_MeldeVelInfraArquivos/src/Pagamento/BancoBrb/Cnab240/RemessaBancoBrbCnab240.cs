@@ -355,7 +355,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240
         {
             switch (tipoDeMovimento)
             {
-                case EnumTiposDeMovimentoGenerico.LiberaNaDataSelecionada:
+                case EnumTiposDeMovimentoGenerico.Inclusao:
                     return 0;
             }
             throw new Exception($"Tipo de Movimento {tipoDeMovimento} não convertida para Tipo de Movimento do Banco");
