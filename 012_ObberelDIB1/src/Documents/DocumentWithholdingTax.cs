@@ -48,7 +48,10 @@ namespace Obberel.DI.B1.Documents
         public string Category { get { return m_Category.GetString(); } set { m_Category.Value = value; } }
     }
 
-    /// <summary>The category of a withholding tax line: on the invoice ('I') or on the payment ('P').</summary>
+    /// <summary>
+    /// The category of a withholding tax line: on the invoice ('I') or on the payment ('P'). Vendors, the one its
+    /// caller asks for, is read as the payment category: SAP knows only these two.
+    /// </summary>
     public enum WTCategoryEnum
     {
         None = 0,
