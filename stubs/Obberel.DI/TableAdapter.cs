@@ -83,7 +83,7 @@ namespace Obberel.DI
             CheckStructure = checkStructure;
         }
 
-        /// <summary>A row of a table that has no class of its own, in the given database; its fields are read from the table.</summary>
+        /// <summary>A table that has no class of its own, in the given database: its queries name their fields.</summary>
         public TableAdapter(string dbName, string tableName) : this(tableName, false)
         {
             if (!string.IsNullOrEmpty(dbName))
@@ -186,7 +186,7 @@ namespace Obberel.DI
 
         private void Logar(eState action)
         {
-            LogCollection?.Add(new Log { Date = DateTime.Now, TableName = TableName, Action = action, Key = string.Join(";", KeyFields.Select(k => k.GetString())) });
+            if (AutoLog) LogCollection?.Add(new Log { Date = DateTime.Now, TableName = TableName, Action = action, Key = string.Join(";", KeyFields.Select(k => k.GetString())) });
         }
 
         /// <summary>
