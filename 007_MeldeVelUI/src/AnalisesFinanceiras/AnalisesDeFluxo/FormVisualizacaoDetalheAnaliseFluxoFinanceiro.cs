@@ -12,7 +12,6 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 using Obberel.UI;
-using Obberel.UI.Receber.Extensoes;
 
 using DevExpress.Utils;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
@@ -200,7 +199,7 @@ namespace MeldeVel.UI.AnalisesFinanceiras.AnalisesDeFluxo
         {
             // This maps view properties to the read-only editors that PreencherTela fills. The
             // analysis and flow types are not mapped here; the combos are set separately.
-            _formularioVisaoFluxo = DefinirControlesPara<VisaoFluxo>()
+            _formularioVisaoFluxo = this.DefinirControlesPara<VisaoFluxo>()
                                     .Para(c => c.Id, codigoEd)
                                     .Para(c => c.Descricao, descricaoEd)
                                     .Para(c => c.PeriodoInicio, dataInicialEd)
