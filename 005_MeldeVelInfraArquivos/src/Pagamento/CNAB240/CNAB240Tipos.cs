@@ -8,15 +8,11 @@ public enum EnumTipoDeServico
     Debentures = 15,
     Fornecedores = 20,
     Tributos = 22,
-<<<<<<< HEAD
     /// <summary>
     /// Utility bills (energy, gas, telecom, sanitation) paid to suppliers: the bill-payment service
     /// code, as taxes.
     /// </summary>
     PagamentoDeConcessionariasSaneamentoEnergiaETelecomunicacoes = 22,
-=======
-    ServicosConcessionarias = Tributos, // contas de concessionárias vão no serviço 22, com os tributos
->>>>>>> p005
     Salarios = 30,
     FundoDeInvestimentos = 40,
     SinistrosDeSeguros = 50,
