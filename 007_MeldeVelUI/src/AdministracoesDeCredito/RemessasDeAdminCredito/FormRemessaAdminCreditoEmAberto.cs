@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.Windows.Forms;
 using System.Data;
 using DevExpress.Data;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
