@@ -25,10 +25,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         {
             // The branch is taken from the contract that matches both the contract code and the
             // slip's branch. When no contract matches, the slip's own branch is used.
-            var filialId = _todosOsContratos.ConsultarContratoBy(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == boleto.CodigoDaFilial)?.FirstOrDefault()?.CodigoDaFilial
+            var filialId = _todosContratos.ConsultarContratoBy(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == boleto.CodigoDaFilial)?.FirstOrDefault()?.CodigoDaFilial
                            ?? boleto.CodigoDaFilial;
 
-            var contrato = _todosOsContratos.ConsultarContratoBy(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == filialId, false)?.FirstOrDefault();
+            var contrato = _todosContratos.ConsultarContratoBy(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == filialId, false)?.FirstOrDefault();
 
             if (contrato == null) return;
 

@@ -87,7 +87,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 ChaveBoleto = pagamento.BoeKey,
                 DataProcesso = DateTime.Now,
                 Ocorrencia = "Alteração da Situação para [" + ((BoletoSituacao)pagamento.SituacaoDoBoleto).ToString() + "]",
-                Origem = (int)OrigemOcorrenciasPagamentoEnum.GeraPagamento,
+                Origem = (int)Ocorrencias.EnumOrigemOcorrenciaDoPagamento.GeracaoPagamento,
                 UsuarioProcesso = _usuarioConectado.UserName
             });
         }

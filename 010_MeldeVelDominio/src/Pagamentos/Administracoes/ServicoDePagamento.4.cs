@@ -420,7 +420,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 			{
 				validatorSelector = new RulesetValidatorSelector(ruleSet);
 			}
-			var context = new ValidationContext(pagamento, new PropertyChain(), validatorSelector);
+			var context = new ValidationContext<Boleto>(pagamento, new PropertyChain(), validatorSelector);
 
 			var result = _validatorDePagamento.Validate(context);
 

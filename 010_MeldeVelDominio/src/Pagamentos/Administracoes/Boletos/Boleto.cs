@@ -205,7 +205,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
 		/// Appends the instalments and fills CardCode from the first one only when it is still
 		/// empty; an empty array throws in First() when CardCode is empty.
 		/// </summary>
-		public void IncluirParcela(Parcela[] parcela)
+		public void IncluirParcela(params Parcela[] parcela)
 		{
 			Parcelas.AddRange(parcela);
 			if (string.IsNullOrEmpty(CardCode)) 
