@@ -77,6 +77,7 @@ namespace MeldeVel.Tests.BancoDeDados
             kernel.Bind<IControleDeTransacao>().To<ControleDeTransacoes>();
             kernel.Bind<IUserFieldRepository>().To<UserFieldRepository>();
             kernel.Bind<ITodosOsSboProjeto>().To<TodosOsSboProjeto>();
+            kernel.Bind<MeldeVel.Dominio.Comum.IDataDoServidor>().To<DataDoServidor>();
             return kernel;
         }
 
@@ -90,6 +91,16 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal(new[] { "OBRA-01", "OBRA-02" }, projetos.ObterPor("PrjName", "Obra", (List<CondicaoListaDeSelecao>)null).Select(p => p.PrjCode).OrderBy(c => c));
             var soAtivos = new List<CondicaoListaDeSelecao> { new CondicaoListaDeSelecao { Propriedade = "Active", ValorDaPropriedade = "Sim", Operacao = CondicaoOperacaoEnum.IgualA, Filtros = new List<object>() } };
             Assert.Equal(new[] { "OBRA-01" }, projetos.ObterPor("PrjName", "Obra", soAtivos).Select(p => p.PrjCode));
+        }
+
+        /// <summary>The jobs' "today" is the database server's date, read with the HANA mode's own query.</summary>
+        [Fact]
+        public void A_data_do_servidor_vem_do_banco_no_modo_HANA()
+        {
+            var hoje = Kernel("SBODATA").Get<MeldeVel.Dominio.Comum.IDataDoServidor>().DataAgora();
+
+            Assert.Equal(TimeSpan.Zero, hoje.TimeOfDay);
+            Assert.InRange(hoje, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
         }
 
         [Fact]
