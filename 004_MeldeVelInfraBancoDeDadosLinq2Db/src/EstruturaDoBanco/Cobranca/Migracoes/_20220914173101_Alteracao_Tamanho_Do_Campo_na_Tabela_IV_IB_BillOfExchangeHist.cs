@@ -4,7 +4,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
 
     using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
 
-    [Migration(2022091417310, "Alteração do Campo [UserName] da Tabela BillOfExchangeHist de tamanho 20 para tamanho 50")]
+    [Migration(20220914173101, "Alteração do Campo [UserName] da Tabela BillOfExchangeHist de tamanho 20 para tamanho 50")]
     public class _20220914173101_Alteracao_Tamanho_Do_Campo_na_Tabela_IV_IB_BillOfExchangeHist : Migration
     {
         /// <summary>
