@@ -126,7 +126,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowHorizontalLines { get; set; } = true;
         public bool ShowVerticalLines { get; set; } = true;
-        public bool ShowFilterPanelMode { get; set; }
         public bool ShowErrorPanel { get; set; }
         public bool AllowCellMerge { get; set; }
         public DevExpress.XtraGrid.Views.Grid.NewItemRowPosition NewItemRowPosition { get; set; }
@@ -135,7 +134,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool BestFitMaxRowCount { get; set; }
         public bool ShowPreview { get; set; }
         public DevExpress.XtraEditors.WaitAnimationOptions WaitAnimationOptions { get; set; }
-        public DevExpress.XtraGrid.Views.Grid.ShowFilterPanelMode ShowFilterPanelModeEnum { get; set; }
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
     }
     public partial class ColumnViewOptionsCustomization
@@ -192,7 +191,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowMRUFilterList { get; set; } = true;
         public bool ShowAllTableValuesInFilterPopup { get; set; }
         public DefaultBoolean ColumnFilterPopupMode { get; set; }
-        public DefaultBoolean UseNewCustomFilterDialog { get; set; }
+        public bool UseNewCustomFilterDialog { get; set; }
     }
     public partial class ColumnViewOptionsNavigation
     {
@@ -200,6 +199,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool EnterMoveNextColumn { get; set; }
         public bool AutoMoveRowFocus { get; set; } = true;
     }
+    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
     public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
 
     public partial class ColumnViewOptionsClipboard
@@ -656,7 +656,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
     public enum NewItemRowPosition { None, Top, Bottom }
     public enum GroupFooterShowMode { Hidden, VisibleIfExpanded, VisibleAlways }
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
     public enum GridMenuType { Column, Group, Summary, Row, User, AutoFilter }
 
     public partial class RowCellClickEventArgs : MouseEventArgs

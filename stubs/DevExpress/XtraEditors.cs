@@ -291,7 +291,7 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
         public DefaultBoolean ShowClear { get; set; }
-        public DateTime NullDate { get; set; } = DateTime.MinValue;
+        public object NullDate { get; set; } = DateTime.MinValue;
         public string NullValuePrompt { get; set; } = "";
         public bool NullValuePromptShowForEmptyValue { get; set; }
         public override BaseEdit CreateEditor() => new DateEdit();
@@ -473,6 +473,7 @@ namespace DevExpress.XtraEditors
         public bool ReadOnly { get => PropertiesBase.ReadOnly; set => PropertiesBase.ReadOnly = value; }
         public bool IsModified { get; set; }
         public object? OldEditValue { get; private set; }
+        public new BorderStyles BorderStyle { get => PropertiesBase.BorderStyle; set => PropertiesBase.BorderStyle = value; }
         public string ErrorText { get; set; } = "";
         public void SelectAll() { }
         public bool DoValidate() => Validate();
@@ -733,6 +734,7 @@ namespace DevExpress.XtraEditors
             }
         }
         public void PerformStep() => Position += Properties.Step;
+        public bool ShowProgressInTaskBar { get; set; }
     }
 
     public partial class LookUpEdit : PopupBaseEdit
@@ -747,10 +749,9 @@ namespace DevExpress.XtraEditors
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowFocus { get; set; } = true;
-        public ButtonStyles ButtonStyle { get; set; }
+        public BorderStyles ButtonStyle { get; set; }
         public string ToolTip { get; set; } = "";
     }
-    public enum ButtonStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
     public partial class SimpleButtonImageOptions
     {
         public Image? Image { get; set; }
@@ -779,6 +780,7 @@ namespace DevExpress.XtraEditors
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
     public enum WaitAnimationOptions { Default, Panel, Indicator }
     public enum SplitFixedPanel { None, Panel1, Panel2 }
+    public enum SplitCollapsePanel { None, Panel1, Panel2 }
 
     public partial class SplitGroupPanel : Panel, ISupportInitialize
     {
@@ -814,7 +816,8 @@ namespace DevExpress.XtraEditors
         }
         protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); ApplyPos(); }
         public SplitFixedPanel FixedPanel { get; set; }
-        public SplitFixedPanel CollapsePanel { get; set; }
+        public SplitCollapsePanel CollapsePanel { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public bool IsSplitterFixed { get => _split.IsSplitterFixed; set => _split.IsSplitterFixed = value; }
         public SplitPanelVisibility PanelVisibility
         {

@@ -172,7 +172,6 @@ namespace Obberel.UI
 
     public partial class SpliContainer : SplitContainerControl
     {
-        public BorderStyle BorderStyle { get; set; }
         public void SetPanelCollapsed(bool collapsed) => PanelVisibility = collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both;
     }
 }

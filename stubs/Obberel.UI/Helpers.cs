@@ -29,7 +29,7 @@ namespace Obberel.UI.Helpers
 
 namespace Obberel.UI.Helpers.Extentions
 {
-    public static partial class GridViewExtentions
+    public static partial class GridViewExtension
     {
         /// <summary>Makes every column of the view editable or read-only.</summary>
         public static void SetAllEditable(this GridView view, bool editable)

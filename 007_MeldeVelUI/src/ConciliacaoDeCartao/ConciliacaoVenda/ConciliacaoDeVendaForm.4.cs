@@ -45,8 +45,8 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
             // Money columns use 2 decimals and sum in the footer with "{0:N2}". Only the
             // administration and anticipation fee columns also call ExibirRodape, and the
             // percentage column has no footer total.
-            this
-               .DefinirColunasCom<MovimentoDeCartao>(ViewMovimentoConciliado)
+            ViewMovimentoConciliado
+               .DefinirColunasCom<MovimentoDeCartao>()
                .IncluirCampo(x => x.Id, "Código")
                .IncluirCampo(x => x.TipoDeMovimento, "Tipo de Movimento")
                     .ComoCombo(movimentoConciliado, k => k.Key, v => v.Value)
