@@ -1,6 +1,6 @@
-// Stand-in for FastReport, the members 005's slip and receipt printing adds to Report.cs: business objects
-// registered as a table of their simple public properties, the template's pages (paper size and margins read
-// from its ReportPage elements), saving the template to a file.
+// Stand-in for FastReport: the members 005's slip and receipt printing (ImpressaoBoleto, ImpressaoDeComprovante) calls
+// beyond Report.cs. Business objects are registered as a table of their simple public properties; the pages' paper
+// size and margins are read from the loaded .frx template (FastReport's defaults: A4, 10 mm).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,24 +15,29 @@ namespace FastReport
 {
     public partial class Report : IDisposable
     {
+        /// <summary>The template's pages (one default A4 page when it names none).</summary>
         public List<ReportPage> Pages => LeiaPaginas(_layout);
 
-        public void RegisterData(IEnumerable data, string name, BOConverterFlags flags, int maxNestingLevel) =>
-            RegisterData(ComoTabela(data.Cast<object>().ToList()), name);
+        public void RegisterData(IEnumerable data, string name, BOConverterFlags flags, int maxNestingLevel) => RegisterData(ComoTabela(data), name);
 
-        public void Save(string fileName) => File.WriteAllBytes(fileName, _layout);
+        public void Save(string fileName)
+        {
+            using (var file = File.Create(fileName)) Save(file);
+        }
 
         public void Dispose() => _dataSources.Clear();
 
-        private static DataTable ComoTabela(List<object> objetos)
+        private static DataTable ComoTabela(IEnumerable data)
         {
+            var itens = data.Cast<object>().ToList();
             var tabela = new DataTable();
-            if (objetos.Count == 0) return tabela;
-            var propriedades = objetos[0].GetType().GetProperties()
-                .Where(p => p.GetIndexParameters().Length == 0 && Simples(p.PropertyType)).ToList();
-            foreach (var p in propriedades) tabela.Columns.Add(p.Name);
-            foreach (var o in objetos)
-                tabela.Rows.Add(propriedades.Select(p => (object)Convert.ToString(p.GetValue(o, null), CultureInfo.CurrentCulture)).ToArray());
+            var propriedades = itens.Select(i => i.GetType()).Distinct()
+                .SelectMany(t => t.GetProperties()).Where(p => p.GetIndexParameters().Length == 0 && Simples(p.PropertyType))
+                .GroupBy(p => p.Name).Select(g => g.First()).ToList();
+            foreach (var p in propriedades) tabela.Columns.Add(p.Name, typeof(string));
+            foreach (var item in itens)
+                tabela.Rows.Add(propriedades.Select(p => item.GetType().GetProperty(p.Name) is var pi && pi != null
+                    ? (object)Convert.ToString(pi.GetValue(item, null), CultureInfo.CurrentCulture) : null).ToArray());
             return tabela;
         }
 
@@ -62,7 +67,7 @@ namespace FastReport
             }
             catch (System.Xml.XmlException)
             {
-                // Not an XML template: the pages keep FastReport's defaults.
+                // Not an XML template: one page with FastReport's defaults.
             }
             if (pages.Count == 0) pages.Add(new ReportPage());
             return pages;
@@ -73,5 +78,23 @@ namespace FastReport
             var a = e.Attribute(atributo);
             return a != null && float.TryParse(a.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : padrao;
         }
+    }
+}
+
+namespace FastReport.Data
+{
+    public enum BOConverterFlags
+    {
+        None = 0,
+        AllowFields = 1,
+        BrowsableOnly = 2
+    }
+}
+
+namespace FastReport.Utils
+{
+    public static partial class Config
+    {
+        public static bool WebMode { get; set; }
     }
 }

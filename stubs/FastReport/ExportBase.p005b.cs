@@ -1,15 +1,26 @@
-// Stand-in for FastReport's HTML and PDF exports, the members 005 calls: both hand the prepared report on to
-// Report.Export (Report.cs), which writes each enabled data source's rows; the HTML export writes the page as is.
+// Stand-in for FastReport's exports: the calls 005's slip and receipt printing makes (export.Export(report, ...),
+// the HTML export, the PDF export's options). The prepared report is written by Report.Export (Report.cs).
 using System.IO;
 using System.Text;
+
+namespace FastReport.Export
+{
+    public abstract partial class ExportBase
+    {
+        public void Export(Report report, Stream stream) => report.Export(this, stream);
+
+        public void Export(Report report, string fileName)
+        {
+            using (var file = File.Create(fileName)) report.Export(this, file);
+        }
+    }
+}
 
 namespace FastReport.Export.Html
 {
     public partial class HTMLExport : ExportBase
     {
         public bool EmbedPictures { get; set; }
-
-        public void Export(Report report, Stream stream) => report.Export(this, stream);
 
         internal override void Write(string html, Stream stream)
         {
@@ -30,12 +41,5 @@ namespace FastReport.Export.Pdf
         public bool PrintOptimized { get; set; }
         public bool JpegCompression { get; set; }
         public bool ImagesOriginalResolution { get; set; }
-
-        public void Export(Report report, string fileName)
-        {
-            using (var file = File.Create(fileName)) Export(report, file);
-        }
-
-        public void Export(Report report, Stream stream) => report.Export(this, stream);
     }
 }
