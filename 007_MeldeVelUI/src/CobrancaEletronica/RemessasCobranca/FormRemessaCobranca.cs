@@ -629,9 +629,9 @@ namespace MeldeVel.UI.CobrancaEletronica.RemessasCobranca
             // With no occurrences, the Ocorrencia columns keep their previous combo.
             if (!ocorrencias.Any()) return;
             var pOcorrencias = ViewRemittanceOpen.Columns["Ocorrencia"];
-            pOcorrencias.ComoCombo(ownerColumn:"Key", ownerColumnEdit:"Value", dataSource:ocorrencias.ToList());
+            pOcorrencias.ComoCombo(valueMember:"Key", description:"Value", validValues:ocorrencias.ToList());
             var pProcesso = ViewRemittanceProcessed.Columns["Ocorrencia"];
-            pProcesso.ComoCombo(ownerColumn:"Key", ownerColumnEdit:"Value", dataSource:ocorrencias.ToList());
+            pProcesso.ComoCombo(valueMember:"Key", description:"Value", validValues:ocorrencias.ToList());
         }
 
         private void CriarMenuParaAdicionarRemessa(int contratoId, IReadOnlyCollection<KeyValuePair<string, string>> ocorrencias)

@@ -12,6 +12,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
     using Obberel.UI;
     using Obberel.UI.Helpers.Extentions;
     using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
+    using static MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDaGridParaClassesDaUI;
 
     public partial class ConciliacaoDePagamentoForm : Form
     {

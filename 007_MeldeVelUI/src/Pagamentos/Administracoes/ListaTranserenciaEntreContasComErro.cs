@@ -107,7 +107,7 @@ public class ListaTranserenciaEntreContasComErro : Obberel.UI.Form
             .ComoData()
             .NaoPermitirEdicao()
             .IncluirCampo(c => c.ValorDaTransferencia, "Valor da Transferência")
-            .ComoDecimal(decimals: 2).SomarNoRodape("{0:N2}").NaoPermitirEdicao()
+            .ComoDecimal(2).SomarNoRodape("{0:N2}").NaoPermitirEdicao()
             .IncluirCampo(c => c.TipoDeTransfrencia, "Tipo De Transferência")
             .ComoCombo(_todosTiposDeTransferencia, c => c.Key, c => c.Value)
             .IncluirCampo(c => c.FormaDePagamentoBanco, "Forma de Pagamento Banco")

@@ -60,7 +60,7 @@ namespace MeldeVel.UI.ParametrosGerais.Certificados
         private void FormatarGrid()
         {
             viewCertificado.DefinirColunasCom<Certificado>()
-                .IncluirCampo(c => c.Codigo, "Código", readOnly: false).ComoInteiro()
+                .IncluirCampo(c => c.Codigo, "Código", permitirEdicao: true).ComoInteiro()
                 .IncluirCampo(c => c.FilialCodigo, "Filial", false)
                     .ComoCombo(_filias, e => e.Codigo, e => $"{e.Codigo} - {e.NomeDaEmpresa}")
                 .IncluirCampo(c => c.DataDeExpiracao, "Data de Expiração", false).ComoDataHora()

@@ -145,7 +145,7 @@ public partial class ConfirmaBoletoEmLoteForm
             .IncluirCampo(c => c.CodigoBarras, "Código de Barras")
             .IncluirCampo(c => c.LinhaDigitavel, "Linha Digitável")
             .IncluirCampo(c => c.BoeSum, "Total do Boleto")
-            .ComoDecimal(casasDecimais: 2)
+            .ComoDecimal(2)
             .SomarNoRodape(formatoDaSoma: "{0:N2}")
             .IncluirCampo(c => c.DueDate, "Data de Vencimento")
             .IncluirCampo(c => c.PmntDate, "Data de Pagamento")
