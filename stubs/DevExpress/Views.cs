@@ -124,8 +124,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ShowViewCaption { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
-        public bool ShowHorizontalLines { get; set; } = true;
-        public bool ShowVerticalLines { get; set; } = true;
+        public DefaultBoolean ShowHorizontalLines { get; set; }
+        public DefaultBoolean ShowVerticalLines { get; set; }
         public bool ShowErrorPanel { get; set; }
         public bool AllowCellMerge { get; set; }
         public DevExpress.XtraGrid.Views.Grid.NewItemRowPosition NewItemRowPosition { get; set; }
@@ -199,7 +199,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool EnterMoveNextColumn { get; set; }
         public bool AutoMoveRowFocus { get; set; } = true;
     }
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Default, ShowAlways, Never, ChildColumn }
     public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
 
     public partial class ColumnViewOptionsClipboard
@@ -207,6 +207,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public DefaultBoolean AllowCopy { get; set; }
         public DefaultBoolean CopyColumnHeaders { get; set; }
         public DevExpress.Export.ClipboardMode ClipboardMode { get; set; }
+        public DefaultBoolean AllowCsvFormat { get; set; }
+        public DefaultBoolean AllowExcelFormat { get; set; }
     }
 
     public partial class ViewAppearances

@@ -343,7 +343,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit { public bool SingleClick { get; set; } public event EventHandler? OpenLink; }
     public partial class RepositoryItemProgressBar : RepositoryItem { public int Minimum { get; set; } public int Maximum { get; set; } = 100; public bool ShowTitle { get; set; } public int Step { get; set; } = 10; }
-    public partial class RepositoryItemPictureEdit : RepositoryItem { }
+    public partial class RepositoryItemPictureEdit : RepositoryItem { public DefaultBoolean ShowCameraMenuItem { get; set; } }
     public partial class RepositoryItemRichTextEdit : RepositoryItem { }
     public partial class RepositoryItemRadioGroup : RepositoryItem { }
 

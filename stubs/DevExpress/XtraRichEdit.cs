@@ -8,8 +8,12 @@ namespace DevExpress.XtraRichEdit
     public partial class RichEditControlOptions
     {
         public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
+        public RichEditFieldOptions Fields { get; } = new RichEditFieldOptions();
+        public RichEditMailMergeOptions MailMerge { get; } = new RichEditMailMergeOptions();
     }
     public partial class RichEditBehaviorOptions { public bool ShowPopupMenu { get; set; } = true; }
+    public partial class RichEditFieldOptions { public bool UseCurrentCultureDateTimeFormat { get; set; } = true; }
+    public partial class RichEditMailMergeOptions { public bool KeepLastParagraph { get; set; } }
 
     /// <summary>The document of a RichEditControl: its text and the caret position.</summary>
     public partial class RichEditDocument
@@ -39,6 +43,7 @@ namespace DevExpress.XtraRichEdit
         public string RtfText { get => _box.Rtf; set => _box.Rtf = value; }
         public string HtmlText { get => _box.Text; set => _box.Text = value ?? ""; }
         public bool ReadOnly { get => _box.ReadOnly; set => _box.ReadOnly = value; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public RichEditDocument Document => _document ??= new RichEditDocument(_box);
         private RichEditDocument? _document;
         public RichEditControlOptions Options { get; } = new RichEditControlOptions();

@@ -52,6 +52,13 @@ namespace DevExpress.XtraTab
         public XtraTabPage? Page { get; }
     }
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
+    public partial class TabPageEventArgs : EventArgs
+    {
+        public TabPageEventArgs(XtraTabPage? page, int pageIndex) { Page = page; PageIndex = pageIndex; }
+        public XtraTabPage? Page { get; }
+        public int PageIndex { get; }
+    }
+    public delegate void TabPageEventHandler(object sender, TabPageEventArgs e);
 
     public partial class PageAppearance
     {
@@ -79,6 +86,7 @@ namespace DevExpress.XtraTab
             {
                 var now = Inner.SelectedTab as XtraTabPage;
                 SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(_prev, now));
+                Selected?.Invoke(this, new TabPageEventArgs(now, Inner.SelectedIndex));
                 _prev = now;
             };
         }
@@ -98,6 +106,7 @@ namespace DevExpress.XtraTab
         public void BeginInit() { }
         public void EndInit() { }
         public event TabPageChangedEventHandler? SelectedPageChanged;
+        public event TabPageEventHandler? Selected;
         public event TabPageChangingEventHandler? SelectedPageChanging;
     }
     public enum TabHeaderLocation { Top, Bottom, Left, Right }

@@ -96,6 +96,8 @@ namespace Obberel.UI
     {
         public ComboBox() { ValidValues = new ValidValues(this); }
         public ValidValues ValidValues { get; }
+        /// <summary>The drop-down editor the combo is.</summary>
+        public ComboBoxEdit ComboBoxEditor => this;
         public object? DataSourceInformation { get; set; }
         public eValueAlign ValueAlign { get; set; }
         public eShowTextCombo ShowTextCombo { get; set; } = eShowTextCombo.Description;

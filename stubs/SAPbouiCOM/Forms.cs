@@ -8,6 +8,7 @@ namespace SAPbouiCOM
     public enum BoGridColumnType { gct_EditText = 0, gct_ComboBox = 1, gct_CheckBox = 2, gct_Picture = 3 }
     public enum BoOrderType { ot_SelectionOrder = 0, ot_RowOrder = 1 }
     public enum BoFieldsType { ft_NotDefined = 0, ft_AlphaNumeric = 1, ft_Integer = 2, ft_Text = 3, ft_Date = 4, ft_Float = 5, ft_ShortNumber = 6, ft_Quantity = 7, ft_Price = 8, ft_Rate = 9, ft_Measure = 10, ft_Sum = 11, ft_Percent = 12 }
+    public enum BoCellClickType { ct_Regular = 0, ct_Double = 1, ct_Collapsed = 2, ct_Linked = 3 }
     public enum BoSearchKey { psk_Index = 0, psk_ByValue = 1, psk_ByDescription = 2 }
     public enum BoFormItemTypes { it_BUTTON = 4, it_STATIC = 8, it_EDIT = 16, it_FOLDER = 99, it_GRID = 128, it_BUTTON_COMBO = 129 }
 
@@ -52,6 +53,8 @@ namespace SAPbouiCOM
         bool Enabled { get; set; }
         bool DisplayDesc { get; set; }
         object Specific { get; }
+        void Update();
+        void Click(BoCellClickType clickType = BoCellClickType.ct_Regular);
     }
 
     public partial interface Button { string Caption { get; set; } }

@@ -22,6 +22,7 @@ using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.UI.CobrancaEletronica.Emails;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
+using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Framework;
 using Obberel.UI;
 using Microsoft.Extensions.DependencyInjection;

@@ -2,6 +2,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Ninject;
 using Obberel.DI.B1;
 using Obberel.UI;
+using Obberel.UI.Helpers.Extentions;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Operadoras;
