@@ -36,11 +36,11 @@ namespace MeldeVel.UI.Pagamentos.Extensoes
             return (combo.EditValue as ItemComboBox)?.Codigo;
         }
 
-        /// <summary>The selected entry's code as TT; default(TT) when nothing is selected.</summary>
-        public static TT ObterCodigo<TT>(this ComboBoxEdit combo)
+        /// <summary>The selected entry's code as TT; valorPadrao when nothing is selected.</summary>
+        public static TT ObterCodigo<TT>(this ComboBoxEdit combo, TT valorPadrao = default(TT))
         {
             var codigo = combo.ObterCodigo();
-            if (codigo == null) return default(TT);
+            if (codigo == null) return valorPadrao;
             if (codigo is TT valor) return valor;
             var tipo = Nullable.GetUnderlyingType(typeof(TT)) ?? typeof(TT);
             return (TT)(tipo.IsEnum ? Enum.ToObject(tipo, codigo) : Convert.ChangeType(codigo, tipo));
