@@ -35,11 +35,11 @@ namespace Obberel.UI
             }
         }
 
-        /// <summary>Shows the error in the exception dialog, or on the status bar when asked.</summary>
-        public void ShowMessageError(Exception exception, bool showDialog = true)
+        /// <summary>Shows the error in the exception dialog; logException also writes it, with its stack, to the log (stderr).</summary>
+        public void ShowMessageError(Exception exception, bool logException = true)
         {
-            if (showDialog) MessageExceptionForm.Show(exception);
-            else ShowMessageErrorInStatusBar(exception);
+            if (logException) Console.Error.WriteLine(exception);
+            MessageExceptionForm.Show(exception);
         }
 
         public void ShowMessageErrorInStatusBar(Exception exception)
@@ -52,8 +52,8 @@ namespace Obberel.UI
         public void SetTextOnStatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
             => Application.GetInstance().SetTextOnStatusBar(text, time, type);
 
-        public DialogResult MessageBox(string text, MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
-            => XtraMessageBox.Show(text, Text, buttons, icon);
+        public DialogResult MessageBox(string message, MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
+            => XtraMessageBox.Show(message, Text, buttons, icon);
 
         /// <summary>Asks a yes/no question; true for yes.</summary>
         public bool ConfirmQuertion(string question)
