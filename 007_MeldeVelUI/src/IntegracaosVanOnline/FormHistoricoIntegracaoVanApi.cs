@@ -692,11 +692,11 @@ namespace MeldeVel.UI.IntegracaosVanOnline
         {
             var repositorioDeBancos = this.Resolve<ITodasListaDeSelecao<Banco>>();
             
-            codigoDoBancoEdit.CriarListaDeSelecaoPara(this, repositorioDeBancos, new ListaDeSelecaoParametroBanco(nameof(Banco.Codigo)), aoClicarNoBotao: null,
-                aposSelecionarUmRegistro: AposSelecionarUmBanco);
+            codigoDoBancoEdit.CriarListaDeSelecaoPara(this, repositorioDeBancos, new ListaDeSelecaoParametroBanco(nameof(Banco.Codigo)), antesDeSelecionar: null,
+                aposSelecionar: AposSelecionarUmBanco);
             
-            nomeDoContratoEdit.CriarListaDeSelecaoPara(this, repositorioDeBancos, new ListaDeSelecaoParametroBanco(nameof(Banco.Nome)), aoClicarNoBotao: null,
-                aposSelecionarUmRegistro: AposSelecionarUmBanco);
+            nomeDoContratoEdit.CriarListaDeSelecaoPara(this, repositorioDeBancos, new ListaDeSelecaoParametroBanco(nameof(Banco.Nome)), antesDeSelecionar: null,
+                aposSelecionar: AposSelecionarUmBanco);
         }
         
         /// <summary>

@@ -65,7 +65,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             var parametroNomeContaContabil = new ListaDeSelecaoParametroSboContaContabil("Nome");
 
             txtContaCodigo.CriarListaDeSelecaoPara(this, _todasListaDeSelecaoContaContabil, parametroCodigoContaContabil,
-                                                   antesDeExibir: AntesDeSelecionarContaContabil,
+                                                   antesDeSelecionar: AntesDeSelecionarContaContabil,
                                                    aposSelecionar: (o, s) =>
                                                    {
                                                        try
@@ -85,7 +85,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
                                                    });
 
             txtContaNome.CriarListaDeSelecaoPara(this, _todasListaDeSelecaoContaContabil, parametroNomeContaContabil,
-                                                 antesDeExibir: AntesDeSelecionarContaContabil,
+                                                 antesDeSelecionar: AntesDeSelecionarContaContabil,
                                                  aposSelecionar: (o, s) =>
                                                  {
                                                      try
@@ -137,11 +137,11 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             var parametroNomeItem = new ListaDeSelecaoParametroSboItem("Nome");
 
             txtAdvanceItemCode.CriarListaDeSelecaoPara(this, _todasListaDeSelecaoSboItem, parametroCodigoItem,
-                                                   antesDeExibir: AntesDeSelecionarSboItem,
+                                                   antesDeSelecionar: AntesDeSelecionarSboItem,
                                                    aposSelecionar: AposSelecionarSboItem);
 
             edittxtAdvanceItemDesc.CriarListaDeSelecaoPara(this, _todasListaDeSelecaoSboItem, parametroNomeItem,
-                                                           antesDeExibir: AntesDeSelecionarSboItem,
+                                                           antesDeSelecionar: AntesDeSelecionarSboItem,
                                                            aposSelecionar: AposSelecionarSboItem);
         }
         private void AposSelecionarSboItem(object arg1, ListaDeSelecaoEventArg<SboItem> sboItemArg)

@@ -95,8 +95,8 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 
             // Code and name boxes share one lookup and one after-selection handler, so picking by
             // either fills both.
-            txtCompany.CriarListaDeSelecaoPara(this, empresaListaDeSelecao, empresaPropriedade, posSelecaoAcao: AposSelecionarAEmpresa);
-            txtCompanyName.CriarListaDeSelecaoPara(this, empresaListaDeSelecao, empresaNomePropriedade, posSelecaoAcao: AposSelecionarAEmpresa);
+            txtCompany.CriarListaDeSelecaoPara(this, empresaListaDeSelecao, empresaPropriedade, aposSelecionar: AposSelecionarAEmpresa);
+            txtCompanyName.CriarListaDeSelecaoPara(this, empresaListaDeSelecao, empresaNomePropriedade, aposSelecionar: AposSelecionarAEmpresa);
 
             var contaContabilSboListaDeSelecao = this.Resolve<ITodasListaDeSelecao<ContaContabilDoSap>>();
 

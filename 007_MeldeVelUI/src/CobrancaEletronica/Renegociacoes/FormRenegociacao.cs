@@ -748,8 +748,8 @@ namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
             var razaoParametro = new ListaDeSelecaoParametroParceiro("RazaoSocial");
 
             codigoParceiroNegocioEdit.CriarListaDeSelecaoPara(this, todosParceiros, codigoParametro,
-                                                   antesDe: AntesDeSelecionarParceiro,
-                                                   depoisDe: (s, o) =>
+                                                   antesDeSelecionar: AntesDeSelecionarParceiro,
+                                                   aposSelecionar: (s, o) =>
                                                    {
                                                        try
                                                        {
@@ -766,8 +766,8 @@ namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
                                                    });
 
             nomeParceiroNegocioEdit.CriarListaDeSelecaoPara(this, todosParceiros, razaoParametro,
-                                                   antesDe: AntesDeSelecionarParceiro,
-                                                   depoisDe: (s, o) =>
+                                                   antesDeSelecionar: AntesDeSelecionarParceiro,
+                                                   aposSelecionar: (s, o) =>
                                                    {
                                                        try
                                                        {

@@ -105,17 +105,17 @@ public partial class ExtratoConfiguracaoForm : Obberel.UI.Form
         // The code and the description columns share one account lookup and the same after-select
         // handler, so picking from either fills both fields.
         var colunaContaContabilCodigo = viewDeCategorias.Columns["ContaContabil"];
-        colunaContaContabilCodigo.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboContaContabilParaListaDeSelecao, codigo, aposSelecionarListaDeSelecao: AposSelecionarContaContabil);
+        colunaContaContabilCodigo.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboContaContabilParaListaDeSelecao, codigo, aposSelecionar: AposSelecionarContaContabil);
         colunaContaContabilCodigo.ComoSetaLaranja(BoLinkedObject.lf_GLAccounts);
 
         var colunaContaContabilNome = viewDeCategorias.Columns["ContaContabilDescricao"];
-        colunaContaContabilNome.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboContaContabilParaListaDeSelecao, nome, aposSelecionarListaDeSelecao: AposSelecionarContaContabil);
+        colunaContaContabilNome.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboContaContabilParaListaDeSelecao, nome, aposSelecionar: AposSelecionarContaContabil);
 
         var listaSboProjetoParaListaDeSelecao = this.Resolve<ITodasListaDeSelecao<SboProjeto>>();
         var codigoProjeto = new ListaDeSelecaoParametroSboProjeto("PrjCode");
 
         var colunaProjeto = viewDeCategorias.Columns["Projeto"];
-        colunaProjeto.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboProjetoParaListaDeSelecao, codigoProjeto, aposSelecionarListaDeSelecao: AposSelecionarProjetoParaCategoria);
+        colunaProjeto.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboProjetoParaListaDeSelecao, codigoProjeto, aposSelecionar: AposSelecionarProjetoParaCategoria);
         colunaProjeto.ComoSetaLaranja(BoLinkedObject.lf_ProjectCodes);
 
         var listaSboCentroDeCustoParaListaDeSelecao = this.Resolve<ITodasListaDeSelecao<SboCentroDeCusto>>();
@@ -140,17 +140,17 @@ public partial class ExtratoConfiguracaoForm : Obberel.UI.Form
         // The transit account reuses the ledger account lookup and its code and name parameters
         // but writes to the transit fields.
         var colunaContaTransitoriaCodigo = viewDeCategorias.Columns["ContaTransitoria"];
-        colunaContaTransitoriaCodigo.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboContaContabilParaListaDeSelecao, codigo, aposSelecionarListaDeSelecao: AposSelecionarContaTransitoria);
+        colunaContaTransitoriaCodigo.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboContaContabilParaListaDeSelecao, codigo, aposSelecionar: AposSelecionarContaTransitoria);
         colunaContaTransitoriaCodigo.ComoSetaLaranja(BoLinkedObject.lf_GLAccounts);
 
         var colunaContaTransitoriaNome = viewDeCategorias.Columns["ContaTransitoriaDescricao"];
-        colunaContaTransitoriaNome.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboContaContabilParaListaDeSelecao, nome, aposSelecionarListaDeSelecao: AposSelecionarContaTransitoria);
+        colunaContaTransitoriaNome.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboContaContabilParaListaDeSelecao, nome, aposSelecionar: AposSelecionarContaTransitoria);
 
         var listaSboCodigoTransacaoParaListaDeSelecao = this.Resolve<ITodasListaDeSelecao<CodigoTransacao>>();
         var codigoTransacao = new ListaDeSelecaoParametroCodigoTransacao("Codigo");
 
         var colunaCodigoTransacao = viewDeCategorias.Columns["CodigoTransacao"];
-        colunaCodigoTransacao.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboCodigoTransacaoParaListaDeSelecao, codigoTransacao, aposSelecionarListaDeSelecao: AposSelecionarCategoriaCodigoTransacao);
+        colunaCodigoTransacao.CriarListaDeSelecaoPara(viewDeCategorias, this, listaSboCodigoTransacaoParaListaDeSelecao, codigoTransacao, aposSelecionar: AposSelecionarCategoriaCodigoTransacao);
     }
         
     /// <summary>

@@ -70,7 +70,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
             GridColumn codigoColuna = viewExtratoConfiguracaoContas.Columns["CodigoDaFilial"];
 
             codigoColuna.CriarListaDeSelecaoPara(viewExtratoConfiguracaoContas, this, todosOsParametrosFilial, parametrosFilial,
-                                                 posSelecao: (s, e) => AposSelecionarFilial(s, e));
+                                                 aposSelecionar: (s, e) => AposSelecionarFilial(s, e));
         }
 
         /// <summary>
@@ -114,8 +114,8 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
             GridColumn codigoColuna = viewExtratoConfiguracaoContas.Columns["Agencia"];
 
             codigoColuna.CriarListaDeSelecaoPara(viewExtratoConfiguracaoContas, this, todosOsParametrosContabancaria, parametrosContaBancaria,
-                                                 preSelecao: (s, e) => AntesDeSelecionarContaBancaria(s, e),
-                                                 posSelecao: (s, e) => AposSelecionarContaBancariaDaEmpresa(s, e));
+                                                 antesDeSelecionar: (s, e) => AntesDeSelecionarContaBancaria(s, e),
+                                                 aposSelecionar: (s, e) => AposSelecionarContaBancariaDaEmpresa(s, e));
             // Both the agency and account columns get the same orange-arrow link, built from the
             // value in _houseBankAccounts.
             codigoColuna.ComoSetaLaranja((BoLinkedObject)_houseBankAccounts);
@@ -123,8 +123,8 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
             GridColumn contaColuna = viewExtratoConfiguracaoContas.Columns["Conta"];
 
             contaColuna.CriarListaDeSelecaoPara(viewExtratoConfiguracaoContas, this, todosOsParametrosContabancaria, parametrosContaBancaria,
-                                                preSelecao: (s, e) => AntesDeSelecionarContaBancaria(s, e),
-                                                posSelecao: (s, e) => AposSelecionarContaBancariaDaEmpresa(s, e));
+                                                antesDeSelecionar: (s, e) => AntesDeSelecionarContaBancaria(s, e),
+                                                aposSelecionar: (s, e) => AposSelecionarContaBancariaDaEmpresa(s, e));
             contaColuna.ComoSetaLaranja((BoLinkedObject)_houseBankAccounts);
         }
 

@@ -290,7 +290,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 				this,
 				todasListaDeSelecao,
 				listaDeSelecaoPagamentoBancoCodigo,
-				afterSelect: AposSelecionarUmBanco);
+				aposSelecionar: AposSelecionarUmBanco);
 
 			var listaDeSelecaoParametroExtratoConfiguracao =
 				new ListaDeSelecaoParametroExtratoConfiguracao(nameof(ExtratoConfiguracao.BancoNome));
@@ -298,7 +298,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 				this,
 				todasListaDeSelecao,
 				listaDeSelecaoParametroExtratoConfiguracao,
-				afterSelect: AposSelecionarUmBanco);
+				aposSelecionar: AposSelecionarUmBanco);
 
 			_extratoConfiguracaoSelecionado = new ExtratoConfiguracao();
 		}

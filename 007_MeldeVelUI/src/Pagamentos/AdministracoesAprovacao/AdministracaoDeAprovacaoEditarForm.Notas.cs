@@ -68,7 +68,7 @@ public partial class AdministracaoDeAprovacaoEditarForm
         var listaDeSelecaoParametroUsuariosSbo = new ListaDeSelecaoParametroUsuariosSbo(nameof(UsuarioSbo.UsuarioCodigo));
 
         columnUsuario.CriarListaDeSelecaoPara(viewAprovadores, this, todosUsuarioSbo, listaDeSelecaoParametroUsuariosSbo,
-            onClick: null, AposSelecionarUsuario);
+            antesDeSelecionar: null, AposSelecionarUsuario);
     }
 
     private void CriarListaDeSelecaoFilial()
@@ -80,8 +80,8 @@ public partial class AdministracaoDeAprovacaoEditarForm
         var columnNome = viewFiliais.Columns[nameof(AdministracaoAprovacaoLinhaFilial.FilialNome)];
         var listaDeSelecaoParametroFilial = new ListaDeSelecaoParametroFiliais(nameof(Filial.Codigo));
 
-        columnCodigo.CriarListaDeSelecaoPara(viewFiliais, this, todosFilial, listaDeSelecaoParametroFilial, onClick: null, AposSelecionarFilial);
-        columnNome.CriarListaDeSelecaoPara(viewFiliais, this, todosFilial, listaDeSelecaoParametroFilial, onClick: null, AposSelecionarFilial);
+        columnCodigo.CriarListaDeSelecaoPara(viewFiliais, this, todosFilial, listaDeSelecaoParametroFilial, antesDeSelecionar: null, AposSelecionarFilial);
+        columnNome.CriarListaDeSelecaoPara(viewFiliais, this, todosFilial, listaDeSelecaoParametroFilial, antesDeSelecionar: null, AposSelecionarFilial);
     }
 
     private void AposSelecionarUsuario(object arg1, ListaDeSelecaoEventArg<UsuarioSbo> usuarioSbo)

@@ -26,8 +26,8 @@ namespace MeldeVel.UI.Comum.ListaDeSelecao.Extencoes
             this GridColumn gridColumn, GridView gridView,
             Form form, ITodasListaDeSelecao<T> listaDeSelecao,
             IListaDeSelecaoParametro listaDeSelecaoParam,
-            Action<object, ListaDeSelecaoEventArg<T>> antesDeSelecionar,
-            Action<object, ListaDeSelecaoEventArg<T>> aposSelecionar)
+            Action<object, ListaDeSelecaoEventArg<T>> antesDeSelecionar = null,
+            Action<object, ListaDeSelecaoEventArg<T>> aposSelecionar = null)
         {
             // Turns off form-level key preview so the form does not handle key events before the
             // editor.
@@ -72,8 +72,8 @@ namespace MeldeVel.UI.Comum.ListaDeSelecao.Extencoes
              this EditTextButton editText,
              Form form, ITodasListaDeSelecao<T> listaDeSelecao,
              IListaDeSelecaoParametro listaDeSelecaoParam,
-             Action<object, ListaDeSelecaoEventArg<T>> antesDeSelecionar,
-             Action<object, ListaDeSelecaoEventArg<T>> aposSelecionar)
+             Action<object, ListaDeSelecaoEventArg<T>> antesDeSelecionar = null,
+             Action<object, ListaDeSelecaoEventArg<T>> aposSelecionar = null)
         {
             form.KeyPreview = false;
 

@@ -52,10 +52,10 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos.Filiais
             var todosList = this.Resolve<ITodasListaDeSelecao<Filial>>();
 
             viewFiliais.Columns["FilialId"]
-                .CriarListaDeSelecaoPara<Filial>(viewFiliais, this, todosList, new ListaDeSelecaoParametroFiliais("Codigo"), aposSelecaoObjeto: this.AposSelecionarFilial);
+                .CriarListaDeSelecaoPara<Filial>(viewFiliais, this, todosList, new ListaDeSelecaoParametroFiliais("Codigo"), aposSelecionar: this.AposSelecionarFilial);
 
             viewFiliais.Columns["FilialNome"]
-                .CriarListaDeSelecaoPara<Filial>(viewFiliais, this, todosList, new ListaDeSelecaoParametroFiliais("NomeDaFilial"), aposSelecaoObjeto: this.AposSelecionarFilial);
+                .CriarListaDeSelecaoPara<Filial>(viewFiliais, this, todosList, new ListaDeSelecaoParametroFiliais("NomeDaFilial"), aposSelecionar: this.AposSelecionarFilial);
 
             // Deleting a row counts as a change and moves the form into update mode.
             viewFiliais.IncluirMenuDeExclusao(delegate { AtualizarModoParaUpdate(); });
