@@ -4,6 +4,7 @@ using Obberel.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.IntegracaosVanOnline
 {

@@ -5,6 +5,7 @@ using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.UI.Pagamentos.Extensoes;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo;
 

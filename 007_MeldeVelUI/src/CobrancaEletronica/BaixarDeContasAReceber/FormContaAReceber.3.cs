@@ -33,6 +33,7 @@ using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using ComboBox = Obberel.UI.ComboBox;
 using FormasDePagamentoEnumeradores = MeldeVel.Dominio.CobrancaBancaria.FormasDePagamento.FormasDePagamentoEnumeradores;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber;
 

@@ -8,6 +8,7 @@ using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using DevExpress.XtraGrid.Views.Grid;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {

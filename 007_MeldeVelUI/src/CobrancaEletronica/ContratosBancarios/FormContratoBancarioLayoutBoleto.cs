@@ -12,6 +12,7 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI.Helpers.Extentions;
 using System.Data;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {

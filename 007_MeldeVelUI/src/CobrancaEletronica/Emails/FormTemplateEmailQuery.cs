@@ -7,6 +7,7 @@ using MeldeVel.Dominio.Templates;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.CobrancaEletronica.Emails
 {

@@ -21,6 +21,7 @@ using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using MeldeVel.Service.Extencoes;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {

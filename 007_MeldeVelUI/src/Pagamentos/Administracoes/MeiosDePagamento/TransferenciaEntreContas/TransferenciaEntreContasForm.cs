@@ -28,6 +28,7 @@ using MeldeVel.UI.Sbo;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Dominio.Sbo.Projetos;
 using MeldeVel.Dominio.Pagamentos.Parametros;
+using DialogResult = System.Windows.Forms.DialogResult;
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaEntreContas
 {
     public partial class TransferenciaEntreContasForm : Form

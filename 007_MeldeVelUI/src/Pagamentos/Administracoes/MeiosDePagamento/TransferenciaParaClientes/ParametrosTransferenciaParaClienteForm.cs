@@ -16,6 +16,7 @@ using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaParaClientes;
 

@@ -17,6 +17,7 @@ using MeldeVel.Dominio.Sbo.ItensDeFormulario;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TributosSemCodigoDeBarras
 {
