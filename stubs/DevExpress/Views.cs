@@ -124,6 +124,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ShowViewCaption { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
+        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
         public bool ShowErrorPanel { get; set; }

@@ -38,6 +38,22 @@ namespace Obberel.UI.Helpers.Extentions
             view.RefreshData();
         }
 
+        /// <summary>
+        /// Lays the view's columns out from table fields: one read-only column per field (name, description as
+        /// caption, size as width), a check box for boolean fields.
+        /// </summary>
+        public static void FormatGrid(this GridView view, Obberel.DI.TableAdapterFieldCollection fields)
+        {
+            view.Columns.Clear();
+            foreach (var field in fields)
+            {
+                var column = view.Columns.AddVisible(field.Name, string.IsNullOrEmpty(field.Description) ? field.Name : field.Description);
+                column.OptionsColumn.AllowEdit = false;
+                if (field.Size > 0) column.Width = field.Size;
+                if (field.Type == System.Data.DbType.Boolean) column.ColumnEdit = new RepositoryItemCheckEdit();
+            }
+        }
+
         /// <summary>The selected rows' objects (the focused one when none is selected).</summary>
         public static List<T> GetRowsSelected<T>(this GridView view)
             => view.GetSelectedRows().Select(view.GetRow).OfType<T>().ToList();
