@@ -19,6 +19,7 @@ using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Dominio.TiposDeEndereco;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito;
+using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;

@@ -61,7 +61,7 @@ namespace MeldeVel.Dominio.Sbo.Documentos
             }
         }
 
-        public static string ObterNome(ObjetoDeDocumentoEnum objeto) => objeto.ToString();
+        public static string ObterNome(this ObjetoDeDocumentoEnum objeto) => objeto.ToString();
 
         /// <summary>
         /// The table of the object type (reserve invoices, -13 and -18, share their invoices'
