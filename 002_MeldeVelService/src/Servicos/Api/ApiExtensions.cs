@@ -1,6 +1,7 @@
 using log4net;
 using Nancy;
 using Nancy.Responses;
+using MeldeVel.Service.Servicos.Api.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;
