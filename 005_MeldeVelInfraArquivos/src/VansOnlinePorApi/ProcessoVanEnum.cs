@@ -37,5 +37,45 @@ public enum ProcessoVanEnum
 
     [Description("Arquivo Baixado do Backup")]
     ArquivoDoBackup = 8,
+
+    [Description("Envio de Cobrança")]
+    EnvioDeArquivoCobranca = EnvioCobranca,
+
+    [Description("Envio de Pagamento")]
+    EnvioDeArquivosPagamentos = EnvioPagamento,
+
+    [Description("Retorno de Cobrança")]
+    BaixaArquivoCobranca = RetornoCobranca,
+
+    [Description("Retorno de Pagamento")]
+    BaixaArquivosPagamentos = RetornoPagamento,
+
+    [Description("Retorno de Extrato")]
+    BaixaArquivoExtrato = RetornoExtrato,
+
+    [Description("Retorno de Extrato")]
+    ConsultaExtratoConta = RetornoExtrato,
+
+    [Description("Retorno de DDA")]
+    ProcessamentoDDA = RetornoDda,
+
+    [Description("Redisponibilizar Arq. Download")]
+    RedisponibilizarDownloadParaBaixar = RedisponibilizarDownload,
+
+    [Description("Arquivo Baixado do Backup")]
+    BaixaDeBackup = ArquivoDoBackup,
+
+    [Description("Retorno de Cobrança")]
+    Cobranca = RetornoCobranca,
+
+    [Description("Retorno de Pagamento")]
+    Pagamento = RetornoPagamento,
+
+    /// <summary>
+    /// The VAN origin list files statement settings under this name; the return run reads them back
+    /// as BaixaArquivoExtrato.
+    /// </summary>
+    [Description("Retorno de Extrato")]
+    DDA = RetornoExtrato,
 }
 #endregion ProcessoVanEnum
