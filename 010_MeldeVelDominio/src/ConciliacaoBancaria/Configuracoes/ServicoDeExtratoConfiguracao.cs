@@ -350,7 +350,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes
                         CategoriaDescricao = c.Descricao,
                         TipoOperacao = c.Situacao,
                         
-                        OrigemContaContabil = CategoriaOrigemContaContabil.NaoConsiderar,
+                        OrigemContaContabil = (int)ExtratoOrigemDaContaContabilEnum.Nenhuma,
                         CriterioConciliacaoEnum = ExtratoCriterioConciliacaoEnum.DataEValor,
                         TipoLancamentoEnum = ExtratoTipoLancamentoEnum.Nenhum
                     };
