@@ -263,7 +263,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             // Ordering is added only when one was chosen. Otherwise the order depends on the query
             // itself.
-            if (filtro.TipoOrdenacao != Enums.TipoOrdenacaoFiltroEnum.Nenhum)
+            if (filtro.TipoOrdenacao != MeldeVel.Dominio.Comum.TipoOrdenacaoEnum.NaoOrdenar)
             {
                 _filtraBoletoCobrancaPorOrder.TipoOrdenacao = filtro.TipoOrdenacao;
                 filtros.Add(_filtraBoletoCobrancaPorOrder);
