@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
 {
     /// <summary>
     /// This return record for a bill carries the account, bill numbers, due date, face value, payer
-    /// and fees. The widths add up to 240 and end in column 240 with the segment letter.
+    /// and fees. The widths add up to 240; the segment letter is column 14.
     /// </summary>
     [FixedLengthRecord]
     public class BancoIndustrialCob240SegmentoT
@@ -21,9 +21,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         public string LoteDeServico;
 
         //T
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        //T
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "T";
 
         //T
         [FieldFixedLength(1)]
@@ -168,13 +176,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         /// </summary>
         [FieldHidden]
         public int Sequencia;
-
-        //T
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "T";
     }
 }
