@@ -18,6 +18,30 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Do percentual do desconto atribuído na condição de pagamento")]
     PercentualCondicaoPagamento = 4,
     [Description("Campo de usuário no cabeçalho do documento")]
-    CampoDeUsuarioCabecalhoDocumento = 5
+    CampoDeUsuarioCabecalhoDocumento = 5,
+    [Description("Não definido")]
+    Nenhum = NaoDefinido,
+    [Description("Não definido")]
+    NaoAplicarPorAntecipacao = NaoDefinido,
+    [Description("Percentual fixo")]
+    Valor = PercentualFixo,
+    [Description("Percentual fixo")]
+    Percentual = PercentualFixo,
+    [Description("Campo de usuário da parcela")]
+    PorCampoDeUsuarioParcela = CampoDeUsuarioParcela,
+    [Description("Do percentual do desconto atribuído no parceiro")]
+    PercentualDesconto = PercentualNoParceiro,
+    [Description("Do percentual do desconto atribuído no parceiro")]
+    PorParceiro = PercentualNoParceiro,
+    [Description("Do percentual do desconto atribuído na condição de pagamento")]
+    CondicaoDePagamento = PercentualCondicaoPagamento,
+    [Description("Do percentual do desconto atribuído na condição de pagamento")]
+    PorCondicaoDePagamento = PercentualCondicaoPagamento,
+    [Description("Campo de usuário no cabeçalho do documento")]
+    NoCampoDeUsuarioDocumento = CampoDeUsuarioCabecalhoDocumento,
+    [Description("Campo de usuário no cabeçalho do documento")]
+    PorCampoDeUsuarioDocumento = CampoDeUsuarioCabecalhoDocumento,
+    [Description("Campo de usuário no cabeçalho do documento")]
+    PercentualNoCabecalhoDoDocumento = CampoDeUsuarioCabecalhoDocumento
   }
 }

@@ -375,7 +375,33 @@ public enum EnumModalidadesDePagamentoGenerico
     /// <summary>
     /// Depósito Judicial em Poupança
     /// </summary>
-    DepositoJudicialEmPoupanca = 72
+    DepositoJudicialEmPoupanca = 72,
+
+    /// <summary>
+    /// Names the calling code uses for the modalities above.
+    /// </summary>
+    TEDOutraTitularidadeParaCliente = TedCip,
+    CreditoEmContaCorrenteOuPoupanca = CreditoEmContaCorrente,
+    CimRealTime = CreditoEmContaRealTime,
+    DocTed = DocCompe,
+    OrdemDePagamento = OrdemDePagamentoADisposição,
+    LiquidacaoTitulosProprioBanco = TituloBancarioProprioBanco,
+    TituloOutroBanco = TituloBancarioTerceiros,
+    DepositoJudicialContaCorrente = DepositoJudicialEmContaCorrente,
+    DepositoJudicialContaPoupanca = DepositoJudicialEmPoupanca,
+    PagamentoConcessionaria = PagamentoDeConcessionarias,
+    PagamentoDeTributosMunicipais = IptuIssOutrosTributosMunicipais,
+    FGTS_GFIP = Fgts,
+    GNRE = Gnre,
+    GPS = Gps,
+    GareItCmdDr = Gare,
+    PagTributoComBarcode = TributosComCodigoDeBarras,
+    PagamentoDeContasOuTributos = TributosComCodigoDeBarras,
+    DebitoAutomatico = TributosComCodigoDeBarras,
+    PixTransferenciaModalidadeCredotroxBb = PixTransferenciaProprioBanco,
+    PixTransferenciaModalidadeCreditoOutrasInstituicoesCip = PixTransferenciaOutroBanco,
+    PixQrCodeModalidadeCreditoBcoBrasil = PixQrCodeProprioBanco,
+    PixQrCodeModalidadeCreditoOutrasInstituicoesCip = PixQrCodeOutroBanco
 }
 
 /// <summary>
