@@ -85,6 +85,13 @@ namespace MeldeVel.Infra.Tipos.Extensoes
 
         public static bool IsZeroOrNull<T>(this IEnumerable<T> lista) => lista == null || !lista.Any();
 
+        /// <summary>Runs the action on the object and gives the object back, for use inside an initializer list.</summary>
+        public static T With<T>(this T objeto, Action<T> acao)
+        {
+            acao(objeto);
+            return objeto;
+        }
+
         private static IEnumerable<PropertyInfo> PropriedadesSimples(Type tipo)
         {
             return tipo.GetProperties(BindingFlags.Public | BindingFlags.Instance)
