@@ -36,11 +36,26 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         public int LoteServico;
 
 
+        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
+        /// <remarks>
+        /// <para>Valor fixo 3.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoRegistro = "3";
+
         /// <summary> Grupo A0059: Nº Sequencial do Lote	</summary>
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;
 
+
+        /// <summary> Grupo A0057: Código do Segmento do Registro-Detalhe	</summary>
+        /// <remarks>
+        /// <para>Valor fixo A.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        public string Seguimento = "A";
 
         /// <summary> Grupo 061: Tipo de Movimento	</summary>
         [FieldFixedLength(1)]
@@ -193,20 +208,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         public string Ocorrencias;
 
 
-
-        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
-        /// <remarks>
-        /// <para>Valor fixo 3.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoRegistro = "3";
-
-        /// <summary> Grupo A0057: Código do Segmento do Registro-Detalhe	</summary>
-        /// <remarks>
-        /// <para>Valor fixo A.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        public string Seguimento = "A";
     };
 }

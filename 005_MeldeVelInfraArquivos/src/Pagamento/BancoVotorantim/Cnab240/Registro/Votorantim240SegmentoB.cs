@@ -36,10 +36,25 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         public int LoteServico;
 
 
+        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
+        /// <remarks>
+        /// <para>Valor fixo 3.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoRegistro = "3";
+
         /// <summary> Grupo A0059: Nº Sequencial do Lote	</summary>
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;
+
+        /// <summary> Grupo B0041: Código do segmento do registro (B)</summary>
+        /// <remarks>
+        /// <para>Valor fixo B.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        public string Seguimento = "B";
 
         /// <summary> Grupo B0003:Brancos</summary>
         [FieldFixedLength(3)]
@@ -169,21 +184,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         public string Ocorrencias;
 
 
-        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
-        /// <remarks>
-        /// <para>Valor fixo 3.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoRegistro = "3";
 
-
-
-        /// <summary> Grupo B0041: Código do segmento do registro (B)</summary>
-        /// <remarks>
-        /// <para>Valor fixo B.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        public string Seguimento = "B";
     };
 }

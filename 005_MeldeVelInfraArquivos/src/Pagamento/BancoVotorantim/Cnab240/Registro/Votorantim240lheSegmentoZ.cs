@@ -32,6 +32,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         public int LoteServiço = 0;
 
 
+        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
+        /// <remarks>
+        /// <para>Valor fixo 3.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoRegistro = "3";
+
         /// <summary>
         /// Número sequencial do registro no lote
         /// Tamanho:<c>5</c>. Tipo:<c>Num</c>
@@ -40,6 +48,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote = 0;
 
+
+        /// <summary> Grupo J0003: Código do Segmento do Registro-Detalhe</summary>
+        /// <remarks>
+        /// <para>Valor fixo Z.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string Segmento = "Z";
 
         /// <summary>
         /// Grupo <c>085</c> Autenticacao Bancaria Pagamento
@@ -74,21 +90,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         public string Ocorrencias;
 
 
-        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
-        /// <remarks>
-        /// <para>Valor fixo 3.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoRegistro = "3";
-
-
-        /// <summary> Grupo J0003: Código do Segmento do Registro-Detalhe</summary>
-        /// <remarks>
-        /// <para>Valor fixo Z.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string Segmento = "Z";
     };
 }

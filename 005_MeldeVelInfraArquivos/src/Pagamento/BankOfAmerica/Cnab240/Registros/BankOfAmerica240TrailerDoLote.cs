@@ -4,7 +4,7 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros
 {
     /// <summary>
-    /// Lot trailer, 240 columns: 3+4+9+6+18+18+171+10+1. Its count and sum must match the detail
+    /// Lot trailer, 240 columns: 3+4+1+9+6+18+18+171+10. Its count and sum must match the detail
     /// records written in the same lot.
     /// </summary>
     [FixedLengthRecord()]
@@ -15,6 +15,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros
 
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int LoteServiço;
+
+        /// <summary>
+        /// Record type at column 8, after the lot number.
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoRegistro = "5";
 
         [FieldFixedLength(9), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -40,11 +46,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros
 
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
-
-        /// <summary>
-        /// Record type at column 240, after the ten-column occurrence field.
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoRegistro = "5";
     }
 }

@@ -23,9 +23,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
 
+        /// <summary>
+        /// Positions 8 and 14 hold the record type "3" and the segment letter, after the batch number
+        /// and the record sequence number.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
+
+        [FieldFixedLength(1)]
+        public string CodigoDoSegmento = "G";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -151,16 +162,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
-
-        /// <summary>
-        /// Positions 239 and 240 hold the record type "3" and the segment letter; they close the
-        /// line instead of following the batch fields.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string CodigoDoSegmento = "G";
     }
 }

@@ -22,9 +22,19 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
 
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
+
+        /// <summary>
+        /// The segment letter "H" is at position 14, after the record type "3" at position 8.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string CodigoDoSegmento = "H";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -116,16 +126,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldAlign(AlignMode.Right, ' ')]
         public string Informacao;
         #endregion
-
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// The segment letter is "H"; with the record type "3" it fills the last two of the 240
-        /// positions.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string CodigoDoSegmento = "H";
     }
 }

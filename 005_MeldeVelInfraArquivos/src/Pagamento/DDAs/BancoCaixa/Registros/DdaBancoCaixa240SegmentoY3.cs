@@ -20,10 +20,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
         
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
         
+        /// <summary>
+        /// The segment letter is only "Y", even though the class is named Y3.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string CodigoDoSegmento = "Y";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos1;
@@ -77,21 +87,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         public string UfSacado;
 
         /// <summary>
-        /// This filler of 85 blanks brings the line to 238 characters before the two closing type
-        /// and segment characters.
+        /// This filler of 85 blanks brings the line to 240 characters.
         /// </summary>
         [FieldFixedLength(85)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// The segment letter is only "Y", even though the class is named Y3.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string CodigoDoSegmento = "Y";
     }
 }

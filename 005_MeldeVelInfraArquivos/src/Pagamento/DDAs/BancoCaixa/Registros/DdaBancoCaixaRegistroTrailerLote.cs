@@ -10,7 +10,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
     public class DdaBancoCaixaRegistroTrailerLote
     {
         /// <summary>
-        /// This is the batch trailer. Its widths add up to 240: 3+4+9+6+18+18+181+1.
+        /// This is the batch trailer. Its widths add up to 240: 3+4+1+9+6+18+18+181.
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -20,6 +20,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
 
+
+        /// <summary>
+        /// The record type "5" is in column 8, and no segment code follows it.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "5";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -44,12 +51,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldFixedLength(181)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos02;
-
-        /// <summary>
-        /// The record type "5" is the last character, and no segment code follows it.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "5";
     }
 }

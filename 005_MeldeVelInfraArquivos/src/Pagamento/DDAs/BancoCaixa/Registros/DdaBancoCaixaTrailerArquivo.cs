@@ -11,7 +11,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
     public class DdaBancoCaixaTrailerArquivo
     {
         /// <summary>
-        /// This is the file trailer. Its widths add up to 240: 3+4+9+6+6+211+1.
+        /// This is the file trailer. Its widths add up to 240: 3+4+1+9+6+6+211.
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -21,6 +21,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDeLote;
 
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "9";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -40,9 +44,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldFixedLength(211)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos02;
-
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "9";
     }
 }

@@ -20,9 +20,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public String CodigoDoLote;
 
+        /// <summary>
+        /// Initializers only serve records built in code. Reading a file overwrites them with
+        /// whatever the line holds.
+        /// </summary>
+        [FieldFixedLength(01)]
+        [CampoObrigatorio]
+        public String TipoDeRegistro = "3";
+
         [FieldFixedLength(05)]
         [FieldAlign(AlignMode.Right, '0')]
         public String NumeroDoRegistroNoLote;
+
+        [FieldFixedLength(01)]
+        public String CodigoDoSegmento = "G";
 
         [FieldFixedLength(01)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -156,16 +167,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldFixedLength(01)]
         [FieldAlign(AlignMode.Right, '0')]
         public String CodigoJurosMora;
-
-        /// <summary>
-        /// Initializers only serve records built in code. Reading a file overwrites them with
-        /// whatever the line holds.
-        /// </summary>
-        [FieldFixedLength(01)]
-        [CampoObrigatorio]
-        public String TipoDeRegistro = "3";
-
-        [FieldFixedLength(01)]
-        public String CodigoDoSegmento = "G";
     }
 }

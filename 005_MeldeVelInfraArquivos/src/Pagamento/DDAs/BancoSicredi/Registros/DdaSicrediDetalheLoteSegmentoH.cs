@@ -20,9 +20,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public String CodigoDoLote;
 
+        [FieldFixedLength(01)]
+        [CampoObrigatorio]
+        public String TipoDeRegistro = "3";
+
         [FieldFixedLength(05)]
         [FieldAlign(AlignMode.Right, '0')]
         public String NumeroDoRegistroNoLote;
+
+        [FieldFixedLength(01)]
+        public String CodigoDoSegmento = "H";
 
         [FieldFixedLength(01)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -96,12 +103,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldFixedLength(40)]
         [FieldAlign(AlignMode.Right, ' ')]
         public String Instrucao2;
-
-        [FieldFixedLength(01)]
-        [CampoObrigatorio]
-        public String TipoDeRegistro = "3";
-
-        [FieldFixedLength(01)]
-        public String CodigoDoSegmento = "H";
     }
 }

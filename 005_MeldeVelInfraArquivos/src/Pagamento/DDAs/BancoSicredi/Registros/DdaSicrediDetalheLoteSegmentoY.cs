@@ -5,7 +5,7 @@ using System;
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
 {
     /// <summary>
-    /// Segment Y, with the payer's name and address. The widths add up to 15 + 223 + 2 = 240
+    /// Segment Y, with the payer's name and address. The widths add up to 17 + 223 = 240
     /// characters, and changing one without adjusting Brancos2 breaks that total.
     /// </summary>
     [FixedLengthRecord]
@@ -19,9 +19,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public String CodigoDoLote;
 
+        [FieldFixedLength(01)]
+        [CampoObrigatorio]
+        public String TipoDeRegistro = "3";
+
         [FieldFixedLength(05)]
         [FieldAlign(AlignMode.Right, '0')]
         public String NumeroDoRegistroNoLote;
+
+        [FieldFixedLength(01)]
+        public String CodigoDoSegmento = "Y";
 
         [FieldFixedLength(01)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -76,12 +83,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldFixedLength(087)]
         [FieldAlign(AlignMode.Right, ' ')]
         public String Brancos2;
-
-        [FieldFixedLength(01)]
-        [CampoObrigatorio]
-        public String TipoDeRegistro = "3";
-
-        [FieldFixedLength(01)]
-        public String CodigoDoSegmento = "Y";
     }
 }

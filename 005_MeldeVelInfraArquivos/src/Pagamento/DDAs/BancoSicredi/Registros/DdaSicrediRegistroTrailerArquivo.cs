@@ -18,6 +18,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public String CodigoDeLote;
 
+        [FieldFixedLength(001)]
+        [CampoObrigatorio]
+        public String TipoDeRegistro = "9";
+
         [FieldFixedLength(09)]
         [FieldAlign(AlignMode.Right, ' ')]
         public String Brancos01;
@@ -33,9 +37,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldFixedLength(211)]
         [FieldAlign(AlignMode.Right, ' ')]
         public String Brancos02;
-
-        [FieldFixedLength(001)]
-        [CampoObrigatorio]
-        public String TipoDeRegistro = "9";
     }
 }

@@ -18,6 +18,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public String CodigoDoLote;
 
+        [FieldFixedLength(01)]
+        [CampoObrigatorio]
+        public String TipoDeRegistro = "5";
+
         [FieldFixedLength(09)]
         [FieldAlign(AlignMode.Right, ' ')]
         public String Brancos01;
@@ -37,9 +41,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldFixedLength(181)]
         [FieldAlign(AlignMode.Right, ' ')]
         public String Brancos02;
-
-        [FieldFixedLength(01)]
-        [CampoObrigatorio]
-        public String TipoDeRegistro = "5";
     }
 }

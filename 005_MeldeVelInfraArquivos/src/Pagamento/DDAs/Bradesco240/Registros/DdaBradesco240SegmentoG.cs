@@ -8,7 +8,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Bradesco240.Registros;
 
 /// <summary>
 /// Bill segment G; segment records share the first columns (bank, batch, type "3", sequence), and
-/// only the last column, "G", tells them apart.
+/// only the segment letter in column 14, "G", tells them apart.
 /// </summary>
 [FixedLengthRecord()]
 public class DdaBradesco240SegmentoG
@@ -29,6 +29,9 @@ public class DdaBradesco240SegmentoG
   /// </summary>
   [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] 
   public string NumeroDoRegistroNoLote; //Número seqüenciado Registro no Lote
+
+  [FieldFixedLength(1)]
+  public string CodigoDoSegmento = "G";
 
   [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
   public string Brancos1;
@@ -121,7 +124,4 @@ public class DdaBradesco240SegmentoG
 
   [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
   public string Brancos2;
-
-  [FieldFixedLength(1)]
-  public string CodigoDoSegmento = "G";
 }

@@ -23,6 +23,9 @@ public class DdaBradesco240SegmentoH
   [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] 
   public string NumeroDoRegistroNoLote; //Número seqüenciado Registro no Lote
 
+  [FieldFixedLength(1)]
+  public string CodigoDoSegmento = "H";
+
   [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
   public string Brancos1;
   
@@ -82,7 +85,4 @@ public class DdaBradesco240SegmentoH
 
   [FieldFixedLength(40), FieldAlign(AlignMode.Right, ' ')]
   public string Informacao;
-
-  [FieldFixedLength(1)]
-  public string CodigoDoSegmento = "H";
 }

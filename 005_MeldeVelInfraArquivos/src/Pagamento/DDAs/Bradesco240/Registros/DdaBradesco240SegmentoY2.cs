@@ -21,6 +21,9 @@ public class DdaBradesco240SegmentoY2
   [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] 
   public string NumeroDoRegistroNoLote; //Número seqüenciado Registro no Lote
 
+  [FieldFixedLength(1)]
+  public string CodigoDoSegmento = "Y";
+
   [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
   public string Brancos1;
 
@@ -54,7 +57,4 @@ public class DdaBradesco240SegmentoY2
 
   [FieldFixedLength(10), FieldAlign(AlignMode.Right, ' ')] 
   public string Ocorrencia;
-
-  [FieldFixedLength(1)]
-  public string CodigoDoSegmento = "Y";
 }

@@ -20,6 +20,9 @@ public class DdaBradesco240SegmentoY3
   [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] 
   public string NumeroDoRegistroNoLote; //Número seqüenciado Registro no Lote
 
+  [FieldFixedLength(1)]
+  public string CodigoDoSegmento = "Y";
+
   [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
   public string Brancos1;
 
@@ -60,10 +63,8 @@ public class DdaBradesco240SegmentoY3
   public string UfSacado;
 
   /// <summary>
-  /// Filler that pads the record so the segment letter falls in the last column.
+  /// Filler that pads the record to 240 columns.
   /// </summary>
   [FieldFixedLength(85), FieldAlign(AlignMode.Right, ' ')] 
   public string Brancos2;
-  [FieldFixedLength(1)]
-  public string CodigoDoSegmento = "Y";
 }

@@ -23,6 +23,9 @@ public class DdaBradesco240SegmentoY51
   [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] 
   public string NumeroDoRegistroNoLote; //Número seqüenciado Registro no Lote
 
+  [FieldFixedLength(1)]
+  public string CodigoDoSegmento = "Y";
+
   [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
   public string Brancos1;
 
@@ -85,10 +88,8 @@ public class DdaBradesco240SegmentoY51
   public string Nota5Emissao;
 
   /// <summary>
-  /// Filler so the segment letter lands in the last column.
+  /// Filler to the end of the 240 columns.
   /// </summary>
   [FieldFixedLength(31), FieldAlign(AlignMode.Right, ' ')] 
   public string Brancos2;
-  [FieldFixedLength(1)]
-  public string CodigoDoSegmento = "Y";
 }

@@ -27,6 +27,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
         /// <summary>
+        /// Tipo de registro
+        /// </summary>
+        /// <remarks>
+        /// Posição: 008 a 008.
+        /// Valor Fixo = 3
+        /// </remarks>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
+        /// <summary>
         /// Número do registro no lote
         /// </summary>
         /// <remarks>
@@ -36,6 +46,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
+        /// <summary>
+        /// Código do segmento
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string CodigoDoSegmento = "G";
+
         /// <summary>
         /// Brancos
         /// </summary>
@@ -305,20 +321,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         /// </summary>
         [FieldHidden]
         public int Sequencia;
-        /// <summary>
-        /// Tipo de registro
-        /// </summary>
-        /// <remarks>
-        /// Posição: 008 a 008.
-        /// Valor Fixo = 3
-        /// </remarks>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-        /// <summary>
-        /// Código do segmento
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string CodigoDoSegmento = "G";
 
     }
 }

@@ -6,10 +6,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
     /// <summary>
     /// One Segment H detail line, which carries the guarantor (sacador avalista), the second and
     /// third discounts, the fine, the rebate and two free-text instructions. The written widths add
-    /// up to 240 columns: the prefix of 15, then 1+15+40 for the guarantor, then 1+8+15 twice for
-    /// the discounts, then 1+8+15 for the fine, 15 for the rebate, 40+40 for the instructions, and
-    /// 1+1 at the end. Because declaration order is column order, the segment letter "H" lands in
-    /// column 240 and the record type "3" in column 239. Sequencia is FieldHidden and takes no
+    /// up to 240 columns: the prefix of 17 (with the record type "3" in column 8 and the segment
+    /// letter "H" in column 14), then 1+15+40 for the guarantor, then 1+8+15 twice for
+    /// the discounts, then 1+8+15 for the fine, 15 for the rebate, 40+40 for the instructions.
+    /// Sequencia is FieldHidden and takes no
     /// columns. Codigo2Desconto and Codigo3Desconto are nullable int fields of one column each, so
     /// any code they hold must be a single digit.
     /// </summary>
@@ -36,6 +36,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
         /// <summary>
+        /// Tipo de registro
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
+        /// <summary>
         /// Número do registro no lote
         /// </summary>
         /// <remarks>
@@ -45,6 +51,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
+        /// <summary>
+        /// Código do segmento
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string CodigoDoSegmento = "H";
+
         /// <summary>
         /// Brancos
         /// </summary>
@@ -199,16 +211,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         /// </summary>
         [FieldHidden]
         public int Sequencia;
-        /// <summary>
-        /// Tipo de registro
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-        /// <summary>
-        /// Código do segmento
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string CodigoDoSegmento = "H";
 
     }
 }

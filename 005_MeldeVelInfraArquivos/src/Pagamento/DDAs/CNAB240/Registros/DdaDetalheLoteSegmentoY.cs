@@ -4,8 +4,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
 {    
     /// <summary>
     /// One Segment Y detail line, which carries the payer's identification and postal address. The
-    /// written widths add up to 240 columns: the prefix of 15, then 1+15+40+40+15+5+3+15+2, then
-    /// the 87-column filler Brancos2, then 1+1 for the record type and the segment letter "Y". The
+    /// written widths add up to 240 columns: the prefix of 17 (with the record type in column 8
+    /// and the segment letter "Y" in column 14), then 1+15+40+40+15+5+3+15+2, then the 87-column
+    /// filler Brancos2. The
     /// postcode is split into two fields, a 5-column CepSacado and a 3-column SufixoCepSacado, so a
     /// full 8-digit postcode has to be divided between them before writing. Unlike Segments G and
     /// H, this class has no hidden Sequencia field.
@@ -33,6 +34,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
         /// <summary>
+        /// Tipo de registro
+        /// </summary>
+        /// <remarks>
+        /// Valor Fixo = 3
+        /// </remarks>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
+        /// <summary>
         /// Número do registro no lote
         /// </summary>
         /// <remarks>
@@ -42,6 +52,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
+        /// <summary>
+        /// Código do segmento
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string CodigoDoSegmento = "Y";
+
         /// <summary>
         /// Brancos
         /// </summary>
@@ -126,19 +142,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(87)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-        /// <summary>
-        /// Tipo de registro
-        /// </summary>
-        /// <remarks>
-        /// Valor Fixo = 3
-        /// </remarks>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-        /// <summary>
-        /// Código do segmento
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string CodigoDoSegmento = "Y";
 
     }
 }

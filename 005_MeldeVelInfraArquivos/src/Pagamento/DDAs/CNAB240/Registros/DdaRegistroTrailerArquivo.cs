@@ -4,8 +4,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
 {    
     /// <summary>
     /// File trailer line, the last line of the file. The written widths add up to 240 columns:
-    /// 3+4+9+6+6+211, then 1 for the record type. The record type "9" is the only field after the
-    /// 211-column filler, so it lands in column 240. TotalLotes and TotalRegistros are strings
+    /// 3+4+1+9+6+6+211, with the record type "9" in column 8. TotalLotes and TotalRegistros are strings
     /// padded with zeros on the left, so the caller must format the counts. A total of 1,000,000 or
     /// more does not fit the 6 columns.
     /// </summary>
@@ -31,6 +30,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDeLote;
+        /// <summary>
+        /// Tipo de registro
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "9";
+
         /// <summary>
         /// Brancos
         /// </summary>
@@ -67,11 +72,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(211)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos02;
-        /// <summary>
-        /// Tipo de registro
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "9";
 
     }
 }

@@ -3,8 +3,8 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
 {    
     /// <summary>
-    /// Batch trailer line. The written widths add up to 240 columns: 3+4+9+6+18+18+181, then 1 for
-    /// the record type "5" in column 240. The counts and totals are plain strings padded with zeros
+    /// Batch trailer line. The written widths add up to 240 columns: 3+4+1+9+6+18+18+181, with
+    /// the record type "5" in column 8. The counts and totals are plain strings padded with zeros
     /// on the left, with no decimal converter. Any implied cents in ValorDosTitulos have to be
     /// formatted by the caller before assignment.
     /// </summary>
@@ -30,6 +30,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
+        /// <summary>
+        /// Tipo de registro
+        /// </summary>
+        /// <remarks>
+        /// Valor Fixo = 5
+        /// </remarks>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "5";
+
         /// <summary>
         /// Brancos
         /// </summary>
@@ -75,13 +84,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(181)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos02;
-        /// <summary>
-        /// Tipo de registro
-        /// </summary>
-        /// <remarks>
-        /// Valor Fixo = 5
-        /// </remarks>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "5";
     }
 }

@@ -18,8 +18,18 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
 		public Int32 CodigoDoLote;
 
+		/// <summary>
+		/// The record type and segment letter go in columns 8 and 14, after the lot number and the
+		/// record sequence number. The defaults "3" and "N" mean new instances need no setup for them.
+		/// </summary>
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string TipoDeRegistro = "3";
+
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
 		public Int32 NumeroSequencialDoRegistro;
+
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string Segmento = "N";
 
 		[FieldFixedLength(1), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
 		public Int32 TipoDeMovimento;
@@ -109,15 +119,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		/// </summary>
 		[FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
 		public String OcorrenciasDeRetorno;
-
-		/// <summary>
-		/// The record type and segment letter go in the last two columns, because their fields are
-		/// declared last. The defaults "3" and "N" mean new instances need no setup for them.
-		/// </summary>
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string TipoDeRegistro = "3";
-
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string Segmento = "N";
 	}
 }

@@ -6,7 +6,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
 {
     /// <summary>
     /// N segment with a six-column month-year competence and three extra amounts, 240 columns:
-    /// 3+4+5+1+2+16+4+20+30+8+15+6+2+14+2+6+15+15+15+45+10+1+1.
+    /// 3+4+1+5+1+1+2+16+4+20+30+8+15+6+2+14+2+6+15+15+15+45+10.
     /// </summary>
     [FixedLengthRecord()]
     public class BankOfAmerica240SegmentoN1
@@ -18,10 +18,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         public int LoteServico;
         
         /// <summary>
+        /// Columns 8 and 14 hold "3" and "N" in every N variant; the layouts can only be told
+        /// apart by the fields in between.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "3";
+
+        /// <summary>
         /// Sequence within the lot, five digits: 1 to 99999 fit.
         /// </summary>
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;
+
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string Segmento = "N";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public int TipoMovimento;
@@ -90,15 +100,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
 
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
-
-        /// <summary>
-        /// Columns 239 and 240 hold "3" and "N" in every N variant; the layouts can only be told
-        /// apart by the fields in between.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegistro = "3";
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string Segmento = "N";
     }
 }

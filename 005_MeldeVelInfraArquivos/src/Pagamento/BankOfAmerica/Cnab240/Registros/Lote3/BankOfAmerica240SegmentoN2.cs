@@ -6,7 +6,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
 {
     /// <summary>
     /// N segment with a full-date period, a reference number and principal, fine and interest, 240
-    /// columns: up to column 132 it matches N1, then 8+17+15+15+15+8+18+10+1+1.
+    /// columns: up to column 134 it matches N1, then 8+17+15+15+15+8+18+10 (the record type and
+    /// segment letter are in columns 8 and 14).
     /// </summary>
     [FixedLengthRecord()]
     public class BankOfAmerica240SegmentoN2
@@ -17,8 +18,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;
         
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "3";
+
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;
+
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string Segmento = "N";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public int TipoMovimento;
@@ -92,11 +99,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
 
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegistro = "3";
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string Segmento = "N";
     }
 }

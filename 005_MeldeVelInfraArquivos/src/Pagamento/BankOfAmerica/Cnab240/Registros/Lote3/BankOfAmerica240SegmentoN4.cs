@@ -5,8 +5,9 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote3
 {
     /// <summary>
-    /// N segment for state or municipal taxes, 240 columns: up to column 132 it matches N1, then
-    /// 8+12+13+6+13+15+14+14+1+10+1+1.
+    /// N segment for state or municipal taxes, 240 columns: up to column 134 it matches N1, then
+    /// 8+12+13+6+13+15+14+14+1+10 (the record type
+    /// and segment letter are in columns 8 and 14).
     /// </summary>
     [FixedLengthRecord()]
     public class BankOfAmerica240SegmentoN4
@@ -17,8 +18,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;
         
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "3";
+
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;
+
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string Segmento = "N";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public int TipoMovimento;
@@ -91,18 +98,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         public decimal ValorMulta;
 
         /// <summary>
-        /// A single blank closes the record at column 228, before the occurrences.
+        /// A single blank closes the record at column 230, before the occurrences.
         /// </summary>
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
 
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
-        
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegistro = "3";
-
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string Segmento = "N";
     }
 }

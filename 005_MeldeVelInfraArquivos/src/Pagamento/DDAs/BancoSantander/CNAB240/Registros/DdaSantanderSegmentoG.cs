@@ -5,7 +5,7 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSantander.CNAB240.Registros;
 
 /// <summary>
-/// Detail segment G, record type "3" with segment "G" at positions 239 and 240. The 240 positions
+/// Detail segment G, record type "3" with segment "G" at positions 8 and 14. The 240 positions
 /// follow declaration order. Dates use ddMMyyyy, so 5 March 2024 is written as "05032024". An unset
 /// DateTime field is formatted from DateTime.MinValue rather than left blank. The money fields go
 /// through TwoDecimalsConverter, and QuantidadeMoeda goes through FiveDecimalsConverter, each 15
@@ -41,19 +41,32 @@ public class DdaSantanderSegmentoG
     public string CodigoDoLote;
 
     /// <summary>
-    /// Posição 8 a 12 - Número Sequencial do Registro
+    /// Posição 8 a 8 - Tipo Registro Detalhe Fixo 3
+    /// </summary>
+    [CampoObrigatorio]
+    [FieldFixedLength(1)]
+    public string TipoDeRegistro = "3";
+
+    /// <summary>
+    /// Posição 9 a 13 - Número Sequencial do Registro
     /// </summary>
     [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
     public string NumeroDoRegistroNoLote;
 
     /// <summary>
-    /// Posição 13 a 13 - Brancos ao Padrão FEBRABAN
+    /// Posição 14 a 14 - Código do Segmento do Registro Detalhe G
+    /// </summary>
+    [FieldFixedLength(1)]
+    public string CodigoDoSegmento = "G";
+
+    /// <summary>
+    /// Posição 15 a 15 - Brancos ao Padrão FEBRABAN
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
     public string Brancos1;
 
     /// <summary>
-    /// Posição 14 a 15 - Código ao Movimento Arquivo-Remessa:
+    /// Posição 16 a 17 - Código ao Movimento Arquivo-Remessa:
     ///                   -  00 - Inclusão de Registro Detalhe Liberado
     ///                   -  06 - Alteração do Vencimento ou Substituição 
     /// </summary>
@@ -61,7 +74,7 @@ public class DdaSantanderSegmentoG
     public string CodigoDeMovimento;
 
     /// <summary>
-    /// Posição 16 a 18 - Número do Código do Banco na Câmara de Compensação 
+    /// Posição 18 a 20 - Número do Código do Banco na Câmara de Compensação 
     /// -                 Quando o Título for de Outro Banco. Caso se trate de 
     ///                   Registro Detalhe de Título do Próprio Banco (Sendo o 
     ///                   Código do Banco = 033), Ficará em Branco
@@ -70,73 +83,73 @@ public class DdaSantanderSegmentoG
     public string NumeroBancoCamaraCompensadora;
 
     /// <summary>
-    /// Posição 19 a 19 - Código da Moeda (Fixo 9)
+    /// Posição 21 a 21 - Código da Moeda (Fixo 9)
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public string CodigoMoedaCodigoBarras;
 
     /// <summary>
-    /// Posição 20 a 20 - DAC do Código do Banco (Segmento J–Posição 18-20)
+    /// Posição 22 a 22 - DAC do Código do Banco (Segmento J–Posição 18-20)
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public string Dac;
 
     /// <summary>
-    /// Posição 21 a 24 - Fator de Vencimento do Código de Barras
+    /// Posição 23 a 26 - Fator de Vencimento do Código de Barras
     /// </summary>
     [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
     public string FatorVencimento;
 
     /// <summary>
-    /// Posição 25 a 34 - Valor do Título ou Valor em Reais Para Moeda Variável 
+    /// Posição 27 a 36 - Valor do Título ou Valor em Reais Para Moeda Variável 
     /// </summary>
     [FieldFixedLength(10), FieldAlign(AlignMode.Right, '0')]
     public string Valor;
 
     /// <summary>
-    /// Posição 35 a 59 - Campo Livre de Uso Reservado à Cobrança
+    /// Posição 37 a 61 - Campo Livre de Uso Reservado à Cobrança
     /// </summary>
     [FieldFixedLength(25), FieldAlign(AlignMode.Right, ' ')]
     public string CampoLivre;
 
     /// <summary>
-    /// Posição 60 a 60 - Tipo de Inscrição do Cedente
+    /// Posição 62 a 62 - Tipo de Inscrição do Cedente
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public int TipoInscricaoCedente;
 
     /// <summary>
-    /// Posição 61 a 75 - Número da Inscrição do Cedente + '0'
+    /// Posição 63 a 77 - Número da Inscrição do Cedente + '0'
     /// </summary>
     [FieldFixedLength(15), FieldAlign(AlignMode.Right, '0')]
     public string NumeroInscricaoCedente;
 
     /// <summary>
-    /// Posição 76 a 105 - Nome do Cedente (Sacador)
+    /// Posição 78 a 107 - Nome do Cedente (Sacador)
     /// </summary>
     [FieldFixedLength(30), FieldAlign(AlignMode.Right, ' ')]
     public string NomeCedente;
 
     /// <summary>
-    /// Posição 106 a 113 - Data do Vencimento do Título 
+    /// Posição 108 a 115 - Data do Vencimento do Título 
     /// </summary>
     [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
     public DateTime DataVencimento;
 
     /// <summary>
-    /// Posição 114 a 128 - Valor Nominal do Título
+    /// Posição 116 a 130 - Valor Nominal do Título
     /// </summary>
     [FieldFixedLength(15), FieldConverter(typeof(TwoDecimalsConverter))]
     public decimal ValorNominalTitulo;
 
     /// <summary>
-    /// Posição 129 a 143 - Quantidade Moeda da Carteira Alavancada
+    /// Posição 131 a 145 - Quantidade Moeda da Carteira Alavancada
     /// </summary>
     [FieldFixedLength(15), FieldConverter(typeof(FiveDecimalsConverter))]
     public decimal QuantidadeMoeda;
 
     /// <summary>
-    /// 144 a 145 - Código da Moeda:
+    /// 146 a 147 - Código da Moeda:
     ///             - 00 - Real 
     ///             - 01 - Outras Moedas
     /// </summary>
@@ -144,7 +157,7 @@ public class DdaSantanderSegmentoG
     public int CodigoMoeda;
 
     /// <summary>
-    /// Posição 146 a 160 - Número da Nota Fiscal / Duplicata
+    /// Posição 148 a 162 - Número da Nota Fiscal / Duplicata
     /// - Complemento do Número do Título na Empresa
     /// - Composto por Série de três Dígitos e Número da Nota Fiscal ou Duplicata com Oito Dígitos 
     /// </summary>
@@ -152,55 +165,55 @@ public class DdaSantanderSegmentoG
     public string NumeroDocumentoCobranca;
 
     /// <summary>
-    /// Posição 161 a 165 - Agência Cobradora
+    /// Posição 163 a 167 - Agência Cobradora
     /// </summary>
     [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
     public string AgenciaCobranca;
 
     /// <summary>
-    /// 166 a 166 - Agência Cobradora Dígito 
+    /// 168 a 168 - Agência Cobradora Dígito 
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public string AgenciaCobrancaDigito;
 
     /// <summary>
-    /// 167 a 176 - Praça de Cobrança
+    /// 169 a 178 - Praça de Cobrança
     /// </summary>
     [FieldFixedLength(10), FieldAlign(AlignMode.Right, ' ')]
     public string PracaCobranca;
 
     /// <summary>
-    /// 177 a 177 - Carteira Cobrança
+    /// 179 a 179 - Carteira Cobrança
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public int CarteiraCobranca;
 
     /// <summary>
-    /// Posição 178 a 179 - Espécie do Título 
+    /// Posição 180 a 181 - Espécie do Título 
     /// </summary>
     [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
     public int EspecieTitulo;
 
     /// <summary>
-    /// Posição 180 a 187 - Data da Emissão de Título 
+    /// Posição 182 a 189 - Data da Emissão de Título 
     /// </summary>
     [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
     public DateTime EmissaoTitulo;
 
     /// <summary>
-    /// Posição 188 a 202 - Valor de Juros por Dia de Atraso (Mora) 
+    /// Posição 190 a 204 - Valor de Juros por Dia de Atraso (Mora) 
     /// </summary>
     [FieldFixedLength(15), FieldConverter(typeof(TwoDecimalsConverter))]
     public decimal JurosDeMora;
 
     /// <summary>
-    /// Posição 203 a 203 - Código do Desconto 
+    /// Posição 205 a 205 - Código do Desconto 
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public int? Codigo1Desconto;
 
     /// <summary>
-    /// Posição 204 a 211 - Data do Desconto
+    /// Posição 206 a 213 - Data do Desconto
     /// -                   Se Campo Código do Desconto = 1 (Valor Fixo até a Data Informada) ou Se Campo 
     /// -                   Código do Desconto = 4 – (Percentual e Valor por Antecipação dia Corrido Não Utilizar) 
     ///                     Para Preencher os Campos de 189 a 225 Utilizamos o Código 0 (Zeros)
@@ -209,7 +222,7 @@ public class DdaSantanderSegmentoG
     public string Data1Desconto;
 
     /// <summary>
-    /// Posição 212 a 226 - Valor Desconto 1
+    /// Posição 214 a 228 - Valor Desconto 1
     ///                     Se Campo Código do Desconto = 2 (Percentual até a Data Informada) ou Se
     ///                     Se Campo Código do Desconto = 3 - (Percentual por Dia Util - Desconto Não
     /// </summary>
@@ -217,40 +230,27 @@ public class DdaSantanderSegmentoG
     public decimal Valor1Desconto;
 
     /// <summary>
-    /// Posição 227 a 227 - Código da Protesto
+    /// Posição 229 a 229 - Código da Protesto
     ///                     Se conter 1 é necessário preencher dias de protesto em arquivo
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public int CodigoProtesto;
 
     /// <summary>
-    /// Posição 228 a 229 - Número de Dias para Protesto
+    /// Posição 230 a 231 - Número de Dias para Protesto
     /// </summary>
     [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
     public int NumeroDiaProtesto;
 
     /// <summary>
-    /// Posição 230 a 237 - Data Limite Para Pagamento Antes de Vencimento 
+    /// Posição 232 a 239 - Data Limite Para Pagamento Antes de Vencimento 
     /// </summary>
     [FieldFixedLength(8)]
     public string DataLimiteProtesto;
 
     /// <summary>
-    /// Posição 238 a 238 -  Código do Juros de Mora - Sempre 1 
+    /// Posição 240 a 240 -  Código do Juros de Mora - Sempre 1 
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public string CodigoJurosMora;
-
-    /// <summary>
-    /// Posição 239 a 239 - Tipo Registro Detalhe Fixo 3
-    /// </summary>
-    [CampoObrigatorio]
-    [FieldFixedLength(1)]
-    public string TipoDeRegistro = "3";
-
-    /// <summary>
-    /// Posição 240 a 240 - Código do Segmento do Registro Detalhe G
-    /// </summary>
-    [FieldFixedLength(1)]
-    public string CodigoDoSegmento = "G";
 }

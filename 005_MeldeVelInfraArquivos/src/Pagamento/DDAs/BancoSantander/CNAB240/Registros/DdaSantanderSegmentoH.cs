@@ -35,19 +35,32 @@ public class DdaSantanderSegmentoH
     public string CodigoDoLote;
 
     /// <summary>
-    /// Posição 8 a 12 - Número Sequencial do Registro
+    /// Posição 8 a 8 - Tipo Registro Detalhe Fixo 3
+    /// </summary>
+    [CampoObrigatorio]
+    [FieldFixedLength(1)]
+    public string TipoDeRegistro = "3";
+
+    /// <summary>
+    /// Posição 9 a 13 - Número Sequencial do Registro
     /// </summary>
     [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
     public string NumeroDoRegistroNoLote;
 
     /// <summary>
-    /// Posição 13 a 13 - Brancos ao Padrão FEBRABAN
+    /// Posição 14 a 14 - Código do Segmento do Registro Detalhe H
+    /// </summary>
+    [FieldFixedLength(1)]
+    public string CodigoDoSegmento = "H";
+
+    /// <summary>
+    /// Posição 15 a 15 - Brancos ao Padrão FEBRABAN
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
     public string Brancos1;
 
     /// <summary>
-    /// Posição 14 a 15 - Código ao Movimento Arquivo-Remessa:
+    /// Posição 16 a 17 - Código ao Movimento Arquivo-Remessa:
     ///                   -  00 - Inclusão de Registro Detalhe Liberado
     ///                   -  06 - Alteração do Vencimento ou Substituição 
     /// </summary>
@@ -55,105 +68,92 @@ public class DdaSantanderSegmentoH
     public string CodigoDeMovimento;
 
     /// <summary>
-    /// Posição 16 a 16 - Tipo de Inscrição do Avalista/Sacador (1-CPF/2-CNPJ/3-PIS)
+    /// Posição 18 a 18 - Tipo de Inscrição do Avalista/Sacador (1-CPF/2-CNPJ/3-PIS)
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public int TipoInscricaoSacadorAvalista;
 
     /// <summary>
-    /// Posição 17 a 31 - Número de Inscrição Avalista/Sacador
+    /// Posição 19 a 33 - Número de Inscrição Avalista/Sacador
     /// </summary>
     [FieldFixedLength(15), FieldAlign(AlignMode.Right, '0')]
     public string NumeroInscricaoSacadorAvalista;
 
     /// <summary>
-    /// Posição 32 a 71 - Nome do Avalista/Sacador
+    /// Posição 34 a 73 - Nome do Avalista/Sacador
     /// </summary>
     [FieldFixedLength(40), FieldAlign(AlignMode.Right, ' ')]
     public string NomeSacadorAvalista;
 
     /// <summary>
-    /// Posição 72 a 72 - Código do Desconto 2
+    /// Posição 74 a 74 - Código do Desconto 2
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public int? Codigo2Desconto;
 
     /// <summary>
-    /// Posição 73 a 80 - Data do Desconto 2
+    /// Posição 75 a 82 - Data do Desconto 2
     /// </summary>
     [FieldFixedLength(8)]
     public string Data2Desconto;
 
     /// <summary>
-    /// Posição 81 a 95 -  Valor do desconto 2
+    /// Posição 83 a 97 -  Valor do desconto 2
     /// </summary>
     [FieldFixedLength(15), FieldConverter(typeof(TwoDecimalsConverter))]
     public decimal Valor2Desconto;
 
     /// <summary>
-    /// Posição 96 a 96 - Código do Desconto 3
+    /// Posição 98 a 98 - Código do Desconto 3
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public int? Codigo3Desconto;
 
     /// <summary>
-    /// Posição 97 a 104 - Data do Desconto 3
+    /// Posição 99 a 106 - Data do Desconto 3
     /// </summary>
     [FieldFixedLength(8)]
     public string Data3Desconto;
 
     /// <summary>
-    /// Posição 105 a 119 - Valor do Desconto 3
+    /// Posição 107 a 121 - Valor do Desconto 3
     /// </summary>
     [FieldFixedLength(15), FieldConverter(typeof(TwoDecimalsConverter))]
     public decimal Valor3Desconto;
 
     /// <summary>
-    /// Posição 120 a 120 - Código da Multa
+    /// Posição 122 a 122 - Código da Multa
     /// </summary>
     [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
     public string CodigoMulta;
 
     /// <summary>
-    /// Posição 121 a 128- Data da Multa
+    /// Posição 123 a 130- Data da Multa
     /// </summary>
     [FieldFixedLength(8)]
     public string DataMulta;
 
     /// <summary>
-    /// Posição 129 a 143 -  Valor ou Percentual a Ser Aplicado
+    /// Posição 131 a 145 -  Valor ou Percentual a Ser Aplicado
     /// </summary>
     [FieldFixedLength(15), FieldConverter(typeof(TwoDecimalsConverter))]
     public decimal ValorMulta;
 
     /// <summary>
-    /// Posição 144 a 158 - Valor do Abatimento 
+    /// Posição 146 a 160 - Valor do Abatimento 
     /// </summary>
     [FieldFixedLength(15), FieldConverter(typeof(TwoDecimalsConverter))]
     public decimal ValorAbatimento;
 
     /// <summary>
-    /// Posição 159 a 198 - Mensagem para o Sacado
+    /// Posição 161 a 200 - Mensagem para o Sacado
     /// </summary>
     [FieldFixedLength(40), FieldAlign(AlignMode.Right, ' ')]
     public string Instrucao1;
 
     /// <summary>
-    /// Posição 199 a 238  - De acordo com o Layout  
+    /// Posição 201 a 240  - De acordo com o Layout  
     /// </summary>
     [FieldFixedLength(40), FieldAlign(AlignMode.Right, ' ')]
     public string Instrucao2;
-
-    /// <summary>
-    /// Posição 239 a 239 - Tipo Registro Detalhe Fixo 3
-    /// </summary>
-    [CampoObrigatorio]
-    [FieldFixedLength(1)]
-    public string TipoDeRegistro = "3";
-
-    /// <summary>
-    /// Posição 240 a 240 - Código do Segmento do Registro Detalhe H
-    /// </summary>
-    [FieldFixedLength(1)]
-    public string CodigoDoSegmento = "H";
 }

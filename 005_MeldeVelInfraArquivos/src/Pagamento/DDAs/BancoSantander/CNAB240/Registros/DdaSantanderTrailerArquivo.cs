@@ -3,7 +3,7 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSantander.CNAB240.Registros;
 
 /// <summary>
-/// File trailer with record type "9" at position 240. TotalLotes and TotalRegistros are strings
+/// File trailer with record type "9" at position 8. TotalLotes and TotalRegistros are strings
 /// that the caller must count and then zero-pad to 6 characters. TotalRegistros counts every line
 /// including the headers and trailers. For example, one lot with two segments gives 1+1+2+1+1 = 6,
 /// written as "000006".
@@ -34,37 +34,37 @@ public class DdaSantanderTrailerArquivo
     public string CodigoDeLote;
 
     /// <summary>
-    /// Posição 8 a 16 - Uso FEBRABAN = Brancos 
+    /// Posição 8 a 8 - Tipo de registro = 9
+    /// </summary>
+    [CampoObrigatorio]
+    [FieldFixedLength(1)]
+    public string TipoDeRegistro = "9";
+
+    /// <summary>
+    /// Posição 9 a 17 - Uso FEBRABAN = Brancos 
     /// </summary>
     [FieldFixedLength(9)]
     [FieldAlign(AlignMode.Right, ' ')]
     public string Brancos01;
 
     /// <summary>
-    /// Posição 17 a 22 – Quant. lotes do arquivo (quantidade de headers e trailers de lote do arquivo) 
+    /// Posição 18 a 23 – Quant. lotes do arquivo (quantidade de headers e trailers de lote do arquivo) 
     /// </summary>
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string TotalLotes;
 
     /// <summary>
-    /// Posição 23 a 28 - Quant. de registros do arquivo. (Contar registros, headers de arquivo, lote e trailers de arquivo e lote) 
+    /// Posição 24 a 29 - Quant. de registros do arquivo. (Contar registros, headers de arquivo, lote e trailers de arquivo e lote) 
     /// </summary>
     [FieldFixedLength(6)]
     [FieldAlign(AlignMode.Right, '0')]
     public string TotalRegistros;
 
     /// <summary>
-    /// Posição 29 a 239 - Uso FEBRABAN = Brancos 
+    /// Posição 30 a 240 - Uso FEBRABAN = Brancos 
     /// </summary>
     [FieldFixedLength(211)]
     [FieldAlign(AlignMode.Right, ' ')]
     public string Brancos02;
-
-    /// <summary>
-    /// Posição 240 a 240 - Tipo de registro = 9
-    /// </summary>
-    [CampoObrigatorio]
-    [FieldFixedLength(1)]
-    public string TipoDeRegistro = "9";
 }

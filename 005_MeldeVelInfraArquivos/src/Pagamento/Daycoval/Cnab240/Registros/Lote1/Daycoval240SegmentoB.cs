@@ -18,9 +18,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
 
+        /// <summary>
+        /// The type and segment default to "3" and "B" and are written in columns 8 and 14.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "B";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -68,7 +79,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         public string EstadoDoFavorecido;
 
         /// <summary>
-        /// The 83 filler columns take the layout from column 126 to column 208.
+        /// The 83 filler columns take the layout from column 128 to column 210.
         /// </summary>
         [FieldFixedLength(83)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -92,16 +103,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
-
-        /// <summary>
-        /// The type and segment default to "3" and "B" and are written as the final two columns.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "B";
     }
 }

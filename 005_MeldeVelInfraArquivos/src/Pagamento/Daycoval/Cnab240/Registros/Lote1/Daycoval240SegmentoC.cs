@@ -20,9 +20,21 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
 
+        /// <summary>
+        /// Here the record type carries a '0' alignment but is not marked mandatory, unlike in the
+        /// other segments.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "C";
 
         /// <summary>
         /// Every monetary field goes through TwoDecimalsConverter and is zero-padded to 15 columns.
@@ -98,17 +110,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        /// Here the record type carries a '0' alignment but is not marked mandatory, unlike in the
-        /// other segments.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "C";
     }
 }

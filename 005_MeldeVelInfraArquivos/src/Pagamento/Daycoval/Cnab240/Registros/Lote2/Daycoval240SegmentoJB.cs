@@ -18,9 +18,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote2
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
 
+        /// <summary>
+        /// The type and segment defaults "3" and "B" occupy columns 8 and 14.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "B";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -77,7 +88,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote2
 
         /// <summary>
         /// These filler columns are right-aligned with spaces, which puts the occurrences field at
-        /// column 229.
+        /// column 231.
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -86,16 +97,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote2
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
-
-        /// <summary>
-        /// The type and segment defaults "3" and "B" occupy the last two of the 240 columns.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "B";
     }
 }
