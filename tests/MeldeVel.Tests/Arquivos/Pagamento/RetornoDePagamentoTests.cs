@@ -46,6 +46,21 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Bank_of_America_CNAB240_le_o_segmento_N_de_GPS_com_tipo_de_registro_na_coluna_8_e_segmento_na_14()
+        {
+            var conta = new ContaCorrente { LayoutDePagamento = "755_CNAB240", CodigoDoBanco = "755" };
+            conta.LeiaArquivoDeRetornoDePagamento(Path.Combine(Dados, "RetornoBankOfAmericaGps240.ret"));
+
+            var pagamento = Assert.Single(conta.ListaDePagamentos);
+            Assert.Equal("SEUNUM0000000001", pagamento.SeuNumero);
+            Assert.Equal("NOSSONUMERO000000001", pagamento.NossoNumero);
+            Assert.Equal("CONTRIBUINTE GPS LTDA", pagamento.Cedente.Nome.Trim());
+            Assert.Equal(new DateTime(2024, 3, 15), pagamento.DataDePagamento);
+            Assert.Equal(1234.56m, pagamento.ValorDoPagamento);
+            Assert.Equal(new[] { "00" }, pagamento.OcorrenciasDeRetorno);
+        }
+
+        [Fact]
         public void Linha_que_nenhum_registro_reconhece_interrompe_a_leitura()
         {
             var erro = Assert.ThrowsAny<Exception>(() => Leia("RetornoBradescoPag183LinhaInvalida.ret"));
