@@ -26,6 +26,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis
         [Description("Pagamento Boleto Arrecadação")]
         PagamentoArrecadacao,
         [Description("Tributo sem Código de Barras")]
-        PagamentoTributoSemCodigoDeBarras
+        PagamentoTributoSemCodigoDeBarras,
+        [Description("Transferência Pix")]
+        PixTransferencia = TransferenciaPix,
+        [Description("Pagamento PIX QrCode")]
+        PixQrCode = PagamentoPixQrCode,
+        [Description("Pagamento Transferencia")]
+        TransferenciaEntreContas = PagamentoTransferencia,
+        [Description("Pagamento Ted")]
+        TransferenciaParaCliente = PagamentoTed,
+        [Description("Pagamento Boleto")]
+        Boleto = PagamentoBoleto,
+        [Description("Pagamento Boleto Arrecadação")]
+        BoletoDeArrecadacao = PagamentoArrecadacao,
+        [Description("Tributo sem Código de Barras")]
+        TributoSemCodigoDeBarras = PagamentoTributoSemCodigoDeBarras
     }
 }

@@ -18,11 +18,12 @@ public enum EnumDdaTipoStatus
     /// <summary>
     /// Boleto cancelado
     /// </summary>
-    Cancelado = 2
+    Cancelado = 2,
+    EmAberto = NaoVinculado
 }
 
 /// <summary>
-/// Discount codes 1 to 7. 7 cancels a discount instead of describing one.
+/// Discount codes 0 to 8. 7 cancels a discount instead of describing one.
 /// </summary>
 public enum EnumDdaCodigoDescontoGenerico
 {
@@ -59,7 +60,19 @@ public enum EnumDdaCodigoDescontoGenerico
     /// <summary>
     /// 7 - Cancelamento do Desconto
     /// </summary>
-    CancelamentoDesconto = 7
+    CancelamentoDesconto = 7,
+    /// <summary>
+    /// 8 - Desconto de complemento do título, se pago até a data limite
+    /// </summary>
+    AvalidoDescontoDeComplementoDoTituloSeFoPagoAntesDaDataHoraAteADataLimite = 8,
+    /// <summary>
+    /// 0 - Sem desconto: the code a file carries for a tier with no discount
+    /// </summary>
+    NaoConcederDesconto = 0,
+    ValorDoDescontoQueSeraConcedidoSeFacoAntesDaDataLimite = ValorFixoAteData,
+    PercentualDoDescontoQueSeraConcedidoSeFacoAntesDaDataLimite = PercentualAteData,
+    DescontoPorAntecipacaoValorFixoQueSeraConcedidoSeFacoAntesDaDataLimite = ValorPorAntecipacaoDiaCorrido,
+    DescontoPorAntecipacaoPercentualQueSeraConcedidoSeFacoAntesDaDataLimite = PercentualSobreValorNominalDiaCorrido
 }
 
 /// <summary>
@@ -90,7 +103,21 @@ public enum EnumDdaCodigoJuroMoraGenerico
     /// <summary>
     /// 5 - Isento
     /// </summary>
-    Isento = 5
+    Isento = 5,
+    /// <summary>
+    /// 6 - Valor por Mês
+    /// </summary>
+    ValorMoraMensal = 6,
+    /// <summary>
+    /// 7 - Conforme combinado com o cedente
+    /// </summary>
+    CobrarJurosDeMoraConformeCombinadoVerbalmenteComCedente = 7,
+    ValorMoraDiaria = ValorAoDia,
+    ValorDiarioDeJurosDeMoraQueSeraCobradoAposADataLimite = ValorAoDia,
+    TaxaMoraAoDia = PercentualAoDia,
+    TaxaMoraAoMes = PercentualMes,
+    ValorMensalJurosDeMoraQueSeraCobradoDesdeADataVencimentoAtePagamento = ValorMoraMensal,
+    IsencaoDeJurosDeMora = Isento
 }
 
 /// <summary>
@@ -111,7 +138,9 @@ public enum EnumDdaCodigoMultaGenerico
     /// <summary>
     /// Percentual
     /// </summary>
-    IndicaPercentual = 2
+    IndicaPercentual = 2,
+    ValorFixoMultaQueSeraCobradoSeOTituloEPagoAposVencimento = IndicaValorFixo,
+    VetadoMultaDePagamentoEmAtrasoNaoSeraCobradaMultaSeOTituloEPagoAposVencimento = IndicaValorNaoDefinido
 }
 
 /// <summary>
