@@ -9,7 +9,7 @@ namespace MeldeVel.Infra.Arquivos.ProcessamentoOnline
     {
         /// <summary>
         /// Values are explicit and grouped in ranges: billing 1-4, payment 5-8, service 9-12,
-        /// statement 20, Van Online 30-33, changes 50-51, credit 60-62, DDA 70.
+        /// statement 20, Van Online 30-33, changes 50-52, credit 60-62, DDA 70.
         /// </summary>
         [Description("Não Informado")]
         NaoInformado = 0,
@@ -65,6 +65,8 @@ namespace MeldeVel.Infra.Arquivos.ProcessamentoOnline
         AlteracaoCobrancaVencimento = 50,
         [Description("Pedido de Baixa / Cancelamento")]
         PedidoDeBaixaDeCobranca = 51,
+        [Description("Alterar Boleto")]
+        BoletoAlterar = 52,
 
         //Análise de Crédito
         //-------------------------------------
@@ -78,6 +80,38 @@ namespace MeldeVel.Infra.Arquivos.ProcessamentoOnline
         //Dda
         //-------------------------------------
         [Description("Consultar Rastreamento de DDA")]
-        ConsultaRastreamentoDda = 70
+        ConsultaRastreamentoDda = 70,
+        [Description("Não Informado")]
+        Nenhuma = NaoInformado,
+        [Description("Registrar Boleto")]
+        ApiRegistroOnline = RegistroBoleto,
+        [Description("Consultar Boleto")]
+        ConsultaApi = ConsultarBoleto,
+        [Description("Consultar Boleto")]
+        BoletoConsultar = ConsultarBoleto,
+        [Description("Registrar Pix Cobrança")]
+        Ob01RegistroDePixCobranca = RegistroPixCobranca,
+        [Description("Consultar Pix Cobrança")]
+        Ob02ConsultaDePixCobranca = ConsultarPixCobranca,
+        [Description("Registrar Link")]
+        Lk01RegistroDeLinkDeCobranca = RegistroLink,
+        [Description("Consultar Link")]
+        Lk02ConsultaDeLinkDeCobranca = ConsultarLink,
+        [Description("Registro Pagamento")]
+        EnviarPagamento = RegistroPagamento,
+        [Description("Consultar Pagamento")]
+        PesquisarPagamento = ConsultarPagamento,
+        [Description("Registro Pix Pagamento")]
+        EnviarTransferenciaEntreContaPorPix = RegistroPixPagamento,
+        [Description("Consultar Pix Pagamento")]
+        PesquisarTransferenciaEntreContaPorPix = ConsultarPixPagamento,
+        [Description("Consultar WebHook")]
+        WebHook = ConsultarWebHook,
+        [Description("Consultar Extrato Bancário")]
+        ExtratoBancarioOnline = ConsultarExtratoBancario,
+        [Description("Consultar Score")]
+        ProcessarPor = ConsultarScore,
+        [Description("Consultar Rastreamento de DDA")]
+        ObterDda = ConsultaRastreamentoDda
     }
 }

@@ -19,6 +19,26 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Empresa emite e banco envia e-mail")]
     EmpresaEmiteBancoEnviaEmail = 3,
     [Description("Empresa emite e banco envia")]
-    EmpresaEmiteBancoEnvia = 4
+    EmpresaEmiteBancoEnvia = 4,
+    [Description("Banco emite e empresa envia")]
+    ImpressoBanco = 5,
+    [Description("Indefinido")]
+    Indefinido = 6,
+    [Description("Banco emite e envia")]
+    Aware = BancoEmiteEnvia,
+    [Description("Banco emite e envia e-mail")]
+    InstituicaoDeposi = BancoEmiteEnviaEmail,
+    [Description("Empresa emite e banco envia e-mail")]
+    BancoDistribui = EmpresaEmiteBancoEnviaEmail,
+    [Description("Banco emite e envia")]
+    EmissaoBanco = BancoEmiteEnvia,
+    [Description("Empresa emite e envia")]
+    EmissaoCliente = EmpresaEmiteEnvia,
+    [Description("Banco emite e envia")]
+    DistribuicaoBanco = BancoEmiteEnvia,
+    [Description("Empresa emite e envia")]
+    DistribuicaoCliente = EmpresaEmiteEnvia,
+    [Description("Empresa emite e banco envia")]
+    ImpressoCliente = EmpresaEmiteBancoEnvia
   }
 }

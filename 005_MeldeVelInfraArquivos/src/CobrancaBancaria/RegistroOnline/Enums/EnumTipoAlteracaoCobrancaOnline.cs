@@ -13,6 +13,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Enums
         [Description(description: "Alteração de Vencimento")]
         AlteracaoVencimento,
         [Description(description: "Pedido de Baixa / Cancelamento")]
-        PedidoDeBaixa
+        PedidoDeBaixa,
+        [Description(description: "Consulta de Boleto")]
+        ConsultaBoleto,
+        [Description(description: "Alteração de Vencimento")]
+        Vencimento = AlteracaoVencimento,
+        [Description(description: "Pedido de Baixa / Cancelamento")]
+        Baixa = PedidoDeBaixa
     }
 }
