@@ -14,6 +14,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
     [Description("Remessa")]
     Remessa = 2,
     [Description("Boleto e Remessa")]
-    BoletoERemessa = 3
+    BoletoERemessa = 3,
+    [Description("Cobrança")]
+    Cobranca = 4,
+    [Description("Instrução")]
+    Instrucao = 5,
+    [Description("Sacado")]
+    Sacado = 6,
+    [Description("Taxa")]
+    Taxa = 7,
+    [Description("Boleto")]
+    ImpressaoBoletoCodigoDeBarras = Boleto,
+    [Description("Boleto")]
+    ImpressaoBoletoSemCodigoDeBarras = Boleto,
+    [Description("Boleto")]
+    FichaCompensacao = Boleto
   }
 }

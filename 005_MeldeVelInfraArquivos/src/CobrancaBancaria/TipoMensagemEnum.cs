@@ -20,6 +20,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
     [Description("Outras")]
     Outras = 5,
     [Description("Abatimento")]
-    Abatimento = 6
+    Abatimento = 6,
+    [Description("Instruções do Boleto")]
+    InstrucoesBoleto = 7,
+    [Description("Mensagens de Posicionamento")]
+    MensagensDePosicionamento = 8,
+    [Description("Recibo do Pagador")]
+    ReciboPagador = 9,
+    [Description("Juros")]
+    JurosPorAtraso = Juros,
+    [Description("Multas")]
+    MultaPorInadimplencia = Multa,
+    [Description("Descontos")]
+    DescontosDeAntecipacao = Desconto,
+    [Description("Protesto")]
+    ProtestarAtrasado = Protesto
   }
 }

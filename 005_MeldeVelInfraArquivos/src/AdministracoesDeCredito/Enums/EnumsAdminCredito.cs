@@ -89,7 +89,19 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums
         Reciprocidade = 3,
 
         [Description("Dados Cadastrais")]
-        DadosCadastrais = 4
+        DadosCadastrais = 4,
+
+        [Description("Retorno")]
+        Retorno = 5,
+
+        [Description("Nenhum")]
+        Nenhum = 0,
+
+        [Description("Conciliação")]
+        Detalhes = Conciliacao,
+
+        [Description("Cobrança PEFIN")]
+        Pefin = CobrancaPefin
     }
 
     /// <summary>

@@ -12,6 +12,11 @@ namespace MeldeVel.Infra.Arquivos.Bancos.Ocorrencias
     Liquidado = 5,
     Cancelado = 6,
     Estorno = 8,
-    Antecipado = 9
+    Antecipado = 9,
+    PagamentoManutencaoEstorno = 10,
+    PagamentoButxado = Liquidado,
+    PagamentoCancelado = Cancelado,
+    PagamentoErro = Rejeitado,
+    PagamentoEstorno = Estorno
   }
 }

@@ -57,6 +57,30 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Banco Apoio Securitizadora como correspondente Bradesco")]
     BancoApoioSecuritizadoraCorrespondente237 = 018,
     [Description("Banco Quatá investimento como correspondente Bradesco")]
-    BancoQuataInvestimentosCorrespondente237 = 019
+    BancoQuataInvestimentosCorrespondente237 = 019,
+    [Description("Nenhum")]
+    CorrespondenteNaoInformado = None,
+    [Description("Banco SIFRA como correspondente Bradesco")]
+    Sifra = SifraBancoCorrespondente237,
+    [Description("Banco FDIC como correspondente Bradesco")]
+    Fdic = FDicBancoCorrespondente237,
+    [Description("Banco LS Interbank como correspondente Bradesco")]
+    LsInterBank = LsInterBankBancoCorrespondente237,
+    [Description("Banco Daycoval como Correspondente Bradesco")]
+    Dycoval = DaycovalBancoCorrespondente237,
+    [Description("Banco Obmelor como Correspondente Bradesco")]
+    ObmelorBanco = ObmelorBancoCorrespondente237,
+    [Description("Banco Pará S.A Correspondente Bradesco")]
+    BancoParaSa = BanParaBancoCorrespondente237,
+    [Description("Banco Daycoval como Correspondente Itau")]
+    DycovalItau = DaycovalCorrespondente341,
+    [Description("Banco Pine como Correspondente Bradesco")]
+    Pine = BancoPineCorrespondente237,
+    [Description("Banco RNX FDIC como correspondente Bradesco")]
+    RnxFdic = BancoRnxMelranixCorrespondente237,
+    [Description("Banco BBM como correspondente Bradesco")]
+    Bbm = BancoBbmCorrespondente237,
+    [Description("Banco Quatá investimento como correspondente Bradesco")]
+    QuataInvestimentos = BancoQuataInvestimentosCorrespondente237
   }
 }

@@ -8,6 +8,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     ValorPorDia = 1,
     TaxaMensal,
     Isento,
-    MoraPadrao
+    MoraPadrao,
+    AplicarTaxaDiaria = ValorPorDia,
+    AplicarTaxaMensal = TaxaMensal,
+    Percentual = TaxaMensal
   }
 }
