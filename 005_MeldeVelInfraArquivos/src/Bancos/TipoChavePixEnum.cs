@@ -18,6 +18,10 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Chave Aleatória")]
     ChaveAleatoria = 4,
     [Description("Chave Dados Bancarios")]
-    ChaveDadosBancarios = 5
+    ChaveDadosBancarios = 5,
+    [Description("Não Informado")]
+    Nenhum = NaoDefinido,
+    [Description("Não Informado")]
+    Nenhuma = NaoDefinido
   }
 }

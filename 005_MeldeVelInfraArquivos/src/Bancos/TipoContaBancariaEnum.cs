@@ -16,6 +16,12 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Conta poupança")]
     ContaPoupanca = 3,
     [Description("Chave de Endereçamento")]
-    ChaveDeEnderecamento = 4
+    ChaveDeEnderecamento = 4,
+    [Description("Indireta (não DOC / não TED)")]
+    IndiretaNaoDocumentoNaoTed = 5,
+    [Description("Chave de Endereçamento")]
+    Pix = ChaveDeEnderecamento,
+    [Description("Chave de Endereçamento")]
+    PixCPF = ChaveDeEnderecamento
   }
 }

@@ -15,6 +15,12 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Percentual")]
     DescontoPercentual,
     [Description("Valor por dia corrido")]
-    DescontoValorPorDiaCorrido
+    DescontoValorPorDiaCorrido,
+    [Description("Valor")]
+    Desconto1ValorFixoAteAData = DescontoValor,
+    [Description("Valor")]
+    ValorFixoAteDataInformada = DescontoValor,
+    [Description("Valor por dia corrido")]
+    Desconto3PorDiaDeAntecipacao = DescontoValorPorDiaCorrido
   }
 }

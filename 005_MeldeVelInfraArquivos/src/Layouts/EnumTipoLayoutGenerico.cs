@@ -29,6 +29,9 @@ namespace MeldeVel.Infra.Arquivos.Layouts
         /// 90 and 99 are set apart from the sequential range. LayoutTodos stands for every kind.
         /// </summary>
         LayoutAdminCreditoRemessaERetorno = 90,
-        LayoutTodos = 99        
+        LayoutTodos = 99,
+        ProtocoloRemessaRetorno = 100,
+        Remessa_Banco = 101,
+        Remessa_Gerencial = 102
     }
 }

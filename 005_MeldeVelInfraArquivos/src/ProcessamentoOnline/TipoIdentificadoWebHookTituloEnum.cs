@@ -17,6 +17,10 @@ public enum TipoIdentificadoWebHookTituloEnum
     NossoNumero = 2,
 
     [Description("Identificador TxId")]
-    IdentificadorTxId = 3
+    IdentificadorTxId = 3,
+    [Description("Número de Controle")]
+    NumeroControle = NumeroDeControle,
+    [Description("Identificador TxId")]
+    TxIdPix = IdentificadorTxId
 }
 #endregion TipoIdentificadoWebHookTituloEnum

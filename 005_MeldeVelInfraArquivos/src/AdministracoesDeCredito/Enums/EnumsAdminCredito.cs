@@ -120,6 +120,12 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums
         Baixa = 3,
 
         [Description("Estorno")]
-        Estorno = 4
+        Estorno = 4,
+        [Description("Liquidação")]
+        Liquidacao = 5,
+        [Description("Alteração")]
+        Alteracao = 6,
+        [Description("Outros")]
+        Outros = 7
     }
 }

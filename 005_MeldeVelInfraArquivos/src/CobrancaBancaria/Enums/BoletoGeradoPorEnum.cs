@@ -12,6 +12,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Banco")]
     Banco = 1,
     [Description("Empresa")]
-    Empresa = 2
+    Empresa = 2,
+    [Description("Banco")]
+    GeradoPeloBanco = Banco,
+    [Description("Empresa")]
+    GeradoPelaEmpresa = Empresa,
+    [Description("Empresa")]
+    Parceiro = Empresa
   }
 }

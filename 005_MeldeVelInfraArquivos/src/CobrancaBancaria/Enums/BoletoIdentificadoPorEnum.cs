@@ -12,6 +12,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Número de Controle")]
     NumeroDeControle,
     [Description("Nosso Número")]
-    NossoNumero
+    NossoNumero,
+    [Description("Carteira e Número do Boleto")]
+    CarteiraNumeroBoleto = 3,
+    [Description("Número de Controle")]
+    NumeroControle = NumeroDeControle,
+    [Description("Número de Controle")]
+    SeuNumero = NumeroDeControle,
+    [Description("Nosso Número")]
+    NossoNumro = NossoNumero
   }
 }

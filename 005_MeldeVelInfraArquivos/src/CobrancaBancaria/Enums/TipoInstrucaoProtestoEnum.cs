@@ -8,5 +8,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     ProtestarDiasCorridos = 1,
     ProtestarDiasUteis = 2,
     NaoProtestar = 3,
+    ProtestarPorDiasCorridos = ProtestarDiasCorridos,
+    ProtestarPorDiasUteis = ProtestarDiasUteis
   }
 }

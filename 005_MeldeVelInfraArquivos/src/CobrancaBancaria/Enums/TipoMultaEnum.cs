@@ -7,6 +7,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
   {
     NaoTemMulta = 0,
     ValorFixo,
-    Percentual
+    Percentual,
+    Valor = ValorFixo
   }
 }

@@ -18,6 +18,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Utilizar Perfil Beneficiário")]
     UtilizarPerfilBeneficiario = 4,
     [Description("Cancelar Protesto/Negativação")]
-    CancelarProtestoNegativar = 9
+    CancelarProtestoNegativar = 9,
+    [Description("Não devolver e não protestar")]
+    NaoDevolverNaoProtestar = 10,
+    [Description("Enviar para o cartório")]
+    EnviarParaOCartorio = 11,
+    [Description("Protestar e cancelar instrução")]
+    ProtestarECancelarInstrucao = 12,
+    [Description("Protestar")]
+    ProtestarEmDias = Protestar,
+    [Description("Protestar em dias úteis")]
+    DiaUtil = ProtestarEmDiaUteis
   }
 }

@@ -160,7 +160,9 @@ public enum EnumTiposDeMovimentoGenerico
     /// <summary>
     /// Exclusão
     /// </summary>
-    Exclusao = 9
+    Exclusao = 9,
+    Incluir = Inclusao,
+    Alterar = Alteracao
 }
 
 /// <summary>
@@ -188,7 +190,10 @@ public enum EnumCodigosDoMovimentoGenerico
     InclusaoDePagamentoPendente = 3,
 
     // Exclusão de Pagamento
-    ExclusaoDePagamento = 4
+    ExclusaoDePagamento = 4,
+    //Cancelar / Consultar
+    CancelarConsultar = 5,
+    Incluir = InclusaoDePagamento
 }
 
 /// <summary>
@@ -432,7 +437,15 @@ public enum EnumTiposDeDocumentoGenerico
     /// <summary>
     /// Outros
     /// </summary>
-    Outros = 4
+    Outros = 4,
+    /// <summary>
+    /// Sequência de documento
+    /// </summary>
+    SequenciaDeDocumento = 5,
+    /// <summary>
+    /// Tributo sem código de barras
+    /// </summary>
+    TributoSemCodigoBarras = 6
 }
 
 /// <summary>
@@ -576,7 +589,12 @@ public enum EnumTipoDePagamentoGenerico
     /// <summary>
     /// Pagamento de Cliente
     /// </summary>
-    Clientes = 011
+    Clientes = 011,
+    Fornecedor = Fornecedores,
+    Beneficio = Beneficios,
+    Cliente = Clientes,
+    Salario = Salarios,
+    Tributo = Tributos
 }
 
 /// <summary>
@@ -1415,5 +1433,17 @@ public enum EnumFormaDePagamentoBancoPadraoConsolidado
     /// 98 and 99 have no description here. They are used for traffic fines and concessionaires.
     /// </summary>
     MultaDeTransito = 98,
-    PagamentoConcessionaria = 99
+    PagamentoConcessionaria = 99,
+
+    //Líquido em conta (enviado como FolhaRemto)
+    LiquidoEmConta = 100,
+
+    //Folha de remuneração
+    FolhaRemto = 101,
+
+    //Crédito PIX Secretaria Estadual de Segurança Pública (enviado como CreditoEzPay)
+    CreditoPixSecretarioEstadualSegurancaPublica = 102,
+
+    //Crédito EzPay
+    CreditoEzPay = 103
 }

@@ -12,6 +12,10 @@ public enum TipoWebHookEnum
     [Description("Cobrança")]
     Cobranca = 1,
     [Description("Pagamento")]
-    Pagamento = 2
+    Pagamento = 2,
+    [Description("Cobrança")]
+    APPCONSULTAR_MENSAGEM = Cobranca,
+    [Description("Pagamento")]
+    Consulta = Pagamento
 }
 #endregion TipoWebHookEnum
