@@ -22,6 +22,12 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Não Informado")]
     Nenhum = NaoDefinido,
     [Description("Não Informado")]
-    Nenhuma = NaoDefinido
+    Nenhuma = NaoDefinido,
+    [Description("CPF/CNPJ")]
+    ChaveCpf = ChaveCpfCnpj,
+    [Description("CPF/CNPJ")]
+    ChaveCnpj = ChaveCpfCnpj,
+    [Description("Não Informado")]
+    NaoInformar = NaoDefinido
   }
 }

@@ -22,6 +22,12 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Chave de Endereçamento")]
     Pix = ChaveDeEnderecamento,
     [Description("Chave de Endereçamento")]
-    PixCPF = ChaveDeEnderecamento
+    PixCPF = ChaveDeEnderecamento,
+    [Description("Conta Investimento")]
+    ContaInvestimento = 6,
+    [Description("Não Informado")]
+    NaoPreenchido = NaoDefinido,
+    [Description("Conta Corrente")]
+    ContaCorrenteLegado = ContaCorrente
   }
 }

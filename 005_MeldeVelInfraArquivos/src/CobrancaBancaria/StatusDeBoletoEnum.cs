@@ -231,6 +231,72 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
     [Description("Gerado")]
     Normal = Gerado,
     [Description("Gerado")]
-    Open = Gerado
+    Open = Gerado,
+    [Description("Cancelado no Banco")]
+    CanceladoNoBanco = 101,
+    [Description("Liquidado Cancelado")]
+    LiquidadoCancelado = 102,
+    [Description("Liquidado e Vencido")]
+    LiquidadoEVencido = 103,
+    [Description("Expirado")]
+    Expirado = 104,
+    [Description("Em Mora")]
+    EmMora = 105,
+    [Description("Renegociado Ativo")]
+    RenegociadoAtivo = 106,
+    [Description("Ativo")]
+    Ativo = 107,
+    [Description("Aguardando Registro")]
+    AguardandoRegistro = 108,
+    [Description("Não Cadastrado")]
+    NaoCadastrado = 109,
+    [Description("Baixa Rejeitada")]
+    BaixaRejeitada = 110,
+    [Description("Retorno BankLine")]
+    RetornoBankLine = 111,
+    [Description("Retorno BankLine Destino")]
+    RetornoBankLineDestino = 112,
+    [Description("Transmitido a Solicitar")]
+    TransmitidoASolicitar = 113,
+    [Description("Transmitido a Solicitar para Destino")]
+    TransmitidoASolicitarParaDestino = 114,
+    [Description("Solicitação em Processamento")]
+    SolicitaçãoEmProcessamento = 115,
+    [Description("Não Existe")]
+    NaoExiste = 116,
+    [Description("Pronto")]
+    Pronto = 117,
+    [Description("Obtido Registro Online")]
+    ObtidoRegistroOnline = 118,
+    [Description("Processado")]
+    Processado = 119,
+    [Description("Não Liquidado")]
+    NaoLiquidado = 120,
+    [Description("Liquidado Indevidamente")]
+    LiquidadoIndevidamente = 121,
+    [Description("Liquidado Indevidamente em Cartório")]
+    LiquidadoIndevidamenteCartorio = 122,
+    [Description("Liquidado por Outros Meios")]
+    LiquidadoPorOutrosMeios = 123,
+    [Description("Baixar Após Pagamento")]
+    BaixarAposPagamento = 124,
+    [Description("Em Ser")]
+    EM_SER = 125,
+    [Description("Cobrança Cancelada e Registrada")]
+    CobrancaCanceledaERegistrada = 126,
+    [Description("Remitido")]
+    REMITIDO = 127,
+    [Description("Liquidado Em Cartório")]
+    PagoNoCartorio = BaixaEmCartorio,
+    [Description("Registrado")]
+    RegistradoNoBanco = Registrado,
+    [Description("Divergente")]
+    Divergencia = Divergente,
+    [Description("Em Aberto")]
+    Aberto = EmAberto,
+    [Description("Liquidado")]
+    LIQUIDADO = Liquidado,
+    [Description("Cartório")]
+    EntradaCartorio = Cartorio
   }
 }

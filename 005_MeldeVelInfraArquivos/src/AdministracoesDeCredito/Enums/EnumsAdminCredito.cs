@@ -101,7 +101,9 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums
         Detalhes = Conciliacao,
 
         [Description("Cobrança PEFIN")]
-        Pefin = CobrancaPefin
+        Pefin = CobrancaPefin,
+        [Description("Cessão")]
+        Cessao = 6
     }
 
     /// <summary>

@@ -18,6 +18,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Empresa")]
     GeradoPelaEmpresa = Empresa,
     [Description("Empresa")]
-    Parceiro = Empresa
+    Parceiro = Empresa,
+    [Description("Controlador de Produtos")]
+    GeradoPeloControladorDeProdutos = 3
   }
 }

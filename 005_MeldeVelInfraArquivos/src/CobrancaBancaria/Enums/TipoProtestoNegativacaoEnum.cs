@@ -28,6 +28,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Protestar")]
     ProtestarEmDias = Protestar,
     [Description("Protestar em dias úteis")]
-    DiaUtil = ProtestarEmDiaUteis
+    DiaUtil = ProtestarEmDiaUteis,
+    [Description("Não negativar")]
+    NaoNegativar = 13,
+    [Description("Indefinido")]
+    Indefinido = 14
   }
 }
