@@ -89,7 +89,21 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums
         Reciprocidade = 3,
 
         [Description("Dados Cadastrais")]
-        DadosCadastrais = 4
+        DadosCadastrais = 4,
+
+        [Description("Retorno")]
+        Retorno = 5,
+
+        [Description("Nenhum")]
+        Nenhum = 0,
+
+        [Description("Conciliação")]
+        Detalhes = Conciliacao,
+
+        [Description("Cobrança PEFIN")]
+        Pefin = CobrancaPefin,
+        [Description("Cessão")]
+        Cessao = 6
     }
 
     /// <summary>
@@ -108,6 +122,12 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums
         Baixa = 3,
 
         [Description("Estorno")]
-        Estorno = 4
+        Estorno = 4,
+        [Description("Liquidação")]
+        Liquidacao = 5,
+        [Description("Alteração")]
+        Alteracao = 6,
+        [Description("Outros")]
+        Outros = 7
     }
 }
