@@ -25,6 +25,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         GerarAdiantamentoParaOCliente = 3,
 
         [Description("Não Gerar crédito para o cliente")]
-        NaoGerarCreditoParaOCliente = 4
+        NaoGerarCreditoParaOCliente = 4,
+
+        Bloquear = NaoPermitirProsseguir
     }
 }

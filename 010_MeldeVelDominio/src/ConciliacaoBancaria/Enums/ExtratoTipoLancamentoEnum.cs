@@ -27,5 +27,6 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Enums
         GerarContasAReceber = 6,
         [Description("Gerar Contas A Pagar")]
         GerarContasAPagar = 7,
+        SemLancamento = Nenhum,
     }
 }

@@ -14,6 +14,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Enums
         Debito = 1,
 
         [Description("Crédito")]
-        Credito = 2
+        Credito = 2,
+
+        Invalido = Nenhuma
     }
 }

@@ -139,5 +139,18 @@ public enum TipoDeMovimentoCartaoEnum
     NegociacaoCredito = 15,
 
     [Description("Liquidação Negociação Crédito")]
-    LiquidacaoNegociacaoCredito = 16
+    LiquidacaoNegociacaoCredito = 16,
+
+    [Description("Charge Back Visa")]
+    ChargeBackVisa = 17,
+
+    [Description("Plano de Recuperação de Preço")]
+    PlanoDeRecuperacaoDePreco = 18,
+
+    [Description("Cancelamento de Pagamento Parcelado")]
+    CancelamentoPagamentoParcelado = 19,
+
+    TaxaDeEquipamento = AjusteAluguel,
+
+    EstornoTaxaEquipamento = AjusteAluguelCredito
 }

@@ -13,5 +13,7 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline.Enums
         Pendente = 1,
         [Description("Processado")]
         Processado = 2,
+        [Description("Todos")]
+        Todos = 3,
     }
 }

@@ -50,5 +50,18 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         TributoFgtsGfip = 93,
         MultaDeTransito = 98,
         PagamentoConcessionaria = 99,
+        AutorizaDebitoEmConta = 100,
+        Nenhum = NaoConfigurada,
+        Vazio = NaoConfigurada,
+        Cliente = CreditoEmContaCorrenteSalario,
+        TransferenciaTed = TedOutraTitularidade,
+        Boleto = LiquidacaoTitulosDoProprioBanco,
+        BoletoMesmoBanco = LiquidacaoTitulosDoProprioBanco,
+        BoletoDeTerceiro = PagamentoDeTitulosDeOutrosBancos,
+        BoletoOutroBanco = PagamentoDeTitulosDeOutrosBancos,
+        PixMesmoBanco = PixTransferenciaProprioBanco,
+        PixOutroBanco = PixTransferenciaOutroBanco,
+        Outros = PixQrCodeProprioBanco,
+        PixStrTransacao = PixQrCodeOutroBanco,
     }
 }

@@ -30,5 +30,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         PixTransferencia = 8,
         [Description("Pix Qr Code")]
         PixQrCode = 9,
+        [Description("Pagamento de Tributo")]
+        PagamentoDeTributo = 10,
+        BoletoBancario = Boleto,
+        Ted = Transferencia,
+        Pix = PixTransferencia,
     }
 }

@@ -14,5 +14,7 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
         LancamentoContabilManualDePagamento = 30,
         //Saldo Inicial
         SaldoInicial = -2,
+        NotaFiscalContasAPagar = NotaFiscalDeEntrada,
+        DevolucaoNotaFiscalContasAPagar = NotaFiscalDeEntradaDev,
     }
 }

@@ -32,6 +32,19 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         /// Antecipado goes with the ehAntecipacao flag of ProcessarBoletoPagamento.
         /// </summary>
         [Description("Antecipado")]
-        Antecipado = 9
+        Antecipado = 9,
+        [Description("Aprovado")]
+        Aprovado = 10,
+        [Description("Risco Sacado")]
+        RiscoSacado = 11,
+        [Description("Custódia")]
+        Custodia = 12,
+        [Description("Duplicidade")]
+        Duplicidade = 13,
+        [Description("Somente Registrar")]
+        SomenteRegistrar = 14,
+        AguardandoEnvio = Gerado,
+        Baixado = Liquidado,
+        Estornado = Estorno
     }
 }

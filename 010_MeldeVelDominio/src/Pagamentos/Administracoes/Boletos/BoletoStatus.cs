@@ -12,6 +12,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         [Description("Pago")]
         Pago = 2,
         [Description("Cancelado")]
-        Cancelado = 3
+        Cancelado = 3,
+        [Description("Enviado")]
+        Enviado = 4,
+        AguardandoProcessamento = Gerado,
+        Concluido = Pago
     }
 }

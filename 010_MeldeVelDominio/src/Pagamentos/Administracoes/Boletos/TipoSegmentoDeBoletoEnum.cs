@@ -13,6 +13,11 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         OrgaosGovernamentais = 5,
         CarnesEAssemelhados = 6,
         MultasDeTransito = 7,
-        UsoInternoDoBanco = 9
+        UsoInternoDoBanco = 9,
+        DarfNormal = 10,
+        SimplesNacional = 11,
+        FGTS = 12,
+        INSS = 13,
+        TributoSemCodigoDeBarras = 14
     }
 }

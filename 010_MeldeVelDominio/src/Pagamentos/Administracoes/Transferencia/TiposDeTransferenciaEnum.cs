@@ -12,6 +12,15 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia
         DOC = 3,
         CreditoEmContra = 4,
         PIXTransferenciaProprioBanco = 5,
-        PIXTransferenciaOutroBanco = 6
+        PIXTransferenciaOutroBanco = 6,
+        TedMesmaTitularidade = 7,
+        PixContaInformada = 8,
+        Outra = 9,
+        Ted = TED_STR,
+        Doc = DOC,
+        Cliente = CreditoEmContra,
+        TedMesmoTitular = TedMesmaTitularidade,
+        PixMesmoBanco = PIXTransferenciaProprioBanco,
+        PixOutroBanco = PIXTransferenciaOutroBanco
     }
 }
