@@ -6,7 +6,7 @@ namespace MeldeVel.Dominio.AutorizacoesDeUsuario
 		/// With geraExcessao left true, a missing permission is meant to throw rather than just
 		/// return false.
 		/// </summary>
-		bool TemPermisssao(string permissaoId, TipoDePermissaoEnum permissaoRequerida, bool geraExcessao = true);
+		bool TemPermisssao(string permissaoId, TipoDePermissaoEnum permissaoRequerida = TipoDePermissaoEnum.Completa, bool geraExcessao = true);
 		void VerificaSeHaNovaPermissao(ArvoreAutorizacaoDeUsuario autorizacaoDeUsuario);
 	}
 }

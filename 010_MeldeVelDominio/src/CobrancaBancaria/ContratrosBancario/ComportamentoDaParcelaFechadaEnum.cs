@@ -27,6 +27,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         [Description("Não Gerar crédito para o cliente")]
         NaoGerarCreditoParaOCliente = 4,
 
+        [Description("Não permitir prosseguir")]
         Bloquear = NaoPermitirProsseguir
     }
 }

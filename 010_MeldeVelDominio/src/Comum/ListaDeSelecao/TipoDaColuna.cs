@@ -18,6 +18,22 @@ namespace MeldeVel.Dominio.Comum.ListaDeSelecao
         ft_Measure = 10,
         ft_Sum = 11,
         ft_Percent = 12,
-        ft_Boolean = 13
+        ft_Boolean = 13,
+        Texto = ft_AlphaNumeric,
+        Codigo = ft_AlphaNumeric,
+        Enum = ft_AlphaNumeric,
+        InteiroCaixaBaixa = ft_AlphaNumeric,
+        CampoDePesquisaPadraoFlex = ft_AlphaNumeric,
+        CampoCoringa = ft_NotDefined,
+        TextoLongo = ft_Text,
+        Inteiro = ft_Integer,
+        Long = ft_Integer,
+        Numero = ft_Integer,
+        Short = ft_ShortNumber,
+        Decimal = ft_Float,
+        DecimalPorcentagem = ft_Percent,
+        Date = ft_Date,
+        Booleano = ft_Boolean,
+        CheckBox = ft_Boolean
     }
 }

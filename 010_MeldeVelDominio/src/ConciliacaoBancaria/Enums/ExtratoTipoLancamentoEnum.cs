@@ -27,6 +27,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Enums
         GerarContasAReceber = 6,
         [Description("Gerar Contas A Pagar")]
         GerarContasAPagar = 7,
+        [Description("Nenhum")]
         SemLancamento = Nenhum,
     }
 }

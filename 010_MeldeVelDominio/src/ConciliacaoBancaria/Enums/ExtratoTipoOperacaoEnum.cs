@@ -16,6 +16,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Enums
         [Description("Crédito")]
         Credito = 2,
 
+        [Description("Nenhuma")]
         Invalido = Nenhuma
     }
 }

@@ -150,7 +150,9 @@ public enum TipoDeMovimentoCartaoEnum
     [Description("Cancelamento de Pagamento Parcelado")]
     CancelamentoPagamentoParcelado = 19,
 
+    [Description("Ajuste de Aluguel")]
     TaxaDeEquipamento = AjusteAluguel,
 
+    [Description("Ajuste Aluguel a Crédito")]
     EstornoTaxaEquipamento = AjusteAluguelCredito
 }

@@ -32,8 +32,11 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         PixQrCode = 9,
         [Description("Pagamento de Tributo")]
         PagamentoDeTributo = 10,
+        [Description("Boleto")]
         BoletoBancario = Boleto,
+        [Description("Transferência")]
         Ted = Transferencia,
+        [Description("Pix Transferência")]
         Pix = PixTransferencia,
     }
 }

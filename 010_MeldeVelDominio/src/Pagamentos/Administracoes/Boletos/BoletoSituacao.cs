@@ -43,8 +43,11 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         Duplicidade = 13,
         [Description("Somente Registrar")]
         SomenteRegistrar = 14,
+        [Description("Gerado")]
         AguardandoEnvio = Gerado,
+        [Description("Liquidado")]
         Baixado = Liquidado,
+        [Description("Estorno")]
         Estornado = Estorno
     }
 }

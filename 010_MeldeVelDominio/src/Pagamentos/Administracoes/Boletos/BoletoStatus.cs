@@ -15,7 +15,9 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         Cancelado = 3,
         [Description("Enviado")]
         Enviado = 4,
+        [Description("Gerado")]
         AguardandoProcessamento = Gerado,
+        [Description("Pago")]
         Concluido = Pago
     }
 }
