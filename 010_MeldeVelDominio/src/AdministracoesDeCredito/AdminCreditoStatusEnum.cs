@@ -39,6 +39,18 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito
         RemessaDeConcilacao = 9,
 
         [Description("Retorno de Concilação")]
-        RetornoDeConcilacao = 10
+        RetornoDeConcilacao = 10,
+        [Description("Ocorrência de Liquidação")]
+        OcorrenciaLiquidacao = 11,
+        [Description("Liquidado na Remessa")]
+        LiquidadoRemessa = 12,
+        [Description("Liquidado no Pagamento")]
+        LiquidadoPagamento = 13,
+        [Description("Ocorrência de Baixa")]
+        OcorrenciaBaixa = 14,
+        [Description("Aguardando Processamento")]
+        AguardandoProcessamento = 15,
+        [Description("Remessa com Erro")]
+        RemessaComErro = 16
     }
 }

@@ -9,6 +9,12 @@ namespace MeldeVel.Dominio.Comum
         eDatabase = 0,
         eAdd = 1,
         eUpdate = 2,
-        eRemove = 3
+        eRemove = 3,
+        srNone = eNenhum,
+        srAdd = eAdd,
+        Adicionar = eAdd,
+        srUpdate = eUpdate,
+        srRemove = eRemove,
+        Excluir = eRemove
     }
 }

@@ -27,6 +27,14 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Retornos
         /// Last state in the sequence: opened, validated, processed.
         /// </summary>
         [Description("Processado")]
-        Processado = 3
+        Processado = 3,
+        [Description("Não Informado")]
+        TODOS = NaoInformado,
+        [Description("Em Aberto")]
+        EM_ABERTO = EmAberto,
+        [Description("Validado")]
+        VALIDADO = Validado,
+        [Description("Processado")]
+        PROCESSADO = Processado
     }
 }

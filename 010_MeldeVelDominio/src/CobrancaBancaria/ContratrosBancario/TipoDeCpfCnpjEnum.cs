@@ -11,6 +11,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
 
         [Description("CPF")] Cpf = 1,
 
-        [Description("CNPJ")] Cnpj = 2
+        [Description("CNPJ")] Cnpj = 2,
+        [Description("CPF")]
+        CPF = Cpf,
+        [Description("CNPJ")]
+        CNPJ = Cnpj
     }
 }

@@ -20,5 +20,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ImportacoesBoletos
         NaoValidado,
         [Description("Validado")]
         Validado,
+        [Description("Validado")]
+        VALIDADO = Validado
     }
 }

@@ -16,5 +16,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ImportacoesBoletos
         EmAberto,
         [Description("Processado")]
         Processado,
+        [Description("Em Aberto")]
+        EM_ABERTO = EmAberto,
+        [Description("Processado")]
+        PROCESSADA = Processado
     }
 }

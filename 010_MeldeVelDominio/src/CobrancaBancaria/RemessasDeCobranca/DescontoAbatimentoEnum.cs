@@ -15,5 +15,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
 
         [Description("Em Valor")]
         EmValor = 1,
+        [Description("Em Percentual")]
+        Porcentagem = EmPercentual,
+        [Description("Em Valor")]
+        Valor = EmValor,
+        [Description("Em Percentual")]
+        Desconto = EmPercentual
     }
 }

@@ -45,6 +45,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
 		Processada = 2,
 
 		[Description("Cancelada")]
-		Cancelada = 3
+		Cancelada = 3,
+		[Description("Em Aberto")]
+		Aberta = EmAberto,
+		[Description("Processada")]
+		Processado = Processada
 	}
 }

@@ -6,5 +6,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 public enum StatusDoContratoEnum
 {
     Inativo = 0,
-    Ativo = 1
+    Ativo = 1,
+    ATIVO = Ativo,
+    Ativa = Ativo
 }

@@ -14,5 +14,7 @@ public enum StatusEquipamentoDeCartaoEnum
     Indisponivel = 1,
 
     [Description("Inativo")]
-    Inativo = 2
+    Inativo = 2,
+    [Description("Disponível")]
+    Ativo = Disponivel
 }

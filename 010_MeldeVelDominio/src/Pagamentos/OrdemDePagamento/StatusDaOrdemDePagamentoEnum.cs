@@ -18,7 +18,15 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
        [Description("Aguardando Aprovação")]
        AguardandoAprovacao,
        [Description("Reprovado")]
-       Reprovado
+       Reprovado,
+       [Description("Nenhum")]
+       Todos = Nenhum,
+       [Description("Aberto")]
+       Aberta = Aberto,
+       [Description("Processado")]
+       Processada = Processado,
+       [Description("Pendente de Envio Pix")]
+       PendenteDeEnvioPix = 6
 
 
 

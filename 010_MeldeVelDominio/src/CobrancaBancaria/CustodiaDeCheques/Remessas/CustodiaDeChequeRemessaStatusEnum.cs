@@ -20,6 +20,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas
         Processada = 2,
 
         [Description("Cancelada")]
-        Cancelada = 3
+        Cancelada = 3,
+        [Description("Em Aberto")]
+        Aberto = EmAberto,
+        [Description("Processada")]
+        Processado = Processada
     }
 }

@@ -18,5 +18,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Retornos
 
         [Description("Processado")]
         Processado = 3,
+        [Description("Em Aberto")]
+        Aberto = EmAberto,
+        [Description("Não Informado")]
+        NaoEspecificado = NaoInformado
     }
 }

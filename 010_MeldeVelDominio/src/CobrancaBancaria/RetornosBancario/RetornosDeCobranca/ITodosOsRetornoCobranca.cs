@@ -44,6 +44,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 		[Description("Processado")]
 		Processado,
 		[Description("Em Processamento")]
-		EmProcessamento
+		EmProcessamento,
+		[Description("Não Informado")]
+		Todos = NaoInformado,
+		[Description("Validado")]
+		Validados = Validado,
+		[Description("Processado")]
+		Processados = Processado
 	}
 }

@@ -14,5 +14,7 @@ public enum RemessaVendaCartaoStatusEnum
     Aberto = 1,
 
     [Description("Processado")]
-    Processado = 2
+    Processado = 2,
+    [Description("Aberto")]
+    EmAberto = Aberto
 }
