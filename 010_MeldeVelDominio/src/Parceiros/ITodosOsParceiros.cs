@@ -11,7 +11,8 @@ namespace MeldeVel.Dominio.Parceiros
         NaoDefinido = 0,
         Cliente,
         Fornecedor,
-        Lead
+        Lead,
+        FornecedorParceiro = Fornecedor
     }
     public interface ITodosOsParceiros
     {

@@ -23,6 +23,10 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.Enums
         /// Value 3 means the opening balance is entered by hand.
         /// </summary>
         [Description("Saldo Inicial Manual")]
-        SaldoInicialManual = 3
+        SaldoInicialManual = 3,
+        [Description("Sim")]
+        ContasCaixa = Sim,
+        [Description("Sim")]
+        PORCONTASCAIXA = Sim
     }
 }

@@ -26,6 +26,18 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.Enums
         /// Comparison between figures.
         /// </summary>
         [Description("Comparação")]
-        Comparacao = 3
+        Comparacao = 3,
+        [Description("Análise Agrupado")]
+        Agrupado = AnaliseAgrupado,
+        [Description("Análise Detalhada")]
+        Detalhada = AnaliseDetalhada,
+        [Description("Comparação")]
+        Comparativa = Comparacao,
+        [Description("Extrato")]
+        Extrato = 4,
+        [Description("Previsão")]
+        Previsao = 5,
+        [Description("Tela")]
+        TELA = 6
     }
 }

@@ -11,6 +11,16 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
 
         [Description("Origem Arquivo")] OrigemArquivo = 1,
 
-        [Description("Origem Banco")] OrigemBanco = 2
+        [Description("Origem Banco")] OrigemBanco = 2,
+        [Description("Origem Arquivo")]
+        Arquivo = OrigemArquivo,
+        [Description("Origem Banco")]
+        Banco = OrigemBanco,
+        [Description("Origem Api")]
+        Api = 3,
+        [Description("Contrato Licença")]
+        ContratoLicenca = 4,
+        [Description("Contrato Manual")]
+        ContratoManual = 5
     }
 }

@@ -17,6 +17,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao
         OrigemBankSync,
 
         [Description("B1Bank")]
-        OrigemB1Bank
+        OrigemB1Bank,
+        [Description("BankSync")]
+        BankSync = OrigemBankSync,
+        [Description("B1Bank")]
+        BoletosB1Bank = OrigemB1Bank,
+        [Description("Boletos SAP")]
+        BoletosSap = 3,
+        [Description("Banco de Dados")]
+        BancoDeDados = 4
     }
 }

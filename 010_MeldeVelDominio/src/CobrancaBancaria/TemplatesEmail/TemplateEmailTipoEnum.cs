@@ -11,6 +11,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail
         TituloBancario = 0,
 
         [Description("Contas a Receber")]
-        ContaAReceber = 1
+        ContaAReceber = 1,
+        [Description("Título Bancário")]
+        CobrancaBancaria = TituloBancario,
+        [Description("Título Bancário")]
+        Normal = TituloBancario,
+        [Description("Contas a Receber")]
+        ContasAReceber = ContaAReceber,
+        [Description("Nenhum")]
+        Nenhum = 2
     }
 }

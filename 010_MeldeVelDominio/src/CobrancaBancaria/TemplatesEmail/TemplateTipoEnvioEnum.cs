@@ -11,6 +11,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail
         Email = 0,
 
         [Description("WhatsApp")]
-        WhatsApp = 1
+        WhatsApp = 1,
+        [Description("WhatsApp")]
+        Whatsapp = WhatsApp
     }
 }

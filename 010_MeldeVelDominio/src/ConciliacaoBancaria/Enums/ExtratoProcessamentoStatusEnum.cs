@@ -18,6 +18,12 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Enums
         Processado = 2,
 
         [Description("Conciliado")]
-        Conciliado = 3
+        Conciliado = 3,
+        [Description("Aberto")]
+        Importado = Aberto,
+        [Description("Conciliado")]
+        Conciliada = Conciliado,
+        [Description("Conciliado")]
+        Procesado_Reconciliado = Conciliado
     }
 }

@@ -35,6 +35,9 @@ public enum StatusDoMovimentoDeCartaoEnum
     Aberto = 0,
     Aprovado = 1,
     Processado = 2,
+    EmAberto = Aberto,
+    Novo = Aberto,
+    Conciliado = Processado
 }
 
 /// <summary>

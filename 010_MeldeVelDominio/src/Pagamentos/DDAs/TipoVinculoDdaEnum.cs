@@ -8,7 +8,10 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
         VinculoAutomaticoPorIdentificacaoFiscal = 0,
         VinculoAutomaticoPorDocumento = 1,
         VinculoManual = 2,
-        VinculoAutomaticoPorNumeroFatura = 3
+        VinculoAutomaticoPorNumeroFatura = 3,
+        IdentificacaoFiscal = VinculoAutomaticoPorIdentificacaoFiscal,
+        NumeroDocumento = VinculoAutomaticoPorDocumento,
+        NumeroFatura = VinculoAutomaticoPorNumeroFatura
 
     }
 }

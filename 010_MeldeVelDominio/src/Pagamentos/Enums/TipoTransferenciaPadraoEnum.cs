@@ -14,6 +14,12 @@ namespace MeldeVel.Dominio.Pagamentos.Enums
         [Description("PIX")]
         Pix,
         [Description("Transferência/DOC")]
-        Doc
+        Doc,
+        [Description("Não Configurado")]
+        NaoInformado = NaoConfigurado,
+        [Description("Transferência/DOC")]
+        DocA = Doc,
+        [Description("Boleto")]
+        Boleto = 4
     }
 }

@@ -14,6 +14,16 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
        [Description("Exclusão Pagamento")]
        ExclusaoDePagamento,
        [Description("Inclusão Pagamento Online")]
-       InclusaoDePagamentoOnline
+       InclusaoDePagamentoOnline,
+       [Description("Nenhum")]
+       Todas = Nenhum,
+       [Description("Inclusão Pagamento")]
+       CNAB = InclusaoDePagamento,
+       [Description("Inclusão Pagamento Online")]
+       Online = InclusaoDePagamentoOnline,
+       [Description("Inclusão Pagamento Pix")]
+       Pix = 4,
+       [Description("Arquivo de Diferença")]
+       ArquivoDiferenca = 5
    }
 }

@@ -43,6 +43,9 @@ namespace MeldeVel.Dominio.Sbo.Documentos
         oLandedCosts = 69,
         oPurchaseQuotations = 540000006,
         oBlanketAgreement = 1250000025,
-        oWizardTax = 243000002
+        oWizardTax = 243000002,
+        Invoice = oInvoices,
+        Fatura = oInvoices,
+        DownPayment = oDownPayments
     }
 }

@@ -18,6 +18,16 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         SimplesNacional = 11,
         FGTS = 12,
         INSS = 13,
-        TributoSemCodigoDeBarras = 14
+        TributoSemCodigoDeBarras = 14,
+        Nenhum = NaoDefinido,
+        Todos = NaoDefinido,
+        Generico = NaoDefinido,
+        Outros = NaoDefinido,
+        Arrecadacao = 15,
+        Boleto = 16,
+        CNAB400 = 17,
+        Concessionaria = 18,
+        DAE = 19,
+        Empresa = 20
     }
 }

@@ -12,6 +12,20 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         [Description("Boleto Bancário")]
         BoletoBancario = 1,
         [Description("Boleto Arrecadação")]
-        BoletoDeArrecadacao = 2
+        BoletoDeArrecadacao = 2,
+        [Description("Não Definido")]
+        Nenhum = NaoDefinido,
+        [Description("Boleto Bancário")]
+        Bancario = BoletoBancario,
+        [Description("Boleto Bancário")]
+        Normal = BoletoBancario,
+        [Description("Boleto Bancário")]
+        BoletoCobrancaBancaria = BoletoBancario,
+        [Description("Boleto Arrecadação")]
+        Concessionaria = BoletoDeArrecadacao,
+        [Description("Boleto Arrecadação")]
+        BoletoConcessionaria = BoletoDeArrecadacao,
+        [Description("Boleto Arrecadação")]
+        Tributo = BoletoDeArrecadacao
     }
 }
