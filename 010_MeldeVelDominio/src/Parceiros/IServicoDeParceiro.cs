@@ -11,7 +11,8 @@ namespace MeldeVel.Dominio.Parceiros
     {
         Nenhum = 0,
         DePagamento = 1,
-        DeEntrega = 2
+        DeEntrega = 2,
+        ConsultaDeScore = 3
     }
 
     public interface IServicoDeParceiro

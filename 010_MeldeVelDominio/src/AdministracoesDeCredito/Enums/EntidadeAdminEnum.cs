@@ -17,6 +17,12 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Enums
         Serasa = 2,
 
         [Description("SPC Brasil")]
-        SpcBrasil = 3
+        SpcBrasil = 3,
+        [Description("Não Informado")]
+        NaoInformada = NaoInformado,
+        [Description("Não Informado")]
+        Todos = NaoInformado,
+        [Description("Boleto")]
+        Boleto = 4
     }
 }

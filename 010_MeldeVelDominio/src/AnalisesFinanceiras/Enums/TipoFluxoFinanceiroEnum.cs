@@ -20,6 +20,8 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.Enums
         /// Both forecast and realized flows.
         /// </summary>
         [Description("Ambos")]
-        Ambos = 2
+        Ambos = 2,
+        [Description("Desconsiderar")]
+        Desconsiderar = 3
     }
 }

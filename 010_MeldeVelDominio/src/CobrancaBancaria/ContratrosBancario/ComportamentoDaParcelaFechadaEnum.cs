@@ -28,6 +28,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         NaoGerarCreditoParaOCliente = 4,
 
         [Description("Não permitir prosseguir")]
-        Bloquear = NaoPermitirProsseguir
+        Bloquear = NaoPermitirProsseguir,
+        [Description("Gerar adiantamento para o cliente")]
+        AjustarParaReceber = GerarAdiantamentoParaOCliente,
+        [Description("Gerar crédito para o cliente")]
+        GerarCredito = GerarCreditoParaOCliente,
+        [Description("Gerar crédito para o cliente")]
+        CreditarContribuinte = GerarCreditoParaOCliente
     }
 }

@@ -183,5 +183,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ParametrosCobranca
         /// </summary>
         [Description("Modelo 10")]
         Modelo10 = 9,
+        [Description("Não Informado")]
+        NaoInformar = NaoDefinido
     }
 }

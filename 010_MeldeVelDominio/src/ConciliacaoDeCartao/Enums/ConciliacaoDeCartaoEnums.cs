@@ -12,7 +12,8 @@ public enum OrigemContaContabilCartaoEnum
     /// </summary>
     Nenhuma = 0,
     Contrato = 1,
-    Produto = 2
+    Produto = 2,
+    Empresa = 3
 }
 
 /// <summary>

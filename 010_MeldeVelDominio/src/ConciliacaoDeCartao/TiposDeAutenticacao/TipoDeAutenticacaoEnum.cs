@@ -11,6 +11,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.TiposDeAutenticacao
         /// Reordering the members changes them.
         /// </summary>
         LoginSenha,
-        ChaveDeAutorizacao
+        ChaveDeAutorizacao,
+        SemAutenticacao = Nenhuma
     }
 }

@@ -8,6 +8,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         InclusaoDePagamento = -1,
         AutorizaAgendamento = 0,
         DesautorizaAgendamento = 1,
-        ReAutorizaAgendamento = 2
+        ReAutorizaAgendamento = 2,
+        Indefinido = 3
     }
 }

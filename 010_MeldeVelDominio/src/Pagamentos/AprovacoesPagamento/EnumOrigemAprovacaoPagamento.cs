@@ -15,6 +15,8 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
         [Description("Transferencia entre contas")]
         TransferenciaEntreConta = 2,
         [Description("Transferencia para Cliente")]
-        TransferenciaParaCliente = 3
+        TransferenciaParaCliente = 3,
+        [Description("Transferencia entre contas")]
+        Transferencia = TransferenciaEntreConta
     }
 }

@@ -5,6 +5,7 @@ namespace MeldeVel.Dominio.Sbo.Documentos
     /// </summary>
     public enum TipoDeObjectoEnum
     {
-        Documento=0,Linhas=1,Imposto=5,Parcelas=6,Endereco=12
+        Documento=0,Linhas=1,Imposto=5,Parcelas=6,Endereco=12,
+        Cabecalho = Documento
     }
 }

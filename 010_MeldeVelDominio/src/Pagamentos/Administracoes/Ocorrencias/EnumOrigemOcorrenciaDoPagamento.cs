@@ -21,6 +21,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Ocorrencias
         AprovacaoPrevisao = 9,
         ReprovacaoPrevisao = 10,
         EstornoDeBaixa = 11,
-        PagamentoOnline = 12
+        PagamentoOnline = 12,
+        PorBloqueioDePagamento = 13
     }
 }
