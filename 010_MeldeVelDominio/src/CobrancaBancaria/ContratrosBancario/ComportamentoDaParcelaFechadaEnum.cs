@@ -25,6 +25,15 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         GerarAdiantamentoParaOCliente = 3,
 
         [Description("Não Gerar crédito para o cliente")]
-        NaoGerarCreditoParaOCliente = 4
+        NaoGerarCreditoParaOCliente = 4,
+
+        [Description("Não permitir prosseguir")]
+        Bloquear = NaoPermitirProsseguir,
+        [Description("Gerar adiantamento para o cliente")]
+        AjustarParaReceber = GerarAdiantamentoParaOCliente,
+        [Description("Gerar crédito para o cliente")]
+        GerarCredito = GerarCreditoParaOCliente,
+        [Description("Gerar crédito para o cliente")]
+        CreditarContribuinte = GerarCreditoParaOCliente
     }
 }

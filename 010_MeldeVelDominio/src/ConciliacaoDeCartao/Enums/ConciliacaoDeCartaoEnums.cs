@@ -12,7 +12,8 @@ public enum OrigemContaContabilCartaoEnum
     /// </summary>
     Nenhuma = 0,
     Contrato = 1,
-    Produto = 2
+    Produto = 2,
+    Empresa = 3
 }
 
 /// <summary>
@@ -35,6 +36,9 @@ public enum StatusDoMovimentoDeCartaoEnum
     Aberto = 0,
     Aprovado = 1,
     Processado = 2,
+    EmAberto = Aberto,
+    Novo = Aberto,
+    Conciliado = Processado
 }
 
 /// <summary>
@@ -139,5 +143,20 @@ public enum TipoDeMovimentoCartaoEnum
     NegociacaoCredito = 15,
 
     [Description("Liquidação Negociação Crédito")]
-    LiquidacaoNegociacaoCredito = 16
+    LiquidacaoNegociacaoCredito = 16,
+
+    [Description("Charge Back Visa")]
+    ChargeBackVisa = 17,
+
+    [Description("Plano de Recuperação de Preço")]
+    PlanoDeRecuperacaoDePreco = 18,
+
+    [Description("Cancelamento de Pagamento Parcelado")]
+    CancelamentoPagamentoParcelado = 19,
+
+    [Description("Ajuste de Aluguel")]
+    TaxaDeEquipamento = AjusteAluguel,
+
+    [Description("Ajuste Aluguel a Crédito")]
+    EstornoTaxaEquipamento = AjusteAluguelCredito
 }

@@ -30,5 +30,13 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         PixTransferencia = 8,
         [Description("Pix Qr Code")]
         PixQrCode = 9,
+        [Description("Pagamento de Tributo")]
+        PagamentoDeTributo = 10,
+        [Description("Boleto")]
+        BoletoBancario = Boleto,
+        [Description("Transferência")]
+        Ted = Transferencia,
+        [Description("Pix Transferência")]
+        Pix = PixTransferencia,
     }
 }

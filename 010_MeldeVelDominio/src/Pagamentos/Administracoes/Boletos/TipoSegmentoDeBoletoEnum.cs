@@ -13,6 +13,21 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         OrgaosGovernamentais = 5,
         CarnesEAssemelhados = 6,
         MultasDeTransito = 7,
-        UsoInternoDoBanco = 9
+        UsoInternoDoBanco = 9,
+        DarfNormal = 10,
+        SimplesNacional = 11,
+        FGTS = 12,
+        INSS = 13,
+        TributoSemCodigoDeBarras = 14,
+        Nenhum = NaoDefinido,
+        Todos = NaoDefinido,
+        Generico = NaoDefinido,
+        Outros = NaoDefinido,
+        Arrecadacao = 15,
+        Boleto = 16,
+        CNAB400 = 17,
+        Concessionaria = 18,
+        DAE = 19,
+        Empresa = 20
     }
 }
