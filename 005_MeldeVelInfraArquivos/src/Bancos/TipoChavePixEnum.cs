@@ -28,6 +28,8 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("CPF/CNPJ")]
     ChaveCnpj = ChaveCpfCnpj,
     [Description("Não Informado")]
-    NaoInformar = NaoDefinido
+    NaoInformar = NaoDefinido,
+    [Description("Chave Aleatória")]
+    Aleatoria = ChaveAleatoria
   }
 }

@@ -28,6 +28,8 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Não Informado")]
     NaoPreenchido = NaoDefinido,
     [Description("Conta Corrente")]
-    ContaCorrenteLegado = ContaCorrente
+    ContaCorrenteLegado = ContaCorrente,
+    [Description("Conta Corrente")]
+    CorrenteOuCheque = ContaCorrente
   }
 }

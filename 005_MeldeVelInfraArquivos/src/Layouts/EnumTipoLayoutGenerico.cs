@@ -32,6 +32,11 @@ namespace MeldeVel.Infra.Arquivos.Layouts
         LayoutTodos = 99,
         ProtocoloRemessaRetorno = 100,
         Remessa_Banco = 101,
-        Remessa_Gerencial = 102
+        Remessa_Gerencial = 102,
+        Custom = 103,
+        RetornoCnab240AutorizadoIpte = 104,
+        Remessa = LayoutRemessa,
+        Retorno = LayoutRetorno,
+        Dda = LayoutDda
     }
 }

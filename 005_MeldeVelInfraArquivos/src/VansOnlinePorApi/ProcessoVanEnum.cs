@@ -77,5 +77,17 @@ public enum ProcessoVanEnum
     /// </summary>
     [Description("Retorno de Extrato")]
     DDA = RetornoExtrato,
+
+    [Description("Envio de Cobrança")]
+    CobrancaRemessa = EnvioCobranca,
+
+    [Description("Retorno de Cobrança")]
+    CobrancaRetorno = RetornoCobranca,
+
+    [Description("Envio de Pagamento")]
+    PagamentoRemessa = EnvioPagamento,
+
+    [Description("Retorno de Pagamento")]
+    PagamentoRetorno = RetornoPagamento,
 }
 #endregion ProcessoVanEnum

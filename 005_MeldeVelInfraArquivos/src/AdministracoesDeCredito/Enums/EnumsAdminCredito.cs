@@ -103,7 +103,9 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums
         [Description("Cobrança PEFIN")]
         Pefin = CobrancaPefin,
         [Description("Cessão")]
-        Cessao = 6
+        Cessao = 6,
+        [Description("Recebimento")]
+        Recebimento = 7
     }
 
     /// <summary>

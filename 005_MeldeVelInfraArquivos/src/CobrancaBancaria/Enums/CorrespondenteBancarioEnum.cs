@@ -81,6 +81,48 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Banco BBM como correspondente Bradesco")]
     Bbm = BancoBbmCorrespondente237,
     [Description("Banco Quatá investimento como correspondente Bradesco")]
-    QuataInvestimentos = BancoQuataInvestimentosCorrespondente237
+    QuataInvestimentos = BancoQuataInvestimentosCorrespondente237,
+    [Description("Nenhum")]
+    Nenhum = None,
+    [Description("Nenhum")]
+    Nada = None,
+    [Description("Banco SIFRA como correspondente Bradesco")]
+    BradescoSifra = SifraBancoCorrespondente237,
+    [Description("Banco FDIC como correspondente Bradesco")]
+    BradescoFDIC = FDicBancoCorrespondente237,
+    [Description("Banco LS Interbank como correspondente Bradesco")]
+    BradescoLSInter = LsInterBankBancoCorrespondente237,
+    [Description("Banco NA Fomento Mercantil como correspondente Bradesco")]
+    BradescoNaFomentoMercantil = NaFomentoBancoCorrespondente237,
+    [Description("Banco Ixmevik como Correspondente Bradesco")]
+    BradescoIxmevik = IxmevikBancoCorrespondente237,
+    [Description("Banco Obmelor como Correspondente Bradesco")]
+    BradescoObmelor = ObmelorBancoCorrespondente237,
+    [Description("Banco Pará S.A Correspondente Bradesco")]
+    BradescoParaSa = BanParaBancoCorrespondente237,
+    [Description("Banco Paulista Correspondente Bradesco")]
+    BancoPaulista = BanPaulistaBancoCorrespondente237,
+    [Description("Banco Pine como Correspondente Bradesco")]
+    BradescoPineBanco = BancoPineCorrespondente237,
+    [Description("Banco Tokio Mitisubshi como Correspondente Bradesco")]
+    BradescoTokioMitsubish = BancoTokioMtbCorrespondente237,
+    [Description("Uniprime Cooperativa de Credito como Correspondente Bradesco")]
+    BradescoUniprime = BancoUniprimeCorrespondente237,
+    [Description("Banco RNX FDIC como correspondente Bradesco")]
+    BradescoRnx = BancoRnxMelranixCorrespondente237,
+    [Description("Banco BBM como correspondente Bradesco")]
+    BradescoBbm = BancoBbmCorrespondente237,
+    [Description("Banco Apoio Securitizadora como correspondente Bradesco")]
+    ApoioSecuritizadora = BancoApoioSecuritizadoraCorrespondente237,
+    [Description("Banco Ixmevik como Correspondente Santader")]
+    Ixmevik = BancoIxmevikCorrespondente033,
+    [Description("Banco ABC como Correspondente Itau")]
+    ItauAbc = BancoAbcCorrespondente341,
+    [Description("Banco ABC como Correspondente Itau")]
+    BancoAbc = BancoAbcCorrespondente341,
+    [Description("Banco ABC como Correspondente Itau")]
+    BancoAbcBrasil = BancoAbcCorrespondente341,
+    [Description("Banco ABC como Correspondente Itau")]
+    Abc_Brazil_S_A = BancoAbcCorrespondente341
   }
 }

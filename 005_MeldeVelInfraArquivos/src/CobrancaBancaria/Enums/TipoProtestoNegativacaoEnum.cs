@@ -32,6 +32,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Não negativar")]
     NaoNegativar = 13,
     [Description("Indefinido")]
-    Indefinido = 14
+    Indefinido = 14,
+    [Description("A partir de amanhã")]
+    ApartirDeAmanha = 15,
+    [Description("A partir do dia seguinte ao vencimento")]
+    ApartirDoDiaSeguinteAoVencimento = 16,
+    [Description("Aguardar no prazo legal até um máximo de 2 dias")]
+    AguardarNoPrazoLegalAteUmMaximoDe2Dias = 17,
+    [Description("Protestar automático após decurso do prazo de tolerância")]
+    ProtestarAutomaticoAposDecursoDoPrazoDeTolerancia = 18,
+    [Description("Não protestar")]
+    SemProtesto = NaoProtestar,
+    [Description("Não protestar")]
+    Nenhum = NaoProtestar
   }
 }

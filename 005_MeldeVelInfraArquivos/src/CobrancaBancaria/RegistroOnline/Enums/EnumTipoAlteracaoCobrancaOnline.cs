@@ -16,9 +16,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Enums
         PedidoDeBaixa,
         [Description(description: "Consulta de Boleto")]
         ConsultaBoleto,
+        [Description(description: "Registrar")]
+        Registrar,
         [Description(description: "Alteração de Vencimento")]
         Vencimento = AlteracaoVencimento,
         [Description(description: "Pedido de Baixa / Cancelamento")]
-        Baixa = PedidoDeBaixa
+        Baixa = PedidoDeBaixa,
+        [Description(description: "Pedido de Baixa / Cancelamento")]
+        Baixar = PedidoDeBaixa
     }
 }
