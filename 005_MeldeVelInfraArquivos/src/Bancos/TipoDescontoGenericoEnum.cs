@@ -21,6 +21,8 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Valor")]
     ValorFixoAteDataInformada = DescontoValor,
     [Description("Valor por dia corrido")]
-    Desconto3PorDiaDeAntecipacao = DescontoValorPorDiaCorrido
+    Desconto3PorDiaDeAntecipacao = DescontoValorPorDiaCorrido,
+    [Description("Percentual")]
+    PercentoAteDataTitulo = DescontoPercentual
   }
 }

@@ -28,6 +28,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
     [Description("Boleto")]
     ImpressaoBoletoSemCodigoDeBarras = Boleto,
     [Description("Boleto")]
-    FichaCompensacao = Boleto
+    FichaCompensacao = Boleto,
+    [Description("Página e Texto do Recibo do Caixa")]
+    PaginaETextoReciboCaixa = 8,
+    [Description("Pagando por MeldeVel")]
+    PagandoPorMeldeVel = 9,
+    [Description("Pagando por Comprovante MeldeVel")]
+    PagandoPorComprovanteMeldeVel = 10,
+    [Description("Empresa")]
+    Empresa = 11,
+    [Description("Custódia")]
+    Custodia = 12,
+    [Description("Descontos")]
+    Descontos = 13,
+    [Description("Descontos Mensalidade de Curso")]
+    DescontosMensalidadeCurso = 14
   }
 }

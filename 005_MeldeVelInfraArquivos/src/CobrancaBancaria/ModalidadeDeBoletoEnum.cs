@@ -101,6 +101,24 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
     [Description("Normal")]
     Simples = Normal,
     [Description("Não definido")]
-    Nenhum = NaoDefinido
+    Nenhum = NaoDefinido,
+    [Description("Carteira Cedente")]
+    CarteiraCedente = 23,
+    [Description("Carteira Cedente Registrado CobreBem")]
+    CarteiraCedenteRegistradoCobreBem = 24,
+    [Description("Cobrança Caucionada sem Quitação")]
+    CobrancaCaucionadaSemQuitacao = 25,
+    [Description("SCPI Título Real de Crédito com Quitação")]
+    ScPiTituloRealdeCreditoScQuitacao = 26,
+    [Description("Convênio Arrecadação Febraban sem Quitação")]
+    ConArrecadacaoFebrabanSemQuitacao = 27,
+    [Description("Vinculado")]
+    CobrancaVinculada = Vinculado,
+    [Description("Garantia")]
+    CobrancaCaucionada = Garantia,
+    [Description("Descontado")]
+    CobrancaDescontada = Descontado,
+    [Description("Normal")]
+    ModalidadeEscritural = Normal
   }
 }

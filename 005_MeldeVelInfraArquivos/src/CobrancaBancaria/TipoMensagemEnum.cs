@@ -34,6 +34,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
     [Description("Descontos")]
     DescontosDeAntecipacao = Desconto,
     [Description("Protesto")]
-    ProtestarAtrasado = Protesto
+    ProtestarAtrasado = Protesto,
+    [Description("Imagem")]
+    Imagem = 10,
+    [Description("Juros")]
+    JurosDiaAtraso = Juros,
+    [Description("Descontos")]
+    DescontoAntecipado = Desconto,
+    [Description("Protesto")]
+    Protestar = Protesto
   }
 }

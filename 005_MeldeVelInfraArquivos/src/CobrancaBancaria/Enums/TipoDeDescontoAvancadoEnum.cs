@@ -42,6 +42,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Campo de usuário no cabeçalho do documento")]
     PorCampoDeUsuarioDocumento = CampoDeUsuarioCabecalhoDocumento,
     [Description("Campo de usuário no cabeçalho do documento")]
-    PercentualNoCabecalhoDoDocumento = CampoDeUsuarioCabecalhoDocumento
+    PercentualNoCabecalhoDoDocumento = CampoDeUsuarioCabecalhoDocumento,
+    [Description("Não definido")]
+    SemDesconto = NaoDefinido
   }
 }
