@@ -38,6 +38,9 @@ public enum ProcessoVanEnum
     [Description("Arquivo Baixado do Backup")]
     ArquivoDoBackup = 8,
 
+    [Description("Conciliação")]
+    Conciliacao = 9,
+
     [Description("Envio de Cobrança")]
     EnvioDeArquivoCobranca = EnvioCobranca,
 

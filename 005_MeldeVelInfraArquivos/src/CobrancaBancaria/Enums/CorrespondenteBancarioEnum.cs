@@ -123,6 +123,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Banco ABC como Correspondente Itau")]
     BancoAbcBrasil = BancoAbcCorrespondente341,
     [Description("Banco ABC como Correspondente Itau")]
-    Abc_Brazil_S_A = BancoAbcCorrespondente341
+    Abc_Brazil_S_A = BancoAbcCorrespondente341,
+    [Description("Banco Daycoval como Correspondente Bradesco")]
+    Daycoval = DaycovalBancoCorrespondente237
   }
 }

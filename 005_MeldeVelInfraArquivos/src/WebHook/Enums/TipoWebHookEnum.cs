@@ -16,6 +16,10 @@ public enum TipoWebHookEnum
     [Description("Cobrança")]
     APPCONSULTAR_MENSAGEM = Cobranca,
     [Description("Pagamento")]
-    Consulta = Pagamento
+    Consulta = Pagamento,
+    [Description("Cobrança")]
+    ProcessamentoConsultasOnline = Cobranca,
+    [Description("Pagamento")]
+    CrieQualificar = Pagamento
 }
 #endregion TipoWebHookEnum
