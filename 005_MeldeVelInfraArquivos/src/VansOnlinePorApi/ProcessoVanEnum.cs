@@ -38,6 +38,9 @@ public enum ProcessoVanEnum
     [Description("Arquivo Baixado do Backup")]
     ArquivoDoBackup = 8,
 
+    [Description("Conciliação")]
+    Conciliacao = 9,
+
     [Description("Envio de Cobrança")]
     EnvioDeArquivoCobranca = EnvioCobranca,
 
@@ -77,5 +80,17 @@ public enum ProcessoVanEnum
     /// </summary>
     [Description("Retorno de Extrato")]
     DDA = RetornoExtrato,
+
+    [Description("Envio de Cobrança")]
+    CobrancaRemessa = EnvioCobranca,
+
+    [Description("Retorno de Cobrança")]
+    CobrancaRetorno = RetornoCobranca,
+
+    [Description("Envio de Pagamento")]
+    PagamentoRemessa = EnvioPagamento,
+
+    [Description("Retorno de Pagamento")]
+    PagamentoRetorno = RetornoPagamento,
 }
 #endregion ProcessoVanEnum
