@@ -48,6 +48,26 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         [Description("Liquidado")]
         Baixado = Liquidado,
         [Description("Estorno")]
-        Estornado = Estorno
+        Estornado = Estorno,
+        [Description("Liquidado")]
+        Pago = Liquidado,
+        [Description("Liquidado")]
+        Liquidada = Liquidado,
+        [Description("Gerado")]
+        AguardandoProcessamento = Gerado,
+        [Description("Remessa")]
+        EnviadoParaOBanco = Remessa,
+        [Description("Agendado")]
+        AguardandoProcessamentoDoBanco = Agendado,
+        [Description("Sem Informação")]
+        SemInformacao = 15,
+        [Description("Processado")]
+        Processado = 16,
+        [Description("Erro")]
+        Erro = 17,
+        [Description("Em Transferência")]
+        EmTransferencia = 18,
+        [Description("Aguardando Criação")]
+        SituacaoAguardandoCriacao = 19
     }
 }

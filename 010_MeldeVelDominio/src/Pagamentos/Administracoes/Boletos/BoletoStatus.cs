@@ -18,6 +18,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         [Description("Gerado")]
         AguardandoProcessamento = Gerado,
         [Description("Pago")]
-        Concluido = Pago
+        Concluido = Pago,
+        [Description("Gerado")]
+        NaoEnviado = Gerado
     }
 }
