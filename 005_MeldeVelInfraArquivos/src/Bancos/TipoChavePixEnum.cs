@@ -18,6 +18,16 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Chave Aleatória")]
     ChaveAleatoria = 4,
     [Description("Chave Dados Bancarios")]
-    ChaveDadosBancarios = 5
+    ChaveDadosBancarios = 5,
+    [Description("Não Informado")]
+    Nenhum = NaoDefinido,
+    [Description("Não Informado")]
+    Nenhuma = NaoDefinido,
+    [Description("CPF/CNPJ")]
+    ChaveCpf = ChaveCpfCnpj,
+    [Description("CPF/CNPJ")]
+    ChaveCnpj = ChaveCpfCnpj,
+    [Description("Não Informado")]
+    NaoInformar = NaoDefinido
   }
 }
