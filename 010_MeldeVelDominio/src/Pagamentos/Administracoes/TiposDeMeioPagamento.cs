@@ -38,5 +38,31 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         Ted = Transferencia,
         [Description("Pix Transferência")]
         Pix = PixTransferencia,
+        [Description("Boleto")]
+        DocumentoComCodigoDeBarras = Boleto,
+        [Description("Boleto de Arrecadação")]
+        Tributo = BoletoDeArrecadacao,
+        [Description("Transferência")]
+        TransferenciaParaFornecedor = Transferencia,
+        [Description("Transferência entre contas")]
+        TransferenciaCreditoEmConta = TransferenciaEntreContas,
+        [Description("Pix Transferência")]
+        PixTransferenciaEntreContas = PixTransferencia,
+        [Description("Pix Transferência")]
+        PIXPorChave = PixTransferencia,
+        [Description("Pix Transferência")]
+        PIXPorDadosBancarios = PixTransferencia,
+        [Description("Pix Qr Code")]
+        PIXPorQRCode = PixQrCode,
+        [Description("DOC Crédito em Conta")]
+        DocCreditoEmConta = 11,
+        [Description("Cheque")]
+        Cheque = 12,
+        [Description("Crédito")]
+        Credit = 13,
+        [Description("Débito em Conta")]
+        DebitoEmConta = 14,
+        [Description("Outros")]
+        Outros = 15
     }
 }

@@ -21,6 +21,22 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia
         Cliente = CreditoEmContra,
         TedMesmoTitular = TedMesmaTitularidade,
         PixMesmoBanco = PIXTransferenciaProprioBanco,
-        PixOutroBanco = PIXTransferenciaOutroBanco
+        PixOutroBanco = PIXTransferenciaOutroBanco,
+        NONE = Nenhum,
+        NaoDefinido = Nenhum,
+        Todos = Nenhum,
+        CreditoEmConta = CreditoEmContra,
+        TransferenciaEntreContasMesmoBanco = CreditoEmContra,
+        TedCip = TED_CIP,
+        TED = TED_STR,
+        PixProprioBanco = PIXTransferenciaProprioBanco,
+        TEDPixInterno = PIXTransferenciaProprioBanco,
+        TEDPixExterno = PIXTransferenciaOutroBanco,
+        TEDPix = 10,
+        TransferenciaEntreContasPix = 11,
+        PixFornecedor = 12,
+        PixAvulso = 13,
+        Transferencia = 14,
+        ManutencaoDeConta = 15
     }
 }
