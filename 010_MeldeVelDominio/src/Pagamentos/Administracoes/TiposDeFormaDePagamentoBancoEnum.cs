@@ -63,5 +63,17 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         PixOutroBanco = PixTransferenciaOutroBanco,
         Outros = PixQrCodeProprioBanco,
         PixStrTransacao = PixQrCodeOutroBanco,
+        TributoGareSpIcms = TributoDareSpIcms,
+        TributoGareSpDr = TributoDareSpDr,
+        TributoGareSpItcmd = TributoDareSpItCmd,
+        TransferenciaDOC = DocTed,
+        TransferenciaTED = TedOutraTitularidade,
+        PixQrCodeInterno = PixQrCodeProprioBanco,
+        PixQrCodeEstatico = PixQrCodeOutroBanco,
+        BoletoComCompensacao = PagamentoDeTitulosDeOutrosBancos,
+        Tributos = TributosComCodigoDeBarras,
+        ArrecadacaoGuia = TributosComCodigoDeBarras,
+        ArrecadacaoFGTS = TributoFgtsGfip,
+        FGTS = TributoFgtsGfip
     }
 }
