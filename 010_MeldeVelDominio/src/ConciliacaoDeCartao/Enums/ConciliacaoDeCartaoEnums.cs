@@ -158,5 +158,73 @@ public enum TipoDeMovimentoCartaoEnum
     TaxaDeEquipamento = AjusteAluguel,
 
     [Description("Ajuste Aluguel a Crédito")]
-    EstornoTaxaEquipamento = AjusteAluguelCredito
+    EstornoTaxaEquipamento = AjusteAluguelCredito,
+    [Description("Cancelamento")]
+    CANCELAMENTO = Cancelamento,
+    [Description("Charge Back")]
+    CHARGEBACK = ChargeBack,
+    [Description("Charge Back")]
+    Chargeback = ChargeBack,
+    [Description("Venda a Crédito")]
+    VENDA = VendaCredito,
+    [Description("Venda a Crédito")]
+    Venda = VendaCredito,
+    [Description("Ajuste a Crédito")]
+    AjustePositivo = AjusteCredito,
+    [Description("Ajuste a Débito")]
+    AjusteNegativo = AjusteDebito,
+    [Description("Tarifa")]
+    Tarifa = 20,
+    [Description("Rotativo de Crédito")]
+    RotativoDeCredito = 21,
+    [Description("Pagamento")]
+    Pagamento = 22,
+    [Description("Estorno")]
+    Estorno = 23,
+    [Description("Estorno TQ")]
+    EstornoTQ = 24,
+    [Description("Liquidação de Rotativo de Crédito")]
+    LiquidacaoDeRotativoDeCredito = 25,
+    [Description("Originação")]
+    Originacao = 26,
+    [Description("Ajuste de Lançamento Futuro")]
+    AjusteLancamentoFuturo = 27,
+    [Description("Tarifa de Originação")]
+    TarifaOriginacao = 28,
+    [Description("Ajuste")]
+    Ajuste = 29,
+    [Description("Ajuste Manual de Cancelamento")]
+    AjusteManualDeCancelamento = 30,
+    [Description("Venda Cancelada")]
+    VendaCancelada = 31,
+    [Description("Venda Cancelada Ajuste")]
+    VendaCanceladaAjuste = 32,
+    [Description("Ajuste a Receber")]
+    AjusteARecebera = 33,
+    [Description("Rejeição de Compra")]
+    Rejeicao_de_Compra = 34,
+    [Description("Ajuste de Conta Corrente")]
+    AjustedeCtaCorrente = 35,
+    [Description("Tarifa do Consolidador")]
+    TarifaConsolidador = 36,
+    [Description("Tarifa de Recebíveis")]
+    TarifaRecebiveis = 37,
+    [Description("Contestação")]
+    Contestacao = 38,
+    [Description("Pré-Arbitragem")]
+    PreArbitragem = 39,
+    [Description("Outros Cancelados/Rejeitados")]
+    OutrosCanceladosRejeitados = 40,
+    [Description("Saque")]
+    SAQUE = 41,
+    [Description("Cancelamento C3")]
+    CancelamentoC3 = 42,
+    [Description("Cancelamento Automático")]
+    Cancelamento_Automatico = 43,
+    [Description("Compensação de Tarifa de Charge Back")]
+    COMPENSACAO_DE_TARIFA_DE_CHARGEBACK = 44,
+    [Description("Sucesso")]
+    SUCESSO = 45,
+    [Description("Tarifa")]
+    TARIFA = Tarifa
 }
