@@ -63,6 +63,8 @@ public enum TipoDeConciliacaoManualEnum
 
     [Description("Gerar LCMs")]
     GerarLcm = 2,
+    [Description("Conciliar")]
+    ConciliarArquivo = Conciliar
 }
 
 /// <summary>
@@ -89,7 +91,8 @@ public enum TipoDeIdentificadorDeComprovanteEnum
     Nenhum = 0,
     NumeroDocumentoNsu = 1,
     NumeroDaAutorizacao = 2,
-    NumeroDoTid = 3
+    NumeroDoTid = 3,
+    NumeroCartao = 4
 }
 
 /// <summary>
