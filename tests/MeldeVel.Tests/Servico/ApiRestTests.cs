@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Reflection;
+using InventApp.Client.InfrasLiteDb;
+using MeldeVel.Service;
+using MeldeVel.Service.Servicos.Api;
+using Xunit;
+
+namespace MeldeVel.Tests.Servico
+{
+    using InventApp.Client.ServicesConnection;
+
+    /// <summary>The API mode: BankPlusApiRest serves the modules through the Nancy stand-in on the service's host and port.</summary>
+    public class ApiRestTests
+    {
+        private static int PortaLivre()
+        {
+            var escuta = new TcpListener(IPAddress.Loopback, 0);
+            escuta.Start();
+            var porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
+            escuta.Stop();
+            return porta;
+        }
+
+        private static void Invocar(object alvo, Type tipo, string metodo, params object[] argumentos)
+        {
+            try
+            {
+                tipo.GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance).Invoke(alvo, argumentos);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        [Fact]
+        public void Api_recusa_com_401_a_requisicao_sem_token()
+        {
+            var pasta = Path.Combine(Path.GetTempPath(), "meldevel-api-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            var porta = PortaLivre();
+            Environment.SetEnvironmentVariable("INVENTAPP_LITEDB", Path.Combine(pasta, "registro.db"));
+            new ServiceLiteDbRepositorio(null).Salvar(new Service
+            {
+                Id = "api-teste",
+                Name = "BankPlus API teste",
+                Arguments = BankPlusApiRest.DefinicaoDeServico.Commando,
+                Schema = "http",
+                Host = "127.0.0.1",
+                Port = porta,
+                BancoDadosLog = Path.Combine(pasta, "eventos.db"),
+                Parametros = { new ServiceParametro { Nome = "Token", Valor = "segredo" } },
+                Connection = new ServiceConnection { Name = "teste", DBProviderEnum = DBProviderEnum.HANA, DBName = "SBODEMO" }
+            });
+
+            Invocar(null, typeof(Program), "CriarInjecaoParaAmbiente", (object)new[] { "--apiRest", Program.ServiceIdExeArgumentName + "=api-teste" });
+            var api = new BankPlusApiRest();
+            Invocar(api, typeof(BankPlusApiRest), "OnStart", (object)new string[0]);
+            try
+            {
+                using var http = new HttpClient();
+                var resposta = http.GetAsync($"http://127.0.0.1:{porta}/api/empresas").Result;
+                Assert.Equal(HttpStatusCode.Unauthorized, resposta.StatusCode);
+            }
+            finally
+            {
+                Invocar(api, typeof(BankPlusApiRest), "OnStop");
+            }
+        }
+    }
+}
