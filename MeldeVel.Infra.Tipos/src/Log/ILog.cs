@@ -10,5 +10,7 @@ namespace MeldeVel.Infra.Tipos.Log
         void Warn(string mensagem);
 
         void Error(string mensagem);
+
+        void Error(string mensagem, System.Exception erro);
     }
 }

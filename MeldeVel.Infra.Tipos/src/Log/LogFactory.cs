@@ -24,6 +24,8 @@ namespace MeldeVel.Infra.Tipos.Log
             public void Warn(string mensagem) => _log.Warn(mensagem);
 
             public void Error(string mensagem) => _log.Error(mensagem);
+
+            public void Error(string mensagem, System.Exception erro) => _log.Error(mensagem, erro);
         }
     }
 }

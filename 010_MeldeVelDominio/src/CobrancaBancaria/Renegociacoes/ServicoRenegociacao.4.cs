@@ -296,7 +296,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                 LancamentoContabil lancamentoPropostaRenegociacao = ObterLancamentoEncargosPropostaRenegociacao(renegociacao, proposta, renegociacaoParamentro, empresaLocalSelecionada);
                 List<DocumentoOuParcela> documentoOuParcelasProposta = ObterDocumentoOuParcelasProposta(renegociacao, proposta, lancamentoPropostaRenegociacao, empresaLocalSelecionada);
 
-                var boletosPorEmpresa = _servicoDeBoletoDeCobranca.GerarBoletoAgrupado(documentoOuParcelasProposta, empresaLocalSelecionada, configuracaoBancariaEspecifica: empresaConfiguracaoBancaria.Codigo);
+                var boletosPorEmpresa = _servicoDeBoletoDeCobranca.GerarBoletoAgrupado(documentoOuParcelasProposta, empresaLocalSelecionada, contratoId: empresaConfiguracaoBancaria.Codigo);
                 List<BoletoDeCobranca> boletosSalvos = _servicoDeBoletoDeCobranca.SalvarBoletoAgrupado(boletosPorEmpresa.Item1);
 
                 _servicoDeBoletoDeCobranca.GerarHistoricoBoleto(boletosPorEmpresa.Item1, false, $"Boleto gerado pela renegociação {renegociacao.Codigo}");
