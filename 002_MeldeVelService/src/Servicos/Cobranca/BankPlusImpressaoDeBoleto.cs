@@ -243,7 +243,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
 
                         // Failures reported through the callback go only to the service log table,
                         // not to log4net.
-                        servicoDeDanfeXml.ImprimirDanfe(empresaLocal, documentosOuParcelas, GravarLogErroServico, null, null);
+                        servicoDeDanfeXml.ImprimirDanfe(empresaLocal, documentosOuParcelas, (mensagem, _) => GravarLogErroServico(mensagem), null, null);
                         Log.Info($"Impressão de DANFEs realizada com sucesso, para a empresa [{empresaLocal.Codigo} - {empresaLocal.NomeDaEmpresa}]");
                     }
                     else

@@ -288,7 +288,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                     // This flag is set on every contract, although the same instance is reused for
                     // all of them.
                     servicoDeRetornoDeCobranca.ChamadoPeloServico = true;
-                    servicoDeRetornoDeCobranca.ProcessarAutomatico(empresa, contratoBancario, GravarLogErroServico);
+                    servicoDeRetornoDeCobranca.ProcessarAutomatico(empresa, contratoBancario, (mensagem, _) => GravarLogErroServico(mensagem));
 
                 }
 

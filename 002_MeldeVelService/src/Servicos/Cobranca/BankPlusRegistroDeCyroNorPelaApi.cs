@@ -263,7 +263,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                     servicoDeBoletoDeCobranca.ChamadoPeloServico = true; 
                     // The callback decides whether a message counts as an error, using the "Erro:"
                     // marker.
-                    servicoDeBoletoDeCobranca.RegistrarCobrancaOnlineApiPeloServico(contrato, ExibirEGravarLogDoServico);
+                    servicoDeBoletoDeCobranca.RegistrarCobrancaOnlineApiPeloServico(contrato, (mensagem, _) => ExibirEGravarLogDoServico(mensagem));
                 }
 
                 // The session is disconnected for each database before moving to the next.

@@ -65,7 +65,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         string dataDocumentoFinal = Request.Query["datadocumentofinal"] ?? null;
                         string dataVencimentoInicio = Request.Query["datavencientoinicio"] ?? null;
                         string dataVencimentoFinal = Request.Query["datavencientofinal"] ?? null;
-                        var empresaLocalRepositorio = Resolve<IServicoDeEmpresaLocal>();
+                        var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
                         // Companies are restricted to the logged company's database, so a code
                         // from another database is treated as not found. If codes repeat, the
@@ -74,10 +74,10 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         if (empresaLocalSelecionada == null)
                             return ApiExtensions.ObterJsonResponse(Context, $"Nenhuma empresa encontrada com código [{codigoDaEmpresa}]!", HttpStatusCode.BadRequest);
 
-                        var servicoRenegociacao = Resolve<IServicoRenegociacao>();
+                        var servicoRenegociacao = this.Resolve<IServicoRenegociacao>();
 
-                        var todasFiliais = Resolve<ITodasAsFiliais>();
-                        var detalhesDaEmpresa = Resolve<IDetalhesDaEmpresa>();
+                        var todasFiliais = this.Resolve<ITodasAsFiliais>();
+                        var detalhesDaEmpresa = this.Resolve<IDetalhesDaEmpresa>();
                         var detalhe = detalhesDaEmpresa.Obter();
                         var filiais = todasFiliais.ObterTodas(empresaLocalSelecionada.BancoDeDados);
                         // With multiple branches disabled, the first branch of the company
@@ -124,13 +124,13 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         log.LogInformation($"Chamada do Metodo {Request.Method}, Url: {Request.Url}]");
                         int codigoDaEmpresa = parameters.codigoDaEmpresa;
                         int id = parameters.id;
-                        var empresaLocalRepositorio = Resolve<IServicoDeEmpresaLocal>();
+                        var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
                         var empresaLocalSelecionada = todasEmpresas.OrderBy(x => x.Codigo).FirstOrDefault(x => x.BancoDeDados == empresaLogada.CompanyDb && x.Codigo == codigoDaEmpresa);
                         if (empresaLocalSelecionada == null)
                             return ApiExtensions.ObterJsonResponse(Context, $"Nenhuma empresa encontrada com código [{codigoDaEmpresa}]!", HttpStatusCode.BadRequest);
 
-                        var servicoRenegociacao = Resolve<IServicoRenegociacao>();
+                        var servicoRenegociacao = this.Resolve<IServicoRenegociacao>();
                         var model = servicoRenegociacao.ObterRenegociacaoPor(id, false);
                         // A renegotiation that belongs to another company gets the same "not
                         // found" answer as a missing one.
@@ -156,7 +156,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                     {
                         log.LogInformation($"Chamada do Metodo {Request.Method}, Url: {Request.Url}]");
                         int codigoDaEmpresa = parameters.codigoDaEmpresa;
-                        var empresaLocalRepositorio = Resolve<IServicoDeEmpresaLocal>();
+                        var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
                         var empresaLocalSelecionada = todasEmpresas.OrderBy(x => x.Codigo).FirstOrDefault(x => x.BancoDeDados == empresaLogada.CompanyDb && x.Codigo == codigoDaEmpresa);
                         if (empresaLocalSelecionada == null)
@@ -179,7 +179,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                             ParceiroId = parceiroId
                         };
 
-                        var servicoRenegociacao = Resolve<IServicoRenegociacao>();
+                        var servicoRenegociacao = this.Resolve<IServicoRenegociacao>();
                         var renegociacoes = servicoRenegociacao.ObterRenegociacaoPor(filtro);
                         // No matching renegotiations also yields BadRequest instead of an empty
                         // list.
@@ -207,13 +207,13 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         int id = parameters.id;
                         var codigoDaEmpresa = parameters.codigoDaEmpresa;
                         string motivo = Request.Query["motivo"] ?? string.Empty;
-                        var empresaLocalRepositorio = Resolve<IServicoDeEmpresaLocal>();
+                        var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
                         var empresaLocalSelecionada = todasEmpresas.OrderBy(x => x.Codigo).FirstOrDefault(x => x.BancoDeDados == empresaLogada.CompanyDb && x.Codigo == codigoDaEmpresa);
                         if (empresaLocalSelecionada == null)
                             return ApiExtensions.ObterJsonResponse(Context, $"Nenhuma empresa encontrada com código [{codigoDaEmpresa}]!", HttpStatusCode.BadRequest);
 
-                        var servicoRenegociacao = Resolve<IServicoRenegociacao>();
+                        var servicoRenegociacao = this.Resolve<IServicoRenegociacao>();
                         var model = servicoRenegociacao.ObterRenegociacaoPor(id, false);
                         if (model == null || model.EmpresaId != empresaLocalSelecionada.Codigo)
                             return ApiExtensions.ObterJsonResponse(Context, $"Nenhuma renegociação com código {id} encontrada", HttpStatusCode.BadRequest);
@@ -250,13 +250,13 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         if (string.IsNullOrEmpty(motivo))
                             return ApiExtensions.ObterJsonResponse(Context, $"Motivo de reprovação não informado!", HttpStatusCode.BadRequest);
 
-                        var empresaLocalRepositorio = Resolve<IServicoDeEmpresaLocal>();
+                        var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
                         var empresaLocalSelecionada = todasEmpresas.OrderBy(x => x.Codigo).FirstOrDefault(x => x.BancoDeDados == empresaLogada.CompanyDb && x.Codigo == codigoDaEmpresa);
                         if (empresaLocalSelecionada == null)
                             return ApiExtensions.ObterJsonResponse(Context, $"Nenhuma empresa encontrada com código [{codigoDaEmpresa}]!", HttpStatusCode.BadRequest);
 
-                        var servicoRenegociacao = Resolve<IServicoRenegociacao>();
+                        var servicoRenegociacao = this.Resolve<IServicoRenegociacao>();
                         Renegociacao model = servicoRenegociacao.ObterRenegociacaoPor(id);
                         if (model == null || model.EmpresaId != empresaLocalSelecionada.Codigo)
                             return ApiExtensions.ObterJsonResponse(Context, $"Nenhuma renegociação com código {id} encontrada", HttpStatusCode.BadRequest);
@@ -285,7 +285,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         log.LogInformation($"Chamada do Metodo {Request.Method}, Url: {Request.Url}]");
                         int codigoDaEmpresa = parameters.codigoDaEmpresa;
                         int id = parameters.id;
-                        var empresaLocalRepositorio = Resolve<IServicoDeEmpresaLocal>();
+                        var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
                         var empresaLocalSelecionada = todasEmpresas.OrderBy(x => x.Codigo).FirstOrDefault(x => x.BancoDeDados == empresaLogada.CompanyDb && x.Codigo == codigoDaEmpresa);
                         if (empresaLocalSelecionada == null)
@@ -296,7 +296,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         if (string.IsNullOrEmpty(motivo))
                             return ApiExtensions.ObterJsonResponse(Context, $"Motivo do cancelamento não informado!", HttpStatusCode.BadRequest);
 
-                        var servicoRenegociacao = Resolve<IServicoRenegociacao>();
+                        var servicoRenegociacao = this.Resolve<IServicoRenegociacao>();
                         var model = servicoRenegociacao.ObterRenegociacaoPor(id, false);
                         if (model == null || model.EmpresaId != empresaLocalSelecionada.Codigo)
                             return ApiExtensions.ObterJsonResponse(Context, $"Nenhuma renegociação com código {id} encontrada", HttpStatusCode.BadRequest);
@@ -330,7 +330,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
                         string motivo = Request.Query["motivo"] ?? string.Empty;
                         var codigoDaEmpresa = parameters.codigoDaEmpresa;
-                        var empresaLocalRepositorio = Resolve<IServicoDeEmpresaLocal>();
+                        var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
                         var empresaLocalSelecionada = todasEmpresas.OrderBy(x => x.Codigo).FirstOrDefault(x => x.BancoDeDados == empresaLogada.CompanyDb && x.Codigo == codigoDaEmpresa);
                         if (empresaLocalSelecionada == null)
@@ -343,9 +343,9 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         if (renegociacao == null)
                             return ApiExtensions.ObterJsonResponse(Context, "Nenhum documento enviado na requisição", HttpStatusCode.BadRequest);
 
-                        var todasFiliais = Resolve<ITodasAsFiliais>();
+                        var todasFiliais = this.Resolve<ITodasAsFiliais>();
                         var filiaisInfra = todasFiliais.ObterTodas(empresaLocalSelecionada.BancoDeDados);
-                        var detalhesDaEmpresa = Resolve<IDetalhesDaEmpresa>().Obter();
+                        var detalhesDaEmpresa = this.Resolve<IDetalhesDaEmpresa>().Obter();
                         var filialLocalSelecionada = detalhesDaEmpresa.MultiplasFiliaisAtivada ? filiaisInfra.FirstOrDefault(c => c.Codigo == empresaLocalSelecionada.CodigoDaFilial) : filiaisInfra.FirstOrDefault();
 
                         //Atualizando dados da empresa selecionada
@@ -370,7 +370,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                                 "A renegociação enviado na requisição esta faltando dados das parcelas",
                                 HttpStatusCode.BadRequest);
 
-                        var servicoRenegociacao = Resolve<IServicoRenegociacao>();
+                        var servicoRenegociacao = this.Resolve<IServicoRenegociacao>();
                         var parcelasEmAbertoParaRenegociacao = servicoRenegociacao.ObterParcelaParaRenegociarPor(
                             empresaLocalSelecionada,
                             new FiltroRenegociacaoParcela
