@@ -12,7 +12,10 @@ namespace MeldeVel.Dominio.Parceiros
         Cliente,
         Fornecedor,
         Lead,
-        FornecedorParceiro = Fornecedor
+        FornecedorParceiro = Fornecedor,
+        CN = Cliente,
+        PessoaFisica = 4,
+        ClienteFornecedor = 5
     }
     public interface ITodosOsParceiros
     {

@@ -24,6 +24,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         LancamentoContabilManual = 30,
 
         [Description("Boleto Avulso")]
-        BoletoAvulso = 10000
+        BoletoAvulso = 10000,
+        [Description("Pagamento")]
+        Pagamento = 10001,
+        [Description("Despesa Bancária")]
+        DespesaBancaria = 10002,
+        [Description("IOF do Boleto")]
+        IofBoleto = 10003
     }
 }

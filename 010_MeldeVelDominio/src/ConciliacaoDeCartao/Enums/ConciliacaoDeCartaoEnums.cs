@@ -38,7 +38,10 @@ public enum StatusDoMovimentoDeCartaoEnum
     Processado = 2,
     EmAberto = Aberto,
     Novo = Aberto,
-    Conciliado = Processado
+    Conciliado = Processado,
+    ExtratoAdquirente = 3,
+    VencimentoProgramado = 4,
+    VendaCapturada = 5
 }
 
 /// <summary>
