@@ -19,8 +19,8 @@ namespace MeldeVel.Dominio.Comum.Validacoes
     /// </summary>
     public static class ExtensoesDeValidacao
     {
-        public static void ValideParaIncluir<T>(this IValidator<T> validador, T objeto)
-            => validador.ValidateAndThrow(objeto, RulesSetNames.SALVAR);
+        public static void ValideParaIncluir<T>(this IValidator<T> validador, T objeto, string ruleSet = null)
+            => validador.ValidateAndThrow(objeto, ruleSet ?? RulesSetNames.SALVAR);
 
         public static void ValideParaAtualizar<T>(this IValidator<T> validador, T objeto)
             => validador.ValidateAndThrow(objeto, RulesSetNames.SALVAR);

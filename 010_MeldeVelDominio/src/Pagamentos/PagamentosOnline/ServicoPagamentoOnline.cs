@@ -335,7 +335,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                     documentoPagmento = (PagamentoSelecao)documentoPagamento.DocumentoOrigem;
                     documentoPagmento.JsonEnviadoNaApi = documentoPagamento.JsonEnviadoNaApi;
                     documentoPagmento.JsonRetornoApi = documentoPagamento.JsonRetornoApi;
-                    var pagamentoExcessaoEstorno = GerarOcorrenciaEAtualizarSeNecessario(documentoPagamento, documentoPagmento, documentoPagamento.SituacaoPagamento, tarefa, true);
+                    var pagamentoExcessaoEstorno = GerarOcorrenciaEAtualizarSeNecessario(documentoPagamento, documentoPagmento, (BoletoSituacao)documentoPagamento.SituacaoPagamento, tarefa, true);
                     return pagamentoExcessaoEstorno;
 
                 case SituacaoDaOcorrenciaEnum.PagamentoButxado:
@@ -410,7 +410,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         return ObterPagamentoExcessao(new List<PagamentoSelecao> { documentoPagmento }, tarefa, false, mensagem);
                     }
 
-                    var pagamentoExcessaoRejeitado = GerarOcorrenciaEAtualizarSeNecessario(documentoPagamento, documentoPagmento, documentoPagamento.SituacaoPagamento, tarefa, true);
+                    var pagamentoExcessaoRejeitado = GerarOcorrenciaEAtualizarSeNecessario(documentoPagamento, documentoPagmento, (BoletoSituacao)documentoPagamento.SituacaoPagamento, tarefa, true);
                     return pagamentoExcessaoRejeitado;
             }
 
@@ -477,7 +477,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         var pagamento = _todosOsPagamento.ObterPor(boleto.BoeKey);
                         // The situation comes from the bank's answer, and the status is derived
                         // from it right after, so the two fields always agree.
-                        pagamento.BoletoSituacao = documentoPagamento.SituacaoPagamento;
+                        pagamento.BoletoSituacao = (BoletoSituacao)documentoPagamento.SituacaoPagamento;
                         PreencherStatusPagamento(pagamento);
 
                         if (!string.IsNullOrEmpty(documentoPagamento.ProtocoloPagamentoOnline))
@@ -571,7 +571,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         _servicoDePagamento.ProcessarBoletoPagamento(contrato, boleto, dataPagamentoTratada, StatusDasTransacaosDeBaixa.Gerado, StatusDasTransacaosDeBaixa.Pago);
                         _servicoDePagamento.IncluirOcorreciaNoPagamento(new List<Boleto> { boleto });
                         var pagamento = _todosOsPagamento.ObterPor(boleto.BoeKey);
-                        pagamento.BoletoSituacao = documentoPagamento.SituacaoPagamento;
+                        pagamento.BoletoSituacao = (BoletoSituacao)documentoPagamento.SituacaoPagamento;
                         // The id of the payable created by the settlement is copied from the bill,
                         // so the payment points to the new ledger entry.
                         pagamento.ContaPagarId = boleto.ContaPagarId;
@@ -598,7 +598,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         // false flag is passed through to the service as it stands.
                         _servicoDeTransferenciaEntreConta.Baixar(new List<TransferenciaEntreConta> { transferenciaEntreConta }, false);
                         transferenciaEntreConta.StatusEnum = BoletoStatus.Pago;
-                        transferenciaEntreConta.SituacaoEnum = documentoPagamento.SituacaoPagamento;
+                        transferenciaEntreConta.SituacaoEnum = (BoletoSituacao)documentoPagamento.SituacaoPagamento;
 
                         if (!string.IsNullOrEmpty(documentoPagamento.ProtocoloPagamentoOnline))
                         {
@@ -626,7 +626,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         }
 
                         transferenciaCliente.StatusEnum = BoletoStatus.Pago;
-                        transferenciaCliente.SituacaoEnum = documentoPagamento.SituacaoPagamento;
+                        transferenciaCliente.SituacaoEnum = (BoletoSituacao)documentoPagamento.SituacaoPagamento;
 
                         // The write-off runs before Atualizar, so the stored record includes
                         // whatever Baixar changed, along with the new status and situation.
@@ -1035,7 +1035,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
 
         private EnumCodigosDoMovimentoGenerico ObterTipoInstrucaoMovimento(ContratoBancarioDePagamento contrato)
         {
-            return contrato.CodigoMovimentoRemessaEnum;
+            return (EnumCodigosDoMovimentoGenerico)contrato.CodigoMovimentoRemessaEnum;
         }
 
         /// <summary>
@@ -1517,6 +1517,28 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
             }
         }
 
+        private void AtualizarStatusBoletoCasoNecessario(Boleto boleto, DocumentoWebHook documentoWebHook, ContratoBancarioDePagamento contrato, Action<string, object> logDeErroServico)
+        {
+            if (boleto == null) return;
+
+            switch (documentoWebHook.StatusPagamento)
+            {
+                case SituacaoDaOcorrenciaEnum.PagamentoButxado:
+                    if (new List<BoletoSituacao> { BoletoSituacao.Liquidado, BoletoSituacao.Estorno, BoletoSituacao.AguardandoAprovacao, BoletoSituacao.Cancelado }.Contains(boleto.BoletoSituacaoEnum))
+                    {
+                        logDeErroServico?.Invoke($"Erro: [Pagamento com situação {boleto.BoletoSituacaoEnum.GetDescription()} não pode ser Liquidado], pagamento Online procesamento WebHook.", null);
+                        return;
+                    }
+
+                    BaixarEAtualizarBoletoSeNecessario(documentoWebHook, boleto, contrato, logDeErroServico);
+                    break;
+                case SituacaoDaOcorrenciaEnum.PagamentoCancelado:
+                case SituacaoDaOcorrenciaEnum.PagamentoEstorno:
+                    CancelarOuEstornarEAtualizarBoletoSeNecessario(documentoWebHook, boleto, contrato, documentoWebHook.StatusPagamento == SituacaoDaOcorrenciaEnum.PagamentoCancelado, logDeErroServico);
+                    break;
+            }
+        }
+
         private void AtualizarStatusTransfClienteCasoNecessario(TransferenciaParaCliente transferenciaParaCliente, DocumentoWebHook documentoWebHook, ContratoBancarioDePagamento contrato, Action<string, object> logDeErroServico)
         {
             if (transferenciaParaCliente == null) return;
@@ -1568,7 +1590,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                     }
 
                     transferenciaCliente.StatusEnum = BoletoStatus.Pago;
-                    transferenciaCliente.SituacaoEnum = documentoWebHook.StatusPagamento;
+                    transferenciaCliente.SituacaoEnum = (BoletoSituacao)documentoWebHook.StatusPagamento;
 
                     _servicoDeTransferenciaParaCliente.Baixar(new List<TransferenciaParaCliente> { transferenciaCliente });
                     _todasAsTransferenciaParaCliente.Atualizar(new List<TransferenciaParaCliente> { transferenciaCliente });
@@ -1624,7 +1646,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                     transferencia = PreencherOcorrenciaTransferencia(transferencia, $"Baixa transferência Online via WebHook", "", "");
                     _servicoDeTransferenciaEntreConta.Baixar(new List<TransferenciaEntreConta> { transferencia }, false);
                     transferencia.StatusEnum = BoletoStatus.Pago;
-                    transferencia.SituacaoEnum = documentoWebHook.StatusPagamento;
+                    transferencia.SituacaoEnum = (BoletoSituacao)documentoWebHook.StatusPagamento;
                     _todasTransferenciaEntreConta.Atualizar(new List<TransferenciaEntreConta> { transferencia });
                     transacao.Complete();
                 }
@@ -1660,7 +1682,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                     _servicoDePagamento.IncluirOcorreciaNoPagamento(new List<Boleto> { boletoOcorrencia });
                     
                     var pagamento = _todosOsPagamento.ObterPor(boletoOcorrencia.BoeKey);
-                    pagamento.BoletoSituacao = documentoWebHook.StatusPagamento;
+                    pagamento.BoletoSituacao = (BoletoSituacao)documentoWebHook.StatusPagamento;
                     PreencherStatusPagamento(pagamento);
 
                     _todosOsPagamento.AtualizacaoSituacaoEAutorizacaoPagamento(new List<Pagamento> { pagamento });
@@ -1688,7 +1710,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                     _servicoDePagamento.IncluirOcorreciaNoPagamento(new List<Boleto> { boletoOcorrencia });
 
                     var pagamento = _todosOsPagamento.ObterPor(boletoOcorrencia.BoeKey);
-                    pagamento.BoletoSituacao = documentoWebHook.StatusPagamento;
+                    pagamento.BoletoSituacao = (BoletoSituacao)documentoWebHook.StatusPagamento;
                     pagamento.ContaPagarId = boletoOcorrencia.ContaPagarId;
                     PreencherStatusPagamento(pagamento);
 

@@ -538,9 +538,9 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
                 var totalMoedaCorrenteSemVariacaoCambial = totalMoedaEstrangeira * taxa;
 
                 // Exchange variation is the current-rate value minus the original gross, rounded
-                // to 2 places; with the example above it is 50.00. The Eliminar setting forces it
+                // to 2 places; with the example above it is 50.00. Using the document's own rate forces it
                 // to zero.
-                var variacaoCambial = _parametrosDePagamento.ConsiderarValorMoedaDocumento == (int)EnumParametroConsiderarValorMoedaDocumento.Eliminar ? decimal.Zero
+                var variacaoCambial = _parametrosDePagamento.ConsiderarValorMoedaDocumento == (int)ConsiderarValorMoedaDocumentoEnum.MoedaDocumentoComTaxaDoDocumento ? decimal.Zero
                                       : decimal.Round(totalMoedaCorrenteSemVariacaoCambial - totalMoedaEstrangeiraSemDesconto, 2);
 
                 parcela.TaxaMoedaCorrente = taxa;
@@ -790,7 +790,7 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
                 parcelaDoDda.ParcelaTipoDeJurosEnum = ObterTipoDeJuros(ddaSelecionado.CodigoJurosMora);
                 ObtemNovaParcelaPeloCampo(parcelaDoDda, "ValorDoJurosMora", taxasDeCambi);
             }
-            else if (ddaSelecionado.JurosMora > decimal.Zero && diasAtraso > decimal.Zero)
+            else if (ddaSelecionado.JurosMora > 0 && diasAtraso > decimal.Zero)
             {
                 parcelaDoDda.ValorDoJurosMora = ddaSelecionado.JurosMora.To<decimal>();
                 parcelaDoDda.ParcelaTipoDeJurosEnum = ObterTipoDeJuros(ddaSelecionado.CodigoJurosMora);
@@ -805,7 +805,7 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
                 parcelaDoDda.ValorMulta = decimal.Zero;
                 ObtemNovaParcelaPeloCampo(parcelaDoDda, "ValorMulta", taxasDeCambi);
             }
-            else if (ddaSelecionado.ValorDaMulta > decimal.Zero && diasAtraso > decimal.Zero)
+            else if (ddaSelecionado.ValorDaMulta > 0 && diasAtraso > decimal.Zero)
             {
                 parcelaDoDda.ValorMulta = ddaSelecionado.ValorDaMulta.To<decimal>();
                 ObtemNovaParcelaPeloCampo(parcelaDoDda, "ValorMulta", taxasDeCambi);

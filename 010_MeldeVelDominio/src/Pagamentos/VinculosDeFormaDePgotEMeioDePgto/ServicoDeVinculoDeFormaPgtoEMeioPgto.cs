@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.FormasDePagamento;
@@ -43,7 +44,7 @@ namespace MeldeVel.Dominio.Pagamentos.VinculosDeFormaDePgotEMeioDePgto
                                                                     .ToList();
 
             var retorno = _todosOsEnumeradores.ObterTodos<TiposDeMeioPagamento>()
-                                              .Where(c => c.ID != TiposDeMeioPagamento.Indefinido)
+                                              .Where(c => c.ID != TiposDeMeioPagamento.NaoConfigurado)
                                               .Select(c =>
                                               {
                                                   // If several saved links share a type, only the

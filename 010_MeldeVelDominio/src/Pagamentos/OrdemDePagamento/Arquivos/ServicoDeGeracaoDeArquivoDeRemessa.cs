@@ -269,7 +269,7 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento.Arquivos
 
                 transacaoDePagamento.SeuNumero = seuNumero;
                 transacaoDePagamento.NaoGerarSegmentoB = contrato.NaoGerarSegmentoB;
-                transacaoDePagamento.TipoDeBoleto = previsaoDePagamento.TiposDeBoleto;
+                transacaoDePagamento.TipoDeBoleto = (Infra.Arquivos.Pagamento.CNAB240.EnumTipoDeBoleto)previsaoDePagamento.TiposDeBoleto;
                 transacaoDePagamento.TipoPagamento = (TiposDeMeioPagamentoRemessa)previsaoDePagamento.TipoMeioPagamento;
                 transacaoDePagamento.DataDeVencimento = previsaoDePagamento.DataDeVencimento;
                 transacaoDePagamento.DataDePagamento = previsaoDePagamento.DataDePagamento;
@@ -367,7 +367,7 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento.Arquivos
             if (ordemDePagamento.TipoDePagamentoEnum == TipoDaOrdemDePagamentoEnum.ExclusaoDePagamento)
                 return EnumCodigosDoMovimentoGenerico.CancelarConsultar;
 
-            return contrato.CodigoMovimentoRemessaEnum;
+            return (EnumCodigosDoMovimentoGenerico)contrato.CodigoMovimentoRemessaEnum;
         }
 
         private static EnumTipoDePagamentoGenerico ConverteParaTipoDePagamentoGenerico(TipoDePagamentoBancoEnum tipoDePagamentoBancoEnum)
