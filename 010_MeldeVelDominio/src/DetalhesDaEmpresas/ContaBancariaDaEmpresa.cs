@@ -10,6 +10,12 @@ namespace MeldeVel.Dominio.DetalhesDaEmpresas
         [LinqToDB.Mapping.Column("Country")]
         public string CodigoDoPais { get; set; }
 
+        /// <summary>
+        /// Marks the company's default account for payments.
+        /// </summary>
+        [LinqToDB.Mapping.NotColumn]
+        public bool ContaPadrao { get; set; }
+
         [LinqToDB.Mapping.Column("BankCode")]
         public string CodigoDoBanco { get; set; }
 

@@ -162,7 +162,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
             if (linhaDigitavelDoBoleto.TipoDeBoleto == TiposDeMeioDePagamentoBoleto.BoletoDeArrecadacao && linhaDigitavelDoBoleto.SegmentoDoBoleto == TipoSegmentoDeBoletoEnum.OrgaosGovernamentais)
             {
-                var codigosDeTributos = parcelas.Where(c => c.TipoImposto == (int)EnumModalidadesDePagamentoGenerico.Gps).Select(c => c.TipoImposto);
+                var codigosDeTributos = parcelas.Where(c => c.TipoImposto == (int)Infra.Arquivos.Pagamento.Enums.EnumModalidadesDePagamentoGenerico.Gps).Select(c => c.TipoImposto);
 
                 // For government collection slips the payment form is taken from the first
                 // instalment's tax type, and if any instalment is INSS it becomes INSS with the
@@ -171,7 +171,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
                 if (codigosDeTributos.Any())
                 {
-                    boleto.FormaDePagamentoBanco = (int)EnumModalidadesDePagamentoGenerico.Gps;
+                    boleto.FormaDePagamentoBanco = (int)Infra.Arquivos.Pagamento.Enums.EnumModalidadesDePagamentoGenerico.Gps;
                     // primeiraParcela cannot be null here, because codigosDeTributos is non-empty
                     // only when the group has instalments.
                     boleto.DueDate = primeiraParcela.DataVencimento;

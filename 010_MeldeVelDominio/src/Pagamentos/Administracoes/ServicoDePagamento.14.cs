@@ -224,7 +224,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 // country, bank, agency and account exactly. Otherwise the result is null.
                 var contaBancariaEmpresa = _todasAsContasBancariasDaEmpresa.ObterTodasPor(new List<string> { contrato.CodigoDoBanco })?
                 .FirstOrDefault(c => c.ContaPadrao
-                                     && c.Pais == contrato.PaisDoBanco
+                                     && c.CodigoDoPais == contrato.PaisDoBanco
                                      && c.CodigoDoBanco == contrato.CodigoDoBanco
                                      && c.NumeroDaAgencia == contrato.Agencia
                                      && c.NumeroDaConta == contrato.ContaCorrente);
@@ -255,16 +255,16 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 using (var using1 = _controleDeTransacao.Crie())
                 {
                     //itera a lista das contas a pagar a serem pagar e efeutua as baixas de cada
-                    contasPagarApagar.ForEach(contaAPagar => _todasAsContasPagarar.Baixar(contaAPagar));
+                    contasPagarApagar.ForEach(contaAPagar => _todosOsContaPagarDoSap.Incluir(contaAPagar));
                     listaLancamentoCompensacao.ForEach(x =>
                     {
-                        // A compensation entry is attached to the payable whose Titulo matches its
+                        // A compensation entry is attached to the payable whose document number matches its
                         // first line. Entries with no lines, or with no matching payable, are
                         // dropped.
-                        if (x.Liptoptcd1.Any())
+                        if (x.Linhas.Any())
                         {
                             var contaPagarAiApagar =
-                                contasPagarApagar.Find(a => a.Titulo == x.Liptoptcd1.FirstOrDefault().Titulo);
+                                contasPagarApagar.Find(a => a.NumeroDocumento == x.Linhas.FirstOrDefault().DocumentoId);
                             if (contaPagarAiApagar != null)
                             {
                                 contaPagarAiApagar.Lpcompoptc.Add(x);
@@ -277,7 +277,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                     {
                         // Payment entries are matched to payables by both document title and
                         // series.
-                        var contaApagarAtualizada = contasPagarApagar.FirstOrDefault(contaPagarApagar => contaPagarApagar.Titulo == lp.CodigoDoDocumento && contaPagarApagar.CodigoDaSerie == lp.CodigoDaSerie);
+                        var contaApagarAtualizada = contasPagarApagar.FirstOrDefault(contaPagarApagar => contaPagarApagar.NumeroDocumento == lp.NumeroDocumento && contaPagarApagar.CodigoDaSerie == lp.CodigoDaSerie);
                         
                         if (contaApagarAtualizada != null)
                         {
@@ -285,7 +285,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                         }
 
                         // Each entry is registered even when no payable matches it.
-                        _todosOsLancamentosPagamento.Registrar(lp);
+                        _todosOsLancamentoPagamento.IncluirListaDeLancamento(lp);
                     });
 
                     using1.Complete();

@@ -25,23 +25,17 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         {
             // The branch is taken from the contract that matches both the contract code and the
             // slip's branch. When no contract matches, the slip's own branch is used.
-            var filialId = _todosContratos.ConsultarContratoBy(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == boleto.CodigoDaFilial)?.FirstOrDefault()?.CodigoDaFilial
+            var filialId = _todosContratos.ObterTodos()?.FirstOrDefault(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == boleto.CodigoDaFilial)?.CodigoDaFilial
                            ?? boleto.CodigoDaFilial;
 
-            var contrato = _todosContratos.ConsultarContratoBy(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == filialId, false)?.FirstOrDefault();
+            var contrato = _todosContratos.ObterTodos()?.FirstOrDefault(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == filialId);
 
             if (contrato == null) return;
 
             // Account and agency numbers are compared without leading zeros and without the part
             // after the hyphen, so "00123-4" matches "123".
-            var contaBancariaEmpresa = _todosOsContaBancariaDaEmpresa
-                .ConsultarContaBancariaDaEmpresaPorBanco(
-                    contrato.CodigoDoBanco,
-                    contrato.PaisDoBanco,
-                    contrato.ContaCorrente.TrimStart('0').Split('-')[0],
-                    contrato.ContaDigito,
-                    contrato.Agencia.TrimStart('0').Split('-')[0]
-                    ,filialId).FirstOrDefault(ct=>ct.CodigoDoPais.Trim() == contrato.PaisDoBanco?.Trim() 
+            var contaBancariaEmpresa = _todasAsContasBancariasDaEmpresa
+                .ObterPorBanco(contrato.PaisDoBanco, contrato.CodigoDoBanco).FirstOrDefault(ct=>ct.CodigoDoPais.Trim() == contrato.PaisDoBanco?.Trim() 
                                                && ct.CodigoDoBanco.Trim() == contrato.CodigoDoBanco?.Trim()
                                                && ct.NumeroDaConta?.Trim().TrimStart('0').Split('-')[0] == contrato.ContaCorrente?.Trim().TrimStart('0').Split('-')[0]
                                                && ct.DigitoVerificadoDaConta?.Trim() == contrato.ContaDigito?.Trim()

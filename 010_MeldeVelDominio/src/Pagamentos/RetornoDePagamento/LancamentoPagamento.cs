@@ -21,4 +21,6 @@ public class LancamentoPagamento
     public string? FilialDescricao { get; set; }
     public string? Observacao { get; set; }
     public int CodigoContasPagar { get; set; }
+    [LinqToDB.Mapping.NotColumn]
+    public int CodigoDaSerie { get; set; }
 }

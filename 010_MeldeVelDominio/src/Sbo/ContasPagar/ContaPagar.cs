@@ -99,6 +99,15 @@ namespace MeldeVel.Dominio.Sbo.ContasPagar
 
         [Column("DocRate")]
         public decimal TaxaMoeda { get; set; }
+
+        [Column("Series")]
+        public int CodigoDaSerie { get; set; }
+
+        /// <summary>
+        /// Compensation journal entries attached to this payment when it is written off.
+        /// </summary>
+        [NotColumn]
+        public List<Sbo.LancamentosContabil.LancamentoContabil> Lpcompoptc { get; set; } = new List<Sbo.LancamentosContabil.LancamentoContabil>();
     }
 
     public class ContaPagarBoleto
