@@ -241,8 +241,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao
                 _conciliacaoCartao.TransacaoDeCartao.Clear();
                 _conciliacaoCartao.Operadora = layoutDoArquivo.OperadoraCodigo;
                 _conciliacaoCartao.LayoutDeConciliacaoDeCartao = layoutDoArquivo.CodigoDoLayout;
-                _conciliacaoCartao.TipoDeComunicacao = consolidadorDeCartao.TipoDeComunicacaoEnum;
-                _conciliacaoCartao.TipoDeAutenticacao = consolidadorDeCartao.TipoDeAutenticacaoEnum;
+                _conciliacaoCartao.TipoDeComunicacao = (TipoDeComunicacaoGenerico)consolidadorDeCartao.TipoDeComunicacaoEnum;
+                _conciliacaoCartao.TipoDeAutenticacao = (TipoDeAutenticacaoGenerico)consolidadorDeCartao.TipoDeAutenticacaoEnum;
                 _conciliacaoCartao.PathArquivo = fileName ?? "";
                 _conciliacaoCartao.NaoImportarDetalheDeVenda = consolidadorDeCartao.NaoImportarDetalheDeVenda;
                 _conciliacaoCartao.AgruparParcelaLiquidada = consolidadorDeCartao.AgruparParcelaLiquidada;
@@ -313,8 +313,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao
                             _conciliacaoCartao.TransacaoDeCartao.Clear(); 
                             _conciliacaoCartao.Operadora = origemDeImportacaoDeCartao.LayoutDeConciliacao.OperadoraCodigo;
                             _conciliacaoCartao.LayoutDeConciliacaoDeCartao = origemDeImportacaoDeCartao.LayoutDeConciliacao.CodigoDoLayout;
-                            _conciliacaoCartao.TipoDeComunicacao = origemDeImportacaoDeCartao.TipoDeComunicacao;
-                            _conciliacaoCartao.TipoDeAutenticacao = consolidadorDeCartao.TipoDeAutenticacaoEnum;
+                            _conciliacaoCartao.TipoDeComunicacao = (TipoDeComunicacaoGenerico)origemDeImportacaoDeCartao.TipoDeComunicacao;
+                            _conciliacaoCartao.TipoDeAutenticacao = (TipoDeAutenticacaoGenerico)consolidadorDeCartao.TipoDeAutenticacaoEnum;
                             _conciliacaoCartao.PathArquivo = string.Empty;
                             _conciliacaoCartao.DataDeOperacao = dataDaOperadao;
                             _conciliacaoCartao.WsUrl = origemDeImportacaoDeCartao.WsUrl;
@@ -1662,7 +1662,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao
             var listaDeImportacaoDeMovimentoCodigoCriado = new List<int>();
             // Consolidators with a communication type are read from web services for yesterday
             // only. The others are read from their return folder.
-            if (consolidador.TipoDeComunicacaoEnum != default(TipoDeComunicacaoGenerico))
+            if ((TipoDeComunicacaoGenerico)consolidador.TipoDeComunicacaoEnum != default(TipoDeComunicacaoGenerico))
             {
                 try
                 {
@@ -1787,7 +1787,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao
             _conciliacaoCartao.Operadora = contratoCartao.OperadoraCodigo;
             _conciliacaoCartao.LayoutDeConciliacaoDeCartao = contratoCartao.WsCodigoDoLayout;
             _conciliacaoCartao.TipoDeComunicacao = (TipoDeComunicacaoGenerico)consolidadorDeCartao.TipoDeComunicacao;
-            _conciliacaoCartao.TipoDeAutenticacao = consolidadorDeCartao.TipoDeAutenticacaoEnum;
+            _conciliacaoCartao.TipoDeAutenticacao = (TipoDeAutenticacaoGenerico)consolidadorDeCartao.TipoDeAutenticacaoEnum;
             _conciliacaoCartao.PathArquivo = string.Empty;
             _conciliacaoCartao.WsUrl = contratoCartao.WsUrl;
             _conciliacaoCartao.WsChaveDeAutorizacao = contratoCartao.WsChaveDeAutorizacao;
