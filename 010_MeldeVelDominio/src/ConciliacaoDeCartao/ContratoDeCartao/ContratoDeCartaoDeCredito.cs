@@ -26,6 +26,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao
         }
 
         public int Codigo { get; set; }
+        public bool TarifaEditado { get; set; }
+        public decimal TarifaFixa { get; set; }
         public string Descricao { get; set; }
         public string ConsolidadorCodigo { get; set; }
         public string OperadoraCodigo { get; set; }

@@ -25,7 +25,8 @@ public enum OrigemNumeroDoComprovanteEnum
     Padrao = 0,
 
     [Description("Campo de Usuário do CR")]
-    CampoDeUsuarioDoCr = 1
+    CampoDeUsuarioDoCr = 1,
+    NumeroComprovanteCartao = CampoDeUsuarioDoCr
 }
 
 /// <summary>
@@ -41,7 +42,8 @@ public enum StatusDoMovimentoDeCartaoEnum
     Conciliado = Processado,
     ExtratoAdquirente = 3,
     VencimentoProgramado = 4,
-    VendaCapturada = 5
+    VendaCapturada = 5,
+    ConciliadoManual = 6
 }
 
 /// <summary>
@@ -231,6 +233,8 @@ public enum TipoDeMovimentoCartaoEnum
     COMPENSACAO_DE_TARIFA_DE_CHARGEBACK = 44,
     [Description("Sucesso")]
     SUCESSO = 45,
+    Desconto = 46,
+    Parcelamento = 47,
     [Description("Tarifa")]
     TARIFA = Tarifa
 }

@@ -17,5 +17,6 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MotivoDeAjuste
         public string ContaContabilNome { get; set; }
         public string ContaContabilContraPartida { get; set; }
         public string ContaContabilContraPartidaNome { get; set; }
+        public string ContaContabilExterior { get; set; }
     }
 }

@@ -147,5 +147,9 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
         /// NumeroDaParcela is a string kept apart from Parcela inside the region.
         /// </summary>
         public string NumeroDaParcela { get; set; }
+        public int ProdutoDoContratoId { get; set; }
+        public decimal Comissao { get; set; }
+        public decimal TarifaFixa { get; set; }
+        public int PrazoDias { get; set; }
     }
 }

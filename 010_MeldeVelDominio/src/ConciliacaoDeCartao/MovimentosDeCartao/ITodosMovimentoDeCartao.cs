@@ -11,6 +11,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
         MovimentoDeCartao ObterPor(int codigo);
         List<MovimentoDeCartao> ObterPor(params IFiltraMovimentoDeCartao[] filtros);
         List<MovimentoDeCartao> ObterPor(List<int> codigos);
+        List<MovimentoDeCartao> ObterMovimentosPor(int comprovanteDeCartaoLinhaId);
         List<MovimentoDeCartao> ObterTodos();
 
         void Incluir(List<MovimentoDeCartao> movimentosDeCartao);

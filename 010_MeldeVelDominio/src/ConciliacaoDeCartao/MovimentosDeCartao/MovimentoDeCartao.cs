@@ -117,6 +117,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
 
         [Column] public string Produto { get; set; }
 
+        public int ProdutoDoContratoId { get; set; }
+
         [Column] public string NumeroDoProcesso { get; set; }
 
         [Column] public string NumeroDaCarta { get; set; }
@@ -189,6 +191,10 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
 
         [NotColumn] 
         public string ContaContabilAjuste { get; set; }
+
+        public string ContaContabilServico { get; set; }
+
+        public string ContaContabilServicoExterior { get; set; }
 
         /// <summary>
         /// Pairs with DataProcessamentoPeloServico, which is nullable and so can stay empty while

@@ -456,7 +456,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
 
                     // The movements return to Aberto with entry id 0, which makes them eligible
                     // for reconciliation again.
-                    _todosMovimentoDeCartao.AtualizarStatuELcmId(arrMovimentoId, lancamentoIdNovo: 0, statusEnum: StatusDoMovimentoDeCartaoEnum.Aberto.To<int>());
+                    _todosMovimentoDeCartao.AtualizarStatuELcmId(arrMovimentoId, lancamentoContabilId: 0, statusId: StatusDoMovimentoDeCartaoEnum.Aberto.To<int>());
 
                     controleDeTransacao.Complete();
                 }

@@ -258,7 +258,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                 listaDefiltros.Add(_filtraMovimentoDeCartaoPorOperadora);
             }
 
-            if (filtro.Origem != OrigemDeMovimentoDeCartaoEnum.Nenhum)
+            if (filtro.Origem != (int)MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums.TipoDeConciliacao.Nenhum)
             {
                 _filtraMovimentoDeCartaoPorOrigem.Origem = filtro.Origem;
                 listaDefiltros.Add(_filtraMovimentoDeCartaoPorOrigem);

@@ -24,8 +24,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             // An empty type list is treated as sales, discounts and instalments, and the filter
             // object passed in is changed in place.
             if (!filtro.TipoDeMovimentos.Any())
-                filtro.TipoDeMovimentos = new List<int> { (int)TipoMovimentoDeCartaoEnum.Venda, (int)TipoMovimentoDeCartaoEnum.Desconto,
-                    (int)TipoMovimentoDeCartaoEnum.Parcelamento};
+                filtro.TipoDeMovimentos = new List<int> { (int)TipoDeMovimentoCartaoEnum.Venda, (int)TipoDeMovimentoCartaoEnum.Desconto,
+                    (int)TipoDeMovimentoCartaoEnum.Parcelamento};
 
             var filtros = ObterListaDeFiltros(filtro);
             var movimentos = ObterPor(filtros.ToArray());
@@ -45,9 +45,9 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                 {
                     var analiseComissao = new AnaliseComissaoTarifa
                     {
-                        ContratoId = grupoMovimentoContrato.Key.ContratoCodigo,
+                        ContratoCodigo = grupoMovimentoContrato.Key.ContratoCodigo,
                         ProdutoDoContratoId = x.Id,
-                        MovimentoCodigoProduto = grupoMovimentoContrato.Key.Produto
+                        Produto = grupoMovimentoContrato.Key.Produto
                     };
                     // Commission precedence: a value edited on the contract product wins over the
                     // one edited on the product itself. If neither is edited, Comissao keeps its
@@ -76,7 +76,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                         mesagemLog += $" TarifaFixa: {analiseComissao.TarifaFixa} por Contrato ";
                     }
 
-                    analiseComissao.PrazoDias = x.PrazoDias;
+                    analiseComissao.PrazoDias = x.PrazoDePagamentoEmDias;
 
                     analiseComissaoTarifa.Add(analiseComissao);
                     return true;
@@ -88,7 +88,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                     // transaction product code as a number. Convert.ToInt32 throws if that code is
                     // not numeric.
                     var analiseComissao = analiseComissaoTarifa.FirstOrDefault(x =>
-                        x.ContratoId == producoTaxa.ContratoId &&
+                        x.ContratoCodigo == producoTaxa.CodigoDoContrato &&
                         x.PrazoDias == Convert.ToInt32(grupoMovimentoContrato.Key.Produto));
                     if (analiseComissao == null)
                         return false;
@@ -132,6 +132,10 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             }
             return analiseComissaoTarifa;
         }
+
+        /// <summary>Logs the commission and fee analysis a movement falls under; the analysis may be null.</summary>
+        private static void GravarLogDeComissao(AnaliseComissaoTarifa analiseComissao, MovimentoDeCartao movimento) =>
+            GerarLog.GravarLog("CONCILIACAO_DE_CARTAO", $"Movimento: {movimento.Id} Comissão: {analiseComissao?.Comissao} TarifaFixa: {analiseComissao?.TarifaFixa} ProdutoId: {analiseComissao?.ProdutoDoContratoId}");
 
         public List<MovimentoDeCartao> ObterPor(List<int> movimentoIds)
         {

@@ -184,6 +184,25 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
         }
 
         /// <summary>
+        /// Narrows a batch of receipts to one movement's, on the keys the collection filter used: the NSU
+        /// (porDocumentoNsu) or the number chosen by the contract's origin, the instalment, and the date unless the
+        /// consolidator skips it.
+        /// </summary>
+        private List<ComprovanteDeCartaoSap> ObterComprovantesDoMovimento(List<ComprovanteDeCartaoSap> comprovantes, MovimentoDeCartao movimento, ContratoDeCartaoDeCredito contratoDeCartao, ConsolidadorDeCartao consolidador, bool porDocumentoNsu)
+        {
+            var numero = porDocumentoNsu ? movimento.NumeroDoComprovante : ObterComprovante(movimento, contratoDeCartao);
+            var parcela = porDocumentoNsu ? movimento.NumeroDaParcela : movimento.NumeroDaParcela.TrimStart('0');
+            return comprovantes.Where(c => (porDocumentoNsu ? c.NumeroDoDocNsu == numero || c.Comprovante == numero
+                       : (contratoDeCartao.OrigemNumeroDoComprovanteEnum == OrigemNumeroDoComprovanteEnum.NumeroComprovanteCartao ? c.NumeroComprovanteCartao : c.Comprovante) == numero)
+                   && (c.Parcela == parcela || c.ParcelaLegado == parcela)
+                   && ((!porDocumentoNsu && consolidador.NaoValidarDataNaConciliacao) || (contratoDeCartao.UsarDataTransacaoCartao ? c.DataTransacaoCartao : c.DataDoDocumento) == movimento.DataDaTransacao)).ToList();
+        }
+
+        /// <summary>True when the receipt's instalment differs from the movement's instalment plus administration fee.</summary>
+        private static bool ValidarValoresDivergentes(MovimentoDeCartao movimento, ComprovanteDeCartaoSap comprovante) =>
+            comprovante.ValorDaParcela != movimento.ValorDaParcela + movimento.TaxaDeAdministracao;
+
+        /// <summary>
         /// Builds the receipt key used to match a movement. The contract chooses the authorization
         /// number or the receipt number. The VendaPor grouping then forces the receipt number, and
         /// a TID contract overrides both. The result is trimmed, and null becomes an empty string.
@@ -390,7 +409,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                         // already marked Processado in memory, but the exception prevents
                         // Complete, so nothing from this run is committed.
                         var motivo = (motivosDoConsolidador ?? throw new MensagemAoUsuarioException("O consolidador [" + consolidador.Nome + "] está marcado para usar a conta contábil dos motivos de ajuste, porém ele não possui nenhum motivo cadastrado."))
-                        .FirstOrDefault(x => (x.Codigo == m.MotivoAjusteCodigo)) ?? throw new MensagemAoUsuarioException($"O consolidador [{consolidador.Nome}] não possui um motivo de ajuste cadastrado para o código do ajuste [{m.MotivoAjusteCodigo}] da conciliação.");
+                        .FirstOrDefault(x => (x.Codigo == m.MotivoAjuste)) ?? throw new MensagemAoUsuarioException($"O consolidador [{consolidador.Nome}] não possui um motivo de ajuste cadastrado para o código do ajuste [{m.MotivoAjuste}] da conciliação.");
                         m.StatusEnum = Enums.StatusDoMovimentoDeCartaoEnum.Processado;
                     });
                 }

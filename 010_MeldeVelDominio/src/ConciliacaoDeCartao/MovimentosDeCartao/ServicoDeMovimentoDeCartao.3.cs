@@ -344,7 +344,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                     {
                         ContaContabil = movimentoDeCartao.ContaContabilAjuste?.Trim() ??
                                         _servicoDeContratoDeCartaoDeCredito.ObterContaContabil(contratoCartao,
-                                            TipoDeContaContabilEnum.ContaContabilAjusteAluguel, filial: movimentoDeCartao.NumeroDoPvFilial),
+                                            TipoDeContaContabilEnum.ContaContabilAjusteAluguel, null, pontoDeVendaCodigo: movimentoDeCartao.NumeroDoPvFilial),
                         ValorCredito = decimal.Zero,
                         ValorDebito = movimentoDeCartao.ValorDoAjuste,
                         DataReferencia = movimentoDeCartao.DataDoProcessamento,
@@ -360,7 +360,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                     var linhaDto2 = new LancamentoContabilLinha
                     {
                         ContaContabil = _servicoDeContratoDeCartaoDeCredito.ObterContaContabil(contratoCartao,
-                            TipoDeContaContabilEnum.ContaContabilAjusteAluguelCredito, filial: movimentoDeCartao.NumeroDoPvFilial),
+                            TipoDeContaContabilEnum.ContaContabilAjusteAluguelCredito, null, pontoDeVendaCodigo: movimentoDeCartao.NumeroDoPvFilial),
                         ValorCredito = movimentoDeCartao.ValorDoAjuste,
                         ValorDebito = decimal.Zero,
                         DataReferencia = movimentoDeCartao.DataDoProcessamento,

@@ -21,24 +21,24 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
         {
             var listaDeTipoAgrupadorNaBaixaEnum = new List<TipoAgrupadorNaBaixaEnum>() { TipoAgrupadorNaBaixaEnum.Venda };
             var listaDeFkContratoDeCartao =
-                movimentos.GroupBy(m => m.FK_ContratoDeCartao).Select(x => x.Key).ToList();
+                movimentos.GroupBy(m => m.ContratoCodigo).Select(x => x.Key).ToList();
 
             var contratosDeCartao =
                 _servicoDeContratoDeCartaoDeCredito.ObterPor(listaDeFkContratoDeCartao.ToArray(), false);
             var consolidadoresDeCartao = _todosConsolidadorDeCartao.ObterTodos();
-            var grupoConsolidadores = movimentos.Where(m => listaDeTipoAgrupadorNaBaixaEnum.Contains(m.AgrupadorNaBaixa)).GroupBy(m => m.NomeDoConsolidador);
+            var grupoConsolidadores = movimentos.Where(m => listaDeTipoAgrupadorNaBaixaEnum.Contains(m.AgrupadorNaBaixa)).GroupBy(m => m.ConsolidadorCodigo);
 
             foreach (var grupoConsolidador in grupoConsolidadores)
             {
                 // An unknown consolidator or contract name falls back to a default-constructed
                 // instance, so matching still runs with default settings instead of failing.
-                var consolidador = consolidadoresDeCartao.FirstOrDefault(c => c.Nome == grupoConsolidador.Key) ??
+                var consolidador = consolidadoresDeCartao.FirstOrDefault(c => c.Codigo == grupoConsolidador.Key) ??
                                    new ConsolidadorDeCartao();
-                var grupoContratos = grupoConsolidador.GroupBy(m => m.FK_ContratoDeCartao);
+                var grupoContratos = grupoConsolidador.GroupBy(m => m.ContratoCodigo);
                 foreach (var grupoContrato in grupoContratos)
                 {
                     var contratoDeCartao =
-                        contratosDeCartao.FirstOrDefault(c => c.Id == grupoContrato.Key) ??
+                        contratosDeCartao.FirstOrDefault(c => c.Codigo == grupoContrato.Key) ??
                         new ContratoDeCartaoDeCredito();
 
                     var listaNrDocumentoNsu = new List<string>();
@@ -56,7 +56,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                     if (contratoDeCartao.ConciliacaoConsolidada && filialFiltro == 0)
                     {
                         var todasAsFiliais = _todasAsFilialDoContrato.ObterPor(grupoContrato.Key);
-                        todasAsFiliais.ForEach(filial => listaDeFiliais.Add(filial.Filial));
+                        todasAsFiliais.ForEach(filial => listaDeFiliais.Add(filial.FilialId));
                     }
 
                     // Narrows to the movements of this contract group; the NSU, instalment and

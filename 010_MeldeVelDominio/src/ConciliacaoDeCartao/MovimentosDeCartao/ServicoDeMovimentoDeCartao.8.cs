@@ -30,7 +30,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             {
                 ComprovanteDeCartaoLinhaId = x.Key,
                 Movimentos = x.ToList()
-            }).ForEach(resumosDeVenda =>
+            }).ToList().ForEach(resumosDeVenda =>
             {
                 // Loads every stored movement of the receipt line, not just those passed in, so a
                 // line whose other movements are still pending is held back as a whole.
@@ -67,7 +67,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             // Only movements whose grouping type is in the list above take part. Grouping by
             // movement type sends each type to one handler, so a failure in one type does not stop
             // the others.
-            movimentoParaReconciliar.OrderBy(x=>x.TipoDeMovimentoEnum).Where(x => listaDeAgrupamentoNaBaixa.Contains(x.TipoDeAgrupadorNaBaixaEnum)).GroupBy(X => new { X.TipoDeMovimentoEnum }).ForEach(grupoDeMovimento =>
+            movimentoParaReconciliar.OrderBy(x=>x.TipoDeMovimentoEnum).Where(x => listaDeAgrupamentoNaBaixa.Contains(x.AgrupadorNaBaixa)).GroupBy(X => new { X.TipoDeMovimentoEnum }).ToList().ForEach(grupoDeMovimento =>
             {
                 try
                 {
@@ -122,7 +122,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
         /// </summary>
         private void ProcessarPagamento(List<MovimentoDeCartao> movimentos, List<MovimentoDeCartao> movimentoComErro, Action<string> progresso = null)
         {
-            movimentos.GroupBy(m => new { m.ContratoCodigo }).ForEach(grupoDeContrato =>
+            movimentos.GroupBy(m => new { m.ContratoCodigo }).ToList().ForEach(grupoDeContrato =>
             {
                 var contrato = _servicoDeContratoDeCartaoDeCredito.ObterPorComLinhas(grupoDeContrato.Key.ContratoCodigo);
 

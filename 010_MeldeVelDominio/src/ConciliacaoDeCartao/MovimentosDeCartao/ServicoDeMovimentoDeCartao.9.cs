@@ -262,10 +262,10 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                     movimentosDeCredito.ForEach(m =>
                     {
                         var motivoDeAjuste = motivosDoConsolidador.FirstOrDefault(c =>
-                            c.Codigo == m.CodigoMotivoAjuste);
+                            c.Codigo == m.MotivoAjuste);
                         if (motivoDeAjuste != null)
                         {
-                            m.ContaContabilServico = motivoDeAjuste.ContaContabilNacional;
+                            m.ContaContabilServico = motivoDeAjuste.ContaContabil;
                             m.ContaContabilServicoExterior = motivoDeAjuste.ContaContabilExterior;
                         }
                     });

@@ -222,7 +222,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             // The inner check runs only for RelatorioVisaDebito. Having just one of the two
             // transaction dates counts as missing, so an open-ended range such as a start date
             // with no end date is rejected.
-            if (filtro.Origem == OrigemDoMovimento.RelatorioVisaDebito)
+            if (filtro.Origem == (int)MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums.TipoDeConciliacao.RelatorioVisaDebito)
                 if (!filtro.DataTransacaoInicio.HasValue || !filtro.DataTransacaoTermino.HasValue)
                 {
                     // A general Exception is thrown, and its Portuguese message is the text the
@@ -233,7 +233,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             // Leaving early here skips the debit/credit check for every origin except VendaBb. For
             // RelatorioVisaDebito, reaching this line means its transaction range was already
             // confirmed complete.
-            if (filtro.Origem != OrigemDoMovimento.VendaBb) return;
+            if (filtro.Origem != (int)MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums.TipoDeConciliacao.VendaBb) return;
             // As with the transaction dates, both the start and the end of the debit/credit period
             // must be present for VendaBb. A filter that has only one of them fails here.
             if (!filtro.DataDebitoCreditoInicio.HasValue || !filtro.DataDebitoCreditoTermino.HasValue)

@@ -128,6 +128,8 @@ namespace MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums
         VendasLocais = 120,
         VendasPagamento = 121,
         WynkPay = 122,
+        RelatorioVisaDebito = 123,
+        VendaBb = 124,
     }
 
     public enum TipoDeOperacao

@@ -50,5 +50,11 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContra
         public bool GerarComprovante { get; set; }
         public decimal PercemtualTaxaAvista { get; set; }
         public List<TaxaParcelamento> TaxasParcelamento { get; set; }
+        public bool ComissaoEditado { get; set; }
+        public decimal Comissao { get; set; }
+        public bool TarifaEditado { get; set; }
+        public decimal TarifaFixa { get; set; }
+        public ProdutoDeCartao Produto { get; set; }
+        public ContratoDeCartaoDeCredito Contrato { get; set; }
     }
 }

@@ -21,5 +21,10 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContra
         }
 
         public decimal Taxa { get; set; }
+        public bool ComissaoEditado { get; set; }
+        public decimal Comissao { get; set; }
+        public bool TarifaEditado { get; set; }
+        public decimal TarifaFixa { get; set; }
+        public ProdutoDoContrato ProdutoDoContrato { get; set; }
     }
 }
