@@ -1,20 +1,21 @@
-using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
-using MeldeVel.Infra.Tipos.Extensoes;
+using System.Reflection;
 
 namespace MeldeVel.Dominio.Comum.Enumeradores
 {
     /// <summary>
-    /// Lists each distinct value of the enum T once (aliases of one number give one entry), with its
-    /// [Description] or name.
+    /// Lists each distinct value of the enum T once, in value order; an alias of a value gives no
+    /// entry of its own, so the description is the first declared member's [Description] or name.
     /// </summary>
     public class TodosOsEnumeradores : ITodosOsEnumeradores
     {
         public List<BaseParaEnumerador<T>> ObterTodos<T>() where T : new()
         {
-            return Enum.GetValues(typeof(T)).Cast<T>().Distinct()
-                .Select(valor => new BaseParaEnumerador<T> { ID = valor, Description = ((Enum)(object)valor).GetDescription() })
+            return typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .GroupBy(campo => (T)campo.GetValue(null)).OrderBy(grupo => grupo.Key)
+                .Select(grupo => new BaseParaEnumerador<T> { ID = grupo.Key, Description = grupo.First().GetCustomAttribute<DescriptionAttribute>()?.Description ?? grupo.First().Name })
                 .ToList();
         }
     }
