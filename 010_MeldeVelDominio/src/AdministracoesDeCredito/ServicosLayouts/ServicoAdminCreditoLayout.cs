@@ -31,7 +31,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ServicosLayouts
             var layoutDeAdminCredito = new LayoutsDeAdminCredito();
             // ToDictionary throws on a duplicate layout code, so two catalogue entries with the
             // same code for the same country make this call fail.
-            return layoutDeAdminCredito.ObterTodosOsLayouts().Where(x => x.Paises.Contains(_detalheEmpresa.Pais)).ToDictionary(c => c.CodigoDoLayout, d => d.DescricaoDoLayout);
+            return layoutDeAdminCredito.ObterTodosOsLayouts().Where(x => x.Paises.Contains(_detalheEmpresa.Pais)).ToDictionary(c => (object)c.CodigoDoLayout, d => d.DescricaoDoLayout);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ServicosLayouts
         public Dictionary<object, string> ObterLayouties(List<int> tipoLayout)
         {
             var layoutDeAdminCredito = new LayoutsDeAdminCredito();
-            return layoutDeAdminCredito.ObterTodosOsLayouts().Where(x => tipoLayout.Contains(x.TipoLayout) && x.Paises.Contains(_detalheEmpresa.Pais)).ToDictionary(c => c.CodigoDoLayout, d => d.DescricaoDoLayout);
+            return layoutDeAdminCredito.ObterTodosOsLayouts().Where(x => tipoLayout.Contains(x.TipoLayout) && x.Paises.Contains(_detalheEmpresa.Pais)).ToDictionary(c => (object)c.CodigoDoLayout, d => d.DescricaoDoLayout);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ServicosLayouts
             var banco = ObterBanco(entidade);
             return layoutDeAdminCredito.ObterTodosOsLayouts()
                 .Where(x => tipoLayout.Contains(x.TipoLayout) && x.CodigosDeBanco.Contains(banco) && x.Paises.Contains(_detalheEmpresa.Pais))
-                .ToDictionary(c => c.CodigoDoLayout, d => d.DescricaoDoLayout);
+                .ToDictionary(c => (object)c.CodigoDoLayout, d => d.DescricaoDoLayout);
         }
 
         /// <summary>

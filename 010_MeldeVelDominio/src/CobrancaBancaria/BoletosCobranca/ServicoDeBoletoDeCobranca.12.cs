@@ -43,7 +43,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             // email sender as filled by this call.
             var boletos = ObterBoletosParaImpressao(new List<BoletoDeCobranca> {boleto}, relatoriosModelo, true);
             _servicoDeEnvioDeEmail.EnviarEmail(empresaLocal, boletos.ToList(), relatoriosModelo, true,
-                referenciaEmailVencida: false, templateUtilizado: null);
+                chamadoPeloServico: false, templateEmail: null);
         }
 
         public List<BoletoExcecao> EnviarBoletoPorEmail(EmpresaLocal empresaLocal, List<DocumentoOuParcela> documentoOuParcelas,
@@ -111,7 +111,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 // The list is reassigned on each company pass, so only the last company's failed
                 // slips reach the caller.
                 boletosComErro = EnviarBoletoPorEmail(boletos.Where(c => c.EmpresaId == documentosOuParcelas.Key).ToList(),
-                    empresaQueira: empresaLocal, parametroCobranca: parametroCobrancaQueiraE,
+                    empresaLocal: empresaLocal, parametroCobranca: parametroCobrancaQueiraE,
                     eventoEmails: eventoEmails, chamadoPeloServico: ChamadoPeloServico, progressoArgs: progressoArgs,
                     templateEmail: templateEmail);
             }

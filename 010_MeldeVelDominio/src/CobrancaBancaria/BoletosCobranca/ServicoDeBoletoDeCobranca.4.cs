@@ -373,7 +373,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             // The slip number is computed without inserting or incrementing it here; the
             // contract's next number is only persisted later in SalvarBoleto.
-            var contaCorrente = ObterContaCorrente(contrato, boletoDeCobranca.ModalidadeId, inserirOuIncrementarNossoNumero: false, null, true);
+            var contaCorrente = ObterContaCorrente(contrato, boletoDeCobranca.ModalidadeId, ehRemessa: false, null, true);
             var documentosCobrancas = ObterDocumentosDeCobranca(contrato, (IContaCorrenteCobranca)contaCorrente, new List<BoletoDeCobranca>() { boletoDeCobranca },
                 empresaLocal, false, false, false, true, false);
 

@@ -10,6 +10,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
     /// </summary>
     public class Renegociacao
     {
+        // Journal remark field limit (50 characters); longer text is cut to 49.
+        public static class Limites
+        {
+            public const int LimiteCampoDiario50Caracters = 50;
+            public const int LimiteCampoDiario49Caracters = 49;
+        }
 
         /// <summary>
         /// The lists start empty, not null, so callers can add items or enumerate without a null

@@ -33,7 +33,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts
 			var todosOsLayoutCDB = new LayoutsDeCobranca();
 			return todosOsLayoutCDB.ObterTodosOsLayouts()
 				.Where(x => x.Paises.Contains(_detalheEmpresa.Pais))
-				.ToDictionary(c => c.CodigoDoLayout, d => d.DescricaoDoLayout);
+				.ToDictionary(c => (object)c.CodigoDoLayout, d => d.DescricaoDoLayout);
 		}
 
 		/// <summary>
@@ -44,7 +44,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts
 			var todosOsLayoutCDB = new LayoutsDeCobranca();
 			return todosOsLayoutCDB.ObterTodosOsLayouts()
 								  .Where(x => tipoLayout.Contains(x.TipoLayout) && x.Paises.Contains(_detalheEmpresa.Pais))
-								  .ToDictionary(c => c.CodigoDoLayout, d => d.DescricaoDoLayout);
+								  .ToDictionary(c => (object)c.CodigoDoLayout, d => d.DescricaoDoLayout);
 		}
 
 		public Dictionary<object, string> ObterLayouties(List<int> tipoLayout, string banco)
@@ -52,7 +52,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts
 			var todosOsLayoutCDB = new LayoutsDeCobranca();
 			return todosOsLayoutCDB.ObterTodosOsLayouts()
 								  .Where(x => tipoLayout.Contains(x.TipoLayout) && x.CodigosDeBanco.Contains(banco) && x.Paises.Contains(_detalheEmpresa.Pais))
-								  .ToDictionary(c => c.CodigoDoLayout, d => d.DescricaoDoLayout);
+								  .ToDictionary(c => (object)c.CodigoDoLayout, d => d.DescricaoDoLayout);
 		}
 
 		/// <summary>

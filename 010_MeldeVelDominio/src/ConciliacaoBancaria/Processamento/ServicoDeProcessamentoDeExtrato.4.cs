@@ -94,7 +94,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                 }
                 try
                 {
-                    Importar(origens: list);
+                    Importar(origemDeImportacaoDeExtratoApi: list);
                 }
                 catch (Exception ex)
                 {
@@ -333,8 +333,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
             if (linha.Conta.Contains('-'))
             {
                 var contaFiltrada = usarAgência
-                    ? contasDasEmpresas.FirstOrDefault(c => c.NumeroCompletoDaConta == linha.Conta && c.NumeroCompletoDaAgencia == linha.Agencia)
-                    : contasDasEmpresas.FirstOrDefault(c => c.NumeroCompletoDaConta == linha.Conta);
+                    ? contasDasEmpresas.FirstOrDefault(c => c.NumeroDaConta == linha.Conta && c.NumeroDaAgencia == linha.Agencia)
+                    : contasDasEmpresas.FirstOrDefault(c => c.NumeroDaConta == linha.Conta);
 
                 if (contaFiltrada != null)
                 {
@@ -347,8 +347,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
             var contaLinhaSplit = linha.Conta?.Split('-')[0].TrimStart('0');
 
             var contaBancaria = usarAgência
-                ? contasDasEmpresas.FirstOrDefault(c => c.Banco == banco.Codigo && c.NumeroCompletoDaConta == linha.Conta && c.NumeroCompletoDaAgencia == linha.Agencia)
-                : contasDasEmpresas.FirstOrDefault(c => c.Banco == banco.Codigo && c.NumeroCompletoDaConta == linha.Conta);
+                ? contasDasEmpresas.FirstOrDefault(c => c.CodigoDoBanco == banco.Codigo && c.NumeroDaConta == linha.Conta && c.NumeroDaAgencia == linha.Agencia)
+                : contasDasEmpresas.FirstOrDefault(c => c.CodigoDoBanco == banco.Codigo && c.NumeroDaConta == linha.Conta);
 
             // For this bank code the statement's account is ignored. The first company account for
             // the bank's country and code is used, and its numbers are written back onto the line.

@@ -374,7 +374,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                 var codigoDoBanco = extratoProcessamento.Linhas.Select(x => x.Banco).FirstOrDefault();
                 _extratoConfiguracao = _todosOsExtratoConfiguracao.ObterPor(extratoProcessamento.BancoCodigo);
                 
-                var listaCategorias = _todosOsExtratoConfiguracaoCategoria.ObterTodosPor(_extratoConfiguracao.Id);
+                var listaCategorias = _todosOsExtratoConfiguracaoCategoria.ObterTodosPor(new[] { _extratoConfiguracao.Id });
                 
                 var idQuery = listaCategorias.Select(x => x.Id).ToArray();
                 var contasDasCategorias = _todosOsExtratoConfiguracaoCategoriaConta.ObterTodosPor(idQuery);

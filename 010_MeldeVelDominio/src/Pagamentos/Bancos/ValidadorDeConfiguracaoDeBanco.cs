@@ -19,20 +19,20 @@ namespace MeldeVel.Dominio.Pagamentos.Bancos
                 // A default purpose is only required when the bank has purposes to choose from.
                 RuleFor(c => c.FinalidadeDocOuTed).NotEmpty()
                     .When(c => c.Finalidades.Any())
-                    .WithMessage("Deve ser selecionado uma finalidade padrão, Banco [{0}]", nomeDoBanco);
+                    .WithMessage(string.Format("Deve ser selecionado uma finalidade padrão, Banco [{0}]", nomeDoBanco));
                 
                 RuleFor(c => c.CodigoDoBanco).NotEmpty()
-                    .WithMessage("Código do Banco não pode ser vazio, Banco [{0}]", nomeDoBanco);
+                    .WithMessage(string.Format("Código do Banco não pode ser vazio, Banco [{0}]", nomeDoBanco));
 
                 RuleFor(c => c.MultiplasOcorrencias).NotEqual(TiposDeMultiplasOcorrencias.NaoSelecionado)
-                    .WithMessage("Valor de multiplas ocorrências não pode ser vazio, Banco [{0}]", nomeDoBanco);
+                    .WithMessage(string.Format("Valor de multiplas ocorrências não pode ser vazio, Banco [{0}]", nomeDoBanco));
 
                 // Purposes must be unique by code; return codes by code plus layout.
                 RuleFor(c => c.Finalidades).Must(BeUnique)
-                    .WithMessage("Finalidade não pode ter código repetido, Banco [{0}]", nomeDoBanco);
+                    .WithMessage(string.Format("Finalidade não pode ter código repetido, Banco [{0}]", nomeDoBanco));
                 
                 RuleFor(c => c.Ocorrencias).Must(BeUnique)
-                    .WithMessage("Ocorrências não pode ter código repetido, Banco [{0}] e Layout", nomeDoBanco);
+                    .WithMessage(string.Format("Ocorrências não pode ter código repetido, Banco [{0}] e Layout", nomeDoBanco));
 
                 RuleForEach(x => x.Finalidades)
                     .SetValidator(validadorDeFinalidade);

@@ -143,7 +143,7 @@ namespace MeldeVel.Dominio.Sbo.Documentos
                 filtros.Add(_filtroDocumentoSapPorTipo);
             }
 
-            if (filtro.TipoOrdenacao != TipoOrdenacao.SemOrdenacao)
+            if (filtro.TipoOrdenacao != MeldeVel.Dominio.Comum.TipoOrdenacaoEnum.NaoOrdenar)
             {
                 _filtroDocumentoSapPorOrder.TipoOrdenacao = filtro.TipoOrdenacao;
                 filtros.Add(_filtroDocumentoSapPorOrder);

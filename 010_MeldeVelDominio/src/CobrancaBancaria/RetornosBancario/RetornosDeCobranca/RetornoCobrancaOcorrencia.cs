@@ -129,5 +129,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 		public List<RetornoCobrancaOcorrenciaRateioCredito> RateiosCredito { get; set; }
 		public bool CancelarAbatimento { get; set; }
 		public bool NaoAtualizarDadosCobranca { get; set; }
+		// State of the linked slip, shown beside the occurrence.
+		public int BoletoCobrancaModalidade { get; set; }
+		public string BoletoCobrancaModalidadeDescricao { get; set; }
+		public int BoletoCobrancaSituacaoId { get; set; }
+		public string BoletoCobrancaSituacaoDescricao { get; set; }
+		public int BoletoCobrancaStatus { get; set; }
+		public string BoletoCobrancaStatusDescricao { get; set; }
+		public int BoletoCobrancaTipoDocumentoBoleto { get; set; }
+		public string BoletoCobrancaTipoDocumentoBoletoDescricao { get; set; }
 	}
 }

@@ -252,7 +252,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                 && novaOcorrencia.TipoDeCobrancaAnterior.To<int>() != Zero)
             {
                 novaOcorrencia.ModalidadeAnterior = modalidadesDoBanco
-                    .FirstOrDefault(c => c.TipoDeCobranca == novaOcorrencia.TipoDeCobrancaAnterior.To<int>())?.ModalidadeId;
+                    .FirstOrDefault(c => c.TipoDeCobranca == novaOcorrencia.TipoDeCobrancaAnterior.To<int>())?.ModalidadeId ?? 0;
 
                 if (novaOcorrencia.ModalidadeAnterior == null)
                     throw new Exception("Não encontrado modalidade anterior com o tipo de cobrança [{0}]."

@@ -405,7 +405,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                    if (retornoCobranca.HabilitaCentroCusto && contratoBancario.HabilitaCentroDeCustoNoLocamentoContabil && atualizaOsLancamentos)
                    {
                        var contaReceberPorDocEntry = _todosOsContasAReceberDoSap.ObterPor(numeroDoContasReceberGerado, empresaLocalDoBoleto);
-                       LancamentoContabil lancamentoContabil = _todosOsLancamentoContabilDoSap.ObterPor(contaReceberPorDocEntry.TransacaoId, configuraCaixaSmallList: true, empresaLocalDoBoleto);
+                       LancamentoContabil lancamentoContabil = _todosOsLancamentoContabilDoSap.ObterPor(contaReceberPorDocEntry.TransacaoId, comLinhas: true, empresaLocalDoBoleto);
                        List<string> contaContabilDasLinhasDoLCM = lancamentoContabil.Linhas.GroupBy(x => x.ContaContabil).Select(x => x.Key).ToList();
                        List<ContaContabilDoSap> contasContabeis =
 

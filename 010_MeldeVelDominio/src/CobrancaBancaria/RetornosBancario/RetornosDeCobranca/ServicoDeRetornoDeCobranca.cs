@@ -323,7 +323,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                         .Replace("_", " ");
 
                     ocorrencia.BoletoCobrancaSituacaoDescricao = situacoes
-                        .FirstOrDefault(s => s.Codigo == ocorrencia.BoletoCobrancaSituacaoId)?.Descricao;
+                        .FirstOrDefault(s => s.Id == ocorrencia.BoletoCobrancaSituacaoId)?.Descricao;
 
                     ocorrencia.BoletoCobrancaStatusDescricao = statusBoleto
                         .FirstOrDefault(s => s.Value == ocorrencia.BoletoCobrancaStatus.To<int>())?.Nome
@@ -368,8 +368,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                 };
 
                 var scriptFactory =
-                    _servicoDeContaCorrente.ObterContaCorrente(contratoBancario, modalidade.To<int>(),
-                        leituraEscrita: true);
+                    _servicoDeContaCorrente.ObterContaCorrente(contratoBancario, modalidade.To<int>());
 
                 // Reading fills scriptFactory.OcorrenciasCobranca and LayoutDeCobranca, which the
                 // loop and the Itaú discount rule below depend on.
@@ -386,7 +385,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 
                 // The bank is looked up in the database of the contract's local company, so the
                 // contract must have an EmpresaLocal.
-                var banco = _todosOsBancos.ObterPor(contratoBancario.BancoId, dataBase: empresaLocal.BancoDeDados);
+                var banco = _todosOsBancos.ObterPor(contratoBancario.BancoId, bancoDeDados: empresaLocal.BancoDeDados);
 
                 var campoDaOcorrencias = _todosOsBancoCampoDaOcorrencia
                     .ObterAgrupadoComNovosCampos(banco.Codigo);

@@ -14,7 +14,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeDebitoCc
 
 		int Incluir(RetornoDeDebitoCc retornoDeDda);
 
-		void Atualizar(RetornoDeDebitoCc[] retornosDeDda);
+		void Atualizar(params RetornoDeDebitoCc[] retornosDeDda);
 
 		void Remover(RetornoDeDebitoCc[] retornosDeDda);
 
