@@ -508,7 +508,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
             {
                 t.ArquivoAdminCredito = _todosOsArquivo.ObterPor(t.ArquivoId);
 
-                _todosOsArquivo.Exportar(t.ArquivoAdminCredito, diretorioSelecionado);
+                _todosOsArquivo.Exportar(t.ArquivoAdminCredito, diretorioSelecionado, true);
             }
         }
 

@@ -223,7 +223,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
     private void ImprimirBoletoEDanfe(List<EmpresaLocal> empresasLocals, ParametroCobranca parametroCobranca, List<BoletoDeCobranca> boletosDeCobranca, Dictionary<int, DocumentoOuParcela> boletosComNota, Action<int, string> progressoArgs = null, bool ehCarne = false)
     {
       var relatoriosModelosParaImpressao = new List<RelatorioModeloFatura>();
-      var boletosParaImpressao = ObterBoletosParaImpressao(boletosDeCobranca, relatoriosModelosParaImpressao, forcarParaPdfParaCarne: ehCarne);
+      var boletosParaImpressao = ObterBoletosParaImpressao(boletosDeCobranca, relatoriosModelosParaImpressao, ehCarne: ehCarne);
       //LANCAMENTO CONTABIL SEMPRE SERÁ IMPRESSO INDIVIDUALMENTE (NÃO AGRUPAR PDFS)
       ImprimirBoletoDeLancamentoContabil(empresasLocals, parametroCobranca, boletosDeCobranca, boletosParaImpressao, relatoriosModelosParaImpressao, progressoArgs);
       if (!boletosComNota.Any()) return;

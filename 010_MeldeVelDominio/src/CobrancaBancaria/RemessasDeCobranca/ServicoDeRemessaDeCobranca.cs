@@ -739,7 +739,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
 
                 try
                 {
-                    var retornoApi = _servicoIntegracaoVanApi.ProcessarEnvio(contratoBancario, ConverteArquivoRemessaEmArquivo(arquivosProcessados), progressoArgs: progressoArgs);
+                    var retornoApi = _servicoIntegracaoVanApi.ProcessarEnvio(contratoBancario, ConverteArquivoRemessaEmArquivo(arquivosProcessados), barraDeProgresso: progressoArgs);
                     if (retornoApi.Item1)
                     {
                         remessa.ErroProcessoVan = true;

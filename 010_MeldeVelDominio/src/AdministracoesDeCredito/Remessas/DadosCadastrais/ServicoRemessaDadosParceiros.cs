@@ -322,7 +322,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais
             {
                 arquivo.ArquivoAdminCredito = _todosOsArquivo.ObterPor(arquivo.ArquivoId);
                 // Every stored file is exported to the chosen directory with printing requested.
-                _todosOsArquivo.Exportar(arquivo.ArquivoAdminCredito, diretorioSelecionado, imprimir: true);
+                _todosOsArquivo.Exportar(arquivo.ArquivoAdminCredito, diretorioSelecionado, removeSeExiste: true);
             }
         }
 
