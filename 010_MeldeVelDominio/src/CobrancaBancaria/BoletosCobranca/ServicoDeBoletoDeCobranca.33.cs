@@ -296,7 +296,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             }
 
             var boletosStatusExcecao = empresa.Where(x => !statusActions.Contains(x.StatusEnum)).ToList();
-            var boletoExcecao = this.ObterBoletosExcecao(boletosStatusExcecao, contrato: null, $"{acao} com Status não disponivel para {tipoAlteracao.GetDescription()} online pela API");
+            var boletoExcecao = this.ObterBoletosExcecao(boletosStatusExcecao, exception: null, $"{acao} com Status não disponivel para {tipoAlteracao.GetDescription()} online pela API");
             boletosExcecao.AddRange(boletoExcecao);
 
             // Slips are sent per modality, because each modality resolves its own current account.

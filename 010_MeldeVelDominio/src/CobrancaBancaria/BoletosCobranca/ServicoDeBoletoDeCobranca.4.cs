@@ -117,9 +117,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 parametroCobranca,
                 parceiro,
                 documentoOuParcela.ParcelaId,
-                considerarParcelasAntecipadas: true,
+                excessaoPorFormaDePagamento: true,
                 false,
-                parcelasDoDocumento: parcelasDoDocumentoPorDocumentoOuParcelaId);
+                parcelasDocumento: parcelasDoDocumentoPorDocumentoOuParcelaId);
 
             // No pending installments is an error only when the printed invoice is not requested
             // together with the slip; otherwise an empty list is returned.
