@@ -91,7 +91,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     empresaLocal: empresaDoDocumento,
                     formaDePagamento: documentoOuParcela.FormaDePagamento,
                     ignorarFormaDePagamento: consideraFormaDePagamentoDocumento,
-                    contratosNotas: contratos);
+                    contratos: contratos);
             }
             else
             {
