@@ -91,7 +91,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AdministracoesDeCredito.RemessasAd
             return expressao;
         }
 
-        public List<AdminCreditoRemessaLinha> ObterPor(IFiltraAdminCreditoRemessaLinha[] filtros)
+        public List<AdminCreditoRemessaLinha> ObterPor(IFiltraAdminCreditoRemessaLinha[] filtros, List<int> boletosIdsNotIn = null)
         {
             // The expression is built before the database call. A null result means the whole
             // query result is returned unfiltered.
@@ -100,6 +100,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AdministracoesDeCredito.RemessasAd
             return Executar(_bancoDeDadosAddon.BancoDeDados, db =>
             {
                 var borderos = ObterQueryArquivosAdministracaoDeCredito(db);
+                if (boletosIdsNotIn != null) borderos = borderos.Where(l => !boletosIdsNotIn.Contains(l.BoletoId));
 
                 return expressao == null ? borderos.ToList() : borderos.Where(expressao).ToList();
             });

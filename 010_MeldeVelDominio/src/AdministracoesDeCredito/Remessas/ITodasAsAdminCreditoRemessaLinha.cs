@@ -26,6 +26,6 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
         /// <summary>
         /// Several filters can be combined into one query.
         /// </summary>
-        List<AdminCreditoRemessaLinha> ObterPor(IFiltraAdminCreditoRemessaLinha[] filtros);
+        List<AdminCreditoRemessaLinha> ObterPor(IFiltraAdminCreditoRemessaLinha[] filtros, List<int> boletosIdsNotIn = null);
     }
 }
