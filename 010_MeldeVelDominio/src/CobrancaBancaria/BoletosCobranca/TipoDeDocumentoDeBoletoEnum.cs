@@ -30,6 +30,21 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         [Description("Despesa Bancária")]
         DespesaBancaria = 10002,
         [Description("IOF do Boleto")]
-        IofBoleto = 10003
+        IofBoleto = 10003,
+        [Description("Nota de Débito")]
+        NotaDebito = 10004,
+        [Description("Nota Fiscal de Serviço")]
+        NotaFiscalSaidaServico = 10005,
+        [Description("Outro Contas a Receber de Cliente")]
+        OutraCRCliente = 10006,
+        [Description("Duplicata")]
+        Duplicata = 10007,
+        // Same value as above; carries the description too, so either name reads the same.
+        [Description("Nota Fiscal de Saída")]
+        NotaFiscal = NotaFiscalDeSaida,
+        [Description("Nota Fiscal de Saída")]
+        NotaFiscalSaida = NotaFiscalDeSaida,
+        [Description("Nota Fiscal de Serviço")]
+        NotaServico = NotaFiscalSaidaServico
     }
 }

@@ -63,9 +63,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ImportacoesBoletos
             // note accepts only 1.
             switch (boletosImportacaoLinha.TipoDocumento)
             {
-                case (int)TipoDeDocumentoDeBoleto.NotaDebito: return boletosImportacaoLinha.CodigoParcela >= 0;
-                case (int)TipoDeDocumentoDeBoleto.NotaFiscal: return (boletosImportacaoLinha.CodigoParcela == -1 || boletosImportacaoLinha.CodigoParcela > 0);
-                case (int)TipoDeDocumentoDeBoleto.NotaServico: return boletosImportacaoLinha.CodigoParcela == 1;
+                case (int)Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.NotaDebito: return boletosImportacaoLinha.CodigoParcela >= 0;
+                case (int)Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.NotaFiscal: return (boletosImportacaoLinha.CodigoParcela == -1 || boletosImportacaoLinha.CodigoParcela > 0);
+                case (int)Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.NotaServico: return boletosImportacaoLinha.CodigoParcela == 1;
             }
             // Any document type not handled above rejects the parcel code, even when the type
             // check itself passes.

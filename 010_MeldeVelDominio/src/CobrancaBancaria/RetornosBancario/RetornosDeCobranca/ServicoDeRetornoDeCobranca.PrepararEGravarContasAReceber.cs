@@ -32,9 +32,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 
             var documentoDaParcelaAgrupados = parcelasDoBoleto.GroupBy(x => new { x.DocumentoId, x.TipoDocumento}).ToList();
 
-            var tipoProcessaExplosao = new List<int> { (int)TipoDeDocumentoEnum.NotaFiscalSaida, (int)TipoDeDocumentoEnum.NotaFiscalSaidaServico};
+            var tipoProcessaExplosao = new List<int> { (int)TipoDeDocumentoDeBoletoEnum.NotaFiscalSaida, (int)TipoDeDocumentoDeBoletoEnum.NotaFiscalSaidaServico};
             Parceiro parceiroCliente = null;
-            var decontosTiposDocumento = new List<int> { (int)TipoDeDocumentoEnum.LancamentoContabilManual, (int)TipoDeDocumentoEnum.OutraCRCliente };
+            var decontosTiposDocumento = new List<int> { (int)TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual, (int)TipoDeDocumentoDeBoletoEnum.OutraCRCliente };
             if (decontosTiposDocumento.Contains(boletoDeCobranca.TipoDeDocumento))
             {
                 // For these document types the partner is looked up as a supplier. A match later
@@ -234,7 +234,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                     foreach (BoletoDeCobrancaParcela boletoDeCobrancaParcela in parcelasPorEmpresa)
                     {
                         // Installments of the Duplicata type add no line to the receivable.
-                        if (boletoDeCobrancaParcela.TipoDocumento == (int) TipoDeDocumentoEnum.Duplicata) continue;
+                        if (boletoDeCobrancaParcela.TipoDocumento == (int) TipoDeDocumentoDeBoletoEnum.Duplicata) continue;
                         var contaReceberLinha = new ContaReceberNota
                         {
                             DocumentoId = boletoDeCobrancaParcela.DocumentoId,
