@@ -71,12 +71,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
          {
             case TemplateTipoEnvioEnum.WhatsApp:
                {
-                  this.EnviarBoletoPorWhatsApp(boletosDeCobrancas, empresaLocal, msgSendedHandler: null, runSync: true, templateEmail: templateEmail);
+                  this.EnviarBoletoPorWhatsApp(boletosDeCobrancas, empresaLocal, eventoWhatsApp: null, chamadoPeloServico: true, templateEmail: templateEmail);
                   break;
                }
             default:
             {
-               this.EnviarBoletoPorEmail(boletosDeCobrancas, empresaLocal, msgSendedHandler: null, runSync: true, templateEmail: templateEmail);
+               this.EnviarBoletoPorEmail(boletosDeCobrancas, empresaLocal, eventoEmails: null, chamadoPeloServico: true, templateEmail: templateEmail);
                break;
             }
          }
@@ -280,7 +280,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
          {
             var empresaLocal = empresasLocais.FirstOrDefault(x => x.Codigo == empresa.Key.EmpresaId);
             // Disabled contracts are included so that slips on them can still be altered.
-            var contrato = this._servicoDeContratoBancario.ObterPor(empresa.Key.ContratoId, incluirDisabled: true);
+            var contrato = this._servicoDeContratoBancario.ObterPor(empresa.Key.ContratoId);
 
             var acao = contrato.ModalidadeEnum == ModalidadeDeBoletoEnum.BoletoViaPix ? AcaoEntradaPix
                         : contrato.ModalidadeEnum == ModalidadeDeBoletoEnum.LinkViaPix ? "Link"
