@@ -91,7 +91,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     empresaLocal: empresaDoDocumento,
                     formaDePagamento: documentoOuParcela.FormaDePagamento,
                     ignorarFormaDePagamento: consideraFormaDePagamentoDocumento,
-                    contratosNotas: contratos);
+                    contratos: contratos);
             }
             else
             {
@@ -117,9 +117,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 parametroCobranca,
                 parceiro,
                 documentoOuParcela.ParcelaId,
-                considerarParcelasAntecipadas: true,
+                excessaoPorFormaDePagamento: true,
                 false,
-                parcelasDoDocumento: parcelasDoDocumentoPorDocumentoOuParcelaId);
+                parcelasDocumento: parcelasDoDocumentoPorDocumentoOuParcelaId);
 
             // No pending installments is an error only when the printed invoice is not requested
             // together with the slip; otherwise an empty list is returned.
@@ -373,7 +373,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             // The slip number is computed without inserting or incrementing it here; the
             // contract's next number is only persisted later in SalvarBoleto.
-            var contaCorrente = ObterContaCorrente(contrato, boletoDeCobranca.ModalidadeId, inserirOuIncrementarNossoNumero: false, null, true);
+            var contaCorrente = ObterContaCorrente(contrato, boletoDeCobranca.ModalidadeId, ehRemessa: false, null, true);
             var documentosCobrancas = ObterDocumentosDeCobranca(contrato, (IContaCorrenteCobranca)contaCorrente, new List<BoletoDeCobranca>() { boletoDeCobranca },
                 empresaLocal, false, false, false, true, false);
 
