@@ -58,9 +58,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
                 var contaCorrenteCobranca = contaCorrente ?? ObterContaCorrente(contratoConta, contratoConta.ModalidadeId, ehRemessa);
                 var empresaLocal = contrato?.EmpresaLocal ?? ObterEmpresaLocalDoContrato(empresasLocais, contratoConta);
-                // The usoDoBanco flag is set only when the call is neither for a remittance nor
-                // for a return file.
-                var documentosDeCobrancas = ObterDocumentosDeCobranca(contratoConta, contaCorrenteCobranca, boletos.ToList(), empresaLocal, ehRemessa, retornaUsoDoBanco4: (!ehRemessa && !ehRetorno), ehRetorno: ehRetorno);
+                var documentosDeCobrancas = ObterDocumentosDeCobranca(contratoConta, contaCorrenteCobranca, boletos.ToList(), empresaLocal, ehRemessa);
                 contaCorrenteCobranca.CalcularBoleto(documentosDeCobrancas);
                 
                 foreach (var documento in documentosDeCobrancas)

@@ -290,7 +290,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             // online registration.
             if (!contrato.RegistrarCyroNorApi)
             {
-               var excecoes = this.ObterBoletosExcecao(empresa.ToList(), contrato: null, $@"Contrato [{contrato.Codigo} - {contrato.Descricao}] não configurado para registro online de {acao}");
+               var excecoes = this.ObterBoletosExcecao(empresa.ToList(), exception: null, $@"Contrato [{contrato.Codigo} - {contrato.Descricao}] não configurado para registro online de {acao}");
                boletosExcecao.AddRange(excecoes);
                continue;
             }
@@ -307,7 +307,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
                var contaCorrente = this._servicoDeContaCorrente.ObterContaCorrente(contrato, modalidade.Key.To<int>());
 
-               var documentosCobranca = this.ObterDocumentosDeCobranca(contrato, contaCorrente, boletos, empresaLocal, incluirRateioMultiplasContas: true);
+               var documentosCobranca = this.ObterDocumentosDeCobranca(contrato, contaCorrente, boletos, empresaLocal);
 
                // The slip is recalculated only for due-date changes; a write-off needs no new
                // amounts.

@@ -90,7 +90,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 contrato = _servicoDeContratoBancario.ObterPorFormaDePagamentoOuExcessao(
                     empresaLocal: empresaDoDocumento,
                     formaDePagamento: documentoOuParcela.FormaDePagamento,
-                    ignorarFormaDePagamento: consideraFormaDePagamentoDocumento,
+                    validaSeOContratoEhNulo: consideraFormaDePagamentoDocumento,
                     contratos: contratos);
             }
             else
