@@ -348,5 +348,11 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
         public string NumeroDaFatura { get; set; }
 
+        /// <summary>
+        /// How the settlement was posted (a TipoLancamentoPagamentoEnum description).
+        /// </summary>
+        [Column]
+        public string TipoLancamentoBaixa { get; set; }
+
     }
 }

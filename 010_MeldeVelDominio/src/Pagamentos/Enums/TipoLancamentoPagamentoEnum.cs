@@ -14,6 +14,8 @@ namespace MeldeVel.Dominio.Pagamentos.Enums
         [Description("Contas a Pagar")]
         ContasPagar,
         [Description("Risco Sacado")]
-        RiscoSacado
+        RiscoSacado,
+        [Description("Enviado Banco Liquidado")]
+        EnviadoBancoLiquidado
     }
 }

@@ -135,4 +135,12 @@ public class OcorrenciaDoRetornoDeOrdemDePagamento
     public bool Validado { get; set; }
     [Column]
     public int LancamentoAgrupadoId { get; set; }
+    /// <summary>
+    /// Validated against its slip or transfer with nothing refused (no observation), so the
+    /// processing may still act on it.
+    /// </summary>
+    [NotColumn]
+    public bool AindaPodeAgendar => Validado && string.IsNullOrEmpty(Observacao);
+    [NotColumn]
+    public bool LiberarParaRebaixa { get; set; }
 }

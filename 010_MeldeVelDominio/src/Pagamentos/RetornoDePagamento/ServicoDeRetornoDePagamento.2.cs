@@ -315,7 +315,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                     ocorrencia.Situacao = Convert.ToInt32(configuracao.Situacao);
                     ocorrencia.DescricaoDaOcorrencia = configuracao.Descricao;
                     //[Tasky 4666] - Só muda para pago se o situação for baixa
-                    ocorrencia.Pago = ocorrencia.Situacao == (int)TransferenciaSituacao.Liquidada;
+                    ocorrencia.Pago = ocorrencia.Situacao == (int)BoletoSituacao.Liquidada;
                 }
                 else
                 {
@@ -339,9 +339,9 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                 // "G" and unknown statuses keep the slip's own situation. Only paid ("P") and
                 // cancelled ("C") are translated.
                 case "P":
-                    return BoletoPagamento.BaixadoPeloCliente;
+                    return (int)BoletoSituacao.Liquidado;
                 case "C":
-                    return BoletoPagamento.Cancelado;
+                    return (int)BoletoSituacao.Cancelado;
                 case "G":
                     return boletoDoPagamento.SituacaoDoBoleto;
                 default:

@@ -50,7 +50,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                     // cancelling anything.
                     var codigosDosBoletos = ocorrenciasDoRetorno
                         .Where(x => x.AindaPodeAgendar)
-                        .Select(x => x.CodigoBoletoLancamento)
+                        .Select(x => (long)x.Boleto)
                         .ToList();
                     var boletos = _servicoDePagamento.ObterPor(codigosDosBoletos);
                     // Slips go first, then transfers between accounts, then client transfers; each
@@ -180,13 +180,13 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
 
         private void ProcessarBaixasAgrupadasBoletos(List<OcorrenciaDoRetornoDeOrdemDePagamento> ocorrenciasDoRetorno, ContratoBancarioDePagamento contrato)
         {
-            // Only paid, still-schedulable, unidentified occurrences with a payment date are
-            // grouped. Ordering by NrCtrlPagto keeps groups and their members in control-number
-            // order.
+            // Only paid, still-schedulable, identified occurrences are grouped (an unidentified
+            // one has no slip to settle). Ordering by Documento keeps groups and their members in
+            // control-number order.
             var transBaixas = ocorrenciasDoRetorno
-                .OrderBy(x => x.NrCtrlPagto)
-                .Where(o => o.Pago && o.AindaPodeAgendar && !o.Identificado && o.DataDoPagamento != null)
-                .GroupBy(o => new { o.CodigoDaFilial, DataPagamento = o.DataDoPagamento.Value, o.FormaDePagamento })
+                .OrderBy(x => x.Documento)
+                .Where(o => o.Pago && o.AindaPodeAgendar && o.Identificado)
+                .GroupBy(o => new { o.CodigoDaFilial, DataPagamento = o.Data, o.FormaDePagamento })
                 .ToList();
 
             // Every occurrence in the return is released for re-settlement, including ones that no
@@ -202,25 +202,22 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                     DataPagamento = transBaixa.Key.DataPagamento
                 };
 
-                // This also reselects by key without the paid filter. Occurrences sharing an Index
-                // are collapsed, and the first one's title, log and attempt count stand for the
-                // whole entry.
+                // This also reselects by key without the paid filter. Occurrences of the same slip
+                // are collapsed, and the first one's payable and log stand for the whole entry.
                 var contasAPagar = ocorrenciasDoRetorno
                     .Where(x => x.CodigoDaFilial == transBaixa.Key.CodigoDaFilial
-                        && x.DataDoPagamento == transBaixa.Key.DataPagamento
+                        && x.Data == transBaixa.Key.DataPagamento
                         && x.FormaDePagamento == transBaixa.Key.FormaDePagamento)
-                    .GroupBy(x => x.Index)
+                    .GroupBy(x => x.Boleto)
                     .Select(c => new ContaAPagarBoletoSap
                     {
-                        TituloSap = GetOnlyNumber(c.Select(n => n.CodigoContasAPagar).FirstOrDefault()),
-                        LogDoProcessamento = c.FirstOrDefault().LogDoProcessamento,
-                        TentativasDeInclusao = c.FirstOrDefault().TentativasDeProcessamento,
-                        CodigoBoletoLancamento = c.Select(n => n.CodigoBoletoLancamento).FirstOrDefault(),
+                        Codigo = c.Select(n => n.CodigoContasAPagar).FirstOrDefault() ?? 0,
+                        Observacoes = c.FirstOrDefault().LogDoProcessamento,
+                        CodigoDoBoleto = c.FirstOrDefault().NumeroDoBoleto,
+                        Pagamento = new Boleto { BoeKey = c.Key, BoeNum = c.FirstOrDefault().NumeroDoBoleto },
                     })
                     .ToList();
 
-                // A group can be empty here because the payment-date match compares a nullable
-                // value.
                 if (!contasAPagar.Any())
                 {
                     continue;
@@ -230,7 +227,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                 statusDeBaixa.ContasAPagas = contasAPagar;
                 _todasAsTransacoesDeStatusDeBaixa.AtualizarStatus(statusDeBaixa);
 
-                var codigoBoletos = statusDeBaixa.ContasAPagas.GroupBy(g => g.CodigoBoletoLancamento).Select(x => (long)x.Key).ToList();
+                var codigoBoletos = statusDeBaixa.ContasAPagas.GroupBy(g => g.Pagamento.BoeKey).Select(x => (long)x.Key).ToList();
                 var boletos = _servicoDePagamento.ObterPor(codigoBoletos);
 
                 // Receipts are emailed when the contract asks for it. Physical attachments are
@@ -244,20 +241,19 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                     _servicoComprovanteDePagamento.GerarComprovantes(boletos);
             }
 
-            // Reversals are handled for every occurrence that has a reversal date or flag, whether
-            // or not it was settled above.
-            var ocorrenciasEstorno = ocorrenciasDoRetorno.Where(x => x.DataEstorno != null || x.Estornado).ToList();
-            var boletoIds = ocorrenciasEstorno.Select(x => x.CodigoBoletoLancamento).ToList();
+            // Reversals are handled for every reversal occurrence, whether or not it was settled
+            // above.
+            var ocorrenciasEstorno = ocorrenciasDoRetorno.Where(x => x.Situacao == (int)BoletoSituacao.Estornado).ToList();
+            var boletoIds = ocorrenciasEstorno.Select(x => (long)x.Boleto).ToList();
             var boletosEstorno = _servicoDePagamento.ObterPor(boletoIds);
             foreach (var ocorrencia in ocorrenciasEstorno)
             {
                 EstornoDaPrevisao(contrato, ocorrencia, boletosEstorno, null);
             }
 
-            // Cancellations apply only to occurrences that can still be scheduled; Cancelado is
-            // compared to true because it may be nullable.
-            var ocorrenciasCancelamento = ocorrenciasDoRetorno.Where(x => x.AindaPodeAgendar && x.Cancelado == true).ToList();
-            var boletoCanceladoIds = ocorrenciasCancelamento.Select(x => x.CodigoBoletoLancamento).ToList();
+            // Cancellations apply only to occurrences that can still be scheduled.
+            var ocorrenciasCancelamento = ocorrenciasDoRetorno.Where(x => x.AindaPodeAgendar && x.Situacao == (int)BoletoSituacao.Cancelado).ToList();
+            var boletoCanceladoIds = ocorrenciasCancelamento.Select(x => (long)x.Boleto).ToList();
             var boletosCancelados = _servicoDePagamento.ObterPor(boletoCanceladoIds);
             foreach (var ocorrencia in ocorrenciasCancelamento)
             {

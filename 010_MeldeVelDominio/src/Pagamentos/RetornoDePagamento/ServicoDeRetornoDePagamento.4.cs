@@ -24,19 +24,18 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
         private void ProcessarBaixasIndividualBoletos(List<OcorrenciaDoRetornoDeOrdemDePagamento> ocorrenciasDoRetorno, ContratoBancarioDePagamento contrato, Action<string, object> logDeErro, RetornoDeOrdemDePagamento retorno)
         {
             // Occurrences with Situacao 3 are skipped entirely: they are neither settled nor
-            // passed to the grouped ledger entries below. Sorting by instruction type fixes the
-            // order in which the same bill's instructions are handled.
-            var ocorrencias = ocorrenciasDoRetorno.Where(x => x.Situacao != 3).OrderBy(x => x.CodigoDoTipoInstrucao).ToList();
+            // passed to the grouped ledger entries below. Sorting by the bank's occurrence code
+            // fixes the order in which the same bill's instructions are handled.
+            var ocorrencias = ocorrenciasDoRetorno.Where(x => x.Situacao != 3).OrderBy(x => x.Ocorrencia).ToList();
 
-            // Company and branch codes are stamped from the contract before any processing, so
-            // every occurrence, including those saved later with errors, carries them.
+            // The branch code is stamped from the contract before any processing, so every
+            // occurrence, including those saved later with errors, carries it.
             ocorrencias.ForEach(x =>
             {
-                x.CodigoDaEmpresa = contrato.CodigoDaEmpresa.ToString();
-                x.CodigoDaFilial = contrato.CodigoDaFilial.ToString();
+                x.CodigoDaFilial = contrato.CodigoDaFilial;
             });
 
-            var codigosDosBoletos = ocorrencias.Select(x => x.Boleto).ToList();
+            var codigosDosBoletos = ocorrencias.Select(x => (long)x.Boleto).ToList();
 
             // Bills are loaded once for the whole return; the handlers below look them up by
             // BoeKey and may get null when a bill is absent.
@@ -45,7 +44,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
             var ocorrenciasComErros = new List<OcorrenciaDoRetornoDeOrdemDePagamento>();
 
             //gera baixa/cancelamento dos boletos incluindo a baixa ou lançamento dos contas a pagar
-            foreach (var ocorrencia in ocorrencias.OrderBy(x => x.TipoPagamento).ToList())
+            foreach (var ocorrencia in ocorrencias.OrderBy(x => x.TipoDePagamento).ToList())
             {
                 try
                 {
@@ -67,7 +66,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                                 // Supplier-risk occurrences are settled even when not flagged as
                                 // paid. The risk entry is booked before the bill is written off so
                                 // the bill carries its payable id when it is settled.
-                                if (ocorrencia.Pago || ocorrencia.Situacao == BoletoSituacao.RiscoSacado.ParaInt())
+                                if (ocorrencia.Pago || ocorrencia.Situacao == BoletoSituacao.RiscoSacado.To<int>())
                                 {
                                     GerarLancamentoContabilPosAntecipacao(contrato, ocorrencia, boletos, ocorrenciasComErros, retorno);
 
@@ -136,7 +135,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
         {
             try
             {
-                if (!(ocorrencia.Status == BoletoSituacao.RiscoSacado.ParaInt())) return;
+                if (!(ocorrencia.Status == BoletoSituacao.RiscoSacado.To<int>())) return;
 
                 var boleto = boletos.FirstOrDefault(b => b.BoeKey == ocorrencia.Boleto);
 
@@ -235,7 +234,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                                                                    conta.NumeroDaAgencia?.Trim().TrimStart(new[] { '0' }).Split(new[] { '-' })[0] == contrato.Agencia?.Trim().TrimStart(new[] { '0' }).Split(new[] { '-' })[0]);
             #endregion
 
-            var boletosDoRetorno = ocorrencias.Select(x => x.Boleto).ToList();
+            var boletosDoRetorno = ocorrencias.Select(x => (long)x.Boleto).ToList();
             var boletos = _servicoDePagamento.ObterPor(boletosDoRetorno);
 
             // Only transfer and instant-payment bills take part. Reading DataPagamento.Value
@@ -255,7 +254,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                         // This list holds all supplier-risk occurrences of the return, not only
                         // those for the current date, so each date group overwrites their
                         // settlement entry id and the last group's id wins.
-                        var ocorrenciasGroup = ocorrencias.Where(x => x.Status == BoletoSituacao.RiscoSacado.ParaInt()).ToList();
+                        var ocorrenciasGroup = ocorrencias.Where(x => x.Status == BoletoSituacao.RiscoSacado.To<int>()).ToList();
 
                         var lancamento = new LancamentoContabil
                         {
@@ -273,17 +272,17 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                         // of 150.
                         foreach (var boletosAmontar in boletoComContasAPagar.GroupBy(x => new { x.TipoMeioPagamentoEnum }))
                         {
-                            foreach (var boletogrupFilial in boletosAmontar.GroupBy(x => x.CodigoFilial))
+                            foreach (var boletogrupFilial in boletosAmontar.GroupBy(x => x.CodigoDaFilial))
                             {
                                 // A branch missing from the contract gives null here and the group
                                 // fails at ContaTransitoria.
-                                var filial = contrato.Filiais.FirstOrDefault(x => x.CodigoDaFilial == boletogrupFilial.Key);
+                                var filial = contrato.Filiais.FirstOrDefault(x => x.FilialId == boletogrupFilial.Key);
 
                                 linhasLancamento.Add(new LancamentoContabilLinha
                                 {
                                     FilialId = contrato.CodigoDaFilial,
                                     ContaContabil = filial.ContaTransitoria,
-                                    ValorDebito = boletogrupFilial.Sum(x => x.BoeValorNominal),
+                                    ValorDebito = boletogrupFilial.Sum(x => x.BoeSum),
                                     Historico = boletosAmontar.Key.TipoMeioPagamentoEnum.GetDescription()
                                 });
                             }
@@ -293,7 +292,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                             {
                                 FilialId = contrato.CodigoDaFilial,
                                 ContaContabil = contaBancariaDaEmpresa.ContaContabil,
-                                ValorCredito = boletosAmontar.Sum(x => x.BoeValorNominal)
+                                ValorCredito = boletosAmontar.Sum(x => x.BoeSum)
                             });
                         }
 
@@ -313,10 +312,10 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                                 pagamentoIncioDatapagamento.IdLancamentoContabil = lcm;
 
 
-                            ocorrenciasGroup.ForEach(x => x.IdLancamentoContabilBaixa = lcm);
+                            ocorrenciasGroup.ForEach(x => x.LancamentoAgrupadoId = lcm);
                             _todasAsOcorreceniasDeRetornoDePagamento.AtualizarLista(ocorrenciasGroup);
 
-                            var pagamentos = _todosOsPagamento.ObterPor(boletoComContasAPagar.Select(x => x.BoeKey).ToList());
+                            var pagamentos = _todosOsPagamento.ObterPor(boletoComContasAPagar.Select(x => (long)x.BoeKey).ToList());
 
                             pagamentos.ForEach(x => x.TipoLancamentoBaixa = TipoLancamentoPagamentoEnum.EnviadoBancoLiquidado.GetDescription());
                             _todosOsPagamento.Atualizar(pagamentos);

@@ -66,14 +66,20 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
         {
             // A bill with no matching payment is left out, and each found payment gets the
             // occurrence-carrying bill in place of the one it was loaded with.
-            var pagamentos = _todosOsPagamento.ObterPor(listaDeBoleto.Select(b => b.Id).ToList());
+            var pagamentos = _todosOsPagamento.ObterPor(listaDeBoleto.Select(b => (long)b.BoeKey).ToList());
             var pagamentosRetorno = new List<Pagamento>();
             listaDeBoleto.ForEach(boleto =>
             {
-                var pagamento = pagamentos.FirstOrDefault(s => s.Boleto.Id == boleto.Id);
+                var pagamento = pagamentos.FirstOrDefault(s => s.BoletoId == boleto.BoeKey);
                 if (pagamento == null) return;
                 pagamentosRetorno.Add(pagamento);
-                pagamento.Boleto = boleto;
+                // The payment takes what the occurrence-carrying bill holds; a payable id or
+                // payment date that the bill lacks keeps the stored one.
+                pagamento.BoletoSituacao = boleto.BoletoSituacaoEnum;
+                pagamento.AutenticacaoPagamento = boleto.AutenticacaoPagamento;
+                pagamento.NossoNumeroBanco = boleto.NossoNumeroBanco;
+                if (boleto.ContaPagarId > 0) pagamento.ContaPagarId = boleto.ContaPagarId;
+                if (boleto.DataPagamento != null) pagamento.DataPagamento = boleto.DataPagamento;
             });
             return pagamentosRetorno;
         }
