@@ -12,7 +12,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.DDAs
     {
         #region "PROPRIEDADES"
         /// <summary>
-        /// Only Nenhum disables this filter; any other value applies the same condition.
+        /// Only NaoInformado disables this filter; any other value applies the same condition.
         /// </summary>
         public ProcessoDdaServicoEnum ProcessoDdaServicoEnum { get; set; }
         #endregion
@@ -25,7 +25,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.DDAs
         public Expression<Func<Dominio.Pagamentos.DDAs.Dda, bool>> ObterExpressaoLambdaParaFiltro()
         {
             // Returning null tells the caller to add no condition for this filter.
-            if (ProcessoDdaServicoEnum == ProcessoDdaServicoEnum.Nenhum)
+            if (ProcessoDdaServicoEnum == ProcessoDdaServicoEnum.NaoInformado)
                 return null;
 
             // Keeps only records never linked automatically: no link error, no service link, and

@@ -38,7 +38,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
 
             switch (ProcessoDoServico)
             {
-                case ProcessoDoServicoEnum.GerarBoleto:
+                case ProcessoDoServicoEnum.GeracaoDeBoleto:
                 {
                     if (EmpresaLocal.TentativaGeracaoBoleto > 0)
                     {
@@ -69,7 +69,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
                     return expressao;
                 }
 
-                case ProcessoDoServicoEnum.GerarDanfeEOuXml:
+                case ProcessoDoServicoEnum.EnviarEmail:
                 {
                     if (EmpresaLocal.TentativaGeracaoBoleto > 0)
                     {
@@ -83,7 +83,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
 
                     var listaDeStatusServico = new List<int>()
                     {
-                        StatusDoServicoEnum.LimpaRegistros.To<int>(), StatusDoServicoEnum.NaoGerado.To<int>()
+                        StatusDoServicoEnum.NaoDefinido.To<int>(), StatusDoServicoEnum.Pendente.To<int>()
                     };
 
                     // The status checks are skipped when a single document is targeted, so it can
@@ -107,7 +107,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
                     return expressao;
                 }
 
-                case ProcessoDoServicoEnum.ImprimeNfse:
+                case ProcessoDoServicoEnum.ImprimirDanfe:
                 {
                     expressao = expressao == null
                         ? (s => !s.NfeImpresso)

@@ -10,9 +10,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.EmpresasLocal.Fi
     {
         public Expression<Func<EmpresaLocal, bool>> ObterExpressaoLambdaParaFiltro()
         {
-            // A null CodigoDaFilial is compared as 0, so putting 0 in the list also matches
-            // records with no branch. CodigosDeFilial has no default value.
-            return s => CodigosDeFilial.Contains(s.CodigoDaFilial == null ? 0 : s.CodigoDaFilial.Value);
+            // CodigosDeFilial has no default value.
+            return s => CodigosDeFilial.Contains(s.CodigoDaFilial);
         }
 
         public List<int> CodigosDeFilial { get; set; }

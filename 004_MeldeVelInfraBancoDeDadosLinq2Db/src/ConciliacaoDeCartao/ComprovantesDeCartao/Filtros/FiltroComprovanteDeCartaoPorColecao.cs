@@ -34,7 +34,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
             DatasDeDocumento = new List<DateTime>();
             Filiais = new List<int>();
             UsarDataDaTransacao = false;
-            OrigemNumeroDoComprovante = OrigemNumeroDoComprovanteEnum.Sap;
+            OrigemNumeroDoComprovante = OrigemNumeroDoComprovanteEnum.Padrao;
         }
 
         /// <summary>

@@ -23,8 +23,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.MovimentosCart
         /// </summary>
         public Expression<Func<MovimentoDeCartao, bool>> ObterExpressaoLambdaParaFiltro()
         {
-            // NaoDefinido disables this filter. Callers receive null and must skip it.
-            if (ProcessoConciliacaoServicoEnum == ProcessoConciliacaoServicoEnum.NaoDefinido)
+            // NaoInformado disables this filter. Callers receive null and must skip it.
+            if (ProcessoConciliacaoServicoEnum == ProcessoConciliacaoServicoEnum.NaoInformado)
                 return null;
 
             // Every other process value keeps only movements the service has not yet processed.

@@ -27,7 +27,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Administracoes.Boletos
                     case BoletoStatus.Gerado:
                         statusdoBoleto.Add("G");
                         break;
-                    case BoletoStatus.PagamentoCancelado:
+                    case BoletoStatus.Cancelado:
                         statusdoBoleto.Add("C");
                         break;
                     case BoletoStatus.Pago:

@@ -21,7 +21,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas.Filtros
                 // StatusDaParcela to its code lives in one place.
                 string codigoDoStatusDaParcela = new Parcela
                 {
-                    Status = StatusDaParcela.Aberta
+                    Status = StatusDaParcela.Aberto
                 }.CodigoDoStatusDaParcela;
 
                 // Computed into a local first so the query compares against a string, not a
@@ -33,7 +33,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas.Filtros
             {
                 string codigoDoStatusDaParcelaFechada = new Parcela
                 {
-                    Status = StatusDaParcela.Fechada
+                    Status = StatusDaParcela.Fechado
                 }.CodigoDoStatusDaParcela;
 
                 // With both flags set the result is open OR closed. With neither set, this returns

@@ -1,0 +1,17 @@
+using System;
+using System.Linq.Expressions;
+using MeldeVel.Dominio.AdministracoesDeCredito.Remessas;
+using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.Filtros;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AdministracoesDeCredito.RemessasAdminCredito.Filtros
+{
+    public class FiltraAdminCreditoRemessaLinhaPorMovimento : IFiltraAdminCreditoRemessaLinhaPorMovimento
+    {
+        public int MovimentoId { get; set; }
+
+        public Expression<Func<AdminCreditoRemessaLinha, bool>> ObterExpressaoParaFiltro()
+        {
+            return l => l.MovimentoId == MovimentoId;
+        }
+    }
+}

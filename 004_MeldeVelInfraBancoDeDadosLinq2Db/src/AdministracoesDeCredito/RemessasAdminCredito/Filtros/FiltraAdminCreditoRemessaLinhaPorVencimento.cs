@@ -1,0 +1,35 @@
+using System;
+using System.Linq.Expressions;
+using MeldeVel.Dominio.AdministracoesDeCredito.Remessas;
+using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.Filtros;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AdministracoesDeCredito.RemessasAdminCredito.Filtros
+{
+    /// <summary>
+    /// Slip due date range; both bounds inclusive, either may be open.
+    /// </summary>
+    public class FiltraAdminCreditoRemessaLinhaPorVencimento : IFiltraAdminCreditoRemessaLinhaPorVencimento
+    {
+        public DateTime? DataDeInicio { get; set; }
+        public DateTime? DataDeTermino { get; set; }
+
+        public Expression<Func<AdminCreditoRemessaLinha, bool>> ObterExpressaoParaFiltro()
+        {
+            if (DataDeInicio.HasValue && DataDeTermino.HasValue)
+            {
+                return l => l.BoletoVencimento >= DataDeInicio.Value && l.BoletoVencimento <= DataDeTermino.Value;
+            }
+            else if (!DataDeInicio.HasValue && DataDeTermino.HasValue)
+            {
+                return l => l.BoletoVencimento <= DataDeTermino.Value;
+            }
+            else if (DataDeInicio.HasValue && !DataDeTermino.HasValue)
+            {
+                return l => l.BoletoVencimento >= DataDeInicio.Value;
+            }
+
+            // With neither bound set there is no filter; the combiner skips null.
+            return null;
+        }
+    }
+}

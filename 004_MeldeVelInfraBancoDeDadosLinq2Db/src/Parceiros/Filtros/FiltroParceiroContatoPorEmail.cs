@@ -1,0 +1,17 @@
+using System;
+using System.Linq.Expressions;
+using MeldeVel.Dominio.Parceiros;
+using MeldeVel.Dominio.Parceiros.Filtros;
+
+namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros.Filtros
+{
+    public class FiltroParceiroContatoPorEmail : IFiltroParceiroContatoPorEmail
+    {
+        public string Email { get; set; }
+
+        public Expression<Func<ParceiroContato, bool>> ObterExpressaoLambdaParaFiltro()
+        {
+            return c => c.Email != null && c.Email.Contains(Email);
+        }
+    }
+}
