@@ -468,7 +468,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
             Bind<Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao.ITodasImportacaoDeMovimentoDeCartao>().To<Linq2Db.ConciliacaoDeCartao.ImportacaoMovimentoCartao.TodasImportacaoDeMovimentoDeCartao>();
             Bind<Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao.ITodasImportacaoDeMovimentoDeCartaoLinha>().To<Linq2Db.ConciliacaoDeCartao.ImportacaoMovimentoCartao.TodasImportacaoDeMovimentoDeCartaoLinha>();
             Bind<Dominio.ConciliacaoDeCartao.MovimentosDeCartao.ITodosMovimentoDeCartao >().To<Linq2Db.ConciliacaoDeCartao.MovimentosCartao.TodosMovimentoDeCartao>();
-            Bind<Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.ITodosComprovanteDeCartaoDoSap>().To<MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDeCartao.TodosComprovanteDeCartaoDoSap>();
+            Bind<Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.ITodosComprovanteDeCartaoDoSap>().To<MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDeCartao.TodosOsComprovanteCartaoSemDi>();
             Bind<Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.ITodosComprovanteDeCartao>().To<Linq2Db.ConciliacaoDeCartao.ComprovantesDeCartao.TodosComprovanteDeCartao>();
             Bind<Dominio.ConciliacaoDeCartao.ContratoDeCartao.ITodasOrigemContaContabilCartao >().To<MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.Contratos.TodasOrigemContaContabilCartao>();
             Bind<Dominio.ConciliacaoDeCartao.ContratoDeCartao.ITodosStatusDoContratoDeCartao >().To<MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.Contratos.TodosStatusDoContratoDeCartao>();

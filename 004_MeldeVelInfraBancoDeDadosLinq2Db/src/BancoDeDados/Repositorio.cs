@@ -74,6 +74,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
             });
         }
 
+        // Forms for delegates whose only result is null (the write paths return null to satisfy
+        // the delegate); the generic forms cannot infer a type from null.
+        protected object Executar(string bancoDeDados, Func<DataConnection, object> insideBanco) => Executar<object>(bancoDeDados, insideBanco);
+        protected object ExecutarComTabela(string bancoDeDados, Func<ITable<TModelo>, object> insideBanco) => ExecutarComTabela<object>(bancoDeDados, insideBanco);
+        protected object ExecutarComBancoETabela(string bancoDeDados, Func<DataConnection, ITable<TModelo>, object> insideBanco) => ExecutarComBancoETabela<object>(bancoDeDados, insideBanco);
+
         protected ITable<TModelo> ObterTabela(DataConnection db, string dbName = null) => ObterTabela<TModelo>(db, dbName);
         /// <summary>
         /// On SQL Server the table read carries the nolock hint; HANA gets no hint. A given dbName

@@ -8,7 +8,6 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
-using EsIncludeChaveEstrangeiraEnum = MeldeVel.Dominio.Comum.EsIncludeChaveEstrangeiraEnum;
 using LinqToDB;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Filiais

@@ -95,10 +95,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.IntegracaosVanOnline
             // Payment contracts and statement setups live in the company database.
             Executar(_empresaLogada.CompanyDb, db =>
             {
-                var mapping = db.MappingSchema.GetFluentMappingBuilder();
+                var mapping = new FluentMappingBuilder(db.MappingSchema);
                 // The payment contract table needs this mapping registered on the connection's
                 // schema before it can be queried.
-                _todosOsContratos.MapearEstrutura(mapping);
+                _todosOsContratos.MapearEstrutura(mapping); mapping.Build();
                 
                 var contratosPagamentos = ObterTabela<ContratoBancarioDePagamento>(db).Where(x => x.VanApiCodigo == id && x.IntegracaoVanApi == true);
                 var contratosPgto = contratosPagamentos.ToList();

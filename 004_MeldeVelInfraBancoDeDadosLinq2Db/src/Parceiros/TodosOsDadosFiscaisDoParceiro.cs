@@ -56,7 +56,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
         /// </summary>
         private IQueryable<DadosFiscaisDoParceiro> ObterQuery(DataConnection db)
         {
-            var fluentMappingBuilder = db.MappingSchema.GetFluentMappingBuilder();
+            var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
 
             var query = from dado in ObterTabela<DadosFiscaisDoParceiro>(db, null).TableName(_nomeDaTabela)
                 select dado;

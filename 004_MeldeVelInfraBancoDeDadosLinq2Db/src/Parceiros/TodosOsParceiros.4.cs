@@ -1,3 +1,4 @@
+using LinqToDB.Mapping;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Integridade;
@@ -105,10 +106,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
                 // The category column name is configurable, so the property is remapped to it on
                 // every call before the table is queried; the same step repeats in the other
                 // category methods.
-                db.GetFluentMappingBuilder()
-                  .MappingSchema.GetFluentMappingBuilder()
+                new FluentMappingBuilder(db.MappingSchema)
                   .Entity<Parceiro>()
-                  .Property(c => c.CategoriaCodigo).HasColumnName(_nomeColunaCategocia);
+                  .Property(c => c.CategoriaCodigo).HasColumnName(_nomeColunaCategocia).Build();
 
                 var parceiros = ObterTabela<Parceiro>(db).TableName(_nomeDaTabela).Select(parceiro => parceiro);
 
@@ -123,10 +123,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
                 throw new Exception($"Coluna {_nomeColunaCategocia} não existe na Tabela {_nomeDaTabela}");
 
             return Executar(_empresaLogada.CompanyDb, db => {
-                db.GetFluentMappingBuilder()
-                  .MappingSchema.GetFluentMappingBuilder()
+                new FluentMappingBuilder(db.MappingSchema)
                   .Entity<Parceiro>()
-                  .Property(c => c.CategoriaCodigo).HasColumnName(_nomeColunaCategocia);
+                  .Property(c => c.CategoriaCodigo).HasColumnName(_nomeColunaCategocia).Build();
 
                 var parceiros = ObterTabela<Parceiro>(db).TableName(_nomeDaTabela).Select(parceiro => parceiro);
                 return parceiros.Where(c => c.CategoriaCodigo == categoriaCodigo).ToList();
@@ -147,10 +146,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
             var paginacao = 2000;
 
             ExecutarComBancoETabela<Parceiro>(_empresaLogada.CompanyDb, (db, tabela) => {
-                db.GetFluentMappingBuilder()
-                 .MappingSchema.GetFluentMappingBuilder()
+                new FluentMappingBuilder(db.MappingSchema)
                  .Entity<Parceiro>()
-                 .Property(c => c.CategoriaCodigo).HasColumnName(_nomeColunaCategocia);
+                 .Property(c => c.CategoriaCodigo).HasColumnName(_nomeColunaCategocia).Build();
 
                 // Lists of up to 2000 codes go out as one UPDATE whose WHERE is an IN over the
                 // whole list; larger lists are split into slices of that size so each statement

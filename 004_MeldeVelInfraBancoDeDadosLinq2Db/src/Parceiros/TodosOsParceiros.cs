@@ -253,16 +253,16 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
         }
 
         /// <summary>
-        /// TipoDeParceiro.Nenhum acts as a wildcard: the first partner with this tax ID of any type
+        /// TipoDeParceiro.NaoDefinido acts as a wildcard: the first partner with this tax ID of any type
         /// is returned. With several matches and no ordering, which one comes back is not fixed;
         /// use ObterListaPorCnpj to see all of them.
         /// </summary>
-        public Dominio.Parceiros.Parceiro ObterPorCnpj(string cnpj, TipoDeParceiro tipoDeParceiro = TipoDeParceiro.Nenhum, string bancoDeDados = null)
+        public Dominio.Parceiros.Parceiro ObterPorCnpj(string cnpj, TipoDeParceiro tipoDeParceiro = TipoDeParceiro.NaoDefinido, string bancoDeDados = null)
         {
             return Executar(bancoDeDados ?? _empresaLogada.CompanyDb, db =>
             {
                 var queryParceiros = ObterQueryParceiros(db);
-                return queryParceiros.FirstOrDefault(p => p.CpfCnpj == cnpj && (p.TipoDeParceiro == tipoDeParceiro || tipoDeParceiro == TipoDeParceiro.Nenhum));
+                return queryParceiros.FirstOrDefault(p => p.CpfCnpj == cnpj && (p.TipoDeParceiro == tipoDeParceiro || tipoDeParceiro == TipoDeParceiro.NaoDefinido));
             });
    
         }

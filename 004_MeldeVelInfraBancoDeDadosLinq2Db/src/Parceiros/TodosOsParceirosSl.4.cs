@@ -1,3 +1,4 @@
+using LinqToDB.Mapping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -130,12 +131,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
                 // Maps CategoriaCodigo onto the configured column before building the query; the
                 // column existence check above runs first, so a missing column raises an exception
                 // instead of failing in SQL.
-                db.GetFluentMappingBuilder()
-                    .MappingSchema
-                    .GetFluentMappingBuilder()
+                new FluentMappingBuilder(db.MappingSchema)
                     .Entity<Parceiro>()
                     .Property(c => c.CategoriaCodigo)
-                    .HasColumnName(_nomeColunaCategocia);
+                    .HasColumnName(_nomeColunaCategocia).Build();
 
                 var todosOsSbo = from parceiro in ObterTabela<Parceiro>(db).TableName(_nomeDaTabela) select parceiro;
                 // Partners whose category is null or empty both count as having no financial
@@ -151,12 +150,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
             
             return Executar(_empresaLogada.CompanyDb, db =>
             {
-                db.GetFluentMappingBuilder()
-                    .MappingSchema
-                    .GetFluentMappingBuilder()
+                new FluentMappingBuilder(db.MappingSchema)
                     .Entity<Parceiro>()
                     .Property(c => c.CategoriaCodigo)
-                    .HasColumnName(_nomeColunaCategocia);
+                    .HasColumnName(_nomeColunaCategocia).Build();
                 
                 var todosOsSbo = from parceiro in ObterTabela<Parceiro>(db).TableName(_nomeDaTabela) select parceiro;
                 return todosOsSbo.Where(c => c.CategoriaCodigo == categoriaCodigo).ToList();
@@ -181,12 +178,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
             {
                 // Maps CategoriaCodigo onto the configured column name before the table is
                 // queried, so the UPDATE writes to that column.
-                db.GetFluentMappingBuilder()
-                    .MappingSchema
-                    .GetFluentMappingBuilder()
+                new FluentMappingBuilder(db.MappingSchema)
                     .Entity<Parceiro>()
                     .Property(c => c.CategoriaCodigo)
-                    .HasColumnName(_nomeColunaCategocia);
+                    .HasColumnName(_nomeColunaCategocia).Build();
                 
                 // At or under 2000 codes a single UPDATE with an IN list is issued; larger sets
                 // are split so each statement's IN list stays at 2000 codes or fewer.

@@ -220,7 +220,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
             });
         }
 
-        public Parceiro ObterPorCnpj(string cnpj, TipoDeParceiro tipoDeParceiro = TipoDeParceiro.Indefinido, string bancoDeDados = null)
+        public Parceiro ObterPorCnpj(string cnpj, TipoDeParceiro tipoDeParceiro = TipoDeParceiro.NaoDefinido, string bancoDeDados = null)
         {
             return Executar(bancoDeDados ?? _empresaLogada.CompanyDb, db =>
             {
@@ -229,7 +229,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
                 // ObterQueryParceiros and skips custom fields. It returns null when nothing
                 // matches.
                 return db.GetTable<Parceiro>()
-                        .FirstOrDefault(p => p.IdentificacaoFiscalPadrao == cnpj && (tipoDeParceiro == TipoDeParceiro.Indefinido || p.CodigoDoTipoDeParceiro == ObterCodigoDoTipoDeParceiro(tipoDeParceiro)));
+                        .FirstOrDefault(p => p.IdentificacaoFiscalPadrao == cnpj && (tipoDeParceiro == TipoDeParceiro.NaoDefinido || p.CodigoDoTipoDeParceiro == ObterCodigoDoTipoDeParceiro(tipoDeParceiro)));
             });
         }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca;
 using System.Linq;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.Filtros;
@@ -52,6 +54,16 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AdministracoesDeCredito.RemessasAd
         {
             // This yields a single batch by its Codigo.
             return ObterSimplesPor(_bancoDeDadosAddon.BancoDeDados, c => c.Codigo == remessaId);
+        }
+
+        public List<AdminCreditoRemessa> ObterPor(int parametroId, RemessaCobrancaStatusEnum statusId)
+        {
+            return ObterPor(_bancoDeDadosAddon.BancoDeDados, s => s.ConvenioId == parametroId && (s.Status == (int)statusId || (int)statusId == 0));
+        }
+
+        public List<AdminCreditoRemessa> ObterPor(int parametroId, RemessaCobrancaStatusEnum statusId, DateTime data)
+        {
+            return ObterPor(_bancoDeDadosAddon.BancoDeDados, s => s.ConvenioId == parametroId && s.Status == (int)statusId && s.DataRemessa >= data.FirstHour() && s.DataRemessa <= data.LastHour());
         }
 
         public void Remover(AdminCreditoRemessa remessa)

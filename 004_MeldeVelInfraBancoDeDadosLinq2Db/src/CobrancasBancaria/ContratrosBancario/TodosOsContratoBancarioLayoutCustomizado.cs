@@ -57,5 +57,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
         {
             return ObterTodos(_bancoDeDadosAddon.BancoDeDados);
         }
+
+        // Nothing calls this and it names no layout to write, so there is nothing it could update.
+        public void Atualizar() => throw new System.NotSupportedException();
     }
 }

@@ -1,3 +1,4 @@
+using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.CobrancaBancaria.DocumentosImpressao;
@@ -16,9 +17,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
         {
             return Executar(empresaLocal.BancoDeDados, db =>
             {
-                var m = db.MappingSchema.GetFluentMappingBuilder();
+                var m = new FluentMappingBuilder(db.MappingSchema);
                 // Mappings are registered on this connection's schema before any query is built.
-                DefinirExtrutura(m);
+                DefinirExtrutura(m); m.Build();
 
                 // Matches the exact concrete type, so a subclass of the row-limit filter is not
                 // picked up here. Only the first such filter counts.

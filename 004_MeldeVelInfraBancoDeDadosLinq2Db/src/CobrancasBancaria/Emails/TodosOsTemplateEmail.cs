@@ -52,7 +52,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.Emails
             return ObterSimplesPor(_bancoDeDadosAddon.BancoDeDados, c => c.Codigo == id);
         }
 
-        public List<TemplateEmail> ObterPor(Filtros.IFiltroTemplateEmail[] filtrosTemplete)
+        public List<TemplateEmail> ObterPor(Dominio.CobrancaBancaria.TemplatesEmail.Filtros.IFiltroTemplateEmail[] filtrosTemplete)
         {            
             var predicate = MontaExpressaoDeFiltro(filtrosTemplete);
             // With no filters, or an empty array, the predicate stays null and every template is
@@ -64,7 +64,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.Emails
             return result;
         }
 
-        private Expression<Func<TemplateEmail, bool>> MontaExpressaoDeFiltro(Filtros.IFiltroTemplateEmail[] filtrosTemplate)
+        private Expression<Func<TemplateEmail, bool>> MontaExpressaoDeFiltro(Dominio.CobrancaBancaria.TemplatesEmail.Filtros.IFiltroTemplateEmail[] filtrosTemplate)
         {
             Expression<Func<TemplateEmail, bool>> result = null;
             foreach (var filtro in filtrosTemplate)

@@ -22,7 +22,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
     /// CompanyDb.
     /// </summary>
     public class TodosOsComprovanteCartaoSemDi
-        : Repositorio<ComprovanteDeCartao>, ITodosComprovanteDeCartao
+        : Repositorio<ComprovanteDeCartaoSap>, ITodosComprovanteDeCartaoDoSap
     {
         private readonly IEmpresaDoSapConectada _empresaDoSapConectada;
         private readonly ITiposDeConexaoComBancoDeDados _tiposDeConexaoComBancoDeDados;
@@ -43,7 +43,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
         {
         }
 
-        public ComprovanteDeCartao ObterPor(int id)
+        public ComprovanteDeCartaoSap ObterPor(int id)
         {
             return Executar(_empresaDoSapConectada.CompanyDb, db =>
             {
@@ -53,11 +53,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
             });
         }
 
-        public List<ComprovanteDeCartao> ObterPor(params IFiltroComprovanteDeCartao[] filtros)
+        public List<ComprovanteDeCartaoSap> ObterPor(params IFiltroComprovanteDeCartao[] filtros)
         {
             var todosOsFiltros = MontaExpressaoDeFiltro(filtros);
 
-            var contasReceber = new List<ComprovanteDeCartao>();
+            var contasReceber = new List<ComprovanteDeCartaoSap>();
             Executar(_empresaDoSapConectada.CompanyDb, db =>
             {
                 if (!_tiposDeConexaoComBancoDeDados.IsHana())
@@ -69,15 +69,15 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
                     // With no usable filter, the whole table is loaded. The "nolock" hint is
                     // applied only on the non-HANA branch.
                     contasReceber = todosOsFiltros != null
-                        ? db.GetTable<ComprovanteDeCartao>().With("nolock").Where(todosOsFiltros.Compile()).ToList()
-                        : db.GetTable<ComprovanteDeCartao>().With("nolock").ToList();
+                        ? db.GetTable<ComprovanteDeCartaoSap>().With("nolock").Where(todosOsFiltros.Compile()).ToList()
+                        : db.GetTable<ComprovanteDeCartaoSap>().With("nolock").ToList();
 
                     return contasReceber;
                 }
 
                 contasReceber = todosOsFiltros != null
-                    ? db.GetTable<ComprovanteDeCartao>().Where(todosOsFiltros.Compile()).ToList()
-                    : db.GetTable<ComprovanteDeCartao>().ToList();
+                    ? db.GetTable<ComprovanteDeCartaoSap>().Where(todosOsFiltros.Compile()).ToList()
+                    : db.GetTable<ComprovanteDeCartaoSap>().ToList();
                 return contasReceber;
             });
 
@@ -86,11 +86,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
             return contasReceber;
         }
 
-        private static System.Linq.Expressions.Expression<System.Func<ComprovanteDeCartao, bool>>
+        private static System.Linq.Expressions.Expression<System.Func<ComprovanteDeCartaoSap, bool>>
             MontaExpressaoDeFiltro(
                 params IFiltroComprovanteDeCartao[] filtros)
         {
-            System.Linq.Expressions.Expression<System.Func<ComprovanteDeCartao, bool>> expressionFiltro = null;
+            System.Linq.Expressions.Expression<System.Func<ComprovanteDeCartaoSap, bool>> expressionFiltro = null;
 
             foreach (var filtro in filtros)
             {
@@ -115,7 +115,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
         /// Returns all receipts tied to one receivable document number. When none exist, the list
         /// is empty.
         /// </summary>
-        public List<ComprovanteDeCartao> ObterPorContasAReceber(int numeroContasReceber)
+        public List<ComprovanteDeCartaoSap> ObterPorContasAReceber(int numeroContasReceber)
         {
             return Executar(_empresaDoSapConectada.CompanyDb, db =>
             {
@@ -130,7 +130,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
             });
         }
 
-        public List<ComprovanteDeCartao> ObterPorComprovantesIds(List<int> comprovantesIds)
+        public List<ComprovanteDeCartaoSap> ObterPorComprovantesIds(List<int> comprovantesIds)
         {
             return Executar(_empresaDoSapConectada.CompanyDb, db =>
             {
@@ -145,7 +145,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
             });
         }
 
-        public List<ComprovanteDeCartao> ObterTodas()
+        public List<ComprovanteDeCartaoSap> ObterTodas()
         {
             return Executar(_empresaDoSapConectada.CompanyDb, db =>
             {

@@ -1350,7 +1350,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas
             Expression<Func<Parcela, bool>> expressoDeFiltro = (s) => s.CodigoDoPagamento == numeroBoleto;
             return this.Executar<List<Parcela>>(this._empresaLogada.CompanyDb, (db) =>
             {
-                DefinirExtrutura(db.MappingSchema.GetFluentMappingBuilder());
+                { var fmb = new FluentMappingBuilder(db.MappingSchema); DefinirExtrutura(fmb); fmb.Build(); }
                 var query = ObterQueryParcelasDoPagamento(db);
                 return query.Where(expressoDeFiltro).ToList();
             });
@@ -1477,7 +1477,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas
             Expression<Func<Parcela, bool>> expressoDeFiltro = (s) => numerosBoleto.Contains(s.CodigoDoPagamento);
             return this.Executar<List<Parcela>>(this._empresaLogada.CompanyDb, (db) =>
             {
-                DefinirExtrutura(db.MappingSchema.GetFluentMappingBuilder());
+                { var fmb = new FluentMappingBuilder(db.MappingSchema); DefinirExtrutura(fmb); fmb.Build(); }
                 var query = ObterQueryParcelasDoPagamento(db);
                 return query.Where(expressoDeFiltro).ToList();
             });

@@ -95,10 +95,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RetornoDePagamento
         {
             Executar(_empresaLogada.CompanyDb, db =>
             {
-                var fluentMappingBuilder = db.MappingSchema.GetFluentMappingBuilder();
+                var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
                 // Mapping is applied to the schema before the update runs, so the update sees the
                 // same structure as the other calls.
-                DefinirExtrutura(fluentMappingBuilder);
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
 
                 Atualizar(_empresaLogada.CompanyDb, new OcorrenciaDoRetornoDeOrdemDePagamento[] { ocorrenciaDoRetorno });
                 return null;
@@ -109,8 +109,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RetornoDePagamento
         {
             Executar(_empresaLogada.CompanyDb, db =>
             {
-                var fluentMappingBuilder = db.MappingSchema.GetFluentMappingBuilder();
-                DefinirExtrutura(fluentMappingBuilder);
+                var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
 
                 Atualizar(_empresaLogada.CompanyDb, listaDeOcorrencias.ToArray());
                 return null;

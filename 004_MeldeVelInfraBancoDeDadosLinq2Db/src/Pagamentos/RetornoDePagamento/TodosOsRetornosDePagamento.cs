@@ -112,8 +112,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RetornoDePagamento
             {
                 // The mapping is applied to this connection's schema again before the update, so
                 // the table name, ignored members and identity key are in place for it.
-                var mapFluent = db.MappingSchema.GetFluentMappingBuilder();
-                DefinirExtrutura(mapFluent);
+                var mapFluent = new FluentMappingBuilder(db.MappingSchema);
+                DefinirExtrutura(mapFluent); mapFluent.Build();
 
                 Atualizar(_empresaLogada.CompanyDb, new[] { ordemDePagamento });
                 return null;

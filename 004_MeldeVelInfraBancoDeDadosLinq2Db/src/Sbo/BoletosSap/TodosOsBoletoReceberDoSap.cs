@@ -41,8 +41,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
         {
             return Executar(_empresaLogada.CompanyDb, db =>
             {
-                var fluentMappingBuilder = db.MappingSchema.GetFluentMappingBuilder();
-                DefinirExtrutura(fluentMappingBuilder);
+                var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
 
                 // The document type filter is required because it selects which tables are
                 // queried. Its absence throws instead of returning everything.
@@ -72,8 +72,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
         {
             return this.Executar(this._empresaLogada.CompanyDb, db =>
             {
-                var fluentMappingBuilder = db.MappingSchema.GetFluentMappingBuilder();
-                DefinirExtrutura(fluentMappingBuilder);
+                var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
 
                 var filtroDocumentoTipos = 
                     filtros.FirstOrDefault(x => x.GetType() == typeof(FiltroBoletoDoSapPorDocumentoTipo));

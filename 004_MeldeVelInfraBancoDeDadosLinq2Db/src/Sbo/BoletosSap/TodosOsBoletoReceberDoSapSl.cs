@@ -1,3 +1,4 @@
+using LinqToDB.Mapping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,8 +45,8 @@ public partial class TodosOsBoletoReceberDoSapSl : Repositorio<BoletoDoSap>, ITo
     {
         return Executar(_empresaLogada.CompanyDb, db =>
         {
-            var fluent = db.MappingSchema.GetFluentMappingBuilder();
-            DefinirExtrutura(fluent);
+            var fluent = new FluentMappingBuilder(db.MappingSchema);
+            DefinirExtrutura(fluent); fluent.Build(); fluent.Build();
 
             // The document-type filter is mandatory because it decides which tables are queried;
             // it is matched by exact type, so a subclass of it does not count.
@@ -71,8 +72,8 @@ public partial class TodosOsBoletoReceberDoSapSl : Repositorio<BoletoDoSap>, ITo
     {
         return Executar(_empresaLogada.CompanyDb, db =>
         {
-            var fluent = db.MappingSchema.GetFluentMappingBuilder();
-            DefinirExtrutura(fluent);
+            var fluent = new FluentMappingBuilder(db.MappingSchema);
+            DefinirExtrutura(fluent); fluent.Build(); fluent.Build();
 
             var filtro = filtros.FirstOrDefault(x => x.GetType() == typeof(FiltroBoletoDoSapPorDocumentoTipo));
             if (filtro is null) throw new Exception(@"Tipos de Documentos não informados! Favor usar o filtro Por Tipo de documento");

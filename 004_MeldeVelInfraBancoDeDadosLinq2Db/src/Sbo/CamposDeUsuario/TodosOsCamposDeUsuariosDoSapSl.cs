@@ -10,7 +10,6 @@ using LinqToDB.Mapping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.XtraPrinting.Native.Extensions;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 {

@@ -11,7 +11,6 @@ using SimpleJson;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static MeldeVel.Dominio.Diversos.Internacionalizacao.Constante;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 {

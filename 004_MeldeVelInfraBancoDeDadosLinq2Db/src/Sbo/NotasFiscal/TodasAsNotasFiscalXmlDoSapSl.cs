@@ -1,5 +1,4 @@
 using System.Linq;
-using DevExpress.XtraPrinting.Native.Extensions;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.Sbo.NotasFiscal;

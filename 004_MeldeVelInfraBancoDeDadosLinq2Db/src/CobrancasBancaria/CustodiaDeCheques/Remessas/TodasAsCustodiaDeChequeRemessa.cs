@@ -81,6 +81,16 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.CustodiaDeCheque
             return ObterSimplesPor(_bancoDeDadosAddon.BancoDeDados, c => c.Codigo == remessaId);
         }
 
+        public List<TodasAsCustodiaDeChequeRemessas> ObterPor(int contratoId, CustodiaDeChequeRemessaStatusEnum statusId)
+        {
+            return ObterPor(_bancoDeDadosAddon.BancoDeDados, s => s.ContratoId == contratoId && (s.Status == (int)statusId || (int)statusId == 0));
+        }
+
+        public List<TodasAsCustodiaDeChequeRemessas> ObterPor(int contratoId, CustodiaDeChequeRemessaStatusEnum statusId, DateTime data)
+        {
+            return ObterPor(_bancoDeDadosAddon.BancoDeDados, s => s.ContratoId == contratoId && s.Status == (int)statusId && s.Data >= data.FirstHour() && s.Data <= data.LastHour());
+        }
+
         /// <summary>
         /// When no filter yields an expression, the combined expression is null and is passed to
         /// the base ObterPor as it is.

@@ -62,6 +62,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.CustodiaDeCheque
             return ObterSimplesPor(_bancoDeDadosAddon.BancoDeDados, c => c.Codigo == codigo);
         }
 
+        public List<CustodiaDeChequeRetorno> ObterPor(int contratoId, CustodiaDeChequeRetornoStatusEnum statusEnum)
+        {
+            return ObterPor(_bancoDeDadosAddon.BancoDeDados, c => c.ContratoId == contratoId && (c.Status == (int)statusEnum || (int)statusEnum == 0));
+        }
+
         /// <summary>
         /// Both name and date must match exactly, so the same file name on another date is a
         /// different return.

@@ -223,8 +223,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Administracoes.Boletos
             // Maps the transaction and transaction-line entities on this connection's schema
             // before they are queried. This lets the join below resolve their columns even when
             // this method's caller skipped MapearEstrutura.
-            _todosOsSboTransacaoBoleto.MapearEstrutura(db.MappingSchema.GetFluentMappingBuilder());
-            _todosOsSboTransacaoBoletoLinha.MapearEstrutura(db.MappingSchema.GetFluentMappingBuilder());
+            { var fmb = new FluentMappingBuilder(db.MappingSchema); _todosOsSboTransacaoBoleto.MapearEstrutura(fmb); fmb.Build(); }
+            { var fmb = new FluentMappingBuilder(db.MappingSchema); _todosOsSboTransacaoBoletoLinha.MapearEstrutura(fmb); fmb.Build(); }
             var boletoIds = boletos
                 .Where(b => b.BoeStatusEnum == BoletoStatus.Pago)
                 .Select(x => x.BoeKey)
