@@ -1,0 +1,57 @@
+-- The supplier instalments paid by an outgoing payment through SAP's boleto (OBOE of type 'O'), one row per paid
+-- instalment, in the plainest form that gives the columns TodasAsParcelas reads (Parcela as DefinirExtrutura maps it,
+-- ObtemParcelaVinculadaAoBoletoPor: "CodigoDoPagamento" is the boleto's number). The joins are those of the
+-- committed-amount query in TodasAsParcelas. Written for the migrations that create and recreate the view (the first
+-- commit holds none of their scripts); one text for HANA and SQL Server.
+CREATE VIEW "IV_IB_View_ParcelaBaixadaDoSap" AS
+SELECT
+    T0."DocEntry" AS "NumeroInterno",
+    T0."DocEntry" AS "NumeroManual",
+    T0."InvType" AS "TipoDeDocumento",
+    CASE T0."InvType" WHEN 18 THEN 'NE' WHEN 19 THEN 'DE' WHEN 46 THEN 'CP' WHEN 204 THEN 'AT' WHEN -2 THEN 'SI' ELSE 'LC' END AS "DescricaoTipoDeDocumento",
+    0 AS "NumeroNota",
+    T1."CardCode" AS "CodigoFornecedor",
+    T1."CardName" AS "NomeFornecedor",
+    T1."DocDate" AS "DataLancamento",
+    T2."DueDate" AS "DataVencimento",
+    T1."TaxDate" AS "DataDocumento",
+    T2."PayMethCod" AS "FormaDePagamento",
+    0 AS "CondicaoDePagamento",
+    0.00 AS "TotalNota",
+    T0."InstId" AS "NumeroDaParcela",
+    0.00 AS "PercentualDaParcela",
+    0 AS "DiasAtraso",
+    T0."SumApplied" + T0."DcntSum" AS "ValorParcela",
+    T0."SumApplied" AS "ValorPago",
+    0.00 AS "SaldoParcela",
+    T0."SumApplied" AS "TotalAPagar",
+    T0."DcntSum" AS "ValorDoDesconto",
+    0.00 AS "PorcentagemDesconto",
+    0.00 AS "ValorMulta",
+    0.00 AS "PorcentagemMulta",
+    0.00 AS "ValorDoJurosMora",
+    0.00 AS "PorcentagemJurosMora",
+    0.00 AS "ValorDoImpostoRetido",
+    T0."SumApplied" AS "TotalDoPagamento",
+    COALESCE(T1."BPLId", 0) AS "CodigoDaFilial",
+    '' AS "Dimensao1",
+    '' AS "Dimensao2",
+    '' AS "Dimensao3",
+    '' AS "Dimensao4",
+    '' AS "Dimensao5",
+    '' AS "ChaveDeAcesso",
+    'Fechado' AS "CodigoDoStatusDaParcela",
+    T2."BoeNum" AS "CodigoDoPagamento",
+    T1."Comments" AS "Observacao",
+    T1."PrjCode" AS "Projeto",
+    '' AS "CodigoDeBarras",
+    0 AS "TipoImposto",
+    '' AS "LinhaDigitavel",
+    '' AS "CodigoDaReceita",
+    T1."DocRate" AS "TaxaMoeda",
+    T1."DocCurr" AS "Moeda",
+    1 AS "TipoDeJurosId",
+    0 AS "ItemDeFormulario"
+FROM "VPM2" T0
+INNER JOIN "OVPM" T1 ON T1."DocEntry" = T0."DocNum"
+INNER JOIN "OBOE" T2 ON T2."PmntNum" = T1."DocEntry" AND T2."BoeType" = 'O'
