@@ -68,7 +68,15 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
 
             public override IList<string> DatabaseTypeAliases => base.DatabaseTypeAliases.Concat(new[] { ConstantesDoBancoDados.HanaForMigration }).ToList();
 
-            public override void Execute(string template, params object[] args) => base.Execute(ParaMariaDb(template), args);
+            public override void Execute(string template, params object[] args)
+            {
+                if (EhProcedimentoDaHana(template)) { Logger.LogWarning("Procedimento SQLScript da HANA não roda no MariaDB; pulado."); return; }
+                base.Execute(ParaMariaDb(template), args);
+            }
+
+            // HANA's SQLScript procedures (CREATE PROCEDURE … LANGUAGE SQLSCRIPT) have no MariaDB form: they are left out
+            // here, and dropping one is done only if it exists.
+            static bool EhProcedimentoDaHana(string sql) => sql != null && Regex.IsMatch(sql, @"\bLANGUAGE\s+SQLSCRIPT\b", RegexOptions.IgnoreCase);
 
             // MariaDB takes a new auto-increment column only as a key, so an identity key column is added with its key.
             public override void Process(FluentMigrator.Expressions.CreateColumnExpression expression)
@@ -82,14 +90,30 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
                 Process(sql.Contains("PRIMARY KEY") ? sql : sql + " PRIMARY KEY");
             }
 
-            protected override void Process(string sql) => base.Process(ParaMariaDb(sql));
+            protected override void Process(string sql)
+            {
+                if (EhProcedimentoDaHana(sql)) { Logger.LogWarning("Procedimento SQLScript da HANA não roda no MariaDB; pulado."); return; }
+                base.Process(ParaMariaDb(sql));
+            }
 
-            static readonly Regex UpdateComFrom = new Regex(@"^\s*UPDATE\s+(\w+)\s+SET\s+(.*?)\s+FROM\s+(.*?)(\s+WHERE\s+.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            static readonly Regex UpdateComFrom = new Regex(@"^\s*UPDATE\s+(\S+)\s+SET\s+(.*?)\s+FROM\s+(.*?)(\s+WHERE\s+.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
             // HANA's and SQL Server's UPDATE alias SET … FROM joins is MariaDB's UPDATE joins SET ….
+            // HANA's and SQL Server's long texts (NCLOB, NVARCHAR(MAX)) are MariaDB's LONGTEXT, and a string column of 1000
+            // characters or more is a TEXT, so that a table's strings fit in MariaDB's 65535-byte row; HANA's
+            // TO_VARCHAR(date, 'YYYYMM') is DATE_FORMAT; a procedure is dropped only if it exists (SQLScript ones are left out).
+            static readonly Regex TextoLongo = new Regex(@"\bNCLOB\b|\bN?VARCHAR\s*\(\s*MAX\s*\)", RegexOptions.IgnoreCase);
+            static readonly Regex TextoGrande = new Regex(@"\bN?VARCHAR\s*\(\s*(\d{4,})\s*\)", RegexOptions.IgnoreCase);
+            static readonly Regex ToVarcharDeData = new Regex(@"\bTO_VARCHAR\s*\(([^,()]+),\s*'([YMD]+)'\s*\)", RegexOptions.IgnoreCase);
+
             static string ParaMariaDb(string sql)
             {
                 if (sql == null) return null;
+                sql = TextoLongo.Replace(sql, "LONGTEXT");
+                if (Regex.IsMatch(sql, @"^\s*(CREATE|ALTER)\s+TABLE\b", RegexOptions.IgnoreCase))
+                    sql = TextoGrande.Replace(sql, "TEXT");
+                sql = ToVarcharDeData.Replace(sql, m => $"DATE_FORMAT({m.Groups[1].Value}, '{m.Groups[2].Value.Replace("YYYY", "%Y").Replace("MM", "%m").Replace("DD", "%d")}')");
+                sql = Regex.Replace(sql, @"^\s*DROP\s+PROCEDURE\s+(?!IF\s+EXISTS)", "DROP PROCEDURE IF EXISTS ", RegexOptions.IgnoreCase);
                 if (sql.TrimStart().StartsWith("ALTER TABLE", StringComparison.OrdinalIgnoreCase))
                     return AlterDaHana.Replace(sql, "MODIFY $1");
                 var update = UpdateComFrom.Match(sql);

@@ -47,7 +47,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 foreach (var operadoraCartao in registro.Value)
                 {
-                    var criarOperadoraParaConsolidador = new { Consolidador = registro.Key, CodOperadora = operadoraCartao.Key, Descricao = operadoraCartao.Value };
+                    var criarOperadoraParaConsolidador = new { ConsolidadorCodigo = registro.Key, Codigo = operadoraCartao.Key, Nome = operadoraCartao.Value };
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(criarOperadoraParaConsolidador);
                 }
             }

@@ -55,8 +55,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Codigo = par.Key 
                     ,Nome = par.Value
-                    ,TipoDeConsolidador = _tipoDeConsolidadorAdquirente
-                    ,TemLayoutProprio = _temLayoutProprio
+                    ,Tipo = _tipoDeConsolidadorAdquirente
+                    ,TemLayout = _temLayoutProprio
                     ,TipoDeComunicacao= _tipoDeComunicacaoWebServiceSoap
                     ,TipoDeAutenticacao= _tipoDeAutenticacaoChaveDeAutorizacao
                 });
@@ -68,7 +68,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        CodigoDoConsolidador = paiOperadora.Key
+                        ConsolidadorCodigo = paiOperadora.Key
                         ,Codigo = operadoraPar.Key
                         ,Nome = operadoraPar.Value
                     });
@@ -86,8 +86,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Codigo = par.Key
                     ,Nome = par.Value
-                    ,TipoDeConsolidador = _tipoDeConsolidadorAdquirente
-                    ,TemLayoutProprio = _temLayoutProprio
+                    ,Tipo = _tipoDeConsolidadorAdquirente
+                    ,TemLayout = _temLayoutProprio
                     ,TipoDeComunicacao= _tipoDeComunicacaoWebServiceSoap
                     ,TipoDeAutenticacao= _tipoDeAutenticacaoChaveDeAutorizacao
                 });
@@ -101,7 +101,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        CodigoDoConsolidador = paiOperadora.Key
+                        ConsolidadorCodigo = paiOperadora.Key
                         ,Codigo = operadoraPar.Key
                         ,Nome = operadoraPar.Value
                     });

@@ -326,9 +326,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 base.Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
                     Codigo = consolidador.Key,
-                    Descricao = consolidador.Value,
-                    TipoDeConsolidadorDeCartao = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Nome = consolidador.Value,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaoWebServiceSoap,
                     TipoDeAutenticacao = _tipoDeAutenticacaoLoginESenha
                 });
@@ -340,9 +340,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     base.Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        CodigoDoConsolidador = consolidadorComOperadoras.Key,
+                        ConsolidadorCodigo = consolidadorComOperadoras.Key,
                         Codigo = operadora.Key,
-                        Descricao = operadora.Value
+                        Nome = operadora.Value
                     });
                 }
             }
@@ -359,9 +359,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 base.Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
                     Codigo = consolidador.Key,
-                    Descricao = consolidador.Value,
-                    TipoDeConsolidadorDeCartao = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Nome = consolidador.Value,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaoWebServiceSoap,
                     TipoDeAutenticacao = _tipoDeAutenticacaoLoginESenha
                 });
@@ -375,9 +375,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     // code and the description all still equal the seeded values.
                     base.Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        CodigoDoConsolidador = consolidadorComOperadoras.Key,
+                        ConsolidadorCodigo = consolidadorComOperadoras.Key,
                         Codigo = operadora.Key,
-                        Descricao = operadora.Value,
+                        Nome = operadora.Value,
                     });
                 }
             }

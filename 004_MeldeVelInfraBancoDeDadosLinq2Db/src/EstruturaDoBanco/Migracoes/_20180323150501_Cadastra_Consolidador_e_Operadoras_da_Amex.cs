@@ -59,10 +59,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Codigo = consolidador.Key,
                     Nome = consolidador.Value,
-                    TipoDeConsolidadorId = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
-                    TipoDeComunicacaoId = _tipoDeComunicacaArquivoTexto,
-                    TipoAutenticacaoId = _tipoDeAutenticacaoNenhuma,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
+                    TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
+                    TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
                 });
             }
 
@@ -73,8 +73,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
                         ConsolidadorCodigo = listaConsolidadore.Key,
-                        OperadoraCodigo = consolidador.Key,
-                        OperadoraNome = consolidador.Value
+                        Codigo = consolidador.Key,
+                        Nome = consolidador.Value
                     });
                 }
             }
@@ -92,10 +92,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Codigo = consolidador.Key,
                     Nome = consolidador.Value,
-                    TipoDeConsolidadorId = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
-                    TipoDeComunicacaoId = _tipoDeComunicacaArquivoTexto,
-                    TipoAutenticacaoId = _tipoDeAutenticacaoNenhuma,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
+                    TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
+                    TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
                 });
             }
 
@@ -109,8 +109,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
                         ConsolidadorCodigo = listaConsolidadore.Key,
-                        OperadoraCodigo = consolidador.Key,
-                        OperadoraNome = consolidador.Value
+                        Codigo = consolidador.Key,
+                        Nome = consolidador.Value
                     });
                 }
             }

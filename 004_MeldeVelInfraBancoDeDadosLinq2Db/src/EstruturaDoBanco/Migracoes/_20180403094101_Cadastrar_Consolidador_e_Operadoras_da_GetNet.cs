@@ -21,10 +21,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
-                    NumeroDeIdentificacao = param.Key,
-                    NomeDoConsolidador = param.Value,
+                    Codigo = param.Key,
+                    Nome = param.Value,
                     Tipo = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
@@ -38,8 +38,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        ConsolidadorNumeroDeIdentificacao = consolidadoresComOperadoras.Key,
-                        NumeroDeIdentificacao = operadorasPorConsolidador.Key,
+                        ConsolidadorCodigo = consolidadoresComOperadoras.Key,
+                        Codigo = operadorasPorConsolidador.Key,
                         Nome = operadorasPorConsolidador.Value
                     });
                 }
@@ -54,10 +54,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
-                    NumeroDeIdentificacao = param.Key,
-                    NomeDoConsolidador = param.Value,
+                    Codigo = param.Key,
+                    Nome = param.Value,
                     Tipo = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
@@ -71,8 +71,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        ConsolidadorNumeroDeIdentificacao = consolidadoresComOperadoras.Key,
-                        NumeroDeIdentificacao = operadorasPorConsolidador.Key,
+                        ConsolidadorCodigo = consolidadoresComOperadoras.Key,
+                        Codigo = operadorasPorConsolidador.Key,
                         Nome = operadorasPorConsolidador.Value
                     });
                 }

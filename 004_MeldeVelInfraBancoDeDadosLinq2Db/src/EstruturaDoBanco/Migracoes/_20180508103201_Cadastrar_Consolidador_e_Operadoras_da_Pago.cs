@@ -20,10 +20,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
-                    NumeroDeIdentificacao = param.Key,
-                    NomeDoConsolidador = param.Value,
+                    Codigo = param.Key,
+                    Nome = param.Value,
                     Tipo = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
@@ -36,8 +36,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        ConsolidadorNumeroDeIdentificacao = consolidadoresComOperadoras.Key,
-                        NumeroDeIdentificacao = operadorasPorConsolidador.Key,
+                        ConsolidadorCodigo = consolidadoresComOperadoras.Key,
+                        Codigo = operadorasPorConsolidador.Key,
                         Nome = operadorasPorConsolidador.Value
                     });
                 }
@@ -52,10 +52,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
-                    NumeroDeIdentificacao = param.Key,
-                    NomeDoConsolidador = param.Value,
+                    Codigo = param.Key,
+                    Nome = param.Value,
                     Tipo = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
@@ -69,8 +69,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        ConsolidadorNumeroDeIdentificacao = consolidadoresComOperadoras.Key,
-                        NumeroDeIdentificacao = operadorasPorConsolidador.Key,
+                        ConsolidadorCodigo = consolidadoresComOperadoras.Key,
+                        Codigo = operadorasPorConsolidador.Key,
                         Nome = operadorasPorConsolidador.Value
                     });
                 }

@@ -71,9 +71,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         new
                         {
                             Codigo = consolidador.Key,
-                            Descricao = consolidador.Value,
-                            TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                            TemLayoutProprio = _temLayoutProprio,
+                            Nome = consolidador.Value,
+                            Tipo = _tipoDeConsolidadorAdquirente,
+                            TemLayout = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                             TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                         }
@@ -92,9 +92,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         (
                             new
                             {
-                                CodigoDoConsolidador = consolidadorDeCartao.Key,
+                                ConsolidadorCodigo = consolidadorDeCartao.Key,
                                 Codigo = operadoraDeCartao.Key,
-                                Descricao = operadoraDeCartao.Value
+                                Nome = operadoraDeCartao.Value
                             }
                         );
                 }
@@ -114,9 +114,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         new
                         {
                             Codigo = consolidador.Key,
-                            Descricao = consolidador.Value,
-                            TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                            TemLayoutProprio = _temLayoutProprio,
+                            Nome = consolidador.Value,
+                            Tipo = _tipoDeConsolidadorAdquirente,
+                            TemLayout = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                             TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                         }
@@ -135,9 +135,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         (
                             new
                             {
-                                CodigoDoConsolidador = consolidadorDeCartao.Key,
+                                ConsolidadorCodigo = consolidadorDeCartao.Key,
                                 Codigo = operadoraDeCartao.Key,
-                                Descricao = operadoraDeCartao.Value
+                                Nome = operadoraDeCartao.Value
                             }
                         );
                 }

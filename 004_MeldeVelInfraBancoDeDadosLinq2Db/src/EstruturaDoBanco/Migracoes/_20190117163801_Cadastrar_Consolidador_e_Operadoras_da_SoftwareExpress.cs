@@ -53,8 +53,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Codigo = consolidador.Key ,
                     Nome = consolidador.Value,
                     Tipo = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
-                    TipoDeComunicacaoEscolhido = _tipoDeComunicacaArquivoTexto,
+                    TemLayout = _temLayoutProprio,
+                    TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
             }
@@ -67,8 +67,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        CodigoConsolidador = consolidador.Key,
-                        CodigoOperadora = operadora.Key,
+                        ConsolidadorCodigo = consolidador.Key,
+                        Codigo = operadora.Key,
                         Nome = operadora.Value
                     });
                 }
@@ -86,8 +86,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Codigo = consolidador.Key,
                     Nome = consolidador.Value,
                     Tipo = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
-                    TipoDeComunicacaoEscolhido = _tipoDeComunicacaArquivoTexto,
+                    TemLayout = _temLayoutProprio,
+                    TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
             }
@@ -98,8 +98,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        CodigoConsolidador = consolidador.Key,
-                        CodigoOperadora = operadora.Key,
+                        ConsolidadorCodigo = consolidador.Key,
+                        Codigo = operadora.Key,
                         Nome = operadora.Value
                     });
                 }

@@ -75,13 +75,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 Update.Table(_nomeDaTabelaConsolidadorDeCartao).Set(new
                 {
                     Nome = consolidador.Value,
-                    TipoDoConsolidador = _tipoDeConsolidadorVan,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Tipo = _tipoDeConsolidadorVan,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 }).Where(new
                 {
-                    ConsolidadorDeCartaoId = consolidador.Key
+                    Codigo = consolidador.Key
                 });
             }
 
@@ -94,8 +94,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao)
                     .Row(new
                     {
-                        ConsolidadorDeCartaoId = consolidadorOperadora.Key,
-                        OperadoraDeCartaoId = operadora.Key,
+                        ConsolidadorCodigo = consolidadorOperadora.Key,
+                        Codigo = operadora.Key,
                         Nome = operadora.Value
                     });
                 }
@@ -108,8 +108,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao)
                     .Row(new
                     {
-                        ConsolidadorDeCartaoId = consolidadorOperadora.Key,
-                        OperadoraDeCartaoId = operadora.Key,
+                        ConsolidadorCodigo = consolidadorOperadora.Key,
+                        Codigo = operadora.Key,
                         Nome = operadora.Value
                     });
                 }
@@ -125,13 +125,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 Update.Table(_nomeDaTabelaConsolidadorDeCartao).Set(new
                 {
                     Nome = consolidador.Value,
-                    TipoDoConsolidador = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 }).Where(new
                 {
-                    ConsolidadorDeCartaoId = consolidador.Key
+                    Codigo = consolidador.Key
                 });
             }
 
@@ -142,8 +142,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao)
                     .Row(new
                     {
-                        ConsolidadorDeCartaoId = consolidadorOperadora.Key,
-                        OperadoraDeCartaoId = operadora.Key,
+                        ConsolidadorCodigo = consolidadorOperadora.Key,
+                        Codigo = operadora.Key,
                         Nome = operadora.Value
                     });
                 }
@@ -156,8 +156,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao)
                     .Row(new
                     {
-                        ConsolidadorDeCartaoId = consolidadorOperadora.Key,
-                        OperadoraDeCartaoId = operadora.Key,
+                        ConsolidadorCodigo = consolidadorOperadora.Key,
+                        Codigo = operadora.Key,
                         Nome = operadora.Value
                     });
                 }

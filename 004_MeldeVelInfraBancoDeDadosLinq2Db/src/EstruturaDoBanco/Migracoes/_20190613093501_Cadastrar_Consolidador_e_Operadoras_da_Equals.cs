@@ -95,10 +95,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
-                    ConsolidadorDeCartaoId = consolidador.Key,
+                    Codigo = consolidador.Key,
                     Nome = consolidador.Value,
-                    TipoDoConsolidador = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
@@ -111,8 +111,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     // Inserts 48 operator rows, all under consolidator 012.
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        ConsolidadorDeCartaoId = consolidadorOperadora.Key,
-                        OperadoraDeCartaoId = operadora.Key,
+                        ConsolidadorCodigo = consolidadorOperadora.Key,
+                        Codigo = operadora.Key,
                         Nome = operadora.Value
                     });
                 }
@@ -128,10 +128,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
-                    ConsolidadorDeCartaoId = consolidador.Key,
+                    Codigo = consolidador.Key,
                     Nome = consolidador.Value,
-                    TipoDoConsolidador = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
@@ -145,8 +145,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     // this list, the rows no longer match and are left in place.
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        ConsolidadorDeCartaoId = consolidadorOperadora.Key,
-                        OperadoraDeCartaoId = operadora.Key,
+                        ConsolidadorCodigo = consolidadorOperadora.Key,
+                        Codigo = operadora.Key,
                         Nome = operadora.Value
                     });
                 }

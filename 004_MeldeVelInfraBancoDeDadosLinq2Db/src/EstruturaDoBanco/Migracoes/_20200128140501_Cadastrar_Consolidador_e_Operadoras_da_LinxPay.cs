@@ -49,7 +49,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 			foreach (var keyValues in _listaDeConsolidadores)
 			{
 				Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao)
-					.Row(new { keyValues.Key, keyValues.Value, TipoDeConsolidador = _tipoDeConsolidadorAdquirente, TemLayoutProprio = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
+					.Row(new { keyValues.Key, keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
 			}
 
 			foreach (var keyValuesConsolidadores in _listaDeConsolidadoresComOperadoras)
@@ -57,7 +57,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 				foreach (var keyValuesOperadores in keyValuesConsolidadores.Value)
 				{
 					Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao)
-						.Row(new { ConsolidadorDeCartaoKey = keyValuesConsolidadores.Key, OperadoraDeCartaoKey = keyValuesOperadores.Key, Descricao = keyValuesOperadores.Value });
+						.Row(new { ConsolidadorCodigo = keyValuesConsolidadores.Key, Codigo = keyValuesOperadores.Key, Nome = keyValuesOperadores.Value });
 				}
 			}
 		}
@@ -71,7 +71,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 			foreach (var keyValues in _listaDeConsolidadores)
 			{
 				Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao)
-					.Row(new { keyValues.Key, keyValues.Value, TipoDeConsolidador = _tipoDeConsolidadorAdquirente, TemLayoutProprio = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
+					.Row(new { keyValues.Key, keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
 			}
 
 			foreach (var keyValuesConsolidadores in _listaDeConsolidadoresComOperadoras)
@@ -79,7 +79,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 				foreach (var keyValuesOperadores in keyValuesConsolidadores.Value)
 				{
 					Delete.FromTable(_nomeDaTabelaOperadoraDeCartao)
-						.Row(new { ConsolidadorDeCartaoKey = keyValuesConsolidadores.Key, OperadoraDeCartaoKey = keyValuesOperadores.Key, Descricao = keyValuesOperadores.Value });
+						.Row(new { ConsolidadorCodigo = keyValuesConsolidadores.Key, Codigo = keyValuesOperadores.Key, Nome = keyValuesOperadores.Value });
 				}
 			}
 		}

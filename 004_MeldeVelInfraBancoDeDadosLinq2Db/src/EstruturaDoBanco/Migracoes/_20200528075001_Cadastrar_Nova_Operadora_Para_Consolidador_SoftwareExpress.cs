@@ -33,7 +33,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     // The row names codigoConsolidador in lower case; the column is matched by
                     // that name.
-                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { codigoConsolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }
@@ -47,7 +47,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     // The delete matches all three columns, including the description with its
                     // trailing space, so the description here must stay identical to the inserted
                     // one.
-                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { codigoConsolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }

@@ -50,14 +50,14 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             // code.
             foreach (var consolidador in _listaDeConsolidadores)
             {
-                Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new { Codigo = consolidador.Key, Descricao = consolidador.Value, TipoConsolidador = _tipoDeConsolidadorAdquirente, temLayoutProprio = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
+                Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new { Codigo = consolidador.Key, Nome = consolidador.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
             }
 
             foreach (var consolidador in _listaDeConsolidadoresComOperadoras)
             {
                 foreach (var operadora in consolidador.Value)
                 {
-                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { codigoConsolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }
@@ -68,7 +68,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 // The delete matches every column written in Up, so a consolidator changed after
                 // insertion stays in place.
-                Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao).Row(new { Codigo = consolidador.Key, Descricao = consolidador.Value, TipoConsolidador = _tipoDeConsolidadorAdquirente, temLayoutProprio = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
+                Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao).Row(new { Codigo = consolidador.Key, Nome = consolidador.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
             }
 
             // Down deletes the consolidator before its operators, the reverse of Up's order; a
@@ -77,7 +77,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 foreach (var operadora in consolidador.Value)
                 {
-                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { codigoConsolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }

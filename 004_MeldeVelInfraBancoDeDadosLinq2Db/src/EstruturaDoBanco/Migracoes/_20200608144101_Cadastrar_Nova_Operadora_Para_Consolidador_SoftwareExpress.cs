@@ -30,7 +30,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     // Same shape as the Cred-System migration: only an operator is added, under
                     // the consolidator "011" that already exists.
-                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { codigoConsolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }
@@ -43,7 +43,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     // The delete matches on the description too, so "Fit Card" must match the
                     // inserted text exactly.
-                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { codigoConsolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }

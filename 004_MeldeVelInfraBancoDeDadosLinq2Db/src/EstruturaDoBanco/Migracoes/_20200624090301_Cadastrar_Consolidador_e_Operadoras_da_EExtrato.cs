@@ -167,9 +167,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Row(new
                     {
                         Codigo = consolidador.Key,
-                        Descricao = consolidador.Value,
-                        TipoConsolidador = _tipoDeConsolidadorVan,
-                        temLayoutProprio = _temLayoutProprio,
+                        Nome = consolidador.Value,
+                        Tipo = _tipoDeConsolidadorVan,
+                        TemLayout = _temLayoutProprio,
                         TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                         TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                     });
@@ -182,7 +182,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 foreach (var operadora in consolidador.Value)
                 {
-                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { codigoConsolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }
@@ -197,9 +197,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Row(new
                     {
                         Codigo = consolidador.Key,
-                        Descricao = consolidador.Value,
-                        TipoConsolidador = _tipoDeConsolidadorVan,
-                        temLayoutProprio = _temLayoutProprio,
+                        Nome = consolidador.Value,
+                        Tipo = _tipoDeConsolidadorVan,
+                        TemLayout = _temLayoutProprio,
                         TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                         TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                     });
@@ -211,7 +211,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 foreach (var operadora in consolidador.Value)
                 {
-                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { codigoConsolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }

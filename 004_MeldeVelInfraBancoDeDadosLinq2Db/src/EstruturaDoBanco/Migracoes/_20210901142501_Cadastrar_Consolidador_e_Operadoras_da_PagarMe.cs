@@ -45,9 +45,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
                     Codigo = consolidador.Key,
-                    Descricao = consolidador.Value,
-                    TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Nome = consolidador.Value,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaWebServiceRest,
                     TipoDeAutenticacao = _tipoDeAutenticacaoChaveAutorizacao
                 });
@@ -57,7 +57,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach(var consolidador in _listaDeConsolidadoresComOperadoras)
                 foreach (var operadora in consolidador.Value)
                 {
-                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { Consolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value});
+                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value});
                 }
         }
 
@@ -71,9 +71,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
                     Codigo = consolidador.Key,
-                    Descricao = consolidador.Value,
-                    TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Nome = consolidador.Value,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaWebServiceRest,
                     TipoDeAutenticacao = _tipoDeAutenticacaoChaveAutorizacao
                 });
@@ -82,7 +82,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (var consolidador in _listaDeConsolidadoresComOperadoras)
                 foreach (var operadora in consolidador.Value)
                 {
-                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { Consolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
         }
     }

@@ -45,9 +45,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
                     Codigo = consolidador.Key,
-                    Descricao = consolidador.Value,
-                    TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Nome = consolidador.Value,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (var consolidador in _listaDeConsolidadoresComOperadoras)
                 foreach (var operadora in consolidador.Value)
                 {
-                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { Consolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
         } 
         /// <summary>
@@ -68,9 +68,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao).Row(new
                 {
                     Codigo = consolidador.Key,
-                    Descricao = consolidador.Value,
-                    TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                    TemLayoutProprio = _temLayoutProprio,
+                    Nome = consolidador.Value,
+                    Tipo = _tipoDeConsolidadorAdquirente,
+                    TemLayout = _temLayoutProprio,
                     TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                     TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma
                 });
@@ -78,7 +78,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (var consolidador in _listaDeConsolidadoresComOperadoras)
                 foreach (var operadora in consolidador.Value)
                 {
-                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { Consolidador = consolidador.Key, Codigo = operadora.Key, Descricao = operadora.Value });
+                    Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new { ConsolidadorCodigo = consolidador.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
         }
     }

@@ -56,8 +56,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                     new {
                         Codigo = consolidador.Key,
                         Nome = consolidador.Value,
-                        TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                        TemLayoutProprio = _temLayoutProprio,
+                        Tipo = _tipoDeConsolidadorAdquirente,
+                        TemLayout = _temLayoutProprio,
                         TipoDeComunicacao = _tipoDeComunicacaWebServiceSoap,
                         TipoDeAutenticacao = _tipoDeAutenticacaoChaveAutorizacao
                     }
@@ -71,9 +71,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                 foreach (var operadora in consolidador.Value) {
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(
                         new {
-                            CodigoDoConsolidador = nomeDoConsolidador,
-                            CodigoDaOperadora = operadora.Key,
-                            NomeDaOperadora = operadora.Value
+                            ConsolidadorCodigo = nomeDoConsolidador,
+                            Codigo = operadora.Key,
+                            Nome = operadora.Value
                         }
                     );
                 }
@@ -91,8 +91,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                     new {
                         Codigo = consolidador.Key,
                         Nome = consolidador.Value,
-                        TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                        TemLayoutProprio = _temLayoutProprio,
+                        Tipo = _tipoDeConsolidadorAdquirente,
+                        TemLayout = _temLayoutProprio,
                         TipoDeComunicacao = _tipoDeComunicacaWebServiceSoap,
                         TipoDeAutenticacao = _tipoDeAutenticacaoChaveAutorizacao
                     }
@@ -105,9 +105,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                 foreach (var operadora in consolidador.Value) {
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(
                         new {
-                            CodigoDoConsolidador = nomeDoConsolidador,
-                            CodigoDaOperadora = operadora.Key,
-                            NomeDaOperadora = operadora.Value
+                            ConsolidadorCodigo = nomeDoConsolidador,
+                            Codigo = operadora.Key,
+                            Nome = operadora.Value
                         }
                     );
                 }

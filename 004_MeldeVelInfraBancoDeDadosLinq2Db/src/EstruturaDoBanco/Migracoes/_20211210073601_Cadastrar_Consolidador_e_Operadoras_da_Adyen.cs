@@ -54,8 +54,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                     new {
                         Codigo = consolidador.Key,
                         Nome = consolidador.Value,
-                        TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                        TemLayoutProprio = _temLayoutProprio,
+                        Tipo = _tipoDeConsolidadorAdquirente,
+                        TemLayout = _temLayoutProprio,
                         TipoDeComunicacao = _tipoDeComunicacaWebServiceRest,
                         TipoDeAutenticacao = _tipoDeAutenticacaoLoginSenha
                     }
@@ -67,9 +67,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                 foreach (var operadora in consolidador.Value) {
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(
                         new {
-                            CodigoDoConsolidador = nomeDoConsolidador,
-                            CodigoDaOperadora = operadora.Key,
-                            NomeDaOperadora = operadora.Value
+                            ConsolidadorCodigo = nomeDoConsolidador,
+                            Codigo = operadora.Key,
+                            Nome = operadora.Value
                         }
                     );
                 }
@@ -86,8 +86,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                     new {
                         Codigo = consolidador.Key,
                         Nome = consolidador.Value,
-                        TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                        TemLayoutProprio = _temLayoutProprio,
+                        Tipo = _tipoDeConsolidadorAdquirente,
+                        TemLayout = _temLayoutProprio,
                         TipoDeComunicacao = _tipoDeComunicacaWebServiceRest,
                         TipoDeAutenticacao = _tipoDeAutenticacaoLoginSenha
                     }
@@ -100,9 +100,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                 foreach (var operadora in consolidador.Value) {
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(
                         new {
-                            CodigoDoConsolidador = nomeDoConsolidador,
-                            CodigoDaOperadora = operadora.Key,
-                            NomeDaOperadora = operadora.Value
+                            ConsolidadorCodigo = nomeDoConsolidador,
+                            Codigo = operadora.Key,
+                            Nome = operadora.Value
                         }
                     );
                 }

@@ -53,8 +53,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         {
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
-                            TipoAdquirenteConsolidador = _tipoDeConsolidadorAdquirente,
-                            UsaLayoutProprio = _temLayoutProprio,
+                            Tipo = _tipoDeConsolidadorAdquirente,
+                            TemLayout = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                             TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
                         });
@@ -64,7 +64,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao)
                             .Row(new
                             {
-                                ConsolidadorAdquirenteId = listaConsolidadorComOperadora.Key,
+                                ConsolidadorCodigo = listaConsolidadorComOperadora.Key,
                                 Codigo = operadora.Key,
                                 Nome = operadora.Value,
                             });
@@ -81,8 +81,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         {
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
-                            TipoAdquirenteConsolidador = _tipoDeConsolidadorAdquirente,
-                            UsaLayoutProprio = _temLayoutProprio,
+                            Tipo = _tipoDeConsolidadorAdquirente,
+                            TemLayout = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                             TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
                         });
@@ -94,7 +94,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao)
                             .Row(new
                             {
-                                ConsolidadorAdquirenteId = listaConsolidadorComOperadora.Key,
+                                ConsolidadorCodigo = listaConsolidadorComOperadora.Key,
                                 Codigo = operadora.Key,
                                 Nome = operadora.Value,
                             });

@@ -59,8 +59,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         new
                         {
                             Codigo = consolidador.Key,
-                            Descricao = consolidador.Value,
-                            TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
+                            Nome = consolidador.Value,
+                            Tipo = _tipoDeConsolidadorAdquirente,
                             LayoutProprio = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                             TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
@@ -77,9 +77,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoConsolidador = consolidador.Key,
+                                ConsolidadorCodigo = consolidador.Key,
                                 Codigo = operadora.Key,
-                                Descricao = operadora.Value,
+                                Nome = operadora.Value,
                             });
                 }
             }
@@ -97,8 +97,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         new
                         {
                             Codigo = consolidador.Key,
-                            Descricao = consolidador.Value,
-                            TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
+                            Nome = consolidador.Value,
+                            Tipo = _tipoDeConsolidadorAdquirente,
                             LayoutProprio = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                             TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
@@ -114,9 +114,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoConsolidador = consolidador.Key,
+                                ConsolidadorCodigo = consolidador.Key,
                                 Codigo = operadora.Key,
-                                Descricao = operadora.Value,
+                                Nome = operadora.Value,
                             });
                 }
             }

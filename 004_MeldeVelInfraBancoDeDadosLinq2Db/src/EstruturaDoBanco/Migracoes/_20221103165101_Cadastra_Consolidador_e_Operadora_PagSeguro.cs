@@ -59,8 +59,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         new
                         {
                             Codigo = consolidador.Key,
-                            Descricao = consolidador.Value,
-                            TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
+                            Nome = consolidador.Value,
+                            Tipo = _tipoDeConsolidadorAdquirente,
                             LayoutProprio = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaoWebServiceSoap,
                             TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao,
@@ -75,9 +75,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoConsolidador = consolidador.Key,
+                                ConsolidadorCodigo = consolidador.Key,
                                 Codigo = operadora.Key,
-                                Descricao = operadora.Value,
+                                Nome = operadora.Value,
                             });
                 }
             }
@@ -95,8 +95,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         new
                         {
                             Codigo = consolidador.Key,
-                            Descricao = consolidador.Value,
-                            TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
+                            Nome = consolidador.Value,
+                            Tipo = _tipoDeConsolidadorAdquirente,
                             LayoutProprio = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaoWebServiceSoap,
                             TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao,
@@ -112,9 +112,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoConsolidador = consolidador.Key,
+                                ConsolidadorCodigo = consolidador.Key,
                                 Codigo = operadora.Key,
-                                Descricao = operadora.Value,
+                                Nome = operadora.Value,
                             });
                 }
             }

@@ -38,9 +38,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoConsolidador = consolidador.Key,
+                                ConsolidadorCodigo = consolidador.Key,
                                 Codigo = operadora.Key,
-                                Descricao = operadora.Value,
+                                Nome = operadora.Value,
                             });
                 }
             }
@@ -60,9 +60,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoConsolidador = consolidador.Key,
+                                ConsolidadorCodigo = consolidador.Key,
                                 Codigo = operadora.Key,
-                                Descricao = operadora.Value,
+                                Nome = operadora.Value,
                             });
                 }
             }

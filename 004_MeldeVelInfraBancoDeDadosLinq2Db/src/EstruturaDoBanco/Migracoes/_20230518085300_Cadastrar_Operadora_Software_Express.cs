@@ -37,9 +37,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        OsAajCode = adquirenteOperadoras.Key,
-                        OSaccCode = operadoraCartao.Key,
-                        OsaccName = operadoraCartao.Value,
+                        ConsolidadorCodigo = adquirenteOperadoras.Key,
+                        Codigo = operadoraCartao.Key,
+                        Nome = operadoraCartao.Value,
                     });
                 }
             }
@@ -57,9 +57,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(new
                     {
-                        OsAajCode = adquirenteOperadoras.Key,
-                        OSaccCode = operadoraCartao.Key,
-                        OsaccName = operadoraCartao.Value,
+                        ConsolidadorCodigo = adquirenteOperadoras.Key,
+                        Codigo = operadoraCartao.Key,
+                        Nome = operadoraCartao.Value,
                     });
                 }
             }

@@ -50,8 +50,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                       {
                           Codigo = item.Key,
                           Nome = item.Value,
-                          TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                          TemLayoutProprio = _temLayoutProprio,
+                          Tipo = _tipoDeConsolidadorAdquirente,
+                          TemLayout = _temLayoutProprio,
                           TipoDeComunicacao = _tipoDeComunicacaArquivoJson,
                           TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao,
                       })
@@ -67,7 +67,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao)
                           .Row(new
                           {
-                              CodigoDoConsolidador = consolidadorComOperadora.Key,
+                              ConsolidadorCodigo = consolidadorComOperadora.Key,
                               Codigo = operadora.Key,
                               Nome = operadora.Value,
                           })
@@ -89,8 +89,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                       {
                           Codigo = item.Key,
                           Nome = item.Value,
-                          TipoDeConsolidador = _tipoDeConsolidadorAdquirente,
-                          TemLayoutProprio = _temLayoutProprio,
+                          Tipo = _tipoDeConsolidadorAdquirente,
+                          TemLayout = _temLayoutProprio,
                           TipoDeComunicacao = _tipoDeComunicacaArquivoJson,
                           TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao,
                       })
@@ -106,7 +106,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao)
                           .Row(new
                           {
-                              CodigoDoConsolidador = consolidadorComOperadora.Key,
+                              ConsolidadorCodigo = consolidadorComOperadora.Key,
                               Codigo = operadora.Key,
                               Nome = operadora.Value,
                           })

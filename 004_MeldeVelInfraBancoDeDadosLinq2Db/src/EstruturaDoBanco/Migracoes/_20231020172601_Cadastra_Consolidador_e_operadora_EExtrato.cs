@@ -213,7 +213,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     // One row is written per operator; the 150 entries give 150 rows for
                     // consolidator "024".
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao)
-                        .Row(new { CodigoDoConsolidador = listaDeConsolidadoresEOperadoras.Key, CodigoDaOperadora = operadora.Key, Descricao = operadora.Value });
+                        .Row(new { ConsolidadorCodigo = listaDeConsolidadoresEOperadoras.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }
@@ -238,7 +238,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 {
                     // Matches on consolidator code, operator code and description together.
                     Delete.FromTable(_nomeDaTabelaOperadoraDeCartao)
-                        .Row(new { CodigoDoConsolidador = listaDeConsolidadoresEOperadoras.Key, CodigoDaOperadora = operadora.Key, Descricao = operadora.Value });
+                        .Row(new { ConsolidadorCodigo = listaDeConsolidadoresEOperadoras.Key, Codigo = operadora.Key, Nome = operadora.Value });
                 }
             }
         }
