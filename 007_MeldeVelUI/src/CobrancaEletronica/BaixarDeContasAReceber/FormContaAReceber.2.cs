@@ -262,7 +262,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
             FormataGridParcela();
         }
 
-        private void ViewParcelas_ValidatingEditor(object sender, DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs e)
+        private void ViewParcelas_ValidatingEditor(object sender, DevExpress.XtraGrid.Views.Base.BaseContainerValidateEditorEventArgs e)
         {
             try
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -32,7 +33,6 @@ using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using ComboBox = Obberel.UI.ComboBox;
-using FormasDePagamentoEnumeradores = MeldeVel.Dominio.CobrancaBancaria.FormasDePagamento.FormasDePagamentoEnumeradores;
 using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber;

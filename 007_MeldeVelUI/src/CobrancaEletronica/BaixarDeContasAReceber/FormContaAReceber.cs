@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Obberel.DI.Attributes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers;

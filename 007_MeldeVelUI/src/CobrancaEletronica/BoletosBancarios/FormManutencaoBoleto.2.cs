@@ -15,7 +15,6 @@ using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Conciliacao.Arquivos.Layout400.Retorno.CobrancaBancaria;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;

@@ -10,7 +10,6 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Arquivos.WebHook.Enums;
-using MeldeVel.Infra.Conciliacao.Atributos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Properties;
 using Obberel.DI;

@@ -5,16 +5,10 @@ using System.Threading;
 using System.Windows.Forms;
 using MeldeVel.Infra.Tipos;
 using Obberel.DI;
-using Obberel.Transacao;
 using Obberel.UI;
-using Obberel.Utils;
-using Obberel.CrossCutting;
-using Obberel.Linq;
 using Obberel.DI.B1;
 using MeldeVel.Infra.Conciliacao;
 using MeldeVel.Dominio;
-using ExecutionContext = Obberel.Utils.ExecutionContext;
-using Obberel.Reporting;
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {

@@ -1,16 +1,6 @@
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using Obberel.Extended.Framework.Extensions;
-using Obberel.Extended.Framework.FormularioDeCadastroBasico.Commands;
-using Obberel.Extended.Framework.FormularioDeCadastroBasico.Data;
-using Obberel.Extended.Framework.FormularioDeCadastroBasico.Extensions;
-using Obberel.Extended.Framework.FormularioDeCadastroBasico.Formularios;
-using Obberel.Extended.Framework.FormularioDeCadastroBasico.UserControls;
-using Obberel.Extended.Framework.FormularioDeCadastroBasico.Valores;
-using Obberel.Framework.ComponentModel;
-using Obberel.Framework.Extensions;
-using Obberel.Framework.ObjectModel;
 using Obberel.UI;
 using XtraForm = DevExpress.XtraEditors.XtraForm;
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraEditors;
-using Obberel.Dominio.ValueObjects;
 using System.Runtime.CompilerServices;
 /// <summary>
 /// Interface de cadastro de contratos bancários.

@@ -15,7 +15,6 @@ using System.Data;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using DevExpress.XtraGrid.Columns;
 using MeldeVel.Dominio.Sbo.ItensDeFormulario;
-using MeldeVel.Infra.Tipos.Dtos;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 

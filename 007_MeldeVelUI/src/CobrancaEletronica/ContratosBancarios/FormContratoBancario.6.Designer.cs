@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTab;
-using Obberel.Controls;
 using DevExpress.XtraEditors.Repository;
 using System.Drawing;
 

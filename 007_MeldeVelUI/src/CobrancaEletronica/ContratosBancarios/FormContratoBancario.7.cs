@@ -2,16 +2,8 @@
 
 using MeldeVel.Infra.Arquivos;
 using MeldeVel.Infra.Conciliacao.Arquivos;
-using MeldeVel.Infra.Conciliacao.Arquivos.Boleto;
-using MeldeVel.Infra.Conciliacao.Arquivos.Boleto.Api.Models;
-using MeldeVel.Infra.Conciliacao.Arquivos.Boleto.VersaoLayoutArquivo;
-using MeldeVel.Infra.Conciliacao.Classes;
-using MeldeVel.Infra.Conciliacao.DadosFinanceiros;
-using MeldeVel.Infra.Conciliacao.Objetos;
-using MeldeVel.Infra.Conciliacao.WebServices.Boleto;
 using MeldeVel.Infra.Tipos;
 using Ninject;
-using Obberel.Framework.Validator;
 using Obberel.UI;
 using NLog;
 using System;
@@ -20,14 +12,8 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using Obberel.DI;
-using ContratoDebitoServico = MeldeVel.Infra.BancoDeDados.Linq2Db.V3.Tabelas.ContratoDebitoServico;
 using FileMode = System.IO.FileMode;
-using Filter = DevExpress.XtraRichEdit.Filter;
 using Process = System.Diagnostics.Process;
-using Usuario = MeldeVel.Infra.BancoDeDados.Linq2Db.V3.Tabelas.Usuario;
-using Web.App.Boleto.Implementacao.Api.models.DebitoConvenio;
-using Web.App.Boleto.Interface.Api;
-using Web.App.Boleto.Interface.Api.DebitoConvenio;
 
 #endregion
 

@@ -11,7 +11,6 @@ using DevExpress.XtraEditors.Controls;
 using System.IO;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using Obberel.Framework.UnitOfWork;
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {

@@ -6,7 +6,6 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using log4net;
-using Obberel.Framework.BoModel;
 using Obberel.UI;
 using System;
 using System.IO;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Ninject;
 
-using Obberel.Framework;
 using Obberel.UI;
 using Obberel.DI;
 using Obberel.DI.B1;

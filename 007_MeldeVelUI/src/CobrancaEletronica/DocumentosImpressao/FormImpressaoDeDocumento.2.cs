@@ -16,7 +16,6 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
     using MeldeVel.Dominio.Parceiros;
     using MeldeVel.Dominio.Sbo.Municipios;
     using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Enums;
-    using MeldeVel.Infra.Tipos.Enumeradores;
     using MeldeVel.Infra.Tipos.Extensoes;
     using MeldeVel.UI.Comum.BarrasDeProgesso;
     using MeldeVel.UI.CobrancaEletronica.BoletosBancarios;

@@ -13,7 +13,6 @@ using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.CobrancaEletronica.EmpresasLocal;
 using MeldeVel.UI.Sbo;
 using Obberel.Framework;
-using Obberel.Framework.Exceptions;
 using Obberel.UI;
 using System;
 using System.Collections.Concurrent;

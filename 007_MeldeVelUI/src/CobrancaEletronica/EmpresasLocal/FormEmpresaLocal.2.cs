@@ -22,16 +22,13 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 
 using log4net.Filter;
 
-using Obberel.Framework.LicenseControl;
-using Obberel.Framework.LicenseControl.NamView;
 using Obberel.UI;
 
 using Ninject;
 using Ninject.Infrastructure;
 
-using AppExtentions = MeldeVel.UI.Pagamentos.Comum.AppExtentions;
-using AppFormularios = MeldeVel.UI.Pagamentos.Comum.Extensoes.AppFormularios;
-using ExtensoesDaGridParaClasses = MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDaGridParaClasses;
+using AppExtentions = MeldeVel.UI.AppExtentions;
+using ExtensoesDaGridParaClasses = MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using ExtensoesDoFormulario = MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDoFormulario;
 using CheckBox = Obberel.UI.CheckBox;
 using ComboBox = Obberel.UI.ComboBox;

@@ -12,7 +12,6 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using Obberel.Framework;
-using Obberel.Framework.Helpers;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using SAPbobsCOM;

@@ -10,7 +10,6 @@ using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using Traducoes = MeldeVel.Dominio.CobrancaBancaria.InstrucoesDeProtesto.Traducoes;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.InstrucoesDeProtesto

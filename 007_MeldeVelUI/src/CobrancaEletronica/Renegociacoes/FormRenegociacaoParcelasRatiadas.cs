@@ -1,4 +1,5 @@
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;

@@ -21,9 +21,7 @@ using MeldeVel.Dominio.Bancos;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Extensoes.Enumerados;
 using MeldeVel.UI.CobrancaEletronica;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.RertornosBancario.RetornosDeCobranca;
@@ -360,7 +358,7 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Retornos
             ViewProcessed.FocusedRowLoaded += ViewProcessed_FocusedRowLoaded;
         }
 
-        private void ViewProcessed_FocusedRowLoaded(object sender, RowEventArgs e)
+        private void ViewProcessed_FocusedRowLoaded(object sender, EventArgs e)
         {
             var view = sender as GridView;
             if (view == null) return;

@@ -30,7 +30,6 @@ using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
 using MeldeVel.Dominio.Sbo.CentrosDeCusto;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Conciliacao.RetornosBancario;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.RertornosBancario.RetornosDeCobranca;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
