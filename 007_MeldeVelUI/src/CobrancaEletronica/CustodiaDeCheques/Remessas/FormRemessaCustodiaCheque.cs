@@ -16,6 +16,8 @@ using MeldeVel.UI.Comum;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using Obberel.UI;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -204,6 +206,59 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Remessas
         {
             FormatarGridRmessaAberto();
             FormatarGridRmessaProcesados();
+        }
+
+        private void FormatarGridRmessaAberto()
+        {
+            FormatarGridRemessa(viewRemessaAberta);
+            FormatarGridCheques(viewChequeAberto);
+            viewRemessaAberta.FocusedRowChanged += ViewChequeAberto_FocusedRowChanged;
+        }
+
+        private void FormatarGridRmessaProcesados()
+        {
+            FormatarGridRemessa(viewRemessaProcessada);
+            FormatarGridCheques(viewChequeProcessado);
+            viewRemessaProcessada.FocusedRowChanged += ViewChequeProcessado_FocusedRowChanged;
+        }
+
+        private static void FormatarGridRemessa(DevExpress.XtraGrid.Views.Grid.GridView view)
+        {
+            view
+                .DefinirColunasCom<CustodiaDeChequeRemessa>()
+                .IncluirCampo(r => r.Codigo, "Remessa Nº")
+                .IncluirCampo(r => r.SequenciaRemessa, "Sequência")
+                .IncluirCampo(r => r.Descricao, "Descrição")
+                .IncluirCampo(r => r.Data, "Data")
+                .ComoData()
+                .IncluirCampo(r => r.AgenciaEntrega, "Agência de Entrega")
+                .IncluirCampo(r => r.Usuario, "Usuário");
+            view.CreateMenuExport();
+            view.SetColors();
+        }
+
+        private static void FormatarGridCheques(DevExpress.XtraGrid.Views.Grid.GridView view)
+        {
+            view
+                .DefinirColunasCom<CustodiaDeChequeRemessaCheque>()
+                .ExibirRodape()
+                .IncluirCampo(c => c.NumeroCheque, "Número Cheque")
+                .QuantidadeNoRodape()
+                .IncluirCampo(c => c.DataCheque, "Data Cheque")
+                .ComoData()
+                .IncluirCampo(c => c.NumeroBanco, "Banco")
+                .IncluirCampo(c => c.Agencia, "Agência")
+                .IncluirCampo(c => c.Conta, "Conta")
+                .IncluirCampo(c => c.CodigoParceiro, "Código Parceiro")
+                .ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+                .IncluirCampo(c => c.NomeParceiro, "Nome Parceiro")
+                .IncluirCampo(c => c.EhPreDatado, "Pré-datado")
+                .ComoBooleano()
+                .IncluirCampo(c => c.ValorCheque, "Valor Cheque")
+                .ComoDecimal(2)
+                .SomarNoRodape("{0:N2}");
+            view.CreateMenuExport();
+            view.SetColors();
         }
 
         private void ViewChequeProcessado_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)

@@ -328,6 +328,25 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Retornos
             FormataGridRetornoLancametos(viewLancamento);
         }
 
+        private void FormatarGridRetorno(GridView view, GridView viewOcorrencia)
+        {
+            view
+                .DefinirColunasCom<CustodiaDeChequeRetorno>()
+                .IncluirCampo(r => r.Codigo, "Retorno Nº")
+                .IncluirCampo(r => r.Descricao, "Descrição")
+                .IncluirCampo(r => r.DataArquivo, "Data do Arquivo")
+                .ComoData()
+                .IncluirCampo(r => r.DataArquivoRetorno, "Data do Retorno")
+                .ComoData()
+                .IncluirCampo(r => r.UsuarioProcesso, "Usuário")
+                .IncluirCampo(r => r.ErroProcessamento, "Erro no Processamento")
+                .ComoBooleano();
+            view.CreateMenuExport();
+            view.SetColors();
+            // Each return grid shows the occurrences of its focused return in its paired grid.
+            view.FocusedRowChanged += (sender, e) => PreencheGridRetornoOcorrencia(view, viewOcorrencia);
+        }
+
         private void FormataGridRetornoLancametos(GridView view)
         {
             view

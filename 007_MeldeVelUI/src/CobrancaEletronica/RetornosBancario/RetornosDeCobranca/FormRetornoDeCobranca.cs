@@ -515,6 +515,71 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
 
     #region grd
 
+    private void FormatarGridRetornoAberto() => FormatarGridRetorno(ViewOpen);
+
+    private void FormatarGridRetornoValidado() => FormatarGridRetorno(ViewValidated);
+
+    private void FormatarGridRetornoProcessado() => FormatarGridRetorno(ViewProcessed);
+
+    private void FormatarGridOcorrenciaAberta() => FormatarGridOcorrencia(ViewOccOpen2);
+
+    private void FormatarGridOcorrenciaValidada() => FormatarGridOcorrencia(ViewOccValidated);
+
+    private void FormatarGridOcorrenciaProcessada() => FormatarGridOcorrencia(ViewOccProcessed);
+
+    /// <summary>
+    /// The return grids of the three tabs; the cost-centre and manual bank-debit columns are shown
+    /// per contract (FormatarColunasCentroDeCusto, HabilitaDebitoNoBancoPorContrato).
+    /// </summary>
+    private static void FormatarGridRetorno(GridView view)
+    {
+        view.DefinirColunasCom<RetornoCobranca>()
+            .IncluirCampo(r => r.Codigo, "Retorno Nº")
+            .IncluirCampo(r => r.Descricao, "Descrição")
+            .IncluirCampo(r => r.ContratoDescricao, "Contrato")
+            .IncluirCampo(r => r.StatusDescricao, "Status")
+            .IncluirCampo(r => r.DataArquivo, "Data do Arquivo").ComoData()
+            .IncluirCampo(r => r.DataProcesso, "Data do Processo").ComoDataHora()
+            .IncluirCampo(r => r.DebitoDoBanco, "Débito do Banco").ComoDecimal(2)
+            .IncluirCampo(r => r.DefinirManual, "Definir Manual").ComoBooleano()
+            .IncluirCampo(r => r.DebitoDoBancoManual, "Débito do Banco Manual").ComoDecimal(2)
+            .IncluirCampo(r => r.CentroDeLucro, "Centro de Lucro")
+            .IncluirCampo(r => r.CentroDeLucro2, "Centro de Lucro 2")
+            .IncluirCampo(r => r.CentroDeLucro3, "Centro de Lucro 3")
+            .IncluirCampo(r => r.CentroDeLucro4, "Centro de Lucro 4")
+            .IncluirCampo(r => r.CentroDeLucro5, "Centro de Lucro 5")
+            .IncluirCampo(r => r.UsuarioProcesso, "Usuário")
+            .IncluirCampo(r => r.ErroProcessamento, "Erro no Processamento").ComoBooleano();
+        view.CreateMenuExport();
+        view.SetColors();
+    }
+
+    private void FormatarGridOcorrencia(GridView view)
+    {
+        view.DefinirColunasCom<RetornoCobrancaOcorrencia>()
+            .ExibirRodape()
+            .IncluirCampo(o => o.OcorrenciaCodigo, "Código Ocorrência").QuantidadeNoRodape()
+            .IncluirCampo(o => o.OcorrenciaNome, "Ocorrência")
+            .IncluirCampo(o => o.SituacaoDescricao, "Situação")
+            .IncluirCampo(o => o.DataOcorrencia, "Data Ocorrência").ComoData()
+            .IncluirCampo(o => o.DataCredito, "Data Crédito").ComoData()
+            .IncluirCampo(o => o.NossoNumero, "Nosso Número")
+            .IncluirCampo(o => o.Documento, "Documento")
+            .IncluirCampo(o => o.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+            .IncluirCampo(o => o.ParceiroNome, "Nome Parceiro")
+            .IncluirCampo(o => o.ValorDaParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+            .IncluirCampo(o => o.Desconto, "Desconto").ComoDecimal(2).SomarNoRodape("{0:N2}")
+            .IncluirCampo(o => o.Juros, "Juros").ComoDecimal(2).SomarNoRodape("{0:N2}")
+            .IncluirCampo(o => o.Multa, "Multa").ComoDecimal(2).SomarNoRodape("{0:N2}")
+            .IncluirCampo(o => o.TaxaBancaria, "Taxa Bancária").ComoDecimal(2).SomarNoRodape("{0:N2}")
+            .IncluirCampo(o => o.ValorPago, "Valor Pago").ComoDecimal(2).SomarNoRodape("{0:N2}")
+            .IncluirCampo(o => o.ValorCredito, "Valor Crédito").ComoDecimal(2).SomarNoRodape("{0:N2}")
+            .IncluirCampo(o => o.Divergencia, "Divergência");
+        AddGroupSummary(view, nameof(RetornoCobrancaOcorrencia.ValorPago));
+        view.CreateMenuExport();
+        view.SetColors();
+    }
+
     private void FormatarGridLancamentoContabil()
     {
         ViewAccounting.DefinirColunasCom<RetornoCobrancaLancamento>()
@@ -1215,11 +1280,11 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
     {
         List<string> columns = new List<string>
         {
-            nameof(RetornoCobrancaOcorrencia.CentroDeLucro),
-            nameof(RetornoCobrancaOcorrencia.CentroDeLucro2),
-            nameof(RetornoCobrancaOcorrencia.CentroDeLucro3),
-            nameof(RetornoCobrancaOcorrencia.CentroDeLucro4),
-            nameof(RetornoCobrancaOcorrencia.CentroDeLucro5)
+            nameof(RetornoCobranca.CentroDeLucro),
+            nameof(RetornoCobranca.CentroDeLucro2),
+            nameof(RetornoCobranca.CentroDeLucro3),
+            nameof(RetornoCobranca.CentroDeLucro4),
+            nameof(RetornoCobranca.CentroDeLucro5)
         };
 
         pGridView.SetVisible(columns, false);
@@ -1232,15 +1297,15 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
         EmpresaLocal empresaLocal = _empresasLocals.FirstOrDefault(e => e.Codigo == contratoBancario.EmpresaId);
         List<SboDimensao> dimensions = _servicoDeSboCentroDeCusto.ObterTodasDimensaoPor(empresaLocal);
 
-        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobrancaOcorrencia.CentroDeLucro),
+        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobranca.CentroDeLucro),
             _servicoDeSboCentroDeCusto.DimensaoId1, empresaLocal);
-        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobrancaOcorrencia.CentroDeLucro2),
+        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobranca.CentroDeLucro2),
             _servicoDeSboCentroDeCusto.DimensaoId2, empresaLocal);
-        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobrancaOcorrencia.CentroDeLucro3),
+        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobranca.CentroDeLucro3),
             _servicoDeSboCentroDeCusto.DimensaoId3, empresaLocal);
-        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobrancaOcorrencia.CentroDeLucro4),
+        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobranca.CentroDeLucro4),
             _servicoDeSboCentroDeCusto.DimensaoId4, empresaLocal);
-        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobrancaOcorrencia.CentroDeLucro5),
+        FormataColunaCentroDeCusto(pGridView, dimensions, nameof(RetornoCobranca.CentroDeLucro5),
             _servicoDeSboCentroDeCusto.DimensaoId5, empresaLocal);
 
         // Cost centres can be edited only before processing and only when the contract allows
@@ -1286,15 +1351,15 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
     {
         List<string> colums = new List<string>
         {
-            nameof(RetornoCobrancaOcorrencia.DefinirManual),
-            nameof(RetornoCobrancaOcorrencia.DebitoDoBancoManual),
+            nameof(RetornoCobranca.DefinirManual),
+            nameof(RetornoCobranca.DebitoDoBancoManual),
         };
         ViewValidated.SetVisible(colums, contratoBancario.PermitirInformarDebitoDaContaDoBanco);
         ViewProcessed.SetVisible(colums, contratoBancario.PermitirInformarDebitoDaContaDoBanco);
         ViewValidated.SetEditable(new List<string>
             {
                 "DebitoDoBanco",
-                nameof(RetornoCobrancaOcorrencia.DebitoDoBancoManual),
+                nameof(RetornoCobranca.DebitoDoBancoManual),
             },
             contratoBancario.PermitirInformarDebitoDaContaDoBanco);
     }
@@ -1904,7 +1969,7 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
         {
             // Only the manual bank-debit cell is gated; every other column keeps the edit rules
             // set when the grid was formatted.
-            if (ViewValidated.FocusedColumn.FieldName != nameof(RetornoCobrancaOcorrencia.DebitoDoBancoManual))
+            if (ViewValidated.FocusedColumn.FieldName != nameof(RetornoCobranca.DebitoDoBancoManual))
             {
                 return;
             }
