@@ -6,6 +6,8 @@ using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using Obberel.UI;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 
@@ -93,6 +95,29 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
         /// Redireciona pare tela FormBoletoCobrancaHistorico
         /// lista de Boletos clique
         /// </summary>
+        private void FormatarGridBoletos()
+        {
+            ViewBoletos.DefinirColunasCom<BoletoDeCobranca>()
+                .ExibirRodape()
+                .IncluirCampo(b => b.Codigo, "Boleto Nº").ComSetaLaranja(SetaLaranjaParaBoleto).QuantidadeNoRodape()
+                .IncluirCampo(b => b.NossoNumero, "Nosso Número")
+                .IncluirCampo(b => b.Status, "Status").ComoCombo(_statusDeBoleto, s => s.Value, s => s.Description)
+                .IncluirCampo(b => b.Situacao, "Situação").ComoCombo(_situacoesBoleto, s => s.Id, s => s.Descricao)
+                .IncluirCampo(b => b.ModalidadeId, "Modalidade").ComoCombo(_modalidades, m => m.Value, m => m.Description)
+                .IncluirCampo(b => b.TipoDeDocumento, "Tipo de Documento").ComoCombo(_tipoDeDocumentoDeBoleto, t => t.Value, t => t.Description)
+                .IncluirCampo(b => b.DocumentoId, "Documento")
+                .IncluirCampo(b => b.SerialDaNf, "Nota")
+                .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(SetaLaranjaParaParceiro)
+                .IncluirCampo(b => b.ParceiroNome, "Nome Parceiro")
+                .IncluirCampo(b => b.DataLancamento, "Data Lançamento").ComoData()
+                .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(b => b.ValorDaParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(b => b.ValorDocumento, "Valor do Documento").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(b => b.CodigoDoContasReceber, "Contas a Receber").ComSetaLaranja(SetaLaranjaParaContasReceber);
+            ViewBoletos.CreateMenuExport();
+            ViewBoletos.SetColors();
+        }
+
         private void SetaLaranjaParaBoleto(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             try

@@ -27,6 +27,8 @@ using MeldeVel.UI.Comum.BarrasDeProgesso;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Framework;
 using Obberel.UI;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using DevExpress.Data;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
@@ -406,6 +408,55 @@ namespace MeldeVel.UI.CobrancaEletronica.RemessasCobranca
             {
                 ApplicationSAP.GetInstance().StatusBar(exception.Message);
             }
+        }
+
+        private void FormatarGridRemessa()
+        {
+            foreach (var view in new[] { ViewRemittanceOpen, ViewRemittanceProcessed })
+            {
+                view.DefinirColunasCom<RemessaCobranca>()
+                    .IncluirCampo(r => r.Codigo, "Remessa Nº")
+                    .IncluirCampo(r => r.SequenciaRemessa, "Sequência")
+                    .IncluirCampo(r => r.Descricao, "Descrição")
+                    .IncluirCampo(r => r.Data, "Data").ComoData()
+                    .IncluirCampo(r => r.Ocorrencia, "Ocorrência")
+                    .IncluirCampo(r => r.Vencimento, "Vencimento").ComoData()
+                    .IncluirCampo(r => r.StatusDescricao, "Status")
+                    .IncluirCampo(r => r.Usuario, "Usuário")
+                    .IncluirCampo(r => r.ErroProcessoVan, "Erro na VAN").ComoBooleano();
+                view.CreateMenuExport();
+                view.SetColors();
+            }
+            // The processed grid's handler is attached by the designer.
+            ViewRemittanceOpen.FocusedRowChanged += ViewRemittanceOpen_FocusedRowChanged;
+        }
+
+        private void FormatarGridBoletoRemessa()
+        {
+            foreach (var view in new[] { ViewBoeOpen, ViewBoeProcessed })
+            {
+                view.DefinirColunasCom<RemessaCobrancaBoleto>()
+                    .ExibirRodape()
+                    .IncluirCampo(b => b.NossoNumero, "Nosso Número")
+                    .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+                    .IncluirCampo(b => b.ParceiroNome, "Nome Parceiro")
+                    .IncluirCampo(b => b.SerialNota, "Nota")
+                    .IncluirCampo(b => b.DataDocumento, "Data Documento").ComoData()
+                    .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+                    .IncluirCampo(b => b.ValorParcela, "Valor Parcela").ComoDecimal(2)
+                    .IncluirCampo(b => b.DescontoComissionadoPercentual, "Desconto Comissionado %").ComoDecimal(2)
+                    .IncluirCampo(b => b.DescontoComissionadoValor, "Desconto Comissionado Valor").ComoDecimal(2)
+                    .IncluirCampo(b => b.ModalidadeDescricao, "Modalidade")
+                    .IncluirCampo(b => b.SituacaoDescricao, "Situação")
+                    .IncluirCampo(b => b.BoletoStatusDescricao, "Status do Boleto")
+                    .IncluirCampo(b => b.LinhaDigitavel, "Linha Digitável");
+                AddCountSummary(view, nameof(RemessaCobrancaBoleto.NossoNumero));
+                AddSumSummary(view, nameof(RemessaCobrancaBoleto.ValorParcela));
+                view.CreateMenuExport();
+                view.SetColors();
+            }
+            // Edits on the open remittance's slips are saved at once.
+            ViewBoeOpen.CellValueChanged += ViewBoeOpen_CellValueChanged;
         }
 
         private void AddSumSummary(GridView pGridView, string pFieldName)
