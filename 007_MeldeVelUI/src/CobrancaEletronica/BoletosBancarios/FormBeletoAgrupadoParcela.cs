@@ -7,6 +7,8 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using Obberel.UI;
 using Obberel.DI;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 {
@@ -28,6 +30,23 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
             _tipoDeDocumentoDeBoleto = this.Resolve<ITodosOsEnumeradores>().ObterTodos<TipoDeDocumentoDeBoletoEnum>();
             FormatarGridParcelas();
             PreencherGridParcelas();
+        }
+
+        private void FormatarGridParcelas()
+        {
+            installView.DefinirColunasCom<BoletoDeCobrancaParcela>()
+                .ExibirRodape()
+                .IncluirCampo(p => p.TipoDocumento, "Tipo de Documento").ComoCombo(_tipoDeDocumentoDeBoleto, t => t.Value, t => t.Description)
+                .IncluirCampo(p => p.DocumentoId, "Documento").ComSetaLaranja(ViewDocDocumentoIdLinkedClick).QuantidadeNoRodape()
+                .IncluirCampo(p => p.SerialNota, "Nota")
+                .IncluirCampo(p => p.Parcela, "Parcela")
+                .IncluirCampo(p => p.ValorDoDocumento, "Valor do Documento").ComoDecimal(2)
+                .IncluirCampo(p => p.ValorDaParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.ValorDoDesconto, "Desconto").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.ValorDeJuros, "Juros").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.ValorDeMulta, "Multa").ComoDecimal(2).SomarNoRodape("{0:N2}");
+            installView.CreateMenuExport();
+            installView.SetColors();
         }
 
         private void PreencherGridParcelas()

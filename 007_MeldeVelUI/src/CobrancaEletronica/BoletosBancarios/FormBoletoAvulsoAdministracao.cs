@@ -34,6 +34,8 @@ using MeldeVel.Infra.Conciliacao;
 using MeldeVel.Infra.Conciliacao.Arquivos;
 using MeldeVel.Infra.BancoDeDados;
 using MeldeVel.UI.CobrancaEletronica;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 {
@@ -286,6 +288,32 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
             {
                 ApplicationSAP.GetInstance().StatusBar(ex.Message, BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);
             }
+        }
+
+        private void FormataGridView(GridView view)
+        {
+            view.DefinirColunasCom<BoletoAvulso>()
+                .MultiSelecaoComCheckBox()
+                .ExibirRodape()
+                .IncluirCampo(b => b.Codigo, "Código").QuantidadeNoRodape()
+                .IncluirCampo(b => b.Data, "Data").ComoData()
+                .IncluirCampo(b => b.StatusId, "Status").ComoCombo(_statusBoletoAvulso, s => s.Value, s => s.Description)
+                .IncluirCampo(b => b.TipoId, "Modalidade").ComoCombo(_modalidadesBoleto, m => m.Value, m => m.Description)
+                .IncluirCampo(b => b.EmpresaId, "Empresa").ComoCombo(_empresasLocal, e => e.Codigo, e => e.NomeDaEmpresa)
+                .IncluirCampo(b => b.ContratoId, "Contrato").ComSetaLaranja(AposClicarContratoBancario)
+                .IncluirCampo(b => b.ContratoDescricao, "Descrição do Contrato")
+                .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+                .IncluirCampo(b => b.ParceiroNome, "Nome Parceiro")
+                .IncluirCampo(b => b.FormaDePagamento, "Forma de Pagamento").ComoCombo(_formasDePagamento, f => f.Codigo, f => f.Descricao)
+                .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(b => b.ValorDaParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(b => b.NossoNumero, "Nosso Número")
+                .IncluirCampo(b => b.Observacoes, "Observações")
+                .IncluirCampo(b => b.Log, "Log");
+            view.CreateMenuExport();
+            view.SetColors();
+            // Slips with a processing error are painted.
+            view.CustomDrawCell += ViewParaFormata_CustomDrawCell;
         }
 
         private BoletoAvulso ObterLinhaSelecionada(GridView view)

@@ -9,6 +9,8 @@ using Obberel.UI;
 using Obberel.Framework;
 using System;
 using System.Collections.Generic;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios {
   public partial class FormBoletoCobrancaHistorico : Form {
@@ -62,6 +64,22 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios {
       Application.GetInstance().PeformLinkedButton(this, linkedButtonEventArgs);
     }
 
+    private void FormatarGridBoletoHistorico() {
+      viewBoeHist.DefinirColunasCom<BoletoDeCobrancaHistorico>()
+        .IncluirCampo(h => h.Data, "Data").ComoDataHora()
+        .IncluirCampo(h => h.Status, "Status").ComoCombo(_statusBoleto, s => s.Value, s => s.Description)
+        .IncluirCampo(h => h.Situacao, "Situação").ComoCombo(_boletoSituacao, s => s.Id, s => s.Descricao)
+        .IncluirCampo(h => h.Mensagem, "Mensagem")
+        .IncluirCampo(h => h.Obervacao, "Observação")
+        .IncluirCampo(h => h.Usuario, "Usuário")
+        .IncluirCampo(h => h.DocContasReceber, "Contas a Receber").ComSetaLaranja(CriarSetaLaranjaParaContasRecber)
+        .IncluirCampo(h => h.EmpresaDescricao, "Empresa")
+        .IncluirCampo(h => h.DataDeEnvio, "Data de Envio").ComoDataHora()
+        .IncluirCampo(h => h.TipoDeAmbiente, "Ambiente").ComoCombo(_tiposDeAmebiente, t => t.Value, t => t.Description);
+      viewBoeHist.CreateMenuExport();
+      viewBoeHist.SetColors();
+    }
+
     private void PreencherControles() {
       var boletosDeCobrancaHistorico = _todosOsBoletoDeCobrancaHistorico.ObterTodosPor(_boletoDeCobranca.Codigo);
       txtCardCode.Text = _boletoDeCobranca.ParceiroCodigo;
@@ -78,7 +96,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios {
 
     private void lnkBtnDocEntry_Click(object sender, EventArgs e) {
       try {
-        if (_boletoDeCobranca.TipoDeDocumentoEnum == TipoDeDocumentoEnum.Nenhum) throw new Exception("Tipo de documento sem origem!");
+        if (_boletoDeCobranca.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.NaoInformado) throw new Exception("Tipo de documento sem origem!");
         if (txtDocEntry.EditValue == null || _boletoDeCobranca == null) throw new Exception("Não há documento para exibição");
         var empresaLocal = _servicoDeEmpresaLocal.ObterPor(_boletoDeCobranca.EmpresaId);
         // Same rule as for the receivable: the document must belong to the logged-in company's

@@ -22,6 +22,8 @@ using MeldeVel.UI.CobrancaEletronica.WhatsApps;
 using MeldeVel.UI.Sbo;
 using Obberel.Framework;
 using Obberel.UI;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using System;
 using System.Windows.Forms;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
@@ -71,6 +73,39 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
             // filled.
             CreateChangeMenu();
             CriarMenuParaEnvio();
+        }
+
+        private void FormatarGridBoletos()
+        {
+            ViewBoe.DefinirColunasCom<BoletoDeCobranca>()
+                .MultiSelecaoComCheckBox()
+                .ExibirRodape()
+                .IncluirCampo(b => b.Codigo, "Boleto Nº").ComSetaLaranja(SetaLaranjaParaBoleto)
+                .IncluirCampo(b => b.NossoNumero, "Nosso Número")
+                .IncluirCampo(b => b.Status, "Status").ComoCombo(_statusDeBoleto, s => s.Value, s => s.Description)
+                .IncluirCampo(b => b.Situacao, "Situação").ComoCombo(_situacoesBoleto, s => s.Id, s => s.Descricao)
+                .IncluirCampo(b => b.ModalidadeId, "Modalidade").ComoCombo(_modalidades, m => m.Value, m => m.Description)
+                .IncluirCampo(b => b.TipoCobranca, "Tipo de Cobrança").ComoCombo(_tiposDeCobranca, t => t.Value, t => t.Description)
+                .IncluirCampo(b => b.TipoDeDocumento, "Tipo de Documento").ComoCombo(_tipoDeDocumentoDeBoleto, t => t.Value, t => t.Description)
+                .IncluirCampo(b => b.DocumentoId, "Documento").ComSetaLaranja(SetaLaranjaParaDocumento)
+                .IncluirCampo(b => b.SerialDaNf, "Nota")
+                .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(SetaLaranjaParaParceiro)
+                .IncluirCampo(b => b.ParceiroNome, "Nome Parceiro")
+                .IncluirCampo(b => b.DataLancamento, "Data Lançamento").ComoData()
+                .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(b => b.ValorDaParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(b => b.ValorDocumento, "Valor do Documento").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(b => b.CodigoDoContasReceber, "Contas a Receber").ComSetaLaranja(SetaLaranjaParaContasReceber)
+                .IncluirCampo(b => b.DespesaCartorio, "Despesa de Cartório").ComoDecimal(2)
+                .IncluirCampo(b => b.CodigoLcmDespesasCartorio, "Lançamento Despesa Cartório").ComSetaLaranja(CriarSetaLaranjaParaLcmDespesasCartorio)
+                .IncluirCampo(b => b.LinhaDigitavel, "Linha Digitável")
+                .IncluirCampo(b => b.ErroProcessamentoOnLine, "Erro no Processamento Online");
+            AddCountSummary(ViewBoe, nameof(BoletoDeCobranca.Codigo));
+            ViewBoe.CreateMenuExport();
+            ViewBoe.SetColors();
+            // Rows with an online-processing error are painted; the selection drives the totals.
+            ViewBoe.CustomDrawCell += ViewBoe_CustomDrawCell;
+            ViewBoe.SelectionChanged += ViewBoe_SelectionChanged;
         }
 
         private void FormatarComboTipoCobranca()

@@ -576,7 +576,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 
                 // TipoDeDocumento is cast straight to BoLinkedObject below, so its value must be
                 // an SAP linked-object code. None has no origin document and is rejected.
-                if (boleto.TipoDeDocumentoEnum == TipoDeDocumentoParceiroNegocio.None)
+                if (boleto.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.NaoInformado)
                     throw new Exception("Tipo de documento sem origem!");
 
                 var args = new LinkedButtonEventArgs

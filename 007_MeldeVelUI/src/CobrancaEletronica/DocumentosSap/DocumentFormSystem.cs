@@ -819,7 +819,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
                 var boleto = boletos.FirstOrDefault();
                 // For a NotaFiscal the file name uses DocumentoId, otherwise SerialDaNf; a file
                 // with the same name in the temp folder is written over, e.g. boletosNf_1234.pdf.
-                var arquivo = boleto?.TipoDeDocumentoEnum == TipoDeDocumentoEnum.NotaFiscal ? $"boletosNf_{boletos.FirstOrDefault()?.DocumentoId}.pdf" : $"boletosNf_{boletos.FirstOrDefault()?.SerialDaNf}.pdf";
+                var arquivo = boleto?.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.NotaFiscalDeSaida ? $"boletosNf_{boletos.FirstOrDefault()?.DocumentoId}.pdf" : $"boletosNf_{boletos.FirstOrDefault()?.SerialDaNf}.pdf";
                 var diretorio = Path.Combine(Path.GetTempPath(), arquivo);
                 var exportacoes = new List<ExportacaoParametro>
                 {
