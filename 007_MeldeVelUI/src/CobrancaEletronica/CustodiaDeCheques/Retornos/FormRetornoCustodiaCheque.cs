@@ -21,9 +21,7 @@ using MeldeVel.Dominio.Bancos;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
-using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Extensoes.Enumerados;
 using MeldeVel.UI.CobrancaEletronica;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.RertornosBancario.RetornosDeCobranca;
@@ -330,6 +328,25 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Retornos
             FormataGridRetornoLancametos(viewLancamento);
         }
 
+        private void FormatarGridRetorno(GridView view, GridView viewOcorrencia)
+        {
+            view
+                .DefinirColunasCom<CustodiaDeChequeRetorno>()
+                .IncluirCampo(r => r.Codigo, "Retorno Nº")
+                .IncluirCampo(r => r.Descricao, "Descrição")
+                .IncluirCampo(r => r.DataArquivo, "Data do Arquivo")
+                .ComoData()
+                .IncluirCampo(r => r.DataArquivoRetorno, "Data do Retorno")
+                .ComoData()
+                .IncluirCampo(r => r.UsuarioProcesso, "Usuário")
+                .IncluirCampo(r => r.ErroProcessamento, "Erro no Processamento")
+                .ComoBooleano();
+            view.CreateMenuExport();
+            view.SetColors();
+            // Each return grid shows the occurrences of its focused return in its paired grid.
+            view.FocusedRowChanged += (sender, e) => PreencheGridRetornoOcorrencia(view, viewOcorrencia);
+        }
+
         private void FormataGridRetornoLancametos(GridView view)
         {
             view
@@ -360,7 +377,7 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Retornos
             ViewProcessed.FocusedRowLoaded += ViewProcessed_FocusedRowLoaded;
         }
 
-        private void ViewProcessed_FocusedRowLoaded(object sender, RowEventArgs e)
+        private void ViewProcessed_FocusedRowLoaded(object sender, EventArgs e)
         {
             var view = sender as GridView;
             if (view == null) return;
