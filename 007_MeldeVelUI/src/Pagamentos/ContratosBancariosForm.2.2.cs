@@ -20,7 +20,6 @@ using MeldeVel.Dominio.Comum;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Infra.Tipos.Extensoes;
 using NLog;
-using _Settings = MeldeVel.UI.Pagamentos.Properties.Settings;
 using Form = Obberel.UI.Form;
 using CheckBox = Obberel.UI.CheckBox;
 

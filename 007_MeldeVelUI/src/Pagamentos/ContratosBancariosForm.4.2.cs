@@ -17,7 +17,6 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Banks;
 using Obberel.DI.B1.ChartOfAccounts;
-using Obberel.DI.B1.Projects;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
@@ -166,7 +165,7 @@ namespace MeldeVel.UI.Pagamentos
 
                 // A null item yields a null bank code, and the layout lookups below then fall back
                 // to the overloads that take no bank.
-                var item = (bancoCombo.SelectedItem as Extensoes.ItemComboBox);
+                var item = (bancoCombo.SelectedItem as ItemComboBox);
                 var layoutsRemessa = ObterLayoutsRemessa(item?.Codigo.ToString());
                 var layoutsRetorno = ObterLayoutsRetorno(item?.Codigo.ToString());
                 var layoutDdas = ObterLayoutDda(item?.Codigo.ToString());
@@ -328,7 +327,7 @@ namespace MeldeVel.UI.Pagamentos
             {
                 // The account lookup is cancelled unless the selected item is an ItemComboBox. A
                 // null selection fails the same test.
-                if (bancoCombo.SelectedItem is null || bancoCombo.SelectedItem is not Extensoes.ItemComboBox)
+                if (bancoCombo.SelectedItem is null || bancoCombo.SelectedItem is not ItemComboBox)
                 {
                     e.Cancel = true;
                     SetTextOnStatusBar("Selecione um banco", BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);

@@ -18,8 +18,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using LinqToDB.Common;
 using NLog;
 using Obberel.UI;
-using Obberel.Utilitario.Core.Expressions;
-using Obberel.Orm;
 using SAPbobsCOM;
 
 using MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis;

@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
+using FiliaisDoContratoDePagamento = MeldeVel.Dominio.Pagamentos.Contratos.FiliaisDoContratoDePagamento;
 
 
 

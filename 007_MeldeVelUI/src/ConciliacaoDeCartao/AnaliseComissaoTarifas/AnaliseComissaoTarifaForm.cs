@@ -596,7 +596,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.AnaliseComissaoTarifas
 
             // Only movements in the open status are ever listed. Other statuses are not reachable
             // from this screen.
-            int codigoStatusConciliado = (int)StatusDoMovimentoConciliado.Aberto;
+            int codigoStatusConciliado = (int)StatusDoMovimentoDeCartaoEnum.Aberto;
             filtro.StatusIds.Add(codigoStatusConciliado);
 
             return filtro;

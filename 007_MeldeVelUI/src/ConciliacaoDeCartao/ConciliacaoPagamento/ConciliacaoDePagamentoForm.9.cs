@@ -21,7 +21,6 @@ using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using log4net;
-using Obberel.DI.Validation.Extensions;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;

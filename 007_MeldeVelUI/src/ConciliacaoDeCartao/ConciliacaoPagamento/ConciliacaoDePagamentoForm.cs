@@ -26,7 +26,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using Button = Obberel.UI.Button;
-using MessageBox = Obberel.UI.MessageBox;
 using Form = Obberel.UI.Form;
 using Application = System.Windows.Forms.Application;
 

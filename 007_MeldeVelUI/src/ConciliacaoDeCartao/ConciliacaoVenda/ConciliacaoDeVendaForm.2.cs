@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using FluentValidation.Attributes;
 using MeldeVel.Dominio.Bancos;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;

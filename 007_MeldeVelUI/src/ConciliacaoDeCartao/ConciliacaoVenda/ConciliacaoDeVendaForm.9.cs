@@ -22,8 +22,6 @@ using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel;
-using Obberel.Exceptions;
-using Obberel.Helpers;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using Ninject;

@@ -21,7 +21,6 @@ using MeldeVel.Dominio.ConciliacaoDeCartao.StatusDeMovimentosDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.TipoDeMovimentoDeVendaCartao;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Dominio.ParametroGerais;
-using Obberel.Framework.ParametrosGerais;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -33,7 +32,6 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
-using MeldeVel.Infra.Conciliacao.Utils;
 using MeldeVel.Infra.Tipos;
 using MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento;
 

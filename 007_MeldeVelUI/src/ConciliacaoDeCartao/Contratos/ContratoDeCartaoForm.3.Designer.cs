@@ -44,7 +44,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((System.Windows.Forms.Control)staticText28).Size = new System.Drawing.Size(171, 17);
             ((System.Windows.Forms.Control)staticText28).TabIndex = 4;
             ((System.Windows.Forms.Control)staticText28).Text = "Conta do Banco";
-            ((DevExpress.XtraEditors.Controls.BaseEdit)contaCompensacaoNomeEdit).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)contaCompensacaoNomeEdit).EnterMoveNextControl = true;
             contaCompensacaoNomeEdit.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)contaCompensacaoNomeEdit).Location = new System.Drawing.Point(298, 177);
             ((System.Windows.Forms.Control)contaCompensacaoNomeEdit).Name = "contaCompensacaoNomeEdit";
@@ -75,7 +75,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((DevExpress.XtraEditors.Repository.RepositoryItem)contaCompensacaoNomeEdit.Properties).EditFormat.FormatType = (DevExpress.Utils.FormatType)1;
             ((System.Windows.Forms.Control)contaCompensacaoNomeEdit).Size = new System.Drawing.Size(504, 17);
             ((System.Windows.Forms.Control)contaCompensacaoNomeEdit).TabIndex = 35;
-            ((DevExpress.XtraEditors.Controls.BaseEdit)contaAluguelNomeEdit).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)contaAluguelNomeEdit).EnterMoveNextControl = true;
             contaAluguelNomeEdit.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)contaAluguelNomeEdit).Location = new System.Drawing.Point(298, 157);
             ((System.Windows.Forms.Control)contaAluguelNomeEdit).Name = "contaAluguelNomeEdit";
@@ -106,7 +106,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((DevExpress.XtraEditors.Repository.RepositoryItem)contaAluguelNomeEdit.Properties).EditFormat.FormatType = (DevExpress.Utils.FormatType)1;
             ((System.Windows.Forms.Control)contaAluguelNomeEdit).Size = new System.Drawing.Size(504, 17);
             ((System.Windows.Forms.Control)contaAluguelNomeEdit).TabIndex = 31;
-            ((DevExpress.XtraEditors.Controls.BaseEdit)contaAjusteCreditoNomeEdit).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)contaAjusteCreditoNomeEdit).EnterMoveNextControl = true;
             contaAjusteCreditoNomeEdit.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)contaAjusteCreditoNomeEdit).Location = new System.Drawing.Point(298, 137);
             ((System.Windows.Forms.Control)contaAjusteCreditoNomeEdit).Name = "contaAjusteCreditoNomeEdit";
@@ -169,7 +169,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((System.Windows.Forms.Control)lblAccountIOF).Size = new System.Drawing.Size(171, 17);
             ((System.Windows.Forms.Control)lblAccountIOF).TabIndex = 24;
             ((System.Windows.Forms.Control)lblAccountIOF).Text = "Conta de Ajuste a Crédito";
-            ((DevExpress.XtraEditors.Controls.BaseEdit)contaAjusteDebitoNomeEdit).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)contaAjusteDebitoNomeEdit).EnterMoveNextControl = true;
             contaAjusteDebitoNomeEdit.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)contaAjusteDebitoNomeEdit).Location = new System.Drawing.Point(298, 117);
             ((System.Windows.Forms.Control)contaAjusteDebitoNomeEdit).Name = "contaAjusteDebitoNomeEdit";
@@ -201,7 +201,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((System.Windows.Forms.Control)contaAjusteDebitoNomeEdit).Size = new System.Drawing.Size(504, 17);
             ((System.Windows.Forms.Control)contaAjusteDebitoNomeEdit).TabIndex = 23;
             ((System.Windows.Forms.Control)contaProvisaoNomeEdit).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            ((DevExpress.XtraEditors.Controls.BaseEdit)contaProvisaoNomeEdit).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)contaProvisaoNomeEdit).EnterMoveNextControl = true;
             contaProvisaoNomeEdit.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)contaProvisaoNomeEdit).Location = new System.Drawing.Point(298, 17);
             ((System.Windows.Forms.Control)contaProvisaoNomeEdit).Name = "contaProvisaoNomeEdit";
@@ -232,7 +232,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((DevExpress.XtraEditors.Repository.RepositoryItem)contaProvisaoNomeEdit.Properties).EditFormat.FormatType = (DevExpress.Utils.FormatType)1;
             ((System.Windows.Forms.Control)contaProvisaoNomeEdit).Size = new System.Drawing.Size(268, 17);
             ((System.Windows.Forms.Control)contaProvisaoNomeEdit).TabIndex = 3;
-            ((DevExpress.XtraEditors.Controls.BaseEdit)contaBancoNomeEdit).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)contaBancoNomeEdit).EnterMoveNextControl = true;
             contaBancoNomeEdit.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)contaBancoNomeEdit).Location = new System.Drawing.Point(298, 37);
             ((System.Windows.Forms.Control)contaBancoNomeEdit).Name = "contaBancoNomeEdit";
@@ -271,7 +271,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((System.Windows.Forms.Control)lblAccountTax).Size = new System.Drawing.Size(171, 17);
             ((System.Windows.Forms.Control)lblAccountTax).TabIndex = 20;
             ((System.Windows.Forms.Control)lblAccountTax).Text = "Conta de Ajuste Debito";
-            ((DevExpress.XtraEditors.Controls.BaseEdit)contaCancelamentoNomeEdit).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)contaCancelamentoNomeEdit).EnterMoveNextControl = true;
             contaCancelamentoNomeEdit.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)contaCancelamentoNomeEdit).Location = new System.Drawing.Point(298, 77);
             ((System.Windows.Forms.Control)contaCancelamentoNomeEdit).Name = "contaCancelamentoNomeEdit";
@@ -302,7 +302,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((DevExpress.XtraEditors.Repository.RepositoryItem)contaCancelamentoNomeEdit.Properties).EditFormat.FormatType = (DevExpress.Utils.FormatType)1;
             ((System.Windows.Forms.Control)contaCancelamentoNomeEdit).Size = new System.Drawing.Size(268, 17);
             ((System.Windows.Forms.Control)contaCancelamentoNomeEdit).TabIndex = 15;
-            ((DevExpress.XtraEditors.Controls.BaseEdit)contaAntecipacaoNomeEdit).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)contaAntecipacaoNomeEdit).EnterMoveNextControl = true;
             contaAntecipacaoNomeEdit.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)contaAntecipacaoNomeEdit).Location = new System.Drawing.Point(298, 97);
             ((System.Windows.Forms.Control)contaAntecipacaoNomeEdit).Name = "contaAntecipacaoNomeEdit";
@@ -341,7 +341,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((System.Windows.Forms.Control)lblAccountDiscount).Size = new System.Drawing.Size(171, 17);
             ((System.Windows.Forms.Control)lblAccountDiscount).TabIndex = 16;
             ((System.Windows.Forms.Control)lblAccountDiscount).Text = "Conta de Antecipação";
-            ((DevExpress.XtraEditors.Controls.BaseEdit)IdentificarComprovantePorCombo).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)IdentificarComprovantePorCombo).EnterMoveNextControl = true;
             IdentificarComprovantePorCombo.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)IdentificarComprovantePorCombo).Location = new System.Drawing.Point(181, 174);
             ((System.Windows.Forms.Control)IdentificarComprovantePorCombo).Name = "IdentificarComprovantePorCombo";
@@ -352,7 +352,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)IdentificarComprovantePorCombo.Properties).TextEditStyle = (DevExpress.XtraEditors.Controls.TextEditStyles)2;
             ((System.Windows.Forms.Control)IdentificarComprovantePorCombo).Size = new System.Drawing.Size(140, 17);
             ((System.Windows.Forms.Control)IdentificarComprovantePorCombo).TabIndex = 23;
-            ((DevExpress.XtraEditors.Controls.BaseEdit)statusCombo).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)statusCombo).EnterMoveNextControl = true;
             statusCombo.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)statusCombo).Location = new System.Drawing.Point(181, 156);
             ((System.Windows.Forms.Control)statusCombo).Name = "statusCombo";
@@ -363,7 +363,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos {
             ((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)statusCombo.Properties).TextEditStyle = (DevExpress.XtraEditors.Controls.TextEditStyles)2;
             ((System.Windows.Forms.Control)statusCombo).Size = new System.Drawing.Size(140, 17);
             ((System.Windows.Forms.Control)statusCombo).TabIndex = 19;
-            ((DevExpress.XtraEditors.Controls.BaseEdit)origemContaCombo).EnterMoveNextControl = true;
+            ((DevExpress.XtraEditors.BaseEdit)origemContaCombo).EnterMoveNextControl = true;
             origemContaCombo.DataSourceInformation = (string)null;
             ((System.Windows.Forms.Control)origemContaCombo).Location = new System.Drawing.Point(181, 138);
             ((System.Windows.Forms.Control)origemContaCombo).Name = "origemContaCombo";

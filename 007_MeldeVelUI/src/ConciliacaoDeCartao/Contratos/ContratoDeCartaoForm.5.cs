@@ -168,7 +168,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
       private void FormataComboAdquirenteVan()
       {
          // Operators are ordered by their code converted to int, so "10" comes after "9".
-         var operadoras = _todasAsOperadorasDoConsolidador.ObterTodasPor(_consolidadorDeCartao.Codigo).OrderBy(x => x.Codigo.To<int>()).ToList();
+         var operadoras = _todasAsOperadorasDoConsolidador.ObterTodasPor(_consolidadorDeCartao.Codigo).OrderBy(x => MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions.To<int>(x.Codigo)).ToList();
          operadoraCombo.PreencherComboCom(operadoras, c => c.Codigo, c => c.Codigo + " - " + c.RazaoSocial);
       }
 

@@ -3,7 +3,6 @@ using MeldeVel.Dominio;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Operadoras;
 using MeldeVel.Dominio.Filiais;
 using Obberel.DI;
-using Obberel.Framework.Mensageria.Interface;
 using Obberel.UI;
 using SAPbobsCOM;
 

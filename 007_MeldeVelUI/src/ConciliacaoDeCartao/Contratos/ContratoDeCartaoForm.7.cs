@@ -24,6 +24,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using MeldeVel.Infra.Tipos.TiposDeComunicacao;
 using static MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDoFormulario;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos

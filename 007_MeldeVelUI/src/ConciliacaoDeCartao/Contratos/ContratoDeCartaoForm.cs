@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
-using Obberel.ApplicationData;
-using Obberel.DataTypes;
 using Obberel.UI;
 using NLog;
 using Ninject;
@@ -12,7 +10,6 @@ using System.Security.Cryptography.X509Certificates;
 using Obberel.Framework;
 using DevExpress.Utils;
 using System.Net.Http.Headers;
-using Document = Obberel.Framework.Document;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
 

@@ -22,7 +22,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Button = Obberel.UI.Button;
-using DynamicSelect = Obberel.UI.DynamicSelect;
 using Form = Obberel.UI.Form;
 using GroupBox = Obberel.UI.GroupBox;
 using GridControl = DevExpress.XtraGrid.GridControl;
@@ -437,7 +436,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
             // The parameter name passed to Resolve comes from nameof, so renaming the local
             // variable also changes the argument name the log form receives.
             var listLog = this.Resolve<FormLogCadastroList>
-                (new(nameof(filtroLogCadastro), filtroLogCadastro));
+                (new KeyValuePair<string, object>(nameof(filtroLogCadastro), filtroLogCadastro));
 
             listLog.ShowDialog(this);
         }

@@ -13,8 +13,6 @@ using MeldeVel.Dominio.Pagamentos.Administracoes.TributosSemCodigoDeBarras;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
 using MeldeVel.Infra.Arquivos;
 using MeldeVel.Infra.Tipos;
-using MeldeVel.Infra.Tipos.Excecoes.Pagamentos.OrdemDePagamentosExternos;
-using MeldeVel.Infra.Tipos.Resources;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using DevExpress.XtraEditors;
@@ -22,7 +20,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraRichEdit;
-using Misc = MeldeVel.Dominio.Pagamentos.Misc;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
@@ -31,18 +28,11 @@ using DevExpress.XtraEditors.Controls;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.OrdensDePagamentoADisposicao;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TributosSemCodigoDeBarras;
-using Utils = MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TributosSemCodigoDeBarras.Utils;
-using static Obberel.UI.ProgressDialog;
 using System.Security.Policy;
 using MeldeVel.Dominio.Pagamentos;
 using MeldeVel.Dominio;
-using MeldeVel.Infra.Tipos.Enums;
-using IFiliaisApplicationServices = MeldeVel.Dominio.Contratos.IFiliaisApplicationServices;
 using Obberel.DI;
-using PagamentosParcelaResources = MeldeVel.Infra.Tipos.Resources.Pagamentos.Parcelas.ParcelaResources;
 using DevExpress.XtraEditors.Repository;
-using NotasFiscaisResources = MeldeVel.Infra.Tipos.Resources.Documentos.NotasFiscais.NotaFiscalResources;
-using MeldeVel.Infra.Tipos.Excecoes.Pagamentos.OrdemBancariaExterna;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {

@@ -32,7 +32,6 @@ using MeldeVel.Dominio.Sbo.CentrosDeCusto;
 using MeldeVel.Dominio.Sbo.Usuarios;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.BancoDeDados;
-using MeldeVel.Infra.Conciliacao.Arquivos.Bancos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
 using MeldeVel.UI.Pagamentos.DDAs;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Obberel.Framework.Extensions;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Obberel.UI;

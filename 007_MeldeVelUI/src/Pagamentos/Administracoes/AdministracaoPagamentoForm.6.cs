@@ -1,7 +1,6 @@
 using System.Linq;
 using System;
 using System.Collections.Generic;
-using Obberel.Framework.Conversores;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
@@ -20,7 +19,6 @@ using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Pagamentos.LogsErrosProcessoPagamentos;
 using Obberel.DI;
-using Obberel.Framework.PoolDeDesenvolvimento;
 using Obberel.UI;
 using Button = Obberel.UI.Button;
 using static MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca;

@@ -5,7 +5,6 @@ using System.Drawing;
 using MeldeVel.Infra.BancoDeDados;
 using System.Windows.Forms;
 using MeldeVel.UI.Properties;
-using Obberel.Framework.Extension;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;

@@ -17,7 +17,6 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parametros;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using TiposMeldeVel;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.Pagamentos.OrdensDePagamento;

@@ -1,6 +1,7 @@
 using Obberel.UI;
 using System;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Base;
 
 using Obberel.UI.Helpers.Extentions;
 using DevExpress.XtraEditors.Controls;

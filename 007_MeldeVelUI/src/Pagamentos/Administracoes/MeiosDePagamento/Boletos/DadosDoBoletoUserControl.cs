@@ -3,11 +3,9 @@ using MeldeVel.Dominio.Pagamentos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using log4net;
-using Obberel.Framework.Threads;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static MeldeVel.Negocio.DI.AmbienteNegocio;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos;
 

@@ -29,6 +29,8 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 
 using System.Drawing;
 using System.Windows.Forms;
+using System.Collections.Generic;
+using System.Linq;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using ItemComboBox = MeldeVel.Service.Extencoes.ItemComboBox;
 using DataGrid = Obberel.UI.DataGrid;

@@ -1,9 +1,3 @@
-using Obberel.DI.B1.WinForms.Controles;
-using Obberel.DI.WinForms.Controles;
-using Obberel.Framework.Informacoes.Controles.Expressoes;
-using Obberel.Framework.Informacoes.Controles.Propriedades;
-using Obberel.Framework.Informacoes.Dados;
-using Obberel.Framework.Informacoes.Dados.Resultados;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {
