@@ -1,8 +1,9 @@
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.UI.Licenciamento;
 using LicenseControl.DI;
-using LicenseControl.DI.Enums;
-using LicenseControl.DI.Repositorio;
+using LicenseControlLib.Enums;
+using DbServerType = LicenseControlLib.Enums.DbServerType;
+using LicenseControlLib.Repositorio;
 using LicenseControlLib;
 using Obberel.DI;
 using Obberel.UI;

@@ -32,6 +32,14 @@ namespace FastReport
 
         public void Save(Stream stream) => stream.Write(_layout, 0, _layout.Length);
 
+        /// <summary>A report with the layout saved in that file.</summary>
+        public static Report FromFile(string fileName)
+        {
+            var report = new Report();
+            using (var file = File.OpenRead(fileName)) report.Load(file);
+            return report;
+        }
+
         public void RegisterData(DataTable data, string name) => _dataSources[name] = new DataSourceBase(name, data);
 
         public DataSourceBase? GetDataSource(string alias) => _dataSources.TryGetValue(alias, out var ds) ? ds : null;

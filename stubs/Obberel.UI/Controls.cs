@@ -61,14 +61,16 @@ namespace Obberel.UI
     /// <summary>One value of a ComboBox: the value and its description.</summary>
     public partial class ValidValue
     {
-        public ValidValue(string value, string description) { Value = value; Description = description; }
-        public string Value { get; }
+        public ValidValue(object value, string description) { Value = value; Description = description; }
+        /// <summary>The value as it was added (a code, a number, an enum's value).</summary>
+        public object Value { get; }
+        internal string Text => Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture) ?? "";
         public string Description { get; }
         internal eShowTextCombo Show { get; set; } = eShowTextCombo.Description;
         public override string ToString() => Show switch
         {
-            eShowTextCombo.Value => Value,
-            eShowTextCombo.ValueAndDescription => Value + " - " + Description,
+            eShowTextCombo.Value => Text,
+            eShowTextCombo.ValueAndDescription => Text + " - " + Description,
             _ => Description
         };
     }
@@ -87,7 +89,7 @@ namespace Obberel.UI
             return v;
         }
         public void Clear() { List.Clear(); _owner.Properties.Items.Clear(); }
-        public ValidValue Item(object index) => index is int i ? List[i] : List.First(v => v.Value == index.ToString());
+        public ValidValue Item(object index) => index is int i ? List[i] : List.First(v => v.Text == Convert.ToString(index, System.Globalization.CultureInfo.InvariantCulture));
         public void Remove(object index) { var v = Item(index); List.Remove(v); _owner.Properties.Items.Remove(v); }
     }
 
@@ -108,7 +110,7 @@ namespace Obberel.UI
             {
                 BoSearchKey.psk_Index => value is int i && i >= 0 && i < ValidValues.Count ? ValidValues.List[i] : null,
                 BoSearchKey.psk_ByDescription => ValidValues.List.FirstOrDefault(x => x.Description == value?.ToString()),
-                _ => ValidValues.List.FirstOrDefault(x => x.Value == value?.ToString())
+                _ => ValidValues.List.FirstOrDefault(x => x.Text == Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture))
             };
             EditValue = v;
         }

@@ -214,3 +214,27 @@ namespace SAPbouiCOM
         }
     }
 }
+
+namespace SAPbouiCOM
+{
+    public partial class Application
+    {
+        /// <summary>The client of this process: the first application created.</summary>
+        internal static Application? Running { get; private set; }
+
+        public Application()
+        {
+            Running ??= this;
+        }
+    }
+
+    /// <summary>The connection to the running client (the UI API's entry point): the client is this process.</summary>
+    public partial class SboGuiApiClass
+    {
+        public string ConnectionString { get; private set; } = "";
+
+        public void Connect(string connectionString) => ConnectionString = connectionString;
+
+        public Application GetApplication(int index = -1) => Application.Running ?? new Application();
+    }
+}

@@ -5,7 +5,7 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.Framework;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static MeldeVel.UI.Pagamentos.Extensoes.ExtensoesDaGridParaClasses;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.AnalisesFinanceiras;
 

@@ -10,7 +10,7 @@ using Obberel.DI.B1.Documents;
 namespace Obberel.DI.B1.Helpers
 {
     /// <summary>Reads SAP Business One's records of a company database.</summary>
-    public static class B1Helper
+    public static partial class B1Helper
     {
         /// <summary>The rows of T in the company database whose columns hold the given values.</summary>
         public static List<T> GetAll<T>(string companyDb, params KeyValuePair<string, object>[] filters) where T : TableAdapter, new()

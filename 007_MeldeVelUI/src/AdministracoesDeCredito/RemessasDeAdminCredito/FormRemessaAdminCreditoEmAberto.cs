@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using MeldeVel.Dominio.AdministracoesDeCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas;
+using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.Filtros;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Comum.Enumeradores;
@@ -31,7 +33,6 @@ using Control = System.Windows.Forms.Control;
 using DataGrid = Obberel.UI.DataGrid;
 using Form = Obberel.UI.Form;
 using StaticText = Obberel.UI.StaticText;
-using TextBox = Obberel.UI.TextBox;
 
 namespace MeldeVel.UI.AdministracoesDeCredito.RemessasDeAdminCredito
 {

@@ -1,5 +1,5 @@
 using System;
-using MeldeVel.UI.Comum.BarrasDeProgesso;
+using FormBarraDeProgresso = MeldeVel.UI.Comum.BarrasDeProgesso.FormBarraDeProgresso;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;

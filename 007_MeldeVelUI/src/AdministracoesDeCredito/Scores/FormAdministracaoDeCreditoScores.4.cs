@@ -2,7 +2,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Scores;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
-using Obberel.DI.B1.View.Pesquisas;
 using Obberel.Framework;
 using Obberel.UI;
 using System;

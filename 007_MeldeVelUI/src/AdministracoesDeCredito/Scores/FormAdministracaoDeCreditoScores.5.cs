@@ -1,5 +1,4 @@
 using DevExpress.XtraGrid.Views.Base;
-using Obberel.Framework.Mensagens;
 using System;
 
 namespace MeldeVel.UI.AdministracoesDeCredito.Scores

@@ -1,5 +1,6 @@
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
+using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using MeldeVel.Dominio.AdministracoesDeCredito.Scores;
 using MeldeVel.Dominio.AdministracoesDeCredito.Scores.RelatoriosScore;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
@@ -14,7 +15,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
-using Obberel.Framework;
 using Obberel.UI;
 using System;
 using System.Linq;

@@ -4,7 +4,6 @@ using MeldeVel.Dominio.Parceiros;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using Obberel.Framework.Mensagens;
 using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;

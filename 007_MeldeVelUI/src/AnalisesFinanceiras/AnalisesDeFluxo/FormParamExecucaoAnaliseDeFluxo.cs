@@ -5,7 +5,6 @@ using MeldeVel.Dominio.AnalisesFinanceiras.Enums;
 using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
 using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Reflexao;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using System;

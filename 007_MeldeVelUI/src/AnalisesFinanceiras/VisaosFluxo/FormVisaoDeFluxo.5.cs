@@ -6,6 +6,7 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using DialogResult = System.Windows.Forms.DialogResult;
+using Form = Obberel.UI.Form;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo;
 

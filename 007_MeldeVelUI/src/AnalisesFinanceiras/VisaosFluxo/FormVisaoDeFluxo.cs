@@ -16,13 +16,10 @@ using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using LicenseControlLib.Model;
-using Obberel.Framework.DependencyInjection;
 using Obberel.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using static MeldeVel.Dominio.AutorizacoesDeUsuario.Menus.Menu;
 using Control = System.Windows.Forms.Control;
 
 #endregion

@@ -9,8 +9,6 @@ using MeldeVel.Dominio.Sbo.Projetos;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;
-using Obberel.Framework.Interface.Request;
-using Obberel.Framework.Interface.Response;
 using Ninject;
 using SAPbobsCOM;
 using System;

@@ -25,10 +25,8 @@ using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.DI;
 using Obberel.Framework;
-using Obberel.Infra.DI;
 using Obberel.UI;
 using NLog;
-using Builder = Obberel.UI.GraphicsBuilder;
 using Form = System.Windows.Forms.Form;
 using ObberelForm = Obberel.UI.Form;
 

@@ -19,7 +19,6 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using DR = DevExpress.Utils.DefaultBoolean;
-using DialogResult = Obberel.UI.BoMessageBoxResult;
 using ContentAlignment = System.Drawing.ContentAlignment;
 using Microsoft.Extensions.DependencyInjection;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
