@@ -96,7 +96,7 @@ namespace DevExpress.XtraGrid
             Table.CellDoubleClick += (s, e) => { OnDoubleClick(e); (_mainView as ColumnView)?.OnTableDoubleClick(); };
             Table.CellClick += (s, e) => (_mainView as ColumnView)?.OnTableCellClick(e.RowIndex, e.ColumnIndex);
             Table.CellFormatting += (s, e) => (_mainView as ColumnView)?.OnTableCellFormatting(e);
-            Table.KeyDown += (s, e) => OnKeyDown(e);
+            Table.KeyDown += (s, e) => { ProcessGridKey?.Invoke(this, e); if (!e.Handled) OnKeyDown(e); };
             Table.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) (_mainView as GridView)?.OnTableRightClick(Table, e.Location); };
         }
 
@@ -159,7 +159,8 @@ namespace DevExpress.XtraGrid
         public void ExportToCsv(string path) => (_mainView as ColumnView)?.ExportToCsv(path);
         public void ExportToPdf(string path) { }
         public void ExportToText(string path) => ExportToCsv(path);
-        public virtual bool ProcessGridKey(KeyEventArgs e) => false;
+        /// <summary>A key pressed in the grid, before the grid handles it.</summary>
+        public event KeyEventHandler? ProcessGridKey;
     }
 }
 

@@ -35,6 +35,10 @@ namespace Obberel.UI
             }
         }
 
+        /// <summary>Switches between OK mode and update mode (a second press after saving returns to OK).</summary>
+        public void UpdateFormMode(System.Windows.Forms.Control button)
+            => UpdateFormMode(button, FormMode == BoFormMode.fm_OK_MODE ? BoFormMode.fm_UPDATE_MODE : BoFormMode.fm_OK_MODE);
+
         /// <summary>Shows the error in the exception dialog; logException also writes it, with its stack, to the log (stderr).</summary>
         public void ShowMessageError(Exception exception, bool logException = true)
         {

@@ -29,6 +29,7 @@ using MeldeVel.UI.Pagamentos;
 using MeldeVel.UI.Sbo;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using ConvertExtentions = MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
 using Cursor = System.Windows.Forms.Cursor;
 using Cursors = System.Windows.Forms.Cursors;
@@ -409,6 +410,27 @@ namespace MeldeVel.UI.IntegracaosVanOnline
             {
                 Cursor.Current = Cursors.Default;
             }
+        }
+
+        private void FormataGrid()
+        {
+            viewHistorico
+                .DefinirColunasCom<HistoricoIntegracaoVanApi>()
+                .IncluirCampo(c => c.Id, "Código")
+                .IncluirCampo(c => c.DataProcesso, "Data do Processo").ComoDataHora()
+                .IncluirCampo(c => c.ProcessoVanEnum, "Processo")
+                .IncluirCampo(c => c.StatusEnum, "Status")
+                .IncluirCampo(c => c.CodigoApi, "API")
+                .IncluirCampo(c => c.Banco, "Banco")
+                .IncluirCampo(c => c.Agencia, "Agência")
+                .IncluirCampo(c => c.Contabancaria, "Conta Bancária")
+                .IncluirCampo(c => c.ContratoId, "Contrato").ComSetaLaranja(AoClicarSetaDoContrato)
+                .IncluirCampo(c => c.NomeDoArquivo, "Arquivo")
+                .IncluirCampo(c => c.DataArquivo, "Data do Arquivo").ComoData()
+                .IncluirCampo(c => c.Usuario, "Usuário")
+                .IncluirCampo(c => c.ErroProcessamento, "Erro").ComoBooleano()
+                .IncluirCampo(c => c.LogProcessamento, "Log");
+            viewHistorico.CustomDrawCell += ViewviewHistorico_CustomDrawCell;
         }
 
         private void PreparaTela()

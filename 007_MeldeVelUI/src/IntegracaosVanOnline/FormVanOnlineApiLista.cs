@@ -11,6 +11,7 @@ using MeldeVel.Dominio.LogsCadastro;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.UI.LogsCadastro;
 using Obberel.UI;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.IntegracaosVanOnline;
 
@@ -148,6 +149,19 @@ public partial class FormVanOnlineApiLista : Obberel.UI.Form
         {
             ShowMessageError(exception);
         }
+    }
+
+    private void FormatarControles()
+    {
+        _tipoDeAmbiente = this.Resolve<ITodosOsEnumeradores>().ObterTodos<EnumTipoAmbienteProcessoApi>();
+        viewVans
+            .DefinirColunasCom<VanOnlineApi>()
+            .IncluirCampo(c => c.Id, "Código")
+            .IncluirCampo(c => c.DescricaoApi, "Descrição")
+            .IncluirCampo(c => c.VersaoApi, "Versão da API")
+            .IncluirCampo(c => c.TipoAmbienteApi, "Tipo de Ambiente").ComoCombo(_tipoDeAmbiente, t => t.Value, t => t.Description)
+            .IncluirCampo(c => c.Inativo, "Inativo").ComoBooleano();
+        viewVans.CustomDrawCell += ViewContrato_CustomDrawCell;
     }
 
     private List<VanOnlineApi> ObterVansSelecionadas()

@@ -1,3 +1,4 @@
+using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas;

@@ -1,3 +1,4 @@
+using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -35,12 +35,12 @@ namespace MeldeVel.UI.AnalisesFinanceiras.AnalisesDeFluxo
         public FormParamExecucaoAnaliseDeFluxo(VisaoFluxo visaoFluxo)
         {
             InitializeComponent();
-            _servicoDeVisaoFluxo = Obberel.UI.AppExtentions.Resolve<IServicoDeVisaoFluxo>(this);
+            _servicoDeVisaoFluxo = MeldeVel.UI.AppExtentions.Resolve<IServicoDeVisaoFluxo>(this);
 
             _visaoFluxo = visaoFluxo;
             // Only the Id of the argument is used; the view is reloaded from the service, so later
             // edits go to the reloaded instance, never to the caller's object.
-            _visaoFluxo = _servicoDeVisaoFluxo.ObterPor(idVisaoFluxo: _visaoFluxo.Id, true);
+            _visaoFluxo = _servicoDeVisaoFluxo.ObterPor(id: _visaoFluxo.Id, true);
 
             // Order matters: cash accounts must be filled before PreecherControles binds the grid
             // to ContasCaixa, and FormatarControles must run first because it creates
@@ -171,7 +171,7 @@ namespace MeldeVel.UI.AnalisesFinanceiras.AnalisesDeFluxo
 
         private void CarregarDadosAuxiliares()
         {
-            this._todosOsEnumeradores = Obberel.UI.AppExtentions.Resolve<ITodosOsEnumeradores>(this);
+            this._todosOsEnumeradores = MeldeVel.UI.AppExtentions.Resolve<ITodosOsEnumeradores>(this);
             _tiposAnaliseFluxo = _todosOsEnumeradores.ObterTodos<TipoAnaliseFluxoFinanceiroEnum>();
             _tiposFluxoFinanceiro = _todosOsEnumeradores.ObterTodos<TipoFluxoFinanceiroEnum>();
         }

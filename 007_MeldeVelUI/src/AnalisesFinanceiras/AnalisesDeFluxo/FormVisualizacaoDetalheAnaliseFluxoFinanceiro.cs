@@ -12,6 +12,7 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.Infra.Tipos.Extensoes;
 using Obberel.UI;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 using DevExpress.Utils;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
@@ -108,6 +109,29 @@ namespace MeldeVel.UI.AnalisesFinanceiras.AnalisesDeFluxo
         {
             FormatarParametros();
             FormatarGrid();
+        }
+
+        private void FormatarGrid()
+        {
+            viewAnaliseFluxo
+                .DefinirColunasCom<AnaliseVisaoFluxo>()
+                .IncluirCampo(c => c.Data, "Data").ComoData()
+                .IncluirCampo(c => c.TipoFluxoDescricao, "Tipo de Fluxo")
+                .IncluirCampo(c => c.DocumentoId, "Documento").ComSetaLaranja(AoClicarNaSetaDocumento)
+                .IncluirCampo(c => c.NumeroDocumento, "Número do Documento")
+                .IncluirCampo(c => c.DocOrigemId, "Documento de Origem").ComSetaLaranja(AoClicarNaSetaSerialDocumento)
+                .IncluirCampo(c => c.ParceiroCodigo, "Parceiro").ComSetaLaranja(AposClicarSetaLaranjaParceiro)
+                .IncluirCampo(c => c.ParceiroNome, "Nome do Parceiro")
+                .IncluirCampo(c => c.ContaTransacao, "Conta")
+                .IncluirCampo(c => c.ContaTransacaoNome, "Nome da Conta")
+                .IncluirCampo(c => c.TipoMovimentoNome, "Entrada/Saída")
+                .IncluirCampo(c => c.Debito, "Débito").ComoDecimal().SomarNoRodape()
+                .IncluirCampo(c => c.Credito, "Crédito").ComoDecimal().SomarNoRodape()
+                .IncluirCampo(c => c.Saldo, "Saldo").ComoDecimal()
+                .IncluirCampo(c => c.FormaDePagamento, "Forma de Pagamento")
+                .IncluirCampo(c => c.Contrato, "Contrato")
+                .IncluirCampo(c => c.CategoriaFinanceira, "Categoria Financeira")
+                .IncluirCampo(c => c.ObservacaoDiario, "Observação");
         }
 
         private void AposClicarSetaLaranjaParceiro(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System;
 using MeldeVel.Dominio.AnalisesFinanceiras.Enums;
 using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;

@@ -17,6 +17,7 @@ namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
     public partial class FormVisaoDeFluxoLista : Obberel.UI.Form
     {
@@ -63,6 +64,17 @@ namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
         /// to a fresh list, so row handles from before the call may point at different rows
         /// afterwards.
         /// </summary>
+        private void FormatarControles()
+        {
+            this.viewVisaoFluxo
+                .DefinirColunasCom<VisaoFluxo>()
+                .IncluirCampo(c => c.Id, "Código")
+                .IncluirCampo(c => c.Descricao, "Descrição")
+                .IncluirCampo(c => c.PeriodoInicio, "Período Inicial").ComoData()
+                .IncluirCampo(c => c.PeriodoFinal, "Período Final").ComoData()
+                .IncluirCampo(c => c.Inativo, "Inativo").ComoBooleano();
+        }
+
         private void PreencherControles()
         {
             this._visoesDeFluxo = _servicoDeVisaoFluxo.ObterPor(_usuarioConectado.UserName, false);

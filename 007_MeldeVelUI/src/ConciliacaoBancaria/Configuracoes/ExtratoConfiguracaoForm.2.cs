@@ -49,6 +49,33 @@ public partial class ExtratoConfiguracaoForm : Obberel.UI.Form
     }
 
     /// <summary>
+    /// Defines the category grid columns, wires its edit, focus and export handlers, then attaches
+    /// the lookups, which need the columns to exist first.
+    /// </summary>
+    private void FormataGridCategorias()
+    {
+        viewDeCategorias.DefinirColunasCom<ExtratoConfiguracaoCategoria>()
+            .IncluirCampo(c => c.CategoriaCodigo, "Categoria", true)
+            .IncluirCampo(c => c.CategoriaDescricao, "Descrição", true)
+            .IncluirCampo(c => c.ContaContabil, "Conta Contábil", true)
+            .IncluirCampo(c => c.ContaContabilDescricao, "Nome da Conta Contábil", true)
+            .IncluirCampo(c => c.ContaTransitoria, "Conta Transitória", true)
+            .IncluirCampo(c => c.ContaTransitoriaDescricao, "Nome da Conta Transitória", true)
+            .IncluirCampo(c => c.CodigoTransacao, "Código de Transação", true)
+            .IncluirCampo(c => c.Projeto, "Projeto", true)
+            .IncluirCampo(c => c.Dimensao1, "Dimensão 1", true)
+            .IncluirCampo(c => c.Dimensao2, "Dimensão 2", true)
+            .IncluirCampo(c => c.Dimensao3, "Dimensão 3", true)
+            .IncluirCampo(c => c.Dimensao4, "Dimensão 4", true)
+            .IncluirCampo(c => c.Dimensao5, "Dimensão 5", true);
+
+        viewDeCategorias.CreateMenuExport();
+        viewDeCategorias.FocusedRowChanged += ViewDeCategoria_FocusedRowChanged;
+
+        CriarListaDeSelecaoParaCategoria();
+    }
+
+    /// <summary>
     /// Defines the account grid columns, then wires export, edit, delete and new-row handlers, and
     /// finally attaches the lookups. The lookups need the columns to exist first.
     /// </summary>

@@ -1,3 +1,4 @@
+using MeldeVel.Dominio.Comum.Validacoes;
 namespace MeldeVel.UI.ParametrosGerais.Certificados
 {
 	using System;
