@@ -8,7 +8,8 @@ namespace MeldeVel.Tests.Dominio
 {
     /// <summary>
     /// Builds a domain service by its largest constructor with every dependency faked (Moq):
-    /// lists come back empty, interfaces as further fakes, the rest as default values.
+    /// lists come back empty, interfaces as further fakes, the rest as default values. A
+    /// dependency that is a class is built the same way, over the same fakes.
     /// </summary>
     internal sealed class DependenciasFalsas<TServico> where TServico : class
     {
@@ -37,15 +38,21 @@ namespace MeldeVel.Tests.Dominio
 
         public DependenciasFalsas()
         {
-            var padroes = new Padroes();
-            var construtor = typeof(TServico).GetConstructors().OrderByDescending(c => c.GetParameters().Length).First();
+            Servico = (TServico)Construir(typeof(TServico), new Padroes());
+        }
+
+        private object Construir(Type tipo, DefaultValueProvider padroes)
+        {
+            var construtor = tipo.GetConstructors().OrderByDescending(c => c.GetParameters().Length).First();
             var argumentos = construtor.GetParameters().Select(p =>
             {
+                if (!p.ParameterType.IsInterface && !p.ParameterType.IsAbstract)
+                    return Construir(p.ParameterType, padroes);
                 if (!_mocks.TryGetValue(p.ParameterType, out var mock))
                     _mocks[p.ParameterType] = mock = Falso(p.ParameterType, padroes);
                 return mock.Object;
             }).ToArray();
-            Servico = (TServico)construtor.Invoke(argumentos);
+            return construtor.Invoke(argumentos);
         }
 
         public Mock<T> M<T>() where T : class => (Mock<T>)_mocks[typeof(T)];

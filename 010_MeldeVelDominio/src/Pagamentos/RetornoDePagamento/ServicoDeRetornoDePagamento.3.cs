@@ -202,12 +202,10 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                     DataPagamento = transBaixa.Key.DataPagamento
                 };
 
-                // This also reselects by key without the paid filter. Occurrences of the same slip
-                // are collapsed, and the first one's payable and log stand for the whole entry.
-                var contasAPagar = ocorrenciasDoRetorno
-                    .Where(x => x.CodigoDaFilial == transBaixa.Key.CodigoDaFilial
-                        && x.Data == transBaixa.Key.DataPagamento
-                        && x.FormaDePagamento == transBaixa.Key.FormaDePagamento)
+                // Only the group's own (paid, identified) occurrences are settled. Occurrences of the
+                // same slip are collapsed, and the first one's payable and log stand for the whole
+                // entry.
+                var contasAPagar = transBaixa
                     .GroupBy(x => x.Boleto)
                     .Select(c => new ContaAPagarBoletoSap
                     {
