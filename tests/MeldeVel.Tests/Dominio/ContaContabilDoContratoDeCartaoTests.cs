@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.PontosDeVenda;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato;
+using MeldeVel.Dominio.ConciliacaoDeCartao.Enums;
+using MeldeVel.Dominio.DetalhesDaEmpresas;
+using Moq;
+using Xunit;
+
+namespace MeldeVel.Tests.Dominio
+{
+    /// <summary>
+    /// The ledger account a card posting goes to (ServicoDeContratoDeCartaoDeCredito.
+    /// ObterContaContabil), as the card reconciliation asks for it.
+    /// </summary>
+    public class ContaContabilDoContratoDeCartaoTests
+    {
+        private readonly DependenciasFalsas<ServicoDeContratoDeCartaoDeCredito> _falsos = new DependenciasFalsas<ServicoDeContratoDeCartaoDeCredito>();
+
+        private static ContratoDeCartaoDeCredito Contrato(OrigemContaContabilCartaoEnum origem)
+        {
+            var contrato = new ContratoDeCartaoDeCredito
+            {
+                Codigo = 8, OrigemContaEnum = origem,
+                ContaContabilBanco = "C-BANCO", ContaContabilComissao = "C-COMISSAO", ContaContabilAluguel = "C-ALUGUEL",
+                ContaContabilAjusteCredito = "C-AJUSTE-CRED"
+            };
+            contrato.Produtos.Add(new ProdutoDoContrato { Codigo = "001", ContaDoBanco = "P-BANCO", ContaDeComissao = " " });
+            contrato.PontosDeVenda.Add(new PontosDeVendaDoContrato { NumeroDoPv = "555", ContaDoAluguel = "PV-ALUGUEL", ContaCredito = "PV-CRED" });
+            return contrato;
+        }
+
+        [Theory]
+        // the contract's own accounts when it is their origin, whatever the product has
+        [InlineData(OrigemContaContabilCartaoEnum.Contrato, TipoDeContaContabilEnum.ContaContabilBanco, "001 - Visa crédito", null, "C-BANCO")]
+        // otherwise the product's (matched by the code before '-'), the contract's when it has none
+        [InlineData(OrigemContaContabilCartaoEnum.Produto, TipoDeContaContabilEnum.ContaContabilBanco, "001 - Visa crédito", null, "P-BANCO")]
+        [InlineData(OrigemContaContabilCartaoEnum.Produto, TipoDeContaContabilEnum.ContaContabilComissao, "001", null, "C-COMISSAO")]
+        [InlineData(OrigemContaContabilCartaoEnum.Empresa, TipoDeContaContabilEnum.ContaContabilBanco, "002", null, "C-BANCO")]
+        // terminal rent: the sale point's debit and credit accounts
+        [InlineData(OrigemContaContabilCartaoEnum.Contrato, TipoDeContaContabilEnum.ContaContabilAjusteAluguel, null, "555", "PV-ALUGUEL")]
+        [InlineData(OrigemContaContabilCartaoEnum.Contrato, TipoDeContaContabilEnum.ContaContabilAjusteAluguelCredito, null, "555", "PV-CRED")]
+        [InlineData(OrigemContaContabilCartaoEnum.Contrato, TipoDeContaContabilEnum.ContaContabilAjusteAluguel, null, "777", "C-ALUGUEL")]
+        public void Conta_da_baixa_conforme_a_origem_do_contrato(OrigemContaContabilCartaoEnum origem, TipoDeContaContabilEnum tipo,
+            string produto, string pontoDeVenda, string esperada)
+        {
+            Assert.Equal(esperada, _falsos.Servico.ObterContaContabil(Contrato(origem), tipo, produto, pontoDeVenda));
+        }
+
+        [Fact]
+        public void Deposito_na_conta_do_arquivo_usa_a_conta_contabil_do_banco_da_empresa()
+        {
+            _falsos.M<ITodasAsContasBancariasDaEmpresa>().Setup(t => t.ObterTodas()).Returns(new List<ContaBancariaDaEmpresa>
+            {
+                new ContaBancariaDaEmpresa { CodigoDoBanco = "341", NumeroDaConta = "12345-6", ContaContabil = "1.1.1.02" },
+                new ContaBancariaDaEmpresa { CodigoDoBanco = "237", NumeroDaConta = "12345-6", ContaContabil = "1.1.1.03" }
+            });
+            var contrato = Contrato(OrigemContaContabilCartaoEnum.Contrato);
+
+            Assert.Equal("C-BANCO", _falsos.Servico.ObterContaContabil(contrato, TipoDeContaContabilEnum.ContaContabilBanco, "001", null, "0341", "012345"));
+            contrato.DepositoNaContaInformadaNoArquivo = true;
+            Assert.Equal("1.1.1.02", _falsos.Servico.ObterContaContabil(contrato, TipoDeContaContabilEnum.ContaContabilBanco, "001", null, "0341", "012345"));
+            Assert.Equal("C-BANCO", _falsos.Servico.ObterContaContabil(contrato, TipoDeContaContabilEnum.ContaContabilBanco, "001", null, "0001", "012345"));
+        }
+    }
+}
