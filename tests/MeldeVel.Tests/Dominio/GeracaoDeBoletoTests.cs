@@ -17,8 +17,8 @@ using Xunit;
 namespace MeldeVel.Tests.Dominio
 {
     /// <summary>
-    /// A boleto's amounts as ServicoDeBoletoDeCobranca.GerarBoleto works them out from the
-    /// contract and the SAP installment: fine and daily interest for a slip issued after the
+    /// A boleto's due date and amounts as ServicoDeBoletoDeCobranca.GerarBoleto works them out from
+    /// the contract and the SAP installment: fine and daily interest for a slip issued after the
     /// installment's due date, the contract's discount otherwise.
     /// </summary>
     public class GeracaoDeBoletoTests
@@ -26,6 +26,7 @@ namespace MeldeVel.Tests.Dominio
         private readonly DependenciasFalsas<ServicoDeBoletoDeCobranca> _falsos = new DependenciasFalsas<ServicoDeBoletoDeCobranca>();
         private readonly EmpresaLocal _empresa = new EmpresaLocal { Codigo = 7, CodigoDaFilial = 1, BancoDeDados = "SBODEMO" };
         private readonly DateTime _vencimentoDaParcela = DateTime.Today.AddDays(5);
+        private readonly ParcelaDoDocumentoDoSap _parcela;
 
         private readonly ContratoBancario _contrato = new ContratoBancario
         {
@@ -39,14 +40,12 @@ namespace MeldeVel.Tests.Dominio
 
         public GeracaoDeBoletoTests()
         {
+            _parcela = new ParcelaDoDocumentoDoSap { DocEntry = 10, ObjType = 13, InstlmntID = 1, DueDate = _vencimentoDaParcela, InsTotal = 1000m, InstPrcnt = 100, GerarBoleto = '1' };
             _falsos.M<IServicoDeContratoBancario>().Setup(s => s.ObterPor(3, It.IsAny<bool>(), It.IsAny<bool>())).Returns(_contrato);
             _falsos.M<IServicoDeEmpresaLocal>().Setup(s => s.ObterPor(It.IsAny<FiltroEmpresaLocal>())).Returns(new List<EmpresaLocal> { _empresa });
             _falsos.M<ITodasAsParcelasDosDocumentosDoSap>()
                 .Setup(t => t.ObterTodasPor(It.IsAny<IEmpresaLocal>(), It.IsAny<IdDoDocumento[]>()))
-                .Returns(new List<ParcelaDoDocumentoDoSap>
-                {
-                    new ParcelaDoDocumentoDoSap { DocEntry = 10, ObjType = 13, InstlmntID = 1, DueDate = _vencimentoDaParcela, InsTotal = 1000m, InstPrcnt = 100, GerarBoleto = '1' }
-                });
+                .Returns(() => new List<ParcelaDoDocumentoDoSap> { _parcela });
             _falsos.M<ITodasAsFormasDePagamento>().Setup(t => t.ObterPor("BOL", It.IsAny<string>()))
                 .Returns(new FormaDePagamento { Codigo = "BOL", VerificarAutorizacaoDeCobranca = "N" });
             _falsos.M<ITodosOsDocumentosDoSap>().Setup(t => t.ObterPor(It.IsAny<EmpresaLocal>(), It.IsAny<IdDoDocumento>()))
@@ -94,6 +93,32 @@ namespace MeldeVel.Tests.Dominio
             Assert.Equal(3.30m, boleto.JurosPorAtraso);           // 0.033% of 1000 a day, 10 days
             Assert.Equal(0m, boleto.DescontoFinanceiro);
             Assert.Equal(1023.30m, boleto.ValorDocumento);
+        }
+
+        [Fact]
+        public void Parcela_vencida_com_vencimento_na_data_da_geracao_vence_hoje_com_os_dias_de_atraso()
+        {
+            _parcela.DueDate = DateTime.Today.AddDays(-10);
+            _contrato.ModoOrigemVencimentoEnum = OrigemDeVencimentoDoBoletoEnum.DataDaGeracaoDoBoleto;
+            _falsos.M<MeldeVel.Dominio.Comum.IDataDoServidor>().Setup(d => d.DataAgora()).Returns(DateTime.Today);
+
+            var boleto = Gerar(default(DateTime));
+
+            Assert.Equal(DateTime.Today, boleto.DataVencimento);
+            Assert.Equal(20.00m, boleto.MultaPorAtraso);
+            Assert.Equal(3.30m, boleto.JurosPorAtraso);
+        }
+
+        [Fact]
+        public void Vencimento_antes_do_prazo_minimo_do_contrato_e_recusado()
+        {
+            _parcela.DueDate = DateTime.Today.AddDays(1);
+            _contrato.DiasMinimoParaVencimento = 3;
+
+            var erro = Assert.Throws<Exception>(() => Gerar(default(DateTime)));
+
+            Assert.Contains("Superior a 3 dia(s)", erro.Message);
+            _falsos.M<ITodosOsBoletosDeCobranca>().Verify(t => t.Incluir(It.IsAny<BoletoDeCobranca>()), Times.Never);
         }
     }
 }
