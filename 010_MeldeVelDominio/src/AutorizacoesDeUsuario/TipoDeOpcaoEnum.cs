@@ -6,6 +6,8 @@ namespace MeldeVel.Dominio.AutorizacoesDeUsuario
 	public enum TipoDeOpcaoEnum
 	{
 		FullReadNone = 0,
-		FullNone = 1
+		FullNone = 1,
+		Sim = FullNone,
+		Leitura = FullReadNone
 	}
 }

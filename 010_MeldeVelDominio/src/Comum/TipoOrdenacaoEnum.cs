@@ -14,6 +14,8 @@ namespace MeldeVel.Dominio.Comum
         Crescente = 1,
 
         [Description("Decrescente")]
-        Decrescente = 2
+        Decrescente = 2,
+        [Description("Crescente")]
+        Asc = Crescente
     }
 }

@@ -5,6 +5,6 @@ namespace MeldeVel.Dominio.Sbo.Documentos
     /// </summary>
     public enum StatusDoDocumentoEnum
     {
-        NaoInformado=0, Aberto=1, Fechado=2
+        NaoInformado=0, Aberto=1, Fechado=2, Fechada=Fechado, FechadoNoSap=Fechado
     }
 }

@@ -6,6 +6,7 @@ namespace MeldeVel.Dominio.Sbo.Documentos
     public enum TipoDeObjectoEnum
     {
         Documento=0,Linhas=1,Imposto=5,Parcelas=6,Endereco=12,
-        Cabecalho = Documento
+        Cabecalho = Documento, TabelaCabecalho = Documento, BoDocumento_NaoPossuiLinha = Documento,
+        ParcelasDoDocumento = Parcelas, EnderecoDestinatario = Endereco
     }
 }

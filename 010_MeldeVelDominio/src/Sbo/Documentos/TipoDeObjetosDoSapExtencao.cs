@@ -21,7 +21,7 @@ namespace MeldeVel.Dominio.Sbo.Documentos
             { 204, "DPO" }, { 540000006, "PQT" }, { 1250000025, "OAT" },
         };
 
-        public static StatusDoDocumentoEnum GetStatusDoDocumentoEnum(string status)
+        public static StatusDoDocumentoEnum GetStatusDoDocumentoEnum(this string status)
         {
             switch (status?.Trim().ToUpperInvariant())
             {
@@ -31,7 +31,7 @@ namespace MeldeVel.Dominio.Sbo.Documentos
             }
         }
 
-        public static string GetStatusDoDocumentoEnum(StatusDoDocumentoEnum status)
+        public static string GetStatusDoDocumentoEnum(this StatusDoDocumentoEnum status)
         {
             switch (status)
             {
@@ -67,7 +67,7 @@ namespace MeldeVel.Dominio.Sbo.Documentos
         /// The table of the object type (reserve invoices, -13 and -18, share their invoices'
         /// tables); an unknown type throws.
         /// </summary>
-        public static string ObterTabelaParaObjeto(int tipoDoObjeto, TipoDeObjectoEnum tabela = TipoDeObjectoEnum.Documento)
+        public static string ObterTabelaParaObjeto(this int tipoDoObjeto, TipoDeObjectoEnum tabela = TipoDeObjectoEnum.Documento)
         {
             if (!CodigosDasTabelas.TryGetValue(Math.Abs(tipoDoObjeto), out var codigo))
                 throw new ArgumentException($"Tipo de objeto do SAP sem tabela conhecida: {tipoDoObjeto}");
@@ -75,7 +75,7 @@ namespace MeldeVel.Dominio.Sbo.Documentos
             return tabela == TipoDeObjectoEnum.Documento ? "O" + codigo : codigo + (int)tabela;
         }
 
-        public static List<string> ObterTabelaParaObjeto(List<int> tiposDosObjetos, TipoDeObjectoEnum tabela = TipoDeObjectoEnum.Documento)
+        public static List<string> ObterTabelaParaObjeto(this List<int> tiposDosObjetos, TipoDeObjectoEnum tabela = TipoDeObjectoEnum.Documento)
             => tiposDosObjetos.Select(t => ObterTabelaParaObjeto(t, tabela)).Distinct().ToList();
     }
 }
