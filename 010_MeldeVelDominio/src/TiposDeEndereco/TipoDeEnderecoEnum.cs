@@ -12,6 +12,9 @@ namespace MeldeVel.Dominio.TiposDeEndereco
         [Description("Pagamento")]
         Pagamento = 1,
         [Description("Entrega")]
-        Entrega = 2
+        Entrega = 2,
+        // other names the callers use: billing and collection are the bill-to address, the
+        // company/service row is the one with no address type
+        Faturamento = Pagamento, Cobranca = Pagamento, Empresa = NaoInformado, Atendimento = NaoInformado
     }
 }

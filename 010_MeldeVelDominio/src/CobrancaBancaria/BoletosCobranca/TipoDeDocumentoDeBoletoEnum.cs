@@ -45,6 +45,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         [Description("Nota Fiscal de Saída")]
         NotaFiscalSaida = NotaFiscalDeSaida,
         [Description("Nota Fiscal de Serviço")]
-        NotaServico = NotaFiscalSaidaServico
+        NotaServico = NotaFiscalSaidaServico,
+        [Description("Nota Fiscal de Serviço")]
+        PrestacaoDeServico = NotaFiscalSaidaServico,
+        [Description("Nota Fiscal de Saída")]
+        Nf = NotaFiscalDeSaida,
+        [Description("Adiantamento de Cliente")]
+        Adiantamento = AdiantamentoDeCliente,
+        [Description("Lançamento Contábil Manual")]
+        LancamentoManual = LancamentoContabilManual
     }
 }

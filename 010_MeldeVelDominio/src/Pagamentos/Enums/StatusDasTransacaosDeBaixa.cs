@@ -7,6 +7,14 @@ namespace MeldeVel.Dominio.Pagamentos.Enums
     {
         Gerado,
         Pago,
-        Cancelado
+        Cancelado,
+        // the SAP bill-of-exchange statuses the repositories name: generated/open, paid/processed
+        // (service concluded), cancelled (service not concluded)
+        Aberto = Gerado,
+        NailSent = Gerado,
+        Processada = Pago,
+        ServicoConcluido = Pago,
+        Cancelar = Cancelado,
+        NãoServicoConcluido = Cancelado
     }
 }

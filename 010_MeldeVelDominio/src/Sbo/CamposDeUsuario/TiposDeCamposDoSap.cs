@@ -9,7 +9,11 @@ namespace MeldeVel.Dominio.Sbo.CamposDeUsuario
         db_Memo, 
         db_Numeric,
         db_Date, 
-        db_Float
+        db_Float,
+        // other names the callers use (a yes/no field is an alphanumeric one with two valid values)
+        Alpha = db_Alpha, Alfanumerico = db_Alpha, tALPHANUMERIC = db_Alpha, tYES_NO = db_Alpha,
+        Memo = db_Memo, Numerico = db_Numeric, TYPE_INTEGER = db_Numeric, Data = db_Date, TYPE_DATETIME = db_Date,
+        Float = db_Float, NumeroEmPonto = db_Float, TYPE_FLOAT = db_Float
     }
 
     /// <summary>
@@ -28,6 +32,10 @@ namespace MeldeVel.Dominio.Sbo.CamposDeUsuario
         st_Quantity = 81,
         st_Rate = 82,
         st_Sum = 83,
-        st_Time = 84
+        st_Time = 84,
+        // other names the callers use
+        None = st_None, Nenhum = st_None, Phone = st_Phone, Percentage = st_Percentage, Percentual = st_Percentage,
+        Address = st_Address, Link = st_Link, Image = st_Image, Measurement = st_Measurement, Price = st_Price,
+        Quantity = st_Quantity, Rate = st_Rate, Sum = st_Sum, SUBTYPE_MONEY = st_Sum, Time = st_Time
     }
 }

@@ -12,6 +12,8 @@ namespace MeldeVel.Dominio.Sbo.ContasPagar
         [Description("Contas a Pagar por Conta")]
         ContaPagarConta = 1,
         [Description("Contas a Pagar de Fornecedor")]
-        ContaPagarFornecedor = 2
+        ContaPagarFornecedor = 2,
+        Cliente = ContaPagarCliente, Comercial = ContaPagarCliente, Conta = ContaPagarConta, Contabil = ContaPagarConta,
+        Fornecedor = ContaPagarFornecedor
     }
 }

@@ -12,6 +12,9 @@ namespace MeldeVel.Dominio.Sbo.ContasRecebers
         [Description("Contas a Receber por Conta")]
         ContaReceberConta = 1,
         [Description("Contas a Receber de Fornecedor")]
-        ContaReceberFornecedor = 2
+        ContaReceberFornecedor = 2,
+        Cliente = ContaReceberCliente, contaReceber = ContaReceberCliente, Documento = ContaReceberCliente,
+        Activity = ContaReceberConta, contaContabil = ContaReceberConta,
+        Fornecedor = ContaReceberFornecedor, contaAPagar = ContaReceberFornecedor
     }
 }

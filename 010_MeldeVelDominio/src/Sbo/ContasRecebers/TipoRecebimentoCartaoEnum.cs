@@ -12,6 +12,7 @@ namespace MeldeVel.Dominio.Sbo.ContasRecebers
         [Description("Telefone")]
         Telefone = 1,
         [Description("Internet")]
-        Internet = 2
+        Internet = 2,
+        Presencial = Regular, regular = Regular, telefone = Telefone, transacaoInternet = Internet
     }
 }

@@ -14,6 +14,7 @@ namespace MeldeVel.Dominio.Sbo.ReconciliacoesExternas
         [Description("Por Conta")]
         PorContaContabil = 0,
         [Description("Por Parceiro")]
-        PorParceiro = 1
+        PorParceiro = 1,
+        ContaContabil = PorContaContabil, Parceiro = PorParceiro
     }
 }

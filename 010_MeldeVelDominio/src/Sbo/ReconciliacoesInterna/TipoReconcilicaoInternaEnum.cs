@@ -14,6 +14,7 @@ namespace MeldeVel.Dominio.Sbo.ReconciliacoesInterna
         [Description("Por Parceiro")]
         PorParceiro = 0,
         [Description("Por Conta")]
-        PorContaContabil = 1
+        PorContaContabil = 1,
+        Card = PorParceiro, Conta = PorContaContabil
     }
 }
