@@ -52,6 +52,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
 		[Description("Aprovada")]
 		Aprovada,
 		[Description("Reprovada")]
-		Reprovada
+		Reprovada,
+		[Description("Aguardando Aprovação")]
+		EmAndamento = AguardandoAprovacao
 	}
 }

@@ -19,6 +19,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.TemplatesEmail
         [Description("Contas a Receber")]
         ContasAReceber = ContaAReceber,
         [Description("Nenhum")]
-        Nenhum = 2
+        Nenhum = 2,
+        [Description("Título Bancário")]
+        Prefixo = TituloBancario
     }
 }

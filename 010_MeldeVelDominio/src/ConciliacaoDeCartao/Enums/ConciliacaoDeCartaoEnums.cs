@@ -55,7 +55,10 @@ public enum TipoAcaoDeComprovanteDeCartaoEnum
     ReconhecerVenda = 1,
     ReconhecerPagamento = 2,
     ReconhecerCancelamento = 3,
-    ProcessarAjustes = 4
+    ProcessarAjustes = 4,
+    Venda = ReconhecerVenda,
+    Pagamento = ReconhecerPagamento,
+    Cancelamento = ReconhecerCancelamento
 }
 
 public enum TipoDeConciliacaoManualEnum

@@ -24,6 +24,8 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
        [Description("Inclusão Pagamento Pix")]
        Pix = 4,
        [Description("Arquivo de Diferença")]
-       ArquivoDiferenca = 5
+       ArquivoDiferenca = 5,
+       [Description("Inclusão Pagamento")]
+       PagamentoDeParcelasProprias = InclusaoDePagamento
    }
 }

@@ -7,5 +7,6 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
     {
         Aberto = 0,
         Fechado = 1,
+        Pago = Fechado
     }
 }

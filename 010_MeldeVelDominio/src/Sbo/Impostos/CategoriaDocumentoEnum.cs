@@ -8,6 +8,8 @@ namespace MeldeVel.Dominio.Sbo.Impostos
     public enum CategoriaDocumentoEnum
     {
         [Description("Pagamento")]
-        Pagamento = 0, [Description("Nota Fiscal de Saida")] NotaFiscal = 1
+        Pagamento = 0, [Description("Nota Fiscal de Saida")] NotaFiscal = 1,
+        [Description("Nota Fiscal de Saida")] DocumentoDeCompraOuVenda = NotaFiscal,
+        [Description("Nota Fiscal de Saida")] Vendas = NotaFiscal
     }
 }

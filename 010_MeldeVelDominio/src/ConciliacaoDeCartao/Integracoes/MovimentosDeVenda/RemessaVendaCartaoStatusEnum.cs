@@ -16,5 +16,7 @@ public enum RemessaVendaCartaoStatusEnum
     [Description("Processado")]
     Processado = 2,
     [Description("Aberto")]
-    EmAberto = Aberto
+    EmAberto = Aberto,
+    [Description("Processado")]
+    Gerado = Processado
 }

@@ -20,6 +20,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         [Description("Pago")]
         Concluido = Pago,
         [Description("Gerado")]
-        NaoEnviado = Gerado
+        NaoEnviado = Gerado,
+        [Description("Pago")]
+        Autorizado = Pago
     }
 }
