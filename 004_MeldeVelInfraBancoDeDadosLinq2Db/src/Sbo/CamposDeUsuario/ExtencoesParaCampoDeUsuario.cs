@@ -82,9 +82,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
         {
             IEnumerable<string> listaClausulaWhereCamposChaves = nomeDosCampos.Select(x => QuotedObject(x) + " IN (" + ObterValorPeloNomeDoCampo(x, ed.Columns.FirstOrDefault(c => c.ColumnName == x).MemberName) + ")");
 
-            string ObterValorPeloNomeDoCampo(string nomeDoCampo, string nomeDoMembro) => registros.Select(c => QuotedValue(c.ObterValordAPropriedade(nomeDoMembro))).Join(", ");
+            string ObterValorPeloNomeDoCampo(string nomeDoCampo, string nomeDoMembro) => string.Join(", ", registros.Select(c => QuotedValue(c.ObterValordAPropriedade(nomeDoMembro))));
 
-            return listaClausulaWhereCamposChaves.Join(" AND ");
+            return string.Join(" AND ", listaClausulaWhereCamposChaves);
         }
 
         /// <summary>
