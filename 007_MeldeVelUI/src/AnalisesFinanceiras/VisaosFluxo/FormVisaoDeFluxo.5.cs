@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System;
 using MeldeVel.Dominio.AnalisesFinanceiras.Enums;
 using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
@@ -6,6 +8,7 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using DialogResult = System.Windows.Forms.DialogResult;
+using Form = Obberel.UI.Form;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo;
 
