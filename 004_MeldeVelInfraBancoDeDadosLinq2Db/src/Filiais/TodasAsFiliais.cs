@@ -56,8 +56,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Filiais
                     Codigo = fil.Codigo,
                     NomeDaFilial = fil.NomeDaFilial,
                     AliasName = fil.AliasName,
-                    NomeDaEmpresa = configuracaoGeral.OrigemNomeFilialEnum == OrigemNomeFilial.CampoMercado ? fil.AliasName :
-                                    configuracaoGeral.OrigemNomeFilialEnum == OrigemNomeFilial.CampoFilial ? fil.NomeDaFilial : (fil.NomeDaFilial + "  -  " + fil.AliasName),
+                    NomeDaEmpresa = configuracaoGeral.OrigemNomeFilialEnum == OrigemNomeFilialEnum.NomeFantasia ? fil.AliasName :
+                                    configuracaoGeral.OrigemNomeFilialEnum == OrigemNomeFilialEnum.NomeRazaoSocial ? fil.NomeDaFilial : (fil.NomeDaFilial + "  -  " + fil.AliasName),
                     Cnpj = fil.Cnpj,
                     Cpf = fil.Cpf,
                     TipoDoEndereco = fil.TipoDoEndereco,
@@ -121,7 +121,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Filiais
         /// </summary>
         public List<Dominio.Filiais.Filial> ObterPor(string campoDePesquisa, string valorParaPesquisa, List<CondicaoListaDeSelecao> condicaoLista = null, string bancoDeDados = null)
         {
-            var expressao = ObterExpressao<Dominio.Filiais.Filial>(campoDePesquisa, valorParaPesquisa, condicaoLista);
+            var expressao = ObterExpressao(campoDePesquisa, valorParaPesquisa, condicaoLista);
 
             var banco = bancoDeDados ?? _empresaLogada.CompanyDb;
             return Executar(banco, db =>

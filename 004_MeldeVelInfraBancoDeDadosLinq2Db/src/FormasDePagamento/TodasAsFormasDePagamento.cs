@@ -133,7 +133,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.FormasDePagamento
         /// </summary>
         public List<Dominio.FormasDePagamento.FormaDePagamento> ObterPor(string campoDePesquisa, string valorParaPesquisa, List<Dominio.Comum.ListaDeSelecao.CondicaoListaDeSelecao> condicaoLista = null, string bancoDeDados = null)
         {
-            var expressao = ObterExpressao<Dominio.FormasDePagamento.FormaDePagamento>(campoDePesquisa, valorParaPesquisa, condicaoLista);
+            var expressao = ObterExpressao(campoDePesquisa, valorParaPesquisa, condicaoLista);
 
             var banco = bancoDeDados ?? _empresaLogada.CompanyDb;
             return Executar<List<Dominio.FormasDePagamento.FormaDePagamento>>(banco, db =>

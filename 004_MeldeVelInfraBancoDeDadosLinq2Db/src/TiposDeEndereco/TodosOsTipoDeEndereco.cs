@@ -30,7 +30,6 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.TiposDeEndereco
                 .IsPrimaryKey()
 
                 //Descricao
-                .HasColumn(c => c.Descricao)
                 .Property(c => c.Descricao)
                 .HasColumnName(nameof(TipoDeEndereco.Descricao));
 

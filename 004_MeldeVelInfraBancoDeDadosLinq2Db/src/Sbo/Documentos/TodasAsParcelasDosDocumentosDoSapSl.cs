@@ -1,3 +1,4 @@
+using LinqToDB;
 using B1SLayer;
 using LinqToDB.Mapping;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;

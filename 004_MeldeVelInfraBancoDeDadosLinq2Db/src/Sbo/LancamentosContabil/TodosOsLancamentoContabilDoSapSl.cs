@@ -253,8 +253,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.LancamentosContabil
                     // JDTLineId is the zero-based position of the line in the sorted order, not
                     // its LinhaId, so the sort below and the single increment per line must stay
                     // aligned with the order lines are sent in.
-                    cashFlowAssignments2.AddNew("JDTLineId", line_ID, null);
-                    cashFlowAssignments2.AddNew("CashFlowLineItemID", lanctoLinha.ItemDeFormularioPadrao, null);
+                    cashFlowAssignments2.AddNew("JDTLineId", line_ID);
+                    cashFlowAssignments2.AddNew("CashFlowLineItemID", lanctoLinha.ItemDeFormularioPadrao);
 
                     cashFlowAssignments.Add(cashFlowAssignments2);
 

@@ -1,3 +1,4 @@
+using LinqToDB;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;

@@ -126,7 +126,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ProcessosDeMigra
         // Migration records live in the add-on database while slips live in the company database,
         // so the subquery names that database explicitly.
         var queryMig = ObterTabela<BoletoMigracao>(db, _bancoDeDadosAddon.BancoDeDados);
-        var query = ObterTabela<BoletoB1Bank>(db);
+        IQueryable<BoletoB1Bank> query = ObterTabela<BoletoB1Bank>(db);
 
         // Correlated count subquery keeps a slip only when zero migration rows with origin 2 point
         // at its code, e.g. slip 10 with one such row is excluded.
