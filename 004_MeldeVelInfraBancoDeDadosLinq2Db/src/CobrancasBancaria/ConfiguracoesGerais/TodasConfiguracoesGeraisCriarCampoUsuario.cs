@@ -58,7 +58,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ConfiguracoesGer
                 TableID = _tabelaCRD1,
                 AliasID = "CnpjCpfPagadorBoleto",
                 Descr = "Cpf/Cnpj Pagador do Boleto",
-                Type = TiposDeCamposDoSap.tALPHANUMERIC,
+                Type = TiposDeCamposDoSap.db_Alpha,
                 SubType = SubTiposDeCamposDoSap.st_None,
                 EditSize = 30,
             };
@@ -70,7 +70,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ConfiguracoesGer
                 TableID = _tabelaCRD1,
                 AliasID = "RazaoSocialPagadorBoleto",
                 Descr = "Razão Social Pagador do Boleto",
-                Type = TiposDeCamposDoSap.tALPHANUMERIC,
+                Type = TiposDeCamposDoSap.db_Alpha,
                 SubType = SubTiposDeCamposDoSap.st_None,
                 EditSize = 100
             };

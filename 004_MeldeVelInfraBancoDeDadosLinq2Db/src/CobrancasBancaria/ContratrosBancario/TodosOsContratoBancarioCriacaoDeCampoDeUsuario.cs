@@ -34,19 +34,19 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                 {
                     // Four free-text info fields of 200 characters each; their aliases must stay
                     // stable, because existence is checked against what is already in the company.
-                    TableID = TabelaNomeoInv, AliasID = "IB_Info01", Descr = "Informação 1", Type = TiposDeCamposDoSap.Alfanumerico, SubType = SubTiposDeCamposDoSap.Nenhum, EditSize = 200
+                    TableID = TabelaNomeoInv, AliasID = "IB_Info01", Descr = "Informação 1", Type = TiposDeCamposDoSap.db_Alpha, SubType = SubTiposDeCamposDoSap.st_None, EditSize = 200
                 },
                 new CampoDeUsuarioDoSap
                 {
-                    TableID = TabelaNomeoInv, AliasID = "IB_Info02", Descr = "Informação 2", Type = TiposDeCamposDoSap.Alfanumerico, SubType = SubTiposDeCamposDoSap.Nenhum, EditSize = 200
+                    TableID = TabelaNomeoInv, AliasID = "IB_Info02", Descr = "Informação 2", Type = TiposDeCamposDoSap.db_Alpha, SubType = SubTiposDeCamposDoSap.st_None, EditSize = 200
                 },
                 new CampoDeUsuarioDoSap
                 {
-                    TableID = TabelaNomeoInv, AliasID = "IB_Info03", Descr = "Informação 3", Type = TiposDeCamposDoSap.Alfanumerico, SubType = SubTiposDeCamposDoSap.Nenhum, EditSize = 200
+                    TableID = TabelaNomeoInv, AliasID = "IB_Info03", Descr = "Informação 3", Type = TiposDeCamposDoSap.db_Alpha, SubType = SubTiposDeCamposDoSap.st_None, EditSize = 200
                 },
                 new CampoDeUsuarioDoSap
                 {
-                    TableID = TabelaNomeoInv, AliasID = "IB_Info04", Descr = "Informação 4", Type = TiposDeCamposDoSap.Alfanumerico, SubType = SubTiposDeCamposDoSap.Nenhum, EditSize = 200
+                    TableID = TabelaNomeoInv, AliasID = "IB_Info04", Descr = "Informação 4", Type = TiposDeCamposDoSap.db_Alpha, SubType = SubTiposDeCamposDoSap.st_None, EditSize = 200
                 }
             };
 
@@ -75,7 +75,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                 new CampoDeUsuarioDoSap
                 {
                     // Holds the print query text for the service invoice, up to 250 characters.
-                    TableID = TabelaNomeoInv, AliasID = "TX_QueryPrint", Descr = "Query NFSe", Type = TiposDeCamposDoSap.Alfanumerico, SubType = SubTiposDeCamposDoSap.Nenhum, EditSize = 250
+                    TableID = TabelaNomeoInv, AliasID = "TX_QueryPrint", Descr = "Query NFSe", Type = TiposDeCamposDoSap.db_Alpha, SubType = SubTiposDeCamposDoSap.st_None, EditSize = 250
                 }
             };
             CriarCamposQueNaoExiste(canposDeUsuario, empresaLocal);
@@ -94,8 +94,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                     TableID = TabelaNomeoInv,
                     AliasID = "DAClienteBanco",
                     Descr = "Código Cliente no Banco",
-                    Type = TiposDeCamposDoSap.Alfanumerico,
-                    SubType = SubTiposDeCamposDoSap.Nenhum,
+                    Type = TiposDeCamposDoSap.db_Alpha,
+                    SubType = SubTiposDeCamposDoSap.st_None,
                     EditSize = 30
                 },
                 new CampoDeUsuarioDoSap
@@ -103,8 +103,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                     TableID = TabelaNomeoInv,
                     AliasID = "DAClienteEmpresa",
                     Descr = "Código Cliente na Empresa",
-                    Type = TiposDeCamposDoSap.Alfanumerico,
-                    SubType = SubTiposDeCamposDoSap.Nenhum,
+                    Type = TiposDeCamposDoSap.db_Alpha,
+                    SubType = SubTiposDeCamposDoSap.st_None,
                     EditSize = 30
                 }
             };
@@ -127,8 +127,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                     AliasID = "IV_Multa",
                     Descr = "% Multa",
                     EditSize = 18,
-                    Type = TiposDeCamposDoSap.NumeroEmPonto,
-                    SubType = SubTiposDeCamposDoSap.Percentual
+                    Type = TiposDeCamposDoSap.db_Float,
+                    SubType = SubTiposDeCamposDoSap.st_Percentage
                 },
                 new CampoDeUsuarioDoSap
                 {
@@ -136,8 +136,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                     AliasID = "IV_Juros",
                     Descr = "% Juros",
                     EditSize = 18,
-                    Type = TiposDeCamposDoSap.NumeroEmPonto,
-                    SubType = SubTiposDeCamposDoSap.Percentual
+                    Type = TiposDeCamposDoSap.db_Float,
+                    SubType = SubTiposDeCamposDoSap.st_Percentage
                 },
                 new CampoDeUsuarioDoSap
                 {
@@ -145,8 +145,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                     AliasID = "IV_Multa",
                     Descr = "% Multa",
                     EditSize = 18,
-                    Type = TiposDeCamposDoSap.NumeroEmPonto,
-                    SubType = SubTiposDeCamposDoSap.Percentual
+                    Type = TiposDeCamposDoSap.db_Float,
+                    SubType = SubTiposDeCamposDoSap.st_Percentage
                 },
                 new CampoDeUsuarioDoSap
                 {
@@ -154,8 +154,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                     AliasID = "IV_Juros",
                     Descr = "% Juros",
                     EditSize = 18,
-                    Type = TiposDeCamposDoSap.NumeroEmPonto,
-                    SubType = SubTiposDeCamposDoSap.Percentual
+                    Type = TiposDeCamposDoSap.db_Float,
+                    SubType = SubTiposDeCamposDoSap.st_Percentage
                 }
             };
             CriarCamposQueNaoExiste(canposDeUsuario, empresaLocal);

@@ -154,7 +154,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
             });
         }
 
-        public void Atualizar(List<ComprovanteDeCartao> comprovantesDeCartao)
+        public void Atualizar(List<ComprovanteDeCartaoSap> comprovantesDeCartao)
         {
             foreach (var comprovanteDeCartao in comprovantesDeCartao)
             {
@@ -180,10 +180,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
             }
         }
 
-        private void AtualizarReconhecimentoCancelamentoSeNecessario(ComprovanteDeCartao comprovanteDeCartao,
+        private void AtualizarReconhecimentoCancelamentoSeNecessario(ComprovanteDeCartaoSap comprovanteDeCartao,
             DataConnection db)
         {
-            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.Cancelamento) return;
+            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.ReconhecerCancelamento) return;
 
             // Either sentinel date becomes DateTime.MinValue. Any other value passes through
             // unchanged. For example, 1899-12-30 and 0001-01-01 both become 0001-01-01, while
@@ -240,10 +240,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
                 });
         }
 
-        private void AtualizarReconhecimentoVendaSeNecessario(ComprovanteDeCartao comprovanteDeCartao,
+        private void AtualizarReconhecimentoVendaSeNecessario(ComprovanteDeCartaoSap comprovanteDeCartao,
             DataConnection db)
         {
-            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.Venda) return;
+            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.ReconhecerVenda) return;
 
             var dataReconhecimento = comprovanteDeCartao.DataDoReconhecimento == System.DateTime.MinValue ||
                                      comprovanteDeCartao.DataDoReconhecimento ==
@@ -284,10 +284,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
                 });
         }
 
-        private void AtualizarReconhecimentoPagamentoSeNecessario(ComprovanteDeCartao comprovanteDeCartao,
+        private void AtualizarReconhecimentoPagamentoSeNecessario(ComprovanteDeCartaoSap comprovanteDeCartao,
             DataConnection db)
         {
-            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.Pagamento) return;
+            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.ReconhecerPagamento) return;
 
             // An unrecognized payment writes only the payment movement, the manual flag, the
             // receipt and the installment. The recognition date, sale summary, NSU, due date and

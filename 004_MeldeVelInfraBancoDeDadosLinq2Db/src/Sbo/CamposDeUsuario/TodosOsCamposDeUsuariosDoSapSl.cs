@@ -146,7 +146,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 			{
 				parameter.AddNew("DefaultValue", campoDeUsuario.ValorPadrao);
 			}
-			if (campoDeUsuario.SubType != SubTiposDeCamposDoSap.None)
+			if (campoDeUsuario.SubType != SubTiposDeCamposDoSap.st_None)
 			{
 				parameter.AddNew("SubType", ObterSubTipo(campoDeUsuario.SubType));
 			}
@@ -194,27 +194,27 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 		{
 			switch (subTipo)
 			{
-				case SubTiposDeCamposDoSap.Address:
+				case SubTiposDeCamposDoSap.st_Address:
 					return "st_Address";
-				case SubTiposDeCamposDoSap.Image:
+				case SubTiposDeCamposDoSap.st_Image:
 					return "st_Image";
-				case SubTiposDeCamposDoSap.Link:
+				case SubTiposDeCamposDoSap.st_Link:
 					return "st_Link";
-				case SubTiposDeCamposDoSap.Measurement:
+				case SubTiposDeCamposDoSap.st_Measurement:
 					return "st_Measurement";
-				case SubTiposDeCamposDoSap.Percentage:
+				case SubTiposDeCamposDoSap.st_Percentage:
 					return "st_Percentage";
-				case SubTiposDeCamposDoSap.Phone:
+				case SubTiposDeCamposDoSap.st_Phone:
 					return "st_Phone";
-				case SubTiposDeCamposDoSap.Price:
+				case SubTiposDeCamposDoSap.st_Price:
 					return "st_Price";
-				case SubTiposDeCamposDoSap.Quantity:
+				case SubTiposDeCamposDoSap.st_Quantity:
 					return "st_Quantity";
-				case SubTiposDeCamposDoSap.Rate:
+				case SubTiposDeCamposDoSap.st_Rate:
 					return "st_Rate";
-				case SubTiposDeCamposDoSap.Sum:
+				case SubTiposDeCamposDoSap.st_Sum:
 					return "st_Sum";
-				case SubTiposDeCamposDoSap.Time:
+				case SubTiposDeCamposDoSap.st_Time:
 					return "st_Time";
 			}
 
@@ -227,19 +227,19 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 		{
 			switch (tipoCampo)
 			{
-				case TiposDeCamposDoSap.Alpha:
+				case TiposDeCamposDoSap.db_Alpha:
 					return "db_Alpha";
 
-				case TiposDeCamposDoSap.Data:
+				case TiposDeCamposDoSap.db_Date:
 					return "db_Date";
 
-				case TiposDeCamposDoSap.Float:
+				case TiposDeCamposDoSap.db_Float:
 					return "db_Float";
 
-				case TiposDeCamposDoSap.Memo:
+				case TiposDeCamposDoSap.db_Memo:
 					return "db_Memo";
 
-				case TiposDeCamposDoSap.Numerico:
+				case TiposDeCamposDoSap.db_Numeric:
 					return "db_Numeric";
 
 				// Unknown types fall back to alphanumeric instead of failing.

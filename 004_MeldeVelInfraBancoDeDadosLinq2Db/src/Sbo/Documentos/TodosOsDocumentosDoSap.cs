@@ -75,7 +75,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 var idsDoPrimeiroTipoDeDocumento = idsPorTipoDeDocumento.First();
                 var idsDocumentoDoPrimeiroRegistro = idsDoPrimeiroTipoDeDocumento.Select(x => x.DocumentoId).ToList();
 
-                var tabela = (idsDoPrimeiroTipoDeDocumento.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idsDoPrimeiroTipoDeDocumento.Key), TipoDeObjectoEnum.Documento);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => idsDocumentoDoPrimeiroRegistro.Contains(x.DocumentoId));
 
@@ -85,7 +85,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     var docEntrys = idsPorTipo.Select(x => x.DocumentoId).ToList();
 
-                    var tabelaAtual = (idsPorTipo.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                    var tabelaAtual = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idsPorTipo.Key), TipoDeObjectoEnum.Documento);
                     query = query.Union(ObterQueryDocumentoSap(db, tabelaAtual).Where(x => docEntrys.Contains(x.DocumentoId)));
                 }
 
@@ -129,12 +129,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
             {
                 // Throws if the type filter carries no types.
                 var primeiroTipo = tiposDeObjetos.First();
-                var query = ObterQueryDocumentoSap(db, (primeiroTipo).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha));
+                var query = ObterQueryDocumentoSap(db, TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((primeiroTipo), TipoDeObjectoEnum.Documento));
 
                 // Each additional type adds its table to the same query through Union.
                 foreach(var tipo in tiposDeObjetos.Skip(1))
                 {
-                    query = query.Union(ObterQueryDocumentoSap(db, (tipo).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha)));
+                    query = query.Union(ObterQueryDocumentoSap(db, TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipo), TipoDeObjectoEnum.Documento)));
                 }
 
                 List<DocumentoDoSap> lista;
@@ -162,7 +162,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     }
                     else
                     {
-                        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Asc)
+                        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Crescente)
                         {
                             lista = limiteDeLinhas > 0 ?
 
@@ -209,7 +209,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     }
                     else
                     {
-                        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Asc)
+                        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Crescente)
                         {
                             lista = limiteDeLinhas > 0 ?
 
@@ -339,7 +339,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             return Executar(empresaDoSap.BancoDeDados, (db) =>
             {
-                var tabela = idDodocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDodocumento.TipoDoDocumento, TipoDeObjectoEnum.Documento);
 
                 // At most one row is expected for one id in one table.
                 var query = ObterQueryDocumentoSap(db, tabela).Where(c => c.DocumentoId == idDodocumento.DocumentoId);
@@ -369,7 +369,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 var idsDoPrimeiroTipoDeDocumento = idsPorTipoDeDocumento.First();
                 var idsDocumentoDoPrimeiroRegistro = idsDoPrimeiroTipoDeDocumento.Select(x => x.DocumentoId).ToList();
 
-                var tabela = (idsDoPrimeiroTipoDeDocumento.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idsDoPrimeiroTipoDeDocumento.Key), TipoDeObjectoEnum.Documento);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => idsDocumentoDoPrimeiroRegistro.Contains(x.DocumentoId));
 
@@ -377,7 +377,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     var docEntrys = idsPorTipo.Select(x => x.DocumentoId).ToList();
 
-                    var tabelaAtual = (idsPorTipo.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                    var tabelaAtual = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idsPorTipo.Key), TipoDeObjectoEnum.Documento);
                     query = query.Union(ObterQueryDocumentoSap(db, tabelaAtual).Where(x => docEntrys.Contains(x.DocumentoId)));
                 }
 
@@ -392,7 +392,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 listaDeDocumentos.GroupBy(d => d.DocumentoTipo).ToList()
                     .ForEach(g =>
                     {
-                        var tabelaDoGrupo = (g.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                        var tabelaDoGrupo = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((g.Key), TipoDeObjectoEnum.Documento);
                         var comCampoDeUsuario = g.ToList().ComCamposDeUsuarios(db, new[] { "DocEntry" }, camposDeUsuario, _todasAsTemplateDeString, tabelaDoGrupo);
                         listaComCampoDeUsuario.AddRange(comCampoDeUsuario);
                     });
@@ -411,7 +411,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
             {
                 var tipoDocumento = idDodocumento.TipoDoDocumento;
 
-                var tabela = (tipoDocumento).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipoDocumento), TipoDeObjectoEnum.Documento);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x=> idDodocumento.DocumentoId == x.DocumentoId);
 
@@ -431,7 +431,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
             {
                 var empresaSap = controle.Company<SAPbobsCOM.ICompany>(_empresaDoSapConectada, _usuarioConectado);
 
-                var tabela = (idDodocumento.TipoDoDocumento).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idDodocumento.TipoDoDocumento), TipoDeObjectoEnum.Documento);
 
                 var query = ObterQueryDaTabela(empresaSap.CompanyDB, tabela, idDodocumento);
 
@@ -529,7 +529,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
             Executar<DocumentoDoSap>(empresaLocal.BancoDeDados, (db) =>
             {
 
-                var tabela = idDoDocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDoDocumento.TipoDoDocumento, TipoDeObjectoEnum.Documento);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => x.DocumentoId == idDoDocumento.DocumentoId);
 
@@ -557,7 +557,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     //Todos os idsDocument devem ser consultados do mesmo tipo
                     var idDoDocumento = tipoDoc.ToList().Select(x => x.DocumentoId).ToList();
-                    var tabela = (tipoDoc.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                    var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipoDoc.Key), TipoDeObjectoEnum.Documento);
 
                     var query = ObterQueryDocumentoSap(db, tabela).Where(x => idDoDocumento.Contains(x.DocumentoId));
 
@@ -581,7 +581,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     //Todos os idsDocument devem ser consultados do mesmo tipo
                     var idsDoDocumento = tipoDoc.ToList().Select(x => x.DocumentoId).ToList();
-                    var tabela = (tipoDoc.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                    var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipoDoc.Key), TipoDeObjectoEnum.Documento);
 
                     var query = ObterQueryDocumentoSap(db, tabela).Where(x => idsDoDocumento.Contains(x.DocumentoId));
 
@@ -602,7 +602,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             Executar<DocumentoDoSap>(empresaLocal.BancoDeDados, (db) =>
             {
-                var tabela = documentoOuParcela.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(documentoOuParcela.TipoDoDocumento, TipoDeObjectoEnum.Documento);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => x.DocumentoId == documentoOuParcela.DocumentoId);
 
@@ -642,7 +642,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     //Todos os idsDocument devem ser consultados do mesmo tipo
                     var idDoDocumento = tipoDoc.ToList().Select(x => x.DocumentoId).ToList();
-                    var tabela = (tipoDoc.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                    var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipoDoc.Key), TipoDeObjectoEnum.Documento);
                     var query = ObterQueryDocumentoSap(db, tabela).Where(x => idDoDocumento.Contains(x.DocumentoId));
 
                     var documentosQuery = query.ToList();
@@ -662,7 +662,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             var ehFechado = Executar(empresaLocal.BancoDeDados, (db) =>
             {
-                var tabela = idDoDocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDoDocumento.TipoDoDocumento, TipoDeObjectoEnum.Documento);
 
                 // Counts on the mapped table directly instead of the projection, since only the id
                 // and the status are needed.
@@ -682,7 +682,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             Executar<DocumentoDoSap>(empresaLocal.BancoDeDados, (db) =>
             {
-                var tabela = documentoOuParcela.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
+                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(documentoOuParcela.TipoDoDocumento, TipoDeObjectoEnum.Documento);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => x.DocumentoId == documentoOuParcela.DocumentoId);
 
