@@ -117,7 +117,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
                 if (sql.TrimStart().StartsWith("ALTER TABLE", StringComparison.OrdinalIgnoreCase))
                     return AlterDaHana.Replace(sql, "MODIFY $1");
                 var update = UpdateComFrom.Match(sql);
-                return update.Success ? $"UPDATE {update.Groups[3].Value} SET {update.Groups[2].Value}{update.Groups[4].Value}" : sql;
+                return update.Success && !Regex.IsMatch(update.Groups[2].Value, @"\bSELECT\b", RegexOptions.IgnoreCase) ? $"UPDATE {update.Groups[3].Value} SET {update.Groups[2].Value}{update.Groups[4].Value}" : sql;
             }
         }
 

@@ -126,7 +126,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 // If the code has no row, nothing is updated and no error is raised.
                 base.Update.Table(_nomeDaTabela)
                     .Set(new { Descricao = formaDePagamento.Value })
-                        .Where(new { FormaDePagamento = formaDePagamento.Key });
+                        .Where(new { Codigo = formaDePagamento.Key });
             }
         }
 

@@ -24,7 +24,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Insert.IntoTable(_nomeDaTabela).Row(new
                 {
-                    TipoDeMovimentoDeCartaoId = item.Key,
+                    Codigo = item.Key,
                     Descricao = item.Value
                 });
             }
@@ -38,7 +38,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Delete.FromTable(_nomeDaTabela).Row(new
                 {
-                    TipoDeMovimentoDeCartaoId = item.Key,
+                    Codigo = item.Key,
                     Descricao = item.Value
                 });
             }

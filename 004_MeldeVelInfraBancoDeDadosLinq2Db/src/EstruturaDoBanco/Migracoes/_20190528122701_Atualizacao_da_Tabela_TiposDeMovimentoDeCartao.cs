@@ -24,7 +24,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Descricao = item.Value
                 }).Where(new
                 {
-                    TipoDeMovimentoDeCartaoId = item.Key
+                    Codigo = item.Key
                 });
             }
         }
@@ -40,7 +40,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     Descricao = item.Value
                 }).Where(new
                 {
-                    TipoDeMovimentoDeCartaoId = item.Key
+                    Codigo = item.Key
                 });
             }
         }

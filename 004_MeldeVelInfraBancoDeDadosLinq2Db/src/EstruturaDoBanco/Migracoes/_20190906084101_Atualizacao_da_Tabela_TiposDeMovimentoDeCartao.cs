@@ -17,7 +17,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Insert
                     .IntoTable(_nomeDaTabela)
-                    .Row(new { registro.Key, registro.Value });
+                    .Row(new { Codigo = registro.Key, Descricao = registro.Value });
             }
         }
 
@@ -26,7 +26,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (var registro in ObterListaDeTipoDeMovimentoDeCartao())
             {
                 // Deletes match both Key and Value, so a row whose text was edited is left behind.
-                Delete.FromTable(_nomeDaTabela).Row(new { registro.Key, registro.Value });
+                Delete.FromTable(_nomeDaTabela).Row(new { Codigo = registro.Key, Descricao = registro.Value });
             }
         }
 

@@ -17,7 +17,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Insert
                     .IntoTable(_nomeDaTabela)
-                    .Row(new { registro.Key, registro.Value });
+                    .Row(new { Codigo = registro.Key, Descricao = registro.Value });
             }
         }
 
@@ -25,7 +25,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             foreach (var registro in ObterListaDeTipoDeMovimentoDeCartao())
             {
-                Delete.FromTable(_nomeDaTabela).Row(new { registro.Key, registro.Value });
+                Delete.FromTable(_nomeDaTabela).Row(new { Codigo = registro.Key, Descricao = registro.Value });
             }
         }
 

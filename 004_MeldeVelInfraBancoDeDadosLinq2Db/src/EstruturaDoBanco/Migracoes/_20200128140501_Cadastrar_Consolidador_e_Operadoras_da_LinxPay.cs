@@ -49,7 +49,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 			foreach (var keyValues in _listaDeConsolidadores)
 			{
 				Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao)
-					.Row(new { keyValues.Key, keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
+					.Row(new { Codigo = keyValues.Key, Nome = keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
 			}
 
 			foreach (var keyValuesConsolidadores in _listaDeConsolidadoresComOperadoras)
@@ -71,7 +71,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 			foreach (var keyValues in _listaDeConsolidadores)
 			{
 				Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao)
-					.Row(new { keyValues.Key, keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
+					.Row(new { Codigo = keyValues.Key, Nome = keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma });
 			}
 
 			foreach (var keyValuesConsolidadores in _listaDeConsolidadoresComOperadoras)

@@ -32,7 +32,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 				// This overwrites every listed column for the row with code 012, including Key and
 				// Value themselves. If no such row exists, nothing changes.
 				Update.Table(_nomeDaTabelaConsolidadorDeCartao)
-					.Set(new { keyValues.Key, keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma })
+					.Set(new { Codigo = keyValues.Key, Nome = keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma })
 					.Where(new { Codigo = keyValues.Key });
 			}
 		}

@@ -14,13 +14,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             // Up and Down read the same dictionary, so each row inserted here is the one Down
             // deletes.
             foreach (var identificador in ObterListaDeNovoTipoDeIdentificadorDeComprovante())
-                Insert.IntoTable(_nomeDaTabela).Row(new { Id = identificador.Key, Descricao = identificador.Value });
+                Insert.IntoTable(_nomeDaTabela).Row(new { Codigo = identificador.Key, Descricao = identificador.Value });
         }
 
         public override void Down()
         {
             foreach (var identificador in ObterListaDeNovoTipoDeIdentificadorDeComprovante())
-                Delete.FromTable(_nomeDaTabela).Row(new { Id = identificador.Key, Descricao = identificador.Value });
+                Delete.FromTable(_nomeDaTabela).Row(new { Codigo = identificador.Key, Descricao = identificador.Value });
         }
 
         Dictionary<int, string> ObterListaDeNovoTipoDeIdentificadorDeComprovante()

@@ -12,7 +12,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         public override void Up()
         {
             foreach (var tipodeAutenticacao in GetTipoDeAutenticacaoDictionary())
-                Update.Table(_nomeDaTabelaTipoDeAutenticacao).Set(new { tipodeAutenticacao.Key, tipodeAutenticacao.Value }).Where(new { tipodeAutenticacao.Key });
+                Update.Table(_nomeDaTabelaTipoDeAutenticacao).Set(new { Codigo = tipodeAutenticacao.Key, Descricao = tipodeAutenticacao.Value }).Where(new { Codigo = tipodeAutenticacao.Key });
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 		public override void Up()
 		{
 			foreach (var novo in _listaDeNovosMeiosDePagamento)
-				Update.Table(_nomeDaTabela).Set(new {IdMeioPagamento = novo.Key, Descricao = novo.Value}).Where(new {IdMeioPagamento = novo.Key});
+				Update.Table(_nomeDaTabela).Set(new {Codigo = novo.Key, Descricao = novo.Value}).Where(new {Codigo = novo.Key});
 		}
 		/// <summary>
 		/// Left empty, so a rollback keeps the descriptions that Up wrote.

@@ -27,7 +27,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 		public override void Up()
 		{
 			foreach (var novo in _listaDeTransferencias)
-				Update.Table(_nomeDaTabelaDeTipoDeMeioDePagamento).Set(new {IdMeioPagamento = novo.Key, Descricao = novo.Value}).Where(new {IdMeioPagamento = novo.Key});
+				Update.Table(_nomeDaTabelaDeTipoDeMeioDePagamento).Set(new {Codigo = novo.Key, Descricao = novo.Value}).Where(new {Codigo = novo.Key});
 		}
 		/// <summary>
 		/// Rollback leaves the description in place.

@@ -15,7 +15,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
             foreach (var formaDePagamentoParaAtualizar in _formasDePagamentoParaAtualizar()) {
                 Insert.IntoTable(_nomeDaTabela).Row(new {
                     Codigo = formaDePagamentoParaAtualizar.Key,
-                    Nome = formaDePagamentoParaAtualizar.Value
+                    Descricao = formaDePagamentoParaAtualizar.Value
                 });
             }
         }
@@ -24,7 +24,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
             foreach (var formaDePagamentoParaAtualizar in _formasDePagamentoParaAtualizar()) {
                 Delete.FromTable(_nomeDaTabela).Row(new {
                     Codigo = formaDePagamentoParaAtualizar.Key,
-                    Nome = formaDePagamentoParaAtualizar.Value
+                    Descricao = formaDePagamentoParaAtualizar.Value
                 });
             }
         }

@@ -19,10 +19,10 @@ public class _20220303114459_Atualizacao_da_Tabela_TipoDeFormaDePagamentoBanco :
             // error.
             Update.Table(_nomeDaTabela).Set
             (
-                new { Nome = tipoFormaPagto.Value }
+                new { Descricao = tipoFormaPagto.Value }
             ).Where
             (
-                new { Id = tipoFormaPagto.Key }
+                new { Codigo = tipoFormaPagto.Key }
             );
         }
     }

@@ -61,7 +61,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
                             Tipo = _tipoDeConsolidadorAdquirente,
-                            LayoutProprio = _temLayoutProprio,
+                            TemLayout = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                             TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
                         });
@@ -99,7 +99,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
                             Tipo = _tipoDeConsolidadorAdquirente,
-                            LayoutProprio = _temLayoutProprio,
+                            TemLayout = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
                             TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
                         });

@@ -61,7 +61,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
                             Tipo = _tipoDeConsolidadorAdquirente,
-                            LayoutProprio = _temLayoutProprio,
+                            TemLayout = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaoWebServiceSoap,
                             TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao,
                         });
@@ -97,7 +97,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
                             Tipo = _tipoDeConsolidadorAdquirente,
-                            LayoutProprio = _temLayoutProprio,
+                            TemLayout = _temLayoutProprio,
                             TipoDeComunicacao = _tipoDeComunicacaoWebServiceSoap,
                             TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao,
                         });

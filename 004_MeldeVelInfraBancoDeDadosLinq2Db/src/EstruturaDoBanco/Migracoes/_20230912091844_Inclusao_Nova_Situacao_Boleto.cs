@@ -24,7 +24,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (var item in novosBoletoSituacoes)
             {
                 Insert.IntoTable(tabelaDeBoletoSituacao)
-                      .Row(new { Codigo = item.Key, Nome = item.Value })
+                      .Row(new { Id = item.Key, Descricao = item.Value })
                       ;
             }
         }

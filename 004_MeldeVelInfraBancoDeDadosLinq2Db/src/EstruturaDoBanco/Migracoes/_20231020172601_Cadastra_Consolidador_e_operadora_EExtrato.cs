@@ -203,7 +203,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (KeyValuePair<string, string> consolidadorEExtrato in _listaDeConsolidadoresEExtrato)
             {
                 Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao)
-                    .Row(new { Codigo = consolidadorEExtrato.Key, Descricao = consolidadorEExtrato.Value, Tipo = _tipoDeConsolidadorVan, TemLayoutProprio = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaoWebServiceRest, TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao });
+                    .Row(new { Codigo = consolidadorEExtrato.Key, Nome = consolidadorEExtrato.Value, Tipo = _tipoDeConsolidadorVan, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaoWebServiceRest, TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao });
             }
 
             foreach (KeyValuePair<string, Dictionary<string, string>> listaDeConsolidadoresEOperadoras in _listaDeConsolidadoresComOperadorasEExtrato)
@@ -229,7 +229,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (KeyValuePair<string, string> consolidadorEExtrato in _listaDeConsolidadoresEExtrato)
             {
                 Delete.FromTable(_nomeDaTabelaConsolidadorDeCartao)
-                    .Row(new { Codigo = consolidadorEExtrato.Key, Descricao = consolidadorEExtrato.Value, Tipo = _tipoDeConsolidadorVan, TemLayoutProprio = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaoWebServiceRest, TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao });
+                    .Row(new { Codigo = consolidadorEExtrato.Key, Nome = consolidadorEExtrato.Value, Tipo = _tipoDeConsolidadorVan, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaoWebServiceRest, TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao });
             }
 
             foreach (KeyValuePair<string, Dictionary<string, string>> listaDeConsolidadoresEOperadoras in _listaDeConsolidadoresComOperadorasEExtrato)

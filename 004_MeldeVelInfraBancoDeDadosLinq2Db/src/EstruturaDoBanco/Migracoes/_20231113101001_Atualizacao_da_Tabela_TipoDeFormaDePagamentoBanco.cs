@@ -18,7 +18,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 // Inserting a row whose Id already exists fails, so this migration can run only
                 // once per database.
-                Insert.IntoTable(_nomeDaTabela).Row(new { Id = formaDePagamentoParaCriar.Key, Descricao = formaDePagamentoParaCriar.Value });
+                Insert.IntoTable(_nomeDaTabela).Row(new { Codigo = formaDePagamentoParaCriar.Key, Descricao = formaDePagamentoParaCriar.Value });
             }
         }
 
@@ -28,7 +28,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 // The delete matches on both Id and Descricao, so a row whose description was
                 // edited later is not removed.
-                Delete.FromTable(_nomeDaTabela).Row(new { Id = formaDePagamentoParaCriar.Key, Descricao = formaDePagamentoParaCriar.Value });
+                Delete.FromTable(_nomeDaTabela).Row(new { Codigo = formaDePagamentoParaCriar.Key, Descricao = formaDePagamentoParaCriar.Value });
             }
 
         }

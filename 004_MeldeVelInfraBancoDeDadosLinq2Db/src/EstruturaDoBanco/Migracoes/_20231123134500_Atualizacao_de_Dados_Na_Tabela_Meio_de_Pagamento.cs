@@ -25,8 +25,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (var item in _listaDeNovosMeiosDePagamento)
             {
                 Update.Table(_nomeDaTabela)
-                   .Set(new { Nome = "Pix Transferência" })
-                   .Where(new { Id = item.Key });
+                   .Set(new { Descricao = "Pix Transferência" })
+                   .Where(new { Codigo = item.Key });
             }
         }
 

@@ -60,9 +60,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
                             Tipo = _tipoDeConsolidadorAdquirente,
-                            TemLayoutProprio = _temLayoutProprio,
-                            TipoComunicacao = _tipoDeComunicacaArquivoJson,
-                            TipoAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao
+                            TemLayout = _temLayoutProprio,
+                            TipoDeComunicacao = _tipoDeComunicacaArquivoJson,
+                            TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao
                         }
                     );
             }
@@ -78,9 +78,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoDoConsolidador = consolidador.Key,
-                                CodigoDaOperadora = operadora.Key,
-                                NomeDaOperadora = operadora.Value,
+                                ConsolidadorCodigo = consolidador.Key,
+                                Codigo = operadora.Key,
+                                Nome = operadora.Value,
                             }
                         );
                 }
@@ -103,9 +103,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
                             Tipo = _tipoDeConsolidadorAdquirente,
-                            TemLayoutProprio = _temLayoutProprio,
-                            TipoComunicacao = _tipoDeComunicacaArquivoJson,
-                            TipoAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao
+                            TemLayout = _temLayoutProprio,
+                            TipoDeComunicacao = _tipoDeComunicacaArquivoJson,
+                            TipoDeAutenticacao = _tipoDeAutenticacaoChaveDeAutorizacao
                         }
                     );
             }
@@ -121,9 +121,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoDoConsolidador = consolidador.Key,
-                                CodigoDaOperadora = operadora.Key,
-                                NomeDaOperadora = operadora.Value,
+                                ConsolidadorCodigo = consolidador.Key,
+                                Codigo = operadora.Key,
+                                Nome = operadora.Value,
                             }
                         );
                 }

@@ -60,9 +60,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
                             Tipo = _tipoDeConsolidadorAdquirente,
-                            TemLayoutProprio = _temLayoutProprio,
-                            TipoComunicacao = _tipoDeComunicacaArquivoTexto,
-                            TipoAutenticacao = _tipoDeAutenticacaoNenhuma,
+                            TemLayout = _temLayoutProprio,
+                            TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
+                            TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
                         }
                     );
             }
@@ -76,9 +76,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoDoConsolidador = consolidador.Key,
-                                CodigoDaOperadora = operadora.Key,
-                                NomeDaOperadora = operadora.Value,
+                                ConsolidadorCodigo = consolidador.Key,
+                                Codigo = operadora.Key,
+                                Nome = operadora.Value,
                             }
                         );
                 }
@@ -100,9 +100,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                             Codigo = consolidador.Key,
                             Nome = consolidador.Value,
                             Tipo = _tipoDeConsolidadorAdquirente,
-                            TemLayoutProprio = _temLayoutProprio,
-                            TipoComunicacao = _tipoDeComunicacaArquivoTexto,
-                            TipoAutenticacao = _tipoDeAutenticacaoNenhuma,
+                            TemLayout = _temLayoutProprio,
+                            TipoDeComunicacao = _tipoDeComunicacaArquivoTexto,
+                            TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma,
                         }
                     );
             }
@@ -118,9 +118,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                         .Row(
                             new
                             {
-                                CodigoDoConsolidador = consolidador.Key,
-                                CodigoDaOperadora = operadora.Key,
-                                NomeDaOperadora = operadora.Value,
+                                ConsolidadorCodigo = consolidador.Key,
+                                Codigo = operadora.Key,
+                                Nome = operadora.Value,
                             }
                         );
                 }
