@@ -1,7 +1,17 @@
 using System;
+using System.IO;
+using System.Linq;
+using LinqToDB;
+using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
+using MeldeVel.Dominio.ContextoDaAplicacao;
+using MeldeVel.Infra.BancoDeDados.Linq2Db;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations.PreMigrations;
+using Ninject;
 using Xunit;
 
 namespace MeldeVel.Tests.BancoDeDados
@@ -38,6 +48,50 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal("000123", BancoDeTeste.Escalar(conexao, conexao.BancoDoAddon, "SELECT \"OurNumber\" FROM \"IV_IB_BillOfExchange\" WHERE \"ID\" = 1"));
             Assert.Equal(1, Contar(conexao, "iv_ib_logcadastro"));
             Assert.Equal(20210930093001L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.BancoDoAddon, $"SELECT MAX(\"Version\") FROM \"{new VersionTableCobrancaPreMigrations().TableName}\"")));
+        }
+
+        /// <summary>
+        /// As the add-on starts: the collection pre-migrations, then the company migrations, on MariaDB in the HANA mode,
+        /// through the kernel the migrations resolve from. They create the SAP views the jobs read (card receipts and the
+        /// instalments paid through SAP's outgoing boletos) with the columns the code reads. Until 010's enum members
+        /// that 24 migrations name are in, the run stops at the first migration that changes the table one of them
+        /// creates (VinculoDeFormaDePagamentoBancoComMeioDePagamento); any other stop fails here.
+        /// </summary>
+        [Fact]
+        public void As_migracoes_da_empresa_rodam_e_criam_as_views_do_SAP_com_as_colunas_que_o_codigo_le()
+        {
+            var kernel = RepositoriosNoBancoTests.Kernel("SBOMIGRACOES");
+            var conexao = (MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DbConnectionString)kernel.Get<IDbConnectionString>();
+            var dados = Path.Combine(Path.GetDirectoryName(typeof(MigracoesTests).Assembly.Location), "BancoDeDados", "Dados");
+            BancoDeTeste.Executar(conexao, "", "CREATE DATABASE IF NOT EXISTS \"IntegrationBank\"");
+            BancoDeTeste.Executar(conexao, "IntegrationBank", File.ReadAllText(Path.Combine(dados, "TabelasDoAddonAntigo.sql")));
+            var ambiente = new TipoDeAmbiente();
+            kernel.Bind<ITipoDeAmbiente>().ToConstant(ambiente);
+            kernel.Bind<IEmpresaLocalLogada>().ToConstant(new EmpresaLocalLogada { BancoDeDados = conexao.CompanyDb });
+            DefaultKernelBaseForDb.Instance = kernel;
+
+            new BankPlusCobrancaPreMigrationRunner(conexao, ambiente).MigrateUpAll();
+            var erro = Record.Exception(() => new MeldeVelMigrationRunner(kernel.Get<ITiposDeConexaoComBancoDeDados>(), conexao).MigrateUpAll());
+
+            if (erro != null)
+                Assert.Contains("iv_ib_vinculodeformadepagamentobancocommeiodepagamento' doesn't exist", erro.ToString());
+            Assert.True(Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT MAX(\"Version\") FROM \"{new VersionTable().TableName}\"")) >= 20181206113536L);
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "INSERT INTO OCRC (\"CreditCard\", \"CardName\") VALUES (1, 'Visa')",
+                "INSERT INTO ORCT (\"DocEntry\", \"DocNum\", \"CardCode\", \"CardName\", \"DocDate\", \"Canceled\", \"BPLId\") VALUES (10, 110, 'C001', 'Cliente Um', '2024-03-01', 'N', 1)",
+                "INSERT INTO RCT3 (\"DocNum\", \"LineID\", \"CreditCard\", \"CreditAcct\", \"VoucherNum\", \"NumOfPmnts\") VALUES (10, 0, 1, '1.1.3.01', '123456', 2)",
+                "INSERT INTO OCRH (\"AbsId\", \"RctAbs\", \"RctLine\", \"InstNum\", \"InstSum\", \"DueDate\", \"Deposited\") VALUES (5, 10, 0, 2, 50.25, '2024-05-01', 'N')",
+                "INSERT INTO OVPM (\"DocEntry\", \"DocNum\", \"CardCode\", \"CardName\", \"DocDate\", \"TaxDate\", \"BPLId\") VALUES (20, 220, 'F001', 'Fornecedor Um', '2024-03-05', '2024-03-04', 1)",
+                "INSERT INTO VPM2 (\"DocNum\", \"InvoiceId\", \"InvType\", \"DocEntry\", \"InstId\", \"SumApplied\", \"DcntSum\") VALUES (20, 0, 18, 300, 1, 90, 10)",
+                "INSERT INTO OBOE (\"BoeKey\", \"BoeNum\", \"BoeType\", \"PmntNum\", \"DueDate\") VALUES (30, 777, 'O', 20, '2024-03-10')");
+
+            using (var db = kernel.Get<IDataConnectionFactory>().Crie(conexao.CompanyDb))
+            {
+                var comprovante = db.GetTable<ComprovanteDeCartaoSap>().Single(c => c.Id == 5);
+                Assert.Equal(("123456", "2", 50.25m, 1, 2, 0, 110), (comprovante.Comprovante, comprovante.Parcela, comprovante.ValorDaParcela, comprovante.Parcelado, comprovante.NumeroDeParcelas, comprovante.Baixado, comprovante.DocNumero));
+                Assert.Equal(new DateTime(2024, 5, 1), comprovante.DataDeVencimentoSap);
+            }
+            Assert.Equal(100m, Convert.ToDecimal(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"ValorParcela\" FROM \"IV_IB_View_ParcelaBaixadaDoSap\" WHERE \"CodigoDoPagamento\" = 777 AND \"NumeroInterno\" = 300")));
         }
     }
 }

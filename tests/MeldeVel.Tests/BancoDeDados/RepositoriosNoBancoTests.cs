@@ -60,7 +60,7 @@ namespace MeldeVel.Tests.BancoDeDados
             public void Invalidate() => _company = null;
         }
 
-        static IKernel Kernel(string companhia)
+        internal static IKernel Kernel(string companhia)
         {
             var conexao = BancoDeTeste.NovaConexao(companhia, companhia + "ADDON");
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RepositoriosNoBancoTests).Assembly.Location), "BancoDeDados", "Dados", "TabelasDoSap.sql")));
