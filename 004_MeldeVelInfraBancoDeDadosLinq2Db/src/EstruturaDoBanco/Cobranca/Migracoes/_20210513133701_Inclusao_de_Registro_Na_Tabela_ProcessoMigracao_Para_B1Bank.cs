@@ -21,9 +21,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
             // This depends on the earlier migration that creates ImportarCarteiraB1Bank, so that
             // migration has to run first.
             Insert.IntoTable(_nomeDaTabela).Row(new { Origem = OrigemB1Bank, 
-                                                      Nome = ProcessoNomeMigracaoDeBoleto, 
+                                                      Processo = ProcessoNomeMigracaoDeBoleto, 
                                                       Descricao = ProcessoDescricaoMigracaoDeBoleto, 
-                                                      Sincronizar = defaultTrue, 
+                                                      BaixarBoletoSap = defaultTrue, 
                                                       ImportarCarteiraB1Bank = -2});
         }
 
@@ -32,9 +32,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
             // The delete matches on every listed column value, so these values must stay the same
             // as those in Up, or Down removes no row.
             Delete.FromTable(_nomeDaTabela).Row(new { Origem = OrigemB1Bank, 
-                                                      Nome = ProcessoNomeMigracaoDeBoleto, 
+                                                      Processo = ProcessoNomeMigracaoDeBoleto, 
                                                       Descricao = ProcessoDescricaoMigracaoDeBoleto, 
-                                                      Sincronizar = defaultTrue, 
+                                                      BaixarBoletoSap = defaultTrue, 
                                                       ImportarCarteiraB1Bank = -2});
             
         }
