@@ -32,7 +32,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 
         /// <summary>
         /// Maps a consolidator code to its card operators; an operator row refers to its
-        /// consolidator through CodigoDoConsolidador.
+        /// consolidator through ConsolidadorCodigo.
         /// </summary>
         private readonly Dictionary<string, Dictionary<string, string>> _listaDeConsolidadoresComOperadorasStone = new Dictionary<string, Dictionary<string, string>>
         {

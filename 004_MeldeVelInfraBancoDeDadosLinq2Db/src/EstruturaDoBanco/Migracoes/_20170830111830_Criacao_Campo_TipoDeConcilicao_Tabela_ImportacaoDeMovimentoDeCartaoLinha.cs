@@ -291,7 +291,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         private readonly int _tipoDeConsolidadorAdquirente = 2;
 
         /// <summary>
-        /// Convert.ToInt32(true) yields 1, so TemLayoutProprio is stored as the integer 1.
+        /// Convert.ToInt32(true) yields 1, so TemLayout is stored as the integer 1.
         /// </summary>
         private readonly int _temLayoutProprio = Convert.ToInt32(true);
 
@@ -304,7 +304,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         /// <summary>
         /// The outer keys must be consolidator codes that appear in _listaDeConsolidadoresBraspag.
         /// Up inserts every consolidator before any operator, so each operator's
-        /// CodigoDoConsolidador already exists when it is written.
+        /// ConsolidadorCodigo already exists when it is written.
         /// </summary>
         private readonly Dictionary<string, Dictionary<string, string>> _listaDeConsolidadoresComOperadorasBraspag 
             = new Dictionary<string, Dictionary<string, string>>

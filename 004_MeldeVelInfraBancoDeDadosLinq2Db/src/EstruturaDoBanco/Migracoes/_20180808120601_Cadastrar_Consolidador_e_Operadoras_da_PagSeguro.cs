@@ -61,7 +61,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         public override void Up()
         {
             // The consolidators are inserted first so that their codes exist before the operators
-            // that refer to them through CodigoDoConsolidador.
+            // that refer to them through ConsolidadorCodigo.
             foreach (var consolidador in _listaDeConsolidadoresAmex)
             {
                 Insert
@@ -80,7 +80,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                     );
             }
 
-            // Each operator row takes the outer key as its CodigoDoConsolidador, which links the
+            // Each operator row takes the outer key as its ConsolidadorCodigo, which links the
             // operator to the consolidator inserted above.
             foreach (var consolidadorDeCartao in _listaDeConsolidadoresComOperadorasAmex)
             {

@@ -23,7 +23,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         private readonly int _tipoDeAutenticacaoNenhuma = 0;
         private readonly int _tipoDeConsolidadorAdquirente = 1;
         /// <summary>
-        /// Convert.ToInt32(true) is 1, so TemLayoutProprio is stored as 1.
+        /// Convert.ToInt32(true) is 1, so TemLayout is stored as 1.
         /// </summary>
         private readonly int _temLayoutProprio = Convert.ToInt32(true);
 
@@ -35,7 +35,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         /// <summary>
         /// The outer key is the consolidator code and the inner dictionary maps operator codes to
         /// names. Each outer key must exist in _listaDeConsolidadoresAmex so that the operator's
-        /// CodigoConsolidador points to an inserted consolidator.
+        /// ConsolidadorCodigo points to an inserted consolidator.
         /// </summary>
         private readonly Dictionary<string, Dictionary<string, string>> _listaDeConsolidadoresComOperadorasAmex = new Dictionary<string, Dictionary<string, string>>
         {
@@ -59,7 +59,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 });
             }
 
-            // Operators are inserted after their consolidator, so CodigoConsolidador always names
+            // Operators are inserted after their consolidator, so ConsolidadorCodigo always names
             // a row that already exists.
             foreach(var consolidador in _listaDeConsolidadoresComOperadorasAmex)
             {

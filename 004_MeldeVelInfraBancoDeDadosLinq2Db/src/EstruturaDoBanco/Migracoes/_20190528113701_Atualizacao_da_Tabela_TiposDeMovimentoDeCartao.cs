@@ -18,7 +18,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 
         public override void Up()
         {
-            // Each dictionary entry becomes one row, with the key as TipoDeMovimentoDeCartaoId and
+            // Each dictionary entry becomes one row, with the key as Codigo and
             // the value as Descricao.
             foreach (KeyValuePair<int, string> item in ObterListaDeTipoDeMovimentoDeCartao())
             {

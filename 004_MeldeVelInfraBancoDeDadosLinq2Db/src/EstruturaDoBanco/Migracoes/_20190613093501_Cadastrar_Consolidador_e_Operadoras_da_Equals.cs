@@ -90,7 +90,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         public override void Up()
         {
             // The consolidator row is inserted before its operators, which refer to it by
-            // ConsolidadorDeCartaoId.
+            // ConsolidadorCodigo.
             foreach (KeyValuePair<string, string> consolidador in _listaDeConsolidadores)
             {
                 Insert.IntoTable(_nomeDaTabelaConsolidadorDeCartao).Row(new

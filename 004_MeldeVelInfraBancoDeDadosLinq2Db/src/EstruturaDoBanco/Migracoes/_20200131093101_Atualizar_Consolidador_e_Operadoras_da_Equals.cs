@@ -15,7 +15,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 		private readonly int _tipoDeAutenticacaoNenhuma = 0;
 
 		/// <summary>
-		/// TipoDeConsolidador here is 2, not the 1 used for the LinxPay consolidator.
+		/// Tipo here is 2, not the 1 used for the LinxPay consolidator.
 		/// </summary>
 		private readonly int _tipoDeConsolidadorAdquirente = 2;
 		private readonly int _temLayoutProprio = 1;

@@ -66,7 +66,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
 
             foreach(var consolidador in _listaDeConsolidadoresComOperadoras) {
                 // Despite its name, this holds the consolidator code (the dictionary key), which
-                // is written to CodigoDoConsolidador.
+                // is written to ConsolidadorCodigo.
                 var nomeDoConsolidador = consolidador.Key;
                 foreach (var operadora in consolidador.Value) {
                     Insert.IntoTable(_nomeDaTabelaOperadoraDeCartao).Row(

@@ -21,7 +21,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
         private readonly int _tipoDeAutenticacaoLoginSenha = 1;
 
         /// <summary>
-        /// Convert.ToInt32(true) is 1, so TemLayoutProprio is stored as 1.
+        /// Convert.ToInt32(true) is 1, so TemLayout is stored as 1.
         /// </summary>
         private readonly int _temLayoutProprio = System.Convert.ToInt32(true);
         private readonly int _tipoDeConsolidadorAdquirente = 1;

@@ -32,7 +32,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         };
         
         /// <summary>
-        /// Outer key is the consolidator code written to CodigoConsolidador, inner pairs are
+        /// Outer key is the consolidator code written to ConsolidadorCodigo, inner pairs are
         /// operator code and description.
         /// </summary>
         private readonly Dictionary<string, Dictionary<string, string>> _listaDeConsolidadoresComOperadoras = new Dictionary<string, Dictionary<string, string>>

@@ -33,7 +33,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         };
         
         /// <summary>
-        /// Outer key becomes CodigoConsolidador, inner pairs are operator code and description.
+        /// Outer key becomes ConsolidadorCodigo, inner pairs are operator code and description.
         /// </summary>
         private readonly Dictionary<string, Dictionary<string, string>> _listaDeConsolidadoresComOperadorasPagSeguro = new Dictionary<string, Dictionary<string, string>>
         {

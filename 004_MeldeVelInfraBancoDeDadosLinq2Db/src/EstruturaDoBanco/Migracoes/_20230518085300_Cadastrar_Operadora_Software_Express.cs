@@ -13,7 +13,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         private readonly string _nomeDaTabelaOperadoraDeCartao = ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela("OperadorasDeCartao");
 
         /// <summary>
-        /// Outer key is OsAajCode, inner key OSaccCode and inner value OsaccName; "011" -&gt;
+        /// Outer key is ConsolidadorCodigo, inner key Codigo and inner value Nome; "011" -&gt;
         /// {"006" -&gt; "SiTef"} gives one row.
         /// </summary>
         private readonly Dictionary<string, Dictionary<string, string>> _listaOperadorasSoftwareExpress = new()

@@ -8,7 +8,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
     /// <summary>
     /// Registers consolidator 023 and its single card operator. Up inserts the consolidator rows
     /// before the operator rows, and each operator row carries its consolidator's code in
-    /// CodigoDoConsolidador.
+    /// ConsolidadorCodigo.
     /// </summary>
     [Migration(20230614152729, "Cadastro do Novo Consolidador [023 - Yapay] de Cartao de Credito")]
     public class _20230614152729_Cadastrar_Consolidador_e_Operadoras_da_Yapay : Migration
