@@ -15,7 +15,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 		private readonly int _tipoDeAutenticacaoNenhuma = 0;
 
 		/// <summary>
-		/// TipoDeConsolidador here is 2, not the 1 used for the LinxPay consolidator.
+		/// Tipo here is 2, not the 1 used for the LinxPay consolidator.
 		/// </summary>
 		private readonly int _tipoDeConsolidadorAdquirente = 2;
 		private readonly int _temLayoutProprio = 1;
@@ -32,7 +32,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 				// This overwrites every listed column for the row with code 012, including Key and
 				// Value themselves. If no such row exists, nothing changes.
 				Update.Table(_nomeDaTabelaConsolidadorDeCartao)
-					.Set(new { keyValues.Key, keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma })
+					.Set(new { Codigo = keyValues.Key, Nome = keyValues.Value, Tipo = _tipoDeConsolidadorAdquirente, TemLayout = _temLayoutProprio, TipoDeComunicacao = _tipoDeComunicacaArquivoTexto, TipoDeAutenticacao = _tipoDeAutenticacaoNenhuma })
 					.Where(new { Codigo = keyValues.Key });
 			}
 		}
