@@ -63,8 +63,12 @@ namespace MeldeVel.Tests.Servico
             try
             {
                 using var http = new HttpClient();
-                var resposta = http.GetAsync($"http://127.0.0.1:{porta}/api/empresas").Result;
-                Assert.Equal(HttpStatusCode.Unauthorized, resposta.StatusCode);
+                var url = $"http://127.0.0.1:{porta}/api/v2/producao/parceiros";
+                Assert.Equal(HttpStatusCode.Unauthorized, http.GetAsync(url).Result.StatusCode);
+                // The service's Token parameter is the key: with it the request gets past the authentication.
+                var comToken = new HttpRequestMessage(HttpMethod.Get, url);
+                comToken.Headers.TryAddWithoutValidation("Authorization", "segredo");
+                Assert.NotEqual(HttpStatusCode.Unauthorized, http.SendAsync(comToken).Result.StatusCode);
             }
             finally
             {
