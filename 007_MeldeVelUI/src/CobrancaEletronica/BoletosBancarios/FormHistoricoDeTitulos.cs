@@ -5,6 +5,8 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using Obberel.UI;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
 {
@@ -32,6 +34,24 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
    InitializeComponent();
    FormatarControles();
    PreencherDadosDaGrid();
+  }
+
+  private void FormatarControles()
+  {
+   viewHistoricoCobrancas.DefinirColunasCom<BoletoDeCobranca>()
+    .IncluirCampo(b => b.Codigo, "Boleto Nº")
+    .IncluirCampo(b => b.NossoNumero, "Nosso Número")
+    .IncluirCampo(b => b.ContratoId, "Contrato").ComoCombo(_servicoDeContratoBancario.ObterTodos(), c => c.Codigo, c => c.Descricao)
+    .IncluirCampo(b => b.Status, "Status").ComoCombo(_statusDeBoleto, s => s.Value, s => s.Description)
+    .IncluirCampo(b => b.TipoCobranca, "Tipo de Cobrança").ComoCombo(_tiposDeCobranca, t => t.Value, t => t.Description)
+    .IncluirCampo(b => b.TipoDeDocumento, "Tipo de Documento").ComoCombo(_tipoDeDocumentoDeBoleto, t => t.Value, t => t.Description)
+    .IncluirCampo(b => b.DocumentoId, "Documento")
+    .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro")
+    .IncluirCampo(b => b.ParceiroNome, "Nome Parceiro")
+    .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+    .IncluirCampo(b => b.ValorDaParcela, "Valor da Parcela").ComoDecimal(2)
+    .IncluirCampo(b => b.DataDoPagamento, "Data do Pagamento").ComoData();
+   viewHistoricoCobrancas.CreateMenuExport();
   }
 
   private void PreencherDadosDaGrid()

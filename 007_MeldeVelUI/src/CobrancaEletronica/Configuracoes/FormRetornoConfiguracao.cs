@@ -27,6 +27,7 @@ using Button = Obberel.UI.Button;
 using ComboBox = Obberel.UI.ComboBox;
 using DataGrid = Obberel.UI.DataGrid;
 using Form = Obberel.UI.Form;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
 {
@@ -245,6 +246,44 @@ namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
             {
                 ShowMessageError(exception);
             }
+        }
+
+        /// <summary>
+        /// The occurrence grid is edited in place; its new-item row builds a configuration
+        /// (ViewOcorrencia_CellValueChanged), and the focused occurrence shows its reasons.
+        /// </summary>
+        private void FormataOcorrencia()
+        {
+            ViewOccr.DefinirColunasCom<RetornoBancoConfiguracao>()
+                .IncluirCampo(o => o.OcorrenciaCodigo, "Código Ocorrência", true)
+                .IncluirCampo(o => o.OcorrenciaNome, "Ocorrência", true)
+                .IncluirCampo(o => o.Situacao, "Situação", true).ComoCombo(SituacoesComNaoAlterar(), s => s.Id, s => s.Descricao)
+                .IncluirCampo(o => o.ModalidadeId, "Modalidade", true).ComoCombo(_modalidadesBoletoCobranca, m => m.Value, m => m.Description)
+                .IncluirCampo(o => o.BoletoStatus, "Status do Boleto", true).ComoCombo(_statusBoletoCobranca, s => s.Value, s => s.Description);
+            ViewOccr.OptionsView.NewItemRowPosition = NewItemRowPosition.Bottom;
+            ViewOccr.CellValueChanged += ViewOcorrencia_CellValueChanged;
+            ViewOccr.FocusedRowChanged += ViewOcorrencia_FocusedRowChanged;
+        }
+
+        private void FormataMotivos()
+        {
+            reasonView.DefinirColunasCom<RetornoBancoConfiguracaoMotivo>()
+                .IncluirCampo(m => m.Prioridade, "Prioridade", true)
+                .IncluirCampo(m => m.MotivoCodigo, "Código Motivo", true)
+                .IncluirCampo(m => m.MotivoDescricao, "Motivo", true)
+                .IncluirCampo(m => m.Situacao, "Situação", true).ComoCombo(SituacoesComNaoAlterar(), s => s.Id, s => s.Descricao)
+                .IncluirCampo(m => m.ModalidadeId, "Modalidade", true).ComoCombo(_modalidadesBoletoCobranca, m => m.Value, m => m.Description)
+                .IncluirCampo(m => m.BoletoStatus, "Status do Boleto", true).ComoCombo(_statusBoletoCobranca, s => s.Value, s => s.Description);
+            reasonView.OptionsView.NewItemRowPosition = NewItemRowPosition.Bottom;
+            reasonView.CellValueChanged += ViewMotivoCellValueChanged;
+        }
+
+        /// <summary>The situations a row may set, headed by the "do not change" value new rows start with.</summary>
+        private List<BoletoDeCobrancaSituacao> SituacoesComNaoAlterar()
+        {
+            var situacoes = new List<BoletoDeCobrancaSituacao> { new BoletoDeCobrancaSituacao { Id = _boletoCobrancaSituacaoNaoAlterar, Descricao = "Não Alterar" } };
+            situacoes.AddRange(_situacoesBoletoCobranca);
+            return situacoes;
         }
 
         void ViewMotivoCellValueChanged(object sender, CellValueChangedEventArgs e)
