@@ -35,6 +35,28 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             }
         }
 
+        /// <summary>
+        /// The contract's licences; which of the bank-origin columns show is set per licence when
+        /// one is loaded.
+        /// </summary>
+        private void FormatarGridLicencas()
+        {
+            ViewLicense
+                .DefinirColunasCom<ContratoBancarioLicenca>()
+                .IncluirCampo(l => l.Codigo, "Código")
+                .IncluirCampo(l => l.NomeDoArquivo, "Arquivo de Licença")
+                .IncluirCampo(l => l.ModalidadeDescricao, "Modalidade")
+                .IncluirCampo(l => l.OrigemBanco, "Origem Banco").ComoBooleano()
+                .IncluirCampo(l => l.BancoCodigo, "Banco")
+                .IncluirCampo(l => l.Agencia, "Agência")
+                .IncluirCampo(l => l.CarteiraCodigo, "Carteira")
+                .IncluirCampo(l => l.CarteiraNome, "Nome da Carteira")
+                .IncluirCampo(l => l.LayoutRemessa, "Layout de Remessa")
+                .IncluirCampo(l => l.SacadorAvalista, "Sacador Avalista")
+                .IncluirCampo(l => l.CnpjCpfSacador, "CNPJ/CPF do Sacador")
+                .IncluirCampo(l => l.OutrasInformacoes, "Outras Informações");
+        }
+
         private void FormatarControles()
         {
             FormatarCombos();

@@ -17,6 +17,8 @@ using MeldeVel.UI.CobrancaEletronica.EmpresasLocal;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using Obberel.UI;
 using Button = Obberel.UI.Button;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 {
@@ -57,6 +59,26 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 
             FormatarControles();
             PreencherControles();
+        }
+
+        private void FormatarControles()
+        {
+            FormatarListaDeSelecaoDeEmpresa();
+
+            cboMode.ValidValues.Clear();
+            _modalidades.ForEach(AdicionarModalidade);
+
+            ViewLicenca
+                .DefinirColunasCom<ContratoBancarioLicencaBanco>()
+                .IncluirCampo(l => l.BancoCodigo, "Banco")
+                .IncluirCampo(l => l.BancoNome, "Nome do Banco")
+                .IncluirCampo(l => l.Carteira, "Carteira")
+                .IncluirCampo(l => l.CarteiraNome, "Nome da Carteira")
+                .IncluirCampo(l => l.LayoutCodigo, "Layout")
+                .IncluirCampo(l => l.LayoutNome, "Nome do Layout")
+                .IncluirCampo(l => l.FormatoBoleto, "Formato do Boleto")
+                .IncluirCampo(l => l.ModalidadeBoletoDescricao, "Modalidade");
+            ViewLicenca.FocusedRowChanged += ViewLicenca_FocusedRowChanged;
         }
 
         private void FormatarListaDeSelecaoDeEmpresa()

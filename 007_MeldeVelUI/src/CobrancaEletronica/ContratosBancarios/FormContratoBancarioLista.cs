@@ -12,6 +12,8 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.UI.LogsCadastro;
 using Obberel.UI;
 using Form = Obberel.UI.Form;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 
 namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
@@ -202,6 +204,24 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             {
                 ShowMessageError(ex);
             }
+        }
+
+        private void FormatarControles()
+        {
+            viewContrato
+                .DefinirColunasCom<ContratoBancario>()
+                .IncluirCampo(c => c.Codigo, "Código")
+                .IncluirCampo(c => c.Descricao, "Descrição")
+                .IncluirCampo(c => c.EmpresaId, "Empresa").ComoCombo(_empresasLocal, e => e.Codigo, e => $"{e.Codigo} - {e.NomeDaEmpresa}")
+                .IncluirCampo(c => c.BancoNome, "Banco")
+                .IncluirCampo(c => c.Agencia, "Agência")
+                .IncluirCampo(c => c.Conta, "Conta")
+                .IncluirCampo(c => c.Convenio, "Convênio")
+                .IncluirCampo(c => c.ModalidadeId, "Modalidade").ComoCombo(_modalidadesBoleto, m => m.Value, m => m.Description)
+                .IncluirCampo(c => c.Inativo, "Inativo").ComoBooleano();
+            viewContrato.CreateMenuExport();
+            // Inactive contracts are painted.
+            viewContrato.CustomDrawCell += ViewContrato_CustomDrawCell;
         }
 
         private void PreencherControles()
