@@ -6,6 +6,8 @@ using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques;
 using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Filiais;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques
 {
@@ -62,6 +64,25 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques
             // the grid shows no data.
             FormatarGrid();
             PreencherGrid();
+        }
+
+        private void FormatarGrid()
+        {
+            viewChequeComErro
+                .DefinirColunasCom<CustodiaDeCheque>()
+                .IncluirCampo(c => c.NumeroCheque, "Número Cheque")
+                .IncluirCampo(c => c.StatusId, "Status").ComoCombo(_statusCustodiaCheque, s => s.Value, s => s.Description)
+                .IncluirCampo(c => c.ContratoId, "Contrato").ComoCombo(_listaContratos, c => c.Codigo, c => c.Descricao)
+                .IncluirCampo(c => c.FilialId, "Filial").ComoCombo(_listaDeFilial, f => f.Codigo, f => f.NomeDaFilial)
+                .IncluirCampo(c => c.DataCheque, "Data Cheque").ComoData()
+                .IncluirCampo(c => c.NumeroBanco, "Banco")
+                .IncluirCampo(c => c.Agencia, "Agência")
+                .IncluirCampo(c => c.Conta, "Conta")
+                .IncluirCampo(c => c.CodigoParceiro, "Código Parceiro")
+                .IncluirCampo(c => c.NomeParceiro, "Nome Parceiro")
+                .IncluirCampo(c => c.ValorCheque, "Valor Cheque").ComoDecimal(2)
+                .IncluirCampo(c => c.LogErro, "Erro");
+            viewChequeComErro.CreateMenuExport();
         }
 
         private void PreencherGrid()

@@ -11,6 +11,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 {
@@ -66,6 +68,35 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
             PreencherBoletos();
         }
 
+
+        private void FormatarBoletos()
+        {
+            boeView
+                .DefinirColunasCom<BoletoDeCobranca>()
+                .ExibirRodape()
+                .IncluirCampo(b => b.EmpresaId, "Empresa").ComoCombo(_empresasLocals, e => e.Codigo, e => e.NomeDaEmpresa)
+                .IncluirCampo(b => b.ModalidadeId, "Modalidade").ComoCombo(_todasModalidadeDeBoleto, m => m.Value, m => m.Description)
+                .IncluirCampo(b => b.TipoDeDocumento, "Tipo de Documento").ComoCombo(_tipoDeDocumentoDeBoleto, t => t.Value, t => t.Description)
+                .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro").QuantidadeNoRodape()
+                .IncluirCampo(b => b.ParceiroNome, "Nome Parceiro")
+                .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(b => b.ValorDaParcela, "Valor do Boleto").ComoDecimal(2).SomarNoRodape("{0:N2}");
+            boeView.CreateMenuExport();
+        }
+
+        private void FormatarParcelas()
+        {
+            installView
+                .DefinirColunasCom<BoletoDeCobrancaParcela>()
+                .ExibirRodape()
+                .IncluirCampo(p => p.TipoDocumento, "Tipo de Documento").ComoCombo(_tipoDeDocumentoDeBoleto, t => t.Value, t => t.Description)
+                .IncluirCampo(p => p.DocumentoId, "Documento").QuantidadeNoRodape()
+                .IncluirCampo(p => p.SerialNota, "Nota")
+                .IncluirCampo(p => p.Parcela, "Parcela")
+                .IncluirCampo(p => p.ValorDoDocumento, "Valor do Documento").ComoDecimal(2)
+                .IncluirCampo(p => p.ValorDaParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}");
+            installView.CreateMenuExport();
+        }
 
         private void PreencherBoletos()
         {

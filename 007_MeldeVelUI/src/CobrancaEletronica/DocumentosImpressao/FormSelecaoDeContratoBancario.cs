@@ -16,6 +16,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 {
@@ -58,6 +60,19 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 
       FormatarContrato();
       PreencherContrato();
+    }
+
+    private void FormatarContrato()
+    {
+      ViewContractBank
+        .DefinirColunasCom<ContratoBancario>()
+        .IncluirCampo(c => c.Codigo, "Código")
+        .IncluirCampo(c => c.Descricao, "Descrição")
+        .IncluirCampo(c => c.EmpresaId, "Empresa").ComoCombo(_empresasLocal, e => e.Codigo, e => $"{e.Codigo} - {e.NomeDaEmpresa}")
+        .IncluirCampo(c => c.BancoNome, "Banco")
+        .IncluirCampo(c => c.Agencia, "Agência")
+        .IncluirCampo(c => c.Conta, "Conta")
+        .IncluirCampo(c => c.ModalidadeId, "Modalidade").ComoCombo(_modalidadesBoleto, m => m.Value, m => m.Description);
     }
 
     private void ObterSelecionado()

@@ -9,6 +9,8 @@ using Obberel.UI;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 
 namespace MeldeVel.UI.CobrancaEletronica.Emails
@@ -50,6 +52,21 @@ namespace MeldeVel.UI.CobrancaEletronica.Emails
         private void FormatarControles()
         {
             FormataGridView();
+        }
+
+        private void FormataGridView()
+        {
+            viewTemplateEmail
+                .DefinirColunasCom<TemplateEmail>()
+                .IncluirCampo(t => t.Codigo, "Código")
+                .IncluirCampo(t => t.Descricao, "Descrição")
+                .IncluirCampo(t => t.TipoId, "Tipo").ComoCombo(_tiposDeTemplate, t => t.Value, t => t.Description)
+                .IncluirCampo(t => t.TipoDeEnvio, "Tipo de Envio").ComoCombo(_tiposDeEnvio, t => t.Value, t => t.Description)
+                .IncluirCampo(t => t.DataCadastro, "Data de Cadastro").ComoData()
+                .IncluirCampo(t => t.DiasParaEnvioAutomatico, "Envio Automático").ComoBooleano()
+                .IncluirCampo(t => t.NumeroDiasParaEnvio, "Dias para Envio")
+                .IncluirCampo(t => t.Inativo, "Inativo").ComoBooleano();
+            viewTemplateEmail.CreateMenuExport();
         }
 
         private void PreencherGridTemplate()
