@@ -25,6 +25,7 @@ using System.Windows.Forms;
 using Application = Obberel.UI.Application;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.Pagamentos.Extensoes;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.ImportacoesBoletosOutrosSoftware
 {
@@ -139,6 +140,48 @@ namespace MeldeVel.UI.CobrancaEletronica.ImportacoesBoletosOutrosSoftware
                 // cache stay as they were.
                 base.SetTextOnStatusBar(e.Message, BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Error);
             }
+        }
+
+        /// <summary>
+        /// The imported files; one selection handler fills the line grid of the row's status.
+        /// </summary>
+        private void FormatarGridCabecalho(GridView gridView)
+        {
+            gridView.DefinirColunasCom<BoletosImportacao>()
+                .IncluirCampo(b => b.Codigo, "Código")
+                .IncluirCampo(b => b.DataImportacao, "Data da Importação").ComoDataHora()
+                .IncluirCampo(b => b.NomeArquivo, "Arquivo")
+                .IncluirCampo(b => b.NomeUsuario, "Usuário");
+            gridView.CreateMenuExport();
+            gridView.SelectionChanged += ViewBoletosImportacao_SelectionChanged;
+        }
+
+        /// <summary>
+        /// The lines of the focused file. The status and billing-type lists are loaded here: the
+        /// grid's combos and the change menu built afterwards read them.
+        /// </summary>
+        private void FormatarGridBoletosLinhas(GridView gridView, StatusBoletoImportacaoEnum status)
+        {
+            _retornoStatusBoletos = _todosOsEnumeradores.ObterTodos<StatusDeBoletoEnum>();
+            _retornoTipoCobranca = _todosOsEnumeradores.ObterTodos<TipoCobrancaEnum>();
+
+            gridView.DefinirColunasCom<BoletosImportacaoLinha>()
+                .ExibirRodape()
+                .IncluirCampo(l => l.NossoNumero, "Nosso Número").QuantidadeNoRodape()
+                .IncluirCampo(l => l.Status, "Status").ComoCombo(_retornoStatusBoletos, s => s.Value, s => s.Description)
+                .IncluirCampo(l => l.Situacao, "Situação").ComoCombo(_situacoesBoleto, s => s.Id, s => s.Descricao)
+                .IncluirCampo(l => l.TipoCobranca, "Tipo de Cobrança").ComoCombo(_retornoTipoCobranca, t => t.Value, t => t.Description)
+                .IncluirCampo(l => l.ContratoBancario, "Contrato").ComSetaLaranja(AposClicarContratoBancario)
+                .IncluirCampo(l => l.DocOrigem, "Documento de Origem").ComSetaLaranja(DocumentoSapLinkedClick)
+                .IncluirCampo(l => l.SerialNF, "Nota")
+                .IncluirCampo(l => l.CodigoParceiro, "Código Parceiro")
+                .IncluirCampo(l => l.NomeParceiro, "Nome Parceiro")
+                .IncluirCampo(l => l.VencimentoBoleto, "Vencimento").ComoData()
+                .IncluirCampo(l => l.ValorParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(l => l.ValorDocumento, "Valor do Documento").ComoDecimal(2)
+                .IncluirCampo(l => l.LinhaDigitavel, "Linha Digitável")
+                .IncluirCampo(l => l.LogValidacao, status == StatusBoletoImportacaoEnum.EM_ABERTO ? "Validação" : "Log");
+            gridView.CreateMenuExport();
         }
 
         private void FormatarGrid(GridView gridView, StatusBoletoImportacaoEnum status)

@@ -40,6 +40,8 @@ using ComboBox = Obberel.UI.ComboBox;
 using DataGrid = Obberel.UI.DataGrid;
 using Form = Obberel.UI.Form;
 using TabControl = Obberel.UI.TabControl;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao.BoletosB1Bank
 {
@@ -340,6 +342,29 @@ namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao.BoletosB1Bank
             }
         }
 
+
+        private void FormatarGridDocumento()
+        {
+            docView.DefinirColunasCom<BoletoB1Bank>()
+                .MultiSelecaoComCheckBox()
+                .ExibirRodape()
+                .IncluirCampo(b => b.NossoNumero, "Nosso Número").QuantidadeNoRodape()
+                .IncluirCampo(b => b.NumeroControle, "Número de Controle")
+                .IncluirCampo(b => b.CodCarteira, "Carteira")
+                .IncluirCampo(b => b.TipoDocumento, "Tipo de Documento")
+                .IncluirCampo(b => b.DocumentoId, "Documento").ComSetaLaranja(ViewDocDocumentoIdLinkedClick)
+                .IncluirCampo(b => b.SerialNf, "Nota")
+                .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(ViewDocParceiroCodigoLinkedClick)
+                .IncluirCampo(b => b.Especie, "Espécie")
+                .IncluirCampo(b => b.DataLancamento, "Data Lançamento").ComoData()
+                .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(b => b.ValorParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(b => b.ValorDocumento, "Valor do Documento").ComoDecimal(2)
+                .IncluirCampo(b => b.LinhaDigitavel, "Linha Digitável");
+            docView.CreateMenuExport();
+            // The selected rows' total is shown as the selection changes.
+            docView.SelectionChanged += DocView_SelectionChanged;
+        }
 
         private void DocView_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
         {

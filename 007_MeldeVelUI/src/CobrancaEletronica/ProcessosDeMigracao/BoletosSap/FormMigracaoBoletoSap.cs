@@ -38,6 +38,7 @@ using DefaultBoolean = DevExpress.Utils.DefaultBoolean;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 using TextEditStyles = DevExpress.XtraEditors.Controls.TextEditStyles;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
+using Obberel.UI.Helpers.Extentions;
 
 namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao.BoletosSap;
 
@@ -286,6 +287,28 @@ public partial class FormMigracaoBoletoSap : Obberel.UI.Form
     #endregion
 
     #region Documentos
+
+    private void FormatarGridDocumento()
+    {
+        docView.DefinirColunasCom<BoletoDoSap>()
+            .MultiSelecaoComCheckBox()
+            .ExibirRodape()
+            .IncluirCampo(b => b.Numero, "Número").QuantidadeNoRodape()
+            .IncluirCampo(b => b.StatusId, "Status").ComoCombo(_statusIds, s => s.Key, s => s.Value)
+            .IncluirCampo(b => b.Tipo, "Tipo")
+            .IncluirCampo(b => b.DocumentoTipo, "Tipo de Documento").ComoCombo(_tipoDeDocumentoDeBoleto, t => t.Value, t => t.Description)
+            .IncluirCampo(b => b.DocumentoId, "Documento").ComSetaLaranja(ViewDocDocumentoIdLinkedClick)
+            .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(ViewDocParceiroCodigoLinkedClick)
+            .IncluirCampo(b => b.ParceiroNome, "Nome Parceiro")
+            .IncluirCampo(b => b.FormaDePagamentoNome, "Forma de Pagamento")
+            .IncluirCampo(b => b.DataLancamento, "Data Lançamento").ComoData()
+            .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+            .IncluirCampo(b => b.ValorBoleto, "Valor do Boleto").ComoDecimal(2).SomarNoRodape("{0:N2}")
+            .IncluirCampo(b => b.LinhaDigitavel, "Linha Digitável");
+        docView.CreateMenuExport();
+        // The selected rows' total is shown as the selection changes.
+        docView.SelectionChanged += DocView_SelectionChanged;
+    }
 
     private void DocView_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
     {
