@@ -2,6 +2,7 @@ using DevExpress.XtraEditors.Controls;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca;
 using MeldeVel.Dominio.Comum.Enumeradores;
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
 using Obberel.Framework;
 using Obberel.UI;
@@ -12,6 +13,8 @@ using Button = Obberel.UI.Button;
 using DataGrid = Obberel.UI.DataGrid;
 using Form = Obberel.UI.Form;
 using GroupBox = Obberel.UI.GroupBox;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.RemessasCobranca
 {
@@ -49,6 +52,22 @@ namespace MeldeVel.UI.CobrancaEletronica.RemessasCobranca
 
             FormatGridBoletos();
             PreencherControles();
+        }
+
+        private void FormatGridBoletos()
+        {
+            ViewBoe.DefinirColunasCom<RemessaCobrancaBoleto>()
+                .ExibirRodape()
+                .IncluirCampo(b => b.NossoNumero, "Nosso Número").QuantidadeNoRodape()
+                .IncluirCampo(b => b.Situacao, "Situação").ComoCombo(_todasAsSituacoesDoBoleto.ObterTodos(), s => s.Key, s => s.Value)
+                .IncluirCampo(b => b.TipoDeDocumento, "Tipo de Documento").ComoCombo(_todosOsEnumeradores.ObterTodos<TipoDeDocumentoDeBoletoEnum>(), t => t.Value, t => t.Description)
+                .IncluirCampo(b => b.DocumentoId, "Documento").ComSetaLaranja(CriarSetaLaranjaParaDocumento)
+                .IncluirCampo(b => b.SerialNota, "Nota")
+                .IncluirCampo(b => b.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(CriarSetaLaranjaParaParceiro)
+                .IncluirCampo(b => b.ParceiroNome, "Nome Parceiro")
+                .IncluirCampo(b => b.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(b => b.ValorParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}");
+            ViewBoe.CreateMenuExport();
         }
 
         private void PreencherControles()

@@ -527,6 +527,67 @@ namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
             FormatarGridHistorico();
         }
 
+        private void FormatarGridRenegociacao()
+        {
+            viewRenegociacao
+                .DefinirColunasCom<Renegociacao>()
+                .MultiSelecaoComCheckBox()
+                .IncluirCampo(r => r.Codigo, "Renegociação").ComSetaLaranja(RenegociacaoSetaLaranjaClick)
+                .IncluirCampo(r => r.StatusId, "Status").ComoCombo(_listaStatusRenegociacao, s => s.Value, s => s.Description)
+                .IncluirCampo(r => r.EmpresaId, "Empresa").ComoCombo(_empresasLocals, e => e.Codigo, e => e.NomeDaEmpresa)
+                .IncluirCampo(r => r.Data, "Data").ComoData()
+                .IncluirCampo(r => r.CodigoParceiro, "Código Parceiro").ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+                .IncluirCampo(r => r.NomeParceiro, "Nome Parceiro")
+                .IncluirCampo(r => r.ValorTotalParcelas, "Total das Parcelas").ComoDecimal(2)
+                .IncluirCampo(r => r.ValorTotalRenegociado, "Total Renegociado").ComoDecimal(2)
+                .IncluirCampo(r => r.QuantidadeParcela, "Parcelas")
+                .IncluirCampo(r => r.DataVencimentoProposta, "Vencimento da Proposta").ComoData()
+                .IncluirCampo(r => r.DocumentoId, "Documento").ComSetaLaranja(BoLinkedObject.lf_JournalPosting)
+                .IncluirCampo(r => r.ReconciliacaoId, "Reconciliação").ComSetaLaranja(ReconciliacaoInternaSetaLaranjaClick)
+                .IncluirCampo(r => r.CodigoContaAReceber, "Contas a Receber").ComSetaLaranja(BoLinkedObject.lf_ContasReceber)
+                .IncluirCampo(r => r.ContaControle, "Conta Controle")
+                .IncluirCampo(r => r.ContaControleNome, "Nome da Conta Controle")
+                .IncluirCampo(r => r.Observacao, "Observação");
+            viewRenegociacao.CreateMenuExport();
+            RemoverColunasDocumentoCasoNecessario();
+            RemoverColunasContasContabeisSeNecessario();
+            // The focused renegotiation fills the installments, proposals and history grids.
+            viewRenegociacao.FocusedRowChanged += acs;
+        }
+
+        private void FormatarGridParcelaRenegociada()
+        {
+            viewParcelas
+                .DefinirColunasCom<RenegociacaoParcela>()
+                .ExibirRodape()
+                .IncluirCampo(p => p.TipoDocumento, "Tipo de Documento").ComoCombo(_tiposDeDocumento, t => t.Key, t => t.Value)
+                .IncluirCampo(p => p.DocumentoId, "Documento").ComSetaLaranja(ViewParcelaNegociadaDocumentoIdLinkedClick).QuantidadeNoRodape()
+                .IncluirCampo(p => p.ParcelaId, "Parcela")
+                .IncluirCampo(p => p.FilialId, "Filial").ComoCombo(_listaDeFilial, f => f.Codigo, f => f.NomeDaFilial)
+                .IncluirCampo(p => p.ContratoId, "Contrato").ComoCombo(_todosOsContratos, c => c.Codigo, c => c.Descricao)
+                .IncluirCampo(p => p.NossoNumero, "Nosso Número")
+                .IncluirCampo(p => p.DataDocumento, "Data Documento").ComoData()
+                .IncluirCampo(p => p.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(p => p.QuantidadeDiasAtraso, "Dias de Atraso")
+                .IncluirCampo(p => p.ValorParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.ValorMulta, "Multa").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.ValorJuros, "Juros").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.ValorDesconto, "Desconto").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.ValorTotal, "Total").ComoDecimal(2).SomarNoRodape("{0:N2}");
+            viewParcelas.CreateMenuExport();
+        }
+
+        private void FormatarGridHistorico()
+        {
+            viewHistorico
+                .DefinirColunasCom<RenegociacaoHistorico>()
+                .IncluirCampo(h => h.DataProcesso, "Data").ComoDataHora()
+                .IncluirCampo(h => h.OrigemOcorrenciaId, "Origem").ComoCombo(_origemOcorrenciasRenegociacao, o => o.Value, o => o.Description)
+                .IncluirCampo(h => h.Ocorrencia, "Ocorrência")
+                .IncluirCampo(h => h.UsuarioProcesso, "Usuário");
+            viewHistorico.CreateMenuExport();
+        }
+
         private void FormatarGridPropostas()
         {
             var simNao = new List<KeyValuePair<int, string>>
