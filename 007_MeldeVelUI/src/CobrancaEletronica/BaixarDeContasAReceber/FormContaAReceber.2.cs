@@ -19,6 +19,7 @@ using MeldeVel.UI.Pagamentos.Extensoes;
 using MeldeVel.UI.Sbo;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
 {
@@ -260,6 +261,43 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
                 .Para(c => c.PercentualMulta, txtMultaPercentual);
 
             FormataGridParcela();
+        }
+
+        /// <summary>
+        /// The open installments: selected rows are settled; the charge columns are edited per
+        /// row and recalculated (GridView_CellValueChanged), and which of them may be edited is
+        /// set by DesativaControlesCasoNecessario.
+        /// </summary>
+        private void FormataGridParcela()
+        {
+            viewParcelas
+                .DefinirColunasCom<BaixarContaAReceberParcela>()
+                .MultiSelecaoComCheckBox()
+                .ExibirRodape()
+                .IncluirCampo(p => p.TipoDocumentoCombo, "Tipo de Documento")
+                .IncluirCampo(p => p.DocumentoId, "Documento").ComSetaLaranja(ViewDocumentoIdLinkedClick).QuantidadeNoRodape()
+                .IncluirCampo(p => p.ParcelaId, "Parcela")
+                .IncluirCampo(p => p.FilialCombo, "Filial")
+                .IncluirCampo(p => p.CodigoParceiro, "Código Parceiro").ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+                .IncluirCampo(p => p.NomeParceiro, "Nome Parceiro")
+                .IncluirCampo(p => p.NossoNumero, "Nosso Número")
+                .IncluirCampo(p => p.DataDocumento, "Data Documento").ComoData()
+                .IncluirCampo(p => p.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(p => p.ValorParcela, "Valor da Parcela").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.SaldoParcela, "Saldo").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.PercentualJuroAoMes, "% Juros ao Mês", true).ComoDecimal(4)
+                .IncluirCampo(p => p.TotalJuros, "Juros", true).ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.PercentualMulta, "% Multa", true).ComoDecimal(4)
+                .IncluirCampo(p => p.ValorMulta, "Multa", true).ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.PercentualDesconto, "% Desconto", true).ComoDecimal(4)
+                .IncluirCampo(p => p.ValorDesconto, "Desconto", true).ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.ValorImpostoRetido, "Imposto Retido").ComoDecimal(2)
+                .IncluirCampo(p => p.TotalAPagar, "Total a Pagar").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(p => p.LogErro, "Erro");
+            viewParcelas.CreateMenuExport();
+            viewParcelas.CellValueChanged += GridView_CellValueChanged;
+            viewParcelas.ValidatingEditor += ViewParcelas_ValidatingEditor;
+            viewParcelas.SelectionChanged += ViewParcelas_SelectionChanged;
         }
 
         private void ViewParcelas_ValidatingEditor(object sender, DevExpress.XtraGrid.Views.Base.BaseContainerValidateEditorEventArgs e)

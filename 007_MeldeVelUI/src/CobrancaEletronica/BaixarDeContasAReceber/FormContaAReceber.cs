@@ -151,7 +151,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
             // A missing general configuration counts as false, so the charge columns stay editable
             // and the form controls stay active.
             var desabilitarEdicaoGridParcelas = _configuracaoGeral?.PermitirEditarDescontoJurosMulta ?? false;
-            var campos = new List<string>() { nameof(_baixarContaAReceber.PercentualJuroAoMes), nameof(_baixarContaAReceber.TotalJuros), nameof(_baixarContaAReceber.ValorMulta), nameof(_baixarContaAReceber.ValorDesconto),nameof(_baixarContaAReceber.PercentualMulta),nameof(_baixarContaAReceber.PercentualDesconto) };
+            var campos = new List<string>() { nameof(BaixarContaAReceberParcela.PercentualJuroAoMes), nameof(BaixarContaAReceberParcela.TotalJuros), nameof(BaixarContaAReceberParcela.ValorMulta), nameof(BaixarContaAReceberParcela.ValorDesconto),nameof(_baixarContaAReceber.PercentualMulta),nameof(_baixarContaAReceber.PercentualDesconto) };
             this.viewParcelas.SetEditable(campos, !desabilitarEdicaoGridParcelas);
 
             if (!desabilitarEdicaoGridParcelas)
@@ -180,7 +180,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
                 this._baixarContaAReceber.DataLancamento = txtDataLancamento.DateTime;
                 // A new posting date asks for recalculation through the monthly interest property
                 // only. Discount and penalty are not requested here.
-                this._servicoDeBaixarContaAReceber.CalcularEncagos(this._baixarContaAReceber, nameof(_baixarContaAReceber.PercentualJuroAoMes));
+                this._servicoDeBaixarContaAReceber.CalcularEncagos(this._baixarContaAReceber, nameof(BaixarContaAReceberParcela.PercentualJuroAoMes));
                 this.viewParcelas.RefreshData();
                 // After any recalculation the form is set to add mode.
                 this.AtualizarStatusFormulario(BoFormMode.fm_ADD_MODE);
@@ -230,7 +230,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
                         nomePropriedade = nameof(_baixarContaAReceber.PercentualMulta);
                         break;
                     case nameof(txtJurosPercentual):
-                        nomePropriedade = nameof(_baixarContaAReceber.PercentualJuroAoMes);
+                        nomePropriedade = nameof(BaixarContaAReceberParcela.PercentualJuroAoMes);
                         break;
                     case nameof(txtDescontoPercentual):
                         nomePropriedade = nameof(_baixarContaAReceber.PercentualDesconto);
@@ -296,7 +296,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
             if (_baixarContaAReceber.PercentualDesconto > 0)
                 _servicoDeBaixarContaAReceber.CalcularEncagos(_baixarContaAReceber, nameof(_baixarContaAReceber.PercentualDesconto));
             if (_baixarContaAReceber.PercentualJuros > 0)
-                _servicoDeBaixarContaAReceber.CalcularEncagos(_baixarContaAReceber, nameof(_baixarContaAReceber.PercentualJuroAoMes));
+                _servicoDeBaixarContaAReceber.CalcularEncagos(_baixarContaAReceber, nameof(BaixarContaAReceberParcela.PercentualJuroAoMes));
             if (_baixarContaAReceber.PercentualMulta > 0)
                 _servicoDeBaixarContaAReceber.CalcularEncagos(_baixarContaAReceber, nameof(_baixarContaAReceber.PercentualMulta));
         }
