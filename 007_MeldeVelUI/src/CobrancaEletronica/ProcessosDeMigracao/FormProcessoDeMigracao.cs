@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Form = Obberel.UI.Form;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 
 namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao
 {
@@ -22,6 +23,18 @@ namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao
             _permissao.TemPermisssao(Seguranca.AssistenteMigracao, TipoDePermissaoEnum.Acessar);
             PrepararTela();
             PrencherTela();
+        }
+
+        private void PrepararTela()
+        {
+            viewProcesso
+                .DefinirColunasCom<ProcessoDeMigracao>()
+                .MultiSelecaoComCheckBox()
+                .IncluirCampo(p => p.Codigo, "Código").ComSetaLaranja(AoClicarNaSetaLaranja)
+                .IncluirCampo(p => p.Processo, "Processo")
+                .IncluirCampo(p => p.Descricao, "Descrição")
+                .IncluirCampo(p => p.ContaContabil, "Conta Contábil")
+                .IncluirCampo(p => p.ContaContabilDescricao, "Descrição da Conta");
         }
 
         private void PrencherTela()
