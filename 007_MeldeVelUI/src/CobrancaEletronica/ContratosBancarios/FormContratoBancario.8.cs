@@ -440,7 +440,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
                     .ObterCamposParaObservacaoNoDiario(documentoSap, retorno, boleto);
 
                 // A null template is passed as an empty string.
-                var form = new FormContratoBancarioObservacaoDiario(camposParaObservacaoNoDiario, _contratoBancario.ObservacaoDoDiario ?? "");
+                var form = new Configuracoes.FormObservacaoDiario(camposParaObservacaoNoDiario, _contratoBancario.ObservacaoDoDiario ?? "");
 
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
