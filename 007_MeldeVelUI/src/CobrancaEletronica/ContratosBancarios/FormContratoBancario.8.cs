@@ -113,14 +113,14 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
                 // command, the grid keeps its previous data.
                 var row = view?.GetRow(e.FocusedRowHandle);
 
-                if (!(row is ContratoBancarioComandoDaRemessa comando))
+                if (!(row is ContratoBancarioComandoDaRemessa comandoFocado))
                     return;
 
-                var acoesStatus = ObterComandosDaRemessaStatus(comando);
+                var acoesStatus = ObterComandosDaRemessaStatus(comandoFocado);
 
                 // The command keeps a reference to the same list that is bound to the grid, so
                 // ticks made in the grid are reflected on the command.
-                comando.Status = acoesStatus;
+                comandoFocado.Status = acoesStatus;
 
                 grdStatus.DataSource = acoesStatus;
 
