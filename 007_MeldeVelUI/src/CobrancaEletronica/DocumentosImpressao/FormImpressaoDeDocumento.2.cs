@@ -5,6 +5,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
+    using MeldeVel.UI.Properties;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Layout;
     using MeldeVel.Dominio.AutorizacoesDeUsuario;
@@ -46,7 +47,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
                 // through to the WhatsApp branch below.
                 var tipoEnvio = menu?.Tag.To<int>() ?? 0;
 
-                var enviarEmail = tipoEnvio == TipoDeEnvioMensagemParaPessoaTratadaEnum.Email.To<int>();
+                var enviarEmail = tipoEnvio == TemplateTipoEnvioEnum.Email.To<int>();
                 var worker = new BackgroundWorker();
                 var form = new FormBarraDeProgresso(worker, decimal.One.To<int>());
                 worker.WorkerReportsProgress = true;
