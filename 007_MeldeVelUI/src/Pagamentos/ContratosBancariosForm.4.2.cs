@@ -17,6 +17,7 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Banks;
 using Obberel.DI.B1.ChartOfAccounts;
+using Obberel.DI.B1.Projects;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;

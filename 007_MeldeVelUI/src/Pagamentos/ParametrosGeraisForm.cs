@@ -409,7 +409,7 @@ namespace MeldeVel.UI.Pagamentos
                 var campos = _servicoDePagamento.ObterCamposDaParcelaEValor(parcela);
                 // An empty string is passed when no template exists yet, and the stored template
                 // is trimmed.
-                var form = new FormObservacaoDiarioBaixaManual(campos, _parametro?.TemplateBaixaManualObservacaoDiario?.Trim() ?? "", "Observação Diário");
+                var form = new CobrancaEletronica.Configuracoes.FormObservacaoDiario(campos, _parametro?.TemplateBaixaManualObservacaoDiario?.Trim() ?? "", "Observação Diário");
 
                 if (form.ShowDialog(this) == DialogResult.OK)
                     _parametro.TemplateBaixaManualObservacaoDiario = form.Template.Trim();

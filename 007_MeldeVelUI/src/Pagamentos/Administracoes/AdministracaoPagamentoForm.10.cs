@@ -44,7 +44,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             {
                 // With exibirAlerta set, the permission check alerts the user on its own; whether
                 // it also throws to stop the batch depends on that method.
-                _permissao.TemPermisssao(MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca.PagamentoAdmPagamentoPrevisaoAddOrdemPagDisp, TipoDePermissaoEnum.Insercao, exibirAlerta: true);
+                _permissao.TemPermisssao(MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca.PagamentoAdmPagamentoPrevisaoAddOrdemPagDisp, TipoDePermissaoEnum.Insercao, geraExcessao: true);
 
                 List<Parcela> parcelasSelecionadas = ObtemParcelasSeleciondas();
 
@@ -180,7 +180,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         {
             try
             {
-                _permissao.TemPermisssao(MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca.PagamentoAdmPagamentoPrevisaoAddBarraL, TipoDePermissaoEnum.Insercao, exibirAlerta: true);
+                _permissao.TemPermisssao(MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca.PagamentoAdmPagamentoPrevisaoAddBarraL, TipoDePermissaoEnum.Insercao, geraExcessao: true);
 
                 List<Parcela> parcelasSelecionadas = ObtemParcelasSeleciondas();
 
@@ -293,7 +293,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         {
             try
             {
-                _permissao.TemPermisssao(MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca.PagamentoAdmPagamentoPrevisaoAddTransL, TipoDePermissaoEnum.Insercao, exibirAlerta: true);
+                _permissao.TemPermisssao(MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca.PagamentoAdmPagamentoPrevisaoAddTransL, TipoDePermissaoEnum.Insercao, geraExcessao: true);
 
                 List<Parcela> parcelasSelecionadas = ObtemParcelasSeleciondas();
 
@@ -395,7 +395,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         {
             try
             {
-                _permissao.TemPermisssao(MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca.PagamentoAdmPagamentoPrevisaoAddDarfSb, TipoDePermissaoEnum.Insercao, exibirAlerta: true);
+                _permissao.TemPermisssao(MeldeVel.Dominio.AutorizacoesDeUsuario.Seguranca.PagamentoAdmPagamentoPrevisaoAddDarfSb, TipoDePermissaoEnum.Insercao, geraExcessao: true);
 
                 // Payroll installments are excluded before rounding, so a selection that holds
                 // only payroll ends the batch silently at the empty check.

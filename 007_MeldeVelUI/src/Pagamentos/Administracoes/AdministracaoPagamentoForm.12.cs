@@ -7,6 +7,7 @@ using MeldeVel.Dominio.Pagamentos.Parcelas.Filtros;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.DI;
+using Obberel.DI.B1.Projects;
 using Obberel.UI.Helpers;
 using System;
 using System.Collections.Generic;

@@ -495,8 +495,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         private void PreencherComboFormaPagamento()
         {
             cbFormPagamento.PreencherComboCom(
-                dados: _formasDePagamentoTipoPagamento,
-                codigo: c => c.Codigo,
+                valores: _formasDePagamentoTipoPagamento,
+                obterCodigo: c => c.Codigo,
                 descricao: c => c.Descricao);
         }
 

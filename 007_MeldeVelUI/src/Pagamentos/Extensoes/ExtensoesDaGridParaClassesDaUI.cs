@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
 using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.Pagamentos.Extensoes
@@ -17,6 +20,33 @@ namespace MeldeVel.UI.Pagamentos.Extensoes
         public static IColumnOrColumns<TSource> ComoInteiro<TSource>(this IColumnOrColumns<TSource> columns)
         {
             columns.GridColumn = columns.GridColumn.ComoInteiro();
+            return columns;
+        }
+
+        // The steps below add the field's column and give it its kind in one call.
+        public static IColumnOrColumns<TSource> ComoCombo<TSource, TProperty, TItem>(this IColumnOrColumns<TSource> columns,
+            Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo, List<TItem> validValues,
+            Expression<Func<TItem, object>> colunaParaCodigo, Expression<Func<TItem, string>> paraExibicaoDaDescricao)
+            => columns.IncluirCampo(campo, descricaoDoCampo).ComoCombo(validValues, colunaParaCodigo, paraExibicaoDaDescricao);
+
+        public static IColumnOrColumns<TSource> ComoData<TSource, TProperty>(this IColumnOrColumns<TSource> columns,
+            Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo)
+            => columns.IncluirCampo(campo, descricaoDoCampo).ComoData();
+
+        public static IColumnOrColumns<TSource> ComoBooleano<TSource, TProperty>(this IColumnOrColumns<TSource> columns,
+            Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo)
+            => columns.IncluirCampo(campo, descricaoDoCampo).ComoBooleano();
+
+        public static IColumnOrColumns<TSource> ComoNumerico<TSource, TProperty>(this IColumnOrColumns<TSource> columns,
+            Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo)
+            => columns.IncluirCampo(campo, descricaoDoCampo).ComoNumerico();
+
+        /// <summary>The format is the column's display format (e.g. {0:N2}).</summary>
+        public static IColumnOrColumns<TSource> ComoDecimal<TSource, TProperty>(this IColumnOrColumns<TSource> columns,
+            Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo, short quantidadeCasasDecimais, string formatacao)
+        {
+            columns.IncluirCampo(campo, descricaoDoCampo).ComoDecimal(quantidadeCasasDecimais);
+            columns.GridColumn.DisplayFormat.FormatString = formatacao.Replace("{0:", "").TrimEnd('}');
             return columns;
         }
     }

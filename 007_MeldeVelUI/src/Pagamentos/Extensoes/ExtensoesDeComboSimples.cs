@@ -21,6 +21,10 @@ namespace MeldeVel.UI.Pagamentos.Extensoes
             combo.Properties.Items.EndUpdate();
         }
 
+        /// <summary>Fills the combo with a dictionary's entries: the key is the code, the value the text shown.</summary>
+        public static void PreencherComboCom<TKey>(this ComboBoxEdit combo, IDictionary<TKey, string> valores)
+            => combo.PreencherComboCom(valores, v => v.Key, v => v.Value);
+
         /// <summary>
         /// Selects the entry whose code equals the given one (codes of other types are compared as text); with no
         /// such entry nothing is selected.

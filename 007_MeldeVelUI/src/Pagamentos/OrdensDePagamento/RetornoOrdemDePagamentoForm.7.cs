@@ -59,7 +59,7 @@ namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
                 _permissao.TemPermisssao(
                     Seguranca.PagamentoRetOrdemPagamentoRemove,
                     TipoDePermissaoEnum.Executar,
-                    lancarExcessao: true
+                    geraExcessao: true
                 );
 
                 // Removal and validation take rows only from the open grid. Processing and
@@ -148,7 +148,7 @@ namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
                 _permissao.TemPermisssao(
                     Seguranca.PagamentoRetOrdemPagamentoValidar,
                     TipoDePermissaoEnum.Executar,
-                    lancarExcessao: true
+                    geraExcessao: true
                 );
 
                 var retornosParaValidar = ObterRetornosDeOrdemDePagamentoSelecionados(
@@ -219,7 +219,7 @@ namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
                 _permissao.TemPermisssao(
                     Seguranca.PagamentoRetOrdemPagamentoProcessar,
                     TipoDePermissaoEnum.Executar,
-                    lancarExcessao: true
+                    geraExcessao: true
                 );
                 var retornosParaProcessar = ObterRetornosDeOrdemDePagamentoSelecionados(
                     StatusDoRetornoDeOrdemDePagamento.Validado);
@@ -284,7 +284,7 @@ namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
                 _permissao.TemPermisssao(
                     Seguranca.PagamentoRetOrdemPagamentoCancelar,
                     TipoDePermissaoEnum.Executar,
-                    lancarExcessao: true
+                    geraExcessao: true
                 );
 
                 var retornosParaCancelar = ObterRetornosDeOrdemDePagamentoSelecionados(

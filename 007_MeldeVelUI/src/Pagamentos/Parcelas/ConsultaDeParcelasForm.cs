@@ -360,7 +360,7 @@ namespace MeldeVel.UI.Pagamentos.Parcelas
             {
                 var parceirosContatos = servicoDeParceiroContato
                     .ObterTodosPor(new List<string> { parceiro.Codigo }
-                    , somenteParceirosDeBeneficiarios: true);
+                    , beneficiarioPagemento: true);
                 listaParceiroContato.AddRange(parceirosContatos);
             }
 

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -146,7 +147,7 @@ public partial class ConfirmaBoletoEmLoteForm
             .IncluirCampo(c => c.LinhaDigitavel, "Linha Digitável")
             .IncluirCampo(c => c.BoeSum, "Total do Boleto")
             .ComoDecimal(2)
-            .SomarNoRodape(formatoDaSoma: "{0:N2}")
+            .SomarNoRodape(formatacao: "{0:N2}")
             .IncluirCampo(c => c.DueDate, "Data de Vencimento")
             .IncluirCampo(c => c.PmntDate, "Data de Pagamento")
             .IncluirCampo(c => c.TipoBoleto, "Tipo de Boleto")

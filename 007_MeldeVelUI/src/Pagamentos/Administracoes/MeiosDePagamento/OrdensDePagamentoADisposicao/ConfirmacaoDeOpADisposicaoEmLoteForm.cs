@@ -220,7 +220,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.OrdensDePagamen
             gridViewOrdens
                 .DefinirColunasCom<Boleto>()
                 .IncluirCampo(c => c.CardCode, "Codigo do Parceiro")
-                .ComSetaLaranja()
+                .ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
                 .IncluirCampo(c => c.CardName,"Nome do Parceiro")
                 .IncluirCampo(c => c.CodigoContaDoForn,"Conta bancária do Parceiro")
                 .IncluirCampo(c => c.DueDate, "Data do Pagamento")

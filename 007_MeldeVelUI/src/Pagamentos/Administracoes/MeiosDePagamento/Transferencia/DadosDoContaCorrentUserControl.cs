@@ -26,6 +26,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
 {
@@ -162,7 +163,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
             {
                 if (!(sender is ComboBoxSimple comboBoxSimple)) return;
 
-                var finalidadeSelecionada = comboBoxSimple.ObterSelecionado<FinalidadeDocOuTed>();
+                var finalidadeSelecionada = comboBoxSimple.ObterSelecionadoGenerico<FinalidadeDocOuTed>();
                 // The code falls back to 0 when the combo has no selection, and 0 never equals
                 // BancoDoBrasil unless that member is 0.
                 var formaDePagamento = (TiposDeFormaDePagamentoBancoEnum)(formaDePagamentoBancoCombo.ObterCodigo<int>(0) != 0 ? formaDePagamentoBancoCombo.ObterCodigo<int>(0) : 0);
@@ -278,7 +279,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
             // Items are cleared first because this runs on every option change, and items would
             // otherwise accumulate.
             formaDePagamentoBancoCombo.Properties.Items.Clear();
-            this.PreencherComboCom(formaDePagamentoBancoCombo,
+            formaDePagamentoBancoCombo.PreencherComboCom(
                                    formasDiponiveis,
                                    c => c.Key,
                                    c => c.Value);

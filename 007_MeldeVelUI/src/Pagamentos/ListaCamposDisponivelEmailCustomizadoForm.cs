@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace MeldeVel.UI.Pagamentos
+{
+    /// <summary>Lists, one a line, the fields a customized e-mail template can use.</summary>
+    public class ListaCamposDisponivelEmailCustomizadoForm : Obberel.UI.Form
+    {
+        public ListaCamposDisponivelEmailCustomizadoForm(List<string> campos, string titulo)
+        {
+            Text = titulo;
+            Size = new System.Drawing.Size(450, 350);
+            var camposEdit = new MemoEdit { Dock = DockStyle.Fill, Lines = campos.ToArray() };
+            camposEdit.Properties.ReadOnly = true;
+            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
+            cmdOK.Click += (s, e) => { DialogResult = DialogResult.OK; Close(); };
+            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
+            botoes.Controls.Add(cmdOK);
+            Controls.Add(camposEdit);
+            Controls.Add(botoes);
+        }
+    }
+}
