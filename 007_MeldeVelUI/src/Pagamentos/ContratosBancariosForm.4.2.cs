@@ -349,7 +349,7 @@ namespace MeldeVel.UI.Pagamentos
             if (!contrato.PagamentoOnlineApi)
             {
                 contrato.PagamentoOnlineApi = false;
-                contrato.TipoAmbienteApi = ((int)EnumTipoAmbienteProcessoApi.Homologacao).To<int>();
+                contrato.TipoAmbienteApi = ((int)EnumTipoAmbienteProcessoApi.Teste).To<int>();
                 contrato.VersaoApi = string.Empty;
                 contrato.CertificadoApi = 0;
             }

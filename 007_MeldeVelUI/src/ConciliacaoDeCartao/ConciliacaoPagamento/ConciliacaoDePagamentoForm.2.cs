@@ -109,7 +109,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
             tipoDeExtratoCombo.Text = "";
             tipoDeExtratoCombo.Properties.Items.Clear();
             var todosTipoDeExtratoDoContrato = ObterTiposDeExtratoDoConsolidador(consolidador);
-            tipoDeExtratoCombo.PreencherComboCom(todosTipoDeExtratoDoContrato, c => c.Codigo, tipo => tipo.Caption);
+            tipoDeExtratoCombo.PreencherComboCom(todosTipoDeExtratoDoContrato, c => c.Codigo, tipo => tipo.Descricao);
             // The combo is enabled only when there is a choice to make; with exactly one type, it
             // is selected automatically, and with none, the combo stays disabled and empty.
             tipoDeExtratoCombo.Enabled = todosTipoDeExtratoDoContrato.Count > 1;

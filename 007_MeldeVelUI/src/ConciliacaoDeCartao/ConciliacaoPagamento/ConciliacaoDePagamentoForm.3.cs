@@ -31,6 +31,7 @@ using DevExpress.XtraEditors.Repository;
 using System.Linq.Expressions;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using Obberel.DI;
+using TiposDeComunicacao = MeldeVel.Infra.Tipos.TiposDeComunicacao;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 {
@@ -291,7 +292,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
             if (!parametrosDaEmpresa.MultiplasFiliaisAtivada)
                 return;
 
-            filialCombo.PreencherComboCom(_filiais, c => c.Codigo, c => $"{c.Codigo} - {c.Nome}");
+            filialCombo.PreencherComboCom(_filiais, c => c.Codigo, c => $"{c.Codigo} - {c.NomeDaEmpresa}");
         }
 
         private void PreencherConsolidadores()
@@ -394,7 +395,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 
             var operadorasDoConsolidador = ObterOperadorasDoConsolidador(consolidador);
 
-            operadoraConciliacaoCombo.PreencherComboCom(operadorasDoConsolidador, c => c.Codigo, c => $"{c.Codigo} - {c.Descricao}");
+            operadoraConciliacaoCombo.PreencherComboCom(operadorasDoConsolidador, c => c.Codigo, c => $"{c.Codigo} - {c.Nome}");
 
             // A single operator is selected automatically, and setting it fires the operator
             // handler. The combo is then disabled, since there is nothing else to pick.

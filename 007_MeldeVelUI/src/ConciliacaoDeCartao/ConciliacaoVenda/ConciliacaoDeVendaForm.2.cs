@@ -31,6 +31,7 @@ using MeldeVel.Infra.Arquivos;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.TiposDeExtrato;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Operadoras;
+using TiposDeComunicacao = MeldeVel.Infra.Tipos.TiposDeComunicacao;
 namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 {
     public partial class ConciliacaoDeVendaForm : Obberel.UI.Form

@@ -49,7 +49,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 
             var consolidadoresOperadoras = ObterOperadorasDoConsolidador(consolidador);
             
-            operadoraConciliacaoCombo.PreencherComboCom(consolidadoresOperadoras, c => c.Codigo, c => DescricaoDaOperadora(c));
+            operadoraConciliacaoCombo.PreencherComboCom(consolidadoresOperadoras, c => c.Codigo, c => OperadoraDeCartaoDisplay(c));
 
             // With exactly one operator it is preselected and the combo is then disabled, because
             // nothing is left to choose.

@@ -169,7 +169,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
       {
          // Operators are ordered by their code converted to int, so "10" comes after "9".
          var operadoras = _todasAsOperadorasDoConsolidador.ObterTodasPor(_consolidadorDeCartao.Codigo).OrderBy(x => MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions.To<int>(x.Codigo)).ToList();
-         operadoraCombo.PreencherComboCom(operadoras, c => c.Codigo, c => c.Codigo + " - " + c.RazaoSocial);
+         operadoraCombo.PreencherComboCom(operadoras, c => c.Codigo, c => c.Codigo + " - " + c.Nome);
       }
 
       private void FormataComboFilialEMatriz()
@@ -181,8 +181,8 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos
 
          if (!multipasFiliaisAtivado) return;
 
-         filialCombo.PreencherComboCom(_filiais, c => c.Codigo, c => c.Codigo + " - " + c.Nome);
-         matrizCombo.PreencherComboCom(_filiais, c => c.Codigo, c => c.Codigo + " - " + c.Nome);
+         filialCombo.PreencherComboCom(_filiais, c => c.Codigo, c => c.Codigo + " - " + c.NomeDaEmpresa);
+         matrizCombo.PreencherComboCom(_filiais, c => c.Codigo, c => c.Codigo + " - " + c.NomeDaEmpresa);
       }
       private void FormatChooseChartOfAccount()
       {

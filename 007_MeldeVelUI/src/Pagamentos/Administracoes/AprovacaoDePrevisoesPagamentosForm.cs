@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.ContextoDaAplicacao;
@@ -150,7 +151,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                 // Only items still awaiting approval are acted on; selected items in any other
                 // state are dropped without notice.
                 var listaDosBoletosSelecionados = ObterTranferenciaParaClienteSeleciondas()
-                    .Where(c => c.SituacaoEnum == SituacaoPagamento.AguardandoAprovacao)
+                    .Where(c => c.SituacaoEnum == BoletoSituacao.AguardandoAprovacao)
                     .ToList();
                 // Raises when nothing eligible is left; the catch turns this into a status bar
                 // message.
@@ -187,7 +188,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                 // click rather than once at startup.
                 _permissao.TemPermisssao(Seguranca.PagamentoAdmAprovarPrevisao);
                 var transferencias = ObterTranferenciaParaClienteSeleciondas()
-                    .Where(c => c.SituacaoEnum == SituacaoPagamento.AguardandoAprovacao).ToList();
+                    .Where(c => c.SituacaoEnum == BoletoSituacao.AguardandoAprovacao).ToList();
 
                 if (!transferencias.Any()) throw new Exception("Somente transferência aguardando aprovação podem ser Aprovadas!");
 
@@ -300,7 +301,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                 filtroDoBoleto.FilialIds = _filiaisUsuario.Select(f => f.FilialCodigo).ToList();
             }
             // Only the checked items' values are sent; each value is the int of a
-            // SituacaoPagamento member, so Cast<int> holds as long as items are built with int
+            // BoletoSituacao member, so Cast<int> holds as long as items are built with int
             // values.
             var resultado = checkedComboBoxEditSituacaoBoleto.Properties.GetItems().GetCheckedValues().Cast<int>().ToList();
             filtroDoBoleto.SituacaoIds = resultado;
@@ -333,7 +334,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         {
             // Column set for transfers to customers; the footer sums the transfer value and rows
             // are chosen by checkbox.
-            viewTransferenciaCliente.DefinirColunasCom()
+            viewTransferenciaCliente.DefinirColunasCom<DocumentoAprovacaoPagamento>()
                 .IncluirCampo(c => c.CodigoChave, "Código", false)
                 .IncluirCampo(c => c.Numero, "Nº Transferência", false).NaoPermitirEdicao()
                 .IncluirCampo(c => c.ContratoOrigem, "Conta Origem", false)
@@ -380,7 +381,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         {
             // Column set for transfers between accounts; shows the destination account instead of
             // the customer columns.
-            viewTransferencia.DefinirColunasCom()
+            viewTransferencia.DefinirColunasCom<DocumentoAprovacaoPagamento>()
                 .IncluirCampo(c => c.CodigoChave, "Código", false)
                 .IncluirCampo(c => c.Numero, "Nº Transferencia", false).NaoPermitirEdicao()
                 .IncluirCampo(c => c.ContratoOrigem, "Conta Origem", false)
@@ -419,7 +420,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         {
             // Column set for payment forecasts; the value columns are read-only and the footer
             // sums the forecast total.
-            viewDeBoletos.DefinirColunasCom()
+            viewDeBoletos.DefinirColunasCom<DocumentoAprovacaoPagamento>()
                 .IncluirCampo(c => c.CodigoChave, "Nº Interno", false).PermitirEdicao()
                 .IncluirCampo(c => c.Numero, "Nº Pagamento", false).NaoPermitirEdicao()
                 .IncluirCampo(c => c.ContratoOrigem, "Contrato de Pagamento", false).NaoPermitirEdicao()
@@ -542,7 +543,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                     CheckState = CheckState.Checked,
                     Description = "Aguardando Aprovação",
                     Enabled = true,
-                    Value = (int)SituacaoPagamento.AguardandoAprovacao
+                    Value = (int)BoletoSituacao.AguardandoAprovacao
                 }
             };
             return lista;
@@ -697,7 +698,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                 // Uses the same approve permission as the transfer tabs.
                 _permissao.TemPermisssao(Seguranca.PagamentoAdmAprovarPrevisao);
                 var boletos = ObterPrevisoesDePagamentosSeleciondas()
-                    .Where(c => c.SituacaoEnum == SituacaoPagamento.AguardandoAprovacao).ToList();
+                    .Where(c => c.SituacaoEnum == BoletoSituacao.AguardandoAprovacao).ToList();
 
                 if (!boletos.Any()) throw new Exception("Somente previsões aguardando aprovação podem ser Aprovadas!");
 
@@ -723,7 +724,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             {
                 _permissao.TemPermisssao(Seguranca.PagamentoAdmReprovarPrevisao);
                 var listaDosBoletosSelecionados = ObterPrevisoesDePagamentosSeleciondas()
-                    .Where(c => c.SituacaoEnum == SituacaoPagamento.AguardandoAprovacao)
+                    .Where(c => c.SituacaoEnum == BoletoSituacao.AguardandoAprovacao)
                     .ToList();
                 if (!listaDosBoletosSelecionados.Any())
                     throw new Exception("Somente previsões de pagamentos aguardando aprovação podem ser reprovadas!");
@@ -753,7 +754,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             {
                 _permissao.TemPermisssao(Seguranca.PagamentoAdmReprovarPrevisao);
                 var listaDosBoletosSelecionados = ObterTranferenciaEntreContasSeleciondas()
-                    .Where(c => c.SituacaoEnum == SituacaoPagamento.AguardandoAprovacao)
+                    .Where(c => c.SituacaoEnum == BoletoSituacao.AguardandoAprovacao)
                     .ToList();
                 if (!listaDosBoletosSelecionados.Any())
                     throw new Exception("Somente transferência aguardando aprovação podem ser reprovadas!");
@@ -787,7 +788,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             {
                 _permissao.TemPermisssao(Seguranca.PagamentoAdmAprovarPrevisao);
                 var transferencias = ObterTranferenciaEntreContasSeleciondas()
-                    .Where(c => c.SituacaoEnum == SituacaoPagamento.AguardandoAprovacao).ToList();
+                    .Where(c => c.SituacaoEnum == BoletoSituacao.AguardandoAprovacao).ToList();
 
                 if (!transferencias.Any()) throw new Exception("Somente transferência aguardando aprovação podem ser Aprovadas!");
 

@@ -217,7 +217,7 @@ namespace MeldeVel.UI.Pagamentos.RelatoriosPagamento
                 // Reloads the full contract from the service rather than keeping the lookup row.
                 // The description with account and bank is then copied from the lookup row onto
                 // the reloaded contract.
-                _contratoSelecionadoPrevisao = _servicoDoContrato.ObterPorCodigo(contratoEventArg.ObjetoSelecionado.Codigo, estaEditando: false);
+                _contratoSelecionadoPrevisao = _servicoDoContrato.ObterPorCodigo(contratoEventArg.ObjetoSelecionado.Codigo);
                 _contratoSelecionadoPrevisao.DescricaoComContaEBanco = contratoEventArg.ObjetoSelecionado.DescricaoComContaEBanco;
             }
             catch (Exception e)
