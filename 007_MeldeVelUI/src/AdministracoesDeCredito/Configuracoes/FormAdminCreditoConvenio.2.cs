@@ -10,6 +10,7 @@ using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Filiais;
 using MeldeVel.UI.Pagamentos.Extensoes;
+using MeldeVel.UI.Extencoes;
 using Ninject;
 using System;
 using System.Collections.Generic;
@@ -60,7 +61,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Configuracoes
         private void FormatarGridConvenioLayout()
             {
             ViewLayout
-                .DefinirColunasCom()
+                .DefinirColunasCom<ConvenioAdminCreditoLayout>()
                 .IncluirCampo(a => a.Ativo, "Ativo")
                 .PermitirEdicao()
                 .IncluirCampo(a => a.Layout, "Layout")
@@ -153,7 +154,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Configuracoes
         private void FormatarGridEmpresas()
             {
             ViewEmpresas
-                .DefinirColunasCom()
+                .DefinirColunasCom<ConvenioAdminCreditoFilial>()
                 .IncluirCampo(a => a.FilialCodigo, "Codigo")
                 .IncluirCampo(a => a.EmpresaNome, "Empresa")
                 .IncluirCampo(a => a.FilialPadrao, "Empresa Padrão")

@@ -1,3 +1,4 @@
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using MeldeVel.Dominio.AdministracoesDeCredito;
@@ -14,6 +15,7 @@ using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Sbo;
 using Obberel.Framework;
 using Obberel.UI;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -95,6 +97,25 @@ namespace MeldeVel.UI.AdministracoesDeCredito.HistoricosDeAdminCredito
             FormatarComboStatus();
             FormatarComboConvenio();
             FormatarGridBoletos();
+        }
+
+        private void FormatarGridBoletos()
+        {
+            ViewAdministracoes.DefinirColunasCom<ArquivosAdministracaoDeCredito>()
+                .IncluirCampo(a => a.ParceiroCodigo, "Parceiro").ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+                .IncluirCampo(a => a.ParceiroNome, "Nome do Parceiro")
+                .IncluirCampo(a => a.DocumentoId, "Documento").ComSetaLaranja(CriarSetaLaranjaParaDocumento)
+                .IncluirCampo(a => a.ParcelaId, "Parcela").ComSetaLaranja(CriarSetaLaranjaParaContasReceber)
+                .IncluirCampo(a => a.NossoNumero, "Nosso Número")
+                .IncluirCampo(a => a.DataDocumento, "Data do Documento").ComoData()
+                .IncluirCampo(a => a.BoletoVencimento, "Vencimento").ComoData()
+                .IncluirCampo(a => a.ValorDaParcela, "Valor da Parcela").ComoDecimal().SomarNoRodape()
+                .IncluirCampo(a => a.AdminCreditoStatusEnum, "Status Adm. Crédito")
+                .IncluirCampo(a => a.BoletoStatusEnum, "Status do Boleto")
+                .IncluirCampo(a => a.TipoMovimento, "Movimento")
+                .IncluirCampo(a => a.Operacao, "Operação")
+                .IncluirCampo(a => a.DataRemessa, "Data da Remessa").ComoData()
+                .IncluirCampo(a => a.DataDeposito, "Data do Depósito").ComoData();
         }
 
         private void CarregarDadosAuxiliares()
@@ -275,7 +296,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.HistoricosDeAdminCredito
 
                 // Documents with no informed type have no origin object to open, so they are
                 // rejected before the cast below.
-                if (adminDeCrédito.TipoDeDocumentoEnum == AdminCreditoTipoDeDocumentoEnum.Nao_informado)
+                if (adminDeCrédito.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.NaoInformado)
                 {
                     throw new Exception("Tipo de documento sem origem!");
                 }

@@ -1,3 +1,4 @@
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.AdministracoesDeCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
@@ -7,6 +8,7 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using Ninject;
 using Obberel.Framework;
 using Obberel.UI;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -40,6 +42,17 @@ namespace MeldeVel.UI.AdministracoesDeCredito.HistoricosDeAdminCredito
             _todosOsEnumeradores = this.Resolve<ITodosOsEnumeradores>();
             this._servicoDeEmpresaLocal = this.Resolve<IServicoDeEmpresaLocal>();
             this._todosOsAdminCreditoHistorico = this.Resolve<ITodosOsArquivosAdminCreditoHistorico>();
+        }
+
+        private void FormatarGridBoletoHistorico()
+        {
+            viewHistoricoAdmin.DefinirColunasCom<ArquivosAdministracaoDeCreditoHistorico>()
+                .IncluirCampo(h => h.DataHistorico, "Data").ComoDataHora()
+                .IncluirCampo(h => h.Status, "Status")
+                .IncluirCampo(h => h.RemessaId, "Remessa")
+                .IncluirCampo(h => h.DataRemessa, "Data da Remessa").ComoData()
+                .IncluirCampo(h => h.Mensagem, "Mensagem")
+                .IncluirCampo(h => h.Usuario, "Usuário");
         }
 
         private void PreencherControles()
@@ -83,7 +96,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.HistoricosDeAdminCredito
         {
             try
             {
-                if (_arquivosAdminCredito.TipoDeDocumentoEnum == TipoDeDocumentoEnum.Nenhum)
+                if (_arquivosAdminCredito.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.NaoInformado)
                     throw new Exception("Tipo de documento sem origem!");
 
                 if (txtDocumento.EditValue == null || _arquivosAdminCredito == null)

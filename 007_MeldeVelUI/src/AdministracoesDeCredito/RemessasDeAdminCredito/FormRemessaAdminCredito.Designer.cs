@@ -10,6 +10,9 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.Filiais;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Serasa.DadosCadastraisXml;
 using MeldeVel.Infra.Tipos.Extensoes;
+using MeldeVel.UI.Pagamentos.Extensoes;
+using Obberel.UI.Helpers.Extentions;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 using MeldeVel.UI.Comum.BarrasDeProgesso;
 using System;
 using System.Collections.Generic;
@@ -510,6 +513,50 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RemessasDeAdminCredito
                 pView.EndDataUpdate();
                 pView.FocusedRowHandle = -100;
             }
+        }
+
+        /// <summary>
+        /// Columns of a batch grid; focusing a batch fills its lines grid.
+        /// </summary>
+        private void FormatarGridRemessa(GridView viewRemessa, GridView viewLinhas)
+        {
+            viewRemessa.DefinirColunasCom<AdminCreditoRemessa>()
+                .IncluirCampo(c => c.Codigo, "Código")
+                .IncluirCampo(c => c.Descricao, "Descrição")
+                .IncluirCampo(c => c.DataRemessa, "Data da Remessa").ComoData()
+                .IncluirCampo(c => c.SequenciaRemessa, "Sequência")
+                .IncluirCampo(c => c.StatusEnum, "Status")
+                .IncluirCampo(c => c.Usuario, "Usuário");
+            viewRemessa.FocusedRowChanged += (s, e) =>
+            {
+                if (viewRemessa.GetFocusedRow() is AdminCreditoRemessa remessa)
+                    PreencherLinhas(remessa, viewLinhas);
+                else
+                    viewLinhas.GridControl.DataSource = null;
+            };
+            viewRemessa.CreateMenuExport();
+        }
+
+        /// <summary>
+        /// The lines grid: fixed columns, checkbox multi-selection and an export menu; the partner
+        /// code column links to the business partner.
+        /// </summary>
+        private void FormatarGridLinhaRemessa(GridView viewLinhas)
+        {
+            viewLinhas.DefinirColunasCom<AdminCreditoRemessaLinha>()
+                .IncluirCampo(c => c.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(Obberel.UI.BoLinkedObject.lf_BusinessPartner)
+                .IncluirCampo(c => c.ParceiroNome, "Nome Parceiro")
+                .IncluirCampo(c => c.DocumentoId, "Documento")
+                .IncluirCampo(c => c.ParcelaId, "Parcela")
+                .IncluirCampo(c => c.NossoNumero, "Nosso Número")
+                .IncluirCampo(c => c.DataDocumento, "Data do Documento").ComoData()
+                .IncluirCampo(c => c.BoletoVencimento, "Vencimento").ComoData()
+                .IncluirCampo(c => c.ValorParcela, "Valor da Parcela").ComoDecimal().SomarNoRodape()
+                .IncluirCampo(c => c.SaldoDaParcela, "Saldo da Parcela").ComoDecimal()
+                .IncluirCampo(c => c.DataPagamento, "Data do Pagamento").ComoData()
+                .IncluirCampo(c => c.MeioDePagamento, "Meio de Pagamento");
+            viewLinhas.MultiSelecaoComCheckoBox();
+            viewLinhas.CreateMenuExport();
         }
 
         private void PreencherLinhas(AdminCreditoRemessa remessa, GridView viewBoletosEmAberto)

@@ -1,3 +1,4 @@
+using MeldeVel.Dominio.AdministracoesDeCredito.Enums;
 using MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Enums;
 using System;
 using System.Collections.Generic;

@@ -225,7 +225,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RemessasDeAdminCredito
 
             cboMeioPagamento.ValidValues.Clear();
             cboMeioPagamento.ValidValues.Add(string.Empty, "Todos");
-            List<FormaDePagamento> listaDeMeiosDePagamentos = _todasAsFormasDepagamento.ObterPorTipo(TiposDaFormaDePagamento.Boleto, MeiosDaFormaDePagamento.Banco, _empresaLocalLogada.BancoDeDados);
+            List<FormaDePagamento> listaDeMeiosDePagamentos = _todasAsFormasDepagamento.ObterPorTipo(TiposDaFormaDePagamento.Recebimento, MeiosDaFormaDePagamento.Boleto, _empresaLocalLogada.BancoDeDados);
             listaDeMeiosDePagamentos.ForEach(c => { cboMeioPagamento.ValidValues.Add(c.Codigo, c.Descricao); });
             cboMeioPagamento.Select(string.Empty, BoSearchKey.psk_ByValue);
         }

@@ -119,6 +119,28 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RemessasDeAdminCredito
         }
 
         /// <summary>
+        /// Columns of a batch grid; focusing a batch fills its lines grid.
+        /// </summary>
+        private void FormatarGridRemessa(GridView viewRemessa, GridView viewLinhas)
+        {
+            viewRemessa.DefinirColunasCom<AdminCreditoRemessaDadosParceiros>()
+                .IncluirCampo(c => c.Codigo, "Código")
+                .IncluirCampo(c => c.Descricao, "Descrição")
+                .IncluirCampo(c => c.DataRemessa, "Data da Remessa").ComoData()
+                .IncluirCampo(c => c.SequenciaRemessa, "Sequência")
+                .IncluirCampo(c => c.StatusEnum, "Status")
+                .IncluirCampo(c => c.Usuario, "Usuário");
+            viewRemessa.FocusedRowChanged += (s, e) =>
+            {
+                if (viewRemessa.GetFocusedRow() is AdminCreditoRemessaDadosParceiros remessa)
+                    PreencherLinhas(remessa.Codigo, viewLinhas);
+                else
+                    viewLinhas.GridControl.DataSource = null;
+            };
+            viewRemessa.CreateMenuExport();
+        }
+
+        /// <summary>
         /// The lines grid gets fixed columns, checkbox multi-selection and an export menu. The
         /// partner code column links to the business partner object.
         /// </summary>

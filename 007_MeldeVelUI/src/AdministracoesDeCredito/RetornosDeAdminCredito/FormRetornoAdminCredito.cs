@@ -244,6 +244,26 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RetornosDeAdminCredito
             }
         }
 
+        /// <summary>
+        /// Columns of a returns grid; focusing a return fills its lines grid with its occurrences.
+        /// </summary>
+        private void FormatarGridRetorno(GridView pViewRetorno, GridView pViewLinha)
+        {
+            pViewRetorno
+                .DefinirColunasCom<AdminCreditoRetorno>()
+                .IncluirCampo(r => r.Codigo, "Código")
+                .ExibirRodape().QuantidadeNoRodape()
+                .IncluirCampo(r => r.Descricao, "Descrição")
+                .IncluirCampo(r => r.DataArquivo, "Data do Arquivo").ComoData()
+                .IncluirCampo(r => r.StatusEnum, "Status")
+                .IncluirCampo(r => r.ErroProcessamento, "Erro no Processamento").ComoBooleano()
+                .IncluirCampo(r => r.UsuarioProcesso, "Usuário")
+                .IncluirCampo(r => r.LogDoProcessamento, "Log do Processamento");
+
+            pViewRetorno.FocusedRowChanged += (s, e) => PreencheGridRetornoLinha(pViewRetorno, pViewLinha);
+            pViewRetorno.CreateMenuExport();
+        }
+
         private void FormatarGridLinhaRetorno(GridView pViewLinha)
         {
             var _todosOsEnumeradoresEmpresa = this._todosOsEnumeradores.ObterTodos<AdminCreditoStatusEnum>();

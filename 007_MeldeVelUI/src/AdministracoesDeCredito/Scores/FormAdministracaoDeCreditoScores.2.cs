@@ -53,6 +53,71 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Scores
             }
         }
 
+        void FormatarGridScores()
+        {
+            try
+            {
+                viewAdministracoesScore.DefinirColunasCom<AdministracaoCreditoScore>()
+                .IncluirCampo(p => p.Codigo, "Código")
+                .IncluirCampo(p => p.DataConsulta, "Data Consulta")
+                .ComoDataHora()
+                .IncluirCampo(p => p.ParceiroCodigo, "Parceiro")
+                .ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+                .IncluirCampo(p => p.ParceiroNome, "Nome do Parceiro")
+                .IncluirCampo(p => p.ParceiroDocumento, "CPF/CNPJ")
+                .IncluirCampo(p => p.EntidadeDescricao, "Entidade")
+                .IncluirCampo(p => p.Produto, "Produto")
+                .IncluirCampo(p => p.ScorePontos, "Score")
+                .IncluirCampo(p => p.Classe, "Classe")
+                .IncluirCampo(p => p.TipoRiscoCreditoDescricao, "Risco de Crédito")
+                .IncluirCampo(p => p.RendaPresumida, "Renda Presumida")
+                .ComoDecimal()
+                .IncluirCampo(p => p.Protocolo, "Protocolo")
+                .IncluirCampo(p => p.Usuario, "Usuário")
+                .IncluirCampo(p => p.Observacoes, "Observações");
+
+                viewAdministracoesScore.OptionsView.ShowFooter = true;
+                AddCountSummary(viewAdministracoesScore, nameof(AdministracaoCreditoScore.Codigo));
+                viewAdministracoesScore.FocusedRowChanged += ViewAdministracoesScoreOnFocusedRowChanged;
+                PreencherMenuDeImportacao(viewAdministracoesScore);
+            }
+            catch (Exception exc)
+            {
+                ApplicationSAP.GetInstance().StatusBar(exc.Message, BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);
+            }
+        }
+
+        void FormatarGridCobEmAberto()
+        {
+            try
+            {
+                viewCobEmAberto.DefinirColunasCom<AdministracaoCreditoScoreCobrancaEmAberto>()
+                .IncluirCampo(p => p.FilialDescricao, "Filial")
+                .IncluirCampo(p => p.TipoDocumentoDescricao, "Tipo de Documento")
+                .IncluirCampo(p => p.DocumentoId, "Documento")
+                .ComSetaLaranja(CriarSetaLaranjaParaDocumento)
+                .IncluirCampo(p => p.SerieDoDocumento, "Nº do Documento")
+                .IncluirCampo(p => p.ParcelaId, "Parcela")
+                .IncluirCampo(p => p.DataDocumento, "Data do Documento")
+                .ComoData()
+                .IncluirCampo(p => p.DataVencimento, "Data de Vencimento")
+                .ComoData()
+                .IncluirCampo(p => p.FormaPagamentoDescricao, "Forma de Pagamento")
+                .IncluirCampo(p => p.ContratoDescricao, "Contrato")
+                .IncluirCampo(p => p.NossoNumero, "Nosso Número")
+                .IncluirCampo(p => p.SaldoParcela, "Saldo da Parcela")
+                .ComoDecimal()
+                .SomarNoRodape();
+
+                viewCobEmAberto.OptionsView.ShowFooter = true;
+                PreencherMenuDeImportacao(viewCobEmAberto);
+            }
+            catch (Exception exc)
+            {
+                ApplicationSAP.GetInstance().StatusBar(exc.Message, BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);
+            }
+        }
+
         void FormatarGridAtividade()
         {
             try

@@ -221,7 +221,7 @@ public partial class FormAdministracaoDeCreditoScores : Obberel.UI.Form
         _todosOsContratoBancario = this.Resolve<ITodosOsContratoBancario>();
         _todosOsContratos = _todosOsContratoBancario.ObterTodos();
         _todasAsFormasDepagamento = this.Resolve<ITodasAsFormasDePagamento>();
-        _formasDePagamento = _todasAsFormasDepagamento.ObterPorTipo(TiposDaFormaDePagamento.Boleto);
+        _formasDePagamento = _todasAsFormasDepagamento.ObterPorTipo(TiposDaFormaDePagamento.Recebimento);
         _todasAsFiliais = this.Resolve<ITodasAsFiliais>();
         _listaDeFiliais = _todasAsFiliais.ObterTodas();
         // Only active agreements that have online API access enabled are offered, so an agreement
