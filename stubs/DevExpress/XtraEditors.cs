@@ -832,3 +832,29 @@ namespace DevExpress.XtraEditors
 
     public partial class XtraScrollableControl : ScrollableControl { }
 }
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>A colour cell editor: ColorChanged fires when its editor's colour changes.</summary>
+    public partial class RepositoryItemColorEdit : RepositoryItemPopupBase
+    {
+        public event EventHandler? ColorChanged;
+        internal void RaiseColorChanged(object sender) => ColorChanged?.Invoke(sender, EventArgs.Empty);
+        public override BaseEdit CreateEditor() => new ColorEdit { Item = this };
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>A colour editor: EditValue holds the colour (a Color, or a packed ARGB int).</summary>
+    public partial class ColorEdit : PopupBaseEdit
+    {
+        internal RepositoryItemColorEdit? Item { get; set; }
+
+        public Color Color
+        {
+            get => EditValue is Color c ? c : EditValue is int argb ? Color.FromArgb(argb) : Color.Empty;
+            set { EditValue = value; Item?.RaiseColorChanged(this); }
+        }
+    }
+}

@@ -191,7 +191,7 @@ namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
           {
             Operacao = CondicaoOperacaoEnum.Igual,
             Propriedade = nameof(Filial.Desabilitada),
-            ValorDaPropriedade = SimNaoEnum.Nao.ParaSimNaoString(),
+            ValorDaPropriedade = SimNaoClasse.ParaSimNaoString(SimNaoEnum.Nao),
           },
         };
 

@@ -8,7 +8,8 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.DetalhesDaEmpresas;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using DialogResult = System.Windows.Forms.DialogResult;
-using Form = Obberel.UI.Form;
+using Obberel.UI;
+using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo;
 
