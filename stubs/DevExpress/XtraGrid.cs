@@ -124,7 +124,8 @@ namespace DevExpress.XtraGrid
         public bool UseEmbeddedNavigator { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public object? EmbeddedNavigator { get; set; }
+        /// <summary>The record navigator under the grid; not drawn here.</summary>
+        public Control EmbeddedNavigator { get; } = new Control();
         public object? LookAndFeel { get; set; }
         public ToolTipController? ToolTipController { get; set; }
 

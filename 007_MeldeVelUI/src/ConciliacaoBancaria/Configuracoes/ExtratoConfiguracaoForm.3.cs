@@ -33,7 +33,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
             // after handlers. Picking from either column therefore fills the row from the same
             // ContaBancariaDaEmpresa, keyed by NumeroDaConta. Both columns also get the bank check
             // before opening.
-            viewDeContas.Columns[nameof(ContaBancariaDaEmpresa.Agencia)]
+            viewDeContas.Columns[nameof(ExtratoConfiguracaoCategoriaConta.Agencia)]
                 .CriarListaDeSelecaoPara(viewDeContas,
                 this,
                    listaConta,
@@ -42,7 +42,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
                    AposSelecionarContaBancariaDaEmpresa)
                     .ComoSetaLaranja((Obberel.UI.BoLinkedObject)_houseBankAccounts);
 
-            viewDeContas.Columns[nameof(ContaBancariaDaEmpresa.ContaBancaria)]
+            viewDeContas.Columns[nameof(ExtratoConfiguracaoCategoriaConta.ContaBancaria)]
                 .CriarListaDeSelecaoPara(viewDeContas,
                 this,
                    listaConta,

@@ -22,7 +22,7 @@ namespace MeldeVel.UI.Comum.ListaDeSelecao.Extencoes
     public static class ListaDeSelecaoExtencoes
     {
         //Essa função ela é utilizada mais para os Grids, teremos um outro para o Inputs de texto.
-        public static void CriarListaDeSelecaoPara<T>(
+        public static GridColumn CriarListaDeSelecaoPara<T>(
             this GridColumn gridColumn, GridView gridView,
             Form form, ITodasListaDeSelecao<T> listaDeSelecao,
             IListaDeSelecaoParametro listaDeSelecaoParam,
@@ -65,6 +65,7 @@ namespace MeldeVel.UI.Comum.ListaDeSelecao.Extencoes
                     form.ShowMessageError(ex);
                 }
             };
+            return gridColumn;
         }
 
         //Essa função ela é utilizada mais para os Input de texto.
