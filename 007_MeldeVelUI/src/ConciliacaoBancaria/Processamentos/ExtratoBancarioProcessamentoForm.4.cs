@@ -67,6 +67,58 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
             viewProcessamento.CreateMenuExport();
         }
 
+        /// <summary>The columns every statement-lines grid shows.</summary>
+        private static MeldeVel.Service.Extencoes.IColumnOrColumns<ExtratoProcessamentoLinha> ColunasDaLinha(GridView viewLinhas) =>
+            viewLinhas.DefinirColunasCom<ExtratoProcessamentoLinha>()
+                .IncluirCampo(c => c.DataLancamento, "Data do Lançamento").ComoData()
+                .IncluirCampo(c => c.Banco, "Banco")
+                .IncluirCampo(c => c.Agencia, "Agência")
+                .IncluirCampo(c => c.Conta, "Conta")
+                .IncluirCampo(c => c.Documento, "Documento")
+                .IncluirCampo(c => c.Categoria, "Categoria")
+                .IncluirCampo(c => c.Historico, "Histórico")
+                .IncluirCampo(c => c.TipoOperacaoDescricao, "Operação")
+                .IncluirCampo(c => c.ValorLancamento, "Valor").ComoDecimal(2).SomarNoRodape()
+                .IncluirCampo(c => c.TipoLancamentoDescricao, "Tipo de Lançamento")
+                .IncluirCampo(c => c.ContaContabil, "Conta Contábil")
+                .IncluirCampo(c => c.ContaContabilContraPartida, "Conta Contrapartida")
+                .IncluirCampo(c => c.DescricaoContraPartida, "Descrição da Contrapartida")
+                .IncluirCampo(c => c.TransacaoIdentificadaDescricao, "Transação Identificada");
+
+        private void FormataGridExtratoProcesssamentoLinhasAbertas(GridView viewLinhas)
+        {
+            ColunasDaLinha(viewLinhas);
+            viewLinhas.CellValueChanged += viewLinhasAbertas_CellValueChanged;
+            viewLinhas.CreateMenuExport();
+        }
+
+        /// <summary>
+        /// Processed lines may still be edited: counter-account, project and dimensions, each with its pick-list.
+        /// </summary>
+        private void FormataGridExtratoProcesssamentoLinhasProcessadas(GridView viewLinhas)
+        {
+            ColunasDaLinha(viewLinhas)
+                .IncluirCampo(c => c.Projeto, "Projeto")
+                .IncluirCampo(c => c.Dimensao1, "Dimensão 1")
+                .IncluirCampo(c => c.Dimensao2, "Dimensão 2")
+                .IncluirCampo(c => c.Dimensao3, "Dimensão 3")
+                .IncluirCampo(c => c.Dimensao4, "Dimensão 4")
+                .IncluirCampo(c => c.Dimensao5, "Dimensão 5");
+            CriarListaDeSelecaoParaCategorias(viewLinhas);
+            viewLinhas.FocusedRowChanged += ViewLinhasProcessadas_FocusedRowChanged;
+            viewLinhas.CustomDrawCell += viewLinhasProcessadas_CustomDrawCell;
+            viewLinhas.CellValueChanged += viewLinhasProcessadas_CellValueChanged;
+            viewLinhas.CreateMenuExport();
+        }
+
+        private void FormataGridExtratoProcesssamentoLinhasConciliadas(GridView viewLinhas)
+        {
+            ColunasDaLinha(viewLinhas)
+                .IncluirCampo(c => c.CodigoDoExtratoNoSap, "Extrato no SAP").ComSetaLaranja(AoClicarSetaDeCodigoDoExtratoNoSap)
+                .IncluirCampo(c => c.ConciliacaoId, "Reconciliação").ComSetaLaranja(AoClicarSetaDeReconciliacao);
+            viewLinhas.CreateMenuExport();
+        }
+
         private void ViewProcessamento_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
             try
