@@ -47,7 +47,7 @@ namespace Obberel.DI
             if (!isNew)
                 OnBeforeUpdate?.Invoke(this, args);
 
-            foreach (var table in Tables())
+            foreach (var table in Tables().Where(t => !string.IsNullOrEmpty(t.TableName)))
             {
                 table.Create();
                 table.UpdateValues();

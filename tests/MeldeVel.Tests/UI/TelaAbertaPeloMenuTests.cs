@@ -1,0 +1,35 @@
+using System.Linq;
+using MeldeVel.UI;
+using MeldeVel.UI.Inicializacao.Menus;
+using Ninject;
+using Xunit;
+
+namespace MeldeVel.Tests.UI
+{
+    /// <summary>
+    /// A screen opened as its menu item opens it (CriadorDeMenus.ShowForm: the kernel builds the form, then Show),
+    /// behind the licence check, which refuses here. Needs a display (Xvfb) under Mono.
+    /// </summary>
+    public class TelaAbertaPeloMenuTests
+    {
+        [Fact]
+        public void LinksDoFornecedor_AbertaPeloKernel_MostraSeusControles()
+        {
+            var form = AppMeldeVelKernel.Instance.Get<FormLinksInvent>();
+            try
+            {
+                form.Show();
+
+                Assert.True(form.Visible);
+                var textos = form.Controls.Cast<System.Windows.Forms.Control>().Where(c => c.Visible).Select(c => c.Text).ToList();
+                Assert.Contains("OK", textos);
+                Assert.Contains("Documentação:", textos);
+                Assert.Contains(textos, t => t.StartsWith("https://"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+    }
+}
