@@ -29,7 +29,7 @@ namespace LicenseControlLib
       // The form cannot work without a registered licence, so construction fails here rather than
       // showing an empty window.
       this._licenseInfo = this._licenseServer.GetLicenseInfo() ?? throw new Exception("Não existe uma licença registrado");
-      this._retornoDoControleDadosDaUnidade = LicenseRepository.DadosControleDaUnidade(new RequisicaoDoControleDadosDaUnidade()
+      this._retornoDoControleDadosDaUnidade = new LicenseRepository().DadosControleDaUnidade(new RequisicaoDoControleDadosDaUnidade()
       {
         HashLicenseId = this._licenseInfo.HashLicenseId
       });

@@ -24,7 +24,7 @@ namespace LicenseControlLib
     /// </summary>
     private void AtribuirQuantidadeDeLicencasDisponivel()
     {
-      this._usuariosComLicenca = DadosDoSistemaService.Instance.ObterUsuariosDoSap();
+      this._usuariosComLicenca = new DadosDoSistemaService(this._licenseServer.ConnectionString).ObterUsuariosDoSap();
       // Matching is by exact user code against the licence's linked user list.
       List<UsuarioDoSap> list = this._usuariosComLicenca.Where<UsuarioDoSap>((Func<UsuarioDoSap, bool>) (usuario => this._licenseInfo.LinkedUsers.Contains(usuario.CodigoDoUsuario))).ToList<UsuarioDoSap>();
       list.ForEach((Action<UsuarioDoSap>) (usuario => usuario.TemLicenca = true));
@@ -60,11 +60,22 @@ namespace LicenseControlLib
       ((Control) this.quantidadeLicencasTxt).Text = (this._retornoDoControleDadosDaUnidade.QuantidadeDaUnidade - num1).ToString();
     }
 
+    /// <summary>
+    /// A tick in the "Tem Licença?" column is posted to the row's user before the available count
+    /// is recounted.
+    /// </summary>
+    private void ColunaTemLicenca_EditValueChanged(object sender, EventArgs e)
+    {
+      this.usuariosDoSapComLicencasView.PostEditor();
+      UsuarioDoSap usuarioDaLinha = (UsuarioDoSap) this.usuariosDoSapComLicencasView.GetFocusedRow();
+      this.AtualizarLicencasDisponiveis(usuarioDaLinha, usuarioDaLinha.TemLicenca);
+    }
+
     private void AtribuirUsuariosComLicenca()
     {
       // Loads the user list again and replaces the one loaded for the count. The grid binds to
       // this instance, so ticks in the grid change these objects.
-      this._usuariosComLicenca = DadosDoSistemaService.Instance.ObterUsuariosDoSap();
+      this._usuariosComLicenca = new DadosDoSistemaService(this._licenseServer.ConnectionString).ObterUsuariosDoSap();
       this._usuariosComLicenca.Where<UsuarioDoSap>((Func<UsuarioDoSap, bool>) (usuario => this._licenseInfo.LinkedUsers.Contains(usuario.CodigoDoUsuario))).ToList<UsuarioDoSap>().ForEach((Action<UsuarioDoSap>) (usuario => usuario.TemLicenca = true));
     }
 
@@ -80,7 +91,7 @@ namespace LicenseControlLib
       try
       {
         this.ValidarQuantidadeDeLicencas();
-        RetornoDosUsuariosDaLicenca usuariosDaLicenca = LicenseRepository.GetLinkedUsersFromLicense(new RequisicaoDosUsuariosDaLicenca()
+        RetornoDosUsuariosDaLicenca usuariosDaLicenca = new LicenseRepository().GetLinkedUsersFromLicense(new RequisicaoDosUsuariosDaLicenca()
         {
           HashLicenseId = this._licenseInfo.HashLicenseId,
           Atualizar = true,
