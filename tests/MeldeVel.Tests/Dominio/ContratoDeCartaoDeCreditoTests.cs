@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato.TaxasParcelamento;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.PontosDeVenda;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato;
@@ -10,10 +12,11 @@ using Xunit;
 namespace MeldeVel.Tests.Dominio
 {
     /// <summary>
-    /// The ledger account a card posting goes to (ServicoDeContratoDeCartaoDeCredito.
-    /// ObterContaContabil), as the card reconciliation asks for it.
+    /// ServicoDeContratoDeCartaoDeCredito: the ledger account a card posting goes to
+    /// (ObterContaContabil), as the card reconciliation asks for it, and saving a contract with its
+    /// lines.
     /// </summary>
-    public class ContaContabilDoContratoDeCartaoTests
+    public class ContratoDeCartaoDeCreditoTests
     {
         private readonly DependenciasFalsas<ServicoDeContratoDeCartaoDeCredito> _falsos = new DependenciasFalsas<ServicoDeContratoDeCartaoDeCredito>();
 
@@ -61,6 +64,36 @@ namespace MeldeVel.Tests.Dominio
             contrato.DepositoNaContaInformadaNoArquivo = true;
             Assert.Equal("1.1.1.02", _falsos.Servico.ObterContaContabil(contrato, TipoDeContaContabilEnum.ContaContabilBanco, "001", null, "0341", "012345"));
             Assert.Equal("C-BANCO", _falsos.Servico.ObterContaContabil(contrato, TipoDeContaContabilEnum.ContaContabilBanco, "001", null, "0001", "012345"));
+        }
+
+        [Fact]
+        public void Atualizar_inclui_as_linhas_novas_atualiza_as_mantidas_e_remove_as_que_sairam()
+        {
+            var transacao = _falsos.M<MeldeVel.Dominio.Integridade.IControleDeTransacao>();
+            transacao.Setup(t => t.Crie()).Returns(transacao.Object);
+            _falsos.M<FluentValidation.IValidator<ContratoDeCartaoDeCredito>>()
+                .Setup(v => v.Validate(It.IsAny<FluentValidation.IValidationContext>())).Returns(new FluentValidation.Results.ValidationResult());
+            _falsos.M<FluentValidation.IValidator<ProdutoDoContrato>>()
+                .Setup(v => v.Validate(It.IsAny<FluentValidation.IValidationContext>())).Returns(new FluentValidation.Results.ValidationResult());
+            _falsos.M<ITodosOsProdutosDoContrato>().Setup(t => t.ObterTodosPorContrato(It.IsAny<List<int>>()))
+                .Returns(new List<ProdutoDoContrato> { new ProdutoDoContrato { Id = 1, CodigoDoContrato = 8, Codigo = "001" }, new ProdutoDoContrato { Id = 2, CodigoDoContrato = 8, Codigo = "002" } });
+            List<ProdutoDoContrato> incluidos = null, atualizados = null, removidos = null;
+            _falsos.M<ITodosOsProdutosDoContrato>().Setup(t => t.Incluir(It.IsAny<List<ProdutoDoContrato>>())).Callback<List<ProdutoDoContrato>>(p => incluidos = p);
+            _falsos.M<ITodosOsProdutosDoContrato>().Setup(t => t.Atualizar(It.IsAny<List<ProdutoDoContrato>>())).Callback<List<ProdutoDoContrato>>(p => atualizados ??= p);
+            _falsos.M<ITodosOsProdutosDoContrato>().Setup(t => t.Remover(It.IsAny<List<ProdutoDoContrato>>())).Callback<List<ProdutoDoContrato>>(p => removidos = p);
+
+            var contrato = new ContratoDeCartaoDeCredito { Codigo = 8 };
+            contrato.Produtos.Add(new ProdutoDoContrato { Id = 1, Codigo = "001" });
+            contrato.Produtos.Add(new ProdutoDoContrato { Id = 0, Codigo = "003" });
+            _falsos.Servico.Atualizar(contrato);
+
+            Assert.Equal(new[] { "003" }, incluidos.Select(p => p.Codigo));
+            Assert.Equal(8, incluidos.Single().CodigoDoContrato);
+            Assert.Equal(new[] { "001" }, atualizados.Select(p => p.Codigo));
+            Assert.Equal(new[] { "002" }, removidos.Select(p => p.Codigo));
+            _falsos.M<ITodasAsTaxaParcelamento>().Verify(t => t.RemoverPor(8, "002"), Times.Once);
+            _falsos.M<ITodosOsContratosDeCartaoDeCredito>().Verify(t => t.Atualizar(contrato), Times.Once);
+            transacao.Verify(t => t.Complete(), Times.Once);
         }
     }
 }
