@@ -128,12 +128,9 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
             var parcelas = _servicoDeTransferenciaParaCliente.ObterTransferenciaClienteParcelasPor(tecsIdDasOcorrencias);
             foreach (var transBaixa in transBaixas)
             {
-                // This reselects by key without the paid/identified filter, so unpaid occurrences
-                // that share a group key are also marked paid and settled.
-                var ocorrenciasDaTrans = ocorrenciasAProcessar
-                    .Where(x => x.CodigoDaFilial == transBaixa.Key.CodigoDaFilial
-                                && x.Data == transBaixa.Key.DataPagamento
-                                && x.FormaDePagamento == transBaixa.Key.FormaDePagamento).ToList();
+                // Only the group's own (paid, identified) occurrences are settled, as the transfers
+                // between accounts are.
+                var ocorrenciasDaTrans = transBaixa.ToList();
 
                 var transferenciasBaixa = new List<TransferenciaParaCliente>();
                 foreach (var ocorrencia in ocorrenciasDaTrans)
