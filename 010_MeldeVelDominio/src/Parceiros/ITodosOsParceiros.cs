@@ -15,7 +15,8 @@ namespace MeldeVel.Dominio.Parceiros
         FornecedorParceiro = Fornecedor,
         CN = Cliente,
         PessoaFisica = 4,
-        ClienteFornecedor = 5
+        ClienteFornecedor = 5,
+        CunstomerAndVendor = ClienteFornecedor
     }
     public interface ITodosOsParceiros
     {

@@ -212,6 +212,8 @@ public enum TipoDeMovimentoCartaoEnum
     VendaCanceladaAjuste = 32,
     [Description("Ajuste a Receber")]
     AjusteARecebera = 33,
+    [Description("Ajuste a Receber")]
+    AjusteARecebere = AjusteARecebera,
     [Description("Rejeição de Compra")]
     Rejeicao_de_Compra = 34,
     [Description("Ajuste de Conta Corrente")]
