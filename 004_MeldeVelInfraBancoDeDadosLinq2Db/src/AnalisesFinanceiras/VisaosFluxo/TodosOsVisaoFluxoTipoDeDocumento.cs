@@ -64,7 +64,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AnalisesFinanceiras.VisaosFluxo
                     ObjetoDeDocumentoEnum.ContasAReceber,
                     ObjetoDeDocumentoEnum.NotaFiscalDeSaida,
                     ObjetoDeDocumentoEnum.NotaFiscalDeEntrada,
-                    ObjetoDeDocumentoEnum.LancamentoContabil,
+                    ObjetoDeDocumentoEnum.oJournalEntry,
                     ObjetoDeDocumentoEnum.DevolucaoDeNotaFiscalDeEntrada,
                     ObjetoDeDocumentoEnum.ContasAPagar,
                     ObjetoDeDocumentoEnum.AdiantamentoParaFornecedor,

@@ -56,7 +56,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ImportacaoMovi
             // True when at least one import has the same consolidator code and the same file name.
             // The check is exact, so case or path differences count as different files.
             return Executar<bool>(_empresaLogada.CompanyDb, db =>
-                 ObterTabela(db, nomeDaTabela: null)
+                 ObterTabela(db)
                 .TableName(_nomeDaTabela)
                 .Count(x => x.ConsolidadorCodigo == consolidadorCodigo && x.NomeDoArquivo == fileName) > 0);
         }
@@ -65,7 +65,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ImportacaoMovi
         {
             return Executar(_empresaLogada.CompanyDb, db => 
             {
-                var query = ObterTabela(db, nomeDaTabela: null)
+                var query = ObterTabela(db)
                .TableName(_nomeDaTabela)
                .Where(x => x.Codigo == codigo);
 
@@ -78,7 +78,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ImportacaoMovi
         {
             return Executar(_empresaLogada.CompanyDb, db =>
             {
-                var query = ObterTabela(db, nomeDaTabela: null)
+                var query = ObterTabela(db)
                .TableName(_nomeDaTabela)
                .Where(x => codigos.Contains(x.Codigo));
 
@@ -90,7 +90,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ImportacaoMovi
         {
             return Executar(_empresaLogada.CompanyDb, db =>
             {
-                var query = ObterTabela(db, nomeDaTabela: null)
+                var query = ObterTabela(db)
                 .TableName(_nomeDaTabela);
 
                 return query.ToList();
@@ -113,7 +113,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ImportacaoMovi
 
             return Executar(_empresaLogada.CompanyDb, db =>
             {
-                var query = ObterTabela(db, nomeDaTabela: null)
+                var query = ObterTabela(db)
                 .TableName(_nomeDaTabela);
 
                 // When no filter yields a predicate, the whole table is returned.

@@ -40,7 +40,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
                     .InnerJoin(
                         tabelaContaReceber,
                         (boleto, receber) =>
-                            boleto.ReceberNumero == receber.NumeroInterno);
+                            boleto.ReceberNumero == receber.NumeroInterno,
+                            (boleto, receber) => new { boleto, receber });
 
             var tabelaContaReceberLinha =
                 ObterTabela<ContaReceberLinha>(db);
@@ -53,7 +54,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
                     tabelaContaReceberLinha,
                     (bolCre, recebLinha) =>
                         bolCre.receber.TipoDocumento == recebLinha.TipoObjeto &&
-                        bolCre.receber.NumeroInterno == recebLinha.DocNumero);
+                        bolCre.receber.NumeroInterno == recebLinha.DocNumero,
+                    (bolCre, recebLinha) => new { bolCre.boleto, bolCre.receber, recebLinha });
 
             // The same entity is mapped at runtime onto the table named by the caller, so one
             // query shape serves any document type whose tables follow the naming pattern.
@@ -69,7 +71,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
                     (bolCreLin, docParc) =>
                         bolCreLin.recebLinha.DocumentoTipo == docParc.ObjType &&
                         bolCreLin.recebLinha.DocumentoId == docParc.DocEntry &&
-                        bolCreLin.recebLinha.DocumentoParcela == docParc.InstlmntID);
+                        bolCreLin.recebLinha.DocumentoParcela == docParc.InstlmntID,
+                    (bolCreLin, docParc) => new { bolCreLin.boleto, bolCreLin.receber, bolCreLin.recebLinha, docParc });
 
             var tabeladocumentos = ObterTabela<DocumentoDoSap>(db)
                 .TableName(nomeDaTabela);
@@ -81,7 +84,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
                     tabeladocumentos,
                     (bolParc, documento) =>
                         documento.DocumentoId == bolParc.docParc.DocEntry &&
-                        documento.DocumentoTipo == bolParc.docParc.ObjType);
+                        documento.DocumentoTipo == bolParc.docParc.ObjType,
+                    (bolParc, documento) => new { bolParc.boleto, bolParc.receber, bolParc.docParc, documento });
 
             var retorno = boletoDocumentosQuery.Select(boe =>
                 new

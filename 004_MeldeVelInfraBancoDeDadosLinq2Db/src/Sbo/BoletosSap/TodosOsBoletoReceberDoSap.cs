@@ -86,7 +86,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
                 // FirstOrDefault yields 0 when the accounting entry type is absent, so the check
                 // below returns an empty list in that case.
                 var tipoDocumentoExistente = tiposDeDocumentos.FirstOrDefault(x =>
-                    x == ObjetoDeDocumentoEnum.LancamentoContabil.To<int>());
+                    x == ObjetoDeDocumentoEnum.oJournalEntry.To<int>());
 
                 if (tipoDocumentoExistente <= 0)
                     return new List<BoletoDoSap>();
@@ -251,7 +251,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
         {
             // The accounting entry type is removed here because those slips are read by
             // ObterPorLcm from a separate query.
-            var tabelas = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(tiposDeDocumento.Where(x => x != ObjetoDeDocumentoEnum.LancamentoContabil.To<int>()).ToList());
+            var tabelas = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(tiposDeDocumento.Where(x => x != ObjetoDeDocumentoEnum.oJournalEntry.To<int>()).ToList());
 
             if (!tabelas.Any())
                 return null;

@@ -82,7 +82,7 @@ public partial class TodosOsBoletoReceberDoSapSl : Repositorio<BoletoDoSap>, ITo
             // FirstOrDefault returns 0 when incoming payment is not among the requested types,
             // which leaves the list empty; a non-positive enum value would also make this test
             // fail.
-            var isReceivePayment = tiposDeDocumento.FirstOrDefault(x => x == ObjetoDeDocumentoEnum.IncomingPayment.To<int>());
+            var isReceivePayment = tiposDeDocumento.FirstOrDefault(x => x == ObjetoDeDocumentoEnum.oIncomingPayments.To<int>());
             if (isReceivePayment <= 0)
             {
                 return [];
@@ -237,7 +237,7 @@ public partial class TodosOsBoletoReceberDoSapSl : Repositorio<BoletoDoSap>, ITo
     {
         // Incoming payments are excluded here because their slips are read through ObterPorLcm.
         var tabelas = tiposDeDocumento
-            .Where(x => x != ObjetoDeDocumentoEnum.IncomingPayment.To<int>()).ToList()
+            .Where(x => x != ObjetoDeDocumentoEnum.oIncomingPayments.To<int>()).ToList()
             .ObterTabelaParaObjeto();
 
         IQueryable<BoletoDoSap>? query = null;

@@ -180,7 +180,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
                 userFieldsMd.TableName = campoDeUsuario.TableID;
                 userFieldsMd.Name = campoDeUsuario.AliasID;
                 userFieldsMd.Description = campoDeUsuario.Descr;
-                userFieldsMd.Type = campoDeUsuario.Type;
+                userFieldsMd.Type = (BoFieldTypes)campoDeUsuario.Type;
                 userFieldsMd.Mandatory = BoYesNoEnum.tNO;
 
                 if(!String.IsNullOrWhiteSpace(campoDeUsuario.LinkedTo))
@@ -191,7 +191,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 
                 // Zero means no subtype, so the DI API default is kept.
                 if ((int)campoDeUsuario.SubType != 0)
-                    userFieldsMd.SubType = campoDeUsuario.SubType;
+                    userFieldsMd.SubType = (BoFldSubTypes)campoDeUsuario.SubType;
 
                 // A null or zero size leaves the DI API default edit size.
                 if (campoDeUsuario.EditSize != null && campoDeUsuario.EditSize != 0)

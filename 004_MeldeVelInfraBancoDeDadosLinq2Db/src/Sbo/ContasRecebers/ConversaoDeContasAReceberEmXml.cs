@@ -159,7 +159,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ContasRecebers
 			{
 				case ObjetoDeDocumentoEnum.Invoice:
 					return contaReceberNota.ParcelaId;
-				case ObjetoDeDocumentoEnum.JournalEntry:
+				case ObjetoDeDocumentoEnum.oJournalEntry:
 					return contaReceberNota.ParcelaId;
 			}
 
@@ -177,7 +177,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ContasRecebers
 				case ObjetoDeDocumentoEnum.Invoice:
 				case ObjetoDeDocumentoEnum.LayaAway:
 					return contaReceberNota.ParcelaId;
-				case ObjetoDeDocumentoEnum.JournalEntry:
+				case ObjetoDeDocumentoEnum.oJournalEntry:
 					return contaReceberNota.ParcelaId;
 			}
 
@@ -195,7 +195,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ContasRecebers
 					return "it_Invoice";
 				case ObjetoDeDocumentoEnum.LayaAway:
 					return "it_DownPayment";
-				case ObjetoDeDocumentoEnum.JournalEntry:
+				case ObjetoDeDocumentoEnum.oJournalEntry:
 					return "it_JournalEntry";
 				case ObjetoDeDocumentoEnum.CreditNote:
 					return "it_CredItnote";
