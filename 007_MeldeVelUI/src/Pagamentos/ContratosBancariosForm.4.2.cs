@@ -17,6 +17,7 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Banks;
 using Obberel.DI.B1.ChartOfAccounts;
+using Obberel.DI.B1.Projects;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
@@ -348,7 +349,7 @@ namespace MeldeVel.UI.Pagamentos
             if (!contrato.PagamentoOnlineApi)
             {
                 contrato.PagamentoOnlineApi = false;
-                contrato.TipoAmbienteApi = ((int)EnumTipoAmbienteProcessoApi.Homologacao).To<int>();
+                contrato.TipoAmbienteApi = ((int)EnumTipoAmbienteProcessoApi.Teste).To<int>();
                 contrato.VersaoApi = string.Empty;
                 contrato.CertificadoApi = 0;
             }
