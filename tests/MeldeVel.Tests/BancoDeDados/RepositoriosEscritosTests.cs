@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais;
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
+using MeldeVel.Dominio.Sbo.Documentos;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Integridade;
@@ -60,6 +63,7 @@ namespace MeldeVel.Tests.BancoDeDados
             kernel.Bind<ITodosOsAdiantamentoFornecedor>().To<TodosOsAdiantamentoFornecedor>();
             kernel.Bind<ITodosSboVersion>().To<TodosSboVersion>();
             kernel.Bind<ITodasAsRemessaDadosParceiros>().To<TodasAsAdminCreditoRemessaDadosCadastrais>();
+            kernel.Bind<ITodosOsBoletoDeCobrancaParcela>().To<TodosOsBoletoDeCobrancaParcela>();
             return (kernel, conexao);
         }
 
@@ -148,6 +152,32 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.True(remessas.ExisteArquivoProcessado("a.txt", 1));
             Assert.False(remessas.ExisteArquivoProcessado("d.txt", 1));
             Assert.False(remessas.ExisteArquivoProcessado("e.txt", 1));
+        }
+
+        /// <summary>The instalment rows store no status: the query gives each its slip's, and the status filter reads it.</summary>
+        [Fact]
+        public void As_parcelas_do_boleto_levam_o_status_do_boleto()
+        {
+            var (kernel, conexao) = Kernel("SBOPARCELASBOLETO");
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon,
+                "CREATE TABLE IV_IB_BillOfExchange (\"ID\" INT PRIMARY KEY, \"Status\" INT)",
+                "CREATE TABLE IV_IB_BillOfExchangeInstallment (\"Id\" INT AUTO_INCREMENT PRIMARY KEY, \"BoeId\" INT, \"DocEntry\" INT, \"DocType\" INT, \"Document\" VARCHAR(50), \"InstallmentId\" INT, \"InstallmentValue\" DECIMAL(19,6), \"DicountValue\" DECIMAL(19,6), \"DocumentValue\" DECIMAL(19,6), \"FineValue\" DECIMAL(19,6), \"WithholdingTaxLine\" DECIMAL(19,6), \"CompanyID\" INT, \"NumeroNfse\" VARCHAR(50), \"ValorDeMulta\" DECIMAL(19,6))",
+                "INSERT INTO IV_IB_BillOfExchange VALUES (1, 4), (2, 12)");
+            var parcelas = kernel.Get<ITodosOsBoletoDeCobrancaParcela>();
+            parcelas.Incluir(new List<BoletoDeCobrancaParcela>
+            {
+                new BoletoDeCobrancaParcela { BoletoId = 1, DocumentoId = 100, TipoDocumento = 13, Parcela = 1, EmpresaId = 7 },
+                new BoletoDeCobrancaParcela { BoletoId = 1, DocumentoId = 100, TipoDocumento = 13, Parcela = 2, EmpresaId = 7 },
+                new BoletoDeCobrancaParcela { BoletoId = 2, DocumentoId = 100, TipoDocumento = 13, Parcela = 1, EmpresaId = 7 },
+            });
+            var documento = new List<IdDoDocumento> { new IdDoDocumento { DocumentoId = 100, TipoDoDocumento = 13 } };
+
+            Assert.Equal(new[] { 4, 4 }, parcelas.ObterPor(1).Select(p => p.Status));
+            Assert.Equal(new[] { 2 }, parcelas.ObterTodosPor(new List<int> { 7 }, documento, new List<int> { 12 }, new List<int>()).Select(p => p.BoletoId));
+            Assert.Equal(new[] { 1 }, parcelas.ObterTodosPor(new List<int> { 7 }, documento, new List<int> { 4 }, new List<int> { 2 }).Select(p => p.BoletoId));
+            Assert.Empty(parcelas.ObterTodosPor(new List<int> { 8 }, documento, new List<int>(), new List<int>()));
+            Assert.True(parcelas.ExiesteBoletoParaDocumentoEEmpresa(7, documento[0], 2));
+            Assert.False(parcelas.ExiesteBoletoParaDocumentoEEmpresa(7, documento[0], 3));
         }
     }
 }

@@ -3,6 +3,7 @@ using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using LinqToDB;
 using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
@@ -76,6 +77,33 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranc
                     // An empty list yields no rows.
                     return bp.Where(b => boletosIds.Contains(b.BoletoId)).ToList();
                 });
+        }
+
+        /// <summary>
+        /// The installments with the status of their slip, which the installment rows do not store.
+        /// </summary>
+        private IQueryable<BoletoDeCobrancaParcela> ObterQueryBoletoDeCobrancaParcela(DataConnection db)
+        {
+            return from parcela in ObterTabela(db)
+                   join boleto in ObterTabela<BoletoDeCobranca>(db) on parcela.BoletoId equals boleto.Codigo
+                   select new BoletoDeCobrancaParcela
+                   {
+                       Id = parcela.Id,
+                       BoletoId = parcela.BoletoId,
+                       DocumentoId = parcela.DocumentoId,
+                       TipoDocumento = parcela.TipoDocumento,
+                       SerialNota = parcela.SerialNota,
+                       Parcela = parcela.Parcela,
+                       ValorDaParcela = parcela.ValorDaParcela,
+                       ValorDoDesconto = parcela.ValorDoDesconto,
+                       ValorDoDocumento = parcela.ValorDoDocumento,
+                       ValorDeJuros = parcela.ValorDeJuros,
+                       ValorImpostoRetidoPagamento = parcela.ValorImpostoRetidoPagamento,
+                       EmpresaId = parcela.EmpresaId,
+                       NumeroNfse = parcela.NumeroNfse,
+                       ValorDeMulta = parcela.ValorDeMulta,
+                       Status = boleto.Status,
+                   };
         }
 
         private const int NumeroZero = 0;
