@@ -53,9 +53,9 @@ namespace MeldeVel.Tests.BancoDeDados
         /// <summary>
         /// As the add-on starts: the collection pre-migrations, then the company migrations, on MariaDB in the HANA mode,
         /// through the kernel the migrations resolve from. They create the SAP views the jobs read (card receipts and the
-        /// instalments paid through SAP's outgoing boletos) with the columns the code reads. Until 010's enum members
-        /// that 24 migrations name are in, the run stops at the first migration that changes the table one of them
-        /// creates (VinculoDeFormaDePagamentoBancoComMeioDePagamento); any other stop fails here.
+        /// instalments paid through SAP's outgoing boletos) with the columns the code reads. Until 004's Ninject module
+        /// (which binds ICriarCampoCentrosDeCustoSbo and the repositories it takes) is in, the run stops at
+        /// _20231124115415, the last but a few; any other stop fails here.
         /// </summary>
         [Fact]
         public void As_migracoes_da_empresa_rodam_e_criam_as_views_do_SAP_com_as_colunas_que_o_codigo_le()
@@ -74,8 +74,8 @@ namespace MeldeVel.Tests.BancoDeDados
             var erro = Record.Exception(() => new MeldeVelMigrationRunner(kernel.Get<ITiposDeConexaoComBancoDeDados>(), conexao).MigrateUpAll());
 
             if (erro != null)
-                Assert.Contains("iv_ib_vinculodeformadepagamentobancocommeiodepagamento' doesn't exist", erro.ToString());
-            Assert.True(Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT MAX(\"Version\") FROM \"{new VersionTable().TableName}\"")) >= 20181206113536L);
+                Assert.Contains("Error activating ICriarCampoCentrosDeCustoSbo", erro.ToString());
+            Assert.True(Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT MAX(\"Version\") FROM \"{new VersionTable().TableName}\"")) >= 20231123134500L);
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "INSERT INTO OCRC (\"CreditCard\", \"CardName\") VALUES (1, 'Visa')",
                 "INSERT INTO ORCT (\"DocEntry\", \"DocNum\", \"CardCode\", \"CardName\", \"DocDate\", \"Canceled\", \"BPLId\") VALUES (10, 110, 'C001', 'Cliente Um', '2024-03-01', 'N', 1)",

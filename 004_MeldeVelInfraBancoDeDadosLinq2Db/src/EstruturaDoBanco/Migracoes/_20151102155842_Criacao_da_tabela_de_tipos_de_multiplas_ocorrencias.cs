@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FluentMigrator;
+using MeldeVel.Dominio.Pagamentos.Bancos;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
@@ -13,15 +14,15 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         public static readonly string NomeDaTabelaMultiplasOcorrencias = BancoDeDados.ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela("MultiplasOcorrencias");
 
         /// <summary>
-        /// Keys are TipoDeMultiplasOcorrencias values cast to int and stored in a 16-bit Codigo
+        /// Keys are TiposDeMultiplasOcorrencias values cast to int and stored in a 16-bit Codigo
         /// column, so every enum value must fit in a short.
         /// </summary>
         private readonly Dictionary<int, string> _listaDeStatus = new Dictionary<int, string>
                                                                   {
-                                                                      { ((int) TipoDeMultiplasOcorrencias.NaoUsar), "Não Selecionado" },
-                                                                      { ((int) TipoDeMultiplasOcorrencias.PrimeiraOcorrencia), "Usar primeira ocorrência" },
-                                                                      { ((int) TipoDeMultiplasOcorrencias.UltimaOcorrencia), "Usar última ocorrência" },
-                                                                      { ((int) TipoDeMultiplasOcorrencias.UsuarioUsaNoRetorno), "Escolher no retorno" },
+                                                                      { ((int) TiposDeMultiplasOcorrencias.NaoSelecionado), "Não Selecionado" },
+                                                                      { ((int) TiposDeMultiplasOcorrencias.UsarAPrimeiraOcorrencia), "Usar primeira ocorrência" },
+                                                                      { ((int) TiposDeMultiplasOcorrencias.UsarUltimaOcorrencia), "Usar última ocorrência" },
+                                                                      { ((int) TiposDeMultiplasOcorrencias.EscolherNoRetorno), "Escolher no retorno" },
                                                                   };
 
         public override void Up()

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FluentMigrator;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
@@ -14,16 +15,16 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 
         /// <summary>
         /// Keys are the enum values cast to short, so each row's Codigo equals the numeric value of
-        /// its TipoTransferencia member; renumbering the enum after this has run leaves existing
+        /// its TiposDeTransferenciaEnum member; renumbering the enum after this has run leaves existing
         /// rows out of step.
         /// </summary>
         private readonly Dictionary<short, string> _listaDeTransferencias = new Dictionary<short, string>
                                                                             {
-                                                                                { ((short) TipoTransferencia.NaoDefinido), "Não Definido" },
-                                                                                { ((short) TipoTransferencia.TedCip), "TED CIP" },
-                                                                                { ((short) TipoTransferencia.TedStr), "TED STR" },
-                                                                                { ((short) TipoTransferencia.DocCompe), "DOC COMPE" },
-                                                                                { ((short) TipoTransferencia.CreditoEmConta), "Credito em Conta" },
+                                                                                { ((short) TiposDeTransferenciaEnum.NaoDefinido), "Não Definido" },
+                                                                                { ((short) TiposDeTransferenciaEnum.TedCip), "TED CIP" },
+                                                                                { ((short) TiposDeTransferenciaEnum.TED_STR), "TED STR" },
+                                                                                { ((short) TiposDeTransferenciaEnum.DOC), "DOC COMPE" },
+                                                                                { ((short) TiposDeTransferenciaEnum.CreditoEmConta), "Credito em Conta" },
                                                                             };
 
         public override void Up()

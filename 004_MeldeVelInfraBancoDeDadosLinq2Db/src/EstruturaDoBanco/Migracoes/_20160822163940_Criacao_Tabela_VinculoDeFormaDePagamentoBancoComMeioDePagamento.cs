@@ -86,9 +86,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Tributo,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGnre
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGnre
             };
         }
 
@@ -97,9 +97,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Tributo,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGareSPIPVADR
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpDr
             };
         }
 
@@ -108,9 +108,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Tributo,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGareSpItcmd
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpItcmd
             };
         }
 
@@ -119,9 +119,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Tributo,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGareSpIcms
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpIcms
             };
         }
 
@@ -130,9 +130,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Tributo,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoDarJ
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoDarj
             };
         }
 
@@ -141,9 +141,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Tributo,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGPS
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGps
             };
         }
 
@@ -152,9 +152,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Tributo,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoDarfSimplesSemCobrarTarifa
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoDarfSimples
             };
         }
         
@@ -163,9 +163,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Tributo,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoDarfNormalSemCopbrarTarifa
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoDarfNormal
             };
         }
 
@@ -177,10 +177,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.MultasDeTransito,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoGovernoMultaDeTransito
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.MultaDeTransito
             };
         }
 
@@ -192,10 +192,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGareSpItcmd
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpItcmd
             };
         }
 
@@ -207,10 +207,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGareSpIcms
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpIcms
             };
         }
 
@@ -221,10 +221,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGareSPIPVADR
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpDr
             };
         }
 
@@ -235,10 +235,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGPS
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGps
             };
         }
 
@@ -246,10 +246,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoGovernoSeguroDpvat
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoDpvat
             };
         }
 
@@ -257,10 +257,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoGovernoLicenciamentoAnual
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoLicenciamento
             };
         }
 
@@ -268,10 +268,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoGovernoIpva
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoIpva
             };
         }
         
@@ -279,10 +279,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoGovernoFgtsGFIP
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoFgtsGfip
             };
         }
         
@@ -293,10 +293,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoGnre
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGnre
             };
         }
        
@@ -307,10 +307,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Governo,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoBoletoDarfSimplesSemCobrarTarifa
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoDarfSimples
             };
         }
         
@@ -322,10 +322,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Telecomunicacoes,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoConcessionarias
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.PagamentoConcessionaria
             };
         }
 
@@ -333,10 +333,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.EnergiaEletricaEGas,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoConcessionarias
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.EnergiaEletricaGas,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.PagamentoConcessionaria
             };
         }
         
@@ -344,10 +344,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Saneamento,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoConcessionarias
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.PagamentoConcessionaria
             };
         }
 
@@ -359,10 +359,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Prefeituras,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoArrecadacaoPrefeituraIptuTaxas
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoIptUPrefeituras
             };
         }
 
@@ -376,9 +376,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Transferencia,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.TedStr,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TedStrOutraTitularidade
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.TED_STR,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TedOutraTitularidade
             };
         }
 
@@ -387,9 +387,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Transferencia,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.TedStr,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TedStrMesmaTitularidade
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.TED_STR,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TedMesmaTitularidade
             };
         }
 
@@ -403,8 +403,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Transferencia,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.TedCip,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TedStrOutraTitularidade
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TedOutraTitularidade
             };
         }
 
@@ -418,8 +418,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Transferencia,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.TedCip,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TedStrMesmaTitularidade
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TedMesmaTitularidade
             };
         }
 
@@ -433,8 +433,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Transferencia,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Doc,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.Doc
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.DocTed
             };
         }
 
@@ -448,8 +448,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Transferencia,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.CreditoEmConta,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TransferenciaDeContaCorrenteParaPoupanca
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.CreditoEmContaPoupança
             };
         }
 
@@ -459,8 +459,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Transferencia,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.CreditoEmConta,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
-                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TransferenciaEntreContas
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.CreditoEmContaCorrenteSalario
             };
         }
 
@@ -473,8 +473,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Boleto,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoOutroBanco
             };
         }
@@ -484,8 +484,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Boleto,
-                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.Indefinido,
-                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Indefinido,
+                TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
+                SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.NaoDefinido,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.BoletoMesmoBanco
             };
         }

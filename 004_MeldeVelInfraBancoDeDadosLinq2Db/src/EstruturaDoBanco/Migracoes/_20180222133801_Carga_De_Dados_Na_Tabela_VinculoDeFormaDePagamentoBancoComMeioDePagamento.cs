@@ -196,10 +196,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 // int, so each conversion has to match its column type.
                 Insert.IntoTable(_nomeDaTabela).Row(new
                 {
-                    MeioDePagamentoId = vinculoDeFormaDePagamento.MeioDePagamento.To<int>(),
-                    TipoTransferenciaId = vinculoDeFormaDePagamento.TipoDeTransferencia.To<short>(),
-                    SegmentoDoBoletoId = vinculoDeFormaDePagamento.SegmentoDoBoleto.To<int>(),
-                    FormaDePagamentoBancoId = vinculoDeFormaDePagamento.FormaDePagamentoBanco.To<int>(),
+                    MeioDePagamento = vinculoDeFormaDePagamento.MeioDePagamento.To<int>(),
+                    TipoDeTransferencia = vinculoDeFormaDePagamento.TipoDeTransferencia.To<short>(),
+                    SegmentoDoBoleto = vinculoDeFormaDePagamento.SegmentoDoBoleto.To<int>(),
+                    FormaDePagamentoBanco = vinculoDeFormaDePagamento.FormaDePagamentoBanco.To<int>(),
                 });
             }
         }
@@ -214,10 +214,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Delete.FromTable(_nomeDaTabela).Row(new
                 {
-                    MeioDePagamentoId = vinculoDeFormaDePagamento.MeioDePagamento.To<int>(),
-                    TipoTransferenciaId = vinculoDeFormaDePagamento.TipoDeTransferencia.To<short>(),
-                    SegmentoDoBoletoId = vinculoDeFormaDePagamento.SegmentoDoBoleto.To<int>(),
-                    FormaDePagamentoBancoId = vinculoDeFormaDePagamento.FormaDePagamentoBanco.To<int>(),
+                    MeioDePagamento = vinculoDeFormaDePagamento.MeioDePagamento.To<int>(),
+                    TipoDeTransferencia = vinculoDeFormaDePagamento.TipoDeTransferencia.To<short>(),
+                    SegmentoDoBoleto = vinculoDeFormaDePagamento.SegmentoDoBoleto.To<int>(),
+                    FormaDePagamentoBanco = vinculoDeFormaDePagamento.FormaDePagamentoBanco.To<int>(),
                 });
             }
         }

@@ -26,10 +26,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             // and TipoDeTransferenciaCodigo gets 0 from the boleto-segment field.
             Insert.IntoTable(_nomeDaTabela).Row(new
             {
-                Codigo = _meioDePagamentoOrdemOP,
-                MeioDePagamentoCodigo = _tipoDeTransferenciaNaoInformado,
-                TipoDeTransferenciaCodigo = _segmentoDoBoletoNaoInformado,
-                FormaDePagamentoBancoCodigo = _formaDePagamentoBancoOrdemOP
+                MeioDePagamento = _meioDePagamentoOrdemOP,
+                TipoDeTransferencia = _tipoDeTransferenciaNaoInformado,
+                SegmentoDoBoleto = _segmentoDoBoletoNaoInformado,
+                FormaDePagamentoBanco = _formaDePagamentoBancoOrdemOP
             });
         }
 
@@ -38,10 +38,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             // Down has to repeat exactly the same four values as Up, or no row matches and nothing
             // is deleted.
             Delete.FromTable(_nomeDaTabela).Row(new {
-                Codigo = _meioDePagamentoOrdemOP,
-                MeioDePagamentoCodigo = _tipoDeTransferenciaNaoInformado,
-                TipoDeTransferenciaCodigo = _segmentoDoBoletoNaoInformado,
-                FormaDePagamentoBancoCodigo = _formaDePagamentoBancoOrdemOP
+                MeioDePagamento = _meioDePagamentoOrdemOP,
+                TipoDeTransferencia = _tipoDeTransferenciaNaoInformado,
+                SegmentoDoBoleto = _segmentoDoBoletoNaoInformado,
+                FormaDePagamentoBanco = _formaDePagamentoBancoOrdemOP
             });
         }
     }

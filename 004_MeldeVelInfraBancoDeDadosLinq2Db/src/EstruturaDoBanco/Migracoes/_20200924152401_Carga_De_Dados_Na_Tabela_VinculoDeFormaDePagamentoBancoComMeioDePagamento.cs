@@ -85,10 +85,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 Insert.IntoTable(_nomeDaTabela).Row(
                     new
                     {
-                        MeioDePagamentoId = vinculo.MeioDePagamento.To<int>(),
+                        MeioDePagamento = vinculo.MeioDePagamento.To<int>(),
                         TipoDeTransferenciaId = vinculo.TipoDeTransferencia.To<short>(),
-                        SegmentoDoBoletoId = vinculo.SegmentoDoBoleto.To<int>(),
-                        FormaDePagamentoBancoId = vinculo.FormaDePagamentoBanco.To<int>()
+                        SegmentoDoBoleto = vinculo.SegmentoDoBoleto.To<int>(),
+                        FormaDePagamentoBanco = vinculo.FormaDePagamentoBanco.To<int>()
                     });
             }
         }

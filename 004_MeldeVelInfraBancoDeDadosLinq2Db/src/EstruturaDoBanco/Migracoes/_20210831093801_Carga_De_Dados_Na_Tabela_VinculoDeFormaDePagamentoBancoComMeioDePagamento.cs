@@ -22,8 +22,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 
         public override void Up()
         {
-            Insert.IntoTable(_nomeDaTabela).Row(new { MeioPagamento = MeioDePagamentoBoletoDeArrecadacao, TipoTransferencia = TipoDeTransferenciaNenhuma, Segmento = SegmentoBoletoOrgaoGovernamentais, FormaDePagamento = FormaDePagamentoOutroTributosComCodigoDeBarras });
-            Insert.IntoTable(_nomeDaTabela).Row(new { MeioPagamento = MeioDePagamentoBoletoDeArrecadacao, TipoTransferencia = TipoDeTransferenciaNenhuma, Segmento = SegmentoBoletoCarnesAssemelhados, FormaDePagamento = FormaDePagamentoOutroTributosComCodigoDeBarras });
+            Insert.IntoTable(_nomeDaTabela).Row(new { MeioDePagamento = MeioDePagamentoBoletoDeArrecadacao, TipoDeTransferencia = TipoDeTransferenciaNenhuma, SegmentoDoBoleto = SegmentoBoletoOrgaoGovernamentais, FormaDePagamentoBanco = FormaDePagamentoOutroTributosComCodigoDeBarras });
+            Insert.IntoTable(_nomeDaTabela).Row(new { MeioDePagamento = MeioDePagamentoBoletoDeArrecadacao, TipoDeTransferencia = TipoDeTransferenciaNenhuma, SegmentoDoBoleto = SegmentoBoletoCarnesAssemelhados, FormaDePagamentoBanco = FormaDePagamentoOutroTributosComCodigoDeBarras });
         }
 
         /// <summary>

@@ -25,10 +25,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             Insert.IntoTable(_nomeDaTabela).Row(new
             {
-                IdMeioDePagamento = _meioDePagamentoTransferencia,
-                IdTipoDeTransferencia = _tipoDeTransferenciaCreditoEmConta,
-                IdSegmentoDoBoleto = _segmentoDoBoletoNaoDefinido,
-                IdTipoDeFormaDePagamentoBanco = _formaDePagamentoBancoCreditoMesmaTitularidade
+                MeioDePagamento = _meioDePagamentoTransferencia,
+                TipoDeTransferencia = _tipoDeTransferenciaCreditoEmConta,
+                SegmentoDoBoleto = _segmentoDoBoletoNaoDefinido,
+                FormaDePagamentoBanco = _formaDePagamentoBancoCreditoMesmaTitularidade
             });
         }
 
@@ -37,10 +37,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             // Down deletes only the row whose four Ids all match the ones inserted above.
             Delete.FromTable(_nomeDaTabela).Row(new
             {
-                IdMeioDePagamento = _meioDePagamentoTransferencia,
-                IdTipoDeTransferencia = _tipoDeTransferenciaCreditoEmConta,
-                IdSegmentoDoBoleto = _segmentoDoBoletoNaoDefinido,
-                IdTipoDeFormaDePagamentoBanco = _formaDePagamentoBancoCreditoMesmaTitularidade
+                MeioDePagamento = _meioDePagamentoTransferencia,
+                TipoDeTransferencia = _tipoDeTransferenciaCreditoEmConta,
+                SegmentoDoBoleto = _segmentoDoBoletoNaoDefinido,
+                FormaDePagamentoBanco = _formaDePagamentoBancoCreditoMesmaTitularidade
             });
         }
     }
