@@ -17,16 +17,16 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         /// </summary>
         private readonly Dictionary<int, string> _listaDeNovosMeiosDePagamento = new Dictionary<int, string>()
         {
-            { TiposDeMeioPagamento.DarfSemCodigoBarras.To<int>(), "DARF sem Codigo de Barras" }
+            { TiposDeMeioPagamento.TributoSemCodigoDeBarras.To<int>(), "DARF sem Codigo de Barras" }
         };
 
         public override void Up()
         {
             foreach (var novoMeioDePagamento in _listaDeNovosMeiosDePagamento)
             {
-                // This is an update, not an insert. When no row has this KEY, nothing changes. KEY
-                // is set to its own value, so only ReferenciaMeioDePagamento actually changes.
-                Update.Table(_nomeDaTabela).Set(new { KEY = novoMeioDePagamento.Key, ReferenciaMeioDePagamento = novoMeioDePagamento.Value }).Where(new { KEY = novoMeioDePagamento.Key });
+                // This is an update, not an insert. When no row has this Codigo, nothing changes. Codigo
+                // is set to its own value, so only Descricao actually changes.
+                Update.Table(_nomeDaTabela).Set(new { Codigo = novoMeioDePagamento.Key, Descricao = novoMeioDePagamento.Value }).Where(new { Codigo = novoMeioDePagamento.Key });
             }
             
         }

@@ -16,7 +16,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela(nameof(VinculoDeFormaDePagamentoBancoComMeioDePagamento));
 
         /// <summary>
-        /// Each entry links a payment method to the bank's payment form; PIX options use NaoApoia
+        /// Each entry links a payment method to the bank's payment form; PIX options use NaoDefinido
         /// for the slip segment.
         /// </summary>
         private readonly List<VinculoDeFormaDePagamentoBancoComMeioDePagamento>
@@ -34,9 +34,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = TiposDeMeioPagamento.PixTransferencia,
-                TipoDeTransferencia = TiposDeTransferenciaEnum.PixTransfProprioBanco,
-                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoApoia,
-                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixTransferenciaNoBanco
+                TipoDeTransferencia = TiposDeTransferenciaEnum.PIXTransferenciaProprioBanco,
+                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixTransferenciaProprioBanco
             };
         }
 
@@ -45,8 +45,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
                 MeioDePagamento = TiposDeMeioPagamento.PixTransferencia,
-                TipoDeTransferencia = TiposDeTransferenciaEnum.PixTransOutroBanco,
-                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoApoia,
+                TipoDeTransferencia = TiposDeTransferenciaEnum.PIXTransferenciaOutroBanco,
+                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoDefinido,
                 FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixTransferenciaOutroBanco
             };
         }
@@ -60,8 +60,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 MeioDePagamento = TiposDeMeioPagamento.PixQrCode,
                 TipoDeTransferencia = TiposDeTransferenciaEnum.Nenhum,
-                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoApoia,
-                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixQrCodeNoBanco
+                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoDefinido,
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixQrCodeProprioBanco
             };
         }
 
@@ -71,7 +71,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 MeioDePagamento = TiposDeMeioPagamento.PixQrCode,
                 TipoDeTransferencia = TiposDeTransferenciaEnum.Nenhum,
-                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoApoia,
+                SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.NaoDefinido,
                 FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.PixQrCodeOutroBanco
             };
         }
@@ -80,13 +80,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             foreach (var vinculo in _listaDeVinculoDeFormaDePagamentoComMeioDePagamento)
             {
-                // The enums are stored as their numbers; TipoDeTransferenciaId is short to match
+                // The enums are stored as their numbers; TipoDeTransferencia is short to match
                 // the short codes in TiposDeTransferencia.
                 Insert.IntoTable(_nomeDaTabela).Row(
                     new
                     {
                         MeioDePagamento = vinculo.MeioDePagamento.To<int>(),
-                        TipoDeTransferenciaId = vinculo.TipoDeTransferencia.To<short>(),
+                        TipoDeTransferencia = vinculo.TipoDeTransferencia.To<short>(),
                         SegmentoDoBoleto = vinculo.SegmentoDoBoleto.To<int>(),
                         FormaDePagamentoBanco = vinculo.FormaDePagamentoBanco.To<int>()
                     });

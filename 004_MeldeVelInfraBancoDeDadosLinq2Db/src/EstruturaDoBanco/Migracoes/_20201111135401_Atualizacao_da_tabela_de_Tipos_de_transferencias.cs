@@ -12,17 +12,17 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 	{
 		public static string NomeDaTabelaTiposDeTransferencias = BancoDeDados.ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela("TiposDeTransferencia");
 		/// <summary>
-		/// Keys are enum values cast to short to match Idtipotransferencia, so changing the enum
+		/// Keys are enum values cast to short to match Codigo, so changing the enum
 		/// values changes which rows get updated.
 		/// </summary>
 		private readonly Dictionary<short, string> _listaDeTransferencias = new Dictionary<short, string>
 		                                                         {
 			                                                         {
-				                                                         (short)TiposDeTransferenciaEnum.PixTransfPropriaBanco
+				                                                         (short)TiposDeTransferenciaEnum.PIXTransferenciaProprioBanco
 			                                                       , "PIX Transf. Próprio Banco"
 		                                                         },
 			                                                         {
-				                                                         (short)TiposDeTransferenciaEnum.PixTransfOutroBanco
+				                                                         (short)TiposDeTransferenciaEnum.PIXTransferenciaOutroBanco
 			                                                       , "PIX Transf. Outro Banco"
 		                                                         }
 		                                                         };
@@ -30,7 +30,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 		public override void Up()
 		{
 			foreach (var novo in _listaDeTransferencias)
-				Update.Table(NomeDaTabelaTiposDeTransferencias).Set(new {Idtipotransferencia = novo.Key, Descricao = novo.Value}).Where(new {Idtipotransferencia = novo.Key});
+				Update.Table(NomeDaTabelaTiposDeTransferencias).Set(new {Codigo = novo.Key, Descricao = novo.Value}).Where(new {Codigo = novo.Key});
 		}
 		/// <summary>
 		/// Rollback does nothing, so the new descriptions remain.

@@ -19,7 +19,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 		private readonly Dictionary<short, string> _listaDeTransferencias = new Dictionary<short, string>
 		                                                                    {
 			                                                                    {
-				                                                                    (short) TiposDeMeioPagamento.TributosSemCodigoDeBarras
+				                                                                    (short) TiposDeMeioPagamento.TributoSemCodigoDeBarras
 			                                                                  , "Tributos sem Código de Barras"
 		                                                                    },
 		                                                                    };

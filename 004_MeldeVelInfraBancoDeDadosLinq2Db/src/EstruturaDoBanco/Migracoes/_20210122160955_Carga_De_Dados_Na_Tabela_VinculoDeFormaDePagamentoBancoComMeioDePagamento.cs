@@ -28,10 +28,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento      = TiposDeMeioPagamento.TributosSemCodigoDeBarras,
+                MeioDePagamento      = TiposDeMeioPagamento.TributoSemCodigoDeBarras,
                 TipoDeTransferencia  = TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto     = TipoSegmentoDeBoletoEnum.NaoDefinido,
-                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.TributosSemCodigoDeBarras,
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.TributoGps,
             };
         }
 
@@ -44,10 +44,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             foreach (var tipoDeEnvio in _listaDeVinculoDeFormaDePagamentoComMeioDePagamento)
                 Insert.IntoTable(_nomeDaTabela).Row(new
                                                     {
-                                                        IdMeioPagamento        = tipoDeEnvio.MeioDePagamento.To<int>(),
-                                                        IdTipoTransferencia    = tipoDeEnvio.TipoDeTransferencia.To<short>(),
-                                                        IdSegmentoBoleto       = tipoDeEnvio.SegmentoDoBoleto.To<int>(),
-                                                        IdFormaPagtoBanco      = tipoDeEnvio.FormaDePagamentoBanco.To<int>()
+                                                        MeioDePagamento        = tipoDeEnvio.MeioDePagamento.To<int>(),
+                                                        TipoDeTransferencia    = tipoDeEnvio.TipoDeTransferencia.To<short>(),
+                                                        SegmentoDoBoleto       = tipoDeEnvio.SegmentoDoBoleto.To<int>(),
+                                                        FormaDePagamentoBanco      = tipoDeEnvio.FormaDePagamentoBanco.To<int>()
                                                     });
         }
         /// <summary>

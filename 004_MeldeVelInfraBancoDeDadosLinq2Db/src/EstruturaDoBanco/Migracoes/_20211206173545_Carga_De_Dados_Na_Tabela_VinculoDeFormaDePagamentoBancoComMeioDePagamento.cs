@@ -34,7 +34,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                 MeioDePagamento = TiposDeMeioPagamento.Transferencia,
                 TipoDeTransferencia = TiposDeTransferenciaEnum.Ted,
                 SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.Nenhum,
-                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.DepositoJudicialContaCorrente
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.DepositoJudicialEmContaCorrente
             };
         }
 
@@ -46,7 +46,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes {
                 MeioDePagamento = TiposDeMeioPagamento.Transferencia,
                 TipoDeTransferencia = TiposDeTransferenciaEnum.Ted,
                 SegmentoDoBoleto = TipoSegmentoDeBoletoEnum.Nenhum,
-                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.DepositoJudicialContaPoupanca
+                FormaDePagamentoBanco = TiposDeFormaDePagamentoBancoEnum.DepositoJudicialEmPoupanca
             };
         }
 

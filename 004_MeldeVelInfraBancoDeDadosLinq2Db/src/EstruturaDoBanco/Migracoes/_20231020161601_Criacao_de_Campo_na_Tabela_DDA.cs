@@ -9,7 +9,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
     [Migration(20231020161601, "Criacao do Campo [hashDoArquivo] na Tabela DDA")]
     public class _20231020161601_Criacao_de_Campo_na_Tabela_DDA : Migration
     {
-        private readonly string _nomeDaTabela = PrefixoDeTabela(nameof(Dominio.DDA));
+        private readonly string _nomeDaTabela = PrefixoDeTabela("DDA");
 
         public override void Up()
         {
