@@ -26,6 +26,9 @@ namespace MeldeVel.Service.Configuration
         /// </summary>
         static ServiceConfig()
         {
+            // XML Encryption's AES-256 name, which the RSA provider's encrypted section names; .NET Framework maps it
+            // by default, Mono doesn't, and then can't read back the section it protected.
+            System.Security.Cryptography.CryptoConfig.AddAlgorithm(typeof(System.Security.Cryptography.RijndaelManaged), "http://www.w3.org/2001/04/xmlenc#aes256-cbc");
             Config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             Section = Config.GetSection(ConfigurationSectionName) as ServiceSection;
 
