@@ -252,7 +252,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
         private void FormataGrid()
         {
             viewBoletoAvulso
-                .DefinirColunasCom()
+                .DefinirColunasCom<BoletoAvulso>()
                 .IncluirCampo(c => c.Codigo, "Código", false)
                 .IncluirCampo(c => c.ContratoId, "Contrato", false).PermitirEdicao()
                 .IncluirCampo(c => c.ContratoDescricao, "Contrato Descricão", false).PermitirEdicao()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
@@ -7,6 +8,7 @@ using MeldeVel.Dominio.Templates;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using System.Windows.Forms;
 using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace MeldeVel.UI.CobrancaEletronica.Emails
