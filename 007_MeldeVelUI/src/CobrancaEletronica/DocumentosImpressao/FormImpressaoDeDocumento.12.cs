@@ -250,8 +250,8 @@ public partial class FormImpressaoDeDocumento : Obberel.UI.Form
             PreencherComboUf();
             PreencherComboGrupoDeParceiros();
             // Starts both selection labels at zero rows and a total of 0.
-            AtualizarLabelDocumentosSelecionados(numeroDeLinhaSelecionadas: 0, valor: 0);
-            AtualizarLabelDocumentosSelecionadosLc(numeroDeLinhaSelecionadas: 0, valor: 0);
+            AtualizarLabelDocumentosSelecionados(totalDocSel: 0, sumTotal: 0);
+            AtualizarLabelDocumentosSelecionadosLc(totalDocSel: 0, sumTotal: 0);
             CriarMenuRegistrar();
             CriarMenuRegistrarLc();
             CriarMenuParaEnvio();
@@ -429,7 +429,7 @@ public partial class FormImpressaoDeDocumento : Obberel.UI.Form
                     if (enviarPorWhatsApp)
                         mensagem = "Erros ocorridos no envio dos títulos por WhatsApp";
 
-                    var formBoletoExcecao = new FormBoletoExcecao(envioDeBoletosExcecao, mensagem: mensagem);
+                    var formBoletoExcecao = new FormBoletoExcecao(envioDeBoletosExcecao, titulo: mensagem);
                     formBoletoExcecao.ShowDialog();
                 }
                 else

@@ -374,7 +374,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
         /// Distinct, which uses the type's own equality. The service then expands them into
         /// documents or installments depending on exibirParcela.
         /// </summary>
-        private List<DocumentoOuParcela> ObterDocumentoOuLancamentoContabilSelecionados(GridView view, bool exibirParcela)
+        private List<DocumentoOuParcela> ObterDocumentoOuLancamentoContabilSelecionados(GridView view, bool exibirParcela = true)
         {
             var analiticas = new List<DocumentoImpressao>();
 

@@ -1,0 +1,49 @@
+// Stand-in for Obberel.UI's helpers (added for 007's collection screens): the overloads those screens call — waiting
+// with the default message, making every column editable, a linked button whose column may be edited, and a combo
+// of the machine's installed printers.
+using System;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace Obberel.UI.Helpers
+{
+    public static partial class WaitingStatusHelper
+    {
+        /// <summary>Runs the work while the status bar says to wait.</summary>
+        public static void WaintigFor(Action work) => WaintigFor(work, "Aguarde...");
+    }
+}
+
+namespace Obberel.UI.Helpers.Extentions
+{
+    public static partial class GridViewExtension
+    {
+        /// <summary>Makes every column of the view editable.</summary>
+        public static void SetAllEditable(this GridView view) => view.SetAllEditable(true);
+
+        /// <summary>The linked button; editable says whether the column's value may also be typed.</summary>
+        public static GridColumn SetLinkedButton(this GridColumn column, ButtonPressedEventHandler click, bool editable)
+        {
+            column.SetLinkedButton(click);
+            column.OptionsColumn.AllowEdit = true;
+            column.OptionsColumn.ReadOnly = !editable;
+            return column;
+        }
+    }
+}
+
+namespace Obberel.UI
+{
+    public partial class ComboBox
+    {
+        /// <summary>Fills the combo with an empty value and the names of the printers installed on this machine.</summary>
+        public void SetPrinterNames()
+        {
+            ValidValues.Clear();
+            ValidValues.Add(string.Empty, string.Empty);
+            foreach (string impressora in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
+                ValidValues.Add(impressora, impressora);
+        }
+    }
+}
