@@ -53,8 +53,8 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
                     tipos.Add(parametroCobranca.Objetos
                         .Where(obj => 
                             ObterListaDeObjetosDeDocumento().Select(obj2 => obj2.Codigo).ToList()
-                                .Contains(obj.ObjetoTipo))
-                        .Select(obj => obj.ObjetoTipo)
+                                .Contains(obj.ObjetoCodigo))
+                        .Select(obj => obj.ObjetoCodigo)
                         .FirstOrDefault());
                 }
             }
@@ -154,7 +154,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
             }
             else if (_exibirSomenteTituloFilialUsuario)
             {
-                filtro.CodigosFilial = _filiaisUsuario.Select(filial => filial.CodigoFilial).ToList();
+                filtro.CodigosFilial = _filiaisUsuario.Select(filial => filial.FilialCodigo).ToList();
             }
 
             var list = _servicoDeDocumentoImpressao.ObterPor(_empresaLocalSelecionada, filtro);
