@@ -1,0 +1,211 @@
+namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
+{
+    partial class FormContratoBancario
+    {
+        /// <summary>
+        /// The designer step between parts 14 and 16, in its plainest form: what no other step places or adds — the
+        /// return-parameter check boxes, the project and the names beside the journal-entry codes, the companies page,
+        /// the cost centres, the bank data, and the slip-layout and card-expense controls put on their pages.
+        /// </summary>
+        private void InitializeComponentPart15()
+        {
+            // return parameters
+            this.chkNotAccountExpense.Name = "chkNotAccountExpense";
+            this.chkNotAccountExpense.Text = "Não contabilizar as despesas";
+            this.chkNotAccountExpense.Location = new System.Drawing.Point(14, 10);
+            this.chkNotAccountExpense.Size = new System.Drawing.Size(380, 17);
+            this.notProcessOcurrenceWithoutPaymentCheckBox.Name = "notProcessOcurrenceWithoutPaymentCheckBox";
+            this.notProcessOcurrenceWithoutPaymentCheckBox.Text = "Não processar ocorrências sem pagamento";
+            this.notProcessOcurrenceWithoutPaymentCheckBox.Location = new System.Drawing.Point(14, 32);
+            this.notProcessOcurrenceWithoutPaymentCheckBox.Size = new System.Drawing.Size(380, 17);
+            this.chkDownPaymentWithCheckIsAlwaysPaid.Name = "chkDownPaymentWithCheckIsAlwaysPaid";
+            this.chkDownPaymentWithCheckIsAlwaysPaid.Text = "Adiantamento com cheque sempre pago";
+            this.chkDownPaymentWithCheckIsAlwaysPaid.Location = new System.Drawing.Point(14, 54);
+            this.chkDownPaymentWithCheckIsAlwaysPaid.Size = new System.Drawing.Size(380, 17);
+            this.allowInputDebitBankCheckBox.Name = "allowInputDebitBankCheckBox";
+            this.allowInputDebitBankCheckBox.Text = "Permitir informar o débito da conta do banco";
+            this.allowInputDebitBankCheckBox.Location = new System.Drawing.Point(14, 76);
+            this.allowInputDebitBankCheckBox.Size = new System.Drawing.Size(380, 17);
+            this.chkPostReturnAccount.Name = "chkPostReturnAccount";
+            this.chkPostReturnAccount.Text = "Baixar na conta do retorno";
+            this.chkPostReturnAccount.Location = new System.Drawing.Point(14, 120);
+            this.chkPostReturnAccount.Size = new System.Drawing.Size(380, 17);
+            this.chkReturnNotAccounting.Name = "chkReturnNotAccounting";
+            this.chkReturnNotAccounting.Text = "Retorno sem contabilização";
+            this.chkReturnNotAccounting.Location = new System.Drawing.Point(14, 142);
+            this.chkReturnNotAccounting.Size = new System.Drawing.Size(380, 17);
+            // journal-entry tab: the project, and the names beside the company and payment-method codes
+            this.txtCompanyName.Name = "txtCompanyName";
+            this.txtCompanyName.Location = new System.Drawing.Point(302, 6);
+            this.txtCompanyName.Size = new System.Drawing.Size(418, 17);
+            this.txtPayMethodName.Name = "txtPayMethodName";
+            this.txtPayMethodName.Location = new System.Drawing.Point(302, 27);
+            this.txtPayMethodName.Size = new System.Drawing.Size(418, 17);
+            this.lblProject.Name = "lblProject";
+            this.lblProject.Text = "Projeto";
+            this.lblProject.Location = new System.Drawing.Point(12, 48);
+            this.lblProject.Size = new System.Drawing.Size(161, 17);
+            this.txtPrjCode.Name = "txtPrjCode";
+            this.txtPrjCode.Location = new System.Drawing.Point(173, 48);
+            this.txtPrjCode.Size = new System.Drawing.Size(123, 17);
+            this.txtPrjName.Name = "txtPrjName";
+            this.txtPrjName.Location = new System.Drawing.Point(302, 48);
+            this.txtPrjName.Size = new System.Drawing.Size(418, 17);
+            this.lblProject.LinkedTo = this.txtPrjCode;
+            // companies of the contract
+            this.companiesPage.Name = "companiesPage";
+            this.companiesPage.Text = "Empresas";
+            this.companiesStatic.Name = "companiesStatic";
+            this.companiesStatic.Text = "Empresas do contrato";
+            this.companiesStatic.Location = new System.Drawing.Point(10, 10);
+            this.companiesStatic.Size = new System.Drawing.Size(300, 14);
+            this.companiesPage.Controls.Add(this.companiesStatic);
+            this.grdContractCompany.Name = "grdContractCompany";
+            this.grdContractCompany.Location = new System.Drawing.Point(10, 30);
+            this.grdContractCompany.Size = new System.Drawing.Size(750, 300);
+            this.grdContractCompany.MainView = this.ViewContractCompany;
+            this.grdContractCompany.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.companiesPage.Controls.Add(this.grdContractCompany);
+            this.grdContractCompany.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.ViewContractCompany });
+            this.ViewContractCompany.GridControl = this.grdContractCompany;
+            this.ViewContractCompany.Name = "ViewContractCompany";
+            this.panel2.Name = "panel2";
+            this.panel2.Location = new System.Drawing.Point(10, 336);
+            this.panel2.Size = new System.Drawing.Size(750, 30);
+            this.panel2.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            this.companiesPage.Controls.Add(this.panel2);
+            this.cmdAddConfiguration.Name = "cmdAddConfiguration";
+            this.cmdAddConfiguration.Text = "Adicionar";
+            this.cmdAddConfiguration.Location = new System.Drawing.Point(0, 3);
+            this.cmdAddConfiguration.Size = new System.Drawing.Size(75, 23);
+            this.cmdAddConfiguration.Click += new System.EventHandler(this.cmdAddConfiguration_Click);
+            this.panel2.Controls.Add(this.cmdAddConfiguration);
+            this.cmdUpdateConfiguration.Name = "cmdUpdateConfiguration";
+            this.cmdUpdateConfiguration.Text = "Atualizar";
+            this.cmdUpdateConfiguration.Location = new System.Drawing.Point(81, 3);
+            this.cmdUpdateConfiguration.Size = new System.Drawing.Size(75, 23);
+            this.cmdUpdateConfiguration.Click += new System.EventHandler(this.cmdUpdateConfiguration_Click);
+            this.panel2.Controls.Add(this.cmdUpdateConfiguration);
+            this.cmdRemoveConfiguration.Name = "cmdRemoveConfiguration";
+            this.cmdRemoveConfiguration.Text = "Remover";
+            this.cmdRemoveConfiguration.Location = new System.Drawing.Point(162, 3);
+            this.cmdRemoveConfiguration.Size = new System.Drawing.Size(75, 23);
+            this.cmdRemoveConfiguration.Click += new System.EventHandler(this.cmdRemoveConfiguration_Click);
+            this.panel2.Controls.Add(this.cmdRemoveConfiguration);
+            // cost centres
+            this.xtraTabPage1.Name = "xtraTabPage1";
+            this.xtraTabPage1.Text = "Centro de Custo";
+            this.xtraTabPage1.Controls.Add(this.staticText38);
+            this.cbItemDeFormularioPadrao.Name = "cbItemDeFormularioPadrao";
+            this.cbItemDeFormularioPadrao.Location = new System.Drawing.Point(190, 26);
+            this.cbItemDeFormularioPadrao.Size = new System.Drawing.Size(200, 17);
+            this.xtraTabPage1.Controls.Add(this.cbItemDeFormularioPadrao);
+            this.staticText38.LinkedTo = this.cbItemDeFormularioPadrao;
+            this.EnableCenterCostCheck.Name = "EnableCenterCostCheck";
+            this.EnableCenterCostCheck.Text = "Habilitar centro de custo";
+            this.EnableCenterCostCheck.Location = new System.Drawing.Point(35, 56);
+            this.EnableCenterCostCheck.Size = new System.Drawing.Size(400, 17);
+            this.xtraTabPage1.Controls.Add(this.EnableCenterCostCheck);
+            this.chkCenterCostForJournalEntries.Name = "chkCenterCostForJournalEntries";
+            this.chkCenterCostForJournalEntries.Text = "Centro de custo nos lançamentos";
+            this.chkCenterCostForJournalEntries.Location = new System.Drawing.Point(35, 78);
+            this.chkCenterCostForJournalEntries.Size = new System.Drawing.Size(400, 17);
+            this.xtraTabPage1.Controls.Add(this.chkCenterCostForJournalEntries);
+            this.chkJournalEntryRevenues.Name = "chkJournalEntryRevenues";
+            this.chkJournalEntryRevenues.Text = "Lançamento de receitas";
+            this.chkJournalEntryRevenues.Location = new System.Drawing.Point(35, 100);
+            this.chkJournalEntryRevenues.Size = new System.Drawing.Size(400, 17);
+            this.xtraTabPage1.Controls.Add(this.chkJournalEntryRevenues);
+            this.chkJournalEntryExpenses.Name = "chkJournalEntryExpenses";
+            this.chkJournalEntryExpenses.Text = "Lançamento de despesas";
+            this.chkJournalEntryExpenses.Location = new System.Drawing.Point(35, 122);
+            this.chkJournalEntryExpenses.Size = new System.Drawing.Size(400, 17);
+            this.xtraTabPage1.Controls.Add(this.chkJournalEntryExpenses);
+            this.AllowChangeOnDocumentCheck.Name = "AllowChangeOnDocumentCheck";
+            this.AllowChangeOnDocumentCheck.Text = "Permitir alterar o centro de custo no documento de retorno";
+            this.AllowChangeOnDocumentCheck.Location = new System.Drawing.Point(35, 144);
+            this.AllowChangeOnDocumentCheck.Size = new System.Drawing.Size(400, 17);
+            this.xtraTabPage1.Controls.Add(this.AllowChangeOnDocumentCheck);
+            this.staticText31.Name = "staticText31";
+            this.staticText31.Text = "Dimensões";
+            this.staticText31.Location = new System.Drawing.Point(35, 172);
+            this.staticText31.Size = new System.Drawing.Size(150, 14);
+            this.xtraTabPage1.Controls.Add(this.staticText31);
+            this.lblOcrCode.Name = "lblOcrCode";
+            this.lblOcrCode.Text = "Dimensão 1";
+            this.lblOcrCode.Location = new System.Drawing.Point(35, 194);
+            this.lblOcrCode.Size = new System.Drawing.Size(150, 14);
+            this.xtraTabPage1.Controls.Add(this.lblOcrCode);
+            this.cboOcrCode.Name = "cboOcrCode";
+            this.cboOcrCode.Location = new System.Drawing.Point(190, 192);
+            this.cboOcrCode.Size = new System.Drawing.Size(200, 17);
+            this.xtraTabPage1.Controls.Add(this.cboOcrCode);
+            this.lblOcrCode.LinkedTo = this.cboOcrCode;
+            this.lblOcrCode2.Name = "lblOcrCode2";
+            this.lblOcrCode2.Text = "Dimensão 2";
+            this.lblOcrCode2.Location = new System.Drawing.Point(35, 216);
+            this.lblOcrCode2.Size = new System.Drawing.Size(150, 14);
+            this.xtraTabPage1.Controls.Add(this.lblOcrCode2);
+            this.cboOcrCode2.Name = "cboOcrCode2";
+            this.cboOcrCode2.Location = new System.Drawing.Point(190, 214);
+            this.cboOcrCode2.Size = new System.Drawing.Size(200, 17);
+            this.xtraTabPage1.Controls.Add(this.cboOcrCode2);
+            this.lblOcrCode2.LinkedTo = this.cboOcrCode2;
+            this.lblOcrCode3.Name = "lblOcrCode3";
+            this.lblOcrCode3.Text = "Dimensão 3";
+            this.lblOcrCode3.Location = new System.Drawing.Point(35, 238);
+            this.lblOcrCode3.Size = new System.Drawing.Size(150, 14);
+            this.xtraTabPage1.Controls.Add(this.lblOcrCode3);
+            this.cboOcrCode3.Name = "cboOcrCode3";
+            this.cboOcrCode3.Location = new System.Drawing.Point(190, 236);
+            this.cboOcrCode3.Size = new System.Drawing.Size(200, 17);
+            this.xtraTabPage1.Controls.Add(this.cboOcrCode3);
+            this.lblOcrCode3.LinkedTo = this.cboOcrCode3;
+            this.lblOcrCode4.Name = "lblOcrCode4";
+            this.lblOcrCode4.Text = "Dimensão 4";
+            this.lblOcrCode4.Location = new System.Drawing.Point(35, 260);
+            this.lblOcrCode4.Size = new System.Drawing.Size(150, 14);
+            this.xtraTabPage1.Controls.Add(this.lblOcrCode4);
+            this.cboOcrCode4.Name = "cboOcrCode4";
+            this.cboOcrCode4.Location = new System.Drawing.Point(190, 258);
+            this.cboOcrCode4.Size = new System.Drawing.Size(200, 17);
+            this.xtraTabPage1.Controls.Add(this.cboOcrCode4);
+            this.lblOcrCode4.LinkedTo = this.cboOcrCode4;
+            this.lblOcrCode5.Name = "lblOcrCode5";
+            this.lblOcrCode5.Text = "Dimensão 5";
+            this.lblOcrCode5.Location = new System.Drawing.Point(35, 282);
+            this.lblOcrCode5.Size = new System.Drawing.Size(150, 14);
+            this.xtraTabPage1.Controls.Add(this.lblOcrCode5);
+            this.cboOcrCode5.Name = "cboOcrCode5";
+            this.cboOcrCode5.Location = new System.Drawing.Point(190, 280);
+            this.cboOcrCode5.Size = new System.Drawing.Size(200, 17);
+            this.xtraTabPage1.Controls.Add(this.cboOcrCode5);
+            this.lblOcrCode5.LinkedTo = this.cboOcrCode5;
+            // bank data
+            this.xtraTabPage2.Name = "xtraTabPage2";
+            this.xtraTabPage2.Text = "Dados Bancários";
+            this.dataGridBankData.Name = "dataGridBankData";
+            this.dataGridBankData.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridBankData.MainView = this.gridViewBankData;
+            this.dataGridBankData.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.gridViewBankData });
+            this.gridViewBankData.GridControl = this.dataGridBankData;
+            this.gridViewBankData.Name = "gridViewBankData";
+            this.xtraTabPage2.Controls.Add(this.dataGridBankData);
+            // controls placed by other steps that none puts on its page
+            this.boeLayoutPage.Controls.Add(this.campaignImageDimensionHeightText);
+            this.boeLayoutPage.Controls.Add(this.campaignImageDimensionWidthEdit);
+            this.boeLayoutPage.Controls.Add(this.campaignImagePathText);
+            this.boeLayoutPage.Controls.Add(this.pathForImageLogoText);
+            this.boeLayoutPage.Controls.Add(this.staticText20);
+            this.boeLayoutPage.Controls.Add(this.staticText19);
+            this.boeLayoutPage.Controls.Add(this.staticText15);
+            this.boeLayoutPage.Controls.Add(this.imageLogoStatic);
+            this.boeLayoutPage.Controls.Add(this.downloadSampleFileButton);
+            this.boeLayoutPage.Controls.Add(this.btnInsert);
+            this.boeLayoutPage.Controls.Add(this.boeLayoutImage);
+            this.boeLayoutPage.Controls.Add(this.useCustomImageForBanksCheckBox);
+            this.accountGeneralPage.Controls.Add(this.staticText40);
+            this.accountGeneralPage.Controls.Add(this.cboTipoContabilizacaoDespesaCartorio);
+        }
+    }
+}
