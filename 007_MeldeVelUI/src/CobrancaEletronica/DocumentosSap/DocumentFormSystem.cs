@@ -1067,7 +1067,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
             var tipoDaTransacao = (ObjetoDeDocumentoEnum)_tipoDocumento.To<int>();
             // The document id is read from row 0 of the header table that matches the document
             // type, so it shows the record currently loaded in the form.
-            var docEntry = ((DBDataSource)FormBind.DataSources.DBDataSources.Item(tipoDaTransacao.ObterTabelaParaObjeto(TipoDeObjectoEnum.Cabecalho)))
+            var docEntry = ((DBDataSource)FormBind.DataSources.DBDataSources.Item(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((int)tipoDaTransacao, TipoDeObjectoEnum.Cabecalho)))
                 .GetValue(CampoCheveDocumento, 0).To<int>();
             return docEntry;
         }
@@ -1075,7 +1075,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
         private int ObterFilialId()
         {
             var tipoDaTransacao = (ObjetoDeDocumentoEnum)_tipoDocumento.To<int>();
-            var filialId = ((DBDataSource)FormBind.DataSources.DBDataSources.Item(tipoDaTransacao.ObterTabelaParaObjeto(TipoDeObjectoEnum.Cabecalho)))
+            var filialId = ((DBDataSource)FormBind.DataSources.DBDataSources.Item(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((int)tipoDaTransacao, TipoDeObjectoEnum.Cabecalho)))
                 .GetValue(CampoFilial, 0).To<int>();
             return filialId;
         }
