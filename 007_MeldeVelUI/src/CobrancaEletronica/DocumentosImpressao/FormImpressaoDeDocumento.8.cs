@@ -53,8 +53,8 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
                     tipos.Add(parametroCobranca.Objetos
                         .Where(obj => 
                             ObterListaDeObjetosDeDocumento().Select(obj2 => obj2.Codigo).ToList()
-                                .Contains(obj.ObjetoTipo))
-                        .Select(obj => obj.ObjetoTipo)
+                                .Contains(obj.ObjetoCodigo))
+                        .Select(obj => obj.ObjetoCodigo)
                         .FirstOrDefault());
                 }
             }
@@ -154,7 +154,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
             }
             else if (_exibirSomenteTituloFilialUsuario)
             {
-                filtro.CodigosFilial = _filiaisUsuario.Select(filial => filial.CodigoFilial).ToList();
+                filtro.CodigosFilial = _filiaisUsuario.Select(filial => filial.FilialCodigo).ToList();
             }
 
             var list = _servicoDeDocumentoImpressao.ObterPor(_empresaLocalSelecionada, filtro);
@@ -374,7 +374,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
         /// Distinct, which uses the type's own equality. The service then expands them into
         /// documents or installments depending on exibirParcela.
         /// </summary>
-        private List<DocumentoOuParcela> ObterDocumentoOuLancamentoContabilSelecionados(GridView view, bool exibirParcela)
+        private List<DocumentoOuParcela> ObterDocumentoOuLancamentoContabilSelecionados(GridView view, bool exibirParcela = true)
         {
             var analiticas = new List<DocumentoImpressao>();
 
