@@ -203,7 +203,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 
                     // Payments in the Descontado situation are left out, so their situation is
                     // never changed here even when selected.
-                    if (pagamento.BoletoSituacaoEnum == BoletoSituacaoEnum.Descontado)
+                    if (pagamento.BoletoSituacaoEnum == BoletoSituacao.Descontado)
                     {
                         continue;
                     }

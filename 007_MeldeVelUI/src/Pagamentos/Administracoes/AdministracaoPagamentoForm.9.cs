@@ -44,16 +44,16 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 			// new array is built on each call, so each combo gets its own item instances.
 			return new CheckedListBoxItem[10]
 			{
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Gerado", Enabled = true, Value = (int)BoletoSituacaoEnum.Gerado },
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Remessa", Enabled = true, Value = (int)BoletoSituacaoEnum.Remessa },
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Agendado", Enabled = true, Value = (int)BoletoSituacaoEnum.Agendado },
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Rejeitado", Enabled = true, Value = (int)BoletoSituacaoEnum.Rejeitado },
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Liquidado", Enabled = true, Value = (int)BoletoSituacaoEnum.Liquidado },
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Cancelado", Enabled = true, Value = (int)BoletoSituacaoEnum.Cancelado },
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Vinculado OP", Enabled = true, Value = (int)BoletoSituacaoEnum.VinculadoOP },
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Aguardando Aprovação", Enabled = true, Value = (int)BoletoSituacaoEnum.AguardandoAprovacao},
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Estorno", Enabled = true, Value = (int)BoletoSituacaoEnum.Estorno},
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Antecipado", Enabled = true, Value = (int)BoletoSituacaoEnum.Antecipado},
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Gerado", Enabled = true, Value = (int)BoletoSituacao.Gerado },
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Remessa", Enabled = true, Value = (int)BoletoSituacao.Remessa },
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Agendado", Enabled = true, Value = (int)BoletoSituacao.Agendado },
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Rejeitado", Enabled = true, Value = (int)BoletoSituacao.Rejeitado },
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Liquidado", Enabled = true, Value = (int)BoletoSituacao.Liquidado },
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Cancelado", Enabled = true, Value = (int)BoletoSituacao.Cancelado },
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Vinculado OP", Enabled = true, Value = (int)BoletoSituacao.VinculadoOp },
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Aguardando Aprovação", Enabled = true, Value = (int)BoletoSituacao.AguardandoAprovacao},
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Estorno", Enabled = true, Value = (int)BoletoSituacao.Estorno},
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Antecipado", Enabled = true, Value = (int)BoletoSituacao.Antecipado},
 			};
 		}
 
@@ -78,9 +78,9 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 			// Every status starts checked, so by default nothing is hidden by status.
 			return new CheckedListBoxItem[3]
 			{
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Gerado", Enabled = true, Value = (int) BoletoStatusEnum.Gerado},
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Pago", Enabled = true, Value = (int) BoletoStatusEnum.Pago},
-				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Cancelado", Enabled = true, Value = (int) BoletoStatusEnum.Cancelado},
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Gerado", Enabled = true, Value = (int) BoletoStatus.Gerado},
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Pago", Enabled = true, Value = (int) BoletoStatus.Pago},
+				new CheckedListBoxItem { CheckState = CheckState.Checked, Description = "Cancelado", Enabled = true, Value = (int) BoletoStatus.Cancelado},
 			};
 		}
 
