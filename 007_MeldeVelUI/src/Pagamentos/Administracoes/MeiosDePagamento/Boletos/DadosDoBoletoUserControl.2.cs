@@ -87,7 +87,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
             // When none of those codes exists, the combo falls back to code 0.
             if (!beneficiariosNoBanco.Any())
             {
-                ExtensoesDeCombo.AtribuirElementoPorCodigo(cbBeneficiario, 0);
+                ExtensoesDeComboSimples.AtribuirElementoPorCodigo(cbBeneficiario, 0);
                 return;
             }
 
@@ -104,7 +104,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
                 // is selected.
                 cbBeneficiario.Properties.Items.Clear();
                 ExtensoesDoBeneficiario.PreencherBeneficiario(lbBeneficiario, cbBeneficiario, _parametro, parcelaComBeneficiario.CodigoFornecedor, out int CodigoBeneficiario);
-                ExtensoesDeCombo.AtribuirElementoPorCodigo(cbBeneficiario, beneficiarioDaParcela.Codigo);
+                ExtensoesDeComboSimples.AtribuirElementoPorCodigo(cbBeneficiario, beneficiarioDaParcela.Codigo);
             }
         }
 

@@ -43,7 +43,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
             PreencherSegmentoDoBoleto(_linhaDigitavelDoBoleto.SegmentoDoBoleto);
 
             var filtro = ContruaListaDeFiltro(
-                MeioDePagamento.BoletoConcessionaria,
+                TiposDeMeioPagamento.BoletoDeArrecadacao,
                 _linhaDigitavelDoBoleto.SegmentoDoBoleto);
 
             // Keys are the bank payment-method codes; ToDictionary throws if two links share the

@@ -109,7 +109,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
             // When the slip's bank differs from the contract's bank and the slip is a bank
             // collection slip, the bank payment form is forced to Tornevio, overriding the combo
             // value set above.
-            _meioDePagamentoBoleto.FormaDePagamentoBanco = bancoDaLinhaDigitavel != bancoDoContrato && _linhaDigitavelDoBoleto.TipoDeBoleto == TiposDeMeioDePagamentoBoleto.BoletoCobrancaBancaria ? TiposDeFormaDePagamentoBancoEnum.Tornevio : _meioDePagamentoBoleto.FormaDePagamentoBanco;
+            _meioDePagamentoBoleto.FormaDePagamentoBanco = bancoDaLinhaDigitavel != bancoDoContrato && _linhaDigitavelDoBoleto.TipoDeBoleto == TiposDeMeioDePagamentoBoleto.BoletoCobrancaBancaria ? TiposDeFormaDePagamentoBancoEnum.PagamentoDeTitulosDeOutrosBancos : _meioDePagamentoBoleto.FormaDePagamentoBanco;
         }
 
     }
