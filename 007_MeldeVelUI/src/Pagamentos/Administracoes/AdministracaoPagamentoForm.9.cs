@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
 using MeldeVel.Dominio.AutorizacoesDeUsuario;
 using MeldeVel.Dominio.Pagamentos.Administracoes;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Administracoes.PixQrCodes;
 using MeldeVel.Dominio.Pagamentos.DDAs;
 using MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento;
