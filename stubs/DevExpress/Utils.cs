@@ -8,6 +8,14 @@ using System.Windows.Forms;
 namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True = 0, False = 1, Default = 2 }
+    public enum ToolTipAnchor { Default, Object, Cursor }
+
+    /// <summary>Mouse arguments that a handler marks as handled, so the control does no more with the click.</summary>
+    public partial class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs
+    {
+        public DXMouseEventArgs(System.Windows.Forms.MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta) { }
+        public bool Handled { get; set; }
+    }
     public enum FormatType { None, Numeric, DateTime, Custom }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }

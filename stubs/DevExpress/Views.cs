@@ -191,7 +191,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowFilterEditor { get; set; } = true;
         public bool AllowMRUFilterList { get; set; } = true;
         public bool ShowAllTableValuesInFilterPopup { get; set; }
-        public DefaultBoolean ColumnFilterPopupMode { get; set; }
+        public DevExpress.XtraGrid.Columns.ColumnFilterPopupMode ColumnFilterPopupMode { get; set; }
         public bool UseNewCustomFilterDialog { get; set; }
     }
     public partial class ColumnViewOptionsNavigation
@@ -372,6 +372,13 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
         internal void OnTableDoubleClick() => DoubleClick?.Invoke(this, EventArgs.Empty);
+        /// <summary>A mouse button pressed or released on the grid, as DevExpress' arguments a handler can mark handled.</summary>
+        internal DevExpress.Utils.DXMouseEventArgs OnTableMouse(bool down, MouseEventArgs e)
+        {
+            var args = new DevExpress.Utils.DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+            (down ? MouseDown : MouseUp)?.Invoke(this, args);
+            return args;
+        }
         internal void OnTableCellClick(int row, int col)
         {
             Click?.Invoke(this, EventArgs.Empty);
@@ -485,6 +492,8 @@ namespace DevExpress.XtraGrid.Views.Base
             return rows.Distinct().OrderBy(i => i).ToArray();
         }
         public int SelectedRowsCount => GetSelectedRows().Length;
+        /// <summary>Selects the rows from one handle to the other, both included.</summary>
+        public void SelectRows(int startRowHandle, int endRowHandle) { for (var h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
         public void SelectRow(int rowHandle) { if (Table != null && rowHandle >= 0 && rowHandle < Table.RowCount) Table.Rows[rowHandle].Selected = true; }
         public void UnselectRow(int rowHandle) { if (Table != null && rowHandle >= 0 && rowHandle < Table.RowCount) Table.Rows[rowHandle].Selected = false; }
         public void SelectAll() => Table?.SelectAll();

@@ -53,6 +53,7 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, Close, Delete, OK, Plus, Minus, Search, Clear, Redo, Undo, Separator, SpinUp, SpinDown, Left, Right }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum CameraMenuItemVisibility { Auto, Always, Never }
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
     public enum EditValueChangedFiringMode { Default, Buffered }
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
@@ -73,6 +74,8 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? a1, SerializableAppearanceObject? a2, SerializableAppearanceObject? a3, SerializableAppearanceObject? a4, string toolTip, object? tag, DevExpress.Utils.ToolTipController? tt)
             : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, a1, a2, a3, a4, toolTip, tag, tt, DefaultBoolean.Default) { }
         public EditorButton(object tag, ButtonPredefines kind) { Tag = tag; Kind = kind; }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? a1, SerializableAppearanceObject? a2, SerializableAppearanceObject? a3, SerializableAppearanceObject? a4, string toolTip, object? tag, DevExpress.Utils.ToolTipController? tt, DevExpress.Utils.ToolTipAnchor toolTipAnchor)
+            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, a1, a2, a3, a4, toolTip, tag, tt) { }
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; } = "";
         public int Width { get; set; } = -1;
@@ -343,7 +346,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit { public bool SingleClick { get; set; } public event EventHandler? OpenLink; }
     public partial class RepositoryItemProgressBar : RepositoryItem { public int Minimum { get; set; } public int Maximum { get; set; } = 100; public bool ShowTitle { get; set; } public int Step { get; set; } = 10; }
-    public partial class RepositoryItemPictureEdit : RepositoryItem { public DefaultBoolean ShowCameraMenuItem { get; set; } }
+    public partial class RepositoryItemPictureEdit : RepositoryItem { public CameraMenuItemVisibility ShowCameraMenuItem { get; set; } }
     public partial class RepositoryItemRichTextEdit : RepositoryItem { }
     public partial class RepositoryItemRadioGroup : RepositoryItem { }
 
@@ -743,14 +746,19 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
     }
 
-    public partial class SimpleButton : System.Windows.Forms.Button
+    /// <summary>The base of DevExpress' buttons here (its ToolTip is the button's own).</summary>
+    public partial class BaseControl : System.Windows.Forms.Button
+    {
+        public string ToolTip { get; set; } = "";
+    }
+
+    public partial class SimpleButton : BaseControl
     {
         public SimpleButton() { UseVisualStyleBackColor = true; }
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowFocus { get; set; } = true;
         public BorderStyles ButtonStyle { get; set; }
-        public string ToolTip { get; set; } = "";
     }
     public partial class SimpleButtonImageOptions
     {
@@ -784,6 +792,7 @@ namespace DevExpress.XtraEditors
 
     public partial class SplitGroupPanel : Panel, ISupportInitialize
     {
+        public new BorderStyles BorderStyle { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }

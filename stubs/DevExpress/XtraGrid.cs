@@ -97,7 +97,12 @@ namespace DevExpress.XtraGrid
             Table.CellClick += (s, e) => (_mainView as ColumnView)?.OnTableCellClick(e.RowIndex, e.ColumnIndex);
             Table.CellFormatting += (s, e) => (_mainView as ColumnView)?.OnTableCellFormatting(e);
             Table.KeyDown += (s, e) => { ProcessGridKey?.Invoke(this, e); if (!e.Handled) OnKeyDown(e); };
-            Table.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) (_mainView as GridView)?.OnTableRightClick(Table, e.Location); };
+            Table.MouseDown += (s, e) => (_mainView as ColumnView)?.OnTableMouse(true, e);
+            Table.MouseUp += (s, e) =>
+            {
+                if ((_mainView as ColumnView)?.OnTableMouse(false, e).Handled == true) return;
+                if (e.Button == MouseButtons.Right) (_mainView as GridView)?.OnTableRightClick(Table, e.Location);
+            };
         }
 
         [AttributeProvider(typeof(IListSource))]
@@ -167,6 +172,7 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Columns
 {
+    public enum ColumnFilterPopupMode { Default, Classic, Excel, CheckedList, DateSmart, DateAlt }
     public enum FixedStyle { None, Left, Right }
 
     public partial class OptionsColumn

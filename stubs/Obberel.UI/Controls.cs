@@ -104,6 +104,13 @@ namespace Obberel.UI
         public eValueAlign ValueAlign { get; set; }
         public eShowTextCombo ShowTextCombo { get; set; } = eShowTextCombo.Description;
         public ValidValue? Selected => EditValue as ValidValue;
+        /// <summary>Fills the combo with the printers installed on this machine (value and description: the name).</summary>
+        public void SetPrinterNames()
+        {
+            ValidValues.Clear();
+            foreach (string printer in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
+                ValidValues.Add(printer, printer);
+        }
         public void Select(object value, BoSearchKey searchKey = BoSearchKey.psk_ByValue)
         {
             ValidValue? v = searchKey switch
