@@ -18,13 +18,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 
         public override void Up()
         {
-            // Each dictionary entry becomes one row, with the key as TipoDeMovimentoDeCartaoId and
+            // Each dictionary entry becomes one row, with the key as Codigo and
             // the value as Descricao.
             foreach (KeyValuePair<int, string> item in ObterListaDeTipoDeMovimentoDeCartao())
             {
                 Insert.IntoTable(_nomeDaTabela).Row(new
                 {
-                    TipoDeMovimentoDeCartaoId = item.Key,
+                    Codigo = item.Key,
                     Descricao = item.Value
                 });
             }
@@ -38,7 +38,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             {
                 Delete.FromTable(_nomeDaTabela).Row(new
                 {
-                    TipoDeMovimentoDeCartaoId = item.Key,
+                    Codigo = item.Key,
                     Descricao = item.Value
                 });
             }
