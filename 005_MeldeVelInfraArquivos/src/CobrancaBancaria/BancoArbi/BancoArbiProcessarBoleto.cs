@@ -1,6 +1,5 @@
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoArbi.Cnab400;
 using MeldeVel.Infra.Arquivos.ModulosDeCalculos;
-using MeldeVel.Infra.Tipos.Excecoes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

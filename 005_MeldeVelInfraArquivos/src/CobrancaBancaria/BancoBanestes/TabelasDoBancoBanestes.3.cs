@@ -1,7 +1,6 @@
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Util;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes
 {

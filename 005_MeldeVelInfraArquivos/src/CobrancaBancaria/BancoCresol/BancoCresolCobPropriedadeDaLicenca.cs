@@ -60,7 +60,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCresol
 		public string BancoNumero => "133";
 		public bool TemSacadorAvalista => true;
 		public bool AlterarBeneficiario => true;
-		public TiposDeBoleto.ModalidadeDeBoletoEnum ModalidadeDeBoleto { get; }
+		public ModalidadeDeBoletoEnum ModalidadeDeBoleto { get; }
 		public bool HabilitaChavePix => false;
 	}
 }

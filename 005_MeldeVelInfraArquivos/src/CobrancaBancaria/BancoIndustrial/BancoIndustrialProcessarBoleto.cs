@@ -6,7 +6,6 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab400;
 using MeldeVel.Infra.Arquivos.ModulosDeCalculos;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Extensoes.Arquivo;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial
 {

@@ -1,4 +1,3 @@
-using MeldeVel.Infra.Tipos.Enums;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;

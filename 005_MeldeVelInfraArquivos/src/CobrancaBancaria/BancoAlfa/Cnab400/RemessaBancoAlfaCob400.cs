@@ -8,8 +8,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Documento = MeldeVel.Infra.Arquivos.Bancos.Ocorrencias.Documento;
-using Parametro = MeldeVel.Infra.Arquivos.Bancos.Ocorrencias.Parametro;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400;
 

@@ -7,7 +7,6 @@ using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU.Registros;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.FuncionalDatas;
 
 // ReSharper disable All
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU

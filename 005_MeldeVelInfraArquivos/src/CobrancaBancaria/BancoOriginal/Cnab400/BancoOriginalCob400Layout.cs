@@ -8,7 +8,6 @@ using MeldeVel.Infra.Arquivos.Arquivos;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOriginal.Cnab400.Registros;
 using FileHelpers;
-using MeldeVel.Infra.Tipos.Abstracoes.Enumeracoes.Produtos;
 using System.Collections;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOriginal.Cnab400

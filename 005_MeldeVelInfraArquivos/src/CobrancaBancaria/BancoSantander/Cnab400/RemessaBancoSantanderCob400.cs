@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Arquivos;
+using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Registros;
 using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;

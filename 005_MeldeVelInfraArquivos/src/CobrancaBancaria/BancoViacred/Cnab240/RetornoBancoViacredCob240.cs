@@ -8,7 +8,6 @@ using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registros.Retorno;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Extensoes.Engines;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240
 {

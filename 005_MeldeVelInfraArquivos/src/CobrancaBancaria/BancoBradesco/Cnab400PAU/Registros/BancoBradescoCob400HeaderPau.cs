@@ -1,6 +1,5 @@
 using FileHelpers;
 using System;
-using MeldeVel.Infra.Tipos.Numerico;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PAU.Registros
 {

@@ -1,5 +1,4 @@
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
-using MeldeVel.Infra.Tipos.CobrancaBancaria;
 using RestSharp;
 using RestSharp.Deserializers;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
-using MeldeVel.Infra.Tipos.Enumeradores;
 using MeldeVel.Infra.Tipos.Extensoes;
 using Newtonsoft.Json;
 using RestSharp;

@@ -2,7 +2,6 @@
 
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
-using MeldeVel.Infra.Tipos.Objects;
 using Newtonsoft.Json;
 using RestSharp;
 using RestSharp.Deserializers;
