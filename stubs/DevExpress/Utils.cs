@@ -8,7 +8,6 @@ using System.Windows.Forms;
 namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True = 0, False = 1, Default = 2 }
-    public enum ToolTipAnchor { Default, Object, Cursor }
 
     /// <summary>Mouse arguments that a handler marks as handled, so the control does no more with the click.</summary>
     public partial class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs

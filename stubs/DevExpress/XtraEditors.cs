@@ -74,8 +74,6 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? a1, SerializableAppearanceObject? a2, SerializableAppearanceObject? a3, SerializableAppearanceObject? a4, string toolTip, object? tag, DevExpress.Utils.ToolTipController? tt)
             : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, a1, a2, a3, a4, toolTip, tag, tt, DefaultBoolean.Default) { }
         public EditorButton(object tag, ButtonPredefines kind) { Tag = tag; Kind = kind; }
-        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? a1, SerializableAppearanceObject? a2, SerializableAppearanceObject? a3, SerializableAppearanceObject? a4, string toolTip, object? tag, DevExpress.Utils.ToolTipController? tt, DevExpress.Utils.ToolTipAnchor toolTipAnchor)
-            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, a1, a2, a3, a4, toolTip, tag, tt) { }
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; } = "";
         public int Width { get; set; } = -1;

@@ -32,18 +32,3 @@ namespace Obberel.UI.Helpers.Extentions
         }
     }
 }
-
-namespace Obberel.UI
-{
-    public partial class ComboBox
-    {
-        /// <summary>Fills the combo with an empty value and the names of the printers installed on this machine.</summary>
-        public void SetPrinterNames()
-        {
-            ValidValues.Clear();
-            ValidValues.Add(string.Empty, string.Empty);
-            foreach (string impressora in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
-                ValidValues.Add(impressora, impressora);
-        }
-    }
-}
