@@ -1,13 +1,11 @@
 using System;
 using System.IO;
-using System.Linq;
-using LinqToDB;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDeCartao;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations.PreMigrations;
@@ -52,8 +50,9 @@ namespace MeldeVel.Tests.BancoDeDados
 
         /// <summary>
         /// As the add-on starts: the collection pre-migrations, then the company migrations, on MariaDB in the HANA mode,
-        /// through the kernel the migrations resolve from. They create the SAP views the jobs read (card receipts and the
-        /// instalments paid through SAP's outgoing boletos) with the columns the code reads. Until 004's Ninject module
+        /// through the kernel the migrations resolve from. They create the SAP views the jobs read with the columns the code
+        /// reads: card receipts (read by their receivable's number through the repository the module binds) and the
+        /// instalments paid through SAP's outgoing boletos. Until 004's Ninject module
         /// (which binds ICriarCampoCentrosDeCustoSbo and the repositories it takes) is in, the run stops at
         /// _20231124115415, the last but a few; any other stop fails here.
         /// </summary>
@@ -85,12 +84,10 @@ namespace MeldeVel.Tests.BancoDeDados
                 "INSERT INTO VPM2 (\"DocNum\", \"InvoiceId\", \"InvType\", \"DocEntry\", \"InstId\", \"SumApplied\", \"DcntSum\") VALUES (20, 0, 18, 300, 1, 90, 10)",
                 "INSERT INTO OBOE (\"BoeKey\", \"BoeNum\", \"BoeType\", \"PmntNum\", \"DueDate\") VALUES (30, 777, 'O', 20, '2024-03-10')");
 
-            using (var db = kernel.Get<IDataConnectionFactory>().Crie(conexao.CompanyDb))
-            {
-                var comprovante = db.GetTable<ComprovanteDeCartaoSap>().Single(c => c.Id == 5);
-                Assert.Equal(("123456", "2", 50.25m, 1, 2, 0, 110), (comprovante.Comprovante, comprovante.Parcela, comprovante.ValorDaParcela, comprovante.Parcelado, comprovante.NumeroDeParcelas, comprovante.Baixado, comprovante.DocNumero));
-                Assert.Equal(new DateTime(2024, 5, 1), comprovante.DataDeVencimentoSap);
-            }
+            kernel.Bind<ITodosComprovanteDeCartaoDoSap>().To<TodosOsComprovanteCartaoSemDi>();
+            var comprovante = Assert.Single(kernel.Get<ITodosComprovanteDeCartaoDoSap>().ObterPorContasAReceber(110));
+            Assert.Equal((5, "123456", "2", 50.25m, 1, 2, 0), (comprovante.Id, comprovante.Comprovante, comprovante.Parcela, comprovante.ValorDaParcela, comprovante.Parcelado, comprovante.NumeroDeParcelas, comprovante.Baixado));
+            Assert.Equal(new DateTime(2024, 5, 1), comprovante.DataDeVencimentoSap);
             Assert.Equal(100m, Convert.ToDecimal(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"ValorParcela\" FROM \"IV_IB_View_ParcelaBaixadaDoSap\" WHERE \"CodigoDoPagamento\" = 777 AND \"NumeroInterno\" = 300")));
         }
     }
