@@ -1,5 +1,5 @@
 // Stand-in for Obberel.UI's helpers (added for 007's collection screens): the overloads those screens call — waiting
-// with the default message, making every column editable, a linked button whose column may be edited, and a combo
+// with the default message, making every column (or a list of them) editable, a linked button whose column may be edited, and a combo
 // of the machine's installed printers.
 using System;
 using DevExpress.XtraEditors.Controls;
@@ -19,6 +19,10 @@ namespace Obberel.UI.Helpers.Extentions
 {
     public static partial class GridViewExtension
     {
+        /// <summary>Makes the named columns editable or read-only (a list written in place, as the callers do).</summary>
+        public static void SetEditable(this GridView view, System.Collections.Generic.List<string> fieldNames, bool editable)
+            => view.SetEditable((System.Collections.Generic.IEnumerable<string>)fieldNames, editable);
+
         /// <summary>Makes every column of the view editable.</summary>
         public static void SetAllEditable(this GridView view) => view.SetAllEditable(true);
 
