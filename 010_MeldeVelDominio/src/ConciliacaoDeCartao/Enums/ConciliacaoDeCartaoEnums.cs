@@ -55,7 +55,10 @@ public enum TipoAcaoDeComprovanteDeCartaoEnum
     ReconhecerVenda = 1,
     ReconhecerPagamento = 2,
     ReconhecerCancelamento = 3,
-    ProcessarAjustes = 4
+    ProcessarAjustes = 4,
+    Venda = ReconhecerVenda,
+    Pagamento = ReconhecerPagamento,
+    Cancelamento = ReconhecerCancelamento
 }
 
 public enum TipoDeConciliacaoManualEnum
@@ -209,6 +212,8 @@ public enum TipoDeMovimentoCartaoEnum
     VendaCanceladaAjuste = 32,
     [Description("Ajuste a Receber")]
     AjusteARecebera = 33,
+    [Description("Ajuste a Receber")]
+    AjusteARecebere = AjusteARecebera,
     [Description("Rejeição de Compra")]
     Rejeicao_de_Compra = 34,
     [Description("Ajuste de Conta Corrente")]
