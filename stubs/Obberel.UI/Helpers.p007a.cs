@@ -1,6 +1,6 @@
 // Stand-in for Obberel.UI's helpers (added for 007's collection screens): the overloads those screens call — waiting
-// with the default message, making every column (or a list of them) editable, a linked button whose column may be edited, and a combo
-// of the machine's installed printers.
+// with the default message, making every column (or a list of them) editable and a linked button whose column may be
+// edited.
 using System;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
@@ -33,21 +33,6 @@ namespace Obberel.UI.Helpers.Extentions
             column.OptionsColumn.AllowEdit = true;
             column.OptionsColumn.ReadOnly = !editable;
             return column;
-        }
-    }
-}
-
-namespace Obberel.UI
-{
-    public partial class ComboBox
-    {
-        /// <summary>Fills the combo with an empty value and the names of the printers installed on this machine.</summary>
-        public void SetPrinterNames()
-        {
-            ValidValues.Clear();
-            ValidValues.Add(string.Empty, string.Empty);
-            foreach (string impressora in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
-                ValidValues.Add(impressora, impressora);
         }
     }
 }
