@@ -24,7 +24,6 @@ using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.ConciliacaoDeCartao.Extensoes;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using MeldeVel.UI.Properties;
@@ -547,6 +546,41 @@ namespace MeldeVel.UI.CobrancaEletronica.RetornosBancario.RetornosDeDebitoCc
             };
         }
 
+        private void FormataGridRetornoDeDebitoCcLinhasAbertas(GridView view) => FormataGridRetornoDeDebitoCcLinhas(view);
+
+        private void FormataGridRetornoDeDebitoCcLinhasValidadas(GridView view)
+        {
+            FormataGridRetornoDeDebitoCcLinhas(view);
+            // Identified lines are painted green, the others red.
+            view.CustomDrawCell += ViewLinhasValidadas_CustomDrawCell;
+        }
+
+        private void FormataGridRetornoDeDebitoCcLinhasProcessadas(GridView view)
+        {
+            FormataGridRetornoDeDebitoCcLinhas(view);
+            view.CustomDrawCell += ViewLinhasProcessadas_CustomDrawCell;
+        }
+
+        private void FormataGridRetornoDeDebitoCcLinhas(GridView view)
+        {
+            view.DefinirColunasCom<RetornoDeDebitoCcLinha>()
+                .ExibirRodape()
+                .IncluirCampo(l => l.Ocorrencia, "Ocorrência").QuantidadeNoRodape()
+                .IncluirCampo(l => l.TipoOcorrencia, "Tipo de Ocorrência")
+                .IncluirCampo(l => l.ClienteNaEmpresa, "Cliente na Empresa")
+                .IncluirCampo(l => l.NomeDoCliente, "Nome do Cliente")
+                .IncluirCampo(l => l.CnpjCpf, "CNPJ/CPF")
+                .IncluirCampo(l => l.AgenciaDebito, "Agência de Débito")
+                .IncluirCampo(l => l.ClienteNoBanco, "Cliente no Banco")
+                .IncluirCampo(l => l.NumeroDeControle, "Número de Controle")
+                .IncluirCampo(l => l.DataVencimento, "Vencimento").ComoData()
+                .IncluirCampo(l => l.DataMovimento, "Data do Movimento").ComoData()
+                .IncluirCampo(l => l.ValorDebito, "Valor do Débito").ComoDecimal(2).SomarNoRodape("{0:N2}")
+                .IncluirCampo(l => l.Identificado, "Identificado").ComoBooleano()
+                .IncluirCampo(l => l.ErroDeProcessamento, "Erro");
+            view.CreateMenuExport();
+        }
+
         private void PreencheGridExtratoProcessamentoLinha(GridView viewProcessamentos, GridView viewProcessamentoLinhas)
         {
             viewProcessamentoLinhas.GridControl.DataSource = new List<RetornoDeDebitoCcLinha>();
@@ -555,7 +589,7 @@ namespace MeldeVel.UI.CobrancaEletronica.RetornosBancario.RetornosDeDebitoCc
             if (!viewProcessamentos.IsValidRowHandle(viewProcessamentos.FocusedRowHandle)) return;
             var processamento = viewProcessamentos.GetFocusedRow() as RetornoDeDebitoCc;
             if (processamento == null) return;
-            viewProcessamentoLinhas.GridControl.DataSource = _servicoDeRetornoDeDebitoCc.ObterLinhasPor(processamento.Id);
+            viewProcessamentoLinhas.GridControl.DataSource = _servicoDeRetornoDeDebitoCc.ObterLinhasPor(new[] { processamento.Id });
             viewProcessamentoLinhas.BestFitColumns();
         }
 
