@@ -90,7 +90,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
             _permissao = this.Resolve<IPermissao>();
             // Checks the view permission before any data is loaded, with a message shown to the
             // user.
-            _permissao.TemPermisssao(Seguranca.BoletoAvulso, TipoDePermissaoEnum.Exibir, exibirMensagemAoUsuario: true);
+            _permissao.TemPermisssao(Seguranca.BoletoAvulso, TipoDePermissaoEnum.Exibir, geraExcessao: true);
             _usuarioConectado = this.Resolve<IUsuarioConectado>();
             var parametros = this.Resolve<ITodosOsParametrosGerais>().Obter();
             if (parametros != null)
@@ -137,7 +137,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
             {
                 try
                 {
-                    _permissao.TemPermisssao(Seguranca.BoletoAvulsoImportar, TipoDePermissaoEnum.Exibir, exibirMensagemAoUsuario: true);
+                    _permissao.TemPermisssao(Seguranca.BoletoAvulsoImportar, TipoDePermissaoEnum.Exibir, geraExcessao: true);
 
                     // The permission check runs before the file dialog, so a user without import
                     // rights never picks a file.
@@ -162,7 +162,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
             {
                 try
                 {
-                    _permissao.TemPermisssao(Seguranca.BoletoAvulsoImportar, TipoDePermissaoEnum.Exibir, exibirMensagemAoUsuario: true);
+                    _permissao.TemPermisssao(Seguranca.BoletoAvulsoImportar, TipoDePermissaoEnum.Exibir, geraExcessao: true);
 
                     var caixaDialogo = new FolderBrowserDialog()
                     {
@@ -411,7 +411,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
         {
             try
             {
-                _permissao.TemPermisssao(Seguranca.BoletoAvulsoNovo, TipoDePermissaoEnum.Exibir, exibirMensagemAoUsuario: true);
+                _permissao.TemPermisssao(Seguranca.BoletoAvulsoNovo, TipoDePermissaoEnum.Exibir, geraExcessao: true);
 
                 // Resolved without parameters, so the cadastro form gets no slips to edit.
                 var tela = this.Resolve<FormBoletoAvulsoCadastro>();
@@ -429,7 +429,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
         {
             try
             {
-                _permissao.TemPermisssao(Seguranca.BoletoAvulsoRemover, TipoDePermissaoEnum.Exibir, exibirMensagemAoUsuario: true);
+                _permissao.TemPermisssao(Seguranca.BoletoAvulsoRemover, TipoDePermissaoEnum.Exibir, geraExcessao: true);
 
                 var mensagem = "Deseja remover os boletos selecionados?";
                 if (MessageBox(mensagem, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
@@ -475,7 +475,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
         {
             try
             {
-                _permissao.TemPermisssao(Seguranca.BoletoAvulsoProcessar, TipoDePermissaoEnum.Exibir, exibirMensagemAoUsuario: true);
+                _permissao.TemPermisssao(Seguranca.BoletoAvulsoProcessar, TipoDePermissaoEnum.Exibir, geraExcessao: true);
 
                 var mensagem = "Deseja Processar os boletos selecionados?";
                 if (MessageBox(mensagem, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
@@ -502,7 +502,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
         {
             try
             {
-                _permissao.TemPermisssao(Seguranca.BoletoAvulsoEditar, TipoDePermissaoEnum.Exibir, exibirMensagemAoUsuario: true);
+                _permissao.TemPermisssao(Seguranca.BoletoAvulsoEditar, TipoDePermissaoEnum.Exibir, geraExcessao: true);
 
                 // The selected slips go to the form resolver under the key "boletoAvulsos". That
                 // key must stay in step with the name the cadastro form expects.

@@ -187,7 +187,7 @@ public partial class FormImpressaoDeDocumento : Obberel.UI.Form
         {
             _permissao = this.Resolve<IPermissao>();
             // Checks the form-level permission first, before any data is loaded.
-            _permissao.TemPermisssao(Seguranca.CentroImpressao, TipoDePermissaoEnum.Alterar, exibirMensagem: true);
+            _permissao.TemPermisssao(Seguranca.CentroImpressao, TipoDePermissaoEnum.Alterar, geraExcessao: true);
             var servicoConfiguracoesGerais = this.Resolve<IServicoDeConfiguracoesGerais>();
             _empresaLocalLogada = this.Resolve<IEmpresaLocalLogada>();
             var servicoDeEmpresaLocal = this.Resolve<IServicoDeEmpresaLocal>();
@@ -324,7 +324,7 @@ public partial class FormImpressaoDeDocumento : Obberel.UI.Form
                 // Sending has its own permission on top of the form-level check in the
                 // constructor. A refused permission is meant to throw before any work starts, and
                 // the outer catch reports it.
-                _permissao.TemPermisssao(Seguranca.CentroImpressaoEnviar, TipoDePermissaoEnum.Alterar, exibirMensagem: true);
+                _permissao.TemPermisssao(Seguranca.CentroImpressaoEnviar, TipoDePermissaoEnum.Alterar, geraExcessao: true);
                 Cursor = Cursors.WaitCursor;
                 Cursor = Cursors.WaitCursor;
                 // The tag holds the ID of the send-type enumerator set in CriarMenuParaEnvioLcm.
