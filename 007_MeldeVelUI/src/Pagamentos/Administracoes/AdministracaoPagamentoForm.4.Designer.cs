@@ -10,7 +10,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             ((System.ComponentModel.ISupportInitialize)((DevExpress.XtraEditors.ButtonEdit)this.nomeDoParceiroDeNegocioEdit).Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)((DevExpress.XtraEditors.TextEdit)this.numeroDoDocumentoEdit).Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)this.numeroNotaEdit.Properties).EndInit();
-            this.pageTransferencias.ResumeLayout(false);
+            this.paginaTransferencias.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)((DevExpress.XtraEditors.SplitContainerControl)this.spliContainer3).Panel1).EndInit();
             ((System.Windows.Forms.Control)((DevExpress.XtraEditors.SplitContainerControl)this.spliContainer3).Panel1).ResumeLayout(false);
             ((System.Windows.Forms.Control)((DevExpress.XtraEditors.SplitContainerControl)this.spliContainer3).Panel1).PerformLayout();
