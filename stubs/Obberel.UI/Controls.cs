@@ -81,7 +81,10 @@ namespace Obberel.UI
         internal ValidValues(ComboBox owner) { _owner = owner; }
         internal List<ValidValue> List { get; } = new List<ValidValue>();
         public int Count => List.Count;
-        public ValidValue Add(string value, string description)
+        /// <summary>A number is kept as the number, so callers read it back with a cast.</summary>
+        public ValidValue Add(int value, string description) => Adicionar(value, description);
+        public ValidValue Add(string value, string description) => Adicionar(value, description);
+        private ValidValue Adicionar(object value, string description)
         {
             var v = new ValidValue(value, description) { Show = _owner.ShowTextCombo };
             List.Add(v);
