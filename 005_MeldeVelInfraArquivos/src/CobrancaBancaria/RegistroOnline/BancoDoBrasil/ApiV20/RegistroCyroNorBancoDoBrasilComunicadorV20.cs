@@ -73,7 +73,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 
             if (resultToken.StatusCode != System.Net.HttpStatusCode.OK)
                 return new JsonDeserializer().Deserialize<RetornoErroBancoDoBrasilApiV20>(resultToken);
-            return new JsonDeserializer().Deserialize<TokenBancoDoBrasilApiV20>(resultToken);
+            return new JsonDeserializer().Deserialize<PixV23.TokenBancoDoBrasilPixV23>(resultToken);
         }
 
         public object ExecutarRequisicao(Method method, object corpo, string complementoUrl = null)

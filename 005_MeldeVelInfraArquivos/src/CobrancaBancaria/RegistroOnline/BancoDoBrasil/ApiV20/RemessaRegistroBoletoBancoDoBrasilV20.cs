@@ -619,7 +619,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                             {
                                 erro.Errors.ForEach(erroInterno =>
                                 {
-                                    var descricaoErro = TabelasRegistroCyroNorBancoDoBrasilV20.ObterErroPorCodigo(erroInterno.Codigo);
+                                    var descricaoErro = PixV10.TabelasRegistroOnlinePixBancoDoBrasilV10.ObterErroPorCodigo(erroInterno.Codigo);
                                     // A description from the local table replaces the bank's text
                                     // when the code is known; otherwise the bank's code and
                                     // message are kept.
@@ -638,7 +638,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                             }
                             else
                             {
-                                var descricaoErro = TabelasRegistroCyroNorBancoDoBrasilV20.ObterErroPorCodigo(erro.codigo);
+                                var descricaoErro = PixV10.TabelasRegistroOnlinePixBancoDoBrasilV10.ObterErroPorCodigo(erro.codigo);
                                 var erroString = descricaoErro.Key != null ? $"{descricaoErro.Key} - {descricaoErro.Value}" : $"{erro.codigo} - {erro.mensagem}[{erro.parametro}]";
                                 documentoCobranca.StatusRegistro = StatusDeBoletoEnum.Rejeitado;
 
@@ -699,18 +699,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 
             // Any object other than the token type is taken as the error type; the cast would fail
             // for another type.
-            if(tipoRespostaDaApi != typeof(TokenBancoDoBrasilApiV20))
+            if(tipoRespostaDaApi != typeof(PixV23.TokenBancoDoBrasilPixV23))
             {
                 var erro = (RetornoErroBancoDoBrasilApiV20)token;
 
-                var erroMensagem = TabelasRegistroCyroNorBancoDoBrasilV20.ObterErroPorCodigo(erro.codigo);
+                var erroMensagem = PixV10.TabelasRegistroOnlinePixBancoDoBrasilV10.ObterErroPorCodigo(erro.codigo);
 
                 var erroString = erroMensagem.Key != null ? $"{erroMensagem.Key} - {erroMensagem.Value}" : $"{erro.codigo} - {erro.mensagem} [{erro.parametro}]";
 
                 return erroString;
             }
 
-            var tokenTipo = (TokenBancoDoBrasilApiV20)token;
+            var tokenTipo = (PixV23.TokenBancoDoBrasilPixV23)token;
 
             // Stored as "<type> <token>", ready for an Authorization header; expiry is now plus
             // expires_in seconds, e.g. 600 → ten minutes.

@@ -6,7 +6,7 @@ using System.Security.Cryptography.X509Certificates;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline;
-using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV20BC.Retornos;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV20.Retornos;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
 using RestSharp;
@@ -114,7 +114,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
                 case HttpStatusCode.OK:
                 case HttpStatusCode.NoContent:
                     var json = new JsonDeserializer();
-                    return json.Deserialize<RetornoSucessoItauApiV20Bc>(restResponse);
+                    return json.Deserialize<RetornoSucessoItauApiV20>(restResponse);
                 // A 401 is flagged as a token error so the caller can refresh the token and
                 // resend.
                 case HttpStatusCode.Unauthorized:
@@ -143,7 +143,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
 
             switch (respostaGenerica)
             {
-                case RetornoSucessoItauApiV20Bc resposta:
+                case RetornoSucessoItauApiV20 resposta:
                     var dadosSucesso = resposta.data;
                     var nossoNumeroRetorno = string.Empty;
                     // The returned nosso número is taken only when the bank emits the slip or
@@ -174,7 +174,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
 
                     var teste = (IRestResponse)retorno;
                     break;
-                case RetornoErroItauApiV20Bc erroBoleto:
+                case RetornoErroItauApiV20 erroBoleto:
                     if (erroBoleto.ErroToken)
                     {
                         // On a 401 a new token is requested and the same body is resent for this
@@ -213,20 +213,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
             }
         }
 
-        private string ObterLinhaDigitavelRegistro(RetornoSucessoItauApiV20Bc dadosSucesso)
+        private string ObterLinhaDigitavelRegistro(RetornoSucessoItauApiV20 dadosSucesso)
         {
             var boleto = ObterDadoIndividualBoleto(dadosSucesso);
             return boleto?.numero_linha_digitavel;
 
         }
-        private RetornoSucessoDadoIndividualBoletoItauApiV20Bc ObterDadoIndividualBoleto(RetornoSucessoItauApiV20Bc dadosSucesso)
+        private RetornoSucessoDadoIndividualBoletoItauApiV20 ObterDadoIndividualBoleto(RetornoSucessoItauApiV20 dadosSucesso)
         {
             // Only the first individual slip is read, because the request always sends exactly
             // one.
             return dadosSucesso?.dado_boleto?.dados_individuais_boleto?.FirstOrDefault();
         }
 
-        private string ObterNossoNumeroRegistro(RetornoSucessoItauApiV20Bc dadosSucesso)
+        private string ObterNossoNumeroRegistro(RetornoSucessoItauApiV20 dadosSucesso)
         {
             var boleto = ObterDadoIndividualBoleto(dadosSucesso);
             var nossoNumero = boleto?.numero_nosso_numero;
@@ -703,14 +703,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
             return RegistroOnlineCobranca;
         }
 
-        internal static RetornoErroItauApiV20Bc ObterRetornoErro(IRestResponse restResponse)
+        internal static RetornoErroItauApiV20 ObterRetornoErro(IRestResponse restResponse)
         {
-            var erro = new RetornoErroItauApiV20Bc();
+            var erro = new RetornoErroItauApiV20();
             // When the body has a message, the bank's error is returned as it is. Otherwise the
             // HTTP status code and the transport error are used.
             if (!string.IsNullOrEmpty(restResponse.Content))
             {
-                erro = new JsonDeserializer().Deserialize<RetornoErroItauApiV20Bc>(restResponse);
+                erro = new JsonDeserializer().Deserialize<RetornoErroItauApiV20>(restResponse);
                 if (!string.IsNullOrEmpty(erro.mensagem))
                     return erro;
                 erro.codigo = restResponse.StatusCode.To<int>().ToString();

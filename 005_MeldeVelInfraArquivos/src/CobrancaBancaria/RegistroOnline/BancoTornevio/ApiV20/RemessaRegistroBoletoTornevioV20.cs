@@ -265,7 +265,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
                 case (int)System.Net.HttpStatusCode.OK:
                 case (int)System.Net.HttpStatusCode.Created:
                 case (int)System.Net.HttpStatusCode.NoContent:
-                case (int)System.Net.HttpStatusCode.MultiStatus:
+                case 207: // Multi-Status (HttpStatusCode has no name for it on .NET Framework)
                     switch (ProcessoWebService)
                     {
                         case EnumTipoProcessoWebService.ConsultarBoleto:
@@ -686,7 +686,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
         {
             // A CPF is sent as 11 digits and a CNPJ as 14, left-padded with zeros and cut to that
             // length, for example "123.456.789-0" becomes "01234567890".
-            var cpfCnpj = documentoCobranca.Cedente.TipoDeInscricao == TipoInscricaoEnum.Fisica ? documentoCobranca.Cedente.CnpjCpf.NoSimbols().PadLeft(11, '0').MaxLength(11) : documentoCobranca.Cedente.CnpjCpf.NoSimbols().PadLeft(14, '0').MaxLength(14);
+            var cpfCnpj = documentoCobranca.Cedente.TipoDeInscricao == EnumTipoDeInscricaoGenerico.Fisica ? documentoCobranca.Cedente.CnpjCpf.NoSimbols().PadLeft(11, '0').MaxLength(11) : documentoCobranca.Cedente.CnpjCpf.NoSimbols().PadLeft(14, '0').MaxLength(14);
             objBeneficiario.Add("numeroCpfCnpj", cpfCnpj);
             // Names are uppercased, stripped of symbols, cut to 30 characters and trimmed. A null
             // name is sent as null.
@@ -695,7 +695,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
 
         private void PreencherPagador(JsonObject objPagador, DocumentoCobranca documentoCobranca)
         {
-            var cpfCnpj = documentoCobranca.Sacado.TipoDeInscricao == TipoInscricaoEnum.Fisica ? documentoCobranca.Sacado.CnpjCpf.NoSimbols().PadLeft(11, '0').MaxLength(11) : documentoCobranca.Sacado.CnpjCpf.NoSimbols().PadLeft(14, '0').MaxLength(14);
+            var cpfCnpj = documentoCobranca.Sacado.TipoDeInscricao == EnumTipoDeInscricaoGenerico.Fisica ? documentoCobranca.Sacado.CnpjCpf.NoSimbols().PadLeft(11, '0').MaxLength(11) : documentoCobranca.Sacado.CnpjCpf.NoSimbols().PadLeft(14, '0').MaxLength(14);
             objPagador.Add("numeroCpfCnpj", cpfCnpj);
             objPagador.Add("nome", documentoCobranca.Sacado.Nome?.ToUpper().NoSimbols().PadRight(30, ' ').Substring(0, 30).Trim());
             // Address fields are cut to their limits (40, 30 and 25 characters) and trimmed.

@@ -84,7 +84,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkP
 			const string metodo = "bills";
 
 			var retorno = ComunicadorWebService.ExecutarRequisicao(Method.POST, objCorpo, metodo);
-			var jsonRetorno = retorno?.Content ?? string.Empty;
+			var jsonRetorno = (retorno as IRestResponse)?.Content ?? string.Empty;
 			documentoCobranca.JsonRetornoApi = jsonRetorno;
 
 			PreencherDadosDaResposta(documentoCobranca, retorno, objCorpo);
@@ -101,7 +101,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkP
 			var txIdPix = documentoCobranca.TxIdPix;
 			var metodo = $"bills/{txIdPix}";
 			var retorno = ComunicadorWebService.ExecutarRequisicao(Method.GET, new object(), metodo);
-			var jsonRetorno = retorno?.Content ?? string.Empty;
+			var jsonRetorno = (retorno as IRestResponse)?.Content ?? string.Empty;
 			documentoCobranca.JsonRetornoApi = jsonRetorno;
 
 			PreencherDadosDaRespostaConsulta(documentoCobranca, retorno);
