@@ -53,6 +53,7 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, Close, Delete, OK, Plus, Minus, Search, Clear, Redo, Undo, Separator, SpinUp, SpinDown, Left, Right }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum CameraMenuItemVisibility { Auto, Always, Never }
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
     public enum EditValueChangedFiringMode { Default, Buffered }
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
@@ -343,7 +344,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit { public bool SingleClick { get; set; } public event EventHandler? OpenLink; }
     public partial class RepositoryItemProgressBar : RepositoryItem { public int Minimum { get; set; } public int Maximum { get; set; } = 100; public bool ShowTitle { get; set; } public int Step { get; set; } = 10; }
-    public partial class RepositoryItemPictureEdit : RepositoryItem { public DefaultBoolean ShowCameraMenuItem { get; set; } }
+    public partial class RepositoryItemPictureEdit : RepositoryItem { public CameraMenuItemVisibility ShowCameraMenuItem { get; set; } }
     public partial class RepositoryItemRichTextEdit : RepositoryItem { }
     public partial class RepositoryItemRadioGroup : RepositoryItem { }
 
@@ -743,14 +744,19 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
     }
 
-    public partial class SimpleButton : System.Windows.Forms.Button
+    /// <summary>The base of DevExpress' buttons here (its ToolTip is the button's own).</summary>
+    public partial class BaseControl : System.Windows.Forms.Button
+    {
+        public string ToolTip { get; set; } = "";
+    }
+
+    public partial class SimpleButton : BaseControl
     {
         public SimpleButton() { UseVisualStyleBackColor = true; }
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowFocus { get; set; } = true;
         public BorderStyles ButtonStyle { get; set; }
-        public string ToolTip { get; set; } = "";
     }
     public partial class SimpleButtonImageOptions
     {
@@ -784,6 +790,7 @@ namespace DevExpress.XtraEditors
 
     public partial class SplitGroupPanel : Panel, ISupportInitialize
     {
+        public new BorderStyles BorderStyle { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
