@@ -6,6 +6,7 @@ using FileHelpers;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR.Registros.Retorno;
 using MeldeVel.Infra.Tipos.Extensoes;
+using static MeldeVel.Infra.Arquivos.Arquivos.EnumTipoDeArquivo;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
 {

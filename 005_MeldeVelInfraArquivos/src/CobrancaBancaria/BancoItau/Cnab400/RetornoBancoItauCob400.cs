@@ -202,7 +202,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400
 
                 // A title counts as paid when a credit date and a positive credit are present, or
                 // when the bank's table marks the occurrence as paid.
-                var pagamento = (dataCredito != System.DateTime.MinValue && detalhe1Retorno.ValorDoCredito > 0.00m) || ocorrencia?.StatusTitulo == (int)EnumStatusTitulo.Pago;
+                var pagamento = (dataCredito != System.DateTime.MinValue && detalhe1Retorno.ValorDoCredito > 0.00m) || ocorrencia?.StatusTitulo == (int)StatusDeBoletoEnum.Baixado;
 
                 // With no credit date the occurrence date is used, so DataCredito is never left at
                 // the minimum date.

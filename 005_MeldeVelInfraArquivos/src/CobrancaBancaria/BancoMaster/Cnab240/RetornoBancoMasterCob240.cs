@@ -214,7 +214,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240
                     // As a fallback, it also counts when the bank's table marks the occurrence as
                     // paid and the paid amount is positive, even with no credit date.
                     var pagoUmDiaNormal = dataCredito != DateTime.MinValue && valorPago > 0;
-                    if (!pagoUmDiaNormal && ocorrencia?.StatusTitulo == ETipoStatusTitulo.Pago && segmentoU.ValorPago > 0)
+                    if (!pagoUmDiaNormal && ocorrencia?.StatusTitulo == (int)StatusDeBoletoEnum.Baixado && segmentoU.ValorPago > 0)
                     {
                         pagoUmDiaNormal = true;
                     }

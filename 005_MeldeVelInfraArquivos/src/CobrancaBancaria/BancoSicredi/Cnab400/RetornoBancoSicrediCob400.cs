@@ -219,7 +219,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400
                 // A payment is recognised even without a credit date when an amount was paid and
                 // the bank's occurrence code means the title is paid. The occurrence date then
                 // stands in for the credit date, so DataCredito is not left at DateTime.MinValue.
-                if (!pagamento && (detalhe1Retorno.ValorPago > 0 && ocorrencia?.StatusTitulo == EnumStatusTitulo.Pago))
+                if (!pagamento && (detalhe1Retorno.ValorPago > 0 && ocorrencia?.StatusTitulo == (int)StatusDeBoletoEnum.Baixado))
                 {
                     pagamento = true;
 

@@ -197,7 +197,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUnicred.Cnab400
                 // if the table marks the occurrence status as paid.
                 var pagamento = (dataCreditoTitulo != DateTime.MinValue &&
                                  detalhe1Retorno.ValorPago > 0) ||
-                                ocorrenciasBancaria?.StatusTitulo == CodigoStatusTitulo.Pago;
+                                ocorrenciasBancaria?.StatusTitulo == (int)StatusDeBoletoEnum.Baixado;
 
 
                 // An unreadable or blank occurrence date falls back to the file date.

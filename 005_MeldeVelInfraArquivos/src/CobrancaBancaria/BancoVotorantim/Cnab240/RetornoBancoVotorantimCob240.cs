@@ -1,6 +1,7 @@
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Registros;
+using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections;
@@ -14,7 +15,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
   {
     public RetornoBancoVotorantimCob240() => this.LayoutBancario = (ILayoutBancario) new BancoVotorantimCob240Layout();
 
-    protected override MultiRecordEngine CrieEngineDeGeracaoDoArquivo() => new MultiRecordEngine((RecordTypeSelector) new RecordSelector(this.RecordSelector), new Type[6]
+    protected override MultiRecordEngine CrieEngineDeGeracaoDoArquivo() => new MultiRecordEngine(new RecordTypeSelector(this.RecordSelector), new Type[6]
     {
       typeof (BancoVotorantimCob240HeaderRetorno),
       typeof (BancoVotorantimCob240HeaderLote),

@@ -139,7 +139,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Pix.Pix750
                 ContaCorrenteCobranca.Banco = BancoIspb.ObterPorIspb(header.IspbRecebedor).Codigo;
             }
 
-            var layout = LayoutBancario;
+            var layout = (ILayoutDeCobranca)LayoutBancario;
 
             var ocorrenciasBancarias = layout.ObterOcorrenciaBancarias();
             var linhaAtual = 0;
@@ -164,7 +164,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Pix.Pix750
                 // It counts as a payment when there is a payment date and a positive paid value,
                 // or when the occurrence code maps to a settled status.
                 var pagamento = (dataOcorrencia != DateTime.MinValue && detalhe1Retorno.ValorPago > decimal.Zero) ||
-                                ocorrenciaBancaria?.StatusTitulo == StatusTituloEnum.Liquidado;
+                                ocorrenciaBancaria?.StatusTitulo == (int)StatusDeBoletoEnum.Baixado;
 
                 // With no payment date, the credit date falls back to the occurrence date.
                 if (dataOcorrencia == DateTime.MinValue) dataOcorrencia = detalhe1Retorno.DataOcorrencia;
