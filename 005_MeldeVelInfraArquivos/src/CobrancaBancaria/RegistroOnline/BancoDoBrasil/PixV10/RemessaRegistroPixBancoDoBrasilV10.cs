@@ -1,3 +1,4 @@
+using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.PixV10.Retornos;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
@@ -399,7 +400,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
         private void PreencherPagador(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
         {
             // Any registration type other than CPF is sent as cnpj.
-            var tpoInscricao = documentoCobranca.Sacado.TipoDeInscricao == TipoDeInscricao.CPF ? "cpf" : "cnpj";
+            var tpoInscricao = documentoCobranca.Sacado.TipoDeInscricao == EnumTipoDeInscricaoGenerico.CPF ? "cpf" : "cnpj";
 
             JsonObject objDevedor = new JsonObject() { { tpoInscricao, ObterInscricaoPagador(documentoCobranca) }, { "nome", documentoCobranca.Sacado.Nome?.ToUpper().NoSimbols().MaxLength(200) }, };
             objDevedor.Add("logradouro", ObterEnderecoSacado(documentoCobranca));

@@ -1,3 +1,4 @@
+using MeldeVel.Infra.Arquivos.Bancos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -419,7 +420,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 		private void PreencherPagador(SimpleJson.JsonObject objCorpo, DocumentoCobranca documentoCobranca)
 		{
 			//sacado
-			string tipoinscricao = documentoCobranca.Sacado.TipoDeInscricao == TipoDeInscricaoEnum.Cpf
+			string tipoinscricao = documentoCobranca.Sacado.TipoDeInscricao == EnumTipoDeInscricaoGenerico.Cpf
 				? "cpf"
 				: "cnpj";
 

@@ -1,3 +1,4 @@
+using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV20.Retornos;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using MeldeVel.Infra.Tipos.Extensoes;
@@ -464,8 +465,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 			var objInstrucao = new JsonObject();
 			// ValorPorDia sends modalidade 1 with a 2-decimal amount. Any other interest code
 			// sends modalidade 3 with a 5-decimal percentage.
-			var modalidade = mensagem.CodigoInstrucao.To<int>() == Enums.TipoJurosPorAtrasoEnum.ValorPorDia.To<int>() ? 1 : 3;
-			var valorPerc = mensagem.CodigoInstrucao.To<int>() == Enums.TipoJurosPorAtrasoEnum.ValorPorDia.To<int>() ? FormatarValor(mensagem.Valor) : FormatarValor(mensagem.Percentual, 5);
+			var modalidade = mensagem.CodigoInstrucao.To<int>() == CobrancaBancaria.Enums.TipoJurosPorAtrasoEnum.ValorPorDia.To<int>() ? 1 : 3;
+			var valorPerc = mensagem.CodigoInstrucao.To<int>() == CobrancaBancaria.Enums.TipoJurosPorAtrasoEnum.ValorPorDia.To<int>() ? FormatarValor(mensagem.Valor) : FormatarValor(mensagem.Percentual, 5);
 			objInstrucao.Add("valorPerc", valorPerc);
 			objInstrucao.Add("modalidade", modalidade);
 			objValor.Add("juros", objInstrucao);
@@ -479,7 +480,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 
 			// The fine's modalidade is the instruction code itself. Only ValorFixo sends an
 			// amount, while other codes send a 5-decimal percentage.
-			var valorPerc = mensagem.CodigoInstrucao.To<int>() == Enums.TipoMultaEnum.ValorFixo.To<int>() ? FormatarValor(mensagem.Valor) : FormatarValor(mensagem.Percentual, 5);
+			var valorPerc = mensagem.CodigoInstrucao.To<int>() == CobrancaBancaria.Enums.TipoMultaEnum.ValorFixo.To<int>() ? FormatarValor(mensagem.Valor) : FormatarValor(mensagem.Percentual, 5);
 			objInstrucao.Add("valorPerc", valorPerc);
 			objInstrucao.Add("modalidade", mensagem.CodigoInstrucao.To<int>());
 			objValor.Add("multa", objInstrucao);
@@ -560,7 +561,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 		private void PreencherDevedor(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
 		{
 			// Any registration type other than CPF is sent as "cnpj".
-			var campo = documentoCobranca.Sacado.TipoDeInscricao == InscricaoEnum.CPF
+			var campo = documentoCobranca.Sacado.TipoDeInscricao == EnumTipoDeInscricaoGenerico.CPF
 				? "cpf"
 				: "cnpj";
 			var objDevedor = new JsonObject
@@ -576,7 +577,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 		}
 		private void PreencherRecebedor(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
 		{
-			var campo = documentoCobranca.Cedente.TipoDeInscricao ==MeldeVel.Infra.Arquivos.Bancos.InscricaoEnum.CPF
+			var campo = documentoCobranca.Cedente.TipoDeInscricao ==MeldeVel.Infra.Arquivos.Bancos.EnumTipoDeInscricaoGenerico.CPF
 				? "cpf"
 				: "cnpj";
 			var objBeneficiario = new JsonObject

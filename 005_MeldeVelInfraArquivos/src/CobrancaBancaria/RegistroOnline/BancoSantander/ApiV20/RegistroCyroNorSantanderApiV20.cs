@@ -1,4 +1,5 @@
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
+using MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using RestSharp;

@@ -5,6 +5,8 @@ using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
+using MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10;
+using MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10.Retorno;
 using MeldeVel.Infra.Tipos.Extensoes;
 using Newtonsoft.Json;
 using RestSharp;
@@ -159,7 +161,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
             // backslash. Backslashes that escaped quotes inside string values are lost too, so the
             // stored text is only for display. This version also strips real newlines, while the
             // parsing in ConverteRetornoEmResposta strips only the "\n" escape sequences.
-            var json = retorno.Content.TrimStart('"')
+            var json = ((IRestResponse)retorno).Content.TrimStart('"')
                 .TrimEnd('"')
                 .Replace("\\n", "")
                 .Replace("\n", "")
@@ -186,7 +188,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
             // A GET carries no body. An empty object is passed because ExecutarRequisicao requires
             // one.
             var retorno = ComunicadorWebService.ExecutarRequisicao(Method.GET, new object(), rota);
-            var json = retorno.Content.TrimStart('"')
+            var json = ((IRestResponse)retorno).Content.TrimStart('"')
                 .TrimEnd('"')
                 .Replace("\\n", "")
                 .Replace("\n", "")
@@ -207,7 +209,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
         {
             var rota = "/workspaces/" + RegistroOnlineCobranca.ChaveAutenticacao3 + "/bank_slips";
             var retorno = ComunicadorWebService.ExecutarRequisicao(Method.PATCH, objCorpo, rota);
-            var json = retorno.Content.TrimStart('"')
+            var json = ((IRestResponse)retorno).Content.TrimStart('"')
                 .TrimEnd('"')
                 .Replace("\\n", "")
                 .Replace("\n", "")
@@ -253,7 +255,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                 // A 401 answer triggers one token refresh and then resends the same body. This
                 // retry can repeat without limit: if the bank keeps answering 401 while ObterToken
                 // keeps succeeding, it recurses.
-                case RetornoErroSantanderV20 erroSantanderV20:
+                case RetornoSantanderErroV10 erroSantanderV20:
                 {
                     // ErroToken is set only by the 401 branch of ConverteRetornoEmResposta.
                     if (erroSantanderV20.ErroToken)
@@ -296,12 +298,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
             var resposta = ConverteRetornoWorkspaceEmResposta(retorno);
             switch (resposta)
             {
-                case RetornoSucessoWorkspaceSantander retornoSucesso:
+                case RetornoSucessoPagSantanderWorkspaceV10 retornoSucesso:
                     // The new workspace id becomes ChaveAutenticacao3, which the bank_slips routes
                     // use for the rest of this run.
                     RegistroOnlineCobranca.ChaveAutenticacao3 = retornoSucesso.id;
                     break;
-                case RetornoErroSantanderV20 erroSantanderV20:
+                case RetornoSantanderErroV10 erroSantanderV20:
                     var msgErro = erroSantanderV20._errors != null && erroSantanderV20._errors.Any() ? erroSantanderV20._errors.FirstOrDefault()?._message : erroSantanderV20._message;
                     documentoCobranca.ErrosRegistro.Add("Erro: [" + erroSantanderV20._errorCode + " - " + msgErro + "] ao registrar o workspace da empresa [" + documentoCobranca.Cedente.Nome + "]");
                     // NaoAlterar marks the slip as having no status change coming from the bank.
@@ -323,7 +325,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                         .Replace("\\n", "")
                         .Replace("\\", "");
 
-                    var retornoSucesso = JsonConvert.DeserializeObject<RetornoSucessoWorkspaceSantander>(json);
+                    var retornoSucesso = JsonConvert.DeserializeObject<RetornoSucessoPagSantanderWorkspaceV10>(json);
                     var prop = retornoSucesso.GetType().GetProperty(PropriedadeJsonRetornoConsulta);
                     // The raw JSON is written into a JsonRetorno property by reflection. This
                     // happens only if the type declares that property, and it does nothing
@@ -336,7 +338,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                 case 404:
                 case 422:
                 {
-                    var erroSantander = new RetornoErroSantanderV20();
+                    var erroSantander = new RetornoSantanderErroV10();
 
                     // Only bodies that contain a brace are parsed as JSON. Anything else falls
                     // back to RestSharp's ErrorMessage, which holds transport failures such as
@@ -348,7 +350,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                             .Replace("\\n", "")
                             .Replace("\\", "");
 
-                        erroSantander = JsonConvert.DeserializeObject<RetornoErroSantanderV20>(json1);
+                        erroSantander = JsonConvert.DeserializeObject<RetornoSantanderErroV10>(json1);
                         erroSantander.JsonRetorno = json1;
                     }
                     else
@@ -364,7 +366,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                 }
                 case 401:
                 {
-                    var erroSantander = new RetornoErroSantanderV20();
+                    var erroSantander = new RetornoSantanderErroV10();
 
                     if (!string.IsNullOrEmpty(resposta.Content) && resposta.Content.Contains("{"))
                     {
@@ -373,7 +375,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                             .Replace("\\n", "")
                             .Replace("\\", "");
 
-                        erroSantander = JsonConvert.DeserializeObject<RetornoErroSantanderV20>(json1);
+                        erroSantander = JsonConvert.DeserializeObject<RetornoSantanderErroV10>(json1);
                         erroSantander.JsonRetorno = json1;
                     }
                     else
@@ -391,7 +393,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                 }
                 default:
                 {
-                    var erroSantander = new RetornoErroSantanderV20();
+                    var erroSantander = new RetornoSantanderErroV10();
 
                     if (!string.IsNullOrEmpty(resposta.Content) && resposta.Content.Contains("{"))
                     {
@@ -400,7 +402,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                             .Replace("\\n", "")
                             .Replace("\\", "");
 
-                        erroSantander = JsonConvert.DeserializeObject<RetornoErroSantanderV20>(json1);
+                        erroSantander = JsonConvert.DeserializeObject<RetornoSantanderErroV10>(json1);
                         erroSantander.JsonRetorno = json1;
                     }
                     else
@@ -447,7 +449,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
 
                     documentoCobranca.StatusRegistro = StatusDeBoletoEnum.Confirmado;
                     break;
-                case RetornoErroSantanderV20 erroSantanderV20:
+                case RetornoSantanderErroV10 erroSantanderV20:
                     var msgErro = erroSantanderV20._errors != null && erroSantanderV20._errors.Any() ? erroSantanderV20._errors.FirstOrDefault()?._message : erroSantanderV20._message;
                     documentoCobranca.ErrosRegistro.Add(erroSantanderV20._errorCode + " - " + msgErro);
                     documentoCobranca.StatusRegistro = StatusDeBoletoEnum.NaoAlterar;
@@ -479,7 +481,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                 case 400:
                 case 403:
                 {
-                    var erroSantander = new RetornoErroSantanderV20();
+                    var erroSantander = new RetornoSantanderErroV10();
 
                     if (!string.IsNullOrEmpty(resposta.Content) && resposta.Content.Contains("{"))
                     {
@@ -488,7 +490,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                             .Replace("\\n", "")
                             .Replace("\\", "");
 
-                        erroSantander = JsonConvert.DeserializeObject<RetornoErroSantanderV20>(json1);
+                        erroSantander = JsonConvert.DeserializeObject<RetornoSantanderErroV10>(json1);
                         erroSantander.JsonRetorno = json1;
                     }
                     else
@@ -502,7 +504,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                 }
                 case 401:
                 {
-                    var erroSantander = new RetornoErroSantanderV20();
+                    var erroSantander = new RetornoSantanderErroV10();
 
                     if (!string.IsNullOrEmpty(resposta.Content) && resposta.Content.Contains("{"))
                     {
@@ -511,7 +513,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                             .Replace("\\n", "")
                             .Replace("\\", "");
 
-                        erroSantander = JsonConvert.DeserializeObject<RetornoErroSantanderV20>(json1);
+                        erroSantander = JsonConvert.DeserializeObject<RetornoSantanderErroV10>(json1);
                         erroSantander.JsonRetorno = json1;
                     }
                     else
@@ -527,7 +529,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                 }
                 default:
                 {
-                    var erroSantander = new RetornoErroSantanderV20();
+                    var erroSantander = new RetornoSantanderErroV10();
 
                     if (!string.IsNullOrEmpty(resposta.Content) && resposta.Content.Contains("{"))
                     {
@@ -536,7 +538,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                             .Replace("\\n", "")
                             .Replace("\\", "");
 
-                        erroSantander = JsonConvert.DeserializeObject<RetornoErroSantanderV20>(json1);
+                        erroSantander = JsonConvert.DeserializeObject<RetornoSantanderErroV10>(json1);
                         erroSantander.JsonRetorno = json1;
                     }
                     else
@@ -616,7 +618,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                     }
 
                     break;
-                case RetornoErroSantanderV20 erroSantanderV20:
+                case RetornoSantanderErroV10 erroSantanderV20:
                     var msgErro = erroSantanderV20._errors != null && erroSantanderV20._errors.Any() ? erroSantanderV20._errors.FirstOrDefault()?._message : erroSantanderV20._message;
                     documentoCobranca.ErrosRegistro.Add(erroSantanderV20._errorCode + " - " + msgErro);
                     documentoCobranca.StatusRegistro = StatusDeBoletoEnum.NaoAlterar;

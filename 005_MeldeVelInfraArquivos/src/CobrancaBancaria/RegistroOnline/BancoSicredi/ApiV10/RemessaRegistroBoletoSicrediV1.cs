@@ -1,5 +1,6 @@
 #region
 
+using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
 using Newtonsoft.Json;
@@ -373,11 +374,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
       // would fail at this assignment.
       if (tipoDaResposta != typeof(TokenSicrediApiV10))
       {
-        RetornoErroSicrediApiV10 respostaErro = resultadoRequisicaoToken;
+        RetornoErroSicrediApiV10 respostaErro = (RetornoErroSicrediApiV10)resultadoRequisicaoToken;
         return $"{respostaErro.code} - {respostaErro.message}";
       }
 
-      TokenSicrediApiV10 resultadoToken = resultadoRequisicaoToken;
+      TokenSicrediApiV10 resultadoToken = (TokenSicrediApiV10)resultadoRequisicaoToken;
 
       // Only the token is stored; ValidadeToken is not changed here.
       RegistroOnlineCobranca.Token = resultadoToken.access_token;
@@ -512,9 +513,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
       {
         { "cep", documentoCobranca.Sacado.Cep.NoSimbols().PadLeft(8, '0') },
         { "cidade", documentoCobranca.Sacado.Cidade?.ToUpper().NoSimbols().PadRight(25, ' ').Substring(0, 25).Trim() },
-        { "documento", documentoCobranca.Sacado.CnpjCpf.NoSimbols().PadLeft(documentoCobranca.Sacado.TipoDeInscricao == TipoDeInscricaoEnum.CPF ? 11 : 14, '0') },
+        { "documento", documentoCobranca.Sacado.CnpjCpf.NoSimbols().PadLeft(documentoCobranca.Sacado.TipoDeInscricao == EnumTipoDeInscricaoGenerico.CPF ? 11 : 14, '0') },
         { "nome", documentoCobranca.Sacado.Nome?.ToUpper().NoSimbols().PadRight(30, ' ').Substring(0, 30).Trim() },
-        { "tipoPessoa", (documentoCobranca.Sacado.TipoDeInscricao == TipoDeInscricaoEnum.CPF ? "PESSOA_FISICA" : "PESSOA_JURIDICA") },
+        { "tipoPessoa", (documentoCobranca.Sacado.TipoDeInscricao == EnumTipoDeInscricaoGenerico.CPF ? "PESSOA_FISICA" : "PESSOA_JURIDICA") },
         { "endereco", endereco.PadRight(40, ' ').Substring(0, 40).Trim() },
         { "uf", documentoCobranca.Sacado.Uf?.ToUpper().NoSimbols().PadRight(2, ' ').Substring(0, 2) }
       };
