@@ -572,8 +572,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
         case TipoChavePixEnum.ChaveEmail:
         case TipoChavePixEnum.ChaveCnpj:
         case TipoChavePixEnum.ChaveTelefone:
-        case TipoChavePixEnum.ChaveCpf:
-          // E-mail, CNPJ, phone and CPF keys all fall back to the street address, the same as the
+          // E-mail, CPF/CNPJ (ChaveCnpj and ChaveCpf are one kind) and phone keys all fall back to the street address, the same as the
           // default branch; only a random key puts the TxId here.
           return transacaoDePagamento.Cedente.Endereco.RemovaAcentos().RemovaSimbolos().EmMaisculo();
         case TipoChavePixEnum.ChaveAleatoria:

@@ -610,7 +610,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.PelnoLor.CNAB240
 
             // When no key type is given, the code "005" is written in place of the converted enum
             // value.
-            if(transacaoDePagamento.TipoChavePix == EnumTipoChavePix.Nenhum)
+            if(transacaoDePagamento.TipoChavePix == TipoChavePixEnum.Nenhum)
             {
                 var codigoTipoDeChavePixConformeManual = "005";
                 segmentoB.TipoChavePix = codigoTipoDeChavePixConformeManual;
@@ -1599,11 +1599,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.PelnoLor.CNAB240
 
                 case MeldeVel.Infra.Arquivos.Pagamento.Enums.EnumModalidadesDePagamentoGenerico.TedCip:
                     return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ?
-                        EnumFormaDePagamento.TedOutraTitularidade : EnumFormaDePagamento.TedOutrosBancos;
+                        EnumFormaDePagamento.TedOutroTitular : EnumFormaDePagamento.TedMesmoTitutlar;
 
                 case MeldeVel.Infra.Arquivos.Pagamento.Enums.EnumModalidadesDePagamentoGenerico.TedStr:
                     return formaDePagamentoBancoPadraoConsolidado == EnumFormaDePagamentoBancoPadraoConsolidado.TedOutraTitularidade ?
-                        EnumFormaDePagamento.TedOutraTitularidade : EnumFormaDePagamento.TedOutrosBancos;
+                        EnumFormaDePagamento.TedOutroTitular : EnumFormaDePagamento.TedMesmoTitutlar;
 
 
                 case MeldeVel.Infra.Arquivos.Pagamento.Enums.EnumModalidadesDePagamentoGenerico.PixTransferenciaProprioBanco:

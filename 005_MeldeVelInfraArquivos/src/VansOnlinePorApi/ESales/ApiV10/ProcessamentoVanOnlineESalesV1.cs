@@ -101,7 +101,7 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.ESales.ApiV10
                 ComunicadorWebService.Identificador = EnumTipoRequisicaoVanESales.UploadDeArquivos.To<int>().ToString();
                 ComunicadorWebService.ChaveAutenticacao3 = arquivoVan.FileName;
 
-                var restResponse = ((IProcessoOnlineComunicador) ComunicadorWebService).ExecutarRequisicao(Method.POST, arquivoVan.FilePath);
+                var restResponse = (IRestResponse)((IProcessoOnlineComunicador)ComunicadorWebService).ExecutarRequisicao(Method.POST, arquivoVan.FilePath);
 
                 switch ((int)restResponse.StatusCode)
                 {
@@ -160,7 +160,7 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.ESales.ApiV10
         {
             ComunicadorWebService.Identificador = EnumTipoRequisicaoVanESales.ListaArquivos.To<int>().ToString();
 
-            var restResponse = ((IProcessoOnlineComunicador) ComunicadorWebService).ExecutarRequisicao(Method.GET);
+            var restResponse = (IRestResponse)((IProcessoOnlineComunicador) ComunicadorWebService).ExecutarRequisicao(Method.GET, null);
 
             List<string> arquivos = null;
             RetornoErroVanESalesV10 retornoErro = null;
@@ -266,7 +266,7 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.ESales.ApiV10
             var urlComplemento = string.Format("/{0}?backup={1}", arquivoParabaixa, backup);
             ComunicadorWebService.Identificador = EnumTipoRequisicaoVanESales.DownloadDeArquivos.To<int>().ToString();
 
-            var restResponse = ((IProcessoOnlineComunicador)ComunicadorWebService).ExecutarRequisicao(Method.GET, null, urlComplemento);
+            var restResponse = (IRestResponse)((IProcessoOnlineComunicador)ComunicadorWebService).ExecutarRequisicao(Method.GET, null, urlComplemento);
             RetornoErroVanESalesV10 retornoErro = null;
 
             switch ((int)restResponse.StatusCode)
@@ -407,7 +407,7 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.ESales.ApiV10
             var urlComplemento = "/bkp/" + arquivoParabaixa;
             ComunicadorWebService.Identificador = EnumTipoRequisicaoVanESales.MoverParaBackup.To<int>().ToString();
 
-            var restResponse = ((IProcessoOnlineComunicador)ComunicadorWebService).ExecutarRequisicao(Method.POST, null, urlComplemento);
+            var restResponse = (IRestResponse)((IProcessoOnlineComunicador)ComunicadorWebService).ExecutarRequisicao(Method.POST, null, urlComplemento);
             RetornoErroVanESalesV10 retornoErro = null;
 
             switch ((int)restResponse.StatusCode)
