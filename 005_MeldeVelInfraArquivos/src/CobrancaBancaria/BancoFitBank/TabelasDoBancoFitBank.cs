@@ -6,6 +6,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFitBank
     public partial class TabelasDoBancoFitBank : TabelasDoBanco
     {
         /// <summary>
+        /// A single generic occurrence, as the other API layouts have: slip events come through the
+        /// API and its web hook (occurrence "00"), not a return file, so NaoAlterar leaves the status.
+        /// </summary>
+        public override List<OcorrenciaBancaria> OcorrenciaBancarias() => new List<OcorrenciaBancaria>
+        {
+            new OcorrenciaBancaria { Codigo = "00", Descricao = "API", StatusTitulo = (int)StatusDeBoletoEnum.NaoAlterar }
+        };
+
+        /// <summary>
         /// Returns a new dictionary on every call, so callers may change it without affecting later
         /// calls. The descriptions are padded to 30 characters, the length of the longest entry, so
         /// they print in aligned columns.
