@@ -21,13 +21,9 @@ public partial class TodosOsParceiros : Repositorio<Parceiro>, ITodosOsParceiros
     /// parentheses and spaces are removed in SQL so "12.345.678/0001-90" matches "12345678000190".
     /// </summary>
     public List<Parceiro> ObterListaPorCnpj(List<string> cnpjsCpfSemFormato, string? bancoDeDados = null, bool usarCnpjRaizNoDda = false) =>
-        Executar(bancoDeDados ?? _empresaLogada.CompanyDb, db => ObterQueryParceiros(db, condicoes: new CondicoesFiltro
-            {
-                CondicaoParceiro = new CondicaoParceiro
-                {
-                    ExpressaoParceiro = usarCnpjRaizNoDda ? p => cnpjsCpfSemFormato.Contains(Sql.Left(p.FederalTaxID, 8)) : p => cnpjsCpfSemFormato.Contains(Sql.Replace(Sql.Replace(Sql.Replace(Sql.Replace(Sql.Replace(Sql.Replace(p.FederalTaxID, ".", ""), "-", ""), "/", ""), ")", ""), " ", ""), "(", ""))
-                }
-            }.MontarExpressao())
+        Executar(bancoDeDados ?? _empresaLogada.CompanyDb, db => ObterQueryParceiros(db).Where(usarCnpjRaizNoDda
+            ? (Expression<Func<Parceiro, bool>>)(p => cnpjsCpfSemFormato.Contains(Sql.Left(p.IdentificacaoFiscalPadrao, 8)))
+            : p => cnpjsCpfSemFormato.Contains(Sql.Replace(Sql.Replace(Sql.Replace(Sql.Replace(Sql.Replace(Sql.Replace(p.IdentificacaoFiscalPadrao, ".", ""), "-", ""), "/", ""), ")", ""), " ", ""), "(", ""))).ToList()
         );
 
     private static Parceiro ObterNovoParceiro(TipoDeParceiro tipoDeParceiro) => new() { TipoDeParceiro = tipoDeParceiro };

@@ -1,3 +1,4 @@
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros.Filtros;
 using LinqToDB.Mapping;
 using System;
 using System.Collections.Generic;

@@ -18,13 +18,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
         /// their key values. Returns the input list unchanged when there are no fields or no
         /// records; otherwise returns only the records the query matched.
         /// </summary>
-        public static List<T> ComCamposDeUsuarios<T>(this List<T> registros, DataConnection db, string[] camposChave, string[] camposDeUsuarios, ITodasAsTemplateDeString templateDeString, string tableName = null) where T : IComCampoDeUsuario
+        public static List<T> ComCamposDeUsuarios<T>(this List<T> registros, DataConnection db, string[] camposParaVincularParceiroComBusiness, string[] camposDeUsuario, ITodasAsTemplateDeString templateDeString, string tableName = null) where T : IComCampoDeUsuario
         {
             // The template is kept in a static field so ObterValordAPropriedade can use it;
             // concurrent calls share it.
             _templateDeString = templateDeString ?? throw new ArgumentNullException(nameof(templateDeString));
 
-            var camposDeUsuarioExiste = !(camposDeUsuarios == null || !camposDeUsuarios.Any());
+            var camposDeUsuarioExiste = !(camposDeUsuario == null || !camposDeUsuario.Any());
             var registrosExiste = !(registros == null || !registros.Any());
             if (!camposDeUsuarioExiste || !registrosExiste)
                 return registros;
@@ -34,13 +34,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
             // Without an explicit table name, the mapped entity name is quoted and used.
             tableName = tableName ?? QuotedObject(ed.Name.Name);
          
-            var camposChaveNoTipoQuoted = string.Join(",", camposChave.Select(QuotedObject));
-            var camposDeUsuarioNoTipoQuoted = string.Join(",", camposDeUsuarios.Select(QuotedObject));
+            var camposChaveNoTipoQuoted = string.Join(",", camposParaVincularParceiroComBusiness.Select(QuotedObject));
+            var camposDeUsuarioNoTipoQuoted = string.Join(",", camposDeUsuario.Select(QuotedObject));
 
             // Each key column becomes an IN list of every record's value, joined with AND. For
             // keys A and B over two records this gives "A" IN ('a1', 'a2') AND "B" IN ('b1',
             // 'b2'), which can also match cross combinations.
-            var clausulaWhere = ObterClausulaWhere(registros, camposChave, ed);
+            var clausulaWhere = ObterClausulaWhere(registros, camposParaVincularParceiroComBusiness, ed);
             
             var query = $"SELECT {camposChaveNoTipoQuoted}, {camposDeUsuarioNoTipoQuoted} FROM {tableName} WHERE {clausulaWhere}";
 
@@ -50,13 +50,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
                 // record this row belongs to.
                 var tabelasPai = registros;
 
-                foreach (var campoChave in camposChave)
+                foreach (var campoChave in camposParaVincularParceiroComBusiness)
                 {
                     var valorDoCampo = x[campoChave].ToString();
                     tabelasPai = tabelasPai.Where(c => Equals(c.ObterValordAPropriedade(ed.Columns.FirstOrDefault(coluna => coluna.ColumnName == campoChave).MemberName).ToString(), valorDoCampo)).ToList();
                 }
 
-                foreach (var campoDeUsuario in camposDeUsuarios)
+                foreach (var campoDeUsuario in camposDeUsuario)
                 {
                     var valorDoCampoUsuario = x[campoDeUsuario];
                     // First throws if no loaded record matches the row's keys.

@@ -13,73 +13,80 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
         /// <summary>
         /// Decimal values are compared as decimals but sent as doubles.
         /// </summary>
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, decimal> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, decimal> func)
         {
             var valorMemoria = func(propriedadeMemoria);
             var valorBanco = func(propriedadeBanco);
 
             if (object.Equals(valorMemoria, valorBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria.To<double>());
+            return obj;
         }
 
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, double> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, double> func)
         {
             var valorMemoria = func(propriedadeMemoria);
             var valorBanco = func(propriedadeBanco);
 
             if (object.Equals(valorMemoria, valorBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria.To<double>());
+            return obj;
         }
 
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, string> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, string> func)
         {
             var valorMemoria = func(propriedadeMemoria);
             var valorBanco = func(propriedadeBanco);
 
             if (object.Equals(valorMemoria, valorBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria);
+            return obj;
         }
 
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, int> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, int> func)
         {
             var valorMemoria = func(propriedadeMemoria);
             var valorBanco = func(propriedadeBanco);
 
             if (object.Equals(valorMemoria, valorBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria);
+            return obj;
         }
 
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, DateTime> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, DateTime> func)
         {
             var valorMemoria = func(propriedadeMemoria);
             var valorBanco = func(propriedadeBanco);
 
             if (object.Equals(valorMemoria, valorBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria.ToString("yyyy-MM-dd"));
+            return obj;
         }
 
         /// <summary>
         /// Without a stored value, empty strings and zero ints are left out entirely rather than
         /// sent.
         /// </summary>
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, Func<T, string> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, Func<T, string> func)
         {
             var valorMemoria = func(propriedadeMemoria);
 
             if (string.IsNullOrEmpty(valorMemoria) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria);
+            return obj;
         }
 
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, Func<T, int> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, Func<T, int> func)
         {
             var valorMemoria = func(propriedadeMemoria);
 
             if (valorMemoria != 0)
                 obj.Add(nomeDaPropriedade, valorMemoria);
+            return obj;
         }
 
 
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, bool> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, T propriedadeBanco, Func<T, bool> func)
         {
             var valorMemoria = func(propriedadeMemoria);
             var valorBanco = func(propriedadeBanco);
@@ -89,45 +96,51 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
 
             if (object.Equals(valorMemoria, valorBanco) == false)
                 obj.Add(nomeDaPropriedade, valor);
+            return obj;
         }
 
         /// <summary>
         /// This overload always adds the property, even when the value is false.
         /// </summary>
-        public static void AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, Func<T, bool> func)
+        public static JsonObject AddNew<T>(this JsonObject obj, string nomeDaPropriedade, T propriedadeMemoria, Func<T, bool> func)
         {
             var valorMemoria = func(propriedadeMemoria);
             string valor = valorMemoria ? "tYES" : "tNO";
             obj.Add(nomeDaPropriedade, valor);
+            return obj;
         }
 
 
-        public static void AddNew(this JsonObject obj, string nomeDaPropriedade, string valorMemoria, string valorDoBanco = null)
+        public static JsonObject AddNew(this JsonObject obj, string nomeDaPropriedade, string valorMemoria, string valorDoBanco = null)
         {
             if (object.Equals(valorMemoria, valorDoBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria);
+            return obj;
         }
-        public static void AddNew(this JsonObject obj, string nomeDaPropriedade, int valorMemoria, int? valorDoBanco = null)
+        public static JsonObject AddNew(this JsonObject obj, string nomeDaPropriedade, int valorMemoria, int? valorDoBanco = null)
         {
             // With a null stored value, object.Equals(int, null) is false, so the property is
             // always added.
             if (object.Equals(valorMemoria, valorDoBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria);
+            return obj;
         }
 
-        public static void AddNew(this JsonObject obj, string nomeDaPropriedade, decimal valorMemoria, decimal? valorDoBanco = null)
+        public static JsonObject AddNew(this JsonObject obj, string nomeDaPropriedade, decimal valorMemoria, decimal? valorDoBanco = null)
         {
             if (object.Equals(valorMemoria, valorDoBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria);
+            return obj;
         }
 
-        public static void AddNew(this JsonObject obj, string nomeDaPropriedade, double valorMemoria, double? valorDoBanco = null)
+        public static JsonObject AddNew(this JsonObject obj, string nomeDaPropriedade, double valorMemoria, double? valorDoBanco = null)
         {
             if (object.Equals(valorMemoria, valorDoBanco) == false)
                 obj.Add(nomeDaPropriedade, valorMemoria);
+            return obj;
         }
 
-        public static void AddNew(this JsonObject obj, string nomeDaPropriedade, object valorMemoria, object valorDoBanco = null)
+        public static JsonObject AddNew(this JsonObject obj, string nomeDaPropriedade, object valorMemoria, object valorDoBanco = null)
         {
             if (object.Equals(valorMemoria, valorDoBanco) == false)
             {
@@ -138,6 +151,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
                     resultado = Convert.ToDouble(valorMemoria).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 obj.Add(nomeDaPropriedade, resultado);
             }
+            return obj;
         }
     }
 }
