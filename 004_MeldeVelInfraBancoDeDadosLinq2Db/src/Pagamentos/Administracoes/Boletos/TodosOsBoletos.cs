@@ -190,6 +190,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Administracoes.Boletos
         }
 
         /// <summary>
+        /// The outgoing slips (OBOE) as DefinirExtrutura maps them; the members it ignores are not
+        /// read here (the payment date is filled afterwards by PreencherDataDePagamento).
+        /// </summary>
+        private IQueryable<Boleto> ObterQueryBoleto(DataConnection db) => ObterTabela(db);
+
+        /// <summary>
         /// Public entry point that lets other repositories register this mapping on their own
         /// builder.
         /// </summary>
