@@ -30,12 +30,17 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AnalisesFinanceiras.VisaosFluxo
         }
 
         /// <summary>
-        /// Only views of the given user that are not flagged as deleted ("N") are returned, so
-        /// views flagged otherwise stay in the table but are hidden here.
+        /// Only views of the given user are returned: those not restricted by user, and those
+        /// restricted ones whose user list (VisaoFluxoUsuario) holds the user. Removal deletes the
+        /// row, so no deleted flag is read.
         /// </summary>
         public List<VisaoFluxo> ObterTodosPor(string usuario)
         {
-            return Executar(_empresaLogada.CompanyDb, db => ObterTabela(db).Where(v => v.Usuario == usuario && v.Excluido == "N").ToList());
+            return Executar(_empresaLogada.CompanyDb, db =>
+            {
+                var usuarios = ObterTabela<VisaoFluxoUsuario>(db);
+                return ObterTabela(db).Where(v => !v.RestringirUsuario || usuarios.Any(u => u.VisaoFluxoId == v.Id && u.Usuario == usuario)).ToList();
+            });
         }
 
         /// <summary>

@@ -380,7 +380,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas
             // the default interest type is NaoCalcula. Otherwise the result has no "ValorMulta" or
             // "ValorDoJurosMora" column, and the mapper leaves those properties at the value a new
             // Parcela starts with.
-            if (_parametroPagamento != null && _parametroPagamento.ConsiderarJurosMultaCampoUsuarioParcelaPagamentoImposto && _parametroPagamento.TipoDeJurosPadrao == (int)Parametros.TipoDeJurosEnum.NaoCalcula)
+            if (_parametroPagamento != null && _parametroPagamento.ConsiderarJurosMultaCampoUsuarioParcelaPagamentoImposto && _parametroPagamento.TipoDeJurosPadrao == (int)ParcelaTipoDeJurosEnum.JurosManual)
             {
                 campoObterCampoUsuarioMulta = ", T6V.\"U_IV_Multa\"";
                 campoObterCampoUsuarioJurosMora = ", T6V.\"U_IV_Juros\"";
@@ -763,7 +763,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas
             var campoObterCampoUsuarioJurosMora = string.Empty;
             var campoObterValorCampoUsuarioMulta = string.Empty;
             var campoObterValorCampoUsuarioJurosMora = string.Empty;
-            if (_parametroPagamento != null && _parametroPagamento.ConsiderarJurosMultaCampoUsuarioParcelaPagamentoImposto && _parametroPagamento.TipoDeJurosPadrao == (int)Parametros.TipoDeJurosEnum.NaoCalcula)
+            if (_parametroPagamento != null && _parametroPagamento.ConsiderarJurosMultaCampoUsuarioParcelaPagamentoImposto && _parametroPagamento.TipoDeJurosPadrao == (int)ParcelaTipoDeJurosEnum.JurosManual)
             {
                 campoObterCampoUsuarioMulta = ", T6V.\"U_IV_Multa\"";
                 campoObterCampoUsuarioJurosMora = ", T6V.\"U_IV_Juros\"";
@@ -1097,7 +1097,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas
         /// </summary>
         private void AdicionaFiltroPorSaldoDaParcela(ref string complementoQuery, List<DataParameter> parametros)
         {
-            if (_parametroPagamento != null && _parametroPagamento.ConsiderarValorMoedaDocumento != (int)Parametros.ConsiderarValorMoedaDocumentoEnum.NaoConsiderar)
+            if (_parametroPagamento != null && _parametroPagamento.ConsiderarValorMoedaDocumento != (int)ConsiderarValorMoedaDocumentoEnum.MoedaCorrente)
             {
                 complementoQuery += string.IsNullOrEmpty(complementoQuery.Trim())
                                                     ? $" WHERE ((\"{nameof(Parcela.Moeda)}\" =  '{_dadosDaEmpresa.MoedaCorrente}' AND \"{nameof(Parcela.SaldoParcela)}\" <> {0}) OR (\"{nameof(Parcela.Moeda)}\" !=  '{_dadosDaEmpresa.MoedaCorrente}' AND  \"{nameof(Parcela.SaldoParcelaMoedaEstrangeira)}\" <> {0}))"

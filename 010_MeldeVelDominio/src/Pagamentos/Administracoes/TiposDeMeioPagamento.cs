@@ -63,6 +63,40 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         [Description("Débito em Conta")]
         DebitoEmConta = 14,
         [Description("Outros")]
-        Outros = 15
+        Outros = 15,
+        // Other names the payment repositories give the same methods (the transfer method's two
+        // kinds, the slip method's two kinds, the tax without bar code, ...).
+        [Description("Transferência")]
+        TransferenciaAutomatica = Transferencia,
+        [Description("Transferência")]
+        PagtoCtaCorrente = Transferencia,
+        [Description("Pix Transferência")]
+        TransferenciaRealTempo = PixTransferencia,
+        [Description("Transferência entre contas")]
+        ContaCorrente = TransferenciaEntreContas,
+        [Description("Transferência entre contas")]
+        TEDMesmaTitularidade = TransferenciaEntreContas,
+        [Description("Boleto")]
+        BoletoDeCobranca = Boleto,
+        [Description("Boleto")]
+        PagtoBoleto = Boleto,
+        [Description("Boleto")]
+        Dda = Boleto,
+        [Description("Boleto de Arrecadação")]
+        BoletoDePagamento = BoletoDeArrecadacao,
+        [Description("Boleto de Arrecadação")]
+        PagtoConcessionarias = BoletoDeArrecadacao,
+        [Description("Boleto de Arrecadação")]
+        Arrecadacao = BoletoDeArrecadacao,
+        [Description("Tributo sem Código de Barras")]
+        Tributos = TributoSemCodigoDeBarras,
+        [Description("Tributo sem Código de Barras")]
+        PagtoTributosSemCodigoBarras = TributoSemCodigoDeBarras,
+        [Description("Tributo sem Código de Barras")]
+        Darf = TributoSemCodigoDeBarras,
+        [Description("Pix Qr Code")]
+        PagamentoQrCodePix = PixQrCode,
+        [Description("Ordem de Pagamento a disposição")]
+        OrdemPagtoADisposicao = OrdemDePagamentoADisposicao
     }
 }

@@ -16,5 +16,25 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
         SaldoInicial = -2,
         NotaFiscalContasAPagar = NotaFiscalDeEntrada,
         DevolucaoNotaFiscalContasAPagar = NotaFiscalDeEntradaDev,
+        // Other names the payment repositories give the same document types.
+        Nota = NotaFiscalDeEntrada,
+        FaturaPositiva = NotaFiscalDeEntrada,
+        FAF = NotaFiscalDeEntrada,
+        NotaDeDevolucao = NotaFiscalDeEntradaDev,
+        FaturaNegativaDevolucao = NotaFiscalDeEntradaDev,
+        Adiantamento = AdiantamentoDeFornecedor,
+        AdiantamentoNota = AdiantamentoDeFornecedor,
+        LancamentoContabil = LancamentoContabilManualDePagamento,
+        Lancamento = LancamentoContabilManualDePagamento,
+        LancamentoManual = LancamentoContabilManualDePagamento,
+        LCM = LancamentoContabilManualDePagamento,
+        // A reserve invoice is the negative of its invoice type, as in ObjetoDeDocumentoEnum.
+        FaturaReserva = -18,
+        // The Brazilian and the service invoice, listed as "NF" apart from the plain invoice
+        // ("FAF"): no code fixes their numbers, so they get values of their own.
+        NotaFiscalDeEntradaBrasil = 10001,
+        NotaFiscalServico = 10002,
+        NF1 = NotaFiscalDeEntradaBrasil,
+        NCc = NotaFiscalServico,
     }
 }

@@ -46,6 +46,23 @@ namespace MeldeVel.Dominio.Sbo.Documentos
         oWizardTax = 243000002,
         Invoice = oInvoices,
         Fatura = oInvoices,
-        DownPayment = oDownPayments
+        DownPayment = oDownPayments,
+        // The document types a cash-flow view filters by (journal TransType codes).
+        NotaFiscalDeSaida = oInvoices,
+        DevolucaoDeNotaFiscalDeSaida = oCreditNotes,
+        ContasAReceber = oIncomingPayments,
+        NotaFiscalDeEntrada = oPurchaseInvoices,
+        DevolucaoDeNotaFiscalDeEntrada = oPurchaseCreditNotes,
+        ContasAPagar = oVendorPayments,
+        AdiantamentoParaFornecedor = oPurchaseDownPayments,
+        TransacaoDeBoleto = oBillOfExchangTransaction,
+        AdiantamentoDeCliente = oDownPayments,
+        EntradaDeMercadorias = oInventoryGenEntry,
+        SaidaDeMercadorias = oInventoryGenExit,
+        Entrega = oDeliveryNotes,
+        OrdemDeProducao = oProductionOrder,
+        Deposito = oDeposit,
+        // No ERP object code in the code names it: the add-on's own service-invoice code (TipoDeDocumentoDeBoletoEnum.NotaFiscalSaidaServico).
+        DocumentoFiscalDeServico = 10005
     }
 }

@@ -67,7 +67,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.OrdensDePagamento.Conta
         private SAPbobsCOM.Payments ObterPayment(SAPbobsCOM.ICompany empresaDoSap, ContaAPagarBoletoSap contaAPagarBoletoSap, ContratoBancarioDePagamento contrato)
         {
             var retorno = (SAPbobsCOM.Payments)empresaDoSap.GetBusinessObject(SAPbobsCOM.BoObjectTypes.oVendorPayments);
-            retorno.DocObjectCode = SAPbobsCOM.BoPaymentsObjectType.bopot_OutgoingPayments;
+            retorno.DocObjectCode = (SAPbobsCOM.BoObjectTypes)SAPbobsCOM.BoPaymentsObjectType.bopot_OutgoingPayments; // the SAPbobsCOM stand-in types DocObjectCode as BoObjectTypes (same value, 46)
             retorno.DocType = SAPbobsCOM.BoRcptTypes.rSupplier;
 
             // The Invoices collection already holds one empty line, so Add is called only from the
@@ -82,7 +82,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.OrdensDePagamento.Conta
 
                 retorno.Invoices.SetCurrentLine(retorno.Invoices.Count - 1);
                 retorno.Invoices.DocEntry = parcela.NumeroInterno;
-                retorno.Invoices.InvoiceType = parcela.TipoDeDocumento;
+                retorno.Invoices.InvoiceType = (SAPbobsCOM.BoRcptInvTypes)parcela.TipoDeDocumento;
 
                 // Down payments are addressed by document line; other documents are addressed by
                 // installment number.

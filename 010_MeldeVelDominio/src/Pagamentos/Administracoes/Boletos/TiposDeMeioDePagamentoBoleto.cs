@@ -26,6 +26,16 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         [Description("Boleto Arrecadação")]
         BoletoConcessionaria = BoletoDeArrecadacao,
         [Description("Boleto Arrecadação")]
-        Tributo = BoletoDeArrecadacao
+        Tributo = BoletoDeArrecadacao,
+        [Description("Boleto Bancário")]
+        Boleto = BoletoBancario,
+        [Description("Boleto Arrecadação")]
+        Arrecadacao = BoletoDeArrecadacao,
+        // A transfer carries no slip kind: its payments store NaoDefinido.
+        [Description("Não Definido")]
+        Transferencia = NaoDefinido,
+        // A tax paid by guide, without a bar code: no code fixes its number.
+        [Description("Guia de Recolhimento")]
+        GuiaDeRecolhimento = 3
     }
 }
