@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using MeldeVel.Dominio.AdministracoesDeCredito;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas;
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.Filtros;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.Integridade;
@@ -104,6 +106,98 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AdministracoesDeCredito.RemessasAd
 
                 return expressao == null ? borderos.ToList() : borderos.Where(expressao).ToList();
             });
+        }
+
+        /// <summary>
+        /// The slips' bureau records (ArquivosAdministracaoDeCredito) as remittance lines, with what
+        /// only the slip holds (its current status, payment means and payment date); a record
+        /// whose slip is gone is dropped. The balance is left at 0: callers fill it from the
+        /// documents.
+        /// </summary>
+        private IQueryable<AdminCreditoRemessaLinha> ObterQueryArquivosAdministracaoDeCredito(DataConnection db)
+        {
+            return from arquivo in ObterTabela<ArquivosAdministracaoDeCredito>(db)
+                   join boleto in ObterTabela<BoletoDeCobranca>(db) on arquivo.BoletoId equals boleto.Codigo
+                   select new AdminCreditoRemessaLinha
+                   {
+                       BoletoId = arquivo.BoletoId,
+                       RemessaId = arquivo.RemessaId,
+                       BoletoStatus = boleto.Status,
+                       AdminCreditoStatus = arquivo.AdminCreditoStatus ?? 0,
+                       ValorBoleto = arquivo.ValorBoleto,
+                       ValorParcela = arquivo.ValorDaParcela,
+                       NossoNumero = arquivo.NossoNumero,
+                       DataDocumento = arquivo.DataDocumento,
+                       BoletoVencimento = arquivo.BoletoVencimento,
+                       EmpresaId = arquivo.EmpresaId,
+                       TipoDeDocumentoId = arquivo.TipoDocumentoId,
+                       DocumentoId = arquivo.DocumentoId,
+                       ParcelaId = arquivo.ParcelaId,
+                       ParceiroCodigo = arquivo.ParceiroCodigo,
+                       ParceiroNome = arquivo.ParceiroNome,
+                       DataPagamento = boleto.DataDoPagamento ?? arquivo.DataDeposito,
+                       CotasAReceberId = arquivo.ContasAReceberId,
+                       MeioDePagamento = boleto.MeioDePagamento,
+                       OperacaoId = arquivo.OperacaoId ?? 0,
+                       MovimentoId = arquivo.TipoMovimentoId ?? 0,
+                       NaoIdentificado = arquivo.NaoIdentificado,
+                       SerialDaNf = arquivo.SerialDaNf,
+                       InscricaoSacado = arquivo.InscricaoSacado,
+                       ReservadoSerasa1 = arquivo.ReservadoSerasa1,
+                       ReservadoSerasa2 = arquivo.ReservadoSerasa2,
+                       ReservadoSerasa3 = arquivo.ReservadoSerasa3,
+                   };
+        }
+
+        /// <summary>
+        /// The lines a batch stored, each with the bureau status its slip's record holds now for
+        /// that batch (the returns move it on); a line with no record keeps its own.
+        /// </summary>
+        private IQueryable<AdminCreditoRemessaLinha> ObterQueryArquivosAdministracaoDeCreditoParaRemessa(DataConnection db)
+        {
+            return from linha in ObterTabela(db)
+                   join arquivoDaRemessa in ObterTabela<ArquivosAdministracaoDeCredito>(db)
+                       on new { linha.BoletoId, linha.RemessaId } equals new { arquivoDaRemessa.BoletoId, arquivoDaRemessa.RemessaId } into arquivos
+                   from arquivo in arquivos.DefaultIfEmpty()
+                   select new AdminCreditoRemessaLinha
+                   {
+                       Codigo = linha.Codigo,
+                       BoletoId = linha.BoletoId,
+                       RemessaId = linha.RemessaId,
+                       BoletoStatus = linha.BoletoStatus,
+                       AdminCreditoStatus = arquivo.AdminCreditoStatus ?? linha.AdminCreditoStatus,
+                       ValorBoleto = linha.ValorBoleto,
+                       ValorParcela = linha.ValorParcela,
+                       NossoNumero = linha.NossoNumero,
+                       DataDocumento = linha.DataDocumento,
+                       BoletoVencimento = linha.BoletoVencimento,
+                       EmpresaId = linha.EmpresaId,
+                       TipoDeDocumentoId = linha.TipoDeDocumentoId,
+                       DocumentoId = linha.DocumentoId,
+                       ParcelaId = linha.ParcelaId,
+                       ParceiroCodigo = linha.ParceiroCodigo,
+                       ParceiroNome = linha.ParceiroNome,
+                       DataPagamento = linha.DataPagamento,
+                       CotasAReceberId = linha.CotasAReceberId,
+                       MeioDePagamento = linha.MeioDePagamento,
+                       OperacaoId = linha.OperacaoId,
+                       MovimentoId = linha.MovimentoId,
+                       NaoIdentificado = linha.NaoIdentificado,
+                       SerialDaNf = linha.SerialDaNf,
+                       InscricaoSacado = linha.InscricaoSacado,
+                       ReservadoSerasa1 = linha.ReservadoSerasa1,
+                       ReservadoSerasa2 = linha.ReservadoSerasa2,
+                       ReservadoSerasa3 = linha.ReservadoSerasa3,
+                       SaldoDaParcela = linha.SaldoDaParcela,
+                   };
+        }
+
+        /// <summary>
+        /// A cession batch's lines are read as stored, with the statuses the batch gave them.
+        /// </summary>
+        private IQueryable<AdminCreditoRemessaLinha> ObterQueryArquivosAdministracaoDeCreditoParaRemessaConciliacao(DataConnection db)
+        {
+            return ObterTabela(db);
         }
 
         public List<AdminCreditoRemessaLinha> ObterPor(List<string> numerosSerial)
