@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
+using MeldeVel.Dominio.Sbo.Documentos;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpressao
 {
@@ -19,15 +21,15 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
             // Only manual accounting entry types are listed; other fiscal document types are
             // handled elsewhere.
             var objetosLancamentoContabilManual = new List<int>() {
-                (int)EBoletosCobrancaTipoDocumentoFiscal.lancamentoContabil,
-                (int)EBoletosCobrancaTipoDocumentoFiscal.lancamentoContabilRelatorio
+                (int)ObjetoDeDocumentoEnum.oJournalEntry,
+                (int)ObjetoDeDocumentoEnum.oIncomingPayments
             };
 
-            // Slips in these states are left out of every count, so a cancelled or failed slip
-            // makes the line eligible for a new one.
+            // Slips in these states are left out of every count, so a cancelled slip, or one
+            // awaiting cancellation, makes the line eligible for a new one.
             var listaECancelado = new List<int>{
-                (int)EBoletosCobranca.Cancelado,
-                (int)EBoletosCobranca.Erro,
+                (int)StatusDeBoletoEnum.Cancelado,
+                (int)StatusDeBoletoEnum.AguardandoCancelamento,
             };
 
             var boletos = ObterTabela<BoletoDeCobranca>(db, _bancoDeDadosAddon.BancoDeDados)
