@@ -9,9 +9,11 @@ namespace SAPbobsCOM
         public object GetBusinessService(ServiceTypes serviceType) => serviceType switch
         {
             ServiceTypes.DepositsService => new DepositsService(_company),
+            ServiceTypes.ExternalReconciliationsService => new ExternalReconciliationsService(_company),
+            ServiceTypes.InternalReconciliationsService => new InternalReconciliationsService(_company),
             _ => throw new System.NotSupportedException(serviceType.ToString())
         };
     }
 
-    public enum ServiceTypes { DepositsService = 1 }
+    public enum ServiceTypes { DepositsService = 1, ExternalReconciliationsService, InternalReconciliationsService }
 }

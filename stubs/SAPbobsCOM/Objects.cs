@@ -76,7 +76,7 @@ namespace SAPbobsCOM
         public DateTime DueDate { get => Atual.DueDate; set => Atual.DueDate = value; }
     }
 
-    public partial class TaxExtension { public string MainUsage { get; set; } = ""; }
+    public partial class TaxExtension { public int MainUsage { get; set; } }
 
     public partial class Payments
     {
@@ -260,7 +260,7 @@ namespace SAPbobsCOM
         public string InvoiceNumberEx { get; set; } = "";
         public string Memo { get; set; } = "";
         public string Reference { get; set; } = "";
-        public string BankMatch { get; set; } = "";
+        public int BankMatch { get; set; }
         public int StatementNumber { get; set; }
         public bool GetByKey(string AccountCode, int Sequence) => Company.Existe("OBNK", "AcctCode", AccountCode, "Sequence", Sequence);
     }
@@ -341,7 +341,7 @@ namespace SAPbobsCOM
 
     public partial class UserFieldsMD
     {
-        public string LinkedSystemObject { get; set; } = "";
+        public UDFLinkedSystemObjectTypesEnum LinkedSystemObject { get; set; }
     }
 
     public partial class Company

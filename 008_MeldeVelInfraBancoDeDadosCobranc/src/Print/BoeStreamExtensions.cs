@@ -7,6 +7,7 @@ using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico.Extensions;
+using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico.Exceptions;
 
 namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Print

@@ -297,21 +297,5 @@ namespace MeldeVel.Infra.Tipos.Extensoes
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
             return Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "CURRENT_TIMESTAMP", RegexOptions.IgnoreCase);
         }
-
-        /// <summary>A null or empty path counts as a missing file.</summary>
-        public static bool VerificaSeOArquivoExiste(this string arquivo) => !string.IsNullOrEmpty(arquivo) && System.IO.File.Exists(arquivo);
-
-        /// <summary>True when both files exist and hold the same bytes (compared by MD5).</summary>
-        public static bool VerificaSeOsArquivosSaoIguais(this string arquivo, string arquivoComparado)
-        {
-            if (!arquivo.VerificaSeOArquivoExiste() || !arquivoComparado.VerificaSeOArquivoExiste()) return false;
-            using (var md5 = System.Security.Cryptography.MD5.Create())
-            {
-                byte[] hash1, hash2;
-                using (var stream = System.IO.File.OpenRead(arquivo)) hash1 = md5.ComputeHash(stream);
-                using (var stream = System.IO.File.OpenRead(arquivoComparado)) hash2 = md5.ComputeHash(stream);
-                return hash1.SequenceEqual(hash2);
-            }
-        }
     }
 }

@@ -17,6 +17,8 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranca.Filtros;
 using LinqToDB;
 using LinqToDB.Mapping;
+using StatusEnum = MeldeVel.Infra.Arquivos.CobrancaBancaria.StatusDeBoletoEnum;
+using BoletoEnum = MeldeVel.Infra.Arquivos.CobrancaBancaria.StatusDeBoletoEnum;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranca
 {

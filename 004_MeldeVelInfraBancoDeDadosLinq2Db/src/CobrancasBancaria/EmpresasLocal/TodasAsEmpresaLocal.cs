@@ -101,9 +101,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.EmpresasLocal
 
         public List<EmpresaLocal> ObterTodasPorTaxNfeOuTaxNfse()
         {
-            // Only these three third-party NFS-e programs qualify a company that uses third-party
-            // NF-e.
-            var softwareTerceiroNfse = new List<int> { (int) SoftwareTerceiroNfse.nfeoSistemas, (int) SoftwareTerceiroNfse.FácilExpert, (int) SoftwareTerceiroNfse.PlugAutomacao };
+            // Only these three third-party NF-e programs (the ones ServicoDeDanfeXml accepts) qualify
+            // a company that uses third-party NF-e.
+            var softwareTerceiroNfse = new List<int> { (int) TipoSoftwareTerceiroNfeEnum.SoftwareTerceiroT1, (int) TipoSoftwareTerceiroNfeEnum.SoftwareTerceiroB1PlusNFeNfse, (int) TipoSoftwareTerceiroNfeEnum.SoftwareTerceiroB1PlusNFe };
             // && binds tighter than ||, so the software list only restricts the UsarNfeTerceiro
             // branch.
             return base.ObterPor(_bancoDeDadosAddon.BancoDeDados, e => e.UsaTaxNfe || e.UsaTaxNfse || e.UsarNfeTerceiro && softwareTerceiroNfse.Contains(e.SoftwareTerceiroNfe));

@@ -16,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using StatusDoServicoBoletoCobrancaBancariaEnum = MeldeVel.Dominio.CobrancaBancaria.Servicos.StatusDoServicoEnum;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 {
@@ -619,9 +620,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     if (documentoOuParcela.StatusXml.HasValue)
                         d.StatusXml = documentoOuParcela.StatusXml.Value.ObterDocumentoCobrancaBancariaStatusEnum();
 
-                    // PdfModelo2122Gerado follows the same rule: null keeps the stored value.
+                    // PdfModelo2122Gerado is a plain flag on DocumentoOuParcela, so it is always written.
                     if(documentoOuParcela.PdfModelo2122Gerado != null)
-                        d.PdfModelo2122Gerado = documentoOuParcela.PdfModelo2122Gerado.Value.ObterDocumentoCobrancaBancariaPdfModelo2122Gerado();
+                        d.PdfModelo2122Gerado = documentoOuParcela.PdfModelo2122Gerado;
                 });
 
                 documentosQuery.AtualizarDatabase(db, tabela);

@@ -11,6 +11,7 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos.Filtros;
 using MeldeVel.Dominio.Templates;
 using LinqToDB;
+using LinqToDB.Data;
 using LinqToDB.Mapping;
 using System;
 using System.Collections.Generic;
@@ -19,6 +20,7 @@ using B1SLayer;
 using Task=System.Threading.Tasks.Task;
 using MeldeVel.Dominio.Integridade;
 using System.Data;
+using StatusDoBoletoEnum = MeldeVel.Dominio.CobrancaBancaria.Servicos.StatusDoServicoEnum;
 
 
 

@@ -14,7 +14,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.NotasFiscal
             // whole document is written as new.
             notaFiscalSapBanco = notaFiscalSapBanco ?? new NotaFiscalSap();
             var xml = new StringBuilder()
-                .AppendXmlBomFor(BoObjectTypes.oInvoices, bom => AppendInvoices(notaFiscalSap, notaFiscalSapBanco, bom))
+                .AppendXmlBomFor((int)BoObjectTypes.oInvoices, bom => AppendInvoices(notaFiscalSap, notaFiscalSapBanco, bom))
                 .ToString();
             return xml;
         }
@@ -84,7 +84,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.NotasFiscal
             stringBuilder
                 .Append("MainUsage", notaFiscalLinhaSap, notaFiscalLinhaSapDoBanco, x => x.UtilizacaoCodigo)
                 .Append("DocEntry", notaFiscalSap, notaFiscalSapDoBanco, x => x.DocumentoId)
-                .Append("ImportOrExportType", "et_IpmortsOrExports", null);
+                .Append("ImportOrExportType", "et_IpmortsOrExports", (string)null);
         }
 
         private void AppendInvoiceInstallments(StringBuilder stringBuilder, NotaFiscalSap notaFiscalSap, NotaFiscalSap notaFiscalBanco)
@@ -111,7 +111,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.NotasFiscal
                 // The same value is given as both current and stored, with true as the last
                 // argument, so user fields are handed over on every installment rather than diffed
                 // against the stored copy.
-                stringBuilder.AppendUserField(campoDeUsuario.Key, campoDeUsuario.Value, campoDeUsuario.Value, true);
+                stringBuilder.AppendUserField(campoDeUsuario.Key, (object)campoDeUsuario.Value, (object)campoDeUsuario.Value, true);
             }
         }
 
@@ -166,7 +166,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.NotasFiscal
         private void AppendInvoices(StringBuilder stringBuilder, NotaFiscalSap notaFiscalSap, NotaFiscalSap notaFiscalSapDoBanco)
         {
             stringBuilder
-                .Append("DocType", ObterDocType(notaFiscalSap.TipoDeNota), null)
+                .Append("DocType", ObterDocType(notaFiscalSap.TipoDeNota), (string)null)
                 .Append("DocDate", notaFiscalSap, notaFiscalSapDoBanco, x => x.DataDoDocumento)
                 .Append("DocDueDate", notaFiscalSap, notaFiscalSapDoBanco, x => x.DataVencimento)
                 .Append("CardCode", notaFiscalSap, notaFiscalSapDoBanco, x => x.ParceiroCodigo)

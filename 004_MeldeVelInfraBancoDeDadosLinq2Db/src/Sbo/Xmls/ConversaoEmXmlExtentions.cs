@@ -181,12 +181,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Xmls
             return stringBuilder;
         }
 
-        public static StringBuilder Append<T>(this StringBuilder stringBuilder, string propertyName, T memory, T fromDb, Func<T, double> func, bool force = false)
+        public static StringBuilder Append<T>(this StringBuilder stringBuilder, string propertyName, T memory, T fromDb, Func<T, double> func, bool soDava = false)
         {
             var m = func(memory);
             var db = func(fromDb);
 
-            if (!Equals(m, db) | force)
+            if (!Equals(m, db) | soDava)
                 stringBuilder.AppendFormat("<{0}>{1}</{0}>", propertyName, m.ToString(CultureInfo.InvariantCulture));
             return stringBuilder;
         }

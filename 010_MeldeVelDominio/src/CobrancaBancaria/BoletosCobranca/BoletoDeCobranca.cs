@@ -523,6 +523,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
         public TipoDeDocumentoDeBoletoEnum TipoDeDocumentoEnum { get; set; }
 
+        /// <summary>The document type as the ERP object code that picks its table.</summary>
+        public int TipoDoDocumento => (int)TipoDeDocumentoEnum;
+
+        public IdDoDocumento IdDoDocumento => new IdDoDocumento { DocumentoId = DocumentoId, TipoDoDocumento = TipoDoDocumento };
+
         public int DocumentoId { get; set; }
 
         public int ParcelaId { get; set; }
@@ -560,6 +565,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         public StatusDoServicoEnum StatusDanfeEnum { get; set; }
 
         public StatusDoServicoEnum StatusXmlEnum { get; set; }
+
+        /// <summary>The three statuses as the document repositories write them.</summary>
+        public StatusDoServicoEnum? StatusBoleto => StatusBoletoEnum;
+
+        public StatusDoServicoEnum? StatusDanfe => StatusDanfeEnum;
+
+        public StatusDoServicoEnum? StatusXml => StatusXmlEnum;
 
         public decimal ValorTotal { get; set; }
 

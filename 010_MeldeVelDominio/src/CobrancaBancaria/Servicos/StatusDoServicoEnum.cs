@@ -19,6 +19,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Servicos
         [Description("Erro")]
         Erro = 3,
 
+        /// <summary>The slip could not be generated at the bank.</summary>
+        [Description("Erro")]
+        ErroGeracaoNoBanco = Erro,
+
         /// <summary>
         /// NaoGera is a separate state from Erro, so nothing was generated but nothing failed.
         /// </summary>

@@ -47,6 +47,13 @@ namespace MeldeVel.Dominio.Sbo.Documentos
         Invoice = oInvoices,
         Fatura = oInvoices,
         DownPayment = oDownPayments,
+        LayaAway = oDownPayments,
+        CreditNote = oCreditNotes,
+        // The receipt's document kinds (it_Invoice, it_DownPayment, it_JournalEntry, it_CredItnote).
+        notaFiscalDeSaidaNota = oInvoices,
+        notaFiscalDeSaidaAdiantamento = oDownPayments,
+        entradaNotaDeCredito = oJournalEntry,
+        notaFiscalDeSaidaCreditos = oCreditNotes,
         // The document types a cash-flow view filters by (journal TransType codes).
         NotaFiscalDeSaida = oInvoices,
         DevolucaoDeNotaFiscalDeSaida = oCreditNotes,

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 
-namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico.Extensions
+namespace MeldeVel.Infra.Tipos.Extensoes
 {
     /// <summary>
     /// File comparison helpers used as extension methods on paths and streams.
