@@ -336,7 +336,6 @@ namespace SAPbobsCOM
         public string FormID { get; set; } = "";
         public string ItemID { get; set; } = "";
         public int QueryID { get; set; }
-        public bool GetByKey(int Index) => Company.Existe("CSHS", "IndexID", Index);
     }
 
     public partial class UserFieldsMD

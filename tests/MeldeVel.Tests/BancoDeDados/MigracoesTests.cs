@@ -1,9 +1,16 @@
 using System;
 using System.IO;
+using System.Linq;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
 using MeldeVel.Dominio.ContextoDaAplicacao;
+using MeldeVel.Dominio.Sbo.CamposDeUsuario;
+using MeldeVel.Dominio.Sbo.CentrosDeCusto;
+using MeldeVel.Dominio.Sbo.ConsultasFormatada;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CentosDeCusto;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ConsultasFormatada;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDeCartao;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
@@ -52,9 +59,8 @@ namespace MeldeVel.Tests.BancoDeDados
         /// As the add-on starts: the collection pre-migrations, then the company migrations, on MariaDB in the HANA mode,
         /// through the kernel the migrations resolve from. They create the SAP views the jobs read with the columns the code
         /// reads: card receipts (read by their receivable's number through the repository the module binds) and the
-        /// instalments paid through SAP's outgoing boletos. Until 004's Ninject module
-        /// (which binds ICriarCampoCentrosDeCustoSbo and the repositories it takes) is in, the run stops at
-        /// _20231124115415, the last but a few; any other stop fails here.
+        /// instalments paid through SAP's outgoing boletos. They reach the newest version, the cost-centre fields'
+        /// formatted searches included (the kernel binds what 004's module binds for them).
         /// </summary>
         [Fact]
         public void As_migracoes_da_empresa_rodam_e_criam_as_views_do_SAP_com_as_colunas_que_o_codigo_le()
@@ -67,14 +73,21 @@ namespace MeldeVel.Tests.BancoDeDados
             var ambiente = new TipoDeAmbiente();
             kernel.Bind<ITipoDeAmbiente>().ToConstant(ambiente);
             kernel.Bind<IEmpresaLocalLogada>().ToConstant(new EmpresaLocalLogada { BancoDeDados = conexao.CompanyDb });
+            kernel.Bind<ICriarCampoCentrosDeCustoSbo>().To<CriarCampoCentrosDeCustoSbo>();
+            kernel.Bind<ITodosOsCamposDeUsuariosDoSap>().To<TodosOsCamposDeUsuariosDoSap>();
+            kernel.Bind<ITodasAsConsultaFormatadaDoSap>().To<TodasAsConsultaFormatadaDoSap>();
             DefaultKernelBaseForDb.Instance = kernel;
 
             new BankPlusCobrancaPreMigrationRunner(conexao, ambiente).MigrateUpAll();
-            var erro = Record.Exception(() => new MeldeVelMigrationRunner(kernel.Get<ITiposDeConexaoComBancoDeDados>(), conexao).MigrateUpAll());
+            var migracoes = new MeldeVelMigrationRunner(kernel.Get<ITiposDeConexaoComBancoDeDados>(), conexao);
+            migracoes.MigrateUpAll();
 
-            if (erro != null)
-                Assert.Contains("Error activating ICriarCampoCentrosDeCustoSbo", erro.ToString());
-            Assert.True(Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT MAX(\"Version\") FROM \"{new VersionTable().TableName}\"")) >= 20231123134500L);
+            var maisNova = typeof(VersionTable).Assembly.GetTypes()
+                .Where(t => t.Namespace == typeof(VersionTable).Namespace || t.Namespace?.StartsWith(typeof(VersionTable).Namespace + ".") == true)
+                .Select(t => t.GetCustomAttributes(typeof(FluentMigrator.MigrationAttribute), false).Cast<FluentMigrator.MigrationAttribute>().FirstOrDefault())
+                .Where(m => m != null).Max(m => m.Version);
+            Assert.Equal(maisNova, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT MAX(\"Version\") FROM \"{new VersionTable().TableName}\"")));
+            Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM CSHS WHERE \"FormID\" = '141' AND \"ItemID\" = 'U_CentroDeCusto5'")));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "INSERT INTO OCRC (\"CreditCard\", \"CardName\") VALUES (1, 'Visa')",
                 "INSERT INTO ORCT (\"DocEntry\", \"DocNum\", \"CardCode\", \"CardName\", \"DocDate\", \"Canceled\", \"BPLId\") VALUES (10, 110, 'C001', 'Cliente Um', '2024-03-01', 'N', 1)",
