@@ -36,5 +36,8 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
         NotaFiscalServico = 10002,
         NF1 = NotaFiscalDeEntradaBrasil,
         NCc = NotaFiscalServico,
+        // The document type of the sample installment the payment contract screen builds for its journal
+        // remark templates: no code fixes its number, so it gets a value of its own.
+        CH = 10003,
     }
 }
