@@ -4,7 +4,6 @@
 namespace SAPbobsCOM
 {
     public enum BoYesNoEnum { tNO = 0, tYES = 1 }
-    public enum UDFLinkedSystemObjectTypesEnum { ulNone = 0, ulBusinessPartners = 2, ulItems = 4, ulInvoices = 13, ulPurchaseInvoices = 18 }
     public enum BoFieldTypes { db_Alpha = 0, db_Memo = 1, db_Numeric = 2, db_Date = 3, db_Float = 4 }
     public enum BoFldSubTypes { st_None = 0, st_Address = '?', st_Phone = '#', st_Time = 'T', st_Rate = 'R', st_Sum = 'S', st_Price = 'P', st_Quantity = 'Q', st_Percentage = '%', st_Measurement = 'M', st_Link = 'B', st_Image = 'I' }
     public enum BoUTBTableType { bott_NoObject = 0, bott_MasterData = 1, bott_MasterDataLines = 2, bott_Document = 3, bott_DocumentLines = 4, bott_NoObjectAutoIncrement = 5 }
