@@ -425,7 +425,11 @@ namespace Obberel.DI
                 case System.Data.DbType.DateTime2:
                     return IsHana ? "TIMESTAMP" : "DATETIME";
                 case System.Data.DbType.Binary: return IsHana ? "BLOB" : "VARBINARY(MAX)";
-                default: return "NVARCHAR(" + (field.Size > 0 ? field.Size : 254) + ")";
+                default:
+                    // MySQL/MariaDB count every VARCHAR's full width against a 65,535-byte row; TEXT columns don't.
+                    if (!field.IsKey && (Connection.Instance.ConnectionParameter.ConnectionType ?? string.Empty).IndexOf("MySql", StringComparison.OrdinalIgnoreCase) >= 0)
+                        return "TEXT";
+                    return "NVARCHAR(" + (field.Size > 0 ? field.Size : 254) + ")";
             }
         }
 

@@ -87,7 +87,7 @@ namespace MeldeVel.Tests.BancoDeDados
                 .Select(t => t.GetCustomAttributes(typeof(FluentMigrator.MigrationAttribute), false).Cast<FluentMigrator.MigrationAttribute>().FirstOrDefault())
                 .Where(m => m != null).Max(m => m.Version);
             Assert.Equal(maisNova, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT MAX(\"Version\") FROM \"{new VersionTable().TableName}\"")));
-            Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM CSHS WHERE \"FormID\" = '141' AND \"ItemID\" = 'U_CentroDeCusto5'")));
+            Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM CSHS WHERE \"FormID\" = '141' AND \"ItemID\" = 'U_IV_IB_CentroDeCusto5'")));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "INSERT INTO OCRC (\"CreditCard\", \"CardName\") VALUES (1, 'Visa')",
                 "INSERT INTO ORCT (\"DocEntry\", \"DocNum\", \"CardCode\", \"CardName\", \"DocDate\", \"Canceled\", \"BPLId\") VALUES (10, 110, 'C001', 'Cliente Um', '2024-03-01', 'N', 1)",

@@ -7,7 +7,7 @@ using MeldeVel.Dominio.Sbo.ConsultasFormatada;
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CentosDeCusto
 {
     /// <summary>
-    /// Creates the user fields CentroDeCusto1 to CentroDeCusto5 on the A/P invoice (OPCH), one per
+    /// Creates the user fields IV_IB_CentroDeCusto1 to 5 (read by TodasAsParcelas) on the A/P invoice (OPCH), one per
     /// cost-accounting dimension, each with a formatted search on the invoice form (141) that lists
     /// the active cost centres (OPRC) of its dimension.
     /// </summary>
@@ -35,7 +35,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CentosDeCusto
             _todosOsCamposDeUsuariosDoSap.Incluir(null, dimensoes.Select(dimensao => new CampoDeUsuarioDoSap
             {
                 TableID = TabelaNomeOPch,
-                AliasID = $"CentroDeCusto{dimensao}",
+                AliasID = $"IV_IB_CentroDeCusto{dimensao}",
                 Descr = $"Centro de Custo {dimensao}",
                 EditSize = 8,
                 Type = TiposDeCamposDoSap.db_Alpha,
@@ -49,7 +49,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CentosDeCusto
                     Nome = $"Centros de Custo Dimensão {dimensao}",
                     QuerySql = $@"SELECT T0.""PrcCode"" AS ""Código"", T0.""PrcName"" AS ""Nome"" FROM OPRC T0 WHERE T0.""DimCode"" = {dimensao} AND T0.""Active"" = 'Y'",
                     FormularioIds = _formsIds,
-                    NomeDoCampo = $"U_CentroDeCusto{dimensao}"
+                    NomeDoCampo = $"U_IV_IB_CentroDeCusto{dimensao}"
                 });
         }
     }
