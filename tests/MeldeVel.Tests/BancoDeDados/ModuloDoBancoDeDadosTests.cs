@@ -1,0 +1,76 @@
+using System.Linq;
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
+using MeldeVel.Dominio.CobrancaBancaria.Empresa;
+using MeldeVel.Dominio.ContextoDaAplicacao;
+using MeldeVel.Dominio.Integridade;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
+using Moq;
+using Ninject;
+using SAPbobsCOM;
+using Xunit;
+
+namespace MeldeVel.Tests.BancoDeDados
+{
+    /// <summary>
+    /// The repositories as the service's and the add-on's kernels get them: a kernel with the 004
+    /// modules loaded (repositories and filters) and the session the programs bind (connection,
+    /// company, add-on database), on MariaDB in the HANA mode.
+    /// </summary>
+    public class ModuloDoBancoDeDadosTests
+    {
+        class EmpresaDoSap : IEmpresaDoSapConectada
+        {
+            public string CompanyDb { get; set; }
+            public string NomeDaEmpresa { get; set; }
+            public bool TemFilial => CodigoDaFilial > 0;
+            public int CodigoDaFilial { get; set; }
+            public bool IsHana { get; set; } = true;
+            public bool IsSqlServer => !IsHana;
+            public bool AmbienteCloud { get; set; }
+        }
+
+        /// <summary>
+        /// The document screen's instalments: each with the logged company's slip that is not
+        /// cancelled, billed alone or grouped with other instalments.
+        /// </summary>
+        [Fact]
+        public void As_parcelas_do_documento_vem_com_o_boleto_nao_cancelado_da_empresa_logada()
+        {
+            var conexao = BancoDeTeste.NovaConexao("SBOMODULO", "SBOMODULOADDON");
+            var empresa = new EmpresaDoSap { CompanyDb = conexao.CompanyDb };
+            var kernel = new StandardKernel(new ModuloDoBancoDeDadosUsandoLinqToDb(), new ModuloPadraoParaFiltrosLinqToDb());
+            kernel.Bind<IDbConnectionString>().ToConstant(conexao);
+            kernel.Bind<ITiposDeConexaoComBancoDeDados>().ToConstant(new TiposDeConexaoComBancoDeDados { EhHana = true });
+            kernel.Bind<IEmpresaDoSapConectada>().ToConstant(empresa);
+            kernel.Bind<IEmpresaLogada>().ToConstant(empresa);
+            kernel.Bind<IUsuarioConectado>().ToConstant(new Mock<IUsuarioConectado>().Object);
+            kernel.Bind<ISboCompany<ICompany>>().ToConstant(new Mock<ISboCompany<ICompany>>().Object);
+            kernel.Bind<IBancoDeDadosAddon>().ToConstant(new BancoDeDadosAddon { BancoDeDados = conexao.BancoDoAddon });
+            kernel.Bind<IEmpresaLocalLogada>().ToConstant(new EmpresaLocalLogada { Codigo = 1, BancoDeDados = conexao.CompanyDb });
+            kernel.Bind<IControleDeTransacao>().To<ControleDeTransacoes>();
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "CREATE TABLE INV6 (\"DocEntry\" INT, \"InstlmntID\" INT, \"ObjType\" INT, \"DueDate\" DATETIME, \"InsTotal\" DECIMAL(19,6), \"U_IB_GerarBoleto\" CHAR(1), \"U_IB_FormaPgto\" VARCHAR(15))",
+                "INSERT INTO INV6 VALUES (7, 1, 13, '2026-02-10', 100, '1', 'BOLETO'), (7, 2, 13, '2026-03-10', 100, '0', 'BOLETO'), (7, 3, 13, '2026-04-10', 50, NULL, 'BOLETO'), (8, 1, 13, '2026-02-10', 10, '1', 'BOLETO')");
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon,
+                "CREATE TABLE \"IV_IB_BillOfExchange\" (\"ID\" INT PRIMARY KEY, \"OurNumber\" VARCHAR(20), \"Status\" INT, \"Situation\" INT, \"ModeId\" INT, \"DocType\" INT, \"DocEntry\" INT, \"InstallmentID\" INT, \"CompanyID\" INT, \"ContractBank\" INT, \"DueDate\" DATETIME, \"DateCreate\" DATETIME, \"Comments\" VARCHAR(254), \"ControlKey\" VARCHAR(50), \"IsInstGrouped\" TINYINT)",
+                "CREATE TABLE \"IV_IB_BillOfExchangeInstallment\" (\"Id\" INT PRIMARY KEY, \"BoeId\" INT, \"DocEntry\" INT, \"DocType\" INT, \"InstallmentId\" INT, \"CompanyID\" INT)",
+                // Instalment 1: its own slip. Instalment 2: a cancelled slip and another company's slip.
+                // Instalment 3: a grouped slip (its row keeps company 0: the slip's company counts).
+                "INSERT INTO \"IV_IB_BillOfExchange\" VALUES (11, '111', 1, 2, 1, 13, 7, 1, 1, 5, '2026-02-10', '2026-01-05', NULL, 'C11', 0)",
+                "INSERT INTO \"IV_IB_BillOfExchange\" VALUES (12, '222', 5, 2, 1, 13, 7, 2, 1, 5, '2026-03-10', '2026-01-05', NULL, 'C12', 0)",
+                "INSERT INTO \"IV_IB_BillOfExchange\" VALUES (13, '999', 1, 2, 1, 13, 7, 2, 2, 5, '2026-03-10', '2026-01-05', NULL, 'C13', 0)",
+                "INSERT INTO \"IV_IB_BillOfExchange\" VALUES (14, '333', 16, 2, 1, 13, 0, 0, 1, 5, '2026-04-10', '2026-01-06', NULL, 'C14', 1)",
+                "INSERT INTO \"IV_IB_BillOfExchangeInstallment\" VALUES (1, 14, 7, 13, 3, 0), (2, 14, 8, 13, 1, 0)");
+
+            var parcelas = kernel.Get<ITodasAsParcelaDocumentoComBoleto>().ObterPor(7, 13).OrderBy(p => p.ParcelaId).ToList();
+
+            Assert.Equal(new[] { 1, 2, 3 }, parcelas.Select(p => p.ParcelaId));
+            Assert.Equal(new[] { "111", null, "333" }, parcelas.Select(p => p.NossoNumero));
+            Assert.Equal(new[] { "11", null, "14" }, parcelas.Select(p => p.BoletoId));
+            Assert.Equal(new[] { "Não", null, "Sim" }, parcelas.Select(p => p.ParcelaAgrupada));
+            Assert.Equal(new[] { "Sim", "Não", "Sim" }, parcelas.Select(p => p.GerarBoleto));
+            Assert.Equal("16", parcelas[2].StatusId);
+        }
+    }
+}
