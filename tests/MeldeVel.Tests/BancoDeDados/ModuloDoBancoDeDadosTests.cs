@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
@@ -30,14 +31,9 @@ namespace MeldeVel.Tests.BancoDeDados
             public bool AmbienteCloud { get; set; }
         }
 
-        /// <summary>
-        /// The document screen's instalments: each with the logged company's slip that is not
-        /// cancelled, billed alone or grouped with other instalments.
-        /// </summary>
-        [Fact]
-        public void As_parcelas_do_documento_vem_com_o_boleto_nao_cancelado_da_empresa_logada()
+        static (IKernel kernel, DbConnectionString conexao) Kernel(string companhia)
         {
-            var conexao = BancoDeTeste.NovaConexao("SBOMODULO", "SBOMODULOADDON");
+            var conexao = BancoDeTeste.NovaConexao(companhia, companhia + "ADDON");
             var empresa = new EmpresaDoSap { CompanyDb = conexao.CompanyDb };
             var kernel = new StandardKernel(new ModuloDoBancoDeDadosUsandoLinqToDb(), new ModuloPadraoParaFiltrosLinqToDb());
             kernel.Bind<IDbConnectionString>().ToConstant(conexao);
@@ -49,6 +45,17 @@ namespace MeldeVel.Tests.BancoDeDados
             kernel.Bind<IBancoDeDadosAddon>().ToConstant(new BancoDeDadosAddon { BancoDeDados = conexao.BancoDoAddon });
             kernel.Bind<IEmpresaLocalLogada>().ToConstant(new EmpresaLocalLogada { Codigo = 1, BancoDeDados = conexao.CompanyDb });
             kernel.Bind<IControleDeTransacao>().To<ControleDeTransacoes>();
+            return (kernel, conexao);
+        }
+
+        /// <summary>
+        /// The document screen's instalments: each with the logged company's slip that is not
+        /// cancelled, billed alone or grouped with other instalments.
+        /// </summary>
+        [Fact]
+        public void As_parcelas_do_documento_vem_com_o_boleto_nao_cancelado_da_empresa_logada()
+        {
+            var (kernel, conexao) = Kernel("SBOMODULO");
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "CREATE TABLE INV6 (\"DocEntry\" INT, \"InstlmntID\" INT, \"ObjType\" INT, \"DueDate\" DATETIME, \"InsTotal\" DECIMAL(19,6), \"U_IB_GerarBoleto\" CHAR(1), \"U_IB_FormaPgto\" VARCHAR(15))",
                 "INSERT INTO INV6 VALUES (7, 1, 13, '2026-02-10', 100, '1', 'BOLETO'), (7, 2, 13, '2026-03-10', 100, '0', 'BOLETO'), (7, 3, 13, '2026-04-10', 50, NULL, 'BOLETO'), (8, 1, 13, '2026-02-10', 10, '1', 'BOLETO')");
@@ -71,6 +78,24 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal(new[] { "Não", null, "Sim" }, parcelas.Select(p => p.ParcelaAgrupada));
             Assert.Equal(new[] { "Sim", "Não", "Sim" }, parcelas.Select(p => p.GerarBoleto));
             Assert.Equal("16", parcelas[2].StatusId);
+        }
+
+        /// <summary>
+        /// The companies whose own invoices the DANFE/XML settings list: those on TaxOne NF-e or NFS-e, and those on
+        /// third-party NF-e with one of the programs the DANFE job reads (T1, B1Plus NF-e/NFS-e, B1Plus NF-e).
+        /// </summary>
+        [Fact]
+        public void As_empresas_de_nota_propria_sao_as_do_TaxOne_ou_de_um_programa_de_NFe_terceiro_conhecido()
+        {
+            var (kernel, conexao) = Kernel("SBOEMPRESAS");
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ModuloDoBancoDeDadosTests).Assembly.Location), "BancoDeDados", "Dados", "TabelasDoAddon.sql")));
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon,
+                "INSERT INTO \"IV_IB_CompanyLocal\" (\"Id\", \"UseTaxNfe\", \"UseTaxNfse\", \"UsarNfeTerceiro\", \"SoftwareTerceiroNfe\") VALUES " +
+                "(1, 1, 0, 0, 0), (2, 0, 1, 0, 0), (3, 0, 0, 1, 1), (4, 0, 0, 1, 2), (5, 0, 0, 1, 3), (6, 0, 0, 1, 0), (7, 0, 0, 0, 1)");
+
+            var empresas = kernel.Get<ITodasAsEmpresaLocal>().ObterTodasPorTaxNfeOuTaxNfse();
+
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, empresas.Select(e => e.Codigo).OrderBy(c => c));
         }
     }
 }
