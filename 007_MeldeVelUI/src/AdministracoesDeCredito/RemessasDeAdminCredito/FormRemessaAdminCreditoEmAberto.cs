@@ -3,6 +3,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
+using System.Linq;
+using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
+using MeldeVel.UI.Pagamentos.Extensoes;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -114,12 +117,32 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RemessasDeAdminCredito
 
         }
 
+        /// <summary>
+        /// The open receivables offered to the batch: several can be checked; the document column opens the document.
+        /// </summary>
+        private void FormatarGrid()
+        {
+            viewBoletos.DefinirColunasCom<AdminCreditoRemessaLinha>()
+                .IncluirCampo(c => c.ParceiroCodigo, "Código Parceiro").ComSetaLaranja(BoLinkedObject.lf_BusinessPartner)
+                .IncluirCampo(c => c.ParceiroNome, "Nome Parceiro")
+                .IncluirCampo(c => c.DocumentoId, "Documento").ComSetaLaranja(CriarSetaLaranjaParaDocumento)
+                .IncluirCampo(c => c.ParcelaId, "Parcela")
+                .IncluirCampo(c => c.NossoNumero, "Nosso Número")
+                .IncluirCampo(c => c.DataDocumento, "Data do Documento").ComoData()
+                .IncluirCampo(c => c.BoletoVencimento, "Vencimento").ComoData()
+                .IncluirCampo(c => c.ValorParcela, "Valor da Parcela").ComoDecimal().SomarNoRodape()
+                .IncluirCampo(c => c.SaldoDaParcela, "Saldo da Parcela").ComoDecimal()
+                .IncluirCampo(c => c.DataPagamento, "Data do Pagamento").ComoData()
+                .IncluirCampo(c => c.MeioDePagamento, "Meio de Pagamento");
+            viewBoletos.MultiSelecaoComCheckoBox();
+        }
+
         private void FormatarComboStatusOperacao()
         {
             cboStatusOperacao.ValidValues.Clear();
             cboStatusOperacao.ValidValues.Add(string.Empty, "Todos");
 
-            _tipoOperacao.Where(e=>e.ID!=0).ForEach(e =>
+            _tipoOperacao.Where(e=>e.ID!=0).ToList().ForEach(e =>
             {
                 cboStatusOperacao.ValidValues.Add(e.ID.To<int>(), e.Description);
             });
