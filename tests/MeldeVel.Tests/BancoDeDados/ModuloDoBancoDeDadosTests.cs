@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using LinqToDB.Mapping;
+using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.ContextoDaAplicacao;
@@ -37,7 +42,8 @@ namespace MeldeVel.Tests.BancoDeDados
             var empresa = new EmpresaDoSap { CompanyDb = conexao.CompanyDb };
             var kernel = new StandardKernel(new ModuloDoBancoDeDadosUsandoLinqToDb(), new ModuloPadraoParaFiltrosLinqToDb());
             kernel.Bind<IDbConnectionString>().ToConstant(conexao);
-            kernel.Bind<ITiposDeConexaoComBancoDeDados>().ToConstant(new TiposDeConexaoComBancoDeDados { EhHana = true });
+            // As the service's and the add-on's startups do once they know the server.
+            kernel.Rebind<ITiposDeConexaoComBancoDeDados>().ToMethod(c => new TiposDeConexaoComBancoDeDados { EhHana = true });
             kernel.Bind<IEmpresaDoSapConectada>().ToConstant(empresa);
             kernel.Bind<IEmpresaLogada>().ToConstant(empresa);
             kernel.Bind<IUsuarioConectado>().ToConstant(new Mock<IUsuarioConectado>().Object);
@@ -96,6 +102,31 @@ namespace MeldeVel.Tests.BancoDeDados
             var empresas = kernel.Get<ITodasAsEmpresaLocal>().ObterTodasPorTaxNfeOuTaxNfse();
 
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, empresas.Select(e => e.Codigo).OrderBy(c => c));
+        }
+
+        /// <summary>
+        /// After the service generates a slip it marks the slip's documents, per document type, in the add-on's field of
+        /// the document; the document's SAP columns and the other documents stay as they are.
+        /// </summary>
+        [Fact]
+        public void O_servico_marca_como_boleto_gerado_so_o_campo_do_addon_dos_documentos_do_boleto()
+        {
+            var (kernel, conexao) = Kernel("SBODOCUMENTOS");
+            // OINV and ORIN with the columns DocumentoDoSap maps.
+            var colunas = typeof(DocumentoDoSap).GetProperties()
+                .Select(p => (propriedade: p, coluna: p.GetCustomAttribute<ColumnAttribute>()))
+                .Where(c => c.coluna != null)
+                .Select(c => $"\"{c.coluna.Name ?? c.propriedade.Name}\" " + (c.propriedade.PropertyType == typeof(int) ? "INT" : c.propriedade.PropertyType == typeof(decimal) ? "DECIMAL(19,6)" : c.propriedade.PropertyType == typeof(DateTime) ? "DATETIME" : c.propriedade.PropertyType == typeof(bool) ? "TINYINT" : "VARCHAR(254)"));
+            foreach (var tabela in new[] { "OINV", "ORIN" })
+                BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"CREATE TABLE {tabela} ({string.Join(", ", colunas)})",
+                    $"INSERT INTO {tabela} (\"DocEntry\", \"DocTotal\", \"U_BoletoGeradoServ\") VALUES (1, 100, 0), (2, 200, 0)");
+
+            kernel.Get<ITodosOsDocumentosDoSap>().AtualizarComoBoletoGeradoPeloServico(new EmpresaLocal { BancoDeDados = conexao.CompanyDb },
+                new List<IdDoDocumento> { new IdDoDocumento { TipoDoDocumento = 13, DocumentoId = 2 }, new IdDoDocumento { TipoDoDocumento = 14, DocumentoId = 1 } });
+
+            string Marcas(string tabela) => string.Join(",", Enumerable.Range(1, 2).Select(d => BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT CONCAT(\"U_BoletoGeradoServ\", '/', CAST(\"DocTotal\" AS INT)) FROM {tabela} WHERE \"DocEntry\" = {d}")));
+            Assert.Equal("0/100,1/200", Marcas("OINV"));
+            Assert.Equal("1/100,0/200", Marcas("ORIN"));
         }
     }
 }
