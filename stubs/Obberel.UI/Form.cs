@@ -53,8 +53,8 @@ namespace Obberel.UI
         public void ShowSucessfullMessage(string message = "Operação realizada com sucesso.")
             => Application.GetInstance().SetTextOnStatusBar(message, BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Success);
 
-        public void SetTextOnStatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
-            => Application.GetInstance().SetTextOnStatusBar(text, time, type);
+        public void SetTextOnStatusBar(string text, BoMessageTime messageTime = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
+            => Application.GetInstance().SetTextOnStatusBar(text, messageTime, type);
 
         public DialogResult MessageBox(string message, MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
             => XtraMessageBox.Show(message, Text, buttons, icon);

@@ -48,7 +48,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.FormasDePagamento
             {
                 var query = ObterTabela<Dominio.FormasDePagamento.FormaDePagamento>(db).Where(s =>
                    s.CodigoDoTipoDePagamento == ObterTipoDePagamento(formaDePagamento) &&
-                   ObterTipoDeFormaDePagamento(new List<MeiosDaFormaDePagamento> { meioDePagamento }).Contains(s.CodigoDoMeioDeDePagamento) &&
+                   (meioDePagamento == MeiosDaFormaDePagamento.Todas || ObterTipoDeFormaDePagamento(new List<MeiosDaFormaDePagamento> { meioDePagamento }).Contains(s.CodigoDoMeioDeDePagamento)) &&
                    s.Ativo == SimNaoClasse.ParaSimNaoString(SimNaoEnum.Sim));
 
                 return query.ToList();

@@ -8,6 +8,11 @@ namespace MeldeVel.Dominio.FormasDePagamento
         Nenhum = -1,
         Cheque = 0,
         Transferencia = 1,
-        Boleto = 2
+        Boleto = 2,
+        IsBoleto = Boleto,
+        /// <summary>
+        /// Any means: the repository does not filter by means.
+        /// </summary>
+        Todas = -2
     }
 }

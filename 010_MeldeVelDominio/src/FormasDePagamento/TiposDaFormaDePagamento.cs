@@ -16,6 +16,12 @@ namespace MeldeVel.Dominio.FormasDePagamento
         /// <summary>
         /// SAP treats this type as Incoming Payment
         /// </summary>
-        Recebimento = 1
+        Recebimento = 1,
+        // Names the receivables screens use for incoming methods (type "I").
+        Receita = Recebimento,
+        EntradaDeDinheiro = Recebimento,
+        Recibo = Recebimento,
+        Financeiro = Recebimento,
+        IsAutomatica = Recebimento
     }
 }

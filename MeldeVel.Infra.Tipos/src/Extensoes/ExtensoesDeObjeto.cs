@@ -85,6 +85,9 @@ namespace MeldeVel.Infra.Tipos.Extensoes
 
         public static bool IsZeroOrNull<T>(this IEnumerable<T> lista) => lista == null || !lista.Any();
 
+        /// <summary>The object's text, or an empty string when it is null.</summary>
+        public static string EmptyIfNull(this object objeto) => objeto?.ToString() ?? string.Empty;
+
         /// <summary>Runs the action on the object and gives the object back, for use inside an initializer list.</summary>
         public static T With<T>(this T objeto, Action<T> acao)
         {

@@ -41,7 +41,7 @@ namespace MeldeVel.Tests.Dominio
         public GeracaoDeBoletoTests()
         {
             _parcela = new ParcelaDoDocumentoDoSap { DocEntry = 10, ObjType = 13, InstlmntID = 1, DueDate = _vencimentoDaParcela, InsTotal = 1000m, InstPrcnt = 100, GerarBoleto = '1' };
-            _falsos.M<IServicoDeContratoBancario>().Setup(s => s.ObterPor(3, It.IsAny<bool>(), It.IsAny<bool>())).Returns(_contrato);
+            _falsos.M<IServicoDeContratoBancario>().Setup(s => s.ObterPor(3, It.IsAny<bool>(), It.IsAny<bool>(), It.IsAny<bool>())).Returns(_contrato);
             _falsos.M<IServicoDeEmpresaLocal>().Setup(s => s.ObterPor(It.IsAny<FiltroEmpresaLocal>())).Returns(new List<EmpresaLocal> { _empresa });
             _falsos.M<ITodasAsParcelasDosDocumentosDoSap>()
                 .Setup(t => t.ObterTodasPor(It.IsAny<IEmpresaLocal>(), It.IsAny<IdDoDocumento[]>()))

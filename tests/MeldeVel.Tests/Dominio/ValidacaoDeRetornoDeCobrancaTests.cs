@@ -34,7 +34,7 @@ namespace MeldeVel.Tests.Dominio
         {
             _falsos.M<ITodosOsRetornoCobranca>().Setup(t => t.ObterPor(70)).Returns(_retorno);
             _falsos.M<ITodosOsRetornoCobrancaOcorrencia>().Setup(t => t.ObterPor(70)).Returns(_ocorrencias);
-            _falsos.M<IServicoDeContratoBancario>().Setup(s => s.ObterPor(4, It.IsAny<bool>(), It.IsAny<bool>())).Returns(_contrato);
+            _falsos.M<IServicoDeContratoBancario>().Setup(s => s.ObterPor(4, It.IsAny<bool>(), It.IsAny<bool>(), It.IsAny<bool>())).Returns(_contrato);
             _falsos.M<IServicoDeConfiguracoesGerais>().Setup(s => s.Obter()).Returns(new ConfiguracaoGeral());
             _falsos.M<IServicoDeRetornoBancoConfiguracao>().Setup(s => s.ObterPor(9)).Returns(new List<RetornoBancoConfiguracao>
             {

@@ -193,7 +193,7 @@ public partial class FormContaAReceber : Obberel.UI.Form
         {
             // The permission check runs before the view-mode shortcut, so even closing through OK
             // goes through it.
-            _permissao.TemPermisssao(BaixarContaAReceberIncluir, incluir: true);
+            _permissao.TemPermisssao(BaixarContaAReceberIncluir, TipoDePermissaoEnum.Incluir);
             if (FormMode == BoFormMode.fm_VIEW_MODE)
             {
                 DialogResult = DialogResult.OK;

@@ -336,7 +336,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
             if (serial != 0)
                 filtro.NumerosSerial.Add(serial);
             else if (_numerosNotas.Any())
-                filtro.NumerosSerial.AddRange(_numerosNotas.Select(x => x.Numero));
+                filtro.NumerosSerial.AddRange(_numerosNotas.Select(x => x.NumeroDoDocumento));
 
             // Only one document id can be filtered, taken from the text box.
             if (!string.IsNullOrEmpty(this.txtDocEntry.Text))

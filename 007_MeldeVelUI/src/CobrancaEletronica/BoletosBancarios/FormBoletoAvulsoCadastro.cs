@@ -260,7 +260,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
                 .IncluirCampo(c => c.Data, "Data", false).PermitirEdicao().ComoData()
                 .IncluirCampo(c => c.EmpresaId, "Empresa", false).PermitirEdicao().ComoCombo(_empresasLocal, c => c.Codigo, c => c.NomeDaEmpresa)
                 .IncluirCampo(c => c.ValorDaParcela, "Valor Parcela", false).PermitirEdicao().ComoDecimal(2)
-                .IncluirCampo(c => c.ParceiroCodigo, "Código Parceiro", false).PermitirEdicao().ComSetaLaranja()
+                .IncluirCampo(c => c.ParceiroCodigo, "Código Parceiro", false).PermitirEdicao().ComSetaLaranja(Obberel.UI.BoLinkedObject.lf_BusinessPartner)
                 .IncluirCampo(c => c.ParceiroNome, "Nome Parceiro", false).PermitirEdicao()
                 .IncluirCampo(c => c.ParcelaId, "Parcela", false).PermitirEdicao().ComoNumerico()
                 .IncluirCampo(c => c.Observacoes, "Observações", false).PermitirEdicao()

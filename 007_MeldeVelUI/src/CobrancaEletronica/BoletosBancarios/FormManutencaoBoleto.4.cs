@@ -143,7 +143,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
                 // the service adds reach the viewer.
                 var modelos = new List<RelatorioModeloFatura>();
 
-                var boletosParaImpressao = _servicoDeBoletoDeCobranca.ObterBoletosParaImpressao(boletoDeCobrancas, modelos, incluirValoresOriginais: false);
+                var boletosParaImpressao = _servicoDeBoletoDeCobranca.ObterBoletosParaImpressao(boletoDeCobrancas, modelos);
 
                 // An empty print result returns silently, without a message.
                 if (!boletosParaImpressao.Any()) return;
@@ -348,7 +348,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
                         _servicoDeBoletoDeCobranca.RecalcularLinhaDigitavelBoleto(boletosDeCobrancas, (posicao, mensagem) =>
                         {
                             worker.StepProgress(posicao, boletosDeCobrancas.Count, mensagem);
-                        }, recalculaNoBanco: true, false,(IContaCorrenteCobranca)null, (ContratoBancario)null, false);
+                        }, atualizarNoBanco: true, false,(IContaCorrenteCobranca)null, (ContratoBancario)null, false);
                     }
                     catch (Exception ex)
                     {

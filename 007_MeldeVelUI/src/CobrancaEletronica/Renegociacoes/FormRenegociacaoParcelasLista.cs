@@ -287,7 +287,7 @@ namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
 
             this._todosOsContratos = _todosOsContratoBancario.ObterTodos();
             this._todasAsFormasDepagamento = this.Resolve<ITodasAsFormasDePagamento>();
-            _formasDePagamento = this._todasAsFormasDepagamento.ObterPorTipo(TiposDaFormaDePagamento.Boleto, MeiosDaFormaDePagamento.Pagamento, _empresaLocalSelecionada?.BancoDeDados);
+            _formasDePagamento = this._todasAsFormasDepagamento.ObterPorTipo(TiposDaFormaDePagamento.Recebimento, MeiosDaFormaDePagamento.Boleto, _empresaLocalSelecionada?.BancoDeDados);
             this._tiposDeDocumento = this._servicoRenegociacao.ObterTiposDocumento();
             var todasAsFiliais = this.Resolve<ITodasAsFiliais>();
             _listaDeFilial = todasAsFiliais.ObterTodas(_empresaLocalLogada.BancoDeDados);

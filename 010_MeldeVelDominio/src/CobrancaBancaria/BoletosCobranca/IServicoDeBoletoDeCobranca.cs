@@ -166,12 +166,15 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             ParametroCobranca parametroCobranca = null, Action<object, EnviarWhatsAppArgs> eventoWhatsApp = null,
             bool exibirParcela = false, Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null);
 
+        /// <summary>
+        /// With permiteRepetirAEnvicao false, slips already sent (by e-mail or WhatsApp) are not sent again.
+        /// </summary>
         List<BoletoExcecao> EnviarBoletoPorEmail(List<BoletoDeCobranca> boletosDeCobranca, Empresa empresaLocal = null,
             ParametroCobranca parametroCobranca = null, Action<object, EnviarEmailArgs> eventoEmails = null,
-            bool chamadoPeloServico = false, Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null);
+            bool chamadoPeloServico = false, Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null, bool permiteRepetirAEnvicao = true);
         List<BoletoExcecao> EnviarBoletoPorWhatsApp(List<BoletoDeCobranca> boletosDeCobranca, Empresa empresaLocal = null,
             ParametroCobranca parametroCobranca = null, Action<object, EnviarWhatsAppArgs> eventoWhatsApp = null,
-            bool chamadoPeloServico = false, Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null);
+            bool chamadoPeloServico = false, Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null, bool permiteRepetirAEnvicao = true);
         void EnviarBoletoTestePorEmail(Empresa empresaLocal);
         void EnviarBoletoTestePorWhatsApp(Empresa empresaLocal);
 

@@ -124,12 +124,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 		/// Both passes append to the same exception list, and that list is what comes back. An
 		/// empty list is returned when none of the given slips can be reloaded.
 		/// </summary>
-		public List<BoletoExcecao> EnviarBoletoPorEmail(List<BoletoDeCobranca> boletosDeCobranca, EmpresaLocal empresaLocal = null, ParametroCobranca parametroCobranca = null, Action<object, EnviarEmailArgs> eventoEmails = null, bool chamadoPeloServico = false, Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null)
+		public List<BoletoExcecao> EnviarBoletoPorEmail(List<BoletoDeCobranca> boletosDeCobranca, EmpresaLocal empresaLocal = null, ParametroCobranca parametroCobranca = null, Action<object, EnviarEmailArgs> eventoEmails = null, bool chamadoPeloServico = false, Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null, bool permiteRepetirAEnvicao = true)
         {
             ChamadoPeloServico = chamadoPeloServico;
             // Slips are reloaded by code so the current stored state is used, not the caller's
             // instances.
             var boletosParaEnviarEmail = ObterPor(boletosDeCobranca.Select(x => x.Codigo).ToList());
+            if (!permiteRepetirAEnvicao) boletosParaEnviarEmail = boletosParaEnviarEmail.Where(b => b.NrBoletoEnviado == 0).ToList();
             var listaDeEnvioDeBoletoExcecao = new List<BoletoExcecao>();
 
             if (!boletosParaEnviarEmail.Any())

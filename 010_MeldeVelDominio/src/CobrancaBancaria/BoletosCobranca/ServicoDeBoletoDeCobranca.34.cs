@@ -166,13 +166,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 		public List<BoletoExcecao> EnviarBoletoPorWhatsApp(List<BoletoDeCobranca> boletosDeCobranca, EmpresaLocal empresaLocal = null,
 			ParametroCobranca parametroCobranca = null,
 			Action<object, EnviarWhatsAppArgs> eventoWhatsApp = null, bool chamadoPeloServico = false,
-			Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null)
+			Action<int, string> progressoArgs = null, TemplateEmail templateEmail = null, bool permiteRepetirAEnvicao = true)
 		{
 			ChamadoPeloServico = chamadoPeloServico;
 
 			// Slips are reloaded by code so sending uses stored data, not the caller's copies;
 			// none found means an empty result.
 			var boletos = ObterPor(boletosDeCobranca.Select(x => x.Codigo).ToList());
+			if (!permiteRepetirAEnvicao) boletos = boletos.Where(b => b.NrBoletoEnviado == 0).ToList();
 			var todosOsBoletosComExcessao = new List<BoletoExcecao>();
 
 			if (!boletos.Any()) return todosOsBoletosComExcessao;

@@ -53,6 +53,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         [Description("Adiantamento de Cliente")]
         Adiantamento = AdiantamentoDeCliente,
         [Description("Lançamento Contábil Manual")]
-        LancamentoManual = LancamentoContabilManual
+        LancamentoManual = LancamentoContabilManual,
+        [Description("Não Definido")]
+        IsNenhum = NaoInformado
     }
 }

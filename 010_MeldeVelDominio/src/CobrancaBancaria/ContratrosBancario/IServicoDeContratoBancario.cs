@@ -11,9 +11,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
     public interface IServicoDeContratoBancario
     {
         /// <summary>
-        /// By default, lines are loaded and combos are not filled.
+        /// By default, lines are loaded and combos are not filled; with somenteAtivo an inactive
+        /// contract is not returned (null).
         /// </summary>
-        ContratoBancario ObterPor(int codigo, bool comLinhas = true, bool preencherCombos = false);
+        ContratoBancario ObterPor(int codigo, bool comLinhas = true, bool preencherCombos = false, bool somenteAtivo = false);
 
         ContratoBancario ObterPorComBanco(int codigo);
 

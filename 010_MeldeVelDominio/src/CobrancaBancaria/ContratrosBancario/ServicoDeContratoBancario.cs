@@ -141,10 +141,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
             _todosOsSboItem = todosOsSboItem;
         }
 
-        public ContratoBancario ObterPor(int codigo, bool comLinhas = true, bool preencherCombos = false)
+        public ContratoBancario ObterPor(int codigo, bool comLinhas = true, bool preencherCombos = false, bool somenteAtivo = false)
         {
             var contrato = _todosOsContratoBancario.ObterPor(codigo);
-            if (contrato == null) return null;
+            if (contrato == null || somenteAtivo && contrato.Inativo) return null;
             PreencherCombos(preencherCombos,new List<ContratoBancario>{contrato});
             if (comLinhas == false) return contrato;
             PreencherLinhas(contrato);

@@ -70,6 +70,10 @@ namespace MeldeVel.Dominio.Sbo.Documentos
         OrdemDeProducao = oProductionOrder,
         Deposito = oDeposit,
         // No ERP object code in the code names it: the add-on's own service-invoice code (TipoDeDocumentoDeBoletoEnum.NotaFiscalSaidaServico).
-        DocumentoFiscalDeServico = 10005
+        DocumentoFiscalDeServico = 10005,
+        // The add-on's own debit-note code (TipoDeDocumentoDeBoletoEnum.NotaDebito).
+        NotaDebito = 10004,
+        // No code in the code names it: the add-on's own code, next after TipoDeDocumentoDeBoletoEnum's (10000-10007).
+        CobrancaCartaoCredito = 10008
     }
 }

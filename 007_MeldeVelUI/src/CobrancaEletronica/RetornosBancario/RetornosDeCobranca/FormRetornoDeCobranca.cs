@@ -296,7 +296,7 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
                     // id passes null to the import.
                     EmpresaLocal empresaDoContrato = _empresasLocals.FirstOrDefault(x => x.Codigo == _contratoSelecionado.EmpresaId);
                     _servicoDeRetornoDeCobranca.ImportacaoRetorno(_contratoSelecionado, empresaDoContrato,
-                        progressFunc: AtualizarBarraDeProgresso);
+                        barraDeProgresso: AtualizarBarraDeProgresso);
                     ShowSucessfullMessage("Operação realizada com sucesso.");
                 }
                 catch (Exception exception)
@@ -1451,7 +1451,7 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
                 try
                 {
                     _servicoDeRetornoDeCobranca.ValidarRetorno(itemSelecionado,
-                        dataDeCredito, progressFunc: (posicao, total, mensagem) => AtualizarBarraDeProgresso(posicao, total, mensagem));
+                        dataDeCredito, barraDeProgresso: (posicao, total, mensagem) => AtualizarBarraDeProgresso(posicao, total, mensagem));
                     ShowSucessfullMessage("Operação realizada com sucesso.");
                 }
                 catch (Exception exception)
