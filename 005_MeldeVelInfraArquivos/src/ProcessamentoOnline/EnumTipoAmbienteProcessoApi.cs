@@ -15,6 +15,8 @@ namespace MeldeVel.Infra.Arquivos.ProcessamentoOnline
         [Description("Teste")]
         Teste,
         [Description("Produção")]
-        Producao
+        Producao,
+        [Description("Teste")]
+        Homologacao = Teste
     }
 }

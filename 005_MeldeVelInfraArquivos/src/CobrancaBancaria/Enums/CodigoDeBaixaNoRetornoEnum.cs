@@ -14,6 +14,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Não Baixar / Não Devolver")]
     NaoBaixarNaoDevolver = 2,
     [Description("Cancelar Prazo para Baixa / Devolução")]
-    CancelarPrazoParaBaixaDevolucao = 3
+    CancelarPrazoParaBaixaDevolucao = 3,
+    /// <summary>
+    /// The code whose days to write off or return the contract form asks for (1).
+    /// </summary>
+    [Description("Baixar / Devolver")]
+    PrazoParaBaixaOuDevolucao = BaixarDevolver
   }
 }

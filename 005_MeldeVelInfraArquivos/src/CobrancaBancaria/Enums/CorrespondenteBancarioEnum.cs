@@ -125,6 +125,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Banco ABC como Correspondente Itau")]
     Abc_Brazil_S_A = BancoAbcCorrespondente341,
     [Description("Banco Daycoval como Correspondente Bradesco")]
-    Daycoval = DaycovalBancoCorrespondente237
+    Daycoval = DaycovalBancoCorrespondente237,
+    [Description("Outros Bancos Correspondente Bradesco")]
+    Banco_Nao_Cliente = OutrosBancoCorrespondente237
   }
 }

@@ -44,6 +44,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums
     [Description("Campo de usuário no cabeçalho do documento")]
     PercentualNoCabecalhoDoDocumento = CampoDeUsuarioCabecalhoDocumento,
     [Description("Não definido")]
-    SemDesconto = NaoDefinido
+    SemDesconto = NaoDefinido,
+    /// <summary>
+    /// The names FormContratoBancario's rows switch on: the fixed percentage, the two user-field types, and the partner's percentage.
+    /// </summary>
+    [Description("Percentual fixo")]
+    Booleano = PercentualFixo,
+    [Description("Campo de usuário da parcela")]
+    Inteiro = CampoDeUsuarioParcela,
+    [Description("Campo de usuário no cabeçalho do documento")]
+    BtnUsuario = CampoDeUsuarioCabecalhoDocumento,
+    [Description("Do percentual do desconto atribuído no parceiro")]
+    BtnValor = PercentualNoParceiro
   }
 }

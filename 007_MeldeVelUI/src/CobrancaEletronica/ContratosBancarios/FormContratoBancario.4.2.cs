@@ -424,8 +424,8 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             // receivable and active, so the filter uses the same mapping as the entity.
             var formaDePagamento = new FormaDePagamento()
             {
-                MeioDePagamento = MeiosDaFormaDePagamento.Convencional,
-                TipoDePagamento = TiposDaFormaDePagamento.Receber,
+                MeioDePagamento = MeiosDaFormaDePagamento.Boleto,
+                TipoDePagamento = TiposDaFormaDePagamento.Recebimento,
                 AtivoEnum = SimNaoEnum.Sim
             };
 

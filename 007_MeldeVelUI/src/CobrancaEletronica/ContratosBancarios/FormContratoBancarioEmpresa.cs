@@ -233,7 +233,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
                 // A throwaway payment method is built only to obtain the type code that goes with
                 // the "other forms" payment type, which the filter below compares against.
                 var formaDePagamentoExtencoes = new FormaDePagamento();
-                formaDePagamentoExtencoes.TipoDePagamento = TiposDaFormaDePagamento.TiposDaFormaDePagamento_OutrasFormas;
+                formaDePagamentoExtencoes.TipoDePagamento = TiposDaFormaDePagamento.Recebimento;
 
                 var pagamentoOutrasFormasCondicao = new CondicaoListaDeSelecao
                 {

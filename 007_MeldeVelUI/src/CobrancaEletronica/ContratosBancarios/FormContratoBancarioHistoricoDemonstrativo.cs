@@ -80,7 +80,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 
             // The sample slip's field values are captured once here; Testar and OK reuse this
             // dictionary and never reload the slip.
-            _camposEValorBoleto = _servicoDeBoletoDeCobranca.ObterCamposDoBoletoEValor(_boletoTeste, emEnvio: true);
+            _camposEValorBoleto = _servicoDeBoletoDeCobranca.ObterCamposDoBoletoEValor(_boletoTeste, somenteBoleto: true);
 
             this.lbParamDisp.Items.Clear();
 

@@ -247,8 +247,8 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
                                                               descontoPercentual,
                                                               multaPercentual, jurosPercentual, dataDeVencimento,
                                                               this.createGroupedBoeCheckBoxLc.Checked,
-                                                              this.groupByDueDateCheckBoxLc.Checked, contratoId, bancoProprio: false,
-                                                              delegateApresentarStatusGeracao: (posicao, total, mensagem) =>
+                                                              this.groupByDueDateCheckBoxLc.Checked, contratoId, geradoPeloServico: false,
+                                                              barraProgresso: (posicao, total, mensagem) =>
                                                                                                 {
                                                                                                     worker.StepProgress(posicao, total, mensagem);
                                                                                                 });
@@ -297,8 +297,8 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
                             var resultadoGeracao =
                                 this._servicoDeBoletoDeCobranca.GerarBoleto(documentoOuParcelas, _empresaLocalSelecionada,
                                                               descontoPercentual,
-                                                              multaPercentual, jurosPercentual, dataDeVencimento, contratoId, bancoProprio: false,                                                              
-                                                              delegateApresentarStatusGeracao: (posicao, mensagem) =>
+                                                              multaPercentual, jurosPercentual, dataDeVencimento, contratoId, geradoPeloServico: false,                                                              
+                                                              barraProgresso: (posicao, mensagem) =>
                                                                                                         {
                                                                                                             // The single-slip callback reports only a position,
                                                                                                             // so the number of selected entries is used as the
@@ -337,7 +337,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
                     Cursor = Cursors.WaitCursor;
 
                     var relatoriosModeloFaturas = new List<RelatorioModeloFatura>();
-                    var boletosParaImpressao = _servicoDeBoletoDeCobranca.ObterBoletosParaImpressao(boletosCobrancas, relatoriosModeloFaturas, impressaoEmLote: false, false);
+                    var boletosParaImpressao = _servicoDeBoletoDeCobranca.ObterBoletosParaImpressao(boletosCobrancas, relatoriosModeloFaturas, ehTeste: false, false);
 
                     // Returning here leaves the wait cursor on, but the finally block restores it.
                     if (!boletosParaImpressao.Any()) return;
@@ -426,7 +426,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 
                 var relatoriosModeloFaturas = new List<RelatorioModeloFatura>();
                 // The preview uses batch mode, unlike the preview shown right after generation.
-                var boletosParaImpressao = _servicoDeBoletoDeCobranca.ObterBoletosParaImpressao(ObterDocumentoOuLancamentoContabilSelecionados(this.lanView, true), relatoriosModeloFaturas, impressaoEmLote: true, false);
+                var boletosParaImpressao = _servicoDeBoletoDeCobranca.ObterBoletosParaImpressao(ObterDocumentoOuLancamentoContabilSelecionados(this.lanView, true), relatoriosModeloFaturas, exibirParcela: true, false);
 
                 if (!boletosParaImpressao.Any()) return;
 

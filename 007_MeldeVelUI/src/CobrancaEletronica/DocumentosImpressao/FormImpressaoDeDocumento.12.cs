@@ -291,7 +291,7 @@ public partial class FormImpressaoDeDocumento : Obberel.UI.Form
         }
         catch (Exception ex)
         {
-            ShowMessageError(ex, log: false);
+            ShowMessageError(ex, logException: false);
         }
     }
 
@@ -342,7 +342,7 @@ public partial class FormImpressaoDeDocumento : Obberel.UI.Form
                 bool enviarPorWhatsApp = tag == 1;
 
                 var worker = new BackgroundWorker();
-                var formBarraDeProgresso = new FormBarraDeProgresso(worker);
+                var formBarraDeProgresso = new FormBarraDeProgresso(worker, 1);
                 worker.WorkerReportsProgress = true;
                 worker.WorkerSupportsCancellation = true;
                 // Written only inside the worker's DoWork handler and read on the UI thread after
@@ -365,7 +365,7 @@ public partial class FormImpressaoDeDocumento : Obberel.UI.Form
                                 documentoOuOuLancamentoContabil,
                                 ObterParametroCobranca(),
                                 new System.Action<object, EnviarWhatsAppArgs>(
-                                    SeHouveParceirosComErrosTelefone), enviarApenasTituloAberto: true, new System.Action<int, string>(
+                                    SeHouveParceirosComErrosTelefone), exibirParcela: true, new System.Action<int, string>(
                                     (progresso, mensagem) =>
                                     {
                                         // Each step is reported against the count of selected
@@ -393,7 +393,7 @@ public partial class FormImpressaoDeDocumento : Obberel.UI.Form
                                 documentoOuOuLancamentoContabil,
                                 ObterParametroCobranca(),
                                 new System.Action<object, EnviarEmailArgs>(
-                                    SeHouveParceirosComErros), enviarApenasTituloAberto: true, new System.Action<int, string>(
+                                    SeHouveParceirosComErros), exibirParcela: true, new System.Action<int, string>(
                                     (progresso, mensagem) =>
                                     {
                                         worker.StepProgress(progresso, documentoOuOuLancamentoContabil.Count, mensagem);

@@ -259,7 +259,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
         {
             var rows = lanView.GetSelectedRows();
             PreencherLancamentos();
-            rows.ForEach(linha => lanView.SelectRow(linha));
+            Array.ForEach(rows, linha => lanView.SelectRow(linha));
         }
 
         private void impressaoDeCarnesLc_Click(object sender, EventArgs e)

@@ -416,7 +416,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 
             // Only receipt-type payment methods that go through a bank account are listed, and
             // they are read from the selected company's database.
-            var formasDepagamento = _todasAsFormasDepagamento.ObterPorTipo(TiposDaFormaDePagamento.Recebimento, MeiosDaFormaDePagamento.ContaBancaria, _empresaLocalSelecionada.BancoDeDados);
+            var formasDepagamento = _todasAsFormasDepagamento.ObterPorTipo(TiposDaFormaDePagamento.Recebimento, MeiosDaFormaDePagamento.Boleto, _empresaLocalSelecionada.BancoDeDados);
             foreach (var formaDePagamento in formasDepagamento)
             {
                 cboPayCode.ValidValues.Add(formaDePagamento.Codigo, formaDePagamento.Descricao);

@@ -135,7 +135,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
             if (numeroSerial != 0)
                 filtro.NumerosSerial.Add(numeroSerial);
             else if (_numerosNotas.Any())
-                filtro.NumerosSerial.AddRange(_numerosNotas.Select(x => x.NumeroSerial));
+                filtro.NumerosSerial.AddRange(_numerosNotas.Select(x => x.NumeroDoDocumento));
 
             if (!string.IsNullOrEmpty(txtDocEntry.Text))
                 filtro.DocumentoIds = new List<int> { txtDocEntry.EditValue.To<int>() };
@@ -184,7 +184,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 
             PreencherDocumentos();
 
-            selectedRows.ForEach(linha => docView.SelectRow(linha));
+            Array.ForEach(selectedRows, linha => docView.SelectRow(linha));
         }
 
         /// <summary>
