@@ -22,6 +22,8 @@ namespace MeldeVel.Infra.Arquivos.Bancos
     [Description("Não Informado")]
     Nenhum = NaoDefinido,
     [Description("Não Informado")]
+    Chave = NaoDefinido,
+    [Description("Não Informado")]
     Nenhuma = NaoDefinido,
     [Description("CPF/CNPJ")]
     ChaveCpf = ChaveCpfCnpj,

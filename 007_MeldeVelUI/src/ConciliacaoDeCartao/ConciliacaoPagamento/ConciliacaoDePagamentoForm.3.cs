@@ -202,8 +202,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
                     {
                         try
                         {
-                            _servicoDeImportacaoDeMovimentoDeCartao.ImportacaoManual(caminhoRetorno, origemDaImportacao[0].Codigo,
-                                ObterOrigemDeExecucaoDeOrigemDeImportacao(origemDaImportacao), (progresso, total, mensagem) =>
+                            _servicoDeImportacaoDeMovimentoDeCartao.Aberto(caminhoRetorno, MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums.TipoDeConciliacao.AprovisionamentoManual, null, (progresso, total, mensagem) =>
                                 {
                                     worker.StepProgress(progresso, total, mensagem);
                                 });
@@ -250,8 +249,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
                 {
                     try
                     {
-                        _servicoDeImportacaoDeMovimentoDeCartao.ImportacaoManual(null, origemDaImportacao[0].Codigo,
-                            ObterOrigemDeExecucaoDeOrigemDeImportacao(origemDaImportacao), (progresso, total, mensagem) =>
+                        _servicoDeImportacaoDeMovimentoDeCartao.Aberto(string.Empty, MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums.TipoDeConciliacao.AprovisionamentoManual, origemDaImportacao, (progresso, total, mensagem) =>
                             {
                                 worker.StepProgress(progresso, total, mensagem);
                             });

@@ -326,7 +326,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                         var subPath = Path.GetDirectoryName(caminhoRetorno);
                         try
                         {
-                            _servicoDeImportacaoDeMovimentoDeCartao.Importar(origemDaImportacaoDeCartao, subPath, caminhoRetorno, (progresso, total, mensagem) =>
+                            _servicoDeImportacaoDeMovimentoDeCartao.Aberto(caminhoRetorno, TipoDeConciliacao.Venda, null, (progresso, total, mensagem) =>
                             {
                                 worker.StepProgress(progresso, total, mensagem);
                             });
@@ -361,7 +361,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                     {
                         try
                         {
-                            _servicoDeImportacaoDeMovimentoDeCartao.Importar(origemDaImportacaoDeCartao, (progresso, total, mensagem) =>
+                            _servicoDeImportacaoDeMovimentoDeCartao.Aberto(string.Empty, TipoDeConciliacao.Venda, origemDaImportacaoDeCartao, (progresso, total, mensagem) =>
                             {
                                 worker.StepProgress(progresso, total, mensagem);
                             });
@@ -400,7 +400,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                 (
                     _filiais,
                     c => (object)c.Codigo,
-                    c => $"{c.Codigo} - {c.NomeFantasia}"
+                    c => $"{c.Codigo} - {c.NomeDaFilial}"
                 );
         }
         private void PreencherConsolidadores()

@@ -72,7 +72,9 @@ public enum TipoDeConciliacaoManualEnum
     [Description("Gerar LCMs")]
     GerarLcm = 2,
     [Description("Conciliar")]
-    ConciliarArquivo = Conciliar
+    ConciliarArquivo = Conciliar,
+    [Description("Cancelar")]
+    Cancelar = 3
 }
 
 /// <summary>

@@ -68,6 +68,9 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         TributoGareSpItcmd = TributoDareSpItCmd,
         TransferenciaDOC = DocTed,
         TransferenciaTED = TedOutraTitularidade,
+        // The judicial deposit in a current account, which the transfer screen names after the bank
+        // that takes it.
+        BancoDoBrasil = DepositoJudicialEmContaCorrente,
         PixQrCodeInterno = PixQrCodeProprioBanco,
         PixQrCodeEstatico = PixQrCodeOutroBanco,
         BoletoComCompensacao = PagamentoDeTitulosDeOutrosBancos,

@@ -13,5 +13,9 @@ namespace MeldeVel.Dominio.Pagamentos.ParcelaClientes
         //Recebimento por Conta
         RecebimentoPorConta = 24,
         AdiantamentoDeCliente = 203,
+        // A transfer to a customer is an outgoing payment (46); the payment received back for it is an
+        // incoming payment (24), kept negative apart from RecebimentoPorConta; screens open both by Math.Abs.
+        TransferenciaParaCliente = 46,
+        TransferenciaParaClienteRecebidos = -24,
     }
 }

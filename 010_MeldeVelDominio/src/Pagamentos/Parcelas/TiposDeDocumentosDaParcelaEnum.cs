@@ -39,5 +39,7 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
         // The document type of the sample installment the payment contract screen builds for its journal
         // remark templates: no code fixes its number, so it gets a value of its own.
         CH = 10003,
+        // Payroll installments, which the slip batches leave out: no code fixes their number either.
+        FolhaDePagamento = 10004,
     }
 }
