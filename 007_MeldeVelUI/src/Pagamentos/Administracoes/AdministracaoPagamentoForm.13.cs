@@ -113,7 +113,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 						if (!(MessageBox(mensagem, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)) return;
 					}
 					Cursor.Current = Cursors.WaitCursor;
-        			_servicoComprovanteDePagamento.ImprimirComprovante(transferenciaEntreContas);
+        			_servicoComprovanteDePagamento.ImprimirComprovante(transferenciaEntreContas, null);
 					ShowSucessfullMessage("Operação realizada com sucesso.");
 				}
 				else

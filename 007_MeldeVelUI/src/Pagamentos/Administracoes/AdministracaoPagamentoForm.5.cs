@@ -485,7 +485,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                 // GetSelectedRows is called on every pass. Rows that are null or not Aberto are
                 // skipped, so only Aberto DDAs are collected for unlinking.
                 Dda dda = viewDDA.GetRow(viewDDA.GetSelectedRows()[i]) as Dda;
-                if (dda?.StatusId != (int)TipoDdaStatus.Aberto) continue;
+                if (dda?.StatusId != (int)MeldeVel.Infra.Arquivos.Pagamento.DDAs.Enumeradores.EnumDdaTipoStatus.EmAberto) continue;
                 listaDeDda.Add(dda);
             }
         }

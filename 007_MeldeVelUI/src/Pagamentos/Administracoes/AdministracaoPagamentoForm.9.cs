@@ -465,21 +465,20 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 		//Obtém todos os DDa disponíveis na tela.
 		private void ObterDdasParaVincular(IList<Dda> listaDeDda)
 		{
-			GridView2 gridViewInterno = ((GridView2)gridControlPagamentosEmAberto.MainView);
+			DevExpress.XtraGrid.Views.Grid.GridView gridViewInterno = ((DevExpress.XtraGrid.Views.Grid.GridView)gridControlDDA.MainView);
 			// Clears the caller's list first, so calling this twice does not add the same DDAs
 			// twice.
 			listaDeDda.Clear();
 
 			// Walks the visible data rows only, so the grid's current filter decides which DDAs
 			// can be linked.
-			MeldeVel.UI.Helpers.LinqExtention.ForEach(Enumerable.Range(0, gridViewInterno.DataRowCount), Index =>
+			Enumerable.Range(0, gridViewInterno.DataRowCount).ToList().ForEach(Index =>
 			{
-				var parcelaNoInicio = (Dominio.Pagamentos.Parcelas.Parcela)gridViewInterno.GetRow(Index);
-				var dda = parcelaNoInicio.Dda;
+				var dda = gridViewInterno.GetRow(Index) as Dda;
 
-				// Only rows that carry a Dda with Qtd0 of zero or less are collected. Rows without
-				// a Dda are skipped.
-				if (dda is null || dda.Qtd0 > 0)
+				// Only DDAs still open (not linked yet) are collected. Rows without a Dda are
+				// skipped.
+				if (dda is null || dda.StatusId != (int)MeldeVel.Infra.Arquivos.Pagamento.DDAs.Enumeradores.EnumDdaTipoStatus.EmAberto)
 					return;
 
 				listaDeDda.Add(dda);
@@ -499,7 +498,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 				if (!ValidaCabecalho())
 					return;
 
-				_permissao.TemPermisssao(Seguranca.PagamentoAdmPagamentoDdaSearch, TipoDePermissaoEnum.X_ControleAcessoPorAplicacao, true);
+				_permissao.TemPermisssao(Seguranca.PagamentoAdmPagamentoDdaAdd, TipoDePermissaoEnum.X_ControleAcessoPorAplicacao, true);
 
 				string mensagem = "[MeldeVel] Pesquisando por Documentos em Aberto no Banco Efetivo...";
 
@@ -559,7 +558,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 
 							worker2.StepProgress(0, tamanhoMaximo2, mensagem);
 
-							listaVinculadosAutomaticamente = _servicoDeDda.TentarVincularDdaAutomaticamente(listaDeDda, progresso =>
+							listaVinculadosAutomaticamente = _servicoDeDda.VinculaPagamentoNoDda(listaDeDda, progresso =>
 							{
 								worker2.StepProgress(progresso, tamanhoMaximo2, mensagem);
 							});
@@ -612,10 +611,10 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 			try
 			{
 				// The permission is checked before the report form is resolved.
-				_permissao.TemPermisssao(Seguranca.CustomizadoAdministracaoPagamentoRelatorio, TipoDePermissaoEnum.X_ControleAcessoPorAplicacao, true);
+				_permissao.TemPermisssao(Seguranca.PagamentoAdmPagamento, TipoDePermissaoEnum.X_ControleAcessoPorAplicacao, true);
 
-				PagamentosRelatorioForm relatorioManager = this.Resolve<PagamentosRelatorioForm>();
-				relatorioManager.Show(MdiParentBase);
+				RelatoriosPagamento.RelatorioPagamentoForm relatorioManager = this.Resolve<RelatoriosPagamento.RelatorioPagamentoForm>();
+				relatorioManager.Show(this);
 			}
 			catch (Exception ex)
 			{

@@ -1374,6 +1374,32 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
             }
         }
 
+        /// <summary>
+        /// The folders the open DDA search reads: each contract's default DDA directory.
+        /// </summary>
+        public ConfiguracaoDeDda Configuracao => new ConfiguracaoDeDda
+        {
+            Caminho0DdaEmAberto = ContratosComDiretorioDeDda().Select(c => c.DiretorioPadraoDeDda).ToArray()
+        };
+
+        /// <summary>
+        /// Imports the files waiting in each contract's DDA folder, reporting one step per folder, and
+        /// returns the DDAs still open.
+        /// </summary>
+        public List<Dda> BuscarDdaEmAberto(Action<int> acaoProgresso = null)
+        {
+            var contratos = ContratosComDiretorioDeDda();
+            for (var i = 0; i < contratos.Count; i++)
+            {
+                ImportarDdaAutomatico(contratos[i]);
+                acaoProgresso?.Invoke(i + 1);
+            }
+            return ObterPor(new FiltroDeDda { StatusId = Convert.ToInt32(EnumDdaTipoStatus.EmAberto) });
+        }
+
+        private List<ContratoBancarioDePagamento> ContratosComDiretorioDeDda()
+            => this._servicoDoContrato.ObterTodos().Where(c => !string.IsNullOrEmpty(c.DiretorioPadraoDeDda)).ToList();
+
         public List<Dda> ObterPor(FiltroDeDda filtroDeDda)
         {
             var filtros = ObterFitrosDda(filtroDeDda);            

@@ -43,6 +43,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         Duplicidade = 13,
         [Description("Somente Registrar")]
         SomenteRegistrar = 14,
+        [Description("Descontado")]
+        Descontado = 15,
         [Description("Gerado")]
         AguardandoEnvio = Gerado,
         [Description("Liquidado")]
