@@ -8,7 +8,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito
     /// Kind of movement the open-slips screen of a remittance lists. The screen receives the
     /// remittance's TipoMovimentoId, so each value keeps the number EnumTipoDeMovimentoGenerico
     /// gives that movement: a remittance of overdue debts is the PEFIN listing, a protocol the
-    /// slips received in the period.
+    /// reciprocity report of the period's paid and open slips.
     /// </summary>
     public enum EnumTipoDeMovimentoAdmCredito
     {
@@ -16,7 +16,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito
         Remessa = (int)EnumTipoDeMovimentoGenerico.CobrancaPefin,
 
         [Description("Protocolo")]
-        Protocolo = (int)EnumTipoDeMovimentoGenerico.Recebimento
+        Protocolo = (int)EnumTipoDeMovimentoGenerico.Reciprocidade
     }
 
     /// <summary>

@@ -322,11 +322,9 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                     worker.WorkerSupportsCancellation = true;
                     worker.DoWork += (workSender, workEvent) =>
                     {
-                        // The directory of the chosen file is passed along with the full path.
-                        var subPath = Path.GetDirectoryName(caminhoRetorno);
                         try
                         {
-                            _servicoDeImportacaoDeMovimentoDeCartao.Aberto(caminhoRetorno, TipoDeConciliacao.Venda, null, (progresso, total, mensagem) =>
+                            _servicoDeImportacaoDeMovimentoDeCartao.Aberto(caminhoRetorno, TipoDeConciliacao.Nenhuma, null, (progresso, total, mensagem) =>
                             {
                                 worker.StepProgress(progresso, total, mensagem);
                             });
@@ -361,7 +359,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                     {
                         try
                         {
-                            _servicoDeImportacaoDeMovimentoDeCartao.Aberto(string.Empty, TipoDeConciliacao.Venda, origemDaImportacaoDeCartao, (progresso, total, mensagem) =>
+                            _servicoDeImportacaoDeMovimentoDeCartao.Aberto(string.Empty, TipoDeConciliacao.Nenhuma, origemDaImportacaoDeCartao, (progresso, total, mensagem) =>
                             {
                                 worker.StepProgress(progresso, total, mensagem);
                             });

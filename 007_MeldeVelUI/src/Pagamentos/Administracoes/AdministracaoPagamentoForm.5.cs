@@ -482,10 +482,10 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             //Obtenção dos Ddas que contem algum pagamento vinculado
             for (var i = 0; i < viewDDA.SelectedRowsCount; i++)
             {
-                // GetSelectedRows is called on every pass. Rows that are null or not Aberto are
-                // skipped, so only Aberto DDAs are collected for unlinking.
+                // GetSelectedRows is called on every pass. Rows that are null or not linked are
+                // skipped, so only linked DDAs are collected for unlinking.
                 Dda dda = viewDDA.GetRow(viewDDA.GetSelectedRows()[i]) as Dda;
-                if (dda?.StatusId != (int)MeldeVel.Infra.Arquivos.Pagamento.DDAs.Enumeradores.EnumDdaTipoStatus.EmAberto) continue;
+                if (dda?.StatusId != (int)MeldeVel.Infra.Arquivos.Pagamento.DDAs.Enumeradores.EnumDdaTipoStatus.Vinculado) continue;
                 listaDeDda.Add(dda);
             }
         }
