@@ -29,8 +29,9 @@ namespace Obberel.DI
     {
         public string Server { get; set; }
         public string CompanyDb { get; set; }
-        public string DBUser { get; set; }
-        public string DBPassword { get; set; }
+        /// <summary>The database user and password; in the client they come with the login, here from the settings.</summary>
+        public string DBUser { get; set; } = Connection.Setting("ObberelDI.DBUser");
+        public string DBPassword { get; set; } = Connection.Setting("ObberelDI.DBPassword");
         public string UserName { get; set; }
         public string Password { get; set; }
         public bool IsHostedEnvironment { get; set; }
