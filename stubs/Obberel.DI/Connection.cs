@@ -44,6 +44,9 @@ namespace Obberel.DI
             get { return _database ?? CompanyDb; }
             set { _database = value; }
         }
+
+        /// <summary>True once Database was set apart from the company's: commands then run in that database.</summary>
+        internal bool HasOwnDatabase => !string.IsNullOrEmpty(_database);
         public DbServerType DbServerType { get; set; } = DbServerType.dst_HANADB;
 
         /// <summary>Assembly-qualified name of the ADO.NET DbConnection type.</summary>
@@ -93,7 +96,7 @@ namespace Obberel.DI
             try
             {
                 if (connection.State != ConnectionState.Open)
-                    connection.Open();
+                    Open(connection);
 
                 using (var command = connection.CreateCommand())
                 {
@@ -117,6 +120,14 @@ namespace Obberel.DI
                 if (trans == null)
                     connection.Dispose();
             }
+        }
+
+        /// <summary>Opens the connection in ConnectionParameter.Database once that is set (the add-on's database, whose tables its own SQL names unqualified), else in the connection string's.</summary>
+        internal void Open(DbConnection connection)
+        {
+            connection.Open();
+            if (ConnectionParameter.HasOwnDatabase && !string.Equals(connection.Database, ConnectionParameter.Database, StringComparison.OrdinalIgnoreCase))
+                connection.ChangeDatabase(ConnectionParameter.Database);
         }
 
         public DataTable SqlServerQuery(string sql) => Query(sql);

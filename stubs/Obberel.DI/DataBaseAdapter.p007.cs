@@ -30,6 +30,8 @@ namespace Obberel.DI
                 {
                     // it exists already
                 }
+                // the add-on's own SQL names its tables in this database (qualified by Database, or unqualified)
+                connection.ConnectionParameter.Database = DataBaseName;
             }
 
             var stored = CreateObject<DataBaseVersion>();

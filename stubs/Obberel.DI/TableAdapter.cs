@@ -393,7 +393,8 @@ namespace Obberel.DI
             {
                 foreach (var line in lines.ToList())
                 {
-                    if (string.IsNullOrEmpty(line.DBName))
+                    // a line of this table (e.g. a fixed row made with new) lives in this table's database
+                    if (string.IsNullOrEmpty(line.DBName) || line.TableName == TableName)
                         line.DBName = DBName;
                     line.Save();
                 }

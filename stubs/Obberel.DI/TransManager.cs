@@ -39,7 +39,7 @@ namespace Obberel.DI
             else
             {
                 DbConnection = Connection.Instance.CreateDbConnection();
-                DbConnection.Open();
+                Connection.Instance.Open(DbConnection);
                 DbTransaction = DbConnection.BeginTransaction();
             }
         }

@@ -91,7 +91,7 @@ namespace Obberel.UI.Helpers
         public static void Show(Exception exception)
         {
             Console.Error.WriteLine("[Erro] " + exception.Message);
-            if (Environment.GetEnvironmentVariable("MELDEVEL_UI_UNATTENDED") == "1") return;
+            if (Environment.GetEnvironmentVariable("MELDEVEL_UI_UNATTENDED") == "1") { Console.Error.WriteLine(exception); return; }
             using var f = new MessageExceptionForm(exception);
             f.ShowDialog();
         }

@@ -159,7 +159,15 @@ namespace SAPbobsCOM
         public CompanyService GetCompanyService() => new CompanyService(this);
 
         public string GetContextCookie() => Guid.NewGuid().ToString("N");
-        public int SetSboLoginContext(string contextCookie) => 0;
+        /// <summary>Takes the client's login (GetConnectionContext of the UI company): server, company and user.</summary>
+        public int SetSboLoginContext(string contextCookie)
+        {
+            var context = new DbConnectionStringBuilder { ConnectionString = contextCookie };
+            Server = context.TryGetValue("Server", out var server) ? (string)server : Server;
+            CompanyDB = context.TryGetValue("CompanyDB", out var companyDb) ? (string)companyDb : CompanyDB;
+            UserName = context.TryGetValue("UserName", out var userName) ? (string)userName : UserName;
+            return 0;
+        }
 
         public DateTime GetDBServerDate()
         {

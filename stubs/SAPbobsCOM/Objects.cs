@@ -316,6 +316,21 @@ namespace SAPbobsCOM
         public BoYesNoEnum IsItem { get; set; }
         public BoUPTOptions Options { get; set; }
         public bool GetByKey(string PermissionID) { this.PermissionID = PermissionID; return Company.Existe("OUPT", "AbsId", PermissionID); }
+
+        /// <summary>Adds the permission to SAP's permission tree (OUPT).</summary>
+        public override int Add() => Gravar("INSERT INTO OUPT (\"Name\", \"Options\", \"FathId\", \"IsItem\", \"AbsId\") VALUES (@p0, @p1, @p2, @p3, @p4)");
+
+        public override int Update() => Gravar("UPDATE OUPT SET \"Name\" = @p0, \"Options\" = @p1, \"FathId\" = @p2, \"IsItem\" = @p3 WHERE \"AbsId\" = @p4");
+
+        int Gravar(string sql)
+        {
+            try
+            {
+                Company.Execute(sql, Name, (int)Options, ParentID, IsItem == BoYesNoEnum.tYES ? "Y" : "N", PermissionID);
+                return 0;
+            }
+            catch (System.Data.Common.DbException ex) { return Company.Falha(ex); }
+        }
     }
 
     public partial class UserQueries

@@ -115,9 +115,17 @@ namespace SAPbouiCOM
         public string InstallationId { get; set; } = Environment.GetEnvironmentVariable("SAP_INSTALLATION_ID") ?? "";
         public string SystemId { get; set; } = Environment.GetEnvironmentVariable("SAP_SYSTEM_ID") ?? "";
         public string Name { get; set; } = "";
-        /// <summary>The DI company shared with the UI client; none here.</summary>
-        public object? GetDICompany() => null;
-        public string GetConnectionContext(string cookie) => cookie;
+        /// <summary>The DI company shared with the UI client: a DI company connected with the client's login.</summary>
+        public object? GetDICompany()
+        {
+            var company = new SAPbobsCOM.Company();
+            company.SetSboLoginContext(GetConnectionContext(company.GetContextCookie()));
+            company.Connect();
+            return company;
+        }
+        /// <summary>The client's login (server, company, user) that a DI company takes with SetSboLoginContext.</summary>
+        public string GetConnectionContext(string cookie) =>
+            new System.Data.Common.DbConnectionStringBuilder { ["Server"] = ServerName, ["CompanyDB"] = DatabaseName, ["UserName"] = UserName }.ConnectionString;
     }
 
     /// <summary>Menu items of the client, by unique id.</summary>

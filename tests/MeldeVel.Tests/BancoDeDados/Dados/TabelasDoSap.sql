@@ -31,3 +31,9 @@ CREATE TABLE OQCN ("CategoryId" INT NOT NULL PRIMARY KEY, "CatName" VARCHAR(100)
 CREATE TABLE OUQR ("IntrnalKey" INT NOT NULL PRIMARY KEY, "QCategory" INT, "QName" VARCHAR(100), "QString" TEXT);
 CREATE TABLE CSHS ("IndexID" INT NOT NULL PRIMARY KEY, "FormID" VARCHAR(20), "ItemID" VARCHAR(50), "ColID" VARCHAR(50), "Action" VARCHAR(20), "QueryId" INT);
 CREATE TABLE OPRC ("PrcCode" VARCHAR(8) NOT NULL PRIMARY KEY, "PrcName" VARCHAR(30), "DimCode" INT, "Active" CHAR(1));
+CREATE TABLE CINF ("Version" INT);
+CREATE TABLE OUPT ("AbsId" VARCHAR(20) NOT NULL PRIMARY KEY, "Name" VARCHAR(100), "Options" INT, "FathId" VARCHAR(20), "VisOrder" INT, "Levels" INT, "IsItem" CHAR(1), "Action" INT);
+CREATE TABLE OADM ("CompnyName" VARCHAR(100), "TaxIdNum" VARCHAR(32), "MltpBrnchs" CHAR(1), "HldCode" VARCHAR(20), "MainCurncy" VARCHAR(3), "RevOffice" VARCHAR(32), "Country" VARCHAR(3));
+INSERT INTO OADM VALUES ('Empresa Demonstração', '00.000.000/0001-00', 'N', NULL, 'R$', NULL, 'BR');
+CREATE TABLE ADM1 ("AddrType" VARCHAR(20), "Street" VARCHAR(100), "Building" VARCHAR(100), "StreetNo" VARCHAR(20), "Block" VARCHAR(100), "City" VARCHAR(100), "State" VARCHAR(3), "ZipCode" VARCHAR(20), "Country" VARCHAR(3));
+INSERT INTO ADM1 VALUES ('Rua', 'Rua Um', NULL, '1', 'Centro', 'São Paulo', 'SP', '01000-000', 'BR');
