@@ -99,6 +99,7 @@ using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao;
 using MeldeVel.Service.Servicos.Api.v1;
+using MeldeVel.Service.Servicos.Api.v2;
 using MeldeVel.Service.Servicos.Licenciamento;
 using Ninject;
 using Ninject.Activation;
@@ -315,6 +316,9 @@ public class SrvMeldeVelKernel : NinjectModule
         Bind<IServicoDeArquivoCobranca>().To<ServicoDeArquivoCobranca>();
         Bind<IServicoDeEmpresaLocal>().To<ServicoDeEmpresaLocal>();
         Bind<IServicoDeBoletoDeCobranca>().To<ServicoDeBoletoDeCobranca>();
+        Bind<IApiGetBoleto>().To<ApiBoletoV2>();
+        Bind<IApiPatchBoleto>().To<ApiBoletoV2>();
+        Bind<IApiGerarBoleto>().To<ApiBoletoV2>();
         Bind<IServicoDeParametroDeCobranca>().To<ServicoDeParametroDeCobranca>();
         Bind<IServicoDeRetornoBancoConfiguracao>().To<ServicoDeRetornoBancoConfiguracao>();
         Bind<IServicoDeInstrucaoDeProtesto>().To<ServicoDeInstrucaoDeProtesto>();

@@ -14,7 +14,7 @@ public static class ApiExtensions
     private const string MsgBoleto = "Boleto";
     private const string MsgErro = "Erro:";
     #region Novo método de Resposta com status http apropriado
-    public static JsonResponse ObterJsonResponse(this NancyContext context, string erroOuMensagem, HttpStatusCode httpStatusCode)
+    public static JsonResponse ObterJsonResponse(this NancyContext context, string erroOuMensagem, HttpStatusCode httpStatusCode = HttpStatusCode.OK)
     {
         // A status of exactly 500 puts the text under the key "error"; every other status uses
         // "msg", so callers read a different field depending on the status.
@@ -27,6 +27,11 @@ public static class ApiExtensions
         };
 
         return response;
+    }
+    /// <summary>The object itself as the JSON body (the v2 API's lists and slips).</summary>
+    public static JsonResponse ObterJsonResponse<T>(this NancyContext context, T conteudo, HttpStatusCode httpStatusCode = HttpStatusCode.OK)
+    {
+        return new JsonResponse<T>(conteudo, new DefaultJsonSerializer(context.Environment), context.Environment) { StatusCode = httpStatusCode };
     }
     #endregion
     #region ErroApi

@@ -10,7 +10,6 @@ using MeldeVel.Dominio.Comum.Enumeradores;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.BancoDeDados.Linq2Db;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Service.Servicos.Api.Models;
 using InventApp.Client.InfrasLiteDb;
@@ -41,14 +40,14 @@ namespace MeldeVel.Service.Servicos.Api.v2
             this.EnableCors();
             var configuration = new Nancy.Authentication.Stateless.StatelessAuthenticationConfiguration(nancyContext =>
             {
-                return (null);
+                return UserDatabase.GetUserFromApiKey(nancyContext.Request.Headers.Authorization);
             });
 
             Nancy.Authentication.Stateless.StatelessAuthentication.Enable(this, configuration);
 
             var empresaLogada = this.Resolve<IEmpresaLogada>();
             var todosOsEnumeradores = this.Resolve<ITodosOsEnumeradores>();
-            var todoOsEventoLogRepositorio = SrvMeldeVelKernel.Instance.Resolve<RepositorioLiteDb<EventoLog>>(); var carregador = LoggerFactory.Create((builder) => builder.AddConfiguration(MeldeVel.Service.Helpers.LogSistema.NLogConfig().GetSection("NLog")));
+            var todoOsEventoLogRepositorio = SrvMeldeVelKernel.Instance.Resolve<RepositorioLiteDb<EventoLog>>(); var carregador = LoggerFactory.Create((builder) => builder.AddDbLiteProvider(todoOsEventoLogRepositorio, LogLevel.Debug));
 
             _log = carregador.CreateLogger<ApiCobrancaV2>();
 
@@ -56,13 +55,13 @@ namespace MeldeVel.Service.Servicos.Api.v2
             {
                 //Ok - 200
                 //Não ha um Status Code 204 definido
-                var repositorio = this.Resolve<IRepositorioDeEmpresaLocal>();
+                var repositorio = this.Resolve<IServicoDeEmpresaLocal>();
                 var aa= repositorio.ObterTodas();
                 var empresas = aa.Where(w=>w.SalvarBoleto).Select(x =>
                                 new EmpresaResponsePage
                                 {
-                                    Id = x.Id,
-                                    Nome = x.Nome
+                                    Id = x.Codigo,
+                                    Nome = x.NomeDaEmpresa
                                 })
                                 .ToList();
                 var response = ApiExtensions.ObterJsonResponse(Context, empresas);
@@ -73,15 +72,14 @@ namespace MeldeVel.Service.Servicos.Api.v2
             {
                 //Ok - 200
                 //Não ha um Status Code 204 definido
-                var repositorio = this.Resolve<IRepositorioDeEmpresaLocal>();
+                var repositorio = this.Resolve<IServicoDeEmpresaLocal>();
                 var empresaId = Convert.ToInt32(parameters.codigoDaEmpresa);
-                var empresas = repositorio.ObterTodas().Where(w => w.Id == empresaId)
+                var empresas = repositorio.ObterTodas().Where(w => w.Codigo == empresaId)
                                 .Select(x =>
                                 new EmpresaResponsePage
                                 {
-                                    Id = x.Id,
-                                    Nome = x.Nome,
-                                    CodigoCNPJ = x.CodigoCNPJ
+                                    Id = x.Codigo,
+                                    Nome = x.NomeDaEmpresa
                                 })
                                 .FirstOrDefault();
 
@@ -178,7 +176,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
                     var boletos = ObterBoletoDeCobrancaDaNota(todosOsEnumeradores, new GerarBoletoRequest()
                     {
-                        TipoDeObjeto = parameters.tipoDeDocumento,
+                        TipoDeDocumento = parameters.tipoDeDocumento,
                         NumeroDaNota = parameters.numeroDaNota,
 
                     }, empresa, servicoDeBoletoDeCobranca);
@@ -268,7 +266,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                     }
                     var boletos = ObterBoletoDeCobrancaDaNota(todosOsEnumeradores, new GerarBoletoRequest()
                     {
-                        TipoDeObjeto = parameters.tipoDeDocumento,
+                        TipoDeDocumento = parameters.tipoDeDocumento,
                         NumeroDaNota = parameters.numeroDaNota
 
                     }, empresa, servicoDeBoletoDeCobranca);
@@ -361,9 +359,9 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
                     var statusDoBoleto = apiGetBoleto.ObterStatusDoBoletoPor(id);
 
-                    if (statusDoBoleto == StatusDeBoleto.Cancelado.ID)
+                    if (statusDoBoleto == StatusDeBoletoEnum.Cancelado)
                     {
-                        return ApiExtensions.ObterJsonResponse(Context, "Este boleto já está cancelado, ID [" + id + "], status : " + StatusDeBoleto.Cancelado.Nome);
+                        return ApiExtensions.ObterJsonResponse(Context, "Este boleto já está cancelado, ID [" + id + "], status : " + StatusDeBoletoEnum.Cancelado);
                     }
 
                     var boletoCobranca = apiPatchBoleto.CancelarPor(id);
@@ -414,7 +412,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
         }
 
-        private static DocumentoImpressao ObterDocumentoImpressao(GerarBoletoRequest gerarBoletoRequest, EmpresaLocal empresa, IServicoDeDocumentoImpressao servicoDeDocumentoImpressao)
+        internal static DocumentoImpressao ObterDocumentoImpressao(GerarBoletoRequest gerarBoletoRequest, EmpresaLocal empresa, IServicoDeDocumentoImpressao servicoDeDocumentoImpressao)
         {
             if (gerarBoletoRequest.TipoDeObjeto == 30)
             {
