@@ -63,12 +63,16 @@ namespace MeldeVel.Tests.Servico
             try
             {
                 using var http = new HttpClient();
-                var url = $"http://127.0.0.1:{porta}/api/v2/producao/parceiros";
-                Assert.Equal(HttpStatusCode.Unauthorized, http.GetAsync(url).Result.StatusCode);
-                // The service's Token parameter is the key: with it the request gets past the authentication.
-                var comToken = new HttpRequestMessage(HttpMethod.Get, url);
-                comToken.Headers.TryAddWithoutValidation("Authorization", "segredo");
-                Assert.NotEqual(HttpStatusCode.Unauthorized, http.SendAsync(comToken).Result.StatusCode);
+                // One host per process (the kernel's bindings are made once): the v2 parceiros and cobrança modules.
+                foreach (var rota in new[] { "parceiros", "cobranca/boletos/1" })
+                {
+                    var url = $"http://127.0.0.1:{porta}/api/v2/producao/{rota}";
+                    Assert.Equal(HttpStatusCode.Unauthorized, http.GetAsync(url).Result.StatusCode);
+                    // The service's Token parameter is the key: with it the request gets past the authentication.
+                    var comToken = new HttpRequestMessage(HttpMethod.Get, url);
+                    comToken.Headers.TryAddWithoutValidation("Authorization", "segredo");
+                    Assert.NotEqual(HttpStatusCode.Unauthorized, http.SendAsync(comToken).Result.StatusCode);
+                }
             }
             finally
             {
