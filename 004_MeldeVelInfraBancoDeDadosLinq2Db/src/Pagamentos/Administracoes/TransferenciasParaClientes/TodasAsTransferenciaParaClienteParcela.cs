@@ -64,7 +64,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Administracoes.Transfer
         /// </summary>
         public List<TransferenciaParaClienteParcela> ObterParcelaVinculadaATransfClientePor(List<int> numerosTrasfCliente)
         {
-            return ObterPor(_empresaLogada.CompanyDb, p => numerosTrasfCliente.Contains(p.TransferenciaId));
+            return ObterPor(numerosTrasfCliente);
         }
     }
 }
