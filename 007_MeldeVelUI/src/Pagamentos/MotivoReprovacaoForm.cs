@@ -1,6 +1,4 @@
-using System;
-using System.Windows.Forms;
-using DevExpress.XtraEditors;
+using MeldeVel.UI.CobrancaEletronica;
 
 namespace MeldeVel.UI.Pagamentos
 {
@@ -8,32 +6,8 @@ namespace MeldeVel.UI.Pagamentos
     /// Asks for the reason of a rejection (payments, forecasts, payment orders); the caller reads Motivo after
     /// an OK result.
     /// </summary>
-    public class MotivoReprovacaoForm : Obberel.UI.Form
+    public class MotivoReprovacaoForm : FormMotivoReprovacao
     {
-        private readonly MemoEdit motivoEdit = new MemoEdit { Dock = DockStyle.Fill };
-
-        public string Motivo { get; private set; }
-
-        public MotivoReprovacaoForm()
-        {
-            Text = "Motivo da Reprovação";
-            Size = new System.Drawing.Size(450, 220);
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += cmdOK_Click;
-            var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-            cmdCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            botoes.Controls.Add(cmdCancel);
-            Controls.Add(motivoEdit);
-            Controls.Add(botoes);
-        }
-
-        private void cmdOK_Click(object sender, EventArgs e)
-        {
-            Motivo = motivoEdit.Text;
-            DialogResult = DialogResult.OK;
-            Close();
-        }
+        public MotivoReprovacaoForm() : base("Motivo da Reprovação") { }
     }
 }
