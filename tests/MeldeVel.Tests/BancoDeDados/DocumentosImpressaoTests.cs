@@ -23,17 +23,6 @@ namespace MeldeVel.Tests.BancoDeDados
     /// </summary>
     public class DocumentosImpressaoTests
     {
-        class EmpresaLogada : IEmpresaDoSapConectada
-        {
-            public string CompanyDb { get; set; }
-            public string NomeDaEmpresa { get; set; }
-            public bool TemFilial => CodigoDaFilial > 0;
-            public int CodigoDaFilial { get; set; }
-            public bool IsHana { get; set; } = true;
-            public bool IsSqlServer => !IsHana;
-            public bool AmbienteCloud { get; set; }
-        }
-
         /// <summary>A table with the mapped columns of an entity (strings as VARCHAR(100)).</summary>
         static string Ddl(System.Type tipo, string tabela)
         {
@@ -50,19 +39,7 @@ namespace MeldeVel.Tests.BancoDeDados
         [Fact]
         public void As_notas_e_parcelas_trazem_os_boletos_nao_cancelados_e_a_nota_cancelada_fica_de_fora()
         {
-            var conexao = BancoDeTeste.NovaConexao("SBODOCIMP", "SBODOCIMPADDON");
-            var kernel = new StandardKernel();
-            kernel.Bind<IDbConnectionString>().ToConstant(conexao);
-            kernel.Bind<ITiposDeConexaoComBancoDeDados>().ToConstant(new TiposDeConexaoComBancoDeDados { EhHana = true });
-            var empresa = new EmpresaLogada { CompanyDb = conexao.CompanyDb };
-            kernel.Bind<IEmpresaLogada>().ToConstant(empresa);
-            kernel.Bind<IEmpresaDoSapConectada>().ToConstant(empresa);
-            kernel.Bind<IUsuarioConectado>().ToConstant(new Mock<IUsuarioConectado>().Object);
-            kernel.Bind<ISboCompany<ICompany>>().ToConstant(new Mock<ISboCompany<ICompany>>().Object);
-            kernel.Bind<ISboCompanyFactory>().To<SboCompanyFactory>();
-            kernel.Bind<IBancoDeDadosAddon>().ToConstant(new BancoDeDadosAddon { BancoDeDados = conexao.BancoDoAddon });
-            kernel.Bind<IDataConnectionFactory>().To<DataConnectionFactory>();
-            kernel.Bind<IControleDeTransacao>().To<ControleDeTransacoes>();
+            var (kernel, conexao) = KernelDosRepositorios.Novo("SBODOCIMP");
             kernel.Bind<IEmpresaLocalLogada>().ToConstant(new Mock<IEmpresaLocalLogada>().Object);
 
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, Ddl(typeof(DocumentoDoSap), "OINV"), Ddl(typeof(ParcelaDoDocumentoDoSap), "INV6"));

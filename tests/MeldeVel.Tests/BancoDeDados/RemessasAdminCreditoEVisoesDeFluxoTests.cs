@@ -25,33 +25,9 @@ namespace MeldeVel.Tests.BancoDeDados
     /// </summary>
     public class RemessasAdminCreditoEVisoesDeFluxoTests
     {
-        class EmpresaLogada : IEmpresaDoSapConectada
-        {
-            public string CompanyDb { get; set; }
-            public string NomeDaEmpresa { get; set; }
-            public bool TemFilial => CodigoDaFilial > 0;
-            public int CodigoDaFilial { get; set; }
-            public bool IsHana { get; set; } = true;
-            public bool IsSqlServer => !IsHana;
-            public bool AmbienteCloud { get; set; }
-        }
-
         static (IKernel kernel, DbConnectionString conexao) Kernel(string companhia)
         {
-            var conexao = BancoDeTeste.NovaConexao(companhia, companhia + "ADDON");
-            var kernel = new StandardKernel();
-            kernel.Bind<IDbConnectionString>().ToConstant(conexao);
-            kernel.Bind<ITiposDeConexaoComBancoDeDados>().ToConstant(new TiposDeConexaoComBancoDeDados { EhHana = true });
-            var empresa = new EmpresaLogada { CompanyDb = conexao.CompanyDb };
-            kernel.Bind<IEmpresaLogada>().ToConstant(empresa);
-            kernel.Bind<IEmpresaDoSapConectada>().ToConstant(empresa);
-            kernel.Bind<IUsuarioConectado>().ToConstant(new Mock<IUsuarioConectado>().Object);
-            // The DI API session is never opened by these linq2db repositories.
-            kernel.Bind<ISboCompany<ICompany>>().ToConstant(new Mock<ISboCompany<ICompany>>().Object);
-            kernel.Bind<ISboCompanyFactory>().To<SboCompanyFactory>();
-            kernel.Bind<IBancoDeDadosAddon>().ToConstant(new BancoDeDadosAddon { BancoDeDados = conexao.BancoDoAddon });
-            kernel.Bind<IDataConnectionFactory>().To<DataConnectionFactory>();
-            kernel.Bind<IControleDeTransacao>().To<ControleDeTransacoes>();
+            var (kernel, conexao) = KernelDosRepositorios.Novo(companhia);
             kernel.Bind<ITodasAsVisaoFluxo>().To<TodasAsVisaoFluxo>();
             kernel.Bind<ITodasAsAdminCreditoRemessaLinha>().To<TodasAsAdminCreditoRemessaLinha>();
             return (kernel, conexao);
