@@ -15,7 +15,7 @@ namespace MeldeVel.Tests.BancoDeDados
     /// </summary>
     internal static class KernelDosRepositorios
     {
-        class EmpresaLogada : IEmpresaDoSapConectada
+        internal class EmpresaLogada : IEmpresaDoSapConectada
         {
             public string CompanyDb { get; set; }
             public string NomeDaEmpresa { get; set; }

@@ -25,21 +25,10 @@ namespace MeldeVel.Tests.BancoDeDados
     /// </summary>
     public class ModuloDoBancoDeDadosTests
     {
-        class EmpresaDoSap : IEmpresaDoSapConectada
-        {
-            public string CompanyDb { get; set; }
-            public string NomeDaEmpresa { get; set; }
-            public bool TemFilial => CodigoDaFilial > 0;
-            public int CodigoDaFilial { get; set; }
-            public bool IsHana { get; set; } = true;
-            public bool IsSqlServer => !IsHana;
-            public bool AmbienteCloud { get; set; }
-        }
-
         static (IKernel kernel, DbConnectionString conexao) Kernel(string companhia)
         {
             var conexao = BancoDeTeste.NovaConexao(companhia, companhia + "ADDON");
-            var empresa = new EmpresaDoSap { CompanyDb = conexao.CompanyDb };
+            var empresa = new KernelDosRepositorios.EmpresaLogada { CompanyDb = conexao.CompanyDb };
             var kernel = new StandardKernel(new ModuloDoBancoDeDadosUsandoLinqToDb(), new ModuloPadraoParaFiltrosLinqToDb());
             kernel.Bind<IDbConnectionString>().ToConstant(conexao);
             // As the service's and the add-on's startups do once they know the server.
