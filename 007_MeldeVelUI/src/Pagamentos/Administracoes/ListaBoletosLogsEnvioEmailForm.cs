@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.CobrancaBancaria.Emails;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes
@@ -9,26 +6,9 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
     /// <summary>
     /// Lists the receipts whose e-mail failed, with the process log of each.
     /// </summary>
-    public class ListaBoletosLogsEnvioEmailForm : Obberel.UI.Form
+    public class ListaBoletosLogsEnvioEmailForm : ListaSomenteLeituraForm
     {
-        private readonly GridControl grid = new GridControl { Dock = DockStyle.Fill };
-        private readonly GridView gridView = new GridView();
-
         public ListaBoletosLogsEnvioEmailForm(List<ComprovanteExcecao> comprovanteExcecao)
-        {
-            Text = "Log de envio de comprovantes por e-mail";
-            Size = new System.Drawing.Size(700, 400);
-            grid.MainView = gridView;
-            gridView.GridControl = grid;
-            gridView.OptionsBehavior.Editable = false;
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += (s, e) => { DialogResult = DialogResult.OK; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            Controls.Add(grid);
-            Controls.Add(botoes);
-            grid.DataSource = comprovanteExcecao;
-            gridView.BestFitColumns();
-        }
+            : base("Log de envio de comprovantes por e-mail", comprovanteExcecao) { }
     }
 }
