@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.Comum
 {
@@ -17,15 +18,8 @@ namespace MeldeVel.UI.Comum
             Text = titulo;
             Size = new System.Drawing.Size(600, 500);
             var propriedades = new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = parametros };
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += cmdOK_Click;
-            var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-            cmdCancel.Click += (s, e) => Close();
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            botoes.Controls.Add(cmdCancel);
             Controls.Add(propriedades);
-            Controls.Add(botoes);
+            Controls.Add(BarraDeBotoes(Botao("OK", cmdOK_Click), Botao("Cancelar", (s, e) => Close())));
         }
 
         private void cmdOK_Click(object sender, EventArgs e)

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.UI.Pagamentos.Extensoes;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.Pagamentos
 {
@@ -31,21 +32,13 @@ namespace MeldeVel.UI.Pagamentos
                 (contratoBancarioDePagamento.ParametrosApi ?? new List<ContratoBancarioDePagamentoParametroApi>()).ToList())
             { AllowNew = true, AllowRemove = true };
             grdParametros.DataSource = _parametros;
-            var cmdIncluir = new Obberel.UI.Button { Text = "Incluir", Width = 75 };
-            cmdIncluir.Click += (s, e) => _parametros.Add(new ContratoBancarioDePagamentoParametroApi { ContratoCodigo = _contratoBancarioDePagamento.Codigo });
-            var cmdExcluir = new Obberel.UI.Button { Text = "Excluir", Width = 75 };
-            cmdExcluir.Click += (s, e) =>
+            var cmdIncluir = Botao("Incluir", (s, e) => _parametros.Add(new ContratoBancarioDePagamentoParametroApi { ContratoCodigo = _contratoBancarioDePagamento.Codigo }));
+            var cmdExcluir = Botao("Excluir", (s, e) =>
             {
                 if (viewParametros.GetFocusedRow() is ContratoBancarioDePagamentoParametroApi parametro) _parametros.Remove(parametro);
-            };
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += cmdOK_Click;
-            var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-            cmdCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.AddRange(new Control[] { cmdOK, cmdCancel, cmdIncluir, cmdExcluir });
+            });
             Controls.Add(grdParametros);
-            Controls.Add(botoes);
+            Controls.Add(this.BotoesOkCancelar(cmdOK_Click, cmdIncluir, cmdExcluir));
         }
 
         private void cmdOK_Click(object sender, EventArgs e)

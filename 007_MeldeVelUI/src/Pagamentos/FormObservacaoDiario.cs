@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using MeldeVel.UI.Comum;
 
 namespace MeldeVel.UI.Pagamentos
 {
@@ -33,15 +34,8 @@ namespace MeldeVel.UI.Pagamentos
             abas.TabPages.Add(Aba("Pagamentos", templateEdit, template, camposParcela));
             abas.TabPages.Add(Aba("Transferência entre Contas", templateTransfEntreContasEdit, templateTransfEntreContas, camposTransfEntreContas));
             abas.TabPages.Add(Aba("Transferência para Cliente", templateTransfParaClienteEdit, templateTransfParaCliente, camposTransfParaCliente));
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += cmdOK_Click;
-            var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-            cmdCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            botoes.Controls.Add(cmdCancel);
             Controls.Add(abas);
-            Controls.Add(botoes);
+            Controls.Add(this.BotoesOkCancelar(cmdOK_Click));
         }
 
         /// <summary>A tab with the template editor and, beside it, the fields; a double click puts "{field}" in.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using MeldeVel.UI.Comum;
 
 namespace MeldeVel.UI.Pagamentos
 {
@@ -20,15 +21,8 @@ namespace MeldeVel.UI.Pagamentos
             Text = "Histórico da Filial";
             Size = new System.Drawing.Size(450, 220);
             templateEdit.Text = template;
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += cmdOK_Click;
-            var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-            cmdCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            botoes.Controls.Add(cmdCancel);
             Controls.Add(templateEdit);
-            Controls.Add(botoes);
+            Controls.Add(this.BotoesOkCancelar(cmdOK_Click));
         }
 
         private void cmdOK_Click(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.Pagamentos
 {
@@ -13,12 +14,8 @@ namespace MeldeVel.UI.Pagamentos
             Size = new System.Drawing.Size(450, 350);
             var camposEdit = new MemoEdit { Dock = DockStyle.Fill, Lines = campos.ToArray() };
             camposEdit.Properties.ReadOnly = true;
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += (s, e) => { DialogResult = DialogResult.OK; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
             Controls.Add(camposEdit);
-            Controls.Add(botoes);
+            Controls.Add(BarraDeBotoes(Botao("OK", (s, e) => { DialogResult = DialogResult.OK; Close(); })));
         }
     }
 }

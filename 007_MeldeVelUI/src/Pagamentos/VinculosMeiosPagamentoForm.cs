@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using MeldeVel.Dominio.Pagamentos.VinculosDeFormaDePgotEMeioDePgto;
 using MeldeVel.UI.Pagamentos.Extensoes;
 using Obberel.UI;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.Pagamentos
 {
@@ -26,15 +27,8 @@ namespace MeldeVel.UI.Pagamentos
             viewVinculos.Columns.IncluirCampo(nameof(VinculoDeFormaDePgtoEMeioDePgto.TipoDoMeioPagamento), "Tipo de Meio de Pagamento");
             viewVinculos.Columns.IncluirCampo(nameof(VinculoDeFormaDePgtoEMeioDePgto.FormaDePagamento), "Forma de Pagamento", true)
                 .ComoCombo("Codigo", "Descricao", _servicoDeVinculo.ObterTodasAsFormas());
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += cmdOK_Click;
-            var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-            cmdCancel.Click += (s, e) => Close();
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            botoes.Controls.Add(cmdCancel);
             Controls.Add(grdVinculos);
-            Controls.Add(botoes);
+            Controls.Add(BarraDeBotoes(Botao("OK", cmdOK_Click), Botao("Cancelar", (s, e) => Close())));
             grdVinculos.DataSource = _servicoDeVinculo.ObterTodos();
         }
 

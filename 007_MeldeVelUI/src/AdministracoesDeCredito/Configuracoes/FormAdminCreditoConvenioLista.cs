@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito;
 using Obberel.UI;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.AdministracoesDeCredito.Configuracoes
 {
@@ -22,20 +23,12 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Configuracoes
             Size = new System.Drawing.Size(800, 450);
             grdConvenios.MainView = viewConvenios;
             viewConvenios.OptionsBehavior.Editable = false;
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(Botao("OK", (s, e) => Close()));
-            botoes.Controls.Add(Botao("Novo", (s, e) => Editar(_servicoDeConvenioAdminCredito.NovoConvenio())));
-            botoes.Controls.Add(Botao("Editar", (s, e) => Editar(viewConvenios.GetFocusedRow() as ConvenioAdminCredito)));
             Controls.Add(grdConvenios);
-            Controls.Add(botoes);
+            Controls.Add(BarraDeBotoes(
+                Botao("OK", (s, e) => Close()),
+                Botao("Novo", (s, e) => Editar(_servicoDeConvenioAdminCredito.NovoConvenio())),
+                Botao("Editar", (s, e) => Editar(viewConvenios.GetFocusedRow() as ConvenioAdminCredito))));
             PreencherControles();
-        }
-
-        private static Obberel.UI.Button Botao(string texto, EventHandler click)
-        {
-            var botao = new Obberel.UI.Button { Text = texto, Width = 75 };
-            botao.Click += click;
-            return botao;
         }
 
         private void PreencherControles()

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using MeldeVel.Dominio.CobrancaBancaria.Renegociacoes.Parametros;
 using Obberel.UI;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
 {
@@ -22,21 +23,13 @@ namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
             Size = new System.Drawing.Size(800, 450);
             grdParametros.MainView = viewParametros;
             viewParametros.OptionsBehavior.Editable = false;
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(Botao("OK", (s, e) => Close()));
-            botoes.Controls.Add(Botao("Novo", (s, e) => Editar(new RenegociacaoParametro())));
-            botoes.Controls.Add(Botao("Editar", (s, e) => Editar(viewParametros.GetFocusedRow() as RenegociacaoParametro)));
-            botoes.Controls.Add(Botao("Remover", (s, e) => Remover(viewParametros.GetFocusedRow() as RenegociacaoParametro)));
             Controls.Add(grdParametros);
-            Controls.Add(botoes);
+            Controls.Add(BarraDeBotoes(
+                Botao("OK", (s, e) => Close()),
+                Botao("Novo", (s, e) => Editar(new RenegociacaoParametro())),
+                Botao("Editar", (s, e) => Editar(viewParametros.GetFocusedRow() as RenegociacaoParametro)),
+                Botao("Remover", (s, e) => Remover(viewParametros.GetFocusedRow() as RenegociacaoParametro))));
             PreencherControles();
-        }
-
-        private static Obberel.UI.Button Botao(string texto, EventHandler click)
-        {
-            var botao = new Obberel.UI.Button { Text = texto, Width = 75 };
-            botao.Click += click;
-            return botao;
         }
 
         private void PreencherControles()

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques;
 using Obberel.UI;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques
 {
@@ -22,15 +23,8 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques
             Size = new System.Drawing.Size(900, 500);
             grdCheques.MainView = viewCheques;
             viewCheques.OptionsBehavior.Editable = false;
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += (s, e) => Close();
-            var cmdAtualizar = new Obberel.UI.Button { Text = "Atualizar", Width = 75 };
-            cmdAtualizar.Click += (s, e) => PreencherControles();
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            botoes.Controls.Add(cmdAtualizar);
             Controls.Add(grdCheques);
-            Controls.Add(botoes);
+            Controls.Add(BarraDeBotoes(Botao("OK", (s, e) => Close()), Botao("Atualizar", (s, e) => PreencherControles())));
             PreencherControles();
         }
 

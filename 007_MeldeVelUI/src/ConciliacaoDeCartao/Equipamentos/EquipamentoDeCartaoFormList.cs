@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MeldeVel.Dominio.ConciliacaoDeCartao.Equipamentos;
 using Obberel.UI;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Equipamentos
 {
@@ -23,20 +24,12 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Equipamentos
             Size = new System.Drawing.Size(800, 450);
             grdEquipamentos.MainView = viewEquipamentos;
             viewEquipamentos.OptionsBehavior.Editable = false;
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(Botao("OK", (s, e) => Close()));
-            botoes.Controls.Add(Botao("Novo", (s, e) => Editar(new EquipamentoDeCartao(), BoFormMode.fm_ADD_MODE)));
-            botoes.Controls.Add(Botao("Editar", (s, e) => Editar(viewEquipamentos.GetFocusedRow() as EquipamentoDeCartao, BoFormMode.fm_UPDATE_MODE)));
             Controls.Add(grdEquipamentos);
-            Controls.Add(botoes);
+            Controls.Add(BarraDeBotoes(
+                Botao("OK", (s, e) => Close()),
+                Botao("Novo", (s, e) => Editar(new EquipamentoDeCartao(), BoFormMode.fm_ADD_MODE)),
+                Botao("Editar", (s, e) => Editar(viewEquipamentos.GetFocusedRow() as EquipamentoDeCartao, BoFormMode.fm_UPDATE_MODE))));
             PreencherControles();
-        }
-
-        private static Obberel.UI.Button Botao(string texto, EventHandler click)
-        {
-            var botao = new Obberel.UI.Button { Text = texto, Width = 75 };
-            botao.Click += click;
-            return botao;
         }
 
         private void PreencherControles()

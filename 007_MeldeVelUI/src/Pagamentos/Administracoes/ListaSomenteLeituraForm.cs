@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using static MeldeVel.UI.Comum.BotoesDeDialogo;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {
@@ -20,12 +21,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             grid.MainView = gridView;
             gridView.GridControl = grid;
             gridView.OptionsBehavior.Editable = false;
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += (s, e) => { DialogResult = DialogResult.OK; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
             Controls.Add(grid);
-            Controls.Add(botoes);
+            Controls.Add(BarraDeBotoes(Botao("OK", (s, e) => { DialogResult = DialogResult.OK; Close(); })));
             grid.DataSource = lista;
             gridView.BestFitColumns();
         }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.Pagamentos.Contratos;
+using MeldeVel.UI.Comum;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes
 {
@@ -24,15 +25,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             grid.MainView = gridView;
             gridView.GridControl = grid;
             gridView.OptionsBehavior.Editable = false;
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += cmdOK_Click;
-            var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-            cmdCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            botoes.Controls.Add(cmdCancel);
             Controls.Add(grid);
-            Controls.Add(botoes);
+            Controls.Add(this.BotoesOkCancelar(cmdOK_Click));
             grid.DataSource = servicoDoContrato.ObterTodos();
             gridView.BestFitColumns();
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraEditors;
 using MeldeVel.Service.Extencoes;
+using Obberel.Framework;
 
 namespace MeldeVel.UI.Pagamentos.Extensoes
 {
@@ -40,14 +41,14 @@ namespace MeldeVel.UI.Pagamentos.Extensoes
             return (combo.EditValue as ItemComboBox)?.Codigo;
         }
 
-        /// <summary>The selected entry's code as TT; valorPadrao when nothing is selected.</summary>
+        /// <summary>
+        /// The selected entry's code as TT, converted as ObterCodigoGenerico converts it; valorPadrao when nothing
+        /// is selected.
+        /// </summary>
         public static TT ObterCodigo<TT>(this ComboBoxEdit combo, TT valorPadrao = default(TT))
         {
             var codigo = combo.ObterCodigo();
-            if (codigo == null) return valorPadrao;
-            if (codigo is TT valor) return valor;
-            var tipo = Nullable.GetUnderlyingType(typeof(TT)) ?? typeof(TT);
-            return (TT)(tipo.IsEnum ? Enum.ToObject(tipo, codigo) : Convert.ChangeType(codigo, tipo));
+            return codigo == null ? valorPadrao : codigo.To<TT>();
         }
     }
 }

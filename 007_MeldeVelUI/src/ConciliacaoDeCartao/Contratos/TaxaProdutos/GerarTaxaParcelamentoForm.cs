@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato.TaxasParcelamento;
+using MeldeVel.UI.Comum;
 
 namespace MeldeVel.UI.ConciliacaoDeCartao.Contratos.TaxaProdutos;
 
@@ -29,15 +30,8 @@ public class GerarTaxaParcelamentoForm : Obberel.UI.Form
         campos.Controls.Add(parcelaFinalEdit);
         campos.Controls.Add(new Label { Text = "% Taxa", AutoSize = true });
         campos.Controls.Add(taxaEdit);
-        var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-        cmdOK.Click += cmdOK_Click;
-        var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-        cmdCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
-        var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-        botoes.Controls.Add(cmdOK);
-        botoes.Controls.Add(cmdCancel);
         Controls.Add(campos);
-        Controls.Add(botoes);
+        Controls.Add(this.BotoesOkCancelar(cmdOK_Click));
     }
 
     private void cmdOK_Click(object sender, EventArgs e)

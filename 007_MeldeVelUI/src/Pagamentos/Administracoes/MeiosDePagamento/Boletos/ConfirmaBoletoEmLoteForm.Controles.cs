@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Obberel.UI;
+using MeldeVel.UI.Comum;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
 {
@@ -93,8 +94,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
             buttonOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
             buttonCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
             cmdAtualizar = new Obberel.UI.Button { Text = "Atualizar", Width = 75 };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.AddRange(new Control[] { buttonOK, buttonCancel, cmdAtualizar });
+            var botoes = BotoesDeDialogo.BarraDeBotoes(buttonOK, buttonCancel, cmdAtualizar);
 
             Text = "Confirmação de Boletos em Lote";
             Size = new System.Drawing.Size(900, 700);

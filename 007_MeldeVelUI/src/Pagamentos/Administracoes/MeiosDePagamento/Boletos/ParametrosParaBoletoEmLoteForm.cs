@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
 using MeldeVel.Dominio.Pagamentos.Contratos;
 using MeldeVel.Dominio.Pagamentos.Parcelas;
+using MeldeVel.UI.Comum;
 
 namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
 {
@@ -46,15 +47,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
             painel.Controls.Add(chkSugerirVencimento);
             painel.Controls.Add(chkPagarNoContratoPadraoDaFilial);
             painel.Controls.Add(chkRestringirProjeto);
-            var cmdOK = new Obberel.UI.Button { Text = "OK", Width = 75 };
-            cmdOK.Click += cmdOK_Click;
-            var cmdCancel = new Obberel.UI.Button { Text = "Cancelar", Width = 75 };
-            cmdCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
-            var botoes = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            botoes.Controls.Add(cmdOK);
-            botoes.Controls.Add(cmdCancel);
             Controls.Add(painel);
-            Controls.Add(botoes);
+            Controls.Add(this.BotoesOkCancelar(cmdOK_Click));
         }
 
         private void cmdOK_Click(object sender, EventArgs e)
