@@ -16,7 +16,7 @@ using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.InstructionsProtest;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Scripts;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico.Extensions;
-using MeldeVel.Infra.Tipos.Extensoes;
+using static MeldeVel.Infra.Tipos.Extensoes.ExtencoesParaArquivos;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico.Exceptions;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Settings;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank;

@@ -18,7 +18,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
     using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Companies;
     using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico;
     using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico.Extensions;
-    using MeldeVel.Infra.Tipos.Extensoes;
+    using static MeldeVel.Infra.Tipos.Extensoes.ExtencoesParaArquivos;
 
     using NReco.PdfGenerator;
 
