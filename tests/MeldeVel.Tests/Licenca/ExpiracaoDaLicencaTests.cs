@@ -4,7 +4,7 @@ using LicenseControlLib;
 using LicenseControlLib.ApiRequests.Exceptions;
 using LicenseControlLib.Enums;
 using LicenseControlLib.Repositorio;
-using MySqlConnector;
+using MeldeVel.Tests.BancoDeDados;
 using Xunit;
 
 namespace MeldeVel.Tests.Licenca
@@ -33,15 +33,8 @@ namespace MeldeVel.Tests.Licenca
 
         public ExpiracaoDaLicencaTests()
         {
-            using var conn = new MySqlConnection("Server=127.0.0.1;Port=3306;User ID=meldevel;Password=meldevel");
-            conn.Open();
-            foreach (var sql in new[] { $"CREATE DATABASE IF NOT EXISTS {Schema}", $"CREATE TABLE IF NOT EXISTS {Schema}.DUMMY (DUMMY CHAR(1))",
-                         $"INSERT INTO {Schema}.DUMMY SELECT 'X' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM {Schema}.DUMMY)" })
-            {
-                using var cmd = conn.CreateCommand();
-                cmd.CommandText = sql;
-                cmd.ExecuteNonQuery();
-            }
+            var conexao = BancoDeTeste.NovaConexao(Schema, Schema);
+            BancoDeTeste.Executar(conexao, Schema, "CREATE TABLE DUMMY (DUMMY CHAR(1))", "INSERT INTO DUMMY VALUES ('X')");
         }
 
         [Theory]
