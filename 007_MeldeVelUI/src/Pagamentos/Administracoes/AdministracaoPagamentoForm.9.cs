@@ -558,7 +558,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 
 							worker2.StepProgress(0, tamanhoMaximo2, mensagem);
 
-							listaVinculadosAutomaticamente = _servicoDeDda.VinculaPagamentoNoDda(listaDeDda, progresso =>
+							listaVinculadosAutomaticamente = _servicoDeDda.TentarVincularDdaAutomaticamente(listaDeDda, progresso =>
 							{
 								worker2.StepProgress(progresso, tamanhoMaximo2, mensagem);
 							});

@@ -25,6 +25,7 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
         /// </summary>
         void ImportarDdaAutomatico(ContratoBancarioDePagamento contratoBancario = null, Action<string, object> logDeErro = null);
         List<Dda> VinculaPagamentoNoDda(List<Dda> listaDeDdas, Action<int>  acaoProgresso = null);
+        List<Dda> TentarVincularDdaAutomaticamente(List<Dda> listaDeDdas, Action<int> acaoProgresso = null);
         void CancelarDda(List<Dda> listaDeDda);
         void ValidacaoDasParcelasSelecionadas(Dda ddaParam);
         /// <summary>

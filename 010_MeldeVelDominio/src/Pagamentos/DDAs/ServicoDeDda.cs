@@ -1397,6 +1397,27 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
             return ObterPor(new FiltroDeDda { StatusId = Convert.ToInt32(EnumDdaTipoStatus.EmAberto) });
         }
 
+        /// <summary>
+        /// Links the given DDAs to their installments by the automatic criteria in the service's order (fiscal id,
+        /// document, invoice number), each criterion taking the DDAs the ones before it did not link, and returns
+        /// the ones linked.
+        /// </summary>
+        public List<Dda> TentarVincularDdaAutomaticamente(List<Dda> listaDeDdas, Action<int> acaoProgresso = null)
+        {
+            var vinculados = new List<Dda>();
+            foreach (var tipoDeVinculo in new[] { TipoVinculoDdaEnum.VinculoAutomaticoPorIdentificacaoFiscal, TipoVinculoDdaEnum.VinculoAutomaticoPorDocumento, TipoVinculoDdaEnum.VinculoAutomaticoPorNumeroFatura })
+            {
+                var pendentes = listaDeDdas.Where(d => vinculados.All(v => v.Codigo != d.Codigo)).ToList();
+                if (!pendentes.Any()) break;
+
+                var candidatos = MontarListaDeDdaEmAberto(pendentes, tipoDeVinculo);
+                candidatos.ForEach(d => d.ContratoVinculo = d.CodigoDoContrato);
+                var comErro = VinculaPagamentoNoDda(candidatos, acaoProgresso);
+                vinculados.AddRange(candidatos.Where(c => comErro.All(e => e.Codigo != c.Codigo)));
+            }
+            return vinculados;
+        }
+
         private List<ContratoBancarioDePagamento> ContratosComDiretorioDeDda()
             => this._servicoDoContrato.ObterTodos().Where(c => !string.IsNullOrEmpty(c.DiretorioPadraoDeDda)).ToList();
 
