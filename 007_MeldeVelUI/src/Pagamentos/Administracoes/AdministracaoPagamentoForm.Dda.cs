@@ -18,7 +18,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             if (!(paginasDeMeioDepagamento.SelectedTabPage?.Tag is IControleDeMeioDePagamento controle))
                 throw new Exception("Nenhum meio de pagamento aberto!");
 
-            controle.PreencherTela();
+            controle.PreencherPropriedades();
             _servicoDePagamento.Incluir(controle.Pagamento);
             RemoverPainelCorrente();
             ShowSucessfullMessage("Operação realizada com sucesso.");

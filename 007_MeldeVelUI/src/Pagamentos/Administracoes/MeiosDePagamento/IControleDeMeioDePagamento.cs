@@ -16,6 +16,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento
         IMeioDePagamento MeioDePagamento { get; set; }
         void IniciarComportamentoDaTela();
         void PreencherTela();
+        void PreencherPropriedades();
         void FocarNoPrimeiroControle();
     }
 }
