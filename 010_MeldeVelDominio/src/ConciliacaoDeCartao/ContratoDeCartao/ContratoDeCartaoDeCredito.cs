@@ -26,7 +26,9 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao
         }
 
         public int Codigo { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public bool TarifaEditado { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public decimal TarifaFixa { get; set; }
         public string Descricao { get; set; }
         public string ConsolidadorCodigo { get; set; }

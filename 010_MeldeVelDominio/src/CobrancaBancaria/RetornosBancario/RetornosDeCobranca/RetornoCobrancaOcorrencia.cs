@@ -130,13 +130,21 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 		public bool CancelarAbatimento { get; set; }
 		public bool NaoAtualizarDadosCobranca { get; set; }
 		// State of the linked slip, shown beside the occurrence.
+		[LinqToDB.Mapping.NotColumn]
 		public int BoletoCobrancaModalidade { get; set; }
+		[LinqToDB.Mapping.NotColumn]
 		public string BoletoCobrancaModalidadeDescricao { get; set; }
+		[LinqToDB.Mapping.NotColumn]
 		public int BoletoCobrancaSituacaoId { get; set; }
+		[LinqToDB.Mapping.NotColumn]
 		public string BoletoCobrancaSituacaoDescricao { get; set; }
+		[LinqToDB.Mapping.NotColumn]
 		public int BoletoCobrancaStatus { get; set; }
+		[LinqToDB.Mapping.NotColumn]
 		public string BoletoCobrancaStatusDescricao { get; set; }
+		[LinqToDB.Mapping.NotColumn]
 		public int BoletoCobrancaTipoDocumentoBoleto { get; set; }
+		[LinqToDB.Mapping.NotColumn]
 		public string BoletoCobrancaTipoDocumentoBoletoDescricao { get; set; }
 	}
 }

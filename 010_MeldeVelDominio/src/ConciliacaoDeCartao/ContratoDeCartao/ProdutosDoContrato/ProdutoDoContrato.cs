@@ -50,9 +50,13 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContra
         public bool GerarComprovante { get; set; }
         public decimal PercemtualTaxaAvista { get; set; }
         public List<TaxaParcelamento> TaxasParcelamento { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public bool ComissaoEditado { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public decimal Comissao { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public bool TarifaEditado { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public decimal TarifaFixa { get; set; }
         public ProdutoDeCartao Produto { get; set; }
         public ContratoDeCartaoDeCredito Contrato { get; set; }

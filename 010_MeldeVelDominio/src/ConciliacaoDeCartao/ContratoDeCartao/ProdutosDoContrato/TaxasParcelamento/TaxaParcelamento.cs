@@ -21,9 +21,13 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContra
         }
 
         public decimal Taxa { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public bool ComissaoEditado { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public decimal Comissao { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public bool TarifaEditado { get; set; }
+        [LinqToDB.Mapping.NotColumn]
         public decimal TarifaFixa { get; set; }
         public ProdutoDoContrato ProdutoDoContrato { get; set; }
     }
