@@ -62,7 +62,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         [Description("Agendado")]
         AguardandoProcessamentoDoBanco = Agendado,
         [Description("Sem Informação")]
-        SemInformacao = 15,
+        SemInformacao = 20,
         [Description("Processado")]
         Processado = 16,
         [Description("Erro")]
