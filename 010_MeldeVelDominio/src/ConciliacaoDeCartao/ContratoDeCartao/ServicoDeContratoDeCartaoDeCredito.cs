@@ -44,6 +44,8 @@ public class ServicoDeContratoDeCartaoDeCredito : IServicoDeContratoDeCartaoDeCr
     private readonly IValidator<PontosDeVendaDoContrato> _validadorDePontoDeVenda;
     private readonly IValidator<FilialDoContrato> _validadorDeFilial;
     private readonly IControleDeTransacao _controleDeTransacao;
+    // The company's bank accounts, read once: the ledger account of a bank posting is looked up per receipt.
+    private List<ContaBancariaDaEmpresa> _contasBancariasDaEmpresa;
 
     public ServicoDeContratoDeCartaoDeCredito(ITodosOsContratosDeCartaoDeCredito todosOsContratos, ITodosOsProdutosDoContrato todosOsProdutos,
         ITodasAsTaxaParcelamento todasAsTaxasParcelamento, ITodosPontosDeVendaDoContrato todosPontosDeVenda,
@@ -185,7 +187,7 @@ public class ServicoDeContratoDeCartaoDeCredito : IServicoDeContratoDeCartaoDeCr
         // Bank and account compared as numbers without the check digit: "0341" is bank 341 and
         // "00123-4" is account 123.
         string SemZerosEDigito(string valor) => valor?.Trim().Split('-')[0].TrimStart('0');
-        var contas = _todasAsContasBancariasDaEmpresa.ObterTodas() ?? new List<ContaBancariaDaEmpresa>();
+        var contas = _contasBancariasDaEmpresa ??= _todasAsContasBancariasDaEmpresa.ObterTodas() ?? new List<ContaBancariaDaEmpresa>();
         var contaDaEmpresa = contas.FirstOrDefault(c => SemZerosEDigito(c.CodigoDoBanco) == SemZerosEDigito(banco)
                                                         && SemZerosEDigito(c.NumeroDaConta) == SemZerosEDigito(conta));
         return string.IsNullOrWhiteSpace(contaDaEmpresa?.ContaContabil) ? null : contaDaEmpresa.ContaContabil;

@@ -25,10 +25,11 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         {
             // The branch is taken from the contract that matches both the contract code and the
             // slip's branch. When no contract matches, the slip's own branch is used.
-            var filialId = _todosContratos.ObterTodos()?.FirstOrDefault(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == boleto.CodigoDaFilial)?.CodigoDaFilial
+            var contratos = _todosContratos.ObterTodos();
+            var filialId = contratos?.FirstOrDefault(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == boleto.CodigoDaFilial)?.CodigoDaFilial
                            ?? boleto.CodigoDaFilial;
 
-            var contrato = _todosContratos.ObterTodos()?.FirstOrDefault(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == filialId);
+            var contrato = contratos?.FirstOrDefault(c => c.Codigo == boleto.CodigoDoContrato && c.CodigoDaFilial == filialId);
 
             if (contrato == null) return;
 
