@@ -1,3 +1,4 @@
+using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 
 namespace MeldeVel.Dominio.Comum.Enumeradores
@@ -11,6 +12,6 @@ namespace MeldeVel.Dominio.Comum.Enumeradores
         public T ID { get; set; }
         public string Description { get; set; }
         public int Value => Convert.ToInt32(ID);
-        public string Nome => ID?.ToString();
+        public string Nome => ID is Enum valor ? valor.GetName() : ID?.ToString();
     }
 }
