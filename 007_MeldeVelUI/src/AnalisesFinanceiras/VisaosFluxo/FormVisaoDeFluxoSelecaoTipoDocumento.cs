@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Service.Extencoes;
 using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
@@ -9,7 +10,7 @@ using static MeldeVel.Service.Extencoes.ExtensoesDaGridParaClasses;
 namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
 {
     /// <summary>
-    /// Picks the SAP document types a flow view considers: every document object with a name, several at once;
+    /// Picks the SAP document types a flow view considers: those it supports (ITodosOsVisaoFluxoTipoDeDocumento.ObterTodos), several at once;
     /// ObjetoDeDocumentos holds the rows checked when OK is pressed.
     /// </summary>
     public class FormVisaoDeFluxoSelecaoTipoDocumento : Obberel.UI.Form
@@ -38,10 +39,7 @@ namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
                 .IncluirCampo(o => o.Descricao, "Descrição");
             viewTipos.MultiSelecaoComCheckoBox();
 
-            grdTipos.DataSource = Enum.GetValues(typeof(ObjetoDeDocumentoEnum)).Cast<ObjetoDeDocumentoEnum>()
-                .Select(t => new ObjetoDeDocumento { Codigo = (int)t, Descricao = t.ObterNome() })
-                .Where(o => !string.IsNullOrEmpty(o.Descricao))
-                .ToList();
+            grdTipos.DataSource = this.Resolve<ITodosOsVisaoFluxoTipoDeDocumento>().ObterTodos();
             viewTipos.BestFitColumns();
         }
 
