@@ -1,21 +1,13 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using static MeldeVel.UI.Comum.BotoesDeDialogo;
+using MeldeVel.UI.CobrancaEletronica;
 
 namespace MeldeVel.UI.Pagamentos
 {
-    /// <summary>Lists, one a line, the fields a customized e-mail template can use.</summary>
-    public class ListaCamposDisponivelEmailCustomizadoForm : Obberel.UI.Form
+    /// <summary>Lists, one a line, the fields a customized e-mail template can use: the shared field-list dialog.</summary>
+    public class ListaCamposDisponivelEmailCustomizadoForm : FormListaCamposDisponivelEmailNota
     {
-        public ListaCamposDisponivelEmailCustomizadoForm(List<string> campos, string titulo)
+        public ListaCamposDisponivelEmailCustomizadoForm(List<string> campos, string titulo) : base(campos, titulo)
         {
-            Text = titulo;
-            Size = new System.Drawing.Size(450, 350);
-            var camposEdit = new MemoEdit { Dock = DockStyle.Fill, Lines = campos.ToArray() };
-            camposEdit.Properties.ReadOnly = true;
-            Controls.Add(camposEdit);
-            Controls.Add(BarraDeBotoes(Botao("OK", (s, e) => { DialogResult = DialogResult.OK; Close(); })));
         }
     }
 }
