@@ -104,24 +104,9 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             }
         }
 
-        private void fecharDeDdaButton_Click(object sender, EventArgs e) => Fechar();
+        private void fecharDeDdaButton_Click(object sender, EventArgs e) => button7_Click(sender, e);
 
-        private void fecharDePrevisoesButton_Click(object sender, EventArgs e) => Fechar();
-
-        private void Fechar()
-        {
-            try
-            {
-                if (FormMode == BoFormMode.fm_EDIT_MODE)
-                    this.ConfirmAndClose();
-                else
-                    Close();
-            }
-            catch (Exception ex)
-            {
-                ShowMessageError(ex);
-            }
-        }
+        private void fecharDePrevisoesButton_Click(object sender, EventArgs e) => button7_Click(sender, e);
 
         private void linkedButton2_Click(object sender, EventArgs e) => AbrirContrato(ObterContratoSelecionadoDda());
 
