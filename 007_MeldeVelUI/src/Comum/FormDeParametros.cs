@@ -19,7 +19,7 @@ namespace MeldeVel.UI.Comum
             Size = new System.Drawing.Size(600, 500);
             var propriedades = new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = parametros };
             Controls.Add(propriedades);
-            Controls.Add(BarraDeBotoes(Botao("OK", cmdOK_Click), Botao("Cancelar", (s, e) => Close())));
+            Controls.Add(this.BotoesOkCancelar(cmdOK_Click));
         }
 
         private void cmdOK_Click(object sender, EventArgs e)

@@ -28,7 +28,7 @@ namespace MeldeVel.UI.Pagamentos
             viewVinculos.Columns.IncluirCampo(nameof(VinculoDeFormaDePgtoEMeioDePgto.FormaDePagamento), "Forma de Pagamento", true)
                 .ComoCombo("Codigo", "Descricao", _servicoDeVinculo.ObterTodasAsFormas());
             Controls.Add(grdVinculos);
-            Controls.Add(BarraDeBotoes(Botao("OK", cmdOK_Click), Botao("Cancelar", (s, e) => Close())));
+            Controls.Add(this.BotoesOkCancelar(cmdOK_Click));
             grdVinculos.DataSource = _servicoDeVinculo.ObterTodos();
         }
 
