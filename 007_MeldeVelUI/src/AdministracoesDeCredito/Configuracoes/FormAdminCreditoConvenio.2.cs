@@ -10,7 +10,6 @@ using MeldeVel.Infra.Tipos;
 using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Filiais;
 using MeldeVel.UI.Pagamentos.Extensoes;
-using MeldeVel.UI.Extencoes;
 using Ninject;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
+using DevExpress.XtraEditors.Controls;
 using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.Pagamentos.Extensoes
@@ -20,6 +21,12 @@ namespace MeldeVel.UI.Pagamentos.Extensoes
         public static IColumnOrColumns<TSource> ComoInteiro<TSource>(this IColumnOrColumns<TSource> columns)
         {
             columns.GridColumn = columns.GridColumn.ComoInteiro();
+            return columns;
+        }
+
+        public static IColumnOrColumns<TSource> ComChoose<TSource>(this IColumnOrColumns<TSource> columns, ButtonPressedEventHandler pEventHandler)
+        {
+            columns.GridColumn = columns.GridColumn.ComChoose(pEventHandler);
             return columns;
         }
 
