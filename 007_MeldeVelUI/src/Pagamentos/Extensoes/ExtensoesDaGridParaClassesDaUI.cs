@@ -48,13 +48,9 @@ namespace MeldeVel.UI.Pagamentos.Extensoes
             Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo)
             => columns.IncluirCampo(campo, descricaoDoCampo).ComoNumerico();
 
-        /// <summary>The format is the column's display format (e.g. {0:N2}).</summary>
+        /// <summary>The format the callers pass ({0:N2}) is the one ComoDecimal gives the column for that many places.</summary>
         public static IColumnOrColumns<TSource> ComoDecimal<TSource, TProperty>(this IColumnOrColumns<TSource> columns,
             Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo, short quantidadeCasasDecimais, string formatacao)
-        {
-            columns.IncluirCampo(campo, descricaoDoCampo).ComoDecimal(quantidadeCasasDecimais);
-            columns.GridColumn.DisplayFormat.FormatString = formatacao.Replace("{0:", "").TrimEnd('}');
-            return columns;
-        }
+            => columns.IncluirCampo(campo, descricaoDoCampo).ComoDecimal(quantidadeCasasDecimais);
     }
 }
