@@ -90,6 +90,8 @@ namespace MeldeVel.UI.CobrancaEletronica.ImportacoesBoletosOutrosSoftware
             _servicoImportacaoBoletos = this.Resolve<IServicoImportacaoBoletos>();
             _situacoesBoleto = this.Resolve<ITodasAsBoletoDeCobrancaSituacao>().ObterTodos();
             _todosOsEnumeradores = this.Resolve<ITodosOsEnumeradores>();
+            _retornoStatusBoletos = _todosOsEnumeradores.ObterTodos<StatusDeBoletoEnum>();
+            _retornoTipoCobranca = _todosOsEnumeradores.ObterTodos<TipoCobrancaEnum>();
             _servicoDeContratoBancario = this.Resolve<IServicoDeContratoBancario>();
         }
         private void InicializarFormulario()
@@ -157,14 +159,11 @@ namespace MeldeVel.UI.CobrancaEletronica.ImportacoesBoletosOutrosSoftware
         }
 
         /// <summary>
-        /// The lines of the focused file. The status and billing-type lists are loaded here: the
-        /// grid's combos and the change menu built afterwards read them.
+        /// The lines of the focused file; the status and billing-type combos list the lists
+        /// CarregarDadosAuxiliares loaded.
         /// </summary>
         private void FormatarGridBoletosLinhas(GridView gridView, StatusBoletoImportacaoEnum status)
         {
-            _retornoStatusBoletos = _todosOsEnumeradores.ObterTodos<StatusDeBoletoEnum>();
-            _retornoTipoCobranca = _todosOsEnumeradores.ObterTodos<TipoCobrancaEnum>();
-
             gridView.DefinirColunasCom<BoletosImportacaoLinha>()
                 .ExibirRodape()
                 .IncluirCampo(l => l.NossoNumero, "Nosso Número").QuantidadeNoRodape()
