@@ -40,14 +40,13 @@ namespace MeldeVel.UI.AnalisesFinanceiras.VisaosFluxo
             viewStatusBoleto.DefinirColunasCom<VisaoFluxoStatusBoleto>()
                 .IncluirCampo(u => u.StatusId, "Status do Boleto").PermitirEdicao().ComoCombo(_statusDosBoletos, c => c.Value, c => c.Description);
             viewStatusBoleto.CellValueChanged += viewStatusBoleto_CellValueChanged;
-            viewStatusBoleto.CellValueChanged += AoAlterarCelulaDoStatusBoleto;
+            viewStatusBoleto.CellValueChanged += AlterarFormularioParaAtualizacao;
             viewStatusBoleto.IncluirMenuDeExclusao(AlterarFormularioParaAtualizacao);
             viewStatusBoleto.CreateMenuExport();
             viewStatusBoleto.MultiSelecaoComCheckoBox();
         }
 
         // Any edit in a filter grid marks the view as changed.
-        private void AoAlterarCelulaDoStatusBoleto(object sender, CellValueChangedEventArgs e) => AlterarFormularioParaAtualizacao(sender, e);
         private void AoAlterarCelulaDaSituacaoBoleto(object sender, CellValueChangedEventArgs e) => AlterarFormularioParaAtualizacao(sender, e);
         private void AoAlterarCelulaDoItemFluxo(object sender, CellValueChangedEventArgs e) => AlterarFormularioParaAtualizacao(sender, e);
         private void AoAlterarCelulaDaCategoria(object sender, CellValueChangedEventArgs e) => AlterarFormularioParaAtualizacao(sender, e);
