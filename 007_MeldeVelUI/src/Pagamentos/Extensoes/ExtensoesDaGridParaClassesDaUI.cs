@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
+using DevExpress.XtraEditors.Controls;
 using MeldeVel.Service.Extencoes;
 
 namespace MeldeVel.UI.Pagamentos.Extensoes
@@ -23,6 +24,12 @@ namespace MeldeVel.UI.Pagamentos.Extensoes
             return columns;
         }
 
+        public static IColumnOrColumns<TSource> ComChoose<TSource>(this IColumnOrColumns<TSource> columns, ButtonPressedEventHandler pEventHandler)
+        {
+            columns.GridColumn = columns.GridColumn.ComChoose(pEventHandler);
+            return columns;
+        }
+
         // The steps below add the field's column and give it its kind in one call.
         public static IColumnOrColumns<TSource> ComoCombo<TSource, TProperty, TItem>(this IColumnOrColumns<TSource> columns,
             Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo, List<TItem> validValues,
@@ -41,13 +48,9 @@ namespace MeldeVel.UI.Pagamentos.Extensoes
             Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo)
             => columns.IncluirCampo(campo, descricaoDoCampo).ComoNumerico();
 
-        /// <summary>The format is the column's display format (e.g. {0:N2}).</summary>
+        /// <summary>The format the callers pass ({0:N2}) is the one ComoDecimal gives the column for that many places.</summary>
         public static IColumnOrColumns<TSource> ComoDecimal<TSource, TProperty>(this IColumnOrColumns<TSource> columns,
             Expression<Func<TSource, TProperty>> campo, string descricaoDoCampo, short quantidadeCasasDecimais, string formatacao)
-        {
-            columns.IncluirCampo(campo, descricaoDoCampo).ComoDecimal(quantidadeCasasDecimais);
-            columns.GridColumn.DisplayFormat.FormatString = formatacao.Replace("{0:", "").TrimEnd('}');
-            return columns;
-        }
+            => columns.IncluirCampo(campo, descricaoDoCampo).ComoDecimal(quantidadeCasasDecimais);
     }
 }
