@@ -263,7 +263,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
         /// short name can match a longer one with the same suffix. Returns null when not found only
         /// if gerarExcessao is false.
         /// </summary>
-        private static Stream ObterStreamFormatoBoleto(
+        internal static Stream ObterStreamFormatoBoleto(
           string formatoBoleto,
           bool gerarExcessao = true)
         {

@@ -18,19 +18,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RelatorioRenegociacoes
         private const string NomeDoFormatoPadrao = "RelatorioRenegociacao";
         private const string NomeDosDados = "RelatorioRenegociacoes";
 
-        private Stream ObterStreamFormatoRelatorio(string nomeDoFormato)
-        {
-            var assembly = typeof(IImpressaoDeRelatorioRenegociacao).Assembly;
-            var nomeDoResource = assembly.GetManifestResourceNames().FirstOrDefault(p => p.EndsWith(nomeDoFormato + ".frx"));
-            if (string.IsNullOrEmpty(nomeDoResource))
-                throw new Exception($"Resource com o nome [{nomeDoFormato}.frx] não encontrado no assembly [{assembly.GetName().Name}]");
-            return assembly.GetManifestResourceStream(nomeDoResource);
-        }
-
         public MemoryStream ObterLayoutDoRelatorio(string nomeDoFormato)
         {
             var streamDeCopia = new MemoryStream();
-            ObterStreamFormatoRelatorio(nomeDoFormato).CopyTo(streamDeCopia);
+            ImpressaoBoleto.ObterStreamFormatoBoleto(nomeDoFormato).CopyTo(streamDeCopia);
             return streamDeCopia;
         }
 
@@ -44,7 +35,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RelatorioRenegociacoes
             MemoryStream formato = null, string senhaDoPdf = null)
         {
             var nomeDoArquivoPdf = FormatarONomeDoArquivoDePdf(relatorioRenegociacoes.FirstOrDefault(), diretorioOuNomeDoArquivo);
-            using (var report = CarregarRelatorio(relatorioRenegociacoes, formato ?? ObterStreamFormatoRelatorio(NomeDoFormatoPadrao)))
+            using (var report = CarregarRelatorio(relatorioRenegociacoes, formato ?? ImpressaoBoleto.ObterStreamFormatoBoleto(NomeDoFormatoPadrao)))
             {
                 report.Prepare();
                 ExportarHtmlOuPdfParaPdf(report, relatorioRenegociacoes.FirstOrDefault(), nomeDoArquivoPdf, senhaDoPdf);
@@ -60,7 +51,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RelatorioRenegociacoes
         public MemoryStream EditarLayoutRelatorio(List<RelatorioRenegociacao> relatorioRenegociacoes, string nomeDoFormato, MemoryStream formato = null)
         {
             var memoryStream = new MemoryStream();
-            using (var report = CarregarRelatorio(relatorioRenegociacoes, formato ?? ObterStreamFormatoRelatorio(nomeDoFormato)))
+            using (var report = CarregarRelatorio(relatorioRenegociacoes, formato ?? ImpressaoBoleto.ObterStreamFormatoBoleto(nomeDoFormato)))
             {
                 report.Prepare();
                 report.Save(memoryStream);
