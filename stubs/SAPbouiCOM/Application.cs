@@ -115,13 +115,15 @@ namespace SAPbouiCOM
         public string InstallationId { get; set; } = Environment.GetEnvironmentVariable("SAP_INSTALLATION_ID") ?? "";
         public string SystemId { get; set; } = Environment.GetEnvironmentVariable("SAP_SYSTEM_ID") ?? "";
         public string Name { get; set; } = "";
-        /// <summary>The DI company shared with the UI client: a DI company connected with the client's login.</summary>
+        private SAPbobsCOM.Company? _diCompany;
+        /// <summary>The DI company shared with the UI client: one DI company, connected with the client's login on the first call.</summary>
         public object? GetDICompany()
         {
+            if (_diCompany != null) return _diCompany;
             var company = new SAPbobsCOM.Company();
             company.SetSboLoginContext(GetConnectionContext(company.GetContextCookie()));
             company.Connect();
-            return company;
+            return _diCompany = company;
         }
         /// <summary>The client's login (server, company, user) that a DI company takes with SetSboLoginContext.</summary>
         public string GetConnectionContext(string cookie) =>
