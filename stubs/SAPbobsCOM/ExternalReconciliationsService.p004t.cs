@@ -26,12 +26,7 @@ namespace SAPbobsCOM
         public void CancelReconciliation(ExternalReconciliationParams externalReconciliationParams) =>
             throw Recusa(nameof(CancelReconciliation));
 
-        COMException Recusa(string operacao)
-        {
-            var descricao = $"ExternalReconciliationsService.{operacao}: not available in the SAP Business One stand-in";
-            _company.SetError(-5002, descricao);
-            return new COMException(descricao, -5002);
-        }
+        COMException Recusa(string operacao) => _company.Recusa(nameof(ExternalReconciliationsService), operacao);
     }
 
     public partial class ExternalReconciliation

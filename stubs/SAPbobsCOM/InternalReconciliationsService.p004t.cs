@@ -30,12 +30,7 @@ namespace SAPbobsCOM
 
         public void Cancel(InternalReconciliationParams reconciliationParams) => throw Recusa(nameof(Cancel));
 
-        COMException Recusa(string operacao)
-        {
-            var descricao = $"InternalReconciliationsService.{operacao}: not available in the SAP Business One stand-in";
-            _company.SetError(-5002, descricao);
-            return new COMException(descricao, -5002);
-        }
+        COMException Recusa(string operacao) => _company.Recusa(nameof(InternalReconciliationsService), operacao);
     }
 
     public partial class InternalReconciliationOpenTransParams

@@ -28,12 +28,7 @@ namespace SAPbobsCOM
 
         public void CancelDeposit(DepositParams pIDepositParams) => throw Recusa(nameof(CancelDeposit));
 
-        COMException Recusa(string operacao)
-        {
-            var descricao = $"DepositsService.{operacao}: not available in the SAP Business One stand-in";
-            _company.SetError(-5002, descricao);
-            return new COMException(descricao, -5002);
-        }
+        COMException Recusa(string operacao) => _company.Recusa(nameof(DepositsService), operacao);
     }
 
     public partial class DepositParams

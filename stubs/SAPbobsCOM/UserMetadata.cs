@@ -47,6 +47,14 @@ namespace SAPbobsCOM
 
         internal int Falha(Exception ex) => SetError(-1, ex.Message);
 
+        /// <summary>What a service the stand-in does not run answers: the error is set, and the COMException to throw.</summary>
+        internal System.Runtime.InteropServices.COMException Recusa(string servico, string operacao)
+        {
+            var descricao = $"{servico}.{operacao}: not available in the SAP Business One stand-in";
+            SetError(-5002, descricao);
+            return new System.Runtime.InteropServices.COMException(descricao, -5002);
+        }
+
         internal static string Nome(string identificador) => "\"" + identificador.Replace("\"", "\"\"") + "\"";
     }
 
