@@ -69,6 +69,7 @@ namespace Obberel.DI
         public ConnectionParameter ConnectionParameter { get; set; } = new ConnectionParameter();
 
         public bool IsHana => ConnectionParameter.DbServerType == DbServerType.dst_HANADB;
+        internal bool IsMySql => (ConnectionParameter.ConnectionType ?? string.Empty).IndexOf("MySql", StringComparison.OrdinalIgnoreCase) >= 0;
 
         internal static string Setting(string name) =>
             ConfigurationManager.AppSettings[name] ?? Environment.GetEnvironmentVariable(name);
@@ -206,7 +207,7 @@ namespace Obberel.DI
                 var type = ConnectionParameter.ConnectionType ?? string.Empty;
                 if (type.IndexOf("Sqlite", StringComparison.OrdinalIgnoreCase) >= 0)
                     return "SELECT last_insert_rowid()";
-                if (type.IndexOf("MySql", StringComparison.OrdinalIgnoreCase) >= 0)
+                if (IsMySql)
                     return "SELECT LAST_INSERT_ID()";
                 if (type.IndexOf("Npgsql", StringComparison.OrdinalIgnoreCase) >= 0)
                     return "SELECT lastval()";

@@ -403,7 +403,7 @@ namespace Obberel.DI
                 var type = Connection.Instance.ConnectionParameter.ConnectionType ?? string.Empty;
                 if (type.IndexOf("Sqlite", StringComparison.OrdinalIgnoreCase) >= 0)
                     return "INTEGER PRIMARY KEY";
-                if (type.IndexOf("MySql", StringComparison.OrdinalIgnoreCase) >= 0)
+                if (Connection.Instance.IsMySql)
                     return "INT AUTO_INCREMENT PRIMARY KEY";
                 if (type.IndexOf("Npgsql", StringComparison.OrdinalIgnoreCase) >= 0)
                     return "SERIAL PRIMARY KEY";
@@ -427,7 +427,7 @@ namespace Obberel.DI
                 case System.Data.DbType.Binary: return IsHana ? "BLOB" : "VARBINARY(MAX)";
                 default:
                     // MySQL/MariaDB count every VARCHAR's full width against a 65,535-byte row; TEXT columns don't.
-                    if (!field.IsKey && (Connection.Instance.ConnectionParameter.ConnectionType ?? string.Empty).IndexOf("MySql", StringComparison.OrdinalIgnoreCase) >= 0)
+                    if (!field.IsKey && Connection.Instance.IsMySql)
                         return "TEXT";
                     return "NVARCHAR(" + (field.Size > 0 ? field.Size : 254) + ")";
             }
