@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MySqlConnector;
 
@@ -50,6 +52,22 @@ namespace MeldeVel.Tests.BancoDeDados
             using var cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             return cmd.ExecuteScalar();
+        }
+
+        /// <summary>The folder of the tests' SQL data (BancoDeDados/Dados beside the test assembly).</summary>
+        public static string Dados => Path.Combine(Path.GetDirectoryName(typeof(BancoDeTeste).Assembly.Location), "BancoDeDados", "Dados");
+
+        /// <summary>A table with the mapped columns of an entity (strings as VARCHAR(100)).</summary>
+        public static string Ddl(Type tipo, string tabela)
+        {
+            var colunas = tipo.GetProperties().Select(p => (p, c: (LinqToDB.Mapping.ColumnAttribute)Attribute.GetCustomAttribute(p, typeof(LinqToDB.Mapping.ColumnAttribute))))
+                .Where(x => x.c != null).Select(x =>
+                {
+                    var t = Nullable.GetUnderlyingType(x.p.PropertyType) ?? x.p.PropertyType;
+                    var sql = t == typeof(string) ? "VARCHAR(100)" : t == typeof(decimal) || t == typeof(double) ? "DECIMAL(19,6)" : t == typeof(DateTime) ? "DATETIME" : t == typeof(char) ? "CHAR(1)" : t == typeof(bool) ? "BOOLEAN" : "INT";
+                    return $"\"{x.c.Name ?? x.p.Name}\" {sql}";
+                }).Distinct();
+            return $"CREATE TABLE {tabela} ({string.Join(", ", colunas)})";
         }
     }
 }

@@ -23,27 +23,14 @@ namespace MeldeVel.Tests.BancoDeDados
     /// </summary>
     public class DocumentosImpressaoTests
     {
-        /// <summary>A table with the mapped columns of an entity (strings as VARCHAR(100)).</summary>
-        static string Ddl(System.Type tipo, string tabela)
-        {
-            var colunas = tipo.GetProperties().Select(p => (p, c: (LinqToDB.Mapping.ColumnAttribute)System.Attribute.GetCustomAttribute(p, typeof(LinqToDB.Mapping.ColumnAttribute))))
-                .Where(x => x.c != null).Select(x =>
-                {
-                    var t = System.Nullable.GetUnderlyingType(x.p.PropertyType) ?? x.p.PropertyType;
-                    var sql = t == typeof(string) ? "VARCHAR(100)" : t == typeof(decimal) || t == typeof(double) ? "DECIMAL(19,6)" : t == typeof(System.DateTime) ? "DATETIME" : t == typeof(char) ? "CHAR(1)" : t == typeof(bool) ? "BOOLEAN" : "INT";
-                    return $"\"{x.c.Name ?? x.p.Name}\" {sql}";
-                }).Distinct();
-            return $"CREATE TABLE {tabela} ({string.Join(", ", colunas)})";
-        }
-
         [Fact]
         public void As_notas_e_parcelas_trazem_os_boletos_nao_cancelados_e_a_nota_cancelada_fica_de_fora()
         {
             var (kernel, conexao) = KernelDosRepositorios.Novo("SBODOCIMP");
             kernel.Bind<IEmpresaLocalLogada>().ToConstant(new Mock<IEmpresaLocalLogada>().Object);
 
-            BancoDeTeste.Executar(conexao, conexao.CompanyDb, Ddl(typeof(DocumentoDoSap), "OINV"), Ddl(typeof(ParcelaDoDocumentoDoSap), "INV6"));
-            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, Ddl(typeof(BoletoDeCobranca), "IV_IB_BillOfExchange"), Ddl(typeof(BoletoDeCobrancaParcela), "IV_IB_BillOfExchangeInstallment"), Ddl(typeof(EmpresaLocal), "IV_IB_CompanyLocal"));
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, BancoDeTeste.Ddl(typeof(DocumentoDoSap), "OINV"), BancoDeTeste.Ddl(typeof(ParcelaDoDocumentoDoSap), "INV6"));
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, BancoDeTeste.Ddl(typeof(BoletoDeCobranca), "IV_IB_BillOfExchange"), BancoDeTeste.Ddl(typeof(BoletoDeCobrancaParcela), "IV_IB_BillOfExchangeInstallment"), BancoDeTeste.Ddl(typeof(EmpresaLocal), "IV_IB_CompanyLocal"));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "CREATE TABLE OCRD (\"CardCode\" VARCHAR(15), \"CardFName\" VARCHAR(100), \"CardName\" VARCHAR(100), \"CardType\" CHAR(1), \"GroupCode\" VARCHAR(10), \"State1\" VARCHAR(3))",
                 "CREATE TABLE CRD7 (\"CardCode\" VARCHAR(15), \"Address\" VARCHAR(50), \"AddrType\" CHAR(1), \"TaxId0\" VARCHAR(20), \"TaxId1\" VARCHAR(20), \"TaxId3\" VARCHAR(20), \"TaxId4\" VARCHAR(20), \"TaxId5\" VARCHAR(20))",

@@ -67,9 +67,8 @@ namespace MeldeVel.Tests.BancoDeDados
         {
             var kernel = RepositoriosNoBancoTests.Kernel("SBOMIGRACOES");
             var conexao = (MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DbConnectionString)kernel.Get<IDbConnectionString>();
-            var dados = Path.Combine(Path.GetDirectoryName(typeof(MigracoesTests).Assembly.Location), "BancoDeDados", "Dados");
             BancoDeTeste.Executar(conexao, "", "CREATE DATABASE IF NOT EXISTS \"IntegrationBank\"");
-            BancoDeTeste.Executar(conexao, "IntegrationBank", File.ReadAllText(Path.Combine(dados, "TabelasDoAddonAntigo.sql")));
+            BancoDeTeste.Executar(conexao, "IntegrationBank", File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoAddonAntigo.sql")));
             var ambiente = new TipoDeAmbiente();
             kernel.Bind<ITipoDeAmbiente>().ToConstant(ambiente);
             kernel.Bind<IEmpresaLocalLogada>().ToConstant(new EmpresaLocalLogada { BancoDeDados = conexao.CompanyDb });

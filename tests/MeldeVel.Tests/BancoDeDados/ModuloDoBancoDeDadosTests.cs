@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using LinqToDB.Mapping;
 using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
@@ -54,16 +52,16 @@ namespace MeldeVel.Tests.BancoDeDados
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "CREATE TABLE INV6 (\"DocEntry\" INT, \"InstlmntID\" INT, \"ObjType\" INT, \"DueDate\" DATETIME, \"InsTotal\" DECIMAL(19,6), \"U_IB_GerarBoleto\" CHAR(1), \"U_IB_FormaPgto\" VARCHAR(15))",
                 "INSERT INTO INV6 VALUES (7, 1, 13, '2026-02-10', 100, '1', 'BOLETO'), (7, 2, 13, '2026-03-10', 100, '0', 'BOLETO'), (7, 3, 13, '2026-04-10', 50, NULL, 'BOLETO'), (8, 1, 13, '2026-02-10', 10, '1', 'BOLETO')");
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoAddon.sql")));
+            const string boleto = "INSERT INTO \"IV_IB_BillOfExchange\" (\"ID\", \"OurNumber\", \"Status\", \"Situation\", \"ModeId\", \"DocType\", \"DocEntry\", \"InstallmentID\", \"CompanyID\", \"ContractBank\", \"DueDate\", \"DateCreate\", \"Comments\", \"ControlKey\", \"IsInstGrouped\") ";
             BancoDeTeste.Executar(conexao, conexao.BancoDoAddon,
-                "CREATE TABLE \"IV_IB_BillOfExchange\" (\"ID\" INT PRIMARY KEY, \"OurNumber\" VARCHAR(20), \"Status\" INT, \"Situation\" INT, \"ModeId\" INT, \"DocType\" INT, \"DocEntry\" INT, \"InstallmentID\" INT, \"CompanyID\" INT, \"ContractBank\" INT, \"DueDate\" DATETIME, \"DateCreate\" DATETIME, \"Comments\" VARCHAR(254), \"ControlKey\" VARCHAR(50), \"IsInstGrouped\" TINYINT)",
-                "CREATE TABLE \"IV_IB_BillOfExchangeInstallment\" (\"Id\" INT PRIMARY KEY, \"BoeId\" INT, \"DocEntry\" INT, \"DocType\" INT, \"InstallmentId\" INT, \"CompanyID\" INT)",
                 // Instalment 1: its own slip. Instalment 2: a cancelled slip and another company's slip.
                 // Instalment 3: a grouped slip (its row keeps company 0: the slip's company counts).
-                "INSERT INTO \"IV_IB_BillOfExchange\" VALUES (11, '111', 1, 2, 1, 13, 7, 1, 1, 5, '2026-02-10', '2026-01-05', NULL, 'C11', 0)",
-                "INSERT INTO \"IV_IB_BillOfExchange\" VALUES (12, '222', 5, 2, 1, 13, 7, 2, 1, 5, '2026-03-10', '2026-01-05', NULL, 'C12', 0)",
-                "INSERT INTO \"IV_IB_BillOfExchange\" VALUES (13, '999', 1, 2, 1, 13, 7, 2, 2, 5, '2026-03-10', '2026-01-05', NULL, 'C13', 0)",
-                "INSERT INTO \"IV_IB_BillOfExchange\" VALUES (14, '333', 16, 2, 1, 13, 0, 0, 1, 5, '2026-04-10', '2026-01-06', NULL, 'C14', 1)",
-                "INSERT INTO \"IV_IB_BillOfExchangeInstallment\" VALUES (1, 14, 7, 13, 3, 0), (2, 14, 8, 13, 1, 0)");
+                boleto + "VALUES (11, '111', 1, 2, 1, 13, 7, 1, 1, 5, '2026-02-10', '2026-01-05', NULL, 'C11', 0)",
+                boleto + "VALUES (12, '222', 5, 2, 1, 13, 7, 2, 1, 5, '2026-03-10', '2026-01-05', NULL, 'C12', 0)",
+                boleto + "VALUES (13, '999', 1, 2, 1, 13, 7, 2, 2, 5, '2026-03-10', '2026-01-05', NULL, 'C13', 0)",
+                boleto + "VALUES (14, '333', 16, 2, 1, 13, 0, 0, 1, 5, '2026-04-10', '2026-01-06', NULL, 'C14', 1)",
+                "INSERT INTO \"IV_IB_BillOfExchangeInstallment\" (\"Id\", \"BoeId\", \"DocEntry\", \"DocType\", \"InstallmentId\", \"CompanyID\") VALUES (1, 14, 7, 13, 3, 0), (2, 14, 8, 13, 1, 0)");
 
             var parcelas = kernel.Get<ITodasAsParcelaDocumentoComBoleto>().ObterPor(7, 13).OrderBy(p => p.ParcelaId).ToList();
 
@@ -83,7 +81,7 @@ namespace MeldeVel.Tests.BancoDeDados
         public void As_empresas_de_nota_propria_sao_as_do_TaxOne_ou_de_um_programa_de_NFe_terceiro_conhecido()
         {
             var (kernel, conexao) = Kernel("SBOEMPRESAS");
-            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ModuloDoBancoDeDadosTests).Assembly.Location), "BancoDeDados", "Dados", "TabelasDoAddon.sql")));
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoAddon.sql")));
             BancoDeTeste.Executar(conexao, conexao.BancoDoAddon,
                 "INSERT INTO \"IV_IB_CompanyLocal\" (\"Id\", \"UseTaxNfe\", \"UseTaxNfse\", \"UsarNfeTerceiro\", \"SoftwareTerceiroNfe\") VALUES " +
                 "(1, 1, 0, 0, 0), (2, 0, 1, 0, 0), (3, 0, 0, 1, 1), (4, 0, 0, 1, 2), (5, 0, 0, 1, 3), (6, 0, 0, 1, 0), (7, 0, 0, 0, 1)");
@@ -102,12 +100,8 @@ namespace MeldeVel.Tests.BancoDeDados
         {
             var (kernel, conexao) = Kernel("SBODOCUMENTOS");
             // OINV and ORIN with the columns DocumentoDoSap maps.
-            var colunas = typeof(DocumentoDoSap).GetProperties()
-                .Select(p => (propriedade: p, coluna: p.GetCustomAttribute<ColumnAttribute>()))
-                .Where(c => c.coluna != null)
-                .Select(c => $"\"{c.coluna.Name ?? c.propriedade.Name}\" " + (c.propriedade.PropertyType == typeof(int) ? "INT" : c.propriedade.PropertyType == typeof(decimal) ? "DECIMAL(19,6)" : c.propriedade.PropertyType == typeof(DateTime) ? "DATETIME" : c.propriedade.PropertyType == typeof(bool) ? "TINYINT" : "VARCHAR(254)"));
             foreach (var tabela in new[] { "OINV", "ORIN" })
-                BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"CREATE TABLE {tabela} ({string.Join(", ", colunas)})",
+                BancoDeTeste.Executar(conexao, conexao.CompanyDb, BancoDeTeste.Ddl(typeof(DocumentoDoSap), tabela),
                     $"INSERT INTO {tabela} (\"DocEntry\", \"DocTotal\", \"U_BoletoGeradoServ\") VALUES (1, 100, 0), (2, 200, 0)");
 
             kernel.Get<ITodosOsDocumentosDoSap>().AtualizarComoBoletoGeradoPeloServico(new EmpresaLocal { BancoDeDados = conexao.CompanyDb },

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
@@ -135,10 +136,8 @@ namespace MeldeVel.Tests.BancoDeDados
         public void As_parcelas_do_boleto_levam_o_status_do_boleto()
         {
             var (kernel, conexao) = Kernel("SBOPARCELASBOLETO");
-            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon,
-                "CREATE TABLE IV_IB_BillOfExchange (\"ID\" INT PRIMARY KEY, \"Status\" INT)",
-                "CREATE TABLE IV_IB_BillOfExchangeInstallment (\"Id\" INT AUTO_INCREMENT PRIMARY KEY, \"BoeId\" INT, \"DocEntry\" INT, \"DocType\" INT, \"Document\" VARCHAR(50), \"InstallmentId\" INT, \"InstallmentValue\" DECIMAL(19,6), \"DicountValue\" DECIMAL(19,6), \"DocumentValue\" DECIMAL(19,6), \"FineValue\" DECIMAL(19,6), \"WithholdingTaxLine\" DECIMAL(19,6), \"CompanyID\" INT, \"NumeroNfse\" VARCHAR(50), \"ValorDeMulta\" DECIMAL(19,6))",
-                "INSERT INTO IV_IB_BillOfExchange VALUES (1, 4), (2, 12)");
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoAddon.sql")),
+                "INSERT INTO IV_IB_BillOfExchange (\"ID\", \"Status\") VALUES (1, 4), (2, 12)");
             var parcelas = kernel.Get<ITodosOsBoletoDeCobrancaParcela>();
             parcelas.Incluir(new List<BoletoDeCobrancaParcela>
             {

@@ -63,7 +63,7 @@ namespace MeldeVel.Tests.BancoDeDados
         internal static IKernel Kernel(string companhia)
         {
             var conexao = BancoDeTeste.NovaConexao(companhia, companhia + "ADDON");
-            BancoDeTeste.Executar(conexao, conexao.CompanyDb, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RepositoriosNoBancoTests).Assembly.Location), "BancoDeDados", "Dados", "TabelasDoSap.sql")));
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoSap.sql")));
             var empresa = new EmpresaDoSap { CompanyDb = conexao.CompanyDb };
             var kernel = new StandardKernel();
             kernel.Bind<IDbConnectionString>().ToConstant(conexao);
