@@ -29,7 +29,6 @@ namespace MeldeVel.Tests.BancoDeDados
             var kernel = RepositoriosNoBancoTests.Kernel("SBOBOLETO");
             var conexao = (MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DbConnectionString)kernel.Get<IDbConnectionString>();
             BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoAddon.sql")));
-            kernel.Bind<IBancoDeDadosAddon>().ToConstant(new BancoDeDadosAddon { BancoDeDados = conexao.BancoDoAddon });
             kernel.Bind<ITodasAsEmpresaLocal>().To<TodasAsEmpresaLocal>();
             kernel.Bind<ITodosOsBoletosDeCobranca>().To<TodosOsBoletosDeCobranca>();
             kernel.Bind<ITodosOsBoletoDeCobrancaParcela>().To<TodosOsBoletoDeCobrancaParcela>();

@@ -23,17 +23,6 @@ namespace MeldeVel.Tests.BancoDeDados
     /// </summary>
     public class RepositoriosNoBancoTests
     {
-        class EmpresaDoSap : IEmpresaDoSapConectada
-        {
-            public string CompanyDb { get; set; }
-            public string NomeDaEmpresa { get; set; }
-            public bool TemFilial => CodigoDaFilial > 0;
-            public int CodigoDaFilial { get; set; }
-            public bool IsHana { get; set; } = true;
-            public bool IsSqlServer => !IsHana;
-            public bool AmbienteCloud { get; set; }
-        }
-
         class Usuario : IUsuarioConectado
         {
             public int UserId { get; set; } = 1;
@@ -62,19 +51,10 @@ namespace MeldeVel.Tests.BancoDeDados
 
         internal static IKernel Kernel(string companhia)
         {
-            var conexao = BancoDeTeste.NovaConexao(companhia, companhia + "ADDON");
+            var (kernel, conexao) = KernelDosRepositorios.Novo(companhia);
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoSap.sql")));
-            var empresa = new EmpresaDoSap { CompanyDb = conexao.CompanyDb };
-            var kernel = new StandardKernel();
-            kernel.Bind<IDbConnectionString>().ToConstant(conexao);
-            kernel.Bind<ITiposDeConexaoComBancoDeDados>().ToConstant(new TiposDeConexaoComBancoDeDados { EhHana = true });
-            kernel.Bind<IEmpresaDoSapConectada>().ToConstant(empresa);
-            kernel.Bind<IEmpresaLogada>().ToConstant(empresa);
-            kernel.Bind<IUsuarioConectado>().ToConstant(new Usuario());
-            kernel.Bind<ISboCompany<ICompany>>().ToConstant(new EmpresaDasTelas(conexao));
-            kernel.Bind<ISboCompanyFactory>().To<SboCompanyFactory>();
-            kernel.Bind<IDataConnectionFactory>().To<DataConnectionFactory>();
-            kernel.Bind<IControleDeTransacao>().To<ControleDeTransacoes>();
+            kernel.Rebind<IUsuarioConectado>().ToConstant(new Usuario());
+            kernel.Rebind<ISboCompany<ICompany>>().ToConstant(new EmpresaDasTelas(conexao));
             kernel.Bind<IUserFieldRepository>().To<UserFieldRepository>();
             kernel.Bind<ITodosOsSboProjeto>().To<TodosOsSboProjeto>();
             kernel.Bind<MeldeVel.Dominio.Comum.IDataDoServidor>().To<DataDoServidor>();
