@@ -7,8 +7,9 @@ using Xunit;
 namespace MeldeVel.Tests.UI
 {
     /// <summary>
-    /// A screen opened as its menu item opens it (CriadorDeMenus.ShowForm: the kernel builds the form, then Show),
-    /// behind the licence check, which refuses here. Needs a display (Xvfb) under Mono.
+    /// A screen built by the add-on's kernel and shown, as CriadorDeMenus.ShowForm does it (AppMeldeVelKernel builds
+    /// the form, then Show). ShowForm itself is not called: CriadorDeMenus is internal to the add-on and its
+    /// constructor needs the SAP client's session (ApplicationSAP). Needs a display (Xvfb) under Mono.
     /// </summary>
     public class TelaAbertaPeloMenuTests
     {
