@@ -40,8 +40,13 @@ namespace MeldeVel.Tests.Servico
             Assert.Contains(Program.ServiceIdExeArgumentName, erro.Message);
         }
 
+        /// <summary>
+        /// The command list, for ExecuteService's choice (the first service whose command the command line contains;
+        /// it reads Environment.CommandLine, so the choice is written here as it stands there): no command is contained
+        /// in a later one's command line, so each command line picks its own service.
+        /// </summary>
         [Fact]
-        public void Cada_comando_escolhe_o_seu_proprio_servico_na_linha_de_comando()
+        public void Nenhum_comando_da_lista_esta_contido_na_linha_de_comando_de_um_posterior()
         {
             foreach (var definicao in Program.ListaDeServicos)
             {
