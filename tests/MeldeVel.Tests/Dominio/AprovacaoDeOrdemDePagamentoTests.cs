@@ -19,28 +19,12 @@ namespace MeldeVel.Tests.Dominio
     /// </summary>
     public class AprovacaoDeOrdemDePagamentoTests
     {
-        private class ListasVazias : LookupOrFallbackDefaultValueProvider
-        {
-            public ListasVazias() { Register(typeof(List<>), (tipo, mock) => Activator.CreateInstance(tipo)); }
-        }
-
-        private readonly Dictionary<Type, Mock> _mocks = new Dictionary<Type, Mock>();
-        private readonly ServicoAprovacaoPagamento _servico;
+        private readonly DependenciasFalsas<ServicoAprovacaoPagamento> _falsos = new DependenciasFalsas<ServicoAprovacaoPagamento>();
         private readonly List<AssinaturasAprovacao> _assinaturasGravadas = new List<AssinaturasAprovacao>();
         private readonly List<OrdemDePagamento> _ordensGravadas = new List<OrdemDePagamento>();
 
         public AprovacaoDeOrdemDePagamentoTests()
         {
-            var construtor = typeof(ServicoAprovacaoPagamento).GetConstructors().Single();
-            var argumentos = construtor.GetParameters().Select(p =>
-            {
-                var mock = (Mock)Activator.CreateInstance(typeof(Mock<>).MakeGenericType(p.ParameterType));
-                mock.DefaultValueProvider = new ListasVazias();
-                _mocks[p.ParameterType] = mock;
-                return mock.Object;
-            }).ToArray();
-            _servico = (ServicoAprovacaoPagamento)construtor.Invoke(argumentos);
-
             var transacao = M<IControleDeTransacao>();
             transacao.Setup(t => t.Crie()).Returns(transacao.Object);
             M<ITodasAsOrdensDePagamento>().Setup(t => t.Atualizar(It.IsAny<List<OrdemDePagamento>>()))
@@ -49,7 +33,7 @@ namespace MeldeVel.Tests.Dominio
                 .Callback<List<AssinaturasAprovacao>>(a => _assinaturasGravadas.AddRange(a));
         }
 
-        private Mock<T> M<T>() where T : class => (Mock<T>)_mocks[typeof(T)];
+        private Mock<T> M<T>() where T : class => _falsos.M<T>();
 
         private void Modelo(TiposDeAprovacoesEnum tipo, decimal limite, int assinaturasExigidas)
         {
@@ -73,7 +57,7 @@ namespace MeldeVel.Tests.Dominio
             M<ITodasAsAssinaturasAprovacao>().Setup(t => t.ObterPor(It.IsAny<List<string>>(), "ana"))
                 .Returns(new List<AssinaturasAprovacao> { new AssinaturasAprovacao { CodigoDocumento = "OP3", NomeUsuario = "ana" } });
 
-            var erro = Assert.Throws<Exception>(() => _servico.AprovarOrdemPagamento(ordens, "ana"));
+            var erro = Assert.Throws<Exception>(() => _falsos.Servico.AprovarOrdemPagamento(ordens, "ana"));
 
             // Over the limit (2) and already signed by the same approver (3) are refused.
             Assert.Contains("[2,3]", erro.Message);
@@ -96,7 +80,7 @@ namespace MeldeVel.Tests.Dominio
             ordem.DataDeCriacao = new DateTime(2023, 12, 31);
             M<IServicoDeOrdemDePagamento>().Setup(s => s.ObterPor(It.IsAny<IFiltraOrdemDePagamento[]>())).Returns(new List<OrdemDePagamento> { ordem });
 
-            var erro = Assert.Throws<Exception>(() => _servico.AprovarOrdemPagamento(new List<OrdemDePagamento> { ordem }, usuario));
+            var erro = Assert.Throws<Exception>(() => _falsos.Servico.AprovarOrdemPagamento(new List<OrdemDePagamento> { ordem }, usuario));
 
             Assert.Contains(motivo, erro.Message);
             Assert.Empty(_assinaturasGravadas);
