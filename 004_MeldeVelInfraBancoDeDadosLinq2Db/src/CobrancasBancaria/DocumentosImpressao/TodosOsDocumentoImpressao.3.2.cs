@@ -22,7 +22,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
                 // The fluent mapping is applied to this connection's schema on every call, before
                 // any query is composed against it.
                 var build = new FluentMappingBuilder(db.MappingSchema);
-                DefinirExtrutura(build); build.Build(); build.Build();
+                DefinirExtrutura(build); build.Build();
 
                 // Filters are matched by exact runtime type, so a subclass of
                 // FiltraDocumentoImpressaoPorTipo is not found here; only the first match of each
@@ -85,7 +85,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
             return Executar(empresaLocal.BancoDeDados, db =>
             {
                 var build = new FluentMappingBuilder(db.MappingSchema);
-                DefinirExtrutura(build); build.Build(); build.Build();
+                DefinirExtrutura(build); build.Build();
 
                 var filtroDeLimitarLinha = (IFiltraDocumentoImpressaoPorLimitarLinha)filtros.FirstOrDefault(x => x.GetType() == typeof(FiltraDocumentoImpressaoPorLimitarLinha));
                 var quantidadeDeRegistros = filtroDeLimitarLinha?.NumeroDeLinha ?? 0;

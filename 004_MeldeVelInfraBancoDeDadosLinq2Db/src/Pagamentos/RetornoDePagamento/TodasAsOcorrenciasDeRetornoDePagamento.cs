@@ -98,7 +98,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RetornoDePagamento
                 var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
                 // Mapping is applied to the schema before the update runs, so the update sees the
                 // same structure as the other calls.
-                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build();
 
                 Atualizar(_empresaLogada.CompanyDb, new OcorrenciaDoRetornoDeOrdemDePagamento[] { ocorrenciaDoRetorno });
                 return null;
@@ -110,7 +110,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RetornoDePagamento
             Executar(_empresaLogada.CompanyDb, db =>
             {
                 var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
-                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build();
 
                 Atualizar(_empresaLogada.CompanyDb, listaDeOcorrencias.ToArray());
                 return null;

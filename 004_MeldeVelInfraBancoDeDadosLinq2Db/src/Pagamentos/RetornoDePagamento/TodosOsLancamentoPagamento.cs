@@ -113,7 +113,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RetornoDePagamento
                 var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
                 // Mapping is registered on this connection's schema first, so the update uses the
                 // prefixed table name and the Codigo key.
-                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build();
 
                 Atualizar(_empresaLogada.CompanyDb, new LancamentoPagamento[] { ocorrenciaDoRetorno });
                 return null;
@@ -125,7 +125,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RetornoDePagamento
             Executar(_empresaLogada.CompanyDb, db =>
             {
                 var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
-                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build();
 
                 // Throws on a null list; each entry is matched by its Codigo primary key.
                 Atualizar(_empresaLogada.CompanyDb, listaDeOcorrencias.ToArray());

@@ -42,7 +42,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
             return Executar(_empresaLogada.CompanyDb, db =>
             {
                 var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
-                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build();
 
                 // The document type filter is required because it selects which tables are
                 // queried. Its absence throws instead of returning everything.
@@ -73,7 +73,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.BoletosSap
             return this.Executar(this._empresaLogada.CompanyDb, db =>
             {
                 var fluentMappingBuilder = new FluentMappingBuilder(db.MappingSchema);
-                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build(); fluentMappingBuilder.Build();
+                DefinirExtrutura(fluentMappingBuilder); fluentMappingBuilder.Build();
 
                 var filtroDocumentoTipos = 
                     filtros.FirstOrDefault(x => x.GetType() == typeof(FiltroBoletoDoSapPorDocumentoTipo));

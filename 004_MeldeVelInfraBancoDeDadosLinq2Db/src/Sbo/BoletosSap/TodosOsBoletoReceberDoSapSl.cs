@@ -46,7 +46,7 @@ public partial class TodosOsBoletoReceberDoSapSl : Repositorio<BoletoDoSap>, ITo
         return Executar(_empresaLogada.CompanyDb, db =>
         {
             var fluent = new FluentMappingBuilder(db.MappingSchema);
-            DefinirExtrutura(fluent); fluent.Build(); fluent.Build();
+            DefinirExtrutura(fluent); fluent.Build();
 
             // The document-type filter is mandatory because it decides which tables are queried;
             // it is matched by exact type, so a subclass of it does not count.
@@ -73,7 +73,7 @@ public partial class TodosOsBoletoReceberDoSapSl : Repositorio<BoletoDoSap>, ITo
         return Executar(_empresaLogada.CompanyDb, db =>
         {
             var fluent = new FluentMappingBuilder(db.MappingSchema);
-            DefinirExtrutura(fluent); fluent.Build(); fluent.Build();
+            DefinirExtrutura(fluent); fluent.Build();
 
             var filtro = filtros.FirstOrDefault(x => x.GetType() == typeof(FiltroBoletoDoSapPorDocumentoTipo));
             if (filtro is null) throw new Exception(@"Tipos de Documentos não informados! Favor usar o filtro Por Tipo de documento");
