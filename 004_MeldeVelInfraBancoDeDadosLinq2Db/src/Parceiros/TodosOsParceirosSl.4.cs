@@ -95,7 +95,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
                 DadosFiscais = new DadosFiscaisDoParceiro
                 {
                     Cnpj = "99.999.888/0001-99",
-                    TipoDeEnderecoEnum = TipoDeEnderecoEnum.Pagamento,
+                    TipoDeEnderecoEnum = TipoDeEnderecoEnum.Cobranca,
                     CodigoDoParceiro = "T0001",
                     InscricaoEstadual = "9999999"
 

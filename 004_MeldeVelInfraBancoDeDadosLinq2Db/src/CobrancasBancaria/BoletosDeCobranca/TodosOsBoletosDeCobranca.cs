@@ -80,7 +80,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranc
               ? query.Where(expressao).Skip(linhasPaginadas).Take(limiteDeLinhas).ToList()
               : query.Where(expressao).Skip(linhasPaginadas).ToList();
 
-          if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Crescente)
+          if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Asc)
           {
             return limiteDeLinhas > 0
               ? query.Where(expressao).OrderBy(x => x.DataGeracaoBoleto).Skip(linhasPaginadas).Take(limiteDeLinhas).ToList()
@@ -95,7 +95,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranc
         if (filtroPorOrdenacao == null)
           return limiteDeLinhas > 0 ? query.Skip(linhasPaginadas).Take(limiteDeLinhas).ToList() : query.Skip(linhasPaginadas).ToList();
 
-        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Crescente)
+        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Asc)
         {
           return limiteDeLinhas > 0
             ? query.OrderBy(x => x.DataGeracaoBoleto).Skip(linhasPaginadas).Take(limiteDeLinhas).ToList()

@@ -183,7 +183,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
         private void AtualizarReconhecimentoCancelamentoSeNecessario(ComprovanteDeCartaoSap comprovanteDeCartao,
             DataConnection db)
         {
-            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.ReconhecerCancelamento) return;
+            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.Cancelamento) return;
 
             // Either sentinel date becomes DateTime.MinValue. Any other value passes through
             // unchanged. For example, 1899-12-30 and 0001-01-01 both become 0001-01-01, while
@@ -243,7 +243,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
         private void AtualizarReconhecimentoVendaSeNecessario(ComprovanteDeCartaoSap comprovanteDeCartao,
             DataConnection db)
         {
-            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.ReconhecerVenda) return;
+            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.Venda) return;
 
             var dataReconhecimento = comprovanteDeCartao.DataDoReconhecimento == System.DateTime.MinValue ||
                                      comprovanteDeCartao.DataDoReconhecimento ==
@@ -287,7 +287,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDe
         private void AtualizarReconhecimentoPagamentoSeNecessario(ComprovanteDeCartaoSap comprovanteDeCartao,
             DataConnection db)
         {
-            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.ReconhecerPagamento) return;
+            if (comprovanteDeCartao.TipoDeAcaoEnum != TipoAcaoDeComprovanteDeCartaoEnum.Pagamento) return;
 
             // An unrecognized payment writes only the payment movement, the manual flag, the
             // receipt and the installment. The recognition date, sale summary, NSU, due date and

@@ -177,7 +177,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.MultasDeTransito,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.MultaDeTransito
@@ -192,7 +192,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpItcmd
@@ -207,7 +207,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpIcms
@@ -221,7 +221,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGareSpDr
@@ -235,7 +235,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGps
@@ -246,7 +246,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoDpvat
@@ -257,7 +257,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoLicenciamento
@@ -268,7 +268,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoIpva
@@ -279,7 +279,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoFgtsGfip
@@ -293,7 +293,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoGnre
@@ -307,7 +307,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.OrgaosGovernamentais,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoDarfSimples
@@ -322,7 +322,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Telecomunicacoes,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.PagamentoConcessionaria
@@ -333,7 +333,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.EnergiaEletricaGas,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.PagamentoConcessionaria
@@ -344,7 +344,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Saneamento,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.PagamentoConcessionaria
@@ -359,7 +359,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             return new VinculoDeFormaDePagamentoBancoComMeioDePagamento
             {
-                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.BoletoDeArrecadacao,
+                MeioDePagamento = Dominio.Pagamentos.Administracoes.TiposDeMeioPagamento.Arrecadacao,
                 TipoDeTransferencia = Dominio.Pagamentos.Administracoes.Transferencia.TiposDeTransferenciaEnum.NaoDefinido,
                 SegmentoDoBoleto = Dominio.Pagamentos.Administracoes.Boletos.TipoSegmentoDeBoletoEnum.Prefeituras,
                 FormaDePagamentoBanco = Dominio.Pagamentos.Administracoes.TiposDeFormaDePagamentoBancoEnum.TributoIptUPrefeituras

@@ -16,7 +16,7 @@ public class _20220324083255_Criacao_Campo_Na_Tabela_OrdemDePagamento : Migratio
         // integer value is written into the schema.
         Create.Column("TipoDePagamentoId").OnTable(_nomeDaTabela)
                 .AsInt32()
-                .WithDefaultValue(TipoDaOrdemDePagamentoEnum.InclusaoDePagamento.To<int>());
+                .WithDefaultValue(TipoDaOrdemDePagamentoEnum.PagamentoDeParcelasProprias.To<int>());
     }
 
     public override void Down()

@@ -316,7 +316,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.ComprovantesDePagamento
                 var contratos = _todosOsContratos.ObterPor(codigosDeContratos);
                 var cardCodes = boletos.GroupBy(x => x.CardCode).Select(x => x.Key).ToList();
                 var parceiros = _todosOsParceiros.ObterTodosPor(cardCodes);
-                var dadosFiscais = _todosOsDadosFiscaisDoParceiro.ObterTodosPor(cardCodes, TipoDeEnderecoEnum.Pagamento);
+                var dadosFiscais = _todosOsDadosFiscaisDoParceiro.ObterTodosPor(cardCodes, TipoDeEnderecoEnum.Faturamento);
 
                 // Links each partner's billing-address fiscal data. Partners without one get null,
                 // which makes the receipt fall back to the boleto's inscription.
@@ -788,7 +788,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.ComprovantesDePagamento
             {
                 var cardCodes = boletos.GroupBy(x => x.CardCode).Select(x => x.Key).ToList();
                 var parceiros = _todosOsParceiros.ObterTodosPor(cardCodes);
-                var dadosFiscais = _todosOsDadosFiscaisDoParceiro.ObterTodosPor(cardCodes, TipoDeEnderecoEnum.Pagamento);
+                var dadosFiscais = _todosOsDadosFiscaisDoParceiro.ObterTodosPor(cardCodes, TipoDeEnderecoEnum.Faturamento);
 
                 parceiros.ForEach(p =>
                 {
@@ -904,7 +904,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.ComprovantesDePagamento
                 caminhoComprovante = $@"{System.IO.Path.GetTempPath()}\Comprovante{DateTime.Now.ToString("ddMMyymmss")}.pdf";
                 var cardCodes = boletos.GroupBy(x => x.CardCode).Select(x => x.Key).ToList();
                 var parceiros = _todosOsParceiros.ObterTodosPor(cardCodes);
-                var dadosFiscais = _todosOsDadosFiscaisDoParceiro.ObterTodosPor(cardCodes, TipoDeEnderecoEnum.Pagamento);
+                var dadosFiscais = _todosOsDadosFiscaisDoParceiro.ObterTodosPor(cardCodes, TipoDeEnderecoEnum.Faturamento);
 
                 parceiros.ForEach(p =>
                 {

@@ -53,13 +53,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 // Each document type keeps its installments in its own table, so one query is
                 // built per type and the queries are combined with Union. Union also removes
                 // duplicate rows.
-                var query = db.GetTable<ParcelaDoDocumentoDoSap>().TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(primeiroGroup.Key, TipoDeObjectoEnum.Parcelas))
+                var query = db.GetTable<ParcelaDoDocumentoDoSap>().TableName(primeiroGroup.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento))
                     .Where(x => docEntriesDoPrimeiroRegistro.Contains(x.DocEntry));
 
                 foreach (var group in documentosAgrupadoPorTipoDeDocumento.Skip(1))
                 {
                     var idDoDocumento = group.Select(x => x.DocumentoId).ToList();
-                    query = query.Union(db.GetTable<ParcelaDoDocumentoDoSap>().TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(group.Key, TipoDeObjectoEnum.Parcelas))
+                    query = query.Union(db.GetTable<ParcelaDoDocumentoDoSap>().TableName(group.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento))
                         .Where(x => idDoDocumento.Contains(x.DocEntry)));
                 }
                 var parcelasDoDocumentoDoSaps = query.ToList();
@@ -80,13 +80,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 var primeiroGroup = documentosAgrupadoPorTipoDeDocumento.First();
                 var docEntriesDoPrimeiroRegistro = primeiroGroup.Select(x => x.DocumentoId).ToList();
 
-                var query = db.GetTable<ParcelaDoDocumentoDoSap>().TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(primeiroGroup.Key, TipoDeObjectoEnum.Parcelas))
+                var query = db.GetTable<ParcelaDoDocumentoDoSap>().TableName(primeiroGroup.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento))
                     .Where(x => docEntriesDoPrimeiroRegistro.Contains(x.DocEntry) && x.InstlmntID == parcelaId);
 
                 foreach (var group in documentosAgrupadoPorTipoDeDocumento.Skip(1))
                 {
                     var idDoDocumento = group.Select(x => x.DocumentoId).ToList();
-                    query = query.Union(db.GetTable<ParcelaDoDocumentoDoSap>().TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(group.Key, TipoDeObjectoEnum.Parcelas))
+                    query = query.Union(db.GetTable<ParcelaDoDocumentoDoSap>().TableName(group.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento))
                         .Where(x => idDoDocumento.Contains(x.DocEntry) && x.InstlmntID == parcelaId));
                 }
                 // When documents of several types share the installment id, whichever row the
@@ -100,7 +100,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             return Executar(empresaLocal.BancoDeDados, db =>
             {
-                var tabelaDoDocumento = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDodocumento.TipoDoDocumento, TipoDeObjectoEnum.Parcelas);
+                var tabelaDoDocumento = idDodocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento);
                 var parcelasDoDocumentoDoSaps = ObterTabela<ParcelaDoDocumentoDoSap>(db).TableName(tabelaDoDocumento)
                     .Where(c => c.DocEntry == idDodocumento.DocumentoId && c.InstlmntID == parcelaId)
                     .ToList();
@@ -170,7 +170,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             return Executar(empresaLocal.BancoDeDados, db =>
             {
-                var tabelaDoDocumento = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDoDocumento.TipoDoDocumento, TipoDeObjectoEnum.Parcelas);
+                var tabelaDoDocumento = idDoDocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento);
                 var count = ObterTabela<ParcelaDoDocumentoDoSap>(db).TableName(tabelaDoDocumento)
                     .Count(c => c.DocEntry == idDoDocumento.DocumentoId && c.InstlmntID == parcelaId &&
                                 (c.InsTotal - c.Paid == 0 || c.Status == TipoDeObjetosDoSapExtencao.GetStatusDoDocumentoEnum(StatusDoDocumentoEnum.Fechado)));
@@ -197,13 +197,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 // Every requested installment id is matched against every document of the group,
                 // so the filter is a cross product. For documents 10 and 11 with installments 1
                 // and 2, all four pairs are returned if they exist.
-                var query = db.GetTable<ParcelaDoDocumentoDoSap>().TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(primeiroGroup.Key, TipoDeObjectoEnum.Parcelas))
+                var query = db.GetTable<ParcelaDoDocumentoDoSap>().TableName(primeiroGroup.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento))
                     .Where(x => docEntriesDoPrimeiroRegistro.Contains(x.DocEntry) && parcelasIds.Contains(x.InstlmntID));
 
                 foreach (var group in documentosAgrupadoPorTipoDeDocumento.Skip(1))
                 {
                     var idDoDocumento = group.Select(x => x.DocumentoId).ToList();
-                    query = query.Union(db.GetTable<ParcelaDoDocumentoDoSap>().TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(group.Key, TipoDeObjectoEnum.Parcelas))
+                    query = query.Union(db.GetTable<ParcelaDoDocumentoDoSap>().TableName(group.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento))
                         .Where(x => idDoDocumento.Contains(x.DocEntry) && parcelasIds.Contains(x.InstlmntID)));
                 }
                 var parcelasDoDocumentoDoSaps = query.ToList();
@@ -213,7 +213,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 var grupos = parcelasDoDocumentoDoSaps.GroupBy(p => p.ObjType).ToList();
                 grupos.ForEach(g =>
                 {
-                    var tabelaNoBanco = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(g.Key, TipoDeObjectoEnum.Parcelas);
+                    var tabelaNoBanco = g.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento);
                     // The rows are matched to their user-field values by DocEntry and InstlmntID.
                     // Together these identify one installment within a table.
                     var parcelasComUsuarios = g.ToList().ComCamposDeUsuarios(db, new[] { "DocEntry", "InstlmntID" }, camposDeUsuario, _todasAsTemplateDeString, tabelaNoBanco);

@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 var docEntriesDoPrimeiroRegistro = parcelaPrimeiroTipoDeDocumento.Select(x => x.DocumentoId).ToList();
                 var parcelasQuery = db.
                    GetTable<ParcelaDoDocumentoDoSap>().
-                   TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(parcelaPrimeiroTipoDeDocumento.Key)).
+                   TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto()).
                    Where(x => docEntriesDoPrimeiroRegistro.Contains((int)x.DocEntry));
 
                 // The first group seeds the query and each further group is chained with Union.
@@ -65,7 +65,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     var idDoDocumento = parcelaDoTipoDeDocumento.Select(x => x.DocumentoId).ToList();
                     parcelasQuery = parcelasQuery.Union(db.
                    GetTable<ParcelaDoDocumentoDoSap>().
-                   TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(parcelaDoTipoDeDocumento.Key)).
+                   TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto()).
                    Where(x => idDoDocumento.Contains((int)x.DocEntry)));
                 }
 
@@ -91,14 +91,14 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
                 var parcelasQuery = db.
                   GetTable<ParcelaDoDocumentoDoSap>().
-                  TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(parcelaPrimeiroTipoDeDocumento.Key)).
+                  TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto()).
                   Where(x => docEntriesDoPrimeiroRegistro.Contains((int)x.DocEntry) && x.InstlmntID == parcelaId);
                 foreach (var parcelaDoTipoDeDocumento in grupoDeIdDoDocumento.Skip(1))
                 {
                     var idDoDocumento = parcelaDoTipoDeDocumento.Select(x => x.DocumentoId).ToList();
                     parcelasQuery = parcelasQuery.Union(db.
                     GetTable<ParcelaDoDocumentoDoSap>().
-                    TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(parcelaDoTipoDeDocumento.Key)).
+                    TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto()).
                     Where(x => idDoDocumento.Contains((int)x.DocEntry) && x.InstlmntID == parcelaId));
                 }
 
@@ -118,7 +118,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             return Executar(empresaLocal.BancoDeDados, (db) =>
             {
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDodocumento.TipoDoDocumento);
+                var tabela = idDodocumento.TipoDoDocumento.ObterTabelaParaObjeto();
                 // Reads from a single table chosen by the document type, so only one document is
                 // looked up here.
                 var registrosQuery = ObterTabela<ParcelaDoDocumentoDoSap>(db, null).
@@ -204,7 +204,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             return Executar(empresaLocal.BancoDeDados, db =>
             {
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDoDocumento.TipoDoDocumento);
+                var tabela = idDoDocumento.TipoDoDocumento.ObterTabelaParaObjeto();
                 var registrosQuery = ObterTabela<ParcelaDoDocumentoDoSap>(db, null).
                     TableName(tabela);
 
@@ -240,7 +240,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
                 var parcelasQuery = db.
                    GetTable<ParcelaDoDocumentoDoSap>().
-                   TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(parcelaPrimeiroTipoDeDocumento.Key)).
+                   TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto()).
                    Where(x => docEntriesDoPrimeiroRegistro.Contains((int)x.DocEntry) && parcelasIds.Contains((int)x.InstlmntID));
 
                 foreach (var parcelaDoTipoDeDocumento in grupoDeIdDoDocumento.Skip(1))
@@ -248,7 +248,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     var idDoDocumento = parcelaDoTipoDeDocumento.Select(x => x.DocumentoId).ToList();
                     parcelasQuery = parcelasQuery.Union(db.
                    GetTable<ParcelaDoDocumentoDoSap>().
-                   TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(parcelaDoTipoDeDocumento.Key)).
+                   TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto()).
                    Where(x => idDoDocumento.Contains((int)x.DocEntry) && parcelasIds.Contains((int)x.InstlmntID)));
                 }
 
@@ -259,7 +259,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
                 listaDeParcelasSemCampoPorTipoDeObjeto.ForEach(g =>
                 {
-                   var valUser = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(g.Key);
+                   var valUser = g.Key.ObterTabelaParaObjeto();
                    // The output order follows the ObjType groups, not the order of the input ids.
                    var listaDeParcelasListaDeCampos = g.ToList().ComCamposDeUsuarios(db, new[] { "DocEntry", "InstlmntID" }, camposDeUsuario, _todasAsTemplateDeString, valUser);
                    listaDeParcelas.AddRange(listaDeParcelasListaDeCampos);

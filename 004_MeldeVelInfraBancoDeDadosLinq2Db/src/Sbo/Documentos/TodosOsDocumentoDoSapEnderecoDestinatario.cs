@@ -100,7 +100,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         public IQueryable<DocumentoDoSapEnderecoDestinatario> ObterQueryEnderecoDocumento
             (IEmpresaLocal empresaLocal, DataConnection db, List<int> tiposDeDocumento, Expression<Func<DocumentoDoSapEnderecoDestinatario, bool>> filtros = null)
         {
-            var listaTabelas = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(tiposDeDocumento, TipoDeObjectoEnum.Endereco);
+            var listaTabelas = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(tiposDeDocumento, TipoDeObjectoEnum.EnderecoDestinatario);
             IQueryable<DocumentoDoSapEnderecoDestinatario> resultado = null;
             foreach (var nomeDaTabela in listaTabelas)
             {

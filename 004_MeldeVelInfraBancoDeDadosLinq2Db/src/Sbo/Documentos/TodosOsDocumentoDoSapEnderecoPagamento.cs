@@ -99,7 +99,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
             // The tables are looked up with the delivery address object kind, so billing addresses
             // are read from the same tables as delivery addresses.
-            var listaTabelas = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(tiposDeDocumento, TipoDeObjectoEnum.Endereco);
+            var listaTabelas = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(tiposDeDocumento, TipoDeObjectoEnum.EnderecoDestinatario);
 
             IQueryable<DocumentoDoSapEnderecoPagamento> resultado = null;
             foreach (var nomeDaTabela in listaTabelas)

@@ -76,7 +76,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 var idsDoPrimeiroTipoDeDocumento = idsPorTipoDeDocumento.First();
                 var idsDocumentoDoPrimeiroRegistro = idsDoPrimeiroTipoDeDocumento.Select(x => x.DocumentoId).ToList();
 
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idsDoPrimeiroTipoDeDocumento.Key), TipoDeObjectoEnum.Documento);
+                var tabela = (idsDoPrimeiroTipoDeDocumento.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => idsDocumentoDoPrimeiroRegistro.Contains(x.DocumentoId));
 
@@ -86,7 +86,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     var docEntrys = idsPorTipo.Select(x => x.DocumentoId).ToList();
 
-                    var tabelaAtual = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idsPorTipo.Key), TipoDeObjectoEnum.Documento);
+                    var tabelaAtual = (idsPorTipo.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
                     query = query.Union(ObterQueryDocumentoSap(db, tabelaAtual).Where(x => docEntrys.Contains(x.DocumentoId)));
                 }
 
@@ -130,12 +130,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
             {
                 // Throws if the type filter carries no types.
                 var primeiroTipo = tiposDeObjetos.First();
-                var query = ObterQueryDocumentoSap(db, TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((primeiroTipo), TipoDeObjectoEnum.Documento));
+                var query = ObterQueryDocumentoSap(db, (primeiroTipo).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha));
 
                 // Each additional type adds its table to the same query through Union.
                 foreach(var tipo in tiposDeObjetos.Skip(1))
                 {
-                    query = query.Union(ObterQueryDocumentoSap(db, TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipo), TipoDeObjectoEnum.Documento)));
+                    query = query.Union(ObterQueryDocumentoSap(db, (tipo).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha)));
                 }
 
                 List<DocumentoDoSap> lista;
@@ -163,7 +163,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     }
                     else
                     {
-                        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Crescente)
+                        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Asc)
                         {
                             lista = limiteDeLinhas > 0 ?
 
@@ -210,7 +210,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     }
                     else
                     {
-                        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Crescente)
+                        if (filtroPorOrdenacao.TipoOrdenacao == TipoOrdenacaoEnum.Asc)
                         {
                             lista = limiteDeLinhas > 0 ?
 
@@ -340,7 +340,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             return Executar(empresaDoSap.BancoDeDados, (db) =>
             {
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDodocumento.TipoDoDocumento, TipoDeObjectoEnum.Documento);
+                var tabela = idDodocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 // At most one row is expected for one id in one table.
                 var query = ObterQueryDocumentoSap(db, tabela).Where(c => c.DocumentoId == idDodocumento.DocumentoId);
@@ -370,7 +370,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 var idsDoPrimeiroTipoDeDocumento = idsPorTipoDeDocumento.First();
                 var idsDocumentoDoPrimeiroRegistro = idsDoPrimeiroTipoDeDocumento.Select(x => x.DocumentoId).ToList();
 
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idsDoPrimeiroTipoDeDocumento.Key), TipoDeObjectoEnum.Documento);
+                var tabela = (idsDoPrimeiroTipoDeDocumento.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => idsDocumentoDoPrimeiroRegistro.Contains(x.DocumentoId));
 
@@ -378,7 +378,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     var docEntrys = idsPorTipo.Select(x => x.DocumentoId).ToList();
 
-                    var tabelaAtual = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idsPorTipo.Key), TipoDeObjectoEnum.Documento);
+                    var tabelaAtual = (idsPorTipo.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
                     query = query.Union(ObterQueryDocumentoSap(db, tabelaAtual).Where(x => docEntrys.Contains(x.DocumentoId)));
                 }
 
@@ -393,7 +393,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 listaDeDocumentos.GroupBy(d => d.DocumentoTipo).ToList()
                     .ForEach(g =>
                     {
-                        var tabelaDoGrupo = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((g.Key), TipoDeObjectoEnum.Documento);
+                        var tabelaDoGrupo = (g.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
                         var comCampoDeUsuario = g.ToList().ComCamposDeUsuarios(db, new[] { "DocEntry" }, camposDeUsuario, _todasAsTemplateDeString, tabelaDoGrupo);
                         listaComCampoDeUsuario.AddRange(comCampoDeUsuario);
                     });
@@ -412,7 +412,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
             {
                 var tipoDocumento = idDodocumento.TipoDoDocumento;
 
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipoDocumento), TipoDeObjectoEnum.Documento);
+                var tabela = (tipoDocumento).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x=> idDodocumento.DocumentoId == x.DocumentoId);
 
@@ -432,7 +432,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
             {
                 var empresaSap = controle.Company<SAPbobsCOM.ICompany>(_empresaDoSapConectada, _usuarioConectado);
 
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((idDodocumento.TipoDoDocumento), TipoDeObjectoEnum.Documento);
+                var tabela = (idDodocumento.TipoDoDocumento).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 var query = ObterQueryDaTabela(empresaSap.CompanyDB, tabela, idDodocumento);
 
@@ -530,7 +530,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
             Executar<DocumentoDoSap>(empresaLocal.BancoDeDados, (db) =>
             {
 
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDoDocumento.TipoDoDocumento, TipoDeObjectoEnum.Documento);
+                var tabela = idDoDocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => x.DocumentoId == idDoDocumento.DocumentoId);
 
@@ -558,7 +558,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     //Todos os idsDocument devem ser consultados do mesmo tipo
                     var idDoDocumento = tipoDoc.ToList().Select(x => x.DocumentoId).ToList();
-                    var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipoDoc.Key), TipoDeObjectoEnum.Documento);
+                    var tabela = (tipoDoc.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                     var query = ObterQueryDocumentoSap(db, tabela).Where(x => idDoDocumento.Contains(x.DocumentoId));
 
@@ -582,7 +582,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     //Todos os idsDocument devem ser consultados do mesmo tipo
                     var idsDoDocumento = tipoDoc.ToList().Select(x => x.DocumentoId).ToList();
-                    var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipoDoc.Key), TipoDeObjectoEnum.Documento);
+                    var tabela = (tipoDoc.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                     var query = ObterQueryDocumentoSap(db, tabela).Where(x => idsDoDocumento.Contains(x.DocumentoId));
 
@@ -603,7 +603,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             Executar<DocumentoDoSap>(empresaLocal.BancoDeDados, (db) =>
             {
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(documentoOuParcela.TipoDoDocumento, TipoDeObjectoEnum.Documento);
+                var tabela = documentoOuParcela.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => x.DocumentoId == documentoOuParcela.DocumentoId);
 
@@ -643,7 +643,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 {
                     //Todos os idsDocument devem ser consultados do mesmo tipo
                     var idDoDocumento = tipoDoc.ToList().Select(x => x.DocumentoId).ToList();
-                    var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto((tipoDoc.Key), TipoDeObjectoEnum.Documento);
+                    var tabela = (tipoDoc.Key).ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
                     var query = ObterQueryDocumentoSap(db, tabela).Where(x => idDoDocumento.Contains(x.DocumentoId));
 
                     var documentosQuery = query.ToList();
@@ -663,7 +663,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             var ehFechado = Executar(empresaLocal.BancoDeDados, (db) =>
             {
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(idDoDocumento.TipoDoDocumento, TipoDeObjectoEnum.Documento);
+                var tabela = idDoDocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 // Counts on the mapped table directly instead of the projection, since only the id
                 // and the status are needed.
@@ -683,7 +683,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             Executar<DocumentoDoSap>(empresaLocal.BancoDeDados, (db) =>
             {
-                var tabela = TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(documentoOuParcela.TipoDoDocumento, TipoDeObjectoEnum.Documento);
+                var tabela = documentoOuParcela.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.BoDocumento_NaoPossuiLinha);
 
                 var query = ObterQueryDocumentoSap(db, tabela).Where(x => x.DocumentoId == documentoOuParcela.DocumentoId);
 

@@ -16,12 +16,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
         public override void Up()
         {
             // Existing templates are filled with the integer value of
-            // TemplateEmailTipoEnum.Normal, because the column has a default and is not declared
+            // TemplateEmailTipoEnum.Prefixo, because the column has a default and is not declared
             // nullable.
             Alter.Table(_nomeDaTabela)
                 .AddColumn("TipoId")
                 .AsInt32()
-                .WithDefaultValue(TemplateEmailTipoEnum.Normal.To<int>());
+                .WithDefaultValue(TemplateEmailTipoEnum.Prefixo.To<int>());
         }
 
         public override void Down()

@@ -71,7 +71,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesB1Plus
 
             // The inner joins drop any document that has no invoice record or no stored XML.
             var notasComDocumentElectronicoNoSap = ObterTabela<DocumentoDoSap>(db)
-                .TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(primeiroGrupo.Key))
+                .TableName(primeiroGrupo.Key.ObterTabelaParaObjeto())
                 .Where(x => docEntriesDoPrimeiroRegistro.Contains(x.DocumentoId))
                 .InnerJoin(ObterTabela<NfeB1Plus>(db), (doc, nfe) => nfe.DocumentoId == doc.DocumentoId, (doc, nfe) => new { doc, nfe })
                 .InnerJoin(ObterTabela<NfeXmlB1Plus>(db), (doc, xml) => xml.DocumentoId == doc.nfe.DocumentoId, (doc, xml) => new { doc.doc, doc.nfe, xml });
@@ -98,7 +98,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesB1Plus
             {
                 var docEntries = grupo.Select(x => x.DocumentoId).ToList();
                 var notasoutroTipoDoc = ObterTabela<DocumentoDoSap>(db)
-                   .TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(grupo.Key))
+                   .TableName(grupo.Key.ObterTabelaParaObjeto())
                    .Where(x => docEntries.Contains(x.DocumentoId))
                    .InnerJoin(ObterTabela<NfeB1Plus>(db), (doc, nfe) => nfe.DocumentoId == doc.DocumentoId, (doc, nfe) => new { doc, nfe })
                    .InnerJoin(ObterTabela<NfeXmlB1Plus>(db), (doc, xml) => xml.DocumentoId == doc.nfe.DocumentoId, (doc, xml) => new { doc.doc, doc.nfe, xml });

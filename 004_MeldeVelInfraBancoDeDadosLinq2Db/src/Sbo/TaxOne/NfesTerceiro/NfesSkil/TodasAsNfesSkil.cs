@@ -80,7 +80,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesSkil
                 .Where(x => docEntries.Contains(x.DocumentoId) && x.DocumentoTipo == ObterTipoDoDocumentoNfe(primeiraTabela.Key));
 
             var tabelaDoDocumento = ObterTabela<DocumentoDoSap>(db)
-                .TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(primeiraTabela.Key, TipoDeObjectoEnum.Cabecalho));
+                .TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(primeiraTabela.Key, TipoDeObjectoEnum.TabelaCabecalho));
 
             // The inner join drops invoice rows whose document header is absent from the type's
             // header table, so a recorded invoice can still go unreturned.
@@ -105,7 +105,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesSkil
                 var idDoDocumento = docuemnto.Select(x => x.DocumentoId).ToList();
                 query = query.Union(ObterTabela<NfeSkil>(db)
                     .Where(x => idDoDocumento.Contains(x.DocumentoId) && x.DocumentoTipo == ObterTipoDoDocumentoNfe(docuemnto.Key))
-                    .InnerJoin(ObterTabela<DocumentoDoSap>(db).TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(docuemnto.Key, TipoDeObjectoEnum.Cabecalho)), (nfe, doc) => doc.DocumentoId == nfe.DocumentoId, (nfe, documento) => new {nfe, documento})
+                    .InnerJoin(ObterTabela<DocumentoDoSap>(db).TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(docuemnto.Key, TipoDeObjectoEnum.TabelaCabecalho)), (nfe, doc) => doc.DocumentoId == nfe.DocumentoId, (nfe, documento) => new {nfe, documento})
                     .Select(nota => new MeldeVel.Dominio.Sbo.TaxOne.NfeTerceiro.NfeTerceiro
                     {
                         Numero = nota.documento.NumeroSerial.ToString(),

@@ -81,7 +81,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesSkil
 
             // The table name is taken from the group's document type, so every id in a group is
             // looked up in that one table.
-            var cr = ObterTabela<DocumentoDoSap>(db).TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(primeiro.Key))
+            var cr = ObterTabela<DocumentoDoSap>(db).TableName(primeiro.Key.ObterTabelaParaObjeto())
                 .Where(x => docEntriesDoPrimeiroRegistro.Contains(x.DocumentoId));
 
             var stq = ObterTabela<NfseSkil>(db);
@@ -115,7 +115,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesSkil
             {
                 var idDoDocumento = queryAdicional.Select(x => x.DocumentoId).ToList();
 
-                var crAdicional = ObterTabela<DocumentoDoSap>(db).TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(queryAdicional.Key))
+                var crAdicional = ObterTabela<DocumentoDoSap>(db).TableName(queryAdicional.Key.ObterTabelaParaObjeto())
                     .Where(x => idDoDocumento.Contains(x.DocumentoId));
 
                 var stqAdicional = ObterTabela<NfseSkil>(db);
