@@ -3,6 +3,7 @@ using MeldeVel.Dominio.Integridade;
 using MeldeVel.Dominio.Sbo;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using LinqToDB.Mapping;
+using System.Collections.Concurrent;
 using System.Globalization;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Versoes
@@ -25,6 +26,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Versoes
         private const int Sap10 = 1000000;
 
         private readonly IEmpresaLogada _empresaLogada;
+        // The version is read from CINF once per company database; callers ask per item in loops.
+        private readonly ConcurrentDictionary<string, int> _versaoPorBanco = new ConcurrentDictionary<string, int>();
 
         public TodosSboVersion(IControleDeTransacao controleDeTransacao, IEmpresaLogada empresaLogada) : base(controleDeTransacao)
         {
@@ -38,7 +41,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Versoes
                 .Property(v => v.Versao).HasColumnName("Version");
         }
 
-        private int ObterVersao() => ObterSimplesPor(_empresaLogada.CompanyDb)?.Versao ?? 0;
+        private int ObterVersao() => _versaoPorBanco.GetOrAdd(_empresaLogada.CompanyDb, banco => ObterSimplesPor(banco)?.Versao ?? 0);
 
         public bool EhSap92Pl04OuSuperior() => ObterVersao() >= Sap92Pl04;
 
