@@ -58,21 +58,21 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.MovimentosCart
 
         public void AtualizarDataDeCredito(List<int> movimentosAtualizar, DateTime dataDeCredito)
         {
-            Executar(_empresaLogada.CompanyDb, db => (object)db.GetTable<MovimentoDeCartao>().Where(m => movimentosAtualizar.Contains(m.Id))
+            Executar(_empresaLogada.CompanyDb, db => db.GetTable<MovimentoDeCartao>().Where(m => movimentosAtualizar.Contains(m.Id))
                 .Set(m => m.DataDebitoCredito, dataDeCredito)
                 .Update());
         }
 
         public void AtualizarLcmTaxa(List<int> movimentosIds, int lancamentoContabilIdTaxa)
         {
-            Executar(_empresaLogada.CompanyDb, db => (object)db.GetTable<MovimentoDeCartao>().Where(m => movimentosIds.Contains(m.Id))
+            Executar(_empresaLogada.CompanyDb, db => db.GetTable<MovimentoDeCartao>().Where(m => movimentosIds.Contains(m.Id))
                 .Set(m => m.LancamentoContabilDeTaxaId, lancamentoContabilIdTaxa)
                 .Update());
         }
 
         public void AtualizarStatuELcmId(List<int> movimentosIds, int lancamentoContabilId, int statusId)
         {
-            Executar(_empresaLogada.CompanyDb, db => (object)db.GetTable<MovimentoDeCartao>().Where(m => movimentosIds.Contains(m.Id))
+            Executar(_empresaLogada.CompanyDb, db => db.GetTable<MovimentoDeCartao>().Where(m => movimentosIds.Contains(m.Id))
                 .Set(m => m.LancamentoContabilId, lancamentoContabilId)
                 .Set(m => m.Status, statusId)
                 .Update());

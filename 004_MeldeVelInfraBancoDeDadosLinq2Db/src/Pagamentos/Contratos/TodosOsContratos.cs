@@ -107,7 +107,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Contratos
         /// </summary>
         public void AtualizarDadosApi(ContratoBancarioDePagamento contrato)
         {
-            Executar(_empresaLogada.CompanyDb, db => (object)db.GetTable<ContratoBancarioDePagamento>().Where(c => c.Codigo == contrato.Codigo)
+            Executar(_empresaLogada.CompanyDb, db => db.GetTable<ContratoBancarioDePagamento>().Where(c => c.Codigo == contrato.Codigo)
                 .Set(c => c.TokenApi, contrato.TokenApi)
                 .Set(c => c.ValidadeTokenApi, contrato.ValidadeTokenApi)
                 .Set(c => c.RefreshTokenApi, contrato.RefreshTokenApi)
@@ -119,7 +119,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Contratos
         /// </summary>
         public void AtualizarDadosDdaApi(ContratoBancarioDePagamento contrato)
         {
-            Executar(_empresaLogada.CompanyDb, db => (object)db.GetTable<ContratoBancarioDePagamento>().Where(c => c.Codigo == contrato.Codigo)
+            Executar(_empresaLogada.CompanyDb, db => db.GetTable<ContratoBancarioDePagamento>().Where(c => c.Codigo == contrato.Codigo)
                 .Set(c => c.DdaTokenApi, contrato.DdaTokenApi)
                 .Set(c => c.DdaValidadeTokenApi, contrato.DdaValidadeTokenApi)
                 .Set(c => c.DdaRefreshTokenApi, contrato.DdaRefreshTokenApi)
@@ -131,14 +131,14 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Contratos
 
         public void AtualizarSequencialPagamentoOnline(ContratoBancarioDePagamento contrato)
         {
-            Executar(_empresaLogada.CompanyDb, db => (object)db.GetTable<ContratoBancarioDePagamento>().Where(c => c.Codigo == contrato.Codigo)
+            Executar(_empresaLogada.CompanyDb, db => db.GetTable<ContratoBancarioDePagamento>().Where(c => c.Codigo == contrato.Codigo)
                 .Set(c => c.SequencialPagamentoOnline, contrato.SequencialPagamentoOnline)
                 .Update());
         }
 
         public void AtualizarSequenciaRemessa(ContratoBancarioDePagamento contrato)
         {
-            Executar(_empresaLogada.CompanyDb, db => (object)db.GetTable<ContratoBancarioDePagamento>().Where(c => c.Codigo == contrato.Codigo)
+            Executar(_empresaLogada.CompanyDb, db => db.GetTable<ContratoBancarioDePagamento>().Where(c => c.Codigo == contrato.Codigo)
                 .Set(c => c.SequencialDaProximaRemessa, contrato.SequencialDaProximaRemessa)
                 .Update());
         }
