@@ -128,8 +128,9 @@ namespace MeldeVel.Service.Servicos.Api.v2
         }
 
         /// <summary>
-        /// Generates the slip of the route's document (codigoDaEmpresa, tipoDeDocumento, numeroDaNota), or returns the
-        /// one it has. registrarBaixa and faturarNota are not interpreted here (the module answers by faturarNota).
+        /// Generates the slip of the route's document (codigoDaEmpresa, tipoDeDocumento, numeroDaNota); a document no
+        /// longer open for slips is refused. registrarBaixa and faturarNota are not interpreted here (the module
+        /// answers by faturarNota).
         /// </summary>
         public BoletoDeCobranca Processar(dynamic parameters, string registrarBaixa, string faturarNota)
         {
@@ -151,7 +152,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
             var resultado = _servicoDeBoletoDeCobranca.GerarBoleto(documentos, empresa);
             var boleto = resultado.Item1.FirstOrDefault();
             if (boleto == null)
-                throw new Exception(string.Join("; ", resultado.Item2.Select(e => e.MensagemErro)));
+                throw new Exception($"Nenhum boleto gerado para o documento [{request.NumeroDaNota}]. " + string.Join("; ", resultado.Item2.Select(e => e.MensagemErro)));
             return boleto;
         }
     }
