@@ -1,0 +1,3 @@
+-- A company as its users would have it for the service's jobs (collection), after the add-on's start migrated it:
+-- a local company and branch, a bank contract with its layout, customers, open invoices with their instalments, and
+-- the settings rows the jobs read. Loaded by the tests (Servico/EmpresaDosServicos) and by hand (README, 002).
