@@ -1,3 +1,53 @@
 -- A company as its users would have it for the service's jobs (collection), after the add-on's start migrated it:
 -- a local company and branch, a bank contract with its layout, customers, open invoices with their instalments, and
 -- the settings rows the jobs read. Loaded by the tests (Servico/EmpresaDosServicos) and by hand (README, 002).
+-- Names that depend on the database (the company database's name) are read with DATABASE(); dates are relative to today.
+
+-- SAP: the payment method of boletos and the house bank (Itaú, 341).
+INSERT INTO OPYM ("PayMethCod", "Descript", "Type", "Active") VALUES ('BOLETO', 'Boleto Itaú', 'I', 'Y');
+INSERT INTO ODSC ("AbsEntry", "BankCode", "BankName", "CountryCod") VALUES (341, '341', 'Banco Itaú', 'BR');
+
+-- SAP: the branch, two customers and two open A/R invoices with one instalment each.
+INSERT INTO OBPL ("BPLId", "BPLName") VALUES (1, 'Matriz');
+INSERT INTO OCRD ("CardCode", "CardName", "CardType", "BillToDef", "E_Mail") VALUES
+  ('C001', 'Cliente Um Ltda', 'C', 'COBRANCA', 'financeiro@clienteum.com.br'),
+  ('C002', 'Cliente Dois Ltda', 'C', 'COBRANCA', 'contas@clientedois.com.br');
+-- Their tax numbers (CNPJ, at the partner level: no address) and billing addresses.
+INSERT INTO CRD7 ("CardCode", "Address", "AddrType", "TaxId0") VALUES ('C001', '', 'S', '11.222.333/0001-81'), ('C002', '', 'S', '44.555.666/0001-72');
+INSERT INTO CRD1 ("CardCode", "Address", "AdresType", "AddrType", "Street", "StreetNo", "Block", "City", "ZipCode", "State", "Country") VALUES
+  ('C001', 'COBRANCA', 'B', 'Rua', 'Rua das Flores', '100', 'Centro', 'São Paulo', '01001-000', 'SP', 'BR'),
+  ('C002', 'COBRANCA', 'B', 'Avenida', 'Avenida Brasil', '2000', 'Jardins', 'São Paulo', '01430-000', 'SP', 'BR');
+INSERT INTO OINV ("DocEntry", "DocNum", "CardCode", "DocDate", "DocDueDate", "DocTotal", "BPLId") VALUES
+  (101, 1001, 'C001', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 1),
+  (102, 1002, 'C002', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 1);
+INSERT INTO INV6 ("DocEntry", "InstlmntID", "DueDate", "InsTotal", "PaidToDate", "Status") VALUES
+  (101, 1, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 'O'),
+  (102, 1, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 'O');
+
+-- The add-on: the local company of this database, with its branch.
+INSERT INTO "IV_IB_CompanyLocal" ("Id", "CompanyDb", "BPLId", "CompanyName", "DiaBuscaDocumento", "CanRunServiceIntegration", "PayMethodCod")
+  VALUES (1, DATABASE(), 1, 'Empresa Demonstração', 30, 1, 'BOLETO');
+
+-- A collection contract (Itaú, CNAB 400, wallet 109, normal mode) of that company, with automatic remittance; the
+-- bank's layout chosen for it (its "licence": SourceBank), and its remittance action 01 (entry of generated boletos).
+INSERT INTO "IV_IB_ContractBank" ("ID", "Date", "Description", "ContractType", "CompanyID", "BankKey", "Branch", "Account",
+  "TransferorCode", "ModeId", "BeginOurNumber", "EndOurNumber", "NextOurNumber", "SequenceRemittance", "LayoutRemittance",
+  "LayoutReturn", "LayoutBOE", "DirectoryPathOfRemittance", "DirectoryPathOfReturn", "RemittanceFileName",
+  "CurrencySimbol", "DocumentType", "Accepted", "PlacePayment", "UseGenerateAutomaticRemittance", "UseProcessAutomaticReturn", "PayMethCode", "Inativo")
+  VALUES (1, CURRENT_DATE, 'Itaú Cobrança', 1, 1, 341, '1234', '56789-0', '', 1, '00000001', '99999999', '00000003', 1,
+  '341_Cnab400', '341_Cnab400', '341_Boleto', '/tmp/meldevel/remessa', '/tmp/meldevel/retorno', 'CB{Date:ddMM}{SeqFile:N2}.REM',
+  'R$', 'DM', 'N', 'Pagável em qualquer banco', 1, 1, 'BOLETO', 0);
+INSERT INTO "IV_IB_ContractBankCompany" ("ContractBank", "CompanyID", "PayMethCode") VALUES (1, 1, 'BOLETO');
+INSERT INTO "IV_IB_ContractBankLicense" ("ID", "ContractBankId", "ModeId", "BankCode", "WalletCode", "SourceBank", "LayoutRemessa", "CarteiraNome")
+  VALUES (1, 1, 1, '341', '109', 1, '341_Cnab400', 'DIRETA ELETRÔNICA SEM EMISSÃO');
+INSERT INTO "IV_IB_ContractBankRemittanceAction" ("ID", "ContractBankID", "Code", "Status", "ProcessamentoAutomatico") VALUES (1, 1, '01', 1, 1);
+
+-- Two boletos generated for the invoices' instalments (status 1, generated), in the contract.
+INSERT INTO "IV_IB_BillOfExchange" ("ID", "OurNumber", "Status", "Situation", "DocType", "DocEntry", "InstallmentID", "CardCode",
+  "CardName", "ContractBank", "CompanyID", "PayMethodCode", "DocDate", "DueDate", "InstallmentValue", "ValueDocument", "Document",
+  "ModeId", "DateCreate", "DataDocumento", "NumberOfPrints", "NumberOfEmailSent") VALUES
+  (1, '00000001-0', 1, 1, 13, 101, 1, 'C001', 'Cliente Um Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 150.00, '1001', 1, CURRENT_DATE, CURRENT_DATE, 0, 0),
+  (2, '00000002-8', 1, 1, 13, 102, 1, 'C002', 'Cliente Dois Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 275.50, '1002', 1, CURRENT_DATE, CURRENT_DATE, 0, 0);
+INSERT INTO "IV_IB_BillOfExchangeInstallment" ("Id", "BoeId", "DocType", "DocEntry", "Document", "InstallmentId", "InstallmentValue", "DocumentValue", "CompanyID") VALUES
+  (1, 1, 13, 101, '1001', 1, 150.00, 150.00, 1),
+  (2, 2, 13, 102, '1002', 1, 275.50, 275.50, 1);
