@@ -1110,6 +1110,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
 
                 LogDeErroServico?.Invoke(msgRetorno, ex);
 
+                // A batch this run created and could not process is removed, so it holds no slips for the next run.
+                var remessaCriada = remessaId > 0 ? _todasAsRemessaCobranca.ObterPor(remessaId) : null;
+                if (remessaCriada?.StatusEnum == RemessaCobrancaStatusEnum.EmAberto)
+                    Remover(remessaCriada);
+
                 // The first failure stops the remaining actions and is thrown again with the
                 // logged message.
                 throw new Exception(msgRetorno);
