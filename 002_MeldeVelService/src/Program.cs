@@ -346,6 +346,11 @@ namespace MeldeVel.Service
             // and its value follows it directly.
             string arg = string.Concat(args);
 
+            // The jobs of the older settings layer log through log4net only (an unconfigured database list or a
+            // configured database not found ends the run there): a one-shot run writes that log to the console.
+            if (arg.StartsWith("--mult-", StringComparison.OrdinalIgnoreCase))
+                log4net.Config.BasicConfigurator.Configure();
+
             // Prefix checks make order matter: a switch that is a prefix of another has to be
             // tested after it. "--mult-geracao-cobranca" is not a prefix of
             // "--mult-geracao-remessa-cobranca", so those two do not collide.
