@@ -24,30 +24,35 @@ INSERT INTO INV6 ("DocEntry", "InstlmntID", "DueDate", "InsTotal", "PaidToDate",
   (101, 1, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 'O'),
   (102, 1, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 'O');
 
--- The add-on: the local company of this database, with its branch.
-INSERT INTO "IV_IB_CompanyLocal" ("Id", "CompanyDb", "BPLId", "CompanyName", "DiaBuscaDocumento", "CanRunServiceIntegration", "PayMethodCod")
-  VALUES (1, DATABASE(), 1, 'Empresa Demonstração', 30, 1, 'BOLETO');
+-- The add-on: the local company of this database, with its branch: the service jobs enabled, boletos printed (saved as
+-- PDF in its folder) and e-mailed automatically to the partner, through the SMTP server on this machine (port 18025).
+INSERT INTO "IV_IB_CompanyLocal" ("Id", "CompanyDb", "BPLId", "CompanyName", "DiaBuscaDocumento", "CanRunServiceIntegration", "PayMethodCod",
+  "PrintBoeAutomatic", "PrintDanfeAutomatic", "SaveBoeInPath", "PathToSaveBoe", "EmailAutomatic", "EmailToPartner", "EmailToContact",
+  "SendBoeInEmail", "SendXmlInEmail", "SendDANFEInEmail", "EmailSmtpAddress", "EmailSmtpPort", "EmailAddress", "EmailEnableTls", "EmailUser", "EmailPassword")
+  VALUES (1, DATABASE(), 1, 'Empresa Demonstração', 30, 1, 'BOLETO', 1, 0, 1, '/tmp/meldevel/boletos', 1, 1, 0, 1, 0, 0,
+  '127.0.0.1', 18025, 'cobranca@empresademo.com.br', 0, 'cobranca@empresademo.com.br', 'segredo');
 
 -- A collection contract (Itaú, CNAB 400, wallet 109, normal mode) of that company, with automatic remittance; the
--- bank's layout chosen for it (its "licence": SourceBank), and its remittance action 01 (entry of generated boletos).
+-- bank's layout chosen for it (its "licence": SourceBank), and its remittance action 01 (entry of the open boletos).
 INSERT INTO "IV_IB_ContractBank" ("ID", "Date", "Description", "ContractType", "CompanyID", "BankKey", "Branch", "Account",
   "TransferorCode", "ModeId", "BeginOurNumber", "EndOurNumber", "NextOurNumber", "SequenceRemittance", "LayoutRemittance",
   "LayoutReturn", "LayoutBOE", "DirectoryPathOfRemittance", "DirectoryPathOfReturn", "RemittanceFileName",
-  "CurrencySimbol", "DocumentType", "Accepted", "PlacePayment", "UseGenerateAutomaticRemittance", "UseProcessAutomaticReturn", "PayMethCode", "Inativo")
+  "CurrencySimbol", "DocumentType", "Accepted", "PlacePayment", "UseGenerateAutomaticRemittance", "UseProcessAutomaticReturn", "PayMethCode", "Inativo",
+  "FilterToIdentifyReturnFiles")
   VALUES (1, CURRENT_DATE, 'Itaú Cobrança', 1, 1, 341, '1234', '56789-0', '', 1, '00000001', '99999999', '00000003', 1,
   '341_Cnab400', '341_Cnab400', '341_Boleto', '/tmp/meldevel/remessa', '/tmp/meldevel/retorno', 'CB{Date:ddMM}{SeqFile:N2}.REM',
-  'R$', 'DM', 'N', 'Pagável em qualquer banco', 1, 1, 'BOLETO', 0);
+  'R$', 'DM', 'N', 'Pagável em qualquer banco', 1, 1, 'BOLETO', 0, '*.RET');
 INSERT INTO "IV_IB_ContractBankCompany" ("ContractBank", "CompanyID", "PayMethCode") VALUES (1, 1, 'BOLETO');
 INSERT INTO "IV_IB_ContractBankLicense" ("ID", "ContractBankId", "ModeId", "BankCode", "WalletCode", "SourceBank", "LayoutRemessa", "CarteiraNome")
   VALUES (1, 1, 1, '341', '109', 1, '341_Cnab400', 'DIRETA ELETRÔNICA SEM EMISSÃO');
-INSERT INTO "IV_IB_ContractBankRemittanceAction" ("ID", "ContractBankID", "Code", "Status", "ProcessamentoAutomatico") VALUES (1, 1, '01', 1, 1);
+INSERT INTO "IV_IB_ContractBankRemittanceAction" ("ID", "ContractBankID", "Code", "Status", "ProcessamentoAutomatico") VALUES (1, 1, '01', 19, 1);
 
--- Two boletos generated for the invoices' instalments (status 1, generated), in the contract.
+-- Two boletos generated for the invoices' instalments, open (status 19), in the contract, not yet saved as PDF nor e-mailed.
 INSERT INTO "IV_IB_BillOfExchange" ("ID", "OurNumber", "Status", "Situation", "DocType", "DocEntry", "InstallmentID", "CardCode",
   "CardName", "ContractBank", "CompanyID", "PayMethodCode", "DocDate", "DueDate", "InstallmentValue", "ValueDocument", "Document",
-  "ModeId", "DateCreate", "DataDocumento", "NumberOfPrints", "NumberOfEmailSent") VALUES
-  (1, '00000001-0', 1, 1, 13, 101, 1, 'C001', 'Cliente Um Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 150.00, '1001', 1, CURRENT_DATE, CURRENT_DATE, 0, 0),
-  (2, '00000002-8', 1, 1, 13, 102, 1, 'C002', 'Cliente Dois Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 275.50, '1002', 1, CURRENT_DATE, CURRENT_DATE, 0, 0);
+  "ModeId", "DateCreate", "DataDocumento", "NumberOfPrints", "NumberOfEmailSent", "BoeSavedByService", "ErroAoEnviarEmail") VALUES
+  (1, '00000001-0', 19, 1, 13, 101, 1, 'C001', 'Cliente Um Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 150.00, '1001', 1, CURRENT_DATE, CURRENT_DATE, 0, 0, 0, 0),
+  (2, '00000002-8', 19, 1, 13, 102, 1, 'C002', 'Cliente Dois Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 275.50, '1002', 1, CURRENT_DATE, CURRENT_DATE, 0, 0, 0, 0);
 INSERT INTO "IV_IB_BillOfExchangeInstallment" ("Id", "BoeId", "DocType", "DocEntry", "Document", "InstallmentId", "InstallmentValue", "DocumentValue", "CompanyID") VALUES
   (1, 1, 13, 101, '1001', 1, 150.00, 150.00, 1),
   (2, 2, 13, 102, '1002', 1, 275.50, 275.50, 1);
