@@ -497,8 +497,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                 
                 // The service gets only the bare message. The interactive path adds the file name
                 // for display.
+                // The service's log gets the cause with its stack (the message alone named no place).
                 if (ChamadoPeloServico)
-                    throw new Exception(msggemException);
+                    throw new Exception(msggemException, ex);
 
                 throw new Exception("Erro na inclusão do retorno bancário [" +
                                       _servicoDeInfraArquivo.ObterNomeDoArquivo(nomeDoArquivo) + "]\n Detalhe: [" +
