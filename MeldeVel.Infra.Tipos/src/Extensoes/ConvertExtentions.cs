@@ -10,18 +10,16 @@ namespace MeldeVel.Infra.Tipos.Extensoes
     /// </summary>
     public static partial class ConvertExtentions
     {
-        public static T To<T>(this object value)
-        {
-            // Uses the current culture; throws when value is null for value types or cannot
-            // convert.
-            return (T)Convert.ChangeType(value, typeof(T), null);
-        }
+        /// <summary>Converts in the current culture; null, DBNull and blank text give default(T).</summary>
+        public static T To<T>(this object value) => To<T>(value, null);
 
         /// <summary>To&lt;T&gt; with a chosen culture. Also the form found by files that import
         /// this class with "using static" and call To&lt;int&gt;(valor) by its simple name, which
         /// does not see extension methods.</summary>
         public static T To<T>(object value, IFormatProvider formato = null)
         {
+            if (value == null || value is DBNull || value is string texto && typeof(T) != typeof(string) && texto.Trim().Length == 0)
+                return default(T);
             return (T)Convert.ChangeType(value, typeof(T), formato);
         }
 
