@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
             // through System.Data.SqlClient.
             if (connConnectionString.EhMariaDb())
             {
-                return connBuilder.UseMySql(connConnectionString.StringDeConexaoMariaDb(connConnectionString.CompanyDb), MySqlVersion.MariaDB10, MySqlProvider.MySqlConnector);
+                return connBuilder.UseConnectionString(ProvedorMariaDb.ProvedorDoLinqToDb, connConnectionString.StringDeConexaoMariaDb(connConnectionString.CompanyDb));
             }
             if (connConnectionString.IsHana)
             {

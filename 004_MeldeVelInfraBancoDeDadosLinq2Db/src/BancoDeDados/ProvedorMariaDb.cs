@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Data;
+using System.Data.Common;
+using System.Text;
 using System.Text.RegularExpressions;
 using FluentMigrator;
 using FluentMigrator.Runner;
@@ -12,6 +15,12 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using Microsoft.Extensions.DependencyInjection;
 using MeldeVel.Dominio.ContextoDaAplicacao;
+using LinqToDB;
+using LinqToDB.DataProvider;
+using LinqToDB.DataProvider.MySql;
+using LinqToDB.Internal.DataProvider.MySql;
+using LinqToDB.Internal.SqlProvider;
+using LinqToDB.Mapping;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
 {
@@ -37,6 +46,67 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
             var porta = separador > 0 ? endereco.Substring(separador + 1) : "3306";
             var banco = string.IsNullOrWhiteSpace(bancoDeDados) ? "" : $"Database={bancoDeDados.Replace("\"", "")};";
             return $"Server={servidor};Port={porta};{banco}User ID={connectionString.DbUser};Password={connectionString.DbPassword};Default Command Timeout=0;Allow User Variables=true";
+        }
+
+        /// <summary>
+        /// linq2db's MariaDB provider over MySqlConnector, as the HANA mode needs it: a name already in double quotes (the
+        /// repositories' "\"Id\"" when IsHana) is kept as HANA's builder keeps it (ANSI_QUOTES reads it), and HANA's
+        /// system views that the program's own SQL names are answered from MariaDB's information_schema.
+        /// </summary>
+        public static readonly IDataProvider ProvedorDoLinqToDb = new ProvedorLinqToDbMariaDb();
+
+        private sealed class ProvedorLinqToDbMariaDb : MySqlDataProvider
+        {
+            public ProvedorLinqToDbMariaDb() : base(ProviderName.MariaDB10MySqlConnector, MySqlVersion.MariaDB10, MySqlProvider.MySqlConnector)
+            {
+            }
+
+            public override ISqlBuilder CreateSqlBuilder(MappingSchema mappingSchema, DataOptions dataOptions) =>
+                new ConstrutorDeSqlMariaDb(this, mappingSchema, dataOptions, GetSqlOptimizer(dataOptions), SqlProviderFlags);
+
+            public override DbCommand InitCommand(LinqToDB.Data.DataConnection dataConnection, DbCommand command, CommandType commandType, string commandText, LinqToDB.Data.DataParameter[] parameters, bool withParameters) =>
+                base.InitCommand(dataConnection, command, commandType, VistasDaHana(commandText), parameters, withParameters);
+        }
+
+        // HANA's system views (SCHEMAS, PUBLIC.M_TABLES, SYS.TABLE_COLUMNS) as MariaDB's information_schema gives them, with
+        // HANA's column names; a schema's name in upper case, as HANA keeps an unquoted name (MariaDB keeps it in lower case).
+        static readonly (Regex vista, string consulta)[] VistasDoSistemaDaHana =
+        {
+            (new Regex(@"(?<=\bFROM\s+)SCHEMAS\b", RegexOptions.IgnoreCase),
+                "(SELECT UPPER(SCHEMA_NAME) AS SCHEMA_NAME FROM information_schema.SCHEMATA) AS \"SCHEMAS\""),
+            (new Regex(@"\b(PUBLIC\.)?M_TABLES\b", RegexOptions.IgnoreCase),
+                "(SELECT UPPER(TABLE_SCHEMA) AS SCHEMA_NAME, TABLE_NAME FROM information_schema.TABLES) AS \"M_TABLES\""),
+            (new Regex(@"\bSYS\.TABLE_COLUMNS\b", RegexOptions.IgnoreCase),
+                "(SELECT UPPER(TABLE_SCHEMA) AS SCHEMA_NAME, TABLE_NAME, COLUMN_NAME FROM information_schema.COLUMNS) AS \"TABLE_COLUMNS\""),
+        };
+
+        static string VistasDaHana(string sql) =>
+            sql == null ? null : VistasDoSistemaDaHana.Aggregate(sql, (texto, v) => v.vista.Replace(texto, v.consulta));
+
+        /// <summary>MariaDB's SQL builder, keeping a name that is already in double quotes.</summary>
+        private sealed class ConstrutorDeSqlMariaDb : MySqlSqlBuilder
+        {
+            public ConstrutorDeSqlMariaDb(IDataProvider provider, MappingSchema mappingSchema, DataOptions dataOptions, ISqlOptimizer sqlOptimizer, SqlProviderFlags sqlProviderFlags)
+                : base(provider, mappingSchema, dataOptions, sqlOptimizer, sqlProviderFlags)
+            {
+            }
+
+            ConstrutorDeSqlMariaDb(BasicSqlBuilder pai) : base(pai)
+            {
+            }
+
+            protected override bool SupportsColumnAliasesInSource => true;
+
+            protected override ISqlBuilder CreateSqlBuilder() => new ConstrutorDeSqlMariaDb(this) { HintBuilder = HintBuilder };
+
+            public override StringBuilder Convert(StringBuilder sb, string value, ConvertType convertType)
+            {
+                var ehParametro = convertType == ConvertType.NameToQueryParameter || convertType == ConvertType.NameToCommandParameter
+                                  || convertType == ConvertType.NameToSprocParameter || convertType == ConvertType.SprocParameterToName;
+                return !ehParametro && value != null && value.Length > 1 && value[0] == '"' && value[value.Length - 1] == '"'
+                    ? sb.Append(value)
+                    : base.Convert(sb, value, convertType);
+            }
         }
 
         /// <summary>
