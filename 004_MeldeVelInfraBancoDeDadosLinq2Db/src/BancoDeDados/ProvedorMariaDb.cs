@@ -148,16 +148,18 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
             // here, and dropping one is done only if it exists.
             static bool EhProcedimentoDaHana(string sql) => sql != null && Regex.IsMatch(sql, @"\bLANGUAGE\s+SQLSCRIPT\b", RegexOptions.IgnoreCase);
 
-            // MariaDB takes a new auto-increment column only as a key, so an identity key column is added with its key.
+            // MariaDB takes a new auto-increment column only as a key, so an identity key column is added with its key,
+            // and an identity column beside a table's own key as unique.
             public override void Process(FluentMigrator.Expressions.CreateColumnExpression expression)
             {
-                if (!(expression.Column.IsIdentity && expression.Column.IsPrimaryKey))
+                if (!expression.Column.IsIdentity)
                 {
                     base.Process(expression);
                     return;
                 }
+                var chave = expression.Column.IsPrimaryKey ? "PRIMARY KEY" : "UNIQUE";
                 var sql = Generator.Generate(expression).Trim().TrimEnd(';');
-                Process(sql.Contains("PRIMARY KEY") ? sql : sql + " PRIMARY KEY");
+                Process(sql.Contains(chave) ? sql : sql + " " + chave);
             }
 
             protected override void Process(string sql)

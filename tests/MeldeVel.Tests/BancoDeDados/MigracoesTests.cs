@@ -1,9 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Collections.Generic;
+using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
 using MeldeVel.Dominio.ConciliacaoDeCartao.ComprovantesDeCartao;
+using MeldeVel.Dominio.ConciliacaoDeCartao.TipoDeAjuste;
+using MeldeVel.Dominio.ConciliacaoDeCartao.TipoDeTransacao;
+using MeldeVel.Dominio.Pagamentos.RetornoDePagamento;
+using MeldeVel.Dominio.Pagamentos.VinculosDeFormaDePgotEMeioDePgto;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Sbo.CamposDeUsuario;
 using MeldeVel.Dominio.Sbo.CentrosDeCusto;
@@ -13,6 +19,11 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CentosDeCusto;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ConsultasFormatada;
 using MeldeVel.Infra.BancoDeDados.Linq2Db;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.ComprovantesDeCartao;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.AnalisesFinanceiras.VisaosFluxo;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.TiposDeAjuste;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.TiposDeTransacao;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RetornoDePagamento;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.VinculosDeFormaDePgotEMeioDePgto;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations.PreMigrations;
@@ -101,6 +112,21 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal((5, "123456", "2", 50.25m, 1, 2, 0), (comprovante.Id, comprovante.Comprovante, comprovante.Parcela, comprovante.ValorDaParcela, comprovante.Parcelado, comprovante.NumeroDeParcelas, comprovante.Baixado));
             Assert.Equal(new DateTime(2024, 5, 1), comprovante.DataDeVencimentoSap);
             Assert.Equal(100m, Convert.ToDecimal(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"ValorParcela\" FROM \"IV_IB_View_ParcelaBaixadaDoSap\" WHERE \"CodigoDoPagamento\" = 777 AND \"NumeroInterno\" = 300")));
+
+            // The columns and tables that entities map and the first commit's migrations didn't make: the repositories
+            // read every mapped column of them; the payment-form link and the card transaction type are written too.
+            kernel.Bind<ITodosOsVinculosDeFormaDePgtoETipoDeMeioDePgto>().To<TodosOsVinculosDeFormaDePgtoETipoDeMeioDePgto>();
+            kernel.Bind<ITodasAsVisaoFluxo>().To<TodasAsVisaoFluxo>();
+            kernel.Bind<ITodasAsOcorrenciasDeRetornoDePagamento>().To<TodasAsOcorrenciasDeRetornoDePagamento>();
+            kernel.Bind<ITodosTiposDeTransacao>().To<TodosTiposDeTransacao>();
+            kernel.Bind<ITodosTiposDeAjuste>().To<TodosTiposDeAjuste>();
+            kernel.Get<ITodosOsVinculosDeFormaDePgtoETipoDeMeioDePgto>().Incluir(new VinculoDeFormaDePgtoEMeioDePgto { FormaDePagamento = "BOLETO_TESTE", CodigoDoTipoDePagamento = 1 });
+            Assert.True(kernel.Get<ITodosOsVinculosDeFormaDePgtoETipoDeMeioDePgto>().ObterPor("BOLETO_TESTE").Codigo > 0);
+            Assert.Empty(kernel.Get<ITodasAsVisaoFluxo>().ObterTodosPor("manager"));
+            Assert.Empty(kernel.Get<ITodasAsOcorrenciasDeRetornoDePagamento>().ObterTodas());
+            kernel.Get<ITodosTiposDeTransacao>().Incluir(new List<TipoDeTransacaoDaOperadora> { new TipoDeTransacaoDaOperadora { ConsolidadorCodigo = "1", OperadoraCodigo = "2", Codigo = "V", Descricao = "Venda" } });
+            Assert.Equal("Venda", kernel.Get<ITodosTiposDeTransacao>().ObterPor("1", "2", "V").Descricao);
+            Assert.Empty(kernel.Get<ITodosTiposDeAjuste>().ObterTodos());
         }
     }
 }
