@@ -48,6 +48,8 @@ namespace MeldeVel.Infra.Arquivos.Manipuladores
         /// </summary>
         public void GereArquivo(string caminhoENomeDoArquivo)
         {
+            // .NET Framework's default (ANSI, Windows-1252): one byte a character and no byte-order mark, which Mono's default (UTF-8) writes
+            EngineDeGeracaoDoArquivo.Encoding = System.Text.Encoding.GetEncoding(1252);
             EngineDeGeracaoDoArquivo.WriteFile(caminhoENomeDoArquivo, ListaDeRegistros);
             CorrigirArquivosQuandoNecessario(caminhoENomeDoArquivo);
         }

@@ -31,6 +31,7 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal("23791.23405 90000.000019 23001.234501 7 10090000015000", documento.LinhaDigitavel);
 
             var linhas = File.ReadAllLines(arquivo);
+            Assert.Equal((byte)'0', File.ReadAllBytes(arquivo)[0]); // no byte-order mark before the header
             File.Delete(arquivo);
             Assert.Equal(3, linhas.Length);
             Assert.All(linhas, l => Assert.Equal(400, l.Length));
