@@ -39,7 +39,7 @@ namespace MeldeVel.Infra.Arquivos.Arquivos
 
             // Each pattern is searched separately in the top folder only, so a file matching two
             // patterns is listed twice.
-            var arquivos = filtros.Split(';')
+            var arquivos = filtros.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
                 .SelectMany(filter => diretorioOrigem.GetFiles(filter, SearchOption.TopDirectoryOnly))
                 .Select(x => x.FullName).ToArray();
 
