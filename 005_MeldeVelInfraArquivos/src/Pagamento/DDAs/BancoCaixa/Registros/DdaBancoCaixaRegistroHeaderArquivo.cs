@@ -13,7 +13,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
     {
         /// <summary>
         /// This is the file header. Declaration order defines the columns, and the widths add up to
-        /// 240 (3+4+9+1+14+20+5+1+12+1+1+30+30+10+8+6+6+3+74+1+1).
+        /// 240 (3+4+1+9+1+14+20+5+1+12+1+1+30+30+10+1+8+6+6+3+74).
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -22,6 +22,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "0";
 
 
         [FieldFixedLength(9)]
@@ -80,6 +83,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
+        /// <summary>
+        /// The value comes from the enum's Retorno member and is written into a single character,
+        /// so it must be one digit.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public int CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno);
 
         /// <summary>
         /// The generation date and time are kept as raw text, 8 and 6 characters, so no date
@@ -106,16 +115,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos3;
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "0";
 
-        /// <summary>
-        /// The value comes from the enum's Retorno member and is written into a single character,
-        /// so it must be one digit.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public int CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno);
     }
 
 }

@@ -19,6 +19,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "1";
+        /// <summary>
+        /// The operation code defaults to "I" and occupies the final position of the line.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string TipoOperacao = "I";
 
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -85,14 +93,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoCaixa.Registros
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "1";
 
-        /// <summary>
-        /// The operation code defaults to "I" and occupies the final position of the line.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string TipoOperacao = "I";
     }
 }

@@ -13,12 +13,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
     public class DdaBancoDoBrasilHeaderArquivo
     {
         [FieldFixedLength(003), FieldAlign(AlignMode.Right, '0')] public string CodigoDoBanco;
-        [FieldFixedLength(001), CampoObrigatorio] public string TipoDeRegistro = "0";
         [FieldFixedLength(004), FieldAlign(AlignMode.Right, '0')] public string CodigoDoLote;
-        /// <summary>
-        /// Defaults to the return-file code; when reading, the value comes from the file.
-        /// </summary>
-        [FieldFixedLength(001)] public int CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno); // 009 a 009
+        [FieldFixedLength(001), CampoObrigatorio] public string TipoDeRegistro = "0";
         [FieldFixedLength(009), FieldAlign(AlignMode.Right, ' ')] public string Brancos1;
         [FieldFixedLength(001), CampoObrigatorio] public int TipoDaInscricaoDaEmpresa; // 018 a 018
         [FieldFixedLength(014), FieldAlign(AlignMode.Right, '0')] public string NumeroDaInscricaoDaEmpresa; // 019 a 032
@@ -31,6 +27,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
         [FieldFixedLength(030)] public string NomeDaEmpresa;
         [FieldFixedLength(030)] public string NomeDoBanco;
         [FieldFixedLength(010), FieldAlign(AlignMode.Right, ' ')] public string Brancos2;
+        /// <summary>
+        /// Defaults to the return-file code; when reading, the value comes from the file.
+        /// </summary>
+        [FieldFixedLength(001)] public int CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno); // 143 a 143
         /// <summary>
         /// Expected as ddMMyyyy and read together with HoraDaGeracao as HHmmss; other formats fail
         /// the parse in the reader.

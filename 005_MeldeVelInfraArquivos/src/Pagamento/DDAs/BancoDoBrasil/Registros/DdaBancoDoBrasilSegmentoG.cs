@@ -13,13 +13,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
     {
         #region "Campos Obrigatórios"
 
-        /// <summary>
-        /// Record type 3 marks a detail line; the initializer only supplies the value when a record
-        /// is built in code, not when one is read.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -28,13 +21,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
-
+        /// <summary>
+        /// Record type 3 marks a detail line; the initializer only supplies the value when a record
+        /// is built in code, not when one is read.
+        /// </summary>
         [FieldFixedLength(1)]
-        public string CodigoDoSegmento = "G";
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
+        [FieldFixedLength(1)]
+        public string CodigoDoSegmento = "G";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, ' ')]

@@ -13,9 +13,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
 
         #region "Campos Obrigatórios"
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -24,13 +21,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
-
         [FieldFixedLength(1)]
-        public string CodigoDoSegmento = "H";
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
+
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
+        [FieldFixedLength(1)]
+        public string CodigoDoSegmento = "H";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, ' ')]

@@ -11,9 +11,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
 
         #region "Campos Obrigatórios"
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "9";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -22,6 +19,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDeLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "9";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, ' ')]

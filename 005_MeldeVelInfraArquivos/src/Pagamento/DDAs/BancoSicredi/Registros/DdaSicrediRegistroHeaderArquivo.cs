@@ -6,8 +6,8 @@ using System;
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
 {
     /// <summary>
-    /// File header of 240 characters. The widths from CodigoDoBanco to Brancos3 sum to 238, plus
-    /// the two single-character codes at the end.
+    /// File header of 240 characters: the record type in column 8 and the return code in column
+    /// 143, as in FEBRABAN's CNAB 240.
     /// </summary>
     [FixedLengthRecord]
     public class DdaSicrediRegistroHeaderArquivo
@@ -19,6 +19,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldFixedLength(004)]
         [FieldAlign(AlignMode.Right, '0')]
         public String CodigoDoLote;
+        [FieldFixedLength(001)]
+        [CampoObrigatorio]
+        public String TipoDeRegistro = "0";
 
         [FieldFixedLength(009)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -69,6 +72,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldFixedLength(010)]
         [FieldAlign(AlignMode.Right, ' ')]
         public String Brancos2;
+        /// <summary>
+        /// The enum's integer value is the default. It must stay a single digit to fit the
+        /// one-character column.
+        /// </summary>
+        [FieldFixedLength(001)]
+        public Int32 CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno);
 
         /// <summary>
         /// Date and time stay raw text (8 and 6 characters), so no format is checked on read.
@@ -91,15 +100,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldAlign(AlignMode.Right, ' ')]
         public String Brancos3;
 
-        [FieldFixedLength(001)]
-        [CampoObrigatorio]
-        public String TipoDeRegistro = "0";
 
-        /// <summary>
-        /// The enum's integer value is the default. It must stay a single digit to fit the
-        /// one-character column.
-        /// </summary>
-        [FieldFixedLength(001)]
-        public Int32 CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno);
     }
 }

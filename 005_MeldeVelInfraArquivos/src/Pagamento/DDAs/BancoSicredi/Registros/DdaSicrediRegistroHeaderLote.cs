@@ -4,8 +4,8 @@ using System;
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
 {
     /// <summary>
-    /// Batch header of 240 characters: 101 for the fields through NomeDaEmpresa, 137 blanks, then
-    /// TipoDeRegistro and TipoOperacao.
+    /// Batch header of 240 characters: TipoDeRegistro and TipoOperacao in columns 8 and 9, 103
+    /// for the fields through NomeDaEmpresa, then 137 blanks.
     /// </summary>
     [FixedLengthRecord]
     public class DdaSicrediRegistroHeaderLote
@@ -17,6 +17,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldFixedLength(04)]
         [FieldAlign(AlignMode.Right, '0')]
         public String CodigoDoLote;
+        [FieldFixedLength(01)]
+        [CampoObrigatorio]
+        public String TipoDeRegistro = "1";
+        /// <summary>
+        /// Default for records built in code. A read replaces it with the file's character.
+        /// </summary>
+        [FieldFixedLength(01)]
+        public String TipoOperacao = "I";
 
         [FieldFixedLength(02)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -77,14 +85,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi.Registros
         [FieldAlign(AlignMode.Right, ' ')]
         public String Brancos2;
 
-        [FieldFixedLength(01)]
-        [CampoObrigatorio]
-        public String TipoDeRegistro = "1";
 
-        /// <summary>
-        /// Default for records built in code. A read replaces it with the file's character.
-        /// </summary>
-        [FieldFixedLength(01)]
-        public String TipoOperacao = "I";
     }
 }

@@ -14,6 +14,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
     {
         [FieldFixedLength(003)][FieldAlign(AlignMode.Right, '0')] public string CodigoDoBanco;
         [FieldFixedLength(004)][FieldAlign(AlignMode.Right, '0')] public string CodigoDoLote;
+        /// <summary>
+        /// Column 8; the return code (CodigoDoRetorno) stands in column 143.
+        /// </summary>
+        [FieldFixedLength(001)][CampoObrigatorio] public string TipoDeRegistro = "0";
         [FieldFixedLength(009)][FieldAlign(AlignMode.Right, ' ')] public string Brancos1;
         [FieldFixedLength(001)][CampoObrigatorio] public int TipoDaInscricaoDaEmpresa;
         [FieldFixedLength(014)][FieldAlign(AlignMode.Right, '0')] public string NumeroDaInscricaoDaEmpresa;
@@ -26,18 +30,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
         [FieldFixedLength(030)] public string NomeDaEmpresa;
         [FieldFixedLength(030)] public string NomeDoBanco;
         [FieldFixedLength(010)][FieldAlign(AlignMode.Right, ' ')] public string Brancos2;
+        [FieldFixedLength(001)] public int CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno);
         [FieldFixedLength(008)] public string DataDeGeracao;
         [FieldFixedLength(006)] public string HoraDaGeracao;
         [FieldFixedLength(006)][FieldAlign(AlignMode.Right, '0')] public string NumeroSequencialArquivo;
         [FieldFixedLength(003)][FieldAlign(AlignMode.Right, '0')] public int LayoutArquivo;
         [FieldFixedLength(074)][FieldAlign(AlignMode.Right, ' ')] public string Brancos3;
 
-        /// <summary>
-        /// These two trailing fields are never read from the input; they only keep their initial
-        /// values. For example, TipoDeRegistro stays "0" and CodigoDoRetorno stays the Retorno
-        /// value.
-        /// </summary>
-        [FieldFixedLength(001)][CampoObrigatorio] public string TipoDeRegistro = "0";
-        [FieldFixedLength(001)] public int CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno);
     }
 }

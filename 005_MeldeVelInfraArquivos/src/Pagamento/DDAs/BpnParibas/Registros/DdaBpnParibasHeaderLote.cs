@@ -11,6 +11,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
     {
         [FieldFixedLength(003)][FieldAlign(AlignMode.Right, '0')] public string CodigoDoBanco;
         [FieldFixedLength(004)][FieldAlign(AlignMode.Right, '0')] public string CodigoDoLote;
+        /// <summary>
+        /// Columns 8 and 9: record type and operation.
+        /// </summary>
+        [FieldFixedLength(001)][CampoObrigatorio] public string TipoDeRegistro = "1";
+        [FieldFixedLength(001)] public string TipoOperacao = "I";
         [FieldFixedLength(002)][FieldAlign(AlignMode.Right, '0')] public int CodigoDoServico;
         [FieldFixedLength(002)][FieldAlign(AlignMode.Right, ' ')] public string Brancos;
         [FieldFixedLength(003)][FieldAlign(AlignMode.Right, '0')] public string LayoutDoArquivo;
@@ -26,10 +31,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
         [FieldFixedLength(030)] public string NomeDaEmpresa;
         [FieldFixedLength(137)][FieldAlign(AlignMode.Right, ' ')] public string Brancos2;
 
-        /// <summary>
-        /// Declared last, so these fields are never filled from the line and keep their defaults.
-        /// </summary>
-        [FieldFixedLength(001)][CampoObrigatorio] public string TipoDeRegistro = "1";
-        [FieldFixedLength(001)] public string TipoOperacao = "I";
     }
 }

@@ -5,15 +5,17 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
 {
     /// <summary>
-    /// Column positions here are what the selector relies on: lot code at 4-7, sequence at 8-12,
-    /// and the segment letter at 14.
+    /// Column positions here are what the selector relies on: lot code at 4-7, record type at 8,
+    /// sequence at 9-13 and the segment letter at 14.
     /// </summary>
     [FixedLengthRecord]
     public class DdaBpnParibasSegmentoG
     {
         [FieldFixedLength(003)][FieldAlign(AlignMode.Right, '0')] public string CodigoDoBanco;
         [FieldFixedLength(004)][FieldAlign(AlignMode.Right, '0')] public string CodigoDoLote;
+        [FieldFixedLength(001)][CampoObrigatorio] public string TipoDeRegistro = "3";
         [FieldFixedLength(005)][FieldAlign(AlignMode.Right, '0')] public string NumeroDoRegistroNoLote;
+        [FieldFixedLength(001)] public string CodigoDoSegmento = "G";
         [FieldFixedLength(001)][FieldAlign(AlignMode.Right, ' ')] public string Brancos1;
         [FieldFixedLength(002)][FieldAlign(AlignMode.Right, '0')] public string CodigoDeMovimento;
         [FieldFixedLength(044)][FieldAlign(AlignMode.Right, '0')] public string CodigoDeBarras;
@@ -50,7 +52,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
         /// </summary>
         [FieldFixedLength(001)][FieldAlign(AlignMode.Right, '0')] public string CodigoJuros;
 
-        [FieldFixedLength(001)][CampoObrigatorio] public string TipoDeRegistro = "3";
-        [FieldFixedLength(001)] public string CodigoDoSegmento = "G";
     }
 }

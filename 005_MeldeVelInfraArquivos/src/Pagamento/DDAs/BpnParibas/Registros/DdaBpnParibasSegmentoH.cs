@@ -10,6 +10,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
     [FileHelpers.FixedLengthRecord()]
     public class DdaBpnParibasSegmentoH
     {
+
+        [FileHelpers.FieldFixedLength(3), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+        public string CodigoDoBanco;
+
+        [FileHelpers.FieldFixedLength(4), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+        public string CodigoDoLote;
         /// <summary>
         /// Always "3" for a detail line. The segment letter below tells this line apart from other
         /// detail segments.
@@ -17,17 +23,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
         [FileHelpers.FieldFixedLength(1), CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        [FileHelpers.FieldFixedLength(3), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-        public string CodigoDoBanco;
-
-        [FileHelpers.FieldFixedLength(4), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-        public string CodigoDoLote;
-
-        [FileHelpers.FieldFixedLength(1)]
-        public string CodigoDoSegmento = "H";
 
         [FileHelpers.FieldFixedLength(5), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
         public string NumeroDoRegistroNoLote;
+        [FileHelpers.FieldFixedLength(1)]
+        public string CodigoDoSegmento = "H";
 
         [FileHelpers.FieldFixedLength(1), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, ' ')]
         public string Brancos1;

@@ -1,23 +1,23 @@
 namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BpnParibas.Registros
 {
     /// <summary>
-    /// Widths add up to 240: 1+3+4+9+6+18+18+181. Fields are written in declaration order, not in
-    /// the order of the column comments.
+    /// Widths add up to 240: 3+4+1+9+6+18+18+181, in declaration order (FileHelpers reads and
+    /// writes the fields in that order).
     /// </summary>
     [FileHelpers.FixedLengthRecord()]
     public class DdaBpnParibasTrailerLote
     {
-        /// <summary>
-        /// Always "5", which marks the batch trailer.
-        /// </summary>
-        [FileHelpers.FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "5"; //008-008
 
         [FileHelpers.FieldFixedLength(3), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
         public string CodigoDoBanco;        //001-003
 
         [FileHelpers.FieldFixedLength(4), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
         public string CodigoDoLote;         //004-007
+        /// <summary>
+        /// Always "5", which marks the batch trailer.
+        /// </summary>
+        [FileHelpers.FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "5"; //008-008
 
         [FileHelpers.FieldFixedLength(9), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, ' ')]
         public string Brancos01;            //009-017

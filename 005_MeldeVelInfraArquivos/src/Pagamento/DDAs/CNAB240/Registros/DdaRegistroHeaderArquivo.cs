@@ -4,8 +4,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
 {    
     /// <summary>
     /// File header line, the first line of the file. The written widths add up to 240 columns:
-    /// 3+4+9+1+14+20+5+1+12+1+1+30+30+10+8+6+6+3+74, then 1+1 at the end. The record type "0" sits
-    /// in column 239. CodigoDoRetorno sits in column 240, and its default value comes from
+    /// 3+4+1+9+1+14+20+5+1+12+1+1+30+30+10+1+8+6+6+3+74. The record type "0" sits in column 8.
+    /// CodigoDoRetorno sits in column 143, and its default value comes from
     /// converting EnumTipoDeArquivo.Retorno to an int. That enum value must fit in one digit, or
     /// the line overflows its fixed width. The inscription number here is 14 columns wide, while
     /// the batch header uses 15. TipoDaInscricaoDaEmpresa is marked CampoObrigatorio.
@@ -32,6 +32,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
+        /// <summary>
+        /// Tipo de registro
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "0";
         /// <summary>
         /// Brancos
         /// </summary>
@@ -119,6 +124,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
         /// <summary>
+        /// Código do retorno de remessa
+        /// </summary>
+        [FieldFixedLength(1)]
+        public int CodigoDoRetorno = System.Convert.ToInt32(MeldeVel.Infra.Arquivos.Arquivos.EnumTipoDeArquivo.Retorno);
+        /// <summary>
         /// Data da geração
         /// </summary>
         [FieldFixedLength(8)]
@@ -152,15 +162,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(74)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos3;
-        /// <summary>
-        /// Tipo de registro
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "0";
-        /// <summary>
-        /// Código do retorno de remessa
-        /// </summary>
-        [FieldFixedLength(1)]
-        public int CodigoDoRetorno = System.Convert.ToInt32(MeldeVel.Infra.Arquivos.Arquivos.EnumTipoDeArquivo.Retorno);
     }
 }

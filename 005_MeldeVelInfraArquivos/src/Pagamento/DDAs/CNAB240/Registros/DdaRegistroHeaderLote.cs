@@ -4,8 +4,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
 {    
     /// <summary>
     /// Batch header line. The written widths add up to 240 columns:
-    /// 3+4+2+2+3+1+1+15+20+5+1+12+1+1+30+137, then 1+1 at the end. The record type "1" sits in
-    /// column 239 and the operation type, which defaults to "I", sits in column 240.
+    /// 3+4+1+1+2+2+3+1+1+15+20+5+1+12+1+1+30+137. The record type "1" sits in column 8 and the
+    /// operation type, which defaults to "I", in column 9.
     /// CodigoDoServico is an int of two columns, written with a leading zero when needed, so a
     /// value of 8 is written as "08". Sequencia is FieldHidden and takes no columns.
     /// </summary>
@@ -31,6 +31,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
+        /// <summary>
+        /// Tipo de registro
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "1";
+        /// <summary>
+        /// Tipo de operação
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string TipoOperacao = "I";
         /// <summary>
         /// Código do serviço
         /// </summary>
@@ -138,15 +148,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240.Registros
         /// </summary>
         [FieldHidden]
         public int Sequencia;
-        /// <summary>
-        /// Tipo de registro
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "1";
-        /// <summary>
-        /// Tipo de operação
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string TipoOperacao = "I";
     }
 }

@@ -8,7 +8,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSantander.CNAB240.Registro
 /// Fixed-width file header record of 240 characters. FileHelpers lays the fields out in declaration
 /// order, so the field order here is the column layout. Moving a field or changing its length
 /// shifts every later position. The lengths add up to exactly 240:
-/// 3+4+9+1+14+20+5+1+12+1+1+30+30+10+8+6+6+3+74+1+1.
+/// 3+4+1+9+1+14+20+5+1+12+1+1+30+30+10+1+8+6+6+3+74.
 /// </summary>
 [FixedLengthRecord]
 public class DdaSantanderHeaderArquivo
@@ -42,102 +42,114 @@ public class DdaSantanderHeaderArquivo
     [FieldFixedLength(4)]
     [FieldAlign(AlignMode.Right, '0')]
     public string CodigoDoLote;
+    /// <summary>
+    /// Posição 8 a 8 - Tipo de registro = 0
+    /// </summary>
+    [FieldFixedLength(1), CampoObrigatorio]
+    public string TipoDeRegistro = "0";
 
     /// <summary>
-    /// Posição 8 a 16 - Uso FEBRABAN = Brancos
+    /// Posição 9 a 17 - Uso FEBRABAN = Brancos
     /// </summary>
     [FieldFixedLength(9)]
     [FieldAlign(AlignMode.Right, ' ')]
     public string Brancos1;
 
     /// <summary>
-    /// Posição 17 a 17 - Tipo de Inscrição da Empresa (1 -  CPF/ 2 - CGC)
+    /// Posição 18 a 18 - Tipo de Inscrição da Empresa (1 -  CPF/ 2 - CGC)
     /// </summary>
     [CampoObrigatorio, FieldFixedLength(1)]
     public int TipoDaInscricaoDaEmpresa;
 
     /// <summary>
-    /// Posição 18 - 31 - Número de inscrição da empresa
+    /// Posição 19 - 32 - Número de inscrição da empresa
     /// </summary>
     [FieldFixedLength(14)]
     [FieldAlign(AlignMode.Right, '0')]
     public string NumeroDaInscricaoDaEmpresa;
 
     /// <summary>
-    /// Posição 32 a 51 - Código de convênio no Banco. (Código do contrato no Santander)
+    /// Posição 33 a 52 - Código de convênio no Banco. (Código do contrato no Santander)
     /// </summary>
     [FieldFixedLength(20)]
     [FieldAlign(AlignMode.Right, ' ')]
     public string CodigoConvenioNoBanco;
 
     /// <summary>
-    /// Posição 52 a 56 - Número da agência debitada 
+    /// Posição 53 a 57 - Número da agência debitada 
     /// </summary>
     [FieldFixedLength(5)]
     [FieldAlign(AlignMode.Right, '0')]
     public string Agencia;
 
     /// <summary>
-    /// Posição 57 a 57 - Dígito da agência debitada
+    /// Posição 58 a 58 - Dígito da agência debitada
     /// </summary>
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, ' ')]
     public string DigitoAgencia;
 
     /// <summary>
-    /// Posição 58 a 69 - Número da conta corrente
+    /// Posição 59 a 70 - Número da conta corrente
     /// </summary>
     [FieldFixedLength(12)]
     [FieldAlign(AlignMode.Right, '0')]
     public string ContaCorrente;
 
     /// <summary>
-    /// Posição 70 a 70 - Dígito da Conta Corrente
+    /// Posição 71 a 71 - Dígito da Conta Corrente
     /// </summary>
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, ' ')]
     public string DigitoContaCorrente;
 
     /// <summary>
-    /// Posição 71 a 71 - DAC
+    /// Posição 72 a 72 - DAC
     /// </summary>
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, '0')]
     public string Dac;
 
     /// <summary>
-    /// Nome da Empresa - Posição 72 a 101
+    /// Nome da Empresa - Posição 73 a 102
     /// </summary>
     [FieldFixedLength(30)]
     public string NomeDaEmpresa;
 
     /// <summary>
-    /// Nome do Banco - Posição 102 a 131
+    /// Nome do Banco - Posição 103 a 132
     /// </summary>
     [FieldFixedLength(30)]
     public string NomeDoBanco;
 
     /// <summary>
-    /// Posição 132 a 141 = Uso FEBRABAN = Brancos
+    /// Posição 133 a 142 = Uso FEBRABAN = Brancos
     /// </summary>
     [FieldFixedLength(10)]
     [FieldAlign(AlignMode.Right, ' ')]
     public string Brancos2;
+    /// <summary>
+    /// Posição 143 a 143 - Código de Retorno:
+    ///                      - 0: se o arquivo for de pagamento (CNAB 240)
+    ///                      - 1: Se o arquivo for de retorno (DDA) 
+    /// </summary>
+    [FieldFixedLength(1)]
+    public int CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno);
 
     /// <summary>
-    /// Posição 142 a 149 - Data da Geração
+    /// Posição 144 a 151 - Data da Geração
     /// </summary>
     [FieldFixedLength(8)]
     public string DataDeGeracao;
 
     /// <summary>
-    /// Posição 150 a 155 - Hora da geração (seguir o exemplo) 
+    /// Posição 152 a 157 - Hora da geração (seguir o exemplo) 
     /// </summary>
     [FieldFixedLength(6)]
     public string HoraDaGeracao;
 
     /// <summary>
-    /// Posição 156 a 161 - Número sequencial do arquivo 
+    /// Posição 158 a 163 - Número sequencial do arquivo 
     ///                     Colocar "000" + base64 do número sequêncial (ver exemplo) 
     /// </summary>
     [FieldFixedLength(6)]
@@ -145,30 +157,18 @@ public class DdaSantanderHeaderArquivo
     public string NumeroSequencialArquivo;
 
     /// <summary>
-    /// Posição 162 a 164 - Nº da Versão do Layout do Arquivo = 080
+    /// Posição 164 a 166 - Nº da Versão do Layout do Arquivo = 080
     /// </summary>
     [FieldFixedLength(3)]
     [FieldAlign(AlignMode.Right, '0')]
     public int LayoutArquivo;
 
     /// <summary>
-    /// Posição 165 a 238 - Uso FEBRABAN = Brancos
+    /// Posição 167 a 240 - Uso FEBRABAN = Brancos
     /// </summary>
     [FieldFixedLength(74)]
     [FieldAlign(AlignMode.Right, ' ')]
     public string Brancos3;
 
-    /// <summary>
-    /// Posição 239 a 239 - Tipo de registro = 0
-    /// </summary>
-    [FieldFixedLength(1), CampoObrigatorio]
-    public string TipoDeRegistro = "0";
 
-    /// <summary>
-    /// Posição 240 a 240 - Código de Retorno:
-    ///                      - 0: se o arquivo for de pagamento (CNAB 240)
-    ///                      - 1: Se o arquivo for de retorno (DDA) 
-    /// </summary>
-    [FieldFixedLength(1)]
-    public int CodigoDoRetorno = Convert.ToInt32(EnumTipoDeArquivo.Retorno);
 }
