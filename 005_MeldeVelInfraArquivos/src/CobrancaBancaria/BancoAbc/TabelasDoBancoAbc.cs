@@ -4,6 +4,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc
 {
     public partial class TabelasDoBancoAbc : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         /// <summary>
         /// Maps each two-digit document type code to a padded display label; the keys must match
         /// the code set returned by ObterSiglaEspeciesDeDocumentos, which uses the same keys.

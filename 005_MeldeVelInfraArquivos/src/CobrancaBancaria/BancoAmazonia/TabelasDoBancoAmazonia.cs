@@ -8,6 +8,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia
     /// </summary>
     public class TabelasDoBancoAmazonia : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         /// <summary>
         /// Descriptions are space-padded to a fixed width, so callers that compare them should trim
         /// first. Codes 25 to 30 and 99 have no abbreviation in the text, while the abbreviation

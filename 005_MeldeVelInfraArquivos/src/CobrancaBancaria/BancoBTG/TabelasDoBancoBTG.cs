@@ -4,6 +4,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG
 {
     public partial class TabelasDoBancoBTG : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         /// <summary>
         /// Keys are two-digit codes; each value is the abbreviation followed by the description,
         /// padded with trailing spaces to a fixed width, so callers that trim or cut by position

@@ -5,6 +5,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese
 {
     public partial class TabelasDoBancoBanese : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         public override Dictionary<string, string> ObterAcoesDaRemessa()
         {
             // Each call builds a new dictionary, so a caller may change the returned table without

@@ -20,7 +20,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCresol
 			AcoesDaRemessa = new List<KeyValuePair<string, string>>();
 			// ModalidadeDeBoleto has only a getter, so this constructor value is the only one it
 			// ever has.
-			ModalidadeDeBoleto = TiposDeBoleto.ModalidadeDeBoletoEnum.NaoDefinido;
+			ModalidadeDeBoleto = ModalidadeDeBoletoEnum.NaoDefinido;
 		}
 		/// <summary>
 		/// The extra-information fields are turned off. Their labels still return text, but their

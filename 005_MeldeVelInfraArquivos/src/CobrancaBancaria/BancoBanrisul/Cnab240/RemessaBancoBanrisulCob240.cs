@@ -691,7 +691,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240
                 ContaDigito = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta.NoSimbols(),
                 TipoInscricao = ObterTipoDeInscricao(ContaCorrenteCobranca.Cedente.TipoDeInscricao),
                 NumeroInscricao = ContaCorrenteCobranca.Cedente.CnpjCpf.RemovaSimbolos().RemovaEspacos().NoAccents(),
-                CodigoRemessaRetorno = Remessa.To<int>(),
+                CodigoRemessaRetorno = Arquivos.EnumTipoDeArquivo.Remessa.To<int>(),
                 DataGeracao = DateTime.Today,
                 HoraGeracao = DateTime.Now.ToString("HHmmss"),
                 NomeDaEmpresa = ContaCorrenteCobranca.Cedente.Nome.ToUpper().RemoverAcentos().NoSimbols(),

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240 {
     public partial class TabelasDoBancoBanrisul240 : TabelasDoBanco {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
 
 		/// <summary>
 		/// Returns a fresh dictionary on each call, so callers may change it without affecting

@@ -8,6 +8,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240
     /// </summary>
     public class TabelasDoBancoCaixaCnab240 : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         /// <summary>
         /// Keys are two-digit strings with a leading zero, so looking up "1" instead of "01" finds
         /// nothing. The codes skip 26 to 29 and everything between 32 and 99, so lookups should

@@ -9,6 +9,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCresol.Cnab400
     public class TabelasDoBancoCresolCob400 : TabelasDoBanco
     {
         /// <summary>
+        /// Cresol's CNAB 400 is Bradesco's layout, occurrence and reason codes included: the table is
+        /// the one of Cresol's Bradesco CNAB 400.
+        /// </summary>
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => new BancoBradesco.Cnab400CRE.TabelasDoBancoBradescoCob400Cresol().OcorrenciaBancarias();
+
+        /// <summary>
         /// The keys are two-character, zero-padded codes, the same width as the two-column Especie
         /// field of the detail line. Look codes up as "02", not "2". Descriptions are space-padded
         /// to a common length, so trim them before comparing or showing.

@@ -9,6 +9,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240
     /// </summary>
     public class TabelasDoBancoIndustrialCob240 : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         #region Métodos Implementados
 
         /// <summary>

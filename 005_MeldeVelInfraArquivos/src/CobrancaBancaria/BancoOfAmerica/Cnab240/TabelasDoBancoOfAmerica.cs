@@ -4,6 +4,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240
 {
     public partial class TabelasDoBancoOfAmerica : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         /// <summary>
         /// Maps each two-digit document type code to its description. Each value starts with the
         /// abbreviation and is padded with trailing spaces, so callers that print it get a fixed

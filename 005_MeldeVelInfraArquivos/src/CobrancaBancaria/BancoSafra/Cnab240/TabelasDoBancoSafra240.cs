@@ -8,6 +8,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240
     /// </summary>
     public class TabelasDoBancoSafra240 : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         /// <summary>
         /// Builds a new dictionary on every call, so a caller can change its copy without affecting
         /// other callers. Each value begins with the kind's abbreviation, where it has one,

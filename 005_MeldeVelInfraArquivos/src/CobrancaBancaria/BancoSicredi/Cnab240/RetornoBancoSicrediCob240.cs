@@ -67,9 +67,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240
                 this.ContaCorrenteCobranca.Banco = arquivoHeader.Banco;
             }
 
-            // Occurrence codes and reasons are looked up in the table of the 400-column layout of
-            // the same bank.
-            var ocorrenciasBancarias = new TabelasDoBancoSicredi400().OcorrenciaBancarias();
+            var ocorrenciasBancarias = new TabelasDoBancoSicredi240().OcorrenciaBancarias();
 
             foreach (var header in headerLote)
             {

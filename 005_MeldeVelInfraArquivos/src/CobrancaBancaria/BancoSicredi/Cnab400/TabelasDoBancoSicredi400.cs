@@ -1,9 +1,43 @@
 using System.Collections.Generic;
+using MeldeVel.Infra.Arquivos.Bancos.Ocorrencias;
+using MeldeVel.Infra.Tipos.Extensoes;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400
 {
     public partial class TabelasDoBancoSicredi400 : TabelasDoBanco
     {
+        /// <summary>
+        /// Sicredi's CNAB 400 return occurrences (columns 109-110). A code keeps the status the
+        /// project's Sicredi CNAB 240 table gives the same occurrence; those it lacks (10, 15, 24,
+        /// 29) take the one the Bradesco CNAB 400 table for Cresol gives the same code and meaning.
+        /// The reasons (columns 319-328) are Sicredi's own codes and are not listed: the reader
+        /// keeps them as they come.
+        /// </summary>
+        public override List<OcorrenciaBancaria> OcorrenciaBancarias() => new List<OcorrenciaBancaria>
+        {
+            new OcorrenciaBancaria { Codigo = "02", Descricao = "Entrada confirmada                                             ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
+            new OcorrenciaBancaria { Codigo = "03", Descricao = "Entrada rejeitada                                              ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() },
+            new OcorrenciaBancaria { Codigo = "06", Descricao = "Liquidação normal                                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>() },
+            new OcorrenciaBancaria { Codigo = "09", Descricao = "Baixado automaticamente via arquivo                            ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>() },
+            new OcorrenciaBancaria { Codigo = "10", Descricao = "Baixado conforme instruções da cooperativa de crédito          ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>() },
+            new OcorrenciaBancaria { Codigo = "12", Descricao = "Abatimento concedido                                           ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "13", Descricao = "Abatimento cancelado                                           ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "14", Descricao = "Vencimento alterado                                            ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "15", Descricao = "Liquidação em cartório                                         ", StatusTitulo = StatusDeBoletoEnum.BaixaEmCartorio.To<int>() },
+            new OcorrenciaBancaria { Codigo = "17", Descricao = "Liquidação após baixa                                          ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "19", Descricao = "Confirmação de recebimento de instrução de protesto            ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "20", Descricao = "Confirmação de recebimento de instrução de sustação de protesto", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "23", Descricao = "Entrada de título em cartório                                  ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "24", Descricao = "Entrada rejeitada por CEP irregular                            ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() },
+            new OcorrenciaBancaria { Codigo = "27", Descricao = "Baixa rejeitada                                                ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() },
+            new OcorrenciaBancaria { Codigo = "28", Descricao = "Tarifa                                                         ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "29", Descricao = "Rejeição do pagador                                            ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "30", Descricao = "Alteração rejeitada                                            ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "32", Descricao = "Instrução rejeitada                                            ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() },
+            new OcorrenciaBancaria { Codigo = "33", Descricao = "Confirmação de pedido de alteração de outros dados             ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+            new OcorrenciaBancaria { Codigo = "34", Descricao = "Retirado de cartório e manutenção em carteira                  ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() }
+        };
+
         /// <summary>
         /// Each call builds a new dictionary, so a caller may change the result without affecting
         /// other callers. The descriptions are space-padded to one common width, so keep that

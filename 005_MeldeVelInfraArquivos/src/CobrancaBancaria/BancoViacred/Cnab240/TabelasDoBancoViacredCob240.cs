@@ -8,6 +8,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240
     /// </summary>
     public class TabelasDoBancoViacredCob240 : TabelasDoBanco
     {
+        public override List<Bancos.Ocorrencias.OcorrenciaBancaria> OcorrenciaBancarias() => TabelaFebrabanCob240.OcorrenciaBancarias();
+
         /// <summary>
         /// Maps the two-digit document-kind code to its abbreviation and description. Keys are
         /// zero-padded strings ("01", not "1"), so look-ups with unpadded or numeric values will

@@ -23,9 +23,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         [FieldFixedLength(04)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
-        [FieldFixedLength(09)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos;
         /// <summary>
         /// The default only applies when writing; on read the value comes from column 8.
         /// </summary>
@@ -33,6 +30,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = "0";
 
+        [FieldFixedLength(09)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos;
         [FieldFixedLength(01)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricao;

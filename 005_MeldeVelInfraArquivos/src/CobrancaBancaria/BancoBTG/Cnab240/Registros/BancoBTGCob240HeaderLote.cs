@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
 {
     /// <summary>
     /// FileHelpers lays the fields out in declaration order, so reordering members moves columns.
-    /// The widths add up to 240 (3+4+1+2+3+1+1+15+20+5+1+12+1+1+30+40+40+8+8+8+33+1+2), and
+    /// The widths add up to 240 (3+4+1+1+2+2+3+1+1+15+20+5+1+12+1+1+30+40+40+8+8+8+33), and
     /// ExactLength rejects any line read at another length. Any width change must be offset
     /// elsewhere.
     /// </summary>
@@ -26,8 +26,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         public string LoteDeServico;
 
         [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string TipoOperacao;
+
+        /// <summary>
+        /// Columns 10 to 11, defaulting to "01".
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoServico = "01";
 
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -113,22 +124,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         [FieldFixedLength(33)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-
-        /// <summary>
-        /// Declared after the filler, so this default is written at column 238, not near the start
-        /// of the line.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
-
-        /// <summary>
-        /// Takes the last two columns, 239 to 240, and defaults to "01".
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoServico = "01";
-
         #endregion
     }
 }

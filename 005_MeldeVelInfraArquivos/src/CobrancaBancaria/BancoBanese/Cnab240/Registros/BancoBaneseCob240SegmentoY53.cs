@@ -15,16 +15,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string? Banco;
 
+        [FieldFixedLength(4)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string? LoteDeServico;
+
         /// <summary>
         /// Record type 3 marks a detail record inside a batch.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(4)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string? LoteDeServico;
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]

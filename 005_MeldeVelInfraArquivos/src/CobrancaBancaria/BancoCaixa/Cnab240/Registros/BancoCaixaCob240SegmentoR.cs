@@ -18,10 +18,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 
 		#region Campos específicos
 
-		[FieldFixedLength(1)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "3";
-
 		/// <summary>
 		/// Right-aligned with zero padding, so a shorter value is left-filled with zeros, e.g. "4"
 		/// becomes "004".
@@ -38,7 +34,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 		public string LoteDeServico;
 
 		[FieldFixedLength(1)]
-		public string Segmento = "R";
+		[FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "3";
 
 		/// <summary>
 		/// Position of this record within its batch; zero-padded to five digits, so the largest
@@ -47,6 +44,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 		[FieldFixedLength(5)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string SequencialRegistroLote;
+
+		[FieldFixedLength(1)]
+		public string Segmento = "R";
 
 		[FieldFixedLength(1)]
 		[FieldAlign(AlignMode.Left, ' ')]

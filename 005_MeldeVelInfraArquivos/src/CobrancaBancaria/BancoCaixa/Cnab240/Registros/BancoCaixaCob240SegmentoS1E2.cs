@@ -11,10 +11,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 	{
 		#region Campos específicos
 
-		[FieldFixedLength(1)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "3";
-
 		[FieldFixedLength(3)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string Banco; // Preencher com 104
@@ -23,16 +19,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 		[FieldAlign(AlignMode.Right, '0')]
 		public string LoteDeServico;
 
+		[FieldFixedLength(1)]
+		[FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "3";
+
+		[FieldFixedLength(5)]
+		[FieldAlign(AlignMode.Right, '0')]
+		public string SequencialRegistroLote;
+
 		/// <summary>
 		/// Shares the "S" code with BancoCaixaCob240SegmentoS3, so the segment letter alone does
 		/// not tell the two layouts apart; the print type field that follows differs between them.
 		/// </summary>
 		[FieldFixedLength(1)]
 		public string Segmento = "S";
-
-		[FieldFixedLength(5)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string SequencialRegistroLote;
 
 		[FieldFixedLength(1)]
 		[FieldAlign(AlignMode.Left, ' ')]

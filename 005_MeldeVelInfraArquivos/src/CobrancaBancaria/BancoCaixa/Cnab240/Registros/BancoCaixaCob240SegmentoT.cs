@@ -12,10 +12,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 	{
 		#region Campos específicos
 
-		[FieldFixedLength(1)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "3";
-
 		[FieldFixedLength(3)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string Banco; // Preencher com 104
@@ -25,11 +21,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 		public string LoteDeServico;
 
 		[FieldFixedLength(1)]
-		public string Segmento = "T";
+		[FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "3";
 
 		[FieldFixedLength(5)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string SequencialRegistroLote;
+
+		[FieldFixedLength(1)]
+		public string Segmento = "T";
 
 		[FieldFixedLength(1)]
 		[FieldAlign(AlignMode.Left, ' ')]

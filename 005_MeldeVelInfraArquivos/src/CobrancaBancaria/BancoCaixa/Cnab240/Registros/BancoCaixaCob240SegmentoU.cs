@@ -13,10 +13,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 	{
 		#region Campos específicos da implementação FEBRABAN
 
-		[FieldFixedLength(1)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "3";
-
 		[FieldFixedLength(3)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string Banco; // Preencher com 104
@@ -26,11 +22,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 		public string LoteDeServico;
 
 		[FieldFixedLength(1)]
-		public string Segmento = "U";
+		[FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "3";
 
 		[FieldFixedLength(5)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string SequencialRegistroLote;
+
+		[FieldFixedLength(1)]
+		public string Segmento = "U";
 
 		[FieldFixedLength(1)]
 		[FieldAlign(AlignMode.Left, ' ')]

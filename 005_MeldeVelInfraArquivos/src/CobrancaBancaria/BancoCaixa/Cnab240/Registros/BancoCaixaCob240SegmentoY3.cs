@@ -14,10 +14,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 
 		#region Campos específicos
 
-		[FieldFixedLength(1)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string TipoDeRegistro = "3";
-
 		[FieldFixedLength(3)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string Banco; // Preencher com 104
@@ -27,11 +23,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 		public string LoteDeServico;
 
 		[FieldFixedLength(1)]
-		public string Segmento = "Y";
+		[FieldAlign(AlignMode.Right, '0')]
+		public string TipoDeRegistro = "3";
 
 		[FieldFixedLength(5)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string SequencialRegistroLote;
+
+		[FieldFixedLength(1)]
+		public string Segmento = "Y";
 
 		[FieldFixedLength(1)]
 		[FieldAlign(AlignMode.Left, ' ')]

@@ -19,20 +19,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
-        /// <summary>
-        /// The segment letter comes before the sequence number here, so the Segmento field must
-        /// stay above SequencialRegistroLote.
-        /// </summary>
         [FieldFixedLength(1)]
-        public string Segmento = "Y";
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
 
         [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
+        public string Segmento = "Y";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]

@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
 {
     /// <summary>
     /// File header, record type "0". The field widths add up to 240
-    /// (3+1+4+9+1+14+20+20+30+30+10+1+8+6+6+20+20+11+3+3+12+3+5). Changing any width shifts every
+    /// (3+4+1+9+1+14+20+20+30+30+10+1+8+6+6+20+20+11+3+3+12+3+5). Changing any width shifts every
     /// later column and breaks that total.
     /// </summary>
     [FixedLengthRecord]
@@ -15,13 +15,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '0')]
         public string Banco;
 
-        [FieldFixedLength(01)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-
         [FieldFixedLength(04)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        [FieldFixedLength(01)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
 
         [FieldFixedLength(09)]
         [FieldAlign(AlignMode.Left, ' ')]

@@ -14,13 +14,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '0')]
         public string Banco;
 
-        [FieldFixedLength(01)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
-
         [FieldFixedLength(04)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        [FieldFixedLength(01)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
 
         [FieldFixedLength(01)]
         [FieldAlign(AlignMode.Right, '0')]

@@ -14,13 +14,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '0')]
         public string Banco;
 
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]

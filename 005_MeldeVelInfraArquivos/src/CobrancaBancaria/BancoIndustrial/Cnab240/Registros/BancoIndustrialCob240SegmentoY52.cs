@@ -24,9 +24,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
 
         //Y04
         //Y52
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        //Y04
+        //Y52
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "Y";
 
         //Y04
         //Y52
@@ -39,6 +48,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoMovimentoRemessa;
+
+        //Y04
+        //YP04
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoRegistroOpcional = "52";
 
         //Y04
         //Y52
@@ -95,20 +110,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240.Regis
         [FieldFixedLength(57)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        //Y04
-        //Y52
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "Y";
-
-        //Y04
-        //YP04
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoRegistroOpcional = "52";
     }
 }

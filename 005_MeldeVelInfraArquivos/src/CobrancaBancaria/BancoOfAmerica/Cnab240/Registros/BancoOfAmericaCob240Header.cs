@@ -21,82 +21,89 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
 
-        //posição 008 a 016 - Brancos
+        /// <summary>
+        /// posição 008 - Record type 0 marks the file header.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        //posição 009 a 017 - Brancos
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
-        //posição 017 a 017 - Tipo de Inscrição
+        //posição 018 a 018 - Tipo de Inscrição
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricao;
 
-        //posição 018 a 031 - Numero de Inscrição
+        //posição 019 a 032 - Numero de Inscrição
         [FieldFixedLength(14)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroInscricao;
 
-        //posição 032 a 051 - Codigo do Convenio
+        //posição 033 a 052 - Codigo do Convenio
         [FieldFixedLength(20)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string CodigoConvenio;
 
-        //posição 052 a 056 - Agencia Mantenedora
+        //posição 053 a 057 - Agencia Mantenedora
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Agencia;
 
-        //posição 057 a 057 - Dígito da Agencia
+        //posição 058 a 058 - Dígito da Agencia
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string AgDigito;
 
-        //posição 058 a 069 - 
+        //posição 059 a 070 - 
         [FieldFixedLength(12)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroContaCorrente;
-        //posição 070 a 070 - 
+        //posição 071 a 071 - 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string ContaDigito;
 
-        //posição 071 a 071 - 
+        //posição 072 a 072 - 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Ag_ContaDigito;
 
-        //posição 072 a 101 - 
+        //posição 073 a 102 - 
         [FieldFixedLength(30)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string NomeDaEmpresa;
 
-        //posição 102 a 131 - 
+        //posição 103 a 132 - 
         [FieldFixedLength(30)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string NomeDoBanco;
 
-        //posição 132 a 141 - 
+        //posição 133 a 142 - 
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
 
-        //posição 142 a 142 - 
+        //posição 143 a 143 - 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoRemessaRetorno;
 
-        //posição 143 a 150 - 
+        //posição 144 a 151 - 
         [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         [FieldFixedLength(8)]
         public DateTime DataGeracao;
 
-        //posição 151 a 156 - 
+        //posição 152 a 157 - 
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string HoraGeracao;
 
         /// <summary>
-        /// posição 157 a 162 - The file sequence number, right-aligned and zero-padded. A value
+        /// posição 158 a 163 - The file sequence number, right-aligned and zero-padded. A value
         /// longer than 6 digits does not fit the field.
         /// </summary>
         [FieldFixedLength(6)]
@@ -104,7 +111,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public string SequencialArquivo;
 
         /// <summary>
-        /// posição 163 a 167 - Five columns filled with zeros. If the field is left null, the zero
+        /// posição 164 a 166 - The layout version.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutArquivo = "103";
+
+        /// <summary>
+        /// posição 167 a 171 - Five columns filled with zeros. If the field is left null, the zero
         /// padding fills it.
         /// </summary>
         [FieldFixedLength(5)]
@@ -112,29 +126,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public string Zeros;
 
         /// <summary>
-        /// posição 168 a 236 - Trailing blanks. Its width of 69 is what brings the record total to
-        /// exactly 240 columns. Changing any earlier width without offsetting it here shifts the
-        /// record type and layout fields.
+        /// posição 172 a 240 - Trailing blanks. Its width of 69 is what brings the record total to
+        /// exactly 240 columns.
         /// </summary>
         [FieldFixedLength(69)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-
-        /// <summary>
-        /// posição 237 - Record type 0 marks the file header. It defaults here because FileHelpers
-        /// writes fields in declaration order, so it must stay after Brancos3.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-
-        /// <summary>
-        /// posição 238 a 240 - The layout version closes the record. With the widths above summing
-        /// to 237, this field ends exactly at column 240.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutArquivo = "103";
 
 
     }

@@ -28,18 +28,32 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public string LoteDeServico;
 
         /// <summary>
-        /// posição 008 - Operation type, a single character written as given.
+        /// posição 008 - Record type 1 marks a batch header.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
+        /// <summary>
+        /// posição 009 - Operation type, a single character written as given.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string TipoOperacao;
+
+        /// <summary>
+        /// posição 010 a 011 - Service type, defaulting to 01.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoServico = "01";
 
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
         /// <summary>
-        /// posição 011 a 013 - Batch layout version, zero-padded to 3 digits.
+        /// posição 014 a 016 - Batch layout version, zero-padded to 3 digits.
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -54,7 +68,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public string TipoInscricao;
 
         /// <summary>
-        /// posição 016 a 030 - 15 digits here, while the file header uses 14 for the same
+        /// posição 019 a 033 - 15 digits here, while the file header uses 14 for the same
         /// registration number. Do not copy the header width.
         /// </summary>
         [FieldFixedLength(15)]
@@ -90,7 +104,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public string NomeDaEmpresa;
 
         /// <summary>
-        /// posição 101 a 140 - First free-text message. Text longer than 40 characters does not fit
+        /// posição 104 a 143 - First free-text message. Text longer than 40 characters does not fit
         /// the field.
         /// </summary>
         [FieldFixedLength(40)]
@@ -102,14 +116,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public string Mensagem2;
 
         /// <summary>
-        /// posição 181 a 188 - Remittance number, zero-padded to 8 digits.
+        /// posição 184 a 191 - Remittance number, zero-padded to 8 digits.
         /// </summary>
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroRemessa;
 
         /// <summary>
-        /// posição 189 a 196 - Recording date as ddMMyyyy, for example 05032024 for 5 March 2024.
+        /// posição 192 a 199 - Recording date as ddMMyyyy, for example 05032024 for 5 March 2024.
         /// </summary>
         [FieldFixedLength(8)]
         [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
@@ -120,27 +134,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public string Zeros;
 
         /// <summary>
-        /// posição 205 a 237 - Trailing blanks. Only this width balances the record to 240 columns,
-        /// because the two fields after it are fixed.
+        /// posição 208 a 240 - Trailing blanks. Only this width balances the record to 240 columns.
         /// </summary>
         [FieldFixedLength(33)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-
-        /// <summary>
-        /// posição 238 - Record type 1 marks a batch header.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
-
-        /// <summary>
-        /// posição 239 a 240 - Service type, defaulting to 01.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoServico = "01";
-
     }
 #nullable enable
 }

@@ -5,13 +5,17 @@ using System;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registros
 {
     /// <summary>
-    /// The widths total 400 (1+7+2+15+5+14+31+3+15+8+8+7+273+6+1+4). FileHelpers reads and writes
+    /// The widths total 400 (1+1+7+2+15+5+14+31+3+15+8+8+7+273+4+6). FileHelpers reads and writes
     /// the fields in declaration order, so reordering or resizing any field shifts every later
     /// column.
     /// </summary>
     [FixedLengthRecord]
     public class BancoSicrediCob400Header
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
         /// This is an int padded with '0' to one column, so only values 0 to 9 fit.
         /// </summary>
@@ -74,6 +78,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         [FieldAlign(AlignMode.Left, ' ')]
         public string Filler3;
 
+        [FieldFixedLength(4)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string VersaoSistema = "2.00";
+
         /// <summary>
         /// The sequence is right-aligned and zero-filled to six digits, so the first record is
         /// 000001. The same field closes every record type in this file.
@@ -81,18 +89,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// The record type follows the sequence number here, and the four-character system version
-        /// takes the last four columns of the 400.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-
-        [FieldFixedLength(4)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string VersaoSistema = "2.00";
     }
 
     /// <summary>

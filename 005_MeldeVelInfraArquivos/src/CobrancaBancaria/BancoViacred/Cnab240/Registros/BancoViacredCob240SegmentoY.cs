@@ -4,8 +4,8 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registros
 {
     /// <summary>
-    /// Payer e-mail and SMS segment. Unlike the other segments, "Y" is not last: the two-column
-    /// optional record code follows it in columns 239 and 240.
+    /// Payer e-mail and SMS segment; the two-column optional record code stands in columns 18 and
+    /// 19.
     /// </summary>
     [FixedLengthRecord]
     public class BancoViacredCob240SegmentoY
@@ -16,14 +16,27 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(4)]
         public string LoteDeServico;
 
+        [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
+
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(5)]
         public string SequencialRegistroLote;
+
+        [FieldFixedLength(1)]
+        public string Segmento = "Y";
 
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(1)]
         public string Brancos;
 
         [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(2)]
         public string AcaoRemessa;
+
+        /// <summary>
+        /// Defaults to "01".
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoRegistroOpcional = "01";
 
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(50)]
         public string EnderecoEmail;
@@ -48,19 +61,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
 
         [FieldAlign(AlignMode.Left, ' '), FieldFixedLength(156)]
         public string Brancos2;
-
-        [FieldAlign(AlignMode.Right, '0'), FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
-
-        [FieldFixedLength(1)]
-        public string Segmento = "Y";
-
-        /// <summary>
-        /// Defaults to "01". Because fields are written in declaration order, this must stay after
-        /// Segmento to land in the last two columns.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoRegistroOpcional = "01";
     }
 }

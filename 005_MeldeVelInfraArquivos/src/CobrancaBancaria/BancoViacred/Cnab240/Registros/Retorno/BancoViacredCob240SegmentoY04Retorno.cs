@@ -15,15 +15,33 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Lote;
+
+        /// <summary>
+        /// Record type, segment and optional-record code are preset, so they identify this as
+        /// segment Y with code 03.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroRegistro;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Segmento = "Y";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoMovimento;
+
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoRegistroOpcional = "03";
 
         [FieldFixedLength(50)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -50,18 +68,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldFixedLength(48)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-        /// <summary>
-        /// Record type, segment and optional-record code are preset, so they identify this as
-        /// segment Y with code 03.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string Segmento = "Y";
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoRegistroOpcional = "03";
     }
 }
