@@ -45,7 +45,7 @@ public class BancoAbcCob240SegmentoY1
     [FieldAlign(AlignMode.Right, '0')]
     public string CodigoRegistroOpcional;
 
-    [FieldFixedLength(2)]
+    [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, '0')]
     public string TipoInscricaoSacador;
 

@@ -18,15 +18,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         // Uso Exclusivo FEBRABAN/CNAB 15                       15
         // Código de Movimento         16                       17
         // Código Registro Opcional    18                       19
-        // Tipo Inscrição Sacador      20                       21
-        // Inscrição Sacador           22                       36
-        // Nome Sacador                37                       76
-        // Endereço Sacador            77                      116
-        // Bairro Sacador              117                     131
-        // Cep Sacador                 132                     139
-        // Cidade Sacador              140                     154
-        // UF Sacador                  155                     156
-        // Brancos                     157                     241
+        // Tipo Inscrição Sacador      20                       20
+        // Inscrição Sacador           21                       35
+        // Nome Sacador                36                       75
+        // Endereço Sacador            76                      115
+        // Bairro Sacador              116                     130
+        // Cep Sacador                 131                     138
+        // Cidade Sacador              139                     153
+        // UF Sacador                  154                     155
+        // Brancos                     156                     240
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -66,7 +66,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoRegistroOpcional;
 
-        [FieldFixedLength(2)]
+        [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricaoSacador;
 

@@ -47,7 +47,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoRegistroOpcional;
 
-        [FieldFixedLength(2)]
+        [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricaoSacador;
 
