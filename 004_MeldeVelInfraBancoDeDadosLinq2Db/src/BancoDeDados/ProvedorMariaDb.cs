@@ -80,8 +80,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
                 "(SELECT UPPER(TABLE_SCHEMA) AS SCHEMA_NAME, TABLE_NAME, COLUMN_NAME FROM information_schema.COLUMNS) AS \"TABLE_COLUMNS\""),
         };
 
+        // HANA takes a comment opened by "--" with no space after it ("--- Par"); MariaDB wants the space.
+        static readonly Regex ComentarioDaHana = new Regex(@"(?<=\s)--(?=\S)");
+
         static string VistasDaHana(string sql) =>
-            sql == null ? null : VistasDoSistemaDaHana.Aggregate(sql, (texto, v) => v.vista.Replace(texto, v.consulta));
+            sql == null ? null : ComentarioDaHana.Replace(VistasDoSistemaDaHana.Aggregate(sql, (texto, v) => v.vista.Replace(texto, v.consulta)), "-- ");
 
         /// <summary>MariaDB's SQL builder, keeping a name that is already in double quotes.</summary>
         private sealed class ConstrutorDeSqlMariaDb : MySqlSqlBuilder

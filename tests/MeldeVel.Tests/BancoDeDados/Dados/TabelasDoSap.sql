@@ -7,7 +7,7 @@ CREATE TABLE OUTB ("TableName" VARCHAR(20) NOT NULL PRIMARY KEY, "Descr" VARCHAR
 CREATE TABLE DUMMY ("DUMMY" CHAR(1));
 INSERT INTO DUMMY VALUES ('X');
 CREATE TABLE OCRD ("CardCode" VARCHAR(15) NOT NULL PRIMARY KEY, "CardName" VARCHAR(100), "CardType" CHAR(1));
-CREATE TABLE OCPR ("CntctCode" INT NOT NULL PRIMARY KEY, "CardCode" VARCHAR(15), "Name" VARCHAR(50));
+CREATE TABLE OCPR ("CntctCode" INT NOT NULL PRIMARY KEY, "CardCode" VARCHAR(15), "Name" VARCHAR(50), "FirstName" VARCHAR(50), "MiddleName" VARCHAR(50), "LastName" VARCHAR(50), "E_MailL" VARCHAR(100), "Tel1" VARCHAR(20), "Tel2" VARCHAR(20), "Cellolar" VARCHAR(50));
 CREATE TABLE OCRB ("AbsEntry" INT NOT NULL PRIMARY KEY, "CardCode" VARCHAR(15));
 CREATE TABLE OCRH ("AbsId" INT NOT NULL PRIMARY KEY, "RctAbs" INT, "RctLine" INT, "InstNum" INT, "InstSum" DECIMAL(19,6), "DueDate" DATETIME, "Deposited" CHAR(1), "DepNum" INT, "DepDate" DATETIME);
 CREATE TABLE OCRC ("CreditCard" INT NOT NULL PRIMARY KEY, "CardName" VARCHAR(100));
@@ -24,7 +24,7 @@ CREATE TABLE VPM2 ("DocNum" INT NOT NULL, "InvoiceId" INT NOT NULL, "InvType" IN
 CREATE TABLE ORCT ("DocEntry" INT NOT NULL PRIMARY KEY, "DocNum" INT, "CardCode" VARCHAR(15), "CardName" VARCHAR(100), "DocDate" DATETIME, "Canceled" CHAR(1), "PrjCode" VARCHAR(20), "BPLId" INT);
 CREATE TABLE RCT3 ("DocNum" INT NOT NULL, "LineID" INT NOT NULL, "CreditCard" INT, "CreditAcct" VARCHAR(15), "VoucherNum" VARCHAR(20), "CrTypeCode" INT, "NumOfPmnts" INT, "OwnerIdNum" VARCHAR(15), "OwnerPhone" VARCHAR(20), PRIMARY KEY ("DocNum", "LineID"));
 CREATE TABLE DSC1 ("BankCode" VARCHAR(30) NOT NULL, "Account" VARCHAR(50) NOT NULL, PRIMARY KEY ("BankCode", "Account"));
-CREATE TABLE OBPL ("BPLId" INT NOT NULL PRIMARY KEY, "BPLName" VARCHAR(100));
+CREATE TABLE OBPL ("BPLId" INT NOT NULL PRIMARY KEY, "BPLName" VARCHAR(100), "AliasName" VARCHAR(100), "RevOffice" VARCHAR(32), "TaxIdNum" VARCHAR(32), "AddrType" VARCHAR(20), "Street" VARCHAR(100), "StreetNo" VARCHAR(100), "Building" VARCHAR(100), "Block" VARCHAR(100), "City" VARCHAR(100), "County" VARCHAR(100), "State" VARCHAR(3), "ZipCode" VARCHAR(20), "Country" VARCHAR(3), "Disabled" CHAR(1));
 CREATE TABLE OPRJ ("PrjCode" VARCHAR(20) NOT NULL PRIMARY KEY, "PrjName" VARCHAR(100), "Active" CHAR(1));
 INSERT INTO OPRJ VALUES ('OBRA-01', 'Obra Centro', 'Y'), ('OBRA-02', 'Obra Norte', 'N'), ('ADM', 'Administrativo', 'Y');
 CREATE TABLE OQCN ("CategoryId" INT NOT NULL PRIMARY KEY, "CatName" VARCHAR(100));
@@ -37,3 +37,26 @@ CREATE TABLE OADM ("CompnyName" VARCHAR(100), "TaxIdNum" VARCHAR(32), "MltpBrnch
 INSERT INTO OADM VALUES ('Empresa Demonstração', '00.000.000/0001-00', 'N', NULL, 'R$', NULL, 'BR');
 CREATE TABLE ADM1 ("AddrType" VARCHAR(20), "Street" VARCHAR(100), "Building" VARCHAR(100), "StreetNo" VARCHAR(20), "Block" VARCHAR(100), "City" VARCHAR(100), "State" VARCHAR(3), "ZipCode" VARCHAR(20), "Country" VARCHAR(3));
 INSERT INTO ADM1 VALUES ('Rua', 'Rua Um', NULL, '1', 'Centro', 'São Paulo', 'SP', '01000-000', 'BR');
+-- Users and their branches (OUSR, USR6), employees and their data-ownership settings (OHEM, HEM5, HTM1, HEM10), the
+-- chart of accounts and its account determination (OACT, OACP), cash-flow line items (OCFW), payment methods (OPYM),
+-- payment terms (OCTG), banks (ODSC), cheques (OCHH), states and municipalities (OCST, OCNT), NF models (ONFM),
+-- business-partner groups (OCRG), fiscal data (CRD7) and sales employees (OSLP).
+CREATE TABLE OUSR ("USERID" INT NOT NULL PRIMARY KEY, "USER_CODE" VARCHAR(25), "U_NAME" VARCHAR(155), "SUPERUSER" CHAR(1), "FontSize" INT);
+CREATE TABLE USR6 ("UserCode" VARCHAR(25) NOT NULL, "BPLId" INT NOT NULL, PRIMARY KEY ("UserCode", "BPLId"));
+CREATE TABLE OHEM ("empID" INT NOT NULL PRIMARY KEY, "userId" INT, "manager" INT, "dept" INT);
+CREATE TABLE HEM5 ("empID" INT NOT NULL, "Object" INT NOT NULL, "Peer" CHAR(1), "Dept" CHAR(1), "Team" CHAR(1), "Branch" CHAR(1), "Manager" CHAR(1), "Subord" CHAR(1), PRIMARY KEY ("empID", "Object"));
+CREATE TABLE HTM1 ("teamID" INT NOT NULL, "empID" INT NOT NULL, PRIMARY KEY ("teamID", "empID"));
+CREATE TABLE HEM10 ("empID" INT NOT NULL, "BPLId" INT NOT NULL, PRIMARY KEY ("empID", "BPLId"));
+CREATE TABLE OACT ("AcctCode" VARCHAR(15) NOT NULL PRIMARY KEY, "AcctName" VARCHAR(100), "FormatCode" VARCHAR(210), "Levels" INT, "ActType" CHAR(1), "ValidFor" CHAR(1), "ValidFrom" DATETIME, "ValidTo" DATETIME, "FrozenFor" CHAR(1), "FrozenFrom" DATETIME, "FrozenTo" DATETIME, "CurrTotal" DECIMAL(19,6), "BPLId" INT, "VATRegNum" VARCHAR(32), "CfwRlvnt" CHAR(1), "LocManTran" CHAR(1), "Postable" CHAR(1), "Finanse" CHAR(1));
+CREATE TABLE OACP ("AbsEntry" INT NOT NULL PRIMARY KEY, "PeriodCat" VARCHAR(10), "LinkAct_1" VARCHAR(15), "LinkAct_2" VARCHAR(15));
+CREATE TABLE OCFW ("CFWId" INT NOT NULL PRIMARY KEY, "CFWName" VARCHAR(100), "Postable" CHAR(1));
+CREATE TABLE OPYM ("PayMethCod" VARCHAR(15) NOT NULL PRIMARY KEY, "Descript" VARCHAR(100), "Type" CHAR(1), "BankTransf" CHAR(1), "CllctAutor" CHAR(1), "BnkDflt" VARCHAR(30), "Active" CHAR(1));
+CREATE TABLE OCTG ("GroupNum" INT NOT NULL PRIMARY KEY, "PymntGroup" VARCHAR(100), "VolumDscnt" DECIMAL(19,6), "LatePyChrg" DECIMAL(19,6), "InstNum" INT, "DiscCode" VARCHAR(20));
+CREATE TABLE ODSC ("AbsEntry" INT NOT NULL PRIMARY KEY, "BankCode" VARCHAR(30), "BankName" VARCHAR(250), "CountryCod" VARCHAR(3));
+CREATE TABLE OCHH ("CheckKey" INT NOT NULL AUTO_INCREMENT PRIMARY KEY, "CheckNum" INT, "BankCountr" VARCHAR(3), "BankCode" VARCHAR(30), "Branch" VARCHAR(50), "AcctNum" VARCHAR(50), "CashCheck" CHAR(1), "CheckDate" DATETIME, "Details" VARCHAR(254), "CardCode" VARCHAR(15), "CardName" VARCHAR(100), "RcptDate" DATETIME, "RcptNum" INT, "CheckSum" DECIMAL(19,6), "Canceled" CHAR(1), "Converted" CHAR(1), "DpstAbs" INT, "Currency" VARCHAR(3), "UserID" INT);
+CREATE TABLE OCST ("Code" VARCHAR(3) NOT NULL, "Country" VARCHAR(3) NOT NULL, "Name" VARCHAR(100), PRIMARY KEY ("Code", "Country"));
+CREATE TABLE OCNT ("AbsId" INT NOT NULL PRIMARY KEY, "Code" VARCHAR(20), "State" VARCHAR(3), "Country" VARCHAR(3), "Name" VARCHAR(100), "IbgeCode" VARCHAR(20));
+CREATE TABLE ONFM ("AbsEntry" INT NOT NULL PRIMARY KEY, "NfmCode" VARCHAR(10), "NfmName" VARCHAR(50), "NfmDescrip" VARCHAR(100));
+CREATE TABLE OCRG ("GroupCode" INT NOT NULL PRIMARY KEY, "GroupName" VARCHAR(100));
+CREATE TABLE CRD7 ("CardCode" VARCHAR(15) NOT NULL, "Address" VARCHAR(50) NOT NULL, "AddrType" CHAR(1) NOT NULL, "TaxId0" VARCHAR(32), "TaxId1" VARCHAR(32), "TaxId3" VARCHAR(32), "TaxId4" VARCHAR(32), "TaxId5" VARCHAR(32), PRIMARY KEY ("CardCode", "Address", "AddrType"));
+CREATE TABLE OSLP ("SlpCode" INT NOT NULL PRIMARY KEY, "SlpName" VARCHAR(155), "Active" CHAR(1));
