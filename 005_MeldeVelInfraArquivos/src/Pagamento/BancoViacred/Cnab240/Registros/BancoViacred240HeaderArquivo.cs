@@ -17,6 +17,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDoLote;
+        /// <summary>
+        /// These defaults only apply when the record is written. When reading, the value comes from
+        /// the file.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "0";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -91,6 +98,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequenciaNsa;
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutDoArquivo = "087";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -108,16 +118,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos7;
 
-        /// <summary>
-        /// These defaults only apply when the record is written. When reading, the value comes from
-        /// the file.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "0";
 
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoArquivo = "087";
     }
 }

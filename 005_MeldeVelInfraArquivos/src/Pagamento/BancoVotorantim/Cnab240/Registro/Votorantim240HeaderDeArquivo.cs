@@ -33,6 +33,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteServico;
+        /// <summary> Grupo <c>B0040</c> : Número de Identificação do registro no lote	</summary>
+        /// <remarks>
+        /// <para>Valor fixo ‘0’.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoRegistro = "0";
 
 
         /// <summary>
@@ -192,6 +199,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Sequencia;
+        /// <summary> Versão do layout do arquivo	</summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutArquivo = "083";
 
 
         /// <summary>
@@ -233,17 +244,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos7;
 
-        /// <summary> Grupo <c>B0040</c> : Número de Identificação do registro no lote	</summary>
-        /// <remarks>
-        /// <para>Valor fixo ‘0’.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoRegistro = "0";
 
-        /// <summary> Versão do layout do arquivo	</summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutArquivo = "083";
     };
 }

@@ -34,6 +34,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServiço = 0;
+        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
+        /// <remarks>
+        /// <para>Valor fixo 3.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoRegistro = "3";
 
 
         /// <summary>
@@ -43,6 +50,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote = 0;
+        /// <summary> Grupo J0003: Código do Segmento do Registro-Detalhe</summary>
+        /// <remarks>
+        /// <para>Valor fixo J.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string Segmento = "J";
 
 
         /// <summary>
@@ -139,6 +153,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(20)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string NossoNumero;
+        /// <summary> Grupo J0005 : Código da moeda	</summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoMoeda = "09";
 
 
         /// <summary> Grupo H0034: Brancos</summary>
@@ -153,27 +171,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         public string Ocorrencias;
 
 
-        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
-        /// <remarks>
-        /// <para>Valor fixo 3.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoRegistro = "3";
 
 
-        /// <summary> Grupo J0003: Código do Segmento do Registro-Detalhe</summary>
-        /// <remarks>
-        /// <para>Valor fixo J.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string Segmento = "J";
 
 
-        /// <summary> Grupo J0005 : Código da moeda	</summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoMoeda = "09";
     };
 }

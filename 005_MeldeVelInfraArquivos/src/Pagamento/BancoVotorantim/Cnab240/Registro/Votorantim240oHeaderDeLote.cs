@@ -33,6 +33,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;
+        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
+        /// <remarks>
+        /// <para>Valor fixo 1.</para>
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoRegistro = "1";
+        [FieldFixedLength(1)]
+        public string TipoOperacao = "C";
 
 
         /// <summary>
@@ -247,16 +256,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         public string Ocorrencias;
 
 
-        /// <summary> Grupo B0040: Número de Identificação do registro no lote	</summary>
-        /// <remarks>
-        /// <para>Valor fixo 1.</para>
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoRegistro = "1";
 
 
-        [FieldFixedLength(1)]
-        public string TipoOperacao = "C";
     };
 }

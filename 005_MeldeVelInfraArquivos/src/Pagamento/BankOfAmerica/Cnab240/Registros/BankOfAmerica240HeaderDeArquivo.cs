@@ -5,8 +5,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros
 {
     /// <summary>
     /// One 240-column file header. FileHelpers writes the fields in declaration order, so widths
-    /// here must total 240: 3+4+9+1+14+20+5+1+12+1+1+30+30+10+1+8+6+6+5+69 = 237, plus the record
-    /// type and layout at the end.
+    /// here must total 240: 3+4+1+9+1+14+20+5+1+12+1+1+30+30+10+1+8+6+6+3+5+69, the record type in
+    /// column 8 and the layout in 164-166.
     /// </summary>
     [FixedLengthRecord()]
     public class BankOfAmerica240HeaderDeArquivo
@@ -16,6 +16,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros
 
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+        /// <summary>
+        /// Column 8; moving it changes every later column.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
 
         [FieldFixedLength(9), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -78,6 +83,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros
         /// </summary>
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
+        /// <summary>
+        /// Fills columns 164 to 166. Three characters already fill the width, so no padding is
+        /// added.
+        /// </summary>
+        [FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')]
+        public string LayoutArquivo = "084";
 
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string Zeros;
@@ -85,18 +96,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros
         [FieldFixedLength(69), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos5;
 
-        /// <summary>
-        /// Declared after the 69 blanks, so this lands at column 237; moving it changes every later
-        /// column.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
 
-        /// <summary>
-        /// Fills columns 238 to 240. Three characters already fill the width, so no padding is
-        /// added.
-        /// </summary>
-        [FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')]
-        public string LayoutArquivo = "084";
     }
 }

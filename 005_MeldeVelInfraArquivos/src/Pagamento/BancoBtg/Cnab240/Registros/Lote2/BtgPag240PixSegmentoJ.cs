@@ -16,9 +16,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldHidden()]
         public int Sequencia;
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(3)]
         [CampoObrigatorio]
@@ -27,10 +24,19 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        /// <summary>
+        /// The segment letter, column 14.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "J";
 
         [FieldFixedLength(1)]
         [CampoObrigatorio]
@@ -118,11 +124,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
 
-        /// <summary>
-        /// The segment letter is written last in this record.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "J";
     }
 }

@@ -12,6 +12,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
     public class ItauPag240PixSegmentoA
     {
         /// <summary>
+        /// FileHelpers writes fields in declaration order: bank code (1-3), then batch, record type
+        /// (8), sequence and segment letter (14), as in the layout.
+        /// </summary>
+        [FieldFixedLength(3), CampoObrigatorio]
+        public string CodigoDoBanco = "341";
+        /// <summary>
         /// Hidden from FileHelpers, so it takes no columns in the line and is never read from or
         /// written to the file.
         /// </summary>
@@ -24,9 +30,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
         /// </summary>
         [FieldFixedLength(004), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(005), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string Segmento = "A";
 
         [FieldFixedLength(003), FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
@@ -70,6 +80,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
 
         [FieldFixedLength(008), FieldAlign(AlignMode.Right, '0')]
         public string DataDoPagamento;
+        /// <summary>
+        /// The default value has more characters than this 3-column field.
+        /// </summary>
+        [FieldFixedLength(3), CampoObrigatorio]
+        public string MoedaTipo = "REAL";
 
 
         [FieldFixedLength(008), FieldAlign(AlignMode.Right, '0')]
@@ -130,24 +145,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
 
 
 
-        /// <summary>
-        /// FileHelpers writes fields in declaration order, so these constant fields come at the end
-        /// of the line, after Ocorrencias.
-        /// </summary>
-        [FieldFixedLength(3), CampoObrigatorio]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string Segmento = "A";
 
-        /// <summary>
-        /// The default value has more characters than this 3-column field.
-        /// </summary>
-        [FieldFixedLength(3), CampoObrigatorio]
-        public string MoedaTipo = "REAL";
 
 
     }

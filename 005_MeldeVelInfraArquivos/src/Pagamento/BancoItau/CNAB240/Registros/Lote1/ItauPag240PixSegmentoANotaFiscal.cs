@@ -11,14 +11,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class ItauPag240PixSegmentoANotaFiscal
     {
+        [FieldFixedLength(3), CampoObrigatorio]
+        public string CodigoDoBanco = "341";
         [FieldHidden]
         public int Sequencia;
 
         [FieldFixedLength(004), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(005), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string Segmento = "A";
 
         /// <summary>
         /// Unlike the plain detail layout, the movement type and the payee bank code here carry
@@ -48,6 +54,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
 
         [FieldFixedLength(008), FieldAlign(AlignMode.Right, '0')]
         public string DataDoPagamento;
+        /// <summary>
+        /// This is the only field in the trailer group without CampoObrigatorio.
+        /// </summary>
+        [FieldFixedLength(3)]
+        public string MoedaTipo = "REAL";
 
 
 
@@ -104,20 +115,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
 
 
 
-        [FieldFixedLength(3), CampoObrigatorio]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string Segmento = "A";
 
-        /// <summary>
-        /// This is the only field in the trailer group without CampoObrigatorio.
-        /// </summary>
-        [FieldFixedLength(3)]
-        public string MoedaTipo = "REAL";
 
     }
 }

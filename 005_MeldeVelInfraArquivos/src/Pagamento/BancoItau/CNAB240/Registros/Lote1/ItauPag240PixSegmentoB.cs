@@ -11,11 +11,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class ItauPag240PixSegmentoB
     {
+        [FieldFixedLength(3), CampoObrigatorio]
+        public string CodigoDoBanco = "341";
         [FieldFixedLength(004), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(005), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string Segmento = "B";
 
         //Preenchido com brancos
         [FieldFixedLength(3), FieldAlign(AlignMode.Left, ' ')]
@@ -65,13 +71,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string OcorrenciasDeRetorno;
 
-        [FieldFixedLength(3), CampoObrigatorio]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string Segmento = "B";
     }
 }

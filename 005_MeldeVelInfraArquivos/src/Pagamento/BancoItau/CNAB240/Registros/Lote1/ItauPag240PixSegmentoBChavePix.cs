@@ -11,11 +11,21 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class ItauPag240PixSegmentoBChavePix
     {
+        /// <summary>
+        /// Bank code (1-3); the record type (8) and segment letter (14) follow the batch and the
+        /// sequence, as FileHelpers writes in declaration order.
+        /// </summary>
+        [FieldFixedLength(3), CampoObrigatorio]
+        public string CodigoDoBanco = "341";
         [FieldFixedLength(004), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(005), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string Segmento = "B";
 
         /// <summary>
         /// These three columns take the key type, while the address variant leaves them blank.
@@ -50,17 +60,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string OcorrenciasDeRetorno;
 
-        /// <summary>
-        /// These constant fields are written after the return codes because FileHelpers follows
-        /// declaration order.
-        /// </summary>
-        [FieldFixedLength(3), CampoObrigatorio]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string Segmento = "B";
     }
 }

@@ -12,11 +12,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class ItauPag240PixSegmentoC
     {
+        /// <summary>
+        /// Unlike the other segments, these trailer fields carry no CampoObrigatorio.
+        /// </summary>
+        [FieldFixedLength(3)]
+        public string CodigoDoBanco = "341";
         [FieldFixedLength(004), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(005), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        public string Segmento = "C";   
 
         /// <summary>
         /// Each amount goes through the converter and is right-aligned with zeros to 15 characters,
@@ -78,16 +87,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote1
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
 
-        /// <summary>
-        /// Unlike the other segments, these trailer fields carry no CampoObrigatorio.
-        /// </summary>
-        [FieldFixedLength(3)]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        public string Segmento = "C";   
     }
 }

@@ -5,26 +5,43 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 {
     /// <summary>
     /// One 240-column record for a Darj tax payment. FileHelpers lays fields out in declaration
-    /// order, so the widths here add up to exactly 240 (233 data columns plus 7 fixed columns at
-    /// the end). Resizing, adding or reordering a field shifts every column after it.
+    /// order, so the widths here add up to exactly 240 (the fixed bank code,
+    /// record type, segment letter and tribute "04" at columns 1-3, 8, 14 and 18-19).
+    /// Resizing, adding or reordering a field shifts every column after it.
     /// </summary>
     [FixedLengthRecord()]
     public class ItauPag240PixDarj
     {
+        /// <summary>
+        /// Bank code, columns 1-3. Tributo "04" (columns 18-19) is what marks this record as a Darj
+        /// payment.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [CampoObrigatorio()]
+        public string CodigoDoBanco = "341";
         #region Campos do Registro
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string Segmento = "N";
 
         [FieldFixedLength(3)]
         [CampoObrigatorio()]
         [FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
+        [FieldFixedLength(2)]
+        [CampoObrigatorio()]
+        public string Tributo = "04";
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -123,25 +140,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 
         #region Campos Fixos
 
-        /// <summary>
-        /// These fixed values are written after OcorrenciasDeRetorno because of declaration order.
-        /// Tributo "04" is what marks this record as a Darj payment.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [CampoObrigatorio()]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string Segmento = "N";
 
-        [FieldFixedLength(2)]
-        [CampoObrigatorio()]
-        public string Tributo = "04";
 
         #endregion
     }

@@ -4,12 +4,15 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 {
     /// <summary>
-    /// One 240-column record for an FGTS/GFIP payment: 233 data columns plus 7 fixed columns.
+    /// One 240-column record for an FGTS/GFIP payment, its fixed bank code, record type, segment letter and tribute at
+    /// columns 1-3, 8, 14 and 18-19.
     /// Sequencia is excluded from the file.
     /// </summary>
     [FixedLengthRecord()]
     public class ItauPag240PixFgtsGfip
     {
+        [FieldFixedLength(3)]
+        public string CodigoDoBanco = "341";
         /// <summary>
         /// FieldHidden keeps this value in memory only. It is never written or read, so it takes no
         /// columns.
@@ -22,14 +25,24 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        public string Segmento = "N";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
+        /// <summary>
+        /// "11" is the only value that tells this FGTS layout apart from the other N-segment
+        /// records.
+        /// </summary>
+        [FieldFixedLength(2)]
+        public string Tributo = "11";
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -101,21 +114,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 
         #region Campos Fixos
 
-        [FieldFixedLength(3)]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        public string Segmento = "N";
 
-        /// <summary>
-        /// "11" is the only value that tells this FGTS layout apart from the other N-segment
-        /// records.
-        /// </summary>
-        [FieldFixedLength(2)]
-        public string Tributo = "11";
 
         #endregion
     }

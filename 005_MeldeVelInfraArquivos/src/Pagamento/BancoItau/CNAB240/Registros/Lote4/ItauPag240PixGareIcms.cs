@@ -4,25 +4,37 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 {
     /// <summary>
-    /// One 240-column record for a GARE ICMS payment: 233 data columns plus 7 fixed columns.
+    /// One 240-column record for a GARE ICMS payment, its fixed bank code, record type, segment letter and tribute at
+    /// columns 1-3, 8, 14 and 18-19.
     /// Tributo "05" identifies the layout.
     /// </summary>
     [FixedLengthRecord()]
     public class ItauPag240PixGareIcms
     {
+        [FieldFixedLength(3)]
+        public string CodigoDoBanco = "341";
         #region Campos do Registro
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        public string Segmento = "N";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
+        /// <summary>
+        /// "05" marks the record as GARE ICMS, and each instance starts with it already set.
+        /// </summary>
+        [FieldFixedLength(2)]
+        public string Tributo = "05";
 
         /// <summary>
         /// This is text, so a code such as 0046 keeps its leading zeros. It is also right-padded
@@ -124,20 +136,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 
         #region Campos Fixos
 
-        [FieldFixedLength(3)]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        public string Segmento = "N";
 
-        /// <summary>
-        /// "05" marks the record as GARE ICMS, and each instance starts with it already set.
-        /// </summary>
-        [FieldFixedLength(2)]
-        public string Tributo = "05";
 
         #endregion
     }

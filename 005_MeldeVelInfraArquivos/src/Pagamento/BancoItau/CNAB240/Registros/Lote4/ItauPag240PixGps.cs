@@ -4,12 +4,16 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 {
     /// <summary>
-    /// One 240-column record for a GPS payment: 233 data columns plus 7 fixed columns. Sequencia is
+    /// One 240-column record for a GPS payment, its fixed bank code, record type, segment letter and tribute at
+    /// columns 1-3, 8, 14 and 18-19. Sequencia is
     /// kept in memory only.
     /// </summary>
     [FixedLengthRecord()]
     public class ItauPag240PixGps
     {
+        [FieldFixedLength(3)]
+        [CampoObrigatorio()]
+        public string CodigoDoBanco = "341";
         [FieldHidden()]
         public int Sequencia;
 
@@ -18,10 +22,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string Segmento = "N";
 
         /// <summary>
         /// CampoObrigatorio is applied here and to the fixed fields. In this file the other fields
@@ -31,6 +41,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
         [CampoObrigatorio()]
         [FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
+        /// <summary>
+        /// "01" identifies the GPS layout among the N-segment records.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [CampoObrigatorio()]
+        public string Tributo = "01";
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -108,24 +124,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 
         #region Campos Fixos
 
-        [FieldFixedLength(3)]
-        [CampoObrigatorio()]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string Segmento = "N";
 
-        /// <summary>
-        /// "01" identifies the GPS layout among the N-segment records.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [CampoObrigatorio()]
-        public string Tributo = "01";
 
         #endregion
     }

@@ -4,22 +4,29 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 {
     /// <summary>
-    /// One 240-column record for IPVA/DPVAT: 235 data columns plus 5 fixed columns. Unlike the
+    /// One 240-column record for IPVA/DPVAT, its fixed bank code, record type and segment letter at columns
+    /// 1-3, 8 and 14. Unlike the
     /// other N segments, Tributo is a data field set by the caller, because this class has no
     /// default for it.
     /// </summary>
     [FixedLengthRecord()]
     public class ItauPag240PixIpvaDpvat
     {
+        [FieldFixedLength(3)]
+        public string CodigoDoBanco = "341";
         #region Campos do Registro
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        public string Segmento = "N";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -53,7 +60,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 
         /// <summary>
         /// Both the 9-digit and 12-digit Renavam fields exist in the layout. They sit apart, at
-        /// columns after 37 and after 148.
+        /// columns after 42 and after 153.
         /// </summary>
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -131,14 +138,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 
         #region Campos Fixos
 
-        [FieldFixedLength(3)]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        public string Segmento = "N";
 
         #endregion
     }

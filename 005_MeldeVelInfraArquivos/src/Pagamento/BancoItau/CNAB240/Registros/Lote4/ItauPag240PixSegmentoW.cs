@@ -4,21 +4,27 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 {
     /// <summary>
-    /// A 240-column complementary-information record: 235 data columns plus 5 fixed columns, with
-    /// segment "W".
+    /// A 240-column complementary-information record, its fixed bank code, record type and segment
+    /// letter "W" at columns 1-3, 8 and 14.
     /// </summary>
     [FixedLengthRecord()]
     public class ItauPag240PixSegmentoW
     {
+        [FieldFixedLength(3)]
+        public string CodigoDoBanco = "341";
         #region Campos do Registro
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        public string Segmento = "W";
 
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -41,7 +47,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
         public string InformacaoComplementar4;
 
         /// <summary>
-        /// Sixty-four filler columns pad the record out to 235 before the fixed fields.
+        /// Sixty-four filler columns pad the record out to 240.
         /// </summary>
         [FieldFixedLength(64)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -51,14 +57,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 
         #region Campos Fixos
 
-        [FieldFixedLength(3)]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        public string Segmento = "W";
 
         #endregion
     }

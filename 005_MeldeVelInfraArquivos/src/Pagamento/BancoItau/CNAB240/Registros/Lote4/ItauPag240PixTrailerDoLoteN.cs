@@ -4,17 +4,21 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 {
     /// <summary>
-    /// The batch trailer, 240 columns: 236 data columns plus 4 fixed columns. Record type "5"
+    /// The batch trailer, 240 columns, the bank code at 1-3 and the record type at 8. Record type "5"
     /// distinguishes it from the detail records, which are type "3".
     /// </summary>
     [FixedLengthRecord()]
     public class ItauPag240PixTrailerDoLoteN
     {
+        [FieldFixedLength(3)]
+        public string CodigoDoBanco = "341";
         #region Campos do Registro
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "5";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -52,8 +56,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
         public decimal TotalValorArrecadacao;
 
         /// <summary>
-        /// The 151 filler columns place Ocorrencias just before the fixed fields, which are written
-        /// last.
+        /// The 151 filler columns place Ocorrencias at the end of the line (231-240).
         /// </summary>
         [FieldFixedLength(151)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -66,11 +69,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
 
         #region Campos Fixos
 
-        [FieldFixedLength(3)]
-        public string CodigoDoBanco = "341";
 
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "5";
 
         #endregion
     }

@@ -16,7 +16,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         /// Numbers are zero-filled on the left to the full width, so lot 7 is written as "0007".
         /// </summary>
         [FieldFixedLength(4)] [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote;
+        /// <summary>
+        /// TipoDeRegistro (column 8) and Segmento (column 14, after the sequence) default to "3" and
+        /// "N".
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)] [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "N";
 
 
         [FieldFixedLength(1)]
@@ -141,16 +151,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         public string OcorrenciasDeRetorno;
 
 
-        /// <summary>
-        /// TipoDeRegistro and Segmento come last in declaration order, so they are written in the
-        /// final two columns, 239 and 240. They default to "3" and "N".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "N";
     }
 }

@@ -3,16 +3,24 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lote4
 {
     /// <summary>
-    /// Complementary W segment. Its widths total exactly 240 characters. TipoDeRegistro and
-    /// Segmento come before the final field, IdentificacaoDoTributo, so they are not the last two
-    /// columns.
+    /// Complementary W segment. Its widths total exactly 240 characters. TipoDeRegistro stands in
+    /// column 8, Segmento in 14 and IdentificacaoDoTributo in 177-178.
     /// </summary>
     [FixedLengthRecord]
     public class BancoMercantil240SegmentoW
     {
         [FieldFixedLength(3)] [CampoObrigatorio] public string CodigoDoBanco;
         [FieldFixedLength(4)] [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)] [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro;
+        /// <summary>
+        /// Segment "W" identifies this complementary record, as opposed to the "N" tax records.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "W";
 
 
         [FieldFixedLength(1)]
@@ -35,6 +43,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
 
         [FieldFixedLength(80)]
         public string InformacaoComplementar2;
+        /// <summary>
+        /// Defaults to 1, written as "01" in columns 177-178.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int IdentificacaoDoTributo = 1;
 
 
         [FieldFixedLength(6)]
@@ -82,23 +96,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         [FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-
-        /// <summary>
-        /// Segment "W" identifies this complementary record, as opposed to the "N" tax records.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "W";
 
 
-        /// <summary>
-        /// Defaults to 1, written as "01". This field fills the last two of the 240 columns.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public int IdentificacaoDoTributo = 1;
+
     }
 }

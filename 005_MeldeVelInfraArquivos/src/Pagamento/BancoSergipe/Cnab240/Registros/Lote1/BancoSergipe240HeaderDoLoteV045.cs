@@ -4,12 +4,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote1
 {
     /// <summary>
     /// Batch header with layout "045", 240 columns. It matches the "012" header except that the
-    /// 12-column account and 1-column account digit become one 13-column ContaComDigito (54-66).
+    /// 12-column account and 1-column account digit become one 13-column ContaComDigito (59-71).
     /// The caller must append the digit to the account number before assigning it, and zero-padding
     /// then fills the field on the left. For example, account "4567" with digit "8" is written as
     /// "0000000045678". DigitoDaAgencia pads with '0' here rather than a space, so an empty value
-    /// is written as "0". The remaining offsets match the "012" header: indicator 218-219, blanks
-    /// 220-225, return codes 226-235, record type 236, operation 237, layout "045" at 238-240.
+    /// is written as "0". The remaining offsets match the "012" header: record type 8, operation 9,
+    /// layout "045" at 14-16, indicator 223-224, blanks 225-230, return codes 231-240.
     /// </summary>
     [FixedLengthRecord()]
     public class BancoSergipe240HeaderDoLoteV045
@@ -25,6 +25,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote1
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Tipo de registro = 1
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "1";
+        /// <summary>
+        /// Tipo de operação = C
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string TipoDeOperacao = "C";
 
         /// <summary>
         /// Tipo de servico.
@@ -37,6 +47,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote1
         /// </summary>
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento;
+        /// <summary>
+        /// Layout do lote
+        /// </summary>
+        [FieldFixedLength(3), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
+        public string LayoutDoLote = "045";
 
         /// <summary>
         /// Brancos.
@@ -153,22 +168,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote1
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string OcorrenciasDeRetorno;
 
-        /// <summary>
-        /// Tipo de registro = 1
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
-        /// <summary>
-        /// Tipo de operação = C
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string TipoDeOperacao = "C";
 
-        /// <summary>
-        /// Layout do lote
-        /// </summary>
-        [FieldFixedLength(3), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoLote = "045";
     }
 }

@@ -3,10 +3,9 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
 {
     /// <summary>
-    /// Batch header with layout "040", 240 columns. It matches the "012" header through column 217,
+    /// Batch header with layout "040", 240 columns. It matches the "012" header through column 222,
     /// the state field. It has no payment form indicator, so the blank field that follows is 8 wide
-    /// (218-225) rather than 6. Return codes take 226-235, record type 236, operation 237 and
-    /// layout 238-240. LayoutDoLote defaults to "40", and the right alignment with '0' pads it to
+    /// (223-230) rather than 6. Record type 8, operation 9, layout 14-16, return codes 231-240. LayoutDoLote defaults to "40", and the right alignment with '0' pads it to
     /// "040" in the file. The registration type field here is zero-padded, while the other two
     /// headers mark it with CampoObrigatorio instead.
     /// </summary>
@@ -24,6 +23,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Tipo de registro = 1
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "1";
+        /// <summary>
+        /// Tipo de operação = C
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string TipoDeOperacao = "C";
 
         /// <summary>
         /// Tipo de serviço.
@@ -36,6 +45,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
         /// </summary>
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento;
+        /// <summary>
+        /// Layout do lote
+        /// </summary>
+        [FieldFixedLength(3), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
+        public string LayoutDoLote = "40";
 
         /// <summary>
         /// Brancos.
@@ -151,22 +165,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string OcorrenciasDeRetorno;
 
-        /// <summary>
-        /// Tipo de registro = 1
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
-        /// <summary>
-        /// Tipo de operação = C
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string TipoDeOperacao = "C";
 
-        /// <summary>
-        /// Layout do lote
-        /// </summary>
-        [FieldFixedLength(3), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoLote = "40";
     }
 }

@@ -5,12 +5,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote3
     /// <summary>
     /// Batch header with layout "012", 240 columns in all. FileHelpers reads and writes
     /// fixed-length fields in declaration order, so moving, adding or resizing any field shifts
-    /// every later column. Running offsets: bank code 1-3, batch 4-7, service 8-9, payment form
-    /// 10-11, company registration type 13 and number 14-27, agreement 28-47, branch 48-52 plus
-    /// digit 53, account 54-65 plus digit 66, branch-and-account digit 67. Name 68-97, info 98-137,
-    /// address 138-167, number 168-172, complement 173-187, city 188-207, postal code 208-215,
-    /// state 216-217, payment form indicator 218-219, blanks 220-225, return codes 226-235, record
-    /// type 236, operation 237, layout 238-240. The widths sum to exactly 240, so any change must
+    /// every later column. Running offsets: bank code 1-3, batch 4-7, record type 8, operation 9,
+    /// service 10-11, payment form 12-13, layout 14-16, company registration type 18 and number
+    /// 19-32, agreement 33-52, branch 53-57 plus digit 58, account 59-70 plus digit 71,
+    /// branch-and-account digit 72. Name 73-102, info 103-142, address 143-172, number 173-177,
+    /// complement 178-192, city 193-212, postal code 213-220, state 221-222, payment form indicator
+    /// 223-224, blanks 225-230, return codes 231-240. The widths sum to exactly 240, so any change must
     /// keep that total. Zero-padded right-aligned strings such as Agencia turn "123" into "00123".
     /// The defaults "1", "C" and "012" are written unless a caller overwrites them.
     /// </summary>
@@ -28,6 +28,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote3
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Tipo de registro = 1
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "1";
+        /// <summary>
+        /// Tipo de operação = C
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string TipoDeOperacao = "C"; 
 
         /// <summary>
         /// Tipo de serviço.
@@ -40,6 +50,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote3
         /// </summary>
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento;
+        /// <summary>
+        /// Layout do lote
+        /// </summary>
+        [FieldFixedLength(3), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
+        public string LayoutDoLote = "012";
 
         /// <summary>
         /// Brancos.
@@ -161,22 +176,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote3
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string OcorrenciasDeRetorno;
 
-        /// <summary>
-        /// Tipo de registro = 1
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
-        /// <summary>
-        /// Tipo de operação = C
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string TipoDeOperacao = "C"; 
 
-        /// <summary>
-        /// Layout do lote
-        /// </summary>
-        [FieldFixedLength(3), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoLote = "012";
     }
 }

@@ -14,9 +14,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
 		public int CodigoDoLote;
+		/// <summary>
+		/// The record type (column 8); the letter "W" stands in column 14 and the two-digit tribute
+		/// identifier in 177-178.
+		/// </summary>
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string TipoDeRegistro = "3";
 
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
 		public int NumeroSequencialDoRegistro;
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string Segmento = "W";
 
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
 		public string ComplementodeRegistro;
@@ -33,6 +41,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 
 		[FieldFixedLength(80)]
 		public string InformacaoComplementar2;
+		/// <summary>
+		/// Defaults to 1 and is written as "01" by right alignment with '0'.
+		/// </summary>
+		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
+		public int IdentificacaoDoTributo = 1;
 
 		[FieldFixedLength(6)]
 		public string CodigoDaReceita;
@@ -58,20 +71,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		[FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
 		public string Ocorrencias;
 
-		/// <summary>
-		/// In this segment the record type and the letter "W" are followed by a two-digit tribute
-		/// identifier, so they are not the last columns.
-		/// </summary>
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string TipoDeRegistro = "3";
 
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string Segmento = "W";
 
-		/// <summary>
-		/// Defaults to 1 and is written as "01" by right alignment with '0'.
-		/// </summary>
-		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
-		public int IdentificacaoDoTributo = 1;
 	}
 }

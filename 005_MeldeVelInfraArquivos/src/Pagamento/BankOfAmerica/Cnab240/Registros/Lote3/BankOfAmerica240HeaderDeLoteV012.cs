@@ -3,8 +3,8 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote3
 {
     /// <summary>
-    /// Lot header, 240 columns: 3+4+2+2+1+1+14+20+5+1+12+1+1+30+40+30+5+15+20+8+2+8+10 = 235, then
-    /// type, operation and layout version fill 236 to 240.
+    /// Lot header, 240 columns: 3+4+1+1+2+2+3+1+1+14+20+5+1+12+1+1+30+40+30+5+15+20+8+2+8+10:
+    /// type, operation and layout version in 8, 9 and 14-16.
     /// </summary>
     [FixedLengthRecord()]
     public class BankOfAmerica240HeaderDeLoteV012
@@ -18,12 +18,21 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "1";
+        /// <summary>
+        /// Padding is irrelevant for one character, so "C" is written as is.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
+        public string TipoOperacao = "C";
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int TipoServico;
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int FormaLancamento;
+        [FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')]
+        public string VersaoLayoutLote = "012";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
@@ -93,16 +102,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
 
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegistro = "1";
 
-        /// <summary>
-        /// Padding is irrelevant for one character, so "C" is written as is.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
-        public string TipoOperacao = "C";
 
-        [FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')]
-        public string VersaoLayoutLote = "012";
     }
 }

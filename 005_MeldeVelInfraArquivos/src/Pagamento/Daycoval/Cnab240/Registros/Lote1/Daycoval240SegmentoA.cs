@@ -18,10 +18,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// The record type (column 8); the segment letter stands in column 14 and the currency in
+        /// 102-104.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "A";
 
         /// <summary>
         /// The movement type is a single digit, so values above 9 do not fit the column.
@@ -61,6 +71,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         [FieldFixedLength(8)]
         [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDoPagamento;
+        /// <summary>
+        /// Columns 102-104, right-aligned with spaces.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, ' ')]
+        public string MoedaTipo = "REAL";
 
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -133,23 +149,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         [FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
 
-        /// <summary>
-        /// These constants are written at the very end of the record, after the ten occurrence
-        /// columns.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "A";
 
-        /// <summary>
-        /// Declared last with a width of 3, right-aligned with spaces.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, ' ')]
-        public string MoedaTipo = "REAL";
     }
 }

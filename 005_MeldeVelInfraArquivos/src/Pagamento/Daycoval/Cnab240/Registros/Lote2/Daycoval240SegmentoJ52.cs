@@ -21,6 +21,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote2
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// The record type, segment letter and register code default to "3", "J" and "52". They stand in
+        /// columns 8, 14 and 18-19.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// The sequence number is zero-padded to five digits, so record 7 becomes "00007".
@@ -28,6 +35,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote2
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "J";
 
         [FieldFixedLength(1)]
         [CampoObrigatorio]
@@ -41,6 +51,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote2
         [CampoObrigatorio]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigodeMovimentoDeRemessa;
+        [FieldFixedLength(2)]
+        public string CodigoDoRegistro = "52";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -84,26 +96,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote2
         public string NomeDoSacador;
 
         /// <summary>
-        /// The 53 filler columns bring the record to column 236 before the four trailing constant
-        /// columns.
+        /// The 53 filler columns bring the record to column 240.
         /// </summary>
         [FieldFixedLength(53)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
 
-        /// <summary>
-        /// The record type, segment letter and register code default to "3", "J" and "52". They are
-        /// written at the end of the line because that is where they are declared.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "J";
 
-        [FieldFixedLength(2)]
-        public string CodigoDoRegistro = "52";
     }
 }

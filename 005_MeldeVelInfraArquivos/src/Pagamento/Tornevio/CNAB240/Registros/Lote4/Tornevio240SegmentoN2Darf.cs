@@ -13,11 +13,21 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Tornevio240SegmentoN2Darf
     {
+        /// <summary>
+        /// CodigoDoBanco, TipoDeRegistro and Segmento carry constant defaults. Callers normally
+        /// leave them as set here.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [CampoObrigatorio] public string CodigoDoBanco = "756";
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote = 0;
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro = 0;
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')] public string Segmento = "N";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')] public int TipoDeMovimento = 0;
@@ -73,17 +83,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldFixedLength(18)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos;
         [FieldFixedLength(10)] [FieldAlign(AlignMode.Left, ' ')] public string OcorrenciasDeRetorno;
 
-        /// <summary>
-        /// CodigoDoBanco, TipoDeRegistro and Segmento carry constant defaults. Callers normally
-        /// leave them as set here.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [CampoObrigatorio] public string CodigoDoBanco = "756";
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')] public string Segmento = "N";
         
     }
 }

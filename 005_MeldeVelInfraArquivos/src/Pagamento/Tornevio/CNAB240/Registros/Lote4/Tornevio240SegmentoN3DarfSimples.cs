@@ -11,11 +11,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Tornevio240SegmentoN3DarfSimples
     {
+        [FieldFixedLength(3)]
+        [CampoObrigatorio] public string CodigoDoBanco = "756";
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote = 0;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio] public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro = 0;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio] public string Segmento = "N";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -45,6 +51,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         /// </summary>
         [FieldFixedLength(2)] [CampoObrigatorio] public int TipoDaInscricaoDaEmpresa = 0;
         [FieldFixedLength(14)] [FieldAlign(AlignMode.Right, '0')] public string NumeroDaInscricaoDaEmpresa;
+        /// <summary>
+        /// Tributo, columns 133-134. Its default, 18, is written as "18".
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')] public int Tributo = 18;
 
         /// <summary>
         /// An unset date is written as "01010001" from DateTime.MinValue.
@@ -68,19 +79,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldFixedLength(21)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos;
         [FieldFixedLength(10)] [FieldAlign(AlignMode.Left, ' ')] public string OcorrenciasDeRetorno;
 
-        [FieldFixedLength(3)]
-        [CampoObrigatorio] public string CodigoDoBanco = "756";
-        [FieldFixedLength(1)]
-        [CampoObrigatorio] public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio] public string Segmento = "N";
 
-        /// <summary>
-        /// Tributo is declared last, so it is written at the end of the line. Its default, 18, is
-        /// written as "18".
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')] public int Tributo = 18;
     }
 }
