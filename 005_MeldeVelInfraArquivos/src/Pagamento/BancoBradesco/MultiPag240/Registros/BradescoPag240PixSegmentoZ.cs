@@ -3,7 +3,7 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros
 {
     /// <summary>
-    /// Authentication segment "Z". The widths add up to 240: 3+4+1+1+5+64+25+127+10.
+    /// Authentication segment "Z". The widths add up to 240: 3+4+1+5+1+64+25+127+10.
     /// </summary>
     [FixedLengthRecord]
     public class BradescoPag240PixSegmentoZ
@@ -13,15 +13,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros
 
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
-        public string Segmento = "Z";
+
 
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
+        public string Segmento = "Z";
 
         /// <summary>
         /// The electronic authentication of the payment, copied as text into 64 columns and padded

@@ -23,7 +23,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         /// <remarks>
         /// Campo Obrigatorio
         /// </remarks>
@@ -31,12 +30,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros
         [CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        /// <remarks>
-        /// Campo Obrigatorio
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "Z";
+
 
         /// <remarks>
         /// Campo Obrigatorio
@@ -44,6 +38,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        /// <remarks>
+        /// Campo Obrigatorio
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "Z";
 
         /// <summary>
         /// No alignment is set, so the default FileHelpers padding applies to this field.

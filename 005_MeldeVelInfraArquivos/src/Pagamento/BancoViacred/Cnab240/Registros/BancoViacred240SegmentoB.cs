@@ -11,13 +11,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros
     [FixedLengthRecord]
     public class BancoViacred240SegmentoB
     {
-        /// <summary>
-        /// Record-type and segment defaults identify the line when it is read back. Keep them set
-        /// when building records.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(3)]
         [CampoObrigatorio]
@@ -26,10 +19,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
+        /// <summary>
+        /// Record-type and segment defaults identify the line when it is read back. Keep them set
+        /// when building records.
+        /// </summary>
         [FieldFixedLength(1)]
         [CampoObrigatorio]
-        public string Segmento = "B";
+        public string TipoDeRegistro = "3";
+
 
         /// <summary>
         /// Numeric fields are right-aligned and zero-filled, so 7 is written as "00007".
@@ -37,6 +34,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;       
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "B";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Left, ' ')]

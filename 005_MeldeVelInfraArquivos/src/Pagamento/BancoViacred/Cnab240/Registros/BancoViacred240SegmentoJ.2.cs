@@ -9,9 +9,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros
     [FixedLengthRecord]
     public class BancoViacred240SegmentoJ
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(3)]
         [CampoObrigatorio]
@@ -20,14 +17,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         [FieldFixedLength(1)]
         [CampoObrigatorio]
-        public string Segmento = "J";
+        public string TipoDeRegistro = "3";
+
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "J";
 
         [FieldFixedLength(1)]
         [CampoObrigatorio]

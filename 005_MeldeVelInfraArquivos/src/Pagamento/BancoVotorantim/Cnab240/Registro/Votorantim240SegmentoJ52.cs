@@ -9,9 +9,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
     [FixedLengthRecord]
     public class Votorantim240SegmentoJ52
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoRegistro = "3";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -20,10 +17,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServiço;
-
         [FieldFixedLength(1)]
         [CampoObrigatorio]
-        public string Segmento = "J";
+        public string TipoRegistro = "3";
+
 
         /// <summary>
         /// Unlike the numeric fields above it, this one pads on the left side of the value.
@@ -31,13 +28,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Left, '0')]
         public int NumeroSequencialLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "J";
 
-        /// <summary>
-        /// Identifies the segment type, alongside the fixed "J" segment letter.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string Registro = "52";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -46,6 +40,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoInstrucaoMovimento;
+        /// <summary>
+        /// Identifies the segment type, alongside the fixed "J" segment letter.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Registro = "52";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]

@@ -8,9 +8,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
     [FixedLengthRecord]
     public class Votorantim240TrailerDoArquivo
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoRegistro = "9";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -22,6 +19,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '9')]
         public string LoteServiço;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoRegistro = "9";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]

@@ -10,9 +10,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
     [FixedLengthRecord]
     public class Votorantim240TrailerDoLote
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoRegistro = "5";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -21,6 +18,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServiço;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoRegistro = "5";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]

@@ -19,9 +19,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros
         [CampoObrigatorio]
         public string CodigoDoBanco = "104";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "0";
 
         /// <summary>
         /// A null or empty value is padded to "0000".
@@ -29,6 +26,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "0";
 
         [FieldFixedLength(9)]
         [FieldAlign(AlignMode.Left, ' ')]

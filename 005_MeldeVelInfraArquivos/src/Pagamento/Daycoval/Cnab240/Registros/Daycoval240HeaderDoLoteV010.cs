@@ -13,26 +13,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class Daycoval240HeaderDoLoteV010
     {
-        /// <summary>
-        /// Numérico
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
-        /// <summary>
-        /// 'C'
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string TipoDeOperacao = "C";
 
-        /// <summary>
-        /// Obrigatório
-        /// Numérico - Fixo 010
-        /// </summary>
-        [FieldFixedLength(3)]
-        [CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoLote = "010";
 
         /// <summary>
         /// Numérico
@@ -46,6 +28,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Numérico
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "1";
+        /// <summary>
+        /// 'C'
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string TipoDeOperacao = "C";
 
         /// <summary>
         /// 03: Pagamentos diversos
@@ -58,6 +51,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
         /// </summary>
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento;
+        /// <summary>
+        /// Obrigatório
+        /// Numérico - Fixo 010
+        /// </summary>
+        [FieldFixedLength(3)]
+        [CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
+        public string LayoutDoLote = "010";
 
         /// <summary>
         /// Branco

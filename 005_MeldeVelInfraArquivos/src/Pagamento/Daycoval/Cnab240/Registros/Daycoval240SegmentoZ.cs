@@ -12,13 +12,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class Daycoval240SegmentoZ
     {
-        /// <summary>
-        /// Obrigatório
-        /// Numérico
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// Obrigatório
@@ -34,6 +27,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Obrigatório
+        /// Numérico
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// Obrigatório
@@ -41,7 +41,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
         /// </summary>
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
-
         /// <summary>
         /// Obrigatório
         /// Numérico
@@ -50,6 +49,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
         [FieldFixedLength(1)]
         [CampoObrigatorio]
         public string Segmento = "Z";
+
 
         /// <summary>
         /// Numérico

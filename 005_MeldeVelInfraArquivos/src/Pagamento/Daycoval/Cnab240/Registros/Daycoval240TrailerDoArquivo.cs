@@ -11,12 +11,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class Daycoval240TrailerDoArquivo
     {
-        /// <summary>
-        /// Numérico
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "9";
 
         /// <summary>
         /// Numérico
@@ -30,6 +24,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '9')]
         public string CodigoDoLote;
+        /// <summary>
+        /// Numérico
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "9";
 
         /// <summary>
         /// Branco

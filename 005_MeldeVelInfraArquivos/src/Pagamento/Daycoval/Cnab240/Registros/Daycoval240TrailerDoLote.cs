@@ -12,13 +12,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
     public class Daycoval240TrailerDoLote
     {
 
-        /// <summary>
-        /// Obrigatório
-        /// Numérico
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "5";
 
         /// <summary>
         /// Obrigatório
@@ -34,6 +27,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Obrigatório
+        /// Numérico
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "5";
 
         /// <summary>
         /// Obrigatório

@@ -16,15 +16,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.
 
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         [FieldFixedLength(1), CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string Segmento = "N";
+
 
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string Segmento = "N";
 
         [FieldFixedLength(1), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;

@@ -14,16 +14,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.
 
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string Segmento = "B";
+
 
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Segmento = "B";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Left, ' ')]

@@ -25,7 +25,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240.Registros.Lote1
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         /// <summary>
         /// Tipo de Registro: "3"
         /// </summary>
@@ -33,12 +32,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240.Registros.Lote1
         [CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        /// <summary>
-        /// Código do Segmento: "A"
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "A";
+
 
         /// <summary>
         /// Número Sequencial do Registro no Lote.
@@ -46,6 +40,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240.Registros.Lote1
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        /// <summary>
+        /// Código do Segmento: "A"
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "A";
 
         /// <summary>
         /// Tipo de movimento.

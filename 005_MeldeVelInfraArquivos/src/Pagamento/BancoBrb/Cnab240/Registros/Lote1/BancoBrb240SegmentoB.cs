@@ -23,7 +23,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240.Registros.Lote1
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         /// <summary>
         /// Tipo de registro: "3".
         /// </summary>
@@ -31,12 +30,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240.Registros.Lote1
         [CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        /// <summary>
-        /// Código do segmento: "B".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "B";
+
 
         /// <summary>
         /// Número sequencial do registro no lote.
@@ -44,6 +38,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240.Registros.Lote1
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        /// <summary>
+        /// Código do segmento: "B".
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "B";
 
         /// <summary>
         /// Brancos.

@@ -8,20 +8,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
     [FixedLengthRecord()]
     public class BtgPag240PixHeaderDoLoteV046
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
-        [FieldFixedLength(1)]
-        public string TipoDeOperacao = "C";
 
-        /// <summary>
-        /// "046" fills all three columns as written.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [CampoObrigatorio]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoLote = "046";
 
         [FieldFixedLength(3)]
         [CampoObrigatorio]
@@ -30,6 +18,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "1";
+        [FieldFixedLength(1)]
+        public string TipoDeOperacao = "C";
 
         /// <summary>
         /// This value and the next one default to 0 and are written as "00", so the caller must set
@@ -42,6 +35,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento = 0;
+        /// <summary>
+        /// "046" fills all three columns as written.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutDoLote = "046";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]

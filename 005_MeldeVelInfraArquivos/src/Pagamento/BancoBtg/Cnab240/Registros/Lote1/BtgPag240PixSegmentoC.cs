@@ -12,12 +12,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
     public class BtgPag240PixSegmentoC
     {
         /// <summary>
-        /// Tamanho de 1 até 1
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-        /// <summary>
         /// Tamanho de 2 até 4
         /// </summary>
         [FieldFixedLength(3)]
@@ -29,6 +23,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Tamanho de 1 até 1
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
         /// <summary>
         /// Tamanho de 9 até 13
         /// </summary>

@@ -8,20 +8,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
     [FixedLengthRecord()]
     public class BtgPag240PixHeaderDoLoteV040
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
-        [FieldFixedLength(1)]
-        public string TipoDeOperacao = "C";
 
-        /// <summary>
-        /// "40" has only two characters, and the zero padding on the right side writes it as "040".
-        /// </summary>
-        [FieldFixedLength(3)]
-        [CampoObrigatorio]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoLote = "40";
 
         [FieldFixedLength(3)]
         [CampoObrigatorio]
@@ -30,6 +18,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "1";
+        [FieldFixedLength(1)]
+        public string TipoDeOperacao = "C";
 
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -38,6 +31,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento = 0;
+        /// <summary>
+        /// "40" has only two characters, and the zero padding on the right side writes it as "040".
+        /// </summary>
+        [FieldFixedLength(3)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutDoLote = "40";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]

@@ -9,19 +9,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
     [FixedLengthRecord()]
     public class BtgPag240PixSegmentoJ52
     {
-        /// <summary>
-        /// The segment letter and the "52" record code come right after the record type. This
-        /// places them ahead of the bank and batch fields, unlike the other segments.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        public string Segmento = "J";
 
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoDoRegistro = "52";
 
         [FieldFixedLength(3)]
         public string CodigoDoBanco;
@@ -29,10 +18,18 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// The record type (column 8); the segment letter stands in column 14 and the "52" record
+        /// code in 18-19, as in the other J52 segments.
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        public string Segmento = "J";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -41,6 +38,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigodeMovimentoDeRemessa;
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoDoRegistro = "52";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]

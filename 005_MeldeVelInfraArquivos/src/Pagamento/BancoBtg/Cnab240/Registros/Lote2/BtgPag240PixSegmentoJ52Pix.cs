@@ -9,15 +9,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
     [FixedLengthRecord()]
     public class BtgPag240PixSegmentoJ52Pix
     {
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string Segmento = "J";
 
-        [FieldFixedLength(2)]
-        public string CodigoDoRegistro = "52";
 
         [FieldFixedLength(3)]
         public string CodigoDoBanco;
@@ -25,10 +18,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Segmento = "J";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -40,6 +38,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote2
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
+        [FieldFixedLength(2)]
+        public string CodigoDoRegistro = "52";
 
         [FieldFixedLength(1)]
         public int TipoDeInscricaoDoPagador;

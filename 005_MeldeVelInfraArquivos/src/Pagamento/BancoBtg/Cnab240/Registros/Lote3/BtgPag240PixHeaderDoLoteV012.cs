@@ -9,21 +9,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote3
     [FixedLengthRecord()]
     public class BtgPag240PixHeaderDoLoteV012
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
-        [FieldFixedLength(1)]
-        public string TipoDeOperacao = "C";
 
-        /// <summary>
-        /// The "012" layout code already fills all three columns, so the zero padding only matters
-        /// if the value is changed.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [CampoObrigatorio]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoLote = "012";
 
         [FieldFixedLength(3)]
         [CampoObrigatorio]
@@ -36,6 +23,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote3
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "1";
+        [FieldFixedLength(1)]
+        public string TipoDeOperacao = "C";
 
         /// <summary>
         /// This value and the next one default to 0 and are written as "00" when left unset, so the
@@ -48,6 +40,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote3
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento = 0;
+        /// <summary>
+        /// The "012" layout code already fills all three columns, so the zero padding only matters
+        /// if the value is changed.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutDoLote = "012";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]

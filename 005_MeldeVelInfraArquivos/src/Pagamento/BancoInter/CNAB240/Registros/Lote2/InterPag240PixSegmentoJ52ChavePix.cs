@@ -13,23 +13,22 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoInter.CNAB240.Registros.Lote2
         [FieldFixedLength(3)]
         public string CodigoDoBanco = "077";
 
-        /// <summary>
-        /// The record type is declared before the batch number here, so it is written at column 4
-        /// and the batch number at columns 5 to 8.
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// The record type, column 8, after the batch number (columns 4 to 7).
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencial;
-
         [FieldFixedLength(1)]
         public string Segmento = "J";
+
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -41,9 +40,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoInter.CNAB240.Registros.Lote2
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
-
         [FieldFixedLength(2)]
         public string CodigoDoRegistro = "52";
+
 
         [FieldFixedLength(1)]
         public int TipoDeInscricaoDoPagador;

@@ -4,7 +4,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
 {
     /// <summary>
     /// Complementary W segment. Its widths total exactly 240 characters. TipoDeRegistro stands in
-    /// column 8, Segmento in 14 and IdentificacaoDoTributo in 177-178.
+    /// column 8, Segmento in 14 and IdentificacaoDoTributo in 229-230.
     /// </summary>
     [FixedLengthRecord]
     public class BancoMercantil240SegmentoW
@@ -43,12 +43,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
 
         [FieldFixedLength(80)]
         public string InformacaoComplementar2;
-        /// <summary>
-        /// Defaults to 1, written as "01" in columns 177-178.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public int IdentificacaoDoTributo = 1;
 
 
         [FieldFixedLength(6)]
@@ -90,6 +84,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
+        /// <summary>
+        /// Defaults to 1, written as "01" in columns 229-230.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int IdentificacaoDoTributo = 1;
 
 
         [FieldFixedLength(10)]

@@ -23,7 +23,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         /// <remarks>
         /// Campo Obrigatorio
         /// </remarks>
@@ -31,12 +30,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        /// <remarks>
-        /// Campo Obrigatorio
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "B";
+
 
         /// <remarks>
         /// Campo Obrigatorio
@@ -44,6 +38,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        /// <remarks>
+        /// Campo Obrigatorio
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "B";
 
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Left, ' ')]

@@ -24,7 +24,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         /// <remarks>
         /// Campo Obrigatorio
         /// </remarks>
@@ -32,12 +31,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        /// <remarks>
-        /// Campo Obrigatorio
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "J";
+
 
         /// <remarks>
         /// Campo Obrigatorio
@@ -45,6 +39,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        /// <remarks>
+        /// Campo Obrigatorio
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "J";
 
         /// <remarks>
         /// Campo Obrigatorio

@@ -23,7 +23,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
         /// <remarks>
         /// Campo Obrigatorio
         /// </remarks>
@@ -31,19 +30,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        /// <remarks>
-        /// Campo Obrigatorio
-        /// </remarks>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "J";
 
-        /// <summary>
-        /// Identifies this J record as a "52" record. It sits before the sequence number, so that
-        /// field starts at column 12.
-        /// </summary>
-        [FieldFixedLength(2)]
-        public string CodigoDoRegistro = "52";
+
 
         /// <remarks>
         /// Campo Obrigatorio
@@ -51,6 +39,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        /// <remarks>
+        /// Campo Obrigatorio
+        /// </remarks>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "J";
 
         [FieldFixedLength(1)]
         [CampoObrigatorio]
@@ -64,6 +58,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         [CampoObrigatorio]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigodeMovimentoDeRemessa;
+        /// <summary>
+        /// Identifies this J record as a "52" record, columns 18-19.
+        /// </summary>
+        [FieldFixedLength(2)]
+        public string CodigoDoRegistro = "52";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]

@@ -27,24 +27,24 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Tipo de registro = 3.
+        /// </summary>
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         
         /// <summary>
         /// Número sequencial do registro.
         /// </summary>
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
-
-        /// <summary>
-        /// Tipo de registro = 3.
-        /// </summary>
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-
         /// <summary>
         /// Segmento = J.
         /// </summary>
         [FieldFixedLength(1), CampoObrigatorio]
         public string Segmento = "J";
+
+
 
         /// <summary>
         /// Tipo de movimento.

@@ -5,8 +5,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
 {
     /// <summary>
     /// Segment J record carrying payer, beneficiary and drawer data for a slip. It is told apart
-    /// from a plain J only by CodigoDoRegistro "52" in columns 15-16, because both have "3" and "J"
-    /// in columns 13-14. Offsets: blank 17, movement 18-19, payer type 20, number 21-35, name
+    /// from a plain J only by CodigoDoRegistro "52" in columns 18-19, because both have "3" and "J"
+    /// in columns 8 and 14. Offsets: blank 15, movement 16-17, payer type 20, number 21-35, name
     /// 36-75, beneficiary type 76, number 77-91, name 92-131, drawer type 132, number 133-147, name
     /// 148-187, blanks 188-240. The total is 240. Payer numbers are zero-padded, while beneficiary
     /// and drawer numbers are space-padded on the right.
@@ -25,13 +25,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
-        /// <summary>
-        /// Número sequencial do registro.
-        /// </summary>
-        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
-        public int NumeroSequencialDoRegistro;
-
         /// <summary>
         /// Tipo de registro = 3.
         /// </summary>
@@ -39,16 +32,18 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
         public string TipoDeRegistro = "3";
 
         /// <summary>
+        /// Número sequencial do registro.
+        /// </summary>
+        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
+        public int NumeroSequencialDoRegistro;
+        /// <summary>
         /// Segmento = J.
         /// </summary>
         [FieldFixedLength(1), CampoObrigatorio]
         public string Segmento = "J";
 
-        /// <summary>
-        /// Código do Registro.
-        /// </summary>
-        [FieldFixedLength(2)]
-        public string CodigoDoRegistro = "52";
+
+
 
         /// <summary>
         /// Brancos.
@@ -61,6 +56,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
         /// </summary>
         [FieldFixedLength(2), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
         public int CodigodeMovimentoDeRemessa;
+        /// <summary>
+        /// Código do Registro.
+        /// </summary>
+        [FieldFixedLength(2)]
+        public string CodigoDoRegistro = "52";
 
         /// <summary>
         /// Tipo de inscrição do pagador.

@@ -16,7 +16,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		public int CodigoDoLote;
 		/// <summary>
 		/// The record type (column 8); the letter "W" stands in column 14 and the two-digit tribute
-		/// identifier in 177-178.
+		/// identifier in 229-230.
 		/// </summary>
 		[FieldFixedLength(1), CampoObrigatorio]
 		public string TipoDeRegistro = "3";
@@ -41,11 +41,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 
 		[FieldFixedLength(80)]
 		public string InformacaoComplementar2;
-		/// <summary>
-		/// Defaults to 1 and is written as "01" by right alignment with '0'.
-		/// </summary>
-		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
-		public int IdentificacaoDoTributo = 1;
 
 		[FieldFixedLength(6)]
 		public string CodigoDaReceita;
@@ -67,6 +62,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 
 		[FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
 		public string Brancos2;
+		/// <summary>
+		/// Defaults to 1 and is written as "01" by right alignment with '0'.
+		/// </summary>
+		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
+		public int IdentificacaoDoTributo = 1;
 
 		[FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
 		public string Ocorrencias;

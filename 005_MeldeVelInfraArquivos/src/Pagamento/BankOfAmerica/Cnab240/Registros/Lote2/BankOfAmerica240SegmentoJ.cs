@@ -18,14 +18,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;                                             // Número Sequencial do Lote inicia com 0001
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "3";                                          // 3
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;                                    // Número Sequencial deste registro no lote
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegistro = "3";                                          // 3
+        public string Segmento = "J";                                         // fixo "J"
+
 
         /// <summary>
         /// These two fields are kept as text, so their zero padding is preserved on a round trip.
@@ -38,9 +41,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoInstrucao;                       
 
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string Segmento = "J";                                         // fixo "J"
 
         /// <summary>
         /// The full 44-character barcode. A shorter value is left-filled with zeros, which changes

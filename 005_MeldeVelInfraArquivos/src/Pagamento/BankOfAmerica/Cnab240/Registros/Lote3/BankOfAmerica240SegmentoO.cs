@@ -26,6 +26,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;                                             // Número Sequencial do Lote inicia com 0001
+        /// <summary>
+        /// Record type 3 marks a detail line. Change this default only together with the layout.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "3";                                          // 3
 
         /// <summary>
         /// The count restarts in each lot, for example the third detail is written as "00003".
@@ -33,13 +39,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;                                    // Número Sequencial deste registro no lote
-
-        /// <summary>
-        /// Record type 3 marks a detail line. Change this default only together with the layout.
-        /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegistro = "3";                                          // 3
+        public string Segmento = "O";                                         // fixo "O"
+
 
         /// <summary>
         /// Free text of one character. Nothing here checks it against the codes listed in the
@@ -53,9 +56,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoInstrucao;
 
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string Segmento = "O";                                         // fixo "O"
 
         /// <summary>
         /// The barcode is written in full across 44 positions. A shorter value is left-filled with

@@ -16,18 +16,18 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;                        // Número Sequencial do Lote inicia com 0001
-
-        [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public int NumeroSequencialLote;                // Número Sequencial deste registro no lote
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoRegistro = "3";                          // 3
 
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int NumeroSequencialLote;                // Número Sequencial deste registro no lote
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Segmento = "W";                         // Segmento 'W'
+
+
 
         /// <summary>
         /// Numeric here, unlike SegmentoComplementar in the plain W layout, so it reads back as a

@@ -16,13 +16,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class Daycoval240SegmentoN1Gps
     {
-        /// <summary>
-        /// Obrigatório
-        /// Numérico
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// Obrigatório
@@ -38,6 +31,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Obrigatório
+        /// Numérico
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// Obrigatório
@@ -45,7 +45,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
         /// </summary>
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
-
         /// <summary>
         /// Obrigatório
         /// Numérico
@@ -54,6 +53,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
         [FieldFixedLength(1)]
         [CampoObrigatorio]
         public string Segmento = "N";
+
 
         /// <summary>
         ///Obrigatório

@@ -15,13 +15,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class Daycoval240SegmentoN2Darf
     {
-        /// <summary>
-        /// Obrigatório
-        /// Numérico
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// Obrigatório
@@ -37,6 +30,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Obrigatório
+        /// Numérico
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// Obrigatório
@@ -44,7 +44,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
         /// </summary>
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
-
         /// <summary>
         /// Obrigatório
         /// Numérico
@@ -53,6 +52,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
         [FieldFixedLength(1)]
         [CampoObrigatorio]
         public string Segmento = "N";
+
 
         /// <summary>
         ///Obrigatório

@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote1
 {
     /// <summary>
     /// The field order fixes the column positions. The widths total 240, matching the V012 layout:
-    /// 3+1+4+1+2+2+3+1+1+14+20+5+1+12+1+1+30+40+30+5+15+20+8+2+2+6+10.
+    /// 3+4+1+1+2+2+3+1+1+14+20+5+1+12+1+1+30+40+30+5+15+20+8+2+2+6+10.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Major Bug", "S3427:Method overloads with default parameter values should not overlap", Justification = "<Pending>")]
     [FixedLengthRecord()]
@@ -18,25 +18,24 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote1
         [CampoObrigatorio]
         public string CodigoDoBanco;
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
         /// <summary>
         /// Zero-padded to 4 digits. For example, lote 2 is written as "0002".
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "1";
         [FieldFixedLength(1)]
         public string TipoDeOperacao = "C";
+
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int TipoDeServico;
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento;
-
         /// <summary>
         /// The default "045" fills all 3 positions. Zero padding only applies when a shorter value
         /// is assigned.
@@ -45,6 +44,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote1
         [CampoObrigatorio]
         [FieldAlign(AlignMode.Right, '0')]
         public string LayoutDoLote = "045";
+
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos1;

@@ -15,18 +15,18 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
         [CampoObrigatorio]
         public string CodigoDoBanco;                    //informar o código do banco na compensação
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "1";             //Informar “1” para indicar registro Header de Lote
 
         /// <summary>
         /// Zero-padded to 4 digits. For example, lote 3 is written as "0003".
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;                        //informar o número do lote setado na gravacao do arquivo
-
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "1";             //Informar “1” para indicar registro Header de Lote
         [FieldFixedLength(1)]
         public string TipoDeOperacao = "C";             //informar “C” para indicar operação com crédito em conta corrente
+
 
         /// <summary>
         /// The int codes are zero-padded to 2 digits. For example, 1 is written as "01".
@@ -36,7 +36,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento;                    //informar “01” ou “05” para indicar pagamento a fornecedores
-
         /// <summary>
         /// The default "40" has only 2 characters. Right alignment with '0' pads it to "040" when
         /// it is written.
@@ -45,6 +44,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
         [CampoObrigatorio]
         [FieldAlign(AlignMode.Right, '0')]
         public string LayoutDoLote = "40";              //informar “040” para indicar o subtipo de registro corresponde ao header de lote de pagamento a fornecedores.
+
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos1;                         //informar espaço em branco

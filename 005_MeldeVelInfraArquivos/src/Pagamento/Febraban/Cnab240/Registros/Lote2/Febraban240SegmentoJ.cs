@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
 {
     /// <summary>
     /// A segment "J" detail record. The written widths total 240
-    /// (3+1+4+5+1+1+2+44+2+30+8+15×3+8+15+15+20+20+6+10). The hidden Sequencia is not part of the
+    /// (3+4+1+5+1+1+2+44+2+30+8+15×3+8+15+15+20+20+6+10). The hidden Sequencia is not part of the
     /// line.
     /// </summary>
     [FixedLengthRecord()]
@@ -21,22 +21,22 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
         [CampoObrigatorio]
         public string CodigoDoBanco;            //Informar o código do banco na compensação
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;                //informar o número do lote setado na gravacao do arquivo, validando junto com o header de lote
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// Zero-padded to 5 digits. For example, 7 is written as "00007".
         /// </summary>
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;  //informar o número do lote setado na geração do arquivo
-
         [FieldFixedLength(1)]
         [CampoObrigatorio]
         public string Segmento = "J";
+
 
         [FieldFixedLength(1)]
         [CampoObrigatorio]

@@ -3,8 +3,8 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
 {
     /// <summary>
-    /// The 240 positions total 3+1+4+1+5+2+1+2+1+15+40+1+15+40+1+15+40+53. Here Segmento comes
-    /// before NumeroSequencialDoRegistro because of declaration order.
+    /// The 240 positions total 3+4+1+5+1+1+2+2+1+15+40+1+15+40+1+15+40+53: record type in
+    /// column 8, segment letter in 14 and the "52" record code in 18-19.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Major Bug", "S3427:Method overloads with default parameter values should not overlap", Justification = "<Pending>")]
     [FixedLengthRecord()]
@@ -13,32 +13,32 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
         [FieldFixedLength(3)]
         public string CodigoDoBanco;                    //informar o código do banco na compensação
 
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";             //informar “3” para indicar registro detalhe
 
         /// <summary>
         /// Zero-padded to 4 digits, and the sequence number below is zero-padded to 5 digits.
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;                        //informar o numero do lote setado na geração
-
         [FieldFixedLength(1)]
-        public string Segmento = "J";                   //informar “J” para indicar o segmento J
+        public string TipoDeRegistro = "3";             //informar “3” para indicar registro detalhe
+
 
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;          //numero de controle do registro
+        [FieldFixedLength(1)]
+        public string Segmento = "J";                   //informar “J” para indicar o segmento J
 
-        /// <summary>
-        /// The default "52" fills both positions, so no padding is declared.
-        /// </summary>
-        [FieldFixedLength(2)]
-        public string CodigoDoRegistro = "52";          //Codigo do registro 52
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos1;                         //informar espaços em branco
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public string CodigodeMovimentoDeRemessa;       //informar “01” para indicar a entrada do pagador no sacado eletrônico
+        /// <summary>
+        /// The default "52" fills both positions, so no padding is declared.
+        /// </summary>
+        [FieldFixedLength(2)]
+        public string CodigoDoRegistro = "52";          //Codigo do registro 52
 
         /// <summary>
         /// A one-digit int. Values above 9 would exceed the width.

@@ -13,12 +13,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
         [FieldFixedLength(3)]
         public string CodigoDoBanco;                    //informar o código do banco na compensação
 
-        [FieldFixedLength(1)]
-        public string TipoDeRegistro = "3";             //informar “3” para indicar registro detalhe
 
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;                        //informar o numero do lote setado na geração
+        [FieldFixedLength(1)]
+        public string TipoDeRegistro = "3";             //informar “3” para indicar registro detalhe
 
+
+        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
+        public int NumeroSequencialDoRegistro;          //numero de controle do registro
         /// <summary>
         /// A one-character value already fills this width, so the zero padding has no effect on
         /// "J".
@@ -26,11 +29,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public string Segmento = "J";                   //informar “J” para indicar o segmento J
 
-        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
-        public int NumeroSequencialDoRegistro;          //numero de controle do registro
-
-        [FieldFixedLength(2)]
-        public string CodigoDoRegistro = "52";          //Codigo do registro 52
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string UsoExclusisoDebraban;             //informar espaços em branco
@@ -40,6 +38,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote2
         /// </summary>
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;                     //informar “01” para indicar a entrada do pagador no sacado eletrônico, ou outro específico do banco
+        [FieldFixedLength(2)]
+        public string CodigoDoRegistro = "52";          //Codigo do registro 52
 
         /// <summary>
         /// No alignment is declared, so the FileHelpers default applies to this one-digit field.

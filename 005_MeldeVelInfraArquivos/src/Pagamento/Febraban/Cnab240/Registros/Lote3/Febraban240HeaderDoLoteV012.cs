@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote3
 {
     /// <summary>
     /// FileHelpers lays these fields out in declaration order, so the order fixes each column's
-    /// position. The widths add up to 240 (3+1+4+…+6+10), and changing any width or the order
+    /// position. The widths add up to 240 (3+4+1+…+6+10), and changing any width or the order
     /// shifts every field after it.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Major Bug", "S3427:Method overloads with default parameter values should not overlap", Justification = "<Pending>")]
@@ -20,18 +20,18 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote3
         [CampoObrigatorio]
         public string CodigoDoBanco;
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "1";
 
         /// <summary>
         /// Zero-padded on the left to 4 digits. For example, lote 1 is written as "0001".
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
-
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "1";
         [FieldFixedLength(1)]
         public string TipoDeOperacao = "C";
+
 
         /// <summary>
         /// Both int codes are zero-padded to 2 digits. For example, 1 becomes "01".
@@ -41,7 +41,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote3
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int FormaDePagamento;
-
         /// <summary>
         /// The default "012" already fills all 3 positions, so the zero padding only matters when a
         /// shorter value is assigned.
@@ -50,6 +49,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote3
         [CampoObrigatorio]
         [FieldAlign(AlignMode.Right, '0')]
         public string LayoutDoLote = "012";
+
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos1;

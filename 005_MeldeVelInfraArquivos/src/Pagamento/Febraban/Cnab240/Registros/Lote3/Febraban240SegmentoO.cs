@@ -21,22 +21,22 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote3
         [CampoObrigatorio]
         public string CodigoDoBanco;
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
 
         /// <summary>
         /// Zero-padded to 5 digits. For example, record 12 is written as "00012".
         /// </summary>
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
-
         [FieldFixedLength(1)]
         [CampoObrigatorio]
         public string Segmento = "O";
+
 
         [FieldFixedLength(1)]
         [CampoObrigatorio]

@@ -28,6 +28,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// This defaults to "3", which marks a detail record. Readers tell detail lines from header
+        /// and trailer lines by this column.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         #endregion
 
         #region 008	a	012	9(005)	003	Registro detalhe		Número seqüenciais por registro dentro do lote, iniciando em "00001"
@@ -39,23 +46,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
         /// <summary>
-        /// This defaults to "3", which marks a detail record. Readers tell detail lines from header
-        /// and trailer lines by this column.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-
-        #endregion
-
-        #region 014	a	014	X(001)	015	Segmento		Código do segmento do registro detalhe "N"
-        /// <summary>
         /// This defaults to "N". The same letter is shared by all tax segments in this folder, so
         /// this column alone does not say which layout follows.
         /// </summary>
         [FieldFixedLength(1)]
         [CampoObrigatorio]
         public string Segmento = "N";
+
+        #endregion
+
+        #region 014	a	014	X(001)	015	Segmento		Código do segmento do registro detalhe "N"
         #endregion
 
         #region 015	a	015	9(001)	016	Tipo de movimento		0 - Inclusão

@@ -27,6 +27,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// This defaults to "3", the detail record type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         #endregion
 
         #region 008	a	012	9(005)	003	Registro detalhe		Número seqüenciais por registro dentro do lote, iniciando em "00001"
@@ -37,21 +43,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
         /// <summary>
-        /// This defaults to "3", the detail record type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
-
-        #endregion
-
-        #region 014	a	014	X(001)	015	Segmento		Código do segmento do registro detalhe "W"
-        /// <summary>
         /// This defaults to "W", which tells readers to use this layout instead of an N layout.
         /// </summary>
         [FieldFixedLength(1)]
         [CampoObrigatorio]
         public string Segmento = "W";
+
+        #endregion
+
+        #region 014	a	014	X(001)	015	Segmento		Código do segmento do registro detalhe "W"
         #endregion
 
         #region 015	a	015	9(001)	016	Complemento de Registro		0

@@ -6,23 +6,23 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote1
 {
     /// <summary>
     /// FileHelpers maps fields in declaration order, so reordering or resizing any field shifts
-    /// every later position. The widths sum to 240 (1+3+4+1+5+…+1+10), which is the whole line.
+    /// every later position. The widths sum to 240 (3+4+1+5+1+…+1+10), which is the whole line.
     /// </summary>
     [FixedLengthRecord()]
     public class Ixmevik240SegmentoA
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
         [FieldFixedLength(3), CampoObrigatorio]
         public string CodigoDoBanco;
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
         [FieldFixedLength(1)]
         [CampoObrigatorio]
-        public string Segmento = "A";
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "A";
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]

@@ -6,18 +6,18 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote1
     [FixedLengthRecord()]
     public class Ixmevik240SegmentoB
     {
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
         [FieldFixedLength(3), CampoObrigatorio]
         public string CodigoDoBanco;
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
         [FieldFixedLength(1)]
         [CampoObrigatorio]
-        public string Segmento = "B";
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "B";
         [FieldFixedLength(3), FieldAlign(AlignMode.Left, ' ')]
         public string IdentificacaoFavorecido;
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
