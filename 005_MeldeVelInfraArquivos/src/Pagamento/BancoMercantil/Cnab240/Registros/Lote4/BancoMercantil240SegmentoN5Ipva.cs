@@ -12,7 +12,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
     {
         [FieldFixedLength(3)] [CampoObrigatorio] public string CodigoDoBanco;
         [FieldFixedLength(4)] [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote;
+        /// <summary>
+        /// TipoDeRegistro "3" stands in column 8 and Segmento "N" in column 14.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)] [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "N";
 
 
         [FieldFixedLength(1)]
@@ -117,10 +126,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
 
 
         /// <summary>
-        /// The filler width is set so that the declared fields come to 225 characters. Changing it
+        /// The filler width is set so that the declared fields come to 226 characters. Changing it
         /// changes the total length of the record.
         /// </summary>
-        [FieldFixedLength(55)]
+        [FieldFixedLength(56)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
@@ -130,15 +139,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         public string OcorrenciasDeRetorno;
 
 
-        /// <summary>
-        /// The record ends with TipoDeRegistro "3" and Segmento "N", in that order.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "N";
     }
 }

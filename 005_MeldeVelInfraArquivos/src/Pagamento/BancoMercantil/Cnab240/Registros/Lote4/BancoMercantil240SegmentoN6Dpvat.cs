@@ -12,7 +12,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
     {
         [FieldFixedLength(3)] [CampoObrigatorio] public string CodigoDoBanco;
         [FieldFixedLength(4)] [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote;
+        /// <summary>
+        /// The record type "3" (column 8); the segment "N" stands in column 14.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)] [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "N";
 
 
         [FieldFixedLength(1)]
@@ -116,9 +125,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
 
 
         /// <summary>
-        /// The 55-character filler brings the declared fields to 225 characters.
+        /// The 56-character filler brings the declared fields to 226 characters.
         /// </summary>
-        [FieldFixedLength(55)]
+        [FieldFixedLength(56)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
@@ -128,15 +137,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         public string OcorrenciasDeRetorno;
 
 
-        /// <summary>
-        /// The last two characters are the record type "3" and the segment "N".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "N";
     }
 }

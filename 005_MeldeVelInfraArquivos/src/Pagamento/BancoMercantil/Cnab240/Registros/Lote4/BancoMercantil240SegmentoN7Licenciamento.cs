@@ -12,7 +12,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
     {
         [FieldFixedLength(3)] [CampoObrigatorio] public string CodigoDoBanco;
         [FieldFixedLength(4)] [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote;
+        /// <summary>
+        /// Type "3" and segment "N" stand in columns 8 and 14.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)] [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "N";
 
 
         [FieldFixedLength(1)]
@@ -101,8 +110,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
 
 
         /// <summary>
-        /// This extra character is balanced by a filler one character shorter (54 instead of 55).
-        /// The layout therefore totals 225 characters, the same as the other vehicle layouts.
+        /// This extra character is balanced by a filler one character shorter (55 instead of 56).
+        /// The layout therefore totals 226 characters, the same as the other vehicle layouts.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -121,7 +130,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         /// <summary>
         /// Shrinking this filler is what keeps the total unchanged when OpcaoRetiradaCrlv is added.
         /// </summary>
-        [FieldFixedLength(54)]
+        [FieldFixedLength(55)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
@@ -131,15 +140,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         public string OcorrenciasDeRetorno;
 
 
-        /// <summary>
-        /// The record ends with type "3" and segment "N".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "N";
     }
 }

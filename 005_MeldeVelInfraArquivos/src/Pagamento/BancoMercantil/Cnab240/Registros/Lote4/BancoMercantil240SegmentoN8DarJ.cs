@@ -6,14 +6,23 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
     /// <summary>
     /// N segment variant with no Tributo field. After the company registration it carries the
     /// declaration, origin document, four amounts, due date and period. The declared widths total
-    /// 224 characters.
+    /// 226 characters.
     /// </summary>
     [FixedLengthRecord]
     public class BancoMercantil240SegmentoN8DarJ
     {
         [FieldFixedLength(3)] [CampoObrigatorio] public string CodigoDoBanco;
         [FieldFixedLength(4)] [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote;
+        /// <summary>
+        /// No filler comes before the return codes (231-240). Type "3" and segment "N" stand in columns 8 and 14.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         [FieldFixedLength(5)] [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string Segmento = "N";
 
 
         [FieldFixedLength(1)]
@@ -76,7 +85,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         /// Zero-filled on the left, so a short document number keeps its value and gains leading
         /// zeros.
         /// </summary>
-        [FieldFixedLength(16)]
+        [FieldFixedLength(18)]
         [FieldAlign(AlignMode.Right, '0')]
         public string DocumentoOrigem;
 
@@ -131,15 +140,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         public string OcorrenciasDeRetorno;
 
 
-        /// <summary>
-        /// No filler comes before the return codes. The record ends with type "3" and segment "N".
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string Segmento = "N";
     }
 }

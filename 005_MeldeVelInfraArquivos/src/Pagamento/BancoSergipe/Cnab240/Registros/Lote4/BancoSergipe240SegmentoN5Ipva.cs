@@ -16,9 +16,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
 		public Int32 CodigoDoLote;
+		/// <summary>
+		/// The defaults "3" and "N" are shared by all N variants, so the segment letter alone
+		/// cannot tell which layout a line uses.
+		/// </summary>
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string TipoDeRegistro = "3";
 
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
 		public Int32 NumeroSequencialDoRegistro;
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string Segmento = "N";
 
 		[FieldFixedLength(1), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
 		public Int32 TipoDeMovimento;
@@ -87,20 +95,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		/// Filler. Its width has to change whenever a vehicle field is resized, or every later
 		/// column moves.
 		/// </summary>
-		[FieldFixedLength(55), FieldAlign(AlignMode.Left, ' ')]
+		[FieldFixedLength(56), FieldAlign(AlignMode.Left, ' ')]
 		public String Brancos;
 
 		[FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
 		public String OcorrenciasDeRetorno;
 
-		/// <summary>
-		/// The defaults "3" and "N" are shared by all N variants, so the segment letter alone
-		/// cannot tell which layout a line uses.
-		/// </summary>
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string TipoDeRegistro = "3";
 
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string Segmento = "N";
 	}
 }

@@ -16,9 +16,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
 		public Int32 CodigoDoLote;
+		/// <summary>
+		/// The record type (column 8); the segment letter stands in column 14.
+		/// </summary>
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string TipoDeRegistro = "3";
 
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
 		public Int32 NumeroSequencialDoRegistro;
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string Segmento = "N";
 
 		[FieldFixedLength(1), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
 		public Int32 TipoDeMovimento;
@@ -84,19 +91,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		/// <summary>
 		/// Filler. Resizing it moves the return codes and the record-type columns.
 		/// </summary>
-		[FieldFixedLength(55), FieldAlign(AlignMode.Left, ' ')]
+		[FieldFixedLength(56), FieldAlign(AlignMode.Left, ' ')]
 		public String Brancos;
 
 		[FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
 		public String OcorrenciasDeRetorno;
 
-		/// <summary>
-		/// Declared last, so the record type and segment letter are written at the end of the line.
-		/// </summary>
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string TipoDeRegistro = "3";
 
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string Segmento = "N";
 	}
 }

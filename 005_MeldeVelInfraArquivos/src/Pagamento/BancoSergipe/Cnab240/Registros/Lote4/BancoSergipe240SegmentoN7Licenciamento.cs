@@ -16,9 +16,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
 		public Int32 CodigoDoLote;
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string TipoDeRegistro = "3";
 
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
 		public Int32 NumeroSequencialDoRegistro;
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string Segmento = "N";
 
 		[FieldFixedLength(1), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
 		public Int32 TipoDeMovimento;
@@ -73,7 +77,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		public String OpcaoDePagamento;
 
 		/// <summary>
-		/// This extra one-column field is why the filler below is 54 wide rather than 55. Both
+		/// This extra one-column field is why the filler below is 55 wide rather than 56. Both
 		/// sizes must change together.
 		/// </summary>
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
@@ -85,7 +89,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		/// <summary>
 		/// Filler that was shortened by one to make room for OpcaoRetiradaCrlv.
 		/// </summary>
-		[FieldFixedLength(54), FieldAlign(AlignMode.Left, ' ')]
+		[FieldFixedLength(55), FieldAlign(AlignMode.Left, ' ')]
 		public String Brancos;
 
 		/// <summary>
@@ -94,10 +98,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		[FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
 		public String OcorrenciasDeRetorno;
 
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string TipoDeRegistro = "3";
 
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string Segmento = "N";
 	}
 }

@@ -16,9 +16,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
 		public Int32 CodigoDoLote;
+		/// <summary>
+		/// Constant trailer columns, with the same defaults as the other N segments.
+		/// </summary>
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string TipoDeRegistro = "3";
 
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
 		public Int32 NumeroSequencialDoRegistro;
+		[FieldFixedLength(1), CampoObrigatorio]
+		public string Segmento = "N";
 
 		[FieldFixedLength(1), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
 		public Int32 TipoDeMovimento;
@@ -54,7 +61,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		[FieldFixedLength(8), FieldAlign(AlignMode.Right, '0')]
 		public String IeCodMunicipioNrDeclaracao;
 
-		[FieldFixedLength(16), FieldAlign(AlignMode.Right, '0')]
+		[FieldFixedLength(18), FieldAlign(AlignMode.Right, '0')]
 		public String DocumentoOrigem;
 
 		/// <summary>
@@ -92,13 +99,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		[FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
 		public String OcorrenciasDeRetorno;
 
-		/// <summary>
-		/// Constant trailer columns, with the same defaults as the other N segments.
-		/// </summary>
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string TipoDeRegistro = "3";
 
-		[FieldFixedLength(1), CampoObrigatorio]
-		public string Segmento = "N";
 	}
 }

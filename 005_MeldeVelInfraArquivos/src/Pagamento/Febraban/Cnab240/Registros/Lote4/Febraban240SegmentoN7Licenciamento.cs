@@ -31,6 +31,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// This defaults to "3", the detail record type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         #endregion
 
         #region 008	a	012	9(005)	003	Registro detalhe		Número seqüenciais por registro dentro do lote, iniciando em "00001"
@@ -40,12 +46,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
-        /// <summary>
-        /// This defaults to "3", the detail record type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         #endregion
 
@@ -204,10 +204,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
 
         #region 169	a	222	---	035	Brancos		Brancos uso exclusivo FEBRABAN/CNAB
         /// <summary>
-        /// 54 characters here, against 55 in the vehicle-tax segment, so the occurrence codes still
+        /// 55 characters here, against 56 in the vehicle-tax segment, so the occurrence codes still
         /// start at the same column.
         /// </summary>
-        [FieldFixedLength(54)]
+        [FieldFixedLength(55)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
         #endregion

@@ -30,6 +30,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// This defaults to "3", the detail record type.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio]
+        public string TipoDeRegistro = "3";
         #endregion
 
         #region 008	a	012	9(005)	003	Registro detalhe		Número seqüenciais por registro dentro do lote, iniciando em "00001"
@@ -39,12 +45,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
-        /// <summary>
-        /// This defaults to "3", the detail record type.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio]
-        public string TipoDeRegistro = "3";
 
         #endregion
 
@@ -136,10 +136,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
 
         #region 134	a	151	X(018)	027	Documento Origem		Documento Origem
         /// <summary>
-        /// The declared width is 16, while the region title gives 18. The declared width decides
-        /// where the value fields start.
+        /// 18 wide, as the region title gives; the declared width decides where the value fields
+        /// start.
         /// </summary>
-        [FieldFixedLength(16)]
+        [FieldFixedLength(18)]
         [FieldAlign(AlignMode.Right, '0')]
         public string DocumentoOrigem; //original 18
 

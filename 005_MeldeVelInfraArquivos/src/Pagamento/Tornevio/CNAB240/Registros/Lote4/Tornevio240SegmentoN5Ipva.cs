@@ -11,11 +11,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Tornevio240SegmentoN5Ipva
     {
+        [FieldFixedLength(3)]
+        [CampoObrigatorio] public string CodigoDoBanco = "756";
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote = 0;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio] public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro = 0;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio] public string Segmento = "N";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -34,6 +40,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldFixedLength(2)] [CampoObrigatorio] public int TipoDaInscricaoDaEmpresa = 0;
         [FieldFixedLength(14)] [FieldAlign(AlignMode.Right, '0')] public string NumeroDaInscricaoDaEmpresa;
         /// <summary>
+        /// Convert.ToInt32("07") yields 7, which the zero-padding writes back as "07".
+        /// </summary>
+        [FieldFixedLength(2)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')] public int Tributo = Convert.ToInt32("07");
+        /// <summary>
         /// AnoBase is a string, so a year must be given as text. Zero-padding only helps with
         /// values shorter than four digits.
         /// </summary>
@@ -51,21 +63,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldFixedLength(7)] [FieldAlign(AlignMode.Left, ' ')] public string Placa;
         [FieldFixedLength(1)] [FieldAlign(AlignMode.Left, ' ')] public string OpcaoPagamento;
         [FieldFixedLength(12)] [FieldAlign(AlignMode.Right, '0')] public string NovoRenavam;
-        [FieldFixedLength(55)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos;
+        [FieldFixedLength(56)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos;
         [FieldFixedLength(10)] [FieldAlign(AlignMode.Left, ' ')] public string OcorrenciasDeRetorno;
 
-        [FieldFixedLength(3)]
-        [CampoObrigatorio] public string CodigoDoBanco = "756";
-        [FieldFixedLength(1)]
-        [CampoObrigatorio] public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio] public string Segmento = "N";
-        /// <summary>
-        /// Convert.ToInt32("07") yields 7, which the zero-padding writes back as "07".
-        /// </summary>
-        [FieldFixedLength(2)]
-        [CampoObrigatorio]
-        [FieldAlign(AlignMode.Right, '0')] public int Tributo = Convert.ToInt32("07");
     }
 }

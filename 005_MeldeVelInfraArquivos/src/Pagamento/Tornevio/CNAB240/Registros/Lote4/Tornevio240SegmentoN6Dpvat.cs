@@ -11,11 +11,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Tornevio240SegmentoN6Dpvat
     {
+        [FieldFixedLength(3)]
+        [CampoObrigatorio] public string CodigoDoBanco = "756";
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')] public int CodigoDoLote = 0;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio] public string TipoDeRegistro = "3";
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')] public int NumeroSequencialDoRegistro = 0;
+        [FieldFixedLength(1)]
+        [CampoObrigatorio] public string Segmento = "N";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -33,6 +39,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldFixedLength(6)] [FieldAlign(AlignMode.Left, ' ')] public string CodigoDaReceita;
         [FieldFixedLength(2)] [CampoObrigatorio] public int TipoDaInscricaoDaEmpresa = 0;
         [FieldFixedLength(14)] [FieldAlign(AlignMode.Right, '0')] public string NumeroDaInscricaoDaEmpresa;
+        /// <summary>
+        /// Convert.ToInt32("08") yields 8, which is written as "08" with zero-padding.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')] public int Tributo = Convert.ToInt32("08");
         [FieldFixedLength(4)] [FieldAlign(AlignMode.Right, '0')] public string AnoBase;
         [FieldFixedLength(9)] [FieldAlign(AlignMode.Right, '0')] public string Renavam;
         [FieldFixedLength(2)] [FieldAlign(AlignMode.Left, ' ')] public string Uf;
@@ -41,23 +53,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldFixedLength(1)] [FieldAlign(AlignMode.Left, ' ')] public string OpcaoPagamento;
         [FieldFixedLength(12)] [FieldAlign(AlignMode.Right, '0')] public string NovoRenavam;
         /// <summary>
-        /// A 55-position filler, written as spaces when left null.
+        /// A 56-position filler, written as spaces when left null.
         /// </summary>
-        [FieldFixedLength(55)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos;
+        [FieldFixedLength(56)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos;
         [FieldFixedLength(10)] [FieldAlign(AlignMode.Left, ' ')] public string OcorrenciasDeRetorno;
 
-        [FieldFixedLength(3)]
-        [CampoObrigatorio] public string CodigoDoBanco = "756";
-        [FieldFixedLength(1)]
-        [CampoObrigatorio] public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1)]
-        [CampoObrigatorio] public string Segmento = "N";
-        /// <summary>
-        /// Convert.ToInt32("08") yields 8, which is written as "08" with zero-padding.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [CampoObrigatorio]
-        [FieldAlign(AlignMode.Right, '0')] public int Tributo = Convert.ToInt32("08");
     }
 }
