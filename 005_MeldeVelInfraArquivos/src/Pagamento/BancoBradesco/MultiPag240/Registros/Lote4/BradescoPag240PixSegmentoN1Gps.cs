@@ -20,11 +20,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.
         [FieldFixedLength(1), CampoObrigatorio]
         public string TipoDeRegistro = "3";
 
-        [FieldFixedLength(1), CampoObrigatorio]
-        public string Segmento = "N";
 
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
+        [FieldFixedLength(1), CampoObrigatorio]
+        public string Segmento = "N";
 
         /// <summary>
         /// The movement type is a single-digit int, so it must stay between 0 and 9.
@@ -60,6 +60,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.
 
         [FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaInscricaoDaEmpresa;
+        /// <summary>
+        /// Columns 133-134, after the contributor's registration. It defaults to 17
+        /// and is written as "17".
+        /// </summary>
+        [CampoObrigatorio]
+        [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
+        public int Tributo = 17;
 
         /// <summary>
         /// The competence period holds only month and year ("MMyyyy"). The day of the DateTime is
@@ -88,12 +95,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.
         [FieldAlign(AlignMode.Left, ' ')]
         public string OcorrenciasDeRetorno;
 
-        /// <summary>
-        /// Declared last, so FileHelpers writes it after OcorrenciasDeRetorno. It defaults to 17
-        /// and is written as "17".
-        /// </summary>
-        [CampoObrigatorio]
-        [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
-        public int Tributo = 17;
     }
 }

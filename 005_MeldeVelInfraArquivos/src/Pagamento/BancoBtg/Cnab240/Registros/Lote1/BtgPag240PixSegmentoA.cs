@@ -20,12 +20,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
         public int Sequencia;
 
         /// <summary>
-        /// Tamanho de 1 até 1
-        /// </summary>
-        [FieldFixedLength(1)]
-        [CampoObrigatorio()]
-        public string TipoDeRegistro = "3";
-        /// <summary>
         /// Tamanho de 2 até 4
         /// </summary>
         [FieldFixedLength(3)]
@@ -37,6 +31,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoLote;
+        /// <summary>
+        /// Tamanho de 1 até 1
+        /// </summary>
+        [FieldFixedLength(1)]
+        [CampoObrigatorio()]
+        public string TipoDeRegistro = "3";
         /// <summary>
         /// Tamanho de 9 até 13
         /// </summary>
@@ -122,6 +122,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
         [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDoPagamento;
         /// <summary>
+        /// Tamanho 3
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, ' ')]
+        public string MoedaTipo = "GALTAVEX";
+        /// <summary>
         /// Tamanho de 105 até 119
         /// </summary>
         [FieldFixedLength(15)]
@@ -196,12 +202,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
         [FieldAlign(AlignMode.Left, ' ')]
         public string Ocorrencias;
 
-        /// <summary>
-        /// Tamanho 3
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, ' ')]
-        public string MoedaTipo = "GALTAVEX";
 
     }
 

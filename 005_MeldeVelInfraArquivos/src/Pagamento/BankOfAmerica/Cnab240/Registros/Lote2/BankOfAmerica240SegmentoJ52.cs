@@ -17,25 +17,19 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;                                             // Número Sequencial do Lote inicia com 0001
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "3";                                          // 3
 
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;                                    // Número Sequencial deste registro no lote
 
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegistro = "3";                                          // 3
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Segmento = "J";                                         // fixo "J"
 
-        /// <summary>
-        /// Distinguishes this line from a plain J detail, which has the same segment letter.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoDoRegistro = "52";                                         // fixo "52"
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -44,6 +38,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoMovimento;
+        /// <summary>
+        /// Distinguishes this line from a plain J detail, which has the same segment letter.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoDoRegistro = "52";                                         // fixo "52"
 
         /// <summary>
         /// The three parties share one layout: a one-digit registration type, a 15-digit number and
