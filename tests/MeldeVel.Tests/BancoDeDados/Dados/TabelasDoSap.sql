@@ -40,7 +40,8 @@ INSERT INTO ADM1 VALUES ('Rua', 'Rua Um', NULL, '1', 'Centro', 'São Paulo', 'SP
 -- Users and their branches (OUSR, USR6), employees and their data-ownership settings (OHEM, HEM5, HTM1, HEM10), the
 -- chart of accounts and its account determination (OACT, OACP), cash-flow line items (OCFW), payment methods (OPYM),
 -- payment terms (OCTG), banks (ODSC), cheques (OCHH), states and municipalities (OCST, OCNT), NF models (ONFM),
--- business-partner groups (OCRG), fiscal data (CRD7) and sales employees (OSLP).
+-- business-partner groups (OCRG), addresses (CRD1) and fiscal data (CRD7), sales employees (OSLP), the users' and groups'
+-- authorizations (USR3, UGR1, USR7), countries (OCRY) and exchange rates (ORTT).
 CREATE TABLE OUSR ("USERID" INT NOT NULL PRIMARY KEY, "USER_CODE" VARCHAR(25), "U_NAME" VARCHAR(155), "SUPERUSER" CHAR(1), "FontSize" INT);
 CREATE TABLE USR6 ("UserCode" VARCHAR(25) NOT NULL, "BPLId" INT NOT NULL, PRIMARY KEY ("UserCode", "BPLId"));
 CREATE TABLE OHEM ("empID" INT NOT NULL PRIMARY KEY, "userId" INT, "manager" INT, "dept" INT);
@@ -60,3 +61,9 @@ CREATE TABLE ONFM ("AbsEntry" INT NOT NULL PRIMARY KEY, "NfmCode" VARCHAR(10), "
 CREATE TABLE OCRG ("GroupCode" INT NOT NULL PRIMARY KEY, "GroupName" VARCHAR(100));
 CREATE TABLE CRD7 ("CardCode" VARCHAR(15) NOT NULL, "Address" VARCHAR(50) NOT NULL, "AddrType" CHAR(1) NOT NULL, "TaxId0" VARCHAR(32), "TaxId1" VARCHAR(32), "TaxId3" VARCHAR(32), "TaxId4" VARCHAR(32), "TaxId5" VARCHAR(32), PRIMARY KEY ("CardCode", "Address", "AddrType"));
 CREATE TABLE OSLP ("SlpCode" INT NOT NULL PRIMARY KEY, "SlpName" VARCHAR(155), "Active" CHAR(1));
+CREATE TABLE USR3 ("UserLink" INT NOT NULL, "PermId" VARCHAR(20) NOT NULL, "Permission" CHAR(1), PRIMARY KEY ("UserLink", "PermId"));
+CREATE TABLE UGR1 ("GroupLink" INT NOT NULL, "PermId" VARCHAR(20) NOT NULL, "Permission" CHAR(1), PRIMARY KEY ("GroupLink", "PermId"));
+CREATE TABLE USR7 ("UserId" INT NOT NULL, "GroupId" INT NOT NULL, PRIMARY KEY ("UserId", "GroupId"));
+CREATE TABLE CRD1 ("CardCode" VARCHAR(15) NOT NULL, "Address" VARCHAR(50) NOT NULL, "AdresType" CHAR(1) NOT NULL, "AddrType" VARCHAR(100), "Street" VARCHAR(100), "Building" VARCHAR(100), "StreetNo" VARCHAR(100), "Block" VARCHAR(100), "City" VARCHAR(100), "County" VARCHAR(100), "ZipCode" VARCHAR(20), "Country" VARCHAR(3), "State" VARCHAR(3), PRIMARY KEY ("CardCode", "Address", "AdresType"));
+CREATE TABLE OCRY ("Code" VARCHAR(3) NOT NULL PRIMARY KEY, "Name" VARCHAR(100));
+CREATE TABLE ORTT ("RateDate" DATETIME NOT NULL, "Currency" VARCHAR(3) NOT NULL, "Rate" DECIMAL(19,6), "DataSource" CHAR(1), "UserSign" INT, PRIMARY KEY ("RateDate", "Currency"));
