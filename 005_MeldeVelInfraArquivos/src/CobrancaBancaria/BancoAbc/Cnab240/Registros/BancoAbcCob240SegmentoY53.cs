@@ -4,8 +4,8 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab240.Registros;
 
 /// <summary>
-/// Payment-limit variant of the Y segment. Each limit has a type flag followed by one absolute
-/// field and one percentage field.
+/// Payment-limit variant of the Y segment. Each limit has a type flag followed by one 15-column
+/// field, an amount or a percentage as the flag says (FEBRABAN's Y-53: 240 columns).
 /// </summary>
 [FixedLengthRecord(FixedMode.ExactLength)]
 public class BancoAbcCob240SegmentoY53
@@ -62,15 +62,6 @@ public class BancoAbcCob240SegmentoY53
     [FieldAlign(AlignMode.Right, '0')]
     public decimal ValorMaximo;
 
-    /// <summary>
-    /// Percentages use FiveDecimalsConverter while the absolute amounts next to them use
-    /// TwoDecimalsConverter, so the two fields are not interchangeable.
-    /// </summary>
-    [FieldFixedLength(15)]
-    [FieldConverter(typeof(FiveDecimalsConverter))]
-    [FieldAlign(AlignMode.Right, '0')]
-    public decimal ValorMaximoPercentual;
-
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, '0')]
     public string TipoDeValorMinimo;
@@ -79,11 +70,6 @@ public class BancoAbcCob240SegmentoY53
     [FieldConverter(typeof(TwoDecimalsConverter))]
     [FieldAlign(AlignMode.Right, '0')]
     public decimal ValorMinimo;
-
-    [FieldFixedLength(15)]
-    [FieldConverter(typeof(FiveDecimalsConverter))]
-    [FieldAlign(AlignMode.Right, '0')]
-    public decimal ValorMinimoPercentual;
 
     /// <summary>
     /// The filler width must be adjusted whenever the limit field widths above change.

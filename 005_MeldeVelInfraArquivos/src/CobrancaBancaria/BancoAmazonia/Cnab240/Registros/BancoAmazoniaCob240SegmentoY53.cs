@@ -55,8 +55,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         public Decimal QuantidadePagamento;
 
         /// <summary>
-        /// This type selects which of the next two fields applies. Both are still written, each
-        /// taking its full 15 columns.
+        /// This type says whether the next 15 columns hold an amount or a percentage.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -67,15 +66,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public Decimal ValorMaximo;
 
-        /// <summary>
-        /// Percentages go through FiveDecimalsConverter, while money amounts use two decimals.
-        /// Swapping the converters would change how the value is scaled.
-        /// </summary>
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public Decimal ValorMaximoPercentual;
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeValorMinimo;
@@ -84,11 +74,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public Decimal ValorMinimo;
-
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public Decimal ValorMinimoPercentual;
 
         [FieldFixedLength(185)]
         [FieldAlign(AlignMode.Left, ' ')]

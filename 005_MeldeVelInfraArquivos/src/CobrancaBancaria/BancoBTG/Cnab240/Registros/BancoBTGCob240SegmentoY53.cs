@@ -61,14 +61,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorMaximo;
 
-        /// <summary>
-        /// Percentages use five implied decimals, unlike the two-decimal amount fields beside them.
-        /// </summary>
-        [FieldFixedLength(15)]
-        [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        public decimal ValorMaximoPercentual;
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeValorInformado;
@@ -77,11 +69,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorMinimo;
-
-        [FieldFixedLength(15)]
-        [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        public decimal ValorMinimoPercentual;
 
         /// <summary>
         /// Filler padded with zeros rather than spaces, unlike the filler in the other segments.

@@ -70,15 +70,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorMaximo;
 
-        /// <summary>
-        /// Holds a percentage with five implied decimals, so its scale differs from the amount
-        /// field next to it.
-        /// </summary>
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public decimal ValorMaximoPercentual;
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string? TipoDeValorMinimo;
@@ -87,11 +78,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorMinimo;
-
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public decimal ValorMinimoPercentual;
 
         /// <summary>
         /// Fills the rest of the line with spaces after the value fields.

@@ -68,7 +68,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldAlign(AlignMode.Left, ' ')]
         public string TxIdPix;
 
-        [FieldFixedLength(48)]
+        [FieldFixedLength(47)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
 

@@ -59,11 +59,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorMaximo;
 
-        [FieldFixedLength(15)]
-        [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        public decimal ValorMaximoPercentual;
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeValorMinimo;
@@ -73,11 +68,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorMinimo;
 
-        [FieldFixedLength(15)]
-        [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        public decimal ValorMinimoPercentual;
-        
         [FieldFixedLength(185)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;

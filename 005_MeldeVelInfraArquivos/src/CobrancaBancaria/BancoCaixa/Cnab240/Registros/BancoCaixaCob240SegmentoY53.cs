@@ -62,15 +62,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorMaximo;
 
-        /// <summary>
-        /// The percentage variant uses the five-decimal converter, while the amount fields just
-        /// above and below use the two-decimal one.
-        /// </summary>
-        [FieldFixedLength(15)]
-        [FieldAlign(AlignMode.Right,'0')]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        public decimal ValorMaximoPercentual;
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right,'0')]
         public string TipoDeValorMinimo;
@@ -79,11 +70,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
         [FieldAlign(AlignMode.Right,'0')]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorMinimo;
-
-        [FieldFixedLength(15)]
-        [FieldAlign(AlignMode.Right,'0')]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        public decimal ValorMinimoPercentual;
 
         /// <summary>
         /// Trailing blank filler. Any change to an earlier width has to be balanced here.

@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240.Registro
 {
     /// <summary>
     /// Batch header record, type "1". Fields run in declaration order and total 240 columns
-    /// (3+4+1+1+2+2+1+1+15+20+5+1+12+1+1+30+40+40+8+8+8+33+3). Any width change must be balanced
+    /// (3+4+1+1+2+2+3+1+1+15+20+5+1+12+1+1+30+40+40+8+8+8+33). Any width change must be balanced
     /// elsewhere.
     /// </summary>
     [FixedLengthRecord]
@@ -38,6 +38,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240.Registro
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
+
+        /// <summary>
+        /// Batch layout version defaults to VersoesBancoSicrediCbo240.ZeroQuarenta.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string VersaoLote = "040";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, ' ')]
@@ -114,12 +121,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240.Registro
         [FieldFixedLength(33)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos3;
-
-        /// <summary>
-        /// Batch layout version defaults to VersoesBancoSicrediCbo240.ZeroQuarenta.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string VersaoLote = "040";
     }
 }

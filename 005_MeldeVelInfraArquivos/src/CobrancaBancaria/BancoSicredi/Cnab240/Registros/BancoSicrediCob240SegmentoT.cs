@@ -14,14 +14,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240.Registro
         public string Banco;
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;
-        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
-        public string SequencialLote;
-        [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos;
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = "3";
+        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
+        public string SequencialLote;
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, 'T')]
         public string Segmento = "T";
+        [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos;
         [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
         public string CodigoMovimento;
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]

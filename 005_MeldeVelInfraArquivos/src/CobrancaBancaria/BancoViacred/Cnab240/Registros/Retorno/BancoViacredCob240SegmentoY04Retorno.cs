@@ -65,7 +65,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240.Registro
         [FieldFixedLength(35)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Txid;
-        [FieldFixedLength(48)]
+        [FieldFixedLength(47)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
     }
