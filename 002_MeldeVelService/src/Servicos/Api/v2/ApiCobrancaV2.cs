@@ -73,7 +73,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                 //Ok - 200
                 //Não ha um Status Code 204 definido
                 var repositorio = this.Resolve<IServicoDeEmpresaLocal>();
-                var empresaId = Convert.ToInt32(parameters.codigoDaEmpresa);
+                var empresaId = (int)parameters.codigoDaEmpresa;
                 var empresas = repositorio.ObterTodas().Where(w => w.Codigo == empresaId)
                                 .Select(x =>
                                 new EmpresaResponsePage
@@ -99,7 +99,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                     var apiV2GerarBoletos = this.Resolve<IApiGerarBoleto>();
                     var apiGetBoletos = this.Resolve<IApiGetBoleto>();
 
-                    var empresaId = Convert.ToInt32(parameters.codigoDaEmpresa);
+                    var empresaId = (int)parameters.codigoDaEmpresa;
 
                     string tipoDeExibicao = Request.Query["tipoDeExibicao"] ?? "V";
                     string situacao = Request.Query["situacao"] ?? "A";
@@ -131,7 +131,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                     var apiV2GerarBoletos = this.Resolve<IApiGerarBoleto>();
                     var apiGetBoletos = this.Resolve<IApiGetBoleto>();
 
-                    var empresaId = Convert.ToInt32(parameters.codigoDaEmpresa);
+                    var empresaId = (int)parameters.codigoDaEmpresa;
 
                     string tipoDeExibicao = Request.Query["tipoDeExibicao"] ?? "V";
                     string situacao = Request.Query["situacao"] ?? "A";
@@ -171,7 +171,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                     var servicoDeArquivoCobranca = this.Resolve<IServicoDeArquivoCobranca>();
 
 
-                    var empresaId = Convert.ToInt32(parameters.codigoDaEmpresa);
+                    var empresaId = (int)parameters.codigoDaEmpresa;
                     var empresa = servicoDeEmpresaLocal.ObterPor(empresaId);
 
                     var boletos = ObterBoletoDeCobrancaDaNota(todosOsEnumeradores, new GerarBoletoRequest()
@@ -220,7 +220,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                     string registrarBaixa = proxyParam01 ?? SimOuNaoTipoNao;
                     string faturarNota = proxyParam02 ?? SimOuNaoTipoNao;
 
-                    var empresaId = Convert.ToInt32(parameters.codigoDaEmpresa);
+                    var empresaId = (int)parameters.codigoDaEmpresa;
                     var empresa = servicoDeEmpresaLocal.ObterPor(empresaId);
                     var boletoCobranca = apiV2GerarBoleto.Processar(parameters, registrarBaixa, faturarNota);
 
