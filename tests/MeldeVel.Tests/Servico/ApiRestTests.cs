@@ -7,6 +7,7 @@ using System.Reflection;
 using InventApp.Client.InfrasLiteDb;
 using MeldeVel.Service;
 using MeldeVel.Service.Servicos.Api;
+using MeldeVel.Tests.BancoDeDados;
 using Xunit;
 
 namespace MeldeVel.Tests.Servico
@@ -38,12 +39,17 @@ namespace MeldeVel.Tests.Servico
         }
 
         [Fact]
-        public void Api_recusa_com_401_a_requisicao_sem_token()
+        public void Api_recusa_com_401_sem_token_e_com_ele_a_rota_v2_de_cobranca_le_a_empresa_do_banco()
         {
             var pasta = Path.Combine(Path.GetTempPath(), "meldevel-api-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(pasta);
             var porta = PortaLivre();
             Environment.SetEnvironmentVariable("INVENTAPP_LITEDB", Path.Combine(pasta, "registro.db"));
+            // The company database (SAP's tables; in the cloud form the add-on's live in it too), with one local company.
+            var banco = BancoDeTeste.NovaConexao("SBOAPIREST", "SBOAPIRESTADDON");
+            BancoDeTeste.Executar(banco, banco.CompanyDb, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoSap.sql")),
+                File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoAddon.sql")),
+                "INSERT INTO \"IV_IB_CompanyLocal\" (\"Id\", \"CompanyDb\", \"CompanyName\") VALUES (7, 'SBOAPIREST', 'Empresa Sete')");
             new ServiceLiteDbRepositorio(null).Salvar(new Service
             {
                 Id = "api-teste",
@@ -54,7 +60,11 @@ namespace MeldeVel.Tests.Servico
                 Port = porta,
                 BancoDadosLog = Path.Combine(pasta, "eventos.db"),
                 Parametros = { new ServiceParametro { Nome = "Token", Valor = "segredo" } },
-                Connection = new ServiceConnection { Name = "teste", DBProviderEnum = DBProviderEnum.HANA, DBName = "SBODEMO" }
+                Connection = new ServiceConnection
+                {
+                    Name = "teste", DBProviderEnum = DBProviderEnum.HANA, DBName = banco.CompanyDb, FullServerName = banco.Server,
+                    DBUser = banco.DbUser, DBPassword = banco.DbPassword, AmbienteCloud = true
+                }
             });
 
             Invocar(null, typeof(Program), "CriarInjecaoParaAmbiente", (object)new[] { "--apiRest", Program.ServiceIdExeArgumentName + "=api-teste" });
@@ -73,6 +83,13 @@ namespace MeldeVel.Tests.Servico
                     comToken.Headers.TryAddWithoutValidation("Authorization", "segredo");
                     Assert.NotEqual(HttpStatusCode.Unauthorized, http.SendAsync(comToken).Result.StatusCode);
                 }
+                // A v2 cobrança route with the company code in its path reads the company from the database.
+                var empresa = new HttpRequestMessage(HttpMethod.Get, $"http://127.0.0.1:{porta}/api/v2/producao/cobranca/empresas/7");
+                empresa.Headers.TryAddWithoutValidation("Authorization", "segredo");
+                var resposta = http.SendAsync(empresa).Result;
+                var corpo = resposta.Content.ReadAsStringAsync().Result;
+                Assert.True(resposta.StatusCode == HttpStatusCode.OK, corpo);
+                Assert.Contains("Empresa Sete", corpo);
             }
             finally
             {
