@@ -134,7 +134,7 @@ namespace MeldeVel.Infra.Arquivos.Arquivos
 
         private string ObterDiretorioAnoMesDia()
         {
-            return $"{DateTime.Today:yyyy}\\{DateTime.Today:MM}\\{DateTime.Today:dd}";
+            return Path.Combine($"{DateTime.Today:yyyy}", $"{DateTime.Today:MM}", $"{DateTime.Today:dd}");
         }
 
         public string ObterNomeDoArquivo(string arquivo)

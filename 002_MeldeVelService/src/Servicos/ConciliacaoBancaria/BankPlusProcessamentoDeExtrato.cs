@@ -230,7 +230,7 @@ internal class BankPlusProcessamentoDeExtrato : ServiceBase
                         servicoDeProcessamentoDeExtrato.ImportacaoAutomaticaPorApi(configuracao);
                     }else
                     {
-                        servicoDeProcessamentoDeExtrato.ImportacaoAutomatica(configuracao);   
+                        servicoDeProcessamentoDeExtrato.ImportacaoAutomatica(configuracao, erro => _log.LogError(erro));   
                     }
                 }
                 catch (Exception error)
