@@ -47,9 +47,9 @@ namespace MeldeVel.Service.Configuration
 
             _company.Disconnect();
 
-            // Releases the COM object after disconnecting and clears the field, so the next read
+            // Releases the COM object (the DI API stand-in hands out a plain one) after disconnecting and clears the field, so the next read
             // of EmpresaSboLogada reconnects from scratch.
-            Marshal.ReleaseComObject(_company);
+            if (Marshal.IsComObject(_company)) Marshal.ReleaseComObject(_company);
             _company = null;
         }
         private Company GetDiCompany()

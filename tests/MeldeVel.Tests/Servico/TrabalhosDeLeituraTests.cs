@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using InventApp.Client.InfrasLiteDb;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using MeldeVel.Tests.BancoDeDados;
+using Xunit;
+
+namespace MeldeVel.Tests.Servico
+{
+    using InventApp.Client.ServicesConnection;
+
+    /// <summary>
+    /// The jobs that read bank and card files (statement, payment return, DDA return, card movements), each run as
+    /// `MeldeVel.Service.exe --mult-...` runs it, on a migrated and seeded company (EmpresaDosServicos), the file put
+    /// where the company's configuration has the job look for it.
+    /// </summary>
+    [Collection("ObberelDI")]
+    public class TrabalhosDeLeituraTests
+    {
+        static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>The job's record, with the SAP host its DI API connection takes in the cloud form.</summary>
+        static Service Registrar(DbConnectionString conexao, string comando, string pasta)
+        {
+            var servico = EmpresaDosServicos.Registrar(conexao, comando, pasta);
+            servico.Connection.SAPHost = conexao.Server;
+            new ServiceLiteDbRepositorio(null).Salvar(servico);
+            return servico;
+        }
+
+        static string ArquivoNaPasta(string arquivo, string pasta)
+        {
+            Directory.CreateDirectory(pasta);
+            File.Copy(Path.Combine(BancoDeTeste.Dados, "Arquivos", arquivo), Path.Combine(pasta, arquivo));
+            return pasta;
+        }
+
+        [Fact]
+        public void Leitura_de_extrato_grava_as_linhas_e_as_lanca_no_extrato_do_SAP()
+        {
+            var conexao = EmpresaDosServicos.Nova("SBOEXTRATO");
+            var pasta = Pasta("extrato");
+            var entrada = ArquivoNaPasta("extrato-001.ofx", Path.Combine(pasta, "entrada"));
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ExtratoConfiguracao\" SET \"DiretorioRetorno\" = '{entrada}' WHERE \"Id\" = 1");
+
+            EmpresaDosServicos.Executar(Registrar(conexao, "--mult-extrato-leitura", pasta));
+
+            Assert.True(File.Exists(Path.Combine(entrada, "Importados", DateTime.Today.ToString("yyyy"), DateTime.Today.ToString("MM"), DateTime.Today.ToString("dd"), "extrato-001.ofx")));
+            Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Status\" FROM \"IV_IB_ExtratoProcessamento\"")));
+            Assert.Equal("150.75/0.00 0.00/42.10", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT GROUP_CONCAT(CONCAT(FORMAT(\"CredAmnt\", 2), '/', FORMAT(\"DebAmount\", 2)) ORDER BY \"Sequence\" SEPARATOR ' ') FROM OBNK WHERE \"AcctCode\" = '1.1.1.01'"));
+        }
+    }
+}
