@@ -37,10 +37,7 @@ CREATE TABLE OADM ("CompnyName" VARCHAR(100), "TaxIdNum" VARCHAR(32), "MltpBrnch
 INSERT INTO OADM VALUES ('Empresa Demonstração', '00.000.000/0001-00', 'N', NULL, 'R$', NULL, 'BR');
 CREATE TABLE ADM1 ("AddrType" VARCHAR(20), "Street" VARCHAR(100), "Building" VARCHAR(100), "StreetNo" VARCHAR(20), "Block" VARCHAR(100), "City" VARCHAR(100), "State" VARCHAR(3), "ZipCode" VARCHAR(20), "Country" VARCHAR(3));
 INSERT INTO ADM1 VALUES ('Rua', 'Rua Um', NULL, '1', 'Centro', 'São Paulo', 'SP', '01000-000', 'BR');
--- h18b: what the statement, payment, DDA and card jobs read of SAP: the branches' registration (OBPL as the branch
--- repository maps it) and the banks (ODSC).
-ALTER TABLE OBPL ADD ("AliasName" VARCHAR(100), "RevOffice" VARCHAR(32), "TaxIdNum" VARCHAR(32), "AddrType" VARCHAR(20), "Street" VARCHAR(100), "StreetNo" VARCHAR(20), "Building" VARCHAR(100), "Block" VARCHAR(100), "City" VARCHAR(100), "State" VARCHAR(3), "ZipCode" VARCHAR(20), "Country" VARCHAR(3), "Disabled" CHAR(1) DEFAULT 'N');
-CREATE TABLE ODSC ("AbsEntry" INT NOT NULL AUTO_INCREMENT PRIMARY KEY, "BankCode" VARCHAR(30), "BankName" VARCHAR(100), "CountryCod" VARCHAR(3));
+-- h18b: what the statement job reads and writes of SAP: the house bank accounts' columns (DSC1) and the external bank
+-- statement (OBNK).
 ALTER TABLE DSC1 ADD ("Country" VARCHAR(3), "Branch" VARCHAR(50), "BranchChk" VARCHAR(5), "AccountChk" VARCHAR(5), "AcctName" VARCHAR(100), "GLAccount" VARCHAR(15), "GLIntriAct" VARCHAR(15));
-CREATE TABLE OACT ("AcctCode" VARCHAR(15) NOT NULL PRIMARY KEY, "AcctName" VARCHAR(100), "Levels" INT, "ActType" CHAR(1), "ValidFor" CHAR(1), "ValidFrom" DATETIME, "ValidTo" DATETIME, "FrozenFor" CHAR(1), "FrozenFrom" DATETIME, "FrozenTo" DATETIME, "CurrTotal" DECIMAL(19,6), "BPLId" INT, "VATRegNum" VARCHAR(32), "CfwRlvnt" CHAR(1), "LocManTran" CHAR(1), "Postable" CHAR(1), "Finanse" CHAR(1));
 CREATE TABLE OBNK ("AcctCode" VARCHAR(15) NOT NULL, "Sequence" INT NOT NULL, "Ref" VARCHAR(100), "DueDate" DATETIME, "Memo" VARCHAR(254), "DebAmount" DECIMAL(19,6), "CredAmnt" DECIMAL(19,6), "ExternCode" VARCHAR(30), "StatemNo" INT, "InvNmbrEx" VARCHAR(20), "BankMatch" INT, PRIMARY KEY ("AcctCode", "Sequence"));
