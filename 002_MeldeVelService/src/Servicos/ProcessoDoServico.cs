@@ -118,8 +118,9 @@ namespace MeldeVel.Service.Servicos
             // with the configured port. For example, "Api - X" becomes "Api  - Porta 9992".
             if (servico.NomeDoServico == BankPlusApiRest.DefinicaoDeServico.NomeDoServico)
             {
-                IInformacoesAmbiente informacoesAmbiente = SrvMeldeVelKernel.Instance.Resolve<IInformacoesAmbiente>();
-                var parametro = informacoesAmbiente.ServicoDeConexao.Parametros?.FirstOrDefault(p =>
+                // The administration screen (no service record bound) shows the default port.
+                IInformacoesAmbiente? informacoesAmbiente = Ninject.ResolutionExtensions.TryGet<IInformacoesAmbiente>(SrvMeldeVelKernel.Instance);
+                var parametro = informacoesAmbiente?.ServicoDeConexao.Parametros?.FirstOrDefault(p =>
                     p.Nome?.ToUpper() == NomeParametroPortaApi);
 
                 // Falls back to 9992 when the port parameter is absent. A non-numeric value throws

@@ -50,5 +50,39 @@ namespace MeldeVel.Tests.Servico
             Assert.Equal("150.75/0.00 0.00/42.10", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
                 "SELECT GROUP_CONCAT(CONCAT(FORMAT(\"CredAmnt\", 2), '/', FORMAT(\"DebAmount\", 2)) ORDER BY \"Sequence\" SEPARATOR ' ') FROM OBNK WHERE \"AcctCode\" = '1.1.1.01'"));
         }
+
+        static string Importado(string pasta, string arquivo) =>
+            Path.Combine(pasta, "Importados", DateTime.Today.ToString("yyyy"), DateTime.Today.ToString("MM"), DateTime.Today.ToString("dd"), arquivo);
+
+        [Fact]
+        public void Leitura_de_retorno_de_pagamento_grava_o_retorno_com_as_ocorrencias_dos_pagamentos()
+        {
+            var conexao = EmpresaDosServicos.Nova("SBORETPAG");
+            var pasta = Pasta("retpag");
+            var entrada = ArquivoNaPasta("pagamento-001.ret", Path.Combine(pasta, "entrada"));
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContratoDePagamento\" SET \"DiretorioPadraoDoDeRetorno\" = '{entrada}' WHERE \"Codigo\" = 1");
+
+            EmpresaDosServicos.Executar(Registrar(conexao, "--mult-retorno-pag-leitura", pasta));
+
+            Assert.True(File.Exists(Importado(entrada, "pagamento-001.ret")));
+            Assert.Equal("1:987.65:00 2:120.00:00", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT GROUP_CONCAT(CONCAT(o.\"Documento\", ':', FORMAT(o.\"ValorPago\", 2), ':', o.\"Ocorrencia\") ORDER BY o.\"Documento\" SEPARATOR ' ') " +
+                "FROM \"IV_IB_OcorrenciaDoRetornoDeOrdemDePagamento\" o JOIN \"IV_IB_RetornoDeOrdemDePagamento\" r ON r.\"Codigo\" = o.\"RetornoPagamento_Id\" WHERE r.\"CodigoDoContrato\" = 1"));
+        }
+
+        [Fact]
+        public void Leitura_de_retorno_de_dda_grava_os_titulos_do_arquivo()
+        {
+            var conexao = EmpresaDosServicos.Nova("SBORETDDA");
+            var pasta = Pasta("retdda");
+            var entrada = ArquivoNaPasta("dda-341.ret", Path.Combine(pasta, "entrada"));
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContratoDePagamento\" SET \"DiretorioPadraoDeDda\" = '{entrada}' WHERE \"Codigo\" = 2");
+
+            EmpresaDosServicos.Executar(Registrar(conexao, "--mult-retorno-dda-leitura", pasta));
+
+            Assert.True(File.Exists(Importado(entrada, "dda-341.ret")));
+            Assert.Equal("33.444.555/0001-66:150.00:2024-05-20 44.555.666/0001-77:275.50:2024-05-25", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT GROUP_CONCAT(CONCAT(\"CedenteNumeroInscricao\", ':', FORMAT(\"ValorNominalTitulo\", 2), ':', DATE_FORMAT(\"VencimentoTitulo\", '%Y-%m-%d')) ORDER BY \"Codigo\" SEPARATOR ' ') FROM \"IV_IB_DDA\" WHERE \"CodigoDoContrato\" = 2"));
+        }
     }
 }
