@@ -28,10 +28,10 @@ namespace MeldeVel.Tests.Servico
             return servico;
         }
 
-        static string ArquivoNaPasta(string arquivo, string pasta)
+        static string ArquivoNaPasta(string arquivo, string pasta, string origem = null)
         {
             Directory.CreateDirectory(pasta);
-            File.Copy(Path.Combine(BancoDeTeste.Dados, "Arquivos", arquivo), Path.Combine(pasta, arquivo));
+            File.Copy(Path.Combine(origem ?? Path.Combine(BancoDeTeste.Dados, "Arquivos"), arquivo), Path.Combine(pasta, arquivo));
             return pasta;
         }
 
@@ -83,6 +83,22 @@ namespace MeldeVel.Tests.Servico
             Assert.True(File.Exists(Importado(entrada, "dda-341.ret")));
             Assert.Equal("33.444.555/0001-66:150.00:2024-05-20 44.555.666/0001-77:275.50:2024-05-25", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
                 "SELECT GROUP_CONCAT(CONCAT(\"CedenteNumeroInscricao\", ':', FORMAT(\"ValorNominalTitulo\", 2), ':', DATE_FORMAT(\"VencimentoTitulo\", '%Y-%m-%d')) ORDER BY \"Codigo\" SEPARATOR ' ') FROM \"IV_IB_DDA\" WHERE \"CodigoDoContrato\" = 2"));
+        }
+
+        [Fact]
+        public void Importacao_de_retorno_de_cartao_grava_e_aprova_os_movimentos_do_arquivo()
+        {
+            var conexao = EmpresaDosServicos.Nova("SBORETCARTAO");
+            var pasta = Pasta("retcartao");
+            var dadosDeCartao = Path.Combine(Path.GetDirectoryName(typeof(TrabalhosDeLeituraTests).Assembly.Location), "Conciliacao", "Dados");
+            var entrada = ArquivoNaPasta("GetNetV10.txt", Path.Combine(pasta, "entrada"), dadosDeCartao);
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ConsolidadorDeCartao\" SET \"DiretorioParaRetorno\" = '{entrada}' WHERE \"Codigo\" = '007'");
+
+            EmpresaDosServicos.Executar(Registrar(conexao, "--mult-importacao-retorno-cartao", pasta));
+
+            Assert.True(File.Exists(Importado(entrada, "GetNetV10.txt")));
+            Assert.Equal("1:000000987654:196.00:2024-02-14", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT GROUP_CONCAT(CONCAT(\"ContratoCodigo\", ':', \"NumeroDoComprovante\", ':', FORMAT(\"ValorDaParcela\", 2), ':', DATE_FORMAT(\"DataDeVencimento\", '%Y-%m-%d')) SEPARATOR ' ') FROM \"IV_IB_MovimentosDeCartao\""));
         }
     }
 }
