@@ -56,3 +56,30 @@ INSERT INTO "IV_IB_BillOfExchange" ("ID", "OurNumber", "Status", "Situation", "D
 INSERT INTO "IV_IB_BillOfExchangeInstallment" ("Id", "BoeId", "DocType", "DocEntry", "Document", "InstallmentId", "InstallmentValue", "DocumentValue", "CompanyID") VALUES
   (1, 1, 13, 101, '1001', 1, 150.00, 150.00, 1),
   (2, 2, 13, 102, '1002', 1, 275.50, 275.50, 1);
+
+-- h18b: extratos, pagamentos, DDA, cartão, API
+-- Statements: Banco do Brasil (001) read from OFX files (layout 9999_OFX) in /tmp/meldevel/extrato by the service, its
+-- two entry categories and the company's account 1234 / 56789-0 (branch 1, its CNPJ), SAP's bank, house bank account and
+-- ledger accounts.
+UPDATE OBPL SET "AliasName" = 'Matriz', "TaxIdNum" = '11.222.333/0001-81', "Disabled" = 'N' WHERE "BPLId" = 1;
+INSERT INTO ODSC ("AbsEntry", "BankCode", "BankName", "CountryCod") VALUES (1, '001', 'Banco do Brasil', 'BR');
+INSERT INTO DSC1 ("BankCode", "Account", "Country", "Branch", "AcctName", "GLAccount") VALUES ('001', '56789-0', 'BR', '1234', 'Banco do Brasil c/c', '1.1.1.01');
+INSERT INTO OACT ("AcctCode", "AcctName", "Postable", "Finanse") VALUES ('1.1.1.01', 'Banco do Brasil c/c', 'Y', 'Y'), ('4.1.1.01', 'Tarifas bancárias', 'Y', 'N');
+INSERT INTO "IV_IB_ExtratoConfiguracao" ("Id", "BancoCodigo", "BancoNome", "Layout", "ProcessarPeloServico", "ConciliacaoAutomatica", "DiretorioRetorno", "FiltroParaArquivo", "PermitirImportarArquivosComMesmoNome", "ConcatenarCodigoLancamentoHistorico", "PreencheRef1NumDocumento", "ExtratoOnlineApi") VALUES (1, '001', 'Banco do Brasil', '9999_OFX', 1, 0, '/tmp/meldevel/extrato', '*.ofx', 0, 0, 0, 0);
+INSERT INTO "IV_IB_ExtratoConfiguracaoCategoria" ("ConfiguracaoId", "CategoriaCodigo", "CategoriaDescricao", "TipoOperacao", "ContaContabil", "ContaContabilDescricao", "TipoLancamento", "CriterioDeConcilicao") VALUES (1, 'CREDIT', 'Credito', 2, '1.1.1.01', 'Banco do Brasil c/c', 1, 1), (1, 'DEBIT', 'Debito', 1, '4.1.1.01', 'Tarifas bancárias', 1, 1);
+INSERT INTO "IV_IB_ExtratoConfiguracaoContas" ("IdDaConfiguracao", "BancoCodigo", "Agencia", "Conta", "CodigoDaFilial") VALUES (1, '001', '1234', '56789-0', 1);
+-- Payments: contract 1 (Banco do Brasil, FEBRABAN CNAB 240) whose return files the service reads from
+-- /tmp/meldevel/pagamento, with its layout's occurrence 00 (paid); DDA: contract 2 (Itaú, DDA CNAB 240) whose DDA files
+-- the service reads from /tmp/meldevel/dda.
+INSERT INTO "IV_IB_ContratoDePagamento" ("Codigo", "Descricao", "DataCadastro", "CodigoDaFilial", "CodigoDoBanco", "Agencia", "ContaCorrente", "ContaDigito", "PaisDoBanco", "CodigoDoLayoutDaRemessa", "CodigoDoLayoutDeRetorno", "DiretorioPadraoDoDeRetorno", "FiltroParaArquivoDeRetorno", "ProcessaRetornoPeloServico", "UtilizarServicoAutomatizacaoDda", "VinculoAutomaticoServicoDda") VALUES (1, 'Pagamentos Banco do Brasil', '2024-05-01', 1, '001', '1234', '56789', '0', 'BR', '999_CNAB240', '999_CNAB240', '/tmp/meldevel/pagamento', '*.ret', 1, 0, 0);
+INSERT INTO "IV_IB_OcorrenciasDeRetorno" ("CodigoDoBanco", "Codigo", "Descricao", "CodigoDoStatus", "SituacaoDoBoleto", "Layout") VALUES ('001', '00', 'Crédito ou débito efetivado', 4, 5, '999_CNAB240');
+INSERT INTO "IV_IB_ContratoDePagamento" ("Codigo", "Descricao", "DataCadastro", "CodigoDaFilial", "CodigoDoBanco", "Agencia", "ContaCorrente", "ContaDigito", "PaisDoBanco", "CodigoDoLayoutDaRemessa", "CodigoDoLayoutDeRetorno", "ProcessaRetornoPeloServico", "CodigoDoLayoutDeDda", "DiretorioPadraoDeDda", "FiltroParaArquivoDeDda", "UtilizarServicoAutomatizacaoDda", "VinculoAutomaticoServicoDda", "NumeroDiasParaVinculoDda") VALUES (2, 'DDA Itaú', '2024-05-01', 1, '341', '1234', '12345', '0', 'BR', 'DDA_CNAB240', 'DDA_CNAB240', 0, 'DDA_CNAB240', '/tmp/meldevel/dda', '*.ret', 1, 0, 30);
+-- Card movements: GetNet (consolidator 007) files imported by the service from /tmp/meldevel/cartao, its contract for
+-- the branch with the point of sale 000000012345678 and the contract's ledger accounts.
+UPDATE "IV_IB_ConsolidadorDeCartao" SET "ImportacaoPeloServico" = 1, "DiretorioParaRetorno" = '/tmp/meldevel/cartao' WHERE "Codigo" = '007';
+INSERT INTO "IV_IB_ContratosDeCartaoDeCredito" ("Codigo", "Descricao", "ConsolidadorCodigo", "OperadoraCodigo", "NumeroDoContrato", "DataInicio", "DataCadastro", "FilialId", "Status", "OrigemConta", "IdentificarComprovantePor", "ContaContabilProvisao", "ContaContabilBanco", "ContaContabilComissao", "ContaContabilCancelamento", "ContaContabilAluguel", "ContaContabilAntecipacao", "ContaContabilAjusteDebito", "ContaContabilAjusteCredito") VALUES (1, 'GetNet Matriz', '007', '007', '000000012345678', '2024-01-01', '2024-01-01', 1, 1, 1, 1, '1.1.3.01', '1.1.1.01', '4.1.1.02', '4.1.1.03', '4.1.1.04', '4.1.1.05', '4.1.1.06', '3.1.1.01');
+INSERT INTO "IV_IB_PontosDeVendaDoContrato" ("Id", "CodigoDoContrato", "NumeroDoPv", "DescricaoDoPv", "ContaDoAluguel", "ContaDoAluguelDescricao", "ValorDoAluguel", "Status") VALUES (1, 1, '000000012345678', 'Loja Matriz', '4.1.1.04', 'Aluguel de POS', 0, 1);
+-- API: the customers' consolidation type as SAP keeps it (P, payment; the partner module reads it), and one
+-- renegotiation of Cliente Dois's instalment (the renegotiation module lists it).
+UPDATE OCRD SET "FatherType" = 'P' WHERE "FatherType" IS NULL;
+INSERT INTO "IV_IB_Renegociacao" ("Codigo", "FilialId", "EmpresaId", "CodigoParceiro", "NomeParceiro", "Data", "DataVencimentoProposta", "ValorTotalParcelas", "ValorTotalRenegociado", "QuantidadeParcela", "StatusId") VALUES (1, 1, 1, 'C002', 'Cliente Dois Ltda', CURRENT_DATE, CURRENT_DATE + INTERVAL 10 DAY, 275.50, 275.50, 2, 1);

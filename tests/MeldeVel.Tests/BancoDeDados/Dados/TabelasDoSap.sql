@@ -67,6 +67,10 @@ CREATE TABLE USR7 ("UserId" INT NOT NULL, "GroupId" INT NOT NULL, PRIMARY KEY ("
 CREATE TABLE CRD1 ("CardCode" VARCHAR(15) NOT NULL, "Address" VARCHAR(50) NOT NULL, "AdresType" CHAR(1) NOT NULL, "AddrType" VARCHAR(100), "Street" VARCHAR(100), "Building" VARCHAR(100), "StreetNo" VARCHAR(100), "Block" VARCHAR(100), "City" VARCHAR(100), "County" VARCHAR(100), "ZipCode" VARCHAR(20), "Country" VARCHAR(3), "State" VARCHAR(3), PRIMARY KEY ("CardCode", "Address", "AdresType"));
 CREATE TABLE OCRY ("Code" VARCHAR(3) NOT NULL PRIMARY KEY, "Name" VARCHAR(100));
 CREATE TABLE ORTT ("RateDate" DATETIME NOT NULL, "Currency" VARCHAR(3) NOT NULL, "Rate" DECIMAL(19,6), "DataSource" CHAR(1), "UserSign" INT, PRIMARY KEY ("RateDate", "Currency"));
+-- h18b: what the statement job reads and writes of SAP: the house bank accounts' columns (DSC1) and the external bank
+-- statement (OBNK).
+ALTER TABLE DSC1 ADD ("Country" VARCHAR(3), "Branch" VARCHAR(50), "BranchChk" VARCHAR(5), "AccountChk" VARCHAR(5), "AcctName" VARCHAR(100), "GLAccount" VARCHAR(15), "GLIntriAct" VARCHAR(15));
+CREATE TABLE OBNK ("AcctCode" VARCHAR(15) NOT NULL, "Sequence" INT NOT NULL, "Ref" VARCHAR(100), "DueDate" DATETIME, "Memo" VARCHAR(254), "DebAmount" DECIMAL(19,6), "CredAmnt" DECIMAL(19,6), "ExternCode" VARCHAR(30), "StatemNo" INT, "InvNmbrEx" VARCHAR(20), "BankMatch" INT, PRIMARY KEY ("AcctCode", "Sequence"));
 -- The collection jobs' SAP tables and columns (issue 18) that the lines above lack, with the columns their entities map;
 -- IF NOT EXISTS, so that a form above stands where it has one.
 CREATE TABLE IF NOT EXISTS BPL1 ("BPLId" INT NOT NULL, "DstState" VARCHAR(3), "IENumber" VARCHAR(32));
