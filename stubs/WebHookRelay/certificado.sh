@@ -6,7 +6,7 @@ set -e
 d=${1:-/tmp/meldevel/relay-cert}
 mkdir -p "$d" && cd "$d"
 [ -f relay.pfx ] && exit 0
-openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=MeldeVel stand-in CA" -keyout ca.key -out ca.crt \
+openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=MeldeVel stand-in CA $(date +%s%N)" -keyout ca.key -out ca.crt \
   -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
 openssl req -newkey rsa:2048 -nodes -subj "/CN=webhook.servico.example" -keyout relay.key -out relay.csr 2>/dev/null
 printf 'subjectAltName=DNS:webhook.servico.example,DNS:webhook-stg.servico.example\nextendedKeyUsage=serverAuth\n' > relay.ext

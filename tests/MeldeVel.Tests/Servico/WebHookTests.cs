@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using MeldeVel.Tests.BancoDeDados;
+using WebHookRelay;
+using Xunit;
+
+namespace MeldeVel.Tests.Servico
+{
+    /// <summary>
+    /// `--mult-webhook-api` as Program runs it, on a migrated company whose collection contract reads the Itaú Pix
+    /// web hook. The relay's address is the one the code holds (https://webhook.servico.example/api); this machine points
+    /// it at the relay stand-in through the framework's proxy setting, with the relay's certificate from a local CA
+    /// that Mono trusts (stubs/WebHookRelay/certificado.sh).
+    /// </summary>
+    [Collection("ObberelDI")]
+    public class WebHookTests
+    {
+        [Fact]
+        public void Os_pix_das_mensagens_nao_lidas_liquidam_seus_boletos_e_as_mensagens_ficam_lidas()
+        {
+            var pasta = Path.Combine(Path.GetTempPath(), "meldevel-webhook-" + Guid.NewGuid().ToString("N"));
+            var certificados = Path.Combine(Path.GetTempPath(), "meldevel-relay-cert");
+            var script = Path.Combine(Path.GetDirectoryName(typeof(WebHookRelayStandIn).Assembly.Location), "..", "..", "..", "..", "stubs", "WebHookRelay", "certificado.sh");
+            using (var processo = Process.Start(new ProcessStartInfo("sh", $"\"{script}\" \"{certificados}\"") { UseShellExecute = false }))
+                processo.WaitForExit();
+            var mensagens = Directory.CreateDirectory(Path.Combine(pasta, "relay", "wh-itau-1")).FullName;
+            File.WriteAllText(Path.Combine(mensagens, "msg-1.json"),
+                "{\"pix\":[{\"endToEndId\":\"E60701190202612141000\",\"txid\":\"TXIDPIX0001\",\"valor\":\"148.00\",\"horario\":\"2026-12-14T10:00:00-03:00\"," +
+                "\"componentesValor\":{\"original\":{\"valor\":\"150.75\"}}}]}");
+
+            var conexao = EmpresaDosServicos.Nova("SBOWEBHOOK");
+            IntegracaoComVanTests.TabelasDoSapDoContrato(conexao);
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                $"INSERT INTO \"IV_IB_CompanyLocal\" (\"Id\", \"CompanyDb\", \"CompanyName\") VALUES (1, '{conexao.CompanyDb}', 'Empresa Um')",
+                "INSERT INTO \"IV_IB_ContractBank\" (\"ID\", \"Description\", \"BankKey\", \"CompanyID\", \"RegistrarCyroNorApi\", \"Inativo\", \"HabilitarWebHook\", \"VersaoWebHook\", \"TipoAmbienteApi\", \"BeginOurNumber\", \"EndOurNumber\", \"NextOurNumber\") VALUES (1, 'Itaú Pix', 2, 1, 1, 0, 1, '341_PIX_V1.0', 0, '1', '99999999', '3')",
+                "INSERT INTO ODSC (\"AbsEntry\", \"BankCode\", \"BankName\") VALUES (2, '341', 'Itaú')",
+                "INSERT INTO \"IV_IB_ContractBankLicense\" (\"ID\", \"ContractBankId\", \"BankCode\", \"ModeId\", \"SourceBank\", \"LayoutRemessa\") VALUES (1, 1, '341', 7, 1, '341_PIX_API')",
+                "INSERT INTO \"IV_IB_ParametrosApi\" (\"Codigo\", \"ContratoId\", \"Nome\", \"Valor\") VALUES (1, 1, 'ID DO WEBHOOK', 'wh-itau-1')",
+                $"INSERT INTO \"IV_IB_BillOfExchange\" (\"ID\", \"OurNumber\", \"Status\", \"ContractBank\", \"CompanyID\", \"InstallmentValue\", \"ModeId\", \"TxIdPix\") VALUES (1, '000001', {(int)StatusDeBoletoEnum.Confirmado}, 1, 1, 150.75, 7, 'TXIDPIX0001')",
+                $"INSERT INTO \"IV_IB_BillOfExchange\" (\"ID\", \"OurNumber\", \"Status\", \"ContractBank\", \"CompanyID\", \"InstallmentValue\", \"ModeId\", \"TxIdPix\") VALUES (2, '000002', {(int)StatusDeBoletoEnum.Confirmado}, 1, 1, 80, 7, 'TXIDPIX0002')");
+
+            var proxy = WebRequest.DefaultWebProxy;
+            using (new WebHookRelayStandIn(Path.Combine(pasta, "relay"), Path.Combine(certificados, "relay.pfx"), 18085))
+                try
+                {
+                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18085");
+                    EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-webhook-api", pasta));
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+
+            Assert.Equal((int)StatusDeBoletoEnum.Baixado, Convert.ToInt32(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Status\" FROM \"IV_IB_BillOfExchange\" WHERE \"ID\" = 1")));
+            Assert.Equal((int)StatusDeBoletoEnum.Confirmado, Convert.ToInt32(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Status\" FROM \"IV_IB_BillOfExchange\" WHERE \"ID\" = 2")));
+            Assert.True(File.Exists(Path.Combine(mensagens, "lidas", "msg-1.json")));
+        }
+    }
+}
