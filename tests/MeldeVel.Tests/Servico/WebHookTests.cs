@@ -10,8 +10,8 @@ using Xunit;
 namespace MeldeVel.Tests.Servico
 {
     /// <summary>
-    /// `--mult-webhook-api` as Program runs it, on a migrated company whose collection contract reads the Itaú Pix
-    /// web hook. The relay's address is the one the code holds (https://webhook.servico.example/api); this machine points
+    /// `--mult-webhook-api` as Program runs it, on the seeded company (EmpresaDosServicos), its collection contract
+    /// reading the Itaú Pix web hook. The relay's address is the one the code holds (https://webhook.servico.example/api); this machine points
     /// it at the relay stand-in through the framework's proxy setting, with the relay's certificate from a local CA
     /// that Mono trusts (stubs/WebHookRelay/certificado.sh).
     /// </summary>
@@ -29,18 +29,13 @@ namespace MeldeVel.Tests.Servico
             var mensagens = Directory.CreateDirectory(Path.Combine(pasta, "relay", "wh-itau-1")).FullName;
             File.WriteAllText(Path.Combine(mensagens, "msg-1.json"),
                 "{\"pix\":[{\"endToEndId\":\"E60701190202612141000\",\"txid\":\"TXIDPIX0001\",\"valor\":\"148.00\",\"horario\":\"2026-12-14T10:00:00-03:00\"," +
-                "\"componentesValor\":{\"original\":{\"valor\":\"150.75\"}}}]}");
+                "\"componentesValor\":{\"original\":{\"valor\":\"150.00\"}}}]}");
 
             var conexao = EmpresaDosServicos.Nova("SBOWEBHOOK");
-            IntegracaoComVanTests.TabelasDoSapDoContrato(conexao);
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
-                $"INSERT INTO \"IV_IB_CompanyLocal\" (\"Id\", \"CompanyDb\", \"CompanyName\") VALUES (1, '{conexao.CompanyDb}', 'Empresa Um')",
-                "INSERT INTO \"IV_IB_ContractBank\" (\"ID\", \"Description\", \"BankKey\", \"CompanyID\", \"RegistrarCyroNorApi\", \"Inativo\", \"HabilitarWebHook\", \"VersaoWebHook\", \"TipoAmbienteApi\", \"BeginOurNumber\", \"EndOurNumber\", \"NextOurNumber\") VALUES (1, 'Itaú Pix', 2, 1, 1, 0, 1, '341_PIX_V1.0', 0, '1', '99999999', '3')",
-                "INSERT INTO ODSC (\"AbsEntry\", \"BankCode\", \"BankName\") VALUES (2, '341', 'Itaú')",
-                "INSERT INTO \"IV_IB_ContractBankLicense\" (\"ID\", \"ContractBankId\", \"BankCode\", \"ModeId\", \"SourceBank\", \"LayoutRemessa\") VALUES (1, 1, '341', 7, 1, '341_PIX_API')",
+                "UPDATE \"IV_IB_ContractBank\" SET \"RegistrarCyroNorApi\" = 1, \"HabilitarWebHook\" = 1, \"VersaoWebHook\" = '341_PIX_V1.0', \"TipoAmbienteApi\" = 0 WHERE \"ID\" = 1",
                 "INSERT INTO \"IV_IB_ParametrosApi\" (\"Codigo\", \"ContratoId\", \"Nome\", \"Valor\") VALUES (1, 1, 'ID DO WEBHOOK', 'wh-itau-1')",
-                $"INSERT INTO \"IV_IB_BillOfExchange\" (\"ID\", \"OurNumber\", \"Status\", \"ContractBank\", \"CompanyID\", \"InstallmentValue\", \"ModeId\", \"TxIdPix\") VALUES (1, '000001', {(int)StatusDeBoletoEnum.Confirmado}, 1, 1, 150.75, 7, 'TXIDPIX0001')",
-                $"INSERT INTO \"IV_IB_BillOfExchange\" (\"ID\", \"OurNumber\", \"Status\", \"ContractBank\", \"CompanyID\", \"InstallmentValue\", \"ModeId\", \"TxIdPix\") VALUES (2, '000002', {(int)StatusDeBoletoEnum.Confirmado}, 1, 1, 80, 7, 'TXIDPIX0002')");
+                $"UPDATE \"IV_IB_BillOfExchange\" SET \"Status\" = {(int)StatusDeBoletoEnum.Confirmado}, \"TxIdPix\" = CONCAT('TXIDPIX000', \"ID\")");
 
             var proxy = WebRequest.DefaultWebProxy;
             using (new WebHookRelayStandIn(Path.Combine(pasta, "relay"), Path.Combine(certificados, "relay.pfx"), 18085))
