@@ -148,7 +148,13 @@ namespace PagarMe
                 ["boleto_expiration_date"] = vencimento.ToString("yyyy-MM-ddT03:00:00.000Z"),
                 ["customer"] = corpo["customer"],
                 ["billing"] = corpo["billing"],
-                ["split_rules"] = new JArray(regras.Select((r, i) => new JObject(r) { ["object"] = "split_rule", ["id"] = "sr_" + tid + "_" + i })),
+                ["split_rules"] = new JArray(regras.Select((r, i) =>
+                {
+                    var regra = (JObject)r.DeepClone();
+                    regra["object"] = "split_rule";
+                    regra["id"] = "sr_" + tid + "_" + i;
+                    return regra;
+                })),
             };
             File.WriteAllText(Path.Combine(pastaTransacoes, tid + ".json"), resposta.ToString());
             return 200;

@@ -107,7 +107,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 switch (documento.StatusRegistro)
                 {
                     // Only a registered result changes the charge's identifying data (our number,
-                    // PIX QR code, link, txid) and is saved with Atualizar.
+                    // PIX QR code, link, txid) and is saved with Atualizar. The registration handlers
+                    // answer a registered slip with Confirmado.
+                    case StatusDeBoletoEnum.Confirmado:
                     case StatusDeBoletoEnum.Api_Registrada:
                         boleto.StatusEnum = documento.StatusRegistro;
                         boleto.NossoNumero = documento.NossoNumero;

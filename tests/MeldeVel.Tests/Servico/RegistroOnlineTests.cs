@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Reflection;
+using InventApp.Client.InfrasLiteDb;
+using InventApp.Client.LiteDbLoggers;
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
+using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
+using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Filtros;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using MeldeVel.Service;
+using MeldeVel.Service.Configuration;
+using MeldeVel.Tests.BancoDeDados;
+using Newtonsoft.Json.Linq;
+using PagarMe;
+using Xunit;
+
+namespace MeldeVel.Tests.Servico
+{
+    /// <summary>
+    /// `--mult-registro-online-api`'s work on the seeded company (EmpresaDosServicos), as the job does it for each company it finds
+    /// (BankPlusRegistroDeCyroNorPelaApi finds them through the older app.config layer, ServiceConfig, which the test host
+    /// has none of): in the service's environment (Program's CriarInjecaoParaAmbiente), each active contract that
+    /// registers by API gets RegistrarCobrancaOnlineApiPeloServico. The contract's "URL de Emissão" is the Pagar.me
+    /// stand-in (Bradesco PagarMe V1).
+    /// </summary>
+    [Collection("ObberelDI")]
+    public class RegistroOnlineTests
+    {
+        [Fact]
+        public void O_boleto_elegivel_e_registrado_com_os_dados_do_banco_e_o_malformado_e_recusado()
+        {
+            var pasta = Path.Combine(Path.GetTempPath(), "meldevel-registro-" + Guid.NewGuid().ToString("N"));
+            var banco = Directory.CreateDirectory(Path.Combine(pasta, "pagarme")).FullName;
+            File.WriteAllText(Path.Combine(banco, "recebedores.txt"), "re_taxa;3381;09;0012345\nre_boleto;3381-2;09;0054321-0\n");
+
+            var conexao = EmpresaDosServicos.Nova("SBOREGISTRO");
+            using var pagarMe = new PagarMeStandIn(banco, "ak_test_h20", 18086);
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "INSERT INTO ODSC (\"AbsEntry\", \"BankCode\", \"BankName\", \"CountryCod\") VALUES (237, '237', 'Banco Bradesco', 'BR')",
+                "INSERT INTO OADM (\"CompnyName\", \"TaxIdNum\") VALUES ('Empresa Demonstração', '11.444.777/0001-61')",
+                "UPDATE CRD7 SET \"TaxId0\" = '44.555.666/0001-00' WHERE \"CardCode\" = 'C002'",
+                "INSERT INTO \"IV_IB_ContractBank\" (\"ID\", \"Description\", \"ContractType\", \"CompanyID\", \"BankKey\", \"Branch\", \"Account\", \"ModeId\", \"BeginOurNumber\", \"EndOurNumber\", \"NextOurNumber\", \"LayoutRemittance\", \"Inativo\", " +
+                "\"RegistrarCyroNorApi\", \"VersaoApi\", \"UrlRegistroBoletoApi\", \"ChaveAutenticacao1Api\", \"ChaveAutenticacao2Api\", \"ChaveAutenticacao3Api\", \"OtherInfo1\") " +
+                $"VALUES (2, 'Bradesco Pagar.me', 1, 1, 237, '3381-2', '0054321-0', 1, '1', '99999999999', '3', '237_PGME_API', 0, 1, '237_PagarMe_V1.0', '{pagarMe.Url}', 'ak_test_h20', 're_taxa', 're_boleto', '250')",
+                "INSERT INTO \"IV_IB_ContractBankLicense\" (\"ID\", \"ContractBankId\", \"BankCode\", \"ModeId\", \"SourceBank\", \"LayoutRemessa\", \"WalletCode\") VALUES (2, 2, '237', 1, 1, '237_PGME_API', '26')",
+                "INSERT INTO \"IV_IB_ContractBankRemittanceAction\" (\"ID\", \"ContractBankID\", \"Code\", \"Status\") VALUES (2, 2, '01', 1)",
+                "UPDATE \"IV_IB_BillOfExchange\" SET \"ContractBank\" = 2");
+
+            var servico = EmpresaDosServicos.Registrar(conexao, "--mult-registro-online-api", pasta);
+            var kernel = SrvMeldeVelKernel.Instance;
+            kernel.Unbind<RepositorioLiteDb<InventApp.Client.ServicesConnection.Service>>();
+            kernel.Unbind<RepositorioLiteDb<EventoLog>>();
+            kernel.Unbind<MeldeVel.Dominio.Comum.IInformacoesAmbiente>();
+            typeof(Program).GetMethod("CriarInjecaoParaAmbiente", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { new[] { servico.Arguments, Program.ServiceIdExeArgumentName + "=" + servico.Id } });
+            var boletos = kernel.Resolve<IServicoDeBoletoDeCobranca>();
+            boletos.ChamadoPeloServico = true;
+            foreach (var contrato in kernel.Resolve<IServicoDeContratoBancario>().ObterPor(new FiltroContratoBancario { RegistraBoletoPelaApi = true, ComLinhas = true, Ativo = true }))
+                boletos.RegistrarCobrancaOnlineApiPeloServico(contrato, (mensagem, erro) => Console.Error.WriteLine(mensagem + " " + erro));
+
+            // Boleto 1 (C001, a valid CNPJ) registered: the bank's transaction id and digitable line on it, confirmed;
+            // boleto 2 (C002, a CNPJ with wrong check digits) refused by the bank, left as it was.
+            var transacao = JObject.Parse(File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(banco, "transacoes")))));
+            Assert.Equal("11222333000181", (string)transacao.SelectToken("customer.documents[0].number"));
+            Assert.Equal("15000", (string)transacao["amount"]);
+            string Coluna(string coluna, int id) => Convert.ToString(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT \"{coluna}\" FROM \"IV_IB_BillOfExchange\" WHERE \"ID\" = {id}"));
+            Assert.Equal(((int)StatusDeBoletoEnum.Confirmado).ToString(), Coluna("Status", 1));
+            Assert.Equal((string)transacao["tid"], Coluna("TxIdPix", 1));
+            Assert.Equal((string)transacao["boleto_barcode"], Coluna("DigitalLine", 1));
+            Assert.Equal(((int)StatusDeBoletoEnum.Gerado).ToString(), Coluna("Status", 2));
+            Assert.Equal("", Coluna("TxIdPix", 2));
+        }
+    }
+}
