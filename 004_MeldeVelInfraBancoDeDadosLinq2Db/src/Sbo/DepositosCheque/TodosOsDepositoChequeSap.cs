@@ -97,7 +97,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.DepositosCheque
                 Detalhes = x.cheque.Detalhes,
                 FilialId = x.contaAReceber.FilialCodigo,
                 Moeda = x.cheque.Moeda,
-                DepositoId = x.cheque.DepositoId,
+                DeptId = x.cheque.DeptId,
                 NomeParceiro = x.cheque.NomeParceiro,
                 NumeroBanco = x.cheque.NumeroBanco,
                 NumeroCheque = x.cheque.NumeroCheque,

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Linq;
+using MeldeVel.Tests.BancoDeDados;
+using MeldeVel.UI;
+using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
+using MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques;
+using Ninject;
+using Xunit;
+
+namespace MeldeVel.Tests.UI
+{
+    /// <summary>
+    /// The screens' main actions on a company brought up as the add-on's start brings it up (EmpresaDasTelas): each form
+    /// built by AppMeldeVelKernel, shown, and its own handlers called as its buttons call them. Needs Xvfb under Mono.
+    /// </summary>
+    public class AcoesDasTelasTests
+    {
+        /// <summary>
+        /// "Contrato Bancário": the list shows its title and captions; "Novo" opens the contract in add mode, and saving it
+        /// without the bank licence that names its bank is refused (the bank comes only from a licence, which the
+        /// licence check alone grants): nothing is written.
+        /// </summary>
+        [Fact]
+        public void Contrato_bancario_novo_sem_licenca_do_banco_nao_e_salvo()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            var lista = AppMeldeVelKernel.Instance.Get<FormContratoBancarioLista>();
+            try
+            {
+                lista.Show();
+                Assert.Equal("Contrato Bancário", lista.Text);
+                Assert.Equal(new[] { "OK", "Log", "Novo", "Editar", "Remover", "Duplicar" }.OrderBy(t => t),
+                    lista.Controls.OfType<System.Windows.Forms.Button>().Select(b => b.Text).OrderBy(t => t));
+                FormContratoBancario? aberto = null;
+                EmpresaDasTelas.QuandoAbrir<FormContratoBancario>(f =>
+                {
+                    aberto = f;
+                    EmpresaDasTelas.Acionar(f, "cmdOK_Click");
+                });
+                EmpresaDasTelas.Acionar(lista, "cmdAdd_Click");
+
+                Assert.NotNull(aberto);
+                Assert.Equal(0L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_ContractBank\"")));
+            }
+            finally
+            {
+                lista.Close();
+            }
+        }
+
+        /// <summary>"Administração da Custódia de Cheques" lists the open cheques of the logged-in company.</summary>
+        [Fact]
+        public void Custodia_de_cheques_lista_os_cheques_em_aberto_da_empresa()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<FormAdministracaoCustodiaDeCheque>();
+            try
+            {
+                form.Show();
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "grdCheques");
+                Assert.Equal(new[] { 501 }, ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(c => (int)c.NumeroCheque));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MeldeVel.Infra.BancoDeDados.Linq2Db;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo;
+using MeldeVel.Tests.BancoDeDados;
+using MeldeVel.UI;
+using MeldeVel.UI.Inicializacao;
+using Obberel.DI;
+
+namespace MeldeVel.Tests.UI
+{
+    /// <summary>
+    /// The company the screens run on, brought up as the add-on's start brings it up before its licence check: the client
+    /// stand-in logged on to a fresh company database with SAP's tables (TabelasDoSap.sql), Obberel.DI's connection
+    /// parameters pointed at it, then MeldeVelStartup's Start and PreMigracao, 008's add-on tables (DbMeldeVel) and Migracao.
+    /// The session is the client's hosted (cloud) one, whose add-on tables live in the company database, so that
+    /// each run starts from a fresh database of its own (on premise they go to the shared IntegrationBank) (Program's start handler calls
+    /// the licence check only after these, and nothing here calls or skips it). Seeded with TelasSemeadas.sql. Once per
+    /// test run: the start binds into AppMeldeVelKernel.Instance, which the process keeps.
+    /// </summary>
+    internal static class EmpresaDasTelas
+    {
+        const string Companhia = "SBOTELAS";
+        static readonly object Trava = new object();
+        static DbConnectionString? _conexao;
+
+        public static DbConnectionString Conexao
+        {
+            get
+            {
+                lock (Trava)
+                    return _conexao ??= Preparar();
+            }
+        }
+
+        static DbConnectionString Preparar()
+        {
+            var conexao = BancoDeTeste.NovaConexao(Companhia, Companhia + "ADDON");
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoSap.sql")));
+            var endereco = conexao.Server.Substring(ProvedorMariaDb.Prefixo.Length);
+            var stringDeConexao = $"Server={endereco.Split(':')[0]};Port={endereco.Split(':')[1]};User ID={conexao.DbUser};Password={conexao.DbPassword}";
+            Environment.SetEnvironmentVariable("SAPBOBSCOM_CONNECTIONSTRING", stringDeConexao);
+            Environment.SetEnvironmentVariable("MELDEVEL_UI_UNATTENDED", "1");
+
+            var cliente = Obberel.UI.ApplicationSAP.GetInstance().SAPApp.Company;
+            (cliente.DatabaseName, cliente.ServerName, cliente.UserName) = (Companhia, conexao.Server, "manager");
+            Connection.Instance.ConnectionParameter = new ConnectionParameter
+            {
+                Server = conexao.Server, CompanyDb = Companhia, IsHostedEnvironment = true, UserName = "manager", DBUser = conexao.DbUser, DBPassword = conexao.DbPassword,
+                DbServerType = DbServerType.dst_HANADB, ConnectionType = "MySqlConnector.MySqlConnection, MySqlConnector",
+                ConnectionString = stringDeConexao + ";Database=" + Companhia,
+            };
+            DefaultKernelBaseForDb.Instance = AppMeldeVelKernel.Instance;
+
+            var inicio = new MeldeVelStartup();
+            inicio.Start(Companhia, Companhia, 1, "manager", string.Empty);
+            inicio.PreMigracao();
+            new DbMeldeVel().Start(Connection.Instance.ConnectionParameter);
+            inicio.Migracao();
+            BancoDeTeste.Executar(conexao, Companhia, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TelasSemeadas.sql")));
+            return conexao;
+        }
+
+        /// <summary>Calls a form's own (private) event handler, as its button or grid calls it.</summary>
+        public static void Acionar(object form, string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!
+                .Invoke(form, new object[] { form, EventArgs.Empty });
+
+        /// <summary>A control of the form by its field name.</summary>
+        public static T Controle<T>(object form, string nome) =>
+            (T)form.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(form);
+
+        /// <summary>
+        /// Runs the action on a dialog of type T once the form's handler opens it (ShowDialog's loop keeps the timer
+        /// ticking), as a user would fill and confirm it; a dialog the action leaves open (its save refused) is closed.
+        /// </summary>
+        public static void QuandoAbrir<T>(Action<T> acao) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialogo = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialogo == null) return;
+                timer.Stop();
+                timer.Dispose();
+                try { acao(dialogo); }
+                finally { if (dialogo.Visible) dialogo.Close(); }
+            };
+            timer.Start();
+        }
+
+        /// <summary>What the add-on wrote to stderr (its message boxes and error dialogs, unattended) while the action ran.</summary>
+        public static string Mensagens(Action acao)
+        {
+            var antes = Console.Error;
+            var escrito = new StringWriter();
+            Console.SetError(escrito);
+            try { acao(); }
+            finally { Console.SetError(antes); }
+            return escrito.ToString();
+        }
+    }
+}
