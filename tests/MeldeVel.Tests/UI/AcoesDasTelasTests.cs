@@ -5,6 +5,7 @@ using MeldeVel.Tests.BancoDeDados;
 using MeldeVel.UI;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques;
+using MeldeVel.UI.ConciliacaoDeCartao.Contratos;
 using Ninject;
 using Xunit;
 
@@ -64,6 +65,41 @@ namespace MeldeVel.Tests.UI
             finally
             {
                 form.Close();
+            }
+        }
+        /// <summary>
+        /// "Administração de Consolidadores": "Novo" on the first consolidator opens the card contract; saving it with no
+        /// contract number gives the form's message and keeps it open; filled in, it is saved.
+        /// </summary>
+        [Fact]
+        public void Contrato_de_cartao_novo_pede_o_numero_e_e_salvo()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            var lista = AppMeldeVelKernel.Instance.Get<ContratoDeCartaoFormList>();
+            try
+            {
+                lista.Show();
+                string? aoSalvarVazio = null;
+                EmpresaDasTelas.QuandoAbrir<ContratoDeCartaoForm>(f =>
+                {
+                    aoSalvarVazio = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(f, "cmdOK_Click"));
+                    EmpresaDasTelas.Controle<Obberel.UI.EditText>(f, "numeroDoContratoEdit").EditValue = "123456";
+                    EmpresaDasTelas.Controle<Obberel.UI.EditText>(f, "descricaoEdit").EditValue = "Contrato Rede";
+                    EmpresaDasTelas.Controle<Obberel.UI.EditDateTime>(f, "dataEdit").EditValue = new DateTime(2024, 1, 1);
+                    foreach (var combo in new[] { "operadoraCombo", "origemContaCombo", "IdentificarComprovantePorCombo" })
+                        EmpresaDasTelas.Controle<DevExpress.XtraEditors.ComboBoxEdit>(f, combo).SelectedIndex = 0;
+                    foreach (var conta in new[] { "contaProvisaoEdit", "contaBancoEdit", "contaComissaoEdit", "contaCancelamentoEdit", "contaAntecipacaoEdit", "contaAjusteDebitoEdit", "contaAjusteCreditoEdit", "contaAluguelEdit" })
+                        EmpresaDasTelas.Controle<Obberel.UI.EditText>(f, conta).EditValue = "1.1.1.01";
+                    EmpresaDasTelas.Acionar(f, "cmdOK_Click");
+                });
+                EmpresaDasTelas.Acionar(lista, "cmdAdd_Click");
+
+                Assert.Contains("O numero do Contrato não foi informado.", aoSalvarVazio);
+                Assert.Equal("Contrato Rede", BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Descricao\" FROM \"IV_IB_ContratosDeCartaoDeCredito\" WHERE \"NumeroDoContrato\" = '123456'"));
+            }
+            finally
+            {
+                lista.Close();
             }
         }
     }
