@@ -101,7 +101,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240
                     // e.g. "0214" gives "02" and "14". Each code is looked up in the reason list
                     // of the matched occurrence.
                     var motivosOcorrencia = segTUItem.Ocorrencia.ListaDeStringsPorGroupDe(2);
-                    var ocorrenciaBancaria = ocorrenciasBancarias.FirstOrDefault(x => x.Codigo == segTUItem.Ocorrencia);
+                    var ocorrenciaBancaria = ocorrenciasBancarias.FirstOrDefault(x => x.Codigo == segTUItem.CodigoMovimento);
                     var motivos = new List<MotivoOcorrencia>();
                     foreach (var motivo in motivosOcorrencia)
                     {
@@ -280,7 +280,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240
         private static bool SeForSegmentoY03OuY04(string recordString)
         {
             return recordString.StartsWith("748") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y")
-                   && recordString.Substring(17, 2).Equals("04") || recordString.Substring(17, 2).Equals("03");
+                   && (recordString.Substring(17, 2).Equals("04") || recordString.Substring(17, 2).Equals("03"));
         }
 
         /// <summary>

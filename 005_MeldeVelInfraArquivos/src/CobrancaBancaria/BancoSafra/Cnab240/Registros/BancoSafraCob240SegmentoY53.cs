@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240.Registros
 {
     /// <summary>
     /// Fixed-width 240-column record of payment limits; widths sum to 240
-    /// (…+2+2+1+15+15+1+15+15+155+1), so resizing one field requires shrinking a filler to keep
+    /// (…+2+2+1+15+1+15+185+1), so resizing one field requires shrinking a filler to keep
     /// later columns in place.
     /// </summary>
     [FixedLengthRecord]
@@ -71,31 +71,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorMaximo;
 
-        // Posiçăo 39 a 53 (15)
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public decimal ValorMaximoPercentual;
-
-        // Posiçăo 54 a 54 (1)
+        // Posiçăo 39 a 39 (1)
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeValorMinimo;
 
-        // Posiçăo 55 a 69 (15)
+        // Posiçăo 40 a 54 (15)
         [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorMinimo;
 
-        // Posiçăo 70 a 84 (15)
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public decimal ValorMinimoPercentual;
-
-        // Posiçăo 85 a 239 (155)
-        [FieldFixedLength(155)]
+        // Posiçăo 55 a 239 (185)
+        [FieldFixedLength(185)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
     }

@@ -12,8 +12,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240.Registro
     public class BancoSicrediCob240SegmentoP
     {
         /// <summary>
-        /// The common header of every detail segment is bank (3), batch (4), sequence in batch (5),
-        /// blank (1), record type (1) and segment letter (1), covering columns 1 to 15.
+        /// The common header of every detail segment is bank (3), batch (4), record type (1),
+        /// sequence in batch (5), segment letter (1) and blank (1), covering columns 1 to 15.
         /// </summary>
         [FieldFixedLength(3), FieldAlign(AlignMode.Right,'0')]
         public string Banco;
@@ -22,18 +22,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240.Registro
         /// </summary>
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;
-        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
-        public string SequencialLote;
-        [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos;
         /// <summary>
         /// The defaults "3" and "P" mark this line as a detail record of segment P. Writers should
         /// leave them as they are so readers can tell the segments apart.
         /// </summary>
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = "3";
+        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
+        public string SequencialLote;
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, 'P')]
         public string Segmento = "P";
+        [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos;
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public string CodigoMovimento;
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]

@@ -14,14 +14,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240.Registro
         public string Banco;
         [FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;
-        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
-        public string SequencialLote;
-        [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos;
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = "3";
+        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
+        public string SequencialLote;
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, 'Q')]
         public string Segmento = "Q";
+        [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos;
         /// <summary>
         /// Here the movement code is left-aligned with spaces, while segment P pads it with zeros.
         /// A single-digit code like "1" is written as "1 " here and as "01" in P.

@@ -14,18 +14,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240.Registro
 		public string Banco;
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')]
 		public int LoteServico;
-		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
-		public string SequencialRegistroLote;
-		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
-		public string Brancos;
 		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
 		public string TipoDeRegistro = "3";
+		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
+		public string SequencialRegistroLote;
 		/// <summary>
 		/// Has no FieldAlign, unlike the other segments. It relies on the default value "R" always
 		/// being exactly one character.
 		/// </summary>
 		[FieldFixedLength(1)]
 		public string Segmento = "R";
+		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
+		public string Brancos;
 		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
 		public string CodigoMovimentoRemessa;
 		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]

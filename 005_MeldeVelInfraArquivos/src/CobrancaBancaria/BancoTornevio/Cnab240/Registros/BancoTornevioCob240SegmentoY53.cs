@@ -5,8 +5,8 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registros
 {
     /// <summary>
-    /// Partial-payment record, segment "Y". Its maximum and minimum limits each come as a pair: an
-    /// amount with two decimals and a percentage with five.
+    /// Partial-payment record, segment "Y". Its maximum and minimum limits take one 15-column field
+    /// each, an amount or a percentage as the type before it says.
     /// </summary>
     [FixedLengthRecord]
     public class BancoTornevioCob240SegmentoY53
@@ -62,8 +62,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         public string TipoDeValor;
 
         /// <summary>
-        /// TipoDeValor sits just before this pair of fields and tells the reader which of the two
-        /// applies.
+        /// TipoDeValor sits just before this field and tells the reader whether it is an amount or a
+        /// percentage.
         /// </summary>
         [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
@@ -71,16 +71,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         public decimal ValorMaximo;
 
         /// <summary>
-        /// Same 15-column width as the amount above, but FiveDecimalsConverter gives the percentage
-        /// more fractional places.
-        /// </summary>
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public decimal ValorMaximoPercentual;
-
-        /// <summary>
-        /// This flag plays the same role for the minimum pair that follows.
+        /// This flag plays the same role for the minimum that follows.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -90,11 +81,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorMinimo;
-
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(FiveDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public decimal ValorMinimoPercentual;
 
         [FieldFixedLength(185)]
         [FieldAlign(AlignMode.Left, ' ')]

@@ -19,13 +19,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico; //4
 
-        [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string SequencialRegistroLote; //5
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = @"3"; //1
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string SequencialRegistroLote; //5
 
         [FieldFixedLength(1)]
         public string Segmento = @"Y"; //1
@@ -80,9 +80,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '0')]
         public decimal QuantidadePagamento; //2
 
-        [FieldFixedLength(188)]
+        [FieldFixedLength(189)]
         [FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos2; //188
+        public string Brancos2; //189
 
         }
 }

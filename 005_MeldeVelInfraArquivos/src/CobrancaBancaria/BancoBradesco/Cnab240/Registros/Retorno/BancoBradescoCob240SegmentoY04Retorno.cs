@@ -77,7 +77,7 @@ public class BancoBradescoCob240SegmentoY04Retorno
     [FieldAlign(AlignMode.Left, ' ')]
     public string Txid;
 
-    [FieldFixedLength(48)]
+    [FieldFixedLength(47)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string Brancos2;
 }

@@ -84,7 +84,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldAlign(AlignMode.Left, ' ')]
         public string Txid;
 
-        [FieldFixedLength(48)]
+        [FieldFixedLength(47)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
     }
