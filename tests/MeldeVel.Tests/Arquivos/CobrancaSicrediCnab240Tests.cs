@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
@@ -7,11 +8,30 @@ using Xunit;
 namespace MeldeVel.Tests.Arquivos
 {
     /// <summary>
-    /// Sicredi CNAB 240 return through ContaCorrenteCobranca: a T/U pair at FEBRABAN's columns (record type 8,
-    /// sequence 9-13, segment 14) paired by its sequence numbers, its occurrence in the layout's table.
+    /// Sicredi CNAB 240 through ContaCorrenteCobranca: segment P of the remittance, and a return's T/U pair at
+    /// FEBRABAN's columns (record type 8, sequence 9-13, segment 14) paired by its sequence numbers, its occurrence
+    /// found by the movement code in the layout's table (a liquidation without credit date is a payment by its status).
     /// </summary>
     public class CobrancaSicrediCnab240Tests
     {
+        [Fact]
+        public void RemessaGravaOSegmentoPNasColunas()
+        {
+            var conta = CnabTeste.Conta("748_CNAB240", "748", "0710", "12345", "6", "1");
+            conta.ContaCedente.DigitoVerificadorDaAgencia = "02";
+            conta.DocumentosCobranca.Add(CnabTeste.Documento());
+            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
+
+            conta.GeraArquivoDeRemessa(arquivo);
+
+            var linhas = File.ReadAllLines(arquivo);
+            File.Delete(arquivo);
+            var segmentoP = Assert.Single(linhas, l => CnabTeste.Colunas(l, 14, 14) == "P");
+            Assert.Equal("74800013", CnabTeste.Colunas(segmentoP, 1, 8));
+            Assert.Equal("P 01", CnabTeste.Colunas(segmentoP, 14, 17));
+            Assert.Equal("03032025000000000015000", CnabTeste.Colunas(segmentoP, 78, 100));
+        }
+
         [Fact]
         public void RetornoPareiaOSegmentoTComOUEAchaALiquidacao()
         {
@@ -22,7 +42,7 @@ namespace MeldeVel.Tests.Arquivos
             var segmentoT = CnabTeste.Linha(240, (1, "7480001300001T 06"), (49, "251000017"), (58, "1"), (59, "NF1001"),
                 (74, "03032025"), (82, "000000000015000"), (106, "55"), (199, "000000000000250"), (214, "00"));
             var segmentoU = CnabTeste.Linha(240, (1, "7480001300002U 06"), (18, string.Concat(Enumerable.Repeat("000000000000000", 8))),
-                (78, "000000000015000"), (93, "000000000014750"), (138, "0403202505032025"), (166, "000000000000000"));
+                (78, "000000000015000"), (93, "000000000014750"), (138, "04032025"), (166, "000000000000000"));
             var trailerLote = CnabTeste.Linha(240, (1, "74800015"), (18, "000004"), (30, new string('0', 17)), (53, new string('0', 17)),
                 (76, new string('0', 17)), (99, new string('0', 17)));
             var trailer = CnabTeste.Linha(240, (1, "74899999"), (18, "000001000006"));
