@@ -49,7 +49,7 @@ namespace MeldeVel.Tests.Arquivos
                 (59, "NF1001"), (74, "03032025"), (82, "000000000015000"), (106, "55"), (199, "000000000000250"), (214, "0400000000"));
             var segmentoU = CnabTeste.Linha(240, (1, "1040001300002U 06"), (18, string.Concat(Enumerable.Repeat("000000000000000", 8))),
                 (78, "000000000015000"), (93, "000000000014750"), (138, "0403202505032025"));
-            var segmentoY53 = CnabTeste.Linha(240, (1, "1040001300003Y 0653"), (20, "01011" + new string('0', 15) + "1" + new string('0', 15)));
+            var segmentoY53 = CnabTeste.Linha(240, (1, "1040001300003Y 0053"), (20, "01011" + new string('0', 15) + "1" + new string('0', 15)));
             var trailerLote = CnabTeste.Linha(240, (1, "10400015"), (18, "000004"), (30, new string('0', 17)), (53, new string('0', 17)), (76, new string('0', 17)));
             var trailer = CnabTeste.Linha(240, (1, "10499999"), (18, "000001000006"));
             var arquivo = CnabTeste.ArquivoTemporario(header, headerLote, segmentoT, segmentoU, segmentoY53, trailerLote, trailer);
