@@ -55,7 +55,7 @@ namespace MeldeVel.Tests.Servico
             Path.Combine(pasta, "Importados", DateTime.Today.ToString("yyyy"), DateTime.Today.ToString("MM"), DateTime.Today.ToString("dd"), arquivo);
 
         [Fact]
-        public void Leitura_de_retorno_de_pagamento_grava_o_retorno_com_as_ocorrencias_dos_pagamentos()
+        public void Leitura_de_retorno_de_pagamento_grava_e_valida_as_ocorrencias_dos_pagamentos()
         {
             var conexao = EmpresaDosServicos.Nova("SBORETPAG");
             var pasta = Pasta("retpag");
@@ -65,8 +65,9 @@ namespace MeldeVel.Tests.Servico
             EmpresaDosServicos.Executar(Registrar(conexao, "--mult-retorno-pag-leitura", pasta));
 
             Assert.True(File.Exists(Importado(entrada, "pagamento-001.ret")));
-            Assert.Equal("1:987.65:00 2:120.00:00", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
-                "SELECT GROUP_CONCAT(CONCAT(o.\"Documento\", ':', FORMAT(o.\"ValorPago\", 2), ':', o.\"Ocorrencia\") ORDER BY o.\"Documento\" SEPARATOR ' ') " +
+            // Each payment the bank returns as paid (occurrence 00) is identified with its scheduled payment and validated as paid.
+            Assert.Equal("1:987.65:00:1:1 2:120.00:00:1:1", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT GROUP_CONCAT(CONCAT(o.\"Documento\", ':', FORMAT(o.\"ValorPago\", 2), ':', o.\"Ocorrencia\", ':', o.\"Validado\", ':', o.\"Pago\") ORDER BY o.\"Documento\" SEPARATOR ' ') " +
                 "FROM \"IV_IB_OcorrenciaDoRetornoDeOrdemDePagamento\" o JOIN \"IV_IB_RetornoDeOrdemDePagamento\" r ON r.\"Codigo\" = o.\"RetornoPagamento_Id\" WHERE r.\"CodigoDoContrato\" = 1"));
         }
 
