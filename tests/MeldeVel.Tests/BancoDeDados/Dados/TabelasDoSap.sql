@@ -67,10 +67,11 @@ CREATE TABLE USR7 ("UserId" INT NOT NULL, "GroupId" INT NOT NULL, PRIMARY KEY ("
 CREATE TABLE CRD1 ("CardCode" VARCHAR(15) NOT NULL, "Address" VARCHAR(50) NOT NULL, "AdresType" CHAR(1) NOT NULL, "AddrType" VARCHAR(100), "Street" VARCHAR(100), "Building" VARCHAR(100), "StreetNo" VARCHAR(100), "Block" VARCHAR(100), "City" VARCHAR(100), "County" VARCHAR(100), "ZipCode" VARCHAR(20), "Country" VARCHAR(3), "State" VARCHAR(3), PRIMARY KEY ("CardCode", "Address", "AdresType"));
 CREATE TABLE OCRY ("Code" VARCHAR(3) NOT NULL PRIMARY KEY, "Name" VARCHAR(100));
 CREATE TABLE ORTT ("RateDate" DATETIME NOT NULL, "Currency" VARCHAR(3) NOT NULL, "Rate" DECIMAL(19,6), "DataSource" CHAR(1), "UserSign" INT, PRIMARY KEY ("RateDate", "Currency"));
--- h18b: what the statement job reads and writes of SAP: the house bank accounts' columns (DSC1) and the external bank
--- statement (OBNK).
+-- What the statement and payment-return jobs read and write of SAP: the house bank accounts' columns (DSC1), the
+-- external bank statement (OBNK) and the outgoing boletos' columns (OBOE, as TodosOsBoletos maps them).
 ALTER TABLE DSC1 ADD ("Country" VARCHAR(3), "Branch" VARCHAR(50), "BranchChk" VARCHAR(5), "AccountChk" VARCHAR(5), "AcctName" VARCHAR(100), "GLAccount" VARCHAR(15), "GLIntriAct" VARCHAR(15));
 CREATE TABLE OBNK ("AcctCode" VARCHAR(15) NOT NULL, "Sequence" INT NOT NULL, "Ref" VARCHAR(100), "DueDate" DATETIME, "Memo" VARCHAR(254), "DebAmount" DECIMAL(19,6), "CredAmnt" DECIMAL(19,6), "ExternCode" VARCHAR(30), "StatemNo" INT, "InvNmbrEx" VARCHAR(20), "BankMatch" INT, PRIMARY KEY ("AcctCode", "Sequence"));
+ALTER TABLE OBOE ADD COLUMN IF NOT EXISTS "PmntDate" DATETIME, ADD COLUMN IF NOT EXISTS "BoeSumSC" DECIMAL(19,6), ADD COLUMN IF NOT EXISTS "CardName" VARCHAR(100), ADD COLUMN IF NOT EXISTS "BoeAcct" VARCHAR(15), ADD COLUMN IF NOT EXISTS "TotalWords" VARCHAR(254), ADD COLUMN IF NOT EXISTS "Signature" VARCHAR(254), ADD COLUMN IF NOT EXISTS "Address" VARCHAR(254), ADD COLUMN IF NOT EXISTS "CreateDate" DATETIME, ADD COLUMN IF NOT EXISTS "TaxDate" DATETIME, ADD COLUMN IF NOT EXISTS "DataSource" CHAR(1), ADD COLUMN IF NOT EXISTS "BPBankCod" VARCHAR(30), ADD COLUMN IF NOT EXISTS "BPBankNam" VARCHAR(100), ADD COLUMN IF NOT EXISTS "BPBankBrnc" VARCHAR(50), ADD COLUMN IF NOT EXISTS "BPBankAct" VARCHAR(50), ADD COLUMN IF NOT EXISTS "BPBankCtr" VARCHAR(5), ADD COLUMN IF NOT EXISTS "Comments" VARCHAR(254), ADD COLUMN IF NOT EXISTS "PymMethNam" VARCHAR(100);
 -- The collection jobs' SAP tables and columns (issue 18) that the lines above lack, with the columns their entities map;
 -- IF NOT EXISTS, so that a form above stands where it has one.
 CREATE TABLE IF NOT EXISTS BPL1 ("BPLId" INT NOT NULL, "DstState" VARCHAR(3), "IENumber" VARCHAR(32));
