@@ -247,7 +247,7 @@ internal class BankPlusEnvioDeEmail : ServiceBase
                 _log.LogInformation($"Iniciando o envio de boletos por email, da empresa [{empresa.Codigo} - {empresa.NomeDaEmpresa}]");
                 serviceBoletoCobranca.ChamadoPeloServicoDeEnvioDeEmail = true;
                 serviceBoletoCobranca.LogDeErroServico = ExibirEGravarLogDoServico;
-                serviceBoletoCobranca.EnviarBoletoPorEmail(boletosParaEnvio, empresa);
+                serviceBoletoCobranca.EnviarBoletoPorEmail(boletosParaEnvio, empresa, chamadoPeloServico: true);
                 _log.LogInformation($"Fim do envio de boletos por email, da empresa [{empresa.Codigo} - {empresa.NomeDaEmpresa}]");
 
                 // WhatsApp is sent only after e-mail and only for slips that were found, using the
