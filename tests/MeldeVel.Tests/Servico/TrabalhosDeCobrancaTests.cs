@@ -41,5 +41,22 @@ namespace MeldeVel.Tests.Servico
             Assert.Contains("44555666000172", linhas[2]);
             Assert.Equal(2L, Convert.ToInt64(Valor(conexao, "SELECT COUNT(*) FROM \"IV_IB_BillOfExchange\" WHERE \"Status\" = 2")));
         }
+
+
+        /// <summary>The bank's return file found in the contract's return folder is imported into occurrences, one a boleto it names.</summary>
+        [Fact]
+        public void Importacao_de_retorno_de_cobranca_grava_as_ocorrencias_do_arquivo()
+        {
+            var conexao = EmpresaDosServicos.Nova("SBORETORNO");
+            var pasta = Pasta("retorno");
+            var servico = EmpresaDosServicos.Registrar(conexao, "--mult-importacao-retorno-cobranca", pasta);
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContractBank\" SET \"DirectoryPathOfReturn\" = '{pasta}' WHERE \"ID\" = 1");
+            File.Copy(Path.Combine(BancoDeTeste.Dados, "RetornoItau400.RET"), Path.Combine(pasta, "CB141201.RET"));
+
+            EmpresaDosServicos.Executar(servico);
+
+            Assert.Equal("000000010;6;150.000000|000000028;6;275.500000", Valor(conexao,
+                "SELECT GROUP_CONCAT(\"OurNumber\" || ';' || \"OccurrenceCode\" || ';' || \"ValueCredit\" ORDER BY \"OurNumber\" SEPARATOR '|') FROM \"IV_IB_ReturnBankOcurrence\""));
+        }
     }
 }

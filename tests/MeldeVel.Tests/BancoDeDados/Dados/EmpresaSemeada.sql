@@ -38,14 +38,16 @@ INSERT INTO "IV_IB_ContractBank" ("ID", "Date", "Description", "ContractType", "
   "TransferorCode", "ModeId", "BeginOurNumber", "EndOurNumber", "NextOurNumber", "SequenceRemittance", "LayoutRemittance",
   "LayoutReturn", "LayoutBOE", "DirectoryPathOfRemittance", "DirectoryPathOfReturn", "RemittanceFileName",
   "CurrencySimbol", "DocumentType", "Accepted", "PlacePayment", "UseGenerateAutomaticRemittance", "UseProcessAutomaticReturn", "PayMethCode", "Inativo",
-  "FilterToIdentifyReturnFiles")
+  "FilterToIdentifyReturnFiles", "IdentifyBOEBy")
   VALUES (1, CURRENT_DATE, 'Itaú Cobrança', 1, 1, 341, '1234', '56789-0', '', 1, '00000001', '99999999', '00000003', 1,
   '341_Cnab400', '341_Cnab400', '341_Boleto', '/tmp/meldevel/remessa', '/tmp/meldevel/retorno', 'CB{Date:ddMM}{SeqFile:N2}.REM',
-  'R$', 'DM', 'N', 'Pagável em qualquer banco', 1, 1, 'BOLETO', 0, '*.RET');
+  'R$', 'DM', 'N', 'Pagável em qualquer banco', 1, 1, 'BOLETO', 0, '*.RET', 1);
 INSERT INTO "IV_IB_ContractBankCompany" ("ContractBank", "CompanyID", "PayMethCode") VALUES (1, 1, 'BOLETO');
 INSERT INTO "IV_IB_ContractBankLicense" ("ID", "ContractBankId", "ModeId", "BankCode", "WalletCode", "SourceBank", "LayoutRemessa", "CarteiraNome")
   VALUES (1, 1, 1, '341', '109', 1, '341_Cnab400', 'DIRETA ELETRÔNICA SEM EMISSÃO');
 INSERT INTO "IV_IB_ContractBankRemittanceAction" ("ID", "ContractBankID", "Code", "Status", "ProcessamentoAutomatico") VALUES (1, 1, '01', 19, 1);
+-- The return configuration of the bank: Itaú's occurrence 06 (liquidação normal) settles a boleto of normal mode.
+INSERT INTO "IV_IB_ReturnOfBankConfiguration" ("ID", "Bank", "OccurrenceCode", "OccurrenceName", "ModeId", "BoeStatusId") VALUES (1, 341, '06', 'Liquidação normal', 1, 4);
 
 -- Two boletos generated for the invoices' instalments, open (status 19), in the contract, not yet saved as PDF nor e-mailed.
 INSERT INTO "IV_IB_BillOfExchange" ("ID", "OurNumber", "Status", "Situation", "DocType", "DocEntry", "InstallmentID", "CardCode",
