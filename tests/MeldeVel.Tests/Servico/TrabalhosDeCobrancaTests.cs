@@ -42,7 +42,6 @@ namespace MeldeVel.Tests.Servico
             Assert.Equal(2L, Convert.ToInt64(Valor(conexao, "SELECT COUNT(*) FROM \"IV_IB_BillOfExchange\" WHERE \"Status\" = 2")));
         }
 
-
         /// <summary>The bank's return file found in the contract's return folder is imported into occurrences, one a boleto it names.</summary>
         [Fact]
         public void Importacao_de_retorno_de_cobranca_grava_as_ocorrencias_do_arquivo()
