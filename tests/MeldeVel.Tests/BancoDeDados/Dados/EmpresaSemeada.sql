@@ -17,20 +17,21 @@ INSERT INTO CRD7 ("CardCode", "Address", "AddrType", "TaxId0") VALUES ('C001', '
 INSERT INTO CRD1 ("CardCode", "Address", "AdresType", "AddrType", "Street", "StreetNo", "Block", "City", "ZipCode", "State", "Country") VALUES
   ('C001', 'COBRANCA', 'B', 'Rua', 'Rua das Flores', '100', 'Centro', 'São Paulo', '01001-000', 'SP', 'BR'),
   ('C002', 'COBRANCA', 'B', 'Avenida', 'Avenida Brasil', '2000', 'Jardins', 'São Paulo', '01430-000', 'SP', 'BR');
-INSERT INTO OINV ("DocEntry", "DocNum", "CardCode", "DocDate", "DocDueDate", "DocTotal", "BPLId") VALUES
-  (101, 1001, 'C001', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 1),
-  (102, 1002, 'C002', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 1);
-INSERT INTO INV6 ("DocEntry", "InstlmntID", "DueDate", "InsTotal", "PaidToDate", "Status") VALUES
-  (101, 1, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 'O'),
-  (102, 1, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 'O');
+INSERT INTO OINV ("DocEntry", "DocNum", "ObjType", "DocStatus", "CANCELED", "CardCode", "CardName", "DocDate", "TaxDate", "DocDueDate", "DocTotal", "PaidToDate", "PeyMethod", "Installmnt", "DocCur", "BPLId") VALUES
+  (101, 1001, '13', 'O', 'N', 'C001', 'Cliente Um Ltda', CURRENT_DATE, CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 'BOLETO', 1, 'R$', 1),
+  (102, 1002, '13', 'O', 'N', 'C002', 'Cliente Dois Ltda', CURRENT_DATE, CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 'BOLETO', 1, 'R$', 1);
+INSERT INTO INV6 ("DocEntry", "InstlmntID", "ObjType", "DueDate", "InsTotal", "PaidToDate", "Paid", "Status") VALUES
+  (101, 1, '13', CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 0, 'O'),
+  (102, 1, '13', CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 0, 'O');
 
--- The add-on: the local company of this database, with its branch: the service jobs enabled, boletos printed (saved as
--- PDF in its folder) and e-mailed automatically to the partner, through the SMTP server on this machine (port 18025).
+-- The add-on: the local company of this database, with its branch: the service jobs enabled, boletos printed (on its
+-- printer 'Impressora', and saved as PDF in its folder) and e-mailed automatically to the partner, through the SMTP server on this machine (port 18025).
 INSERT INTO "IV_IB_CompanyLocal" ("Id", "CompanyDb", "BPLId", "CompanyName", "DiaBuscaDocumento", "CanRunServiceIntegration", "PayMethodCod",
   "PrintBoeAutomatic", "PrintDanfeAutomatic", "SaveBoeInPath", "PathToSaveBoe", "EmailAutomatic", "EmailToPartner", "EmailToContact",
-  "SendBoeInEmail", "SendXmlInEmail", "SendDANFEInEmail", "EmailSmtpAddress", "EmailSmtpPort", "EmailAddress", "EmailEnableTls", "EmailUser", "EmailPassword")
+  "SendBoeInEmail", "SendXmlInEmail", "SendDANFEInEmail", "EmailSmtpAddress", "EmailSmtpPort", "EmailAddress", "EmailEnableTls", "EmailUser", "EmailPassword",
+  "PrinterAddress")
   VALUES (1, DATABASE(), 1, 'Empresa Demonstração', 30, 1, 'BOLETO', 1, 0, 1, '/tmp/meldevel/boletos', 1, 1, 0, 1, 0, 0,
-  '127.0.0.1', 18025, 'cobranca@empresademo.com.br', 0, 'cobranca@empresademo.com.br', 'segredo');
+  '127.0.0.1', 18025, 'cobranca@empresademo.com.br', 0, 'cobranca@empresademo.com.br', 'segredo', 'Impressora');
 
 -- A collection contract (Itaú, CNAB 400, wallet 109, normal mode) of that company, with automatic remittance; the
 -- bank's layout chosen for it (its "licence": SourceBank), and its remittance action 01 (entry of the open boletos).
