@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using MeldeVel.Tests.BancoDeDados;
 using Xunit;
 
@@ -56,6 +59,71 @@ namespace MeldeVel.Tests.Servico
 
             Assert.Equal("000000010;6;150.000000|000000028;6;275.500000", Valor(conexao,
                 "SELECT GROUP_CONCAT(\"OurNumber\" || ';' || \"OccurrenceCode\" || ';' || \"ValueCredit\" ORDER BY \"OurNumber\" SEPARATOR '|') FROM \"IV_IB_ReturnBankOcurrence\""));
+        }
+    
+
+        /// <summary>
+        /// An SMTP server on this machine (port 18026) that takes each message and keeps its text: what the e-mail jobs'
+        /// SmtpClient sends, answered as a plain SMTP server answers (no authentication offered).
+        /// </summary>
+        static Task<string[]> ServidorSmtp(int mensagens)
+        {
+            var escuta = new TcpListener(IPAddress.Loopback, 18026);
+            escuta.Start();
+            return Task.Run(() =>
+            {
+                var recebidas = new string[mensagens];
+                try
+                {
+                    for (var i = 0; i < mensagens; i++)
+                    {
+                        using var cliente = escuta.AcceptTcpClient();
+                        using var fluxo = cliente.GetStream();
+                        var leitor = new StreamReader(fluxo);
+                        var escritor = new StreamWriter(fluxo) { AutoFlush = true, NewLine = "\r\n" };
+                        escritor.WriteLine("220 localhost");
+                        var texto = new System.Text.StringBuilder();
+                        for (var linha = leitor.ReadLine(); linha != null; linha = leitor.ReadLine())
+                        {
+                            var comando = linha.ToUpperInvariant();
+                            if (comando.StartsWith("EHLO") || comando.StartsWith("HELO")) escritor.WriteLine("250 localhost");
+                            else if (comando == "DATA")
+                            {
+                                escritor.WriteLine("354 fim com .");
+                                for (var dado = leitor.ReadLine(); dado != "."; dado = leitor.ReadLine()) texto.AppendLine(dado);
+                                escritor.WriteLine("250 ok");
+                            }
+                            else if (comando == "QUIT") { escritor.WriteLine("221 tchau"); break; }
+                            else escritor.WriteLine("250 ok");
+                        }
+                        recebidas[i] = texto.ToString();
+                    }
+                }
+                finally
+                {
+                    escuta.Stop();
+                }
+                return recebidas;
+            });
+        }
+
+        /// <summary>Each customer gets its boleto as a PDF attachment, sent to the company's SMTP server; the boletos count the e-mail.</summary>
+        [Fact]
+        public void Envio_de_email_de_cobranca_manda_o_boleto_em_pdf_a_cada_cliente()
+        {
+            var conexao = EmpresaDosServicos.Nova("SBOEMAIL");
+            var servico = EmpresaDosServicos.Registrar(conexao, "--mult-envio-email-cobranca", Pasta("email"));
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, "UPDATE \"IV_IB_CompanyLocal\" SET \"EmailSmtpPort\" = 18026 WHERE \"Id\" = 1");
+            var servidor = ServidorSmtp(2);
+
+            EmpresaDosServicos.Executar(servico);
+
+            Assert.True(servidor.Wait(TimeSpan.FromSeconds(30)));
+            var mensagens = servidor.Result.OrderBy(m => m.Contains("Boleto1.pdf") ? 1 : 2).ToArray();
+            Assert.Contains("financeiro@clienteum.com.br", mensagens[0]);
+            Assert.Contains("filename=Boleto1.pdf", mensagens[0]);
+            Assert.Contains("contas@clientedois.com.br", mensagens[1]);
+            Assert.Contains("filename=Boleto2.pdf", mensagens[1]);
         }
     }
 }
