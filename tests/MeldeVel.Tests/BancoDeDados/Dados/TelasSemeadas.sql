@@ -1,10 +1,6 @@
--- The rows the screens' actions read (tests/MeldeVel.Tests/UI), over the migrated company database. First the SAP tables
--- those screens read that TabelasDoSap.sql doesn't hold yet, in their plainest form (kept if it comes to hold them):
--- users, cash-flow items, banks, cheques and incoming-payment cheque lines, card payment methods, credit cards' account.
-CREATE TABLE IF NOT EXISTS OUSR ("USERID" INT NOT NULL PRIMARY KEY, "USER_CODE" VARCHAR(25), "U_NAME" VARCHAR(155), "SUPERUSER" CHAR(1), "FontSize" INT);
-CREATE TABLE IF NOT EXISTS OCFW ("CFWId" INT NOT NULL PRIMARY KEY, "CFWName" VARCHAR(100), "Postable" CHAR(1));
-CREATE TABLE IF NOT EXISTS ODSC ("AbsEntry" INT NOT NULL PRIMARY KEY AUTO_INCREMENT, "BankCode" VARCHAR(30), "BankName" VARCHAR(250), "CountryCod" VARCHAR(3));
-CREATE TABLE IF NOT EXISTS OCHH ("CheckKey" INT NOT NULL PRIMARY KEY, "CheckNum" INT, "BankCountr" VARCHAR(3), "BankCode" VARCHAR(30), "Branch" VARCHAR(50), "AcctNum" VARCHAR(50), "CashCheck" VARCHAR(15), "CheckDate" DATETIME, "Details" VARCHAR(254), "CardCode" VARCHAR(15), "CardName" VARCHAR(100), "RcptDate" DATETIME, "RcptNum" INT, "CheckSum" DECIMAL(19,6), "Canceled" CHAR(1), "Converted" CHAR(1), "DpstAbs" INT, "Currency" VARCHAR(3), "UserID" INT);
+-- The rows the screens' actions read (tests/MeldeVel.Tests/UI), over the migrated company database. First what of SAP's
+-- tables these screens read that TabelasDoSap.sql doesn't hold yet, in its plainest form (kept if it comes to hold it):
+-- incoming-payment cheque lines, card payment methods, credit cards' account.
 CREATE TABLE IF NOT EXISTS RCT1 ("DocNum" INT, "LineID" INT, "CheckAbs" INT, "CheckNum" INT, "ObjType" VARCHAR(20), "DueDate" DATETIME, "CountryCod" VARCHAR(3), "BankCode" VARCHAR(30), "Branch" VARCHAR(50), "AcctNum" VARCHAR(50), "CheckAct" VARCHAR(15), "CheckSum" DECIMAL(19,6), "U_CodigoBarraCheque" VARCHAR(100));
 CREATE TABLE IF NOT EXISTS OCRP ("CrTypeCode" INT NOT NULL PRIMARY KEY, "CreditCard" INT, "CrTypeName" VARCHAR(100), "InstalMent" CHAR(1));
 ALTER TABLE OCRC ADD COLUMN IF NOT EXISTS "AcctCode" VARCHAR(15);
