@@ -15,6 +15,7 @@ namespace MeldeVel.Tests.UI
     /// The screens' main actions on a company brought up as the add-on's start brings it up (EmpresaDasTelas): each form
     /// built by AppMeldeVelKernel, shown, and its own handlers called as its buttons call them. Needs Xvfb under Mono.
     /// </summary>
+    [Collection("Telas")]
     public class AcoesDasTelasTests
     {
         /// <summary>

@@ -10,32 +10,33 @@ using MeldeVel.Tests.BancoDeDados;
 using MeldeVel.UI;
 using MeldeVel.UI.Inicializacao;
 using Obberel.DI;
+using Xunit;
 
 namespace MeldeVel.Tests.UI
 {
     /// <summary>
-    /// The company the screens run on, brought up as the add-on's start brings it up before its licence check: the client
-    /// stand-in logged on to a fresh company database with SAP's tables (TabelasDoSap.sql), Obberel.DI's connection
-    /// parameters pointed at it, then MeldeVelStartup's Start and PreMigracao, 008's add-on tables (DbMeldeVel) and Migracao.
-    /// The session is the client's hosted (cloud) one, whose add-on tables live in the company database, so that
-    /// each run starts from a fresh database of its own (on premise they go to the shared IntegrationBank) (Program's start handler calls
-    /// the licence check only after these, and nothing here calls or skips it). Seeded with TelasSemeadas.sql. Once per
-    /// test run: the start binds into AppMeldeVelKernel.Instance, which the process keeps.
+    /// The screens' tests run apart from the others: their start binds into the process's AppMeldeVelKernel.Instance and
+    /// points the database layer's kernel (DefaultKernelBaseForDb) at it, which other tests set to kernels of their own.
+    /// </summary>
+    [CollectionDefinition("Telas", DisableParallelization = true)]
+    public class ColecaoDasTelas { }
+
+    /// <summary>
+    /// The company the screens run on, brought up as the add-on's start brings it up before its licence check (Program's
+    /// start handler calls the check only after these steps; nothing here calls or skips it): the client stand-in logged
+    /// on to a fresh company database with SAP's tables (TabelasDoSap.sql), Obberel.DI's connection parameters pointed at
+    /// it, then MeldeVelStartup's Start and PreMigracao, 008's add-on tables (DbMeldeVel) and Migracao. The session is the
+    /// client's hosted (cloud) one, whose add-on tables live in the company database, so each run starts from a fresh
+    /// database of its own (on premise they go to the shared IntegrationBank). Seeded with TelasSemeadas.sql. Once per
+    /// test run.
     /// </summary>
     internal static class EmpresaDasTelas
     {
         const string Companhia = "SBOTELAS";
-        static readonly object Trava = new object();
-        static DbConnectionString? _conexao;
+        static readonly Lazy<DbConnectionString> Preparada = new Lazy<DbConnectionString>(Preparar);
 
-        public static DbConnectionString Conexao
-        {
-            get
-            {
-                lock (Trava)
-                    return _conexao ??= Preparar();
-            }
-        }
+        /// <summary>The company, brought up on first use; a start that failed fails every later use the same way.</summary>
+        public static DbConnectionString Conexao => Preparada.Value;
 
         static DbConnectionString Preparar()
         {
