@@ -20,8 +20,8 @@ namespace MeldeVel.Tests.UI
     {
         /// <summary>
         /// "Contrato Bancário": the list shows its title and captions; "Novo" opens the contract in add mode, and saving it
-        /// without the bank licence that names its bank is refused (the bank comes only from a licence, which the
-        /// licence check alone grants): nothing is written.
+        /// without the bank licence file that names its bank is refused (the contract's bank comes only from such a file,
+        /// which can't be had here): nothing is written.
         /// </summary>
         [Fact]
         public void Contrato_bancario_novo_sem_licenca_do_banco_nao_e_salvo()
