@@ -17,20 +17,21 @@ INSERT INTO CRD7 ("CardCode", "Address", "AddrType", "TaxId0") VALUES ('C001', '
 INSERT INTO CRD1 ("CardCode", "Address", "AdresType", "AddrType", "Street", "StreetNo", "Block", "City", "ZipCode", "State", "Country") VALUES
   ('C001', 'COBRANCA', 'B', 'Rua', 'Rua das Flores', '100', 'Centro', 'São Paulo', '01001-000', 'SP', 'BR'),
   ('C002', 'COBRANCA', 'B', 'Avenida', 'Avenida Brasil', '2000', 'Jardins', 'São Paulo', '01430-000', 'SP', 'BR');
-INSERT INTO OINV ("DocEntry", "DocNum", "CardCode", "DocDate", "DocDueDate", "DocTotal", "BPLId") VALUES
-  (101, 1001, 'C001', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 1),
-  (102, 1002, 'C002', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 1);
-INSERT INTO INV6 ("DocEntry", "InstlmntID", "DueDate", "InsTotal", "PaidToDate", "Status") VALUES
-  (101, 1, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 'O'),
-  (102, 1, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 'O');
+INSERT INTO OINV ("DocEntry", "DocNum", "ObjType", "DocStatus", "CANCELED", "CardCode", "CardName", "DocDate", "TaxDate", "DocDueDate", "DocTotal", "PaidToDate", "PeyMethod", "Installmnt", "DocCur", "BPLId") VALUES
+  (101, 1001, '13', 'O', 'N', 'C001', 'Cliente Um Ltda', CURRENT_DATE, CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 'BOLETO', 1, 'R$', 1),
+  (102, 1002, '13', 'O', 'N', 'C002', 'Cliente Dois Ltda', CURRENT_DATE, CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 'BOLETO', 1, 'R$', 1);
+INSERT INTO INV6 ("DocEntry", "InstlmntID", "ObjType", "DueDate", "InsTotal", "PaidToDate", "Paid", "Status") VALUES
+  (101, 1, '13', CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 0, 'O'),
+  (102, 1, '13', CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 0, 'O');
 
--- The add-on: the local company of this database, with its branch: the service jobs enabled, boletos printed (saved as
--- PDF in its folder) and e-mailed automatically to the partner, through the SMTP server on this machine (port 18025).
+-- The add-on: the local company of this database, with its branch: the service jobs enabled, boletos printed (on its
+-- printer 'Impressora', and saved as PDF in its folder) and e-mailed automatically to the partner, through the SMTP server on this machine (port 18025).
 INSERT INTO "IV_IB_CompanyLocal" ("Id", "CompanyDb", "BPLId", "CompanyName", "DiaBuscaDocumento", "CanRunServiceIntegration", "PayMethodCod",
   "PrintBoeAutomatic", "PrintDanfeAutomatic", "SaveBoeInPath", "PathToSaveBoe", "EmailAutomatic", "EmailToPartner", "EmailToContact",
-  "SendBoeInEmail", "SendXmlInEmail", "SendDANFEInEmail", "EmailSmtpAddress", "EmailSmtpPort", "EmailAddress", "EmailEnableTls", "EmailUser", "EmailPassword")
+  "SendBoeInEmail", "SendXmlInEmail", "SendDANFEInEmail", "EmailSmtpAddress", "EmailSmtpPort", "EmailAddress", "EmailEnableTls", "EmailUser", "EmailPassword",
+  "PrinterAddress")
   VALUES (1, DATABASE(), 1, 'Empresa Demonstração', 30, 1, 'BOLETO', 1, 0, 1, '/tmp/meldevel/boletos', 1, 1, 0, 1, 0, 0,
-  '127.0.0.1', 18025, 'cobranca@empresademo.com.br', 0, 'cobranca@empresademo.com.br', 'segredo');
+  '127.0.0.1', 18025, 'cobranca@empresademo.com.br', 0, 'cobranca@empresademo.com.br', 'segredo', 'Impressora');
 
 -- A collection contract (Itaú, CNAB 400, wallet 109, normal mode) of that company, with automatic remittance; the
 -- bank's layout chosen for it (its "licence": SourceBank), and its remittance action 01 (entry of the open boletos).
@@ -38,14 +39,16 @@ INSERT INTO "IV_IB_ContractBank" ("ID", "Date", "Description", "ContractType", "
   "TransferorCode", "ModeId", "BeginOurNumber", "EndOurNumber", "NextOurNumber", "SequenceRemittance", "LayoutRemittance",
   "LayoutReturn", "LayoutBOE", "DirectoryPathOfRemittance", "DirectoryPathOfReturn", "RemittanceFileName",
   "CurrencySimbol", "DocumentType", "Accepted", "PlacePayment", "UseGenerateAutomaticRemittance", "UseProcessAutomaticReturn", "PayMethCode", "Inativo",
-  "FilterToIdentifyReturnFiles")
+  "FilterToIdentifyReturnFiles", "IdentifyBOEBy")
   VALUES (1, CURRENT_DATE, 'Itaú Cobrança', 1, 1, 341, '1234', '56789-0', '', 1, '00000001', '99999999', '00000003', 1,
   '341_Cnab400', '341_Cnab400', '341_Boleto', '/tmp/meldevel/remessa', '/tmp/meldevel/retorno', 'CB{Date:ddMM}{SeqFile:N2}.REM',
-  'R$', 'DM', 'N', 'Pagável em qualquer banco', 1, 1, 'BOLETO', 0, '*.RET');
+  'R$', 'DM', 'N', 'Pagável em qualquer banco', 1, 1, 'BOLETO', 0, '*.RET', 1);
 INSERT INTO "IV_IB_ContractBankCompany" ("ContractBank", "CompanyID", "PayMethCode") VALUES (1, 1, 'BOLETO');
 INSERT INTO "IV_IB_ContractBankLicense" ("ID", "ContractBankId", "ModeId", "BankCode", "WalletCode", "SourceBank", "LayoutRemessa", "CarteiraNome")
   VALUES (1, 1, 1, '341', '109', 1, '341_Cnab400', 'DIRETA ELETRÔNICA SEM EMISSÃO');
 INSERT INTO "IV_IB_ContractBankRemittanceAction" ("ID", "ContractBankID", "Code", "Status", "ProcessamentoAutomatico") VALUES (1, 1, '01', 19, 1);
+-- The return configuration of the bank: Itaú's occurrence 06 (liquidação normal) settles a boleto of normal mode.
+INSERT INTO "IV_IB_ReturnOfBankConfiguration" ("ID", "Bank", "OccurrenceCode", "OccurrenceName", "ModeId", "BoeStatusId") VALUES (1, 341, '06', 'Liquidação normal', 1, 4);
 
 -- Two boletos generated for the invoices' instalments, open (status 19), in the contract, not yet saved as PDF nor e-mailed.
 INSERT INTO "IV_IB_BillOfExchange" ("ID", "OurNumber", "Status", "Situation", "DocType", "DocEntry", "InstallmentID", "CardCode",
