@@ -43,8 +43,8 @@ namespace MeldeVel.Tests.Servico
                 "\"RegistrarCyroNorApi\", \"VersaoApi\", \"UrlRegistroBoletoApi\", \"ChaveAutenticacao1Api\", \"ChaveAutenticacao2Api\", \"ChaveAutenticacao3Api\", \"OtherInfo1\") " +
                 $"VALUES (2, 'Bradesco Pagar.me', 1, 1, 237, '3381-2', '0054321-0', 1, '1', '99999999999', '3', '237_PGME_API', 0, 1, '237_PagarMe_V1.0', '{pagarMe.Url}', 'ak_test_h20', 're_taxa', 're_boleto', '250')",
                 "INSERT INTO \"IV_IB_ContractBankLicense\" (\"ID\", \"ContractBankId\", \"BankCode\", \"ModeId\", \"SourceBank\", \"LayoutRemessa\", \"WalletCode\") VALUES (2, 2, '237', 1, 1, '237_PGME_API', '26')",
-                "INSERT INTO \"IV_IB_ContractBankRemittanceAction\" (\"ID\", \"ContractBankID\", \"Code\", \"Status\") VALUES (2, 2, '01', 1)",
-                "UPDATE \"IV_IB_BillOfExchange\" SET \"ContractBank\" = 2");
+                $"INSERT INTO \"IV_IB_ContractBankRemittanceAction\" (\"ID\", \"ContractBankID\", \"Code\", \"Status\") VALUES (2, 2, '01', {(int)StatusDeBoletoEnum.Gerado})",
+                $"UPDATE \"IV_IB_BillOfExchange\" SET \"ContractBank\" = 2, \"Status\" = {(int)StatusDeBoletoEnum.Gerado}");
 
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-registro-online-api", pasta);
             var kernel = SrvMeldeVelKernel.Instance;
