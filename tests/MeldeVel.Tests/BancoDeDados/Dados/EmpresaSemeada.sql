@@ -53,9 +53,9 @@ INSERT INTO "IV_IB_ReturnOfBankConfiguration" ("ID", "Bank", "OccurrenceCode", "
 -- Two boletos generated for the invoices' instalments, open (status 19), in the contract, not yet saved as PDF nor e-mailed.
 INSERT INTO "IV_IB_BillOfExchange" ("ID", "OurNumber", "Status", "Situation", "DocType", "DocEntry", "InstallmentID", "CardCode",
   "CardName", "ContractBank", "CompanyID", "PayMethodCode", "DocDate", "DueDate", "InstallmentValue", "ValueDocument", "Document",
-  "ModeId", "DateCreate", "DataDocumento", "NumberOfPrints", "NumberOfEmailSent", "BoeSavedByService", "ErroAoEnviarEmail") VALUES
-  (1, '00000001-0', 19, 1, 13, 101, 1, 'C001', 'Cliente Um Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 150.00, '1001', 1, CURRENT_DATE, CURRENT_DATE, 0, 0, 0, 0),
-  (2, '00000002-8', 19, 1, 13, 102, 1, 'C002', 'Cliente Dois Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 275.50, '1002', 1, CURRENT_DATE, CURRENT_DATE, 0, 0, 0, 0);
+  "ModeId", "ControlKey", "DateCreate", "DataDocumento", "NumberOfPrints", "NumberOfEmailSent", "BoeSavedByService", "ErroAoEnviarEmail") VALUES
+  (1, '00000001-0', 19, 1, 13, 101, 1, 'C001', 'Cliente Um Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 150.00, '1001', 1, '1', CURRENT_DATE, CURRENT_DATE, 0, 0, 0, 0),
+  (2, '00000002-8', 19, 1, 13, 102, 1, 'C002', 'Cliente Dois Ltda', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 275.50, '1002', 1, '2', CURRENT_DATE, CURRENT_DATE, 0, 0, 0, 0);
 INSERT INTO "IV_IB_BillOfExchangeInstallment" ("Id", "BoeId", "DocType", "DocEntry", "Document", "InstallmentId", "InstallmentValue", "DocumentValue", "CompanyID") VALUES
   (1, 1, 13, 101, '1001', 1, 150.00, 150.00, 1),
   (2, 2, 13, 102, '1002', 1, 275.50, 275.50, 1);
