@@ -15,6 +15,7 @@ namespace MeldeVel.Tests.Servico
     using InventApp.Client.ServicesConnection;
 
     /// <summary>The API mode: BankPlusApiRest serves the modules through the Nancy stand-in on the service's host and port.</summary>
+    [Collection("ObberelDI")]
     public class ApiRestTests
     {
         private static int PortaLivre()

@@ -101,14 +101,18 @@ namespace MeldeVel.Tests.Servico
         /// <summary>
         /// Runs the job as `mono MeldeVel.Service.exe --mult-... registered_service_id=...` does (Program's
         /// ExecuteMultProcess, which binds the service's environment in SrvMeldeVelKernel and calls the job's entry).
-        /// The bindings Program makes with Bind (once per process) are dropped first, so each test runs its own.
+        /// The bindings Program makes with Bind (once per process) are dropped before and after, so each test runs its own.
         /// </summary>
         public static void Executar(Service servico)
         {
             var kernel = SrvMeldeVelKernel.Instance;
-            kernel.Unbind<RepositorioLiteDb<Service>>();
-            kernel.Unbind<RepositorioLiteDb<EventoLog>>();
-            kernel.Unbind<MeldeVel.Dominio.Comum.IInformacoesAmbiente>();
+            void DesfazerLigacoesDoAmbiente()
+            {
+                kernel.Unbind<RepositorioLiteDb<Service>>();
+                kernel.Unbind<RepositorioLiteDb<EventoLog>>();
+                kernel.Unbind<MeldeVel.Dominio.Comum.IInformacoesAmbiente>();
+            }
+            DesfazerLigacoesDoAmbiente();
             var metodo = typeof(Program).GetMethod("ExecuteMultProcess", BindingFlags.NonPublic | BindingFlags.Static);
             try
             {
@@ -117,6 +121,11 @@ namespace MeldeVel.Tests.Servico
             catch (TargetInvocationException e)
             {
                 throw e.InnerException;
+            }
+            finally
+            {
+                // The next test that starts the service (a job, or the API) binds its own environment again.
+                DesfazerLigacoesDoAmbiente();
             }
         }
     }

@@ -66,7 +66,7 @@ namespace MeldeVel.Tests.Servico
         /// An SMTP server on this machine (port 18026) that takes each message and keeps its text: what the e-mail jobs'
         /// SmtpClient sends, answered as a plain SMTP server answers (no authentication offered).
         /// </summary>
-        static Task<string[]> ServidorSmtp(int mensagens)
+        internal static Task<string[]> ServidorSmtp(int mensagens)
         {
             var escuta = new TcpListener(IPAddress.Loopback, 18026);
             escuta.Start();

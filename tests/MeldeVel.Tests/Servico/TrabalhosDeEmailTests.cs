@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading.Tasks;
 using MeldeVel.Tests.BancoDeDados;
 using Xunit;
 
@@ -23,8 +21,7 @@ namespace MeldeVel.Tests.Servico
                 "UPDATE \"IV_IB_CompanyLocal\" SET \"EmailSmtpPort\" = 18026 WHERE \"Id\" = 1");
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-envio-email-template",
                 Path.Combine(Path.GetTempPath(), "meldevel-template-" + Guid.NewGuid().ToString("N")));
-            var servidor = (Task<string[]>)typeof(TrabalhosDeCobrancaTests).GetMethod("ServidorSmtp", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { 2 });
+            var servidor = TrabalhosDeCobrancaTests.ServidorSmtp(2);
 
             EmpresaDosServicos.Executar(servico);
 
