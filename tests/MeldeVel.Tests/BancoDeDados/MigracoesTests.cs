@@ -32,6 +32,7 @@ using Xunit;
 
 namespace MeldeVel.Tests.BancoDeDados
 {
+    [Collection("ObberelDI")]
     public class MigracoesTests
     {
         class Ambiente : ITipoDeAmbiente
