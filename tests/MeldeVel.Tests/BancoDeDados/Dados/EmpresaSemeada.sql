@@ -93,3 +93,7 @@ INSERT INTO "IV_IB_PontosDeVendaDoContrato" ("Id", "CodigoDoContrato", "NumeroDo
 -- renegotiation of Cliente Dois's instalment (the renegotiation module lists it).
 UPDATE OCRD SET "FatherType" = 'P' WHERE "FatherType" IS NULL;
 INSERT INTO "IV_IB_Renegociacao" ("Codigo", "FilialId", "EmpresaId", "CodigoParceiro", "NomeParceiro", "Data", "DataVencimentoProposta", "ValorTotalParcelas", "ValorTotalRenegociado", "QuantidadeParcela", "StatusId") VALUES (1, 1, 1, 'C002', 'Cliente Dois Ltda', CURRENT_DATE, CURRENT_DATE + INTERVAL 10 DAY, 275.50, 275.50, 2, 1);
+
+-- h18d: the return configuration's occurrence 06 gives its boletos the status the settlement of `--mult-retorno-cobranca`
+-- takes (StatusDeBoletoEnum.Liquidado, 100; 4 is Baixado, which the screen's list also shows as "Liquidado").
+UPDATE "IV_IB_ReturnOfBankConfiguration" SET "BoeStatusId" = 100 WHERE "ID" = 1;

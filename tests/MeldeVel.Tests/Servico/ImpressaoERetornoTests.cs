@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using InventApp.Client.InfrasLiteDb;
+using InventApp.Client.LiteDbLoggers;
+using MeldeVel.Dominio.CobrancaBancaria.Servicos;
+using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
+using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
+using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Filtros;
+using MeldeVel.Dominio.CobrancaBancaria.Empresa;
+using MeldeVel.Dominio.CobrancaBancaria.Empresa.Filtro;
+using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using MeldeVel.Service;
+using MeldeVel.Service.Configuration;
+using MeldeVel.Tests.BancoDeDados;
+using Xunit;
+
+namespace MeldeVel.Tests.Servico
+{
+    /// <summary>
+    /// `--mult-impressao-cobranca` and `--mult-retorno-cobranca` on the seeded company (EmpresaDosServicos), as each job does
+    /// it for a database it finds (both find theirs through the older app.config layer, ServiceConfig, which the test host
+    /// has none of): in the service's environment (Program's CriarInjecaoParaAmbiente), the job's own calls per company
+    /// or contract.
+    /// </summary>
+    [Collection("ObberelDI")]
+    public class ImpressaoERetornoTests
+    {
+        static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
+
+        static void AmbienteDoServico(InventApp.Client.ServicesConnection.Service servico)
+        {
+            var kernel = SrvMeldeVelKernel.Instance;
+            kernel.Unbind<RepositorioLiteDb<InventApp.Client.ServicesConnection.Service>>();
+            kernel.Unbind<RepositorioLiteDb<EventoLog>>();
+            kernel.Unbind<MeldeVel.Dominio.Comum.IInformacoesAmbiente>();
+            typeof(Program).GetMethod("CriarInjecaoParaAmbiente", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { new[] { servico.Arguments, Program.ServiceIdExeArgumentName + "=" + servico.Id } });
+        }
+
+        /// <summary>BankPlusImpressaoDeBoleto: the company's open boletos printed; with no printer here, saved as PDFs in the company's folder.</summary>
+        [Fact]
+        public void Impressao_de_cobranca_grava_os_pdfs_dos_boletos_na_pasta_da_empresa()
+        {
+            var conexao = EmpresaDosServicos.Nova("SBOIMPRESSAO_H18D");
+            var pasta = Pasta("impressao");
+            AmbienteDoServico(EmpresaDosServicos.Registrar(conexao, "--mult-impressao-cobranca", pasta));
+            // A machine with no print system (Mono's System.Drawing without CUPS): the printer's name is kept, as on Windows,
+            // and the DevExpress.Pdf stand-in writes each print job as a PDF into PdfPrintFolder.
+            typeof(System.Drawing.Printing.PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")?
+                .GetField("cups_installed", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, false);
+            var impressos = Directory.CreateDirectory(Path.Combine(pasta, "impressora")).FullName;
+            Environment.SetEnvironmentVariable("PdfPrintFolder", impressos);
+
+            var kernel = SrvMeldeVelKernel.Instance;
+            var boletos = kernel.Resolve<IServicoDeBoletoDeCobranca>();
+            boletos.ChamadoPeloServico = true;
+            foreach (var empresa in kernel.Resolve<IServicoDeEmpresaLocal>().ObterPor(new FiltroEmpresaLocal { ImpressaoAutomatica = true, BancoDeDados = conexao.CompanyDb }))
+                boletos.ImprimirBoletos(boletos.ObterBoletosParaProcesso(empresa, ProcessoDoServicoEnum.ImprimirBoleto, 0), null, empresa, null, empresa.ImprimirBoletoEmCarne);
+
+            Assert.Equal(2, Directory.GetFiles(impressos, "*.pdf").Length);
+            Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_BillOfExchange\" WHERE \"NumberOfPrints\" > 0")));
+        }
+
+        /// <summary>
+        /// BankPlusProcessamentoDeRetornoDeCobranca: after the remittance and the return import, each contract's return is
+        /// validated and processed: its occurrences 06 (configured as Liquidado) settle their boletos in the add-on.
+        /// </summary>
+        [Fact]
+        public void Retorno_de_cobranca_liquida_os_boletos_das_ocorrencias()
+        {
+            var conexao = EmpresaDosServicos.Nova("SBORETORNO_H18D");
+            var pasta = Pasta("retorno");
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContractBank\" SET \"DirectoryPathOfRemittance\" = '{pasta}', \"DirectoryPathOfReturn\" = '{pasta}' WHERE \"ID\" = 1");
+            EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-geracao-remessa-cobranca", pasta));
+            File.Copy(Path.Combine(BancoDeTeste.Dados, "RetornoItau400.RET"), Path.Combine(pasta, "CB141201.RET"));
+            EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-importacao-retorno-cobranca", pasta));
+            AmbienteDoServico(EmpresaDosServicos.Registrar(conexao, "--mult-retorno-cobranca", pasta));
+
+            var kernel = SrvMeldeVelKernel.Instance;
+            var retornos = kernel.Resolve<IServicoDeRetornoDeCobranca>();
+            retornos.ChamadoPeloServico = true;
+            foreach (var contrato in kernel.Resolve<IServicoDeContratoBancario>().ObterPor(new FiltroContratoBancario { RetornoAutomatico = true, ComLinhas = true, Ativo = true }))
+                retornos.ProcessarAutomatico(contrato.EmpresaLocal, contrato, (mensagem, erro) => Console.Error.WriteLine(mensagem + " " + erro));
+
+            Assert.Equal($"1;{(int)StatusDeBoletoEnum.Liquidado}|2;{(int)StatusDeBoletoEnum.Liquidado}", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT GROUP_CONCAT(\"ID\" || ';' || \"Status\" ORDER BY \"ID\" SEPARATOR '|') FROM \"IV_IB_BillOfExchange\""));
+            Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_ReturnBankOcurrence\" WHERE \"IsProcessed\" = 1")));
+        }
+    }
+}
