@@ -3,9 +3,11 @@ using System.Collections;
 using System.Linq;
 using MeldeVel.Tests.BancoDeDados;
 using MeldeVel.UI;
+using MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques;
 using MeldeVel.UI.ConciliacaoDeCartao.Contratos;
+using MeldeVel.UI.Pagamentos.Administracoes;
 using Ninject;
 using Xunit;
 
@@ -101,6 +103,47 @@ namespace MeldeVel.Tests.UI
             finally
             {
                 lista.Close();
+            }
+        }
+
+        /// <summary>"Administração de Pagamentos": "Listar" lists the suppliers' open instalments due in its dates, with their balance.</summary>
+        [Fact]
+        public void Administracao_de_pagamentos_lista_as_parcelas_em_aberto()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<AdministracaoPagamentoForm>();
+            try
+            {
+                form.Show();
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "buttonListar_Click"));
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "gridDeParcelas");
+                Assert.True(grade.DataSource != null, mensagens);
+                Assert.Equal(new[] { ("F001", 250m) }, ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(p => ((string)p.CodigoFornecedor, (decimal)p.SaldoParcela)));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>"Contas a Receber": "Listar" for a customer lists the open instalments of its invoices.</summary>
+        [Fact]
+        public void Contas_a_receber_lista_as_parcelas_em_aberto_do_cliente()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<FormContaAReceber>();
+            try
+            {
+                form.Show();
+                EmpresaDasTelas.Controle<Obberel.UI.EditTextButton>(form, "txtCardCode").Text = "C001";
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdListar_Click"));
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "gridParcelas");
+                Assert.True(grade.DataSource != null, mensagens);
+                Assert.Equal(new[] { (41, 1, 120m) }, ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(p => ((int)p.DocumentoId, (int)p.ParcelaId, (decimal)p.SaldoParcela)));
+            }
+            finally
+            {
+                form.Close();
             }
         }
     }

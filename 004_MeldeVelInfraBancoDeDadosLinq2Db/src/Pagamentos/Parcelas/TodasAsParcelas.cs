@@ -447,7 +447,6 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas
                         MAX(T0.""BalDueCred"") - (MAX(T0.""BalDueDeb"")-MAX(IFNULL(TA.""DebitBoletoAlternativo"",0))) As ""TotalAPagar"",
                         MAX(T0.""BalFcCred"") - (MAX(T0.""BalFcDeb"") - MAX(IFNULL(TA.""DebitBoletoAlternativo"", 0))) As ""SaldoParcelaMoedaEstrangeira"",
                         MAX(T0.""BalFcCred"") - (MAX(T0.""BalFcDeb"") - MAX(IFNULL(TA.""DebitBoletoAlternativo"", 0))) As ""TotalAPagarMoedaEstrangeira"",
-                        0.00 As ""ValorDoDesconto"",
                         0.00 As ""PorcentagemDesconto"",
                         0.00 As ""PorcentagemMulta"",
                         0.00 As ""PorcentagemJurosMora"",
