@@ -348,7 +348,7 @@ namespace MeldeVel.Service
 
             // The jobs of the older settings layer log through log4net only (an unconfigured database list or a
             // configured database not found ends the run there): a one-shot run writes that log to the console.
-            if (arg.StartsWith("--mult-", StringComparison.OrdinalIgnoreCase))
+            if (arg.StartsWith("--mult-", StringComparison.OrdinalIgnoreCase) && !log4net.LogManager.GetRepository().Configured)
                 log4net.Config.BasicConfigurator.Configure();
 
             // Prefix checks make order matter: a switch that is a prefix of another has to be
