@@ -1,11 +1,14 @@
 using System;
 using System.Collections;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using MeldeVel.Tests.BancoDeDados;
 using MeldeVel.UI;
 using MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques;
+using MeldeVel.UI.ConciliacaoBancaria.Processamentos;
 using MeldeVel.UI.ConciliacaoDeCartao.Contratos;
 using MeldeVel.UI.Pagamentos.Administracoes;
 using Ninject;
@@ -143,6 +146,43 @@ namespace MeldeVel.Tests.UI
             }
             finally
             {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// "Processamento de Extrato" opens on the configuration marked default (Banco do Brasil, OFX); "Selecionar Arquivo"
+        /// asks for the file (the file dialog answered as a user would: its path typed in the file-name box, then Open), reads
+        /// it and stores the statement with its lines, which the open statements' grid lists. Run in pt-BR, the culture of
+        /// the client's machine that the add-on (unlike the service, which sets it) reads numbers in.
+        /// </summary>
+        [Fact]
+        public void Processamento_de_extrato_le_o_arquivo_escolhido()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<ExtratoBancarioProcessamentoForm>();
+            var cultura = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+                form.Show();
+                EmpresaDasTelas.Controle<Obberel.UI.EditDateTime>(form, "dataDoExtratoDeEdit").EditValue = null;
+                EmpresaDasTelas.QuandoAbrir<System.Windows.Forms.Form>(d =>
+                {
+                    d.ActiveControl.Text = Path.Combine(BancoDeTeste.Dados, "Arquivos", "extrato-001.ofx");
+                    ((System.Windows.Forms.Button)d.AcceptButton).PerformClick();
+                }, d => d.Modal);
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "menuItemSelecionarArquivo_Click"));
+
+                Assert.True("150.75 42.10" == BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                    "SELECT GROUP_CONCAT(FORMAT(l.\"ValorLancamento\", 2) ORDER BY l.\"Id\" SEPARATOR ' ') FROM \"IV_IB_ExtratoProcessamentoLinha\" l " +
+                    "JOIN \"IV_IB_ExtratoProcessamento\" p ON p.\"Id\" = l.\"ProcessamentoId\" WHERE p.\"Descricao\" = 'extrato-001.ofx'") as string, mensagens);
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "grdAbertos");
+                Assert.Equal(new[] { "extrato-001.ofx" }, ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(p => (string)p.Descricao));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
                 form.Close();
             }
         }

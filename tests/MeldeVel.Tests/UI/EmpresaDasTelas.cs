@@ -78,13 +78,14 @@ namespace MeldeVel.Tests.UI
         /// <summary>
         /// Runs the action on a dialog of type T once the form's handler opens it (ShowDialog's loop keeps the timer
         /// ticking), as a user would fill and confirm it; a dialog the action leaves open (its save refused) is closed.
+        /// Where T alone doesn't tell the dialog (a framework dialog's form), qual picks it.
         /// </summary>
-        public static void QuandoAbrir<T>(Action<T> acao) where T : Form
+        public static void QuandoAbrir<T>(Action<T> acao, Func<T, bool>? qual = null) where T : Form
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var dialogo = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var dialogo = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (qual == null || qual(f)));
                 if (dialogo == null) return;
                 timer.Stop();
                 timer.Dispose();

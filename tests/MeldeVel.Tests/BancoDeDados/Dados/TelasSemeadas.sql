@@ -39,3 +39,12 @@ INSERT INTO OINV ("DocEntry", "DocNum", "CardCode", "CardName", "DocDate", "DocD
 INSERT INTO INV6 ("DocEntry", "InstlmntID", "ObjType", "DueDate", "InsTotal", "PaidToDate", "Paid", "Status", "InstPrcnt") VALUES (41, 1, '13', '2024-04-01', 120, 0, 0, 'O', 100);
 INSERT INTO OJDT ("TransId", "TransType", "TaxDate") VALUES (301, '13', '2024-03-01');
 INSERT INTO JDT1 ("TransId", "Line_ID", "TransType", "ShortName", "RefDate", "DueDate", "Credit", "Debit", "BalDueCred", "BalDueDeb", "BPLId", "CreatedBy", "SourceLine") VALUES (301, 0, '13', 'C001', '2024-03-01', '2024-04-01', 0, 120, 0, 120, 1, 41, 1);
+-- Statement processing: Banco do Brasil (001) statements in OFX (layout 9999_OFX), the configuration marked default (the
+-- screen opens on it), its two entry categories and the company's account 1234 / 56789-0 on branch 1; SAP's bank, house
+-- bank account and ledger accounts.
+INSERT INTO ODSC ("AbsEntry", "BankCode", "BankName", "CountryCod") VALUES (2, '001', 'Banco do Brasil', 'BR');
+INSERT INTO DSC1 ("BankCode", "Account", "Country", "Branch", "AcctName", "GLAccount") VALUES ('001', '56789-0', 'BR', '1234', 'Banco do Brasil c/c', '1.1.1.01');
+INSERT INTO OACT ("AcctCode", "AcctName", "Postable", "Finanse") VALUES ('1.1.1.01', 'Banco do Brasil c/c', 'Y', 'Y'), ('4.1.1.01', 'Tarifas bancárias', 'Y', 'N');
+INSERT INTO "IV_IB_ExtratoConfiguracao" ("Id", "BancoCodigo", "BancoNome", "Layout", "DefinirComoPadrao", "ProcessarPeloServico", "ConciliacaoAutomatica", "PermitirImportarArquivosComMesmoNome", "ConcatenarCodigoLancamentoHistorico", "PreencheRef1NumDocumento", "ExtratoOnlineApi") VALUES (1, '001', 'Banco do Brasil', '9999_OFX', 1, 0, 0, 0, 0, 0, 0);
+INSERT INTO "IV_IB_ExtratoConfiguracaoCategoria" ("ConfiguracaoId", "CategoriaCodigo", "CategoriaDescricao", "TipoOperacao", "ContaContabil", "ContaContabilDescricao", "TipoLancamento", "CriterioDeConcilicao") VALUES (1, 'CREDIT', 'Credito', 2, '1.1.1.01', 'Banco do Brasil c/c', 1, 1), (1, 'DEBIT', 'Debito', 1, '4.1.1.01', 'Tarifas bancárias', 1, 1);
+INSERT INTO "IV_IB_ExtratoConfiguracaoContas" ("IdDaConfiguracao", "BancoCodigo", "Agencia", "Conta", "CodigoDaFilial") VALUES (1, '001', '1234', '56789-0', 1);
