@@ -40,28 +40,37 @@ namespace MeldeVel.Tests.Servico
                 .Invoke(null, new object[] { new[] { servico.Arguments, Program.ServiceIdExeArgumentName + "=" + servico.Id } });
         }
 
-        /// <summary>BankPlusImpressaoDeBoleto: the company's open boletos printed; with no printer here, saved as PDFs in the company's folder.</summary>
+        /// <summary>
+        /// `mono MeldeVel.Service.exe --mult-impressao-cobranca`, as the README runs it: the program (a copy beside its own
+        /// config, its libraries by MONO_PATH) finds the seeded company in its ServiceConfig section, as the admin screen
+        /// saves it, and prints its boletos on the company's printer 'Impressora', which the machine's CUPS holds (.ci/run);
+        /// the DevExpress.Pdf stand-in writes each print job as a PDF into PdfPrintFolder.
+        /// </summary>
         [Fact]
-        public void Impressao_de_cobranca_grava_os_pdfs_dos_boletos_na_pasta_da_empresa()
+        public void Impressao_de_cobranca_imprime_os_boletos_na_impressora_da_empresa()
         {
             var conexao = EmpresaDosServicos.Nova("SBOIMPRESSAO_H18D");
             var pasta = Pasta("impressao");
-            AmbienteDoServico(EmpresaDosServicos.Registrar(conexao, "--mult-impressao-cobranca", pasta));
-            // A machine with no print system (Mono's System.Drawing without CUPS): the printer's name is kept, as on Windows,
-            // and the DevExpress.Pdf stand-in writes each print job as a PDF into PdfPrintFolder.
-            typeof(System.Drawing.Printing.PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")?
-                .GetField("cups_installed", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, false);
+            var servico = EmpresaDosServicos.Registrar(conexao, "--mult-impressao-cobranca", pasta);
             var impressos = Directory.CreateDirectory(Path.Combine(pasta, "impressora")).FullName;
-            Environment.SetEnvironmentVariable("PdfPrintFolder", impressos);
+            var exe = typeof(Program).Assembly.Location;
+            var programa = Path.Combine(pasta, Path.GetFileName(exe));
+            File.Copy(exe, programa);
+            var bancos = ServiceConfig.SerializeBase64(new System.Collections.Generic.List<BancoDeDadosSap> { new BancoDeDadosSap { Ambiente = "Local", BancoDeDados = conexao.CompanyDb, UsuarioSap = "manager", SenhaSap = "manager" } });
+            File.WriteAllText(programa + ".config", File.ReadAllText(exe + ".config").Replace($"serverName=\"{conexao.Server}\" instanceName=\"\" />",
+                $"serverName=\"{conexao.Server}\" instanceName=\"\" dbUser=\"{conexao.DbUser}\" dbPassword=\"{conexao.DbPassword}\" ambienteCcc=\"true\" bancoDeDadosConfigurados=\"{bancos}\" />"));
+            var inicio = new System.Diagnostics.ProcessStartInfo("mono", $"\"{programa}\" --mult-impressao-cobranca {Program.ServiceIdExeArgumentName}={servico.Id}")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            inicio.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(exe);
+            inicio.EnvironmentVariables["PdfPrintFolder"] = impressos;
+            using var processo = System.Diagnostics.Process.Start(inicio);
+            var saida = processo.StandardOutput.ReadToEndAsync();
+            var erros = processo.StandardError.ReadToEnd();
+            processo.WaitForExit();
 
-            var kernel = SrvMeldeVelKernel.Instance;
-            var boletos = kernel.Resolve<IServicoDeBoletoDeCobranca>();
-            boletos.ChamadoPeloServico = true;
-            foreach (var empresa in kernel.Resolve<IServicoDeEmpresaLocal>().ObterPor(new FiltroEmpresaLocal { ImpressaoAutomatica = true, BancoDeDados = conexao.CompanyDb }))
-                boletos.ImprimirBoletos(boletos.ObterBoletosParaProcesso(empresa, ProcessoDoServicoEnum.ImprimirBoleto, 0), null, empresa, null, empresa.ImprimirBoletoEmCarne);
-
+            Assert.True(processo.ExitCode == 0, saida.Result + erros);
             Assert.Equal(2, Directory.GetFiles(impressos, "*.pdf").Length);
-            Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_BillOfExchange\" WHERE \"NumberOfPrints\" > 0")));
+            Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_BillOfExchange\" WHERE \"NumberOfPrints\" = 1")));
         }
 
         /// <summary>
