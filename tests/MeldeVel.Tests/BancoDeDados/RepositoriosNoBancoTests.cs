@@ -5,6 +5,12 @@ using System.Linq;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Dominio.Integridade;
+using MeldeVel.Dominio.Comum.Enumeradores;
+using MeldeVel.Dominio.Pagamentos.Administracoes;
+using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
+using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento.Filtros;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.FormaDePagamentoBancoComMeioDePagamento.Filtros;
 using MeldeVel.Dominio.Sbo.Projetos;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
@@ -58,6 +64,12 @@ namespace MeldeVel.Tests.BancoDeDados
             kernel.Bind<IUserFieldRepository>().To<UserFieldRepository>();
             kernel.Bind<ITodosOsSboProjeto>().To<TodosOsSboProjeto>();
             kernel.Bind<MeldeVel.Dominio.Comum.IDataDoServidor>().To<DataDoServidor>();
+            // What the tax-type and interest-type field migrations read (the payment-form links and the enums).
+            kernel.Bind<ITodosOsVinculosDeFormaDePagamentoBancoComMeioDePagamento>().To<TodosOsVinculosDeFormaDePagamentoBancoComMeioDePagamento>();
+            kernel.Bind<ITodosOsTiposDeFormasDePagamentoBanco>().To<TodosOsTiposDeFormasDePagamentoBanco>();
+            kernel.Bind<IFiltroFormaDePagamentoBancoComMeioDePagamentoPorMeioDePagamento>().To<FiltroFormaDePagamentoBancoComMeioDePagamentoPorMeioDePagamento>();
+            kernel.Bind<IFiltroFormaDePagamentoBancoComMeioDePagamentoPorSegmentoDoBoleto>().To<FiltroFormaDePagamentoBancoComMeioDePagamentoPorSegmentoDoBoleto>();
+            kernel.Bind<ITodosOsEnumeradores>().To<TodosOsEnumeradores>();
             return kernel;
         }
 

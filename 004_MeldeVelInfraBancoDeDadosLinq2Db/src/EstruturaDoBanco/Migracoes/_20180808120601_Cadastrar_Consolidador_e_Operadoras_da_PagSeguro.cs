@@ -1,9 +1,9 @@
 using FluentMigrator;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using System.Collections.Generic;
-using static MeldeVel.Dominio.Pagamentos.Administracoes.Cartoes.AutenticacaoDoCartaoEnum;
-using static MeldeVel.Dominio.Pagamentos.Administracoes.Cartoes.TipoDeComunicacaoDoConsolidadorDeCartaoEnum;
-using static MeldeVel.Dominio.Pagamentos.Administracoes.Cartoes.TipoDoConsolidadorDeCartaoEnum;
+using static MeldeVel.Dominio.ConciliacaoDeCartao.TiposDeAutenticacao.TipoDeAutenticacaoEnum;
+using static MeldeVel.Infra.Tipos.TiposDeComunicacao.TipoDeComunicacaoEnum;
+using static MeldeVel.Dominio.ConciliacaoDeCartao.ConsolidadorCartao.TipoDoConsolidadorDeCartaoEnum;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 {

@@ -77,6 +77,30 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         Tributos = TributosComCodigoDeBarras,
         ArrecadacaoGuia = TributosComCodigoDeBarras,
         ArrecadacaoFGTS = TributoFgtsGfip,
-        FGTS = TributoFgtsGfip
+        FGTS = TributoFgtsGfip,
+        // The names the links of tax slips give the same forms (the Gps, Ipva, ... forms of a slip;
+        // Ds, Dr the DARF Simples and the DARF without bar code; DA_RJ the DARJ; the GARE-SP DR).
+        BoletoBancarioMascaraDetran = MultaDeTransito,
+        BoletoBancarioMascaraDpvat = TributoDpvat,
+        BoletoBancarioMascaraGFip = TributoFgtsGfip,
+        BoletoBancarioMascaraGnre = TributoGnre,
+        BoletoBancarioMascaraGps = TributoGps,
+        BoletoBancarioMascaraIpva = TributoIpva,
+        BoletoBancarioMascaraLicenciamento = TributoLicenciamento,
+        BoletoBancarioMascaraPrefeituraIptu = TributoIptUPrefeituras,
+        OrgaosGovernamentais_PrefeituraIptu = TributoIptUPrefeituras,
+        DarfSimples = TributoDarfSimples,
+        Ds = TributoDarfSimples,
+        Dr = TributoDarfNormal,
+        TributosDA_RJ = TributoDarj,
+        GareSp_Icms = TributoDareSpIcms,
+        GareSp_ItCmd = TributoDareSpItCmd,
+        GareSp_LicenciamentoVeiculoComFrotaSeguranca = TributoDareSpDr,
+        // State and GRADE tax slips: the GNRE (state taxes) and GRDE forms.
+        BoletoTributosEstadual = TributoGnre,
+        BoletoTributosGRADE = TributoGrde,
+        // Municipal tax slips: the next of the 90s tax-guide codes, not the IPTU form (19), which
+        // as the lowest code linked to a plain boleto would be picked for every boleto paid.
+        BoletoTributosMunicipal = 94
     }
 }

@@ -97,6 +97,19 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         [Description("Pix Qr Code")]
         PagamentoQrCodePix = PixQrCode,
         [Description("Ordem de Pagamento a disposição")]
-        OrdemPagtoADisposicao = OrdemDePagamentoADisposicao
+        OrdemPagtoADisposicao = OrdemDePagamentoADisposicao,
+        // The names the links of tax slips give the methods: slips with bar code (carnês, the
+        // filters of the tax-type fields) are collection slips; the DARF without bar code (the
+        // description code 4 gets just before its link) is the tax without bar code.
+        [Description("Boleto de Arrecadação")]
+        BoletoCarnesEAssemelhados = BoletoDeArrecadacao,
+        [Description("Boleto de Arrecadação")]
+        ComBoletos = BoletoDeArrecadacao,
+        [Description("Boleto de Arrecadação")]
+        diPagamentoDePacote = BoletoDeArrecadacao,
+        [Description("Tributo sem Código de Barras")]
+        DarfSemCodigoBarras = TributoSemCodigoDeBarras,
+        [Description("Pagamento de Tributo")]
+        PagamentoTributo = PagamentoDeTributo
     }
 }

@@ -13,6 +13,12 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
         [Description("Juros ao Dia")]
         JurosAoDia = 1,
         [Description("Juros ao Mês")]
-        JurosAoMes = 2
+        JurosAoMes = 2,
+        // The defaults of VPM2's interest-type field: first the daily interest (1, the list of
+        // instalments' default), then 0 (its update's comment).
+        [Description("Juros ao Dia")]
+        Pre = JurosAoDia,
+        [Description("Juros Manual")]
+        PorMilhar = JurosManual
     }
 }

@@ -28,6 +28,16 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
         CNAB400 = 17,
         Concessionaria = 18,
         DAE = 19,
-        Empresa = 20
+        Empresa = 20,
+        // The names the links of tax slips give the segments. The twelve tax forms of 2018 are the
+        // carnês' (segment 6): under 5 or 7 they would repeat the forms 2016 links there. The
+        // tax-type fields (IB_TipoImposto) list the forms of governmental slips, the segment whose
+        // payment takes its form from that field.
+        O_MultaDeTransitoPorViolacao = CarnesEAssemelhados,
+        Segmento_O = OrgaosGovernamentais,
+        seg02Acrescimos = OrgaosGovernamentais,
+        DeArrecadacao = Arrecadacao,
+        TributosComCodigoDeBarras = Arrecadacao,
+        JTituloDeImposto_Iss_Darf_Gps = OrgaosGovernamentais
     }
 }

@@ -37,6 +37,9 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia
         PixFornecedor = 12,
         PixAvulso = 13,
         Transferencia = 14,
-        ManutencaoDeConta = 15
+        ManutencaoDeConta = 15,
+        // Tax slips' links carry no transfer kind.
+        Itau = Nenhum,
+        Utilizado = Nenhum
     }
 }
