@@ -99,6 +99,9 @@ namespace MeldeVel.Tests.BancoDeDados
                 .Where(m => m != null).Max(m => m.Version);
             Assert.Equal(maisNova, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT MAX(\"Version\") FROM \"{new VersionTable().TableName}\"")));
             Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM CSHS WHERE \"FormID\" = '141' AND \"ItemID\" = 'U_IV_IB_CentroDeCusto5'")));
+            // The journal lines' tax type (read by the payments and the collection return) lists the forms linked to
+            // governmental slips, form 12 (other taxes with bar code) among them: a filter naming no link leaves only "0".
+            Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM UFD1 U JOIN CUFD C ON C.\"TableID\" = U.\"TableID\" AND C.\"FieldID\" = U.\"FieldID\" WHERE C.\"TableID\" = 'JDT1' AND C.\"AliasID\" = 'IB_TipoImposto' AND U.\"FldValue\" = '12'")));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "INSERT INTO OCRC (\"CreditCard\", \"CardName\") VALUES (1, 'Visa')",
                 "INSERT INTO ORCT (\"DocEntry\", \"DocNum\", \"CardCode\", \"CardName\", \"DocDate\", \"Canceled\", \"BPLId\") VALUES (10, 110, 'C001', 'Cliente Um', '2024-03-01', 'N', 1)",
