@@ -91,7 +91,7 @@ namespace MeldeVel.Tests.Servico
                 Connection = new ServiceConnection
                 {
                     Name = "teste", DBName = conexao.CompanyDb, DBProviderEnum = DBProviderEnum.HANA, FullServerName = conexao.Server,
-                    DBUser = conexao.DbUser, DBPassword = conexao.DbPassword, AmbienteCloud = true, SAPUserName = "manager"
+                    DBUser = conexao.DbUser, DBPassword = conexao.DbPassword, AmbienteCloud = true, SAPUserName = "manager", SAPHost = conexao.Server
                 }
             };
             new ServiceLiteDbRepositorio(null).Salvar(servico);

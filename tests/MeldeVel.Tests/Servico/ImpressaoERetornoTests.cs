@@ -66,7 +66,7 @@ namespace MeldeVel.Tests.Servico
 
         /// <summary>
         /// BankPlusProcessamentoDeRetornoDeCobranca: after the remittance and the return import, each contract's return is
-        /// validated and processed: its occurrences 06 (configured as Liquidado) settle their boletos in the add-on.
+        /// validated and processed: its occurrences 06 (configured as Liquidado) settle their boletos in the add-on and in SAP.
         /// </summary>
         [Fact]
         public void Retorno_de_cobranca_liquida_os_boletos_das_ocorrencias()
@@ -88,6 +88,11 @@ namespace MeldeVel.Tests.Servico
             Assert.Equal($"1;{(int)StatusDeBoletoEnum.Liquidado}|2;{(int)StatusDeBoletoEnum.Liquidado}", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
                 "SELECT GROUP_CONCAT(\"ID\" || ';' || \"Status\" ORDER BY \"ID\" SEPARATOR '|') FROM \"IV_IB_BillOfExchange\""));
             Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_ReturnBankOcurrence\" WHERE \"IsProcessed\" = 1")));
+            // Settled in SAP: an incoming payment per boleto pays its invoice's instalment, and the return's credit
+            // moves from the contract's write-off account to its bank account.
+            Assert.Equal("101;150.000000|102;275.500000", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT GROUP_CONCAT(R.\"DocEntry\" || ';' || P.\"PaidToDate\" ORDER BY R.\"DocEntry\" SEPARATOR '|') FROM RCT2 R JOIN INV6 P ON P.\"DocEntry\" = R.\"DocEntry\" AND P.\"InstlmntID\" = R.\"InstId\""));
+            Assert.Equal("1.1.1.01;425.500000", BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Account\" || ';' || \"Debit\" FROM JDT1 WHERE \"Debit\" > 0"));
         }
     }
 }

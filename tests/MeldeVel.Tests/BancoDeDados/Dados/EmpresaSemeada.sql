@@ -97,3 +97,6 @@ INSERT INTO "IV_IB_Renegociacao" ("Codigo", "FilialId", "EmpresaId", "CodigoParc
 -- h18d: the return configuration's occurrence 06 gives its boletos the status the settlement of `--mult-retorno-cobranca`
 -- takes (StatusDeBoletoEnum.Liquidado, 100; 4 is Baixado, which the screen's list also shows as "Liquidado").
 UPDATE "IV_IB_ReturnOfBankConfiguration" SET "BoeStatusId" = 100 WHERE "ID" = 1;
+-- Issue 18: the contract's ledger accounts, as its screen keeps them: the bank account the return's credit is posted to
+-- and the write-off account its incoming payments take.
+UPDATE "IV_IB_ContractBank" SET "AccountAccounting" = '1.1.1.01', "AccountDown" = '1.1.2.01' WHERE "ID" = 1;

@@ -38,13 +38,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 
             var ocorrenciasLiquidadas =
                 retornoCobranca.Ocorrencias.Where(p => p.StatusEnum == StatusDeBoletoEnum.Liquidado &&
+                                                       !string.IsNullOrEmpty(p.Divergencia) &&
                                                        !p.Processado &&
                                                        !p.GeraAdiantamentoParaCliente)
                     .OrderBy(x => x.ModalidadeId).ThenBy(z => z.BoletoId).ToList();
 
-            // Non-liquidation occurrences come first and liquidations last, each sorted by
-            // modality and boleto, so the caller always handles write-offs and other events before
-            // payments.
+            // Non-liquidation occurrences come first and liquidations with a divergence last, each
+            // sorted by modality and boleto; liquidations without divergence are left to the
+            // settlement stage (ProcessarOcorrenciasDeBaixaDeTitulos).
             var ocorrencias = new List<RetornoCobrancaOcorrencia>();
             ocorrencias.AddRange(ocorrenciasBaixadas);
             ocorrencias.AddRange(ocorrenciasLiquidadas);
