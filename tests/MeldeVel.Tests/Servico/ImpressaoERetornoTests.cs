@@ -1,17 +1,7 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using InventApp.Client.InfrasLiteDb;
-using InventApp.Client.LiteDbLoggers;
-using MeldeVel.Dominio.CobrancaBancaria.Servicos;
-using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
-using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Filtros;
-using MeldeVel.Dominio.CobrancaBancaria.Empresa;
-using MeldeVel.Dominio.CobrancaBancaria.Empresa.Filtro;
-using MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Service;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Tests.BancoDeDados;
@@ -20,30 +10,41 @@ using Xunit;
 namespace MeldeVel.Tests.Servico
 {
     /// <summary>
-    /// `--mult-impressao-cobranca` and `--mult-retorno-cobranca` on the seeded company (EmpresaDosServicos), as each job does
-    /// it for a database it finds (both find theirs through the older app.config layer, ServiceConfig, which the test host
-    /// has none of): in the service's environment (Program's CriarInjecaoParaAmbiente), the job's own calls per company
-    /// or contract.
+    /// `--mult-impressao-cobranca` and `--mult-retorno-cobranca` on the seeded company (EmpresaDosServicos), run by the
+    /// program itself: both find their databases through the older app.config layer, ServiceConfig, which the test host
+    /// has none of.
     /// </summary>
     [Collection("ObberelDI")]
     public class ImpressaoERetornoTests
     {
         static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
 
-        static void AmbienteDoServico(InventApp.Client.ServicesConnection.Service servico)
+        /// <summary>
+        /// `mono MeldeVel.Service.exe <job> registered_service_id=...`, as the README runs it: the program (a copy beside its
+        /// own config, its libraries by MONO_PATH) finds the seeded company in its ServiceConfig section, as the admin screen
+        /// saves it.
+        /// </summary>
+        static void ExecutarPrograma(DbConnectionString conexao, InventApp.Client.ServicesConnection.Service servico, string pasta, string impressos = "")
         {
-            var kernel = SrvMeldeVelKernel.Instance;
-            kernel.Unbind<RepositorioLiteDb<InventApp.Client.ServicesConnection.Service>>();
-            kernel.Unbind<RepositorioLiteDb<EventoLog>>();
-            kernel.Unbind<MeldeVel.Dominio.Comum.IInformacoesAmbiente>();
-            typeof(Program).GetMethod("CriarInjecaoParaAmbiente", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { new[] { servico.Arguments, Program.ServiceIdExeArgumentName + "=" + servico.Id } });
+            var exe = typeof(Program).Assembly.Location;
+            var programa = Path.Combine(pasta, Path.GetFileName(exe));
+            File.Copy(exe, programa);
+            var bancos = ServiceConfig.SerializeBase64(new System.Collections.Generic.List<BancoDeDadosSap> { new BancoDeDadosSap { Ambiente = "Local", BancoDeDados = conexao.CompanyDb, UsuarioSap = "manager", SenhaSap = "manager" } });
+            File.WriteAllText(programa + ".config", File.ReadAllText(exe + ".config").Replace($"serverName=\"{conexao.Server}\" instanceName=\"\" />",
+                $"serverName=\"{conexao.Server}\" instanceName=\"\" dbUser=\"{conexao.DbUser}\" dbPassword=\"{conexao.DbPassword}\" ambienteCcc=\"true\" bancoDeDadosConfigurados=\"{bancos}\" />"));
+            var inicio = new System.Diagnostics.ProcessStartInfo("mono", $"\"{programa}\" {servico.Arguments} {Program.ServiceIdExeArgumentName}={servico.Id}")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            inicio.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(exe);
+            inicio.EnvironmentVariables["PdfPrintFolder"] = impressos;
+            using var processo = System.Diagnostics.Process.Start(inicio);
+            var saida = processo.StandardOutput.ReadToEndAsync();
+            var erros = processo.StandardError.ReadToEnd();
+            processo.WaitForExit();
+            Assert.True(processo.ExitCode == 0, saida.Result + erros);
         }
 
         /// <summary>
-        /// `mono MeldeVel.Service.exe --mult-impressao-cobranca`, as the README runs it: the program (a copy beside its own
-        /// config, its libraries by MONO_PATH) finds the seeded company in its ServiceConfig section, as the admin screen
-        /// saves it, and prints its boletos on the company's printer 'Impressora', which the machine's CUPS holds (.ci/run);
+        /// `mono MeldeVel.Service.exe --mult-impressao-cobranca` prints the company's boletos on the company's printer 'Impressora', which the machine's CUPS holds (.ci/run);
         /// the DevExpress.Pdf stand-in writes each print job as a PDF into PdfPrintFolder.
         /// </summary>
         [Fact]
@@ -53,22 +54,7 @@ namespace MeldeVel.Tests.Servico
             var pasta = Pasta("impressao");
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-impressao-cobranca", pasta);
             var impressos = Directory.CreateDirectory(Path.Combine(pasta, "impressora")).FullName;
-            var exe = typeof(Program).Assembly.Location;
-            var programa = Path.Combine(pasta, Path.GetFileName(exe));
-            File.Copy(exe, programa);
-            var bancos = ServiceConfig.SerializeBase64(new System.Collections.Generic.List<BancoDeDadosSap> { new BancoDeDadosSap { Ambiente = "Local", BancoDeDados = conexao.CompanyDb, UsuarioSap = "manager", SenhaSap = "manager" } });
-            File.WriteAllText(programa + ".config", File.ReadAllText(exe + ".config").Replace($"serverName=\"{conexao.Server}\" instanceName=\"\" />",
-                $"serverName=\"{conexao.Server}\" instanceName=\"\" dbUser=\"{conexao.DbUser}\" dbPassword=\"{conexao.DbPassword}\" ambienteCcc=\"true\" bancoDeDadosConfigurados=\"{bancos}\" />"));
-            var inicio = new System.Diagnostics.ProcessStartInfo("mono", $"\"{programa}\" --mult-impressao-cobranca {Program.ServiceIdExeArgumentName}={servico.Id}")
-            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            inicio.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(exe);
-            inicio.EnvironmentVariables["PdfPrintFolder"] = impressos;
-            using var processo = System.Diagnostics.Process.Start(inicio);
-            var saida = processo.StandardOutput.ReadToEndAsync();
-            var erros = processo.StandardError.ReadToEnd();
-            processo.WaitForExit();
-
-            Assert.True(processo.ExitCode == 0, saida.Result + erros);
+            ExecutarPrograma(conexao, servico, pasta, impressos);
             Assert.Equal(2, Directory.GetFiles(impressos, "*.pdf").Length);
             Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_BillOfExchange\" WHERE \"NumberOfPrints\" = 1")));
         }
@@ -86,13 +72,7 @@ namespace MeldeVel.Tests.Servico
             EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-geracao-remessa-cobranca", pasta));
             File.Copy(Path.Combine(BancoDeTeste.Dados, "RetornoItau400.RET"), Path.Combine(pasta, "CB141201.RET"));
             EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-importacao-retorno-cobranca", pasta));
-            AmbienteDoServico(EmpresaDosServicos.Registrar(conexao, "--mult-retorno-cobranca", pasta));
-
-            var kernel = SrvMeldeVelKernel.Instance;
-            var retornos = kernel.Resolve<IServicoDeRetornoDeCobranca>();
-            retornos.ChamadoPeloServico = true;
-            foreach (var contrato in kernel.Resolve<IServicoDeContratoBancario>().ObterPor(new FiltroContratoBancario { RetornoAutomatico = true, ComLinhas = true, Ativo = true }))
-                retornos.ProcessarAutomatico(contrato.EmpresaLocal, contrato, (mensagem, erro) => Console.Error.WriteLine(mensagem + " " + erro));
+            ExecutarPrograma(conexao, EmpresaDosServicos.Registrar(conexao, "--mult-retorno-cobranca", pasta), pasta);
 
             Assert.Equal($"1;{(int)StatusDeBoletoEnum.Liquidado}|2;{(int)StatusDeBoletoEnum.Liquidado}", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
                 "SELECT GROUP_CONCAT(\"ID\" || ';' || \"Status\" ORDER BY \"ID\" SEPARATOR '|') FROM \"IV_IB_BillOfExchange\""));
