@@ -21,6 +21,7 @@ using MeldeVel.Dominio.Sbo.CentrosDeCusto;
 using MeldeVel.Service;
 using MeldeVel.Service.Configuration;
 using MeldeVel.Tests.BancoDeDados;
+using Xunit;
 using Ninject;
 
 namespace MeldeVel.Tests.Servico
@@ -127,6 +128,30 @@ namespace MeldeVel.Tests.Servico
                 // The next test that starts the service (a job, or the API) binds its own environment again.
                 DesfazerLigacoesDoAmbiente();
             }
+        }
+
+        /// <summary>
+        /// `mono MeldeVel.Service.exe <job> registered_service_id=...`, as the README runs it: the program (a copy beside its
+        /// own config, its libraries by MONO_PATH) finds the seeded company in its ServiceConfig section, as the admin screen
+        /// saves it.
+        /// </summary>
+        public static void ExecutarPrograma(DbConnectionString conexao, Service servico, string pasta, string impressos = "")
+        {
+            var exe = typeof(Program).Assembly.Location;
+            var programa = Path.Combine(pasta, Path.GetFileName(exe));
+            File.Copy(exe, programa);
+            var bancos = ServiceConfig.SerializeBase64(new System.Collections.Generic.List<BancoDeDadosSap> { new BancoDeDadosSap { Ambiente = "Local", BancoDeDados = conexao.CompanyDb, UsuarioSap = "manager", SenhaSap = "manager" } });
+            File.WriteAllText(programa + ".config", File.ReadAllText(exe + ".config").Replace($"serverName=\"{conexao.Server}\" instanceName=\"\" />",
+                $"serverName=\"{conexao.Server}\" instanceName=\"\" dbUser=\"{conexao.DbUser}\" dbPassword=\"{conexao.DbPassword}\" ambienteCcc=\"true\" bancoDeDadosConfigurados=\"{bancos}\" />"));
+            var inicio = new System.Diagnostics.ProcessStartInfo("mono", $"\"{programa}\" {servico.Arguments} {Program.ServiceIdExeArgumentName}={servico.Id}")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            inicio.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(exe);
+            inicio.EnvironmentVariables["PdfPrintFolder"] = impressos;
+            using var processo = System.Diagnostics.Process.Start(inicio);
+            var saida = processo.StandardOutput.ReadToEndAsync();
+            var erros = processo.StandardError.ReadToEnd();
+            processo.WaitForExit();
+            Assert.True(processo.ExitCode == 0, saida.Result + erros);
         }
     }
 }

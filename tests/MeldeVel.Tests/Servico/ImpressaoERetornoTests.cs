@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
-using MeldeVel.Service;
-using MeldeVel.Service.Configuration;
 using MeldeVel.Tests.BancoDeDados;
 using Xunit;
 
@@ -20,30 +17,6 @@ namespace MeldeVel.Tests.Servico
         static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
 
         /// <summary>
-        /// `mono MeldeVel.Service.exe <job> registered_service_id=...`, as the README runs it: the program (a copy beside its
-        /// own config, its libraries by MONO_PATH) finds the seeded company in its ServiceConfig section, as the admin screen
-        /// saves it.
-        /// </summary>
-        static void ExecutarPrograma(DbConnectionString conexao, InventApp.Client.ServicesConnection.Service servico, string pasta, string impressos = "")
-        {
-            var exe = typeof(Program).Assembly.Location;
-            var programa = Path.Combine(pasta, Path.GetFileName(exe));
-            File.Copy(exe, programa);
-            var bancos = ServiceConfig.SerializeBase64(new System.Collections.Generic.List<BancoDeDadosSap> { new BancoDeDadosSap { Ambiente = "Local", BancoDeDados = conexao.CompanyDb, UsuarioSap = "manager", SenhaSap = "manager" } });
-            File.WriteAllText(programa + ".config", File.ReadAllText(exe + ".config").Replace($"serverName=\"{conexao.Server}\" instanceName=\"\" />",
-                $"serverName=\"{conexao.Server}\" instanceName=\"\" dbUser=\"{conexao.DbUser}\" dbPassword=\"{conexao.DbPassword}\" ambienteCcc=\"true\" bancoDeDadosConfigurados=\"{bancos}\" />"));
-            var inicio = new System.Diagnostics.ProcessStartInfo("mono", $"\"{programa}\" {servico.Arguments} {Program.ServiceIdExeArgumentName}={servico.Id}")
-            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            inicio.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(exe);
-            inicio.EnvironmentVariables["PdfPrintFolder"] = impressos;
-            using var processo = System.Diagnostics.Process.Start(inicio);
-            var saida = processo.StandardOutput.ReadToEndAsync();
-            var erros = processo.StandardError.ReadToEnd();
-            processo.WaitForExit();
-            Assert.True(processo.ExitCode == 0, saida.Result + erros);
-        }
-
-        /// <summary>
         /// `mono MeldeVel.Service.exe --mult-impressao-cobranca` prints the company's boletos on the company's printer 'Impressora', which the machine's CUPS holds (.ci/run);
         /// the DevExpress.Pdf stand-in writes each print job as a PDF into PdfPrintFolder.
         /// </summary>
@@ -54,7 +27,7 @@ namespace MeldeVel.Tests.Servico
             var pasta = Pasta("impressao");
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-impressao-cobranca", pasta);
             var impressos = Directory.CreateDirectory(Path.Combine(pasta, "impressora")).FullName;
-            ExecutarPrograma(conexao, servico, pasta, impressos);
+            EmpresaDosServicos.ExecutarPrograma(conexao, servico, pasta, impressos);
             Assert.Equal(2, Directory.GetFiles(impressos, "*.pdf").Length);
             Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_BillOfExchange\" WHERE \"NumberOfPrints\" = 1")));
         }
@@ -72,7 +45,7 @@ namespace MeldeVel.Tests.Servico
             EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-geracao-remessa-cobranca", pasta));
             File.Copy(Path.Combine(BancoDeTeste.Dados, "RetornoItau400.RET"), Path.Combine(pasta, "CB141201.RET"));
             EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-importacao-retorno-cobranca", pasta));
-            ExecutarPrograma(conexao, EmpresaDosServicos.Registrar(conexao, "--mult-retorno-cobranca", pasta), pasta);
+            EmpresaDosServicos.ExecutarPrograma(conexao, EmpresaDosServicos.Registrar(conexao, "--mult-retorno-cobranca", pasta), pasta);
 
             Assert.Equal($"1;{(int)StatusDeBoletoEnum.Liquidado}|2;{(int)StatusDeBoletoEnum.Liquidado}", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
                 "SELECT GROUP_CONCAT(\"ID\" || ';' || \"Status\" ORDER BY \"ID\" SEPARATOR '|') FROM \"IV_IB_BillOfExchange\""));

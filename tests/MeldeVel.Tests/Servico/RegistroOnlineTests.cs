@@ -1,14 +1,6 @@
 using System;
 using System.IO;
-using System.Reflection;
-using InventApp.Client.InfrasLiteDb;
-using InventApp.Client.LiteDbLoggers;
-using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
-using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario;
-using MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario.Filtros;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Service;
-using MeldeVel.Service.Configuration;
 using MeldeVel.Tests.BancoDeDados;
 using Newtonsoft.Json.Linq;
 using PagarMe;
@@ -17,10 +9,9 @@ using Xunit;
 namespace MeldeVel.Tests.Servico
 {
     /// <summary>
-    /// `--mult-registro-online-api`'s work on the seeded company (EmpresaDosServicos), as the job does it for each company it finds
-    /// (BankPlusRegistroDeCyroNorPelaApi finds them through the older app.config layer, ServiceConfig, which the test host
-    /// has none of): in the service's environment (Program's CriarInjecaoParaAmbiente), each active contract that
-    /// registers by API gets RegistrarCobrancaOnlineApiPeloServico. The contract's "URL de Emissão" is the Pagar.me
+    /// `--mult-registro-online-api` on the seeded company (EmpresaDosServicos), run by the program itself (it finds its
+    /// companies through the older app.config layer, ServiceConfig): each active contract that registers by API gets
+    /// RegistrarCobrancaOnlineApiPeloServico. The contract's "URL de Emissão" is the Pagar.me
     /// stand-in (Bradesco PagarMe V1).
     /// </summary>
     [Collection("ObberelDI")]
@@ -47,16 +38,7 @@ namespace MeldeVel.Tests.Servico
                 $"UPDATE \"IV_IB_BillOfExchange\" SET \"ContractBank\" = 2, \"Status\" = {(int)StatusDeBoletoEnum.Gerado}");
 
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-registro-online-api", pasta);
-            var kernel = SrvMeldeVelKernel.Instance;
-            kernel.Unbind<RepositorioLiteDb<InventApp.Client.ServicesConnection.Service>>();
-            kernel.Unbind<RepositorioLiteDb<EventoLog>>();
-            kernel.Unbind<MeldeVel.Dominio.Comum.IInformacoesAmbiente>();
-            typeof(Program).GetMethod("CriarInjecaoParaAmbiente", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { new[] { servico.Arguments, Program.ServiceIdExeArgumentName + "=" + servico.Id } });
-            var boletos = kernel.Resolve<IServicoDeBoletoDeCobranca>();
-            boletos.ChamadoPeloServico = true;
-            foreach (var contrato in kernel.Resolve<IServicoDeContratoBancario>().ObterPor(new FiltroContratoBancario { RegistraBoletoPelaApi = true, ComLinhas = true, Ativo = true }))
-                boletos.RegistrarCobrancaOnlineApiPeloServico(contrato, (mensagem, erro) => Console.Error.WriteLine(mensagem + " " + erro));
+            EmpresaDosServicos.ExecutarPrograma(conexao, servico, pasta);
 
             // Boleto 1 (C001, a valid CNPJ) registered: the bank's transaction id and digitable line on it, confirmed;
             // boleto 2 (C002, a CNPJ with wrong check digits) refused by the bank, left as it was.
