@@ -46,6 +46,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.DetalhesDaEmpresa
         {
             // Left join keeps accounts without a matching ledger account; for those,
             // ContaContabilNome comes back empty.
+            var bancoPadrao = ObterTabela<BancoPadraoDaEmpresa>(db);
             var bancos = from contas in ObterTabela(db).LeftJoin(
                              ObterTabela<Dominio.Sbo.ContasContabils.ContaContabilDoSap>(db),
                              (conta, contacontab) => conta.ContaContabil == contacontab.Codigo,
@@ -62,7 +63,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.DetalhesDaEmpresa
                              ContaContabil = contas.conta.ContaContabil,
                              ContaContabilNome = contas.contacontab.Nome,
                              ContaContabilProvisoria = contas.conta.ContaContabilProvisoria,
-                             Operacao = contas.conta.Operacao
+                             Operacao = contas.conta.Operacao,
+                             // The company's default house bank account, as the company details (OADM) name it.
+                             ContaPadrao = bancoPadrao.Any(p => p.CodigoDoBanco == contas.conta.CodigoDoBanco &&
+                                 p.NumeroDaAgencia == contas.conta.NumeroDaAgencia && p.NumeroDaConta == contas.conta.NumeroDaConta)
                          };
             return bancos;
         }

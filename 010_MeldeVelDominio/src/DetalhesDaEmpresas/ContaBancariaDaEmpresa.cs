@@ -11,7 +11,8 @@ namespace MeldeVel.Dominio.DetalhesDaEmpresas
         public string CodigoDoPais { get; set; }
 
         /// <summary>
-        /// Marks the company's default account for payments.
+        /// Marks the company's default account for payments: the house bank account the company details (OADM) name as
+        /// the default bank account; the repository's query fills it.
         /// </summary>
         [LinqToDB.Mapping.NotColumn]
         public bool ContaPadrao { get; set; }

@@ -55,7 +55,7 @@ namespace MeldeVel.Tests.Servico
             Path.Combine(pasta, "Importados", DateTime.Today.ToString("yyyy"), DateTime.Today.ToString("MM"), DateTime.Today.ToString("dd"), arquivo);
 
         [Fact]
-        public void Leitura_de_retorno_de_pagamento_grava_e_valida_as_ocorrencias_dos_pagamentos()
+        public void Leitura_de_retorno_de_pagamento_grava_valida_e_baixa_os_pagamentos()
         {
             var conexao = EmpresaDosServicos.Nova("SBORETPAG");
             var pasta = Pasta("retpag");
@@ -69,6 +69,13 @@ namespace MeldeVel.Tests.Servico
             Assert.Equal("1:987.65:00:1:1 2:120.00:00:1:1", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
                 "SELECT GROUP_CONCAT(CONCAT(o.\"Documento\", ':', FORMAT(o.\"ValorPago\", 2), ':', o.\"Ocorrencia\", ':', o.\"Validado\", ':', o.\"Pago\") ORDER BY o.\"Documento\" SEPARATOR ' ') " +
                 "FROM \"IV_IB_OcorrenciaDoRetornoDeOrdemDePagamento\" o JOIN \"IV_IB_RetornoDeOrdemDePagamento\" r ON r.\"Codigo\" = o.\"RetornoPagamento_Id\" WHERE r.\"CodigoDoContrato\" = 1"));
+            // Each is settled: an outgoing payment to the supplier from the contract's account (the company's default house
+            // bank account) paying its invoice, linked to the payment and to the occurrence, and the settlement's entry.
+            Assert.Equal("1:F001:1.1.1.01:987.65:71:1:1 2:F002:1.1.1.01:120.00:72:1:1", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT GROUP_CONCAT(CONCAT(p.\"BoletoId\", ':', v.\"CardCode\", ':', v.\"TrsfrAcct\", ':', FORMAT(v.\"TrsfrSum\", 2), ':', l.\"DocEntry\", ':', o.\"CodigoContasAPagar\" = v.\"DocEntry\", ':', " +
+                "(SELECT COUNT(*) FROM \"IV_IB_LancamentoPagamento\" e WHERE e.\"NumeroPagamento\" = p.\"BoletoId\" AND e.\"CodigoParcela\" = l.\"DocEntry\")) ORDER BY p.\"BoletoId\" SEPARATOR ' ') " +
+                "FROM \"IV_IB_Pagamento\" p JOIN OVPM v ON v.\"DocEntry\" = p.\"ContaPagarId\" JOIN VPM2 l ON l.\"DocNum\" = v.\"DocEntry\" " +
+                "JOIN \"IV_IB_OcorrenciaDoRetornoDeOrdemDePagamento\" o ON o.\"Boleto\" = p.\"BoletoId\""));
         }
 
         [Fact]

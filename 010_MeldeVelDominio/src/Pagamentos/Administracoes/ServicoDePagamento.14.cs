@@ -255,7 +255,13 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 using (var using1 = _controleDeTransacao.Crie())
                 {
                     //itera a lista das contas a pagar a serem pagar e efeutua as baixas de cada
-                    contasPagarApagar.ForEach(contaAPagar => _todosOsContaPagarDoSap.Incluir(contaAPagar));
+                    contasPagarApagar.ForEach(contaAPagar =>
+                    {
+                        _todosOsContaPagarDoSap.Incluir(contaAPagar);
+                        // The outgoing payment made is the slip's payable, which the callers copy onto the payment
+                        // and the return's occurrence.
+                        boleto.ContaPagarId = contaAPagar.NumeroInterno;
+                    });
                     listaLancamentoCompensacao.ForEach(x =>
                     {
                         // A compensation entry is attached to the payable whose document number matches its

@@ -84,6 +84,16 @@ INSERT INTO "IV_IB_Pagamento" ("Codigo", "BoletoId", "BoletoSituacao", "CodigoDo
   (1, 1, 3, 1, 1, 'F001', 'Fornecedor Um Ltda', '2024-05-10', 987.65, 987.65, 1, '2024-05-01', 1),
   (2, 2, 3, 1, 1, 'F002', 'Fornecedor Dois Ltda', '2024-05-10', 120.00, 120.00, 1, '2024-05-01', 1);
 INSERT INTO "IV_IB_ContratoDePagamento" ("Codigo", "Descricao", "DataCadastro", "CodigoDaFilial", "CodigoDoBanco", "Agencia", "ContaCorrente", "ContaDigito", "PaisDoBanco", "CodigoDoLayoutDaRemessa", "CodigoDoLayoutDeRetorno", "ProcessaRetornoPeloServico", "CodigoDoLayoutDeDda", "DiretorioPadraoDeDda", "FiltroParaArquivoDeDda", "UtilizarServicoAutomatizacaoDda", "VinculoAutomaticoServicoDda", "NumeroDiasParaVinculoDda") VALUES (2, 'DDA Itaú', '2024-05-01', 1, '341', '1234', '12345', '0', 'BR', 'DDA_CNAB240', 'DDA_CNAB240', 0, 'DDA_CNAB240', '/tmp/meldevel/dda', '*.ret', 1, 0, 30);
+-- h18p: contract 1's account is the company's default house bank account (company details), the one the settlement of
+-- the returned payments pays from.
+UPDATE OADM SET "DflBnkCode" = '001', "DflBranch" = '1234', "DflBnkAcct" = '56789-0';
+-- The suppliers' open purchase invoices the two payments pay (one instalment each), as the payments' instalments.
+INSERT INTO OCRD ("CardCode", "CardName", "CardType") VALUES ('F001', 'Fornecedor Um Ltda', 'S'), ('F002', 'Fornecedor Dois Ltda', 'S');
+INSERT INTO OPCH ("DocEntry", "DocNum", "CardCode", "ObjType", "DocCur", "DocRate", "TaxDate") VALUES (71, 171, 'F001', '18', 'R$', 1, '2024-04-10'), (72, 172, 'F002', '18', 'R$', 1, '2024-04-10');
+INSERT INTO PCH6 ("DocEntry", "InstlmntID", "ObjType", "InstPrcnt") VALUES (71, 1, '18', 100), (72, 1, '18', 100);
+INSERT INTO "IV_IB_PagamentoParcela" ("Codigo", "PagamentoCodigo", "TipoDocumento", "DocumentoId", "ParcelaId", "NumeroNota", "ParceiroCodigo", "ParceiroNome", "DataDocumento", "DataLancamento", "DataVencimento", "FilialId", "ValorParcela", "ValorPago", "TotalAPagar", "TotalDoPagamento", "TotalMoedaEstrangeira", "TipoJuros", "Moeda", "TaxaMoedaCorrente") VALUES
+  (1, 1, 18, 71, 1, '171', 'F001', 'Fornecedor Um Ltda', '2024-04-10', '2024-04-10', '2024-05-10', 1, 987.65, 0, 987.65, 987.65, 987.65, 1, 'R$', 1),
+  (2, 2, 18, 72, 1, '172', 'F002', 'Fornecedor Dois Ltda', '2024-04-10', '2024-04-10', '2024-05-10', 1, 120.00, 0, 120.00, 120.00, 120.00, 1, 'R$', 1);
 -- Card movements: GetNet (consolidator 007) files imported by the service from /tmp/meldevel/cartao, its contract for
 -- the branch with the point of sale 000000012345678 and the contract's ledger accounts.
 UPDATE "IV_IB_ConsolidadorDeCartao" SET "ImportacaoPeloServico" = 1, "DiretorioParaRetorno" = '/tmp/meldevel/cartao' WHERE "Codigo" = '007';
