@@ -65,8 +65,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.DetalhesDaEmpresa
                              ContaContabilProvisoria = contas.conta.ContaContabilProvisoria,
                              Operacao = contas.conta.Operacao,
                              // The company's default house bank account, as the company details (OADM) name it.
-                             ContaPadrao = bancoPadrao.Any(p => p.CodigoDoBanco == contas.conta.CodigoDoBanco &&
-                                 p.NumeroDaAgencia == contas.conta.NumeroDaAgencia && p.NumeroDaConta == contas.conta.NumeroDaConta)
+                             ContaPadrao = bancoPadrao.Any(p => p.CodigoDoBanco == contas.conta.CodigoDoBanco && p.NumeroDaConta == contas.conta.NumeroDaConta)
                          };
             return bancos;
         }
