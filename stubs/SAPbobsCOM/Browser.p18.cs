@@ -1,6 +1,6 @@
 // Stand-in for the DI API's XML loading (SAPbobsCOM Browser.ReadXml): before Add, the business object takes the values
 // the read XML names: the group named as the object fills its own properties, a group named as one of its line
-// collections (Payments_Invoices, JournalEntries_Lines) fills one line per row. Names the stand-in doesn't hold are
+// collections (JournalEntries_Lines) fills one line per row. Names the stand-in doesn't hold are
 // left out.
 using System;
 using System.Globalization;
@@ -58,13 +58,5 @@ namespace SAPbobsCOM
                 valor = inteiro;
             return valor != null;
         }
-    }
-
-    public partial class Payments
-    {
-        public string TransferAccount { get; set; } = "";
-        public double TransferSum { get; set; }
-        public DateTime TransferDate { get; set; }
-        public string TransferReference { get; set; } = "";
     }
 }

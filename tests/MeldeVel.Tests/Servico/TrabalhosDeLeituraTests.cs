@@ -19,15 +19,6 @@ namespace MeldeVel.Tests.Servico
     {
         static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
 
-        /// <summary>The job's record, with the SAP host its DI API connection takes in the cloud form.</summary>
-        static Service Registrar(DbConnectionString conexao, string comando, string pasta)
-        {
-            var servico = EmpresaDosServicos.Registrar(conexao, comando, pasta);
-            servico.Connection.SAPHost = conexao.Server;
-            new ServiceLiteDbRepositorio(null).Salvar(servico);
-            return servico;
-        }
-
         static string ArquivoNaPasta(string arquivo, string pasta, string origem = null)
         {
             Directory.CreateDirectory(pasta);
@@ -43,7 +34,7 @@ namespace MeldeVel.Tests.Servico
             var entrada = ArquivoNaPasta("extrato-001.ofx", Path.Combine(pasta, "entrada"));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ExtratoConfiguracao\" SET \"DiretorioRetorno\" = '{entrada}' WHERE \"Id\" = 1");
 
-            EmpresaDosServicos.Executar(Registrar(conexao, "--mult-extrato-leitura", pasta));
+            EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-extrato-leitura", pasta));
 
             Assert.True(File.Exists(Path.Combine(entrada, "Importados", DateTime.Today.ToString("yyyy"), DateTime.Today.ToString("MM"), DateTime.Today.ToString("dd"), "extrato-001.ofx")));
             Assert.Equal(2L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Status\" FROM \"IV_IB_ExtratoProcessamento\"")));
@@ -62,7 +53,7 @@ namespace MeldeVel.Tests.Servico
             var entrada = ArquivoNaPasta("pagamento-001.ret", Path.Combine(pasta, "entrada"));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContratoDePagamento\" SET \"DiretorioPadraoDoDeRetorno\" = '{entrada}' WHERE \"Codigo\" = 1");
 
-            EmpresaDosServicos.Executar(Registrar(conexao, "--mult-retorno-pag-leitura", pasta));
+            EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-retorno-pag-leitura", pasta));
 
             Assert.True(File.Exists(Importado(entrada, "pagamento-001.ret")));
             // Each payment the bank returns as paid (occurrence 00) is identified with its scheduled payment and validated as paid.
@@ -86,7 +77,7 @@ namespace MeldeVel.Tests.Servico
             var entrada = ArquivoNaPasta("dda-341.ret", Path.Combine(pasta, "entrada"));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContratoDePagamento\" SET \"DiretorioPadraoDeDda\" = '{entrada}' WHERE \"Codigo\" = 2");
 
-            EmpresaDosServicos.Executar(Registrar(conexao, "--mult-retorno-dda-leitura", pasta));
+            EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-retorno-dda-leitura", pasta));
 
             Assert.True(File.Exists(Importado(entrada, "dda-341.ret")));
             Assert.Equal("33.444.555/0001-66:150.00:2024-05-20 44.555.666/0001-77:275.50:2024-05-25", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
@@ -102,7 +93,7 @@ namespace MeldeVel.Tests.Servico
             var entrada = ArquivoNaPasta("GetNetV10.txt", Path.Combine(pasta, "entrada"), dadosDeCartao);
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ConsolidadorDeCartao\" SET \"DiretorioParaRetorno\" = '{entrada}' WHERE \"Codigo\" = '007'");
 
-            EmpresaDosServicos.Executar(Registrar(conexao, "--mult-importacao-retorno-cartao", pasta));
+            EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-importacao-retorno-cartao", pasta));
 
             Assert.True(File.Exists(Importado(entrada, "GetNetV10.txt")));
             Assert.Equal("1:000000987654:196.00:2024-02-14", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
