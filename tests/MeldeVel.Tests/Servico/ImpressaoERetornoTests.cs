@@ -43,7 +43,8 @@ namespace MeldeVel.Tests.Servico
             var pasta = Pasta("retorno");
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContractBank\" SET \"DirectoryPathOfRemittance\" = '{pasta}', \"DirectoryPathOfReturn\" = '{pasta}' WHERE \"ID\" = 1");
             EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-geracao-remessa-cobranca", pasta));
-            File.Copy(Path.Combine(BancoDeTeste.Dados, "RetornoItau400.RET"), Path.Combine(pasta, "CB141201.RET"));
+            // The bank's answer comes the day the boletos were sent (the file's dates, 14/12/26, are today's).
+            File.WriteAllText(Path.Combine(pasta, "CB141201.RET"), File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "RetornoItau400.RET")).Replace("141226", DateTime.Today.ToString("ddMMyy")));
             EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-importacao-retorno-cobranca", pasta));
             EmpresaDosServicos.ExecutarPrograma(conexao, EmpresaDosServicos.Registrar(conexao, "--mult-retorno-cobranca", pasta), pasta);
 
