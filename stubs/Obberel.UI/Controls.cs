@@ -120,7 +120,7 @@ namespace Obberel.UI
             {
                 BoSearchKey.psk_Index => value is int i && i >= 0 && i < ValidValues.Count ? ValidValues.List[i] : null,
                 BoSearchKey.psk_ByDescription => ValidValues.List.FirstOrDefault(x => x.Description == value?.ToString()),
-                _ => ValidValues.List.FirstOrDefault(x => x.Text == Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture))
+                _ => ValidValues.List.FirstOrDefault(x => x.Text == Convert.ToString(value is Enum ? Convert.ToInt32(value) : value, System.Globalization.CultureInfo.InvariantCulture))
             };
             EditValue = v;
         }

@@ -21,12 +21,13 @@ namespace MeldeVel.Tests.UI
     public class AcoesDasTelasTests
     {
         /// <summary>
-        /// "Contrato Bancário": the list shows its title and captions; "Novo" opens the contract in add mode, and saving it
-        /// without the bank licence file that names its bank is refused (the contract's bank comes only from such a file,
-        /// which can't be had here): nothing is written.
+        /// "Contrato Bancário": the list shows its title and captions; "Novo" opens the contract in add mode, where the
+        /// company is chosen, the bank, wallet and layout imported from the bank ("Importar do Banco": SAP's banks and the
+        /// program's layouts) and the fields filled in. Saved without a description it gives the form's message and stays
+        /// open; with one, it is saved.
         /// </summary>
         [Fact]
-        public void Contrato_bancario_novo_sem_licenca_do_banco_nao_e_salvo()
+        public void Contrato_bancario_novo_pede_a_descricao_e_e_salvo()
         {
             var conexao = EmpresaDasTelas.Conexao;
             var lista = AppMeldeVelKernel.Instance.Get<FormContratoBancarioLista>();
@@ -36,21 +37,57 @@ namespace MeldeVel.Tests.UI
                 Assert.Equal("Contrato Bancário", lista.Text);
                 Assert.Equal(new[] { "OK", "Log", "Novo", "Editar", "Remover", "Duplicar" }.OrderBy(t => t),
                     lista.Controls.OfType<System.Windows.Forms.Button>().Select(b => b.Text).OrderBy(t => t));
-                FormContratoBancario? aberto = null;
+                string? aoSalvarSemDescricao = null;
                 EmpresaDasTelas.QuandoAbrir<FormContratoBancario>(f =>
                 {
-                    aberto = f;
+                    Escolher(f, "txtCompany", "1");
+                    EmpresaDasTelas.QuandoAbrir<FormContratoBancarioLicencaBanco>(d =>
+                    {
+                        var linhas = ((IEnumerable)EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(d, "grdLicenca").DataSource).Cast<dynamic>().ToList();
+                        EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(d, "ViewLicenca").FocusedRowHandle =
+                            linhas.FindIndex(l => l.LayoutCodigo == "341_Cnab400" && l.Carteira == "109");
+                        EmpresaDasTelas.Controle<Obberel.UI.ComboBox>(d, "cboMode").Select(1);
+                        EmpresaDasTelas.Acionar(d, "botaoOk_Click");
+                    });
+                    EmpresaDasTelas.Acionar(f, "MenuDoBanco_Click");
+                    Selecionar(EmpresaDasTelas.Controle<Obberel.UI.ComboBox>(f, "cboMode"), 1);
+                    Escolher(f, "txtPaymentMethod", "BOLETO");
+                    Escolher(f, "txtAccountingAccount", "1.1.1.01");
+                    Escolher(f, "txtAccountDown", "1.1.2.01");
+                    foreach (var (campo, valor) in new[] { ("txtAccepted", "N"), ("txtCurrencySimbol", "R$"), ("txtDirectoryRemittance", "/tmp/meldevel/remessa/"), ("txtDirectoryReturn", "/tmp/meldevel/retorno/"), ("txtBeginOurNumber", "00000001"), ("txtEndOurNumber", "99999999"), ("txtNextOurNumber", "00000001"), ("txtBranch", "1234"), ("txtAccount", "56789-0") })
+                        ((System.Windows.Forms.Control)EmpresaDasTelas.Controle<object>(f, campo)).Text = valor;
+                    EmpresaDasTelas.Controle<Obberel.UI.ComboBox>(f, "cboIdentifyBy").Select(1, Obberel.UI.BoSearchKey.psk_Index);
+                    aoSalvarSemDescricao = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(f, "cmdOK_Click"));
+                    EmpresaDasTelas.Controle<Obberel.UI.EditText>(f, "txtDescription").Text = "Itaú Cobrança";
                     EmpresaDasTelas.Acionar(f, "cmdOK_Click");
                 });
                 EmpresaDasTelas.Acionar(lista, "cmdAdd_Click");
 
-                Assert.NotNull(aberto);
-                Assert.Equal(0L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_ContractBank\"")));
+                Assert.Contains("O campo [Descrição] não pode ficar em branco.", aoSalvarSemDescricao);
+                Assert.Equal("341 341_Cnab400 109", BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT l.\"BankCode\" || ' ' || l.\"LayoutRemessa\" || ' ' || l.\"WalletCode\" FROM \"IV_IB_ContractBank\" c JOIN \"IV_IB_ContractBankLicense\" l ON l.\"ContractBankId\" = c.\"ID\" WHERE c.\"Description\" = 'Itaú Cobrança'"));
             }
             finally
             {
                 lista.Close();
             }
+        }
+
+        /// <summary>Picks the combo's item of the value in its drop-down list, as a user does.</summary>
+        static void Selecionar(Obberel.UI.ComboBox combo, object valor)
+        {
+            combo.Select(valor);
+            var indice = combo.SelectedIndex;
+            combo.EditValue = null;
+            combo.Controls.OfType<System.Windows.Forms.ComboBox>().Single().SelectedIndex = indice;
+        }
+
+        /// <summary>Chooses a value in a pick-list field as a user does: types it and leaves the field with Tab.</summary>
+        static void Escolher(object form, string campo, string valor)
+        {
+            var controle = EmpresaDasTelas.Controle<System.Windows.Forms.Control>(form, campo);
+            controle.Text = valor;
+            typeof(System.Windows.Forms.Control).GetMethod("OnPreviewKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+                .Invoke(controle, new object[] { new System.Windows.Forms.PreviewKeyDownEventArgs(System.Windows.Forms.Keys.Tab) });
         }
 
         /// <summary>"Administração da Custódia de Cheques" lists the open cheques of the logged-in company.</summary>

@@ -12,6 +12,6 @@ namespace MeldeVel.Dominio.Comum.ListaDeSelecao
         public object ValorDaPropriedade { get; set; }
         public CondicaoOperacaoEnum Operacao { get; set; }
         public CriterioConsultaEnum CriterioConsulta { get; set; }
-        public List<object> Filtros { get; set; }
+        public List<object> Filtros { get; set; } = new List<object>();
     }
 }

@@ -39,3 +39,6 @@ INSERT INTO OINV ("DocEntry", "DocNum", "CardCode", "CardName", "DocDate", "DocD
 INSERT INTO INV6 ("DocEntry", "InstlmntID", "ObjType", "DueDate", "InsTotal", "PaidToDate", "Paid", "Status", "InstPrcnt") VALUES (41, 1, '13', '2024-04-01', 120, 0, 0, 'O', 100);
 INSERT INTO OJDT ("TransId", "TransType", "TaxDate") VALUES (301, '13', '2024-03-01');
 INSERT INTO JDT1 ("TransId", "Line_ID", "TransType", "ShortName", "RefDate", "DueDate", "Credit", "Debit", "BalDueCred", "BalDueDeb", "BPLId", "CreatedBy", "SourceLine") VALUES (301, 0, '13', 'C001', '2024-03-01', '2024-04-01', 0, 120, 0, 120, 1, 41, 1);
+-- Bank contracts: the customers' payment method (boletos) and the accounts of the bank and of the settlement.
+INSERT INTO OPYM ("PayMethCod", "Descript", "Type", "BankTransf", "Active") VALUES ('BOLETO', 'Boleto Itaú', 'I', 'B', 'Y');
+INSERT INTO OACT ("AcctCode", "AcctName", "Postable", "Finanse") VALUES ('1.1.1.01', 'Banco Itaú c/c', 'Y', 'Y'), ('1.1.2.01', 'Clientes', 'Y', 'N');
