@@ -163,6 +163,40 @@ namespace MeldeVel.Tests.UI
             }
         }
 
+        /// <summary>
+        /// "Centro de Impressão de Documentos", where boletos are generated from open invoices: with the invoice type
+        /// chosen and a date range, "Listar" lists the customer's open invoice (on a pt-BR machine, as the dates are typed).
+        /// Its "Gerar Boleto" isn't tried: the generation checks the licence (README, 007, issue 19).
+        /// </summary>
+        [Fact]
+        public void Centro_de_impressao_lista_a_nota_em_aberto_do_cliente()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<MeldeVel.UI.CobrancaEletronica.DocumentosImpressao.FormImpressaoDeDocumento>();
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+            try
+            {
+                form.Show();
+                EmpresaDasTelas.Controle<Obberel.UI.EditTextButton>(form, "txtCardCode").Text = "C001";
+                EmpresaDasTelas.Controle<System.Windows.Forms.Control>(form, "txtTaxDateStart").Text = "01/01/2024";
+                EmpresaDasTelas.Controle<System.Windows.Forms.Control>(form, "txtTaxDateEnd").Text = "31/12/2024";
+                var tipos = EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(form, "ViewObjType");
+                var objetos = ((IEnumerable)EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "grdObjType").DataSource).Cast<dynamic>().ToList();
+                tipos.ClearSelection();
+                tipos.SelectRow(objetos.FindIndex(o => (int)o.Codigo == 13));
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdList_Click"));
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "docGrid");
+                Assert.True(grade.DataSource != null, mensagens);
+                Assert.Equal(new[] { (41, "C001") }, ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(d => ((int)d.DocumentoId, (string)d.ParceiroCodigo)));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+                form.Close();
+            }
+        }
+
         /// <summary>"Contas a Receber": "Listar" for a customer lists the open instalments of its invoices.</summary>
         [Fact]
         public void Contas_a_receber_lista_as_parcelas_em_aberto_do_cliente()

@@ -42,3 +42,19 @@ INSERT INTO JDT1 ("TransId", "Line_ID", "TransType", "ShortName", "RefDate", "Du
 -- Bank contracts: the customers' payment method (boletos) and the accounts of the bank and of the settlement.
 INSERT INTO OPYM ("PayMethCod", "Descript", "Type", "BankTransf", "Active") VALUES ('BOLETO', 'Boleto Itaú', 'I', 'B', 'Y');
 INSERT INTO OACT ("AcctCode", "AcctName", "Postable", "Finanse") VALUES ('1.1.1.01', 'Banco Itaú c/c', 'Y', 'Y'), ('1.1.2.01', 'Clientes', 'Y', 'N');
+-- A collection contract as the bank-contract screen stores it (Itaú, SAP's bank 1, CNAB 400, wallet 109, normal mode) of
+-- the local company, for boletos of the payment method BOLETO, and the customer's invoice paid by boleto (boleto generation).
+INSERT INTO "IV_IB_ContractBank" ("ID", "Date", "Description", "ContractType", "CompanyID", "BankKey", "Branch", "Account",
+  "TransferorCode", "ModeId", "BeginOurNumber", "EndOurNumber", "NextOurNumber", "SequenceRemittance", "LayoutRemittance",
+  "LayoutReturn", "LayoutBOE", "DirectoryPathOfRemittance", "DirectoryPathOfReturn", "RemittanceFileName",
+  "CurrencySimbol", "DocumentType", "Accepted", "PlacePayment", "PayMethCode", "Inativo", "FilterToIdentifyReturnFiles", "IdentifyBOEBy")
+  VALUES (1, CURRENT_DATE, 'Itaú Carteira 109', 1, 1, 1, '1234', '56789-0', '', 1, '00000001', '99999999', '00000001', 1,
+  '341_Cnab400', '341_Cnab400', '341_Boleto', '/tmp/meldevel/remessa', '/tmp/meldevel/retorno', 'CB{Date:ddMM}{SeqFile:N2}.REM',
+  'R$', 'DM', 'N', 'Pagável em qualquer banco', 'BOLETO', 0, '*.RET', 1);
+INSERT INTO "IV_IB_ContractBankCompany" ("ContractBank", "CompanyID", "PayMethCode") VALUES (1, 1, 'BOLETO');
+INSERT INTO "IV_IB_ContractBankLicense" ("ID", "ContractBankId", "ModeId", "BankCode", "WalletCode", "SourceBank", "LayoutRemessa", "CarteiraNome")
+  VALUES (1, 1, 1, '341', '109', 1, '341_Cnab400', 'DIRETA ELETRÔNICA SEM EMISSÃO');
+INSERT INTO "IV_IB_ContractBankRemittanceAction" ("ID", "ContractBankID", "Code", "Status") VALUES (1, 1, '01', 19);
+UPDATE OINV SET "PeyMethod" = 'BOLETO', "Installmnt" = 1, "DocDueDate" = CURRENT_DATE + INTERVAL 30 DAY WHERE "DocEntry" = 41;
+UPDATE INV6 SET "DueDate" = CURRENT_DATE + INTERVAL 30 DAY WHERE "DocEntry" = 41;
+UPDATE "IV_IB_CompanyLocal" SET "PayMethodCod" = 'BOLETO' WHERE "Id" = 1;
