@@ -1,7 +1,7 @@
 // Stand-in for the DI API's XML loading (SAPbobsCOM Browser.ReadXml): before Add, the business object takes the values
 // the read XML names: the group named as the object fills its own properties, a group named as one of its line
-// collections (JournalEntries_Lines) fills one line per row. Names the stand-in doesn't hold are
-// left out.
+// collections (Payments_Invoices, JournalEntries_Lines) fills one line per row, its U_ fields into the line's user
+// fields. Names the stand-in doesn't hold are left out.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -34,6 +34,11 @@ namespace SAPbobsCOM
                     }
                     foreach (var campo in row.Elements())
                     {
+                        if (campo.Name.LocalName.StartsWith("U_") && alvo.GetType().GetProperty("UserFields")?.GetValue(alvo) is UserFields campos)
+                        {
+                            campos.Fields.Item(campo.Name.LocalName).Value = campo.Value;
+                            continue;
+                        }
                         var propriedade = alvo.GetType().GetProperty(campo.Name.LocalName);
                         if (propriedade?.CanWrite == true && Converter(campo.Value, propriedade.PropertyType, out var valor))
                             propriedade.SetValue(alvo, valor);

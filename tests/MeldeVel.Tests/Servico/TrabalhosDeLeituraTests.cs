@@ -1,14 +1,10 @@
 using System;
 using System.IO;
-using InventApp.Client.InfrasLiteDb;
-using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Tests.BancoDeDados;
 using Xunit;
 
 namespace MeldeVel.Tests.Servico
 {
-    using InventApp.Client.ServicesConnection;
-
     /// <summary>
     /// The jobs that read bank and card files (statement, payment return, DDA return, card movements), each run as
     /// `MeldeVel.Service.exe --mult-...` runs it, on a migrated and seeded company (EmpresaDosServicos), the file put
