@@ -13,7 +13,7 @@ using Newtonsoft.Json.Linq;
 
 namespace B1SLayer
 {
-    public partial class SLConnection
+    public class SLConnection
     {
         readonly CookieContainer _cookies = new CookieContainer();
         readonly HttpClient _http;
@@ -77,7 +77,7 @@ namespace B1SLayer
         }
     }
 
-    public partial class SLRequest
+    public class SLRequest
     {
         readonly SLConnection _connection;
         readonly string _resource;
@@ -119,6 +119,9 @@ namespace B1SLayer
                 return lista.ToObject<T>()!;
             return token.ToObject<T>()!;
         }
+
+        /// <summary>The answer is read as T either way (a list type reads a collection's array).</summary>
+        public Task<T> PostAsync<T>(object data, bool unwrapCollection) => PostAsync<T>(data);
     }
 
     public partial class SLAttachment
