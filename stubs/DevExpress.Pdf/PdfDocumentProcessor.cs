@@ -1,14 +1,16 @@
 // Stand-in for DevExpress.Pdf's PdfDocumentProcessor (merging, loading, saving and printing PDF documents),
-// handing on to PDFsharp. Only the members that 008's callers use.
+// handing on to PDFsharp. Saving with password protection maps PdfSaveOptions/PdfEncryptionOptions onto PDFsharp's
+// security settings. Only the members that 008's and 004's callers use.
 using System;
 using System.Drawing.Printing;
 using System.IO;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
+using PdfSharp.Pdf.Security;
 
 namespace DevExpress.Pdf
 {
-    public partial class PdfDocumentProcessor
+    public class PdfDocumentProcessor : IDisposable
     {
         public PdfDocument? Document { get; private set; }
 
@@ -63,12 +65,68 @@ namespace DevExpress.Pdf
             var name = string.Join("_", (settings.Settings.PrinterName ?? "printer").Split(Path.GetInvalidFileNameChars()));
             SaveDocument(Path.Combine(folder, $"print-{name}-{DateTime.Now:yyyyMMddHHmmssfff}-x{settings.Settings.Copies}.pdf"));
         }
+
+        /// <summary>The new document is saved to the file by SaveDocument(fileName, …).</summary>
+        public void CreateEmptyDocument(string fileName) => CreateEmptyDocument();
+
+        public void CloseDocument()
+        {
+            Document?.Dispose();
+            Document = null;
+        }
+
+        public void Dispose() => CloseDocument();
+
+        public void SaveDocument(string fileName, PdfSaveOptions options, bool detachDocument)
+        {
+            if (Document == null) throw new InvalidOperationException("No document.");
+            var encryption = options?.EncryptionOptions;
+            if (encryption != null)
+            {
+                var security = Document.SecuritySettings;
+                if (encryption.Algorithm != PdfEncryptionAlgorithm.ARC4) Document.SecurityHandler.SetEncryptionToV4UsingAES();
+                security.OwnerPassword = encryption.OwnerPasswordString;
+                security.UserPassword = encryption.UserPasswordString;
+                security.PermitPrint = encryption.PrintingPermissions != PdfDocumentPrintingPermissions.NotAllowed;
+                security.PermitFullQualityPrint = encryption.PrintingPermissions == PdfDocumentPrintingPermissions.Allowed;
+                security.PermitExtractContent = encryption.DataExtractionPermissions != PdfDocumentDataExtractionPermissions.NotAllowed;
+                security.PermitAssembleDocument = encryption.ModificationPermissions != PdfDocumentModificationPermissions.NotAllowed;
+                security.PermitModifyDocument = encryption.ModificationPermissions == PdfDocumentModificationPermissions.Allowed;
+                security.PermitAnnotations = encryption.InteractivityPermissions != PdfDocumentInteractivityPermissions.NotAllowed;
+                security.PermitFormsFill = encryption.InteractivityPermissions != PdfDocumentInteractivityPermissions.NotAllowed;
+            }
+            SaveDocument(fileName);
+            if (detachDocument) CloseDocument();
+        }
     }
 
-    public partial class PdfPrinterSettings
+    public class PdfPrinterSettings
     {
         public PdfPrinterSettings() : this(new PrinterSettings()) { }
         public PdfPrinterSettings(PrinterSettings settings) { Settings = settings; }
         public PrinterSettings Settings { get; }
+        public bool EnableLegacyPrinting { get; set; }
     }
+
+    public class PdfSaveOptions
+    {
+        public PdfEncryptionOptions? EncryptionOptions { get; set; }
+    }
+
+    public class PdfEncryptionOptions
+    {
+        public PdfDocumentPrintingPermissions PrintingPermissions { get; set; }
+        public PdfDocumentDataExtractionPermissions DataExtractionPermissions { get; set; }
+        public PdfDocumentModificationPermissions ModificationPermissions { get; set; }
+        public PdfDocumentInteractivityPermissions InteractivityPermissions { get; set; }
+        public string? OwnerPasswordString { get; set; }
+        public string? UserPasswordString { get; set; }
+        public PdfEncryptionAlgorithm Algorithm { get; set; }
+    }
+
+    public enum PdfDocumentPrintingPermissions { NotAllowed, LowQuality, Allowed }
+    public enum PdfDocumentDataExtractionPermissions { NotAllowed, Accessibility, Allowed }
+    public enum PdfDocumentModificationPermissions { NotAllowed, DocumentAssembling, Allowed }
+    public enum PdfDocumentInteractivityPermissions { NotAllowed, FormFillingAndSigning, Allowed }
+    public enum PdfEncryptionAlgorithm { ARC4, AES128, AES256 }
 }
