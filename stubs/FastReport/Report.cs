@@ -1,11 +1,18 @@
 // Stand-in for FastReport (report designer and engine). It keeps the saved layout and the registered data; the
 // prepared report exports to PDF as a plain table of each data source's rows (through the NReco.PdfGenerator
-// stand-in, over PDFsharp); there is no designer. Only the members that the callers use.
+// stand-in, over PDFsharp); there is no designer. Business objects are registered as a table of their simple public
+// properties; the pages' paper size and margins are read from the loaded .frx template. Only the members that the
+// callers use.
+using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
+using System.Xml.Linq;
 using FastReport.Data;
 using FastReport.Export;
 
@@ -17,7 +24,7 @@ namespace FastReport
         public Report Report => (Report)this;
     }
 
-    public partial class Report : Base
+    public class Report : Base, IDisposable
     {
         private readonly Dictionary<string, DataSourceBase> _dataSources = new Dictionary<string, DataSourceBase>();
         private byte[] _layout = new byte[0];
@@ -69,6 +76,70 @@ namespace FastReport
             }
             export.Write(html.Append("</body></html>").ToString(), stream);
         }
+
+        /// <summary>The template's pages (one default A4 page when it names none).</summary>
+        public List<ReportPage> Pages => LeiaPaginas(_layout);
+
+        public void RegisterData(IEnumerable data, string name, BOConverterFlags flags, int maxNestingLevel) => RegisterData(ComoTabela(data), name);
+
+        public void Save(string fileName)
+        {
+            using (var file = File.Create(fileName)) Save(file);
+        }
+
+        public void Dispose() => _dataSources.Clear();
+
+        private static DataTable ComoTabela(IEnumerable data)
+        {
+            var itens = data.Cast<object>().ToList();
+            var tabela = new DataTable();
+            var propriedades = itens.Select(i => i.GetType()).Distinct()
+                .SelectMany(t => t.GetProperties()).Where(p => p.GetIndexParameters().Length == 0 && Simples(p.PropertyType))
+                .GroupBy(p => p.Name).Select(g => g.First()).ToList();
+            foreach (var p in propriedades) tabela.Columns.Add(p.Name, typeof(string));
+            foreach (var item in itens)
+                tabela.Rows.Add(propriedades.Select(p => item.GetType().GetProperty(p.Name) is var pi && pi != null
+                    ? (object)Convert.ToString(pi.GetValue(item, null), CultureInfo.CurrentCulture) : null).ToArray());
+            return tabela;
+        }
+
+        private static bool Simples(Type t)
+        {
+            t = Nullable.GetUnderlyingType(t) ?? t;
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime);
+        }
+
+        private static List<ReportPage> LeiaPaginas(byte[] template)
+        {
+            var pages = new List<ReportPage>();
+            try
+            {
+                var xml = XDocument.Load(new MemoryStream(template));
+                foreach (var e in xml.Descendants().Where(x => x.Name.LocalName == "ReportPage"))
+                {
+                    var page = new ReportPage();
+                    page.PaperWidth = Numero(e, "PaperWidth", page.PaperWidth);
+                    page.PaperHeight = Numero(e, "PaperHeight", page.PaperHeight);
+                    page.LeftMargin = Numero(e, "LeftMargin", page.LeftMargin);
+                    page.TopMargin = Numero(e, "TopMargin", page.TopMargin);
+                    page.RightMargin = Numero(e, "RightMargin", page.RightMargin);
+                    page.BottomMargin = Numero(e, "BottomMargin", page.BottomMargin);
+                    pages.Add(page);
+                }
+            }
+            catch (System.Xml.XmlException)
+            {
+                // Not an XML template: one page with FastReport's defaults.
+            }
+            if (pages.Count == 0) pages.Add(new ReportPage());
+            return pages;
+        }
+
+        private static float Numero(XElement e, string atributo, float padrao)
+        {
+            var a = e.Attribute(atributo);
+            return a != null && float.TryParse(a.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : padrao;
+        }
     }
 }
 
@@ -81,24 +152,49 @@ namespace FastReport.Data
         public DataTable Table { get; }
         public bool Enabled { get; set; }
     }
+
+    public enum BOConverterFlags
+    {
+        None = 0,
+        AllowFields = 1,
+        BrowsableOnly = 2
+    }
 }
 
 namespace FastReport.Export
 {
-    public abstract partial class ExportBase
+    public abstract class ExportBase
     {
         internal abstract void Write(string html, Stream stream);
+
+        public void Export(Report report, Stream stream) => report.Export(this, stream);
+
+        public void Export(Report report, string fileName)
+        {
+            using (var file = File.Create(fileName)) report.Export(this, file);
+        }
     }
 }
 
 namespace FastReport.Export.Pdf
 {
-    public partial class PDFExport : ExportBase
+    public class PDFExport : ExportBase
     {
         public enum PdfStandard { None, PdfA_2a, PdfA_2b, PdfA_3b }
         public PdfStandard PdfCompliance { get; set; }
 
         internal override void Write(string html, Stream stream) => new NReco.PdfGenerator.HtmlToPdfConverter().GeneratePdf(html, null, stream);
+
+        public bool Compressed { get; set; }
+        public bool EmbeddingFonts { get; set; }
+        public bool Background { get; set; }
+        public bool TextInCurves { get; set; }
+        public bool PrintOptimized { get; set; }
+        public bool JpegCompression { get; set; }
+        public bool ImagesOriginalResolution { get; set; }
+
+        /// <summary>Kept on the export; the PDF writer here does not encrypt.</summary>
+        public string UserPassword { get; set; } = string.Empty;
     }
 }
 
@@ -110,5 +206,10 @@ namespace FastReport.Utils
         public static string LocaleFolder { get; set; } = "";
         public static string? LocaleFile { get; private set; }
         public static void LoadLocale(string fileName) => LocaleFile = fileName;
+    }
+
+    public static class Config
+    {
+        public static bool WebMode { get; set; }
     }
 }

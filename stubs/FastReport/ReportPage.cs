@@ -1,7 +1,7 @@
 // Stand-in for FastReport's ReportPage: paper size and margins in millimetres (FastReport's defaults: A4, 10 mm).
 namespace FastReport
 {
-    public partial class ReportPage
+    public class ReportPage
     {
         public float PaperWidth { get; set; } = 210;
         public float PaperHeight { get; set; } = 297;
