@@ -22,7 +22,7 @@ namespace NReco.PdfGenerator
         public float? Right { get; set; }
     }
 
-    public partial class HtmlToPdfConverter
+    public class HtmlToPdfConverter
     {
         public PageSize Size { get; set; } = PageSize.Default;
         public float? PageWidth { get; set; }
@@ -43,6 +43,14 @@ namespace NReco.PdfGenerator
             var htmls = new List<string?> { coverHtml };
             foreach (var f in htmlFiles) htmls.Add(File.ReadAllText(f));
             Write(htmls, output);
+        }
+
+        public void GeneratePdfFromFile(string htmlFilePath, string? coverHtml, Stream output) =>
+            GeneratePdfFromFiles(new[] { htmlFilePath }, coverHtml, output);
+
+        public void GeneratePdfFromFile(string htmlFilePath, string? coverHtml, string outputPdfFilePath)
+        {
+            using (var file = File.Create(outputPdfFilePath)) GeneratePdfFromFile(htmlFilePath, coverHtml, file);
         }
 
         private void Write(IEnumerable<string?> htmls, Stream output)
