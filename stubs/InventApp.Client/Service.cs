@@ -5,7 +5,7 @@ using LiteDB;
 
 namespace InventApp.Client.ServicesConnection
 {
-    public partial class Service
+    public class Service
     {
         [BsonId]
         public string Id { get; set; }

@@ -5,7 +5,7 @@ using InventApp.Client.LiteDbLoggers;
 
 namespace InventApp.Client
 {
-    public static partial class GerarLog
+    public static class GerarLog
     {
         public static void GravarLog(string categoria, string mensagem) =>
             new EventoLogLiteDbRepository(RepositorioLiteDb<EventoLog>.CaminhoPadrao()).Salvar(new EventoLog { Data = DateTime.Now, Nivel = "Information", Categoria = categoria, Mensagem = mensagem, Maquina = Environment.MachineName });
