@@ -1,12 +1,15 @@
 // Stand-in for the maker's Obberel.Framework (not published): ConvertExtentions, the conversions
 // its callers use: To<T> (null and DBNull give default(T); enums to and from numbers; text read in
-// the invariant culture; "Y"/"N" as booleans) and Fmt (string.Format as an extension).
+// the invariant culture; "Y"/"N" as booleans) and Fmt (string.Format as an extension); the text, date
+// and collection helpers; Base64ToImage (the image a base64 text holds) and the percentage check.
 using System;
+using System.Drawing;
 using System.Globalization;
+using System.IO;
 
 namespace Obberel.Framework
 {
-    public static partial class ConvertExtentions
+    public static class ConvertExtentions
     {
         public static T To<T>(this object value)
         {
@@ -39,13 +42,7 @@ namespace Obberel.Framework
         }
 
         public static string Fmt(this string format, params object[] args) => string.Format(format, args);
-    }
-}
 
-namespace Obberel.Framework
-{
-    public static partial class ConvertExtentions
-    {
         /// <summary>True for null or a sequence without items.</summary>
         public static bool IsEmpty<T>(this System.Collections.Generic.IEnumerable<T> list) =>
             list == null || !System.Linq.Enumerable.Any(list);
@@ -55,14 +52,8 @@ namespace Obberel.Framework
 
         /// <summary>The day's last second, 23:59:59.</summary>
         public static DateTime LastHour(this DateTime date) => date.Date.AddDays(1).AddSeconds(-1);
-    }
-}
 
-namespace Obberel.Framework
-{
-    /// <summary>Text helpers that 008's slips, remittances and e-mails call.</summary>
-    public static partial class ConvertExtentions
-    {
+        // Text helpers that 008's slips, remittances and e-mails call.
         /// <summary>The text without diacritics (ç → c, ã → a); null stays null.</summary>
         public static string NoAccents(this string text)
         {
@@ -96,15 +87,25 @@ namespace Obberel.Framework
 
 
         public static bool IsZeroOrNull<T>(this System.Collections.Generic.ICollection<T> list) => list == null || list.Count == 0;
-    }
-}
 
-namespace Obberel.Framework
-{
-    public static partial class ConvertExtentions
-    {
         /// <summary>Right-padded with spaces to length.</summary>
         public static string AddSpaceWhite(this string text, int length) => (text ?? string.Empty).PadRight(length, ' ');
+
+        public static Image Base64ToImage(this string base64)
+        {
+            var bytes = Convert.FromBase64String(base64);
+            using var stream = new MemoryStream(bytes);
+            // Image.FromStream keeps reading the stream: copy it into a bitmap that owns its pixels.
+            using var image = Image.FromStream(stream);
+            return new Bitmap(image);
+        }
+
+        /// <summary>Throws when the value is not a percentage, that is outside 0 to 100.</summary>
+        public static void ThowExceptionIfNotPercentValue(this decimal value)
+        {
+            if (value < 0m || value > 100m)
+                throw new Exception($"O valor {value} não é um percentual válido (de 0 a 100).");
+        }
     }
 }
 
