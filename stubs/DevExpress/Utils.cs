@@ -91,6 +91,9 @@ namespace DevExpress.Utils
 
     public partial class ToolTipController : System.ComponentModel.Component { }
 
+    /// <summary>Where a button's tooltip is anchored.</summary>
+    public enum ToolTipAnchor { Default, Object, Cursor }
+
     public partial class WaitDialogForm : Form
     {
         public WaitDialogForm() : this("", "") { }

@@ -612,7 +612,7 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
-    public partial class RowCellCustomDrawEventArgs : EventArgs
+    public class RowCellCustomDrawEventArgs : EventArgs, CustomDrawEventArgs
     {
         public RowCellCustomDrawInfo Info { get; } = new RowCellCustomDrawInfo();
         public int RowHandle { get; internal set; }
@@ -625,6 +625,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool Handled { get; set; }
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+
+    /// <summary>The base of the cell-drawing arguments: the appearance that the grid then paints.</summary>
+    public interface CustomDrawEventArgs
+    {
+        AppearanceObject Appearance { get; }
+    }
     public partial class BaseContainerValidateEditorEventArgs : EventArgs
     {
         public object? Value { get; set; }

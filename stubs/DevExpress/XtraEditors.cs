@@ -58,6 +58,7 @@ namespace DevExpress.XtraEditors.Controls
     public enum EditValueChangedFiringMode { Default, Buffered }
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
     public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
+    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
 
     public partial class EditorButtonImageOptions
     {
@@ -65,7 +66,7 @@ namespace DevExpress.XtraEditors.Controls
         public ImageLocation Location { get; set; }
     }
 
-    public partial class EditorButton
+    public class EditorButton
     {
         public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
@@ -86,6 +87,14 @@ namespace DevExpress.XtraEditors.Controls
         public SerializableAppearanceObject Appearance { get; } = new SerializableAppearanceObject();
         public Image? Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
         public int Index { get; internal set; }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? a1, SerializableAppearanceObject? a2, SerializableAppearanceObject? a3, SerializableAppearanceObject? a4, string toolTip, object? tag, ToolTipController? tt, ToolTipAnchor toolTipAnchor)
+            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, a1, a2, a3, a4, toolTip, tag, tt)
+        {
+            ToolTipAnchor = toolTipAnchor;
+        }
+
+        public ToolTipAnchor ToolTipAnchor { get; set; }
     }
 
     public partial class EditorButtonCollection : List<EditorButton>
@@ -181,7 +190,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>An editor's settings; in a grid column it tells how the cells are edited.</summary>
-    public partial class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
@@ -344,7 +353,13 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit { public bool SingleClick { get; set; } public event EventHandler? OpenLink; }
     public partial class RepositoryItemProgressBar : RepositoryItem { public int Minimum { get; set; } public int Maximum { get; set; } = 100; public bool ShowTitle { get; set; } public int Step { get; set; } = 10; }
-    public partial class RepositoryItemPictureEdit : RepositoryItem { public CameraMenuItemVisibility ShowCameraMenuItem { get; set; } }
+    public class RepositoryItemPictureEdit : RepositoryItem
+    {
+        public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
+        public bool ShowMenu { get; set; } = true;
+        public PictureSizeMode SizeMode { get; set; }
+        public AccessibleRole AccessibleRole { get; set; }
+    }
     public partial class RepositoryItemRichTextEdit : RepositoryItem { }
     public partial class RepositoryItemRadioGroup : RepositoryItem { }
 
@@ -416,7 +431,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Base of the editors: a control that holds a value (EditValue) shown as text.</summary>
-    public partial class BaseEdit : UserControl
+    public class BaseEdit : UserControl
     {
         protected object? _editValue;
         private bool _settingText;
@@ -480,6 +495,19 @@ namespace DevExpress.XtraEditors
         public bool DoValidate() => Validate();
         public string ToolTip { get; set; } = "";
         public string DataBindingsText => Text;
+
+        /// <summary>Enter moves the focus to the next control.</summary>
+        public bool EnterMoveNextControl { get; set; }
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (EnterMoveNextControl && keyData == Keys.Enter)
+            {
+                var form = FindForm();
+                if (form != null) return form.SelectNextControl(this, true, true, true, true);
+            }
+            return base.ProcessDialogKey(keyData);
+        }
     }
 
     public partial class TextEdit : BaseEdit

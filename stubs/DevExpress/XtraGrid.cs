@@ -308,4 +308,14 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn Column { get; }
         public ColumnSortOrder SortOrder { get; }
     }
+
+    public static class GridColumnSortInfoCollectionExtensions
+    {
+        /// <summary>Replaces the view's sort columns with the given ones.</summary>
+        public static void ClearAndAddRange(this List<GridColumnSortInfo> sortInfo, GridColumnSortInfo[] sortInfos)
+        {
+            sortInfo.Clear();
+            sortInfo.AddRange(sortInfos);
+        }
+    }
 }
