@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -59,7 +60,7 @@ namespace Obberel.UI
     }
 
     /// <summary>One value of a ComboBox: the value and its description.</summary>
-    public partial class ValidValue
+    public class ValidValue : IConvertible
     {
         public ValidValue(object value, string description) { Value = value; Description = description; }
         /// <summary>The value as it was added (a code, a number, an enum's value).</summary>
@@ -73,9 +74,29 @@ namespace Obberel.UI
             eShowTextCombo.ValueAndDescription => Text + " - " + Description,
             _ => Description
         };
+
+        // A combo's EditValue (its selected ValidValue) converts to the text of its value, as the forms read it
+        // (`EditValue.To<string>()`); other conversions go through that text.
+        public TypeCode GetTypeCode() => TypeCode.Object;
+        public string ToString(IFormatProvider? provider) => Text;
+        public object ToType(Type conversionType, IFormatProvider? provider) => Convert.ChangeType(Text, conversionType, provider);
+        public bool ToBoolean(IFormatProvider? provider) => Convert.ToBoolean(Text, provider);
+        public byte ToByte(IFormatProvider? provider) => Convert.ToByte(Text, provider);
+        public char ToChar(IFormatProvider? provider) => Convert.ToChar(Text, provider);
+        public DateTime ToDateTime(IFormatProvider? provider) => Convert.ToDateTime(Text, provider);
+        public decimal ToDecimal(IFormatProvider? provider) => Convert.ToDecimal(Text, provider);
+        public double ToDouble(IFormatProvider? provider) => Convert.ToDouble(Text, provider);
+        public short ToInt16(IFormatProvider? provider) => Convert.ToInt16(Text, provider);
+        public int ToInt32(IFormatProvider? provider) => Convert.ToInt32(Text, provider);
+        public long ToInt64(IFormatProvider? provider) => Convert.ToInt64(Text, provider);
+        public sbyte ToSByte(IFormatProvider? provider) => Convert.ToSByte(Text, provider);
+        public float ToSingle(IFormatProvider? provider) => Convert.ToSingle(Text, provider);
+        public ushort ToUInt16(IFormatProvider? provider) => Convert.ToUInt16(Text, provider);
+        public uint ToUInt32(IFormatProvider? provider) => Convert.ToUInt32(Text, provider);
+        public ulong ToUInt64(IFormatProvider? provider) => Convert.ToUInt64(Text, provider);
     }
 
-    public partial class ValidValues
+    public class ValidValues
     {
         private readonly ComboBox _owner;
         internal ValidValues(ComboBox owner) { _owner = owner; }
@@ -94,6 +115,13 @@ namespace Obberel.UI
         public void Clear() { List.Clear(); _owner.Properties.Items.Clear(); }
         public ValidValue Item(object index) => index is int i ? List[i] : List.First(v => v.Text == Convert.ToString(index, System.Globalization.CultureInfo.InvariantCulture));
         public void Remove(object index) { var v = Item(index); List.Remove(v); _owner.Properties.Items.Remove(v); }
+
+        /// <summary>A value given as a number (an enum's code) is kept as its text, as the combo's values are.</summary>
+        public ValidValue Add(object value, string description) => Add(Convert.ToString(value, CultureInfo.InvariantCulture), description);
+
+        /// <summary>An enum is kept as its number, as the form binder selects and reads it (a cast back to the enum
+        /// unboxes it).</summary>
+        public ValidValue Add(Enum value, string description) => Add(Convert.ToInt32(value), description);
     }
 
     /// <summary>A combo of ValidValues (value + description); Selected is the chosen one.</summary>

@@ -78,4 +78,11 @@ namespace Obberel.UI
         Project = lf_ProjectCodes, Projetos = lf_ProjectCodes, lf_Project = lf_ProjectCodes, boLinkedObject_Projects = lf_ProjectCodes, oProjects = lf_ProjectCodes,
         lo_BillOfExchange = lf_BillOfExchange, ExpedicaoDeBoleto = lf_Boletos, boLinkedObjects_Drafts = 112
     }
+
+    /// <summary>The kind of a status-bar message. A caller casts it to BoMessageTime; the value follows
+    /// BoStatusBarMessageType (smt_Error = 2).</summary>
+    public enum TipoDeMensagem
+    {
+        Erro = 2
+    }
 }

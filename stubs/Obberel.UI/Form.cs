@@ -8,7 +8,7 @@ using Obberel.UI.Helpers;
 
 namespace Obberel.UI
 {
-    public partial class Form : XtraForm
+    public class Form : XtraForm
     {
         public Form()
         {
@@ -68,6 +68,15 @@ namespace Obberel.UI
         {
             if (ConfirmQuertion("Deseja fechar o formulário?")) Close();
         }
+
+        /// <summary>Whether the window shows in the task bar.</summary>
+        public void SetShowInTaskBar(bool mostrar) => ShowInTaskbar = mostrar;
+
+        /// <summary>True while this window is the application's active window.</summary>
+        public bool IsActive => ActiveForm == this;
+
+        /// <summary>Gives the confirm button the caption of the mode (OK, Adicionar, Atualizar, Procurar).</summary>
+        public void SetTextButton(System.Windows.Forms.Control button, BoFormMode mode) => UpdateFormMode(button, mode);
     }
 }
 

@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace Obberel.UI.Helpers
 {
-    public static partial class WaitingStatusHelper
+    public static class WaitingStatusHelper
     {
         /// <summary>Runs the work while the status bar shows the message.</summary>
         public static void WaintigFor(Action work, string message)
@@ -24,12 +24,15 @@ namespace Obberel.UI.Helpers
             try { work(); }
             finally { Cursor.Current = old; }
         }
+
+        /// <summary>Runs the work while the status bar says to wait.</summary>
+        public static void WaintigFor(Action work) => WaintigFor(work, "Aguarde...");
     }
 }
 
 namespace Obberel.UI.Helpers.Extentions
 {
-    public static partial class GridViewExtension
+    public static class GridViewExtension
     {
         /// <summary>Makes every column of the view editable or read-only.</summary>
         public static void SetAllEditable(this GridView view, bool editable)
@@ -108,6 +111,22 @@ namespace Obberel.UI.Helpers.Extentions
                     if (dialog.ShowDialog() == DialogResult.OK) view.GridControl?.ExportToXlsx(dialog.FileName);
                 }));
             };
+        }
+
+        /// <summary>Makes the named columns editable or read-only (a list written in place, as the callers do).</summary>
+        public static void SetEditable(this GridView view, System.Collections.Generic.List<string> fieldNames, bool editable)
+            => view.SetEditable((System.Collections.Generic.IEnumerable<string>)fieldNames, editable);
+
+        /// <summary>Makes every column of the view editable.</summary>
+        public static void SetAllEditable(this GridView view) => view.SetAllEditable(true);
+
+        /// <summary>The linked button; editable says whether the column's value may also be typed.</summary>
+        public static GridColumn SetLinkedButton(this GridColumn column, ButtonPressedEventHandler click, bool editable)
+        {
+            column.SetLinkedButton(click);
+            column.OptionsColumn.AllowEdit = true;
+            column.OptionsColumn.ReadOnly = !editable;
+            return column;
         }
     }
 }

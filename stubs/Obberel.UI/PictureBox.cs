@@ -1,5 +1,5 @@
-// Stand-in for Obberel.UI's PictureBox (added for 002's admin screen): an editor whose EditValue is an image, shown
-// in a WinForms PictureBox; its Properties (DevExpress' RepositoryItemPictureEdit) say how the image is sized.
+// Stand-in for the maker's Obberel.UI library: PictureBox, an editor whose EditValue is an image, shown in a WinForms
+// PictureBox; its Properties (DevExpress' RepositoryItemPictureEdit) say how the image is sized.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -8,7 +8,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace Obberel.UI
 {
-    public partial class PictureBox : BaseEdit
+    public class PictureBox : BaseEdit
     {
         private readonly System.Windows.Forms.PictureBox _imagem = new System.Windows.Forms.PictureBox { Dock = DockStyle.Fill };
 
