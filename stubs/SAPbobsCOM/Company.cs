@@ -185,5 +185,8 @@ namespace SAPbobsCOM
             cmd.Transaction = Transaction;
             return cmd;
         }
+
+        /// <summary>The key of the object last added, as the DI API's GetNewObjectCode hands it out.</summary>
+        public void GetNewObjectCode(out string code) => code = GetNewObjectKey();
     }
 }

@@ -43,4 +43,6 @@ namespace SAPbobsCOM
     public enum BoUPTOptions { bou_FullReadNone = 0, bou_FullNone = 1, bou_FullReadNone2 = 2 }
     public enum BoPermission { boper_Full = 0, boper_ReadOnly = 1, boper_None = 2 }
     public enum BoUDOObjType { boud_MasterData = 1, boud_Document = 3 }
+    // The SAP object a user field links to: the add-on casts the object's code to it, so it names no member.
+    public enum UDFLinkedSystemObjectTypesEnum { }
 }

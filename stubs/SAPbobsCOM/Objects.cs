@@ -2,9 +2,14 @@
 // items, bank pages, bills of exchange, deposits and the rest, with the members the add-on calls. A plain host
 // stand-in (see BusinessObjects.cs): the objects hold what the code sets, line collections keep their current line,
 // GetByKey looks the key up in the object's SAP table on the company's database, and writes answer with the DI API's
-// error code.
+// error code. Bank pages, journal entries and payments are added to SAP's tables (OBNK; OJDT and JDT1; ORCT or OVPM
+// and RCT2 or VPM2) under the table's next key, which GetNewObjectKey then answers; journal entries and payments first
+// take the values of the XML read into their Browser.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace SAPbobsCOM
 {
@@ -22,10 +27,67 @@ namespace SAPbobsCOM
     }
 
     /// <summary>The XML browser of a business object: the stand-in keeps the XML it reads.</summary>
-    public partial class Browser
+    public class Browser
     {
         public string Xml { get; private set; } = "";
         public void ReadXml(string XmlString, int Index) => Xml = XmlString;
+
+        /// <summary>Before Add, the business object takes the values the read XML names: the group named as the object
+        /// fills its own properties, a group named as one of its line collections (Payments_Invoices,
+        /// JournalEntries_Lines) fills one line per row, its U_ fields into the line's user fields. Names the stand-in
+        /// doesn't hold are left out.</summary>
+        internal void Aplicar(object objeto)
+        {
+            if (string.IsNullOrEmpty(Xml))
+                return;
+            var bo = XDocument.Parse(Xml).Root?.Element("BO");
+            foreach (var grupo in bo?.Elements().Where(e => e.Name.LocalName != "AdmInfo") ?? Enumerable.Empty<XElement>())
+            {
+                var colecao = objeto.GetType().GetProperties().FirstOrDefault(p => p.PropertyType.Name == grupo.Name.LocalName);
+                var alvo = grupo.Name.LocalName == objeto.GetType().Name ? objeto : colecao?.GetValue(objeto);
+                if (alvo == null)
+                    continue;
+                var linha = 0;
+                foreach (var row in grupo.Elements("row"))
+                {
+                    if (alvo != objeto)
+                    {
+                        if (linha > 0)
+                            alvo.GetType().GetMethod("Add")!.Invoke(alvo, null);
+                        else
+                            alvo.GetType().GetMethod("SetCurrentLine")!.Invoke(alvo, new object[] { 0 });
+                    }
+                    foreach (var campo in row.Elements())
+                    {
+                        if (campo.Name.LocalName.StartsWith("U_") && alvo.GetType().GetProperty("UserFields")?.GetValue(alvo) is UserFields campos)
+                        {
+                            campos.Fields.Item(campo.Name.LocalName).Value = campo.Value;
+                            continue;
+                        }
+                        var propriedade = alvo.GetType().GetProperty(campo.Name.LocalName);
+                        if (propriedade?.CanWrite == true && Converter(campo.Value, propriedade.PropertyType, out var valor))
+                            propriedade.SetValue(alvo, valor);
+                    }
+                    linha++;
+                }
+            }
+        }
+
+        static bool Converter(string texto, Type tipo, out object? valor)
+        {
+            valor = null;
+            if (tipo == typeof(string))
+                valor = texto;
+            else if (tipo.IsEnum && Enum.GetNames(tipo).Contains(texto))
+                valor = Enum.Parse(tipo, texto);
+            else if (tipo == typeof(DateTime) && DateTime.TryParseExact(texto, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var data))
+                valor = data;
+            else if (tipo == typeof(double) && double.TryParse(texto, NumberStyles.Any, CultureInfo.InvariantCulture, out var numero))
+                valor = numero;
+            else if (tipo == typeof(int) && int.TryParse(texto, NumberStyles.Integer, CultureInfo.InvariantCulture, out var inteiro))
+                valor = inteiro;
+            return valor != null;
+        }
     }
 
     public partial class UserFieldsLine { public UserFields UserFields { get; } = new UserFields(); }
@@ -101,6 +163,65 @@ namespace SAPbobsCOM
         public BillOfExchange BillOfExchange { get; } = new BillOfExchange();
         public Payments_Invoices Invoices { get; } = new Payments_Invoices();
         public bool GetByKey(int DocEntry) => Company.Existe(DocObjectCode == BoObjectTypes.oVendorPayments ? "OVPM" : "ORCT", "DocEntry", DocEntry);
+
+        public string TransferAccount { get; set; } = "";
+        public double TransferSum { get; set; }
+        public DateTime TransferDate { get; set; }
+        public string TransferReference { get; set; } = "";
+
+        /// <summary>Keeps the payment, with what its XML gave it or its caller set: the header in ORCT (incoming) or
+        /// OVPM (outgoing), each invoice line, with its user fields, in RCT2 / VPM2, its sum added to the paid amount
+        /// of the document instalment it names.</summary>
+        public override int Add()
+        {
+            Browser.Aplicar(this);
+            var saida = DocObjectCode == BoObjectTypes.oVendorPayments;
+            DateTime? Data(DateTime data) => data == default ? (DateTime?)null : data;
+
+            var resultado = Company.IncluirComChave(saida ? "OVPM" : "ORCT", "DocEntry", "CardCode", CardCode,
+                "CardName", CardName, "DocDate", Data(DocDate), "DocDueDate", Data(DueDate),
+                "TaxDate", Data(TaxDate), "BPLId", BPLID, "JrnlMemo", JournalRemarks,
+                "TrsfrAcct", TransferAccount, "TrsfrSum", TransferSum,
+                "TrsfrDate", Data(TransferDate), "TrsfrRef", TransferReference,
+                "CashAcct", CashAccount, "CashSum", CashSum,
+                "DocTotal", TransferSum + CashSum, "ObjType", saida ? "46" : "24", "Canceled", "N");
+            if (resultado != 0)
+                return resultado;
+
+            try
+            {
+                var docEntry = Convert.ToInt32(Company.NewObjectKey);
+                Company.Execute($"UPDATE {Company.Nome(saida ? "OVPM" : "ORCT")} SET \"DocNum\" = \"DocEntry\" WHERE \"DocEntry\" = @p0", docEntry);
+                for (var i = 0; i < Invoices.Count; i++)
+                {
+                    Invoices.SetCurrentLine(i);
+                    // A line the code added and left empty (the DI API's trailing Add) is no line.
+                    if (Invoices.DocEntry == 0)
+                        continue;
+                    var colunas = new List<string> { "DocNum", "InvoiceId", "DocEntry", "InvType", "InstId", "SumApplied", "DcntSum", "DocLine" };
+                    var valores = new List<object?> { docEntry, i, Invoices.DocEntry, (int)Invoices.InvoiceType,
+                        Invoices.InstallmentId, Invoices.SumApplied, Invoices.TotalDiscount, Invoices.DocLine };
+                    for (var j = 0; j < Invoices.UserFields.Fields.Count; j++)
+                    {
+                        colunas.Add(Invoices.UserFields.Fields.Item(j).Name);
+                        valores.Add(Invoices.UserFields.Fields.Item(j).Value);
+                    }
+                    Company.Execute($"INSERT INTO {Company.Nome(saida ? "VPM2" : "RCT2")} ({string.Join(", ", colunas.Select(Company.Nome))}) " +
+                                    $"VALUES ({string.Join(", ", colunas.Select((c, n) => "@p" + n))})", valores.ToArray());
+                    if (Invoices.InvoiceType == BoRcptInvTypes.it_JournalEntry)
+                        continue;
+                    var parcelas = Documents.Tabela((BoObjectTypes)(int)Invoices.InvoiceType).Substring(1) + "6";
+                    Company.Execute($"UPDATE {Company.Nome(parcelas)} SET \"PaidToDate\" = COALESCE(\"PaidToDate\", 0) + @p0 WHERE \"DocEntry\" = @p1 AND \"InstlmntID\" = @p2",
+                        Invoices.SumApplied + Invoices.TotalDiscount, Invoices.DocEntry, Invoices.InstallmentId);
+                }
+                Company.NewObjectKey = docEntry.ToString();
+                return 0;
+            }
+            catch (System.Data.Common.DbException ex)
+            {
+                return Company.Falha(ex);
+            }
+        }
     }
 
     public partial class BillOfExchange
@@ -152,6 +273,37 @@ namespace SAPbobsCOM
         public BoYesNoEnum AutoVAT { get; set; }
         public JournalEntries_Lines Lines { get; } = new JournalEntries_Lines();
         public bool GetByKey(int JdtNum) => Company.Existe("OJDT", "TransId", JdtNum);
+
+        /// <summary>Keeps the entry, with what its XML gave it, in OJDT (transaction type 30) with its lines in JDT1.</summary>
+        public override int Add()
+        {
+            Browser.Aplicar(this);
+            var resultado = Company.IncluirComChave("OJDT", "TransId", "TransType", "30", "ObjType", "30", "RefDate", ReferenceDate,
+                "DueDate", DueDate, "TaxDate", TaxDate, "Memo", Memo, "Ref1", Reference, "Project", ProjectCode);
+            if (resultado != 0)
+                return resultado;
+            var chave = int.Parse(Company.GetNewObjectKey());
+            try
+            {
+                Company.Execute($"UPDATE {Company.Nome("OJDT")} SET {Company.Nome("Number")} = @p0 WHERE {Company.Nome("TransId")} = @p0", chave);
+                for (var i = 0; i < Lines.Count; i++)
+                {
+                    Lines.SetCurrentLine(i);
+                    // A line the code added and left empty (the DI API's trailing Add) is no line.
+                    if (string.IsNullOrEmpty(Lines.AccountCode) && Lines.Debit == 0 && Lines.Credit == 0)
+                        continue;
+                    Company.Execute($"INSERT INTO {Company.Nome("JDT1")} ({Company.Nome("TransId")}, {Company.Nome("Line_ID")}, {Company.Nome("TransType")}, {Company.Nome("ObjType")}, {Company.Nome("Account")}, {Company.Nome("ShortName")}, {Company.Nome("Debit")}, {Company.Nome("Credit")}, {Company.Nome("RefDate")}, {Company.Nome("DueDate")}, {Company.Nome("TaxDate")}, {Company.Nome("LineMemo")}, {Company.Nome("Ref1")}, {Company.Nome("Project")}, {Company.Nome("BPLId")}, {Company.Nome("ProfitCode")}) VALUES (@p0, @p1, '30', '30', @p2, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12)",
+                        chave, i, Lines.AccountCode, Lines.Debit, Lines.Credit, Lines.ReferenceDate1, Lines.DueDate, Lines.TaxDate, Lines.LineMemo,
+                        Lines.Reference1, Lines.ProjectCode, Lines.BPLID, Lines.CostingCode);
+                }
+                Company.NewObjectKey = chave.ToString();
+                return 0;
+            }
+            catch (System.Data.Common.DbException ex)
+            {
+                return Company.Falha(ex);
+            }
+        }
     }
 
     public partial class JournalEntries_Lines : LinhasBase<JournalEntries_Lines.Linha>
@@ -263,6 +415,12 @@ namespace SAPbobsCOM
         public int BankMatch { get; set; }
         public int StatementNumber { get; set; }
         public bool GetByKey(string AccountCode, int Sequence) => Company.Existe("OBNK", "AcctCode", AccountCode, "Sequence", Sequence);
+
+        /// <summary>Keeps the page in SAP's external bank statement table OBNK.</summary>
+        public override int Add() =>
+            Company.IncluirComChave("OBNK", "Sequence", "AcctCode", AccountCode, "Ref", Reference, "DueDate", DueDate, "Memo", Memo,
+                "DebAmount", DebitAmount, "CredAmnt", CreditAmount, "ExternCode", ExternalCode, "StatemNo", StatementNumber,
+                "InvNmbrEx", InvoiceNumberEx, "BankMatch", BankMatch);
     }
 
     public partial class Attachments2

@@ -1,6 +1,7 @@
-// Stand-in for the DI API's deposits service (SAPbobsCOM IDepositsService, Deposit, DepositParams): a plain host
-// stand-in. The deposit holds what the code sets; adding or cancelling one answers as the DI API does when it refuses
-// (a COMException with the error description), since there is no SAP Business One behind it.
+// Stand-in for the DI API's deposits service (SAPbobsCOM IDepositsService, Deposit, DepositParams, DepositsParams): a
+// plain host stand-in. The deposit holds what the code sets; adding or cancelling one answers as the DI API does when it
+// refuses (a COMException with the error description), since there is no SAP Business One behind it; for the same
+// reason GetDepositList starts empty (Add appends the parameters of one deposit).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -9,14 +10,15 @@ namespace SAPbobsCOM
 {
     public enum DepositsServiceDataInterfaces { dsDeposit = 0, dsDepositParams = 1 }
 
-    public partial interface IDepositsService
+    public interface IDepositsService
     {
         object GetDataInterface(DepositsServiceDataInterfaces Interface);
         DepositParams AddDeposit(Deposit pIDeposit);
         void CancelDeposit(DepositParams pIDepositParams);
+        DepositsParams GetDepositList();
     }
 
-    public partial class DepositsService : IDepositsService
+    public class DepositsService : IDepositsService
     {
         readonly Company _company;
         public DepositsService(Company company) { _company = company; }
@@ -29,11 +31,18 @@ namespace SAPbobsCOM
         public void CancelDeposit(DepositParams pIDepositParams) => throw Recusa(nameof(CancelDeposit));
 
         COMException Recusa(string operacao) => _company.Recusa(nameof(DepositsService), operacao);
+
+        public DepositsParams GetDepositList() => new DepositsParams();
     }
 
     public partial class DepositParams
     {
         public int AbsEntry { get; set; }
+    }
+
+    public class DepositsParams : List<DepositParams>
+    {
+        public new DepositParams Add() { var parametros = new DepositParams(); base.Add(parametros); return parametros; }
     }
 
     public partial class Deposit

@@ -13,7 +13,7 @@ namespace SAPbobsCOM
 
     public enum CardOrAccountEnum { coaCard = 0, coaAccount = 1 }
 
-    public partial class InternalReconciliationsService
+    public class InternalReconciliationsService
     {
         readonly Company _company;
         public InternalReconciliationsService(Company company) { _company = company; }
@@ -33,7 +33,7 @@ namespace SAPbobsCOM
         COMException Recusa(string operacao) => _company.Recusa(nameof(InternalReconciliationsService), operacao);
     }
 
-    public partial class InternalReconciliationOpenTransParams
+    public class InternalReconciliationOpenTransParams
     {
         public DateTime ReconDate { get; set; }
         public CardOrAccountEnum CardOrAccount { get; set; }
@@ -41,29 +41,29 @@ namespace SAPbobsCOM
         public InternalReconciliationBPs InternalReconciliationBPs { get; } = new InternalReconciliationBPs();
     }
 
-    public partial class InternalReconciliationBPs : List<InternalReconciliationBP>
+    public class InternalReconciliationBPs : List<InternalReconciliationBP>
     {
         public new InternalReconciliationBP Add() { var linha = new InternalReconciliationBP(); base.Add(linha); return linha; }
     }
 
-    public partial class InternalReconciliationBP { public string BPCode { get; set; } = ""; }
+    public class InternalReconciliationBP { public string BPCode { get; set; } = ""; }
 
-    public partial class InternalReconciliationOpenTrans
+    public class InternalReconciliationOpenTrans
     {
         public InternalReconciliationOpenTransRows InternalReconciliationOpenTransRows { get; } = new InternalReconciliationOpenTransRows();
     }
 
-    public partial class InternalReconciliationOpenTransRows : List<InternalReconciliationOpenTransRow>
+    public class InternalReconciliationOpenTransRows : List<InternalReconciliationOpenTransRow>
     {
         public InternalReconciliationOpenTransRow Item(object index) => this[Convert.ToInt32(index)];
     }
 
-    public partial class InternalReconciliationOpenTransRow
+    public class InternalReconciliationOpenTransRow
     {
         public BoYesNoEnum Selected { get; set; }
         public int TransId { get; set; }
         public double ReconcileAmount { get; set; }
     }
 
-    public partial class InternalReconciliationParams { public int ReconNum { get; set; } }
+    public class InternalReconciliationParams { public int ReconNum { get; set; } }
 }

@@ -11,7 +11,7 @@ namespace SAPbobsCOM
 
     public enum ReconciliationAccountTypeEnum { rat_GLAccount = 0, rat_BusinessPartner = 1 }
 
-    public partial class ExternalReconciliationsService
+    public class ExternalReconciliationsService
     {
         readonly Company _company;
         public ExternalReconciliationsService(Company company) { _company = company; }
@@ -29,7 +29,7 @@ namespace SAPbobsCOM
         COMException Recusa(string operacao) => _company.Recusa(nameof(ExternalReconciliationsService), operacao);
     }
 
-    public partial class ExternalReconciliation
+    public class ExternalReconciliation
     {
         public ReconciliationAccountTypeEnum ReconciliationAccountType { get; set; }
         public int ReconciliationNo { get; set; }
@@ -37,29 +37,29 @@ namespace SAPbobsCOM
         public ReconciliationJournalEntryLines ReconciliationJournalEntryLines { get; } = new ReconciliationJournalEntryLines();
     }
 
-    public partial class ExternalReconciliationParams
+    public class ExternalReconciliationParams
     {
         public string AccountCode { get; set; } = "";
         public int ReconciliationNo { get; set; }
     }
 
-    public partial class ReconciliationBankStatementLines : List<ReconciliationBankStatementLine>
+    public class ReconciliationBankStatementLines : List<ReconciliationBankStatementLine>
     {
         public new ReconciliationBankStatementLine Add() { var linha = new ReconciliationBankStatementLine(); base.Add(linha); return linha; }
     }
 
-    public partial class ReconciliationBankStatementLine
+    public class ReconciliationBankStatementLine
     {
         public string BankStatementAccountCode { get; set; } = "";
         public int Sequence { get; set; }
     }
 
-    public partial class ReconciliationJournalEntryLines : List<ReconciliationJournalEntryLine>
+    public class ReconciliationJournalEntryLines : List<ReconciliationJournalEntryLine>
     {
         public new ReconciliationJournalEntryLine Add() { var linha = new ReconciliationJournalEntryLine(); base.Add(linha); return linha; }
     }
 
-    public partial class ReconciliationJournalEntryLine
+    public class ReconciliationJournalEntryLine
     {
         public int TransactionNumber { get; set; }
         public int LineNumber { get; set; }
