@@ -126,7 +126,7 @@ namespace MeldeVel.Tests.Conciliacao
         {
             var linhas = File.ReadAllLines(Path.Combine(Dados, arquivo));
             linhas[linha] = linhas[linha].Substring(0, posicao) + texto + linhas[linha].Substring(posicao + texto.Length);
-            var caminho = Path.Combine(Path.GetTempPath(), "p009-" + Guid.NewGuid() + ".txt");
+            var caminho = Path.Combine(Path.GetTempPath(), "extrato-cartao-" + Guid.NewGuid() + ".txt");
             File.WriteAllLines(caminho, linhas);
             try
             {

@@ -23,7 +23,7 @@ namespace MeldeVel.Tests.Servico
         [Fact]
         public void Impressao_de_cobranca_imprime_os_boletos_na_impressora_da_empresa()
         {
-            var conexao = EmpresaDosServicos.Nova("SBOIMPRESSAO_H18D");
+            var conexao = EmpresaDosServicos.Nova("SBOIMPRESSAO");
             var pasta = Pasta("impressao");
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-impressao-cobranca", pasta);
             var impressos = Directory.CreateDirectory(Path.Combine(pasta, "impressora")).FullName;
@@ -39,7 +39,7 @@ namespace MeldeVel.Tests.Servico
         [Fact]
         public void Retorno_de_cobranca_liquida_os_boletos_das_ocorrencias()
         {
-            var conexao = EmpresaDosServicos.Nova("SBORETORNO_H18D");
+            var conexao = EmpresaDosServicos.Nova("SBOBAIXA");
             var pasta = Pasta("retorno");
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContractBank\" SET \"DirectoryPathOfRemittance\" = '{pasta}', \"DirectoryPathOfReturn\" = '{pasta}' WHERE \"ID\" = 1");
             EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-geracao-remessa-cobranca", pasta));

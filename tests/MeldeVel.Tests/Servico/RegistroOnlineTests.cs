@@ -25,14 +25,14 @@ namespace MeldeVel.Tests.Servico
             File.WriteAllText(Path.Combine(banco, "recebedores.txt"), "re_taxa;3381;09;0012345\nre_boleto;3381-2;09;0054321-0\n");
 
             var conexao = EmpresaDosServicos.Nova("SBOREGISTRO");
-            using var pagarMe = new PagarMeStandIn(banco, "ak_test_h20", 18086);
+            using var pagarMe = new PagarMeStandIn(banco, "ak_test_chave", 18086);
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "INSERT INTO ODSC (\"AbsEntry\", \"BankCode\", \"BankName\", \"CountryCod\") VALUES (237, '237', 'Banco Bradesco', 'BR')",
                 "INSERT INTO OADM (\"CompnyName\", \"TaxIdNum\") VALUES ('Empresa Demonstração', '11.444.777/0001-61')",
                 "UPDATE CRD7 SET \"TaxId0\" = '44.555.666/0001-00' WHERE \"CardCode\" = 'C002'",
                 "INSERT INTO \"IV_IB_ContractBank\" (\"ID\", \"Description\", \"ContractType\", \"CompanyID\", \"BankKey\", \"Branch\", \"Account\", \"ModeId\", \"BeginOurNumber\", \"EndOurNumber\", \"NextOurNumber\", \"LayoutRemittance\", \"Inativo\", " +
                 "\"RegistrarCyroNorApi\", \"VersaoApi\", \"UrlRegistroBoletoApi\", \"ChaveAutenticacao1Api\", \"ChaveAutenticacao2Api\", \"ChaveAutenticacao3Api\", \"OtherInfo1\") " +
-                $"VALUES (2, 'Bradesco Pagar.me', 1, 1, 237, '3381-2', '0054321-0', 1, '1', '99999999999', '3', '237_PGME_API', 0, 1, '237_PagarMe_V1.0', '{pagarMe.Url}', 'ak_test_h20', 're_taxa', 're_boleto', '250')",
+                $"VALUES (2, 'Bradesco Pagar.me', 1, 1, 237, '3381-2', '0054321-0', 1, '1', '99999999999', '3', '237_PGME_API', 0, 1, '237_PagarMe_V1.0', '{pagarMe.Url}', 'ak_test_chave', 're_taxa', 're_boleto', '250')",
                 "INSERT INTO \"IV_IB_ContractBankLicense\" (\"ID\", \"ContractBankId\", \"BankCode\", \"ModeId\", \"SourceBank\", \"LayoutRemessa\", \"WalletCode\") VALUES (2, 2, '237', 1, 1, '237_PGME_API', '26')",
                 $"INSERT INTO \"IV_IB_ContractBankRemittanceAction\" (\"ID\", \"ContractBankID\", \"Code\", \"Status\") VALUES (2, 2, '01', {(int)StatusDeBoletoEnum.Gerado})",
                 $"UPDATE \"IV_IB_BillOfExchange\" SET \"ContractBank\" = 2, \"Status\" = {(int)StatusDeBoletoEnum.Gerado}");

@@ -169,7 +169,7 @@ namespace MeldeVel.Tests.UI
         /// <summary>
         /// "Centro de Impressão de Documentos", where boletos are generated from open invoices: with the invoice type
         /// chosen and a date range, "Listar" lists the customer's open invoice (on a pt-BR machine, as the dates are typed).
-        /// Its "Gerar Boleto" isn't tried: the generation checks the licence (README, 007, issue 19).
+        /// Its "Gerar Boleto" isn't tried: the generation checks the licence (README, 007).
         /// </summary>
         [Fact]
         public void Centro_de_impressao_lista_a_nota_em_aberto_do_cliente()

@@ -60,7 +60,7 @@ INSERT INTO "IV_IB_BillOfExchangeInstallment" ("Id", "BoeId", "DocType", "DocEnt
   (1, 1, 13, 101, '1001', 1, 150.00, 150.00, 1),
   (2, 2, 13, 102, '1002', 1, 275.50, 275.50, 1);
 
--- h18b: extratos, pagamentos, DDA, cartão, API
+-- The file-reading jobs and the API: statements, payments, DDA, card movements.
 -- Statements: Banco do Brasil (001) read from OFX files (layout 9999_OFX) in /tmp/meldevel/extrato by the service, its
 -- two entry categories and the company's account 1234 / 56789-0 (branch 1, its CNPJ), SAP's bank, house bank account and
 -- ledger accounts.
@@ -84,7 +84,7 @@ INSERT INTO "IV_IB_Pagamento" ("Codigo", "BoletoId", "BoletoSituacao", "CodigoDo
   (1, 1, 3, 1, 1, 'F001', 'Fornecedor Um Ltda', '2024-05-10', 987.65, 987.65, 1, '2024-05-01', 1),
   (2, 2, 3, 1, 1, 'F002', 'Fornecedor Dois Ltda', '2024-05-10', 120.00, 120.00, 1, '2024-05-01', 1);
 INSERT INTO "IV_IB_ContratoDePagamento" ("Codigo", "Descricao", "DataCadastro", "CodigoDaFilial", "CodigoDoBanco", "Agencia", "ContaCorrente", "ContaDigito", "PaisDoBanco", "CodigoDoLayoutDaRemessa", "CodigoDoLayoutDeRetorno", "ProcessaRetornoPeloServico", "CodigoDoLayoutDeDda", "DiretorioPadraoDeDda", "FiltroParaArquivoDeDda", "UtilizarServicoAutomatizacaoDda", "VinculoAutomaticoServicoDda", "NumeroDiasParaVinculoDda") VALUES (2, 'DDA Itaú', '2024-05-01', 1, '341', '1234', '12345', '0', 'BR', 'DDA_CNAB240', 'DDA_CNAB240', 0, 'DDA_CNAB240', '/tmp/meldevel/dda', '*.ret', 1, 0, 30);
--- h18p: contract 1's account is the company's default house bank account (company details), the one the settlement of
+-- Contract 1's account is the company's default house bank account (company details), the one the settlement of
 -- the returned payments pays from.
 UPDATE OADM SET "DflBnkCode" = '001', "DflBranch" = '1234', "DflBnkAcct" = '56789-0';
 -- The suppliers' open purchase invoices the two payments pay (one instalment each), as the payments' instalments.
@@ -104,9 +104,9 @@ INSERT INTO "IV_IB_PontosDeVendaDoContrato" ("Id", "CodigoDoContrato", "NumeroDo
 UPDATE OCRD SET "FatherType" = 'P' WHERE "FatherType" IS NULL;
 INSERT INTO "IV_IB_Renegociacao" ("Codigo", "FilialId", "EmpresaId", "CodigoParceiro", "NomeParceiro", "Data", "DataVencimentoProposta", "ValorTotalParcelas", "ValorTotalRenegociado", "QuantidadeParcela", "StatusId") VALUES (1, 1, 1, 'C002', 'Cliente Dois Ltda', CURRENT_DATE, CURRENT_DATE + INTERVAL 10 DAY, 275.50, 275.50, 2, 1);
 
--- h18d: the return configuration's occurrence 06 gives its boletos the status the settlement of `--mult-retorno-cobranca`
+-- The return configuration's occurrence 06 gives its boletos the status the settlement of `--mult-retorno-cobranca`
 -- takes (StatusDeBoletoEnum.Liquidado, 100; 4 is Baixado, which the screen's list also shows as "Liquidado").
 UPDATE "IV_IB_ReturnOfBankConfiguration" SET "BoeStatusId" = 100 WHERE "ID" = 1;
--- Issue 18: the contract's ledger accounts, as its screen keeps them: the bank account the return's credit is posted to
+-- The contract's ledger accounts, as its screen keeps them: the bank account the return's credit is posted to
 -- and the write-off account its incoming payments take.
 UPDATE "IV_IB_ContractBank" SET "AccountAccounting" = '1.1.1.01', "AccountDown" = '1.1.2.01' WHERE "ID" = 1;
