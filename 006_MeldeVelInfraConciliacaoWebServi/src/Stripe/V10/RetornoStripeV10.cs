@@ -81,15 +81,15 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stripe.V10
                 {
                     NumeroFilial = ConciliacaoDeCartao.ContratoAdquirente,
                     Operadora = LayoutDeConciliacaoDeCartao.OperadoraCodigo,
-                    DataProcessamento = retornoTransacaoVenda.created.ConverteMileSegundosUtcZonaParaData(),
-                    DataTransacaoCv = retornoTransacaoVenda.created.ConverteMileSegundosUtcZonaParaData(),
-                    DataVencimento = retornoTransacaoVenda.due_date.ConverteMileSegundosUtcZonaParaData(),
-                    DataDebitoCredito = retornoTransacaoVenda.created.ConverteMileSegundosUtcZonaParaData(),
+                    DataProcessamento = (retornoTransacaoVenda.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    DataTransacaoCv = (retornoTransacaoVenda.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    DataVencimento = (retornoTransacaoVenda.due_date * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    DataDebitoCredito = (retornoTransacaoVenda.created * 1000).ConverteMileSegundosUtcZonaParaData(),
                     NumeroDocNsu = retornoTransacaoVenda.id,
                     NumeroCv = retornoTransacaoVenda.id,
                     NumeroAutorizacao = retornoTransacaoVenda.id,
-                    DataRvRo = retornoTransacaoVenda.created.ConverteMileSegundosUtcZonaParaData(),
-                    NumeroRvRo = Convert.ToInt32(retornoTransacaoVenda.created.ConverteMileSegundosUtcZonaParaData().ToString("yyyyMMdd")),
+                    DataRvRo = (retornoTransacaoVenda.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    NumeroRvRo = Convert.ToInt32((retornoTransacaoVenda.created * 1000).ConverteMileSegundosUtcZonaParaData().ToString("yyyyMMdd")),
                     Tid = retornoTransacaoVenda.customer,
                     TipoDeConciliacao = TipoDeConciliacao.Venda,
                     TipoDeOperacao = ObterTipoDeOperacaoVenda(retornoTransacaoVenda, cancelado),
@@ -134,7 +134,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stripe.V10
                     // A due date of zero means none was given, so the instalment keeps its default
                     // due date.
                     if (item.due_date != 0)
-                        parcela.DataVencimento = item.due_date.ConverteMileSegundosUtcZonaParaData();
+                        parcela.DataVencimento = (item.due_date * 1000).ConverteMileSegundosUtcZonaParaData();
                     transacaoConciliacao.Parcelas.Add(parcela);
                 }
                 // When instalments exist, the net value becomes the sum of the instalment amounts
@@ -157,14 +157,14 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stripe.V10
                 {
                     NumeroFilial = ConciliacaoDeCartao.ContratoAdquirente,
                     Operadora = LayoutDeConciliacaoDeCartao.OperadoraCodigo,
-                    DataProcessamento = retornoTransacaoTransferencia.created.ConverteMileSegundosUtcZonaParaData(),
-                    DataTransacaoCv = retornoTransacaoTransferencia.created.ConverteMileSegundosUtcZonaParaData(),
-                    DataDebitoCredito = retornoTransacaoTransferencia.created.ConverteMileSegundosUtcZonaParaData(),
+                    DataProcessamento = (retornoTransacaoTransferencia.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    DataTransacaoCv = (retornoTransacaoTransferencia.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    DataDebitoCredito = (retornoTransacaoTransferencia.created * 1000).ConverteMileSegundosUtcZonaParaData(),
                     NumeroDocNsu = retornoTransacaoTransferencia.id,
                     NumeroCv = retornoTransacaoTransferencia.id,
                     NumeroAutorizacao = retornoTransacaoTransferencia.id,
-                    DataRvRo = retornoTransacaoTransferencia.created.ConverteMileSegundosUtcZonaParaData(),
-                    NumeroRvRo = Convert.ToInt32(retornoTransacaoTransferencia.created.ConverteMileSegundosUtcZonaParaData().ToString("yyyyMMdd")),
+                    DataRvRo = (retornoTransacaoTransferencia.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    NumeroRvRo = Convert.ToInt32((retornoTransacaoTransferencia.created * 1000).ConverteMileSegundosUtcZonaParaData().ToString("yyyyMMdd")),
                     Tid = retornoTransacaoTransferencia.destination,
                     TipoDeConciliacao = TipoDeConciliacao.TransferenciaOuTransacoesDestrutivasDiversas, //Transferencia
                     TipoDeOperacao = TipoDeOperacao.OutrosCreditos,
@@ -193,14 +193,14 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stripe.V10
                 {
                     NumeroFilial = ConciliacaoDeCartao.ContratoAdquirente,
                     Operadora = LayoutDeConciliacaoDeCartao.OperadoraCodigo,
-                    DataProcessamento = retornoTransacaoPagamento.created.ConverteMileSegundosUtcZonaParaData(),
-                    DataTransacaoCv = retornoTransacaoPagamento.created.ConverteMileSegundosUtcZonaParaData(),
-                    DataDebitoCredito = retornoTransacaoPagamento.created.ConverteMileSegundosUtcZonaParaData(),
+                    DataProcessamento = (retornoTransacaoPagamento.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    DataTransacaoCv = (retornoTransacaoPagamento.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    DataDebitoCredito = (retornoTransacaoPagamento.created * 1000).ConverteMileSegundosUtcZonaParaData(),
                     NumeroDocNsu = retornoTransacaoPagamento.id,
                     NumeroCv = retornoTransacaoPagamento.id,
                     NumeroAutorizacao = retornoTransacaoPagamento.id,
-                    DataRvRo = retornoTransacaoPagamento.created.ConverteMileSegundosUtcZonaParaData(),
-                    NumeroRvRo = Convert.ToInt32(retornoTransacaoPagamento.created.ConverteMileSegundosUtcZonaParaData().ToString("yyyyMMdd")),
+                    DataRvRo = (retornoTransacaoPagamento.created * 1000).ConverteMileSegundosUtcZonaParaData(),
+                    NumeroRvRo = Convert.ToInt32((retornoTransacaoPagamento.created * 1000).ConverteMileSegundosUtcZonaParaData().ToString("yyyyMMdd")),
                     Tid = retornoTransacaoPagamento.destination,
                     TipoDeConciliacao = TipoDeConciliacao.Pagamento, //Pagamento
                     TipoDeOperacao = ObterTipoDeOperacaoPagamento(retornoTransacaoPagamento, cancelado),

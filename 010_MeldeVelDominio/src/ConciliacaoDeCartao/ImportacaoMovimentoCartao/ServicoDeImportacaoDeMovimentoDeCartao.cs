@@ -1680,8 +1680,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao
 
                     if (!listaDeOrigemDeImportacaoDeCartao.Any()) return listaDeImportacaoDeMovimentoCodigoCriado;
 
-                    // The id of the created batch is not added to the returned list on this path.
-                    Aberto(string.Empty, TipoDeConciliacao.Pagamento, listaDeOrigemDeImportacaoDeCartao, barraProgresso);
+                    listaDeImportacaoDeMovimentoCodigoCriado.Add(Aberto(string.Empty, TipoDeConciliacao.Pagamento, listaDeOrigemDeImportacaoDeCartao, barraProgresso));
                 }
                 catch (Exception e)
                 {
