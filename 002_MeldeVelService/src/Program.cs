@@ -202,8 +202,16 @@ namespace MeldeVel.Service
             {
                 var serviceController = new ServiceController($"INV_{serv.Id}");
                 // Querying Status for a name that is not installed throws
-                // InvalidOperationException.
-                if (serviceController.Status != ServiceControllerStatus.Running)
+                // InvalidOperationException; where the platform has no service control manager to
+                // ask (Mono outside Windows), none is taken as running.
+                try
+                {
+                    if (serviceController.Status != ServiceControllerStatus.Running)
+                    {
+                        return;
+                    }
+                }
+                catch (NotImplementedException)
                 {
                     return;
                 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 using System.Security.Cryptography;
+using System.Text.RegularExpressions;
 
 namespace MeldeVel.Infra.Arquivos.Arquivos
 {
@@ -38,9 +39,11 @@ namespace MeldeVel.Infra.Arquivos.Arquivos
             filtros = string.IsNullOrEmpty(filtros?.Trim()) ? _filtroParaTodosOsArquivos : filtros;
 
             // Each pattern is searched separately in the top folder only, so a file matching two
-            // patterns is listed twice.
+            // patterns is listed twice. Names match as Windows matches them, in any case ("*.ofx"
+            // takes EXT_1.OFX) and "*.*" taking every file.
             var arquivos = filtros.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
-                .SelectMany(filter => diretorioOrigem.GetFiles(filter, SearchOption.TopDirectoryOnly))
+                .SelectMany(filter => diretorioOrigem.GetFiles("*", SearchOption.TopDirectoryOnly).Where(arquivo => Regex.IsMatch(arquivo.Name,
+                    "^" + Regex.Escape(filter == "*.*" ? "*" : filter).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase)))
                 .Select(x => x.FullName).ToArray();
 
             return arquivos;

@@ -199,9 +199,7 @@ namespace MeldeVel.Service.Servicos.Api
         /// </summary>
         private void AbrirNovoProcessoParaServico()
         {
-            // If the main module cannot be read, the file name is empty and Process.Start throws;
-            // ExecutarWebHook catches that exception.
-            var nomeDoNovoProcesso = Process.GetCurrentProcess().MainModule?.FileName ?? "";
+            var nomeDoNovoProcesso = System.Reflection.Assembly.GetExecutingAssembly().Location;
             var argumento = $"{ProcessoWebHookApi} {Program.ServiceIdExeArgumentName}={_servicoDeConexao.Id}";
 
             var startInfo = new ProcessStartInfo(nomeDoNovoProcesso, argumento)

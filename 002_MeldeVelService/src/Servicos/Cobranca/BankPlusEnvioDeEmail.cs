@@ -180,7 +180,7 @@ internal class BankPlusEnvioDeEmail : ServiceBase
     #region Methods
     private void AbrirNovoProcessoParaServico()
     {
-        var fileName = Process.GetCurrentProcess().MainModule?.FileName ?? "";
+        var fileName = System.Reflection.Assembly.GetExecutingAssembly().Location;
         // The child receives the connection id so it works on the same connection as this service.
         var arguments = $"{ProcessoEnvioDeEmailCobranca} {Program.ServiceIdExeArgumentName}={_servicoDeConexao.Id}";
 

@@ -175,9 +175,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
         /// </summary>
         private void AbrirNovoProcessoParaServico()
         {
-            // If MainModule is null the file name is empty, and Process.Start then fails. The
-            // exception is caught and logged in ExecutarEnvioDeEmail.
-            var exeAtualDoServico = Process.GetCurrentProcess().MainModule?.FileName ?? "";
+            var exeAtualDoServico = System.Reflection.Assembly.GetExecutingAssembly().Location;
             var argsStr = $"{ProcessoEnvioDeTempateEmail} {Program.ServiceIdExeArgumentName}={_servicoDeConexao.Id}";
 
             var startInfo = new ProcessStartInfo(exeAtualDoServico, argsStr)

@@ -194,8 +194,8 @@ namespace MeldeVel.Service.Servicos.Cobranca
         private void AbrirNovoProcessoParaServico()
         {
             // Launches the same executable as this process, so the child runs this program's own
-            // entry point. Falls back to an empty path if MainModule is null.
-            var caminhoRobo = System.Diagnostics.Process.GetCurrentProcess().MainModule?.FileName ?? "";
+            // entry point.
+            var caminhoRobo = System.Reflection.Assembly.GetExecutingAssembly().Location;
             // The child receives the generation switch plus the connection service id, e.g.
             // "--mult-geracao-cobranca <arg>=42" for service Id 42.
             var commandLine = $"{ProcessoGeracaoDeBoletoDeCobranca} {Program.ServiceIdExeArgumentName}={_servicoDeConexao.Id}";

@@ -161,9 +161,7 @@ internal class BankPlusGeracaoDeRemessaDeCobranca : ServiceBase
 
     private void AbrirNovoProcessoParaServico()
     {
-        // If the module path can't be read, the empty name makes Process.Start throw. The caller
-        // catches that, logs it and records it as a failed run.
-        var nomeDaAplicacao = Process.GetCurrentProcess().MainModule?.FileName ?? "";
+        var nomeDaAplicacao = System.Reflection.Assembly.GetExecutingAssembly().Location;
         // The child is this same executable started with the remittance command and this
         // connection's Id. That process is expected to call ProcessarGeracaoRemessaCobranca for
         // that connection.

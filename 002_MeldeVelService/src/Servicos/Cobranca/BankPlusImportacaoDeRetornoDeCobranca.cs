@@ -165,9 +165,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
 
         void AbrirNovoProcessoParaServico()
         {
-            // If MainModule is null the file name is empty and Process.Start throws; the exception
-            // is caught and logged by ExecutarImportacaoDeRetorno.
-            var fileName = Process.GetCurrentProcess().MainModule?.FileName ?? "";
+            var fileName = System.Reflection.Assembly.GetExecutingAssembly().Location;
             // The child receives this service's connection Id so it works against the same
             // connection.
             var arguments = $"{ProcessoImportacaoDeRetornoDeCobranca} {Program.ServiceIdExeArgumentName}={_servicoDeConexao.Id}";

@@ -124,9 +124,9 @@ namespace MeldeVel.Service.Servicos.Cobranca
         private void AbrirNovoProcessoParaServico()
         {
             var assembly = Assembly.GetExecutingAssembly().Location;
-            // Relaunches this executable with the print switch. Each run happens in its own
-            // process, which is released when it exits.
-            var processStart = new ProcessStartInfo(assembly, ProcessoImpressaoDeBoleto)
+            // Relaunches this executable with the print switch and this service's id. Each run
+            // happens in its own process, which is released when it exits.
+            var processStart = new ProcessStartInfo(assembly, $"{ProcessoImpressaoDeBoleto} {Program.ServiceIdExeArgumentName}={this.Resolve<MeldeVel.Dominio.Comum.IInformacoesAmbiente>().ServicoDeConexao.Id}")
             {
                 WindowStyle = ProcessWindowStyle.Maximized,
                 UseShellExecute = true,

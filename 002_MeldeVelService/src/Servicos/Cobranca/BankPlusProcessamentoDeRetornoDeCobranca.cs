@@ -168,14 +168,14 @@ namespace MeldeVel.Service.Servicos.Cobranca
         }
 
         /// <summary>
-        /// Starts this same assembly with the return-processing argument and waits for it.
+        /// Starts this same assembly with the return-processing argument and this service's id, and waits for it.
         /// Process.Start can return null when UseShellExecute reuses an existing process, and that
         /// case is only logged.
         /// </summary>
         private void AbrirNovoProcessoParaServico()
         {
             var appEndereco = Assembly.GetExecutingAssembly().Location;
-            var arquivoSistema = new ProcessStartInfo(appEndereco, ProcessoProcessamentoDeRetornoDeCobranca)
+            var arquivoSistema = new ProcessStartInfo(appEndereco, $"{ProcessoProcessamentoDeRetornoDeCobranca} {Program.ServiceIdExeArgumentName}={this.Resolve<MeldeVel.Dominio.Comum.IInformacoesAmbiente>().ServicoDeConexao.Id}")
             {
                 WindowStyle = ProcessWindowStyle.Maximized,
                 UseShellExecute = true,

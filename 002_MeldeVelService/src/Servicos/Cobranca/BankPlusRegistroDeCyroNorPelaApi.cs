@@ -156,7 +156,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
         private void AbrirNovoProcessoParaServico()
         {
             var appEndereco = Assembly.GetExecutingAssembly().Location;
-            var arquivoSistema = new ProcessStartInfo(appEndereco, ProcessoRegistroDeCyroNorPelaApi)
+            var arquivoSistema = new ProcessStartInfo(appEndereco, $"{ProcessoRegistroDeCyroNorPelaApi} {Program.ServiceIdExeArgumentName}={this.Resolve<MeldeVel.Dominio.Comum.IInformacoesAmbiente>().ServicoDeConexao.Id}")
             {
                 WindowStyle = ProcessWindowStyle.Maximized,
                 UseShellExecute = true,

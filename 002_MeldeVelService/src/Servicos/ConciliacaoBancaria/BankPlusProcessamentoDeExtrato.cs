@@ -330,7 +330,7 @@ internal class BankPlusProcessamentoDeExtrato : ServiceBase
     /// </summary>
     private void AbrirNovoProcessoParaServico()
     {
-        var programPath = Process.GetCurrentProcess().MainModule?.FileName ?? "";
+        var programPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
         var argumento = $"{ProcessoLeituraExtrato} {Program.ServiceIdExeArgumentName}={_servicoDeConexao.Id}";
         var psi = new ProcessStartInfo(programPath, argumento)
         {

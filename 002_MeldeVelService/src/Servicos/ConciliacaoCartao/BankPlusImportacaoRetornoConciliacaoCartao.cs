@@ -163,9 +163,8 @@ internal class BankPlusImportacaoRetornoConciliacaoCartao : ServiceBase
 
     private void AbrirNovoProcessoParaServico()
     {
-        // The service relaunches its own executable; if the main module path is unavailable an
-        // empty file name is passed and Process.Start throws, which the caller logs.
-        var parametroOnStart = Process.GetCurrentProcess().MainModule?.FileName ?? "";
+        // The service relaunches its own executable.
+        var parametroOnStart = System.Reflection.Assembly.GetExecutingAssembly().Location;
         // The child process receives the import switch plus the connection id, so it knows which
         // connection to process and runs ProcessarImportacaoRetornoCartao instead of the service
         // loop.

@@ -192,9 +192,7 @@ namespace MeldeVel.Service.Servicos.IntegracaoVanApi
         /// </summary>
         private void AbrirNovoProcessoParaServico()
         {
-            // If MainModule is null this yields an empty path, so Process.Start fails and the
-            // exception is caught and logged by ExecutarIntegracaoComVan.
-            var processadorName = Process.GetCurrentProcess().MainModule?.FileName ?? "";
+            var processadorName = System.Reflection.Assembly.GetExecutingAssembly().Location;
 
             // Builds e.g. "--mult-integracao-van-api <ServiceIdExeArgumentName>=<connection Id>",
             // so the child process knows which connection to run ProcessarIntegracaoComVan for.

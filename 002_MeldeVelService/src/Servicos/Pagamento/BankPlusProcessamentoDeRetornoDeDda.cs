@@ -175,9 +175,8 @@ internal class BankPlusProcessamentoDeRetornoDeDda : ServiceBase
     private void AbrirNovoProcessoParaServico()
     {
         // The child runs this same executable with the DDA-read switch and this service's
-        // connection Id. If MainModule is null, an empty path is passed to Process.Start, which
-        // throws and is caught by the caller.
-        var executavelPath = Process.GetCurrentProcess().MainModule?.FileName??"";
+        // connection Id.
+        var executavelPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
         var argumentos = $"{ProcessoLeituraRetornoDda} {Program.ServiceIdExeArgumentName}={_servicoDeConexao.Id}";
 
 

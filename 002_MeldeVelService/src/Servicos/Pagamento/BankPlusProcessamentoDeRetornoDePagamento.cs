@@ -175,7 +175,7 @@ namespace MeldeVel.Service.Servicos.Pagamento
         /// </summary>
         private void AbrirNovoProcessoParaServico()
         {
-            var exePath = System.Diagnostics.Process.GetCurrentProcess().MainModule?.FileName ?? "";
+            var exePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
             var argumentos = $"{ProcessoLeituraRetornoPagamento} {Program.ServiceIdExeArgumentName}={_servicoDeConexao.Id}";
             var startInfo = new System.Diagnostics.ProcessStartInfo(exePath, argumentos)
             {
