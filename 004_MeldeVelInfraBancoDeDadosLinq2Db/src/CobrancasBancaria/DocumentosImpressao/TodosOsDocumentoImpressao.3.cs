@@ -40,7 +40,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
             foreach (var tipo in tiposDeDocumento.Distinct())
             {
                 var tipoDoDocumento = tipo;
-                var documentos =
+                // Manual journal entries are no marketing documents: their own query reads them.
+                var documentos = tipoDoDocumento == (int)TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual ? ObterQueryDocumentosPorLcm(empresaLocal, db, null) :
                     from documento in ObterQueryDocumentosDoTipo(db, tipoDoDocumento)
                     from boleto in boletos.Where(b => b.DocumentoId == documento.DocumentoId && b.TipoDocumento == tipoDoDocumento).DefaultIfEmpty()
                     select Preencher(documento, boleto, -1, documento.TotalDocumento, documento.TotalDocumento - documento.PagoAteData, documento.FormaDePagamento, documento.Documento.DataDeVencimento, null);
