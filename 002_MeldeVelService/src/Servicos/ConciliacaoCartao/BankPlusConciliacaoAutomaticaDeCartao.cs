@@ -168,8 +168,6 @@ internal class BankPlusConciliacaoAutomaticaDeCartao : ServiceBase
 
     private void AbrirNovoProcessoParaServico()
     {
-        // If MainModule is null, the path is empty and Process.Start throws. That exception is
-        // caught and logged by ExecutarConciliacaoAutomaticaDeCartao.
         var pathExecutable = System.Reflection.Assembly.GetExecutingAssembly().Location;
         // The child is started with the reconciliation switch and this connection's Id, so it runs
         // against the same service connection.
