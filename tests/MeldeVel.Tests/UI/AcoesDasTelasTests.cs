@@ -200,6 +200,34 @@ namespace MeldeVel.Tests.UI
             }
         }
 
+        /// <summary>
+        /// "Centro de Impressão de Documentos": "Listar" with the document types as the screen opens them (each type it
+        /// offers lists its documents) lists the customer's open invoice in the dates typed.
+        /// </summary>
+        [Fact]
+        public void Centro_de_impressao_lista_os_documentos_do_cliente_ao_abrir()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<MeldeVel.UI.CobrancaEletronica.DocumentosImpressao.FormImpressaoDeDocumento>();
+            var cultura = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+                form.Show();
+                EmpresaDasTelas.Controle<Obberel.UI.EditTextButton>(form, "txtCardCode").Text = "C001";
+                EmpresaDasTelas.Controle<System.Windows.Forms.Control>(form, "txtTaxDateStart").Text = "01/01/2024";
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdList_Click"));
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "docGrid");
+                Assert.True(grade.DataSource != null, mensagens);
+                Assert.Equal(new[] { (41, "C001") }, ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(d => ((int)d.DocumentoId, (string)d.ParceiroCodigo)));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
+                form.Close();
+            }
+        }
+
         /// <summary>"Contas a Receber": "Listar" for a customer lists the open instalments of its invoices.</summary>
         [Fact]
         public void Contas_a_receber_lista_as_parcelas_em_aberto_do_cliente()

@@ -129,11 +129,21 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
             List<MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum> enumList = new List<MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum>()
       {
         MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.DespesaBancaria,
-        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.IofBoleto
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.IofBoleto,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.NaoInformado,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.Boleto,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.BoletoAvulso,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.Pagamento,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.NotaDebito,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.NotaFiscalSaidaServico,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.OutraCRCliente,
+        MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum.Duplicata
       };
             List<MeldeVel.Dominio.Sbo.Documentos.ObjetoDeDocumento> documentoList = new List<MeldeVel.Dominio.Sbo.Documentos.ObjetoDeDocumento>();
-            // Keeps only bank-expense and boleto IOF types from all known entries of the
-            // enumeration.
+            // Offers the enumeration's types whose documents are SAP marketing documents (invoices, down payments);
+            // the others (no type, manual entries, which the entries' tab lists, SAP's bills of exchange, standalone
+            // boletos and the add-on's own codes) have no documents this list reads.
             IEnumerable<MeldeVel.Dominio.Comum.Enumeradores.BaseParaEnumerador<MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum>> boletoEnumeradorBases = this._todosOsEnumeradores.ObterTodos<MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum>().Where<MeldeVel.Dominio.Comum.Enumeradores.BaseParaEnumerador<MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum>>((Func<MeldeVel.Dominio.Comum.Enumeradores.BaseParaEnumerador<MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum>, bool>)(x => !enumList.Contains(x.ID)));
             foreach (MeldeVel.Dominio.Comum.Enumeradores.BaseParaEnumerador<MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.TipoDeDocumentoDeBoletoEnum> boletoEnumeradorBase in boletoEnumeradorBases)
                 documentoList.Add(new MeldeVel.Dominio.Sbo.Documentos.ObjetoDeDocumento()

@@ -4,6 +4,8 @@
 CREATE TABLE IF NOT EXISTS RCT1 ("DocNum" INT, "LineID" INT, "CheckAbs" INT, "CheckNum" INT, "ObjType" VARCHAR(20), "DueDate" DATETIME, "CountryCod" VARCHAR(3), "BankCode" VARCHAR(30), "Branch" VARCHAR(50), "AcctNum" VARCHAR(50), "CheckAct" VARCHAR(15), "CheckSum" DECIMAL(19,6), "U_CodigoBarraCheque" VARCHAR(100));
 CREATE TABLE IF NOT EXISTS OCRP ("CrTypeCode" INT NOT NULL PRIMARY KEY, "CreditCard" INT, "CrTypeName" VARCHAR(100), "InstalMent" CHAR(1));
 ALTER TABLE OCRC ADD COLUMN IF NOT EXISTS "AcctCode" VARCHAR(15);
+-- The columns of a marketing document that down payment invoices (ODPI) have like the invoices (print centre).
+ALTER TABLE ODPI ADD COLUMN IF NOT EXISTS "DocDueDate" DATETIME, ADD COLUMN IF NOT EXISTS "Address" VARCHAR(254), ADD COLUMN IF NOT EXISTS "TransId" INT, ADD COLUMN IF NOT EXISTS "DiscPrcnt" DECIMAL(19,6), ADD COLUMN IF NOT EXISTS "FatherCard" VARCHAR(15), ADD COLUMN IF NOT EXISTS "FatherType" CHAR(1), ADD COLUMN IF NOT EXISTS "ShipToCode" VARCHAR(50), ADD COLUMN IF NOT EXISTS "AtcEntry" INT, ADD COLUMN IF NOT EXISTS "CtlAccount" VARCHAR(15);
 -- A customer, the logged-in user (a superuser), a bank.
 INSERT INTO OCRD ("CardCode", "CardName", "CardType") VALUES ('C001', 'Cliente Um', 'C');
 INSERT INTO OUSR ("USERID", "USER_CODE", "U_NAME", "SUPERUSER") VALUES (1, 'manager', 'Gerente', 'Y');
