@@ -599,6 +599,19 @@ namespace DevExpress.XtraEditors
             set => EditValue = value >= 0 && value < ItemsList.Count ? ItemsList[value] : null;
         }
         public object? SelectedItem { get => SelectedIndex >= 0 ? ItemsList[SelectedIndex] : _editValue; set => EditValue = value; }
+        /// <summary>A value set in code moves the selection too: the selection events follow EditValueChanged.</summary>
+        public override object? EditValue
+        {
+            get => base.EditValue;
+            set
+            {
+                var antes = _editValue;
+                base.EditValue = value;
+                if (Equals(antes, _editValue)) return;
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                SelectedValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
         public event EventHandler? SelectedIndexChanged;
         public event EventHandler? SelectedValueChanged;
     }

@@ -1,6 +1,6 @@
 // Stand-in for the maker's Obberel.Framework (not published): ConvertExtentions, the conversions
 // its callers use: To<T> (null and DBNull give default(T); enums to and from numbers; text read in
-// the invariant culture; "Y"/"N" as booleans) and Fmt (string.Format as an extension).
+// the invariant culture, a date's in the machine's; "Y"/"N" as booleans) and Fmt (string.Format as an extension).
 using System;
 using System.Globalization;
 
@@ -34,6 +34,9 @@ namespace Obberel.Framework
                 return default(T);
             if (value is Enum)
                 value = Convert.ToInt64(value, CultureInfo.InvariantCulture);
+            // A date typed or shown in a screen's field is read in the machine's culture, as the field shows it.
+            if (target == typeof(DateTime) && value is string data)
+                return (T)(object)DateTime.Parse(data, CultureInfo.CurrentCulture);
 
             return (T)Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
         }

@@ -53,7 +53,7 @@ namespace MeldeVel.Tests.UI
                         EmpresaDasTelas.Acionar(d, "botaoOk_Click");
                     });
                     EmpresaDasTelas.Acionar(f, "MenuDoBanco_Click");
-                    Selecionar(EmpresaDasTelas.Controle<Obberel.UI.ComboBox>(f, "cboMode"), 1);
+                    EmpresaDasTelas.Controle<Obberel.UI.ComboBox>(f, "cboMode").Select(1);
                     Escolher(f, "txtPaymentMethod", "BOLETO");
                     Escolher(f, "txtAccountingAccount", "1.1.1.01");
                     Escolher(f, "txtAccountDown", "1.1.2.01");
@@ -73,15 +73,6 @@ namespace MeldeVel.Tests.UI
             {
                 lista.Close();
             }
-        }
-
-        /// <summary>Picks the combo's item of the value in its drop-down list, as a user does.</summary>
-        static void Selecionar(Obberel.UI.ComboBox combo, object valor)
-        {
-            combo.Select(valor);
-            var indice = combo.SelectedIndex;
-            combo.EditValue = null;
-            combo.Controls.OfType<System.Windows.Forms.ComboBox>().Single().SelectedIndex = indice;
         }
 
         /// <summary>Chooses a value in a pick-list field as a user does: types it and leaves the field with Tab.</summary>
@@ -225,6 +216,53 @@ namespace MeldeVel.Tests.UI
             {
                 CultureInfo.CurrentCulture = cultura;
                 form.Close();
+            }
+        }
+
+        /// <summary>
+        /// "Arquivo de Retorno" opens on the first contract; validating with no return chosen gives the form's message.
+        /// "Selecionar Arquivo" reads the bank's return file of the contract's two boletos (the file dialog answered with
+        /// its path), whose occurrences the chosen return lists; validated and processed, the occurrences 06 settle the
+        /// boletos and pay their invoices' instalments.
+        /// </summary>
+        [Fact]
+        public void Retorno_de_cobranca_le_e_processa_o_arquivo()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            var arquivo = Path.Combine(Path.GetTempPath(), "CB" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".RET");
+            File.WriteAllText(arquivo, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "RetornoItau400.RET")).Replace("141226", DateTime.Today.ToString("ddMMyy")));
+            var form = AppMeldeVelKernel.Instance.Get<MeldeVel.UI.CobrancaEletronica.RetornosBancario.RetornosDeCobranca.FormRetornoDeCobranca>();
+            var cultura = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+                form.Show();
+                var semRetorno = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdValidade_Click"));
+                EmpresaDasTelas.QuandoAbrir<System.Windows.Forms.Form>(d =>
+                {
+                    d.ActiveControl.Text = arquivo;
+                    ((System.Windows.Forms.Button)d.AcceptButton).PerformClick();
+                }, d => d.Modal);
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "menuItemSelecionarArquivo_Click"));
+                EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(form, "ViewOpen").FocusedRowHandle = 0;
+                var ocorrencias = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "grdOccOpen2").DataSource;
+                mensagens += EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdValidade_Click"));
+                EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(form, "ViewValidated").FocusedRowHandle = 0;
+                mensagens += EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdProcess_Click"));
+
+                Assert.Contains("Não há linha selecionada!", semRetorno);
+                Assert.True(ocorrencias != null, mensagens);
+                Assert.Equal(new[] { "00000001", "00000002" }, ((IEnumerable)ocorrencias).Cast<dynamic>().Select(o => ((string)o.NossoNumero).Substring(0, 8)));
+                Assert.True($"1;{(int)Infra.Arquivos.CobrancaBancaria.StatusDeBoletoEnum.Liquidado}|2;{(int)Infra.Arquivos.CobrancaBancaria.StatusDeBoletoEnum.Liquidado}" == (string)BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                    "SELECT GROUP_CONCAT(\"ID\" || ';' || \"Status\" ORDER BY \"ID\" SEPARATOR '|') FROM \"IV_IB_BillOfExchange\""), mensagens);
+                Assert.Equal("101;150.000000|102;275.500000", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                    "SELECT GROUP_CONCAT(R.\"DocEntry\" || ';' || P.\"PaidToDate\" ORDER BY R.\"DocEntry\" SEPARATOR '|') FROM RCT2 R JOIN INV6 P ON P.\"DocEntry\" = R.\"DocEntry\" AND P.\"InstlmntID\" = R.\"InstId\""));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
+                form.Close();
+                File.Delete(arquivo);
             }
         }
 

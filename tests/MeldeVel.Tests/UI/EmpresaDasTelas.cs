@@ -17,6 +17,8 @@ namespace MeldeVel.Tests.UI
     /// <summary>
     /// The screens' tests run apart from the others: their start binds into the process's AppMeldeVelKernel.Instance and
     /// points the database layer's kernel (DefaultKernelBaseForDb) at it, which other tests set to kernels of their own.
+    /// Every test that builds a screen belongs here, so the screens run on one thread as the client's do (under Mono, a
+    /// screen's background work otherwise reported its end to the thread of another collection's screen, and hung).
     /// </summary>
     [CollectionDefinition("Telas", DisableParallelization = true)]
     public class ColecaoDasTelas { }

@@ -11,6 +11,7 @@ namespace MeldeVel.Tests.UI
     /// the form, then Show). ShowForm itself is not called: CriadorDeMenus is internal to the add-on and its
     /// constructor needs the SAP client's session (ApplicationSAP). Needs a display (Xvfb) under Mono.
     /// </summary>
+    [Collection("Telas")]
     public class TelaAbertaPeloMenuTests
     {
         [Fact]

@@ -68,3 +68,23 @@ INSERT INTO "IV_IB_ContractBankRemittanceAction" ("ID", "ContractBankID", "Code"
 UPDATE OINV SET "PeyMethod" = 'BOLETO', "Installmnt" = 1, "DocDueDate" = CURRENT_DATE + INTERVAL 30 DAY WHERE "DocEntry" = 41;
 UPDATE INV6 SET "DueDate" = CURRENT_DATE + INTERVAL 30 DAY WHERE "DocEntry" = 41;
 UPDATE "IV_IB_CompanyLocal" SET "PayMethodCod" = 'BOLETO' WHERE "Id" = 1;
+-- Collection return: a second customer's two open invoices, their boletos in the contract sent to the bank (status 2,
+-- our numbers 1 and 2), the bank's occurrence 06 (liquidação normal, configured for SAP's bank 1) that settles a boleto of normal mode, and the
+-- contract's bank and write-off accounts.
+INSERT INTO OCRD ("CardCode", "CardName", "CardType") VALUES ('C002', 'Cliente Dois', 'C');
+INSERT INTO OINV ("DocEntry", "DocNum", "ObjType", "DocStatus", "CANCELED", "CardCode", "CardName", "DocDate", "TaxDate", "DocDueDate", "DocTotal", "PaidToDate", "PeyMethod", "Installmnt", "DocCur", "DocRate", "BPLId") VALUES
+  (101, 1001, '13', 'O', 'N', 'C002', 'Cliente Dois', CURRENT_DATE, CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 'BOLETO', 1, 'R$', 1, 1),
+  (102, 1002, '13', 'O', 'N', 'C002', 'Cliente Dois', CURRENT_DATE, CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 'BOLETO', 1, 'R$', 1, 1);
+INSERT INTO INV6 ("DocEntry", "InstlmntID", "ObjType", "DueDate", "InsTotal", "PaidToDate", "Paid", "Status", "InstPrcnt") VALUES
+  (101, 1, '13', CURRENT_DATE + INTERVAL 30 DAY, 150.00, 0, 0, 'O', 100),
+  (102, 1, '13', CURRENT_DATE + INTERVAL 30 DAY, 275.50, 0, 0, 'O', 100);
+INSERT INTO "IV_IB_BillOfExchange" ("ID", "OurNumber", "Status", "Situation", "DocType", "DocEntry", "InstallmentID", "CardCode",
+  "CardName", "ContractBank", "CompanyID", "PayMethodCode", "DocDate", "DueDate", "InstallmentValue", "ValueDocument", "Document",
+  "ModeId", "ControlKey", "DateCreate", "DataDocumento", "NumberOfPrints", "NumberOfEmailSent", "BoeSavedByService", "ErroAoEnviarEmail") VALUES
+  (1, '00000001-0', 2, 1, 13, 101, 1, 'C002', 'Cliente Dois', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 150.00, 150.00, '1001', 1, '1', CURRENT_DATE, CURRENT_DATE, 0, 0, 0, 0),
+  (2, '00000002-8', 2, 1, 13, 102, 1, 'C002', 'Cliente Dois', 1, 1, 'BOLETO', CURRENT_DATE, CURRENT_DATE + INTERVAL 30 DAY, 275.50, 275.50, '1002', 1, '2', CURRENT_DATE, CURRENT_DATE, 0, 0, 0, 0);
+INSERT INTO "IV_IB_BillOfExchangeInstallment" ("Id", "BoeId", "DocType", "DocEntry", "Document", "InstallmentId", "InstallmentValue", "DocumentValue", "CompanyID") VALUES
+  (1, 1, 13, 101, '1001', 1, 150.00, 150.00, 1),
+  (2, 2, 13, 102, '1002', 1, 275.50, 275.50, 1);
+INSERT INTO "IV_IB_ReturnOfBankConfiguration" ("ID", "Bank", "OccurrenceCode", "OccurrenceName", "ModeId", "BoeStatusId") VALUES (1, 1, '06', 'Liquidação normal', 1, 100);
+UPDATE "IV_IB_ContractBank" SET "AccountAccounting" = '1.1.1.01', "AccountDown" = '1.1.2.01' WHERE "ID" = 1;
