@@ -402,6 +402,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (fc.Appearance.Options.UseBackColor) e.CellStyle.BackColor = fc.Appearance.BackColor;
                 if (fc.Appearance.Options.UseForeColor) e.CellStyle.ForeColor = fc.Appearance.ForeColor;
             }
+            // A lookup column shows its item's display text, as the real grid does.
+            if (Table.Columns[e.ColumnIndex].Tag is GridColumn lookup && lookup.ColumnEdit is RepositoryItemLookUpEdit edit)
+            {
+                e.Value = edit.GetDisplayValueByKeyValue(e.Value)?.ToString() ?? edit.NullText;
+                e.FormattingApplied = true;
+            }
             if (Table.Columns[e.ColumnIndex].Tag is GridColumn gc && CustomColumnDisplayText != null)
             {
                 var a = new CustomColumnDisplayTextEventArgs { Column = gc, Value = e.Value, ListSourceRowIndex = e.RowIndex, DisplayText = gc.DisplayFormat.GetDisplayText(e.Value) };

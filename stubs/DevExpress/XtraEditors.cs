@@ -340,6 +340,14 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowFooter { get; set; }
         public BestFitMode BestFitMode { get; set; }
         public override BaseEdit CreateEditor() => new LookUpEdit();
+        /// <summary>The DisplayMember of the DataSource's item whose ValueMember is the key; null when none is.</summary>
+        public object? GetDisplayValueByKeyValue(object? keyValue)
+        {
+            foreach (var item in DataSource as IEnumerable ?? new object[0])
+                if (Equals(item.GetType().GetProperty(ValueMember)?.GetValue(item), keyValue))
+                    return item.GetType().GetProperty(DisplayMember)?.GetValue(item);
+            return null;
+        }
     }
 
     public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit { public bool SingleClick { get; set; } public event EventHandler? OpenLink; }

@@ -213,7 +213,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
                 .IncluirCampo(c => c.Codigo, "Código")
                 .IncluirCampo(c => c.Descricao, "Descrição")
                 .IncluirCampo(c => c.EmpresaId, "Empresa").ComoCombo(_empresasLocal, e => e.Codigo, e => $"{e.Codigo} - {e.NomeDaEmpresa}")
-                .IncluirCampo(c => c.BancoNome, "Banco")
+                .IncluirCampo(c => c.BancoId, "Banco").ComoCombo(this.Resolve<MeldeVel.Dominio.Bancos.ITodosOsBancos>().ObterTodos(), b => b.Id, b => $"{b.Codigo} - {b.Nome}")
                 .IncluirCampo(c => c.Agencia, "Agência")
                 .IncluirCampo(c => c.Conta, "Conta")
                 .IncluirCampo(c => c.Convenio, "Convênio")
