@@ -193,7 +193,7 @@ namespace MeldeVel.Tests.UI
 
         /// <summary>
         /// "Centro de Impressão de Documentos": "Listar" with the document types as the screen opens them (each type it
-        /// offers lists its documents) lists the customer's open invoice in the dates typed.
+        /// offers lists its documents) lists the customer's open invoice from the start date typed.
         /// </summary>
         [Fact]
         public void Centro_de_impressao_lista_os_documentos_do_cliente_ao_abrir()
