@@ -349,6 +349,14 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowFooter { get; set; }
         public BestFitMode BestFitMode { get; set; }
         public override BaseEdit CreateEditor() => new LookUpEdit();
+        /// <summary>The DisplayMember of the DataSource's item whose ValueMember is the key; null when none is.</summary>
+        public object? GetDisplayValueByKeyValue(object? keyValue)
+        {
+            foreach (var item in DataSource as IEnumerable ?? new object[0])
+                if (Equals(item.GetType().GetProperty(ValueMember)?.GetValue(item), keyValue))
+                    return item.GetType().GetProperty(DisplayMember)?.GetValue(item);
+            return null;
+        }
     }
 
     public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit { public bool SingleClick { get; set; } public event EventHandler? OpenLink; }
@@ -627,6 +635,19 @@ namespace DevExpress.XtraEditors
             set => EditValue = value >= 0 && value < ItemsList.Count ? ItemsList[value] : null;
         }
         public object? SelectedItem { get => SelectedIndex >= 0 ? ItemsList[SelectedIndex] : _editValue; set => EditValue = value; }
+        /// <summary>A value set in code moves the selection too: the selection events follow EditValueChanged.</summary>
+        public override object? EditValue
+        {
+            get => base.EditValue;
+            set
+            {
+                var antes = _editValue;
+                base.EditValue = value;
+                if (Equals(antes, _editValue)) return;
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                SelectedValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
         public event EventHandler? SelectedIndexChanged;
         public event EventHandler? SelectedValueChanged;
     }
