@@ -41,9 +41,10 @@ namespace MeldeVel.Infra.Arquivos.Arquivos
             // Each pattern is searched separately in the top folder only, so a file matching two
             // patterns is listed twice. Names match as Windows matches them, in any case ("*.ofx"
             // takes EXT_1.OFX) and "*.*" taking every file.
+            var todosOsArquivos = diretorioOrigem.GetFiles("*", SearchOption.TopDirectoryOnly);
             var arquivos = filtros.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
-                .SelectMany(filter => diretorioOrigem.GetFiles("*", SearchOption.TopDirectoryOnly).Where(arquivo => Regex.IsMatch(arquivo.Name,
-                    "^" + Regex.Escape(filter == "*.*" ? "*" : filter).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase)))
+                .Select(filter => new Regex("^" + Regex.Escape(filter == "*.*" ? "*" : filter).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase))
+                .SelectMany(padrao => todosOsArquivos.Where(arquivo => padrao.IsMatch(arquivo.Name)))
                 .Select(x => x.FullName).ToArray();
 
             return arquivos;
