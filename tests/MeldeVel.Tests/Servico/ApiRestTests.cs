@@ -18,7 +18,8 @@ namespace MeldeVel.Tests.Servico
     [Collection("ObberelDI")]
     public class ApiRestTests
     {
-        private static int PortaLivre()
+        /// <summary>A port on loopback that nothing listens on now.</summary>
+        internal static int PortaLivre()
         {
             var escuta = new TcpListener(IPAddress.Loopback, 0);
             escuta.Start();

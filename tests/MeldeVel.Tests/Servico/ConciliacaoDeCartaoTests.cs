@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using MeldeVel.Tests.BancoDeDados;
 using Stripe;
 using Xunit;
@@ -18,15 +16,6 @@ namespace MeldeVel.Tests.Servico
     {
         static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
 
-        static int PortaLivre()
-        {
-            var escuta = new TcpListener(IPAddress.Loopback, 0);
-            escuta.Start();
-            var porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
-            escuta.Stop();
-            return porta;
-        }
-
         [Fact]
         public void Importacao_pelo_web_service_grava_as_vendas_e_os_pagamentos_da_Stripe()
         {
@@ -41,7 +30,7 @@ namespace MeldeVel.Tests.Servico
                 $"{{\"id\":\"in_1\",\"object\":\"invoice\",\"customer\":\"cus_1\",\"status\":\"open\",\"created\":{ontem.ToUnixTimeSeconds()},\"due_date\":{vencimento.ToUnixTimeSeconds()},\"total\":\"12500\",\"total_excluding_tax\":\"12500\",\"default_payment_method\":\"card\",\"lines\":{{\"data\":[]}}}}");
             File.WriteAllText(Path.Combine(pasta, "payouts", "po_1.json"),
                 $"{{\"id\":\"po_1\",\"object\":\"payout\",\"amount\":9800,\"created\":{ontem.ToUnixTimeSeconds()},\"status\":\"paid\",\"destination\":\"ba_1\",\"source_type\":\"card\"}}");
-            using var stripe = new StripeStandIn(pasta, "sk_test_meldevel", PortaLivre());
+            using var stripe = new StripeStandIn(pasta, "sk_test_meldevel", ApiRestTests.PortaLivre());
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,
                 "UPDATE \"IV_IB_ConsolidadorDeCartao\" SET \"ImportacaoPeloServico\" = CASE WHEN \"Codigo\" = '025' THEN 1 ELSE 0 END",
                 $"UPDATE \"IV_IB_ContratosDeCartaoDeCredito\" SET \"WsUrl\" = '{stripe.Url}' WHERE \"Codigo\" = 2");
