@@ -116,8 +116,10 @@ namespace Obberel.UI
         public ValidValue Item(object index) => index is int i ? List[i] : List.First(v => v.Text == Convert.ToString(index, System.Globalization.CultureInfo.InvariantCulture));
         public void Remove(object index) { var v = Item(index); List.Remove(v); _owner.Properties.Items.Remove(v); }
 
-        /// <summary>A value given as a number (an enum's code) is kept as its text, as the combo's values are.</summary>
-        public ValidValue Add(object value, string description) => Add(Convert.ToString(value, CultureInfo.InvariantCulture), description);
+        /// <summary>A whole number given as an object (an int?) is kept as the number, as Add(int) keeps it; any other value
+        /// (a decimal, a code) as its text.</summary>
+        public ValidValue Add(object value, string description) =>
+            value is int numero ? Add(numero, description) : Add(Convert.ToString(value, CultureInfo.InvariantCulture), description);
 
         /// <summary>An enum is kept as its number, as the form binder selects and reads it (a cast back to the enum
         /// unboxes it).</summary>

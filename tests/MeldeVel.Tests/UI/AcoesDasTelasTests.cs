@@ -266,6 +266,56 @@ namespace MeldeVel.Tests.UI
             }
         }
 
+        /// <summary>
+        /// "Parâmetros do Retorno" opens on the contract's bank (SAP's bank 1, Itaú) with its configured occurrence 06 and
+        /// its reason. An occurrence left without its name is refused on OK with the form's message; renamed, it is saved
+        /// and read back when the screen opens again. "Importar do Banco" (the contract's licence comes from the bank) fills
+        /// the grid with the occurrences and reasons of the contract's layout; closed without OK, they are not saved.
+        /// </summary>
+        [Fact]
+        public void Parametros_do_retorno_mostram_salvam_e_importam_as_ocorrencias_do_banco()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<MeldeVel.UI.CobrancaEletronica.Configuracoes.FormRetornoConfiguracao>();
+            string mensagens = "", semNome = "";
+            try
+            {
+                mensagens = EmpresaDasTelas.Mensagens(form.Show);
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "grdOccr");
+                var vista = EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(form, "ViewOccr");
+                Assert.True(mensagens == "", mensagens);
+                Assert.Equal(new[] { ("06", "Liquidação normal") }, Ocorrencias(grade));
+                Assert.Equal(new[] { "35" }, ((IEnumerable)EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "reasonGrid").DataSource).Cast<dynamic>().Select(m => (string)m.MotivoCodigo));
+                var linha = Ocorrencias(grade).FindIndex(o => o.Item1 == "06");
+                vista.SetRowCellValue(linha, "OcorrenciaNome", "");
+                semNome = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdOK_Click"));
+                vista.SetRowCellValue(linha, "OcorrenciaNome", "Liquidação");
+                mensagens += EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdOK_Click"));
+                mensagens += EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "CmdImportarDoBanco_Click"));
+                Assert.True(Ocorrencias(grade).Count > 1, mensagens);
+                Assert.Equal(new[] { "35", "36" }, ((IEnumerable)grade.DataSource).Cast<dynamic>().Where(o => (string)o.OcorrenciaCodigo == "06")
+                    .SelectMany(o => ((IEnumerable)o.Motivos).Cast<dynamic>()).Select(m => (string)m.MotivoCodigo));
+            }
+            finally
+            {
+                form.Close();
+            }
+            Assert.Contains("O campo [Descrição] não pode ficar em branco", semNome);
+            var reaberta = AppMeldeVelKernel.Instance.Get<MeldeVel.UI.CobrancaEletronica.Configuracoes.FormRetornoConfiguracao>();
+            try
+            {
+                reaberta.Show();
+                Assert.Equal(new[] { ("06", "Liquidação") }, Ocorrencias(EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(reaberta, "grdOccr")));
+            }
+            finally
+            {
+                reaberta.Close();
+            }
+        }
+
+        static System.Collections.Generic.List<(string, string)> Ocorrencias(Obberel.UI.DataGrid grade) =>
+            ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(o => ((string)o.OcorrenciaCodigo, (string)o.OcorrenciaNome)).ToList();
+
         /// <summary>"Contas a Receber": "Listar" for a customer lists the open instalments of its invoices.</summary>
         [Fact]
         public void Contas_a_receber_lista_as_parcelas_em_aberto_do_cliente()

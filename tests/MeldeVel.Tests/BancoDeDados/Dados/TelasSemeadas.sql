@@ -88,5 +88,8 @@ INSERT INTO "IV_IB_BillOfExchangeInstallment" ("Id", "BoeId", "DocType", "DocEnt
   (2, 2, 13, 102, '1002', 1, 275.50, 275.50, 1);
 INSERT INTO "IV_IB_ReturnOfBankConfiguration" ("ID", "Bank", "OccurrenceCode", "OccurrenceName", "ModeId", "BoeStatusId") VALUES (1, 1, '06', 'Liquidação normal', 1, 100);
 UPDATE "IV_IB_ContractBank" SET "AccountAccounting" = '1.1.1.01', "AccountDown" = '1.1.2.01' WHERE "ID" = 1;
+-- The return occurrences' reasons in use (general settings), one reason of occurrence 06 that keeps its status.
+UPDATE "IV_IB_Setting" SET "ReasonOccEnabled" = 1;
+INSERT INTO "IV_IB_ReturnOfBankConfigurationReason" ("Id", "ReturnConfigId", "Priority", "ReasonId", "ReasonName", "SituationId", "ModeId", "StatusId") VALUES (1, 1, 1, '35', 'Liquidado correspondente em dinheiro', 0, 1, 100);
 -- The general settings' one row, as the add-on's menu creation first writes it (ServicoDeParametrosGerais.Obter's defaults).
 INSERT INTO "IV_IB_ParametrosGerais" ("ExibirSomenteTituloFilialUsuario", "NrTentativaProcessamentoRetorno", "DiasParaFiltroDeMovimentosDeCartao") VALUES (0, 0, 30);
