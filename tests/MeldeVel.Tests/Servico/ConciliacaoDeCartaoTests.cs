@@ -14,13 +14,11 @@ namespace MeldeVel.Tests.Servico
     [Collection("ObberelDI")]
     public class ConciliacaoDeCartaoTests
     {
-        static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
-
         [Fact]
         public void Importacao_pelo_web_service_grava_as_vendas_e_os_pagamentos_da_Stripe()
         {
             var conexao = EmpresaDosServicos.Nova("SBOSTRIPE");
-            var pasta = Pasta("stripe");
+            var pasta = EmpresaDosServicos.Pasta("stripe");
             // Yesterday's invoice (a sale due in 30 days) and payout, as Stripe lists them: times in seconds since 1970.
             var ontem = new DateTimeOffset(DateTime.Today.AddDays(-1).AddHours(10));
             var vencimento = ontem.AddDays(30);
@@ -47,7 +45,7 @@ namespace MeldeVel.Tests.Servico
         public void Venda_importada_do_arquivo_e_conciliada_com_o_comprovante_do_SAP()
         {
             var conexao = EmpresaDosServicos.Nova("SBOCONCCARTAO");
-            var pasta = Pasta("conccartao");
+            var pasta = EmpresaDosServicos.Pasta("conccartao");
             var entrada = Path.Combine(pasta, "entrada");
             Directory.CreateDirectory(entrada);
             // GetNet's file with the sale made today (the job reconciles the last days' sales).

@@ -130,6 +130,9 @@ namespace MeldeVel.Tests.Servico
             }
         }
 
+        /// <summary>A new folder name of its own under the machine's temp folder for a job's files.</summary>
+        public static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
+
         /// <summary>
         /// `mono MeldeVel.Service.exe <job> registered_service_id=...`, as the README runs it: the program (a copy beside its
         /// own config, its libraries by MONO_PATH) finds the seeded company in its ServiceConfig section, as the admin screen

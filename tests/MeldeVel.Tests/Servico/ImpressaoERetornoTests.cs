@@ -14,8 +14,6 @@ namespace MeldeVel.Tests.Servico
     [Collection("ObberelDI")]
     public class ImpressaoERetornoTests
     {
-        static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
-
         /// <summary>
         /// `mono MeldeVel.Service.exe --mult-impressao-cobranca` prints the company's boletos on the company's printer 'Impressora', which the machine's CUPS holds (.ci/run);
         /// the DevExpress.Pdf stand-in writes each print job as a PDF into PdfPrintFolder.
@@ -24,7 +22,7 @@ namespace MeldeVel.Tests.Servico
         public void Impressao_de_cobranca_imprime_os_boletos_na_impressora_da_empresa()
         {
             var conexao = EmpresaDosServicos.Nova("SBOIMPRESSAO");
-            var pasta = Pasta("impressao");
+            var pasta = EmpresaDosServicos.Pasta("impressao");
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-impressao-cobranca", pasta);
             var impressos = Directory.CreateDirectory(Path.Combine(pasta, "impressora")).FullName;
             EmpresaDosServicos.ExecutarPrograma(conexao, servico, pasta, impressos);
@@ -40,7 +38,7 @@ namespace MeldeVel.Tests.Servico
         public void Retorno_de_cobranca_liquida_os_boletos_das_ocorrencias()
         {
             var conexao = EmpresaDosServicos.Nova("SBOBAIXA");
-            var pasta = Pasta("retorno");
+            var pasta = EmpresaDosServicos.Pasta("retorno");
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContractBank\" SET \"DirectoryPathOfRemittance\" = '{pasta}', \"DirectoryPathOfReturn\" = '{pasta}' WHERE \"ID\" = 1");
             EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-geracao-remessa-cobranca", pasta));
             // The bank's answer comes the day the boletos were sent (the file's dates, 14/12/26, are today's).

@@ -20,7 +20,7 @@ namespace MeldeVel.Tests.Servico
         public void Geracao_de_boleto_pelo_mono_service_gera_o_boleto_da_fatura_em_aberto()
         {
             var conexao = EmpresaDosServicos.Nova("SBOSERVICO");
-            var pasta = Path.Combine(Path.GetTempPath(), "meldevel-servico-" + Guid.NewGuid().ToString("N"));
+            var pasta = EmpresaDosServicos.Pasta("servico");
             var servico = EmpresaDosServicos.Registrar(conexao, "--geraCobranca", pasta);
             // A new open invoice as SAP keeps it: its model, and the add-on's field "generate the boleto by the service" at its default.
             BancoDeTeste.Executar(conexao, conexao.CompanyDb,

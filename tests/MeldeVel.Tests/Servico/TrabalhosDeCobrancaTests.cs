@@ -13,8 +13,6 @@ namespace MeldeVel.Tests.Servico
     [Collection("ObberelDI")]
     public class TrabalhosDeCobrancaTests
     {
-        static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
-
         static object Valor(MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DbConnectionString conexao, string sql) => BancoDeTeste.Escalar(conexao, conexao.CompanyDb, sql);
 
         /// <summary>
@@ -25,7 +23,7 @@ namespace MeldeVel.Tests.Servico
         public void Remessa_de_cobranca_gera_o_arquivo_CNAB_e_marca_os_boletos_enviados()
         {
             var conexao = EmpresaDosServicos.Nova("SBOREMESSA");
-            var pasta = Pasta("remessa");
+            var pasta = EmpresaDosServicos.Pasta("remessa");
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-geracao-remessa-cobranca", pasta);
             var remessas = Path.Combine(pasta, "remessas");
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContractBank\" SET \"DirectoryPathOfRemittance\" = '{remessas}' WHERE \"ID\" = 1");
@@ -50,7 +48,7 @@ namespace MeldeVel.Tests.Servico
         public void Importacao_de_retorno_de_cobranca_grava_as_ocorrencias_do_arquivo()
         {
             var conexao = EmpresaDosServicos.Nova("SBORETORNO");
-            var pasta = Pasta("retorno");
+            var pasta = EmpresaDosServicos.Pasta("retorno");
             var servico = EmpresaDosServicos.Registrar(conexao, "--mult-importacao-retorno-cobranca", pasta);
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContractBank\" SET \"DirectoryPathOfReturn\" = '{pasta}' WHERE \"ID\" = 1");
             File.Copy(Path.Combine(BancoDeTeste.Dados, "RetornoItau400.RET"), Path.Combine(pasta, "CB141201.RET"));
@@ -112,7 +110,7 @@ namespace MeldeVel.Tests.Servico
         public void Envio_de_email_de_cobranca_manda_o_boleto_em_pdf_a_cada_cliente()
         {
             var conexao = EmpresaDosServicos.Nova("SBOEMAIL");
-            var servico = EmpresaDosServicos.Registrar(conexao, "--mult-envio-email-cobranca", Pasta("email"));
+            var servico = EmpresaDosServicos.Registrar(conexao, "--mult-envio-email-cobranca", EmpresaDosServicos.Pasta("email"));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, "UPDATE \"IV_IB_CompanyLocal\" SET \"EmailSmtpPort\" = 18026 WHERE \"Id\" = 1");
             var servidor = ServidorSmtp(2);
 

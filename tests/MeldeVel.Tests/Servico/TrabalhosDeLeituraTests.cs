@@ -13,8 +13,6 @@ namespace MeldeVel.Tests.Servico
     [Collection("ObberelDI")]
     public class TrabalhosDeLeituraTests
     {
-        static string Pasta(string nome) => Path.Combine(Path.GetTempPath(), "meldevel-" + nome + "-" + Guid.NewGuid().ToString("N"));
-
         static string ArquivoNaPasta(string arquivo, string pasta, string origem = null)
         {
             Directory.CreateDirectory(pasta);
@@ -26,7 +24,7 @@ namespace MeldeVel.Tests.Servico
         public void Leitura_de_extrato_grava_as_linhas_e_as_lanca_no_extrato_do_SAP()
         {
             var conexao = EmpresaDosServicos.Nova("SBOEXTRATO");
-            var pasta = Pasta("extrato");
+            var pasta = EmpresaDosServicos.Pasta("extrato");
             var entrada = ArquivoNaPasta("extrato-001.ofx", Path.Combine(pasta, "entrada"));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ExtratoConfiguracao\" SET \"DiretorioRetorno\" = '{entrada}' WHERE \"Id\" = 1");
 
@@ -45,7 +43,7 @@ namespace MeldeVel.Tests.Servico
         public void Leitura_de_retorno_de_pagamento_grava_valida_e_baixa_os_pagamentos()
         {
             var conexao = EmpresaDosServicos.Nova("SBORETPAG");
-            var pasta = Pasta("retpag");
+            var pasta = EmpresaDosServicos.Pasta("retpag");
             var entrada = ArquivoNaPasta("pagamento-001.ret", Path.Combine(pasta, "entrada"));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContratoDePagamento\" SET \"DiretorioPadraoDoDeRetorno\" = '{entrada}' WHERE \"Codigo\" = 1");
 
@@ -69,7 +67,7 @@ namespace MeldeVel.Tests.Servico
         public void Leitura_de_retorno_de_dda_grava_os_titulos_do_arquivo()
         {
             var conexao = EmpresaDosServicos.Nova("SBORETDDA");
-            var pasta = Pasta("retdda");
+            var pasta = EmpresaDosServicos.Pasta("retdda");
             var entrada = ArquivoNaPasta("dda-341.ret", Path.Combine(pasta, "entrada"));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ContratoDePagamento\" SET \"DiretorioPadraoDeDda\" = '{entrada}' WHERE \"Codigo\" = 2");
 
@@ -84,7 +82,7 @@ namespace MeldeVel.Tests.Servico
         public void Importacao_de_retorno_de_cartao_grava_e_aprova_os_movimentos_do_arquivo()
         {
             var conexao = EmpresaDosServicos.Nova("SBORETCARTAO");
-            var pasta = Pasta("retcartao");
+            var pasta = EmpresaDosServicos.Pasta("retcartao");
             var dadosDeCartao = Path.Combine(Path.GetDirectoryName(typeof(TrabalhosDeLeituraTests).Assembly.Location), "Conciliacao", "Dados");
             var entrada = ArquivoNaPasta("GetNetV10.txt", Path.Combine(pasta, "entrada"), dadosDeCartao);
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, $"UPDATE \"IV_IB_ConsolidadorDeCartao\" SET \"DiretorioParaRetorno\" = '{entrada}' WHERE \"Codigo\" = '007'");
