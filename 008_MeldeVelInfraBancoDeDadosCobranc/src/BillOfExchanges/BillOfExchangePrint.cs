@@ -1136,10 +1136,16 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 
         private static string FormatMaskCnpj(ContaCorrente conta)
         {
-            // This expects at least 14 characters. A shorter CnpjCpfCedente (for example an
-            // 11-digit CPF) makes Substring throw. The 14-digit 12345678000195 gives
-            // 12.345.678/0001-95.
-            return conta.CnpjCpfCedente.Substring(0, 2) + "." + conta.CnpjCpfCedente.Substring(2, 3) + "." + conta.CnpjCpfCedente.Substring(5, 3) + "/" + conta.CnpjCpfCedente.Substring(8, 4) + "-" + conta.CnpjCpfCedente.Substring(12, 2);
+            // Over 11 digits the value is masked as a CNPJ padded to 14 (12345678000195 gives
+            // 12.345.678/0001-95); otherwise as a CPF padded to 11.
+            var doc = conta.CnpjCpfCedente;
+            if (doc.Length <= 11)
+            {
+                doc = doc.PadLeft(11, '0');
+                return doc.Substring(0, 3) + "." + doc.Substring(3, 3) + "." + doc.Substring(6, 3) + "-" + doc.Substring(9, 2);
+            }
+            doc = doc.PadLeft(14, '0');
+            return doc.Substring(0, 2) + "." + doc.Substring(2, 3) + "." + doc.Substring(5, 3) + "/" + doc.Substring(8, 4) + "-" + doc.Substring(12, 2);
         }
 
         private string AtualizaBeneficiarioDoBoletoParaBancoIxmevik(ContractBank contractBank, IDocumentoCobranca document, string htmlDoBoleto)
