@@ -9,6 +9,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
     using MeldeVel.Infra.Tipos.Extensoes;
     using MeldeVel.Infra.Tipos.Ranges;
     using System;
+    using System.Globalization;
     using System.Linq;
     using System.Xml.Serialization;
     using MeldeVel.Infra.Arquivos.CobrancaBancaria.BoletosPorContaCorrente;
@@ -24,10 +25,9 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
         /// <returns></returns>
         private bool EhIxmevikBankCorrespondenteBradesco(string numeroBanco)
         {
-            // This checks the same pair as EhBancoSifraCorrespondenteBradesco: a Bradesco prefix
-            // together with CorrespondenteBancarioEnum.BradescoSifra. The two methods are
-            // therefore true in exactly the same cases.
-            return !(String.IsNullOrWhiteSpace(numeroBanco)) && EhBancoBradesco(numeroBanco) && CorrespondenteBancarioEnum == CorrespondenteBancarioEnum.BradescoSifra;
+            // This checks a Bradesco prefix together with
+            // CorrespondenteBancarioEnum.BradescoIxmevik.
+            return !(String.IsNullOrWhiteSpace(numeroBanco)) && EhBancoBradesco(numeroBanco) && CorrespondenteBancarioEnum == CorrespondenteBancarioEnum.BradescoIxmevik;
         }
 
         /// <summary>
@@ -340,13 +340,13 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
         internal static DateTime ParseDateFromLine(string linha)
         {
             // Six characters starting at zero-based index 120 are read as ddMMyy. For example
-            // "150324" splits into day 15, month 3 and the two-digit value 24, which is passed
-            // directly as the year.
+            // "150324" splits into day 15, month 3 and the two-digit value 24, which is expanded
+            // to a four-digit year.
             string dcvItau = linha.Substring(120, 6);
             int ano = dcvItau.Substring(4, 2).To<int>();
             int mes = dcvItau.Substring(2, 2).To<int>();
             int dia = dcvItau.Substring(0, 2).To<int>();
-            DateTime novodcvItau = new DateTime(ano, mes, dia);
+            DateTime novodcvItau = new DateTime(CultureInfo.InvariantCulture.Calendar.ToFourDigitYear(ano), mes, dia);
             return novodcvItau;
         }
 
@@ -453,7 +453,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
             {
                 valorDesconto2 = valorDesconto2.RemoveCharacter(".,", "").PadLeft(13, '0');
                 var strCodigo = String.Empty.PadLeft(6, '7');
-                novaLinha = novaLinha.InsertWithRemove(174, 180, strCodigo); 
+                novaLinha = novaLinha.InsertWithRemove(174, 179, strCodigo); 
                 novaLinha = novaLinha.InsertWithRemove(180, 192, valorDesconto2);
             }
             return novaLinha;
@@ -627,8 +627,8 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
             string novaLinha5 = !string.IsNullOrEmpty(documentoBoleto.CPFSacado) ? documentoBoleto.CPFSacado : documentoBoleto.CNPJSacado;
             novaLinha = novaLinha.InsertWithRemove(219, 220, novaLinha4);
             novaLinha = novaLinha.InsertWithRemove(221, 234, novaLinha5.RemoveCharacter("./-", "").PadLeft(14, '0'));
-            // Unlike the neighbouring fields, the name is padded but not cut to 40 characters.
-            novaLinha = novaLinha.InsertWithRemove(235, 274, documentoBoleto.NomeSacado.PadRight(40));
+            // Like the neighbouring fields, the name is padded and cut to 40 characters.
+            novaLinha = novaLinha.InsertWithRemove(235, 274, documentoBoleto.NomeSacado.PadRight(40).Substring(0, 40));
             novaLinha = novaLinha.InsertWithRemove(275, 314, documentoBoleto.EnderecoSacado.PadRight(40).Substring(0, 40));
             novaLinha = novaLinha.InsertWithRemove(315, 326, documentoBoleto.BairroSacado.PadRight(12).Substring(0, 12));
             novaLinha = novaLinha.InsertWithRemove(327, 334, documentoBoleto.CepSacado.PadLeft(8, '0'));
@@ -647,7 +647,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
 
         private static string BuildTrailerLine(string linha, ref ApoioSecuritizadoraState c)
         {
-            var novaLinha = linha.InsertWithRemove(1, 1, "0");
+            var novaLinha = linha.InsertWithRemove(1, 1, "9");
             // Everything between the type character and the sequence number is blanked, which is
             // 393 spaces.
             novaLinha = novaLinha.InsertWithRemove(2, 394, " ".PadRight(393));

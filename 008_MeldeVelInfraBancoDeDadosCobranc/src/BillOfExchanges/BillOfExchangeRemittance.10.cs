@@ -57,7 +57,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             string cpf_cnpj = !string.IsNullOrEmpty(doc.CPFSacado) ? doc.CPFSacado : doc.CNPJSacado;
             retorno = retorno.InsertWithRemove(219, 220, inscricao);
             retorno = retorno.InsertWithRemove(221, 234, cpf_cnpj.RemoveCharacter("./-", "").PadLeft(14, "0".To<char>()));
-            retorno = retorno.InsertWithRemove(235, 274, doc.NomeSacado.PadRight(40, " ".To<char>()));
+            retorno = retorno.InsertWithRemove(235, 274, doc.NomeSacado.PadRight(40, " ".To<char>()).Substring(0, 40));
             retorno = retorno.InsertWithRemove(275, 314, doc.EnderecoSacado.PadRight(40, " ".To<char>()).Substring(0, 40));
             retorno = retorno.InsertWithRemove(315, 326, doc.BairroSacado.PadRight(12, " ".To<char>()).Substring(0, 12));
             retorno = retorno.InsertWithRemove(327, 334, doc.CepSacado.PadLeft(8, "0".To<char>()));
@@ -77,8 +77,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
         /// </summary>
         static string OnInicio(string linha, ref eu b)
         {
-            string retorno = linha.InsertWithRemove(1, 1, "0");
-            // The header keeps only the record type and the sequence number. Columns 2..394 are
+            string retorno = linha.InsertWithRemove(1, 1, "9");
+            // The trailer keeps only the record type and the sequence number. Columns 2..394 are
             // blanked.
             retorno = retorno.InsertWithRemove(2, 394, " ".PadRight(393, " ".To<char>()));
             retorno = retorno.InsertWithRemove(395, 400, (b.novasLinha.Count + 1).ToString("000000"));
