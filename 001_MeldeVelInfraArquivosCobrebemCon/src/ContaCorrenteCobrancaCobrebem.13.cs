@@ -140,9 +140,9 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
             c.documentoDeCobranca = DocumentosCobranca[c.indiceDetalhe];
             // The due date is read from the incoming line before any field is overwritten.
             string dataVencimento = linha.Substring(62, 8);
-            // Only the comma is removed here, so a period left by the current culture stays in the
-            // 13-character field. Under pt-BR, 1234.5 gives "1.2345000".
-            string valorMulta = Multa.ToString("N4").Replace(",", "");
+            // Both separators are removed, so only digits reach the 13-character field. Under
+            // pt-BR, 1234.5 gives "12345000".
+            string valorMulta = Multa.ToString("N4").Replace(",", "").Replace(".", "");
             string quemEmiteBoleto = Multa > 0 ? "1" : "0";
             string numDiasAposVencimento = Multa > 0 ? AplicarMultaAposDiaDoVencimento.ToString("00") : "0";
 

@@ -312,7 +312,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             // Columns 63..70 of the incoming line become the late-interest value, left-padded to
             // 13.
             string valorJuroMora = linha.Substring(62, 8);
-            string valorJuroMoraForm = b.contract.Fine.ToString("N4").Replace(",", "");
+            string valorJuroMoraForm = b.contract.Fine.ToString("N4").Replace(",", "").Replace(".", "");
             // tipo de cálculo dos juros
             string tipoJurosMora = b.contract.Fine > 0 ? "1" : "0";
             string dias_apos_cobranca = b.contract.Fine > 0 ? b.contract.AplicarMultaAposDiaDoVencimento.ToString("00") : "0";
