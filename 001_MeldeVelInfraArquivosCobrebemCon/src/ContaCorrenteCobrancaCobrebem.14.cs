@@ -110,9 +110,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
 
 			string brank_mulgo = linha.Substring(62, 14).TrimStart('0').PadLeft(11, '0');
 
-            // With a document value of 1000 and Multa of 2, this gives 20 and then "2000".
-            string brank_mulgo_ = (c.ultimoDocumento.ValorDocumento * Multa / 100).ToString("N2").Replace(".", "").Replace(",", "");
-            brank_mulgo_ = tipoMulta == "0" ? "0" : (MultaEmPercentual ? valorDeMultaString : brank_mulgo_);
+            string brank_mulgo_ = tipoMulta == "0" ? "0" : valorDeMultaString;
 
             // When no fine applies, the day count is forced to "00", whatever the configured
             // value.

@@ -487,21 +487,11 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                                                     (BillOfExchange.FieldsName.ControlKey, controlKey))
                                            .FirstOrDefault();
 
-            // The fine is computed as a value on the slip amount. For example, 1,000.00 × 2 / 100
-            // = 20.00, which becomes "2000". billOfExchange must not be null here.
-            var multaEmDecimalFormatoBoleto = ((data.billOfExchange.ValueDocument *
-                                                data.contract.Fine) / 100)
-                                              .ToString("N2")
-                                              .Replace(".", "")
-                                              .Replace(",", "");
-
-            // For a percentage fine, the percent string replaces the amount. With no fine, a
-            // single "0" is written, which is later padded to 13 zeros.
-            multaEmDecimalFormatoBoleto = tipoCodigoMulta == "0"
+            // The fine as formatted above, percentage or fixed amount. With no fine, a single "0"
+            // is written, which is later padded to 13 zeros.
+            var multaEmDecimalFormatoBoleto = tipoCodigoMulta == "0"
                 ? "0"
-                : data.contract.FineInPercent
-                    ? multaEmDecimalFormatoBar
-                    : multaEmDecimalFormatoBoleto;
+                : multaEmDecimalFormatoBar;
 
             var diasParaAplicarMultaJuros = tipoCodigoMulta == "0"
                 ? "0".PadLeft(2, "0".To<char>())
