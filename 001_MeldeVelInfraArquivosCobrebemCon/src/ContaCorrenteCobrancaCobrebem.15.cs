@@ -370,9 +370,9 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
             // c.provider. For example "00000001234" + "56" gives 1234.56. The provider must accept
             // a comma as the decimal separator or the value is misread.
             var vlrTitulo = System.Convert.ToDecimal(linhaMestre.Substring(93, 11) + "," + linhaMestre.Substring(104, 2), c.provider); //93 a 106
-            // This is only used when the fine is a fixed amount. For example 1234.56 * 2 / 100 =
-            // 24.6912, which N2 formats as "24.69" and the field stores as "2469".
-            var vlrCalculado = (vlrTitulo * Multa / 100M).To<decimal>();
+            // This is only used when the fine is a fixed amount. For example 24.69, which N2
+            // formats as "24.69" and the field stores as "2469".
+            var vlrCalculado = Multa.To<decimal>();
             // N/N2 output loses its group and decimal separators, so the field keeps two implied
             // decimals. For example 2.5 becomes "2.50", then "250", then a 13-digit zero-padded
             // value. Substring(0, 13) cuts from the left if the text is longer.

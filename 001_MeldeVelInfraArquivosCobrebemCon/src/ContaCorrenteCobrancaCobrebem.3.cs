@@ -389,13 +389,12 @@ public partial class ContaCorrenteCobrancaCobrebem : IContaCorrenteCobrancaCobre
                 var tipoMulta = MultaEmPercentual ? "2" : "1";
                 var dia = AplicarMultaAposDiaDoVencimento.ToString("00");
                 // A percentage is written with four decimals and its separators removed, so 2.5
-                // becomes "2.5000" and then "25000". A fixed fine is taken as ValorMultaAtraso
-                // percent of the document value: 2 on 150.00 gives 3.00, which becomes "300" and
-                // is padded to 13 digits. N2 and N4 follow the current culture, so both the
-                // decimal mark and any group separator are stripped.
+                // becomes "2.5000" and then "25000". A fixed fine is the amount ValorMultaAtraso:
+                // 3.00 becomes "300" and is padded to 13 digits. N2 and N4 follow the current
+                // culture, so both the decimal mark and any group separator are stripped.
                 var valorMulta = MultaEmPercentual
                     ? doc.PercentualMultaAtraso.ToString("N4").RemoveCharacter(".,", "")
-                    : (doc.ValorMultaAtraso * doc.ValorDocumento / 100).ToString("N2").RemoveCharacter(".,", "");
+                    : doc.ValorMultaAtraso.ToString("N2").RemoveCharacter(".,", "");
                 valorMulta = valorMulta.PadLeft(13, '0');
                 infoMulta = tipoMulta +
                             valorMulta +

@@ -607,11 +607,10 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             // comma, so b.provider must use the comma as decimal separator or the value is
             // misread.
             valorBoleto = Convert.ToDecimal(linhaMestre.Substring(93, 11) + "," + linhaMestre.Substring(104, 2), b.provider);
-            // The percentage is always applied to the bill value here, even when the contract fine
-            // is not a percentage; that amount is only used on the fixed-value branch below.
-            ValorDeMulta = valorBoleto * b.contract.Fine / 100;
-            // Percent fines send the rate itself, while fixed fines send the computed amount; with
-            // a 1000.00 bill and a fine of 2 the amount is 20.00, sent as "0000000002000".
+            // Used only on the fixed-value branch below.
+            ValorDeMulta = b.contract.Fine;
+            // Percent fines send the rate itself, while fixed fines send the amount; a fine of
+            // 20.00 is sent as "0000000002000".
             valorDaMulta = b.contract.FineInPercent ? Convert.ToDecimal(b.contract.Fine).ToString("N").Replace(",", "").Replace(".", "").PadLeft(13, '0').Substring(0, 13) : Convert.ToDecimal(ValorDeMulta).ToString("N2").Replace(",", "").Replace(".", "").PadLeft(13, '0').Substring(0, 13);
             linhaMulta = " ".PadLeft(400);
             linhaMulta = linhaMulta.InsertWithRemove(1, 1, "2");

@@ -754,7 +754,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                     string valorMulta = contract.FineInPercent ?
                         boleto.PercentualMultaAtraso
                             .ToString("N4")
-                            .RemoveCharacter(".,", "") : (boleto.ValorMultaAtraso * boleto.ValorDocumento / 100)
+                            .RemoveCharacter(".,", "") : boleto.ValorMultaAtraso
                                 .ToString("N2")
                                 .RemoveCharacter(".,", "");
                     valorMulta = valorMulta.PadLeft(13, '0');
