@@ -652,6 +652,7 @@ public partial class ContaCorrenteCobrancaCobrebem : IContaCorrenteCobrancaCobre
                 if (documentoCobranca.ValorDesconto.To<decimal>() > 0)
                 {
                     sb.Add(linha);
+                    sequenciaDetalheP++;
                     continue;
                 }
                 ReadDiscountFields(documentoCobranca, ref descontos);
