@@ -486,11 +486,11 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
                     modifiedLine = modifiedLine.InsertWithRemove(59, 59, "0");
                     dataDeVenciomento = ParseDueDateAndStore(linha);
 
-                    // The fine date is the due date plus AplicarMultaAposDiaDoVencimento days, for
-                    // example a due date of 10/05 with 2 days gives 12/05. With no fine the field
+                    // The interest date is the due date plus AplicarJurosAposDiaDoVencimento days, for
+                    // example a due date of 10/05 with 2 days gives 12/05. With no interest the field
                     // is eight zeros.
                     modifiedLine = modifiedLine.InsertWithRemove(119, 126,
-                        Multa > 0 ? dataDeVenciomento.AddDays(AplicarMultaAposDiaDoVencimento).ToString("ddMMyyyy") : "0".PadLeft(8, '0')
+                        Juros > 0 ? dataDeVenciomento.AddDays(AplicarJurosAposDiaDoVencimento).ToString("ddMMyyyy") : "0".PadLeft(8, '0')
                         );
 
                     // A positive ProtestarEmDias writes protest code "1" followed by the day count
@@ -520,10 +520,10 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
 
                 if (ehSegmentoR)
                 {
-                    // The interest start date is the P due date plus
-                    // AplicarJurosAposDiaDoVencimento. The field is written only when Juros is
+                    // The fine date is the P due date plus
+                    // AplicarMultaAposDiaDoVencimento. The field is written only when Multa is
                     // positive, otherwise it gets eight zeros.
-                    var segmentoPDataVencimento = dataDeVenciomento.AddDays(AplicarJurosAposDiaDoVencimento);
+                    var segmentoPDataVencimento = dataDeVenciomento.AddDays(AplicarMultaAposDiaDoVencimento);
 
                     var modifiedLine = linha;
 
@@ -536,7 +536,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
                     }
 
                     modifiedLine = modifiedLine.InsertWithRemove(67, 74,
-                        Juros > 0 ? segmentoPDataVencimento.ToString("ddMMyyyy") : "0".PadLeft(8, '0')
+                        Multa > 0 ? segmentoPDataVencimento.ToString("ddMMyyyy") : "0".PadLeft(8, '0')
                     );
                     novasLinhas.Add(modifiedLine);
                     continue;

@@ -423,10 +423,10 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                     // The due date read from this P segment is kept for the R segment that
                     // follows. An R segment with no P segment before it uses DateTime.MinValue.
                     dataDeVencimento = DataVencimento(linhaAtual, campoParaIdentificacaoDoBoleto);
-                    // The interest date is set only when Fine is above zero. For example, with due
-                    // date 10/03/2024 and one day after due, the field becomes "11032024".
+                    // The interest date is set only when Interest is above zero. For example, with
+                    // due date 10/03/2024 and one day after due, the field becomes "11032024".
                     // Otherwise it is eight zeros.
-                    newLine = newLine.InsertWithRemove(119, 126, contract.Fine > 0 ? dataDeVencimento.AddDays(contract.AplicarJurosAposDiaDoVencimento).ToString("ddMMyyyy") : "0".PadLeft(8, '0')); //Data de Juros
+                    newLine = newLine.InsertWithRemove(119, 126, contract.Interest > 0 ? dataDeVencimento.AddDays(contract.AplicarJurosAposDiaDoVencimento).ToString("ddMMyyyy") : "0".PadLeft(8, '0')); //Data de Juros
                     // A protest code of "1" is sent with a two-digit day count, so 5 becomes "05".
                     // Without protest, code "3" is sent and the day field is left as it was.
                     if (contract.Protest > 0)
@@ -464,9 +464,9 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                         newLine = newLine.InsertWithRemove(200, 207, dataLimitePagamento.ToString("ddMMyyyy"));
                     }
 
-                    // The fine date is keyed on Interest, not on Fine. When Interest is zero, it
-                    // is eight zeros.
-                    newLine = newLine.InsertWithRemove(67, 74, contract.Interest > 0 ? dataDeMulta.ToString("ddMMyyyy") : "0".PadLeft(8, '0')); //Data de Multa
+                    // The fine date is set only when Fine is above zero; otherwise it is eight
+                    // zeros.
+                    newLine = newLine.InsertWithRemove(67, 74, contract.Fine > 0 ? dataDeMulta.ToString("ddMMyyyy") : "0".PadLeft(8, '0')); //Data de Multa
 
                     newLines.Add(newLine);
                     continue;
