@@ -78,12 +78,14 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
                     var numeroNFe = nota != null ? nota.Chave.AddZerosTheLeft(44) : null;
                     var desc = linha + numeroNFe;
                     remessaListaInicial.Add(desc);
-                    // This assumes every type 1 record is directly followed by another record,
-                    // because the next record is read with no bounds check. That next record also
-                    // receives the invoice key, and the original type 2 records are dropped in the
-                    // else branch, so the pair is only written from here.
-                    desc = remessaOriginal[i + 1] + numeroNFe;
-                    remessaListaInicial.Add(desc);
+                    // When the next record is a type 2 record, it also receives the invoice key,
+                    // and the original type 2 records are dropped in the else branch, so the pair
+                    // is only written from here.
+                    if (i + 1 < remessaOriginal.Length && remessaOriginal[i + 1].Substring(0, 1) == "2")
+                    {
+                        desc = remessaOriginal[i + 1] + numeroNFe;
+                        remessaListaInicial.Add(desc);
+                    }
                     index++;
                 }
                 else if (tipoDeRegistro != "2")

@@ -448,11 +448,14 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                     }
                     var newLine = linhaArquivo + change;
                     newLines.Add(newLine);
-                    // The line after each detail gets the same key appended and is written right
+                    // A type-2 line after a detail gets the same key appended and is written right
                     // after it. Type-2 lines are skipped when they appear on their own, so they
                     // are not written twice.
-                    newLine = arquivo[i + 1] + change;
-                    newLines.Add(newLine);
+                    if (i + 1 < arquivo.Length && arquivo[i + 1].Substring(0, 1) == "2")
+                    {
+                        newLine = arquivo[i + 1] + change;
+                        newLines.Add(newLine);
+                    }
                 }
                 else if (identificacaoRegistro != "2")
                 {
