@@ -275,7 +275,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 // Without an advanced discount and with a guarantor set, the guarantor name fills
                 // 30 columns. That line skips the amount formatting below.
                 if (DescontoAvancado2Enum == TipoDeDescontoAvancadoEnum.SemDesconto && !string.IsNullOrEmpty(SacadorAvalista?.Trim())) {
-                    newLine = line.InsertWithRemove(352, 381, SacadorAvalista.PadRight(30, ' ').Substring(0, 30));
+                    newLine = newLine.InsertWithRemove(352, 381, SacadorAvalista.PadRight(30, ' ').Substring(0, 30));
                     newLines.Add(newLine);
                     continue;
                 }
@@ -445,7 +445,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                         break;
                     case '1':
                         newLine = FormatarLinhaModalidade(line);
-                        newLine.InsertWithRemove(395, 400, sequenciceLine.ToString("000000"));
+                        newLine = newLine.InsertWithRemove(395, 400, sequenciceLine.ToString("000000"));
                         newLines.Add(newLine);
                         var nextLine = i + 1;
                         // This reads the following line, so a detail line must never be the last
@@ -474,7 +474,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 }
             }
 
-            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines);
+            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CaixaSigcb400AjustaInformacaoDiasParaBaixaDevolucaoTipoInstrucao3(string nomeDoArquivo) {
@@ -509,7 +509,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 newLines.Add(newLine);
             }
 
-            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines);
+            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CaixaSigcb400AjustaInformacaoDataDaMultaCaixa(string nomeDoArquivo) {
@@ -539,7 +539,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 newLines.Add(newLine);
             }
 
-            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines);
+            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void AjustaInformacaoDataDaMultaENumeroDeControleCaixaCnab240(string nomeDoArquivo) {
@@ -567,7 +567,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 newLines.Add(newLine);
             }
 
-            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines);
+            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CorrigirInformacaoFormaDeCadastramentoCaixa(string nomeDoArquivo) {
@@ -594,7 +594,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 newLines.Add(newLine);
             }
 
-            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines);
+            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CorrigirInformacaoCodigoDeEnvioDeBoletoCaixa(string nomeDoArquivo) {
@@ -626,7 +626,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 newLines.Add(newLine);
             }
 
-            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines);
+            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CorrigirInformacaoCodigoBaixaDevolucaoCaixa(string nomeDoArquivo) {
@@ -653,7 +653,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 newLines.Add(newLine);
             }
 
-            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines);
+            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         /// <summary>
@@ -682,7 +682,7 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes {
                 newLines.Add(newLine);
             }
 
-            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines);
+            File.WriteAllLines(nomeDoArquivo, (IEnumerable<string>)newLines, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CorrigirIdentificadorDoTituloDoBancoBanrisul(string nomeDoArquivo) {

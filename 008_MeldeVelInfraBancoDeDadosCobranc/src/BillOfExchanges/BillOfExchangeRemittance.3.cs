@@ -554,7 +554,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                         break;
                 }
             }
-            File.WriteAllLines(fileName, novasLinha);
+            File.WriteAllLines(fileName, novasLinha, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         /// <summary>

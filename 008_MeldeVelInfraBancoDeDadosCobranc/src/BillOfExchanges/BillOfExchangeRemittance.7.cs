@@ -46,7 +46,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 content.Add(nova);
             }
 
-            File.WriteAllLines(fileName, content);
+            File.WriteAllLines(fileName, content, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void AjustaInformacaoDataDescontoBancoVotorantim(string fileName, ContractBank contract, ContaCorrente conta)
@@ -103,7 +103,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 }
             }
 
-            File.WriteAllLines(fileName, content);
+            File.WriteAllLines(fileName, content, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void AjustaInformacaoDescontoPorDiaAntecipacaoSantanderCnab400(ContaCorrente conta, ContractBank contract, string fileName)
@@ -265,7 +265,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 content.Add(novaLinhaJMA);
             }
 
-            File.WriteAllLines(fileName, content);
+            File.WriteAllLines(fileName, content, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CaixaSIGCB400AjustaInformacaoDiasParaBaixaDevolucao(ContractBank contract, string fileName)
@@ -303,7 +303,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 content.Add(novaLinha);
             }
 
-            File.WriteAllLines(fileName, content);
+            File.WriteAllLines(fileName, content, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CaixaSIGCB400AjustaInformacaoDataDaMultaCaixa(ContractBank contract, string fileName)
@@ -402,7 +402,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 content.Add(novaLinha);
             }
 
-            File.WriteAllLines(fileName, content);
+            File.WriteAllLines(fileName, content, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CorrigirInformacaoCodigoBaixaDevolucaoCaixa(string fileName, ContractBank contratBank)
@@ -439,7 +439,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 content.Add(novaLinha);
             }
 
-            File.WriteAllLines(fileName, content);
+            File.WriteAllLines(fileName, content, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void CorrigirInformacaoCodigoBaixaDevolucaoItau(string fileName, ContractBank contratBank)
@@ -509,7 +509,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 content.Add(novaLinha);
             }
 
-            File.WriteAllLines(fileName, content);
+            File.WriteAllLines(fileName, content, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private static void CorrigirCodigoDeJurosDoBancoBanrisul(string fileName)
