@@ -327,11 +327,10 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
                 if (linha.Length > 118 && linha[13] == 'P' && linha[117] == '1')
                 {
                     novaLinha = novaLinha.InsertWithRemove(118, 118, "2");
-                    // Formats with five decimals and removes the comma, so the result depends on
-                    // the current culture using a comma as the decimal separator. Example: 2.5
-                    // gives "2,50000", then "250000", padded to "000000000250000". With five
-                    // decimals, thousands separators from N5 can also appear in large values.
-                    var novoJuros = Juros.ToString("N5").Replace(",", "").PadLeft(15, '0').Substring(0, 15);
+                    // Formats with five decimals, without grouping, using the pt-BR comma as the
+                    // decimal separator, and removes the comma. Example: 2.5
+                    // gives "2,50000", then "250000", padded to "000000000250000".
+                    var novoJuros = Juros.ToString("F5", CultureInfo.GetCultureInfo("pt-BR")).Replace(",", "").PadLeft(15, '0').Substring(0, 15);
                     novaLinha = novaLinha.InsertWithRemove(127, 141, novoJuros);
                 }
 
@@ -423,13 +422,13 @@ namespace MeldeVel.Infra.Arquivos.Cobrebem.ContasCorrentes
                 }
 
                 var valorDesconto = linha.Substring(26, 15);
-                // Removing commas and dots shortens the text, and PadLeft puts it back to 15
+                // Removing commas, dots and surrounding spaces shortens the text, and PadLeft puts it back to 15
                 // characters with leading zeros. Example: "         12,50" becomes "1250" with
                 // leading zeros, filling 15 positions.
-                valorDesconto = valorDesconto.Replace(",", "").Replace(".", "").PadLeft(15, "0".To<char>());
+                valorDesconto = valorDesconto.Replace(",", "").Replace(".", "").Trim().PadLeft(15, "0".To<char>());
 
                 var valorAbatimento = linha.Substring(50, 15);
-                valorAbatimento = valorAbatimento.Replace(",", "").Replace(".", "").PadLeft(15, "0".To<char>());
+                valorAbatimento = valorAbatimento.Replace(",", "").Replace(".", "").Trim().PadLeft(15, "0".To<char>());
 
                 // Both fields are written back at one-based positions that match the zero-based
                 // substrings read above (26 and 50).

@@ -844,11 +844,11 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 }
 
                 var bancoDesconto1 = line.Substring(26, 15);
-                bancoDesconto1 = bancoDesconto1.Replace(",", "").Replace(".", "")
+                bancoDesconto1 = bancoDesconto1.Replace(",", "").Replace(".", "").Trim()
                     .PadLeft(15, "0".To<char>());
 
                 var bancoDesconto2 = line.Substring(50, 15);
-                bancoDesconto2 = bancoDesconto2.Replace(",", "").Replace(".", "")
+                bancoDesconto2 = bancoDesconto2.Replace(",", "").Replace(".", "").Trim()
                     .PadLeft(15, "0".To<char>());
 
                 var newLine = line

@@ -632,7 +632,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 {
                     newLine = newLine.InsertWithRemove(118, 118, "2");
                     var newMoraJurosFormatted =
-                        contractBank.Interest.ToString("N5").Replace(",", "")
+                        contractBank.Interest.ToString("N5").Replace(",", "").Replace(".", "")
                         .PadLeft(15, '0').Substring(0, 15);
 
                     newLine = newLine.InsertWithRemove(127, 141, newMoraJurosFormatted);
