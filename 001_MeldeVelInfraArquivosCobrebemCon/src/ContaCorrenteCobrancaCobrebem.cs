@@ -332,7 +332,7 @@ public partial class ContaCorrenteCobrancaCobrebem : IContaCorrenteCobrancaCobre
 
             if (EhBancoBradesco(occr.Banco))
             {
-                if (novaOcorrencia.Pagamento == false && novaOcorrencia.ValorPago > 0 &&
+                if (novaOcorrencia.Pagamento == false && occr.ValorPago.To<decimal>() > 0 &&
                     novaOcorrencia.OcorrenciaCodigo.Equals("06"))
                 {
                     novaOcorrencia.Pagamento = true;
@@ -433,6 +433,7 @@ public partial class ContaCorrenteCobrancaCobrebem : IContaCorrenteCobrancaCobre
                 if (EhBancoDoBrasil(novaOcorrencia.Banco) && novaOcorrencia.OcorrenciaCodigo.Equals("06") &&
                     motivoOcorrencia.Codigo.Equals("99"))
                 {
+                    if (!novaOcorrencia.Pagamento) novaOcorrencia.DataCredito = ObterDataDeCredito(occr);
                     PreencherDataDeCreditoDoArquivoParaBancoDoBrasil(occr, novaOcorrencia);
                     novaOcorrencia.Pagamento = true;
                     continue;

@@ -525,6 +525,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
                     // file.
                     if (_contractService.IsBancoDoBrasil(newoccur.Bank) && newoccur.OccurrenceCode.Equals(CodigoOcorrenciaBaixaItau) && reason.Codigo.Equals("99"))
                     {
+                        if (!newoccur.Payment) newoccur.CreditDate = ObterDataDeCredito(occr);
                         PreencherDataDeCreditoDoArquivoParaBancoDoBrasil(contract, occr, newoccur);
                         newoccur.Payment = true;
                         continue;
