@@ -40,12 +40,10 @@ namespace MeldeVel.Service.Configuration
             if (_company == null)
                 return;
 
-            // A company that never connected is not released or cleared here, so the same instance
-            // stays cached.
-            if (!_company.Connected)
-                return;
-
-            _company.Disconnect();
+            // A company that is no longer connected skips Disconnect but is still released and
+            // cleared below.
+            if (_company.Connected)
+                _company.Disconnect();
 
             // Releases the COM object (the DI API stand-in hands out a plain one) after disconnecting and clears the field, so the next read
             // of EmpresaSboLogada reconnects from scratch.
