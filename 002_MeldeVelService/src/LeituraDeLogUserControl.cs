@@ -225,7 +225,16 @@ namespace MeldeVel.Service
 			}
 			catch (Exception ex)
 			{
-				_administracaoDosServicos.ShowMessageError(ex);
+				bool timerAtivo = leituraDoArquivoTimer.Enabled;
+				leituraDoArquivoTimer.Enabled = false;
+				try
+				{
+					_administracaoDosServicos.ShowMessageError(ex);
+				}
+				finally
+				{
+					leituraDoArquivoTimer.Enabled = timerAtivo;
+				}
 			}
 		}
 
