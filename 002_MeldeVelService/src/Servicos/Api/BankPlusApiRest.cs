@@ -80,9 +80,9 @@ internal class BankPlusApiRest : ServiceBase
             var msg = $"Erro ao iniciar Serviço de Api Rest [{ex.Message}]";
             _log.LogError(ex, msg);
             _servicoProcessamentoLogs?.GravarLogCasoNecessario(DefinicaoDeServico.NomeDoServico, ex, msg, "");
+            // Rethrown, so the service does not report as started when the host did not come up.
+            throw;
         }
-        // A startup failure is only logged, so the service still reports as started even when the
-        // host did not come up.
         base.OnStart(args);
     }
 
@@ -161,6 +161,8 @@ internal class BankPlusApiRest : ServiceBase
             var msg = $"Houve um erro ao tentar processar Serviço de Api Rest [{ex.Message}]";
             _log.LogError(ex, msg);
             _servicoProcessamentoLogs?.GravarLogCasoNecessario(DefinicaoDeServico.NomeDoServico, ex, msg, "");
+            _host = null;
+            throw;
         }
     }
 

@@ -64,8 +64,8 @@ namespace MeldeVel.Service.Servicos.Api
         /// <param name="args"></param>
         protected override void OnStart(string[] args)
         {
-            // Start failures are logged and swallowed, so the service still reports as started
-            // even when the host did not come up.
+            // Start failures are logged and rethrown, so the service does not report as started
+            // when the host did not come up.
             try
             {
                 Log.Info($"Serviço de Api Rest [INICIANDO]");
@@ -76,6 +76,7 @@ namespace MeldeVel.Service.Servicos.Api
             catch (Exception ex)
             {
                 Log.Fatal($"Erro ao iniciar serviço", ex);
+                throw;
             }
             base.OnStart(args);
         }
@@ -153,6 +154,8 @@ namespace MeldeVel.Service.Servicos.Api
             catch (Exception ex)
             {
                 Log.Error("Houve um erro ao tentar processar", ex);
+                _host = null;
+                throw;
             }
         }
 
