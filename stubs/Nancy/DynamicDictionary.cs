@@ -57,6 +57,9 @@ namespace Nancy
 
         public T TryParse<T>(T defaultValue = default) => HasValue ? (T)ConverterPara(typeof(T)) : defaultValue;
 
+        // As Nancy's own: the stored value cast to T (no parsing), or the default when there is none.
+        public T Default<T>(T defaultValue = default) => HasValue ? (T)Value : defaultValue;
+
         private object ConverterPara(Type tipo)
         {
             var alvo = Nullable.GetUnderlyingType(tipo) ?? tipo;

@@ -315,8 +315,8 @@ namespace MeldeVel.Service.Servicos.Api.v1
                          // With no "parcela" query value the instalment is 0, which means the
                          // whole document. "impresso" defaults to "N" and is upper-cased before
                          // validation, so "s" and "S" count the same.
-                         int numeroDaParcela = Request.Query["parcela"] ?? 0;
-                         var retornarPdf = Request.Query["impresso"] ?? "N";
+                         int numeroDaParcela = Request.Query["parcela"].HasValue ? (int)Request.Query["parcela"] : 0;
+                         var retornarPdf = Request.Query["impresso"].Default("N");
                          gerarBoletoRequest.EmpresaId = x.codigoDaEmpresa;
                          gerarBoletoRequest.NumeroDaNota = x.numeroDaNota;
                          gerarBoletoRequest.NumeroDaParcela = numeroDaParcela;

@@ -206,7 +206,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         log.LogInformation($"Chamada do Metodo {Request.Method}, Url: {Request.Url}]");
                         int id = parameters.id;
                         var codigoDaEmpresa = parameters.codigoDaEmpresa;
-                        string motivo = Request.Query["motivo"] ?? string.Empty;
+                        string motivo = Request.Query["motivo"].Default<string>(string.Empty);
                         var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
                         var empresaLocalSelecionada = todasEmpresas.OrderBy(x => x.Codigo).FirstOrDefault(x => x.BancoDeDados == empresaLogada.CompanyDb && x.Codigo == codigoDaEmpresa);
@@ -325,10 +325,10 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         // Approval is on by default. Only "S" in any case and with surrounding
                         // spaces approves, so " s " approves while "N", "x" or an empty value does
                         // not.
-                        string aprovar = Request.Query["aprovar"] ?? "S";
+                        string aprovar = Request.Query["aprovar"].Default<string>("S");
                         bool aprovarRenegociacao = aprovar.Trim().ToUpper().Equals("S");
 
-                        string motivo = Request.Query["motivo"] ?? string.Empty;
+                        string motivo = Request.Query["motivo"].Default<string>(string.Empty);
                         var codigoDaEmpresa = parameters.codigoDaEmpresa;
                         var empresaLocalRepositorio = this.Resolve<IServicoDeEmpresaLocal>();
                         var todasEmpresas = empresaLocalRepositorio.ObterTodas();
