@@ -383,7 +383,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                 {
                     _log.LogInformation($"Chamada do Metodo {Request.Method}, Url: {Request.Url}]");
 
-                    var codigoDeBoleto = (int)parameters.id;
+                    var codigoDeBoleto = (int)parameters.codigoDeBoleto;
 
                     if (codigoDeBoleto == 0)
                     {
@@ -414,7 +414,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                 {
                     _log.LogInformation($"Chamada do Metodo {Request.Method}, Url: {Request.Url}]");
 
-                    var codigoDeBoleto = (int)parameters.id;
+                    var codigoDeBoleto = (int)parameters.codigoDeBoleto;
 
                     if (codigoDeBoleto == 0)
                     {
