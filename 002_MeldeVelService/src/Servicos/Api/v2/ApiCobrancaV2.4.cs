@@ -54,8 +54,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                             statusIds = (new List<StatusDeBoletoEnum>
                             {
                                 StatusDeBoletoEnum.Aberto,
-                                StatusDeBoletoEnum.Registrado,
-                                StatusDeBoletoEnum.Liquidado
+                                StatusDeBoletoEnum.Registrado
                             })
                             .Select(x => x.To<int>())
                             .ToList();
