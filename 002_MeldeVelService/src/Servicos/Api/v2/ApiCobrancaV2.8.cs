@@ -27,7 +27,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
             var todosOsEnumeradores = this.Resolve<ITodosOsEnumeradores>();
 
             #region Obtem Boletos por filtro
-            Get("/boletos", parameters =>
+            Get("/boletos/{codigoDaFilial}/{tipoDeDocumento}/{numeroDaNota}", parameters =>
             {
                 // Every request to this route runs one at a time while it holds StaticObject,
                 // including lookup and serialization, so a slow query blocks other callers waiting
