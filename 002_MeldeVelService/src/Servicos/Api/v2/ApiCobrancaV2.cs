@@ -101,11 +101,11 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
                     var empresaId = (int)parameters.codigoDaEmpresa;
 
-                    string tipoDeExibicao = Request.Query["tipoDeExibicao"] ?? "V";
-                    string situacao = Request.Query["situacao"] ?? "A";
-                    string incluirBoletosNaoGerados = Request.Query["incluirBoletosNaoGerados"] ?? SimOuNaoTipoNao;
+                    string tipoDeExibicao = Request.Query["tipoDeExibicao"].Default<string>("V");
+                    string situacao = Request.Query["situacao"].Default<string>("A");
+                    string incluirBoletosNaoGerados = Request.Query["incluirBoletosNaoGerados"].Default<string>(SimOuNaoTipoNao);
                     int limite = Request.Query["limite"];
-                    int pagina = Request.Query["pagina"] ?? 1;
+                    int pagina = Request.Query["pagina"].HasValue ? (int)Request.Query["pagina"] : 1;
 
                     var boletoCobranca = apiGetBoletos.ObterPor(empresaId, situacao, incluirBoletosNaoGerados, tipoDeExibicao, TipoOrdenacaoDecrescente, limite, pagina);
 
@@ -133,11 +133,11 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
                     var empresaId = (int)parameters.codigoDaEmpresa;
 
-                    string tipoDeExibicao = Request.Query["tipoDeExibicao"] ?? "V";
-                    string situacao = Request.Query["situacao"] ?? "A";
-                    string incluirBoletosNaoGerados = Request.Query["incluirBoletosNaoGerados"] ?? SimOuNaoTipoNao;
+                    string tipoDeExibicao = Request.Query["tipoDeExibicao"].Default<string>("V");
+                    string situacao = Request.Query["situacao"].Default<string>("A");
+                    string incluirBoletosNaoGerados = Request.Query["incluirBoletosNaoGerados"].Default<string>(SimOuNaoTipoNao);
                     int limite = Request.Query["limite"];
-                    int pagina = Request.Query["pagina"] ?? 1;
+                    int pagina = Request.Query["pagina"].HasValue ? (int)Request.Query["pagina"] : 1;
 
                     var boletoCobranca = apiGetBoletos.ObterPor(empresaId, parameters.cardcode, situacao, incluirBoletosNaoGerados, tipoDeExibicao, limite, pagina);
 
@@ -217,8 +217,8 @@ namespace MeldeVel.Service.Servicos.Api.v2
                     var proxyParam01 = Request.Query["registrarBaixa"];
                     var proxyParam02 = Request.Query["faturarImediato"];
 
-                    string registrarBaixa = proxyParam01 ?? SimOuNaoTipoNao;
-                    string faturarNota = proxyParam02 ?? SimOuNaoTipoNao;
+                    string registrarBaixa = proxyParam01.Default<string>(SimOuNaoTipoNao);
+                    string faturarNota = proxyParam02.Default<string>(SimOuNaoTipoNao);
 
                     var empresaId = (int)parameters.codigoDaEmpresa;
                     var empresa = servicoDeEmpresaLocal.ObterPor(empresaId);
@@ -504,11 +504,11 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
                     var servicoDeArquivoCobranca = this.Resolve<IServicoDeArquivoCobranca>();
 
-                    var param = Request.Query["impresso"] ?? "N";
+                    string param = Request.Query["impresso"].Default<string>(SimOuNaoTipoNao);
 
                     var body = ApiExtensions.ObterBodyString(Request);
 
-                    var gerarPDF = ((bool)(param ?? "N"));
+                    var gerarPDF = string.Equals(param, SimOuNaoTipoSim, StringComparison.OrdinalIgnoreCase) || string.Equals(param, bool.TrueString, StringComparison.OrdinalIgnoreCase);
 
                     var boletoAvulso = JsonConvert.DeserializeObject<BoletoAvulso>(body);
                     if (boletoAvulso == null)
