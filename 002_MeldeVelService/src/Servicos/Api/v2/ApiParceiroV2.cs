@@ -193,9 +193,8 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         JsonArray retornoArray = new JsonArray();
                         foreach (var contato in contatos)
                         {
-                            // There is no null check on the matched partner. If a contact's
-                            // partner is not returned by ObterPorCodigos, the dereferences below
-                            // throw inside the try and the whole call ends in 500.
+                            // The matched partner may be null when ObterPorCodigos does not
+                            // return it. Its fields are then sent as empty strings.
                             var parceiro = parceiroEncontrados.Where(x => x.Codigo == contato.ParceiroCodigo).FirstOrDefault();
                             // Keys follow the SAP Service Layer naming
                             // ("BusinessPartners/ContactEmployees"). Clients depend on these exact
@@ -207,9 +206,9 @@ namespace MeldeVel.Service.Servicos.Api.v2
                                 {
                                     { "CardCode", contato.ParceiroCodigo??""},
                                     { "CardName", contato.ParceiroNome??""},
-                                    { "CardFName", parceiro.NomeFantasia??""},
-                                    { "Alias", parceiro.Apelido??""},
-                                    { "CpfCnpj", parceiro.CpfCnpj??""}
+                                    { "CardFName", parceiro?.NomeFantasia??""},
+                                    { "Alias", parceiro?.Apelido??""},
+                                    { "CpfCnpj", parceiro?.CpfCnpj??""}
                                 }
                             } ,
                             { "BusinessPartners/ContactEmployees", new JsonObject
@@ -470,9 +469,8 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         JsonArray retornoArray = new JsonArray();
                         foreach (var contato in contatos)
                         {
-                            // The same unchecked partner lookup as the nested contacts route: a
-                            // contact whose partner code is not found causes a 500 for the whole
-                            // list.
+                            // The same partner lookup as the nested contacts route: a contact
+                            // whose partner code is not found gets empty partner fields.
                             var parceiro = parceiroEncontrados.Where(x => x.Codigo == contato.ParceiroCodigo).FirstOrDefault();
                             JsonObject retornoItem = new JsonObject
                             {
@@ -481,9 +479,9 @@ namespace MeldeVel.Service.Servicos.Api.v2
                                     {
                                         { "CardCode", contato.ParceiroCodigo??""},
                                         { "CardName", contato.ParceiroNome??""},
-                                        { "CardFName", parceiro.NomeFantasia??""},
-                                        { "Alias", parceiro.Apelido??""},
-                                        { "CpfCnpj", parceiro.CpfCnpj??""}
+                                        { "CardFName", parceiro?.NomeFantasia??""},
+                                        { "Alias", parceiro?.Apelido??""},
+                                        { "CpfCnpj", parceiro?.CpfCnpj??""}
                                     }
                                 } ,
                                 { "BusinessPartners/ContactEmployees", new JsonObject
