@@ -234,10 +234,11 @@ namespace MeldeVel.Service.Servicos.Api
             var servicoDeEmpresaLocal = this.Resolve<IServicoDeEmpresaLocal>();
             var empresasConectadas = servicoDeEmpresaLocal.ObterPor(companyDb);
 
-            // When no company is linked, nothing runs, including the DI API disconnect at the end.
+            // When no company is linked, nothing runs; the DI API is disconnected before returning.
             if (!empresasConectadas.Any())
             {
                 _log.LogInformation($"Nenhum empresa esta configurada no banco de dados [{companyDb}]!");
+                this.Resolve<ISetStartup>().DesconectarDiApi();
                 return;
             }
 
@@ -286,10 +287,10 @@ namespace MeldeVel.Service.Servicos.Api
             contratosPelosManyToManyEmpresa.ForEach(x => { if (contratos.All(c => c.Codigo != x.Codigo)) contratos.Add(x); });
             todosOsContratosDeCobranca = contratos;
 
-            // Returning here also skips DesconectarDiApi.
             if (!todosOsContratosDeCobranca.Any())
             {
                 _log.LogInformation($"Nenhum contrato bancário esta configurado para o serviço de WebHook");
+                this.Resolve<ISetStartup>().DesconectarDiApi();
                 return;
             }
 

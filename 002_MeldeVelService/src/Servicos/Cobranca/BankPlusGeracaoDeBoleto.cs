@@ -244,6 +244,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                 if (!todasAsEmpresas.Any())
                 {
                     _log.LogInformation($"Nenhum empresa esta configurada no banco de dados [{centroDeServicoId}]!");
+                    this.Resolve<ISetStartup>().DesconectarDiApi();
                     return;
                 }
 
@@ -257,6 +258,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                 if (!todasAsEmpresas.Any())
                 {
                     _log.LogInformation($"Nenhum empresa esta configurada para os serviços automáticos de geração de cobranças");
+                    this.Resolve<ISetStartup>().DesconectarDiApi();
                     return;
                 }
                 foreach (var empresaLocal in todasAsEmpresas)

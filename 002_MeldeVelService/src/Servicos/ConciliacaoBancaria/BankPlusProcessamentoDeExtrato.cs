@@ -198,11 +198,12 @@ internal class BankPlusProcessamentoDeExtrato : ServiceBase
             var extratoConfiguracoes = servicoDeExtratoConfiguracao.ObterTodos()
                 .Where(x => x.ProcessarPeloServico).ToList();
         
-            // When no configuration is marked ProcessarPeloServico, the method returns early but
-            // still falls through to the DI API disconnect below.
+            // When no configuration is marked ProcessarPeloServico, the method releases the DI API
+            // connection and returns early.
             if (!extratoConfiguracoes.Any())
             {
                 _log.LogInformation($"Nenhum banco configurado para processar extrato bancário pelo serviço na base de dados [{bancoDeDadosAtual}]");
+                AppExtentions.Resolve<ISetStartup>(this).DesconectarDiApi();
                 return;
             }
 
