@@ -219,12 +219,11 @@ internal class BankPlusConciliacaoAutomaticaDeCartao : ServiceBase
             // consolidator before fetching.
             servicoDeMovimentoDeCartao.ChamadoPeloServico = true;
 
-            // With no consolidator enabled for the service, the method returns early and skips the
-            // final GC.Collect and DesconectarDiApi below.
+            // With no consolidator enabled for the service, the loop below does nothing and the
+            // method still reaches the final GC.Collect and DesconectarDiApi.
             if (!consolidadorCartaos.Any())
             {
                 _log.LogInformation($"Nenhum Consolidador configurado para Conciliação Automática de Cartão pelo serviço na base de dados [{companyDb}]");
-                return;
             }
 
             foreach (var consolidadorDeCartao in consolidadorCartaos)
@@ -344,8 +343,7 @@ internal class BankPlusConciliacaoAutomaticaDeCartao : ServiceBase
 
         _log.LogInformation($"Processamentos concluídos para a base de dados [{companyDb}]");
         var setStartup = this.Resolve<ISetStartup>();
-        // Disconnects at the end of the run. This is reached after errors as well, except on the
-        // early return when no consolidator is enabled.
+        // Disconnects at the end of the run. This is reached after errors as well.
         setStartup.DesconectarDiApi();
     }
     

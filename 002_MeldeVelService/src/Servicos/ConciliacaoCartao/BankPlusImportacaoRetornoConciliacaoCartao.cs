@@ -214,7 +214,6 @@ internal class BankPlusImportacaoRetornoConciliacaoCartao : ServiceBase
                 _log.LogInformation(
                     "Nenhum Consolidador configurado para importação de retorno de conciliação de Cartão pelo serviço na base de dados [" +
                     nomeDoBanco + "]");
-                return;
             }
 
             foreach (var consolidador in consolidadores)

@@ -228,13 +228,11 @@ internal class BankPlusProcessamentoDeRetornoDeDda : ServiceBase
             var todosContratosComVinculoConfigurado = todosOsContratos.ObterTodosQueProcessaRetornoDdaPeloServico();
 
             _servicoDeDda.ChamadoPeloServico = true;
-            // An empty contract list returns from inside the try. That return still runs the GC
-            // and logging after the catch, and it still disconnects the DI API at the end of the
-            // method.
+            // With an empty contract list the loop below does nothing; the GC, the logging and the
+            // DI API disconnect at the end of the method still run.
             if (!todosContratosComVinculoConfigurado.Any())
             {
                 _log.LogInformation($"Nenhum contrato configurado para processar retorno pelo serviço na base de dados [{empresaDb}]");
-                return;
             }
 
             foreach (var contratoBancarioDePagamento in todosContratosComVinculoConfigurado)

@@ -241,7 +241,6 @@ namespace MeldeVel.Service.Servicos.Pagamento
                 if (!contratos.Any())
                 {
                     _log.LogInformation("Nenhum contrato configurado para processar retorno pelo serviço na base de dados [" + bancoDeDadosAtual + "]");
-                    return;
                 }   
                     
                 foreach ( var contrato in contratos )
