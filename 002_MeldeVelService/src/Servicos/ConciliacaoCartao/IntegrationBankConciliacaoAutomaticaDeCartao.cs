@@ -228,8 +228,9 @@ namespace MeldeVel.Service.Servicos.ConciliacaoCartao
                     if (!listaProcessarConciliacao.Any())
                     {
                         Log.Info("Nenhum Consolidador configurado para Conciliação Automática de Cartão pelo serviço na base de dados [" + bancoDeDadosSap.BancoDeDados + "]");
-                        // Inside the try, this skips to the next database. It still goes past the
-                        // cleanup and DesconectarDiApi at the bottom of the loop.
+                        // Inside the try, this skips to the next database, so the DI API is
+                        // disconnected here before the next database is configured.
+                        this.Resolve<ISetStartup>().DesconectarDiApi();
                         continue;
                     }
 
