@@ -206,8 +206,8 @@ namespace MeldeVel.Service.Servicos.ConciliacaoCartao
                     if (!listaProcessarImportacao.Any())
                     {
                         Log.Info("Nenhum Consolidador configurado para importação de retorno de conciliação de Cartão pelo serviço na base de dados [" + bancoDeDadosSap.BancoDeDados + "]");
-                        // Continues to the next database, skipping the DI API disconnect at the
-                        // end of the loop body.
+                        // Disconnects the DI API before continuing to the next database.
+                        this.Resolve<ISetStartup>().DesconectarDiApi();
                         continue;
                     }
 
