@@ -242,9 +242,8 @@ namespace MeldeVel.Service.Servicos.IntegracaoVanApi
             catch (Exception erro)
             {
                 GC.Collect();
-                var mensagemDeErro = $"[{erro.Message}] no processamento de retorno de Integração com VAN via API da base de dados {companyDb}";
-                // The built message has no "Erro:" text unless erro.Message contains it, so it can
-                // be dropped by the filter.
+                var mensagemDeErro = $"Erro: [{erro.Message}] no processamento de retorno de Integração com VAN via API da base de dados {companyDb}";
+                // The built message starts with "Erro:" so the filter always records it.
                 ExibirEGravarLogDoServico(mensagemDeErro, erro);
             }
 
