@@ -184,6 +184,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                 if (!todasEmpresasLocais.Any())
                 {
                     Log.Info($"Nenhum empresa configurada para impressão automática no banco de dados [{banco.BancoDeDados}]!");
+                    this.Resolve<ISetStartup>().DesconectarDiApi();
                     continue;
                 }
 

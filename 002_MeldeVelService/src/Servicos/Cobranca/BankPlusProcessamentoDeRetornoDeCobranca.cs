@@ -247,6 +247,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                 if (!empresasConfiguradas.Any())
                 {
                     Log.Info("Nenhum empresa esta configurada no banco de dados [" + bancoDeDados.BancoDeDados + "]!");
+                    this.Resolve<ISetStartup>().DesconectarDiApi();
                     continue;
                 }
 
@@ -269,6 +270,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                 if (!contratosDeCobranca.Any())
                 {
                     Log.Info("Nenhum contrato bancário esta configurado usar processamento automática de retorno pelo serviço");
+                    this.Resolve<ISetStartup>().DesconectarDiApi();
                     continue;
                 }
 

@@ -218,6 +218,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                 if (!empresasConfiguradas.Any())
                 {
                     Log.Info("Nenhum empresa esta configurada no banco de dados [" + bancoDeDados.BancoDeDados + "]!");
+                    this.Resolve<ISetStartup>().DesconectarDiApi();
                     continue;
                 }
 
@@ -255,6 +256,7 @@ namespace MeldeVel.Service.Servicos.Cobranca
                 if (!contratosDeCobrancas.Any())
                 {
                     Log.Info("Nenhum contrato bancário esta configurado para o Registro Online de Boleto pela API");
+                    this.Resolve<ISetStartup>().DesconectarDiApi();
                     continue;
                 }
 

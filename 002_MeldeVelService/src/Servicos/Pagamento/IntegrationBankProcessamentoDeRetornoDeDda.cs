@@ -195,12 +195,13 @@ namespace MeldeVel.Service.Servicos.Pagamento
                     var contratosComArquivoParaProcessamentoDoRetorno = contratoBancarios.ObterTodosQueProcessaRetornoDdaPeloServico();
 
                     // With no contracts, the loop continues straight to the next database. The
-                    // disconnect at the end of the loop body still runs for this database.
+                    // DI API is disconnected for this database before continuing.
                     _servicoDeDda.ChamadoPeloServico = true;
 
                     if (!contratosComArquivoParaProcessamentoDoRetorno.Any())
                     {
                         Log.Info($"Nenhum contrato configurado para processar retorno pelo serviço na base de dados [{bancoDeDadosSap.BancoDeDados}]");
+                        this.Resolve<ISetStartup>().DesconectarDiApi();
                         continue;
                     }
 
