@@ -323,7 +323,7 @@ namespace MeldeVel.Service.Servicos
         {
             try
             {
-                Parar(nomeDoServico, aguardar);
+                Parar(nomeDoServico, true);
                 Iniciar(nomeDoServico, false);
             }
             catch (Exception e)
