@@ -71,7 +71,8 @@ namespace MeldeVel.Service.Servicos
                 return DateTime.Now <= dataHoraFim;
             }
 
-            return DateTime.Now >= dataHoraInicio && DateTime.Now <= dataHoraFim;
+            return (DateTime.Now >= dataHoraInicio && DateTime.Now <= dataHoraFim)
+                   || (dataHoraInicio >= dataHoraTermino && DateTime.Now <= dataHoraTermino);
         }
 
         /// <summary>

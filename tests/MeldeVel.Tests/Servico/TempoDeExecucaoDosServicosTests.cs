@@ -37,6 +37,7 @@ namespace MeldeVel.Tests.Servico
         [InlineData(60, 120, false)]    // window later today
         [InlineData(-120, -60, false)]  // window already over
         [InlineData(-60, -120, true)]   // start after end: the end moves to the next day
+        [InlineData(60, 30, true)]      // start after end: now is in the part after midnight
         [InlineData(60, null, false)]   // only a start, still to come
         [InlineData(-60, null, true)]   // only a start, passed
         [InlineData(null, 60, true)]    // only an end, still to come
