@@ -148,7 +148,7 @@ namespace MeldeVel.Service
 
             if (string.IsNullOrEmpty(edMemoria.Text))
             {
-                ShowMessageError(new Exception("Informe a memoria para reiniciar os serviços!"));
+                throw new Exception("Informe a memoria para reiniciar os serviços!");
             }
 
             // The memory limit in MB, from the numeric editor, is converted to int.
@@ -457,7 +457,14 @@ namespace MeldeVel.Service
                     break;
             }
 
-            staticText.ForeColor = cor;
+            if (staticText.InvokeRequired)
+            {
+                Invoke(new Action(() => staticText.ForeColor = cor));
+            }
+            else
+            {
+                staticText.ForeColor = cor;
+            }
         }
 
         private void reiniciarButton_Click(object sender, EventArgs e)
