@@ -51,7 +51,7 @@ namespace MeldeVel.Service
             // atribuirBtn
             // 
             this.atribuirBtn.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.atribuirBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.atribuirBtn.DialogResult = System.Windows.Forms.DialogResult.None;
             this.atribuirBtn.Location = new System.Drawing.Point(12, 87);
             this.atribuirBtn.Name = "atribuirBtn";
             this.atribuirBtn.Size = new System.Drawing.Size(84, 23);
