@@ -40,10 +40,16 @@ namespace LicenseControlLib.ApiRequests.Repositories
         /// </summary>
         public static List<Parceiro> RequestParceiroBy(string field, string value)
         {
-            var request = BuildRequest(showParceiroRoute, Method.GET);
+            var request = BuildRequest(indexParceiroRoute, Method.GET);
             request.AddParameter(field, value);
 
             var parceiroResponse = new RestClient(ApiConfigurations.baseUrl).Execute<List<Parceiros>>(request);
+
+            if (parceiroResponse.Data == null || parceiroResponse.Data.FirstOrDefault() == null
+                || parceiroResponse.Data.FirstOrDefault().parceiros == null)
+            {
+                return new List<Parceiro>();
+            }
 
             return parceiroResponse.Data.FirstOrDefault().parceiros.ToList();
         }
