@@ -97,10 +97,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
         {
           if (documento.AjustarDpiNoPdf)
           {
-            var random = new Random();
-            // A random number plus a millisecond timestamp keeps concurrent calls from sharing one
-            // temp file name, e.g. "BoletoHtmlTemp4821" followed by the timestamp.
-            string path1 = string.Format("BoletoHtmlTemp{0}{1}.html", (object) random.Next(10000), (object) DateTime.Now.ToString("ddMMyyyyhhmmssfff"));
+            // A unique identifier plus a millisecond timestamp keeps concurrent calls from sharing
+            // one temp file name.
+            string path1 = string.Format("BoletoHtmlTemp{0}{1}.html", (object) Guid.NewGuid().ToString("N"), (object) DateTime.Now.ToString("ddMMyyyyhhmmssfff"));
             string tempPath = Path.GetTempPath();
             var htmlExport = new HTMLExport() { EmbedPictures = true };
             var output = new MemoryStream();

@@ -92,7 +92,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.RelatoriosModelo
         {
             if (_parametroGerais.AjustarDpiNoPdf)
             {
-                var randomica = new Random().Next(10000);
+                var randomica = Guid.NewGuid().ToString("N");
                 string fileHtml = string.Format("FaturaHtmlTemp{0}{1}.html", randomica, DateTime.Now.ToString("ddMMyyyyhhmmssfff"));
                 string folderHtml = Path.GetTempPath();
 

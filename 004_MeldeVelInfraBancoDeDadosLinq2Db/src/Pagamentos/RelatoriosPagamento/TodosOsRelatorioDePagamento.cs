@@ -74,10 +74,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.RelatoriosPagamento
             // FastReport PDF export.
             if (_parametroGerais.AjustarDpiNoPdf)
             {
-                var rand = new Random();
-                // The random number and the timestamp make the temp file name unique between
+                // The unique identifier and the timestamp make the temp file name unique between
                 // concurrent calls.
-                var code = rand.Next(1000);
+                var code = Guid.NewGuid().ToString("N");
                 var fileName = $"RelatoprioHtmlTemp{code}{DateTime.Now.ToString("ddMMyyyyhhmmssfff")}.html";
                 var fileDir = Path.GetTempPath();
                 var htmlExport = new HTMLExport()

@@ -75,7 +75,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RelatorioRenegociacoes
             // on the first page's paper size and margins.
             if (relatorio?.AjustarDpiNoPdf == true)
             {
-                var pathDoHtml = Path.Combine(Path.GetTempPath(), $"RelatorioHtmlTemp{new Random().Next(1000)}{DateTime.Now:ddMMyyyyhhmmssfff}.html");
+                var pathDoHtml = Path.Combine(Path.GetTempPath(), $"RelatorioHtmlTemp{Guid.NewGuid():N}{DateTime.Now:ddMMyyyyhhmmssfff}.html");
                 var streamHtml = new MemoryStream();
                 new FastReport.Export.Html.HTMLExport { EmbedPictures = true }.Export(report, streamHtml);
                 File.WriteAllBytes(pathDoHtml, streamHtml.ToArray());

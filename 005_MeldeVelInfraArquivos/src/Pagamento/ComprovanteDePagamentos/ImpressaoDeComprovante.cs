@@ -87,9 +87,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.ComprovanteDePagamentos
             // instead of the direct PDF export, using the first page's paper size and margins.
             if (comprovantePagamento?.AjustarDpiNoPdf == true)
             {
-                // The random number plus a millisecond timestamp keeps concurrent calls from
+                // The unique identifier plus a millisecond timestamp keeps concurrent calls from
                 // writing the same temporary HTML file.
-                var numeroAleatorio = new Random().Next(1000);
+                var numeroAleatorio = Guid.NewGuid().ToString("N");
                 var nomeArquivoHtml = $"ComprovanteHtmlTemp{numeroAleatorio}{DateTime.Now:ddMMyyyyhhmmssfff}.html";
                 var diretorioDoHtml = Path.GetTempPath();
                 var htmlExport = new FastReport.Export.Html.HTMLExport();

@@ -85,9 +85,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AdministracoesDeCredito.Scores.Rel
         {
             if (_parametroGerais.AjustarDpiNoPdf)
             {
-                var numero = new System.Random().Next(1000);
+                var numero = System.Guid.NewGuid().ToString("N");
 
-                // The random number plus millisecond timestamp keep concurrent calls from sharing
+                // The unique identifier plus millisecond timestamp keep concurrent calls from sharing
                 // a temporary file name.
                 var nomeArquivo = $"RelatorioScoreHtmlTemp{numero}{System.DateTime.Now.ToString("ddMMyyyyhhmmssfff")}.html";
 
