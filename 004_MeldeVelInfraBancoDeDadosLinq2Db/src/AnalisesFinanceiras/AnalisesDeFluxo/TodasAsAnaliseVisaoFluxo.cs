@@ -1400,8 +1400,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.AnalisesFinanceiras.AnalisesDeFlux
 								""JDT1"" T2 ON T2.""TransId""=T1.""TransId"" AND T2.""Line_ID""=T1.""TransRowId""
 								WHERE T0.""Canceled""!='C'
 								 AND T0.""InitObjTyp"" in ('24','46')
-								 AND T0.""InitObjTyp"" !=T1.""SrcObjTyp""
-								 AND T0.""InitObjAbs"" !=T1.""SrcObjAbs""
+								 AND NOT (T0.""InitObjTyp"" =T1.""SrcObjTyp""
+								      AND T0.""InitObjAbs"" =T1.""SrcObjAbs"")
 								 ) T5 ON T4.""ReconNum""=T5.""ReconNum""
 								  INNER JOIN
 								(SELECT
