@@ -21,15 +21,16 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
                 return ObterExpressaoDinamicaDeIgualdade<T>(propriedade, valor);
 
             object valorConvertido;
+            var tipoDestino = Nullable.GetUnderlyingType(propriedadeEncapsulada.Type) ?? propriedadeEncapsulada.Type;
             try
             {
                 // If the value cannot be converted, the type's default is used instead, e.g. "abc"
                 // for an int property becomes 0 and matches "0".
-                valorConvertido = Convert.ChangeType(valor, propriedadeEncapsulada.Type);
+                valorConvertido = Convert.ChangeType(valor, tipoDestino);
             }
             catch (Exception)
             {
-                valorConvertido = Convert.ChangeType(GetDefaultValue(propriedadeEncapsulada.Type), propriedadeEncapsulada.Type);
+                valorConvertido = Convert.ChangeType(GetDefaultValue(tipoDestino), tipoDestino);
             }
             // A null value becomes a null constant for Contains.
             var valorEncapsulado = Expression.Constant(valorConvertido?.ToString());
@@ -61,18 +62,19 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
 
             var propriedadeEncapsulada = Expression.Property(parametro, propriedade);
             object valorConvertido;
+            var tipoDestino = Nullable.GetUnderlyingType(propriedadeEncapsulada.Type) ?? propriedadeEncapsulada.Type;
             try
             {
-                valorConvertido = Convert.ChangeType(valor, propriedadeEncapsulada.Type);
+                valorConvertido = Convert.ChangeType(valor, tipoDestino);
             }
             catch (Exception)
             {
-                valorConvertido = Convert.ChangeType(GetDefaultValue(propriedadeEncapsulada.Type), propriedadeEncapsulada.Type);
+                valorConvertido = Convert.ChangeType(GetDefaultValue(tipoDestino), tipoDestino);
             }
             
-            // The constant takes the converted value's runtime type; Expression.Equal throws if it
-            // differs from a nullable property type.
-            var valorEncapsulado = Expression.Constant(valorConvertido);
+            // The constant takes the property type, so Expression.Equal also works for a nullable
+            // property type.
+            var valorEncapsulado = Expression.Constant(valorConvertido, propriedadeEncapsulada.Type);
 
             var comparisonEpression = Expression.Equal(propriedadeEncapsulada, valorEncapsulado);
 

@@ -20,13 +20,14 @@ namespace MeldeVel.Tests.BancoDeDados
             public string Nome { get; set; }
             public int Numero { get; set; }
             public bool Ativo { get; set; }
+            public int? Agencia { get; set; }
         }
 
         static readonly List<Registro> Registros = new List<Registro>
         {
             new Registro { Nome = "Banco do Brasil", Numero = 1, Ativo = true },
-            new Registro { Nome = "Itau", Numero = 341, Ativo = false },
-            new Registro { Nome = "Bradesco", Numero = 237, Ativo = true },
+            new Registro { Nome = "Itau", Numero = 341, Ativo = false, Agencia = 1500 },
+            new Registro { Nome = "Bradesco", Numero = 237, Ativo = true, Agencia = 3395 },
             new Registro { Nome = "Caixa", Numero = 0, Ativo = true },
         };
 
@@ -51,6 +52,13 @@ namespace MeldeVel.Tests.BancoDeDados
         {
             Assert.Equal(new[] { "Bradesco" }, Nomes("Numero".ObterExpressaoDinamicaDeIgualdade<Registro>("237")));
             Assert.Empty(Nomes("Nome".ObterExpressaoDinamicaDeIgualdade<Registro>("Bra")));
+        }
+
+        [Fact]
+        public void A_busca_numa_propriedade_anulavel_converte_o_valor_para_o_tipo_dela()
+        {
+            Assert.Equal(new[] { "Bradesco" }, Nomes("Agencia".ObterExpressaoDinamicaDeIgualdade<Registro>("3395")));
+            Assert.Equal(new[] { "Itau" }, Nomes("Agencia".ObterExpressaoDinamicaQueContenha<Registro>("150")));
         }
 
         [Fact]
