@@ -66,7 +66,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
         public bool ExisteATabelaNoBancoDeDados(string bancoDeDados, string tabela)
         {
             var query = ObterQueryDeTabelas();
-            return Executar(_empresaLogada.CompanyDb, db =>
+            if (!_tiposDeConexaoComBancoDeDados.IsHana() && !ExisteOBancoDeDados(bancoDeDados))
+                return false;
+            return Executar(_tiposDeConexaoComBancoDeDados.IsHana() ? _empresaLogada.CompanyDb : bancoDeDados, db =>
             {
                 var tabelaAchar = db.Query<Tabela>(query).Where(b => b.BancoDeDados == bancoDeDados && b.NomeDaTabela == tabela).ToList();
                 return tabelaAchar.Count > 0;
@@ -75,7 +77,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados
         public bool ExisteAColunaNoBancoDeDados(string bancoDeDados, string tabela, string nomeColuna)
         {
             var query = ObterQueryColunas();
-            return Executar(_empresaLogada.CompanyDb, db =>
+            if (!_tiposDeConexaoComBancoDeDados.IsHana() && !ExisteOBancoDeDados(bancoDeDados))
+                return false;
+            return Executar(_tiposDeConexaoComBancoDeDados.IsHana() ? _empresaLogada.CompanyDb : bancoDeDados, db =>
             {
                 var tabelaAchar = db.Query<Tabela>(query).Where(b => b.BancoDeDados == bancoDeDados && b.NomeDaTabela == tabela && b.NomeDaColuna == nomeColuna).ToList();
                 return tabelaAchar.Count > 0;
