@@ -46,11 +46,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BancoCamposDaOco
         }
         
         /// <summary>
-        /// Reads every row in the table, grouped and with legacy names converted.
+        /// Reads the rows of the given bank, grouped and with legacy names converted.
         /// </summary>
         public List<BancoCampoDaOcorrencia> ObterAgrupadoComNovosCampos(string bancoCodigo)
         {
-            return Executar(_bancoDeDadosAddon.BancoDeDados, AgruparComNovosCampos);
+            return Executar(_bancoDeDadosAddon.BancoDeDados, AgruparComNovosCampos)
+                .Where(c => c.BancoCodigo == bancoCodigo)
+                .ToList();
         }
 
         /// <summary>
