@@ -35,8 +35,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranc
             {
                 var bp = ObterQueryBoletoDeCobrancaParcela(db);
 
-                // Ids and types are deduplicated separately and matched independently, so ids
-                // [1,2] with types [A,B] also match (1,B) and (2,A), not only the given pairs.
+                // Ids and types are deduplicated separately to narrow the query; only rows
+                // matching one of the given id/type pairs are kept after loading.
                 var documentosIds = documentoIds.GroupBy(b => b.DocumentoId).Select(x => x.Key);
                 var tiposDeDocumentos = documentoIds.GroupBy(b => b.TipoDoDocumento).Select(x => x.Key);
 
@@ -52,7 +52,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranc
                 // Same rule as status: an empty list means any installment number.
                 if (parcelasIds.Any()) expression = expression.CombinarComAClausulaAnd(s => parcelasIds.Contains(s.Parcela));
 
-                return bp.Where(expression).ToList();
+                return bp.Where(expression).ToList()
+                    .Where(b => documentoIds.Any(d => d.DocumentoId == b.DocumentoId && d.TipoDoDocumento.Equals(b.TipoDocumento)))
+                    .ToList();
             });
         }
 
