@@ -55,5 +55,36 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal((int)StatusDeBoletoEnum.Cancelado, Assert.Single(boletos.ObterPor(new List<int> { id })).Status);
             Assert.False(boletos.ExisteBoletoNaoCanceladoParaNota(empresa, nota, 1));
         }
+
+        /// <summary>
+        /// A slip that groups instalments of two invoices lists each invoice with its instalment number.
+        /// </summary>
+        [Fact]
+        public void O_boleto_agrupado_informa_o_numero_de_cada_parcela()
+        {
+            var kernel = RepositoriosNoBancoTests.Kernel("SBOBOLAGRUP");
+            var conexao = (MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DbConnectionString)kernel.Get<IDbConnectionString>();
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoAddon.sql")));
+            kernel.Bind<ITodosOsBoletosDeCobranca>().To<TodosOsBoletosDeCobranca>();
+            kernel.Bind<ITodosOsBoletoDeCobrancaParcela>().To<TodosOsBoletoDeCobrancaParcela>();
+            var boletos = kernel.Get<ITodosOsBoletosDeCobranca>();
+            var id = boletos.Incluir(new BoletoDeCobranca
+            {
+                NossoNumero = "000124", EmpresaId = 1, TipoDeDocumento = 13, DocumentoId = 300, ParcelaId = 2, ParceiroCodigo = "C001",
+                ValorDaParcela = 150m, DataVencimento = new DateTime(2024, 5, 10), DataLancamento = new DateTime(2024, 4, 10),
+                ParcelasAgrupadas = true, Status = (int)StatusDeBoletoEnum.AguardandoRegistro
+            });
+            kernel.Get<ITodosOsBoletoDeCobrancaParcela>().Incluir(new List<BoletoDeCobrancaParcela>
+            {
+                new BoletoDeCobrancaParcela { BoletoId = id, DocumentoId = 300, TipoDocumento = 13, SerialNota = "501", Parcela = 2, ValorDaParcela = 100m, EmpresaId = 1 },
+                new BoletoDeCobrancaParcela { BoletoId = id, DocumentoId = 301, TipoDocumento = 13, SerialNota = "502", Parcela = 3, ValorDaParcela = 50m, EmpresaId = 1 },
+            });
+
+            var campos = boletos.ObterCamposDoBoletoEValor(Assert.Single(boletos.ObterPor(new List<int> { id })), null);
+
+            var informacoes = (string)campos["InformacoesParcelas"];
+            Assert.Contains("NF 501 Parcela 2 Valor:", informacoes);
+            Assert.Contains("NF 502 Parcela 3 Valor:", informacoes);
+        }
     }
 }

@@ -377,7 +377,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranc
       {
         var boletoIdMax = ObterTabela<BoletoDeCobranca>(db)
           .Where(m => m.ContratoId == contratoId)
-          .Max(m => m.Codigo);
+          .Max(m => (int?)m.Codigo);
 
         var iBoletoDeCobrancas = ObterTabela<BoletoDeCobranca>(db)
           .Where(m => m.Codigo == boletoIdMax)
@@ -567,7 +567,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranc
         foreach (var parc in boletoTeste.Parcelas.OrderBy(c => c.DocumentoId))
         {
           var valor = parc.ValorDaParcela.ToString("C2", CultureInfo.CreateSpecificCulture("pt-BR"));
-          mensagemAux += $"NF {parc.SerialNota} Parcela {parc.Id} Valor:{valor}<br>";
+          mensagemAux += $"NF {parc.SerialNota} Parcela {parc.Parcela} Valor:{valor}<br>";
         }
 
         // This has a side effect on the slip passed in. When no gross value is set, it becomes the
