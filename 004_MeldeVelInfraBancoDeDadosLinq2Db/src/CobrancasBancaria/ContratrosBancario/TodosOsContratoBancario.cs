@@ -128,10 +128,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ContratrosBancar
                             // Each filter expression is ANDed into the main expression, so every
                             // non-company filter must hold at once.
                             expressao = expressao != null ? expressao.CombinarComAClausulaAnd(expressaoFiltro) : expressaoFiltro;
-                            // This value is built from the main expression after the filter was
-                            // added, so it carries the text search and database restriction as
-                            // well as the filters gathered so far.
-                            expressaoContratoFiltros = expressao != null ? expressao.CombinarComAClausulaAnd(expressaoFiltro) : expressaoFiltro;
+                            // This value gathers only the non-company filters seen so far,
+                            // without the text search or database restriction.
+                            expressaoContratoFiltros = expressaoContratoFiltros != null ? expressaoContratoFiltros.CombinarComAClausulaAnd(expressaoFiltro) : expressaoFiltro;
                         }
                     }
                 });
