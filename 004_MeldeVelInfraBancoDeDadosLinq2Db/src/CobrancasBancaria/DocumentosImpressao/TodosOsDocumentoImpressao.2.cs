@@ -265,9 +265,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.DocumentosImpres
 
                 Observacao = doc.Key.Observacao,
 
-                QuantidadeGerarBoleto = doc.Sum(d => d.boletoDoInt.QuantidadeBoleto) < 1 ? 1 : 0,
+                QuantidadeGerarBoleto = (doc.Sum(d => (int?)d.boletoDoInt.QuantidadeBoleto) ?? 0) < 1 ? 1 : 0,
 
-                GerarBoleto = doc.Sum(d => d.boletoDoInt.QuantidadeBoleto) < 1,
+                GerarBoleto = (doc.Sum(d => (int?)d.boletoDoInt.QuantidadeBoleto) ?? 0) < 1,
 
                 DataDeEnvio = doc.Max(b => b.boletoDoInt.DataDeEnvio),
 
