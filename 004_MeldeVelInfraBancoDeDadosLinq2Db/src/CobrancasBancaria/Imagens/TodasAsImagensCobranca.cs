@@ -32,9 +32,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.Imagens
 
         public string ExtrairImagensCustomizadasERetornarCaminho(int arquivoId)
         {
-            // Custom images from every arquivoId share one Imagens folder; a name already
-            // extracted for one file is not replaced by another file's image.
-            string pastaTemporaria = Path.Combine(Path.GetTempPath(), "Imagens\\");
+            // Custom images of each arquivoId go to their own subfolder of Imagens; a name already
+            // extracted there is not replaced.
+            string pastaTemporaria = Path.Combine(Path.GetTempPath(), "Imagens\\" + arquivoId + "\\");
 
             if (!Directory.Exists(pastaTemporaria))
                 Directory.CreateDirectory(pastaTemporaria);
