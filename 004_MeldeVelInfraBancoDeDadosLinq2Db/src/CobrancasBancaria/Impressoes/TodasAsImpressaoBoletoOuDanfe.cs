@@ -169,11 +169,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.Impressoes
                         }
 
                     }
-                    // The report is appended after every slip, so it appears once per slip, and
-                    // never when BoletosImagem is null.
-                    if (parametro.RelatorioImpressao != null)
-                        pdfDocumentProcessor.AppendDocument(parametro.RelatorioImpressao);
                 });
+
+                // The report is appended once, after all slips.
+                if (parametro.RelatorioImpressao != null)
+                    pdfDocumentProcessor.AppendDocument(parametro.RelatorioImpressao);
 
 
                 // Nothing is printed and no temp file is made when no pages were appended.
@@ -206,9 +206,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.Impressoes
                 var settings = new System.Drawing.Printing.PrinterSettings { PrinterName = parametro.Impressora };
                 var pdfPrintSetings = new PdfPrinterSettings(settings);
 
-                // The copy count is taken from NumeroCopiaArquivos, yet applied only when the slip
-                // and invoice counts match.
-                if (parametro.NumeroCopiaBoletos == parametro.NumeroCopiaDanfe)
+                // The copy count is taken from NumeroCopiaArquivos when one is given.
+                if (parametro.NumeroCopiaArquivos > 0)
                 {
                     pdfPrintSetings.Settings.Copies = (short)parametro.NumeroCopiaArquivos;
                 }
