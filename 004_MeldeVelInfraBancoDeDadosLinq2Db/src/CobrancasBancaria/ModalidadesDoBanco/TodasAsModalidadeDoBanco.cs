@@ -59,7 +59,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ModalidadesDoBan
         }
 
         /// <summary>
-        /// Groups over the whole table, not filtered by bancoCodigo, to collapse duplicate rows. Id
+        /// Groups the rows of the given bancoCodigo to collapse duplicate rows. Id
         /// is left out of the key, so returned items carry no Id.
         /// </summary>
         public List<Dominio.CobrancaBancaria.ModalidadesDoBanco.ModalidadeDoBanco> ObterAgrupadoPor(string bancoCodigo)
@@ -67,6 +67,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ModalidadesDoBan
             return Executar(_bancoDeDadosAddon.BancoDeDados, ctt =>
             {
                 var lista = ctt.GetTable<Dominio.CobrancaBancaria.ModalidadesDoBanco.ModalidadeDoBanco>()
+                    .Where(x => x.BancoCodigo == bancoCodigo)
                     .GroupBy(x => new
                     {
                         x.BancoCodigo,
@@ -81,8 +82,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.ModalidadesDoBan
                         Descricao = g.Key.Descricao
                     }).ToList();
 
-                // The fallback applies only when the table is completely empty, not when the given
-                // bank has no rows.
+                // The fallback applies when the given bank has no rows.
                 if (!lista.Any())
                 {
                     lista = ObterModalidadesPadrao();
