@@ -69,7 +69,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.RetornosBancario
         /// </summary>
         public void Remover(List<int> ocorrenciaIds)
         {
-            ExecutarComBancoETabela<RetornoBancoConfiguracaoMotivo>(_bancoDeDadosAddon.BancoDeDados, (db, tabela) =>
+            ExecutarComBancoETabela<RetornoCobrancaOcorrenciaMotivo>(_bancoDeDadosAddon.BancoDeDados, (db, tabela) =>
             {
                 tabela
                     .Where(t => ocorrenciaIds.Contains(t.OcorrenciaId))
