@@ -54,7 +54,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.RetornosBancario
         public void Remover(List<int> ocorrenciaIds)
         {
             // Deletes directly in the database by occurrence code, without loading the rows first.
-            ExecutarComBancoETabela<RetornoBancoConfiguracaoMotivo>(_bancoDeDadosAddon.BancoDeDados, (db, tabela) =>
+            ExecutarComBancoETabela<RetornoCobrancaOcorrenciaRateioCredito>(_bancoDeDadosAddon.BancoDeDados, (db, tabela) =>
             {
                 tabela.Where(t => ocorrenciaIds.Contains(t.OcorrenciaCodigo)).Delete();
                 // No result is needed from the delete, so null satisfies the delegate's return
