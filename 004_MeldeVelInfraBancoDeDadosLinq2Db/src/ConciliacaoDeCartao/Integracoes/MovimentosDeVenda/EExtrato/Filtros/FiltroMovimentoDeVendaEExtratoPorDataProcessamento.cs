@@ -14,17 +14,17 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.Integracoes.Mo
         public Expression<Func<MovimentoDeVendaEExtrato, bool>> ObterExpressaoLambdaParaFiltro()
         {
 
-            if (DataDeInicio != DateTime.MinValue && DataDeTermino != DateTime.MinValue)
+            if (DataDeInicio.GetValueOrDefault() != DateTime.MinValue && DataDeTermino.GetValueOrDefault() != DateTime.MinValue)
             {
                 // Only the date part of DataProcessamento is compared, so the end day is inclusive
                 // whatever its time of day.
                 return c => c.DataProcessamento.Date >= DataDeInicio && c.DataProcessamento.Date <= DataDeTermino;
             }
-            else if (DataDeInicio == DateTime.MinValue && DataDeTermino != DateTime.MinValue)
+            else if (DataDeInicio.GetValueOrDefault() == DateTime.MinValue && DataDeTermino.GetValueOrDefault() != DateTime.MinValue)
             {
                 return c => c.DataProcessamento.Date <= DataDeTermino;
             }
-            else if (DataDeInicio != DateTime.MinValue && DataDeTermino == DateTime.MinValue)
+            else if (DataDeInicio.GetValueOrDefault() != DateTime.MinValue && DataDeTermino.GetValueOrDefault() == DateTime.MinValue)
             {
                 return c => c.DataProcessamento.Date >= DataDeInicio;
             }
