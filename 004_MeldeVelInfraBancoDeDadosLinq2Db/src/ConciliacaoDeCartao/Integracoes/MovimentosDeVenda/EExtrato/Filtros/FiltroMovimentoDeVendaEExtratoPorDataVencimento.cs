@@ -14,17 +14,17 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.ConciliacaoDeCartao.Integracoes.Mo
         public Expression<Func<MovimentoDeVendaEExtrato, bool>> ObterExpressaoLambdaParaFiltro()
         {
 
-            if (DataDeInicio != DateTime.MinValue && DataDeTermino != DateTime.MinValue)
+            if ((DataDeInicio ?? DateTime.MinValue) != DateTime.MinValue && (DataDeTermino ?? DateTime.MinValue) != DateTime.MinValue)
             {
                 // Only the date part of DataVencimento is compared, so both bounds are whole
                 // inclusive days.
                 return c => c.DataVencimento.Date >= DataDeInicio && c.DataVencimento.Date <= DataDeTermino;
             }
-            else if (DataDeInicio == DateTime.MinValue && DataDeTermino != DateTime.MinValue)
+            else if ((DataDeInicio ?? DateTime.MinValue) == DateTime.MinValue && (DataDeTermino ?? DateTime.MinValue) != DateTime.MinValue)
             {
                 return c => c.DataVencimento.Date <= DataDeTermino;
             }
-            else if (DataDeInicio != DateTime.MinValue && DataDeTermino == DateTime.MinValue)
+            else if ((DataDeInicio ?? DateTime.MinValue) != DateTime.MinValue && (DataDeTermino ?? DateTime.MinValue) == DateTime.MinValue)
             {
                 return c => c.DataVencimento.Date >= DataDeInicio;
             }
