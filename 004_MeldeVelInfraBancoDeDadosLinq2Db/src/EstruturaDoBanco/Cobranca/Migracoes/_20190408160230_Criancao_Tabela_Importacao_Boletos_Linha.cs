@@ -25,10 +25,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
         public override void Up()
         {
             // The primary key constraint name includes the prefixed table name, which keeps it
-            // distinct from keys on other tables. Situacao and DocOrigem are the only columns
-            // created without Nullable, so every inserted row must supply both.
+            // distinct from keys on other tables. Apart from the Codigo key, Situacao and DocOrigem
+            // are the only columns created without Nullable, so every inserted row must supply both.
             Create.Table(_nomeDaTabela)
-                .WithColumn("Codigo").AsInt32().PrimaryKey($"PK_{_nomeDaTabela}_Id").Identity().Nullable()
+                .WithColumn("Codigo").AsInt32().PrimaryKey($"PK_{_nomeDaTabela}_Id").Identity().NotNullable()
                 .WithColumn("NossoNumero").AsString(200).Nullable()
                 .WithColumn("Status").AsInt32().Nullable()
                 .WithColumn("Situacao").AsInt32()
