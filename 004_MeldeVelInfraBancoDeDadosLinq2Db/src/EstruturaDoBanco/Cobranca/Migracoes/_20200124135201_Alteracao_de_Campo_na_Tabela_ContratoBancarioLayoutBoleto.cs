@@ -14,7 +14,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
             // as a BLOB, and the drop must run before the add because the new column has the same
             // name.
             IfDatabase(ConstantesDoBancoDados.HanaForMigration).Delete.Column("Formato").FromTable(this._nomeDaTabela);
-            IfDatabase(ConstantesDoBancoDados.HanaForMigration).Alter.Table(this._nomeDaTabela).AddColumn("Formato").AsCustom("BLOB");
+            IfDatabase(ConstantesDoBancoDados.HanaForMigration).Alter.Table(this._nomeDaTabela).AddColumn("Formato").AsCustom("BLOB").Nullable();
         }
 
         public override void Down()
