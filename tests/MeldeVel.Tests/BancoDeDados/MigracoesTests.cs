@@ -132,5 +132,18 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal("Venda", kernel.Get<ITodosTiposDeTransacao>().ObterPor("1", "2", "V").Descricao);
             Assert.Empty(kernel.Get<ITodosTiposDeAjuste>().ObterTodos());
         }
+
+        /// <summary>
+        /// The collection migrations, run as the add-on's start runs them, give the BankSync slip-migration process its
+        /// origin (BankSync, 1), by which the process screen offers its steps.
+        /// </summary>
+        [Fact]
+        public void As_migracoes_da_cobranca_gravam_a_origem_do_processo_de_migracao_BankSync()
+        {
+            var conexao = MeldeVel.Tests.Servico.EmpresaDosServicos.Nova("SBOPROCESSOMIGRACAO");
+
+            Assert.Equal(1, Convert.ToInt32(BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT IFNULL(\"Origem\", 0) FROM \"IV_IB_ProcessoDeMigracao\" WHERE \"Processo\" = 'Migração de Boletos de Cobrança'")));
+        }
     }
 }

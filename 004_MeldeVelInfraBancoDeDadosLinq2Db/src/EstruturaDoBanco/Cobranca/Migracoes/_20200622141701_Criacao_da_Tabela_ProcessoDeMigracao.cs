@@ -12,7 +12,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
             ExtencoesParaObjetosDoBancoDeDados.PrefixoDaCobranca("ProcessoDeMigracao");
 
         /// <summary>
-        /// This value is written into Codigo of the default row, not into Origem.
+        /// This value is written into Origem of the default row.
         /// </summary>
         private const int OrigemBankSync = 1;
         private const string ProcessoNomeMigracaoDeBoleto = "Migração de Boletos de Cobrança";
@@ -33,10 +33,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
                 .WithColumn("SituacaoBoleto").AsInt32().Nullable();
 
             // The default row is inserted in the same migration that creates the table, so the
-            // table never exists without it. Origem and SituacaoBoleto are left null in that row.
+            // table never exists without it. SituacaoBoleto is left null in that row.
             Insert.IntoTable(NomeDaTabela)
                 .Row(new {
-                    Codigo = OrigemBankSync,
+                    Origem = OrigemBankSync,
                     Processo = ProcessoNomeMigracaoDeBoleto,
                     Descricao = ProcessoDescricaoMigracaoDeBoleto,
                     ContaContabil = ContaContabil,
