@@ -482,7 +482,7 @@ CREATE PROCEDURE {nomeProcedure}
                         
                            IF(@COLUMN_EXISTS > 0)
                            BEGIN
-                                   DECLARE @DinamicSql  NVARCHAR(300);
+                                   DECLARE @DinamicSql  NVARCHAR(max);
                                    SET     @DinamicSql = 'SELECT 
                                     						 @BloqueiaDevolucaoNota=[EnableNoteReturnLock]
                                     					  FROM 
