@@ -436,6 +436,7 @@ CREATE PROCEDURE ""{nomeProcedure}""(
                                     Query_Boe_Opens = REPLACE(Query_Boe_Opens, '{BillOfExchangeTablee}', pBillOfExchangeTablee);
                                     Query_Boe_Opens = REPLACE(Query_Boe_Opens, '{list_of_cols_val_tab_del}', pList_of_cols_val_tab_del);
                                     Query_Boe_Opens = REPLACE(Query_Boe_Opens, '{CompanyDb}', pCompanyDb);
+                                    Query_Boe_Opens_Temp = Query_Boe_Opens;
                                 
                                     EXECUTE immediate Query_Boe_Opens;
 
