@@ -20,7 +20,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
         public override void Down()
         {
             Delete
-                .Table(_nomeDaTabela);
+                .Column("ConvenioId")
+                .FromTable(_nomeDaTabela);
         }
     }
 }
