@@ -205,6 +205,11 @@ public class UserFieldRepository : IUserFieldRepository
                 fieldMd.LinkedTable = userField.LinkedTo;
             }
 
+            if (!string.IsNullOrWhiteSpace(userField.LinkedToUdo))
+            {
+                fieldMd.LinkedUDO = userField.LinkedToUdo;
+            }
+
             // A zero SubType or EditSize leaves the DI API default in place.
             if (userField.SubType != 0)
                 fieldMd.SubType = userField.SubType;
