@@ -50,9 +50,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                 ;  
             }
 
-            // The name checked here carries the _Forma_Tipo suffix, while the key created below
-            // does not.
-            if (!Schema.Table(_nomeDaTabelDeFormaDePagamentoPorMeioDePagamento).Constraint("PK_IV_IB_FormaDePagamentoPorMeioDePagamento_Forma_Tipo")
+            // The name checked here is the name of the key created below.
+            if (!Schema.Table(_nomeDaTabelDeFormaDePagamentoPorMeioDePagamento).Constraint("PK_IV_IB_FormaDePagamentoPorMeioDePagamento")
                 .Exists())
             {
                 // Composite key: each pair of FormaDePagamento and TipoDoMeioPagamento may appear
@@ -72,7 +71,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         {
             Delete.PrimaryKey("PK_IV_IB_FormaDePagamentoPorMeioDePagamento").FromTable(_nomeDaTabelDeFormaDePagamentoPorMeioDePagamento);
 
-            Delete.PrimaryKey("PK_IV_IB_MeiosDePagamento").FromTable(_nomeDaTabelaDeMeioDePagamento);
+            Delete.PrimaryKey("PK_IV_IB_MeiosDePagamento_Codigo").FromTable(_nomeDaTabelaDeMeioDePagamento);
 
         }
     }
