@@ -539,6 +539,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         public override void Down()
         {
             Delete.Table(_nomeDaTabela);
+
+            Delete
+            .PrimaryKey($"{BancoDeDados.ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela("PK_TipoSegmentoDoBoleto")}")
+            .FromTable($"{BancoDeDados.ExtencoesParaObjetosDoBancoDeDados.PrefixoDeTabela("TipoSegmentoDoBoleto")}");
         }
     }
 }
