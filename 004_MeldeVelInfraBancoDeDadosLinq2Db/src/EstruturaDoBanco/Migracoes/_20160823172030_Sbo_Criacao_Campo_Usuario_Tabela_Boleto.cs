@@ -42,10 +42,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                                                 FROM
                                                     OBOE AS PAG
                                                 INNER JOIN ""IV_IB_ContratoDePagamento"" AS CTR ON CTR.""Codigo"" = PAG.""U_CodigoDoContrato""
-                                                WHERE LTRIM(PAG.""U_CodigoBarras"") IS NOT NULL
+                                                WHERE NULLIF(LTRIM(PAG.""U_CodigoBarras""), '') IS NOT NULL
                                                 AND   PAG.""BoeStatus"" = 'G'");
             
-            // Slips with a null barcode get segment 0, slip type 0 and means 2, with the form
+            // Slips with a null or blank barcode get segment 0, slip type 0 and means 2, with the form
             // taken from U_TipoTransf: 4 gives 1, 3 gives 3, anything else 41.
             IfDatabase(ConstantesDoBancoDados.SqlServerForMigration).Execute.Sql(@"UPDATE 
                                                     PAG
@@ -57,7 +57,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
                                                 FROM
                                                     OBOE AS PAG
                                                 INNER JOIN ""IV_IB_ContratoDePagamento"" AS CTR ON CTR.""Codigo"" = PAG.""U_CodigoDoContrato""
-                                                WHERE LTRIM(PAG.""U_CodigoBarras"") IS NULL
+                                                WHERE NULLIF(LTRIM(PAG.""U_CodigoBarras""), '') IS NULL
                                                 AND   PAG.""BoeStatus"" = 'G' ");
 
         }
