@@ -35,7 +35,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 
         public override void Down()
         {
-            // Codigo is dropped while it still carries the primary-key constraint created in Up.
+            // The primary-key constraint created in Up is removed before Codigo is dropped.
+            Delete.PrimaryKey("PK_IV_IB_PagamentosDaOrdemDePagamento_Codigo")
+                .FromTable(_nomaDaTabela);
+
             Delete.Column("Codigo")
                 .FromTable(_nomaDaTabela);
 
