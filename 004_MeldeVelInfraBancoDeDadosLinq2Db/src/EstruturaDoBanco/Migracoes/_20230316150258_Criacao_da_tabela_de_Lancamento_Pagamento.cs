@@ -14,7 +14,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             // Every column except the key is nullable, so a row can be saved with only some of its
             // fields filled.
             Create.Table(LancamentoPagamento)
-                .WithColumn("Codigo").AsInt16().PrimaryKey("PK_" + LancamentoPagamento).Identity()
+                .WithColumn("Codigo").AsInt32().PrimaryKey("PK_" + LancamentoPagamento).Identity()
                 .WithColumn("CodigoRetorno").AsInt32().Nullable()
                 .WithColumn("CodigoParcela").AsInt32().Nullable()
                 .WithColumn("IdLancamentoContabil").AsInt32().Nullable()
