@@ -50,11 +50,31 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         /// </summary>
         private string ObterQuery => $"UPDATE \"{_nomeDaTabelaParametro}\" SET \"ConsiderarValorMoedaDocumento\" = CASE WHEN \"ValorTemporario\" = 0 THEN 0 WHEN \"ValorTemporario\" = 1 THEN 1 ELSE 0 END";
 
+        /// <summary>
+        /// Maps 1 to '1'; anything else, including null, becomes '0'.
+        /// </summary>
+        private string ObterQueryReversao => $"UPDATE \"{_nomeDaTabelaParametro}\" SET \"ConsiderarValorMoedaDocumento\" = CASE WHEN \"ValorTemporario\" = 1 THEN '1' ELSE '0' END";
+
         public override void Down()
         {
-            // Down only drops the column, so after a rollback ConsiderarValorMoedaDocumento no
-            // longer exists in either type.
+            // Down restores ConsiderarValorMoedaDocumento as bool, copying values through the
+            // temporary column as Up does.
+            Alter.Table(_nomeDaTabelaParametro)
+                .AddColumn("ValorTemporario").AsInt32().Nullable();
+
+            IfDatabase(ConstantesDoBancoDados.SqlServerForMigration).Execute.Sql(ObterQueryTemporario);
+            IfDatabase(ConstantesDoBancoDados.HanaForMigration).Execute.Sql(ObterQueryTemporario);
+
             Delete.Column("ConsiderarValorMoedaDocumento")
+                .FromTable(_nomeDaTabelaParametro);
+
+            Alter.Table(_nomeDaTabelaParametro)
+                .AddColumn("ConsiderarValorMoedaDocumento").AsBoolean().Nullable();
+
+            IfDatabase(ConstantesDoBancoDados.SqlServerForMigration).Execute.Sql(ObterQueryReversao);
+            IfDatabase(ConstantesDoBancoDados.HanaForMigration).Execute.Sql(ObterQueryReversao);
+
+            Delete.Column("ValorTemporario")
                 .FromTable(_nomeDaTabelaParametro);
         }
     }
