@@ -106,7 +106,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Administracoes.Transfer
                         db =>
                         {
                             var dto = ObterTabela(db);
-                            return dto.FirstOrDefault(x => nrTransferencia.Contains(x.Id.ToString()));
+                            // The number is the id, with or without the "TEC" prefix of NrTransferencia.
+                            if (!long.TryParse(nrTransferencia?.Replace("TEC", ""), out var id))
+                                return null;
+
+                            return dto.FirstOrDefault(x => x.Id == id);
                         });
         }
 
