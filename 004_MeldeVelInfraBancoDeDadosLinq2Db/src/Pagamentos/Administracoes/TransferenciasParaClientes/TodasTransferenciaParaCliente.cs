@@ -201,7 +201,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Administracoes.Transfer
 
         public TransferenciaParaCliente ObterPor(string numeroTransferencia)
         {
-            return base.ObterSimplesPor(((IEmpresaLogada)_empresaDoSapConectada).CompanyDb, c => c.NrTransferencia == numeroTransferencia);
+            // NrTransferencia is "TPC" followed by the id, so the row is read by its id.
+            if (numeroTransferencia == null || !numeroTransferencia.StartsWith("TPC") || !int.TryParse(numeroTransferencia.Substring(3), out var id))
+                return null;
+            var transferencia = ObterPor(id);
+            return transferencia?.NrTransferencia == numeroTransferencia ? transferencia : null;
         }
 
         public List<TransferenciaParaCliente> ObterTransferenciaNaoCancelada()
