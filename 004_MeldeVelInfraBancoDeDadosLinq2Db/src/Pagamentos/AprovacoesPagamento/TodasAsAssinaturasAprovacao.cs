@@ -52,11 +52,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.AprovacoesPagamento
 			{				
 				var todasAssinaturas = from assinaturas in ObterTabela<AssinaturasAprovacao>(db)
 								  select assinaturas;
-				// An empty code list skips both filters and returns every signature of every user,
+				// An empty code list skips the document filter and returns every signature of that user,
 				// not an empty result.
 				return codigosDocumentos.Any() 
 					? todasAssinaturas.Where(c => (codigosDocumentos.Contains(c.CodigoDocumento) && c.NomeUsuario == nomeUsuario)).ToList()
-					: todasAssinaturas.ToList();
+					: todasAssinaturas.Where(c => c.NomeUsuario == nomeUsuario).ToList();
 			});
 		}
 
