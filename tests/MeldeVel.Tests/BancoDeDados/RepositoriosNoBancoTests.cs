@@ -110,5 +110,20 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM CUFD WHERE \"TableID\" = 'OINV' AND \"AliasID\" = 'WB_RouteNumber'")));
             BancoDeTeste.Executar(conexao, conexao.CompanyDb, "INSERT INTO OINV (\"DocEntry\", \"U_WB_RouteNumber\") VALUES (1, 'R-15')");
         }
+
+        /// <summary>A DDA file whose one title is already stored counts as imported, so the import refuses it.</summary>
+        [Fact]
+        public void O_arquivo_de_dda_com_um_titulo_gravado_ja_conta_como_importado()
+        {
+            var (kernel, conexao) = KernelDosRepositorios.Novo("SBODDAARQ");
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "CREATE TABLE \"IV_IB_DDA\" (\"Codigo\" INT, \"StatusId\" INT, \"CodigoDoContrato\" INT, \"NomeDoArquivo\" VARCHAR(100), \"DataDoArquivo\" DATETIME, \"HashDoArquivo\" VARCHAR(100))",
+                "INSERT INTO \"IV_IB_DDA\" VALUES (1, 0, 2, 'dda-341.ret', '2024-05-02', 'A1B2')");
+            var ddas = kernel.Get<MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.DDAs.TodosDda>();
+
+            Assert.True(ddas.ExisteDdasParaOArquivoEBanco(2, "dda-341.ret", new DateTime(2024, 5, 2)));
+            Assert.True(ddas.ExisteDdasParaOArquivoEBanco(2, "dda-341.ret", new DateTime(2024, 5, 2), "A1B2"));
+            Assert.False(ddas.ExisteDdasParaOArquivoEBanco(3, "dda-341.ret", new DateTime(2024, 5, 2)));
+        }
     }
 }

@@ -105,26 +105,26 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.DDAs
         }
 
         /// <summary>
-        /// Status 2 rows are left out of the count. The result is true only when more than one
-        /// matching row exists, so a single matching record returns false.
+        /// Status 2 rows are left out of the count. The result is true when at least one
+        /// matching row exists.
         /// </summary>
         public bool ExisteDdasParaOArquivoEBanco(int contratoCodigo, string nomeDoArquivo, DateTime dataArquivo)
         {
             return this.Executar(this._empresaLogada.CompanyDb, db => {
                 var dda = ObterTabela(db).Count(x => x.CodigoDoContrato == contratoCodigo && x.NomeDoArquivo == nomeDoArquivo && x.DataDoArquivo == dataArquivo && x.StatusId != 2);
-                return dda > 1;
+                return dda > 0;
             });
         }
 
         /// <summary>
         /// Same as the overload above, with the file hash also required to match; the same rule of
-        /// more than one non-status-2 row applies.
+        /// at least one non-status-2 row applies.
         /// </summary>
         public bool ExisteDdasParaOArquivoEBanco(int contratoCodigo, string nomeDoArquivo, DateTime dataArquivo, string hashDoArquivo)
         {
             return this.Executar(this._empresaLogada.CompanyDb, db => {
                 var dda = ObterTabela(db).Count(x => x.CodigoDoContrato == contratoCodigo && x.NomeDoArquivo == nomeDoArquivo && x.DataDoArquivo == dataArquivo && x.HashDoArquivo == hashDoArquivo && x.StatusId != 2);
-                return dda > 1;
+                return dda > 0;
             });
         }
 
