@@ -69,12 +69,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.OrdensDePagamento
 
 
         /// <summary>
-        /// The delete runs against the table mapped for TransferenciaEntreConta, matching rows by
+        /// The delete runs against the table mapped for PagamentoDaOrdemDePagamento, matching rows by
         /// Codigo. Ids that match no row are ignored silently.
         /// </summary>
         public void Remover(List<int> pagamentosIds)
         {
-            ExecutarComBancoETabela<TransferenciaEntreConta>(_empresaLogada.CompanyDb, (sap, table) =>
+            ExecutarComBancoETabela<PagamentoDaOrdemDePagamento>(_empresaLogada.CompanyDb, (sap, table) =>
             {
                 table.Where(p => pagamentosIds.Contains(p.Codigo)).Delete();
                 return null;
