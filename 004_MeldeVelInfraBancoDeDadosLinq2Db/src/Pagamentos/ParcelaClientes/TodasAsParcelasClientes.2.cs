@@ -70,7 +70,7 @@ public class TodasAsParcelasClientes : Repositorio<Dominio.Pagamentos.ParcelaCli
                 todosOsFiltros = todosOsFiltros != null ? todosOsFiltros.CombinarComAClausulaAnd(filtro) : filtro;
         }
 
-        return todosOsFiltros;
+        return todosOsFiltros ?? (p => true);
 
     }
 }

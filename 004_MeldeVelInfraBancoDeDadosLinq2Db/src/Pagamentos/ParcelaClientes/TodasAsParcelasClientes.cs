@@ -72,7 +72,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.ParcelaClientes
 
         /// <summary>
         /// Nulls are dropped and the rest are nested left to right. For example, A, null, B yields
-        /// A AND B. No filters, or only null ones, leave the result null.
+        /// A AND B. No filters, or only null ones, give a filter that keeps every row.
         /// </summary>
         private static Expression<Func<ParcelaCliente, bool>> ObterExpressaoDeFiltro(params IFiltroParcelaCliente[] filtros)
         {
@@ -88,7 +88,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.ParcelaClientes
                         : filtroAtual;
             }
 
-            return todosOsFiltros;
+            return todosOsFiltros ?? (p => true);
         }
 
 
