@@ -1206,8 +1206,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.Parcelas
                 return;
             }
             queryComplemento += string.IsNullOrEmpty(queryComplemento.Trim())
-                                                    ? $" WHERE \"{nameof(Parcela.CodigoDoPagamento)}\" = {null}"
-                                                    : $" AND   \"{nameof(Parcela.CodigoDoPagamento)}\" = {null}";
+                                                    ? $" WHERE \"{nameof(Parcela.CodigoDoPagamento)}\" = {0}"
+                                                    : $" AND   \"{nameof(Parcela.CodigoDoPagamento)}\" = {0}";
         }
 
         /// <summary>
