@@ -134,7 +134,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
         /// </summary>
         public List<ContaBancariaDoParceiro> ObterTodos()
         {
-            return ObterPor(_empresaLogada.CompanyDb);
+            return ObterPor(_empresaLogada.CompanyDb, c => true);
         }
 
         public int Incluir(ContaBancariaDoParceiro contaBancariaDoParceiro)
