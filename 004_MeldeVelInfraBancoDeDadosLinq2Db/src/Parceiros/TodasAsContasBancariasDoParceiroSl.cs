@@ -130,7 +130,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
 
         public List<ContaBancariaDoParceiro> ObterTodos()
         {
-            return ObterPor(_empresaLogada.CompanyDb);
+            return base.ObterPor(_empresaLogada.CompanyDb);
         }
 
         /// <summary>
@@ -178,12 +178,20 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros
             // lookup is made.
             task.Wait();
 
-            // The new AbsEntry is not returned by the PATCH, so it is found again by bank, branch
-            // and account. The match is by Contains and takes the first row, so a similar existing
-            // account can be returned instead.
-            var novaConta =
-                ObterPorChave(contaBancariaDoParceiro.CodigoDoBanco, contaBancariaDoParceiro.NumeroDaAgencia,
-                    contaDoBanco);
+            // The new AbsEntry is not returned by the PATCH, so it is found again by partner, bank,
+            // branch and account. The match is exact and takes the highest AbsEntry.
+            var parceiroDaConta = contaBancariaDoParceiro.CodigoDoParceiro;
+            var bancoDaConta = contaBancariaDoParceiro.CodigoDoBanco;
+            var agenciaDaConta = contaBancariaDoParceiro.NumeroDaAgencia;
+            var novaConta = ObterPor(_empresaLogada.CompanyDb,
+                    c => c.CodigoDoParceiro == parceiroDaConta &&
+                         c.CodigoDoBanco == bancoDaConta &&
+                         c.NumeroDaAgencia == agenciaDaConta &&
+                         c.NumeroDaConta == contaDoBanco)
+                .OrderByDescending(c => c.Codigo)
+                .FirstOrDefault();
+            if (novaConta == null)
+                throw new InvalidOperationException("Conta bancária incluída não encontrada.");
             return novaConta.Codigo;
         }
 
