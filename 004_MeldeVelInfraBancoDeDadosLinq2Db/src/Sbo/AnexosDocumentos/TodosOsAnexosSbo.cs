@@ -96,10 +96,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.AnexosDocumentos
             // yields null is the text after the first dot of the name used.
             attachments.Lines.FileExtension = anexo.ExtensaoArquivo.RemovaSimbolos() ?? anexo.NomeArquivo?.Split('.')[1];
 
-            // On a non-zero result the method returns without setting Codigo or completing the
-            // unit of work, so callers see Codigo unchanged, usually 0.
+            // On a non-zero result the unit of work is rolled back and the ERP error code and
+            // description are raised together.
             if (attachments.Add() != NumeroZero)
-                return;
+            {
+                unitOfWork.RollBack();
+                throw new Exception("{0} - {1}".Fmt(company.GetLastErrorCode(), company.GetLastErrorDescription()));
+            }
 
             // The new object key is the entry of the attachment just added; it becomes the code
             // that documents link to.
@@ -293,8 +296,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.AnexosDocumentos
                     Adicionar(new List<AnexoSbo> { anexoSbo });
 
                     document.AttachmentEntry = anexoSbo.Codigo;
-                    // The result of this update is not checked, so a failure here raises no error.
-                    document.Update();
+                    // A failed update rolls back the unit of work and raises the ERP error.
+                    if (document.Update() != NumeroZero)
+                    {
+                        unitOfWork.RollBack();
+                        throw new Exception("{0} - {1}".Fmt(company.GetLastErrorCode(), company.GetLastErrorDescription()));
+                    }
                 }
 
                 unitOfWork.Complete();
