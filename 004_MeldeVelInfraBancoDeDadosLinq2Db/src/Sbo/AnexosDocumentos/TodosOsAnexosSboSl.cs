@@ -103,6 +103,24 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.AnexosDocumentos
             });
         }
 
+        private void AdicionarMantendoAnexosAntigos(List<AnexoSbo> novaListaAnexo, AnexoSbo anexoSbo)
+        {
+            try
+            {
+                Adicionar(novaListaAnexo);
+            }
+            catch
+            {
+                foreach (var anexo in novaListaAnexo.Where(a => !ReferenceEquals(a, anexoSbo)))
+                {
+                    var fileDir = anexo.DiretorioDestino + "\\" + anexo.NomeArquivo;
+                    if (!System.IO.File.Exists(fileDir))
+                        System.IO.File.WriteAllBytes(fileDir, anexo.Conteudo);
+                }
+                throw;
+            }
+        }
+
         /// <summary>
         /// Only runs on SAP 10 or later. Only ids with document type 30 are taken into account.
         /// </summary>
@@ -136,7 +154,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.AnexosDocumentos
 
                         var bytes = System.IO.File.ReadAllBytes(fileDir);
                         // The file is removed before re-upload, and Adicionar would delete it
-                        // anyway. If the upload then fails, these bytes exist only in memory.
+                        // anyway. If the upload then fails, these bytes are written back to disk.
                         System.IO.File.Delete(fileDir);
                         anexo.Conteudo = bytes;
                         novaListaAnexo.Add(anexo);
@@ -145,7 +163,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.AnexosDocumentos
 
                     if (novaListaAnexo.Any())
                     {
-                        Adicionar(novaListaAnexo);
+                        AdicionarMantendoAnexosAntigos(novaListaAnexo, anexoSbo);
                     }
 
                     // Picks up the Codigo set by Adicionar. Every item shares it, so whichever
@@ -209,7 +227,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.AnexosDocumentos
 
                     if (novaListaAnexo.Any())
                     {
-                        Adicionar(novaListaAnexo);
+                        AdicionarMantendoAnexosAntigos(novaListaAnexo, anexoSbo);
                     }
 
                     var upadateAnexo = novaListaAnexo.FirstOrDefault(x => x.NomeArquivo.Contains(anexoSbo.NomeArquivo));
@@ -267,7 +285,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.AnexosDocumentos
 
                     if (novaListaAnexo.Any())
                     {
-                        Adicionar(novaListaAnexo);
+                        AdicionarMantendoAnexosAntigos(novaListaAnexo, anexoSbo);
                     }
 
                     var upadateAnexo = novaListaAnexo.FirstOrDefault(x => x.NomeArquivo.Contains(anexoSbo.NomeArquivo));
