@@ -12,6 +12,9 @@ using MeldeVel.Dominio.Pagamentos.FormaDePagamentoBancoComMeioDePagamento.Filtro
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.FormaDePagamentoBancoComMeioDePagamento;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.FormaDePagamentoBancoComMeioDePagamento.Filtros;
 using MeldeVel.Dominio.Sbo.Projetos;
+using MeldeVel.Dominio.Sbo.CamposDeUsuario;
+using MeldeVel.Dominio.CobrancaBancaria.Empresa;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
@@ -124,6 +127,29 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.True(ddas.ExisteDdasParaOArquivoEBanco(2, "dda-341.ret", new DateTime(2024, 5, 2)));
             Assert.True(ddas.ExisteDdasParaOArquivoEBanco(2, "dda-341.ret", new DateTime(2024, 5, 2), "A1B2"));
             Assert.False(ddas.ExisteDdasParaOArquivoEBanco(3, "dda-341.ret", new DateTime(2024, 5, 2)));
+        }
+
+        /// <summary>
+        /// A field asked for another company of the group is made in that company's database, even when the
+        /// connected company already has it.
+        /// </summary>
+        [Fact]
+        public void O_campo_de_usuario_de_outra_empresa_entra_no_banco_dela_mesmo_que_a_conectada_ja_o_tenha()
+        {
+            var kernel = Kernel("SBOCAMPOSGRUPO");
+            var conexao = (DbConnectionString)kernel.Get<IDbConnectionString>();
+            const string outra = "SBOCAMPOSGRUPOFILHA";
+            BancoDeTeste.Executar(conexao, "", $"DROP DATABASE IF EXISTS \"{outra}\"", $"CREATE DATABASE \"{outra}\"");
+            BancoDeTeste.Executar(conexao, outra, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoSap.sql")));
+            kernel.Bind<ITodosOsCamposDeUsuariosDoSap>().To<TodosOsCamposDeUsuariosDoSap>();
+            var campos = kernel.Get<ITodosOsCamposDeUsuariosDoSap>();
+            var campo = new CampoDeUsuarioDoSap { TableID = "OINV", AliasID = "IB_Info01", Descr = "Informação 1", Type = TiposDeCamposDoSap.db_Alpha, SubType = SubTiposDeCamposDoSap.st_None, EditSize = 200 };
+
+            campos.Incluir(null, campo);
+            campos.Incluir(new EmpresaLocal { BancoDeDados = outra, NomeDaEmpresa = "Filha" }, campo);
+
+            Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, outra, "SELECT COUNT(*) FROM CUFD WHERE \"TableID\" = 'OINV' AND \"AliasID\" = 'IB_Info01'")));
+            BancoDeTeste.Executar(conexao, outra, "INSERT INTO OINV (\"DocEntry\", \"U_IB_Info01\") VALUES (1, 'Pedido 15')");
         }
     }
 }

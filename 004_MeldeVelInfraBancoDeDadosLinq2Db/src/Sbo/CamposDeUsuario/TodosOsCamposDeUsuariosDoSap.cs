@@ -91,7 +91,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
             var banco = empresaLocal?.BancoDeDados ?? _empresaDoSapConectada.CompanyDb;
             // Prefixes the table name with "@" for user tables, since CUFD stores user-table
             // fields under that name.
-            return ExecutarComBancoETabela(banco, (db, tab) => tab.Any(x => x.TableID.Equals(camposDeUsuarioDoSap.TabelaDeUsuario ? $"@{camposDeUsuarioDoSap.TableID}" : camposDeUsuarioDoSap.TableID) && camposDeUsuarioDoSap.AliasID.Contains(x.AliasID)));
+            var aliasSemPrefixo = camposDeUsuarioDoSap.AliasID.StartsWith("U_") ? camposDeUsuarioDoSap.AliasID.Substring(2) : camposDeUsuarioDoSap.AliasID;
+            return ExecutarComBancoETabela(banco, (db, tab) => tab.Any(x => x.TableID.Equals(camposDeUsuarioDoSap.TabelaDeUsuario ? $"@{camposDeUsuarioDoSap.TableID}" : camposDeUsuarioDoSap.TableID) && x.AliasID.ToUpper() == aliasSemPrefixo.ToUpper()));
         }
 
         public void Incluir(EmpresaLocal empresaLocal = null, params CampoDeUsuarioDoSap[] camposDeUsuarioDoSap)
@@ -104,9 +105,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
             {
                 var tabela = item.TabelaDeUsuario ? $"@{item.TableID}" : item.TableID;
                
-                // The existence check always uses the connected company, even when a different
-                // local company was passed.
-                if (!ExisteCampo(_empresaDoSapConectada, tabela, item.AliasID))
+                // The existence check uses the same company in which the field is created.
+                if (!ExisteCampo(empresaDoSapConectada, tabela, item.AliasID))
                     Incluir(empresaDoSapConectada, item);
             }
         }
@@ -119,7 +119,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 
             using (var controle = _controleDeTransacao.Crie())
             {
-                var company = controle.Company<ICompany>(_empresaDoSapConectada, _usuarioConectado);
+                var company = controle.Company<ICompany>(ConverteParaEmpresaDoSapConectada(empresaLocal), _usuarioConectado);
                 var oUserTable = (UserTablesMD)company.GetBusinessObject(BoObjectTypes.oUserTables);
 
                 oUserTable.TableName = nomeDaTabela;
