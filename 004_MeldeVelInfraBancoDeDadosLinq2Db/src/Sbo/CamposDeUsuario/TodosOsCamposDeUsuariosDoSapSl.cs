@@ -73,7 +73,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 			return  this.ExecutarComBancoETabela(bancoDeDados, (db, tab) =>
 			 tab.Any(x =>
 			 x.TableID.Equals(camposDeUsuarioDoSap.TabelaDeUsuario ? $"@{camposDeUsuarioDoSap.TableID}" : camposDeUsuarioDoSap.TableID)
-			 && camposDeUsuarioDoSap.AliasID.Contains(x.AliasID)
+			 && x.AliasID == camposDeUsuarioDoSap.AliasID
 			 ));
 		}
 
@@ -97,7 +97,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
 		public void CriarTabelaUsuario(string nomeDaTabela, string descricaoDaTabela, EmpresaLocal empresaLocal = null)
 		{
 			// If the table already exists, nothing is posted, so calling this again is harmless.
-			if (ExisteTabelaDeUsuario(nomeDaTabela, empresaLocal)) return;
+			if (ExisteTabelaDeUsuario(nomeDaTabela)) return;
 
 			var parameter = new SimpleJson.JsonObject();
 			parameter.AddNew("TableName", nomeDaTabela);
