@@ -162,7 +162,18 @@ namespace SAPbobsCOM
         public int AttachmentEntry { get; set; }
         public BillOfExchange BillOfExchange { get; } = new BillOfExchange();
         public Payments_Invoices Invoices { get; } = new Payments_Invoices();
-        public bool GetByKey(int DocEntry) => Company.Existe(DocObjectCode == BoObjectTypes.oVendorPayments ? "OVPM" : "ORCT", "DocEntry", DocEntry);
+        public int DocNum { get; set; }
+
+        /// <summary>Whether the payment exists; when it does, its DocEntry and DocNum are read.</summary>
+        public bool GetByKey(int DocEntry)
+        {
+            var tabela = DocObjectCode == BoObjectTypes.oVendorPayments ? "OVPM" : "ORCT";
+            if (!Company.Existe(tabela, "DocEntry", DocEntry))
+                return false;
+            this.DocEntry = DocEntry;
+            DocNum = Convert.ToInt32(Company.Scalar($"SELECT \"DocNum\" FROM {Company.Nome(tabela)} WHERE \"DocEntry\" = @p0", DocEntry) ?? 0);
+            return true;
+        }
 
         public string TransferAccount { get; set; } = "";
         public double TransferSum { get; set; }

@@ -132,9 +132,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ContasPagar
                 var company = IncluirContaAPagar(contaPagar, transacao, _empresaDoSapConectada);
                 var codigoInterno = company.GetNewObjectKey();
 
-                // The new object key is used for both the document number and the internal number.
-                contaPagar.NumeroDocumento = codigoInterno.To<int>();
+                // The new object key is the internal number; the document number is read from the
+                // payment loaded by that key.
+                var pagamentoIncluido = (Payments)company.GetBusinessObject(BoObjectTypes.oVendorPayments);
                 contaPagar.NumeroInterno = codigoInterno.To<int>();
+                contaPagar.NumeroDocumento = pagamentoIncluido.GetByKey(contaPagar.NumeroInterno)
+                    ? pagamentoIncluido.DocNum
+                    : contaPagar.NumeroInterno;
 
                 transacao.Complete();
             }
