@@ -106,7 +106,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ContasPagar
                 contaPagarBd.ItemDeFormulario = contaAPagar.ItemDeFormulario;
                 contaPagarBd.TipoDeObjeto = contaAPagar.TipoDeObjeto;
 
-                contaAPagar.NumeroDocumento = contaPagarBd.NumeroInterno;
+                contaAPagar.NumeroDocumento = contaPagarBd.NumeroDocumento;
                 contaAPagar.NumeroInterno = contaPagarBd.NumeroInterno;
 
                 AtualizarItemFormularioLcmCasoNecessario(contaPagarBd, empresaLocal);
