@@ -300,7 +300,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ContasRecebers
 						x => x.ValorPagoDinheiro > Zero ? x.ValorPagoDinheiro : x.ValorPago);
 			}
 
-			if (parceiroParaSalvar.Cheques.Any())
+			if (parceiroParaSalvar.Cheques?.Any() == true)
 			{
 				stringBuilder
 					.Append("CheckAccount", parceiroParaSalvar, parceiroDoBanco, c => c.ContaContabilCheque);
