@@ -101,7 +101,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ContasRecebers
                 // the catch below.
                 var contaReceberInserida = ObterPorNumero(resultado.DocNum, contaReceber.DataDocumento, empresaLocal);
                 contaReceber.NumeroInterno = contaReceberInserida.NumeroInterno;
-                // DocNumero is set to the internal number, not to the returned DocNum.
+                // DocNumero is set to the internal number (DocEntry), as the DI API repository
+                // does: callers keep it as the payment's key and read or cancel by it.
                 contaReceber.DocNumero = contaReceberInserida.NumeroInterno;
             }
             catch (Exception ex)
@@ -218,9 +219,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ContasRecebers
                 contaReceberJson.AddNew("PaymentType", "bopt_None");
             }
 
-            // Partner code and name are sent only for customer payments; supplier and account
+            // Partner code and name are sent only for customer and supplier payments; account
             // payments leave them out.
-            if (contaReceber.TipoObjeto == ContaReceberTipoEnum.contaReceber)
+            if (contaReceber.TipoObjeto == ContaReceberTipoEnum.contaReceber || contaReceber.TipoObjeto == ContaReceberTipoEnum.contaAPagar)
             {
                 contaReceberJson.AddNew("CardCode", contaReceber, contaReceberDb, x => x.ParceiroCodigo);
                 contaReceberJson.AddNew("CardName", contaReceber, contaReceberDb, x => x.ParceiroNome);
