@@ -73,22 +73,27 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
 
         /// <summary>
-        /// The id filter ignores the type, so a DocEntry asked for under one type also matches rows
-        /// with the same DocEntry in the tables of the other requested types.
+        /// Each type is queried with its own ids only, so a DocEntry asked for under one type does not
+        /// match rows with the same DocEntry in the tables of the other requested types.
         /// </summary>
         public List<DocumentoDoSapEnderecoDestinatario> ObterPor(IEmpresaLocal empresaLocal, List<IdDoDocumento> idDoDocumento)
         {
-            var documentosIds = idDoDocumento.Select(x => x.DocumentoId).ToList();
             // Distinct types only, so each table is queried once even when many ids share a type.
             var documentosTipos = idDoDocumento.GroupBy(t => t.TipoDoDocumento).Select(t => t.Key).ToList();
-
-            Expression<Func<DocumentoDoSapEnderecoDestinatario, bool>> filtros = d => documentosIds.Contains(d.DocumentoId);
 
             return Executar(empresaLocal.BancoDeDados,
                        (db) =>
                        {
-                           var query = ObterQueryEnderecoDocumento(empresaLocal, db, documentosTipos, filtros);
-                           return query.ToList();
+                           var resultado = new List<DocumentoDoSapEnderecoDestinatario>();
+                           foreach (var tipo in documentosTipos)
+                           {
+                               var documentosIds = idDoDocumento.Where(x => x.TipoDoDocumento == tipo).Select(x => x.DocumentoId).ToList();
+                               Expression<Func<DocumentoDoSapEnderecoDestinatario, bool>> filtros = d => documentosIds.Contains(d.DocumentoId);
+                               var query = ObterQueryEnderecoDocumento(empresaLocal, db, new List<int> { tipo }, filtros);
+                               if (query != null)
+                                   resultado.AddRange(query.ToList());
+                           }
+                           return resultado;
                        });
         }
 
