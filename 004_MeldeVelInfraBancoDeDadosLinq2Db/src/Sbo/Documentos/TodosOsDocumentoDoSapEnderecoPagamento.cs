@@ -70,8 +70,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
 
         /// <summary>
-        /// Only document ids go into the filter. An id asked for under one type can match a row of
-        /// another requested type whose tables hold the same DocEntry.
+        /// Only document ids go into the SQL filter. The rows read are then kept only when their
+        /// type matches the type under which that id was requested.
         /// </summary>
         public List<DocumentoDoSapEnderecoPagamento> ObterPor(IEmpresaLocal empresaLocal, List<IdDoDocumento> idDoDocumento)
         {
@@ -85,13 +85,15 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                        (db) =>
                        {
                            var query = ObterQueryEnderecoDocumento(empresaLocal, db, documentosTipos, filtros);
-                           return query.ToList();
+                           return query?.ToList()
+                               .Where(d => idDoDocumento.Any(i => i.DocumentoId == d.DocumentoId && i.TipoDoDocumento == Convert.ToInt32(d.TipoDocumento)))
+                               .ToList() ?? new List<DocumentoDoSapEnderecoPagamento>();
                        });
         }
 
         /// <summary>
         /// Unions the per-table queries and then filters the combined rows. It yields null when
-        /// there are no types or no tables, which the ObterPor overloads do not check.
+        /// there are no types or no tables, which the list ObterPor turns into an empty list.
         /// </summary>
         public IQueryable<DocumentoDoSapEnderecoPagamento> ObterQueryEnderecoDocumento
             (IEmpresaLocal empresaLocal, DataConnection db, List<int> tiposDeDocumento, Expression<Func<DocumentoDoSapEnderecoPagamento, bool>> filtros = null)
