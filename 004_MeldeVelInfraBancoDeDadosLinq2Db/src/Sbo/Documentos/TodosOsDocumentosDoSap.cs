@@ -473,7 +473,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                                "\"DocStatus\" as \"Status\"," +
                                "\"DocNum\" as \"NumeroDocumento\"," +
                                "\"Serial\" as \"NumeroSerial\"," +
-                               "\"SeriesStr\" as \"Seria\"," +
+                               "\"SeriesStr\" as \"Serie\"," +
                                "\"Model\" as \"ModeloId\"," +
                                "\"SeqCode\" as \"SequenciaId\"," +
                                "\"Installmnt\" as \"NrParcelas\"," +
