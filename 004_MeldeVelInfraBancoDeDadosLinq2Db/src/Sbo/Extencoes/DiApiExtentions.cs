@@ -135,6 +135,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
                     {
                         parametros.AppendFormat("@{0} {1} (19,6)", parameter.ParameterName, parameter.SqlDbType);
                     }
+                    else if (parameter.SqlDbType == SqlDbType.NVarChar || parameter.SqlDbType == SqlDbType.VarChar)
+                    {
+                        parametros.AppendFormat("@{0} {1}(max)", parameter.ParameterName, parameter.SqlDbType);
+                    }
                     else
                     {
                         parametros.AppendFormat("@{0} {1}", parameter.ParameterName, parameter.SqlDbType);
@@ -144,9 +148,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Extencoes
                 }
 
                 // The recordset takes plain text only, so parameters are inlined as sp_executesql
-                // literals. The command text is placed inside N'...' without escaping, so it must
-                // not contain single quotes.
-                var sql = $"EXEC sp_executesql N'{query.CommandText}', N'{parametros}' , {valores}";
+                // literals. The command text is placed inside N'...' with its single quotes
+                // doubled.
+                var sql = $"EXEC sp_executesql N'{query.CommandText.Replace("'", "''")}', N'{parametros}' , {valores}";
                 companyRecordSet.DoQuery(sql);
             }
             finally
