@@ -58,7 +58,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ItensDeFormulario
             // With no search expression the whole table is returned; unlike ObterTodos, no
             // Postable filter applies here, and both paths are ordered by Codigo.
             var expressao = ObterExpressao(campoDePesquisa, valorParaPesquisa, condicaoListaLocal);
-            return ExecutarComTabela(_empresaLogada.CompanyDb,
+            return ExecutarComTabela(bancoDeDados ?? _empresaLogada.CompanyDb,
                 tabela => expressao == null
                     ? tabela.OrderBy(x => x.Codigo).ToList()
                     : tabela.Where(expressao).OrderBy(x => x.Codigo).ToList());
