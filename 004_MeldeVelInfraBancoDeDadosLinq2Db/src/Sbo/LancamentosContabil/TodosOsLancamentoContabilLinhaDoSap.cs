@@ -52,7 +52,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.LancamentosContabil
                 ICompany company = controle.Company<SAPbobsCOM.ICompany>(_empresaDoSapConectada, _usuarioConectado);
                 // The company database name is quoted so it can be used as a prefix in the FROM
                 // clause.
-                string nomeDoBancoDeDados = "\"" + company.CompanyDB + "\"";
+                string nomeDoBancoDeDados = "\"" + (empresaLocal?.BancoDeDados ?? company.CompanyDB) + "\"";
                 string queryFim = " ";
 
                 // On SQL Server a second dot is added and the query reads without locks. For
