@@ -75,9 +75,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.PreLancamentosContabil
             if (linha == null) return 0;
 
             // The posting call returns no batch number, so the new draft is found again by the
-            // first line's account and references among open ("O") drafts; an empty line list
-            // returns 0 without a lookup.
-            var lancamentos = ObterPor(linha.ContaContabil, linha.Referencia, linha.Referencia3, "O");
+            // first line's account and reference and the header's Ref3 among open ("O") drafts;
+            // an empty line list returns 0 without a lookup.
+            var lancamentos = ObterPor(linha.ContaContabil, linha.Referencia, preLancamentoContabil.Ref3Lancamento, "O");
             // Several open drafts can share account and references, so the highest batch number is
             // taken as the newest; 0 means none was found.
             var numeroLote = lancamentos.OrderByDescending(p => p.NumeroLote).FirstOrDefault()?.NumeroLote;
