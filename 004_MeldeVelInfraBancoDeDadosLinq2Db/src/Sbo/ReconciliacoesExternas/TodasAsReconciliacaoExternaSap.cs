@@ -86,7 +86,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ReconciliacoesExternas
 
                     var reconciliationBankLine = reconciliation.ReconciliationBankStatementLines.Add();
 
-                    reconciliationBankLine.BankStatementAccountCode = linha.ContaContabil;
+                    reconciliationBankLine.BankStatementAccountCode =
+                        reconciliacaoExternaSap.TipoEnum == TipoReconcilicaoExternaEnum.Parceiro
+                            ? linha.ParceiroCodigo
+                            : linha.ContaContabil;
                     reconciliationBankLine.Sequence = linha.SequenciaExtrato;
 
                     //Add lines
