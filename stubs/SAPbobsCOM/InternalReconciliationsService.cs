@@ -62,6 +62,7 @@ namespace SAPbobsCOM
     {
         public BoYesNoEnum Selected { get; set; }
         public int TransId { get; set; }
+        public int TransRowId { get; set; }
         public double ReconcileAmount { get; set; }
     }
 

@@ -52,29 +52,25 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ReconciliacoesInterna
                 oOpenTransactions.CardOrAccount = (CardOrAccountEnum)reconciliacaoInternaSap
                     .Tipo;
                 oOpenTransactions.AccountNo = reconciliacaoInternaSap.ContaRazao;
-                // The BP filter is added only when FilialId is 0, and the code it uses is then the
-                // string "0".
-                if (reconciliacaoInternaSap.FilialId == 0)
-                    oOpenTransactions.InternalReconciliationBPs.Add().BPCode =
-                        reconciliacaoInternaSap.FilialId.ToString();
+                // FilialId is a branch, not a business-partner code, so no BP filter is added.
 
                 var oResult = companyService.GetOpenTransactions(oOpenTransactions);
 
-                // Rows are filled from the last one backwards. With 5 open rows and 2 lines, rows
-                // 4 and 3 are used. If there are more lines than rows, the index falls below zero.
-                int contLinhas = oResult.InternalReconciliationOpenTransRows.Count - 1;
-
+                // Each line selects the open row with the same transaction and line number.
                 foreach (var linha in reconciliacaoInternaSap.Linhas)
                 {
-                    var internalReconciliationOpenTransRow = oResult.InternalReconciliationOpenTransRows.Item(contLinhas);
+                    for (int contLinhas = 0; contLinhas < oResult.InternalReconciliationOpenTransRows.Count; contLinhas++)
+                    {
+                        var internalReconciliationOpenTransRow = oResult.InternalReconciliationOpenTransRows.Item(contLinhas);
 
-                    internalReconciliationOpenTransRow.Selected = BoYesNoEnum.tYES;
-                    // TransId and ReconcileAmount overwrite whatever the selected row already
-                    // held, so the row is matched to the line by position and not by its content.
-                    internalReconciliationOpenTransRow.TransId = linha.NumeroTransacao;
-                    internalReconciliationOpenTransRow.ReconcileAmount = linha.ValorConciliacao;
+                        if (internalReconciliationOpenTransRow.TransId != linha.NumeroTransacao ||
+                            internalReconciliationOpenTransRow.TransRowId != linha.TrasacaoIdLinha)
+                            continue;
 
-                    contLinhas--;
+                        internalReconciliationOpenTransRow.Selected = BoYesNoEnum.tYES;
+                        internalReconciliationOpenTransRow.ReconcileAmount = linha.ValorConciliacao;
+                        break;
+                    }
                 }
 
                 var result = companyService.Add(oResult);
@@ -178,8 +174,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.ReconciliacoesInterna
                 reconciliacaoLinha.AddNew("CreditOrDebit", ObterCodigoDebitoCredito(linha));
                 reconciliacaoLinha.AddNew("TransId", linha.NumeroTransacao);
                 reconciliacaoLinha.AddNew("ReconcileAmount", linha.ValorConciliacao);
-                // Unlike the DI API path, this one sends TransRowId, so a row is identified by
-                // both transaction and line.
+                // As in the DI API path, a row is identified by both transaction and line.
                 reconciliacaoLinha.AddNew("TransRowId", linha.TrasacaoIdLinha);
 
                 reconciliacaoLinhaArray.Add(reconciliacaoLinha);
