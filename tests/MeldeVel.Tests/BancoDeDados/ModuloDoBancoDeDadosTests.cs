@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using MeldeVel.Dominio.Sbo.Documentos;
+using MeldeVel.Dominio.Sbo.TaxOne.NfeTerceiro.NfesB1Plus;
 using MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
 using MeldeVel.Dominio.ContextoDaAplicacao;
@@ -110,6 +111,29 @@ namespace MeldeVel.Tests.BancoDeDados
             string Marcas(string tabela) => string.Join(",", Enumerable.Range(1, 2).Select(d => BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT CONCAT(\"U_BoletoGeradoServ\", '/', CAST(\"DocTotal\" AS INT)) FROM {tabela} WHERE \"DocEntry\" = {d}")));
             Assert.Equal("0/100,1/200", Marcas("OINV"));
             Assert.Equal("1/100,0/200", Marcas("ORIN"));
+        }
+
+        /// <summary>
+        /// The B1Plus NF-e of a document, whose key the slip carries, is the one its program recorded under that
+        /// document's own type: a down payment with the invoice's number lends the invoice none of its NF-e.
+        /// </summary>
+        [Fact]
+        public void A_NFe_B1Plus_do_documento_e_a_do_seu_proprio_tipo()
+        {
+            var (kernel, conexao) = Kernel("SBONFEB1PLUS");
+            foreach (var (tabela, serial) in new[] { ("OINV", 1005), ("ODPI", 2005) })
+                BancoDeTeste.Executar(conexao, conexao.CompanyDb, BancoDeTeste.Ddl(typeof(DocumentoDoSap), tabela),
+                    $"INSERT INTO {tabela} (\"DocEntry\", \"Serial\", \"DocTotal\", \"BPLId\") VALUES (5, {serial}, 100, 1)");
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                BancoDeTeste.Ddl(typeof(NfeB1Plus), "\"@LGNFEREF\""), BancoDeTeste.Ddl(typeof(NfeXmlB1Plus), "\"@LGNFEXML\""), BancoDeTeste.Ddl(typeof(NfeConfigB1Plus), "\"@LGNFECONF\""),
+                // The invoice's NF-e is still pending; the down payment's is authorised.
+                "INSERT INTO \"@LGNFEREF\" (\"Code\", \"U_DocEntry\", \"U_ObjType\", \"U_CodStat\", \"U_Chave\") VALUES ('1', 5, '203', 2, 'CHAVE-ADIANTAMENTO'), ('2', 5, '13', 1, 'CHAVE-NOTA')",
+                "INSERT INTO \"@LGNFEXML\" (\"Code\", \"U_DocEntry\", \"U_ObjType\", \"U_XMLNFe\") VALUES ('1', 5, '203', '<nfe/>')");
+            var empresa = new EmpresaLocal { BancoDeDados = conexao.CompanyDb };
+            var nfes = kernel.Get<ITodasAsNfeB1Plus>();
+
+            Assert.Null(nfes.ObterPor(empresa, new IdDoDocumento { TipoDoDocumento = 13, DocumentoId = 5 }));
+            Assert.Equal("CHAVE-ADIANTAMENTO", nfes.ObterPor(empresa, new IdDoDocumento { TipoDoDocumento = 203, DocumentoId = 5 })?.Chave);
         }
     }
 }

@@ -68,12 +68,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesB1Plus
             // document.
             var primeiroGrupo = gruposPorTipoDoc.First();
             var docEntriesDoPrimeiroRegistro = primeiroGrupo.Select(x => x.DocumentoId).ToList();
+            var tipoDoPrimeiroGrupo = Math.Abs(primeiroGrupo.Key).ToString();
 
             // The inner joins drop any document that has no invoice record or no stored XML.
             var notasComDocumentElectronicoNoSap = ObterTabela<DocumentoDoSap>(db)
                 .TableName(primeiroGrupo.Key.ObterTabelaParaObjeto())
                 .Where(x => docEntriesDoPrimeiroRegistro.Contains(x.DocumentoId))
-                .InnerJoin(ObterTabela<NfeB1Plus>(db), (doc, nfe) => nfe.DocumentoId == doc.DocumentoId, (doc, nfe) => new { doc, nfe })
+                .InnerJoin(ObterTabela<NfeB1Plus>(db), (doc, nfe) => nfe.DocumentoId == doc.DocumentoId && nfe.DocumentoTipo == tipoDoPrimeiroGrupo, (doc, nfe) => new { doc, nfe })
                 .InnerJoin(ObterTabela<NfeXmlB1Plus>(db), (doc, xml) => xml.DocumentoId == doc.nfe.DocumentoId, (doc, xml) => new { doc.doc, doc.nfe, xml });
 
             var select = notasComDocumentElectronicoNoSap.Select(doc => new NfeTerceiro()
@@ -97,10 +98,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesB1Plus
             foreach (var grupo in gruposPorTipoDoc.Skip(1))
             {
                 var docEntries = grupo.Select(x => x.DocumentoId).ToList();
+                var tipoDoGrupo = Math.Abs(grupo.Key).ToString();
                 var notasoutroTipoDoc = ObterTabela<DocumentoDoSap>(db)
                    .TableName(grupo.Key.ObterTabelaParaObjeto())
                    .Where(x => docEntries.Contains(x.DocumentoId))
-                   .InnerJoin(ObterTabela<NfeB1Plus>(db), (doc, nfe) => nfe.DocumentoId == doc.DocumentoId, (doc, nfe) => new { doc, nfe })
+                   .InnerJoin(ObterTabela<NfeB1Plus>(db), (doc, nfe) => nfe.DocumentoId == doc.DocumentoId && nfe.DocumentoTipo == tipoDoGrupo, (doc, nfe) => new { doc, nfe })
                    .InnerJoin(ObterTabela<NfeXmlB1Plus>(db), (doc, xml) => xml.DocumentoId == doc.nfe.DocumentoId, (doc, xml) => new { doc.doc, doc.nfe, xml });
 
                 var selectb = notasoutroTipoDoc.Select(doc => new NfeTerceiro()

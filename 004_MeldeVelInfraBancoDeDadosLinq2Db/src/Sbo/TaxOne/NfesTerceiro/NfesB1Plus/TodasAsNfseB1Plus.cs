@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
@@ -95,6 +96,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesB1Plus
             // The first document type seeds the query and the rest are appended below, so an empty
             // list throws InvalidOperationException at First().
             var docEntriesDoPrimeiroRegistro = agrupado.First().Select(x => x.DocumentoId).ToList();
+            var tipoDoPrimeiroRegistro = Math.Abs(agrupado.First().Key).ToString();
 
             // The join condition is always true, so every branch row is paired with every
             // company-details row and the tax ID can fall back to the company's.
@@ -110,7 +112,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesB1Plus
             var nfseQuery = ObterTabela<DocumentoDoSap>(db)
                 .TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(agrupado.First().Key))
                 .Where(x => docEntriesDoPrimeiroRegistro.Contains(x.DocumentoId))
-                .InnerJoin(ObterTabela<NfseB1Plus>(db), (doc, nfse) => nfse.DocumentoId == doc.DocumentoId,
+                .InnerJoin(ObterTabela<NfseB1Plus>(db), (doc, nfse) => nfse.DocumentoId == doc.DocumentoId && nfse.TipoDocumento == tipoDoPrimeiroRegistro,
                     (doc, nfse) => new { doc, nfse })
                 .LeftJoin(filiaisNoSapD1, (doc, sboEmpresa) => doc.doc.FilialId == sboEmpresa.filial.Codigo,
                     (doc, sboEmpresa) => new { doc.doc, doc.nfse, sboEmpresa })
@@ -137,11 +139,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne.NfesTerceiro.NfesB1Plus
             foreach (var grupoAgrupado in agrupado.Skip(1))
             {
                 var idDoDocumento = grupoAgrupado.Select(x => x.DocumentoId).ToList();
+                var tipoDoGrupo = Math.Abs(grupoAgrupado.Key).ToString();
 
                 var queryOutroDocumento = ObterTabela<DocumentoDoSap>(db)
                     .TableName(TipoDeObjetosDoSapExtencao.ObterTabelaParaObjeto(grupoAgrupado.Key))
                     .Where(x => idDoDocumento.Contains(x.DocumentoId))
-                    .InnerJoin(ObterTabela<NfseB1Plus>(db), (doc, nfse) => nfse.DocumentoId == doc.DocumentoId,
+                    .InnerJoin(ObterTabela<NfseB1Plus>(db), (doc, nfse) => nfse.DocumentoId == doc.DocumentoId && nfse.TipoDocumento == tipoDoGrupo,
                         (doc, nfse) => new { doc, nfse })
                     .LeftJoin(filiaisNoSapD1, (doc, sboEmpresa) => doc.doc.FilialId == sboEmpresa.filial.Codigo,
                         (doc, sboEmpresa) => new { doc.doc, doc.nfse, sboEmpresa })
