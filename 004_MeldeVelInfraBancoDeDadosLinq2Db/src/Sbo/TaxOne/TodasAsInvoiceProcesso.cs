@@ -164,13 +164,13 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne
             {
                 var iQueryable = ObterQueryDocumentos(empresaLocal, db, tiposDeDocumentos, filtros);
 
-                return iQueryable.ToList();
+                return iQueryable?.ToList() ?? new List<InvoiceProcesso>();
 
             });
         }
         /// <summary>
         /// Builds one query per document table and merges them with a union, which also drops
-        /// duplicate rows. It returns null when the types map to no table, and the callers do not
+        /// duplicate rows. It returns null when the types map to no table, so callers must
         /// guard against that null.
         /// </summary>
         public IQueryable<InvoiceProcesso> ObterQueryDocumentos(IEmpresaLocal empresaLocal, DataConnection db, List<int> tiposDeDocumento, Expression<Func<InvoiceProcesso, bool>> filtros = null)
