@@ -203,10 +203,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne
             var databaseName = _tipoDeAmbiente.AmbienteCloud ? empresaLocal.BancoDeDados : _bancoDeDadosTaxOne;
 
             var documentosids = idsDocumento.Select(d => d.DocumentoId).ToList();
-            // Only the distinct document types go into the filter, and matching is done on IDs and
-            // types separately, so a record whose ID comes from one requested pair and whose type
-            // comes from another is also returned. For example, asking for (type 13, ID 5) and
-            // (type 14, ID 7) also matches a record with type 13 and ID 7.
+            // Only the distinct document types go into the database filter, and matching there is
+            // done on IDs and types separately. The result is then narrowed to the requested
+            // (type, ID) pairs, so a record whose ID and type come from different pairs is dropped.
             var documentosTipos = idsDocumento.GroupBy(d => d.TipoDoDocumento).Select(d => d.Key).ToList();
 
             return ObterPor(databaseName,
@@ -214,7 +213,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.TaxOne
                     documentosids.Contains(s.DocumentoId) &&
                     documentosTipos.Contains(s.TipoDocumento) &&
                     StatusNfeNfseAutorizada.Contains(s.StatusId) &&
-                    (s.EhCancelada == false || s.EhCancelada == null));
+                    (s.EhCancelada == false || s.EhCancelada == null))
+                .Where(s => idsDocumento.Any(d => d.DocumentoId == s.DocumentoId && d.TipoDoDocumento == s.TipoDocumento))
+                .ToList();
         }
     }
 }
