@@ -79,12 +79,12 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Xmls
 
         /// <summary>
         /// When no stored value is passed, it is null, so any non-null memory value is written.
-        /// Only &lt; and &gt; are escaped here.
+        /// Only &amp;, &lt; and &gt; are escaped here.
         /// </summary>
         public static StringBuilder Append(this StringBuilder stringBuilder, string propertyName, string memory, string fromdbValue = null)
         {
             if (!Equals(memory, fromdbValue))
-                stringBuilder.AppendFormat("<{0}>{1}</{0}>", propertyName, memory.Replace("<", "&lt;").Replace(">", "&gt;"));
+                stringBuilder.AppendFormat("<{0}>{1}</{0}>", propertyName, memory?.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
             return stringBuilder;
         }
 
@@ -98,7 +98,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Xmls
             if (!Equals(memory, fromdbValue))
             {
                 var b = memory;
-                if (memory.GetType() == typeof(double))
+                if (memory?.GetType() == typeof(double))
                     b = Convert.ToDouble(memory).ToString(CultureInfo.InvariantCulture);
                 stringBuilder.AppendFormat("<{0}>{1}</{0}>", propertyName, b);
             }
@@ -211,7 +211,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Xmls
             foreach (var item in memory)
             {
                 dbValue.TryGetValue(item.Key, out var value);
-                AppendUserField(stringBuilder, item.Key, item.Value, value);
+                AppendUserField(stringBuilder, item.Key, item.Value, value, force);
             }
 
             return stringBuilder;
