@@ -67,8 +67,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.WhatsApp
                 case HttpStatusCode.Unauthorized:
                     parametroMensagem.WhatsAppToken = null;
                     ObterEPreencherTokenCasoNecessario(parametroMensagem);
-                    ExecutarRequisicaoApi(method, parametroMensagem, objCorpo);
-                    break;
+                    request.AddOrUpdateParameter("Authorization", "Bearer " + parametroMensagem.WhatsAppToken.token, ParameterType.HttpHeader);
+                    response = client.Execute(request);
+                    if (response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.Created)
+                        break;
+                    throw new Exception($"Erro no envio da mensagem para API WhatsApp [{response.StatusCode}] {response.ErrorMessage}".Trim());
                 case HttpStatusCode.BadRequest when response.Content.Contains("{"):
                     var whatsAppRetornoApi = new JsonDeserializer().Deserialize<WhatsAppRetornoApi>(response);
                     throw new Exception($"Erro no envio da mensagem para API WhatsApp [{whatsAppRetornoApi.status} - {whatsAppRetornoApi.detail.Replace("\n", " ")}]");
