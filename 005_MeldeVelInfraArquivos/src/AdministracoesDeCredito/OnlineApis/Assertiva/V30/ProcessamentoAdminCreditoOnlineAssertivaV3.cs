@@ -115,6 +115,7 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis.Assertiva.V
                     // this transaction only.
                     if (erro.ErroToken)
                     {
+                        IntegracaoAdminCreditoOnline.Token = "";
                         var erroToken = ObterEPreencherTokenSeNecessario();
 
                         if (string.IsNullOrEmpty(erroToken))
@@ -535,6 +536,7 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis.Assertiva.V
                     // then repeat the score call for this same transaction.
                     if (erro.ErroToken)
                     {
+                        IntegracaoAdminCreditoOnline.Token = "";
                         var erroToken = ObterEPreencherTokenSeNecessario();
 
                         if (string.IsNullOrEmpty(erroToken))
