@@ -15,6 +15,7 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis.Serasa.V14
     {
         private const string PropriedadeJsonRetornoConsulta = "JsonRetorno";
         private const int tamanhoCpf = 11;
+        private bool repetindoConsultaPorToken;
 
         public ProcessamentoAdminCreditoOnlineSerasaV14()
         {
@@ -93,11 +94,11 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis.Serasa.V14
             switch ((int)r.StatusCode)
             {
                 case 200:
-                    // The body arrives as a JSON string literal, so the surrounding quotes,
-                    // literal \n sequences and every backslash are stripped before parsing. For
-                    // example, "{\"a\":1}" wrapped in quotes becomes {"a":1}. A backslash that
-                    // belongs inside a value is removed as well.
-                    var json = r.Content.TrimStart('\"').TrimEnd('\"').Replace(@"\n", "").Replace(@"\", "");
+                    // The body may arrive as a JSON string literal. In that case it is decoded as
+                    // a string first, which removes the surrounding quotes and resolves the escapes.
+                    // For example, "{\"a\":1}" wrapped in quotes becomes {"a":1}. Escaped
+                    // characters inside values are kept.
+                    var json = r.Content.TrimStart().StartsWith("\"") ? JsonConvert.DeserializeObject<string>(r.Content) : r.Content;
                     var r200 = JsonConvert.DeserializeObject<T>(json);
                     // Reflection stores the cleaned JSON only when T has a JsonRetorno property.
                     // For other types the property lookup is null and nothing is set.
@@ -167,13 +168,16 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis.Serasa.V14
                     // On a token error the token is renewed and the whole query runs again for
                     // this transaction. If renewal fails, its message is recorded on the
                     // transaction instead.
-                    if (retornoSucesso.ErroToken)
+                    if (retornoSucesso.ErroToken && !repetindoConsultaPorToken)
                     {
+                        IntegracaoAdminCreditoOnline.Token = "";
                         var message = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(message))
                         {
                             PreencherDadosParaComunicacao();
-                            ConsultarRelatorioAvancado(transacaoAnaliseCredito);
+                            repetindoConsultaPorToken = true;
+                            try { ConsultarRelatorioAvancado(transacaoAnaliseCredito); }
+                            finally { repetindoConsultaPorToken = false; }
                         }
                         else
                         {
@@ -274,13 +278,16 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis.Serasa.V14
 
                     // Same token handling as the person flow: renew, then query again, or record
                     // the renewal error.
-                    if (retornoErro.ErroToken)
+                    if (retornoErro.ErroToken && !repetindoConsultaPorToken)
                     {
+                        IntegracaoAdminCreditoOnline.Token = "";
                         var message = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(message))
                         {
                             PreencherDadosParaComunicacao();
-                            ConsultarRelatorioAvancado(transacaoAnaliseCredito);
+                            repetindoConsultaPorToken = true;
+                            try { ConsultarRelatorioAvancado(transacaoAnaliseCredito); }
+                            finally { repetindoConsultaPorToken = false; }
                         }
                         else
                         {
