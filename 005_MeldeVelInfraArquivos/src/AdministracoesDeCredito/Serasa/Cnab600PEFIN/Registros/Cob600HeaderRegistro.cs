@@ -35,11 +35,10 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Serasa.Cnab600PEFIN.Re
         public DateTime DataDaGeracao;
 
         /// <summary>
-        /// Left-aligned with zero fill, so a short number gets zeros added after it rather than
-        /// before.
+        /// Right-aligned with zero fill, so a short number gets leading zeros.
         /// </summary>
         [FieldFixedLength(12)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string  TelefoneInstituicao;
 
         [FieldFixedLength(4)]
