@@ -125,7 +125,7 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Serasa.Cnab600PEFIN
 
             var detalhe = new SerasaCob600DetalhePefin
             {
-                FilialEDvCnpjEmpresa = documento.Sacado.CnpjCpf.RemovaSimbolos().Substring(TamanhoRaizCnpj),
+                FilialEDvCnpjEmpresa = AdministracaoCredito.Cedente.CnpjCpf?.RemovaSimbolos()?.Substring(TamanhoRaizCnpj),
                 DataOCorrencia = documento.DataVencimento.ToString("yyyyMMdd"),
                 DataTerminoContrato = documento.DataVencimento.ToString("yyyyMMdd"),
                 CodigoNaturesa = "NF",
