@@ -134,7 +134,7 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.Serasa.DadosCadastrais
             {
 
 				var telCli = xml.CreateElement("TelCli");
-				telCli.SetAttribute("DddTelCli", dadosFiscais.Ddd.RetornaSomenteNumeros().MaxLength(2));
+				telCli.SetAttribute("DddTelCli", dadosFiscais.Ddd.RetornaSomenteNumeros().TrimStart('0').MaxLength(2));
 				telCli.SetAttribute("NrTelCli",	dadosFiscais.Telefone.RetornaSomenteNumeros().MaxLength(15));
 				cli.AppendChild(telCli);
 			}
