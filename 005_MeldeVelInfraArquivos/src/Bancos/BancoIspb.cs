@@ -34,7 +34,7 @@ namespace MeldeVel.Infra.Arquivos.Bancos
             // The table is rebuilt on every call, so each lookup allocates the full list and then
             // scans it in order. The returned object is a fresh instance each time. Changing its
             // properties does not affect later lookups.
-            return ObterBancosIspbs().FirstOrDefault(x => x.CodigoIspb == codigoIspb);
+            return ObterBancosIspbs().Where(x => x.CodigoIspb == codigoIspb).OrderBy(x => x.Codigo == "000").FirstOrDefault();
         }
         /// <summary>
         /// Finds the entry whose three-digit bank number equals the argument exactly. "1" and "01"
@@ -61,9 +61,9 @@ namespace MeldeVel.Infra.Arquivos.Bancos
             // take the first match.
             var lista = new List<BancoIspb>();
 
-            // Entry with bank number "000", meaning all banks. It comes first, so a lookup by the
-            // all-zero clearing-system code lands here rather than on the next entry. Moving it
-            // below the "001" entry changes what ObterPorIspb returns for that code.
+            // Entry with bank number "000", meaning all banks. It comes first, but ObterPorIspb
+            // ranks it after any other entry sharing its clearing-system code, so a lookup by the
+            // all-zero code lands on the next entry instead.
             lista.Add(new BancoIspb
             {
                 CodigoIspb = "00000000",
@@ -73,7 +73,7 @@ namespace MeldeVel.Infra.Arquivos.Bancos
             });
 
             // Bank number "001". It shares the all-zero clearing-system code with the entry above.
-            // ObterPorIspb can therefore never return it, and only ObterPor("001") reaches it.
+            // ObterPorIspb returns it for that code, and ObterPor("001") reaches it as well.
             lista.Add(new BancoIspb
             {
                 CodigoIspb = "00000000",
