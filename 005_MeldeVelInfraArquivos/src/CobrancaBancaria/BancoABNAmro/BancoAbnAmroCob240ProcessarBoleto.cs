@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoABNAmro
 
         private string CalculaDigitoDoBancoEObterNumero(string numeroBanco)
         {
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
@@ -93,8 +93,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoABNAmro
             string codigoClienteCedente = 0.ToString();
 
             // The agreement code is reduced to digits and padded or cut to exactly 9 characters. A
-            // null code leaves this part empty and shortens the free field.
-            string codigoClienteBanco = this.ContaCorrenteCobranca.CodigoConvenio?.NoSimbols().PadLeft(9, '0').Substring(0,9);
+            // null code is treated as empty and padded with zeros.
+            string codigoClienteBanco = (this.ContaCorrenteCobranca.CodigoConvenio?.NoSimbols() ?? string.Empty).PadLeft(9, '0').Substring(0,9);
 
             string nossoNumero = documento.NossoNumero?.NoSimbols();
             // This gives 1 + 9 + 11 + 1 + 3 = 25 characters, the length the typed line's three
