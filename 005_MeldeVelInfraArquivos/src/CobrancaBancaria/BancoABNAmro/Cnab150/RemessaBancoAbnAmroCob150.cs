@@ -68,7 +68,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoABNAmro.Cnab150
                 DataVencimento = documento.DataVencimento,
                 ValorDebito = documento.ValorDocumento,
                 Moeda = BancoAbnAmroCodigoMoedasCob150.REAL,
-                Brancos2 = documento.NumeroControle,
+                Brancos2 = string.Empty,
                 UsoDaEmpresa = documento.NumeroControle,
             };
 
@@ -113,7 +113,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoABNAmro.Cnab150
                 .ToList();
 
             var registroTrailler = ObterTraillerArquivo(
-                    listaDeRegistros.Count,
+                    listaDeRegistros.Count + 1,
                     registrosTipoE.Sum(c => c.ValorDebito));
 
             listaDeRegistros.Add(registroTrailler);

@@ -107,9 +107,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab150
         {
             // Matches the exact type, so only debit lines count toward the total value.
             var registrosE = listaDeRegistros.Where(c => c.GetType() == typeof(BancoSantanderCob150SegmentoE)).Cast<BancoSantanderCob150SegmentoE>().ToList();
-            // Added before the trailer goes into the list, so the count covers the header and
-            // debits but not the trailer. Example: header plus 3 debits gives 4.
-            var trailler = ObterTraillerArquivo(listaDeRegistros.Count, registrosE.Sum(c=>c.ValorDebito));
+            // Counted before the trailer goes into the list, so one is added for the trailer.
+            // Example: header plus 3 debits gives 5.
+            var trailler = ObterTraillerArquivo(listaDeRegistros.Count + 1, registrosE.Sum(c=>c.ValorDebito));
             listaDeRegistros.Add(trailler);
         }
 
