@@ -81,8 +81,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoABNAmro.Cnab150
             };
         }
         /// <summary>
-        /// Return codes with padded descriptions and a title status. Only "00" maps to Baixado,
-        /// which the reader treats as a payment. Every other code, including 31 and 80, maps to
+        /// Return codes with padded descriptions and a title status. Only "00" and "31" map to Baixado,
+        /// which the reader treats as a payment. Every other code, including 80, maps to
         /// Rejeitado. Codes are unique, so a lookup by Codigo finds at most one entry. A new list
         /// is built on every call.
         /// </summary>
@@ -159,7 +159,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoABNAmro.Cnab150
 
                 new OcorrenciaBancaria()
                 {
-                    Codigo = "31", Descricao = "Débito efetuado em data diferente da data informada - Feriado na praça de Débito                       ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                    Codigo = "31", Descricao = "Débito efetuado em data diferente da data informada - Feriado na praça de Débito                       ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                 },
 
                 new OcorrenciaBancaria()

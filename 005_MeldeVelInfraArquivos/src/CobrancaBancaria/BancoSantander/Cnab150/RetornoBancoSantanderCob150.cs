@@ -91,8 +91,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab150
                 }
 
                 DateTime dataOcorrencia = detalhe1Retorno.DataVencimento.ConverteStringParaData("yyyyMMdd");
-                // True only when the table marks the code as Baixado. In the table that is code
-                // "00" alone.
+                // True only when the table marks the code as Baixado. In the table that is codes
+                // "00" and "31".
                 bool pagamentoRealizado = ocorrenciaBancaria?.StatusTitulo == (int)StatusDeBoletoEnum.Baixado;
                 // When there was no payment, DateTime.MinValue is formatted as the credit date,
                 // not left empty.

@@ -90,7 +90,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab150
 
         /// <summary>
         /// Return codes for automatic debit. The reader matches them exactly against the whole code
-        /// field. Only "00" counts as paid (Baixado). Every other code, including "31" and "80", is
+        /// field. Only "00" and "31" count as paid (Baixado). Every other code, including "80", is
         /// marked Rejeitado.
         /// </summary>
         public override List<OcorrenciaBancaria> OcorrenciaBancarias()
@@ -110,7 +110,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab150
                 new OcorrenciaBancaria() { Codigo = "19", Descricao = "Débito não efetuado - Agência/Conta não pertence ao CPF/CNPJ informado.                                ", StatusTitulo = (StatusDeBoletoEnum.Rejeitado).To<int>() },
                 new OcorrenciaBancaria() { Codigo = "20", Descricao = "Débito não efetuado - Conta corrente conjunta não solidária.                                           ", StatusTitulo = (StatusDeBoletoEnum.Rejeitado).To<int>() },
                 new OcorrenciaBancaria() { Codigo = "30", Descricao = "Débito não efetuado - Sem contrato de débito automático.                                               ", StatusTitulo = (StatusDeBoletoEnum.Rejeitado).To<int>() },
-                new OcorrenciaBancaria() { Codigo = "31", Descricao = "Débito efetuado em data diferente da data informada - Feriado na praça de Débito                       ", StatusTitulo = (StatusDeBoletoEnum.Rejeitado).To<int>() },
+                new OcorrenciaBancaria() { Codigo = "31", Descricao = "Débito efetuado em data diferente da data informada - Feriado na praça de Débito                       ", StatusTitulo = (StatusDeBoletoEnum.Baixado).To<int>() },
                 new OcorrenciaBancaria() { Codigo = "80", Descricao = "Débito Autorizado – Convênio/Lançamento autorizado pelo Cliente                                        ", StatusTitulo = (StatusDeBoletoEnum.Rejeitado).To<int>() },
                 new OcorrenciaBancaria() { Codigo = "81", Descricao = "Débito Não Autorizado – Convênio/Lançamento não autorizado pelo Cliente e prazo de autorização expirado", StatusTitulo = (StatusDeBoletoEnum.Rejeitado).To<int>() },
                 new OcorrenciaBancaria() { Codigo = "88", Descricao = "Inclusão convênio misto recusada. Existe cancelamento nos últimos 60 dias                              ", StatusTitulo = (StatusDeBoletoEnum.Rejeitado).To<int>() },

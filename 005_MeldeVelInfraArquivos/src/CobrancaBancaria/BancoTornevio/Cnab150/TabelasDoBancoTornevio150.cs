@@ -77,8 +77,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab150
 			return new List<OcorrenciaBancaria>() {
 				new OcorrenciaBancaria()
 				{
-					// Only "00" maps to Baixado; every other code, including "31", which also
-					// reports a debit, maps to Rejeitado.
+					// Only "00" and "31", which also reports a debit, map to Baixado; every other
+					// code maps to Rejeitado.
 					Codigo = "00",
 					Descricao = "Débito efetuado                                                 ",
 					StatusTitulo = ((int)StatusDeBoletoEnum.Baixado).To<int>()
@@ -165,7 +165,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab150
 				{
 					Codigo = "31",
 					Descricao = "Débito efetuado em data diferente da data informada – feriado na praça de débito",
-					StatusTitulo = ((int)StatusDeBoletoEnum.Rejeitado).To<int>()
+					StatusTitulo = ((int)StatusDeBoletoEnum.Baixado).To<int>()
 				},
 				new OcorrenciaBancaria()
 				{
