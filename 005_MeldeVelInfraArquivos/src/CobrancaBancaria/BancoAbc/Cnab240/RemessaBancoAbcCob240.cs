@@ -407,9 +407,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab240
             if (!documento.CendenteDifBoleto)
                 return segmentoP;
 
-            // AgenciaCedente must hold "agency-digit". Without a hyphen, index [1] throws.
+            // AgenciaCedente is expected as "agency-digit". Without a hyphen, the digit is left empty.
             segmentoP.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
-            segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-')[1];
+            segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
 
             return segmentoP;
         }
