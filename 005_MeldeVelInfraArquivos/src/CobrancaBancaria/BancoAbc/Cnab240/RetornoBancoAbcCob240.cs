@@ -94,6 +94,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab240
                 type1 = typeof(BancoAbcCob240SegmentoU);
                 return true;
             }
+            if (recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("01"))
+            {
+                type1 = typeof(BancoAbcCob240SegmentoY1);
+                return true;
+            }
+            if (recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("03"))
+            {
+                type1 = typeof(BancoAbcCob240SegmentoY3);
+                return true;
+            }
             if (SeForSegmentoY52(recordString))
             {
                 type1 = typeof(BancoAbcCob240SegmentoY52);

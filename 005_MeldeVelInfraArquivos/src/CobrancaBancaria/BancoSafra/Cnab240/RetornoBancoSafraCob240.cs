@@ -96,6 +96,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240
                 type1 = typeof(BancoSafraCob240SegmentoU);
                 return true;
             }
+            if (recordString.StartsWith("422") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("01"))
+            {
+                type1 = typeof(BancoSafraCob240SegmentoY1);
+                return true;
+            }
+            if (recordString.StartsWith("422") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("03"))
+            {
+                type1 = typeof(BancoSafraCob240SegmentoY3);
+                return true;
+            }
             if (SeForSegmentoY52(recordString))
             {
                 type1 = typeof(BancoSafraCob240SegmentoY52);
@@ -125,8 +135,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240
         private static bool SeForSegmentoT(string recordString) => recordString.StartsWith("422") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("T");
         private static bool SeForSegmentoU(string recordString) => recordString.StartsWith("422") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("U");
         /// <summary>
-        /// Y segments are further split by the two characters at index 17, so only the 52 and 53
-        /// variants are recognised.
+        /// Y segments are further split by the two characters at index 17 (01, 03, 52 or 53).
         /// </summary>
         private static bool SeForSegmentoY52(string recordString) => recordString.StartsWith("422") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("52");
         private static bool SeForSegmentoY53(string recordString) => recordString.StartsWith("422") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("53");
