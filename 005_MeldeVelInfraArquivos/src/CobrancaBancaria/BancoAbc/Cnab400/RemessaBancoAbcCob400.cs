@@ -172,16 +172,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400
             var notaFiscalEletronica2 = documento.NotasFiscais.Skip(1).FirstOrDefault();
             if (notaFiscalEletronica2 == null) return registroNotaFiscalEletronica;
             registroNotaFiscalEletronica.NotaFiscal2 = notaFiscalEletronica2.Numero;
-            registroNotaFiscalEletronica.NotaFiscal2 = notaFiscalEletronica2.ValorNota.ToString();
-            registroNotaFiscalEletronica.NotaFiscal2 = notaFiscalEletronica2.DataEmissao.ConverteDataParaString("ddMMyyyy");
-            registroNotaFiscalEletronica.NotaFiscal2 = notaFiscalEletronica2.Chave;
+            registroNotaFiscalEletronica.ValorNotaFiscal2 = notaFiscalEletronica2.ValorNota.ToString();
+            registroNotaFiscalEletronica.DataEmissaoNota2 = notaFiscalEletronica2.DataEmissao.ConverteDataParaString("ddMMyyyy");
+            registroNotaFiscalEletronica.ChaveAcessoNota2 = notaFiscalEletronica2.Chave;
 
             var notaFiscalEletronica3 = documento.NotasFiscais.Skip(2).FirstOrDefault();
             if (notaFiscalEletronica3 == null) return registroNotaFiscalEletronica;
             registroNotaFiscalEletronica.NotaFiscal3 = notaFiscalEletronica3.Numero;
-            registroNotaFiscalEletronica.NotaFiscal3 = notaFiscalEletronica3.ValorNota.ToString();
-            registroNotaFiscalEletronica.NotaFiscal3 = notaFiscalEletronica3.DataEmissao.ConverteDataParaString("ddMMyyyy");
-            registroNotaFiscalEletronica.NotaFiscal3 = notaFiscalEletronica3.Chave;
+            registroNotaFiscalEletronica.ValorNotaFiscal3 = notaFiscalEletronica3.ValorNota.ToString();
+            registroNotaFiscalEletronica.DataEmissaoNota3 = notaFiscalEletronica3.DataEmissao.ConverteDataParaString("ddMMyyyy");
+            registroNotaFiscalEletronica.ChaveAcessoNota3 = notaFiscalEletronica3.Chave;
 
             return registroNotaFiscalEletronica;
         }
