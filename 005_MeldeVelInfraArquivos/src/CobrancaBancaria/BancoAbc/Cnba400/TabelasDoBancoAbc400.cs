@@ -1234,7 +1234,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnba400
                     Codigo = "43",
                     Descricao = "Baixado por ter sido protestado                            ",
                     StatusTitulo =
-                        StatusDeBoletoEnum.Rejeitado.To<int>()
+                        StatusDeBoletoEnum.Cancelado.To<int>()
                 },
                 new OcorrenciaBancaria
                 {
