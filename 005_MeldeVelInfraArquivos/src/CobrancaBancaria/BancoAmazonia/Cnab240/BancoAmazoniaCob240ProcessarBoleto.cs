@@ -67,7 +67,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240
                 return numeroBanco;
             }
             
-            return numeroBanco + "-" + _moduloDeCalculo
+            return numeroBanco.Split('-')[0] + "-" + _moduloDeCalculo
                 .CalculaDigitoModulo11(numeroBanco.Split('-')[0])
                 .To<string>();
         }
