@@ -21,9 +21,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240
 
         protected override MultiRecordEngine CrieEngineDeGeracaoDoArquivo()
         {
-            // Every record type RecordSelector can return must be listed here; Y1 and Y3 are
-            // registered but the selector never returns them, so such lines end in the "could not
-            // identify" exception.
+            // Every record type RecordSelector can return must be listed here.
             return new MultiRecordEngine(new RecordTypeSelector(RecordSelector), typeof(BancoAmazoniaCob240Header), typeof(BancoAmazoniaCob240HeaderLote), typeof(BancoAmazoniaCob240SegmentoT), typeof(BancoAmazoniaCob240SegmentoU), typeof(BancoAmazoniaCob240SegmentoY1), typeof(BancoAmazoniaCob240SegmentoY3), typeof(BancoAmazoniaCob240SegmentoY52), typeof(BancoAmazoniaCob240SegmentoY53), typeof(BancoAmazoniaCob240TrailerLote), typeof(BancoAmazoniaCob240Trailer));
         }
 
@@ -87,6 +85,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240
             if (SeForSegmentoU(recordString))
             {
                 type1 = typeof(BancoAmazoniaCob240SegmentoU);
+                return true;
+            }
+
+            if (recordString.StartsWith("003") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("01"))
+            {
+                type1 = typeof(BancoAmazoniaCob240SegmentoY1);
+                return true;
+            }
+
+            if (recordString.StartsWith("003") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("03"))
+            {
+                type1 = typeof(BancoAmazoniaCob240SegmentoY3);
                 return true;
             }
 
