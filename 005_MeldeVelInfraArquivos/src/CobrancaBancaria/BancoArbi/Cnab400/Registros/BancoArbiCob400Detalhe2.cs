@@ -30,9 +30,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoArbi.Cnab400.Registros
         [FieldFixedLength(69)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Mensagem4;
-        [FieldFixedLength(47)]
+        [FieldFixedLength(116)]
         [FieldAlign(AlignMode.Right, ' ')]
-        public string Brancos; // ESPAÇOS EM BRANCO 47
+        public string Brancos; // ESPAÇOS EM BRANCO 116
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo; // NúmeroSequencial
