@@ -37,5 +37,20 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal(150.00m, lida.ValorPago);
             Assert.Equal(pago, lida.Pagamento);
         }
+
+        /// <summary>Arbi's return header follows Itau's columns: bank 213 at 77-79, date at 95-100.</summary>
+        [Fact]
+        public void ArbiLeADataDoHeaderNasColunasDoLayout()
+        {
+            var conta = CnabTeste.Conta("213_Cnab400", "213", "1234", "00012345", "5", "109");
+            var header = CnabTeste.Linha(400, (1, "02RETORNO01COBRANCA"), (27, "123400012345"),
+                (47, "EMPRESA TESTE LTDA"), (77, "213BANCO ARBI"), (95, "040325"), (395, "000001"));
+            var arquivo = CnabTeste.ArquivoTemporario(header, CnabTeste.Linha(400, (1, "9201213"), (395, "000002")));
+
+            conta.LeiaArquivoDeRetorno(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(new System.DateTime(2025, 3, 4), conta.DataDoArquivo);
+        }
     }
 }

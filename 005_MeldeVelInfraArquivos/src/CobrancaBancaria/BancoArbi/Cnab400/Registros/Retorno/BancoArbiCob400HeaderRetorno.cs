@@ -16,7 +16,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoArbi.Cnab400.Registros.R
             FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
 
-        //002	008	1	Int	Literal “RETORNO”
+        [FieldFixedLength(1),
+            FieldAlign(AlignMode.Right, '0')]
+        public int IdentificacaoRetorno;
+
+        //003	009	1	Int	Literal “RETORNO”
         [FieldFixedLength(7),
             FieldAlign(AlignMode.Left, ' ')]
         public string LiteralRetorno;
@@ -66,7 +70,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoArbi.Cnab400.Registros.R
         public string NumeroRetorno;
 
         /// <summary>
-        /// Columns 113–118. This is kept as a string, so an empty credit date does not break
+        /// Columns 114–119. This is kept as a string, so an empty credit date does not break
         /// parsing.
         /// </summary>
         [FieldFixedLength(6),
@@ -74,7 +78,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoArbi.Cnab400.Registros.R
         public string DataDeCredito;
 
         /// <summary>
-        /// Columns 119–393. This filler is what pads the header out to 400 columns.
+        /// Columns 120–394. This filler is what pads the header out to 400 columns.
         /// </summary>
         [FieldFixedLength(275),
          FieldAlign(AlignMode.Left, ' ')]
@@ -83,13 +87,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoArbi.Cnab400.Registros.R
         [FieldFixedLength(6),
          FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Column 400 identifies the header line. The default "0" is replaced by the value read
-        /// from the file.
-        /// </summary>
-        [FieldFixedLength(1),
-         FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }
