@@ -129,7 +129,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP
             // Leading zeros are stripped and the value is padded again, so "00123" gives "0123".
             agencia = agencia.TrimStart('0').PadLeft(4, '0').Substring(0,4);
 
-            string carteira = documento.Carteira;
+            string carteira = documento.Carteira.PadLeft(2, '0');
 
             var CarentetesDaConta = propriedadeDaLicenca.ContaMascara.NoSimbols().Length - 1;
             // The account mask "0000000-0" has 8 digits, so 7 are kept and then padded to 7.
