@@ -161,10 +161,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Re
         public string NomeEmpresaTerceiroReceb;
 
         /// <summary>
-        /// This filler is 37 wide, while the matching filler in the first and second blocks is 27.
-        /// This shifts the offsets of every field after it.
+        /// This filler is 27 wide, the same as the matching filler in the first and second blocks.
+        /// This keeps the offsets of every field after it aligned.
         /// </summary>
-        [FileHelpers.FieldFixedLength(37)]
+        [FileHelpers.FieldFixedLength(27)]
         [FileHelpers.FieldAlign(FileHelpers.AlignMode.Left, ' ')]
         public string Brancos3;
 
