@@ -268,7 +268,7 @@ public class RemessaBancoBmpCob400 : BaseGerarArquivoRemessaCobranca
             {
                 var contaArray = documento.ContaCedente.Split('-');
                 digito = string.Empty;
-                conta = contaArray[0];
+                conta = contaArray[0].PadLeft(7, '0');
 
                 if (contaArray.Length > 1)
                 {
@@ -282,7 +282,7 @@ public class RemessaBancoBmpCob400 : BaseGerarArquivoRemessaCobranca
 
         // Leading "0", 3-digit portfolio, 5-digit branch, 7-digit account, then the check digit;
         // e.g. portfolio "09", branch "123", account "4567", digit "8" gives "000900123000045678".
-        // The document account is not padded.
+        // The document account is padded the same way.
         return "0" + carteira + agencia + conta + digito;
     }
 
