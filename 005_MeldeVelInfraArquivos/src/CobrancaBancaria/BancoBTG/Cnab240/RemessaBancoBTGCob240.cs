@@ -347,8 +347,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240
         /// <returns></returns>
         private BancoBTGCob240HeaderLote ObterHeaderLote()
         {
-            // The batch header takes no file sequence number. Only segments and the file trailer
-            // use that counter.
+            // The batch header takes no file sequence number. Only segments use that counter.
             var cCobranca = new BancoBTGCob240HeaderLote
             {
                 CodigoConvenio = ContaCorrenteCobranca.CodigoConvenio.RemovaSimbolos().RemovaEspacos(),
@@ -566,7 +565,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240
             var traillerLote = ObterTrailerDoLote(listaDeRegistros);
             listaDeRegistros.Add(traillerLote);
 
-            // Built after the batch trailer is added. It takes the next file sequence value.
+            // Built after the batch trailer is added. It counts every record in the list plus itself.
             var traillerArquivo = ObterTrailer(listaDeRegistros);
             listaDeRegistros.Add(traillerArquivo);
         }
@@ -588,7 +587,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240
             {
                 Banco = ContaCorrenteCobranca.Banco,
                 QuantidadeLote = quantidadeDeLotes.To<string>(),
-                QuantidadeRegistro = ObterSequencialRegistroNoArquivo().To<string>()
+                QuantidadeRegistro = (listaDeRegistros.Count + 1).To<string>()
             };
             return traillerArquivo;
         }
