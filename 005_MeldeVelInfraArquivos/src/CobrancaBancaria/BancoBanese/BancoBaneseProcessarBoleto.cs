@@ -95,9 +95,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese
         {
             var propLicenca = LayoutBancario.PropriedadeDaLicenca;
             var tamMaximoAgencia = propLicenca.AgenciaMascara.Split('-')[0].Length;
-            // The agency is padded to one less than the length of the mask's part before the
-            // hyphen, unlike the account, which is padded and cut to the full length.
-            var agencia = documento.ContaCorrenteCedente.NumeroDaAgencia.TrimStart().PadLeft(tamMaximoAgencia - 1, '0');
+            // The agency, without its digit and leading zeros, is padded and cut to one less than the
+            // length of the mask's part before the hyphen ("045" gives "45"); the account is padded
+            // and cut to the full length.
+            var agencia = documento.ContaCorrenteCedente.NumeroDaAgencia.Split('-')[0].Trim().TrimStart('0').PadLeft(tamMaximoAgencia - 1, '0').Substring(0, tamMaximoAgencia - 1);
             var tamMaximaContaCorrente = propLicenca.ContaMascara.Split('-')[0].Length;
             var conta = (documento?.ContaCorrenteCedente.NumeroDaConta?.Split('-')[0] ?? "").PadLeft(tamMaximaContaCorrente, '0').Substring(0, tamMaximaContaCorrente);
             var nossoNumero = documento.NossoNumero.NoSimbols();
