@@ -86,8 +86,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240
         private BancoBaneseCob240TrailerLote ObterTrailerDoLote(List<object> listaDeRegistros)
         {
             // This increment is what counts the batch trailer in QuantidadeRegistroLote. The
-            // counter goes up once for the batch header, once per segment P (Q and R reuse P's
-            // number) and once here. For example, three slips give 1 + 3 + 1 = 5.
+            // counter goes up once for the batch header, once per segment P, Q and R, and once
+            // here. For example, three slips without R give 1 + 6 + 1 = 8.
             ObterSequencialRegistroDoLote();
             // The ?. keeps LoteDeServico null if no batch header is in the list. This method runs
             // after AdicioneRegistros, which always adds one.
@@ -123,16 +123,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240
 
                 var registroQ = ObterSegmentoQ(documento, headerLote.LoteDeServico);
                 registroQ.LoteDeServico = headerLote.LoteDeServico;
-                // Q and R carry the same SequencialRegistroLote as their P, so
-                // ObterSequencialRegistroDoLote is called only once per slip.
-                registroQ.SequencialRegistroLote = registroP.SequencialRegistroLote;
+                // Q and R each take their own SequencialRegistroLote after their P, so
+                // ObterSequencialRegistroDoLote is called once per segment.
+                registroQ.SequencialRegistroLote = ObterSequencialRegistroDoLote().To<string>();
                 listaDeRegistros.Add(registroQ);
 
-                // Segment R is optional. When it returns null the slip has only P and Q, and P's
-                // sequence number is not shared with any R.
+                // Segment R is optional. When it returns null the slip has only P and Q, and no
+                // sequence number is taken for R.
                 var registroR = ObterSegmentoR(documento, headerLote.LoteDeServico);
                 if (registroR == null) continue;
-                registroR.SequencialRegistroLote = registroP.SequencialRegistroLote;
+                registroR.SequencialRegistroLote = ObterSequencialRegistroDoLote().To<string>();
                 listaDeRegistros.Add(registroR);
 
             }
