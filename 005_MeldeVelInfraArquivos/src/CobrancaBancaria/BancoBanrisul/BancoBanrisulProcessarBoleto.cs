@@ -74,13 +74,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul
 
             int tamanhoMascaraConvenio = propriedades.ConvenioMascara.Length;
 
-            // The agreement code is padded to the mask length and must then hold a dot, since the
-            // removal below needs a found index.
+            // The agreement code is padded to the mask length and its first dot removed; a code
+            // without dots is padded to the mask's digits instead, so the same digits follow.
             string convenioCompletado = documento.CodigoConvenio.PadLeft(tamanhoMascaraConvenio, '0');
 
             var indExcesao = convenioCompletado.IndexOf('.');
 
-            convenioCompletado = convenioCompletado.Remove(indExcesao, 1);
+            convenioCompletado = indExcesao < 0
+                ? documento.CodigoConvenio.PadLeft(propriedades.ConvenioMascara.NoSimbols().Length, '0')
+                : convenioCompletado.Remove(indExcesao, 1);
 
             // The first four characters of the padded code are dropped and the rest is returned.
             var convenioRetorno = convenioCompletado.Substring(4, (convenioCompletado.Length - 4));
@@ -95,7 +97,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul
             // check digit gets a fresh one.
             return string.IsNullOrEmpty(numeroBanco)
                 ? numeroBanco
-                : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
+                : $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
