@@ -420,9 +420,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240
                 return segmentoP;
 
             // AgenciaCobranca expects the form "agency-digit". The second part is read by index 1,
-            // so the value must contain a hyphen.
+            // and stays unset when the value has no hyphen.
             segmentoP.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
-            segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-')[1];
+            segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
             return segmentoP;
         }
 
