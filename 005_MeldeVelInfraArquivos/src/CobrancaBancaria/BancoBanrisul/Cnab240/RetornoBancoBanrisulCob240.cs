@@ -91,6 +91,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240 {
                 return true;
             }
 
+            if (SeForSegmentoY(recordString, "01")) {
+                type1 = typeof(BancoBanrisulCob240SegmentoY1);
+                return true;
+            }
+
+            // Optional code 03 (e-mail and Pix) or 04 is read as Y4, whose first fields are Y3's.
+            if (SeForSegmentoY(recordString, "03") || SeForSegmentoY(recordString, "04")) {
+                type1 = typeof(BancoBanrisulCob240SegmentoY4);
+                return true;
+            }
+
             if (SeForSegmentoY52(recordString)) {
                 type1 = typeof(BancoBanrisulCob240SegmentoY52);
                 return true;
@@ -142,6 +153,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240 {
         private static bool SeForSegmentoY52(string recordString) => recordString.StartsWith("041") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("52");
 
         private static bool SeForSegmentoY53(string recordString) => recordString.StartsWith("041") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("53");
+
+        private static bool SeForSegmentoY(string recordString, string codigo) => recordString.StartsWith("041") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals(codigo);
 
         private void PreencheListaDeRegistro(object[] listaDeRegistrosDoArquivo, Action<int, int, string> progresso = null) {
             // The list is cleared first so that a second read on the same instance does not append
@@ -210,11 +223,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240 {
                     if (u == null)
                         continue;
 
-                    // This takes the first Y4 in the lot whose sequence comes after the U. For
-                    // example, with T 5 and U 6, a Y4 numbered 7 or later qualifies.
+                    // This takes the first Y4 in the lot whose sequence comes after the U and before
+                    // the next T. For example, with T 5, U 6 and next T 9, a Y4 numbered 7 or 8 qualifies.
+                    var proximoT = ocorrenciasLote
+                                  .Select(t => t.SequencialRegistroLote.To<int>())
+                                  .Where(s => s > segmentoT.SequencialRegistroLote.To<int>())
+                                  .DefaultIfEmpty(int.MaxValue)
+                                  .Min();
                     var y4 = segmentosY
                             .FirstOrDefault(u1 => u1.LoteDeServico == segmentoT.LoteDeServico &&
-                                                  u1.SequencialRegistroLote.To<int>() > segmentoT.SequencialRegistroLote.To<int>() + 1);
+                                                  u1.SequencialRegistroLote.To<int>() > segmentoT.SequencialRegistroLote.To<int>() + 1 &&
+                                                  u1.SequencialRegistroLote.To<int>() < proximoT);
 
                     // The reason field is split into two-character codes, so "0312" becomes "03"
                     // and "12".
