@@ -50,7 +50,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         ///     Nome do Banco BANRISUL
         /// </summary>
         [FieldFixedLength(20)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string NomeDoBanco;
 
         /// <summary>
