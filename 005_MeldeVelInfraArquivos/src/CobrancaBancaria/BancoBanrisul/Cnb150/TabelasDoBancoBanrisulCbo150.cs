@@ -124,8 +124,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150
 
         public override List<OcorrenciaBancaria> OcorrenciaBancarias()
         {
-            // StatusTitulo decides payment on return: only "00" is Baixado, so every other listed
-            // code, "31" included, marks the line as not paid.
+            // StatusTitulo decides payment on return: only "00" and "31" are Baixado, so every other
+            // listed code marks the line as not paid.
             return new List<OcorrenciaBancaria>
             {
                 new OcorrenciaBancaria { Codigo = "00", Descricao = "Débito efetuado\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t ", StatusTitulo =StatusDeBoletoEnum.Baixado.To<int>()},
@@ -142,7 +142,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150
                 new OcorrenciaBancaria { Codigo = "19", Descricao = "Débito não efetuado – Agência/Conta não pertence ao CPF/CNPJ informado            ", StatusTitulo =StatusDeBoletoEnum.Rejeitado.To<int>()},
                 new OcorrenciaBancaria { Codigo = "20", Descricao = "Débito não efetuado – conta corrente conjunta não solidária                       ", StatusTitulo =StatusDeBoletoEnum.Rejeitado.To<int>()},
                 new OcorrenciaBancaria { Codigo = "30", Descricao = "Débito não efetuado - Sem contrato de débito automático                           ", StatusTitulo =StatusDeBoletoEnum.Rejeitado.To<int>()},
-                new OcorrenciaBancaria { Codigo = "31", Descricao = "Débito efetuado em data diferente da data informada – feriado na praça de débito  ", StatusTitulo =StatusDeBoletoEnum.Rejeitado.To<int>()},
+                new OcorrenciaBancaria { Codigo = "31", Descricao = "Débito efetuado em data diferente da data informada – feriado na praça de débito  ", StatusTitulo =StatusDeBoletoEnum.Baixado.To<int>()},
                 new OcorrenciaBancaria { Codigo = "96", Descricao = "Manutenção do Cadastro                                                            ", StatusTitulo =StatusDeBoletoEnum.Rejeitado.To<int>()},
                 new OcorrenciaBancaria { Codigo = "97", Descricao = "Cancelamento - Não encontrado                                                     ", StatusTitulo =StatusDeBoletoEnum.Rejeitado.To<int>()},
                 new OcorrenciaBancaria { Codigo = "98", Descricao = "Cancelamento - Não efetuado, fora do tempo hábil                                  ", StatusTitulo =StatusDeBoletoEnum.Rejeitado.To<int>()},
