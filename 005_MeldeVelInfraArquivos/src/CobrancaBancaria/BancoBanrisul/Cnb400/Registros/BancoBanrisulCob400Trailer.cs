@@ -17,7 +17,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb400.Registro
         /// The converter writes the amount with two implied decimals and no separator, so 1234.50
         /// becomes "123450".
         /// </summary>
-        [FieldFixedLength(13)][FieldAlign(AlignMode.Left, ' ')]
+        [FieldFixedLength(13)][FieldAlign(AlignMode.Right, '0')]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorTotalTitulos;//Valor Total dos Títulos	13v99	28 40
         /// <summary>
