@@ -143,6 +143,7 @@
             PreencherMulta(registroDetalhe1, documento);
             PreencherJuros(registroDetalhe1, documento);
             PreencherProtesto(registroDetalhe1, documento);
+            PreencherSacadorAvalista(registroDetalhe1, documento);
 
             return registroDetalhe1;
         }
