@@ -52,6 +52,22 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal("000003", CnabTeste.Colunas(linhas[2], 395, 400));
         }
 
+        [Fact]
+        public void RemessaComCarteiraDeUmDigitoCalculaOMesmoCodigoDeBarras()
+        {
+            var conta = CnabTeste.Conta("237_Cnab400", "237", "1234-5", "0012345", "6", "9");
+            var documento = CnabTeste.Documento();
+            conta.DocumentosCobranca.Add(documento);
+            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
+
+            conta.GeraArquivoDeRemessa(arquivo);
+            File.Delete(arquivo);
+
+            // Wallet "9" stands in the free field as "09", as in the remittance above.
+            Assert.Equal("23797100900000150001234090000000012300123450", documento.CodigoDeBarras);
+            Assert.Equal("23791.23405 90000.000019 23001.234501 7 10090000015000", documento.LinhaDigitavel);
+        }
+
         private static string Header() => CnabTeste.Linha(400, (1, "02RETORNO01COBRANCA"), (27, "00000000000004567890"),
             (47, "EMPRESA TESTE LTDA"), (77, "237BRADESCO"), (95, "040325"), (395, "000001"));
 

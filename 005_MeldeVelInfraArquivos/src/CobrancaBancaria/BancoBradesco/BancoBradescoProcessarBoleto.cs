@@ -206,7 +206,7 @@ public class BancoBradescoProcessarBoleto : BaseProcessadorDeBoleto
         var agencia = documento.ContaCorrenteCedente.NumeroDaAgencia.Split('-')[0].PadLeft(tamanhoMascaraAgencia, '0')
                                .Substring(0, tamanhoMascaraAgencia);
         agencia = agencia.TrimStart('0').PadLeft(4, '0').Substring(0, 4);
-        var carteira = documento.Carteira;
+        var carteira = documento.Carteira.PadLeft(2, '0');
         var tamanhoMascaraConta = propriedadeDaLicenca.ContaMascara.NoSimbols().Length - 1;
         var conta = documento.ContaCorrenteCedente.NumeroDaConta.Split('-')[0].TrimStart('0').PadLeft(tamanhoMascaraConta, '0')
                              .Substring(0, tamanhoMascaraConta);
