@@ -556,7 +556,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240
                 DataGeracao =
                     DateTime.Today,
                 HoraGeracao =
-                    DateTime.Now.ToString("T").NoSimbols(),
+                    DateTime.Now.ToString("HHmmss", CultureInfo.InvariantCulture),
                 NomeDaEmpresa =
                     ContaCorrenteCobranca.Cedente.Nome.RemoverAcentos().ToUpper(),
                 NomeDoBanco = "BRADESCO",
