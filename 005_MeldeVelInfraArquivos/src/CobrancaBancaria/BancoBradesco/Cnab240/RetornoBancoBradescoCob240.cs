@@ -171,14 +171,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240
         {
             return recordString.StartsWith("237") &&
                    recordString.Substring(7, 1).Equals("3") &&
-                   recordString.Substring(13, 1).Equals("Y");
+                   recordString.Substring(13, 1).Equals("Y") &&
+                   !SeForSegmentoY04Retorno(recordString);
         }
 
         private static bool SeForSegmentoY04Retorno(string recordString)
         {
             return recordString.StartsWith("237") &&
                    recordString.Substring(7, 1).Equals("3") &&
-                   recordString.Substring(13, 1).Equals("Y");
+                   recordString.Substring(13, 1).Equals("Y") &&
+                   (recordString.Substring(17, 2).Equals("03") || recordString.Substring(17, 2).Equals("04"));
         }
 
         private void PreencheListaDeRegistro(object[] listaDeRegistrosDoArquivoDeExtrato, Action<int, int, string> progresso)
@@ -292,9 +294,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240
                     };
 
                     // Pix data is taken from a return Y record in the same batch whose record
-                    // number is the T sequence plus one. When there is none, the Pix fields stay
+                    // number is the T sequence plus two. When there is none, the Pix fields stay
                     // unset.
-                    var segmentoYRetorno = segmentosYRetorno.FirstOrDefault(y => y.Lote == segmentoT.LoteDeServico && y.NumeroRegistro.To<int>() == segmentoT.SequencialRegistroLote.To<int>() + 1);
+                    var segmentoYRetorno = segmentosYRetorno.FirstOrDefault(y => y.Lote == segmentoT.LoteDeServico && y.NumeroRegistro.To<int>() == segmentoT.SequencialRegistroLote.To<int>() + 2);
                     if (segmentoYRetorno != null)
                     {
                         ocorrenciaCobranca.QrCodePix = segmentoYRetorno.ChavePix.Trim();
