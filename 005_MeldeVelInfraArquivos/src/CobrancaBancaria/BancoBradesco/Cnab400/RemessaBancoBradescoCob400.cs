@@ -158,9 +158,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400
             registroDetalhe2.ContaCorrente = ContaCorrenteCobranca.ContaCedente.NumeroDaConta.Split('-')[0];
             registroDetalhe2.ContaCorrenteDigito = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta;
 
-            // Whenever the flag is set, this replaces whatever message was placed in the third
-            // slot.
-            if (documento.GerarRegistroNotaFiscalNaRemessa)
+            // Whenever the flag is set and a key exists, this replaces whatever message was placed
+            // in the third slot.
+            if (registarNfe)
                 registroDetalhe2.Mensagem3 = chaveNfe;
 
             PreencherQuandoOCedenteDoArquivoForDiferenteDoBoleto(documento, registroDetalhe2);
