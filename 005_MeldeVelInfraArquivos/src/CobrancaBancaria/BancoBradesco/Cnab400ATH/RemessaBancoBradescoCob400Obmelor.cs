@@ -69,7 +69,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             var destinoMensagenm = new List<DestinoMensagenEnum>
@@ -89,7 +90,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH
                 .Where(x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum)).ToList();
 
             // The second record is produced only when there is an extra discount or a fine,
-            // interest or protest message. Otherwise the document gets just one detail record.
+            // interest, protest or other message. Otherwise the document gets just one detail record.
             if (!descontosSecundarios.Any() && !mensagens.Any())
                 return null;
 
