@@ -398,7 +398,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM
                 {
                     var splitContaCedenteProprietario = documento.ContaCedente.Split('-');
                     digitoVerificador = string.Empty;
-                    numeroContaCorrente = splitContaCedenteProprietario[0];
+                    numeroContaCorrente = splitContaCedenteProprietario[0].PadLeft(tamanhoNumeroContaCorrente, '0');
 
                     if (splitContaCedenteProprietario.Length > 1)
                     {
