@@ -50,7 +50,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BELSAVEX
                 var registroDetalhe1 = this.ObterRegistroDetalhe1(documento);
                 listaDeRegistros.Add(registroDetalhe1);
 
-                // Null when the slip has no extra discounts and no fine, interest or protest
+                // Null when the slip has no extra discounts and no fine, interest, protest or other
                 // message; nothing is added and no sequence number is used up.
                 var registroDetalhe2 = this.ObterRegistroDetalhe2(documento);
                 if (registroDetalhe2 != null)
@@ -64,7 +64,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BELSAVEX
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
             // Skip(1) drops the first discount, which detail 1 already carries; the second and
@@ -116,8 +117,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BELSAVEX
                 registroDetalhe2.Mensagem3 = protest.Descricao.ToUpper().RemoverTagHtml();
             }
             
-            // The list above was filtered to fine, interest and protest types only, so this lookup
-            // over it finds no Outras message and Mensagem4 stays unset.
+            // The list above was filtered to fine, interest, protest and other types, so this lookup
+            // over it finds the first Outras message for Mensagem4.
             var outroMensagem = listMensagensDetalhe1.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Outras && destinoMensagenm.Contains(x.DestinoEnum));
             if (outroMensagem != null)
             {
@@ -312,9 +313,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BELSAVEX
                     // The digit is cleared first, so an account given without '-' leaves the digit
                     // empty rather than keeping the account's own digit.
                     contaCorrenteDigito = string.Empty;
-                    // Unlike the default account, this one is not padded to 7 or stripped of
+                    // Like the default account, this one is padded to 7 and stripped of
                     // symbols.
-                    contaCorrente = dadosConta[0];
+                    contaCorrente = dadosConta[0].NoSimbols().PadLeft(7, '0');
 
                     if (dadosConta.Length > 1)
                     {
