@@ -39,6 +39,27 @@ namespace MeldeVel.Tests.Arquivos
         }
 
         [Fact]
+        public void RemessaComAgenciaDoCedenteSemDigitoGravaASegmentoP()
+        {
+            var conta = CnabTeste.Conta("104_Cnab240", "104", "1234", "123456", "7", "14");
+            conta.CodigoConvenio = "123456";
+            var documento = CnabTeste.Documento();
+            documento.CodigoConvenio = conta.CodigoConvenio;
+            documento.NossoNumero = "14000000000000123";
+            documento.CendenteDifBoleto = true;
+            documento.AgenciaCedente = "4321";
+            conta.DocumentosCobranca.Add(documento);
+            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
+
+            conta.GeraArquivoDeRemessa(arquivo);
+
+            var linhas = File.ReadAllLines(arquivo);
+            File.Delete(arquivo);
+            var segmentoP = linhas.Single(l => l.Substring(7, 1) == "3" && l.Substring(13, 1) == "P");
+            Assert.Equal("04321", CnabTeste.Colunas(segmentoP, 101, 105));
+        }
+
+        [Fact]
         public void RetornoAchaALiquidacaoComSeuStatusEMotivo()
         {
             var conta = CnabTeste.Conta("104_Cnab240", "104", "1234", "123456", "7", "14");

@@ -335,10 +335,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240
             if (documento.CendenteDifBoleto)
             {
                 // Overrides the collecting branch set in the initializer above, so this must stay
-                // after it. AgenciaCedente is expected as number-digit: without a '-', index [1]
-                // throws.
+                // after it. AgenciaCedente is expected as number-digit: without a '-', the digit
+                // stays unset.
                 segmentoP.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
-                segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-')[1];
+                segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
             }
 
             return segmentoP;

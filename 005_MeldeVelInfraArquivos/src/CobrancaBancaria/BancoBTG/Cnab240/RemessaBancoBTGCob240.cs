@@ -464,9 +464,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBTG.Cnab240
 
             if (documento.CendenteDifBoleto)
             {
-                // The value is split as "agency-digit". Without a '-', index [1] throws.
+                // The value is split as "agency-digit". Without a '-', the digit stays unset.
                 cCobranca.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
-                cCobranca.AgCobDigito = documento.AgenciaCedente?.Split('-')[1];
+                cCobranca.AgCobDigito = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
             }
 
             return cCobranca;

@@ -329,12 +329,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240
             PreencherProtesto(documento, registroSegmentoP);
             
             // Only when the flag is set is the collecting agency split on "-"; a value without a
-            // dash makes the second index throw.
+            // dash leaves the digit unset.
             if (!documento.CendenteDifBoleto)
                 return registroSegmentoP;
 
             registroSegmentoP.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
-            registroSegmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-')[1];
+            registroSegmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
             
             return registroSegmentoP;
         }

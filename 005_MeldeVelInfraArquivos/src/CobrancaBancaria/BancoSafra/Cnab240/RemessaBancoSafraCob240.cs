@@ -322,7 +322,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240
                 return registrosegmentoP;
 
             registrosegmentoP.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
-            registrosegmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-')[1];
+            registrosegmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
 
             return registrosegmentoP;
 

@@ -277,7 +277,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240
                 return registroP;
 
             registroP.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
-            registroP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-')[1];
+            registroP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
             
             return registroP;
         }

@@ -331,9 +331,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantanderJalravio.Cnab24
                 return segmentoP;
 
             segmentoP.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
-            // Requires AgenciaCedente to contain a hyphen; without one, indexing [1] throws. A
-            // null value yields null for both fields.
-            segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-')[1];
+            // Without a hyphen in AgenciaCedente the digit stays unset. A null value yields null
+            // for both fields.
+            segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
 
             return segmentoP;
         }

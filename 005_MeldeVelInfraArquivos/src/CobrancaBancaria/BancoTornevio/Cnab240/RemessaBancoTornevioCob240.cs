@@ -479,9 +479,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240
 
             segmentoP.AgenciaCobranca = documento.AgenciaCedente?.Split('-')[0];
 
-            // Assumes AgenciaCedente has a "-" when it is set; without one, index 1 is out of
-            // range and throws.
-            segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-')[1];
+            // Without a "-" in AgenciaCedente the digit stays unset.
+            segmentoP.AgenciaCobrancaDac = documento.AgenciaCedente?.Split('-').ElementAtOrDefault(1);
             return segmentoP;
         }
 
