@@ -473,7 +473,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab240
                 CodigoConvenio2 = ContaCorrenteCobranca.CodigoConvenio.RemovaSimbolos().RemovaEspacos(),
                 CodigoRemessaRetorno = EnumTipoDeArquivo.Remessa.To<int>(),
                 DataGeracao = DateTime.Today,
-                HoraGeracao = DateTime.Now.ToString("T").NoSimbols(),
+                HoraGeracao = DateTime.Now.ToString("HHmmss"),
                 NomeDaEmpresa = ContaCorrenteCobranca.Cedente.Nome.RemoverAcentos().ToUpper(),
                 NomeDoBanco = "BCO INDUSTRIAL",
                 SequencialArquivo = ContaCorrenteCobranca.NumeroRemessa.ToString()

@@ -390,7 +390,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240
                    ContaDigito = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta.NoSimbols(),
                    CodigoRemessaRetorno = EnumTipoDeArquivo.Remessa.To<int>(),
                    DataGeracao = DateTime.Today,
-                   HoraGeracao = DateTime.Now.ToString("T").NoSimbols(),
+                   HoraGeracao = DateTime.Now.ToString("HHmmss"),
                    NomeDaEmpresa = nomeDoCedenteRemessa,
                    NomeDoBanco = "BANCO ITAU SA",
                    SequencialArquivo = (ObterSequencialRegistroNoArquivo()).ToString(),

@@ -230,7 +230,7 @@ public class RemessaBancoItauCob240Debito : BaseGerarArquivoRemessaCobranca
 			ContaDigito = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta.NoSimbols(),
 			CodigoRemessaRetorno = EnumTipoDeArquivo.Remessa.To<int>(),
 			DataGeracao = DateTime.Today,
-			HoraGeracao = DateTime.Now.ToString("T").NoSimbols(),
+			HoraGeracao = DateTime.Now.ToString("HHmmss"),
 			NomeDaEmpresa = nomeDaEmpresa,
 			NomeDoBanco = "BANCO ITAU SA",
 			SequencialArquivo = ContaCorrenteCobranca.NumeroRemessa.ToString(),

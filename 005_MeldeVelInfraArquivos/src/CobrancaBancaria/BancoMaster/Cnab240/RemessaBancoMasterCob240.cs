@@ -443,7 +443,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240
                 ContaDigito = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta.NoSimbols(),
                 CodigoRemessaRetorno = EnumTipoDeArquivo.Remessa.To<int>(),
                 DataGeracao = DateTime.Today,
-                HoraGeracao = DateTime.Now.ToString("T").NoSimbols(),
+                HoraGeracao = DateTime.Now.ToString("HHmmss"),
                 NomeDaEmpresa = ContaCorrenteCobranca.Cedente.Nome.RemoverAcentos().ToUpper(),
                 SequencialArquivo = ContaCorrenteCobranca.NumeroRemessa.ToString()
             };

@@ -451,7 +451,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab240
                 CoidgoRemessa = EnumTipoDeArquivo.Remessa.To<int>().ToString(),
                 NomeBanco = "SICREDI",
                 DataGeracao = DateTime.Today,
-                HorarioGeracao = DateTime.Now.ToString("T").NoSimbols(),
+                HorarioGeracao = DateTime.Now.ToString("HHmmss"),
                 NomeEmpresa = ContaCorrenteCobranca.Cedente.Nome.RemoverAcentos().ToUpper().NoSimbols(),
                 SequencialArquivo = ContaCorrenteCobranca.NumeroRemessa.ToString()
             };
