@@ -129,8 +129,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240
         private static bool SeForTrailerDoArquivo(string recordString) => recordString.StartsWith("243") && recordString.Substring(3, 5).Equals("99999");
         private static bool SeForSegmentoT(string recordString) => recordString.StartsWith("243") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("T");
         private static bool SeForSegmentoU(string recordString) => recordString.StartsWith("243") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("U");
-        private static bool SeForSegmentoY(string recordString) => recordString.StartsWith("243") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y");
-        private static bool SeForSegmentoY04Retorno(string recordString) => recordString.StartsWith("243") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y");
+        private static bool SeForSegmentoY(string recordString) => recordString.StartsWith("243") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && !SeForSegmentoY04Retorno(recordString);
+        private static bool SeForSegmentoY04Retorno(string recordString) => recordString.StartsWith("243") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && (recordString.Substring(17, 2).Equals("03") || recordString.Substring(17, 2).Equals("04"));
 
         /// <summary>
         /// Occurrences are produced per batch header, so T records whose batch has no batch header
@@ -251,10 +251,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240
                         Pagamento = pagoUmDiaNormal
                     };
 
-                    // The instant-payment record is looked up at the same position as the U
-                    // record, the T sequence plus one. When none is found, the QR, link and
-                    // transaction id stay unset.
-                    var segmentoYourNumberPix = segmentosQrCodePix.FirstOrDefault(y => y.Lote == segmentoT.LoteDeServico && y.NumeroRegistro.To<int>() == (segmentoT.SequencialRegistroLote.To<int>() + 1));
+                    // The instant-payment record follows T and U: the T sequence plus two. When
+                    // none is found, the QR, link and transaction id stay unset.
+                    var segmentoYourNumberPix = segmentosQrCodePix.FirstOrDefault(y => y.Lote == segmentoT.LoteDeServico && y.NumeroRegistro.To<int>() == (segmentoT.SequencialRegistroLote.To<int>() + 2));
                     if (segmentoYourNumberPix != null)
                     {
                         ocorrenciaCobranca.QrCodePix = segmentoYourNumberPix.ChavePix.Trim();

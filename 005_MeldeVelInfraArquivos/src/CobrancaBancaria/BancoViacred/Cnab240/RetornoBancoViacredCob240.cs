@@ -200,7 +200,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240
             const int tamanhoTipoSegmento = 1;
             return recordString.StartsWith("085") &&
                    recordString.Substring(posicaoTipoRegistro, tamanhoTipoRegistro).Equals("3") &&
-                   recordString.Substring(posicaoTipoSegmento, tamanhoTipoSegmento).Equals("Y");
+                   recordString.Substring(posicaoTipoSegmento, tamanhoTipoSegmento).Equals("Y") &&
+                   !SeForSegmentoY04Retorno(recordString);
         }
         
         private static bool SeForSegmentoY04Retorno(string recordString)
@@ -211,7 +212,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240
             const int tamanhoTipoSegmento = 1;
             return recordString.StartsWith("085") &&
                    recordString.Substring(posicaoTipoRegistro, tamanhoTipoRegistro).Equals("3") &&
-                   recordString.Substring(posicaoTipoSegmento, tamanhoTipoSegmento).Equals("Y");
+                   recordString.Substring(posicaoTipoSegmento, tamanhoTipoSegmento).Equals("Y") &&
+                   (recordString.Substring(17, 2).Equals("03") || recordString.Substring(17, 2).Equals("04"));
         }
 
         /// <summary>
@@ -360,8 +362,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred.Cnab240
                         Pagamento = pagamento
                     };
 
-                    //Y04
-                    var y04 = segmentoY04Retorno.FirstOrDefault(y => y.Lote == segmentoTItem.LoteDeServico && y.NumeroRegistro.To<int>() == segmentoTItem.SequencialRegistroLote.To<int>() + 1);
+                    // The Pix record follows T and U: the T sequence plus two.
+                    var y04 = segmentoY04Retorno.FirstOrDefault(y => y.Lote == segmentoTItem.LoteDeServico && y.NumeroRegistro.To<int>() == segmentoTItem.SequencialRegistroLote.To<int>() + 2);
 
                     // Only set when such a record is found. Otherwise the instant-payment fields
                     // keep their default values.
