@@ -206,8 +206,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240
                     if (segmentoU == null)
                         continue;
 
+                    // The Y of this slip follows its T and U: the T sequence plus two.
                     var segmentoY = segmentoYs.FirstOrDefault(u => u.LoteDeServico == segmentoT.LoteDeServico
-                                                                    && u.SequencialRegistroLote.To<int>() > segmentoT.SequencialRegistroLote.To<int>() + 1);
+                                                                    && u.SequencialRegistroLote.To<int>() == segmentoT.SequencialRegistroLote.To<int>() + 2);
 
 
                     // The reason field is split into two-character codes, so a field of "0312"

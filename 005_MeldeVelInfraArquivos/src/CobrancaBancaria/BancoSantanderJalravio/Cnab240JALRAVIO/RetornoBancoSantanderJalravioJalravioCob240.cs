@@ -215,9 +215,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantanderJalravio.Cnab24
 					if(segmentoU == null)
 						continue;
 
-					// This takes the first Y segment in the lot whose sequence number is above the
-					// paired U. That is 9 or later for T=7.
-					var segmentoY = segmentosY.FirstOrDefault(u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() > segmentoT.SequencialRegistroLote.To<int>() + 1);
+					// This takes the Y segment right after the paired U: 9 for T=7.
+					var segmentoY = segmentosY.FirstOrDefault(u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() == segmentoT.SequencialRegistroLote.To<int>() + 2);
 
 					// The reason field is split into 2-character codes, e.g. "0102000000" gives
 					// "01", "02", "00", "00", "00".

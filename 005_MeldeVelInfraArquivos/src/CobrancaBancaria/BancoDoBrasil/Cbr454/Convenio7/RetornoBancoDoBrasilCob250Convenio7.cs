@@ -227,11 +227,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cbr454.Convenio
                     if (u == null)
                         continue;
 
-                    // Takes the first Y segment anywhere later in the batch, not necessarily the
-                    // one after this pair, to supply the instant-payment link and id.
+                    // Takes the Y segment right after this pair (the T sequence plus two) to
+                    // supply the instant-payment link and id.
                     var ty4 = segmentoY4.FirstOrDefault(
                         c => c.LoteDeServico == t.LoteDeServico &&
-                             c.SequencialRegistroLote.To<int>() > t.SequencialRegistroLote.To<int>() + 1);
+                             c.SequencialRegistroLote.To<int>() == t.SequencialRegistroLote.To<int>() + 2);
 
                     // Reasons arrive as a string of two-character codes, e.g. "0312" gives "03"
                     // and "12".

@@ -211,10 +211,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
                     if (segmentoU == null)
                         continue;
 
-                    // Takes the first Y in the batch with a sequence after the U, not necessarily
-                    // the one belonging to this T; null when there is none, which leaves the
-                    // instant-payment fields null.
-                    var segmentoY4 = registrosDoArquivoSegmentoY4.FirstOrDefault(u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() > (segmentoT.SequencialRegistroLote.To<int>() + 1));
+                    // Takes the Y right after the U (the T sequence plus two); null when there is
+                    // none, which leaves the instant-payment fields null.
+                    var segmentoY4 = registrosDoArquivoSegmentoY4.FirstOrDefault(u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() == (segmentoT.SequencialRegistroLote.To<int>() + 2));
 
                     // The reason field is read as 2-character codes, e.g. "0312" gives "03" and
                     // "12".

@@ -198,10 +198,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
                     var segmentoU = segmentosU.FirstOrDefault(u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() == segmentoT.SequencialRegistroLote.To<int>() + 1);
                     if (segmentoU == null) continue;
 
-                    // Takes the first Y segment after the U in the same lot. There is no upper
-                    // bound, so the Y of a later slip can be attached to this one if this slip has
-                    // none.
-                    var segmentoY4 = segmentosY4.FirstOrDefault(u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() > segmentoT.SequencialRegistroLote.To<int>() + 1);
+                    // Takes the Y segment right after the U in the same lot (the T sequence plus
+                    // two), so a later slip's Y is never attached to this one.
+                    var segmentoY4 = segmentosY4.FirstOrDefault(u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() == segmentoT.SequencialRegistroLote.To<int>() + 2);
 
                     // The reason field is split into 2-character codes, for example "0214" gives
                     // "02" and "14".

@@ -194,9 +194,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
                     if (segmentoUGeral == null)
                         continue;
 
-                    // Takes the first Y segment in the batch that comes after the paired U. It may
-                    // belong to a later title if this title has no Y of its own.
-                    var y4 = segmentoY4.FirstOrDefault(u => u.LoteDeServico == trailerSegmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() > trailerSegmentoT.SequencialRegistroLote.To<int>() + 1);
+                    // Takes the Y segment right after the paired U (the T sequence plus two), so a
+                    // later title's Y is never taken.
+                    var y4 = segmentoY4.FirstOrDefault(u => u.LoteDeServico == trailerSegmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() == trailerSegmentoT.SequencialRegistroLote.To<int>() + 2);
                     // The reason field is split into 2-character codes and each is looked up under
                     // the return movement code.
                     var codigoMotivoSegmentoT = trailerSegmentoT.MotivosOcorrencia.ListaDeStringsPorGroupDe(2);
