@@ -147,9 +147,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
             registroDetalhe2.ContaCorrenteDigito = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta;
 
 
-            // When the invoice key is to be sent, it overwrites slot 3 whether or not a message
-            // was placed there.
-            if (documento.GerarRegistroNotaFiscalNaRemessa)
+            // When the invoice key is to be sent and exists, it overwrites slot 3 whether or not
+            // a message was placed there.
+            if (gerarRegistroNotaFiscalNaRemessa)
                 registroDetalhe2.Mensagem3 = chaveNfe;
 
             // This runs last so that the document's own agency and account replace the file
