@@ -69,7 +69,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             var destinoMensagenm = new List<DestinoMensagenEnum>
@@ -83,8 +84,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM
 
             var mensagens = documento.Mensagens.Where(x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum)).ToList();
 
-            // Detail 2 is emitted only when there is a later discount or a fine, interest or
-            // protest message. Otherwise the slip has a single record and no sequence number is
+            // Detail 2 is emitted only when there is a later discount or a fine, interest,
+            // protest or other message. Otherwise the slip has a single record and no sequence number is
             // used up.
             if (!destinosDescontosAux.Any() && 
                 !mensagens.Any())
@@ -131,8 +132,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BBM
                 registroDetalhe2.Mensagem3 = protestoMensagem.Descricao.ToUpper().RemoverTagHtml();
             }
 
-            // The mensagens list was filtered to fine, interest and protest types only, so this
-            // lookup for the Outras type can never match.
+            // The mensagens list holds fine, interest, protest and other messages; this takes the
+            // first other one.
             var outras = mensagens.FirstOrDefault(x =>
                 x.TipoEnum == TipoMensagemEnum.Outras && destinoMensagenm.Contains(x.DestinoEnum));
             if (outras != null)

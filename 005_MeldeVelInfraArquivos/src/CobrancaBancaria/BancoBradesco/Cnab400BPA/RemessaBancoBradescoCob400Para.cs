@@ -78,7 +78,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
             var destinoMensagenm= new List<DestinoMensagenEnum>
             {
@@ -94,7 +95,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA
                 .Skip(1)
                 .ToList();
 
-            // Only fine, interest and protest messages, sent to the remittance or to both slip and
+            // Only fine, interest, protest and other messages, sent to the remittance or to both slip and
             // remittance, count toward deciding whether a second detail exists.
             var mensagens = documento.Mensagens
                 .Where(x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum))

@@ -66,7 +66,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF
 
         private BancoBradescoCob400Detalhe2BsMelranix ObterRegistroDetalhe2(DocumentoCobranca documento)
         {
-            var tiposDeMensagens = new List<TipoMensagemEnum> {TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto};
+            var tiposDeMensagens = new List<TipoMensagemEnum> {TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras};
             var destinoMensagenm = new List<DestinoMensagenEnum> {DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
             // Skip(1) is there because the first discount, chosen with the same type and
             // destination filter, goes into Detalhe1 via PreencherDesconto1. For example, with
@@ -78,8 +78,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF
                                                        .ToList();
             var mensagensDemaisIncidenciasTipoMensagem = documento.Mensagens.Where(x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum)).ToList();
 
-            // Detalhe2 is left out when there is no second discount and no fine, interest or
-            // protest message meant for the remittance.
+            // Detalhe2 is left out when there is no second discount and no fine, interest,
+            // protest or other message meant for the remittance.
             if (!mensagensDesconto.Any() && !mensagensDemaisIncidenciasTipoMensagem.Any())
                 return null;
 

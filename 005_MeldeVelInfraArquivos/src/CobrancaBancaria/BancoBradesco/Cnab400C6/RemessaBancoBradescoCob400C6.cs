@@ -66,7 +66,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400C6
 		{
 			// Only messages meant for the remittance, or for both boleto and remittance, are
 			// written to the file.
-			List<TipoMensagemEnum> tiposDeMensagens = new List<TipoMensagemEnum>() { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto };
+			List<TipoMensagemEnum> tiposDeMensagens = new List<TipoMensagemEnum>() { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras };
 			List<DestinoMensagenEnum> destinoMensagenm = new List<DestinoMensagenEnum>() { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
 			// Skip(1) leaves out the first discount, because PreencherDesconto1 puts that one on
 			// detail 1 with the same filter. With three discounts, the first goes to detail 1, the
@@ -75,8 +75,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400C6
 			List<IMensagem> descontos2e3 = documento.Mensagens.Where(x => x.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagenm.Contains(x.DestinoEnum)).Skip(1).ToList();
 			List<IMensagem> mensagensRegistroDetalhe2 = documento.Mensagens.Where(x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum)).ToList();
 
-			// Detail 2 is left out when there is no second discount and no fine, interest or
-			// protest message for the remittance.
+			// Detail 2 is left out when there is no second discount and no fine, interest,
+			// protest or other message for the remittance.
 			if (!descontos2e3.Any() && !mensagensRegistroDetalhe2.Any())
 				return null;
 

@@ -188,7 +188,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             var destinoMensagenm = new List<DestinoMensagenEnum>
@@ -204,8 +205,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
                 x => x.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagenm.Contains(x.DestinoEnum))
                 .Skip(1).ToList();
 
-            // Only the fine, interest and protest types are collected, so the Outras lookup below
-            // can never find a message and Mensagem4 stays unset.
+            // Fine, interest, protest and other messages are collected; the first other one goes
+            // to Mensagem4.
             var mensagensRemessa = documento.Mensagens.Where(
                 x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum))
                 .ToList();

@@ -71,15 +71,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF
 
         private BancoBradescoCob400Detalhe2Ksf ObterRegistroDetalhe2(DocumentoCobranca documento)
         {
-            List<TipoMensagemEnum> tiposDeMensagens = new List<TipoMensagemEnum>() { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto };
+            List<TipoMensagemEnum> tiposDeMensagens = new List<TipoMensagemEnum>() { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras };
             List<DestinoMensagenEnum> destinoMensagenm = new List<DestinoMensagenEnum>() { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
 
             // Skip(1) leaves out the first eligible discount, which PreencherDesconto1 puts on the
             // main record. The second and third eligible discounts fill this record, and any after
             // the third are dropped.
             List<IMensagem> descontos = documento.Mensagens.Where(x => x.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagenm.Contains(x.DestinoEnum)).Skip(1).ToList();
-            // This filter admits only fine, interest and protest messages, so the "Outras" lookup
-            // further down never finds a match here.
+            // This filter admits fine, interest, protest and other messages; the first "Outras"
+            // one goes to Mensagem4 further down.
             List<IMensagem> outrasMsgs = documento.Mensagens.Where(x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum)).ToList();
             // The number is taken only after this early return, so a slip without a second record
             // leaves no gap in the sequence.

@@ -74,7 +74,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400LSI
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             var destinoMensagenm = new List<DestinoMensagenEnum> {

@@ -84,6 +84,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
                 TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras,
             };
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
 
@@ -111,8 +112,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX
                 registroDetalhe2.ValorDesconto3 = desconto3.Valor;
             }
 
-            // Messages of type Outras are never in this list, because the filter above keeps only
-            // fines, interest and protest, so Mensagem4 stays unset.
+            // The filter above keeps fines, interest, protest and other messages; the first of type
+            // Outras goes to Mensagem4.
             var mensagemMulta = mensagens.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Multa && destinoMensagenm.Contains(x.DestinoEnum));
             if (mensagemMulta != null)
             {

@@ -68,7 +68,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SOF
             foreach (var documento in ContaCorrenteCobranca.DocumentosCobranca)
             {
                 // Detail 1 is written for every bill. Detail 2 is written only when the bill has
-                // extra discounts or fine, interest or protest messages.
+                // extra discounts or fine, interest, protest or other messages.
                 var registroDetalhe1 = ObterRegistroDetalhe1(documento);
                 listaDeRegistros.Add(registroDetalhe1);
 
@@ -84,7 +84,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SOF
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
             var destinoMensagenm = new List<DestinoMensagenEnum>
             {

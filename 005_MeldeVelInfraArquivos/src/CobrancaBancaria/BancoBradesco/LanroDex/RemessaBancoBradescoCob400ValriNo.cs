@@ -71,12 +71,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.LanroDex
         }
 
         /// <summary>
-        /// Returns null when the slip has no second or third discount and no fine, interest or
-        /// protest message. In that case no detail 2 is written for it.
+        /// Returns null when the slip has no second or third discount and no fine, interest,
+        /// protest or other message. In that case no detail 2 is written for it.
         /// </summary>
         private BancoBradescoCob400Detalhe2ValriNo ObterRegistroDetalhe2(DocumentoCobranca documento)
         {
-            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto };
+            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras };
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
             // Skip(1) is needed because the first discount sent to the remittance goes into detail
             // 1 (see PreencherDesconto1). Here the second becomes discount 2 and the third becomes

@@ -117,7 +117,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab400
         }
 
         /// <summary>
-        /// Builds the record only when a fine, interest or protest message is meant for the
+        /// Builds the record only when a fine, interest, protest or other message is meant for the
         /// remittance. It takes a sequence number only in that case. Each message slot holds the
         /// first matching message of its type, with accents and HTML tags removed and the text
         /// upper-cased.
@@ -128,7 +128,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab400
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             List<DestinoMensagenEnum> destinoMensagenm = new List<DestinoMensagenEnum>()

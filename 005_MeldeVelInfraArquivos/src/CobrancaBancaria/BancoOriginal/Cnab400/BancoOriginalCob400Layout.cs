@@ -167,13 +167,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOriginal.Cnab400
         }
 
         /// <summary>
-        /// Returns null, and uses no sequence number, when the document has no fine, interest or
-        /// protest message aimed at the remittance. Each of these three types fills a fixed slot, 1
-        /// to 3, and only the first message of each type is used.
+        /// Returns null, and uses no sequence number, when the document has no fine, interest,
+        /// protest or other message aimed at the remittance. Each of these four types fills a fixed
+        /// slot, 1 to 4, and only the first message of each type is used.
         /// </summary>
         private BancoOriginalCob400Detalhe2 ObterRegistroDetalhe2(DocumentoCobranca documento)
         {
-            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto };
+            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras };
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
 
             var mensagensPermitidas = documento.Mensagens
@@ -206,8 +206,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOriginal.Cnab400
                 registroDetalhe2.Mensagem3 = mensagemProtesto.Descricao.ToUpper().RemoverTagHtml();
             }
 
-            // The "Outras" type is not in the permitted list above, so this lookup never finds a
-            // match and slot 4 stays empty.
+            // The first "Outras" message of the permitted list above fills slot 4.
             var mensagemOutras = mensagensPermitidas.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Outras && destinoMensagenm.Contains(x.DestinoEnum));
             if (mensagemOutras != null)
             {

@@ -99,7 +99,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                 listaDeRegistros.Add(registroDetalhe1);
 
                 var registroDetalhe2 = ObterRegistroDetalhe2(documento);
-                // A null detail 2 means the slip has no extra discount, fine, interest or protest
+                // A null detail 2 means the slip has no extra discount, fine, interest, protest or other
                 // message. In that case no line is written and no sequence number is used up.
                 if (registroDetalhe2 != null)
                     listaDeRegistros.Add(registroDetalhe2);
@@ -112,7 +112,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             var destinoMensagenm = new List<DestinoMensagenEnum>
@@ -174,8 +175,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                 registroDetalhe2.Mensagem3 = protesto.Descricao.NoAccents().ToUpper().RemoverTagHtml();
             }
 
-            // The mensagens list was filtered to fine, interest and protest only, so this search
-            // for Outras can never find a match and Mensagem4 is never filled.
+            // The mensagens list holds fine, interest, protest and other messages; the first
+            // Outras one fills Mensagem4.
             var mensagem = mensagens.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Outras && destinoMensagenm.Contains(x.DestinoEnum));
             if (mensagem != null)
             {

@@ -89,7 +89,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400
         }
         private BancoSicrediCob400Detalhe2 ObterRegistroDetalhe2(DocumentoCobranca documento)
         {
-            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto };
+            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras };
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
             // The first discount message is placed in the main record by PreencherDescontos, so it
             // is skipped here. Only a second or later discount message can call for this record.
@@ -98,7 +98,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400
                                              .Skip(1)
                                              .ToList();
             var mensagensOficiais = documento.Mensagens.Where(x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum)).ToList();
-            // When a slip has no extra discount and no fine, interest or protest message, no
+            // When a slip has no extra discount and no fine, interest, protest or other message, no
             // record is built and no sequence number is used.
             if (!mensagensDesconto.Any() && !mensagensOficiais.Any()) return null;
 
@@ -126,8 +126,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400
                 registroHeader.Mensagem3 = protesto.Descricao.ToUpper().NoAccents().RemoverTagHtml();
             }
 
-            // mensagensOficiais was filtered to fine, interest and protest only, so this lookup
-            // for Outras finds nothing and Mensagem4 stays unset.
+            // mensagensOficiais holds fine, interest, protest and other messages; the first Outras
+            // one fills Mensagem4.
             var outras = mensagensOficiais.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Outras && destinoMensagenm.Contains(x.DestinoEnum));
             if (outras != null)
             {
