@@ -73,7 +73,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BMA
                 {
                     TipoMensagemEnum.Multa,
                     TipoMensagemEnum.Juros,
-                    TipoMensagemEnum.Protesto
+                    TipoMensagemEnum.Protesto,
+                    TipoMensagemEnum.Outras
                 };
 
             var destinosMensagens =
@@ -100,8 +101,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BMA
             var existeMensagemDesconto = mensagensDesconto.Any();
             var existeMensagemSacado = mensagensSacado.Any();
 
-            // Detail record 2 is written only when there is a second discount or a fine, interest
-            // or protest message. This check runs before a sequence number is taken, so a skipped
+            // Detail record 2 is written only when there is a second discount or a fine, interest,
+            // protest or other message. This check runs before a sequence number is taken, so a skipped
             // record leaves no gap in the numbering.
             if (!existeMensagemDesconto && !existeMensagemSacado)
                 return null;
@@ -157,8 +158,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BMA
                     mensagemProtesto.Descricao.ToUpper().RemoverTagHtml();
             }
 
-            // Outras is not in tiposDeMensagens, so mensagensSacado never contains it and
-            // Mensagem4 stays unset.
+            // The first Outras message of mensagensSacado fills Mensagem4.
             var mensagem =
                 mensagensSacado.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Outras && destinosMensagens.Contains(x.DestinoEnum));
 

@@ -73,7 +73,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400FDC
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
@@ -93,7 +94,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400FDC
                                                     destinoMensagenm.Contains(x.DestinoEnum))
                                             .ToList();
 
-            // No detail 2 is written when there is neither a fine, interest or protest message nor
+            // No detail 2 is written when there is neither a fine, interest, protest or other message nor
             // a second discount. The sequence number is not consumed in that case.
             if (!mensagensBoletos.Any() && !mensagensDesconto.Any()) return null;
 
@@ -138,8 +139,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400FDC
                 registroDetalhe2.Mensagem3 = mensagem3.Descricao.ToUpper().RemoverTagHtml();
             }
 
-            // mensagensBoletos holds only fine, interest and protest messages, so this search over
-            // it always yields null.
+            // mensagensBoletos holds fine, interest, protest and other messages; the first other
+            // one fills Mensagem4.
             var mensagem4 = mensagensBoletos.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Outras &&
                                                                  destinoMensagenm.Contains(x.DestinoEnum));
             if (mensagem4 != null)

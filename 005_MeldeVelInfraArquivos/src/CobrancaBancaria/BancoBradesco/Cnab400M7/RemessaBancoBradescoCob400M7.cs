@@ -65,7 +65,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7
         }
         private BancoBradescoCob400Detalhe2M7 ObterRegistroDetalhe2(DocumentoCobranca documento)
         {
-            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto };
+            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras };
             var destinoMensagenm = new List<DestinoMensagenEnum>() { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
 
             // The first qualifying discount goes into detail record 1 through PreencherDesconto1,
@@ -74,7 +74,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7
             var descontos = documento.Mensagens.Where(x => x.TipoEnum == TipoMensagemEnum.Desconto && (destinoMensagenm.Contains(x.DestinoEnum))).Skip(1).ToList();
             var mensagens = documento.Mensagens.Where(x => tiposDeMensagens.Contains(x.TipoEnum) && (destinoMensagenm.Contains(x.DestinoEnum))).ToList();
 
-            // Without discounts beyond the first, and without fine, interest or protest messages,
+            // Without discounts beyond the first, and without fine, interest, protest or other messages,
             // no second record is produced, and the caller leaves it out.
             if (!descontos.Any() && !mensagens.Any()) return null;
 

@@ -134,13 +134,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
             if (documento.BancoEmiteBoleto)
                 return null;
 
-            // Only fine, interest and protest messages aimed at the remittance are kept, so
-            // Mensagem4 (Outras) never gets a value from this filtered list.
+            // Only fine, interest, protest and other messages aimed at the remittance are kept;
+            // the first Outras one fills Mensagem4.
             var tiposDeMensagens = new List<TipoMensagemEnum>
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             var destinoMensagenm = new List<DestinoMensagenEnum>

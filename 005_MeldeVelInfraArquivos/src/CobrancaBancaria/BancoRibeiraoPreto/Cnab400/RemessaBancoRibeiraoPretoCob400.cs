@@ -114,10 +114,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400
                 return null;
 
 
-            // Only fine, interest and protest messages meant for the remittance are kept. The
-            // first message of each type fills Mensagem1, Mensagem2 and Mensagem3 respectively.
+            // Only fine, interest, protest and other messages meant for the remittance are kept. The
+            // first message of each type fills Mensagem1 to Mensagem4 respectively.
             var tipoDeMensagens = new List<TipoMensagemEnum>()
-            {TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto};
+            {TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras};
 
             var destinoMensagem = new List<DestinoMensagenEnum>()
             {DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa};

@@ -142,8 +142,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVoiter.Cnab400
 
 
         /// <summary>
-        /// Returns null when the bank prints the slip itself or when no fine, interest or protest
-        /// message is meant for the remittance; the caller then writes no record.
+        /// Returns null when the bank prints the slip itself or when no fine, interest, protest or
+        /// other message is meant for the remittance; the caller then writes no record.
         /// </summary>
         private object ObterRegistroDetalhe2(DocumentoCobranca documento)
         {
@@ -154,7 +154,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVoiter.Cnab400
             {
                 TipoMensagemEnum.Multa,
                 TipoMensagemEnum.Juros,
-                TipoMensagemEnum.Protesto
+                TipoMensagemEnum.Protesto,
+                TipoMensagemEnum.Outras
             };
 
             var destinoMensagem = new List<DestinoMensagenEnum>()
@@ -163,8 +164,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVoiter.Cnab400
                 DestinoMensagenEnum.Remessa
             };
 
-            // Only fine, interest and protest messages pass this filter, so the "other" lookup
-            // further down always finds nothing.
+            // Only fine, interest, protest and other messages pass this filter; the first "other"
+            // one fills Mensagem4 further down.
             var mensagens = documento.Mensagens.Where(x => tipoDeMensagens.Contains(x.TipoEnum)
                                                       && destinoMensagem.Contains(x.DestinoEnum)).ToList();
 
