@@ -355,7 +355,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH
         /// <summary>
         /// Layout is "0" + carteira(3) + agencia(5) + conta(7) + digit. For example, carteira "9",
         /// agency "1234-5", account "12345" and digit "6" give "00090123400123456". An account
-        /// taken from the document is not padded to seven digits.
+        /// taken from the document is padded to seven digits too.
         /// </summary>
         private string ObterIdentificacaoDaEmpresaNoBanco(DocumentoCobranca documento)
         {
@@ -378,7 +378,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH
                 {
                     var contas = documento.ContaCedente.Split('-');
                     contaDigito = string.Empty;
-                    conta = contas[0];
+                    conta = contas[0].PadLeft(7, '0');
                     if (contas.Length > 1)
                     {
                         contaDigito = contas[1];

@@ -426,14 +426,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BMA
             if (documento.CendenteDifBoleto)
             {
                 // A per-document beneficiary account takes the place of the account and clears the
-                // check digit unless the account has a '-' part. That account is not zero-padded.
+                // check digit unless the account has a '-' part. That account is zero-padded too.
                 agencia = !string.IsNullOrEmpty(documento.AgenciaCedente) ? documento.AgenciaCedente.Split('-')[0].PadLeft(5, '0') : agencia;
                 if (!string.IsNullOrEmpty(documento.ContaCedente?.Trim()))
                 {
                     var numeroContaCorrente = documento.ContaCedente.Split('-');
 
                     dac = string.Empty;
-                    conta = numeroContaCorrente[0];
+                    conta = numeroContaCorrente[0].PadLeft(7, '0');
                     if (numeroContaCorrente.Length > 1)
                     {
                         dac = numeroContaCorrente[1];

@@ -409,7 +409,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA
                     // A per-slip account clears the account-level digit, so an account without a
                     // hyphen ends with no digit.
                     digitoVerificador = string.Empty;
-                    contaCorrente = conta[0];
+                    contaCorrente = conta[0].PadLeft(7, '0');
                     if (conta.Length > decimal.One)
                     {
                         digitoVerificador = conta[1];
@@ -419,7 +419,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA
 
             // Layout is "0" + wallet(3) + agency(5) + account(7) + digit. For example, agency
             // "1234-5", wallet "9", account "12345" and digit "6" give "00090123400123456". An
-            // account taken from the document is used as is, without padding to 7.
+            // account taken from the document is padded to 7 too.
             var iecConcatenado = "0" + carteira + agencia + contaCorrente + digitoVerificador;
 
             return iecConcatenado;

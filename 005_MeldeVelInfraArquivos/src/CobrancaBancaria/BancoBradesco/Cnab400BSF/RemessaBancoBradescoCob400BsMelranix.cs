@@ -336,7 +336,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF
                 {
                     var contaCorrenteCedenteEDigito = documento.ContaCedente.Split('-');
                     digitoVerificadorDaConta = string.Empty;
-                    contaCorrenteCedente = contaCorrenteCedenteEDigito[0];
+                    contaCorrenteCedente = contaCorrenteCedenteEDigito[0].PadLeft(7, '0');
 
                     if (contaCorrenteCedenteEDigito.Length > decimal.One)
                     {
@@ -347,7 +347,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF
 
             // Layout is "0" + carteira (3) + agência (5) + conta + dígito. For example, carteira
             // "9", agência "1234-5", conta "12345" and dígito "6" give "00090123400123456". A
-            // conta taken from the document is used as split and is not padded to 7.
+            // conta taken from the document is split and padded to 7 too.
             var identificacaoDaEmpresaNoBanco = $"0{carteira}{agenciaCedente}{contaCorrenteCedente}{digitoVerificadorDaConta}";
             return identificacaoDaEmpresaNoBanco;
         }

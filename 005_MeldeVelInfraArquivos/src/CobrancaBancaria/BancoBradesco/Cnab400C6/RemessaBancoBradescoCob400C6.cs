@@ -301,7 +301,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400C6
 				{
 					string[] contaSeparadaPeloDigitoVerificador = documento.ContaCedente.Split('-');
 					digitoContaCorrente = string.Empty;
-					contaCorrente = contaSeparadaPeloDigitoVerificador[0];
+					contaCorrente = contaSeparadaPeloDigitoVerificador[0].PadLeft(7, '0');
 					if (contaSeparadaPeloDigitoVerificador.Length > 1)
 					{
 						digitoContaCorrente = contaSeparadaPeloDigitoVerificador[1];

@@ -400,7 +400,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DAY
 
                     digitoVerificadorConta = string.Empty;
 
-                    contaDebito = dadosContaCedente[0];
+                    contaDebito = dadosContaCedente[0].PadLeft(7, '0');
 
                     if (dadosContaCedente.Length > decimal.One)
                     {

@@ -470,12 +470,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
                 : agencia;
 
                 // A document-level account replaces the company account and digit. That account is
-                // not padded to 7 digits, and it has no digit when it contains no hyphen.
+                // padded to 7 digits too, and it has no digit when it contains no hyphen.
                 if (!string.IsNullOrEmpty(documento.ContaCedente?.Trim()))
                 {
                     var cedenteConta = documento.ContaCedente.Split('-');
                     digitoDaConta = string.Empty;
-                    conta = cedenteConta[0];
+                    conta = cedenteConta[0].PadLeft(7, '0');
 
                     if ((decimal)cedenteConta.Length > decimal.One)
                     {

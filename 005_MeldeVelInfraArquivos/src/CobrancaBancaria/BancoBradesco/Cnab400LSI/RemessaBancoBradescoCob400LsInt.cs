@@ -363,7 +363,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400LSI
                 {
                     var contaEDigito = documento.ContaCedente.Split('-');
                     digito = string.Empty;
-                    conta = contaEDigito[0];
+                    conta = contaEDigito[0].PadLeft(7, '0');
                     if(contaEDigito.Length > 1)
                     {
                         digito = contaEDigito[1];

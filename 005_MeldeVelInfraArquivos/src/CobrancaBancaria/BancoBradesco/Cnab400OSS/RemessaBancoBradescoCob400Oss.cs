@@ -399,7 +399,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS
                 {
                     var contaCedente = documento.ContaCedente.Split('-');
                     digitoVerificador = string.Empty;
-                    conta = contaCedente[0];
+                    conta = contaCedente[0].PadLeft(7, '0');
                     if (contaCedente.Length > 1)
                     {
                         digitoVerificador = contaCedente[1];
@@ -409,7 +409,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS
 
             // Example: carteira "9" becomes "009", agency "1234-5" becomes "01234", account
             // "12345" becomes "0012345", digit "6" gives "0009012340012345 6" with no space, that
-            // is "00090123400123456". An account taken from the document is not padded.
+            // is "00090123400123456". An account taken from the document is padded too.
             var identificacaoDaEmpresaNoBanco = "0" + carteira + agencia + conta + digitoVerificador;
 
             return identificacaoDaEmpresaNoBanco;

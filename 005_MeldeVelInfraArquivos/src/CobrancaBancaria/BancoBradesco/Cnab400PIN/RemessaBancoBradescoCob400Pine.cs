@@ -466,7 +466,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PIN
                     var cedente = documento.ContaCedente.Split('-');
 
                     contaCedenteDigito = string.Empty;
-                    contaCedente = cedente[0];
+                    contaCedente = cedente[0].PadLeft(7, '0');
 
                     if (cedente.Length > Decimal.One)
                     {

@@ -328,7 +328,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU
                 {
                     var contaCorrente = documento.ContaCedente.Split('-');
                     digitoConta = string.Empty;
-                    conta = contaCorrente[0];
+                    conta = contaCorrente[0].PadLeft(7, '0');
 
                     if (contaCorrente.Length > 1)
                     {

@@ -413,8 +413,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA
             if (documento.CendenteDifBoleto)
             {
                 // The bill's agency is used only when it is given, padded to 5 digits. Its account
-                // replaces the account number and digit as typed, without padding or symbol
-                // removal, unlike the account from ContaCorrenteCobranca.
+                // replaces the account number (padded to 7) and digit, without symbol removal,
+                // unlike the account from ContaCorrenteCobranca.
                 agenciaCedente = !string.IsNullOrEmpty(documento.AgenciaCedente) ? documento.AgenciaCedente.Split('-')[0].PadLeft(5, '0') : agenciaCedente;
 
                 if (!string.IsNullOrEmpty(documento.ContaCedente?.Trim()))
@@ -423,7 +423,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA
 
                     contaCedenteDigito = string.Empty;
 
-                    contaCedente = contaCedenteComDigito[0];
+                    contaCedente = contaCedenteComDigito[0].PadLeft(7, '0');
 
                     if (contaCedenteComDigito.Length > 1)
                     {

@@ -340,9 +340,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX
                 {
                     var contaArray = documento.ContaCedente.Split('-');
                     contaDv = string.Empty;
-                    // Unlike the default account, the document's account is not padded or stripped
+                    // Like the default account, the document's account is padded to 7, but not stripped
                     // of symbols, and its digit is cleared when absent.
-                    conta = contaArray[0];
+                    conta = contaArray[0].PadLeft(7, '0');
                     if (contaArray.Length > 1)
                     {
                         contaDv = contaArray[1];

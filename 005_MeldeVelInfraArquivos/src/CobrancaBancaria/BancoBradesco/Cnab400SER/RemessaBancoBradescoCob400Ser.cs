@@ -360,7 +360,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER
         /// <summary>
         /// The result is "0" + carriage(3) + agency(5) + account(7) + check digit. For example,
         /// carriage 9, agency 1234-5 and account 12345 with digit 6 give "0009012340012345" + "6".
-        /// A differing issuer's account is used as given, without padding to 7.
+        /// A differing issuer's account is padded to 7 too.
         /// </summary>
         private string ObterIdentificacaoDaEmpresaNoBanco(DocumentoCobranca documento)
         {
@@ -377,7 +377,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER
                 {
                     var contaCedente = documento.ContaCedente.Split('-');
                     contadg = string.Empty;
-                    conta = contaCedente[0];
+                    conta = contaCedente[0].PadLeft(7, '0');
                     if (contaCedente.Length > 1)
                     {
                         contadg = contaCedente[1];

@@ -399,7 +399,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SOF
                 {
                     var valoresConta = documento.ContaCedente.Split('-');
                     digito = string.Empty;
-                    conta = valoresConta[0];
+                    conta = valoresConta[0].PadLeft(7, '0');
 
                     if (valoresConta.Length > 1)
                     {

@@ -386,14 +386,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
 
             if (documento.CendenteDifBoleto)
             {
-                // A document account replaces the file account without padding, and its digit
+                // A document account, padded to 7, replaces the file account, and its digit
                 // becomes empty if it has no "-".
                 agencia = string.IsNullOrEmpty(documento.AgenciaCedente) ? agencia : documento.AgenciaCedente.Split('-')[0].PadLeft(5, '0');
                 if (!string.IsNullOrEmpty(documento.ContaCedente?.Trim()))
                 {
                     string[] cc = documento.ContaCedente.Split('-');
                     digito = string.Empty;
-                    contaCorrente = cc[0];
+                    contaCorrente = cc[0].PadLeft(7, '0');
                     if (cc.Length > 1)
                     {
                         digito = cc[1];

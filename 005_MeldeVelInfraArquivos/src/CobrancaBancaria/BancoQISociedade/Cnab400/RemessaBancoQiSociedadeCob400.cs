@@ -394,7 +394,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                     // With a different cedente account the holder's check digit is dropped; the
                     // digit is filled in only if the account contains '-'.
                     digitoVerificadorConta = string.Empty;
-                    conta = split[0];
+                    conta = split[0].PadLeft(7, '0');
                     if (split.Length > 1)
                     {
                         digitoVerificadorConta = split[1];
@@ -405,7 +405,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
             // The layout is "0", then the portfolio (3 digits), the agency (5), the account and
             // its check digit. For example, portfolio "9", agency "123-4", account "4567" and
             // digit "8" give "0009001230004567" followed by "8". The account from the slip's
-            // cedente is not padded to 7 digits.
+            // cedente is padded to 7 digits too.
             var identificacaoDaEmpresaNoBanco = "0" + carteira + agencia + conta + digitoVerificadorConta;
             return identificacaoDaEmpresaNoBanco;
         }
