@@ -131,7 +131,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCresol
             //Agência cedente 4 digitos
             var agenciaCedente = documento.ContaCorrenteCedente.NumeroDaAgencia.Split(Hifen)[IndiceIniciadoEm0].PadLeft(licenca.AgenciaMascara.Split(Hifen)[IndiceIniciadoEm0].Length, ValorZero).Substring(IndiceIniciadoEm0, licenca.AgenciaMascara.Split(Hifen)[IndiceIniciadoEm0].Length);
             //Carteira 2 digitos
-            var carteira = documento.Carteira;
+            var carteira = documento.Carteira.PadLeft(2, ValorZero);
             //Codigo da conta           
             var tamanhoDaContaDoCedente = licenca.ContaMascara.NoSimbols().Length - NumeroUm;
             // The account length is the mask length minus one, because the mask includes the

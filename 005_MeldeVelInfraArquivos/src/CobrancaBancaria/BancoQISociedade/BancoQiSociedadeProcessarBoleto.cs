@@ -107,7 +107,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade
             agencia = agencia.TrimStart('0').PadLeft(tamanhoAgencia, '0').Substring(0, tamanhoAgencia);
 
             //carteira
-            var carteira = documento.Carteira;
+            var carteira = documento.Carteira.PadLeft(2, '0');
             
             //Conta cedente
             var tamanhoConta = licenca.ContaMascara.Split('-')[0].Length;
