@@ -1,4 +1,6 @@
+using System;
 using FluentMigrator;
+using FluentMigrator.Builders.Alter.Table;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using static MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.ExtencoesParaObjetosDoBancoDeDados;
 using MeldeVel.Dominio.Pagamentos.Parametros;
@@ -14,10 +16,15 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
     {
         private readonly string _nomeDaTabelaParametro = PrefixoDeTabela(nameof(Parametro));
 
-        public override void Up()
+        public override void Up() => RecriarColuna(coluna => coluna.AsInt32(), ObterQuery);
+
+        /// <summary>
+        /// Re-adds ConsiderarValorMoedaDocumento with the given type, filled by queryDoNovoValor from the old value.
+        /// </summary>
+        private void RecriarColuna(Func<IAlterTableColumnAsTypeSyntax, IAlterTableColumnOptionOrAddColumnOrAlterColumnSyntax> tipo, string queryDoNovoValor)
         {
             // Holds each row's value while the original column is dropped; it is removed again at
-            // the end of Up.
+            // the end.
             Alter.Table(_nomeDaTabelaParametro)
                 .AddColumn("ValorTemporario").AsInt32().Nullable();
 
@@ -31,11 +38,11 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             Delete.Column("ConsiderarValorMoedaDocumento")
                 .FromTable(_nomeDaTabelaParametro);
 
-            Alter.Table(_nomeDaTabelaParametro)
-                .AddColumn("ConsiderarValorMoedaDocumento").AsInt32().Nullable();
+            tipo(Alter.Table(_nomeDaTabelaParametro)
+                .AddColumn("ConsiderarValorMoedaDocumento")).Nullable();
 
-            IfDatabase(ConstantesDoBancoDados.SqlServerForMigration).Execute.Sql(ObterQuery);
-            IfDatabase(ConstantesDoBancoDados.HanaForMigration).Execute.Sql(ObterQuery);
+            IfDatabase(ConstantesDoBancoDados.SqlServerForMigration).Execute.Sql(queryDoNovoValor);
+            IfDatabase(ConstantesDoBancoDados.HanaForMigration).Execute.Sql(queryDoNovoValor);
 
             Delete.Column("ValorTemporario")
                 .FromTable(_nomeDaTabelaParametro);
@@ -55,27 +62,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
         /// </summary>
         private string ObterQueryReversao => $"UPDATE \"{_nomeDaTabelaParametro}\" SET \"ConsiderarValorMoedaDocumento\" = CASE WHEN \"ValorTemporario\" = 1 THEN '1' ELSE '0' END";
 
-        public override void Down()
-        {
-            // Down restores ConsiderarValorMoedaDocumento as bool, copying values through the
-            // temporary column as Up does.
-            Alter.Table(_nomeDaTabelaParametro)
-                .AddColumn("ValorTemporario").AsInt32().Nullable();
-
-            IfDatabase(ConstantesDoBancoDados.SqlServerForMigration).Execute.Sql(ObterQueryTemporario);
-            IfDatabase(ConstantesDoBancoDados.HanaForMigration).Execute.Sql(ObterQueryTemporario);
-
-            Delete.Column("ConsiderarValorMoedaDocumento")
-                .FromTable(_nomeDaTabelaParametro);
-
-            Alter.Table(_nomeDaTabelaParametro)
-                .AddColumn("ConsiderarValorMoedaDocumento").AsBoolean().Nullable();
-
-            IfDatabase(ConstantesDoBancoDados.SqlServerForMigration).Execute.Sql(ObterQueryReversao);
-            IfDatabase(ConstantesDoBancoDados.HanaForMigration).Execute.Sql(ObterQueryReversao);
-
-            Delete.Column("ValorTemporario")
-                .FromTable(_nomeDaTabelaParametro);
-        }
+        // Down restores ConsiderarValorMoedaDocumento as bool, copying values through the temporary column as Up does.
+        public override void Down() => RecriarColuna(coluna => coluna.AsBoolean(), ObterQueryReversao);
     }
 }
