@@ -122,7 +122,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400CAN.Regs
         /// BAIRRO DO PAGADOR
         /// </summary>
         [FieldFixedLength(17)]
-        [FieldAlign(AlignMode.Right, ' ')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string Bairro;
 
         /// <summary>
