@@ -48,15 +48,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400CRE.Regi
         public string CodigoCarteira;
 
         /// <summary>
-        /// Left-aligned with '0' fill, so a short value gets zeros appended on the right rather
-        /// than prepended.
+        /// Right-aligned with '0' fill, so a short value gets zeros prepended rather than
+        /// appended on the right.
         /// </summary>
         [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string AgenciaEmpresa;
 
         [FieldFixedLength(7)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string ContaCorrenteEmpresa;
 
         [FieldFixedLength(1)]
