@@ -74,7 +74,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400CRE.Regi
         public string IdentSietma = "MX";
 
         [FieldFixedLength(7)]
-        [FieldAlign(AlignMode.Left, ' ')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencialRemessa;
 
         /// <summary>
