@@ -277,9 +277,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400CRE
                 StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>(),
                 Motivos = new List<OcorrenciaBancariaMotivo>
                 {
-                    new OcorrenciaBancariaMotivo() { Codigo = "03'", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
-                    new OcorrenciaBancariaMotivo() { Codigo = "04'", Descricao = "Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
-                    new OcorrenciaBancariaMotivo() { Codigo = "08'", Descricao = "Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo() { Codigo = "03", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo() { Codigo = "04", Descricao = "Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo() { Codigo = "08", Descricao = "Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
                 },
             });
             // "07" and "08" deal with the payer's direct-debit registration rather than the slip
@@ -365,9 +365,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400CRE
                 StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>(),
                 Motivos = new List<OcorrenciaBancariaMotivo>
                 {
-                    new OcorrenciaBancariaMotivo() { Codigo = "03'", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
-                    new OcorrenciaBancariaMotivo() { Codigo = "04'", Descricao = "Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
-                    new OcorrenciaBancariaMotivo() { Codigo = "08'", Descricao = "Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo() { Codigo = "03", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo() { Codigo = "04", Descricao = "Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo() { Codigo = "08", Descricao = "Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
                 },
             });
             // Adjustments to the depositary and to the participant's control field ("18", "21")
