@@ -14,11 +14,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
         public string TipoDeRegistro = "7";
 
         /// <summary>
-        /// This text field is right-aligned and zero-filled, so a short address is written with
-        /// leading zeros.
+        /// This text field is left-aligned and blank-filled, so a short address is written with
+        /// trailing blanks.
         /// </summary>
         [FieldFixedLength(45)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string Endereco;
 
         [FieldFixedLength(8)]
