@@ -318,10 +318,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF
                 {
                     var contaCorrenteDoCedente = documento.ContaCedente.Split('-');
                     // A beneficiary account without '-' ends up with an empty check digit, unlike
-                    // the second record, which keeps the file account's digit. This account is not
+                    // the second record, which keeps the file account's digit. This account is also
                     // padded to 7 digits.
                     contaDigito = String.Empty;
-                    contaCorrente = contaCorrenteDoCedente[0];
+                    contaCorrente = contaCorrenteDoCedente[0].PadLeft(7, '0');
                     if (contaCorrenteDoCedente.Length > 1M)
                     {
                         contaDigito = contaCorrenteDoCedente[1];
