@@ -201,9 +201,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF
                 {
                     Codigo = "06", Descricao = "Liquidação normal                                     ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado, Motivos = new List<OcorrenciaBancariaMotivo>
                     {
-                        new OcorrenciaBancariaMotivo{Codigo = "03'", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = (int)StatusDeBoletoEnum.Baixado},
-                        new OcorrenciaBancariaMotivo{Codigo = "04'", Descricao = "Compensação Eletrônica                   ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado},
-                        new OcorrenciaBancariaMotivo{Codigo = "08'", Descricao = "Em Cartório                              ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado}
+                        new OcorrenciaBancariaMotivo{Codigo = "03", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = (int)StatusDeBoletoEnum.Baixado},
+                        new OcorrenciaBancariaMotivo{Codigo = "04", Descricao = "Compensação Eletrônica                   ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado},
+                        new OcorrenciaBancariaMotivo{Codigo = "08", Descricao = "Em Cartório                              ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado}
                     }
                 },
                 new OcorrenciaBancaria{Codigo = "09", Descricao = "Baixado Automat. via Arquivo                          ",       StatusTitulo = (int)StatusDeBoletoEnum.Cancelado},
@@ -217,9 +217,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF
 
                 new OcorrenciaBancaria{Codigo = "17", Descricao = "Liquidação após baixa ou Título não registrado        ",      StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado, Motivos = new List<OcorrenciaBancariaMotivo>
                 {
-                    new OcorrenciaBancariaMotivo{Codigo = "03'", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = (int)StatusDeBoletoEnum.Baixado},
-                    new OcorrenciaBancariaMotivo{Codigo = "04'", Descricao = "Compensação Eletrônica                   ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado},
-                    new OcorrenciaBancariaMotivo{Codigo = "08'", Descricao = "Em Cartório                              ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado}
+                    new OcorrenciaBancariaMotivo{Codigo = "03", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = (int)StatusDeBoletoEnum.Baixado},
+                    new OcorrenciaBancariaMotivo{Codigo = "04", Descricao = "Compensação Eletrônica                   ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado},
+                    new OcorrenciaBancariaMotivo{Codigo = "08", Descricao = "Em Cartório                              ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado}
                 }},
                 new OcorrenciaBancaria{Codigo = "18", Descricao = "Acerto de Depositária                                 ",    StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado},
                 new OcorrenciaBancaria{Codigo = "19", Descricao = "Confirmação Receb. Inst. de Protesto                  ",     StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado},
