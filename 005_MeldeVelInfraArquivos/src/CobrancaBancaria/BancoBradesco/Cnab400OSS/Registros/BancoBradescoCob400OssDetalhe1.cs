@@ -67,7 +67,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
         public string CodigoMulta;
 
         [FieldFixedLength(4)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string PercentualMulta;
 
         /// <summary>
