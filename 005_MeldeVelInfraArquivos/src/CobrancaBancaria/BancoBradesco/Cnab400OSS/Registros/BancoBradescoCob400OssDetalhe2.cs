@@ -69,7 +69,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
         [FieldAlign(AlignMode.Right, '0')]
         public string Carteira;
 
-        [FieldFixedLength(3)]
+        [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Agencia;
 
