@@ -34,7 +34,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
         [FieldAlign(AlignMode.Left, ' ')]
         public string Uf;
 
-        [FieldFixedLength(290)]
+        [FieldFixedLength(293)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
