@@ -201,9 +201,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU
                     Descricao  = "Liquidação normal                                     ",StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>(),
                     Motivos = new List<OcorrenciaBancariaMotivo>
                     {
-                        new OcorrenciaBancariaMotivo { Codigo = "03'" ,Descricao = "Liquidação no Guichê de Caixa em Dinheiro",StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
-                        new OcorrenciaBancariaMotivo { Codigo = "04'" ,Descricao = "Compensação Eletrônica                   "     ,StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
-                        new OcorrenciaBancariaMotivo { Codigo = "08'" ,Descricao = "Em Cartório                              "     ,StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
+                        new OcorrenciaBancariaMotivo { Codigo = "03" ,Descricao = "Liquidação no Guichê de Caixa em Dinheiro",StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
+                        new OcorrenciaBancariaMotivo { Codigo = "04" ,Descricao = "Compensação Eletrônica                   "     ,StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
+                        new OcorrenciaBancariaMotivo { Codigo = "08" ,Descricao = "Em Cartório                              "     ,StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
                     }
                 },
                 
@@ -254,9 +254,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU
                     StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(),
                     Motivos = new List<OcorrenciaBancariaMotivo>
                     {
-                        new OcorrenciaBancariaMotivo { Codigo = "03'" ,Descricao = "Liquidação no Guichê de Caixa em Dinheiro",StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
-                        new OcorrenciaBancariaMotivo { Codigo = "04'" ,Descricao = "Compensação Eletrônica                   "     ,StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
-                        new OcorrenciaBancariaMotivo { Codigo = "08'" ,Descricao = "Em Cartório                              "     ,StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
+                        new OcorrenciaBancariaMotivo { Codigo = "03" ,Descricao = "Liquidação no Guichê de Caixa em Dinheiro",StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
+                        new OcorrenciaBancariaMotivo { Codigo = "04" ,Descricao = "Compensação Eletrônica                   "     ,StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
+                        new OcorrenciaBancariaMotivo { Codigo = "08" ,Descricao = "Em Cartório                              "     ,StatusTitulo   = StatusDeBoletoEnum.Baixado.To<int>() },
                     }
                 },
                 new OcorrenciaBancaria
