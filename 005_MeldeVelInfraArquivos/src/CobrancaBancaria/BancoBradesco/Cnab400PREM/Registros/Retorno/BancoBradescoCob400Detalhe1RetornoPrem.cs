@@ -136,11 +136,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Reg
         public string JurosPorAtraso;
 
         /// <summary>
-        /// Has no converter, so the digits are read with the default decimal conversion, not the
-        /// two-decimal one.
+        /// The digits are read with the two-decimal conversion.
         /// </summary>
         [FieldFixedLength(13)]
         [FieldAlign(AlignMode.Right, '0')]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorIof;
 
         [FieldFixedLength(13)]
