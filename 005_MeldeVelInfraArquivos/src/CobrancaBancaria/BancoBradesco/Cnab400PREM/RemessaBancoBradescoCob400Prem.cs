@@ -193,7 +193,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM
       var contaCorrente = this.ContaCorrenteCobranca.ContaCedente.NumeroDaConta?.NoSimbols().PadLeft(7, '0');
       var digitoVerificador = this.ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta?.NoSimbols();
       // For a document with a different cedente, its own agency and account replace the account
-      // holder's. The account is split on '-' to get the digit, and it is not zero-padded.
+      // holder's. The account is split on '-' to get the digit, and it is zero-padded to seven digits.
       if (documento.CendenteDifBoleto)
       {
         noAgencia = !string.IsNullOrEmpty(documento.AgenciaCedente) ? documento.AgenciaCedente.Split('-')[0].PadLeft(5, '0') : noAgencia;
@@ -201,7 +201,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM
         {
           var contaConvenio = documento.ContaCedente.Split('-');
           digitoVerificador = string.Empty;
-          contaCorrente = contaConvenio[0];
+          contaCorrente = contaConvenio[0].PadLeft(7, '0');
           if (contaConvenio.Length > 1)
           {
             digitoVerificador = contaConvenio[1];
