@@ -107,7 +107,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA
 
         private BancoBradescoCob400Detalhe2Zenveren ObterRegistroDetalhe2(DocumentoCobranca documento)
         {
-            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto };
+            var tiposDeMensagens = new List<TipoMensagemEnum> { TipoMensagemEnum.Multa, TipoMensagemEnum.Juros, TipoMensagemEnum.Protesto, TipoMensagemEnum.Outras };
 
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
 
@@ -123,8 +123,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA
                 .Where(x => tiposDeMensagens.Contains(x.TipoEnum)
                     && destinoMensagenm.Contains(x.DestinoEnum)).ToList();
 
-            // Detail 2 is built only when there is a second discount or a fine, interest or
-            // protest message. Returning null before the sequence call keeps record numbers
+            // Detail 2 is built only when there is a second discount or a fine, interest, protest
+            // or other message. Returning null before the sequence call keeps record numbers
             // contiguous when the record is left out.
             if (!mensagensDescontos2eMais.Any() && !outrasMensagens.Any()) return null;
 
@@ -178,8 +178,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA
                 registro.Mensagem3 = mensagemProtesto.Descricao.NoAccents().ToUpper().RemoverTagHtml();
             }
 
-            // outrasMensagens only holds Multa, Juros and Protesto, so this lookup never matches
-            // and Mensagem4 stays unset.
+            // An 'other' message for the remittance fills Mensagem4.
             var mensagemOutras = outrasMensagens.FirstOrDefault(x =>
                   x.TipoEnum == TipoMensagemEnum.Outras
                   && destinoMensagenm.Contains(x.DestinoEnum));
