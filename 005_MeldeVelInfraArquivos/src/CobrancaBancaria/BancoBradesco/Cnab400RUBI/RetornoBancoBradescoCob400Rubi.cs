@@ -139,12 +139,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RUBI
                 
                 var dataCredito = detalhe1Retorno.DataPagamento;
                 var dataOcorrencia = detalhe1Retorno.DataDaOcorrencia.ConverteDataParaString("dd/MM/yyyy");
-                // A payment needs a credit date and an abatement above zero.
-                var pagamento = dataCredito != DateTime.MinValue && detalhe1Retorno.ValorAbatimento > 0;
-                // A written-off title with an abatement is also a payment, using the occurrence
+                // A payment needs a credit date and a credited value above zero.
+                var pagamento = dataCredito != DateTime.MinValue && detalhe1Retorno.ValorDoCredito > 0;
+                // A written-off title with a credited value is also a payment, using the occurrence
                 // date as credit date.
                 if (!pagamento && ocorrenciaBancaria?.StatusTitulo == StatusDeBoletoEnum.Baixado.To<int>() &&
-                    detalhe1Retorno.ValorAbatimento > 0)
+                    detalhe1Retorno.ValorDoCredito > 0)
                 {
                     dataCredito = detalhe1Retorno.DataDaOcorrencia;
                     pagamento = true;
