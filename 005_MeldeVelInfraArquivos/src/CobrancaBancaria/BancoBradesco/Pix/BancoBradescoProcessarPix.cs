@@ -49,7 +49,7 @@ public class BancoBradescoProcessarPix : BaseProcessadorDeBoleto
 
     private string CalculaDigitoDoBancoEObterNumero(string numeroBanco)
     {
-        return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco + "-" +
+        return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco.Split('-')[0] + "-" +
                                   _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
     }
 
