@@ -124,7 +124,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Pix.Pix750
             var retorno = recordString.StartsWith(
                                     $"{"9"}" +
                                     $"{EnumTipoDeArquivo.Retorno.To<int>()}")
-                                    && recordString.Substring(1, 8).Equals(BancoIspb.ObterPor("237").CodigoIspb ?? "");
+                                    && recordString.Substring(4, 8).Equals(BancoIspb.ObterPor("237").CodigoIspb ?? "");
             return retorno;
         }
 
