@@ -161,8 +161,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoC6.Cnab400
         }
 
         /// <summary>
-        /// True only when both discount 2 and discount 3 exist; a single extra discount does not
-        /// switch to the optional record and is dropped.
+        /// True when discount 2 or discount 3 exists; either one switches to the optional record.
         /// </summary>
         private bool PossuiDescontosOpcionais(DocumentoCobranca documento)
         {
@@ -173,7 +172,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoC6.Cnab400
                 .Where(x => x.TipoEnum == TipoMensagemEnum.Desconto && x.Codigo > 1)
                 .OrderBy(x => x.Codigo)
                 .ToList();
-            if (!outrosDescontos.Where(x => x.Codigo == CodigoDesconto2).Any() ||
+            if (!outrosDescontos.Where(x => x.Codigo == CodigoDesconto2).Any() &&
                 !outrosDescontos.Where(x => x.Codigo == CodigoDesconto3).Any())
                 return false;
             return true;
