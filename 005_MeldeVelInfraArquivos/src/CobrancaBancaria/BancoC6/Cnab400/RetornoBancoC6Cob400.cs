@@ -196,10 +196,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoC6.Cnab400
                 foreach (var motivo in listaMotivoOcorrencia)
                 {
                     var ocorrenciaBancariaMotivo = ocorrencia?.Motivos.FirstOrDefault(m => m.Codigo == motivo);
-                    // An unknown "00" reason is dropped as filler. Any other unknown code is kept
+                    // An unknown "0000" reason is dropped as filler. Any other unknown code is kept
                     // with an empty description. If the event code itself is not in the table,
-                    // every reason except "00" is kept that way.
-                    if (ocorrenciaBancariaMotivo == null && motivo == "00")
+                    // every reason except "0000" is kept that way.
+                    if (ocorrenciaBancariaMotivo == null && motivo == "0000")
                         continue;
 
                     var newMotivo = new MotivoOcorrencia
