@@ -983,7 +983,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoC6
             List<OcorrenciaBancariaMotivo> ocorrenciaBancariaMotivosCodigosOcorrencia8 = new List<OcorrenciaBancariaMotivo>();
             ocorrenciaBancariaMotivosCodigosOcorrencia8.Add(new OcorrenciaBancariaMotivo
                                                           {
-                                                              Codigo = "9201'",
+                                                              Codigo = "9201",
                                                               Descricao = "liquidação em cartório",
                                                               StatusTitulo = StatusDeBoletoEnum.BaixaEmCartorio.To<int>()
                                                           }
@@ -1001,14 +1001,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoC6
 
             ocorrenciaBancariaMotivosCodigosOcorrencia9.Add(new OcorrenciaBancariaMotivo
                                                           {
-                                                              Codigo = "9202'",
+                                                              Codigo = "9202",
                                                               Descricao = "Liquidação no Guichê de Caixa em Dinheiro",
                                                               StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
                                                           }
                                                               );
             ocorrenciaBancariaMotivosCodigosOcorrencia9.Add(new OcorrenciaBancariaMotivo
                                                           {
-                                                              Codigo = "9237'",
+                                                              Codigo = "9237",
                                                               Descricao = "Compensação Eletrônica                   ",
                                                               StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
                                                           }
@@ -1016,7 +1016,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoC6
 
             ocorrenciaBancariaMotivosCodigosOcorrencia9.Add(new OcorrenciaBancariaMotivo
                                                           {
-                                                              Codigo = "9206'",
+                                                              Codigo = "9206",
                                                               Descricao = "Em Cartório                              ",
                                                               StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
 
