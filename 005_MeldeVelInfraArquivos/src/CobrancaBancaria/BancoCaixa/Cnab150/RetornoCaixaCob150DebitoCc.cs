@@ -129,9 +129,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab150
         }
 
         /// <summary>
-        /// Chooses the record type by the first character of the line, as A, B, F or Z. Segment E
-        /// is registered with the engine but never selected, so any other leading character, E
-        /// included, stops the read with an exception.
+        /// Chooses the record type by the first character of the line, as A, B, E, F or Z. Any
+        /// other leading character stops the read with an exception.
         /// </summary>
         private Type RecordSelector(MultiRecordEngine engine, string recordString)
         {
@@ -151,6 +150,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab150
             else if (this.SeForSegmentoB(recordString))
             {
                 type2 = typeof(BancoCaixaCob150SegmentoB);
+                return true;
+            }
+            else if (recordString.StartsWith("E"))
+            {
+                type2 = typeof(BancoCaixaCob150SegmentoE);
                 return true;
             }
 
