@@ -33,11 +33,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
         public string TipoDeInscricaoEmpresa;
 
         /// <summary>
-        /// Left alignment pads on the right, so a short value gets trailing zeros: "123" is written
-        /// as "12300000000000".
+        /// Right alignment pads on the left, so a short value gets leading zeros: "123" is written
+        /// as "00000000000123".
         /// </summary>
         [FieldFixedLength(14)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaIncricaoEmpresa;
 
         [FieldFixedLength(3)]
@@ -143,11 +143,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
         public DateTime DataEmissao;
 
         [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Instrucao1;
 
         [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Instrucao2;
 
         [FieldFixedLength(13)]
@@ -407,10 +407,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400.Registros
         public string Agencia;   //Numérico com até 4 dígitos. Enviar Agência com CD, caso seja conta da Caixa
 
         /// <summary>
-        /// Left alignment with '0' pads on the right, so "12345" is written as "1234500".
+        /// Right alignment with '0' pads on the left, so "12345" is written as "0012345".
         /// </summary>
         [FieldFixedLength(7)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Convenio;   //Numérico com 7 dígitos. Conforme acertado com o Gerente
 
         [FieldFixedLength(9)]
