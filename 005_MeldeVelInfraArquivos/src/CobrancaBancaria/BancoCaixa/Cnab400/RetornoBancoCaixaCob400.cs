@@ -72,7 +72,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab400
             // Cleared first so that reading again replaces the earlier events instead of adding to
             // them.
             ContaCorrenteCobranca.OcorrenciasCobranca.Clear();
-            var header = listaDeRegistrosDoArquivoDeExtrato.Where(c => c.GetType() == typeof (BancoCaixaCob400Header)).Cast<BancoCaixaCob400Header>().FirstOrDefault();
+            var header = listaDeRegistrosDoArquivoDeExtrato.Where(c => c.GetType() == typeof (BancoCaixaCob400HeaderRetorno)).Cast<BancoCaixaCob400HeaderRetorno>().FirstOrDefault();
             var detalhes1 = listaDeRegistrosDoArquivoDeExtrato.Where(c => c.GetType() == typeof(BancoCaixaCob400Detalhe1Retorno)).Cast<BancoCaixaCob400Detalhe1Retorno>().ToList();
             if (header != null)
             {
