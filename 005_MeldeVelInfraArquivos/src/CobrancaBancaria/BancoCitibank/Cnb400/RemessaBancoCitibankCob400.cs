@@ -227,8 +227,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400
             var desconto1 = mensagens.FirstOrDefault();
             if (desconto1 != null)
             {
-                // Discount 1 date is written as six-digit ddMMyy text, e.g. 5 March 2025 becomes
-                // "050325", while discount 2 is passed as a date value.
+                // Discount dates are written as six-digit ddMMyy text, e.g. 5 March 2025 becomes
+                // "050325".
                 registroDetalhe1.DataLimiteDesconto = desconto1.Data.ToString("ddMMyy");
                 registroDetalhe1.ValorDesconto = desconto1.Valor;
             }
@@ -237,7 +237,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400
 
             if (desconto2 == null)
                 return;
-            registroDetalhe1.DataDescontoLimte2 = desconto2.Data;
+            registroDetalhe1.DataDescontoLimte2 = desconto2.Data.ToString("ddMMyy");
             registroDetalhe1.ValorDesconto2 = desconto2.Valor;
         }
 

@@ -51,12 +51,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400.Registro
 		public string TipoCodigoBarra;
 
 		/// <summary>
-		/// ConverterKind.Date parses "ddMMyy", so a blank or zero-filled date here fails the whole
-		/// line.
+		/// Kept as text, like DataLimiteDesconto, so a slip without a second discount writes zeros.
 		/// </summary>
 		[FieldFixedLength(6)]
-		[FieldConverter(ConverterKind.Date, "ddMMyy")]
-		public DateTime DataDescontoLimte2;
+		[FieldAlign(AlignMode.Right, '0')]
+		public string DataDescontoLimte2;
 
 		/// <summary>
 		/// TwoDecimalsConverter puts two implied decimals on the digits, so "0000000012345" reads
