@@ -53,7 +53,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400.Registro
         /// Written as day, month and two-digit year, so a date takes exactly the 6 columns.
         /// </summary>
         [FieldFixedLength(6)]
-        [FieldConverter(ConverterKind.DateMultiFormat, "ddMMyy")]
+        [FieldConverter(ConverterKind.Date, "ddMMyy")]
         public DateTime DataGeracao;
 
         [FieldFixedLength(5)]
