@@ -156,7 +156,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400
             if (documento.DiasProtesto > 0
                 && (instrucoes.Contains(documento.CodigoInstrucao1 ?? "") || instrucoes.Contains(documento.CodigoInstrucao2 ?? "")))
             {
-                registroDetalhe1.Instrucao1 = documento.CodigoInstrucao1;
+                registroDetalhe1.Instrucao1 = "06";
                 registroDetalhe1.DiasValidadeInstrucao = documento.DiasProtesto.ToString();
             }
 
