@@ -81,9 +81,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank.Cnb400
 				foreach (var motivo in motivos)
 				{
 					OcorrenciaBancariaMotivo ocorrenciaBancariaMotivo = ocorrenciaBancaria?.Motivos.FirstOrDefault(m => m.Codigo == motivo);
-					// Code "000" is skipped only when it is not in the table. Unknown codes are
+					// Code "00" is skipped only when it is not in the table. Unknown codes are
 					// still kept, with an empty description.
-					if (ocorrenciaBancariaMotivo == null && motivo == "000") continue;
+					if (ocorrenciaBancariaMotivo == null && motivo == "00") continue;
 					var motivoOcorrencia = new MotivoOcorrencia
 					{
 						Codigo = ocorrenciaBancariaMotivo?.Codigo ?? motivo,
