@@ -235,10 +235,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCitibank
             motivosDeOcorrencia.Add(new OcorrenciaBancaria { Codigo = "53", Descricao = "Custa de protesto                                                          ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() });
             motivosDeOcorrencia.Add(new OcorrenciaBancaria { Codigo = "95", Descricao = "Instrução Negativação Cumprida (cliente mudou-se)                          ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() });
             // Code "96" (payment intention) leaves the status unchanged. Its cancellation, code
-            // "97", sets Cancelado. That marks the whole slip as cancelled, not just the
-            // intention.
+            // "97", also sets NaoAlterar. Only the intention ends, and the slip keeps its
+            // current status.
             motivosDeOcorrencia.Add(new OcorrenciaBancaria { Codigo = "96", Descricao = "Intenção de Pagamento                                                      ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() });
-            motivosDeOcorrencia.Add(new OcorrenciaBancaria { Codigo = "97", Descricao = "Cancelamento da Intenção de Pagamento                                      ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>() });
+            motivosDeOcorrencia.Add(new OcorrenciaBancaria { Codigo = "97", Descricao = "Cancelamento da Intenção de Pagamento                                      ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() });
 
             return motivosDeOcorrencia;
         }
