@@ -258,7 +258,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCresol.Cnab400
                 var conta = documento.ContaCedente?.Trim();
                 var split = !string.IsNullOrEmpty(conta) ? conta.Split('-') : Enumerable.Empty<string>().ToArray();
                 digitoVerificadorContaCorrente = split.Length > 1 ? split[1] : digitoVerificadorContaCorrente;
-                contaCorrente = split.Length >= 1 ? split[0] : contaCorrente;
+                contaCorrente = split.Length >= 1 ? split[0].NoSimbols().PadLeft(7, '0') : contaCorrente;
             }
             //Primeiro zero fixo, a carteira é fixa em 3 caracteres agencia em 5, conta corrente em 7 e digito conta em 1.
             var identificacaoDaEmpresaNoBanco = 0 + carteira + agencia + contaCorrente + digitoVerificadorContaCorrente;
