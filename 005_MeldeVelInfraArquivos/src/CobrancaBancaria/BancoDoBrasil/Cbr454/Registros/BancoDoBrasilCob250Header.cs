@@ -32,7 +32,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cbr454.Registro
         [FieldFixedLength(3)]
         public string NumeroDaCarteira;//3
         //21 - 23 Numeric VARIAÇÃO DA CARTEIRA
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         [FieldFixedLength(3)]
         public string VariacaoCarteira;//3
         //24 - 29 Numeric ZEROS
