@@ -17,7 +17,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab150.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string AgenciaDebito;
         [FieldFixedLength(14)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string IdDoClienteNoBanco;
 
         [FieldFixedLength(8)]
