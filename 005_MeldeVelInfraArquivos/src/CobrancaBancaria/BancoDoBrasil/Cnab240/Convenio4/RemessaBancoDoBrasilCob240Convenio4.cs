@@ -318,9 +318,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
             if (documento.MoedaEstrangeira) return;
 
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
-            // Only the first discount message aimed at the remittance is used, in list order; the
-            // R segment instead sorts discounts by code.
-            var mensagemDesconto = documento.Mensagens.FirstOrDefault(d => d.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagenm.Contains(d.DestinoEnum));
+            // Only the lowest-coded discount message aimed at the remittance is used, matching the
+            // order the R segment uses for discounts two and three.
+            var mensagemDesconto = documento.Mensagens.OrderBy(x => x.Codigo).FirstOrDefault(d => d.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagenm.Contains(d.DestinoEnum));
 
             if (mensagemDesconto == null) return;
 
