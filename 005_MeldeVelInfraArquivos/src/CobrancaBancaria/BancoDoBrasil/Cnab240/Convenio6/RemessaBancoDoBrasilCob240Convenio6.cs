@@ -327,9 +327,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
         {
             var mensagensAplicaveis = documento.Mensagens;
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
-            // Takes the first discount in message order. Unlike the R segment, this list is not
+            // Takes the first discount in code order. Like the R segment, this list is
             // sorted by Codigo.
-            var desconto = mensagensAplicaveis.FirstOrDefault(d => d.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagenm.Contains(d.DestinoEnum));
+            var desconto = mensagensAplicaveis.Where(d => d.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagenm.Contains(d.DestinoEnum)).OrderBy(d => d.Codigo).FirstOrDefault();
             if (desconto == null) return;
             segmentoP.CodigoDesconto = desconto.CodigoInstrucao;
             segmentoP.DataDesconto1 = desconto.Data.ToString("ddMMyyyy");
