@@ -388,7 +388,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
         }
 
         /// <summary>
-        /// Takes the first discount message in list order that goes to the remittance. No match
+        /// Takes the discount message with the lowest Codigo that goes to the remittance. No match
         /// leaves the discount fields of P unset.
         /// </summary>
         private static void PreencherDesconto1(
@@ -396,7 +396,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Conveni
             BancoDoBrasilCob240SegmentoP segmentoP)
         {
             var destinoMensagenm = new List<DestinoMensagenEnum> { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
-            var desconto1 = documento.Mensagens.FirstOrDefault(
+            var desconto1 = documento.Mensagens.OrderBy(d => d.Codigo).FirstOrDefault(
                 d => d.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagenm.Contains(d.DestinoEnum));
             if (desconto1 == null)
             {
