@@ -8,8 +8,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registr
     /// discounts, the fine, messages 3 and 4, and the automatic debit account, and it is exactly
     /// 240 characters in declaration order. ValorDesconto2 and ValorDesconto3 go through
     /// TwoDecimalsConverter. ValorMulta is a raw zero-padded string, so the caller must pass it
-    /// already formatted. AgenciaDebito is left-aligned with '0' padding, so a four-digit agency
-    /// gets a trailing zero rather than a leading one. The Segmento, TipoDeRegistro and AcaoRemessa
+    /// already formatted. AgenciaDebito is right-aligned with '0' padding, so a four-digit agency
+    /// gets a leading zero. The Segmento, TipoDeRegistro and AcaoRemessa
     /// fields share the same columns as in segments P and Q, which lets a reader tell the three
     /// detail types apart at column 14.
     /// </summary>
@@ -129,7 +129,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240.Registr
 
         // 211 - 215
         [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string AgenciaDebito;
 
         // 216 - 216
