@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
 		///<summary>
 		/// Tava do Juros do comprador
 		///</summary>
-		[FieldFixedLength( 1 )]
+		[FieldFixedLength( 5 )]
 		[FieldAlign( AlignMode.Right, '0' )]
 		public String TaxaDeJurosComprador;
 
@@ -370,7 +370,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
 		///<summary>
 		/// Brancos
 		///</summary>
-		[FieldFixedLength( 252 )]
+		[FieldFixedLength( 279 )]
 		[FieldAlign( AlignMode.Left, ' ' )]
 		public String Brancos2;
 
