@@ -106,7 +106,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
             {
                 // With no fine message, the record is still sent when write-off days exist,
                 // carrying only the days.
-                return documento.DiasParaBaixaDevolucao > 0 ? registroDetalhe1 : null;
+                if (documento.DiasParaBaixaDevolucao <= 0) return null;
+                registroDetalhe1.SequencialArquivo = ObterSequencialRegistroNoArquivo().ToString();
+                return registroDetalhe1;
             }
             var mensagem = listaDeMensagens.FirstOrDefault(m=>m.TipoEnum==TipoMensagemEnum.Multa);
             // A fine message with a zero value drops the whole record, even when write-off days
