@@ -168,10 +168,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
                     progresso?.Invoke(registroAtual, totalDeRegistros, mensagem);
                 }
 
-                // Pairs the detail with the first instant-payment line whose sequence is greater.
-                // This relies on those lines being in file order; with none after it the Pix
-                // fields stay null.
-                var detalhePix = detalhesPix.FirstOrDefault(x => ConvertExtentions.To<int>(x.SequencialArquivo) > ConvertExtentions.To<int>(detalhe1Retorno.SequencialArquivo));
+                // Pairs the detail with the first instant-payment line whose sequence is greater
+                // and comes before the next detail.
+                // This relies on those lines being in file order; with none before the next detail
+                // the Pix fields stay null.
+                var proximoSequencial = registroAtual < detalhes.Count ? ConvertExtentions.To<int>(detalhes[registroAtual].SequencialArquivo) : int.MaxValue;
+                var detalhePix = detalhesPix.FirstOrDefault(x => ConvertExtentions.To<int>(x.SequencialArquivo) > ConvertExtentions.To<int>(detalhe1Retorno.SequencialArquivo)
+                    && ConvertExtentions.To<int>(x.SequencialArquivo) < proximoSequencial);
                 // The reason field is cut into two-character codes, e.g. "0312" gives "03" and
                 // "12".
                 var codigosMotivo = ExtensoesDeString.ListaDeStringsPorGroupDe(detalhe1Retorno.MotivoOcorrencia, 2);
