@@ -110,7 +110,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
                     registroDetalheMulta.DiasParaRecebimento = documento.DiasParaBaixaDevolucao.ToString("000");
             }
             if (mensagens.Count() == 0)
-                return documento.DiasParaBaixaDevolucao > 0? registroDetalheMulta : null;
+            {
+                if (documento.DiasParaBaixaDevolucao <= 0)
+                    return null;
+                registroDetalheMulta.SequencialArquivo = ObterSequencialRegistroNoArquivo().ToString();
+                return registroDetalheMulta;
+            }
 
             var mensagemMulta = mensagens.FirstOrDefault(m => m.TipoEnum == TipoMensagemEnum.Multa);
             // Once a multa message exists, a zero Valor suppresses the whole line. This includes
