@@ -125,8 +125,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
 
             var header =
                 listaDeRegistrosDoArquivo
-                    .Where(c => c.GetType() == typeof(BancoDoBrasilCbr641Header))
-                    .Cast<BancoDoBrasilCbr641Header>()
+                    .Where(c => c.GetType() == typeof(BancoDoBrasilCbr641HeaderRetorno))
+                    .Cast<BancoDoBrasilCbr641HeaderRetorno>()
                     .FirstOrDefault();
 
             var listaDetalhe1 =
@@ -278,7 +278,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
                 // and the modality is set to 2.
                 if (detalhe1Retorno.Ocorrencia == ocorrenciaDescontada72)
                 {
-                    if(ocorrenciaBancaria1.ValorCredito < ocorrenciaBancaria1.ValorPago && ocorrenciaBancaria1.JurosDoDesconto > 0)
+                    if(valorDoPago < ocorrenciaBancaria1.ValorPago && ocorrenciaBancaria1.JurosDoDesconto > 0)
                     {
                         ocorrenciaBancaria1.ValoresDescontoDuplicataVemDoLayout = true;
                         ocorrenciaBancaria1.ModalidadeId = 2;
