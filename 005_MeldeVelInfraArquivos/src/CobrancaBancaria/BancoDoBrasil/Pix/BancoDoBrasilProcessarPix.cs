@@ -48,7 +48,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Pix
 
             var digitoVerificador = _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]);
 
-            return numeroBanco + "-" + digitoVerificador.To<string>();
+            return numeroBanco.Split('-')[0] + "-" + digitoVerificador.To<string>();
         }
 
         /// <summary>
