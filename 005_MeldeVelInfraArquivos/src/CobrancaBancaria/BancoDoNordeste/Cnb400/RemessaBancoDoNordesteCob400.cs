@@ -90,7 +90,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400
             var detalheRegistro01 = new BancoDoNordesteCob400Detalhe1Titulo
             {
                 AgenciaCedente = ContaCorrenteCobranca.ContaCedente.NumeroDaAgencia.RemovaSimbolos(),
-                ContaCedente = ContaCorrenteCobranca.ContaCedente.NumeroDaConta.RemovaSimbolos(),
+                ContaCedente = ContaCorrenteCobranca.ContaCedente.NumeroDaConta.Split('-')[0].RemovaSimbolos(),
                 DigitoContaCedente = digitoDaConta,
                 NumeroControle = documento.NumeroControle,
                 DataVencimento = documento.DataVencimento,
@@ -219,7 +219,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400
 
         /// <summary>
         /// The header draws the first sequence number, so it must be built before any detail line.
-        /// Unlike the detail lines, the account number is sent without removing symbols.
         /// </summary>
         private BancoDoNordesteCob400Header ObterRegistroHeaderArquivo()
             => new BancoDoNordesteCob400Header
@@ -227,7 +226,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400
                 CodigoServico = "01",
                 LiteralServico = "COBRANCA",
                 AgenciaCedente = ContaCorrenteCobranca.ContaCedente.NumeroDaAgencia.RemovaSimbolos(),
-                ContaCedente = ContaCorrenteCobranca.ContaCedente.NumeroDaConta,
+                ContaCedente = ContaCorrenteCobranca.ContaCedente.NumeroDaConta.Split('-')[0].RemovaSimbolos(),
                 DigitoContaCedente = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta,
                 NomeCliente = ContaCorrenteCobranca.Cedente.Nome.RemoverAcentos().ToUpper(),
                 DataGeracao = DateTime.Today,
