@@ -87,9 +87,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoNordeste.Cnb400
                     progresso?.Invoke(contador, total, mensagem);
                 }
                 
-                // The reason field is split into three-character codes; for example "001002" gives
-                // "001" and "002".
-                var listaDeCodigos = detalhe1Retorno.MotivoRejeicao.Trim().ListaDeStringsPorGroupDe(3);
+                // The reason field is split into two-character codes; for example "0102" gives
+                // "01" and "02".
+                var listaDeCodigos = detalhe1Retorno.MotivoRejeicao.Trim().ListaDeStringsPorGroupDe(2);
 
                 var oco = ocorrenciaBancaria.FirstOrDefault(x => x.Codigo == detalhe1Retorno.Ocorrencia);
                 var listaDeMotivos = new List<MotivoOcorrencia>();
