@@ -168,7 +168,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoFibra.Cnab400.Registros
         // Instrução nº2 - Dias para protesto (opcional)
 
         [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Instrucao2;
 
         // 160 a 172 Caractere - Zeros – 13
