@@ -68,7 +68,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara
 
             // Only the part before any existing dash is used, so calling this on "033-7" gives the
             // same result as on "033".
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11((numeroBanco.Split('-'))[Zero]).To<string>()}";
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{(numeroBanco.Split('-'))[Zero]}-{_moduloDeCalculo.CalculaDigitoModulo11((numeroBanco.Split('-'))[Zero]).To<string>()}";
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
