@@ -83,7 +83,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400.Cartei
                 Agencia = ContaCorrenteCobranca.ContaCedente.NumeroDaAgencia,
                 Conta = ContaCorrenteCobranca.ContaCedente.NumeroDaConta,
                 BancoCobranca = ContaCorrenteCobranca.BancoNumero,
-                TipoInscricaoEmpresa = ObterTipoDeInscricao(documento.Cedente.TipoDeInscricao).To<int>(),
+                TipoInscricaoEmpresa = ObterTipoDeInscricao(ContaCorrenteCobranca.Cedente.TipoDeInscricao).To<int>(),
                 InscricaoEmpresa = ContaCorrenteCobranca.Cedente.CnpjCpf.NoSimbols(),
                 Aceite = documento.Aceito,
                 CodigoOcorrencia = ContaCorrenteCobranca.AcaoRemessa,
