@@ -97,12 +97,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400.Cartei
             // occurrences from earlier files.
             ContaCorrenteCobranca.OcorrenciasCobranca.Clear();
 
-            var reHeader = listaDeRegistrosDoArquivoDeExtrato.Where(c => c.GetType() == typeof(BancoGuanabaraCob400Header)).Cast<BancoGuanabaraCob400Header>().FirstOrDefault();
+            var reHeader = listaDeRegistrosDoArquivoDeExtrato.Where(c => c.GetType() == typeof(BancoGuanabaraCob400HeaderRetorno)).Cast<BancoGuanabaraCob400HeaderRetorno>().FirstOrDefault();
             var registrosDetalhes = listaDeRegistrosDoArquivoDeExtrato.Where(c => c.GetType() == typeof(BancoGuanabaraCob400Detalhe1Retorno)).Cast<BancoGuanabaraCob400Detalhe1Retorno>().ToList();
 
             if (reHeader != null)
             {
-                ContaCorrenteCobranca.DataDoArquivo = reHeader.DataGeracao;
+                ContaCorrenteCobranca.DataDoArquivo = reHeader.DataGeracao.ConverteStringParaData("ddMMyy");
                 ContaCorrenteCobranca.NomeArquivo = Path.GetFileName(ContaCorrenteCobranca.NomeArquivo);
                 ContaCorrenteCobranca.Banco = reHeader.Banco;
             }
