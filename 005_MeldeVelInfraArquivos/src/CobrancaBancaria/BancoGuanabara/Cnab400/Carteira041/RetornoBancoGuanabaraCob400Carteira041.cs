@@ -131,7 +131,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400.Cartei
         {
             ContaCorrenteCobranca.OcorrenciasCobranca.Clear();
 
-            var header = listaDeRegistrosDoArquivoDeExtrato.Where(c => c.GetType() == typeof(BancoGuanabaraCob400Header)).Cast<BancoGuanabaraCob400Header>().FirstOrDefault();
+            var header = listaDeRegistrosDoArquivoDeExtrato.Where(c => c.GetType() == typeof(BancoGuanabaraCob400HeaderRetorno)).Cast<BancoGuanabaraCob400HeaderRetorno>().FirstOrDefault();
 
             var ocorrenciasCobranca = listaDeRegistrosDoArquivoDeExtrato
                                       .Where(c => c.GetType() == typeof(BancoGuanabaraCob400Detalhe1Retorno))
@@ -142,7 +142,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400.Cartei
             // Without a header the account's file date and bank are left as they were.
             if (header != null)
             {
-                ContaCorrenteCobranca.DataDoArquivo = header.DataGeracao;
+                ContaCorrenteCobranca.DataDoArquivo = header.DataGeracao.ConverteStringParaData("ddMMyy");
                 ContaCorrenteCobranca.NomeArquivo = Path.GetFileName(ContaCorrenteCobranca.NomeArquivo);
                 ContaCorrenteCobranca.Banco = header.Banco;
             }
