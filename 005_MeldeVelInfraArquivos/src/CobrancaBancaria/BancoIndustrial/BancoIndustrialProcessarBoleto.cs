@@ -63,7 +63,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial
         {
             // Any existing "-digit" suffix is dropped before the modulo 11 digit is appended. For
             // example, "604-x" becomes "604-" plus the digit calculated for "604".
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
@@ -147,7 +147,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial
         private string CalcularNossoNumero()
         {
             var nextNossoNumero = ObterProximoNossoNumero(0);
-            var numeroAgencia = ContaCorrenteCobranca.ContaCedente.NumeroDaAgencia.RemovaSimbolos();
+            var numeroAgencia = ContaCorrenteCobranca.ContaCedente.NumeroDaAgencia.Split('-')[0].RemovaSimbolos();
             numeroAgencia = numeroAgencia.PadLeft(4, '0');
 
             var carteira = ContaCorrenteCobranca.Carteira.Codigo.PadLeft(3, '0');
