@@ -297,7 +297,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIndustrial.Cnab400
                 {
                     Codigo = "24",
                     Descricao = "Confirma recebimento de ordem de não protestar        ",
-                    StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                    StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
                 },
                 new OcorrenciaBancaria
                 {
