@@ -69,7 +69,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter
             // removed before the digit is recalculated, so repeated calls do not stack digits.
             return string.IsNullOrEmpty(numeroBanco)
                 ? numeroBanco
-                : numeroBanco + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
+                : numeroBanco.Split('-')[0] + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
         }
 
         /// <summary>
@@ -209,11 +209,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter
                     // becomes "0012".
                     d.ContaCorrenteCedente.NumeroDaAgencia = d.ContaCorrenteCedente.NumeroDaAgencia.TrimStart('0').PadLeft(4, '0');
 
-                    // Reinserts a hyphen before the last character of NossoNumero. Since
-                    // CalcularNossoNumero already returns "number-digit", a freshly calculated
-                    // value ends up with two hyphens, such as "123-4" becoming "123--4". A null
+                    // Reinserts a hyphen before the last character of NossoNumero, unless one is
+                    // already there, as in the "number-digit" value from CalcularNossoNumero. A null
                     // NossoNumero throws here.
-                    d.NossoNumero = $"{d.NossoNumero.Substring(0, d.NossoNumero.Length - 1)}-{d.NossoNumero.Substring(d.NossoNumero.Length - 1, 1)}";
+                    if (d.NossoNumero.Length < 2 || d.NossoNumero[d.NossoNumero.Length - 2] != '-')
+                        d.NossoNumero = $"{d.NossoNumero.Substring(0, d.NossoNumero.Length - 1)}-{d.NossoNumero.Substring(d.NossoNumero.Length - 1, 1)}";
 
                 });
                 
