@@ -143,7 +143,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400
             // Order 2 and 3 map to the second and third discounts; order 1 goes in the detail
             // record. Percent values drop separators, so 2.50 becomes "250", and the value is
             // zeroed; a fixed amount leaves the percent as "0".
-            IMensagem descontoUm = mensagens.FirstOrDefault(c => c.Ordem == 2 && destinoMensagem.Contains(c.DestinoEnum));
+            IMensagem descontoUm = mensagens.FirstOrDefault(c => c.Ordem == 2 && c.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagem.Contains(c.DestinoEnum));
             if (descontoUm != null)
             {
                 bdoDetalhe2.PercentualDesconto2 = descontoUm.CodigoInstrucao.To<int>() == TipoDescontoGenericoEnum.DescontoPercentual.To<int>()
@@ -156,7 +156,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400
                 bdoDetalhe2.DataLimiteDesconto2 = descontoUm.Data.ConverteDataParaString("ddMMyy");
             }
 
-            IMensagem descontoDois = mensagens.FirstOrDefault(c => c.Ordem == 3 && destinoMensagem.Contains(c.DestinoEnum));
+            IMensagem descontoDois = mensagens.FirstOrDefault(c => c.Ordem == 3 && c.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagem.Contains(c.DestinoEnum));
             if (descontoDois != null)
             {
                 bdoDetalhe2.PercentualDesconto3 = descontoDois.CodigoInstrucao.To<int>() == TipoDescontoGenericoEnum.DescontoPercentual.To<int>()
