@@ -107,7 +107,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400Garantia
                 TipoInscricaoCedente = ObterTipoDeInscricao(documento.Cedente.TipoDeInscricao),
                 IncricaoCedente = documento.Cedente.CnpjCpf.RemovaSimbolos(),
                 ChaveNfe = documento.NotasFiscais?.FirstOrDefault()?.Chave ?? "",
-                NossoNumero = documento.NossoNumero.Substring(0, 10),
+                NossoNumero = documento.NossoNumero.Substring(0, Math.Min(10, documento.NossoNumero.Length)),
                 SerieTitulo = documentoSeparado.ElementAtOrDefault(1),
                 NumeroTitulo = documentoSeparado.ElementAtOrDefault(0),
                 DataVencimento = documento.DataVencimento.ConverteDataParaString("ddMMyy"),
@@ -128,7 +128,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400Garantia
             // "12.345.678-90" becomes "1234567890".
             if (!(documento.BancoEmiteBoleto || documento.BancoGeraNossoNumero) || AcaoRemessaEremissaoDeTitulo != this.ContaCorrenteCobranca.AcaoRemessa)
             {
-                detalheTitulo.NossoNumero = documento.NossoNumero.NoSimbols().Substring(0, 10);
+                detalheTitulo.NossoNumero = documento.NossoNumero.NoSimbols().Substring(0, Math.Min(10, documento.NossoNumero.NoSimbols().Length));
             }
 
             // These run after the initializer and only overwrite fields when a matching message
@@ -160,9 +160,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400Garantia
             detalheTitulo.CodigoMulta = multa.CodigoInstrucao.To<int>() == TipoMultaEnum.Percentual.To<int>() ? "2" : "1";
             detalheTitulo.ValorOuPercentualMulta = multa.CodigoInstrucao.To<int>() == TipoMultaEnum.Percentual.To<int>() ? (decimal)0 : multa.Valor;
             detalheTitulo.DataLimiteMulta = multa.Data.ConverteDataParaString("ddMMyyyy");
-            // This line replaces the value set two lines above, so a fixed-value fine ends up as 0
-            // and only a percentual fine keeps its percentage.
-            detalheTitulo.ValorOuPercentualMulta = multa.CodigoInstrucao.To<int>() == TipoMultaEnum.Percentual.To<int>() ? multa.Percentual : (decimal)0;
+            // This line sets the percentage for a percentual fine, while a fixed-value fine keeps
+            // the value set two lines above.
+            detalheTitulo.ValorOuPercentualMulta = multa.CodigoInstrucao.To<int>() == TipoMultaEnum.Percentual.To<int>() ? multa.Percentual : multa.Valor;
         }
 
         /// <summary>
