@@ -126,14 +126,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400Garantia
                     pagamento = true;
                 }
 
-                // Amount received above the slip value is treated as interest paid, and amount
-                // below it as discount. Received 105 on 100 gives interest 5, and received 95
+                // Amount received above the slip value is treated as interest paid, and a positive
+                // amount below it as discount. Received 105 on 100 gives interest 5, and received 95
                 // gives discount 5.
                 var valorJurosPago = detalhe7Retorno.ValorRecebido > detalhe7Retorno.ValorTitulo
                                         ? detalhe7Retorno.ValorRecebido - detalhe7Retorno.ValorTitulo
                                         : (decimal)0;
 
-                var valorDesconto = detalhe7Retorno.ValorRecebido < detalhe7Retorno.ValorTitulo
+                var valorDesconto = detalhe7Retorno.ValorRecebido > (decimal)0
+                                    && detalhe7Retorno.ValorRecebido < detalhe7Retorno.ValorTitulo
                                         ? detalhe7Retorno.ValorTitulo - detalhe7Retorno.ValorRecebido
                                         : (decimal)0;
 
