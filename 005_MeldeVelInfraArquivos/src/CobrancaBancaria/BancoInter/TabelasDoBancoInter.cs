@@ -648,14 +648,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter
                 }
             });
 
-            // Occurrence 06 uses NaoAlterar at the occurrence level, although it has the same
-            // reason list as 05, which uses Baixado. The two entries differ only in code,
-            // description and occurrence status.
+            // Occurrence 06 uses Baixado at the occurrence level, the same as 05, and has the same
+            // reason list as 05. The two entries differ only in code and description.
             codigos.Add(new OcorrenciaBancaria
             {
                 Codigo = "06",
                 Descricao = "Liquidação Normal                                           ",
-                StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>(),
+                StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>(),
                 Motivos = new List<OcorrenciaBancariaMotivo>()
                 {
                     new OcorrenciaBancariaMotivo
