@@ -82,7 +82,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau
             // "341-7" still yields a single digit.
             return string.IsNullOrEmpty(numeroBanco)
                 ? numeroBanco
-                : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
+                : $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
