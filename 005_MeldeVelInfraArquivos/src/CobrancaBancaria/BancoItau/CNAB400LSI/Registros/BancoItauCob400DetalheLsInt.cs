@@ -254,7 +254,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI.Registro
         /// <summary>
         /// This filler is padded with '0', not spaces, because its alignment fill character is '0'.
         /// </summary>
-        [FieldFixedLength(370)]
+        [FieldFixedLength(371)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Brancos;
 
