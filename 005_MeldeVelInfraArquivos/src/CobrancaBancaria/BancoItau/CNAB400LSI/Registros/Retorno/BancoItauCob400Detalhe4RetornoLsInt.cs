@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI.Registro
     public class BancoItauCob400Detalhe4RetornoLsInt
     {
         /// <summary>
+        /// The record type is the first field and is read from the line rather than fixed by this
+        /// default. The default of "4" only applies when an instance is built in code.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegisto = "4";
+
+        /// <summary>
         /// The leading fields up to CodigoOcorrencia have the same order and widths as in the
         /// transaction record, so a change to one should be mirrored in the other.
         /// </summary>
@@ -254,7 +262,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI.Registro
         /// Padding between the last credit block and the value-type flag. Its width sets where
         /// TipoValor and the sequence number fall.
         /// </summary>
-        [FieldFixedLength(23)]
+        [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;
 
@@ -268,13 +276,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        /// <summary>
-        /// The record type is the last field and is read from the line rather than fixed by this
-        /// default. The default of "4" only applies when an instance is built in code.
-        /// </summary>
-        [FieldFixedLength(6)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoRegisto = "4";
     }
 }
