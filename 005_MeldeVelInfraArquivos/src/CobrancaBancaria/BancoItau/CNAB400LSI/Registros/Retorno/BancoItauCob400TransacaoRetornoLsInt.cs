@@ -6,11 +6,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI.Registro
 {
     /// <summary>
     /// Transaction return record. FileHelpers reads the fields by declaration order and width, so
-    /// changing any width shifts every later field, including the type code at the end.
+    /// changing any width shifts every later field.
     /// </summary>
     [FixedLengthRecord()]
     public class BancoItauCob400TransacaoRetornoLsInt
     {
+        /// <summary>
+        /// The type code "1" is read from the start of the line. This default only applies to
+        /// instances built in code.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoRegistro = "1";
+
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoInscricao;
@@ -179,13 +187,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI.Registro
         [FieldAlign(AlignMode.Right, '0')]
 
         public string NumeroSequencial;
-        /// <summary>
-        /// The type code "1" is read from the end of the line. This default only applies to
-        /// instances built in code.
-        /// </summary>
-        [FieldFixedLength(6)]
-        [FieldAlign(AlignMode.Right, '0')]
-
-        public string TipoRegistro = "1";
     }
 }
