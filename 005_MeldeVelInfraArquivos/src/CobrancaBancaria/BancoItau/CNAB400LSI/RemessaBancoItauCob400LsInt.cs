@@ -272,8 +272,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI
                 desconto1 += prioridadeDesconto2.Valor.ToString("N2").Replace(",", "").Replace(".", "").PadLeft(13, '0');
                 registroDetalhe1.SacadorAvalista = desconto1;
                 // The combined string is two spaces plus two 19-character blocks (6-char date,
-                // 13-digit amount), so index 34 is the second block's date; with 1234.56 the
-                // amount block reads 0000000123456.
+                // 13-digit amount), 40 characters for columns 352-391, so index 34 is the tail that
+                // goes to the mora date columns; with 1234.56 the amount block reads 0000000123456.
                 registroDetalhe1.DataMora = desconto1.Substring(34, 6);
             }
         }
@@ -366,7 +366,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI
             // The line is skipped only when there is no e-mail to send and no guarantor document;
             // either one alone is enough to write it.
             if (!documento.BancoEnviaBoletoPorEmail || string.IsNullOrEmpty(documento.Sacado.EnderecoDeEmail))
-                if (string.IsNullOrEmpty(documento.SacadorAvalista.CnpjCpf))
+                if (string.IsNullOrEmpty(documento.SacadorAvalista?.CnpjCpf))
                     return null;
 
             var registroDetalhe5Email = new BancoItauCob400Detalhe5LsInt
@@ -375,16 +375,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CNAB400LSI
                 NumeroSequencial = ObterSequencialRegistroNoArquivo().ToString()
             };
 
-            if (!string.IsNullOrEmpty(documento.SacadorAvalista.CnpjCpf))
+            if (!string.IsNullOrEmpty(documento.SacadorAvalista?.CnpjCpf))
                 registroDetalhe5Email.CodigoInscricao = ObterTipoDeInscricao(documento.SacadorAvalista.TipoDeInscricao);
 
             // Guarantor data is filled even when the line exists only for the e-mail.
-            registroDetalhe5Email.NumeroInscricao = documento.SacadorAvalista.CnpjCpf.NoSimbols();
+            registroDetalhe5Email.NumeroInscricao = documento.SacadorAvalista?.CnpjCpf.NoSimbols();
             registroDetalhe5Email.Logradouro = ObterEnderecoCompletoSacadorAvalista(documento)?.Trim().EmMaisculo();
-            registroDetalhe5Email.Bairro = documento.SacadorAvalista.BairroDoFavorecido?.NoSimbols().EmMaisculo();
-            registroDetalhe5Email.Cidade = documento.SacadorAvalista.Cidade?.NoSimbols().EmMaisculo();
-            registroDetalhe5Email.Estado = documento.SacadorAvalista.Uf?.EmMaisculo();
-            registroDetalhe5Email.Cep = documento.SacadorAvalista.Cep?.NoSimbols();
+            registroDetalhe5Email.Bairro = documento.SacadorAvalista?.BairroDoFavorecido?.NoSimbols().EmMaisculo();
+            registroDetalhe5Email.Cidade = documento.SacadorAvalista?.Cidade?.NoSimbols().EmMaisculo();
+            registroDetalhe5Email.Estado = documento.SacadorAvalista?.Uf?.EmMaisculo();
+            registroDetalhe5Email.Cep = documento.SacadorAvalista?.Cep?.NoSimbols();
 
             return registroDetalhe5Email;
         }
