@@ -140,7 +140,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CalnoLin
                 // When the document's cedente has no CNPJ/CPF, fourteen zeros are used. Otherwise
                 // the guarantor's number is left-padded to 14 digits.
                 var documentoSacadorAvalista = (string.IsNullOrEmpty(documento.Cedente.CnpjCpf?.NoSimbols()?.Trim()) ? 0.ToString().PadLeft(14, '0') :
-                     documento.SacadorAvalista.CnpjCpf?.NoSimbols()?.Trim().PadLeft(14, '0'));
+                     documento.SacadorAvalista?.CnpjCpf?.NoSimbols()?.Trim().PadLeft(14, '0'));
 
                 // Combines a 45-column right-aligned name with the 14-digit number. For example,
                 // "ACME" becomes 41 spaces + "ACME" + the digits, 59 characters in all. If the
