@@ -144,9 +144,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.CalnoLin
                 // date and an amount above zero, or when its occurrence is a write-off.
                 var pagamento = dataCredito != DateTime.MinValue && detalhe1Retorno.ValorPago > 0 || ocorrenciaDetalhe?.StatusTitulo == StatusDeBoletoEnum.Baixado.To<int>();
                 // If the occurrence is a write-off, the first expression already set pagamento to
-                // true. This branch and the next one therefore only run when that status check
-                // fails.
-                if (!pagamento && ocorrenciaDetalhe?.StatusTitulo == StatusDeBoletoEnum.Baixado.To<int>() && detalhe1Retorno.ValorPago > 0)
+                // true. This branch fills an empty credit date for a paid write-off; the next one
+                // only runs when that status check fails.
+                if (dataCredito == DateTime.MinValue && ocorrenciaDetalhe?.StatusTitulo == StatusDeBoletoEnum.Baixado.To<int>() && detalhe1Retorno.ValorPago > 0)
                 {
                     dataCredito = detalhe1Retorno.DataOcorrencia;
                     pagamento = true;
