@@ -80,10 +80,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         public string DataMulta;
 
         /// <summary>
-        /// Kept as text and left-aligned with '0' padding, so zeros are added on the right. For
-        /// example, "15" is written as "15" followed by thirteen zeros.
+        /// Kept as text and right-aligned with '0' padding, so zeros are added on the left. For
+        /// example, "15" is written as thirteen zeros followed by "15".
         /// </summary>
-        [FieldFixedLength(15), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(15), FieldAlign(AlignMode.Right, '0')]
         public string ValorMulta;
 
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
