@@ -193,9 +193,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240Deb
 
 
 
-                    // The table lookup uses the whole trimmed field. A field that holds more than
-                    // one code matches no entry, so its motive descriptions stay empty.
-                    var ocorrencia = ocorrenciaBancaria.FirstOrDefault(x => x.Codigo == segmento.Ocorrencias?.Trim());
+                    // The table lookup takes the first code in the field that has an entry in the
+                    // table.
+                    var ocorrencia = ocorrencias?.Select(c => ocorrenciaBancaria.FirstOrDefault(x => x.Codigo == c)).FirstOrDefault(x => x != null);
                     var motivos = new List<MotivoOcorrencia>();
 
                     foreach (var motivo in ocorrencias)
