@@ -36,9 +36,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240SOF.Cnab240
             if (ValidaDetalhes(recordString, out Type tipoDetalhe))
                 return tipoDetalhe;
 
-            // Lines that start with 637 but match no known type also abort the read; the Y1
-            // segment registered with the engine is never returned here, so Y1 lines end up at
-            // this throw.
+            // Lines that start with 637 but match no known type also abort the read.
             throw new Exception($"Não foi possível identificar o registro do arquivo para a linha [{recordString}]");
         }
 
@@ -80,6 +78,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240SOF.Cnab240
                 type1 = typeof(BancoItauCob240SegmentoUIxmevik);
                 return true;
             }
+            if (SeForSegmentoY1(recordString))
+            {
+                type1 = typeof(BancoItauCob240SegmentoY1Ixmevik);
+                return true;
+            }
             type1 = null;
             return false;
         }
@@ -98,6 +101,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240SOF.Cnab240
         private static bool SeForTrailerDoArquivo(string recordString) => recordString.StartsWith("637") && recordString.Substring(3, 5).Equals("99999");
         private static bool SeForSegmentoT(string recordString) => recordString.StartsWith("637") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("T");
         private static bool SeForSegmentoU(string recordString) => recordString.StartsWith("637") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("U");
+        private static bool SeForSegmentoY1(string recordString) => recordString.StartsWith("637") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y");
 
         private void PreencheListaDeRegistro(object[] listaDeRegistrosDoArquivoDeExtrato, Action<int, int, string> progresso)
         {
