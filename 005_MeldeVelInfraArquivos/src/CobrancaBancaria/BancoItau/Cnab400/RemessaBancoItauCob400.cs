@@ -489,9 +489,8 @@ public class RemessaBancoItauCob400 : BaseGerarArquivoRemessaCobranca
         AdicionarCampoNaNovaLinha(ref registroLinha14, "25", 2, false, ' ', false);
         AdicionarCampoNaNovaLinha(ref registroLinha14, " ", 0, false, ' ', false);
         // The description text is printed in 98-character slices: 0-98, 98-196, 196-294, 294-392
-        // and 392-490, on the lines coded 25 to 29. No length is passed, so the text must be at
-        // least as long as the end of each slice. Padding it to 490 first would be needed for
-        // shorter text.
+        // and 392-490, on the lines coded 25 to 29. No length is passed, so shorter text is padded
+        // with spaces up to the end of each slice.
         AdicionarCampoNaNovaLinha(ref registroLinha14, ObterValorDoCampo(Discriminacao, 0, 0, 98, ' '), 98, false, ' ', false);
         AdicionarCampoNaNovaLinha(ref registroLinha14, registroLinha14, 130, true, ' ', false);
         var registroLinha15 = string.Empty;
@@ -707,8 +706,8 @@ public class RemessaBancoItauCob400 : BaseGerarArquivoRemessaCobranca
     }
     /// <summary>
     /// Either pads the text to the given length (when posFin is zero), or returns the slice from
-    /// posIni up to posFin. With a length of zero, the text must be at least posFin characters
-    /// long, or Substring throws. For example, posIni 98 and posFin 196 return characters 98 to
+    /// posIni up to posFin. Text shorter than posFin, or than the given length, is padded first.
+    /// For example, posIni 98 and posFin 196 return characters 98 to
     /// 195.
     /// </summary>
     private string ObterValorDoCampo(object field, int length = 0, int posIni = 0, int posFin = 0, char charPad = ' ')
@@ -718,7 +717,7 @@ public class RemessaBancoItauCob400 : BaseGerarArquivoRemessaCobranca
             return field.ToString().PadRight(length, charPad);
         }
         var lengthTmp = posFin - posIni;
-        return length == 0 ? field.ToString().Substring(posIni, lengthTmp) : field.ToString().PadRight(length, charPad).Substring(posIni, lengthTmp);
+        return field.ToString().PadRight(Math.Max(length, posFin), charPad).Substring(posIni, lengthTmp);
     }
     /// <summary>
     /// Returns the value of the first box field with this exact, case-sensitive name, or null if
