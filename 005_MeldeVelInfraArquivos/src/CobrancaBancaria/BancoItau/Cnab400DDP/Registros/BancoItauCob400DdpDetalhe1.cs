@@ -73,7 +73,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
         [FieldConverter(ConverterKind.Date, "ddMMyy")]
         public DateTime DataEmissao;
 
-        [FieldFixedLength(2)] [FieldAlign(AlignMode.Left, '0')] public string Instrucao1;
+        [FieldFixedLength(2)] [FieldAlign(AlignMode.Right, '0')] public string Instrucao1;
 
         [FieldFixedLength(2)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos5;
 
