@@ -194,8 +194,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400SOF
             if (ContaCorrenteCobranca.AcaoRemessa == AcaoRemessaEntradaTitulo)
             {
                 // For bank 341 the last digit is removed, e.g. "12345678-9" becomes "12345678";
-                // assumes at least one digit.
-                var nossoNumeroRemessaEntrada = registroDetalhe1.Banco == "341"
+                // an empty number is kept as is.
+                var nossoNumeroRemessaEntrada = registroDetalhe1.Banco == "341" && documento.NossoNumero.NoSimbols().Length > 0
                     ? documento.NossoNumero.NoSimbols().Substring(0, documento.NossoNumero.NoSimbols().Length - 1)
                     : documento.NossoNumero.NoSimbols();
 
