@@ -31,12 +31,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Vnd
         }
 
         /// <summary>
-        /// The type-5 e-mail record is not registered with the engine even though it is added to
+        /// The type-5 e-mail record is registered with the engine because it is added to
         /// the record list.
         /// </summary>
         protected override MultiRecordEngine CrieEngineDeGeracaoDoArquivo() => new MultiRecordEngine(
                 typeof(BancoItauCob400VndHeader),
                 typeof(BancoItauCob400VndDetalhe1),
+                typeof(BancoItauCob400VndDetalhe5),
                 typeof(BancoItauCob400VndTrailer)
                 );
 
