@@ -90,10 +90,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Vnd
             // Clears previous occurrences, so each read replaces rather than appends results.
             ContaCorrenteCobranca.OcorrenciasCobranca.Clear();
 
-            // Filters by the remittance header type, not the return header type the selector
-            // produces, so this lookup finds nothing from a parsed return file and the header
-            // block is skipped.
-            var headerDoArquivo = listaDeRegistrosDoArquivo.Where(c => c.GetType() == typeof(BancoItauCob400VndHeader)).Cast<BancoItauCob400VndHeader>().FirstOrDefault();
+            // Filters by the return header type the selector produces.
+            var headerDoArquivo = listaDeRegistrosDoArquivo.Where(c => c.GetType() == typeof(BancoItauCob400VndHeaderRetorno)).Cast<BancoItauCob400VndHeaderRetorno>().FirstOrDefault();
 
             var detalhes1 = listaDeRegistrosDoArquivo.Where(c => c.GetType() == typeof(BancoItauCob400VndDetalhe1Retorno)).Cast<BancoItauCob400VndDetalhe1Retorno>().ToList();
             var contador = 0;
