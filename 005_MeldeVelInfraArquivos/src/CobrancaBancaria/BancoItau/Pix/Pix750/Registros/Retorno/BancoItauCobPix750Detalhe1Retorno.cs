@@ -137,7 +137,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Pix.Pix750.Registro
         /// <summary>
         /// This filler keeps CodigoLiquidacao at its fixed position.
         /// </summary>
-        [FieldFixedLength(17)]
+        [FieldFixedLength(19)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos1;
 
@@ -150,8 +150,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Pix.Pix750.Registro
         public string Brancos2;
 
         /// <summary>
-        /// The widths of this class add up to 748:
-        /// 1+8+2+14+4+20+4+77+1+2+8+35+25+15+8+7×18+2+14+140+140+17+2+77+6.
+        /// The widths of this class add up to 750:
+        /// 1+8+2+14+4+20+4+77+1+2+8+35+25+15+8+7×18+2+14+140+140+19+2+77+6.
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
