@@ -99,11 +99,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Pix.Pix750
 
         /// <summary>
         /// The trailer is recognised by "9" plus the return file type, followed by the ISPB at
-        /// positions 1 to 8.
+        /// positions 5 to 12, after the two-digit service type, as the trailer record lays them out.
         /// </summary>
         private static bool SeForTrailerDoArquivo(string recordString)
             => recordString.StartsWith($"{"9"}{EnumTipoDeArquivo.Retorno.To<int>()}")
-               && recordString.Substring(1, 8).Equals(BancoIspb.ObterPor("341").CodigoIspb ?? "");
+               && recordString.Substring(4, 8).Equals(BancoIspb.ObterPor("341").CodigoIspb ?? "");
 
         /// <summary>
         /// Detail kinds are told apart only by their first three characters.
