@@ -159,10 +159,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIxmevik.Cnab400.Registro
         public string ErrosRetorno;
 
         /// <summary>
-        /// Credit date, with the same ddMMyy rules as the other dates on this line.
+        /// Credit date in ddMMyy; zero-filled or blank columns read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(6)]
-        [FieldConverter(ConverterKind.Date, "ddMMyy")]
+        [FieldConverter(typeof(DataDdMMyyConverter))]
         public DateTime DataDoCredito;
 
         [FieldFixedLength(3)]
