@@ -307,9 +307,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIxmevik.Cnab400
 
         private BancoIxmevikCob400RegistroSacador ObterRegistroSacador(DocumentoCobranca documento)
         {
-            // A guarantor record exists only when the guarantor has a tax number; SacadorAvalista
-            // itself must not be null here, unlike the null-tolerant checks elsewhere.
-            if (string.IsNullOrEmpty(documento.SacadorAvalista.CnpjCpf))
+            // A guarantor record exists only when the guarantor has a tax number; a missing
+            // SacadorAvalista yields no record, like the null-tolerant checks elsewhere.
+            if (string.IsNullOrEmpty(documento.SacadorAvalista?.CnpjCpf))
                 return null;
 
             var registroSacador = new BancoIxmevikCob400RegistroSacador
