@@ -129,9 +129,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold.Cnab400
                 foreach (var motivo in motivosDeRejeicao)
                 {
                     // A reason code missing from the bank table is still kept, with an empty
-                    // description, unless it is "00".
+                    // description, unless it is all zeros.
                     var motivoRetorno = ocorrencia?.Motivos.FirstOrDefault(m => m.Codigo == motivo);
-                    if (motivoRetorno == null && motivo == "00") continue;
+                    if (motivoRetorno == null && motivo.All(c => c == '0')) continue;
                     var motivoOcorrencia = new MotivoOcorrencia
                     {
                         Codigo = motivoRetorno?.Codigo ?? motivo,
