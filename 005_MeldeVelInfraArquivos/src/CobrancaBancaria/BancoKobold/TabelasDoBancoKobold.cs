@@ -94,7 +94,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoKobold
                 new OcorrenciaBancaria { Codigo = "10", Descricao = "Baixado Conforme Instruções                                  ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>() },
                 new OcorrenciaBancaria { Codigo = "12", Descricao = "Abatimento Concedido                                         ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
                 new OcorrenciaBancaria { Codigo = "13", Descricao = "Abatimento Cancelado                                         ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
-                new OcorrenciaBancaria { Codigo = "14", Descricao = "Vencimento Alterado                                          ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() },
+                new OcorrenciaBancaria { Codigo = "14", Descricao = "Vencimento Alterado                                          ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
                 new OcorrenciaBancaria { Codigo = "15", Descricao = "Liquidação em Cartório                                       ", StatusTitulo = StatusDeBoletoEnum.BaixaEmCartorio.To<int>() },
                 new OcorrenciaBancaria { Codigo = "17", Descricao = "Liquidação após Baixa ou Título não Registrado               ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>() },
                 new OcorrenciaBancaria { Codigo = "19", Descricao = "Confirmação Recebimento de Instrução de Protesto             ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
