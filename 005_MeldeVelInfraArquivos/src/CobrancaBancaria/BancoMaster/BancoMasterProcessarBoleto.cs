@@ -58,7 +58,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster
                 }
                 else if (documento.RecalcularNossoNumero)
                 {
-                    documento.NossoNumero = CalcularNossoNumero(documento, documento.NossoNumero);
+                    documento.NossoNumero = CalcularNossoNumero(documento, documento.NossoNumero.Split('-')[0]);
                 }
 
                 documento.CodigoDeBarras = CalcularCodigoBarras(documento);
@@ -100,7 +100,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster
                                $"{valorTitulo}" +
                                $"{campoLivre}";
             // The modulo 11 digit is taken over the 43 digits before the check digit is inserted.
-            var dvCodigoBarras = _moduloDeCalculo.CalculaDigitoModulo11(codigoBarras).To<int>();
+            var dvCodigoBarras = _moduloDeCalculo.CalculaDigitoModulo11(codigoBarras.Substring(0, 43)).To<int>();
             // Chars 0-3 come before the check digit and the remaining 39 come after it, giving 44
             // digits.
             var codigoBoleto = codigoBarras.Substring(0, 4) + dvCodigoBarras + codigoBarras.Substring(4, 39);
