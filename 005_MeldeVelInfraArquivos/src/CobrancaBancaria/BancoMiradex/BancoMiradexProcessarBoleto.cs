@@ -54,7 +54,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMiradex
         {
             // Appends a modulo 11 digit to the part before any hyphen, e.g. "712" becomes "712-"
             // plus that digit; null or empty is returned unchanged.
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
