@@ -29,7 +29,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMiradex.Cnab400.Registro
         /// divides. It has to match the slip's own detail.
         /// </summary>
         [FieldFixedLength(12)]
-        [FieldAlign(AlignMode.Left, ' ')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string IdentificacaoTitulo;
 
         /// <summary>
