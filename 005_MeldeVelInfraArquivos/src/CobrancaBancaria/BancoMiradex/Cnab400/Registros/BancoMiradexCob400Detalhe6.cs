@@ -37,7 +37,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMiradex.Cnab400.Registro
         /// Filler that pads the record toward its sequence number. Changing this width moves the
         /// sequence field.
         /// </summary>
-        [FieldFixedLength(365)]
+        [FieldFixedLength(366)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
