@@ -149,7 +149,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMiradex.Cnab400.Registro
         public string IdentificacaoTituloNoBanco2;
 
         [FieldFixedLength(6)]
-        [FieldConverter(ConverterKind.Date, "ddMMyy")]
+        [FieldAlign(AlignMode.Right, '0')]
         public string DataVencimento;
 
         /// <summary>
