@@ -63,7 +63,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240
             // carries one.
             return string.IsNullOrEmpty(numeroBanco)
                 ? numeroBanco
-                : numeroBanco + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0])
+                : numeroBanco.Split('-')[0] + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0])
                       .To<string>();
         }
 
