@@ -69,7 +69,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240.Regist
         public decimal ValorMinimo;
 
         [FieldFixedLength(185)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left)]
         public string Brancos2;
     }
 }
