@@ -216,7 +216,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240
 
                     var ocorrenciaCob = new OcorrenciaCobranca
                     {
-                        NossoNumero = segmentoT.NossoNumero.PadLeft(14, '0').Substring(Math.Max(0, segmentoT.NossoNumero.Length - 11)),
+                        NossoNumero = segmentoT.NossoNumero.PadLeft(14, '0').Substring(Math.Max(0, segmentoT.NossoNumero.PadLeft(14, '0').Length - 11)),
                         Banco = segmentoT.Banco,
                         DataCredito = dataCredito.ConverteDataParaString("dd/MM/yyyy"),
                         OcorrenciaCodigo = segmentoT.CodigoMovimentoRetorno,
