@@ -67,7 +67,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOriginal
 
             // Anything after the first hyphen is dropped before the digit is recomputed, so
             // calling this on "212-x" again gives "212-<dv>" and not a doubled suffix.
-            return $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
+            return $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
