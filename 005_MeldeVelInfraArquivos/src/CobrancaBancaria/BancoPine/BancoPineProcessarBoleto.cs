@@ -58,7 +58,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine
         {
             // Any existing suffix after '-' is dropped before the modulo 11 digit is recomputed,
             // so calling this twice does not stack digits.
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();    
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco.Split('-')[0] + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();    
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
