@@ -989,12 +989,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
 
             #region 11
 
-            // Maps to Rejeitado even though the description reports a pending slip.
+            // Maps to Confirmado, as the description reports a pending slip.
             lista.Add(new OcorrenciaBancaria()
             {
                 Codigo = "11",
                 Descricao = "Em Ser - Arquivo de Títulos pendentes                 ",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
             });
 
             #endregion
@@ -1074,22 +1074,22 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
                   new OcorrenciaBancariaMotivo
                   {
                       // The reasons here repeat the three reasons listed under occurrence 06,
-                      // apostrophe included. Each reason sets Baixado, while the occurrence itself
+                      // without the apostrophe. Each reason sets Baixado, while the occurrence itself
                       // sets Rejeitado, so the status a slip ends with depends on whether a reason
                       // is applied.
-                      Codigo = "03'",
+                      Codigo = "03",
                       Descricao = "Liquidação no Guichê de Caixa em Dinheiro",
                       StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                   },
                   new OcorrenciaBancariaMotivo
                   {
-                      Codigo = "04'",
+                      Codigo = "04",
                       Descricao = "Compensação Eletrônica                   ",
                       StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                   },
                   new OcorrenciaBancariaMotivo
                   {
-                      Codigo = "08'",
+                      Codigo = "08",
                       Descricao = "Em Cartório                              ",
                       StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                   }
@@ -1100,8 +1100,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
 
             #region 18
 
-            // Codes 18 to 74 from here on map to Rejeitado unless noted otherwise. This includes
-            // confirmations such as 19, 20, 33 and 73.
+            // Codes 18 to 74 from here on map to Rejeitado unless noted otherwise. Confirmations
+            // such as 19, 20, 25, 33 and 73 map to Confirmado.
             lista.Add(new OcorrenciaBancaria()
             {
                 Codigo = "18",
@@ -1117,7 +1117,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
             {
                 Codigo = "19",
                 Descricao = "Confirmação Receb. Inst. de Protesto                  ",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
             });
 
             #endregion
@@ -1128,7 +1128,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
             {
                 Codigo = "20",
                 Descricao = "Confirmação Recebimento Instrução Sustação de Protesto",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
             });
 
             #endregion
@@ -1185,7 +1185,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
             {
                 Codigo = "25",
                 Descricao = "Confirmação Receb.Inst.de Protesto Falimentar         ",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
             });
 
             #endregion
@@ -1252,7 +1252,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
             {
                 Codigo = "33",
                 Descricao = "Confirmação Pedido Alteração Outros Dados             ",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
             });
 
             #endregion
@@ -1330,7 +1330,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
             {
                 Codigo = "73",
                 Descricao = "Confirmação Receb. Pedido de Negativação              ",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
             });
 
             #endregion
