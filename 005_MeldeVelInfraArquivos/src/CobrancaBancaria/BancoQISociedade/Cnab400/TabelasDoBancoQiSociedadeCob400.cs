@@ -198,9 +198,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                     StatusTitulo = (int)StatusDeBoletoEnum.Baixado,
                     Motivos = new List<OcorrenciaBancariaMotivo>
                     {
-                        new OcorrenciaBancariaMotivo { Codigo = "03'", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
-                        new OcorrenciaBancariaMotivo { Codigo = "04'", Descricao = "Compensação Eletrônica                   ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
-                        new OcorrenciaBancariaMotivo { Codigo = "08'", Descricao = "Em Cartório                              ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
+                        new OcorrenciaBancariaMotivo { Codigo = "03", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
+                        new OcorrenciaBancariaMotivo { Codigo = "04", Descricao = "Compensação Eletrônica                   ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
+                        new OcorrenciaBancariaMotivo { Codigo = "08", Descricao = "Em Cartório                              ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
                     }
                 },
                 new OcorrenciaBancaria
@@ -259,9 +259,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                     StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado,
                     Motivos = new List<OcorrenciaBancariaMotivo>
                     {
-                        new OcorrenciaBancariaMotivo { Codigo = "03'", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
-                        new OcorrenciaBancariaMotivo { Codigo = "04'", Descricao = "Compensação Eletrônica                   ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
-                        new OcorrenciaBancariaMotivo { Codigo = "08'", Descricao = "Em Cartório                              ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
+                        new OcorrenciaBancariaMotivo { Codigo = "03", Descricao = "Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
+                        new OcorrenciaBancariaMotivo { Codigo = "04", Descricao = "Compensação Eletrônica                   ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
+                        new OcorrenciaBancariaMotivo { Codigo = "08", Descricao = "Em Cartório                              ", StatusTitulo = (int)StatusDeBoletoEnum.Baixado },
                     }
                 },
                 new OcorrenciaBancaria
