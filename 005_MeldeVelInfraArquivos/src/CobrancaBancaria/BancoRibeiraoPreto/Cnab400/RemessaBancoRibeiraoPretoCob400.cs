@@ -187,17 +187,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400
             if (nextNota == null) return registroNotaFiscal;
 
             registroNotaFiscal.NotaFiscal2 = nextNota.Numero;
-            registroNotaFiscal.NotaFiscal2 = nextNota.ValorNota.ToString();
-            registroNotaFiscal.NotaFiscal2 = nextNota.DataEmissao.ConverteDataParaString("ddMMyyyy");
-            registroNotaFiscal.NotaFiscal2 = nextNota.Chave;
+            registroNotaFiscal.ValorNotaFiscal2 = nextNota.ValorNota.ToString();
+            registroNotaFiscal.DataEmissaoNota2 = nextNota.DataEmissao.ConverteDataParaString("ddMMyyyy");
+            registroNotaFiscal.ChaveAcessoNota2 = nextNota.Chave;
 
             var liteNota = documento.NotasFiscais.Skip(2).FirstOrDefault();
             if (liteNota == null) return registroNotaFiscal;
 
             registroNotaFiscal.NotaFiscal3 = liteNota.Numero;
-            registroNotaFiscal.NotaFiscal3 = liteNota.ValorNota.ToString();
-            registroNotaFiscal.NotaFiscal3 = liteNota.DataEmissao.ConverteDataParaString("ddMMyyyy");
-            registroNotaFiscal.NotaFiscal3 = liteNota.Chave;
+            registroNotaFiscal.ValorNotaFiscal3 = liteNota.ValorNota.ToString();
+            registroNotaFiscal.DataEmissaoNota3 = liteNota.DataEmissao.ConverteDataParaString("ddMMyyyy");
+            registroNotaFiscal.ChaveAcessoNota3 = liteNota.Chave;
 
             return registroNotaFiscal;
         }
