@@ -322,8 +322,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400
                 StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
             });
 
-            // Codes "28", "40", "96", "97", "98" and "99" are fee and cost notices. Like code
-            // "43", they map to Rejeitado.
+            // Codes "28", "40", "96", "97", "98" and "99" are fee and cost notices. They map
+            // to Rejeitado.
             list.Add(new OcorrenciaBancaria
             {
                 Codigo = "28",
@@ -342,7 +342,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400
             {
                 Codigo = "43",
                 Descricao = "Baixado por ter sido protestado                            ",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
             });
 
             list.Add(new OcorrenciaBancaria
