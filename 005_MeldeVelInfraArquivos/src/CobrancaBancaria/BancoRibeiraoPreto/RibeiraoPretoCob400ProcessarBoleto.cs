@@ -51,7 +51,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto
             // Splits on '-' first so an input already carrying a digit, e.g. "741-x", is
             // recalculated from "741" instead of appending a second digit; null or empty is
             // returned unchanged.
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco.Split('-')[0] + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
         }
         private string CalcularCodigoDeBarras(DocumentoCobranca documento)
         {
