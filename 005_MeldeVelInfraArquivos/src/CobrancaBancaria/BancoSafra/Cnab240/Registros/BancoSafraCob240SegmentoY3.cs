@@ -45,11 +45,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSafra.Cnab240.Registros
         public string CodigoRegistroOpcional;
 
         /// <summary>
-        /// Right-aligned with zero padding, so a short address is filled with leading zeros up to
+        /// Left-aligned with space padding, so a short address is filled with trailing spaces up to
         /// 50 columns.
         /// </summary>
         [FieldFixedLength(50)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string Email;
 
         [FieldFixedLength(2)]
