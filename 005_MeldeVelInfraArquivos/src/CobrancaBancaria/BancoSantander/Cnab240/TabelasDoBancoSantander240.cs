@@ -688,7 +688,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240 {
 				new OcorrenciaBancaria{
 					Codigo = "25",
 					Descricao = "Protestado e baixado ( baixa por ter sido protestado)       ",
-					StatusTitulo = ((int)StatusDeBoletoEnum.Confirmado).To<int>()
+					StatusTitulo = ((int)StatusDeBoletoEnum.Cancelado).To<int>()
 				},
 				new OcorrenciaBancaria{
 					Codigo = "26",
