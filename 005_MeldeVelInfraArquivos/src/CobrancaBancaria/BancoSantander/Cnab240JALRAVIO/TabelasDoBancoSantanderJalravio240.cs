@@ -313,7 +313,7 @@ new OcorrenciaBancaria { Codigo = "61", Descricao = "Confirmação de Alteraçã
 new OcorrenciaBancaria { Codigo = "62", Descricao = "Confirmação de Alteração do Valor ou Percentual mínimo      ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
 new OcorrenciaBancaria { Codigo = "63", Descricao = "Confirmação de Alteração do Valor ou Percentual máximo      ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
 new OcorrenciaBancaria { Codigo = "93", Descricao = "Baixa Operacional Enviado pela CIP          ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>() },
-new OcorrenciaBancaria { Codigo = "94", Descricao = "Cancelamento da Baixa Operacional Enviado pela CIP ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>() }
+new OcorrenciaBancaria { Codigo = "94", Descricao = "Cancelamento da Baixa Operacional Enviado pela CIP ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() }
             };
         }
     }
