@@ -126,13 +126,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400
             // sequence numbers.
             PreencherSequenciaSeNecessario(listaDeRegistrosDoArquivo);
 
-            var header = listaDeRegistrosDoArquivo.Where(c => c.GetType() == typeof(BancoSantanderCob400Header)).Cast<BancoSantanderCob400Header>().FirstOrDefault();
+            var header = listaDeRegistrosDoArquivo.Where(c => c.GetType() == typeof(BancoSantanderCob400HeaderRetorno)).Cast<BancoSantanderCob400HeaderRetorno>().FirstOrDefault();
             var listaDetalhes1 = listaDeRegistrosDoArquivo.Where(c => c.GetType() == typeof(BancoSantanderCob400Detalhe1Retorno)).Cast<BancoSantanderCob400Detalhe1Retorno>().ToList();
             var listaDetalhes2 = listaDeRegistrosDoArquivo.Where(c => c.GetType() == typeof(BancoSantanderCob400DetalheY02Retorno)).Cast<BancoSantanderCob400DetalheY02Retorno>().ToList();
 
             if (header != null)
             {
-                ContaCorrenteCobranca.DataDoArquivo = header.DataGeracao;
+                ContaCorrenteCobranca.DataDoArquivo = header.DataMovimento.ConverteStringParaData("ddMMyy");
                 // Keeps only the file name and drops any directory part.
                 ContaCorrenteCobranca.NomeArquivo = Path.GetFileName(ContaCorrenteCobranca.NomeArquivo);
                 ContaCorrenteCobranca.Banco = header.Banco;
