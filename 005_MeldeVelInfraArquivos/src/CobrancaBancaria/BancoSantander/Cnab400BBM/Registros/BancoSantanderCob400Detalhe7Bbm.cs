@@ -23,9 +23,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM.Reg
         public string Cep;
 
         /// <summary>
-        /// Right alignment with '0' padding means shorter values get leading zeros.
+        /// Left alignment with ' ' padding means shorter values get trailing blanks.
         /// </summary>
-        [FieldFixedLength(20), FieldAlign(AlignMode.Right, '0')]
+        [FieldFixedLength(20), FieldAlign(AlignMode.Left, ' ')]
         public string Cidade;
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
