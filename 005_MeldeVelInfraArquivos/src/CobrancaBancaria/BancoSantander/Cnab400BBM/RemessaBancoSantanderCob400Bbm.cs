@@ -128,10 +128,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM
             registroDetalhe1.SequencialArquivo = ObterSequencialRegistroNoArquivo().ToString();
             registroDetalhe1.ValorDesconto = documento.ValorDesconto;
             registroDetalhe1.NomeSacadorAvalista = documento.SacadorAvalista?.Nome;
-            // Reads SacadorAvalista.TipoDeInscricao without a null check even though the line
-            // above uses ?.; CNPJ is padded and cut to 14 digits, anything else to 11, so "123"
-            // becomes "00000000123".
-            registroDetalhe1.CnpjEmpresa = documento.SacadorAvalista.TipoDeInscricao == EnumTipoDeInscricaoGenerico.Cnpj ? documento.SacadorAvalista.CnpjCpf?.NoSimbols().PadLeft(14, '0').MaxLength(14) : documento.SacadorAvalista.CnpjCpf?.NoSimbols().PadLeft(11, '0').MaxLength(11);
+            // With no guarantor the field stays null, like the name above; CNPJ is padded and cut
+            // to 14 digits, anything else to 11, so "123" becomes "00000000123".
+            registroDetalhe1.CnpjEmpresa = documento.SacadorAvalista?.TipoDeInscricao == EnumTipoDeInscricaoGenerico.Cnpj ? documento.SacadorAvalista?.CnpjCpf?.NoSimbols().PadLeft(14, '0').MaxLength(14) : documento.SacadorAvalista?.CnpjCpf?.NoSimbols().PadLeft(11, '0').MaxLength(11);
             // The discount date goes out as ddMMyy only when there is a discount; otherwise the
             // field stays empty.
             registroDetalhe1.DataLimiteDesconto = documento.ValorDesconto > 0 ? documento.DataLimiteDesconto.ToString("ddMMyy") : string.Empty;
