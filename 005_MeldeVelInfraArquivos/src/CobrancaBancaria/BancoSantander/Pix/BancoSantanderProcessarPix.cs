@@ -49,7 +49,7 @@ public class BancoSantanderProcessarPix : BaseProcessadorDeBoleto
 		}
 
 		var digitoDoBanco = _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
-		string? numeroBancoFormatado = $"{numeroBanco}-{digitoDoBanco}";
+		string? numeroBancoFormatado = $"{numeroBanco.Split('-')[0]}-{digitoDoBanco}";
 		return numeroBancoFormatado;
 	}
 
