@@ -268,7 +268,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400.Registro
         public string InstrucaoProtesto;
 
         [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string DiasParaProtesto;
 
         [FieldFixedLength(13)]
