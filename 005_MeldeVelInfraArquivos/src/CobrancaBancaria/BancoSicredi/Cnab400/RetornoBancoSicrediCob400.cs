@@ -250,11 +250,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab400
                     Pagamento = pagamento
                 };
 
-                // Uses the first type-8 record whose sequence number is at least one past this
-                // detail's, so a QR record is expected to follow its detail line. The first type-8
-                // record with a higher sequence is taken, so a detail with no QR of its own picks
-                // up a later detail's QR data.
-                var buscaDados = qrCode.FirstOrDefault(x => x.SequencialArquivo.To<int>() >= (detalhe1Retorno.SequencialArquivo.To<int>() + 1));
+                // Uses the type-8 record whose sequence number is exactly one past this
+                // detail's, so a QR record is expected to follow its detail line. A detail with
+                // no QR record right after it gets no QR data.
+                var buscaDados = qrCode.FirstOrDefault(x => x.SequencialArquivo.To<int>() == (detalhe1Retorno.SequencialArquivo.To<int>() + 1));
 
                 if (buscaDados != null)
                 {
