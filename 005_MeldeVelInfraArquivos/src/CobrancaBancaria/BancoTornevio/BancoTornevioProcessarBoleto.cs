@@ -57,7 +57,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio
         { 
             // Only the part before any '-' is used, so a number that already has a digit is not
             // given a second one. Null or empty input is returned unchanged.
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0])}";
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0])}";
         }
         
         string CalcularCodigoBarras(DocumentoCobranca documento)
