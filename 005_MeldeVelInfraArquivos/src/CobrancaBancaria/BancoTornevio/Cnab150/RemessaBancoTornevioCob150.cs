@@ -64,7 +64,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab150
 		{
 			var dados = File.ReadAllLines(caminhoENomeDoArquivo, Encoding.UTF8);
 
-			using (StreamWriter sr = new StreamWriter(caminhoENomeDoArquivo, false, Encoding.UTF8))
+			using (StreamWriter sr = new StreamWriter(caminhoENomeDoArquivo, false, new UTF8Encoding(false)))
 			{
 				int contLinha = 0;
 
