@@ -93,14 +93,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string DataLimitePagamento;
         /// <summary>
-        /// These debit fields are left-aligned with '0' as the padding character, so a short value
-        /// gets zeros added on the right. For example, "12" in three columns becomes "120".
+        /// These debit fields are right-aligned with '0' as the padding character, so a short value
+        /// gets zeros added on the left. For example, "12" in three columns becomes "012".
         /// </summary>
         [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string BancoDebito;
         [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string AgenciaDebito;
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldAlign(AlignMode.Left, ' ')]
         public string AgenciaDebitoDac;
         [FieldFixedLength(12)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string ContaCorrenteDebito;
 
         [FieldFixedLength(1)]
