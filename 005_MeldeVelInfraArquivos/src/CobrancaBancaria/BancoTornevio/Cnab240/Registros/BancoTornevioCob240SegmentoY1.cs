@@ -46,7 +46,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240.Registr
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoRegistroOpcional;
 
-        [FieldFixedLength(2)]
+        [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricaoSacador;
 
