@@ -53,7 +53,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUnicred
         /// </summary>
         private string CalculaDigitoDoBancoEObterNumero(string numeroBanco)
         {
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco.Split('-')[0] + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
         }
 
         private string CalcularCodigoBarras(DocumentoCobranca documento)
