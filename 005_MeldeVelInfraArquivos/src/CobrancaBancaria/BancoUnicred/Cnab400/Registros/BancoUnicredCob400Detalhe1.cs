@@ -68,10 +68,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUnicred.Cnab400.Registro
         public string CodigoMulta;
         
         /// <summary>
-        /// Left alignment with '0' pads zeros on the right of the value, not the left.
+        /// Right alignment with '0' pads zeros on the left of the value.
         /// </summary>
         [FieldFixedLength(10)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string ValorDaMulta;
         
         [FieldFixedLength(1)]
