@@ -62,7 +62,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime
         {
             // Null or empty passes through unchanged; otherwise any existing "-digit" suffix is
             // dropped before recomputing, so "084" becomes "084-" plus its modulo 11 digit.
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco + "-" + _moduloCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco.Split('-')[0] + "-" + _moduloCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
         }
 
         private string CalcularNossoNumero(string proxNossoNumero = null)
