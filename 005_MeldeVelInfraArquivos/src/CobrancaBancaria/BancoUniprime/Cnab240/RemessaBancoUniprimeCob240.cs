@@ -279,13 +279,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240
         {
             var destinoMensagenm = new List<DestinoMensagenEnum>
                 { DestinoMensagenEnum.BoletoERemessa, DestinoMensagenEnum.Remessa };
-            // Skip(1) runs before OrderBy, so which discount is dropped depends on the order of
-            // Mensagens, not on Codigo.
+            // The discount with Codigo 1 travels in segment P, so it is left out here.
             var segundoEterceiroDescontos = documento.Mensagens.Where(x =>
                     x.TipoEnum == TipoMensagemEnum.Desconto
                     && destinoMensagenm.Contains(x.DestinoEnum)
+                    && x.Codigo != 1
                 )
-                .Skip(1)
                 .OrderBy(x => x.Codigo)
                 .ToList();
             var multa = documento.Mensagens.FirstOrDefault(x =>
