@@ -116,7 +116,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400
                 IdentificacaoRegistro = "1",
                 CodigoCarteira = documento.Carteira,
                 Agencia = ContaCorrenteCobranca.ContaCedente.NumeroDaAgencia.Split('-')[0].PadLeft(5, '0'),
-                Conta = ContaCorrenteCobranca.ContaCedente.NumeroDaConta,
+                Conta = ContaCorrenteCobranca.ContaCedente.NumeroDaConta.Split('-')[0],
                 DigitoConta = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta,
                 CodigoBanco = "084",
                 IdentificacaoTituloNoBanco = documento.NossoNumero,
