@@ -15,11 +15,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400OSS.Regi
         #region Detalhe 7
 
         /// <summary>
-        /// Right-aligned with '0', so a short address is padded with leading zeros, not trailing
-        /// spaces.
+        /// Left-aligned and blank-filled, so a short address is written with trailing blanks.
         /// </summary>
         [FieldFixedLength(45)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string Endereco;
 
         [FieldFixedLength(8)]
