@@ -409,7 +409,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400
             if (documento.CendenteDifBoleto == true)
             {
                 // The document's agency is padded like the account's. The document's account is
-                // taken as written before '-', without padding to 7 digits.
+                // taken before '-' and padded to 7 digits.
                 agencia = !string.IsNullOrEmpty(documento.AgenciaCedente) ? documento.AgenciaCedente.Split('-')[0].PadLeft(5, '0') : agencia;
 
                 if (!string.IsNullOrEmpty(documento.ContaCedente?.Trim()))
@@ -418,7 +418,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400
                     // The digit is cleared first, so an account without '-' carries no digit
                     // rather than the main account's digit.
                     contaCorrenteDigito = string.Empty;
-                    contaCorrente = dadosContaCorrente[0];
+                    contaCorrente = dadosContaCorrente[0].PadLeft(7, '0');
                     if (dadosContaCorrente.Length > decimal.One)
                     {
                         contaCorrenteDigito = dadosContaCorrente[1];

@@ -297,7 +297,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
                 {
                     string[] contaCedenteTemp = documento.ContaCedente.Split('-');
                     contaDigitoVerificador = string.Empty;
-                    contaBancaria = contaCedenteTemp[0];
+                    contaBancaria = contaCedenteTemp[0].PadLeft(7, '0');
                     if (contaCedenteTemp.Length > 1){
                         contaDigitoVerificador = contaCedenteTemp[1];
                     }
@@ -305,8 +305,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
             }
             // The format is "0" + carteira(3) + agencia(5) + conta(7) + digit. With carteira "9",
             // agencia "1234-5", conta "12345" and digit "6", this gives "0" "009" "01234"
-            // "0012345" "6" = "00090123400123456". An override account from ContaCedente is used
-            // as split, without padding.
+            // "0012345" "6" = "00090123400123456". An override account from ContaCedente is split
+            // and padded the same way.
             string identificacaoDaEmpresaNoBanco = "0" + carteira + agencia + contaBancaria + contaDigitoVerificador;
             return identificacaoDaEmpresaNoBanco;
         }

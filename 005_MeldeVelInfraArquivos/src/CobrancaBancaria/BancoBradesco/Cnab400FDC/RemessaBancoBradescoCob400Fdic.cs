@@ -371,9 +371,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400FDC
                     var contaECv = documento.ContaCedente.Split('-');
 
                     digito = string.Empty;
-                    // An overriding account is not padded, so its width can differ from the padded
-                    // default.
-                    conta = contaECv[0];
+                    conta = contaECv[0].PadLeft(7, '0');
                     if (contaECv.Length > 1)
                     {
                         digito = contaECv[1];

@@ -317,7 +317,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7
                     // ends up with no digit rather than the file account's digit.
                     digitoVerificadorDaConta = string.Empty;
 
-                    conta = contaCorrente[0];
+                    conta = contaCorrente[0].PadLeft(7, '0');
 
                     if (contaCorrente.Length > 1)
                     {

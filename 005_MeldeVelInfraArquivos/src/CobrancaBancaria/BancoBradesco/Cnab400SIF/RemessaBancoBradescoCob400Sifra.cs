@@ -355,7 +355,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SIF
                 .NoSimbols();
 
             // When the document carries its own account, its agency and account replace the ones
-            // from the collection account. The account is taken as written, without padding.
+            // from the collection account. The account is padded to 7 digits.
             if (documento.CendenteDifBoleto)
             {
                 agencia = !string.IsNullOrEmpty(documento.AgenciaCedente) ?
@@ -368,7 +368,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SIF
                     // The digit is cleared first, so an account with no dash sends no digit
                     // instead of the collection account's digit.
                     digitoDaConta = string.Empty;
-                    conta = ContaECodigoDoBanco[0];
+                    conta = ContaECodigoDoBanco[0].PadLeft(7, '0');
 
                     if (ContaECodigoDoBanco.Length > decimal.One)
                     {
