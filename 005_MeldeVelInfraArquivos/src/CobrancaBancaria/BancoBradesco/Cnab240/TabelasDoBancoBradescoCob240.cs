@@ -782,17 +782,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240
                             // These three motives mark how the settlement was made. The same three
                             // entries are repeated under occurrences "09" and "17", each time with
                             // its parent occurrence's status.
-                            Codigo = "03'",
+                            Codigo = "03",
                             Descricao = "Liquidação no Guichê de Caixa em Dinheiro",
                             StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                         },
                         new OcorrenciaBancariaMotivo {
-                            Codigo = "04'",
+                            Codigo = "04",
                             Descricao = "Compensação Eletrônica                   ",
                             StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                         },
                         new OcorrenciaBancariaMotivo {
-                            Codigo = "08'",
+                            Codigo = "08",
                             Descricao = "Em Cartório                              ",
                             StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                         }
@@ -808,17 +808,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240
                             // itself, while the same motive texts under "06" and "17" carry
                             // Baixado. The status therefore depends on the occurrence these
                             // entries sit under, not on the motive text.
-                            Codigo = "03'",
+                            Codigo = "03",
                             Descricao = "Liquidação no Guichê de Caixa em Dinheiro",
                             StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
                         },
                         new OcorrenciaBancariaMotivo {
-                            Codigo = "04'",
+                            Codigo = "04",
                             Descricao = "Compensação Eletrônica                   ",
                             StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
                         },
                         new OcorrenciaBancariaMotivo {
-                            Codigo = "08'",
+                            Codigo = "08",
                             Descricao = "Em Cartório                              ",
                             StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
                         }
@@ -847,17 +847,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240
                         new OcorrenciaBancariaMotivo {
                             // Same three settlement motives as under "06", with Baixado as their
                             // status.
-                            Codigo = "03'",
+                            Codigo = "03",
                             Descricao = "Liquidação no Guichê de Caixa em Dinheiro",
                             StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                         },
                         new OcorrenciaBancariaMotivo {
-                            Codigo = "04'",
+                            Codigo = "04",
                             Descricao = "Compensação Eletrônica                   ",
                             StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                         },
                         new OcorrenciaBancariaMotivo {
-                            Codigo = "08'",
+                            Codigo = "08",
                             Descricao = "Em Cartório                              ",
                             StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                         },

@@ -197,9 +197,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240
                 StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>(),
                 Motivos = new List<OcorrenciaBancariaMotivo>
                 {
-                    new OcorrenciaBancariaMotivo{Codigo = "03'", Descricao="Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
-                    new OcorrenciaBancariaMotivo{Codigo = "04'", Descricao="Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
-                    new OcorrenciaBancariaMotivo{Codigo = "08'", Descricao="Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "03", Descricao="Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "04", Descricao="Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "08", Descricao="Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
                 }
             });
 
@@ -212,9 +212,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240
                 StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>(),
                 Motivos = new List<OcorrenciaBancariaMotivo>
                 {
-                    new OcorrenciaBancariaMotivo{Codigo = "03'", Descricao="Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()},
-                    new OcorrenciaBancariaMotivo{Codigo = "04'", Descricao="Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()},
-                    new OcorrenciaBancariaMotivo{Codigo = "08'", Descricao="Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "03", Descricao="Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "04", Descricao="Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "08", Descricao="Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()},
                 }
             });
 
@@ -251,9 +251,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240
                 StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>(),
                 Motivos = new List<OcorrenciaBancariaMotivo>
                 {
-                    new OcorrenciaBancariaMotivo{Codigo = "03'", Descricao="Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
-                    new OcorrenciaBancariaMotivo{Codigo = "04'", Descricao="Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
-                    new OcorrenciaBancariaMotivo{Codigo = "08'", Descricao="Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "03", Descricao="Liquidação no Guichê de Caixa em Dinheiro", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "04", Descricao="Compensação Eletrônica                   ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
+                    new OcorrenciaBancariaMotivo{Codigo = "08", Descricao="Em Cartório                              ", StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()},
                 }
             });
 
