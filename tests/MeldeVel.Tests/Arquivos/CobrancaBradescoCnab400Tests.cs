@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.NotasFiscais;
 using MeldeVel.Tests.Arquivos;
 using Xunit;
@@ -142,6 +143,87 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal("0000000005000", CnabTeste.Colunas(notas, 97, 109));
             Assert.Equal("21022025", CnabTeste.Colunas(notas, 110, 117));
             Assert.Equal(new string('2', 44), CnabTeste.Colunas(notas, 118, 161));
+        }
+
+        /// <summary>OSS: a 2% fine stands as 0200, and the message record (type 2) is 400 wide with the slip's keys at their columns.</summary>
+        [Fact]
+        public void OssRemessaGravaAMultaEOsCamposDoDetalhe2NasColunas()
+        {
+            var conta = CnabTeste.Conta("237_Cnab400OSS", "237", "1234-5", "0012345", "6", "09");
+            var documento = CnabTeste.Documento();
+            documento.Mensagens.Add(new Mensagem { TipoEnum = TipoMensagemEnum.Multa, DestinoEnum = DestinoMensagenEnum.Remessa, Percentual = 2m, Descricao = "MULTA DE 2%", GerarMensagem = true });
+            documento.Mensagens.Add(new Mensagem { TipoEnum = TipoMensagemEnum.Outras, DestinoEnum = DestinoMensagenEnum.Remessa, Descricao = "NAO RECEBER APOS 30 DIAS", GerarMensagem = true });
+            conta.DocumentosCobranca.Add(documento);
+            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
+
+            conta.GeraArquivoDeRemessa(arquivo);
+
+            var linhas = File.ReadAllLines(arquivo);
+            File.Delete(arquivo);
+            Assert.Equal("0200", CnabTeste.Colunas(linhas[1], 67, 70));
+            var detalhe2 = linhas[2];
+            Assert.Equal(400, detalhe2.Length);
+            Assert.Equal("009012340012345", CnabTeste.Colunas(detalhe2, 367, 381));
+            Assert.Equal("000000000123", CnabTeste.Colunas(detalhe2, 383, 394));
+        }
+
+        /// <summary>M7: a slip of another assignor with a short account of its own fills the company identification's 7 account digits.</summary>
+        [Fact]
+        public void M7RemessaComContaDoCedenteDoDocumentoCompletaOsSeteDigitos()
+        {
+            var conta = CnabTeste.Conta("237_CNAB400_M7", "237", "1234-5", "0012345", "6", "09");
+            var documento = CnabTeste.Documento();
+            documento.CendenteDifBoleto = true;
+            documento.AgenciaCedente = "4321-0";
+            documento.ContaCedente = "54321-7";
+            conta.DocumentosCobranca.Add(documento);
+            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
+
+            conta.GeraArquivoDeRemessa(arquivo);
+
+            var linhas = File.ReadAllLines(arquivo);
+            File.Delete(arquivo);
+            Assert.Equal("00090432100543217", CnabTeste.Colunas(linhas[1], 21, 37));
+        }
+
+        /// <summary>Cresol: a four-digit agency, a short account and the remittance number are zero-filled on the left.</summary>
+        [Fact]
+        public void CresolRemessaGravaAgenciaContaENumeroDaRemessaComZerosAEsquerda()
+        {
+            var conta = CnabTeste.Conta("237_CNAB400_CRE", "237", "1234-5", "12345", "6", "09");
+            conta.DocumentosCobranca.Add(CnabTeste.Documento());
+            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
+
+            conta.GeraArquivoDeRemessa(arquivo);
+
+            var linhas = File.ReadAllLines(arquivo);
+            File.Delete(arquivo);
+            Assert.Equal("0000007", CnabTeste.Colunas(linhas[0], 111, 117));
+            Assert.Equal("0009012340012345", CnabTeste.Colunas(linhas[1], 21, 36));
+        }
+
+        /// <summary>Rubi: an entry confirmation has no payment date (zeros), and a settlement with a credit date and value is a payment.</summary>
+        [Fact]
+        public void RubiRetornoLeConfirmacaoSemDataDePagamentoELiquidacaoComoPagamento()
+        {
+            var conta = CnabTeste.Conta("237_CNAB400_RUBI", "237", "1234-5", "0012345", "6", "09");
+            string Detalhe(string ocorrencia, string credito, string dataPagamento, string sequencial) => CnabTeste.Linha(400, (1, "1"),
+                (63, "0000000123"), (109, ocorrencia), (111, "040325"), (126, "0000000015000"), (139, "NF1001"),
+                (227, "0000000000000"), (240, "0000000000000"), (253, credito), (266, "0000000000000"), (279, dataPagamento),
+                (302, "0000"), (395, sequencial));
+            var arquivo = CnabTeste.ArquivoTemporario(
+                CnabTeste.Linha(400, (1, "02RETORNO01COBRANCA"), (96, "040325"), (102, "RUBI"), (395, "000001")),
+                Detalhe("02", "0000000000000", "000000", "000002"),
+                Detalhe("06", "0000000014750", "050325", "000003"),
+                CnabTeste.Linha(400, (1, "9"), (395, "000004")));
+
+            conta.LeiaArquivoDeRetorno(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(2, conta.OcorrenciasCobranca.Count);
+            Assert.False(conta.OcorrenciasCobranca[0].Pagamento);
+            Assert.True(conta.OcorrenciasCobranca[1].Pagamento);
+            Assert.Equal(147.50m, conta.OcorrenciasCobranca[1].ValorCredito);
         }
     }
 }
