@@ -85,8 +85,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
                 listaDeRegistros.Add(registroDetalhe1);
 
                 // Null when the document has neither a second or third discount nor a fine,
-                // interest or protest message for the remittance; nothing is added and no sequence
-                // number is used.
+                // interest, protest or other message for the remittance; nothing is added and no
+                // sequence number is used.
                 var registroDetalhe2 = ObterRegistroDetalhe2(documento);
                 if (registroDetalhe2 != null)
                     listaDeRegistros.Add(registroDetalhe2);
