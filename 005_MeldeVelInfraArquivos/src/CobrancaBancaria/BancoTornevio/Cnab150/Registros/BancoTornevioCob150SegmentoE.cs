@@ -28,7 +28,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab150.Registr
         public string AgenciaDebito;
 
         [FieldFixedLength(14)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string IdDoClienteNoBanco;
 
         [FieldFixedLength(8)]
