@@ -92,7 +92,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoAbc.Cnab240.Registros
 
         // 144
         [FieldFixedLength(8)]
-        [FieldConverter(ConverterKind.DateMultiFormat, "ddMMyyyy")]
+        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataGeracao;
 
         // 152
