@@ -139,9 +139,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDaycoval.Cnab400
                 // reports.
                 if (contador % 500 == 0) progresso?.Invoke(contador, quantidadeTotal, $"Realizando a leitura do arquivo, ocorrências lidas {contador} de {quantidadeTotal}");
 
-                // Rejection reasons are split into groups of 4 characters and matched against the
+                // Rejection reasons are split into groups of 2 characters and matched against the
                 // reasons of the occurrence code.
-                var motivos = detalhe1Retorno.MotivosRejeicao.ListaDeStringsPorGroupDe(4);
+                var motivos = detalhe1Retorno.MotivosRejeicao.ListaDeStringsPorGroupDe(2);
                 var ocorrenciaBancaria = ocorrenciaBancarias.FirstOrDefault(x => x.Codigo == detalhe1Retorno.Ocorrencia);
 
                 var motivosDaOcorrencia = new List<MotivoOcorrencia>();
