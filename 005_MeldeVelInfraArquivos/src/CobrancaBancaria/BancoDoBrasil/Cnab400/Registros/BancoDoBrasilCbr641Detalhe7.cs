@@ -143,16 +143,12 @@ public class BancoDoBrasilCbr641Detalhe7
     [FieldConverter(ConverterKind.Date, "ddMMyy")]
     public DateTime DataEmissao;
     
-    /// <summary>
-    /// Aligned left with '0' as padding, so a single character gets a zero added after it rather
-    /// than before it.
-    /// </summary>
     [FieldFixedLength(2)]
-    [FieldAlign(AlignMode.Left, '0')]
+    [FieldAlign(AlignMode.Right, '0')]
     public string Instrucao1;
     
     [FieldFixedLength(2)]
-    [FieldAlign(AlignMode.Left, '0')]
+    [FieldAlign(AlignMode.Right, '0')]
     public string Instrucao2;
     
     [FieldFixedLength(13)]
