@@ -68,7 +68,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara
             {
                 AgenciaCedente = ContaCorrenteCobranca.ContaCedente.NumeroDaAgencia,
                 ContaCorrenteCedente = ContaCorrenteCobranca.ContaCedente.NumeroDaConta,
-                CodigoInscricaoCedente = ObterTipoDeInscricao(documento.Cedente.TipoDeInscricao),
+                CodigoInscricaoCedente = ObterTipoDeInscricao(ContaCorrenteCobranca.Cedente.TipoDeInscricao),
                 NumeroInscricaoCedente = ContaCorrenteCobranca.Cedente.CnpjCpf.NoSimbols(),
                 BancoCobranca = "612",
                 AgenciaCobranca = ContaCorrenteCobranca.ContaCedente.NumeroDaAgencia,

@@ -85,7 +85,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoGuanabara.Cnab400.Cartei
             // document's cedente; both must agree for the pair to be valid.
             var registroDetalhe1 = new BancoGuanabaraCob400Detalhe1
             {
-                TipoInscricaoEmpresa = ObterTipoDeInscricao(documento.Cedente.TipoDeInscricao).To<int>(),
+                TipoInscricaoEmpresa = ObterTipoDeInscricao(ContaCorrenteCobranca.Cedente.TipoDeInscricao).To<int>(),
                 InscricaoEmpresa = ContaCorrenteCobranca.Cedente.CnpjCpf.NoSimbols(),
                 Aceite = documento.Aceito,
                 CodigoOcorrencia = ContaCorrenteCobranca.AcaoRemessa,
