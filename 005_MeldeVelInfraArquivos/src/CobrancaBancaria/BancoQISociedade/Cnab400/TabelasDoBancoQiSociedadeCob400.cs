@@ -219,7 +219,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                 {
                     Codigo = "11",
                     Descricao = "Em Ser - Arquivo de Títulos pendentes                 ",
-                    StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado
+                    StatusTitulo = (int)StatusDeBoletoEnum.Confirmado
                 },
                 new OcorrenciaBancaria
                 {
@@ -274,13 +274,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                 {
                     Codigo = "19",
                     Descricao = "Confirmação Receb. Inst. de Protesto                  ",
-                    StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado
+                    StatusTitulo = (int)StatusDeBoletoEnum.Confirmado
                 },
                 new OcorrenciaBancaria
                 {
                     Codigo = "20",
                     Descricao = "Confirmação Recebimento Instrução Sustação de Protesto",
-                    StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado
+                    StatusTitulo = (int)StatusDeBoletoEnum.Confirmado
                 },
                 new OcorrenciaBancaria
                 {
@@ -310,7 +310,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                 {
                     Codigo = "25",
                     Descricao = "Confirmação Receb.Inst.de Protesto Falimentar         ",
-                    StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado
+                    StatusTitulo = (int)StatusDeBoletoEnum.Confirmado
                 },
 
                 new OcorrenciaBancaria
@@ -348,7 +348,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                 {
                     Codigo = "33",
                     Descricao = "Confirmação Pedido Alteração Outros Dados             ",
-                    StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado
+                    StatusTitulo = (int)StatusDeBoletoEnum.Confirmado
                 },
                 new OcorrenciaBancaria
                 {
@@ -390,7 +390,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoQISociedade.Cnab400
                 {
                     Codigo = "73",
                     Descricao = "Confirmação Receb. Pedido de Negativação              ",
-                    StatusTitulo = (int)StatusDeBoletoEnum.Rejeitado
+                    StatusTitulo = (int)StatusDeBoletoEnum.Confirmado
                 },
                 new OcorrenciaBancaria
                 {
