@@ -1041,8 +1041,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIxmevik.Cnab400
                 StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>(),
             });
 
-            // Fee and cost postings from "28" onward all map to Rejeitado, as does "43", written
-            // off after protest.
+            // Fee and cost postings from "28" onward all map to Rejeitado; "43", written off
+            // after protest, maps to Cancelado.
             list.Add(new OcorrenciaBancaria
             {
                 Codigo = "28",
@@ -1061,7 +1061,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIxmevik.Cnab400
             {
                 Codigo = "43",
                 Descricao = "Baixado por ter sido protestado                            ",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(),
+                StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>(),
             });
 
             list.Add(new OcorrenciaBancaria
