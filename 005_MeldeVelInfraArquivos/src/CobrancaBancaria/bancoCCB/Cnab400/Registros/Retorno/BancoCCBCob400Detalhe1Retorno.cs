@@ -215,10 +215,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         #endregion
         #region Posição: 293 a 298
         /// <summary>
-        /// Parsing "ddMMyy" will fail on a line whose credit date is blank or all zeros.
+        /// Credit date in ddMMyy; zero-filled or blank columns read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(6)]
-        [FieldConverter(ConverterKind.Date, "ddMMyy")]
+        [FieldConverter(typeof(DataDdMMyyConverter))]
         public DateTime DataCredito;
         #endregion
         #region Posição: 299 a 311
