@@ -70,11 +70,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMiradex.Cnab400.Registro
         public string QuantidadeDiasParaCredito;
 
         /// <summary>
-        /// Although the converter parses dates as ddMMyyyy, this field is a string, unlike the
-        /// later credit dates, which are DateTime.
+        /// Kept as the ddMMyyyy text, unlike the later credit dates, which are DateTime.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        [FieldAlign(AlignMode.Right, '0')]
         public string DataCredito;
 
         [FieldFixedLength(2)]
