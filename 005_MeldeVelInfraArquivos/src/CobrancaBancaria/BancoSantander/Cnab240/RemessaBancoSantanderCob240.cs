@@ -152,10 +152,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240
             if(mensagens.Count == 0)
                 return null;
 
-            // The first filtered message is skipped before the discounts are searched. The
+            // The first discount message, already sent as discount 1 in segment P, is skipped. The
             // remaining discounts are ordered by Codigo, and only the first of them is used below,
             // as the second discount of segment R.
-            var listaDescontos = mensagens.Skip(1).Where(x => x.TipoEnum == TipoMensagemEnum.Desconto).OrderBy(x => x.Codigo).ToList();
+            var listaDescontos = mensagens.Where(x => x.TipoEnum == TipoMensagemEnum.Desconto).Skip(1).OrderBy(x => x.Codigo).ToList();
             
             var multa = mensagens.FirstOrDefault(m => m.TipoEnum == TipoMensagemEnum.Multa);
             // Returning here, before TotalRegistroLote and the sequence number are incremented,

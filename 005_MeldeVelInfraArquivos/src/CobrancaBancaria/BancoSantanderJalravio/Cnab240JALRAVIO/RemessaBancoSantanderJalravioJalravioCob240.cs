@@ -190,11 +190,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantanderJalravio.Cnab24
             if (mensagensFiltradas.Count() == 0)
                 return null;
 
-            // The first filtered message is always skipped, whatever its type. The remaining
+            // The first filtered discount is always skipped. The remaining
             // discounts, ordered by Codigo, supply discount 2, because PreencherDesconto1 already
             // writes the first matching discount into segment P.
-            var mensagensDesconto = mensagensFiltradas.Skip(1)
-                                                      .Where(x => x.TipoEnum == TipoMensagemEnum.Desconto)
+            var mensagensDesconto = mensagensFiltradas.Where(x => x.TipoEnum == TipoMensagemEnum.Desconto)
+                                                      .Skip(1)
                                                       .OrderBy(x => x.Codigo)
                                                       .ToList();
 
