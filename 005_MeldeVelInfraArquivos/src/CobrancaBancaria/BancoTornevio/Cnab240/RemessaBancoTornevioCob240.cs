@@ -151,7 +151,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240
 
             var mensagens = documento.Mensagens.Where(x => tiposDeMensagens.Contains(x.TipoEnum) && destinoMensagenm.Contains(x.DestinoEnum)).ToList();
 
-            if (mensagens.Count() == decimal.Zero)
+            if (mensagens.Count() == decimal.Zero && string.IsNullOrWhiteSpace(documento.Demonstrativo))
                 return null;
 
             // The batch record count is raised only once the segment is certain to be emitted, so
@@ -530,7 +530,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240
                 DestinoMensagenEnum.Remessa
             };
 
-            var desconto = documento.Mensagens.FirstOrDefault(d =>  d.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagem.Contains(d.DestinoEnum));
+            var desconto = documento.Mensagens.Where(d =>  d.TipoEnum == TipoMensagemEnum.Desconto && destinoMensagem.Contains(d.DestinoEnum)).OrderBy(d => d.Codigo).FirstOrDefault();
             if (desconto == null)
                 return;
 
