@@ -40,11 +40,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAmazonia.Cnab240.Registr
         public string CodigoRegistroOpcional;
 
         /// <summary>
-        /// The e-mail field is declared right-aligned with '0' padding. A short address is
-        /// therefore written with leading zeros, unlike the left-aligned name fields.
+        /// The e-mail field is left-aligned with space padding. A short address is
+        /// therefore written with trailing spaces, like the left-aligned name fields.
         /// </summary>
         [FieldFixedLength(50)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string Email;
 
         [FieldFixedLength(2)]

@@ -55,10 +55,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnab240.Registr
         public string CodigoRegistroOpcional;
 
         /// <summary>
-        /// The e-mail address takes 50 characters and is right-aligned and zero-filled.
+        /// The e-mail address takes 50 characters and is left-aligned and space-filled.
         /// </summary>
         [FieldFixedLength(50)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string Email;
 
         /// <summary>

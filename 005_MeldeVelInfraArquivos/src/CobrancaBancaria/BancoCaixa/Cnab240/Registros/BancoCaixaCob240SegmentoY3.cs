@@ -50,11 +50,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240.Registros
 		public string CodigoRegistroOpcional;
 
 		/// <summary>
-		/// Fifty columns, right-aligned with '0' fill, so a shorter value is left-filled with
-		/// zeros.
+		/// Fifty columns, left-aligned with space fill, so a shorter value is right-filled with
+		/// spaces.
 		/// </summary>
 		[FieldFixedLength(50)]
-		[FieldAlign(AlignMode.Right, '0')]
+		[FieldAlign(AlignMode.Left, ' ')]
 		public string Email;
 
 		[FieldFixedLength(2)]
