@@ -1456,7 +1456,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240 {
 				new OcorrenciaBancaria{
 					Codigo = "94",
 					Descricao = "Cancelamento da Baixa Operacional Enviado pela CIP ",
-					StatusTitulo = ((int)StatusDeBoletoEnum.Cancelado).To<int>()
+					StatusTitulo = ((int)StatusDeBoletoEnum.Confirmado).To<int>()
 				},
 			};
 

@@ -25,7 +25,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
             // between blocks without checking its status. Settlement under 06 and 17 yields
             // Baixado, but 07 and 08 ("Liquidação por Conta/Saldo") and 16 yield NaoAlterar. The
             // same thirteen reasons under 09 yield Cancelado. Code 21 (sent to notary) yields
-            // BaixaEmCartorio, while 23 and 25 yield Confirmado. The rejection reason list appears
+            // BaixaEmCartorio, 23 yields Confirmado and 25 Cancelado. The rejection reason list appears
             // three times with identical codes and texts: under 03 and 26 every reason is
             // Rejeitado, and under 30 every reason is NaoAlterar. A reason code is therefore
             // unique only within its parent occurrence and must be resolved together with it.
@@ -162,7 +162,7 @@ new OcorrenciaBancaria { Codigo = "21", Descricao = "Título Enviado a Cartório
 new OcorrenciaBancaria { Codigo = "22", Descricao = "Título Retirado do Cartório ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
 new OcorrenciaBancaria { Codigo = "23", Descricao = "Remessa a cartorio ( aponte em cartorio)                    ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
 new OcorrenciaBancaria { Codigo = "24", Descricao = "Retirada de cartorio e manutenção em carteira               ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
-new OcorrenciaBancaria { Codigo = "25", Descricao = "Protestado e baixado ( baixa por ter sido protestado)       ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
+new OcorrenciaBancaria { Codigo = "25", Descricao = "Protestado e baixado ( baixa por ter sido protestado)       ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>() },
 new OcorrenciaBancaria { Codigo = "26", Descricao = "Instrução rejeitada                                         ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(), Motivos = new List<OcorrenciaBancariaMotivo>{
 new OcorrenciaBancariaMotivo { Codigo = "01", Descricao = "Código do banco invalido                                                    ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() },
 new OcorrenciaBancariaMotivo { Codigo = "02", Descricao = "Código do registro detalhe inválido                                         ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() },

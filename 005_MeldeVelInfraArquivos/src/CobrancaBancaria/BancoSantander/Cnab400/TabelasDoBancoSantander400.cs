@@ -665,13 +665,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400
                 Descricao = "Retirada de cartorio e manutenção em carteira               ",
                 StatusTitulo = (int)StatusDeBoletoEnum.Confirmado
             });
-            // Protested and written off is mapped to Confirmado, not to Baixado or Cancelado, even
-            // though the text describes a write-off.
+            // Protested and written off is mapped to Cancelado, like the other write-offs.
             retorno.Add(new Bancos.Ocorrencias.OcorrenciaBancaria() //anotada 25
             {
                 Codigo = "25",
                 Descricao = "Protestado e baixado ( baixa por ter sido protestado)       ",
-                StatusTitulo = (int)StatusDeBoletoEnum.Confirmado
+                StatusTitulo = (int)StatusDeBoletoEnum.Cancelado
             });
             // Rejected instruction. Its reasons cover an invalid occurrence code and a non-numeric
             // remittance movement code.
@@ -1015,7 +1014,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400
                     },
                 }
             });
-            // Operational write-offs and their cancellation (93 and 94) both map to Cancelado.
+            // An operational write-off (93) maps to Cancelado; its cancellation (94) back to Confirmado.
             retorno.Add(new Bancos.Ocorrencias.OcorrenciaBancaria() //anotada 93         
             {
                 Codigo = "93",
@@ -1032,13 +1031,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400
                     },
                 }
             });
-            // Cancelling an operational write-off still maps to Cancelado, the same status as the
-            // write-off itself.
+            // Cancelling an operational write-off puts the slip back to Confirmado.
             retorno.Add(new Bancos.Ocorrencias.OcorrenciaBancaria() //anotada 94         
             {
                 Codigo = "94",
                 Descricao = "Cancelamento da Baixa Operacional Enviado pela CIP          ",
-                StatusTitulo = (int)StatusDeBoletoEnum.Cancelado,
+                StatusTitulo = (int)StatusDeBoletoEnum.Confirmado,
                 Motivos = new List<Bancos.Ocorrencias.OcorrenciaBancariaMotivo>
                 {
                      new Bancos.Ocorrencias.OcorrenciaBancariaMotivo()
