@@ -125,6 +125,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240
                         return true;
                     }
 
+                case true when SeForSegmentoY(recordString, "01"):
+                    {
+                        type1 = typeof(BancoTornevioCob240SegmentoY1);
+                        return true;
+                    }
+
+                case true when SeForSegmentoY(recordString, "03"):
+                    {
+                        type1 = typeof(BancoTornevioCob240SegmentoY3);
+                        return true;
+                    }
+
                 case true when SeForSegmentoY52(recordString):
                     {
                         type1 = typeof(BancoTornevioCob240SegmentoY52);
@@ -192,6 +204,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240
         /// <summary>
         /// Y segments are told apart by the two-digit subtype in columns 18-19.
         /// </summary>
+        private static bool SeForSegmentoY(string recordString, string codigo) =>
+            recordString.StartsWith("756") &&
+            recordString.Substring(7, 1).Equals("3") &&
+            recordString.Substring(13, 1).Equals("Y") &&
+            recordString.Substring(17, 2).Equals(codigo);
+
         private static bool SeForSegmentoY52(string recordString) =>
             recordString.StartsWith("756") &&
             recordString.Substring(7, 1).Equals("3") &&
