@@ -105,7 +105,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
             var linhas = File.ReadAllLines(caminhoENomeDoArquivo, Encoding.UTF8);
             // Passing false as the second argument truncates the existing file, because the lines
             // have already been held in memory.
-            using (var streamWriter = new StreamWriter(caminhoENomeDoArquivo, false, Encoding.UTF8))
+            using (var streamWriter = new StreamWriter(caminhoENomeDoArquivo, false, new UTF8Encoding(false)))
             {
                 var index = 0;
                 foreach (var linha in linhas)
