@@ -91,6 +91,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240
 				return true;
 			}
 
+			if (SeForSegmentoY(recordString, "01"))
+			{
+				type1 = typeof(BancoCaixaCob240SegmentoY1);
+				return true;
+			}
+
+			if (SeForSegmentoY(recordString, "03"))
+			{
+				type1 = typeof(BancoCaixaCob240SegmentoY3);
+				return true;
+			}
+
 			// Y65 is tested before the Y52 rule, so Y65 lines are given the Y3 type.
 			if (SeForSegmentoY65(recordString))
 			{
@@ -124,6 +136,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240
 		private static bool SeForTrailerDoArquivo(string recordString) => recordString.StartsWith("104") && recordString.Substring(3, 5).Equals("99999");
 		private static bool SeForSegmentoT(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("T");
 		private static bool SeForSegmentoU(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("U");
+		private static bool SeForSegmentoY(string recordString, string codigo) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals(codigo);
 		private static bool SeForSegmentoY52(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("52");
 		private static bool SeForSegmentoY53(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("53");
 		private static bool SeForSegmentoY65(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("65");
