@@ -208,7 +208,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Guanabara.Re
         public string CodigoMulta;
 
         /// <summary>
-        /// Columns 366-378 use the same decimal converter as the money fields.
+        /// Columns 353-365 use the same decimal converter as the money fields.
         /// </summary>
         [FieldFixedLength(13)]
         [FieldAlign(AlignMode.Right, '0')]
