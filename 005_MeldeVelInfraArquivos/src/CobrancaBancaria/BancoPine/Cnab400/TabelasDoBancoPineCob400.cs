@@ -939,22 +939,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
               {
                   new OcorrenciaBancariaMotivo
                   {
-                      // Each of these reason codes carries a trailing apostrophe ("03'"), so it is
-                      // three characters long. A lookup by the two-digit value "03" does not match
-                      // it.
-                      Codigo = "03'",
+                      Codigo = "03",
                       Descricao = "Liquidação no Guichê de Caixa em Dinheiro",
                       StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                   },
                   new OcorrenciaBancariaMotivo
                   {
-                      Codigo = "04'",
+                      Codigo = "04",
                       Descricao = "Compensação Eletrônica                   ",
                       StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                   },
                   new OcorrenciaBancariaMotivo
                   {
-                      Codigo = "08'",
+                      Codigo = "08",
                       Descricao = "Em Cartório                              ",
                       StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
                   }
@@ -1073,8 +1070,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
               {
                   new OcorrenciaBancariaMotivo
                   {
-                      // The reasons here repeat the three reasons listed under occurrence 06,
-                      // without the apostrophe. Each reason sets Baixado, while the occurrence itself
+                      // The reasons here repeat the three reasons listed under occurrence 06.
+                      // Each reason sets Baixado, while the occurrence itself
                       // sets Rejeitado, so the status a slip ends with depends on whether a reason
                       // is applied.
                       Codigo = "03",
