@@ -1464,7 +1464,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoC6
                             {
                              Codigo = "74",
                              Descricao = "Cancelamento da Baixa Operacional ",
-                             StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
+                             StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
                         });
             // Partial payment 75 maps to Baixado, the same as full settlement 06, and reuses the
             // same reason codes apart from 9210.
