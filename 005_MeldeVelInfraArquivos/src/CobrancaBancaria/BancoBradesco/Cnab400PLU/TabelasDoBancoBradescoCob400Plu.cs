@@ -220,7 +220,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU
                 new OcorrenciaBancaria
                 {
                     Codigo     = "11",
-                    Descricao  = "Em Ser - Arquivo de Títulos pendentes                 ",StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(),
+                    Descricao  = "Em Ser - Arquivo de Títulos pendentes                 ",StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>(),
                 },
                 new OcorrenciaBancaria
                 {
@@ -267,12 +267,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU
                 new OcorrenciaBancaria
                 {
                     Codigo     = "19",
-                    Descricao  = "Confirmação Receb. Inst. de Protesto                  ",StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(),
+                    Descricao  = "Confirmação Receb. Inst. de Protesto                  ",StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>(),
                 },
                 new OcorrenciaBancaria
                 {
                     Codigo     = "20",
-                    Descricao  = "Confirmação Recebimento Instrução Sustação de Protesto",StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(),
+                    Descricao  = "Confirmação Recebimento Instrução Sustação de Protesto",StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>(),
                 },
                 new OcorrenciaBancaria
                 {
@@ -297,7 +297,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU
                 new OcorrenciaBancaria
                 {
                     Codigo     = "25",
-                    Descricao  = "Confirmação Receb.Inst.de Protesto Falimentar         ",StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(),
+                    Descricao  = "Confirmação Receb.Inst.de Protesto Falimentar         ",StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>(),
                 },
                 new OcorrenciaBancaria
                 {
@@ -327,7 +327,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU
                 new OcorrenciaBancaria
                 {
                     Codigo     = "33",
-                    Descricao  = "Confirmação Pedido Alteração Outros Dados             ",StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(),
+                    Descricao  = "Confirmação Pedido Alteração Outros Dados             ",StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>(),
                 },
                 new OcorrenciaBancaria
                 {
@@ -363,7 +363,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU
                 new OcorrenciaBancaria
                 {
                     Codigo     = "73",
-                    Descricao  = "Confirmação Receb. Pedido de Negativação              ",StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>(),
+                    Descricao  = "Confirmação Receb. Pedido de Negativação              ",StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>(),
                 },
                 new OcorrenciaBancaria
                 {
