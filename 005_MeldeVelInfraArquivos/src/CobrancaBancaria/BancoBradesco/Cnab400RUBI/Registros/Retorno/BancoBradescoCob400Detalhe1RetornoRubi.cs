@@ -1,5 +1,3 @@
-using System;
-using System.Globalization;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.Conversores;
 
@@ -116,8 +114,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RUBI.Reg
         /// Parsed as ddMMyy. A zero-filled or blank payment date is read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(6)]
-        [FieldNullValue(typeof(DateTime), "0001-01-01")]
-        [FieldConverter(typeof(DataOpcionalConverter))]
+        [FieldConverter(typeof(DataDdMMyyConverter))]
         public System.DateTime DataPagamento;
 
         [FieldFixedLength(17)]
@@ -141,22 +138,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RUBI.Reg
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        private class DataOpcionalConverter : ConverterBase
-        {
-            public override object StringToField(string from)
-            {
-                var texto = (from ?? string.Empty).Trim();
-                if (texto.Length == 0 || texto.Trim('0').Length == 0)
-                    return DateTime.MinValue;
-                return DateTime.ParseExact(texto, "ddMMyy", CultureInfo.InvariantCulture);
-            }
-
-            public override string FieldToString(object from)
-            {
-                var data = (DateTime)from;
-                return data == DateTime.MinValue ? "000000" : data.ToString("ddMMyy", CultureInfo.InvariantCulture);
-            }
-        }
     }
 }
