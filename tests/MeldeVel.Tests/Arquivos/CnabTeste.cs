@@ -27,6 +27,16 @@ namespace MeldeVel.Tests.Arquivos
             return caminho;
         }
 
+        /// <summary>The lines of the remittance the account writes, through a temporary file.</summary>
+        public static string[] Remessa(ContaCorrenteCobranca conta)
+        {
+            var caminho = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
+            conta.GeraArquivoDeRemessa(caminho);
+            var linhas = File.ReadAllLines(caminho);
+            File.Delete(caminho);
+            return linhas;
+        }
+
         public static ContaCorrenteCobranca Conta(string layout, string banco, string agencia, string conta, string digitoConta, string carteira)
         {
             var contaCorrente = new ContaCorrenteCobranca(null)

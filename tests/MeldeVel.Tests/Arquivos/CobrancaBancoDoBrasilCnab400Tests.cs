@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos
@@ -20,12 +18,7 @@ namespace MeldeVel.Tests.Arquivos
             documento.NossoNumero = "12345670000000123";
             documento.DiasParaBaixaDevolucao = 30;
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             Assert.Equal(4, linhas.Length);
             Assert.Equal("000003", CnabTeste.Colunas(linhas[2], 395, 400));
             Assert.Equal("000004", CnabTeste.Colunas(linhas[3], 395, 400));

@@ -130,12 +130,7 @@ namespace MeldeVel.Tests.Arquivos
             documento.NotasFiscais.Add(new NotaFiscal { Numero = "1001", ValorNota = 100.00m, DataEmissao = new DateTime(2025, 2, 20), Chave = new string('1', 44) });
             documento.NotasFiscais.Add(new NotaFiscal { Numero = "1002", ValorNota = 50.00m, DataEmissao = new DateTime(2025, 2, 21), Chave = new string('2', 44) });
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             var notas = linhas.Single(l => l.StartsWith("4"));
             Assert.Equal(400, notas.Length);
             Assert.Equal("1001", CnabTeste.Colunas(notas, 2, 16).Trim());
@@ -154,12 +149,7 @@ namespace MeldeVel.Tests.Arquivos
             documento.Mensagens.Add(new Mensagem { TipoEnum = TipoMensagemEnum.Multa, DestinoEnum = DestinoMensagenEnum.Remessa, Percentual = 2m, Descricao = "MULTA DE 2%", GerarMensagem = true });
             documento.Mensagens.Add(new Mensagem { TipoEnum = TipoMensagemEnum.Outras, DestinoEnum = DestinoMensagenEnum.Remessa, Descricao = "NAO RECEBER APOS 30 DIAS", GerarMensagem = true });
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             Assert.Equal("0200", CnabTeste.Colunas(linhas[1], 67, 70));
             var detalhe2 = linhas[2];
             Assert.Equal(400, detalhe2.Length);
@@ -177,12 +167,7 @@ namespace MeldeVel.Tests.Arquivos
             documento.AgenciaCedente = "4321-0";
             documento.ContaCedente = "54321-7";
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             Assert.Equal("00090432100543217", CnabTeste.Colunas(linhas[1], 21, 37));
         }
 
@@ -192,12 +177,7 @@ namespace MeldeVel.Tests.Arquivos
         {
             var conta = CnabTeste.Conta("237_CNAB400_CRE", "237", "1234-5", "12345", "6", "09");
             conta.DocumentosCobranca.Add(CnabTeste.Documento());
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             Assert.Equal("0000007", CnabTeste.Colunas(linhas[0], 111, 117));
             Assert.Equal("0009012340012345", CnabTeste.Colunas(linhas[1], 21, 36));
         }

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
@@ -23,12 +22,7 @@ namespace MeldeVel.Tests.Arquivos
             documento.CodigoConvenio = conta.CodigoConvenio;
             documento.NossoNumero = "14000000000000123";
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             Assert.All(linhas, l => Assert.Equal(240, l.Length));
             var segmentoP = linhas.Single(l => l.Substring(7, 1) == "3" && l.Substring(13, 1) == "P");
             Assert.Equal("104", CnabTeste.Colunas(segmentoP, 1, 3));
@@ -49,12 +43,7 @@ namespace MeldeVel.Tests.Arquivos
             documento.CendenteDifBoleto = true;
             documento.AgenciaCedente = "4321";
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             var segmentoP = linhas.Single(l => l.Substring(7, 1) == "3" && l.Substring(13, 1) == "P");
             Assert.Equal("04321", CnabTeste.Colunas(segmentoP, 101, 105));
         }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -20,12 +18,7 @@ namespace MeldeVel.Tests.Arquivos
             var documento = CnabTeste.Documento();
             documento.CodigoConvenio = conta.CodigoConvenio;
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             Assert.All(linhas, l => Assert.Equal(400, l.Length));
             Assert.StartsWith("0", linhas[0]);
             var detalhe = linhas.First(l => l.StartsWith("1"));

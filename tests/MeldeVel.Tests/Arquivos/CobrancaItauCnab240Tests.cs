@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -19,12 +18,7 @@ namespace MeldeVel.Tests.Arquivos
             var documento = CnabTeste.Documento();
             documento.NossoNumero = "00000123-8";
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             Assert.All(linhas, l => Assert.Equal(240, l.Length));
             var segmentoP = linhas.Single(l => l.Substring(7, 1) == "3" && l.Substring(13, 1) == "P");
             Assert.Equal("341", CnabTeste.Colunas(segmentoP, 1, 3));

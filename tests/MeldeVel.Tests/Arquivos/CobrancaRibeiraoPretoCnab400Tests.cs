@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.NotasFiscais;
 using Xunit;
@@ -21,12 +20,7 @@ namespace MeldeVel.Tests.Arquivos
             documento.NotasFiscais.Add(new NotaFiscal { Numero = "1001", ValorNota = 100.00m, DataEmissao = new DateTime(2025, 2, 20), Chave = new string('1', 44) });
             documento.NotasFiscais.Add(new NotaFiscal { Numero = "1002", ValorNota = 50.00m, DataEmissao = new DateTime(2025, 2, 21), Chave = new string('2', 44) });
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             var notas = linhas.Single(l => l.StartsWith("4"));
             Assert.Equal(400, notas.Length);
             Assert.Equal("1002", CnabTeste.Colunas(notas, 82, 96).Trim());

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using Xunit;
@@ -22,12 +20,7 @@ namespace MeldeVel.Tests.Arquivos
             documento.TipoEmissaoDistribuicaoTituloEnum = TipoEmissaoDistribuicaoTituloGenericoEnum.BancoEmiteEnviaEmail;
             documento.Sacado.EnderecoDeEmail = "jose@exemplo.com.br";
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             var segmentoY03 = linhas.Single(l => l.Substring(7, 1) == "3" && l.Substring(13, 1) == "Y" && l.Substring(17, 2) == "03");
             Assert.Equal("jose@exemplo.com.br".PadRight(50), CnabTeste.Colunas(segmentoY03, 20, 69));
         }

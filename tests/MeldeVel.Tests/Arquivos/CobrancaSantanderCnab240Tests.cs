@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using Xunit;
@@ -26,12 +25,7 @@ namespace MeldeVel.Tests.Arquivos
                 new Mensagem { TipoEnum = TipoMensagemEnum.Desconto, DestinoEnum = DestinoMensagenEnum.Remessa, Codigo = 2, CodigoInstrucao = "1", Data = new DateTime(2025, 2, 28), Valor = 5.00m }
             };
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             var segmentoR = linhas.Single(l => l.Substring(7, 1) == "3" && l.Substring(13, 1) == "R");
             Assert.Equal("128022025000000000000500", CnabTeste.Colunas(segmentoR, 18, 41));
         }

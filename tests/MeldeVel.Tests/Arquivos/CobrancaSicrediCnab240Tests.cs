@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
@@ -20,12 +19,7 @@ namespace MeldeVel.Tests.Arquivos
             var conta = CnabTeste.Conta("748_CNAB240", "748", "0710", "12345", "6", "1");
             conta.ContaCedente.DigitoVerificadorDaAgencia = "02";
             conta.DocumentosCobranca.Add(CnabTeste.Documento());
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             var segmentoP = Assert.Single(linhas, l => CnabTeste.Colunas(l, 14, 14) == "P");
             Assert.Equal("74800013", CnabTeste.Colunas(segmentoP, 1, 8));
             Assert.Equal("P 01", CnabTeste.Colunas(segmentoP, 14, 17));

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
@@ -25,12 +24,7 @@ namespace MeldeVel.Tests.Arquivos
             var documento = CnabTeste.Documento();
             documento.CodigoConvenio = conta.CodigoConvenio;
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
-
-            conta.GeraArquivoDeRemessa(arquivo);
-
-            var linhas = File.ReadAllLines(arquivo);
-            File.Delete(arquivo);
+            var linhas = CnabTeste.Remessa(conta);
             Assert.All(linhas, l => Assert.Equal(400, l.Length));
             Assert.Equal("01REMESSA", CnabTeste.Colunas(linhas[0], 1, 9));
             Assert.Equal("12345", CnabTeste.Colunas(linhas[0], 27, 31));
