@@ -125,9 +125,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400
             // are still read.
             if (header != null)
             {
-                // The format given is "ddMMyyy" with three y's, not the "ddMMyy" used for the
+                // The format given is "ddMMyy", the same one used for the
                 // detail dates.
-                ContaCorrenteCobranca.DataDoArquivo = header.DataGravacao.ConverteStringParaData("ddMMyyy");
+                ContaCorrenteCobranca.DataDoArquivo = header.DataGravacao.ConverteStringParaData("ddMMyy");
                 // Keeps only the file name, dropping any directory part of the stored path.
                 ContaCorrenteCobranca.NomeArquivo = System.IO.Path.GetFileName(ContaCorrenteCobranca.NomeArquivo);
                 ContaCorrenteCobranca.Banco = header.CodigoDoBanco;
