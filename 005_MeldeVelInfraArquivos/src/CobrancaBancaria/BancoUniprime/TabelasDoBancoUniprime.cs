@@ -144,7 +144,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime
             {
                 Codigo = "12",
                 Descricao = "ABATIMENTO CONCEDIDO",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
             });
             // Rebate cancelled. Like occurrence 12, it has no reasons and carries only the
             // occurrence-level status.
@@ -305,7 +305,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime
             {
                 Codigo = "33",
                 Descricao = "Confirmação Pedido Alteração Outros Dados",
-                StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
             });
 
 
