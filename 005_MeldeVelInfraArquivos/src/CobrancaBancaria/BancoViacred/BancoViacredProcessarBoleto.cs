@@ -110,7 +110,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred
       // Takes the digit after '-' when the account number has one, else the account's own digit
       // field.
       var digitoConta = numeroDaConta.Contains("-")
-        ? numeroDaConta.Split('-')[1].TrimStart('0')
+        ? numeroDaConta.Split('-')[1].TrimStart('0').PadLeft(1, '0')
         : documento.ContaCorrenteCedente.DigitoVerificadorDaConta;
       // Skips the leading part of nosso número (the mask length minus one) and pads the rest to 9
       // digits.
