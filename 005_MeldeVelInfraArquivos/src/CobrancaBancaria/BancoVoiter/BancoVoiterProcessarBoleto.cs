@@ -52,7 +52,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVoiter
         {
             // Any existing suffix after a hyphen is dropped before the digit is computed, so "653"
             // and "653-x" give the same result.
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[Zero]).To<string>()}";
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco.Split('-')[Zero]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[Zero]).To<string>()}";
         }
         private string CalcularCodigoBarras(DocumentoCobranca documento)
         {
