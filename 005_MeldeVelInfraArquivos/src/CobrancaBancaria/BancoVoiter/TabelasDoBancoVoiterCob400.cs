@@ -54,7 +54,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVoiter
                 {
                     Codigo = "05",
                     Descricao = " Abatimento cancelado                                                                                      ",
-                    StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
+                    StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
                 },
                 new()
                 {
