@@ -65,7 +65,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim
         /// </summary>
         private string CalculaDigitoDoBancoEObterNumero(string numeroBanco)
         {
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
         }
         /// <summary>
         /// Builds the 44-digit barcode: bank (3), currency 9, due-date factor, 10-digit value and
