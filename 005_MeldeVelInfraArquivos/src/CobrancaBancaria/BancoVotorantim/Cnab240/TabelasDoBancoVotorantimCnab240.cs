@@ -274,7 +274,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
                 {
                     Codigo = "10",
                     Descricao = "Liquidado em Cartório                                                 ",
-                    StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
+                    StatusTitulo = StatusDeBoletoEnum.BaixaEmCartorio.To<int>()
                 },
                 new OcorrenciaBancaria
                 {
@@ -486,7 +486,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
                 {
                     Codigo = "39",
                     Descricao = "Confirmação de Dispensa de Prazo Limite de Recebimento                ",
-                    StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                    StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
                 },
                 new OcorrenciaBancaria
                 {
