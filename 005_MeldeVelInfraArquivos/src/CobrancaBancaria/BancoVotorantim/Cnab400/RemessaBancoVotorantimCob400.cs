@@ -18,8 +18,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 	public class RemessaBancoVotorantimCob400 : BaseGerarArquivoRemessaCobranca
 	{
 		/// <summary>
-		/// Never reset, so reusing one instance for a second file continues the numbering from the
-		/// previous file.
+		/// Reset at the start of each file, so reusing one instance for a second file starts the
+		/// numbering again from 1.
 		/// </summary>
 		private int SequencialRegistroArquivo { get; set; }
 
@@ -43,6 +43,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 		protected override System.Collections.IEnumerable CrieListaDeRegistros()
 		{
 			var listaDeRegistros = new List<object>();
+			SequencialRegistroArquivo = Zero;
 
 			// Order matters: header, details and trailer each draw their sequence number at
 			// creation, so the trailer ends up with the total record count.
