@@ -24,6 +24,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdClienteNaEmpresaNovo;
 
+        [FieldHidden]
         [FieldFixedLength(40)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Ocorrencia1;
