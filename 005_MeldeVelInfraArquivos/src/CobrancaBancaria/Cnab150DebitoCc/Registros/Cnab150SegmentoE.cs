@@ -39,7 +39,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldAlign(AlignMode.Left, ' ')]
         public string Moeda;
 
-        [FieldFixedLength(49)]
+        [FieldFixedLength(60)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string UsoDaEmpresa;
 
