@@ -29,7 +29,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldConverter(ConverterKind.Date, "yyyyMMdd")]
         public DateTime DataRemessaFiscal;
 
-        [FieldFixedLength(104)]
+        [FieldFixedLength(117)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
