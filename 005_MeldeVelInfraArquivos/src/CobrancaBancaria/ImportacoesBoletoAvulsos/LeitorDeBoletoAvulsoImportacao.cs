@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using FileHelpers;
@@ -48,7 +49,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.ImportacoesBoletoAvulsos
                     EmpresaId = registro.EmpresaId,
                     ParcelaId = registro.ParcelaId,
                     Observacoes = registro.Observacoes,
-                    ValorDaParcela = Convert.ToDecimal(decimal.Parse(strValor) / _divisor)
+                    ValorDaParcela = Convert.ToDecimal(decimal.Parse(strValor, CultureInfo.InvariantCulture) / _divisor)
                 });
             }
 
