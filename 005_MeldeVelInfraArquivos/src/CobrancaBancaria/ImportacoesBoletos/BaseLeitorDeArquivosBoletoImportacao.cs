@@ -50,9 +50,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.ImportacoesBoletos
             if (bom[0] == 0xff && bom[1] == 0xfe) return Encoding.Unicode; //UTF-16LE
             if (bom[0] == 0xfe && bom[1] == 0xff) return Encoding.BigEndianUnicode; //UTF-16BE
             if (bom[0] == 0 && bom[1] == 0 && bom[2] == 0xfe && bom[3] == 0xff) return Encoding.UTF32;
-            // Anything unmatched is read as ASCII, so accented characters in files without a mark
-            // are not preserved.
-            return Encoding.ASCII;
+            // Anything unmatched is read with the system default code page, so accented characters
+            // in files without a mark are kept.
+            return Encoding.Default;
         }
 
         /// <summary>
