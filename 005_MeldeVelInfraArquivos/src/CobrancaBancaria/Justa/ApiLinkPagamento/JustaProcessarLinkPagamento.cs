@@ -41,12 +41,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Justa.ApiLinkPagamento
         }
 
         /// <summary>
-        /// Appends a modulo 11 digit computed from the part before any dash, e.g. "10004" becomes
+        /// Appends a modulo 11 digit to the part before any dash, computed from it, e.g. "10004" becomes
         /// "10004-d" where d is that digit. Null or empty input is returned unchanged.
         /// </summary>
         private string CalculaDigitoDoBancoEObterNumero(string numeroBanco)
         {
-            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
+            return string.IsNullOrEmpty(numeroBanco) ? numeroBanco : numeroBanco.Split('-')[0] + "-" + _moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>();
         }
 
         private string CalcularNossoNumero()
