@@ -70,7 +70,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoBradesco.
 
             request.AddObject(new
             {
-                grantType = "urn:ietf:params:oauth:grant-type:jwt-bearer"
+                grant_type = "urn:ietf:params:oauth:grant-type:jwt-bearer"
             });
 
             request.AddObject(new
