@@ -38,10 +38,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoBradesco.
         public string endEletronicoPagador { get; set; }
         public string nomeSacadorAvalista { get; set; }
         /// <summary>
-        /// Unlike cpfcnpjPagador this is an int, so a fourteen digit value here would overflow on
+        /// Like cpfcnpjPagador this is a long, so a fourteen digit value here fits on
         /// deserialization.
         /// </summary>
-        public int cnpjCpfSacadorAvalista { get; set; }
+        public long cnpjCpfSacadorAvalista { get; set; }
         public string enderecoSacadorAvalista { get; set; }
         public string municipioSacadorAvalista { get; set; }
         public string ufSacadorAvalista { get; set; }
