@@ -451,9 +451,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoBradesco.
             document.Add("number", documentoCobranca.Sacado.CnpjCpf.NoSimbols());
             documents.Add(document);
             customerAddresses.Add("documents", documents);
-            // Phone numbers are added only when Telefone is empty, so this array holds only
-            // Telefone2.
-            if (string.IsNullOrEmpty(documentoCobranca.Sacado.Telefone))
+            // Phone numbers are added only when Telefone is filled in.
+            if (!string.IsNullOrEmpty(documentoCobranca.Sacado.Telefone))
             {
                 var telefones = new JsonArray { documentoCobranca.Sacado.Telefone + documentoCobranca.Sacado.Telefone2 };
                 customerAddresses.Add("phone_numbers", telefones);
