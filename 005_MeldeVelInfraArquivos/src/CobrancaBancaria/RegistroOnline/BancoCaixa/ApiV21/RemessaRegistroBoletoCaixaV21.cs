@@ -59,11 +59,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoCaixa.Api
 
         private static String FormatarValor(Decimal valor, Int32 casasDecimais = 2)
         {
-            // Output depends on the current culture. Under a culture with a comma decimal
-            // separator, 1234.5M with two places becomes "1234,50": the thousands dots are
-            // dropped, then the comma turns into a point, giving "1234.50". Zero and negative
+            // Output uses the invariant culture, so 1234.5M with two places becomes "1234.50"
+            // whatever the current culture is. Zero and negative
             // values always come out as "0.00".
-            return valor > 0.0M ? valor.ToString($"F{casasDecimais}").Replace(".", "").Replace(",", ".") : 0.0M.ToString("F2").Replace(",", ".");
+            return valor > 0.0M ? valor.ToString($"F{casasDecimais}", CultureInfo.InvariantCulture) : 0.0M.ToString("F2", CultureInfo.InvariantCulture);
         }
 
         private XDocument CriarSoapRequest()
@@ -390,10 +389,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoCaixa.Api
 
         private String ObterAutenticacao(DocumentoCobranca doc)
         {
-            // When the bank issues the slip, the hash uses "0" for our number, padded like any
+            // When the bank issues the slip or generates the number, the hash uses "0" for our number, padded like any
             // other value. This must match what ObterNossoNumero sends, or the bank will reject
             // the hash.
-            var nossoNumero = doc.BancoEmiteBoleto ? "0" : doc.NossoNumero.NoSimbols();
+            var nossoNumero = doc.BancoEmiteBoleto || doc.BancoGeraNossoNumero ? "0" : doc.NossoNumero.NoSimbols();
             // The fixed-width fields are concatenated in this order: agreement code (7), our
             // number (17), due date ddMMyyyy (8), amount without separators (15) and assignor
             // CPF/CNPJ (14), for 61 characters in all. For example, 150.00 becomes "15000" and is
@@ -425,7 +424,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoCaixa.Api
             var nossoNumero = doc.NossoNumero.NoSimbols();
             if (doc.BancoEmiteBoleto || doc.BancoGeraNossoNumero)
             {
-                nossoNumero = 0.0M.ToString(CultureInfo.InvariantCulture);
+                nossoNumero = "0";
             }
 
             var nossoNumeroFormatado = nossoNumero.PadLeft(13, '0').MaxLength(17);
