@@ -13,6 +13,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 {
     public partial class RemessaRegistroBoletoBancoDoBrasilV1 : BaseRegistroOnlineCobranca
     {
+        private bool tokenRenovadoAposRecusa;
         public RemessaRegistroBoletoBancoDoBrasilV1()
         {
             ComunicadorWebService = new RegistroCyroNorBancoDoBrasilComunicadorV1();
@@ -134,8 +135,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                 case RetornoErroBancoDoBrasilApiV10 retornoErro:
 
 
-                    if (retornoErro.ErroToken)
+                    if (retornoErro.ErroToken && !tokenRenovadoAposRecusa)
                     {
+                        RegistroOnlineCobranca.Token = string.Empty;
+                        tokenRenovadoAposRecusa = true;
                         var errorToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(errorToken))
                         {
@@ -148,6 +151,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                             documentoCobranca.ErrosRegistro.Add(errorToken);
                         }
 
+                        tokenRenovadoAposRecusa = false;
                         break;
                     }
 
@@ -297,8 +301,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                 case RetornoErroBancoDoBrasilApiV10 retornoErro:
 
 
-                    if (retornoErro.ErroToken)
+                    if (retornoErro.ErroToken && !tokenRenovadoAposRecusa)
                     {
+                        RegistroOnlineCobranca.Token = string.Empty;
+                        tokenRenovadoAposRecusa = true;
                         var errorToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(errorToken))
                         {
@@ -311,6 +317,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                             documentoCobranca.ErrosRegistro.Add(errorToken);
                         }
 
+                        tokenRenovadoAposRecusa = false;
                         break;
                     }
 
