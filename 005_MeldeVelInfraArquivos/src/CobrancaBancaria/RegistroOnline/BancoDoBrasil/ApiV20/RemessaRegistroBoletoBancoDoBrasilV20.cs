@@ -171,6 +171,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                     {
                         if (erro.ErroToken)
                         {
+                            RegistroOnlineCobranca.Token = string.Empty;
+                            RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
+
                             var erroTokenConsulta = ObterEPreencherTokenSeNecessario();
 
                             if (string.IsNullOrEmpty(erroTokenConsulta))
@@ -316,6 +319,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                     {
                         if (erro.ErroToken)
                         {
+                            RegistroOnlineCobranca.Token = string.Empty;
+                            RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
+
                             var erroTokenConsulta = ObterEPreencherTokenSeNecessario();
 
                             if (string.IsNullOrEmpty(erroTokenConsulta))
@@ -598,6 +604,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
                         // change.
                         if (erro.ErroToken)
                         {
+                            RegistroOnlineCobranca.Token = string.Empty;
+                            RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
+
                             var erroTokenRegistro = ObterEPreencherTokenSeNecessario();
 
                             if (string.IsNullOrEmpty(erroTokenRegistro))
