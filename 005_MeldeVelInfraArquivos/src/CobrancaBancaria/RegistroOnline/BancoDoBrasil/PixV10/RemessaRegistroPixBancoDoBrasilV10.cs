@@ -15,6 +15,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 {
 	public class RemessaRegistroPixBancoDoBrasilV10 : BaseRegistroOnlineCobranca
 	{
+		private bool renovacaoTokenEmAndamento;
 		public RemessaRegistroPixBancoDoBrasilV10()
 		{
 			ComunicadorWebService = new RegistroOnlinePixBancoDoBrasilComunicadorV10();
@@ -127,8 +128,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 					// A 401 from the bank marks ErroToken; the token expiry is cleared so the next
 					// call is forced to fetch a new one, then the query is repeated once the
 					// communicator is refilled with the new token. A renewed token that is
-					// rejected again recurses with no retry limit.
-					if(erro.ErroToken) // Erro de Autenticação, o token expirou
+					// rejected again is reported as an error.
+					if(erro.ErroToken && !renovacaoTokenEmAndamento) // Erro de Autenticação, o token expirou
 					{
 						RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
 						var errorToken = ObterEPreencherTokenSeNecessario();
@@ -136,7 +137,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 						if (string.IsNullOrEmpty(errorToken))
 						{
                             PreencherDadosParaComunicacao(documentoCobranca);
-                            ConsultarPix(objCorpo, documentoCobranca);
+                            renovacaoTokenEmAndamento = true;
+                            try
+                            {
+                                ConsultarPix(objCorpo, documentoCobranca);
+                            }
+                            finally
+                            {
+                                renovacaoTokenEmAndamento = false;
+                            }
 						}
 						else
 						{
@@ -254,7 +263,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 					// ObterEPreencherTokenSeNecessario past its cache check, and
 					// PreencherDadosParaComunicacao must run again because token fetching
 					// overwrote WsBaseUri and ChaveAutenticacao3 on the shared communicator.
-					if(erro.ErroToken) // Erro de Autenticação, o token expirou
+					if(erro.ErroToken && !renovacaoTokenEmAndamento) // Erro de Autenticação, o token expirou
 					{
 						RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
 						var errorToken = ObterEPreencherTokenSeNecessario();
@@ -262,7 +271,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 						if(string.IsNullOrEmpty(errorToken))
 						{
 							PreencherDadosParaComunicacao(documentoCobranca);
-							RegistrarPix(objCorpo, documentoCobranca);
+							renovacaoTokenEmAndamento = true;
+							try
+							{
+								RegistrarPix(objCorpo, documentoCobranca);
+							}
+							finally
+							{
+								renovacaoTokenEmAndamento = false;
+							}
 						}
 						else
 						{
@@ -385,8 +402,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 		private void PreencherValor(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
 		{
 			// Rounded to two decimals and sent as a string with a dot separator, e.g. 10.5 becomes
-			// "10.5" and 1234,567 becomes "1234.57", whatever the current culture's decimal comma.
-			JsonObject objValor = new JsonObject() { { "original", Math.Round(documentoCobranca.ValorDocumento, 2).ToString().Replace(",",".") } };
+			// "10.50" and 1234,567 becomes "1234.57", whatever the current culture's decimal comma.
+			JsonObject objValor = new JsonObject() { { "original", Math.Round(documentoCobranca.ValorDocumento, 2).ToString("0.00").Replace(",",".") } };
             objCorpo.Add("valor", objValor);
 		}
 
