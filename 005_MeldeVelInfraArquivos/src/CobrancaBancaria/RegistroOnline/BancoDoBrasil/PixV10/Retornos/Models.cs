@@ -152,14 +152,15 @@ public class RetornoSucessoBancoDoBrasilPixV10
 
         /// <summary>
         /// Parses Horario such as "2021-05-10T14:30:05.123Z" by turning "T" into a space and
-        /// cutting at the first ".", giving "2021-05-10 14:30:05"; a value without fractional
-        /// seconds but with a zone suffix would fail the exact parse and throw FormatException.
+        /// cutting at the first ".", giving "2021-05-10 14:30:05"; a zone suffix on a value without
+        /// fractional seconds is dropped as well, so the offset is ignored.
         /// </summary>
         public DateTime DataPagamento
         {
             get
             {
                 var data = Horario?.Replace("T", " ").Split('.')[0];
+                if (data != null && data.Length > 19) data = data.Substring(0, 19);
 
                 // A null or empty Horario yields DateTime.MinValue, since Convert.ToDateTime(null)
                 // returns the default date.
