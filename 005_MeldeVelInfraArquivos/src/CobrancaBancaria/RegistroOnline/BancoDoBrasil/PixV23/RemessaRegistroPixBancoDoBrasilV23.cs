@@ -134,7 +134,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 						documentoCobranca.StatusRegistro = StatusDeBoletoEnum.Baixado;
 						documentoCobranca.OcorrenciaCobranca.Pagamento = true;
 						documentoCobranca.OcorrenciaCobranca.DataCredito =
-							sucesso.calendario.criacao.ToString("dd/MM/yyyy");
+							sucesso.pix?.ToArray().FirstOrDefault()?.horario.ToString("dd/MM/yyyy");
 						documentoCobranca.OcorrenciaCobranca.DataOcorrencia =
 							sucesso.pix?.ToArray().FirstOrDefault()?.horario.ToString("dd/MM/yyyy");
 						documentoCobranca.OcorrenciaCobranca.OcorrenciaCodigo = "00";
@@ -158,6 +158,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 					// fails.
 					if (retornoErro.ErroToken)
 					{
+						this.RegistroOnlineCobranca.Token = string.Empty;
 						var erroToken = ObterEPreencherTokenSeNecessario();
 						if (string.IsNullOrEmpty(erroToken))
 						{
@@ -218,9 +219,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 			{
 				case System.Net.HttpStatusCode.OK:
 				case System.Net.HttpStatusCode.Created:
-					// The body may arrive as a quoted, escaped JSON string. Stripping outer quotes
-					// and all backslashes also removes backslashes that are part of real values.
-					string json = restResponse.Content.TrimStart('"').TrimEnd('"').Replace(@"\", "");
+					// The body may arrive as a quoted, escaped JSON string, which is unescaped
+					// once before the object is read.
+					string json = restResponse.Content.StartsWith("\"") ? JsonConvert.DeserializeObject<string>(restResponse.Content) : restResponse.Content;
 					var resultado = JsonConvert.DeserializeObject<RetornoSucessoBancoDoBrasilPixV23>(json);
 					return resultado;
 				case System.Net.HttpStatusCode.BadRequest:
@@ -295,6 +296,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 				case RetornoErroBancoDoBrasilPixV23 retornoErro:
 					if (retornoErro.ErroToken)
 					{
+						this.RegistroOnlineCobranca.Token = string.Empty;
 						var erroToken = ObterEPreencherTokenSeNecessario();
 						if (string.IsNullOrEmpty(erroToken))
 						{
