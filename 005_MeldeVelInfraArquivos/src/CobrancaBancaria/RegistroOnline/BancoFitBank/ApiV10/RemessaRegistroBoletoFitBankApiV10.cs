@@ -158,8 +158,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoFitBank.A
                     documentoCobranca.LinkUrlPix = sucesso.Url;
                     documentoCobranca.Carteira = sucesso.InformacaoBoletoRegistro.Carteira;
                     // The stored our-number is the kept part with the returned check digit
-                    // appended directly, with no separator.
-                    documentoCobranca.NossoNumero = $"{nossoNumeroInt}{sucesso.InformacaoBoletoRegistro.DigitoNossoNumero}";
+                    // appended after a "-" separator.
+                    documentoCobranca.NossoNumero = $"{nossoNumeroInt}-{sucesso.InformacaoBoletoRegistro.DigitoNossoNumero}";
                     documentoCobranca.DataProcessamento = dataProcessamento.ConverteStringParaData("dd/MM/yyyy");
                     documentoCobranca.ValorCobrado = sucesso.InformacaoBoletoRegistro.ValorCobrado;
                     documentoCobranca.CodigoDeBarras = sucesso.InformacaoBoletoRegistro.CodigoBarra.Code;
