@@ -120,6 +120,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
                 // so it repeats for as long as the API keeps answering 421 and token renewal keeps
                 // succeeding.
                 case RetornoErroItauApiV10 retornoErro when retornoErro.ErroToken:
+                    RegistroOnlineCobranca.Token = null;
                     var erroToken = ObterEPreencherTokenSeNecessario();
                     if (string.IsNullOrEmpty(erroToken))
                     {
