@@ -60,6 +60,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
 
         #endregion
 
+        private bool _tokenRenovado;
+
         public RemessaRegistroBoletoItauV2() : base()
         {
             // The communicator and the API object are fixed for this layout. Every request in this
@@ -193,11 +195,24 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
                     // the base URI and credentials.
                     if (dadosErro.ErroToken)
                     {
-                        string erroToken = ObterEPreencherTokenSeNecessario();
+                        string erroToken = dadosErro.codigo + "-" + dadosErro.mensagem;
+                        if (!_tokenRenovado)
+                        {
+                            RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
+                            erroToken = ObterEPreencherTokenSeNecessario();
+                        }
                         if (string.IsNullOrEmpty(erroToken))
                         {
                             PreencherDadosParaComunicacao(documentoCobranca);
-                            AlteracaoBoleto(objCorpo, documentoCobranca);
+                            _tokenRenovado = true;
+                            try
+                            {
+                                AlteracaoBoleto(objCorpo, documentoCobranca);
+                            }
+                            finally
+                            {
+                                _tokenRenovado = false;
+                            }
                         }
                         else
                         {
@@ -238,10 +253,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
             // ninth character therefore loses that digit here.
             string nossoNumero = documentoCobranca.NossoNumero?.NoSimbols().PadLeft(8, '0').Substring(0, 8);
             // Text after a '-' in the branch or account number is dropped. The account check digit
-            // comes from DigitoVerificadorDaConta instead.
+            // comes from ObterDigitoVerificadorContaBeneficiario instead.
             string agenciaBeneficiario = documentoCobranca.ContaCorrenteCedente.NumeroDaAgencia.Split('-')[0].PadLeft(4, '0').Substring(0, 4);
             string contaBeneficiario = documentoCobranca.ContaCorrenteCedente.NumeroDaConta.Split('-')[0].PadLeft(7, '0').Substring(0, 7);
-            contaBeneficiario += documentoCobranca.ContaCorrenteCedente.DigitoVerificadorDaConta;
+            contaBeneficiario += ObterDigitoVerificadorContaBeneficiario(documentoCobranca);
             string retorno = agenciaBeneficiario + contaBeneficiario + carteira + nossoNumero;
             return retorno;
         }
@@ -389,11 +404,24 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
                     // was not refused. Only bank validation errors set Rejeitado.
                     if (dadosErro.ErroToken)
                     {
-                        string erroToken = ObterEPreencherTokenSeNecessario();
+                        string erroToken = dadosErro.codigo + "-" + dadosErro.mensagem;
+                        if (!_tokenRenovado)
+                        {
+                            RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
+                            erroToken = ObterEPreencherTokenSeNecessario();
+                        }
                         if (string.IsNullOrEmpty(erroToken))
                         {
                             PreencherDadosParaComunicacao(documentoCobranca);
-                            RegistrarBoleto(objCorpo, documentoCobranca);
+                            _tokenRenovado = true;
+                            try
+                            {
+                                RegistrarBoleto(objCorpo, documentoCobranca);
+                            }
+                            finally
+                            {
+                                _tokenRenovado = false;
+                            }
                         }
                         else
                         {
