@@ -49,6 +49,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
             {"99", "Diversos\t                                                                       "},
         };
 
+        private bool _reenvioComNovoToken;
+
         public RemessaRegistroBoletoItauV20Bc()
         {
             ComunicadorWebService = new RegistroCyroNorItauComunicadorV20Bc();
@@ -175,19 +177,27 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
                     var teste = (IRestResponse)retorno;
                     break;
                 case RetornoErroItauApiV20 erroBoleto:
-                    if (erroBoleto.ErroToken)
+                    if (erroBoleto.ErroToken && !_reenvioComNovoToken)
                     {
-                        // On a 401 a new token is requested and the same body is resent for this
-                        // document only. ObterEPreencherTokenSeNecessario fetches a new token only
-                        // when the cached one is missing or its ValidadeToken has passed;
-                        // otherwise it returns null without a request.
+                        // On a 401 a new token is requested and the same body is resent once for
+                        // this document only. The cached token is marked as expired first, so
+                        // ObterEPreencherTokenSeNecessario always requests a new one.
+                        RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
                         var erroToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
                             // The connection data is copied again because the token request
                             // replaced the base URI and the stored token.
                             PreencherDadosParaComunicacao(documentoCobranca);
-                            RegistrarBoleto(objCorpo, documentoCobranca);
+                            _reenvioComNovoToken = true;
+                            try
+                            {
+                                RegistrarBoleto(objCorpo, documentoCobranca);
+                            }
+                            finally
+                            {
+                                _reenvioComNovoToken = false;
+                            }
                         }
                         else
                         {
@@ -196,8 +206,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
                         break;
                     }
                     // Each field error is added after the general code and message, in the form
-                    // "campo-mensagem".
-                    documentoCobranca.StatusRegistro = StatusDeBoletoEnum.Rejeitado;
+                    // "campo-mensagem". A token refused again after renewal is reported without
+                    // rejecting the slip, as a failed renewal is.
+                    if (!erroBoleto.ErroToken)
+                        documentoCobranca.StatusRegistro = StatusDeBoletoEnum.Rejeitado;
 
                     documentoCobranca.ErrosRegistro.Add(erroBoleto.codigo + "-" + erroBoleto.mensagem);
                     erroBoleto.campos?.ForEach(c =>
