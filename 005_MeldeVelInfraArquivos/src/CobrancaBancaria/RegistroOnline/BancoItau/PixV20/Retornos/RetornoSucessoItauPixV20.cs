@@ -83,9 +83,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
         {
             get
             {
-                // Unlike DataPagamento, a trailing "Z" is not removed here, so a value ending in
-                // "Z" with no fraction fails ParseExact.
-                string aux = Solicitacao?.Replace("T", " ").Split('.')[0];
+                // As in DataPagamento, the "T", a trailing "Z" and any fraction are removed here.
+                string aux = Solicitacao?.Replace("T", " ").Replace("Z", string.Empty).Split('.')[0];
                 return !string.IsNullOrEmpty(aux)
                     ? DateTime.ParseExact(aux, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
                     : Convert.ToDateTime(null);
