@@ -24,7 +24,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSafra.Api
         public List<IParametroApi> ParametrosApi { get; set; }
 
         /// <summary>
-        /// The credentials travel in the token URL's query string with the password grant; the
+        /// The credentials travel in the token request's form body with the password grant; the
         /// argument is not used. A non-200 status yields an error object, and 200 yields the token.
         /// </summary>
         public object ObterToken(object obj = null)
@@ -32,8 +32,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSafra.Api
             var clientId = ChaveAutenticacao1;
             var username = ChaveAutenticacao2;
             var password = ChaveAutenticacao3;
-            var restClient = new RestClient($"{WsBaseUri}?client_id={clientId}&username={username}&password={password}&refresh_token=&grant_type=password"); //2.0
+            var restClient = new RestClient(WsBaseUri); //2.0
             var restRequest = new RestRequest(Method.POST);
+            restRequest.AddParameter("client_id", clientId);
+            restRequest.AddParameter("username", username);
+            restRequest.AddParameter("password", password);
+            restRequest.AddParameter("refresh_token", string.Empty);
+            restRequest.AddParameter("grant_type", "password");
             restRequest.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             restRequest.RequestFormat = WsFormat;
             IRestResponse restResponse = restClient.Execute(restRequest);
@@ -51,7 +56,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSafra.Api
         {
             var safraCorrelationId = "41fa65a3-1a71-4437-a169-5bd209eb2d3a";
             var restClient = new RestClient(WsBaseUri);
-            var restRequest = new RestRequest(method) { RequestFormat = WsFormat };
+            var restRequest = new RestRequest(complementoUrl ?? string.Empty, method) { RequestFormat = WsFormat };
             restRequest.AddHeader("Safra-Correlation-ID", safraCorrelationId);
             restRequest.AddHeader("Authorization", Token);
             restRequest.AddHeader("Content-Type", "application/json");
