@@ -120,6 +120,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSafra.Api
                 if (respostaErro.ErroToken)
                 {
                     //Erro de token invalido. Gera outro novo e reenvia o boleto
+                    RegistroOnlineCobranca.Token = string.Empty;
+                    RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
                     var erroToken = ObterEPreencherTokenSeNecessario();
 
                     if (string.IsNullOrEmpty(erroToken))
