@@ -260,6 +260,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                     // ErroToken is set only by the 401 branch of ConverteRetornoEmResposta.
                     if (erroSantanderV20.ErroToken)
                     {
+                        RegistroOnlineCobranca.Token = null;
                         var erroToken = ObterEPreencherTokenSeNecessario();
 
                         if (string.IsNullOrEmpty(erroToken))
@@ -738,7 +739,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
             // The postcode is split as five digits plus three. Example: "1234-567" becomes
             // "1234567", then "01234-567" after padding. This Sacado?. chain throws when Cep is
             // null, and the line below throws when Sacado is null.
-            var cepSacado = documentoCobranca.Sacado?.Cep.Replace("-", "").PadLeft(5, '0').Substring(0, 5);
+            var cepSacado = documentoCobranca.Sacado?.Cep.Replace("-", "").PadLeft(8, '0').Substring(0, 5);
             var complemCepSacado = documentoCobranca.Sacado?.Cep.Replace("-", "").PadLeft(8, '0').Substring(5, 3);
 
             var payer = new JsonObject
@@ -915,7 +916,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
         {
             return (TipoChavePixEnum)documentoCobranca.TipoChavePix switch
             {
-                TipoChavePixEnum.ChaveCpfCnpj => documentoCobranca.ChavePix.Length > 11 ? "CNPJ" : "CPF",
+                TipoChavePixEnum.ChaveCpfCnpj => documentoCobranca.ChavePix.RemovaSimbolos().RemovaEspacos().Length > 11 ? "CNPJ" : "CPF",
                 TipoChavePixEnum.ChaveTelefone => "CELULAR",
                 TipoChavePixEnum.ChaveEmail => "EMAIL",
                 _ => "EVP"
