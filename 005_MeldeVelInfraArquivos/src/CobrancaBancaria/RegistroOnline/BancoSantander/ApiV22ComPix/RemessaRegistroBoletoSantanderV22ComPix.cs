@@ -63,7 +63,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                         if (!this.RetornoTiketOk(doc, resultadoTicket, xmlTicket))
                             continue;
                         //Fim Obter Token
-                        doc.JsonEnviadoNaApi = json?.ToString();
+                        doc.JsonEnviadoNaApi = string.Join(Environment.NewLine, listaDeddos);
                         this.PreencherDadosParaComunicacao(doc, this.RegistroOnlineCobranca.WsUriRegistro);
                         RegistrarBoleto(json, doc, xmlTicket);
                     }
