@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
@@ -176,6 +177,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                     // replaces JsonRetornoApi.
                     if (erro.ErroToken)
                     {
+                        this.RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
                         var erroToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
@@ -274,6 +276,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                     // the status is left as NaoAlterar so the charge keeps its current state.
                     if (erro.ErroToken)
                     {
+                        this.RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
                         var erroToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
@@ -412,6 +415,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                     // failed renewal rejects the document with the token message.
                     if (erro.ErroToken)
                     {
+                        this.RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
                         var erroToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
@@ -505,8 +509,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                     objCorpo.Add("calendario", calendario);
 
                     // Amounts are sent with two decimals and a dot separator. With a comma-decimal
-                    // culture, 10.5 becomes "10,50" and then "10.50".
-                    var valor = new JsonObject { { "original", documentoCobranca.ValorDocumento.ToString("n2").Replace(",", ".") } };
+                    // culture, 10.5 becomes "10.50".
+                    var valor = new JsonObject { { "original", documentoCobranca.ValorDocumento.ToString("0.00", CultureInfo.InvariantCulture) } };
                     objCorpo.Add("valor", valor);
                     return objCorpo;
                 }
@@ -589,7 +593,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
             var abatimento = ObterAbatimento(documentoCobranca);
             var desconto = ObterDesconto(documentoCobranca);
 
-            var valor = new JsonObject { { "original", documentoCobranca.ValorDocumento.ToString("n2").Replace(",", ".") } };
+            var valor = new JsonObject { { "original", documentoCobranca.ValorDocumento.ToString("0.00", CultureInfo.InvariantCulture) } };
             if (multa != null) valor.Add("multa", multa);
             if (juros != null) valor.Add("juros", juros);
             if (abatimento != null) valor.Add("abatimento", abatimento);
@@ -653,7 +657,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
 
             var objAbatimento = new JsonObject {
                 { "modalidade", "1" }, // 1. Valor Fixo; 2. Percentual
-                { "valorPerc", documentoCobranca.ValorAbatimento.ToString("n2").Replace(",", ".") }
+                { "valorPerc", documentoCobranca.ValorAbatimento.ToString("0.00", CultureInfo.InvariantCulture) }
             };
             return objAbatimento;
         }
@@ -672,7 +676,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
             var descontoDataFixa = new List<JsonObject>();
             descontoDataFixa.Add(new JsonObject {
                 { "data", mensagenFiltradas.Data.ConverteDataParaString("yyyy-MM-dd") },
-                { "valorPerc", mensagenFiltradas.Valor.ToString("n2").Replace(",", ".") },
+                { "valorPerc", mensagenFiltradas.Valor.ToString("0.00", CultureInfo.InvariantCulture) },
             });
             var objDesconto = new JsonObject {
                 { "modalidade", 1 }, // 1. Valor Fixo até a data informada
