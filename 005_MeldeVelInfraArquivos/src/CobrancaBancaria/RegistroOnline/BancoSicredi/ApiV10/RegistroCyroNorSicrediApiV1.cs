@@ -29,10 +29,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
 
         /// <summary>
         /// Holds only the host, because the communicator appends "/auth/openapi/token" to
-        /// WsBaseUri; the test value already includes the path.
+        /// WsBaseUri; the test value holds the host and the sandbox prefix only.
         /// </summary>
         public string UriToken => "https://api-parceiro.sicredi.com.br";
-        public string UriTokenTeste => "https://api-parceiro.sicredi.com.br/sb/auth/openapi/token";
+        public string UriTokenTeste => "https://api-parceiro.sicredi.com.br/sb";
 
         public bool ExibirUriRegistro => true;
         public string LabelUriRegistro => "URL de Emissão";
