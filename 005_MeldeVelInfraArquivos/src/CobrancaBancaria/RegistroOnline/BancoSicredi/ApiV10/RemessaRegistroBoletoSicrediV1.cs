@@ -209,9 +209,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
         documentoCobranca.ErrosRegistro.Add("Boleto: " + sucesso.situacao);
       }
 
-      // Only the Baixado status fills the payment occurrence; Pago statuses such as Liquidado do
-      // not.
-      if (documentoCobranca.StatusRegistro == StatusDeBoletoEnum.Baixado)
+      // Only the Pago status fills the payment occurrence, and the slip is then reported as
+      // Baixado with Pagamento set; Baixado and other statuses fill none.
+      if (documentoCobranca.StatusRegistro == StatusDeBoletoEnum.Pago)
       {
         documentoCobranca.OcorrenciaCobranca.Banco = RegistroOnlineCobranca.BancoCodigo;
         documentoCobranca.StatusRegistro = StatusDeBoletoEnum.Baixado;
@@ -267,7 +267,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
         new OcorrenciaBancariaMotivo { Codigo = "Liquidado COMPE", Descricao = "Liquidado COMPE", StatusTitulo = (int)StatusDeBoletoEnum.Pago },
         new OcorrenciaBancariaMotivo { Codigo = "Liquidado PIX", Descricao = "Liquidado PIX", StatusTitulo = (int)StatusDeBoletoEnum.Pago },
         new OcorrenciaBancariaMotivo { Codigo = "Liquidado Cheque", Descricao = "Liquidado Cheque", StatusTitulo = (int)StatusDeBoletoEnum.Pago },
-        new OcorrenciaBancariaMotivo { Codigo = "Baixado por Solicitacao", Descricao = "Baixado por Solicitacao", StatusTitulo = (int)StatusDeBoletoEnum.Pago },
+        new OcorrenciaBancariaMotivo { Codigo = "Baixado por Solicitacao", Descricao = "Baixado por Solicitacao", StatusTitulo = (int)StatusDeBoletoEnum.Cancelado },
         new OcorrenciaBancariaMotivo { Codigo = "Protestado", Descricao = "Protestado", StatusTitulo = (int)StatusDeBoletoEnum.Confirmado },
         new OcorrenciaBancariaMotivo { Codigo = "Em Cartorio", Descricao = "Em Cartorio", StatusTitulo = (int)StatusDeBoletoEnum.EntradaCartorio },
         new OcorrenciaBancariaMotivo { Codigo = "Negativado", Descricao = "Negativado", StatusTitulo = (int)StatusDeBoletoEnum.EntradaCartorio },
