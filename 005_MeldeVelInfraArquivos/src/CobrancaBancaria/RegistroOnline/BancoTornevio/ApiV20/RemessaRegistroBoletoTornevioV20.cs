@@ -155,7 +155,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
                     {
                         documentoCobranca.ErrosRegistro.Add($"Boleto: {sucesso.resultado.situacaoBoleto}");
                     }
-                    if (documentoCobranca.StatusRegistro == StatusDeBoletoEnum.Baixado)
+                    if (documentoCobranca.StatusRegistro == StatusDeBoletoEnum.Liquidado)
                     {
                         List<ListaHistoricoConsultaTornevioApiV20> listaHistorico = sucesso.resultado?.listaHistorico;
                         // The credit date is taken from the last history entry. An empty history
@@ -194,6 +194,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
                     // reused as it is.
                     if (erro.ErroToken)
                     {
+                        RegistroOnlineCobranca.Token = null;
                         var erroToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
@@ -311,8 +312,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
                     var retornoError = ConverterRetornoErro(restResponse);
                     // Replaces the first message's code with the numeric HTTP status, for example
                     // "400", so callers show the transport status rather than the bank's own code.
-                    retornoError.mensagens.FirstOrDefault().codigo =
-                        ((int)restResponse.StatusCode).ToString();
+                    var primeiraMensagemErro = retornoError.mensagens.FirstOrDefault();
+                    if (primeiraMensagemErro != null)
+                        primeiraMensagemErro.codigo =
+                            ((int)restResponse.StatusCode).ToString();
                     return retornoError;
                 case (int)System.Net.HttpStatusCode.Unauthorized:
                     var retornoErrorUnauthorized = ConverterRetornoErro(restResponse);
@@ -357,6 +360,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
                     {
                         // Same renewal and retry rule as in the query: the change is repeated with
                         // the same body once a token is available.
+                        RegistroOnlineCobranca.Token = null;
                         var erroToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
@@ -458,6 +462,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
                 case RetornoErroTornevioApiV20 erro:
                     if (erro.ErroToken)
                     {
+                        RegistroOnlineCobranca.Token = null;
                         var erroToken = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
