@@ -18,6 +18,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
         private const string ParametroDataCriacao = "DATA DE CRIACAO DA EMPRESA";
         private const string ParametroTelefone = "TELEFONE";
 
+        private bool consultaRepetida;
+
         public RemessaRegistroJustaLinkPagamento()
         {
             this.ComunicadorWebService = new RegistroOnlineJustaComunicadorLinkPagamento();
@@ -260,15 +262,24 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Justa.ApiLinkP
                     break;
                 case RetornoErroJustaLinkPagamento erro:
                     // A 401 triggers a new token and a single retry of the query; a second 401
-                    // refreshes again only when the token check decides one is needed, otherwise
-                    // the document is flagged NaoAlterar with the token error.
-                    if (erro.ErroToken)
+                    // is reported like any other error, and a failed renewal flags the document
+                    // NaoAlterar with the token error.
+                    if (erro.ErroToken && !this.consultaRepetida)
                     {
+                        this.RegistroOnlineCobranca.ValidadeToken = DateTime.MinValue;
                         var erroToken = this.ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
                             this.PreencherDadosParaComunicacao();
-                            this.ConsultarBoletoLink(documentoCobranca);
+                            this.consultaRepetida = true;
+                            try
+                            {
+                                this.ConsultarBoletoLink(documentoCobranca);
+                            }
+                            finally
+                            {
+                                this.consultaRepetida = false;
+                            }
                         }
                         else
                         {
