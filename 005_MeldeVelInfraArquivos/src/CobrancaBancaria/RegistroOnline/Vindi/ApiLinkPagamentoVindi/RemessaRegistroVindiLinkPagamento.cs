@@ -6,6 +6,7 @@ using RestSharp;
 using SimpleJson;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkPagamentoVindi
@@ -436,9 +437,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkP
 			var multa = documentoCobranca.Mensagens.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Multa && destinos.Contains(x.DestinoEnum));
 			string valorDaMulta;
 			// A fine is sent only when its instruction code is 1. It is a fixed amount formatted
-			// with "N2", so it depends on the current culture's separators.
+			// with "F2" in the invariant culture, so it always uses a decimal point.
 			if (multa?.CodigoInstrucao?.To<int>() == 1)
-				valorDaMulta = multa.Valor.ToString("N2");
+				valorDaMulta = multa.Valor.ToString("F2", CultureInfo.InvariantCulture);
 			else
 				valorDaMulta = string.Empty;
 			if (!string.IsNullOrEmpty(valorDaMulta))
@@ -450,7 +451,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkP
 			var juros = documentoCobranca.Mensagens.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Juros && destinos.Contains(x.DestinoEnum));
 			string valorDoJuros;
 			if (juros?.CodigoInstrucao?.To<int>() == 1)
-				valorDoJuros = juros.Valor.ToString("N2");
+				valorDoJuros = juros.Valor.ToString("F2", CultureInfo.InvariantCulture);
 			else
 				valorDoJuros = string.Empty;
 			if (!string.IsNullOrEmpty(valorDoJuros))
@@ -471,7 +472,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkP
 			{
 				var payment_condition_discounts = new JsonObject
 				{
-					{"value", descontoUnico.Valor.ToString("N2")},
+					{"value", descontoUnico.Valor.ToString("F2", CultureInfo.InvariantCulture)},
 					{"value_type", "amount"},
 					{"days_before_due", descontoUnico.DiasAplicar},
 				};
