@@ -123,8 +123,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.WebHook.BancoDoBrasil.Cobranc
                                 // the first space is kept.
                                 var dataCredito = dadosBanco.dataAgendamento.Replace(".", "").Replace("T", " ").Split(' ')[0];
                                 var dataOcorrencia = dadosBanco.dataAgendamento.Replace(".", "").Replace("T", " ").Split(' ')[0];
-                                // The due date goes through the same trimming but is parsed as
-                                // "ddMMyyyy", unlike the "dd/MM/yyyy" format used for the other
+                                // The due date goes through the same trimming and is parsed as
+                                // "ddMMyyyy", the same format used for the other
                                 // two dates.
                                 var dataVencimento = dadosBanco.dataVencimento.Replace(".", "").Replace("T", " ").Split(' ')[0];
 
@@ -143,8 +143,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.WebHook.BancoDoBrasil.Cobranc
                                     OcorrenciaCodigo = "00",
                                     HistoricoDiario = $"CR Boleto API [{dadosBanco.id}] Aprovado",
                                     ValorCredito = valorPagoSacado,
-                                    DataCredito = dataCredito.ConverteStringParaData("dd/MM/yyyy").ConverteDataParaString("dd/MM/yyyy"),
-                                    DataOcorrencia = dataOcorrencia.ConverteStringParaData("dd/MM/yyyy").ConverteDataParaString("dd/MM/yyyy"),
+                                    DataCredito = dataCredito.ConverteStringParaData("ddMMyyyy").ConverteDataParaString("dd/MM/yyyy"),
+                                    DataOcorrencia = dataOcorrencia.ConverteStringParaData("ddMMyyyy").ConverteDataParaString("dd/MM/yyyy"),
                                     Banco = IntegracaoWebHook.BancoCodigo,
                                     Pagamento = true,
                                     ValorDesconto = valorDesconto,
@@ -166,8 +166,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.WebHook.BancoDoBrasil.Cobranc
                     break;
                 
                 // On a non-200 response with no body, the transport error message is raised. With
-                // a body, the errors are parsed and tagged with the status code, but nothing is
-                // thrown and no document is added.
+                // a body, the errors are parsed and tagged with the status code, and an exception
+                // is raised with the status code and the response body.
                 default:
                     if (string.IsNullOrEmpty(responseMensagensNaoLidas.Content))
                     {
@@ -175,9 +175,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.WebHook.BancoDoBrasil.Cobranc
                     }
                     var jsonResponse = new JsonDeserializer();
                     var listaErros = jsonResponse.Deserialize<List<RetornoErroWebHook>>(responseMensagensNaoLidas);
-                    listaErros.FirstOrDefault().status = responseMensagensNaoLidas.StatusCode.ToString();
+                    var primeiroErro = listaErros?.FirstOrDefault();
+                    if (primeiroErro != null)
+                        primeiroErro.status = responseMensagensNaoLidas.StatusCode.ToString();
 
-                    break;
+                    throw new Exception($"Erro [{(int)responseMensagensNaoLidas.StatusCode}] ao consultar WebHook: {responseMensagensNaoLidas.Content}");
             }
         }
 
