@@ -161,10 +161,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.WebHook.FitBankV1
                     }
                     var deserializer = new JsonDeserializer();
                     // Error bodies are read as a list here, unlike the other processor, and
-                    // nothing is raised afterwards.
+                    // an error is raised afterwards.
                     var erro = deserializer.Deserialize<List<RetornoErroWebHook>>(response);
-                    erro.FirstOrDefault().status = response.StatusCode.ToString();
-                    return;
+                    var primeiroErro = erro?.FirstOrDefault();
+                    if (primeiroErro != null) primeiroErro.status = response.StatusCode.ToString();
+                    throw new Exception($"Erro [{response.StatusCode}] ao consultar WebHook: {response.Content}");
             }
 
         }
@@ -214,7 +215,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.WebHook.FitBankV1
     public class RetornoFitBankWebHook
     {
         public string BoletoDocumentNumber { get; set; }
-        public int InterestValue { get; set; }
+        public decimal InterestValue { get; set; }
         public int FineValue { get; set; }
         public string Barcode { get; set; }
         public string DueDate { get; set; }
@@ -245,9 +246,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.WebHook.FitBankV1
         public string Identifier { get; set; }
         public int EntryId { get; set; }
         public string Status { get; set; }
-        public int TotalValue { get; set; }
+        public decimal TotalValue { get; set; }
         public string PaymentDate { get; set; }
-        public int FineInterest { get; set; }
+        public decimal FineInterest { get; set; }
         public decimal DiscountValue { get; set; }
         public decimal DiscountValue2 { get; set; }
         public decimal DiscountValue3 { get; set; }
