@@ -137,7 +137,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.WebHook.JustaV1
                                 DataCredito = dtCredTrans.ConverteStringParaData("yyyy-MM-dd").ConverteDataParaString("dd/MM/yyyy"),
                                 DataOcorrencia =  dtOcorrenciaTrans.ConverteStringParaData("yyyy-MM-dd").ConverteDataParaString("dd/MM/yyyy"),
                                 Banco = IntegracaoWebHook.BancoCodigo,
-                                Pagamento = retornoDoServico.status == EnumStatusBoletoJustaV1.Aprovado.GetDescription(),
+                                Pagamento = retornoDoServico.status == "APPROVED",
                                 ValorDesconto = valorDesconto,
                                 ValorJurosPago = valorAcrescimo,
                                 TxIdPix = retornoDoServico.id,
