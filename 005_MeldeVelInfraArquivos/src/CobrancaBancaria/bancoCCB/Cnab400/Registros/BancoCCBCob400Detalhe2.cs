@@ -134,13 +134,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros
         public decimal ValorDesconto3;
         #endregion
         #region Posição: 273 a 394
-        /// <summary>
-        /// The type is decimal and it has no converter, so the default 0 is formatted and
-        /// space-padded on the left rather than written as 122 blanks.
-        /// </summary>
         [FieldFixedLength(122)]
         [FieldAlign(AlignMode.Left, ' ')]
-        public decimal Brancos;
+        public string Brancos;
         #endregion
         #region Posição: 395 a 400
         /// <summary>
