@@ -13,7 +13,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
     {
         /// <summary>
         ///     Código do Registro - Tipo 0
-        ///     Tamanho: 01 / Posicao 403 ate 403
+        ///     Tamanho: 01 / Posicao 001 ate 001
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -21,7 +21,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     Código do registro
-        ///     Tamanho: 01 / Posicao 001 ate 001
+        ///     Tamanho: 01 / Posicao 002 ate 002
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -30,7 +30,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         /// <summary>
         ///     1 RETORNO
         ///     7 LITERAL DE RETORNO
-        ///     Tamanho: 07 / Posicao 002 ate 008
+        ///     Tamanho: 07 / Posicao 003 ate 009
         /// </summary>
         [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -38,7 +38,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     1 01 – COBRANÇA
-        ///     Tamanho: 02 / Posicao 009 ate 010
+        ///     Tamanho: 02 / Posicao 010 ate 011
         /// </summary>
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -47,7 +47,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         /// <summary>
         ///     1 COBRANÇA
         ///     15 LITERAL DE COBRANÇA
-        ///     Tamanho: 15 / Posicao 011 ate 025
+        ///     Tamanho: 15 / Posicao 012 ate 026
         /// </summary>
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -56,7 +56,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         /// <summary>
         ///     2. Preencher informando: "000000"
         ///     10 CÓDIGO DA EMPRESA
-        ///     Tamanho: 10 / Posicao 026 ate 035
+        ///     Tamanho: 10 / Posicao 027 ate 036
         /// </summary>
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -64,15 +64,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     Brancos
-        ///     Tamanho: 10 / Posicao 036 ate 045
+        ///     Tamanho: 07 / Posicao 037 ate 043
         /// </summary>
-        [FieldFixedLength(10)]
+        [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Brancos1;
 
         /// <summary>
         ///     3 INFORMAR COM ZEROS:
-        ///     Tamanho: 03 / Posicao 046 ate 048
+        ///     Tamanho: 03 / Posicao 044 ate 046
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -80,7 +80,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     30 NOME DA EMPRESA
-        ///     Tamanho: 30 / Posicao 049 ate 078
+        ///     Tamanho: 30 / Posicao 047 ate 076
         /// </summary>
         [FieldFixedLength(30)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -88,7 +88,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     Código do Banco
-        ///     Tamanho: 03 / Posicao 079 ate 081
+        ///     Tamanho: 03 / Posicao 077 ate 079
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -97,7 +97,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         /// <summary>
         ///     4 BANCO CENTRAL
         ///     15 LITERAL
-        ///     Tamanho: 15 / Posicao 082 ate 096
+        ///     Tamanho: 15 / Posicao 080 ate 094
         /// </summary>
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -105,7 +105,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     6 DATA DA GRAVAÇÃO
-        ///     Tamanho: 06 / Posicao 097 ate 102
+        ///     Tamanho: 06 / Posicao 095 ate 100
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -113,7 +113,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     Para crédito ="31600" fixo
-        ///     Tamanho: 5 / Posicao 103 ate 107
+        ///     Tamanho: 5 / Posicao 101 ate 105
         /// </summary>
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -121,7 +121,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     “DEN”fixo
-        ///     Tamanho: 03 / Posicao 108 ate 110
+        ///     Tamanho: 03 / Posicao 106 ate 108
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -130,7 +130,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         /// <summary>
         ///     7 NÚMERO DA REMESSA
         ///     7 NÚMERO DO PROCESSAMENTO
-        ///     Tamanho: 07 / Posicao 111 ate 117
+        ///     Tamanho: 07 / Posicao 109 ate 115
         /// </summary>
         [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -138,7 +138,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
 
         /// <summary>
         ///     Brancos
-        ///     Tamanho: 279 / Posicao 118 ate 396.
+        ///     Tamanho: 279 / Posicao 116 ate 394.
         /// </summary>
         [FieldFixedLength(279)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -147,7 +147,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         /// <summary>
         ///     00001 (sequencia do arquivo)
         ///     6 NÚMERO SEQÜENCIAL
-        ///     Tamanho: 06 / Posicao 397 ate 402
+        ///     Tamanho: 06 / Posicao 395 ate 400
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
