@@ -175,7 +175,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BPP.Cnab240
         /// </summary>
         private string ObterComplemento(String numeroDocumento)
         {
-            int tamanhoNumStr = numeroDocumento.SomenteNumeros().Length;
+            int tamanhoNumStr = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             int qtdCaracteresDoComplemento = 39 - tamanhoNumStr;
             string complemento = numeroDocumento.Substring(tamanhoNumStr, qtdCaracteresDoComplemento);
             return complemento?.Trim();
