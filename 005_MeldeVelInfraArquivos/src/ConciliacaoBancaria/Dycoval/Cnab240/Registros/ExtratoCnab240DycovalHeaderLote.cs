@@ -93,10 +93,10 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Dycoval.Cnab240.Registros
 
         /// <summary>
         /// Parsed as ddMMyyyy; a zero-filled date, which the bank sends when it has no separate
-        /// balance date, may fail this converter.
+        /// balance date, is read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        [FieldConverter(typeof(DataDdMMyyyyConverter))]
         public DateTime DataSaldo; // Neste campo serão enviados a data do saldo inicial para os bancos que utilizam controles distintos para data de saldo e data do lançamento, caso contrário será enviado zeros.
 
         /// <summary>
