@@ -29,12 +29,11 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis.BancoDoBrasi
             {
                 case EnumTipoProcessoWebService.ConsultarExtratoBancario:
                 {
-                    // A non-empty result is a token error message, and in that case the
-                    // transactions collected so far are returned without querying, so a token
-                    // failure ends up as an empty or partial list rather than an exception.
+                    // A non-empty result is a token error message, and in that case an exception
+                    // carrying that message is thrown without querying.
                     var uri = ObterEPreencherTokenSeNecessario();
                     if (!string.IsNullOrEmpty(uri))
-                        return ExtratoTransacoes;
+                        throw new Exception(uri);
 
                     // This runs after the token step because that step points WsBaseUri at the
                     // token endpoint, and this call points it back at the statement endpoint and
