@@ -49,9 +49,9 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis.BancoRendime
                         DataInicial = dataInicial,
                         DataFinal = dataFinal
                     };
-                    // This returns the unawaited task. The client is disposed when the using block
-                    // exits, so the caller gets a task that may still be running.
-                    Task<BancoRendimentoExtratoApiH.ExtratoDTO> retorno = client.ConsultaAsync(consulta, ChaveAutenticacao1);
+                    // This waits for the query to finish before the using block disposes the client,
+                    // so the caller gets the statement DTO.
+                    BancoRendimentoExtratoApiH.ExtratoDTO retorno = client.ConsultaAsync(consulta, ChaveAutenticacao1).GetAwaiter().GetResult();
 
                     return retorno;
                 }
@@ -64,7 +64,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis.BancoRendime
                     DataFinal = dataFinal
                 };
                 // Only ChaveAutenticacao1 is sent. Keys 2 and 3 are not passed to the query.
-                Task<BancoRendimentoExtratoApi.ExtratoDTO> retorno = client.ConsultaAsync(consulta, ChaveAutenticacao1);
+                BancoRendimentoExtratoApi.ExtratoDTO retorno = client.ConsultaAsync(consulta, ChaveAutenticacao1).GetAwaiter().GetResult();
 
                 return retorno;
             }
