@@ -26,11 +26,11 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis.BancoSantand
             switch (this.ProcessoWebService)
             {
                 case EnumTipoProcessoWebService.ConsultarExtratoBancario:
-                    // A non-empty message means the token request failed. The list is then
-                    // returned as it stands, and no statement request is made.
+                    // A non-empty message means the token request failed. An exception carrying
+                    // that message is thrown, and no statement request is made.
                     var mensagem = ObterEPreencherTokenSeNecessario();
                     if (!string.IsNullOrEmpty(mensagem))
-                        return ExtratoTransacoes;
+                        throw new Exception(mensagem);
 
                     // This must run after the token step, because that step points the
                     // communicator at the token URI and this one points it back at the statement
