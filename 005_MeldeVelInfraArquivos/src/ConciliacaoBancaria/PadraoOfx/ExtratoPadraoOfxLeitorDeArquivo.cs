@@ -108,9 +108,9 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.PadraoOfx
             var contaDoArquivo = contemConta ?  header.Conta.Split('/')[1] : header.Conta;
 
             // For bank 341, ACCTID holds branch, account and check digit together. For example,
-            // 1234567890 gives branch 1234 and account 56789-0. An ACCTID of 7 to 9 characters is
-            // too short for these substrings.
-            if (header.CodigoBanco.TrimStart('0') == "341" && header.Conta?.Length > 6)
+            // 1234567890 gives branch 1234 and account 56789-0. An ACCTID shorter than 10 characters
+            // is too short for these substrings and skips this rule.
+            if (header.CodigoBanco.TrimStart('0') == "341" && header.Conta?.Length > 9)
             {
                 var dv = $"{header.Conta.Substring(4, 5)}-{header.Conta.Substring(9, 1)}";
                 agenciaDoArquivo = header.Conta.Substring(0, 4);
@@ -138,15 +138,15 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.PadraoOfx
                 // Only the first eight digits (yyyyMMdd) of DTPOSTED are used, so time and
                 // timezone are ignored; a missing date becomes DateTime.MinValue.
                 DateTime dataPostagem = lancamento.DataPostagem.RemovaSimbolos()?.Trim().PadLeft(8, '0').Substring(0, 8).ConverteStringParaData("yyyyMMdd") ?? DateTime.MinValue;
-                // The amount is divided by 100, as if it came in cents. For example, 12345 becomes
-                // 123.45, and a comma separator counts as a decimal point.
-                var transacaoVal = decimal.Parse(lancamento.ValorTranscao.Replace(",", ".")) / _divisor;
+                // The amount is read as a plain decimal, whatever the culture. For example, 123.45
+                // stays 123.45, and a comma separator counts as a decimal point.
+                var transacaoVal = decimal.Parse(lancamento.ValorTranscao.Replace(",", "."), CultureInfo.InvariantCulture);
                 var transacao = Convert.ToDecimal(transacaoVal);
                 string[] offsetVal =  lancamento.ValorTranscao.Replace(",", ".").Split('.');
-                // An amount with one decimal digit is divided by 10 instead, e.g. 123.4 becomes
-                // 12.34.
+                // An amount with one decimal digit is read the same way, e.g. 123.4 stays
+                // 123.4.
                 if (offsetVal?.Length > 1 &&  offsetVal[1]?.Length == 1)
-                    transacao = Convert.ToDecimal(decimal.Parse(lancamento.ValorTranscao.Replace(",", ".")) / 10);
+                    transacao = Convert.ToDecimal(decimal.Parse(lancamento.ValorTranscao.Replace(",", "."), CultureInfo.InvariantCulture));
                 
                 bool ehNegativo = transacao < 0;
                 // The stored value is always positive; the sign only feeds the debit/credit choice
