@@ -81,13 +81,13 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Safra.Cnab200
             return false;
         }
 
-        private bool SeForSaldoFinalDoisDoArquivo(string recordString) => recordString.StartsWith("1") && recordString.Substring(41, 1).Equals("2") && recordString.Substring(189, 2).Equals("04") && recordString.Substring(191, 3).Equals("422");
+        private bool SeForSaldoFinalDoisDoArquivo(string recordString) => recordString.Length > 193 && recordString.StartsWith("1") && recordString.Substring(41, 1).Equals("2") && recordString.Substring(189, 2).Equals("04") && recordString.Substring(191, 3).Equals("422");
 
-        private bool SeForLancamentosUmDoArquivo(string recordString) => recordString.StartsWith("1") && recordString.Substring(41, 1).Equals("1") && recordString.Substring(189, 2).Equals("04") && recordString.Substring(191, 3).Equals("422");
+        private bool SeForLancamentosUmDoArquivo(string recordString) => recordString.Length > 193 && recordString.StartsWith("1") && recordString.Substring(41, 1).Equals("1") && recordString.Substring(189, 2).Equals("04") && recordString.Substring(191, 3).Equals("422");
 
-        private bool SeForSaldoInicialZeroDoArquivo(string recordString) => recordString.StartsWith("1") && recordString.Substring(41, 1).Equals("0") && recordString.Substring(189, 2).Equals("04") && recordString.Substring(191, 3).Equals("422");
+        private bool SeForSaldoInicialZeroDoArquivo(string recordString) => recordString.Length > 193 && recordString.StartsWith("1") && recordString.Substring(41, 1).Equals("0") && recordString.Substring(189, 2).Equals("04") && recordString.Substring(191, 3).Equals("422");
 
-        private bool SeForTraillerDoArquivo(string recordString) => recordString.StartsWith("9") && recordString.Substring(189, 2).Equals("04") && recordString.Substring(191, 3).Equals("422");
+        private bool SeForTraillerDoArquivo(string recordString) => recordString.Length > 193 && recordString.StartsWith("9") && recordString.Substring(189, 2).Equals("04") && recordString.Substring(191, 3).Equals("422");
 
         private bool ValidaHeadersTrailers(string recordString, out Type type1)
         {
@@ -105,7 +105,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Safra.Cnab200
         /// The header checks different columns from the details: "422" at columns 76-78 and "04" at
         /// columns 9-10.
         /// </summary>
-        private bool SeForHeaderDoArquivo(string recordString) => recordString.StartsWith("0") && recordString.Substring(76, 3).Equals("422") && recordString.Substring(9, 2).Equals("04");
+        private bool SeForHeaderDoArquivo(string recordString) => recordString.Length > 78 && recordString.StartsWith("0") && recordString.Substring(76, 3).Equals("422") && recordString.Substring(9, 2).Equals("04");
 
         protected override ExtratoArquivo ConvertaListaDeRegistrosEmExtratoArquivo(object[] listaDeRegistrosDoArquivoDeExtrato)
         {
