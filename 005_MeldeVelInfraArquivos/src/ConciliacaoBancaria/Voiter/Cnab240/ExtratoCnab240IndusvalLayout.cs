@@ -75,8 +75,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Voiter.Cnab240
         }
 
         /// <summary>
-        /// Maps each category code to debit, credit or not informed. Code 116 has a label but no
-        /// entry here, so looking it up with the indexer throws KeyNotFoundException.
+        /// Maps each category code to debit, credit or not informed.
         /// </summary>
         public Dictionary<string, int> ObterSituacaoDasCategorias()
         {
@@ -99,6 +98,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Voiter.Cnab240
                 { "113", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
                 { "114", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
                 { "115", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
+                { "116", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
                 { "117", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
                 { "118", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
                 { "119", ExtratoTipoDebitoCreditoEnum.Debito.To<int>() },
