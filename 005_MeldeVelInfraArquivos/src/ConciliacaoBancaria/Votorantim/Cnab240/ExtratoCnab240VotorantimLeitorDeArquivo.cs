@@ -209,12 +209,11 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Votorantim.Cnab240
         /// <summary>
         /// The document field is 39 characters; the leading digit run is the document and the rest
         /// is the complement. For "123ABC" padded to 39, the document is "123" and the complement
-        /// is "ABC" after trimming. Digits later in the field also count toward the length, which
-        /// shifts the cut.
+        /// is "ABC" after trimming. Digits later in the field stay in the complement.
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var encontreTamanhoDoVerdadeiroDoc = numeroDocumento.SomenteNumeros().Length;
+            var encontreTamanhoDoVerdadeiroDoc = numeroDocumento.TakeWhile(char.IsDigit).Count();
             var tamCampo = 39 - encontreTamanhoDoVerdadeiroDoc;
             var complemento = numeroDocumento.Substring(encontreTamanhoDoVerdadeiroDoc, tamCampo);
             return complemento?.Trim();
