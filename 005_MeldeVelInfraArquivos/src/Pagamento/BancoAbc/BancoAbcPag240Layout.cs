@@ -547,7 +547,7 @@ public class BancoAbcPag240Layout : ILayoutDePagamento
                 Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado
             ),
             ["03"] = Extensoes.ConvertExtentions.To<int>(
-                Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado
+                Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Liquidado
             ),
             ["AA"] = Extensoes.ConvertExtentions.To<int>(
                 Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado
