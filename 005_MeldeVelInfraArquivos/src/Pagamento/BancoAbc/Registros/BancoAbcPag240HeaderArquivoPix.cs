@@ -34,9 +34,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc.Registros
         [FieldFixedLength(20), FieldAlign(AlignMode.Right, ' ')]
         public string CodigoDoConvenio;
         /// <summary>
-        /// Left-aligned with zeros, so a short value gets trailing zeros.
+        /// Right-aligned with zeros, so a short value gets leading zeros.
         /// </summary>
-        [FieldFixedLength(5), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string AgenciaConta;
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
         public string AgenciaDv;
