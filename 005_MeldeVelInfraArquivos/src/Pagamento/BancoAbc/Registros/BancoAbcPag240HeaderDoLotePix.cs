@@ -74,9 +74,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc.Registros
         [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
         public string Estado;
         /// <summary>
-        /// Left-aligned with zeros, so "1" is written as "10".
+        /// Right-aligned with zeros, so "1" is written as "01".
         /// </summary>
-        [FieldFixedLength(2), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public string IndicativoDaFormaPagamento;
         [FieldFixedLength(6), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos5;
