@@ -45,7 +45,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc.Registros.Lote2
         /// Brancos                            - Tamanho: 001 - Posição: 015 a 015 - Formato: ""
         /// </summary>
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
-        public int Brancos1 = 0;
+        public string Brancos1;
 
         /// <summary>
         /// Movimento Codigo.                  - Tamanho: 002 - Posição: 016 a 017 - Formato: "00"
