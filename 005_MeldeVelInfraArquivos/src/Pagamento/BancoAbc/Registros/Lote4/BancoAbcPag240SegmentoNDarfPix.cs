@@ -108,17 +108,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc.Registros.Lote4
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDeReferencia;
 
-        [FieldFixedLength(14)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorPrincipal;
 
-        [FieldFixedLength(14)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDaMulta;
 
-        [FieldFixedLength(14)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDosJurosEncargos;
@@ -129,7 +129,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc.Registros.Lote4
 
         /// <summary>
         /// The filler is left null unless set. The 18 columns before the return codes end at column
-        /// 227.
+        /// 230.
         /// </summary>
         [FieldFixedLength(18)]
         [FieldAlign(AlignMode.Left, ' ')]
