@@ -150,13 +150,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc.Registros.Lote4
         [FieldAlign(AlignMode.Right, '0')]
         public string NovoRenavam;
 
-        /// <summary> 26.N - Brancos – [169-55]
+        /// <summary> 26.N - Brancos – [169-56]
         ///</summary>
-        [FieldFixedLength(55)]
+        [FieldFixedLength(56)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
-        ///<summary> 27.N - Ocorrências p/ Retorno - [224-10]
+        ///<summary> 27.N - Ocorrências p/ Retorno - [225-10]
         ///</summary>
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
