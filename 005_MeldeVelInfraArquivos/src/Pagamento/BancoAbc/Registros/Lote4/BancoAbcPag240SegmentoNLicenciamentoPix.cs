@@ -156,13 +156,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc.Registros.Lote4
         [FieldAlign(AlignMode.Right, '0')]
         public string NovoRenavam;
 
-        /// <summary> 27.N - Brancos – [170-54]
+        /// <summary> 27.N - Brancos – [170-55]
         ///</summary>
-        [FieldFixedLength(54)]
+        [FieldFixedLength(55)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
-        ///<summary> 28.N - Ocorrências p/ Retorno - [224-10]
+        ///<summary> 28.N - Ocorrências p/ Retorno - [225-10]
         ///</summary>
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
