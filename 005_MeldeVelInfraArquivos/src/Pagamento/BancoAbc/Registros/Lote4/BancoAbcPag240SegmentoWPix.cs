@@ -70,9 +70,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc.Registros.Lote4
         [FieldAlign(AlignMode.Left, ' ')]
         public string InformacaoComplementar3;
 
-        ///<summary> 13.W - Brancos – [218-2]
+        ///<summary> 13.W - Brancos – [218-4]
         ///</summary>
-        [FieldFixedLength(2)]
+        [FieldFixedLength(4)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
 
