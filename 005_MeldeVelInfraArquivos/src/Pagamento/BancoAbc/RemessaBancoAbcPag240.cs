@@ -162,7 +162,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
 			// Within this modality, only forms listed here get a GARE batch.
 			var tributosGare = new List<EnumFormaDePagamentoBancoPadraoConsolidado>
 			{
-				EnumFormaDePagamentoBancoPadraoConsolidado.TributoGareSpIcms
+				EnumFormaDePagamentoBancoPadraoConsolidado.TributoGareSpIcms,
+				EnumFormaDePagamentoBancoPadraoConsolidado.TributoGareSpDr,
+				EnumFormaDePagamentoBancoPadraoConsolidado.TributoGareSpItCmd
 			};
 
 			var tipoDeTransacoesTributosGare = tiposDeTransacoes.Where(c => tributosGare.Contains(c.Key.FormaDePagamentoBancoPadraoConsolidado));
@@ -344,6 +346,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
 					quantidadesDeRegistros++;
 					numeroSequencialDoLote++;
 					valorTotalDoLote += transacao.ValorDoPagamento;
+
+					if (!string.IsNullOrEmpty(transacao.ChavePix?.Trim()))
+					{
+						var registroSegmentoB = ObterRegistroDeSegmentoBChavePix(registroHeaderDoLote, numeroSequencialDoLote, transacao);
+						listaDeRegistros.Add(registroSegmentoB);
+						quantidadesDeRegistros++;
+						numeroSequencialDoLote++;
+					}
 				}
 				var registroTrailerDoLote = ObterRegistroTrailerDoLote(registroHeaderDoLote.CodigoDoLote, quantidadesDeRegistros, valorTotalDoLote);
 				listaDeRegistros.Add(registroTrailerDoLote);
