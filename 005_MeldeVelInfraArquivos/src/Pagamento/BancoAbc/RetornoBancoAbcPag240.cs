@@ -349,10 +349,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
             var segmentosGps = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240SegmentoNGpsPix)).Cast<BancoAbcPag240SegmentoNGpsPix>();
             var segmentosGareSp = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240SegmentoNGareSpPix)).Cast<BancoAbcPag240SegmentoNGareSpPix>();
             var segmentosZ = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240SegmentoZ)).Cast<BancoAbcPag240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
-            // This is declared once, outside all the loops. Each loop overwrites it only when a
-            // lot header matches. When no header matches, the payment inherits the value from the
-            // previous payment, possibly from another segment type, and the first payment falls
-            // back to 0.
+            // This is declared once, outside all the loops. Each payment resets it to 0 and
+            // overwrites it only when a lot header matches.
             EnumFormaDePagamento formaDePagamento = 0;
 
             foreach (BancoAbcPag240SegmentoA segmentoA in segmentosA)
@@ -360,17 +358,20 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
                 // A, J and O segments look up their form of payment in V030 lot headers. The N
                 // segments below look in Pix lot headers instead. The lookup key is the lot code.
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLoteV030)).Cast<BancoAbcPag240HeaderDoLoteV030>().FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
+                formaDePagamento = 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                 }
 
                 // The Z matched to a payment is the first Z of the same lot whose sequence number
-                // is higher than the payment's. segmentosZ is sorted by sequence number, so this
+                // is higher than the payment's and lower than the next payment of the same type in
+                // that lot. segmentosZ is sorted by sequence number, so this
                 // is the nearest Z after the payment. For example, with A at 3 and Z records at 4
                 // and 6, the A gets Z 4. If no Z follows, the authentication is stored as an empty
                 // string.
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                    && !segmentosA.Any(p => p.CodigoDoLote == segmentoA.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento()
                 {
                     TipoDeMovimento = (EnumTiposDeMovimentoGenerico) segmentoA.TipoDeMovimento.To<int>(),
@@ -391,12 +392,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
             foreach (BancoAbcPag240SegmentoJ segmentoJ in segmentosJ)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLoteV030)).Cast<BancoAbcPag240HeaderDoLoteV030>().FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote);
+                formaDePagamento = 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                 }
 
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                    && !segmentosJ.Any(p => p.CodigoDoLote == segmentoJ.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento()
                 {
                     TipoDeMovimento = (EnumTiposDeMovimentoGenerico) segmentoJ.TipoDeMovimento.To<int>(),
@@ -417,12 +420,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
             foreach (BancoAbcPag240SegmentoO segmentoO in segmentosO)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLoteV030)).Cast<BancoAbcPag240HeaderDoLoteV030>().FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote);
+                formaDePagamento = 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                 }
 
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro
+                    && !segmentosO.Any(p => p.CodigoDoLote == segmentoO.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento()
                 {
                     TipoDeMovimento = (EnumTiposDeMovimentoGenerico) segmentoO.TipoDeMovimento.To<int>(),
@@ -445,12 +450,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
                // N-segment dates are kept as text and parsed with the "ddMMyyyy" pattern. For
                // example, "05032021" is 5 March 2021.
                var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLotePix)).Cast<BancoAbcPag240HeaderDoLotePix>().FirstOrDefault(x => x.CodigoDoLote == segmentoN2Darf.CodigoDoLote);
+               formaDePagamento = 0;
                if (headerDoLote != null)
                {
                    formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                }
 
-               var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoN2Darf.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro);
+               var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoN2Darf.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro
+                   && !segmentosN2Darf.Any(p => p.CodigoDoLote == segmentoN2Darf.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento()
                {
                    TipoDeMovimento = (EnumTiposDeMovimentoGenerico) segmentoN2Darf.TipoDeMovimento,
@@ -471,12 +478,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
            foreach (var segmentoGps in segmentosGps)
            {
                var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLotePix)).Cast<BancoAbcPag240HeaderDoLotePix>().FirstOrDefault(x => x.CodigoDoLote == segmentoGps.CodigoDoLote);
+               formaDePagamento = 0;
                if (headerDoLote != null)
                {
                    formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                }
 
-               var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoGps.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoGps.NumeroSequencialDoRegistro);
+               var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoGps.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoGps.NumeroSequencialDoRegistro
+                   && !segmentosGps.Any(p => p.CodigoDoLote == segmentoGps.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoGps.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento()
                {
                    TipoDeMovimento = (EnumTiposDeMovimentoGenerico) segmentoGps.TipoDeMovimento,
@@ -496,12 +505,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
            foreach (var segmentoGareSp in segmentosGareSp)
            {
                var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLotePix)).Cast<BancoAbcPag240HeaderDoLotePix>().FirstOrDefault(x => x.CodigoDoLote == segmentoGareSp.CodigoDoLote);
+               formaDePagamento = 0;
                if (headerDoLote != null)
                {
                    formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                }
 
-               var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoGareSp.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoGareSp.NumeroSequencialDoRegistro);
+               var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoGareSp.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoGareSp.NumeroSequencialDoRegistro
+                   && !segmentosGareSp.Any(p => p.CodigoDoLote == segmentoGareSp.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoGareSp.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento()
                {
                    TipoDeMovimento = (EnumTiposDeMovimentoGenerico) segmentoGareSp.TipoDeMovimento,
