@@ -199,7 +199,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBS2.Pag_Csv
                 ["AC14"] = SituacaoDaOcorrenciaEnum.Rejeitado.To<int>(),
                 ["AG03"] = SituacaoDaOcorrenciaEnum.Rejeitado.To<int>(),
                 ["AGNT"] = SituacaoDaOcorrenciaEnum.Rejeitado.To<int>(),
-                ["AM01"] = SituacaoDaOcorrenciaEnum.Liquidado.To<int>(),
+                ["AM01"] = SituacaoDaOcorrenciaEnum.Rejeitado.To<int>(),
                 ["AM04"] = SituacaoDaOcorrenciaEnum.Rejeitado.To<int>(),
                 ["AM09"] = SituacaoDaOcorrenciaEnum.Rejeitado.To<int>(),
                 ["AM18"] = SituacaoDaOcorrenciaEnum.Rejeitado.To<int>(),
