@@ -97,9 +97,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBS2.Pag_Csv
 
                     listaDeRegistros.Add(detalhe);
 
-                    // The header total adds ValorDoPagamento, while the detail line and the
-                    // trailer use ValorDoDocumento.
-                    valorDoPagamento += transacao.ValorDoPagamento;
+                    // The header total adds ValorDoDocumento, as the detail line and the
+                    // trailer do.
+                    valorDoPagamento += transacao.ValorDoDocumento;
                 }
             }
 
