@@ -370,6 +370,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.PagFor
         {
             var preenchimentoComZeros = StringZero.PadLeft(6, StringZero.To<char>());
             var finalidadeDoc = string.Empty;
+            if (transacaoDePagamento.ModalidadeDePagamento != EnumModalidadesDePagamentoGenerico.DocCompe
+                && transacaoDePagamento.ModalidadeDePagamento != EnumModalidadesDePagamentoGenerico.TedCip
+                && transacaoDePagamento.ModalidadeDePagamento != EnumModalidadesDePagamentoGenerico.TedStr)
+                return StringVazia.PadRight(40);
             // The purpose code can be digits only, or a "code-description" text, in which case
             // only the numeric part before the first hyphen is kept. A hyphenated value with a
             // non-numeric prefix leaves the code empty, and it is padded to "00". A value with no
@@ -526,7 +530,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.PagFor
                     break;
                 case "041":
                     contaFilho.CodigoDoBanco = identificadorDeCodigoDeBarras;
-                    contaFilho.NumeroDaAgencia = codigoDeBarras.Substring(22, 4);
+                    contaFilho.NumeroDaAgencia = codigoDeBarras.Substring(21, 4);
                     contaFilho.DigitoVerificadorDaAgencia = StringVazia;
                     contaFilho.NumeroDaConta = codigoDeBarras.Substring(25, 7);
                     contaFilho.DigitoVerificadorDaConta = StringVazia;
