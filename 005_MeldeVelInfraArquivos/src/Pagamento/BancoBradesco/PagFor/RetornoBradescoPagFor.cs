@@ -33,7 +33,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.PagFor
 
 			foreach (var registroTransacao in registrosDoArquivoDeRetorno)
 			{
-				PreencheRegistro(registroTransacao, contaCorrente);
+				if (headerDoArquivo == null)
+					PreencheRegistro(registroTransacao, contaCorrente);
 
 				contaCorrente.ListaDePagamentos.Add(ObterTransacaoDePagamentoDoRegistro(registroTransacao));
 			}
@@ -101,8 +102,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.PagFor
 			if (registroTransacao == null)
 				return;
 			
-			// Each payment overwrites the Sacado fields the header set, so after a file with
-			// payments the account holds the supplier of the last payment, not the paying company.
+			// Called only when the file has no header; each payment then overwrites the Sacado
+			// fields, so the account holds the supplier of the last payment.
 			// Moving this call or reordering it against PreencheHeader changes which values
 			// survive.
 			contaCorrente.Sacado.TipoDeInscricao = (EnumTipoDeInscricaoGenerico)registroTransacao.TipoDeInscricaoFornecedor;
