@@ -82,6 +82,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
 
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14)]
@@ -132,7 +133,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
         /// This filler comes just before the return codes. Changing its width moves the return
         /// codes to a different column.
         /// </summary>
-        [FieldFixedLength(55)]
+        [FieldFixedLength(56)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
