@@ -83,6 +83,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
 
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14)]
@@ -133,7 +134,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
         /// This filler sits before the return code field, so its width decides where that field
         /// starts.
         /// </summary>
-        [FieldFixedLength(55)]
+        [FieldFixedLength(56)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
