@@ -82,6 +82,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
 
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14)]
@@ -134,10 +135,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
         public string NovoRenavam;
 
         /// <summary>
-        /// This filler is 54 columns, not 55, to make room for OpcaoRetiradaCrlv. Resize it
-        /// whenever a field is added or removed.
+        /// This filler is 55 columns, one column narrower than in IPVA, to make room for
+        /// OpcaoRetiradaCrlv. Resize it whenever a field is added or removed.
         /// </summary>
-        [FieldFixedLength(54)]
+        [FieldFixedLength(55)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
