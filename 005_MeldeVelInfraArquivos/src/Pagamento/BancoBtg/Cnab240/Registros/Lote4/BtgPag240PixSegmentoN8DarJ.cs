@@ -79,6 +79,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
 
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14)]
@@ -98,8 +99,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
         public string DocumentoOrigem;
 
         /// <summary>
-        /// The principal and the monetary adjustment are 15 columns each, and interest and fine are
-        /// 14 each. All of them go through TwoDecimalsConverter.
+        /// The principal, the monetary adjustment, interest and fine are 15 columns each.
+        /// All of them go through TwoDecimalsConverter.
         /// </summary>
         [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
@@ -111,12 +112,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorAtualizacaoMonetaria;
 
-        [FieldFixedLength(14)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorJuros;
 
-        [FieldFixedLength(14)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorMulta;
