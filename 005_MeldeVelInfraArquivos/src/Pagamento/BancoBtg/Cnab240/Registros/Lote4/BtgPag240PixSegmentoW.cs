@@ -62,6 +62,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
         public string CodigoDaReceita;
 
         [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
         [CampoObrigatorio]
         public int TipoDaInscricaoDaEmpresa;
 
