@@ -119,10 +119,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoInter.CNAB240.Registros.Lote1
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
         /// <summary>
-        /// Left alignment pads on the right: with '0' as the fill, "123" becomes "12300".
+        /// Right alignment pads on the left: with '0' as the fill, "123" becomes "00123".
         /// </summary>
         [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string CodigoFinalidadeTed;
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Left, ' ')]
