@@ -39,30 +39,30 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoInter.CNAB240.Registros.Lote1
         public string ExclusivoFebraban1;
 
         /// <summary>
-        /// The five amounts below are 13 characters each, narrower than the 15 used for segment A
+        /// The five amounts below are 15 characters each, the same width used for segment A
         /// amounts. TwoDecimalsConverter output must fit within that width.
         /// </summary>
-        [FieldFixedLength(13)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorIR;
 
-        [FieldFixedLength(13)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorISS;
 
-        [FieldFixedLength(13)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorIOF;
 
-        [FieldFixedLength(13)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal OutrasDeducoes;
 
-        [FieldFixedLength(13)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal OutrosAcrescimos;
@@ -91,7 +91,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoInter.CNAB240.Registros.Lote1
         [FieldAlign(AlignMode.Left, ' ')]
         public string SubstitutaDigitoAgenciaConta;
 
-        [FieldFixedLength(13)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorINSS;
