@@ -397,6 +397,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoInter.CNAB240
                                                         ValorDoPagamento = segmentoO.ValorPagamento,
                                                         NossoNumero = segmentoO.NossoNumero,
                                                         OcorrenciasDeRetorno = segmentoO.CodigoOcorrencia.ListaDeStringsPorGroupDe(2),
+                                                        FormaDePagamento = formaPagamento,
                                                         AutenticacaoDoPagamento = segmentoZ?.AutenticacaoBancaria ?? string.Empty
                                                     });
             }
