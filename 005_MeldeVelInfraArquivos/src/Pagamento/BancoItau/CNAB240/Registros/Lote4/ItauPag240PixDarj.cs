@@ -56,10 +56,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240.Registros.Lote4
         public string NumeroDaInscricaoDoContribuinte;
 
         /// <summary>
-        /// No FieldAlign is set here, unlike the neighbouring numeric fields, so FileHelpers'
-        /// default alignment applies rather than zero padding.
+        /// Like the neighbouring numeric fields, this one is right-aligned and zero-padded.
         /// </summary>
         [FieldFixedLength(8)]
+        [FieldAlign(AlignMode.Right, '0')]
         public int NumeroDaInscricaoEstadual;
 
         [FieldFixedLength(16)]
