@@ -421,13 +421,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
                 .Where(c => c.GetType() == typeof(ItauPag240PixGps))
                 .Cast<ItauPag240PixGps>();
 
-            // This is materialised now, sorted by the record's own sequence number. The elements
+            // This is materialised now, sorted by the record's position in the file. The elements
             // are the same objects, so the Sequencia values assigned just below are still seen
             // through this list.
             var listaPagamentosSegmentoZ = listaDeRegistrosDoArquivoDeRetorno
                 .Where(c => c.GetType() == typeof(Registros.ItauPag240PixSegmentoZ))
                 .Cast<Registros.ItauPag240PixSegmentoZ>()
-                .OrderBy(x => x.NumeroSequencialDoRegistro).ToList()
+                .OrderBy(x => Array.IndexOf(listaDeRegistrosDoArquivoDeRetorno, x)).ToList()
                 ;
 
             // This must run before any Z lookup. Without it every Sequencia is unset and the range
@@ -441,12 +441,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
 
             foreach (var segmentoA in listaPagamentosSegmentoA)
             {
-                // A segments take their batch header from the V40 type. J, O and N records below
-                // look for V30 headers. The selector only ever returns the V30 type for batch
-                // headers.
+                // A segments, like the J, O and N records below, look for V30 headers. The
+                // selector only ever returns the V30 type for batch headers.
                 var headerLote = listaDeRegistrosDoArquivoDeRetorno
-                    .Where(c => c.GetType() == typeof(ItauPag240PixHeaderDoLoteV40))
-                    .Cast<ItauPag240PixHeaderDoLoteV40>()
+                    .Where(c => c.GetType() == typeof(ItauPag240PixHeaderDoLoteV30))
+                    .Cast<ItauPag240PixHeaderDoLoteV30>()
                     .FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
 
                 // Finds the next A by Sequencia, or 0 when this is the last one. The gap between
@@ -462,8 +461,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
 
                 // Takes the first Z numbered after this payment and before the next payment of the
                 // same kind. For example, with A=1, Z=2, A=3, Z=4, the first A gets Z 2 and the
-                // second gets Z 4. With no next payment (0), any later Z qualifies.
-                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoA.Sequencia && (x.Sequencia < sequenciaProximoSegmentoA || sequenciaProximoSegmentoA == 0));
+                // second gets Z 4. With no next payment (0), only the Z numbered directly after
+                // this payment qualifies.
+                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoA.Sequencia && (x.Sequencia < sequenciaProximoSegmentoA || (sequenciaProximoSegmentoA == 0 && x.Sequencia == segmentoA.Sequencia + 1)));
 
                 // The effective payment date is preferred. When it parses to DateTime.MinValue,
                 // the scheduled date is used instead.
