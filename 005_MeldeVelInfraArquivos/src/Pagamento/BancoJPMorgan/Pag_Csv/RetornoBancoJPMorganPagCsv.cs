@@ -133,7 +133,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoJPMorgan.Pag_Csv
                                                     DataDePagamento = retornoDeDetalhe.DataFatura,
                                                     DataDeVencimento = retornoDeDetalhe.DataDeVencimento,
                                                     ValorDoDocumento = valor,
-                                                    NomeDoFavorecido = retornoDeDetalhe.NomeDeCliente,
+                                                    NomeDoFavorecido = retornoDeDetalhe.NomeDeFornecedor,
                                                     AutenticacaoDoPagamento = retornoDeDetalhe.Ref1,
                                                     OcorrenciasDeRetorno = new List<string>
                                                                            {
