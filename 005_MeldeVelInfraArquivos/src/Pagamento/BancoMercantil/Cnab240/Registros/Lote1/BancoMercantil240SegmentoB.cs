@@ -58,10 +58,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
 		[FieldAlign(AlignMode.Left, ' ')]
 		public String CidadeDoFavorecido;//098 117 020    
 		/// <summary>
-		/// Aligned left with '0', so a short postal code gets zeros on its right, not in front.
+		/// Aligned right with '0', so a short postal code gets zeros in front, not on its right.
 		/// </summary>
 		[FieldFixedLength(8)]
-		[FieldAlign(AlignMode.Left, '0')]
+		[FieldAlign(AlignMode.Right, '0')]
 		public String CepDoFavorecido;//118 125 008    
 		[FieldFixedLength(2)]
 		[FieldAlign(AlignMode.Left, ' ')]
