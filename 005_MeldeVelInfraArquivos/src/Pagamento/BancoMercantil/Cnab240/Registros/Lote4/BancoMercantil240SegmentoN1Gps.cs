@@ -62,10 +62,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         public string CodigoDaReceita;
 
         /// <summary>
-        /// Unlike the header, where this field is one character, it is two characters here and has
-        /// no FieldAlign.
+        /// Unlike the header, where this field is one character, it is two characters here and is
+        /// zero-padded on the left.
         /// </summary>
-        [FieldFixedLength(2), CampoObrigatorio]
+        [FieldFixedLength(2), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
