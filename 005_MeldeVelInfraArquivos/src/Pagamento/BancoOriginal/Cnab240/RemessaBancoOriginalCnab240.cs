@@ -335,17 +335,18 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240
 
                     listaDeRegistros.Add(detalheSegmentoA);
                     numeroDoRegistro++;
+                    numeroSequencialDoRegistro++;
                     // Only A records add to the lot total. B carries address data and no amount.
                     somatorioDeRegistrosDoLote += transacaoDePagamento.ValorDoPagamento;
 
-                    // When B is skipped, numeroSequencialDoRegistro is left where it was after A.
+                    // When B is skipped, the sequence has already moved past A.
                     if (transacaoDePagamento.NaoGerarSegmentoB) continue;
 
                     var detalheSegmentoB = ObterRegistroDeSegmentoB(headerDoLote, numeroSequencialDoRegistro, transacaoDePagamento);
 
                     listaDeRegistros.Add(detalheSegmentoB);
                     numeroDoRegistro++;
-                    // Only this step advances the detail sequence in this loop.
+                    // B advances the detail sequence again, after A.
                     numeroSequencialDoRegistro++;
                 }
 
