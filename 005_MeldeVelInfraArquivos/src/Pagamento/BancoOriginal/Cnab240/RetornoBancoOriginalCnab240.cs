@@ -233,10 +233,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)headerDoLote.FormaDePagamento;
 
                 // The authentication is taken from the first Z in the same lot with a higher
-                // sequence number, e.g. A at 3 and Z records at 5 and 9 pick 5; without one it is
-                // an empty string.
+                // sequence number and no other A segment in between, e.g. A at 3 and Z records
+                // at 5 and 9 pick 5; without one it is an empty string.
                 var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote
-                    && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                    && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                    && !segmentosA.Any(o => o.CodigoDoLote == segmentoA.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -265,7 +268,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)headerDoLote.FormaDePagamento;
 
                 var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote
-                    && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+                    && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                    && !segmentosJ.Any(o => o.CodigoDoLote == segmentoJ.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
