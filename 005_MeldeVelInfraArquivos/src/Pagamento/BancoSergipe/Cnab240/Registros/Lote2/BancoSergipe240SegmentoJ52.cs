@@ -49,7 +49,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote2
         /// Brancos.
         /// </summary>
         [FieldFixedLength(1), CampoObrigatorio, FieldAlign(AlignMode.Left, ' ')]
-        public int Brancos1;
+        public string Brancos1;
 
         /// <summary>
         /// Código de movimento de remessa.
