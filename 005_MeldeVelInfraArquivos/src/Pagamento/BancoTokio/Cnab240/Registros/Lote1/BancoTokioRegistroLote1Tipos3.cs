@@ -207,7 +207,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240.Registros.Lote1
         public string CidadeDoFavorecido;
 
         //4.8 BenefCEP A 8 N CEP do local onde será efetuada entrega do documento de cobrança
-        [FieldFixedLength(8), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(8), FieldAlign(AlignMode.Right, '0')]
         public string CepDoFavorecido;
 
         //4.9 BenerfUF A 2 X Estado do local onde será efetuada entrega /remessa do documento de cobrança
