@@ -190,17 +190,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240
                 int quantidadeDeRegistrosNoLote = 1;
                 decimal somatorioDeRegistrosDoLote = 0;
 
-                // As in the FGTS batch, each transaction produces two details, N2 followed by W.
-                // The count therefore grows by two per transaction, while the value is added once.
+                // Each transaction produces one N2, and its value is added once.
                 foreach (TransacaoDePagamento transacaoDePagamento in agrupamento.ToList())
                 {
                     var detalheSegmentoN2 = ObterRegistroDeSegmentoN2Darf(headerDoLote, numeroSequencialDoLote, transacaoDePagamento);
                     listaDeRegistros.Add(detalheSegmentoN2);
-                    quantidadeDeRegistrosNoLote++;
-                    numeroSequencialDoLote++;
-
-                    var detalheSegmentoW = ObterComposicaoFgtsGfip(headerDoLote, numeroSequencialDoLote, transacaoDePagamento);
-                    listaDeRegistros.Add(detalheSegmentoW);
                     quantidadeDeRegistrosNoLote++;
                     numeroSequencialDoLote++;
 
@@ -528,8 +522,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240
         private BancoTokio240SegmentoW ObterComposicaoFgtsGfip(BancoTokio240HeaderDoLote headerDoLote, int numeroSequencialDoLote, TransacaoDePagamento transacaoDePagamento)
         {
             // The company data is copied from the batch header, so the W record always matches the
-            // header it belongs to. The tribute identifier is always FGTS, in both batches that
-            // use this builder.
+            // header it belongs to. The tribute identifier is always FGTS.
             var segmentoN = new BancoTokio240SegmentoW
             {
                 CodigoDoLote = headerDoLote.CodigoDoLote,
