@@ -226,9 +226,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240
                     formaDePagamento = (MeldeVel.Infra.Arquivos.Pagamento.CNAB240.EnumFormaDePagamento)headerDoLote.FormaDePagamento;
                 }
                 // The authentication comes from the first Z in the same batch whose sequence
-                // number is higher than this A segment's. If no such Z exists, the authentication
-                // is left empty rather than null.
-                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                // number is higher than this A segment's and lower than the next A segment's in
+                // that batch. If no such Z exists, the authentication is left empty rather than null.
+                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                    && !listaDeSegmentosA.Any(a => a.CodigoDoLote == segmentoA.CodigoDoLote && a.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro && a.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
                     TipoDeMovimento = (MeldeVel.Infra.Arquivos.Pagamento.Enums.EnumTiposDeMovimentoGenerico)segmentoA.TipoDeMovimento,
@@ -264,7 +265,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240
                 {
                     formaDePagamento = (MeldeVel.Infra.Arquivos.Pagamento.CNAB240.EnumFormaDePagamento)headerDoLote.FormaDePagamento;
                 }
-                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                    && !listaDeSegmentosJ.Any(j => j.CodigoDoLote == segmentoJ.CodigoDoLote && j.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro && j.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
                     TipoDeMovimento = (MeldeVel.Infra.Arquivos.Pagamento.Enums.EnumTiposDeMovimentoGenerico)segmentoJ.TipoDeMovimento,
@@ -300,7 +302,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240
                 {
                     formaDePagamento = (MeldeVel.Infra.Arquivos.Pagamento.CNAB240.EnumFormaDePagamento)headerDoLote.FormaDePagamento;
                 }
-                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro);
+                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro
+                    && !listaDeSegmentosO.Any(o => o.CodigoDoLote == segmentoO.CodigoDoLote && o.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
                     TipoDeMovimento = (MeldeVel.Infra.Arquivos.Pagamento.Enums.EnumTiposDeMovimentoGenerico)segmentoO.TipoDeMovimento,
@@ -336,7 +339,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoTokio.Cnab240
                 {
                     formaDePagamento = (MeldeVel.Infra.Arquivos.Pagamento.CNAB240.EnumFormaDePagamento)headerDoLote.FormaDePagamento;
                 }
-                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro);
+                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro
+                    && !listaDeSegmentosN2Darf.Any(n => n.CodigoDoLote == segmentoN.CodigoDoLote && n.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro && n.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
                     TipoDeMovimento = (MeldeVel.Infra.Arquivos.Pagamento.Enums.EnumTiposDeMovimentoGenerico)segmentoN.TipoDeMovimento,
