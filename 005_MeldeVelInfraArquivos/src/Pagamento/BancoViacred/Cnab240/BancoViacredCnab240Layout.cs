@@ -136,7 +136,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240
                 { "00", SituacaoDaOcorrenciaEnum.Liquidado.To<int>() },
                 { "01", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "99", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
-                { "AG", SituacaoDaOcorrenciaEnum.Liquidado.To<int>() },
+                { "AG", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "AH", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "AI", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "AJ", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
