@@ -140,8 +140,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240
                         continue;
                     }
 
-                    // The B segment gets the same sequence number as its A segment, because the
-                    // counter is only incremented after both are written.
+                    // The B segment takes the sequence number that follows its A segment.
+                    numeroSequencialRegistro++;
                     var registroSegmentoB = ObterRegistroDeSegmentoB(loteDeServico, numeroSequencialRegistro, transacaoDePagamento);
                     listaDeRegistros.Add(registroSegmentoB);
                     numeroSequencialDoLote++;
