@@ -178,11 +178,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240
                 }
 
                 // The J99 reply is the first one in the same batch whose sequence number is higher
-                // than the J's, so it must come after its J. Two J lines with no J99 between them
-                // will both pick the same later J99.
+                // than the J's, so it must come after its J. A J99 that follows a later J of the
+                // same batch belongs to that later J and is not taken.
                 var segmentoNovoC = respostasDosBoletos
                                .Where(x => x.CodigoDoLote == segmentoJ.CodigoDoLote
-                               && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro)
+                               && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                               && !detalhesj.Any(j => j.CodigoDoLote == segmentoJ.CodigoDoLote
+                                   && j.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                                   && j.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro))
                                .FirstOrDefault();
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
