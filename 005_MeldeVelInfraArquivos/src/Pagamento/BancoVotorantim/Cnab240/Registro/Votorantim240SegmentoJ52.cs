@@ -23,10 +23,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240.Registro
 
 
         /// <summary>
-        /// Unlike the numeric fields above it, this one pads on the left side of the value.
+        /// Like the numeric fields above it, this one pads on the left side of the value.
         /// </summary>
         [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialLote;
         [FieldFixedLength(1)]
         [CampoObrigatorio]
