@@ -478,9 +478,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240
 			return registro;
 		}
 
-		private static string ObterTipoInscricaoFavorecido(TransacaoDePagamento transacaoDePagamento)
+		private string ObterTipoInscricaoFavorecido(TransacaoDePagamento transacaoDePagamento)
 		{
-			return !transacaoDePagamento.BeneficiarioTerceiro ? transacaoDePagamento.Cedente.CnpjCpf?.RemovaSimbolos() : transacaoDePagamento.InscricaoTerceiro?.RemovaSimbolos();
+			return !transacaoDePagamento.BeneficiarioTerceiro ? ObterTipoInscricaoEmpresa(transacaoDePagamento.Cedente.TipoDeInscricao) : ObterTipoInscricaoEmpresa(transacaoDePagamento.TipoInscricaoTerceiro);
 		}
 
 		private Votorantim240SegmentoA ObterRegistroDeSegmentoA(Votorantim240oHeaderDeLote headerDoLote, int numeroSequencialDoLote, TransacaoDePagamento transacaoDePagamento)
@@ -615,9 +615,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoVotorantim.Cnab240
 				case EnumTiposDeMovimentoGenerico.Alteracao:
 					return 5;
 				case EnumTiposDeMovimentoGenerico.Exclusao:
-					return 0;
-				case EnumTiposDeMovimentoGenerico.Inclusao:
 					return 9;
+				case EnumTiposDeMovimentoGenerico.Inclusao:
+					return 0;
 				default:
 					throw new Exception($"Tipo de Movimento {tipoDeMovimento} não convertida para Tipo de Movimento do {"BANCO VOTORANTIM S/A"}");
 			}
