@@ -325,7 +325,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banestes.Cnab400
                 TipoDeInscricaoDoCliente = ObterTipoDeInscricao(ContaCorrente.Sacado.TipoDeInscricao),
                 NumeroInscricaoCliente = ContaCorrente.Sacado.CnpjCpf?.RemovaSimbolos()?.EmMaisculo(),
 
-                ContaDestino = ContaCorrente.NumeroDaConta.NumeroDaConta.RemovaSimbolos(),
+                ContaDestino = transacao.ContaFavorecido.NumeroDaConta.RemovaSimbolos(),
 
                 NomeFornecedor = transacao.NomeDoFavorecido.RemovaAcentos(),
                 CepFornecedor = transacao.Cedente.Cep.RemovaAcentos().EmMaisculo(),
