@@ -3,8 +3,8 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote3
 {
     /// <summary>
-    /// Complementary segment "W". The widths declared here add up to 239, not 240, so an
-    /// exact-length line of 240 will not match this class.
+    /// Complementary segment "W". The widths declared here add up to 240, matching an
+    /// exact-length line of 240.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BankOfAmerica240SegmentoW
@@ -48,7 +48,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldAlign(AlignMode.Left, ' ')]
         public string InformacaoComplementar;               
 
-        [FieldFixedLength(51)]
+        [FieldFixedLength(52)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;                          
 
