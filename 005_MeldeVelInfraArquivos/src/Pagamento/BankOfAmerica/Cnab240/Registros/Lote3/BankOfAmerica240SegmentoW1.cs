@@ -38,11 +38,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         public int NumeroSequencialComplementar;
 
         /// <summary>
-        /// Zero-filled on the left, unlike the W layout, which fills this column with trailing
-        /// spaces.
+        /// Filled with trailing spaces, as in the W layout.
         /// </summary>
         [FieldFixedLength(160)]
-        [FieldAlign(AlignMode.Right, '0')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string InformacaoComplementar;
 
         /// <summary>
