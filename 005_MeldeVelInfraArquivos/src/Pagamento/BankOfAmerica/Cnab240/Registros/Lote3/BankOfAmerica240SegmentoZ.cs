@@ -3,8 +3,8 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote3
 {
     /// <summary>
-    /// Segment "Z" carries authentication data. Its declared widths add up to 279, more than the
-    /// 240 used by the other records.
+    /// Segment "Z" carries authentication data. Its declared widths add up to 240, the same as the
+    /// other records.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BankOfAmerica240SegmentoZ
@@ -17,13 +17,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldAlign(AlignMode.Right, '0')]
         public int LoteServico;                             // Número Sequencial do Lote inicia com 0001
 
-        [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public int NumeroSequencialLote;                    // Número Sequencial deste registro no lote
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoRegistro = "3";                   // 3
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int NumeroSequencialLote;                    // Número Sequencial deste registro no lote
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -37,7 +37,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240.Registros.Lote
         [FieldAlign(AlignMode.Left, ' ')]
         public string Autenticacao;
 
-        [FieldFixedLength(64)]
+        [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Protocolo;
 
