@@ -674,7 +674,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                                           CodigoDeBarras = transacaoDePagamento.CodigoDeBarras.RemovaSimbolos().EmMaisculo(),
                                           NomeConcessionaria = transacaoDePagamento.Cedente.Nome.RemovaAcentos().RemovaSimbolos().EmMaisculo(),
                                           DataVencimento = transacaoDePagamento.DataDeVencimento,
-                                          ValorPagamento = transacaoDePagamento.ValorDoDocumento,
+                                          ValorPagamento = transacaoDePagamento.ValorDoPagamento,
                                           DataPagamento = transacaoDePagamento.DataDePagamento,
                                           SeuNumero = transacaoDePagamento.SeuNumero.RemovaSimbolos().EmMaisculo()
                                       };
