@@ -341,10 +341,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
             var segmentosN2Darf = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BankOfAmerica240SegmentoN2)).Cast<BankOfAmerica240SegmentoN2>();
             var segmentosN4Gare = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BankOfAmerica240SegmentoN4)).Cast<BankOfAmerica240SegmentoN4>();
 
-            // Z segments are sorted by sequence number so that FirstOrDefault below finds the Z
-            // nearest after a payment. For example, in a lot with A at 1, Z at 2, A at 3 and Z at
-            // 4, the A at 3 gets the Z at 4, not the one at 2.
-            var segmentosZ = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BankOfAmerica240SegmentoZ)).Cast<BankOfAmerica240SegmentoZ>().OrderBy(x => x.NumeroSequencialLote).ToList();
             // Declared outside the loops, so a segment whose lot has no matching header keeps the
             // form of payment of the previous segment processed, or the enum default when none
             // came before.
@@ -359,7 +355,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                 }
                 // When no Z follows in the same lot, the payment gets an empty authentication
                 // string rather than null.
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.LoteServico == segmentoA.LoteServico && x.NumeroSequencialLote > segmentoA.NumeroSequencialLote);
+                var segmentoZ = BuscaSegmentoZ(listaDeRegistrosDoArquivoDeRetorno, segmentoA);
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
                     TipoDeMovimento = (EnumTiposDeMovimentoGenerico)segmentoA.TipoMovimento.To<int>(),
@@ -394,7 +390,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                 {
                     formaDePagamentoLote = (EnumFormaDePagamento)header.FormaLancamento;
                 }
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.LoteServico == segmentoJ.LoteServico && x.NumeroSequencialLote > segmentoJ.NumeroSequencialLote);
+                var segmentoZ = BuscaSegmentoZ(listaDeRegistrosDoArquivoDeRetorno, segmentoJ);
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -431,7 +427,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                 {
                     formaDePagamentoLote = (EnumFormaDePagamento)header.FormaLancamento;
                 }
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.LoteServico == segmentoO.LoteServico && x.NumeroSequencialLote > segmentoO.NumeroSequencialLote);
+                var segmentoZ = BuscaSegmentoZ(listaDeRegistrosDoArquivoDeRetorno, segmentoO);
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -467,7 +463,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                     // other loops, so the field on V012 is read as a value needing conversion.
                     formaDePagamentoLote = (EnumFormaDePagamento)header.FormaLancamento.To<int>();
                 }
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.LoteServico == segmentoN1Gps.LoteServico && x.NumeroSequencialLote > segmentoN1Gps.NumeroSequencialLote);
+                var segmentoZ = BuscaSegmentoZ(listaDeRegistrosDoArquivoDeRetorno, segmentoN1Gps);
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -501,7 +497,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                 {
                     formaDePagamentoLote = (EnumFormaDePagamento)header.FormaLancamento;
                 }
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.LoteServico == segmentoN.LoteServico && x.NumeroSequencialLote > segmentoN.NumeroSequencialLote);
+                var segmentoZ = BuscaSegmentoZ(listaDeRegistrosDoArquivoDeRetorno, segmentoN);
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -536,7 +532,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                 {
                     formaDePagamentoLote = (EnumFormaDePagamento)header.FormaLancamento;
                 }
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.LoteServico == segmentoN4Gare.LoteServico && x.NumeroSequencialLote > segmentoN4Gare.NumeroSequencialLote);
+                var segmentoZ = BuscaSegmentoZ(listaDeRegistrosDoArquivoDeRetorno, segmentoN4Gare);
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -554,7 +550,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                     {
                         CodigoDoBanco = segmentoN4Gare.CodigoBancoCompensacao
                     },
-                    SeuNumero = segmentoN4Gare.Segmento,
+                    SeuNumero = segmentoN4Gare.SeuNumero,
                     ValorDoPagamento = segmentoN4Gare.ValorPagamento,
                     NossoNumero = segmentoN4Gare.NossoNumero,
                     OcorrenciasDeRetorno = segmentoN4Gare.Ocorrencias.ListaDeStringsPorGroupDe(2),
@@ -563,6 +559,24 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
                 });
             }
         }
+        /// <summary>
+        /// Returns the Z that follows the payment segment in file order, skipping B, J52 and W
+        /// segments; any other record in between means the payment has no Z. For example, in a
+        /// lot with A at 1, Z at 2, A at 3 and Z at 4, the A at 3 gets the Z at 4, not the one at 2.
+        /// </summary>
+        private static BankOfAmerica240SegmentoZ BuscaSegmentoZ(object[] listaDeRegistrosDoArquivoDeRetorno, object segmento)
+        {
+            for (var i = Array.IndexOf(listaDeRegistrosDoArquivoDeRetorno, segmento) + 1; i < listaDeRegistrosDoArquivoDeRetorno.Length; i++)
+            {
+                var registro = listaDeRegistrosDoArquivoDeRetorno[i];
+                if (registro is BankOfAmerica240SegmentoZ)
+                    return (BankOfAmerica240SegmentoZ)registro;
+                if (!(registro is BankOfAmerica240SegmentoB || registro is BankOfAmerica240SegmentoJ52 || registro is BankOfAmerica240SegmentoW || registro is BankOfAmerica240SegmentoW1))
+                    return null;
+            }
+            return null;
+        }
+
         /// <summary>
         /// SingleOrDefault returns null when the file has no header and throws when it has more
         /// than one.
