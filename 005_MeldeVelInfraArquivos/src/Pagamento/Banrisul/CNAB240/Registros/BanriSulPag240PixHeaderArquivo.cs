@@ -134,7 +134,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240.Registros
         public Int32 NumeroSequencialDoArquivo;
 
         [FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')]
-        public string NumeroDaVersaoDoLayout = "041";
+        public string NumeroDaVersaoDoLayout = "087";
 
         [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string DensidadeDaGravacaoDoArquivo;
