@@ -86,7 +86,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240.Registros
         /// This is the 3-column batch layout version at positions 014 to 016.
         /// </summary>
         [FieldFixedLength(3), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
-        public string LayoutDoLote = "041";
+        public string LayoutDoLote = "087";
 
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
