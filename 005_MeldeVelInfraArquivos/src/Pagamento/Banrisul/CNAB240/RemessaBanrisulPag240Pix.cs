@@ -77,15 +77,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240
         }
         
         /// <summary>
-        /// Builds one batch of N1 segments for GPS and for taxes without bar code. Gps also appears
-        /// in the bar-code tax batch, so a Gps payment is written in both batches.
+        /// Builds one batch of N1 segments for taxes without bar code, such as GPS. The Gps
+        /// modality carries a bar code and goes to the bar-code tax batch only.
         /// </summary>
         private void AdicioneLoteERegistrosPagamentoTributosSemCodigoBarrasGps(ICollection<object> listaDeRegistros)
         {
             var transacoesDesseRegistro = new[]
                 {
                     EnumModalidadesDePagamentoGenerico.PagamentoDeTributosSemCodigoDeBarrasEFgts,
-                    EnumModalidadesDePagamentoGenerico.Gps,
                 };
 
             var transacoesDePagamento =
@@ -598,8 +597,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240
 
         /// <summary>
         /// Payment order at disposal uses its own A segment, with no payee bank or account.
-        /// ObterCodigoDaCamaraCompensacao has no case for this kind, so building the A segment
-        /// throws for these payments.
         /// </summary>
         private void AdicioneLoteERegistrosOrdemDePagamentoADisposicao(ICollection<object> listaDeRegistros)
         {
@@ -1126,7 +1123,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240
         }
 
         /// <summary>
-        /// Order at disposal and the tax modalities have no case here and throw.
+        /// The tax modalities have no case here and throw.
         /// </summary>
         private int ObterCodigoDaCamaraCompensacao(EnumModalidadesDePagamentoGenerico modalidadeDePagamento)
         {
@@ -1135,6 +1132,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240
                 case EnumModalidadesDePagamentoGenerico.CreditoEmContaCorrente:
                 case EnumModalidadesDePagamentoGenerico.CreditoEmContaPoupanca:
                 case EnumModalidadesDePagamentoGenerico.ChequeDeOrdemDePagamento:
+                case EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição:
                     return EnumBanrisulPag240PixCamaraCompensacao.Cc.To<int>();
                 case EnumModalidadesDePagamentoGenerico.DocCompe:
                     return EnumBanrisulPag240PixCamaraCompensacao.Doc.To<int>();
