@@ -298,7 +298,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240
 
         /// <summary>
         /// The order of the checks matters. A segment J is tried before J52, and it needs column 15
-        /// to be filled. So a J52 line is only recognised when that column is blank. Any line that
+        /// to be filled and no "52" in columns 18 and 19. So a J52 line is recognised whatever column 15 holds. Any line that
         /// matches nothing stops the reading with an exception that shows the line.
         /// </summary>
         private Type RecordSelector(MultiRecordEngine engine, string recordString)
@@ -366,7 +366,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240
 
         private static bool SeForSegmentoJ(string recordString)
         {
-            return SeForBancoBanrisulTipoRegistro(recordString) && recordString.Substring(13, 1) == "J" && recordString.Substring(14, 1).Trim() != string.Empty;
+            return SeForBancoBanrisulTipoRegistro(recordString) && recordString.Substring(13, 1) == "J" && recordString.Substring(14, 1).Trim() != string.Empty && recordString.Substring(17, 2) != "52";
         }
 
         private static bool SeForSegmentoJ52(string recordString)
