@@ -339,14 +339,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240
 
         /// <summary>
         /// Turns the typed line into the 44-character bar code by dropping the characters at
-        /// indexes 9, 20 and 31. The fields keep 9 + 10 + 10 + 15 characters. After spaces and
-        /// symbols are removed, the line must have at least 47 characters, or Substring throws.
+        /// indexes 9, 20 and 31 and placing the last 15 characters right after the first 4. After
+        /// spaces and symbols are removed, the line must have at least 47 characters, or Substring throws.
         /// </summary>
         private static string ObterCodigoDeBarrasAtravesDaLinhaDigitavel(TransacaoDePagamento transacaoDePagamento)
         {
             var linhaDigitavel = transacaoDePagamento.LinhaDigitavel.RemovaEspacos().RemovaSimbolos();
 
-            linhaDigitavel = linhaDigitavel.Substring(0, 9) + linhaDigitavel.Substring(10, 10) + linhaDigitavel.Substring(21, 10) + linhaDigitavel.Substring(32, 15);
+            linhaDigitavel = linhaDigitavel.Substring(0, 4) + linhaDigitavel.Substring(32, 15) + linhaDigitavel.Substring(4, 5) + linhaDigitavel.Substring(10, 10) + linhaDigitavel.Substring(21, 10);
 
             return linhaDigitavel;
         }
@@ -366,7 +366,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240
                 EnumModalidadesDePagamentoGenerico.TedCip,
                 EnumModalidadesDePagamentoGenerico.TedStr,
                 EnumModalidadesDePagamentoGenerico.ChequeDeOrdemDePagamento,
-                EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição,
                 EnumModalidadesDePagamentoGenerico.CartaoSalario,
                 EnumModalidadesDePagamentoGenerico.OrdemDePagamentoDeAcerto
             };
