@@ -250,9 +250,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240
                 }
 
                 // The authentication is taken from the first Z segment in the same lot with a
-                // higher record number. If there are several payments in the lot, that can be the
-                // Z of a later payment.
-                var segmentoZ = segmentosZarray.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroDoRegistroNoLote > segmentoA.NumeroDoRegistroNoLote);
+                // higher record number that comes before the next payment of the lot.
+                var segmentoZ = segmentosZarray.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroDoRegistroNoLote > segmentoA.NumeroDoRegistroNoLote
+                    && !segmentosA.Any(a => a.CodigoDoLote == segmentoA.CodigoDoLote && a.NumeroDoRegistroNoLote > segmentoA.NumeroDoRegistroNoLote && a.NumeroDoRegistroNoLote < x.NumeroDoRegistroNoLote));
 
                 contaCorrente.ListaDePagamentos.Add(
                     new TransacaoDePagamento
@@ -291,7 +291,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BnpParibas.Cnab240
                     formaDePagto = (EnumFormaDePagamento)headerDoLote.TipoDePagamento;
                 }
 
-                var segmentoZ = segmentosZarray.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroDoRegistroNoLote > segmentoJ.NumeroDoRegistroNoLote);
+                var segmentoZ = segmentosZarray.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroDoRegistroNoLote > segmentoJ.NumeroDoRegistroNoLote
+                    && !segmentosJ.Any(j => j.CodigoDoLote == segmentoJ.CodigoDoLote && j.NumeroDoRegistroNoLote > segmentoJ.NumeroDoRegistroNoLote && j.NumeroDoRegistroNoLote < x.NumeroDoRegistroNoLote));
 
                 contaCorrente.ListaDePagamentos.Add(
                     new TransacaoDePagamento
