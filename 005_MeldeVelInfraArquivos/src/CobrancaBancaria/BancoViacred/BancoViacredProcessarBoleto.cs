@@ -62,7 +62,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoViacred
     /// second suffix.
     /// </summary>
     private string CalculaDigitoDoBancoEObterNumero(string numeroBanco) =>
-      string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
+      string.IsNullOrEmpty(numeroBanco) ? numeroBanco : $"{numeroBanco.Split('-')[0]}-{_moduloDeCalculo.CalculaDigitoModulo11(numeroBanco.Split('-')[0]).To<string>()}";
 
 
     /// <summary> Calcula o código de barras do documento de cobrança </summary>
