@@ -49,7 +49,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
                 new OcorrenciaBancaria { Codigo = "36", Descricao = "Confirmação de envio de e-mail/SMS                                          ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
                 new OcorrenciaBancaria { Codigo = "37", Descricao = "Envio de e-mail/SMS rejeitado                                               ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
                 new OcorrenciaBancaria { Codigo = "38", Descricao = "Confirmação de alteração do Prazo Limite de Recebimento                     ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
-                new OcorrenciaBancaria { Codigo = "39", Descricao = "Confirmação de Dispensa de Prazo Limite de Recebimento                      ", StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>() },
+                new OcorrenciaBancaria { Codigo = "39", Descricao = "Confirmação de Dispensa de Prazo Limite de Recebimento                      ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
                 new OcorrenciaBancaria { Codigo = "40", Descricao = "Confirmação da alteração do número do título dado pelo Beneficiário         ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
                 new OcorrenciaBancaria { Codigo = "41", Descricao = "Confirmação da alteração do número controle do Participante                 ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
                 new OcorrenciaBancaria { Codigo = "42", Descricao = "Confirmação da alteração dos dados do Pagador                               ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
