@@ -446,7 +446,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400
             {
                 Codigo = "12",
                 Descricao = @"Abatimento Concedido                                                ",
-                StatusTitulo = ConvertExtentions.To<int>(StatusDeBoletoEnum.Rejeitado)
+                StatusTitulo = ConvertExtentions.To<int>(StatusDeBoletoEnum.NaoAlterar)
             });
             // àncora codOcorrencia = "13"
             ocorrenciasBancarias.Add(new OcorrenciaBancaria
@@ -1021,7 +1021,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400
             {
                 Codigo = "33",
                 Descricao = @"Confirmação Pedido Alteração Outros Dados                           ",
-                StatusTitulo = ConvertExtentions.To<int>(StatusDeBoletoEnum.Rejeitado)
+                StatusTitulo = ConvertExtentions.To<int>(StatusDeBoletoEnum.NaoAlterar)
             });
             // àncora codOcorrencia = "34"
             ocorrenciasBancarias.Add(new OcorrenciaBancaria
@@ -1052,9 +1052,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAlfa.Cnab400
                 StatusTitulo = ConvertExtentions.To<int>(StatusDeBoletoEnum.Rejeitado)
             });
 
-            // Occurrence "28" is the only entry mapped to NaoAlterar, so a fee debit leaves the
-            // slip status untouched. Codes "12", "13", "19", "33" and similar acknowledgements are
-            // mapped to Rejeitado in this table.
+            // Occurrences "12", "28" and "33" map to NaoAlterar, so a granted rebate, a fee debit
+            // or a confirmed change of other data leaves the slip status untouched. Codes "13",
+            // "19" and similar acknowledgements are mapped to Rejeitado in this table.
             return ocorrenciasBancarias;
         }
 
