@@ -136,10 +136,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDaycoval
             // Changes the bank accepted, such as abatement, due date, free field and "seu número",
             // all map to Confirmado. The slip stays active and only the status is refreshed.
             oR.Add(new OcorrenciaBancaria() { Codigo = "12", Descricao = "Confirma Abatimento                                       ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() });
-            // A cancelled abatement maps to Cancelado even though the slip itself stays
-            // registered. Callers that read Cancelado as "slip ended" will class this code that
-            // way.
-            oR.Add(new OcorrenciaBancaria() { Codigo = "13", Descricao = "Abatimento Cancelado                                      ", StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>() });
+            oR.Add(new OcorrenciaBancaria() { Codigo = "13", Descricao = "Abatimento Cancelado                                      ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() });
             oR.Add(new OcorrenciaBancaria() { Codigo = "14", Descricao = "Vencimento Alterado                                       ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() });
 
             // Code "15" rejects a write-off request. Its reasons repeat codes used under "03" with
