@@ -730,7 +730,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400SOF
             {
                 Codigo = "13",
                 Descricao = "Abatimento Cancelado                                       ",
-                StatusTitulo = Cancelado.To<int>()
+                StatusTitulo = Confirmado.To<int>()
             });
 
             ocorrencias.Add(new Ocorrencias.OcorrenciaBancaria
