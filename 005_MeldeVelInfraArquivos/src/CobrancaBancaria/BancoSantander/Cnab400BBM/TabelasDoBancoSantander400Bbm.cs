@@ -815,7 +815,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM
                 {
                     Codigo = "13",
                     Descricao = "Abatimento Cancelado                                       ",
-                    StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
+                    StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
                 },
                 new()
                 {
