@@ -85,11 +85,11 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Hsbc.Cnab240.Registros
         public string Brancos2;
 
         /// <summary>
-        /// The date must be exactly eight digits in ddMMyyyy order; a blank or malformed value
-        /// fails the conversion instead of producing a default date.
+        /// The date is eight digits in ddMMyyyy order; a zero-filled or blank value reads as
+        /// DateTime.MinValue, and a malformed one fails the conversion.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        [FieldConverter(typeof(DataDdMMyyyyConverter))]
         public DateTime DataSaldo;
 
         /// <summary>
