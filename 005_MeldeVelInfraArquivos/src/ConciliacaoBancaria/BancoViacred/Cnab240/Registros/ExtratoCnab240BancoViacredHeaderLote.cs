@@ -89,11 +89,11 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoViacred.Cnab240.Regis
         public string Brancos2;
 
         /// <summary>
-        /// This uses the ddMMyyyy date format. A blank or zero-filled balance date makes the line
-        /// fail to read instead of giving a default date.
+        /// This uses the ddMMyyyy date format. A blank or zero-filled balance date reads as
+        /// DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        [FieldConverter(typeof(DataDdMMyyyyConverter))]
         public DateTime DataSaldo;
 
         /// <summary>
