@@ -70,10 +70,10 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Bradesco.Cnab240.Registros
         public string Brancos2;
 
         /// <summary>
-        /// Columns 143-150. The date is parsed strictly as ddMMyyyy, so an empty balance date fails
-        /// the whole line.
+        /// Columns 143-150, as ddMMyyyy; a zero-filled or blank balance date reads as
+        /// DateTime.MinValue.
         /// </summary>
-        [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        [FieldFixedLength(8), FieldConverter(typeof(DataDdMMyyyyConverter))]
         public DateTime DataSaldo;
 
         /// <summary>
