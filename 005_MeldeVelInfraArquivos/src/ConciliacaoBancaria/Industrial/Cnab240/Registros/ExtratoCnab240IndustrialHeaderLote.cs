@@ -91,7 +91,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Industrial.Cnab240.Registr
         /// which are kept as strings.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        [FieldConverter(typeof(DataDdMMyyyyConverter))]
         public DateTime DataSaldo;
 
         /// <summary>
