@@ -64,10 +64,10 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Itau.Cnab240.Registros {
         [FieldFixedLength(40), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;
         /// <summary>
-        /// The date is parsed strictly as day, month, four-digit year across 8 columns, for example
-        /// 05032021. Text in any other shape fails conversion of the record.
+        /// The date is day, month, four-digit year across 8 columns, for example 05032021. Zeros or
+        /// blanks read as DateTime.MinValue; text in any other shape fails conversion of the record.
         /// </summary>
-        [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        [FieldFixedLength(8), FieldConverter(typeof(DataDdMMyyyyConverter))]
         public DateTime DataSaldo;
         /// <summary>
         /// The 18-column amount goes through TwoDecimalsConverter, so its scaling and sign handling
