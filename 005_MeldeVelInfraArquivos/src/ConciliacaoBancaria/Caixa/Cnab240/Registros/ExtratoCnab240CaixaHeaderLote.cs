@@ -91,10 +91,10 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Caixa.Cnab240.Registros
         public string Brancos2;
 
         /// <summary>
-        /// Balance date, ddMMyyyy; the converter rejects blanks.
+        /// Balance date, ddMMyyyy; zeros or blanks read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
+        [FieldConverter(typeof(DataDdMMyyyyConverter))]
         public DateTime DataSaldo;
 
         /// <summary>
