@@ -188,7 +188,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoAbc.Cnab240
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var numDoc = numeroDocumento.SomenteNumeros().Length;
+            var numDoc = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var tam = 39 - numDoc;
             var ret = numeroDocumento.Substring(numDoc, tam);
             return ret?.Trim();
