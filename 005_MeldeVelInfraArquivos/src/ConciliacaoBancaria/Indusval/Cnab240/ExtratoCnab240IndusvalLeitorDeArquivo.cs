@@ -209,7 +209,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Indusval.Cnab240
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var countDigits = numeroDocumento.SomenteNumeros().Length;
+            var countDigits = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var countNegative = 6 - countDigits;
             var substring = numeroDocumento.Substring(countDigits, countNegative);
             return substring?.Trim();
