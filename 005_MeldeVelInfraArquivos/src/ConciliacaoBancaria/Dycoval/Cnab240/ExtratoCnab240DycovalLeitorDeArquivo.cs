@@ -165,12 +165,12 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Dycoval.Cnab240
 
         /// <summary>
         /// Splits the 39-character document field into leading digits and the rest. Example:
-        /// "123ABC" padded to 39 gives digits "123" and complement "ABC". If digits are not all at
-        /// the start, the split point shifts by the count of all digits in the field.
+        /// "123ABC" padded to 39 gives digits "123" and complement "ABC". Digits after the leading
+        /// run stay in the complement.
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var tamanhoNumero = numeroDocumento.SomenteNumeros().Length;
+            var tamanhoNumero = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
 
             var tamanhoComplemento = 39 - tamanhoNumero;
             // Assumes NumeroDocumento is exactly 39 characters; a shorter value makes Substring
