@@ -144,7 +144,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Hsbc.Cnab240
         /// </summary>
         string ObterComplemento(string numeroDocumento)
         {
-            var documentoLimpo = numeroDocumento.SomenteNumeros().Length;
+            var documentoLimpo = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var tamanho = 39 - documentoLimpo;
             var complemento = numeroDocumento.Substring(documentoLimpo, tamanho);
             return complemento?.Trim();
