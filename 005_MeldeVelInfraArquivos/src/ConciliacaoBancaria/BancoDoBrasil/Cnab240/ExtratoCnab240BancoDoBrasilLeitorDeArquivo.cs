@@ -223,7 +223,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoDoBrasil.Cnab240
         /// throws.
         /// </summary>
         private string ObterComplemento(string numeroDocumento) {
-            var tamanho = numeroDocumento.SomenteNumeros().Length;
+            var tamanho = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var sobra = 39 - tamanho;
             var complemento = numeroDocumento.Substring(tamanho, sobra);
             return complemento?.Trim();
