@@ -168,12 +168,12 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoViacred.Cnab240
         /// <summary>
         /// The document field is treated as 39 characters, with the leading digits as the document
         /// and the rest as the complement. Example: "123ABC" followed by 33 spaces gives document
-        /// length 3, so Substring(3, 36) gives "ABC" after Trim. This assumes SomenteNumeros counts
-        /// exactly the leading digit run; a field shorter than 39 characters throws.
+        /// length 3, so Substring(3, 36) gives "ABC" after Trim. Only the leading digit run is
+        /// counted; a field shorter than 39 characters throws.
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var tamanhoDoDocumento = numeroDocumento.SomenteNumeros().Length;
+            var tamanhoDoDocumento = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var tamanhoDoComplemento = 39 - tamanhoDoDocumento;
             var complemento = numeroDocumento.Substring(tamanhoDoDocumento, tamanhoDoComplemento);
             return complemento?.Trim();
