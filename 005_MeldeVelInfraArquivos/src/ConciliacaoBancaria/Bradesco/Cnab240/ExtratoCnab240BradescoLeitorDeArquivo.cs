@@ -246,7 +246,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Bradesco.Cnab240
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var tamanhoDoSomenteNumero = numeroDocumento.SomenteNumeros().Length;
+            var tamanhoDoSomenteNumero = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var tamanhoDoComplemento = 39 - tamanhoDoSomenteNumero;
             var comp = numeroDocumento.Substring(tamanhoDoSomenteNumero, tamanhoDoComplemento);
             return comp?.Trim();
