@@ -198,7 +198,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Febraban.Cnab240
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            int tamanhoDoNumero = numeroDocumento.SomenteNumeros().Length;
+            int tamanhoDoNumero = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             int tamanhoDijitos = 39 - tamanhoDoNumero;
 
             string digitos = numeroDocumento.Substring(tamanhoDoNumero, tamanhoDijitos);
