@@ -200,9 +200,8 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Industrial.Cnab240
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            // Assumes the digits are all at the start; digits further along still count toward the
-            // length and shift the cut point.
-            var qtdNumeros = numeroDocumento.SomenteNumeros().Length;
+            // Only the leading digit run counts; digits further along stay in the complement.
+            var qtdNumeros = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var qtdComplemento = 39 - qtdNumeros;
             var complemento = numeroDocumento.Substring(qtdNumeros, qtdComplemento);
             return complemento?.Trim();
