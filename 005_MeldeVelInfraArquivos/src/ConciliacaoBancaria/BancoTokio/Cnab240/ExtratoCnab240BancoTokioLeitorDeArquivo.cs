@@ -202,12 +202,11 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoTokio.Cnab240
         /// <summary>
         /// Splits the 39-character document field into a leading run of digits and the rest. With
         /// "123ABC" padded to 39, the digits have length 3 and the slice is Substring(3, 36), which
-        /// gives "ABC". This assumes the field is exactly 39 long and that its digits come first;
-        /// otherwise the slice is wrong or Substring throws.
+        /// gives "ABC". This assumes the field is exactly 39 long; otherwise Substring throws.
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var padRightNumeroDoDocumento = numeroDocumento.SomenteNumeros().Length;
+            var padRightNumeroDoDocumento = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var qtdeDePaddRight = 39 - padRightNumeroDoDocumento;
             var complemento = numeroDocumento.Substring(padRightNumeroDoDocumento, qtdeDePaddRight);
             return complemento?.Trim();
