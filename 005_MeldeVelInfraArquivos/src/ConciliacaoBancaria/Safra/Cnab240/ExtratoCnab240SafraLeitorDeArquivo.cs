@@ -177,12 +177,12 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Safra.Cnab240
         /// The document field is read as a leading run of digits followed by a complement. The
         /// literal 39 assumes the field is 39 characters long. For "12345ABC" padded to 39, the
         /// digit count is 5, so Substring(5, 34) gives the complement, which is then trimmed to
-        /// "ABC". Because SomenteNumeros counts every digit, the split lines up only when all
-        /// digits come first.
+        /// "ABC". Only the leading digits are counted, so digits further along stay in the
+        /// complement.
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var tamanhoDoCampo = numeroDocumento.SomenteNumeros().Length;
+            var tamanhoDoCampo = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var tamanhoProximoCampo = 39 - tamanhoDoCampo;
             var complemento = numeroDocumento.Substring(tamanhoDoCampo, tamanhoProximoCampo);
             return complemento?.Trim();
