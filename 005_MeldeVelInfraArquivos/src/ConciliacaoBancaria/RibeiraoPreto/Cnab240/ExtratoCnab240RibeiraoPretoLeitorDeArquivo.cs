@@ -194,12 +194,12 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.RibeiraoPreto.Cnab240
         /// <summary>
         /// Splits the 39-character NumeroDocumento into its leading digits and the text after them.
         /// The 39 must match the field width in SegmentoE. For example, "123ABC" padded to 39 gives
-        /// 3 digits, so 36 characters are taken from index 3 and trimmed to "ABC". The digits are
-        /// counted anywhere in the value, but the cut assumes they all come first.
+        /// 3 digits, so 36 characters are taken from index 3 and trimmed to "ABC". Only the leading
+        /// digits are counted, so digits further along stay in the complement.
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            int tamanhoDoNumeroSomentes = numeroDocumento.SomenteNumeros().Length;
+            int tamanhoDoNumeroSomentes = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             int removidosComNumero = 39 - tamanhoDoNumeroSomentes;
             string complemento = numeroDocumento.Substring(tamanhoDoNumeroSomentes, removidosComNumero);
             return complemento?.Trim();
