@@ -159,13 +159,13 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Caixa.Cnab240
         }
 
         /// <summary>
-        /// The document field is 39 wide; the digit count is used as the split point, so the digits
-        /// must lead the field. Example: "12345ABC" padded to 39 gives 5 digits, and the complement
-        /// is characters 5 to 38 trimmed, "ABC".
+        /// The document field is 39 wide; the count of its leading digits is the split point.
+        /// Example: "12345ABC" padded to 39 gives 5 digits, and the complement is characters 5 to 38
+        /// trimmed, "ABC".
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var tamanhoNumeroDocumento = numeroDocumento.SomenteNumeros().Length;
+            var tamanhoNumeroDocumento = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
             var tamanhoComplemento = 39 - tamanhoNumeroDocumento;
             var complemento = numeroDocumento.Substring(tamanhoNumeroDocumento, tamanhoComplemento);
             return complemento?.Trim();
