@@ -212,7 +212,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Santander.Cnab240
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var somenteNumeros = numeroDocumento.SomenteNumeros().Length;
+            var somenteNumeros = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
 
             var complemento = 39 - somenteNumeros;
 
