@@ -205,7 +205,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Fibra.Cnab240
         /// </summary>
         private string ObterComplemento(string numeroDocumento)
         {
-            var numeroDocumentoLength = numeroDocumento.SomenteNumeros().Length;
+            var numeroDocumentoLength = numeroDocumento.TakeWhile(c => c >= '0' && c <= '9').Count();
 
             var lenght = 39 - numeroDocumentoLength;
 
