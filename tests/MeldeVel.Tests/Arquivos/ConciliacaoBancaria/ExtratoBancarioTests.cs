@@ -42,5 +42,27 @@ namespace MeldeVel.Tests.Arquivos.ConciliacaoBancaria
             Assert.Equal((int)ExtratoTipoDebitoCreditoEnum.Debito, tarifa.TipoLancamento);
             Assert.Equal("   ", tarifa.BancoOrigem);
         }
+
+        [Fact]
+        public void Ofx_le_o_valor_do_lancamento_como_vem_no_arquivo()
+        {
+            var extrato = new ExtratoArquivo { LayoutDeExtrato = "9999_OFX" };
+            extrato.LeiaArquivoDeExtrato(Path.Combine(Dados, "ExtratoPadraoOfx.ofx"));
+
+            Assert.Equal(2, extrato.ListaExtratoTransacao.Count);
+            Assert.Equal(150.75m, extrato.ListaExtratoTransacao[0].ValorLancamento);
+            Assert.Equal(42m, extrato.ListaExtratoTransacao[1].ValorLancamento);
+        }
+
+        [Fact]
+        public void Dycoval_Cnab240_le_o_arquivo_com_a_data_do_saldo_zerada()
+        {
+            // A bank without separate balance-date control sends the batch header's balance date as zeros.
+            var extrato = new ExtratoArquivo { LayoutDeExtrato = "707_EXT_240" };
+            extrato.LeiaArquivoDeExtrato(Path.Combine(Dados, "ExtratoCnab240Dycoval.ret"));
+
+            Assert.Equal(2, extrato.ListaExtratoTransacao.Count);
+            Assert.Equal(1500.75m, extrato.ListaExtratoTransacao[0].ValorLancamento);
+        }
     }
 }
