@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using MeldeVel.Infra.Arquivos.Bancos;
+using MeldeVel.Infra.Arquivos.Pagamento;
+using MeldeVel.Infra.Arquivos.Pagamento.Enums;
+using Xunit;
+
+namespace MeldeVel.Tests.Arquivos.Pagamento
+{
+    /// <summary>
+    /// A payment remittance written as the remittance job writes it: a ContaCorrente given the layout
+    /// code finds its generator through LayoutsDePagamento, and the generator writes the file.
+    /// </summary>
+    public class RemessaDePagamentoTests
+    {
+        private static ContaCorrente Conta(string layout, string banco)
+        {
+            return new ContaCorrente
+            {
+                LayoutDePagamento = layout,
+                CodigoDoBanco = banco,
+                NumeroDoConvenio = "12345",
+                NumeroDaRemessa = 3,
+                DataEHoraDaRemessa = new DateTime(2025, 3, 5, 10, 30, 0),
+                Sacado = new EntidadeBancaria { Nome = "EMPRESA TESTE LTDA", CnpjCpf = "11.222.333/0001-81", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj },
+                NumeroDaConta = new IdentificacaoDaContaCorrente { CodigoDoBanco = banco, NumeroDaAgencia = "1234", NumeroDaConta = "56789", DigitoVerificadorDaConta = "0" }
+            };
+        }
+
+        private static string[] Remessa(ContaCorrente conta)
+        {
+            var caminho = Path.Combine(Path.GetTempPath(), "pag_" + Guid.NewGuid().ToString("N") + ".txt");
+            conta.GereArquivoDeRemessaParaPagamento(caminho);
+            var linhas = File.ReadAllLines(caminho);
+            File.Delete(caminho);
+            return linhas;
+        }
+
+        [Fact]
+        public void Bradesco_PagFor_credito_em_conta_sem_finalidade_de_doc_ted_e_gravado()
+        {
+            var conta = Conta("237_PagFor", "237");
+            conta.ListaDePagamentos.Add(new TransacaoDePagamento
+            {
+                ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.CreditoEmContaCorrente,
+                TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
+                Cedente = new EntidadeBancaria { Nome = "FORNECEDOR EXEMPLO LTDA", CnpjCpf = "33.444.555/0001-99", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj, Endereco = "RUA B", Cep = "01001-000" },
+                ContaFavorecido = new IdentificacaoDaContaCorrente { CodigoDoBanco = "237", NumeroDaAgencia = "4321", DigitoVerificadorDaAgencia = "1", NumeroDaConta = "98765", DigitoVerificadorDaConta = "2" },
+                SeuNumero = "PAG000123",
+                DataDeVencimento = new DateTime(2025, 3, 10),
+                DataDePagamento = new DateTime(2025, 3, 10),
+                ValorDoDocumento = 987.65m,
+                ValorDoPagamento = 987.65m
+            });
+
+            var linhas = Remessa(conta);
+
+            var detalhe = Assert.Single(linhas, l => l.StartsWith("1"));
+            Assert.Equal("000000000098765", CnabTeste.Colunas(detalhe, 205, 219));
+            Assert.Equal(new string(' ', 40), CnabTeste.Colunas(detalhe, 372, 411));
+        }
+
+        [Fact]
+        public void Banco_Abc_gare_dr_sem_codigo_de_barras_entra_no_arquivo()
+        {
+            var conta = Conta("242_CNAB240", "246");
+            conta.ListaDePagamentos.Add(new TransacaoDePagamento
+            {
+                ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.PagamentoDeTributosSemCodigoDeBarrasEFgts,
+                FormaDePagamentoBancoPadraoConsolidado = EnumFormaDePagamentoBancoPadraoConsolidado.TributoGareSpDr,
+                TipoDePagamento = EnumTipoDePagamentoGenerico.Tributos,
+                TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                Cedente = new EntidadeBancaria { Nome = "SECRETARIA DA FAZENDA", CnpjCpf = "46.377.222/0001-29", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj },
+                SeuNumero = "GARE0001",
+                CodigoDaReceita = "0063",
+                DataDePagamento = new DateTime(2025, 3, 10),
+                DataDeVencimento = new DateTime(2025, 3, 10),
+                DataReferencia = new DateTime(2025, 2, 1),
+                ValorPrincipal = 500.00m,
+                ValorDoPagamento = 500.00m,
+                ValorDoDocumento = 500.00m
+            });
+
+            var linhas = Remessa(conta);
+
+            var segmentoN = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'N');
+            Assert.Contains("GARE0001", segmentoN);
+            Assert.Equal(5, linhas.Length);
+        }
+    }
+}
