@@ -180,16 +180,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
         /// </summary>
         public Dictionary<string, int> ObterSituacaoDasOcorrencias()
         {
-            // Only "00" maps to Liquidado here, and every other code maps to Rejeitado, including
-            // the codes whose descriptions report a successful inclusion, change, deletion or
-            // settlement. A code added to ObterOcorrencias needs an entry here too. Without one, a
-            // caller that indexes this dictionary with that code gets a KeyNotFoundException
-            // rather than a default status.
+            // Only "00" and "03" map to Liquidado here, and every other code maps to Rejeitado,
+            // including the codes whose descriptions report a successful inclusion, change,
+            // deletion or settlement. A code added to ObterOcorrencias needs an entry here too.
+            // Without one, a caller that indexes this dictionary with that code gets a
+            // KeyNotFoundException rather than a default status.
             Dictionary<string, int> situacao =
                 new Dictionary<string, int>() { { "00", Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Liquidado.To<int>() },
                 { "01", Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "02", Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
-                { "03", Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
+                { "03", Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Liquidado.To<int>() },
                 { "AA", Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "AB", Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "AC", Bancos.Ocorrencias.SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
