@@ -269,8 +269,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
         /// </summary>
         public Dictionary<string, int> ObterSituacaoDasOcorrencias()
         {
-            // Each occurrence code maps to the int value of a SituacaoDaOcorrenciaEnum member. 00
-            // and BQ give Liquidado. BD, BE, BN, BO and BR give Agendado. BF and BP give
+            // Each occurrence code maps to the int value of a SituacaoDaOcorrenciaEnum member. 00,
+            // 03 and BQ give Liquidado. BD, BE, BN, BO and BR give Agendado. BF and BP give
             // Cancelado. BS gives Nenhuma. Every other code gives Rejeitado. The 137 keys here are
             // the same 137 keys as in ObterOcorrencias, code for code. A code added to or removed
             // from one table must be changed in the other too. If a code is described but has no
@@ -283,7 +283,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                 { "00", SituacaoDaOcorrenciaEnum.Liquidado.To<int>() },
                 { "01", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "02", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
-                { "03", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
+                { "03", SituacaoDaOcorrenciaEnum.Liquidado.To<int>() },
                 { "AA", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "AB", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "AC", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
