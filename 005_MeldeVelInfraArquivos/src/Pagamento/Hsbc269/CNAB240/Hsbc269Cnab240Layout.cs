@@ -257,8 +257,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
         /// </summary>
         public Dictionary<string, int> ObterSituacaoDasOcorrencias()
         {
-            // Only "00" maps to Liquidado and only "BD" maps to Agendado. Every other code here
-            // maps to Rejeitado. Changing one of these values changes how a returned payment is
+            // Only "00" and "03" map to Liquidado and only "BD" maps to Agendado. Every other code
+            // here maps to Rejeitado. Changing one of these values changes how a returned payment is
             // settled, so edit entries one by one against ObterOcorrencias rather than copying
             // blocks. A duplicate key in this initializer throws ArgumentException every time the
             // method runs, not at build time.
@@ -267,7 +267,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 { "00", SituacaoDaOcorrenciaEnum.Liquidado.To<int>() },
                 { "01", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "02", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
-                { "03", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
+                { "03", SituacaoDaOcorrenciaEnum.Liquidado.To<int>() },
                 { "04", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "05", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "06", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
