@@ -140,7 +140,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         /// <summary>
         /// Filler. A null value is written as spaces.
         /// </summary>
-        [FieldFixedLength(54)]
+        [FieldFixedLength(55)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
