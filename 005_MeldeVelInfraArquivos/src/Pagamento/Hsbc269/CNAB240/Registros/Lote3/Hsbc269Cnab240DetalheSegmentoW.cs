@@ -3,7 +3,7 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240.Registros.Lote3
 {
     /// <summary>
-    /// Additional-information record. Its widths add up to 238 characters.
+    /// Additional-information record. Its widths add up to 240 characters.
     /// </summary>
     [FixedLengthRecord]
     public class Hsbc269Cnab240DetalheSegmentoW
@@ -46,7 +46,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240.Registros.Lote3
         [FieldFixedLength(50), FieldAlign(AlignMode.Right, ' ')]
         public string InformacaoComplementarTributo;
 
-        [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
+        [FieldFixedLength(4), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
         [FieldFixedLength(10), FieldAlign(AlignMode.Left, ' ')]
