@@ -77,6 +77,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
     /// </summary>
     [FieldFixedLength(2)]
     [CampoObrigatorio()]
+    [FieldAlign(AlignMode.Right, '0')]
     public int TipoDaInscricaoDaEmpresa;
 
     [FieldFixedLength(14)]
