@@ -95,6 +95,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote4
 
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14)]
