@@ -63,7 +63,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         /// <summary>
         /// Columns 117-118. Two digits, unlike the one-digit registration type in the file header.
         /// </summary>
-        [FieldFixedLength(2), CampoObrigatorio()]
+        [FieldFixedLength(2), CampoObrigatorio(), FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
