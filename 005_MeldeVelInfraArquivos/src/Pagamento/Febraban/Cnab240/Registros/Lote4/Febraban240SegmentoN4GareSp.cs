@@ -123,12 +123,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         #endregion
 
         #region 110	a	111	9(002)	024	Tipo de Inscrição da Empresa		Tipo de Inscrição da Empresa
-        /// <summary>
-        /// This field has no alignment attribute, unlike the other numeric fields, so its padding
-        /// follows the FileHelpers default.
-        /// </summary>
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
         #endregion
 
