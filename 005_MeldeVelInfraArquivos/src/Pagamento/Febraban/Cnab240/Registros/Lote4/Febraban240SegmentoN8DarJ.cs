@@ -115,6 +115,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         #region 110	a	111	9(002)	024	Tipo de Inscrição da Empresa		Tipo de Inscrição da Empresa
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
         #endregion
 
