@@ -96,6 +96,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
         #region 183	a	184	9(002)	021	Tipo de Inscrição da Empres		Tipo de Inscrição da Empresa
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
         #endregion
 
