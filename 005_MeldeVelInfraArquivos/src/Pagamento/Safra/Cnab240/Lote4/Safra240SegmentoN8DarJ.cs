@@ -73,6 +73,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote4
     
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
     
         [FieldFixedLength(14)]
