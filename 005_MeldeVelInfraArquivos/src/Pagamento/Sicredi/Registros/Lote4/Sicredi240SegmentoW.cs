@@ -38,7 +38,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote4
         public string InformacaoComplementar2;
         [FieldFixedLength(6)]
         public string CodigoDaReceita;
-        [FieldFixedLength(2), CampoObrigatorio()]
+        [FieldFixedLength(2), CampoObrigatorio(), FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
         [FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaInscricaoDaEmpresa;
