@@ -37,7 +37,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldFixedLength(15)] [FieldAlign(AlignMode.Right, '0')] [FieldConverter(typeof(TwoDecimalsConverter))] public decimal ValorDoPagamento = 0;
 
         [FieldFixedLength(6)] [FieldAlign(AlignMode.Left, ' ')] public string CodigoDaReceita;
-        [FieldFixedLength(2)] [CampoObrigatorio] public int TipoDaInscricaoDaEmpresa = 0;
+        [FieldFixedLength(2)] [FieldAlign(AlignMode.Right, '0')] [CampoObrigatorio] public int TipoDaInscricaoDaEmpresa = 0;
         [FieldFixedLength(14)] [FieldAlign(AlignMode.Right, '0')] public string NumeroDaInscricaoDaEmpresa;
         /// <summary>
         /// Convert.ToInt32("08") yields 8, which is written as "08" with zero-padding.
