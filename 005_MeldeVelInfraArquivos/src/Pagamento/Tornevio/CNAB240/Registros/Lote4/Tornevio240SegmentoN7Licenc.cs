@@ -81,12 +81,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldAlign(AlignMode.Left, ' ')]
         public string CodigoDaReceita;
 
-        /// <summary>
-        /// No FieldAlign here, unlike the neighbouring numeric fields, so FileHelpers' default
-        /// padding applies to this two-column int.
-        /// </summary>
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         /// <summary>
