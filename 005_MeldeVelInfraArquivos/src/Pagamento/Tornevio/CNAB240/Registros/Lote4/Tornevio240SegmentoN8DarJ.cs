@@ -70,11 +70,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldAlign(AlignMode.Left, ' ')]
         public string CodigoDaReceita;
 
-        /// <summary>
-        /// No FieldAlign here, so the two-column int uses FileHelpers' default alignment.
-        /// </summary>
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14)]
