@@ -103,12 +103,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros.Lote4
         [FieldAlign(AlignMode.Left, ' ')]
         public string CodigoDaReceita;
 
-        /// <summary>
-        /// Declared as int with no alignment attribute, so the padding of this two-column field
-        /// falls to the FileHelpers default.
-        /// </summary>
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14)]
