@@ -70,6 +70,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros.Lote4
 
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14)]
