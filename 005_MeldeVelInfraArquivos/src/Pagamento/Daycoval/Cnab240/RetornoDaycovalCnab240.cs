@@ -251,8 +251,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                 }
 
-                // When no later Z exists in the batch, the authentication is an empty string.
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                // When no Z follows before the next payment of the batch, the authentication is an
+                // empty string.
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                    && !pagamentosA.Any(p => p.CodigoDoLote == segmentoA.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -288,7 +290,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                 }
 
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                    && !pagamentosJ.Any(p => p.CodigoDoLote == segmentoJ.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -326,7 +329,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                 }
 
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro
+                    && !pagamentosO.Any(p => p.CodigoDoLote == segmentoO.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -364,7 +368,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
                 }
 
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro
+                    && !pagamentosN2.Any(p => p.CodigoDoLote == segmentoN.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
