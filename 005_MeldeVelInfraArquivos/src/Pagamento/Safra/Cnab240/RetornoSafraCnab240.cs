@@ -253,7 +253,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 
 				var segmentoZ = registrosSegmentoZ.Where(x => x.CodigoDoLote == segmentoA.CodigoDoLote)
 					.OrderBy(x => x.NumeroSequencialDoRegistro)
-					.FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+					.FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+						&& !registrosSegmentoA.Any(p => p.CodigoDoLote == segmentoA.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
 				contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
 				{
@@ -293,7 +294,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 
 				var segmentoZ = registrosSegmentoZ.Where(x => x.CodigoDoLote == segmentoJ.CodigoDoLote)
 					.OrderBy(x => x.NumeroSequencialDoRegistro)
-					.FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+					.FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+						&& !registrosSegmentoJ.Any(p => p.CodigoDoLote == segmentoJ.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
 				contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
 				{
@@ -328,7 +330,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 
 				var segmentoZ = registrosSegmentoZ.Where(x => x.CodigoDoLote == segmentoO.CodigoDoLote)
 					.OrderBy(x => x.NumeroSequencialDoRegistro)
-					.FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro);
+					.FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro
+						&& !registrosSegmentoO.Any(p => p.CodigoDoLote == segmentoO.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
 				contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
 				{
@@ -362,7 +365,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 
 				var segmentoZ = registrosSegmentoZ.Where(x => x.CodigoDoLote == segmentoN2.CodigoDoLote)
 					.OrderBy(x => x.NumeroSequencialDoRegistro)
-					.FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoN2.NumeroSequencialDoRegistro);
+					.FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoN2.NumeroSequencialDoRegistro
+						&& !registrosSegmentoN.Any(p => p.CodigoDoLote == segmentoN2.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoN2.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
 				contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
 				{
