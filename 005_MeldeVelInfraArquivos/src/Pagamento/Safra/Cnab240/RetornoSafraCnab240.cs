@@ -248,6 +248,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 					.Cast<Safra240HeaderDoLoteV020>()
 					.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
 
+				formaDePagamento = 0;
 				if (headersLote045 != null) formaDePagamento = (EnumFormaDePagamento)headersLote045.FormaDePagamento;
 				if (headersLote020 != null) formaDePagamento = (EnumFormaDePagamento)headersLote020.FormaDePagamento;
 
@@ -289,6 +290,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 					.Cast<Safra240HeaderDoLoteV020>()
 					.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote);
 
+				formaDePagamento = 0;
 				if (headersLote040 != null) formaDePagamento = (EnumFormaDePagamento)headersLote040.FormaDePagamento;
 				if (headersLote020 != null) formaDePagamento = (EnumFormaDePagamento)headersLote020.FormaDePagamento;
 
@@ -326,6 +328,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 					.Cast<Lote3.Safra240HeaderDoLoteV012>()
 					.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote);
 
+				formaDePagamento = 0;
 				if (headersLote012 != null) formaDePagamento = (EnumFormaDePagamento)headersLote012.FormaDePagamento;
 
 				var segmentoZ = registrosSegmentoZ.Where(x => x.CodigoDoLote == segmentoO.CodigoDoLote)
@@ -361,6 +364,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 					.Cast<Lote3.Safra240HeaderDoLoteV012>()
 					.FirstOrDefault(x => x.CodigoDoLote == segmentoN2.CodigoDoLote);
 
+				formaDePagamento = 0;
 				if (headersLote012 != null) formaDePagamento = (EnumFormaDePagamento)headersLote012.FormaDePagamento;
 
 				var segmentoZ = registrosSegmentoZ.Where(x => x.CodigoDoLote == segmentoN2.CodigoDoLote)
