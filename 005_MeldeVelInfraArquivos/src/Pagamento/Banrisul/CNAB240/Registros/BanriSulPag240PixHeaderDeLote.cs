@@ -143,11 +143,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Banrisul.CNAB240.Registros
         [FieldFixedLength(20)]
         public string Cidade;
 
-        /// <summary>
-        /// Left alignment with '0' pads on the right, so a short postal code such as "9001" would
-        /// be written as "90010000".
-        /// </summary>
-        [FieldFixedLength(8), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(8), FieldAlign(AlignMode.Right, '0')]
         public string Cep;
 
         [FieldFixedLength(2)]
