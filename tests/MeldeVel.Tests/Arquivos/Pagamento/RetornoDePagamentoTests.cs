@@ -61,6 +61,25 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Bank_of_America_CNAB240_da_a_autenticacao_do_segmento_Z_so_ao_pagamento_que_ele_segue()
+        {
+            var semZ = CnabTeste.Linha(240, (1, "7550001300001A000"), (44, "FORNECEDOR UM"), (74, "SEUNUM0000000001"),
+                (94, "05032025"), (105, "000000000000000000000000010000"), (163, "000000000010000"), (230, "0BD"));
+            var comZ = CnabTeste.Linha(240, (1, "7550001300002A000"), (44, "FORNECEDOR DOIS"), (74, "SEUNUM0000000002"),
+                (94, "05032025"), (105, "000000000000000000000000020000"), (163, "000000000020000"), (230, "000"));
+            var z = CnabTeste.Linha(240, (1, "7550001300003Z"), (15, "AUTENTICACAO0002"), (79, "PROTOCOLO0002"));
+            var arquivo = CnabTeste.ArquivoTemporario(semZ, comZ, z);
+            var conta = new ContaCorrente { LayoutDePagamento = "755_CNAB240", CodigoDoBanco = "755" };
+
+            conta.LeiaArquivoDeRetornoDePagamento(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(2, conta.ListaDePagamentos.Count);
+            Assert.Equal("", conta.ListaDePagamentos[0].AutenticacaoDoPagamento);
+            Assert.Equal("AUTENTICACAO0002", conta.ListaDePagamentos[1].AutenticacaoDoPagamento.Trim());
+        }
+
+        [Fact]
         public void Linha_que_nenhum_registro_reconhece_interrompe_a_leitura()
         {
             var erro = Assert.ThrowsAny<Exception>(() => Leia("RetornoBradescoPag183LinhaInvalida.ret"));
