@@ -199,6 +199,7 @@ public class RetornoSucessoBancoDoBrasilPixV10
             get
             {
                 var data = Solicitacao?.Replace("T", " ").Split('.')[0];
+                if (data != null && data.Length > 19) data = data.Substring(0, 19);
 
                 return !string.IsNullOrEmpty(data) ? DateTime.ParseExact(data, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToDateTime(null);
             }
