@@ -134,6 +134,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 					// stops only when the refreshed token fails or the call no longer returns 401.
 					if (erro.ErroToken)
 					{
+						RegistroOnlineCobranca.Token = null;
 						var erroToken = ObterEPreencherTokenSeNecessario();
 
 						if (string.IsNullOrEmpty(erroToken))
@@ -318,6 +319,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 					// NaoAlterar as in the query path.
 					if (erro.ErroToken)
 					{
+						RegistroOnlineCobranca.Token = null;
 						var erroToken = ObterEPreencherTokenSeNecessario();
 
 						if (string.IsNullOrEmpty(erroToken))
