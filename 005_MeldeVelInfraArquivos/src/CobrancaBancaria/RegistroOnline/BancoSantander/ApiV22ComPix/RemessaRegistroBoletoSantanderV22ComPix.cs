@@ -210,8 +210,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
                 case 2:
                     return TipoDeChavePixApiSantander.Email;
                 case 3:
-                    // A CPF has 11 digits, so any longer key is taken as a CNPJ.
-                    if (doc.ChavePix.Length > 11)
+                    // A CPF has 11 digits, so any key with more digits is taken as a CNPJ.
+                    if (doc.ChavePix.RemovaSimbolos().RemovaEspacos().Length > 11)
                         return TipoDeChavePixApiSantander.Cnpj;
                     return TipoDeChavePixApiSantander.Cpf;
                 case 4:
