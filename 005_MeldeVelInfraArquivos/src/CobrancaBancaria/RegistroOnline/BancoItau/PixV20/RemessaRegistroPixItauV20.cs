@@ -7,6 +7,7 @@ using RestSharp.Deserializers;
 using SimpleJson;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
@@ -452,12 +453,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 		}
 
 		/// <summary>
-		/// Formats with the current culture's group and decimal separators, then drops "." and
-		/// turns "," into ".". This assumes a culture like pt-BR: 1234.5 becomes "1.234,50" and
-		/// then "1234.50". Under a culture using "," for grouping, the "," would become "." and the
-		/// amount would be corrupted.
+		/// Formats in the invariant culture, without grouping and with a "." for decimals, so
+		/// 1234.5 becomes "1234.50" whatever the current culture is.
 		/// </summary>
-		private static string FormatarValor(decimal valorPerc, int decimais = 2) => valorPerc.ToString($"n{decimais}").Replace(".", "").Replace(",", ".");
+		private static string FormatarValor(decimal valorPerc, int decimais = 2) => valorPerc.ToString($"F{decimais}", CultureInfo.InvariantCulture);
 
 		private void PreencherInstrucaoJuros(JsonObject objValor, DocumentoCobranca documentoCobranca)
 		{
