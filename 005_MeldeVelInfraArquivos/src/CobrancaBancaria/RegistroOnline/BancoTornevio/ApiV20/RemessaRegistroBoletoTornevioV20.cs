@@ -9,6 +9,7 @@ using RestSharp.Deserializers;
 using SimpleJson;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Security.Cryptography.X509Certificates;
 using MeldeVel.Infra.Arquivos.Bancos;
 
@@ -579,10 +580,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
             objCorpo.Add("identificacaoEmissaoBoleto", documentoCobranca.BancoEmiteBoleto ? "1" : "2");
             objCorpo.Add("identificacaoDistribuicaoBoleto", documentoCobranca.BancoEmiteBoleto ? "1" : "2");
             objCorpo.Add("dataVencimento", documentoCobranca.DataVencimento.ToString("yyyy-MM-ddT00:00:00-03:00"));
-            // Expects "N2" to give "." grouping and "," decimals, as in pt-BR. For example 1234.5
-            // gives "1.234,50", then "1234.50", then "0000001234.50" after padding to 13
-            // characters.
-            objCorpo.Add("valor", documentoCobranca.ValorDocumento.ToString("N2").Replace(".", "").Replace(",",".").PadLeft(13, '0'));
+            // Formatted in the invariant culture: 1234.5 gives "1234.50", then "0000001234.50"
+            // after padding to 13 characters.
+            objCorpo.Add("valor", documentoCobranca.ValorDocumento.ToString("F2", CultureInfo.InvariantCulture).PadLeft(13, '0'));
             PreencherDescontos(objCorpo, documentoCobranca);
             objCorpo.Add("beneficiarioFinal", objBeneficiario);
             objCorpo.Add("pagador", objPagador);
