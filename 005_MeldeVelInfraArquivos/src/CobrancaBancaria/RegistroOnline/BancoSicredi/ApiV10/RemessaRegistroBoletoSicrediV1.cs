@@ -9,6 +9,7 @@ using RestSharp.Deserializers;
 using SimpleJson;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
@@ -407,9 +408,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
       novaBoleto.Add("tipoCobranca", (documentoCobranca.ModalidadeDeBoleto == ModalidadeDeBoletoEnum.Normal) ? "NORMAL" : "HIBRIDO");
 
       novaBoleto.Add("seuNumero", documentoCobranca.NumeroControle);
-      // N2 groups the thousands, which this chain then removes; with a culture that uses a comma
-      // for decimals, 1.234,50 gives "0000000000001234.50".
-      novaBoleto.Add("valor", documentoCobranca.ValorDocumento.ToString("N2").Replace(".", "").Replace(",", ".").PadLeft(16, '0'));
+      // Formatted in the invariant culture, so 1234.5 gives "0000000000001234.50".
+      novaBoleto.Add("valor", documentoCobranca.ValorDocumento.ToString("F2", CultureInfo.InvariantCulture).PadLeft(16, '0'));
 
       PreencherDescontos(novaBoleto, documentoCobranca);
       PreencherInstrucaoJuros(novaBoleto, documentoCobranca);
@@ -459,7 +459,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
       {
         // The key is "valorDesconto1" followed by the message code, so two discounts with the same
         // code would add the same key twice.
-        objCorpo.Add($@"valorDesconto1{desconto.Codigo}", desconto.Valor.ToString("N2").Replace(".", "").Replace(",", ".").PadLeft(16, '0'));
+        objCorpo.Add($@"valorDesconto1{desconto.Codigo}", desconto.Valor.ToString("F2", CultureInfo.InvariantCulture).PadLeft(16, '0'));
         objCorpo.Add($@"dataDesconto1{desconto.Codigo}", desconto.Data.ConverteDataParaString("yyyy-MM-dd"));
       }
     }
@@ -476,10 +476,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
 
       var percentual =
         codigoTipoMulta == TipoMultaEnum.ValorFixo.To<int>()
-          ? multa.Valor.ToString("N2").Replace(".", "").Replace(",", ".")
-          : ((multa.Percentual * documentoCobranca.ValorDocumento) / 100).ToString("N2").Replace(".", "").Replace(
-            ",",
-            ".");
+          ? multa.Valor.ToString("F2", CultureInfo.InvariantCulture)
+          : ((multa.Percentual * documentoCobranca.ValorDocumento) / 100).ToString("F2", CultureInfo.InvariantCulture);
 
       // The fine text is padded or cut to 7 characters, so larger amounts lose their rightmost
       // digits.
@@ -495,8 +493,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
 
         var valorPercentual =
           codigoTipoJurosPorAtraso == TipoJurosPorAtrasoEnum.ValorPorDia.To<int>()
-            ? jurosMora.Valor.ToString("N2").Replace(".", "").Replace(",", ".")
-            : jurosMora.Percentual.ToString("N2").Replace(".", "").Replace(",", ".");
+            ? jurosMora.Valor.ToString("F2", CultureInfo.InvariantCulture)
+            : jurosMora.Percentual.ToString("F2", CultureInfo.InvariantCulture);
         // tipoJuros is always VALOR, even when a percentage is chosen.
         objCorpo.Add("tipoJuros", "VALOR");
         objCorpo.Add("juros", valorPercentual.Replace(",", ".").PadLeft(16, '0'));
