@@ -56,8 +56,8 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.BancoDoBrasil.Pix
             String complementoUrl = $"receive/{id}/messages/nao_lidas";
             var retorno = (RestSharp.IRestResponse)((IProcessoOnlineComunicador)ComunicadorWebService).ExecutarRequisicao(RestSharp.Method.GET, null, complementoUrl);
 
-            // Only HTTP 200 goes on to parsing. Any other status with a body returns without
-            // adding documents.
+            // Only HTTP 200 goes on to parsing. Any other status with a body raises an error with
+            // the status code and the body.
             switch ((int)retorno.StatusCode)
             {
                 case 200:
@@ -70,10 +70,11 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.BancoDoBrasil.Pix
                     }
                     var erros = new RestSharp.Deserializers.JsonDeserializer()
                         .Deserialize<List<RetornoErroWebHook>>(retorno);
-                    var erro = erros.FirstOrDefault();
-                    erro.status = retorno.StatusCode.ToString();
+                    var erro = erros?.FirstOrDefault();
+                    if (erro != null)
+                        erro.status = retorno.StatusCode.ToString();
 
-                    return;
+                    throw new Exception($"Erro [{(int)retorno.StatusCode}] ao consultar WebHook: {retorno.Content}");
             }
 
             var lstRetorno = new RestSharp.Deserializers.JsonDeserializer()
