@@ -133,9 +133,10 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.Itau
                     // the first entry is used.
                     var erroWebHookRetorno = new JsonDeserializer()
                         .Deserialize<List<RetornoErroWebHook>>(response);
-                    var erro = erroWebHookRetorno.FirstOrDefault();
-                    erro.status = response.StatusCode.ToString();
-                    break;
+                    var erro = erroWebHookRetorno?.FirstOrDefault();
+                    if (erro != null)
+                        erro.status = response.StatusCode.ToString();
+                    throw new Exception($"Erro [{(int)response.StatusCode}] ao consultar WebHook: {response.Content}");
             }
         }
         
