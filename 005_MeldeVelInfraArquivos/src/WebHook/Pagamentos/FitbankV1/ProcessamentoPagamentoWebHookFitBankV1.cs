@@ -98,8 +98,10 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Pagamentos.FitbankV1
                     }
 
                     var retornoErro = new JsonDeserializer().Deserialize<List<RetornoErroWebHook>>(resultado);
-                    retornoErro.FirstOrDefault().status = resultado.StatusCode.ToString();                  
-                    break;
+                    var primeiroErro = retornoErro?.FirstOrDefault();
+                    if (primeiroErro != null)
+                        primeiroErro.status = resultado.StatusCode.ToString();
+                    throw new Exception($"Erro [{(int)resultado.StatusCode}] ao consultar WebHook: {resultado.Content}");
             }
         }
 
