@@ -65,8 +65,8 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.JustaV1
 
             var response =
                 (IRestResponse) ComunicadorWebService.ExecutarRequisicao(Method.GET, null, complementoUrl);
-            // Only 200 yields documents; any other status either throws or is read as an error
-            // body and discarded.
+            // Only 200 yields documents; any other status throws, with the error body when there
+            // is one.
             switch ((int) response.StatusCode)
             {
                 case 200:
@@ -171,7 +171,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.JustaV1
 
                     var erroWebHookRetorno = new JsonDeserializer().Deserialize<RetornoErroWebHook>(response);
                     erroWebHookRetorno.status = response.StatusCode.ToString();
-                    break;
+                    throw new Exception($"Erro [{(int)response.StatusCode}] ao consultar WebHook: {response.Content}");
             }
         }
         
