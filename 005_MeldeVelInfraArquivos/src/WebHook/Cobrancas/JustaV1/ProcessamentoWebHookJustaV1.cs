@@ -139,7 +139,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.JustaV1
                             DataCredito =  dataCredito.ConverteStringParaData("yyyy-MM-dd").ConverteDataParaString("dd/MM/yyyy"),
                             DataOcorrencia = dataOcorrencia.ConverteStringParaData("yyyy-MM-dd").ConverteDataParaString("dd/MM/yyyy"),
                             Banco = IntegracaoWebHook.BancoCodigo,
-                            Pagamento = sucesso.status == EnumStatusBoletoJustaV1.Aprovado.GetDescription(),
+                            Pagamento = sucesso.status == "APPROVED",
                             ValorDesconto = valorDesc,
                             ValorJurosPago = valorJuros,
                             TxIdPix = sucesso.id,
