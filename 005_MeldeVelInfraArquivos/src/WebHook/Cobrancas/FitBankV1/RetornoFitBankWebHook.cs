@@ -10,7 +10,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.FitBankV1
     public class RetornoFitBankWebHook
     {
         public String BoletoDocumentNumber { get; set; }
-        public Int32 InterestValue { get; set; }
+        public Decimal InterestValue { get; set; }
         public Int32 FineValue { get; set; }
         public String Barcode { get; set; }
         public String DueDate { get; set; }
@@ -41,12 +41,9 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.FitBankV1
         public String Identifier { get; set; }
         public Int32 EntryId { get; set; }
         public String Status { get; set; }
-        /// <summary>
-        /// Integer only; a fractional value in the JSON cannot be bound to this Int32.
-        /// </summary>
-        public Int32 TotalValue { get; set; }
+        public Decimal TotalValue { get; set; }
         public String PaymentDate { get; set; }
-        public Int32 FineInterest { get; set; }
+        public Decimal FineInterest { get; set; }
         public Decimal DiscountValue { get; set; }
         public Decimal DiscountValue2 { get; set; }
         public Decimal DiscountValue3 { get; set; }
