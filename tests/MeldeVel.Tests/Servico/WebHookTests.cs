@@ -53,5 +53,42 @@ namespace MeldeVel.Tests.Servico
             Assert.Equal((int)StatusDeBoletoEnum.Confirmado, Convert.ToInt32(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Status\" FROM \"IV_IB_BillOfExchange\" WHERE \"ID\" = 2")));
             Assert.True(File.Exists(Path.Combine(mensagens, "lidas", "msg-1.json")));
         }
+
+        [Fact]
+        public void O_boleto_fitbank_pago_com_centavos_e_liquidado_e_a_mensagem_fica_lida()
+        {
+            var pasta = Path.Combine(Path.GetTempPath(), "meldevel-webhook-" + Guid.NewGuid().ToString("N"));
+            var certificados = Path.Combine(Path.GetTempPath(), "meldevel-relay-cert");
+            var script = Path.Combine(Path.GetDirectoryName(typeof(WebHookRelayStandIn).Assembly.Location), "..", "..", "..", "..", "stubs", "WebHookRelay", "certificado.sh");
+            using (var processo = Process.Start(new ProcessStartInfo("sh", $"\"{script}\" \"{certificados}\"") { UseShellExecute = false }))
+                processo.WaitForExit();
+            var mensagens = Directory.CreateDirectory(Path.Combine(pasta, "relay", "wh-fitbank-1")).FullName;
+            File.WriteAllText(Path.Combine(mensagens, "msg-1.json"),
+                "{\"DocumentNumber\":\"FB0001\",\"Status\":\"Paid\",\"TotalValue\":150.50,\"PaidValue\":\"150.50\",\"InterestValue\":0,\"FineInterest\":0," +
+                "\"DiscountValue\":0,\"CreditDate\":\"2026-12-14T10:00:00\",\"OccurrenceDate\":\"2026-12-14T10:00:00\",\"DueDate\":\"15122026\",\"Products\":[{\"Reference\":\"Pedido 1\"}]}");
+
+            var conexao = EmpresaDosServicos.Nova("SBOWEBHOOKFB");
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "UPDATE \"IV_IB_ContractBank\" SET \"RegistrarCyroNorApi\" = 1, \"HabilitarWebHook\" = 1, \"VersaoWebHook\" = '450_V1.0', \"TipoAmbienteApi\" = 0 WHERE \"ID\" = 1",
+                "INSERT INTO \"IV_IB_ParametrosApi\" (\"Codigo\", \"ContratoId\", \"Nome\", \"Valor\") VALUES (1, 1, 'ID DO WEBHOOK', 'wh-fitbank-1')",
+                $"UPDATE \"IV_IB_BillOfExchange\" SET \"Status\" = {(int)StatusDeBoletoEnum.Confirmado}, \"TxIdPix\" = CONCAT('FB000', \"ID\")");
+
+            var proxy = WebRequest.DefaultWebProxy;
+            using (new WebHookRelayStandIn(Path.Combine(pasta, "relay"), Path.Combine(certificados, "relay.pfx"), 18085))
+                try
+                {
+                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18085");
+                    EmpresaDosServicos.Executar(EmpresaDosServicos.Registrar(conexao, "--mult-webhook-api", pasta));
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+
+            // A total with cents is read as it is: boleto 1 settled, boleto 2 left as it was, the message read.
+            Assert.Equal((int)StatusDeBoletoEnum.Baixado, Convert.ToInt32(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Status\" FROM \"IV_IB_BillOfExchange\" WHERE \"ID\" = 1")));
+            Assert.Equal((int)StatusDeBoletoEnum.Confirmado, Convert.ToInt32(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"Status\" FROM \"IV_IB_BillOfExchange\" WHERE \"ID\" = 2")));
+            Assert.True(File.Exists(Path.Combine(mensagens, "lidas", "msg-1.json")));
+        }
     }
 }
