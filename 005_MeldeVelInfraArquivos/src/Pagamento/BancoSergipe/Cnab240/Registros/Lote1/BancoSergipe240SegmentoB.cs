@@ -77,7 +77,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote1
         public String CidadeDoFavorecido;
 
         // A016 - CEP e Complemento do favorecido
-        [FieldFixedLength(8)][FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(8)][FieldAlign(AlignMode.Right, '0')]
         public String CepDoFavorecido;
 
         // A017 - Estado do favorecido
