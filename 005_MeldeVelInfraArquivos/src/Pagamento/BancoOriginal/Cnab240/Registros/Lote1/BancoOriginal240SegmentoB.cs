@@ -86,10 +86,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoOriginal.Cnab240.Registros.Lote
         public string CidadeDoFavorecido;
 
         /// <summary>
-        /// Left-aligned with '0', so a short postal code is padded with zeros on its right.
+        /// Right-aligned with '0', so a short postal code is padded with zeros on its left.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string CepDoFavorecido;
 
         [FieldFixedLength(2)]
