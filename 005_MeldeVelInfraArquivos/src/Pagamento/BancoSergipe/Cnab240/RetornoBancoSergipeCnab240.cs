@@ -444,9 +444,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)(headerDoLoteV045.FormaDePagamento);
                 }
 
-                // Takes the first Z in the same batch with a higher sequence number. When no such
-                // Z exists, the authentication is an empty string, never null.
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                // Takes the first Z in the same batch with a higher sequence number and no other
+                // payment of the same kind in between. When no such Z exists, the authentication
+                // is an empty string, never null.
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                    && !segmentosA.Any(o => o.CodigoDoLote == segmentoA.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -478,7 +482,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)(headerDoLoteV040.FormaDePagamento);
                 }
 
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                    && !segmentosJ.Any(o => o.CodigoDoLote == segmentoJ.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
                     TipoDeMovimento = (EnumTiposDeMovimentoGenerico)segmentoJ.TipoDeMovimento,
@@ -510,7 +517,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)(headerDoLoteV012.FormaDePagamento);
                 }
 
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro
+                    && !segmentosO.Any(o => o.CodigoDoLote == segmentoO.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -541,7 +551,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)(headerDoLoteV012.FormaDePagamento);
                 }
 
-                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro);
+                var segmentoZ = segmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro
+                    && !segmentosDarf.Any(o => o.CodigoDoLote == segmentoN.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
