@@ -338,9 +338,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)header.FormaDePagamento;
                 }
 
-                // Only a Z in the same lote with a higher sequence number counts. With none, the
-                // authentication is an empty string rather than null.
-                var autenticacao = segmentosDeAutenticacao.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                // Only a Z in the same lote with a higher sequence number and no other payment of
+                // the same kind in between counts. With none, the authentication is an empty
+                // string rather than null.
+                var autenticacao = segmentosDeAutenticacao.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                    && !segmentosAs.Any(o => o.CodigoDoLote == segmentoA.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -380,7 +384,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)header.FormaDePagamento;
                 }
 
-                var autenticacao = segmentosDeAutenticacao.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+                var autenticacao = segmentosDeAutenticacao.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                    && !segmentosJ.Any(o => o.CodigoDoLote == segmentoJ.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -421,7 +428,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)header.FormaDePagamento;
                 }
 
-                var autenticacao = segmentosDeAutenticacao.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro);
+                var autenticacao = segmentosDeAutenticacao.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro
+                    && !segmentosNs.Any(o => o.CodigoDoLote == segmentoN.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -461,7 +471,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)header.FormaDePagamento;
                 }
 
-                var autenticacao = segmentosDeAutenticacao.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro);
+                var autenticacao = segmentosDeAutenticacao.FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro
+                    && !segmentosNsDarfs.Any(o => o.CodigoDoLote == segmentoN.CodigoDoLote
+                        && o.NumeroSequencialDoRegistro > segmentoN.NumeroSequencialDoRegistro
+                        && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
