@@ -48,7 +48,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         [FieldFixedLength(6), FieldAlign(AlignMode.Left, ' ')]
         public string CodigoDaReceita;
 
-        [FieldFixedLength(2), CampoObrigatorio]
+        [FieldFixedLength(2), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         [FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
