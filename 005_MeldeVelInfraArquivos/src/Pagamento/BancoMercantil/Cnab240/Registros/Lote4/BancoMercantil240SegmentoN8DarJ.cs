@@ -68,7 +68,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
         public string CodigoDaReceita;
 
 
-        [FieldFixedLength(2)] [CampoObrigatorio] public int TipoDaInscricaoDaEmpresa;
+        [FieldFixedLength(2)] [CampoObrigatorio] [FieldAlign(AlignMode.Right, '0')] public int TipoDaInscricaoDaEmpresa;
         [FieldFixedLength(14)] [FieldAlign(AlignMode.Right, '0')] public string NumeroDaInscricaoDaEmpresa;
 
 
