@@ -50,11 +50,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240.Registros.Lot
 
 
         /// <summary>
-        /// There is no zero-fill attribute here, so FileHelpers' default alignment applies to this
-        /// number.
+        /// Zero-filled on the left to two digits.
         /// </summary>
         [FieldFixedLength(2)]
         [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
 
