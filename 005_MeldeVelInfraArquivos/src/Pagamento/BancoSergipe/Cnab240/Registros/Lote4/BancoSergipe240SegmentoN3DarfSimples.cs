@@ -64,7 +64,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
         public string CodigoDaReceita;
 
         //117-118
-        [FieldFixedLength(2), CampoObrigatorio]
+        [FieldFixedLength(2), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
         public int TipoDaInscricaoDaEmpresa;
 
         //119-132
