@@ -52,7 +52,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		[FieldFixedLength(6), FieldAlign(AlignMode.Left, ' ')]
 		public String CodigoDaReceita;
 
-		[FieldFixedLength(2), CampoObrigatorio]
+		[FieldFixedLength(2), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
 		public Int32 TipoDaInscricaoDaEmpresa;
 
 		[FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
