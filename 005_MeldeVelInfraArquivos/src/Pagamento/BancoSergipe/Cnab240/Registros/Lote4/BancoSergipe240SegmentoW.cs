@@ -45,7 +45,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240.Registros.Lote4
 		[FieldFixedLength(6)]
 		public string CodigoDaReceita;
 
-		[FieldFixedLength(2), CampoObrigatorio]
+		[FieldFixedLength(2), CampoObrigatorio, FieldAlign(AlignMode.Right, '0')]
 		public int TipoDaInscricaoDaEmpresa;
 
 		[FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
