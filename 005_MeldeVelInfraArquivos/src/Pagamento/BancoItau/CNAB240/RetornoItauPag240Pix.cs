@@ -577,7 +577,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
                         .FirstOrDefault(l => l.Sequencia > segmentoJ.Sequencia)
                         ?.Sequencia ?? 0;
 
-                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoJ.Sequencia && (x.Sequencia < sequenciaProximoSegmentoJ || sequenciaProximoSegmentoJ == 0));
+                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoJ.Sequencia && (x.Sequencia < sequenciaProximoSegmentoJ || (sequenciaProximoSegmentoJ == 0 && x.Sequencia == segmentoJ.Sequencia + 1)));
                 var dataDePagamento = segmentoJ.DataDoPagamento.ConverteStringParaData("ddMMyyyy");
 
                 var dataDeVencimento = segmentoJ.DataDeVencimento.ConverteStringParaData("ddMMyyyy");
@@ -625,7 +625,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
                         .FirstOrDefault(l => l.Sequencia > segmentoO.Sequencia)
                         ?.Sequencia ?? 0;
 
-                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoO.Sequencia && (x.Sequencia < sequenciaProximoSegmentoO || sequenciaProximoSegmentoO == 0));
+                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoO.Sequencia && (x.Sequencia < sequenciaProximoSegmentoO || (sequenciaProximoSegmentoO == 0 && x.Sequencia == segmentoO.Sequencia + 1)));
 
                 // This parse uses the extension's default format, unlike the "ddMMyyyy" used for
                 // the other dates.
@@ -672,7 +672,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
                         .FirstOrDefault(l => l.Sequencia > segmentoNFgts.Sequencia)
                         ?.Sequencia ?? 0;
 
-                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoNFgts.Sequencia && (x.Sequencia < sequenciaProximoSegmentoNFgts || sequenciaProximoSegmentoNFgts == 0));
+                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoNFgts.Sequencia && (x.Sequencia < sequenciaProximoSegmentoNFgts || (sequenciaProximoSegmentoNFgts == 0 && x.Sequencia == segmentoNFgts.Sequencia + 1)));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -716,7 +716,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
                         .FirstOrDefault(l => l.Sequencia > segmentoNDarf.Sequencia)
                         ?.Sequencia ?? 0;
 
-                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoNDarf.Sequencia && (x.Sequencia < sequenciaProximoSegmentoNDarf || sequenciaProximoSegmentoNDarf == 0));
+                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoNDarf.Sequencia && (x.Sequencia < sequenciaProximoSegmentoNDarf || (sequenciaProximoSegmentoNDarf == 0 && x.Sequencia == segmentoNDarf.Sequencia + 1)));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -760,7 +760,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
                         .FirstOrDefault(l => l.Sequencia > segmentoGps.Sequencia)
                         ?.Sequencia ?? 0;
 
-                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoGps.Sequencia && (x.Sequencia < sequenciaProximoSegmentoGps || sequenciaProximoSegmentoGps == 0));
+                var segmentoZ = listaPagamentosSegmentoZ.FirstOrDefault(x => x.Sequencia > segmentoGps.Sequencia && (x.Sequencia < sequenciaProximoSegmentoGps || (sequenciaProximoSegmentoGps == 0 && x.Sequencia == segmentoGps.Sequencia + 1)));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
