@@ -179,22 +179,23 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240
             // Sorting by sequence number makes FirstOrDefault below pick the nearest following
             // segment Z, not simply the first one in the file.
             var listaDeSegmentosZ = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoBrb240SegmentoZ)).Cast<BancoBrb240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
-            // This is declared outside the loop on purpose. If a batch has no matching header, the
-            // method from the previous segment A carries over, and before any match it stays at
-            // the enum default.
+            // Each segment A resets the method to the enum default and takes it from its batch
+            // header when one matches.
             EnumFormaDePagamento formaDePagamento = default(EnumFormaDePagamento);
 
             foreach (var segmentoA in listaDeSegmentoA)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoBrb240HeaderDoLoteV045))
                                                                 .Cast<BancoBrb240HeaderDoLoteV045>().FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
+                formaDePagamento = default(EnumFormaDePagamento);
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento)headerDoLote.FormaDePagamento;
                 }
 
-                // No following segment Z in the batch means an empty authentication, not null.
-                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                // No segment Z before the next payment of the batch means an empty authentication, not null.
+                var segmentoZ = listaDeSegmentosZ.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                    && !listaDeSegmentoA.Any(p => p.CodigoDoLote == segmentoA.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 var transacao = new TransacaoDePagamento
                 {
