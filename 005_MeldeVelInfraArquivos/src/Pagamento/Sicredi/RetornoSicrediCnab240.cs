@@ -314,9 +314,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
             // at 3 and 6 in the same lote, the A gets the Z at 3.
             var listaSegmentoZDoArquivo = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Sicredi240SegmentoZ)).Cast<Sicredi240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
 
-            // Declared outside all loops. When a detail's lote has no header, it keeps the value
-            // from the previous detail, even one from an earlier segment type. It stays at the
-            // enum default only until some header is found.
+            // Declared outside all loops. Each detail resets it to the enum default and takes it
+            // from its lote's header when one is found.
             EnumFormaDePagamento formaDePagamento = default(EnumFormaDePagamento);
 
             foreach (var segmentoA in listaSegmentoA)
@@ -328,14 +327,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                     Cast<Sicredi240HeaderDoLoteV042>().
                     FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
 
+                formaDePagamento = default(EnumFormaDePagamento);
                 if (headerSegmentoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerSegmentoLote.FormaDePagamento;
                 }
 
                 // The authentication is taken from the first Z in the same lote with a higher
-                // sequence number. Without one, the payment gets an empty string rather than null.
-                var segmentoZ = listaSegmentoZDoArquivo.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                // sequence number and no payment of its kind before it. Without one, the payment gets an
+                // empty string rather than null.
+                var segmentoZ = listaSegmentoZDoArquivo.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                    && !listaSegmentoA.Any(p => p.CodigoDoLote == segmentoA.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -364,12 +366,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                     Cast<Sicredi240HeaderDoLoteV042>().
                     FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote);
 
+                formaDePagamento = default(EnumFormaDePagamento);
                 if (headerSegmentoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerSegmentoLote.FormaDePagamento;
                 }
 
-                var segmentoZ = listaSegmentoZDoArquivo.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+                var segmentoZ = listaSegmentoZDoArquivo.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                    && !listaSegmentoJ.Any(p => p.CodigoDoLote == segmentoJ.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -401,12 +405,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                     Cast<Sicredi240HeaderDoLoteV042>().
                     FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote);
 
+                formaDePagamento = default(EnumFormaDePagamento);
                 if (headerSegmentoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerSegmentoLote.FormaDePagamento;
                 }
 
-                var segmentoZ = listaSegmentoZDoArquivo.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro);
+                var segmentoZ = listaSegmentoZDoArquivo.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro
+                    && !listaSegmentoO.Any(p => p.CodigoDoLote == segmentoO.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -437,12 +443,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                     Cast<Sicredi240HeaderDoLoteV042>().
                     FirstOrDefault(x => x.CodigoDoLote == segmentoN2Darf.CodigoDoLote);
 
+                formaDePagamento = default(EnumFormaDePagamento);
                 if (headerSegmentoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerSegmentoLote.FormaDePagamento;
                 }
 
-                var segmentoZ = listaSegmentoZDoArquivo.FirstOrDefault(x => x.CodigoDoLote == segmentoN2Darf.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro);
+                var segmentoZ = listaSegmentoZDoArquivo.FirstOrDefault(x => x.CodigoDoLote == segmentoN2Darf.CodigoDoLote && x.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro
+                    && !listaSegmentoN2.Any(p => p.CodigoDoLote == segmentoN2Darf.CodigoDoLote && p.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro && p.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
