@@ -10,8 +10,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
     /// Competencia is written as MMyyyy only, so its day is discarded, and on reading the date
     /// comes back as the first of the month. CodigoDaReceita is 4 columns left-aligned with spaces.
     /// The three values default to 0 so that they write as zeros when unset, while ValorDoPagamento
-    /// has no default and must be set. Brancos and UsoDaEmpresa are declared as decimal even though
-    /// they are padded with spaces, so a reader has to keep that mismatch in mind.
+    /// has no default and must be set.
     /// </summary>
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class Daycoval240SegmentoN1Gps
@@ -130,13 +129,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote4
         /// Branco
         /// </summary>
         [FieldFixedLength(8), FieldAlign(AlignMode.Left, ' ')]
-        public decimal Brancos;
+        public string Brancos;
 
         /// <summary>
         /// Alfanumérico
         /// </summary>
         [FieldFixedLength(50), FieldAlign(AlignMode.Left, ' ')]
-        public decimal UsoDaEmpresa;
+        public string UsoDaEmpresa;
 
         /// <summary>
         /// Alfanumérico
