@@ -93,7 +93,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240.Registros.Lote1
         /// Tamanho de 118 até 125
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string CepDoFavorecido;
         /// <summary>
         /// Tamanho de 126 até 127
