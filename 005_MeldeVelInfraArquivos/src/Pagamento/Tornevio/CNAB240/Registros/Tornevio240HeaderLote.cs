@@ -113,7 +113,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros
         public string Cidade; 
 
         [FieldFixedLength(08)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Cep; 
 
         [FieldFixedLength(02)]
