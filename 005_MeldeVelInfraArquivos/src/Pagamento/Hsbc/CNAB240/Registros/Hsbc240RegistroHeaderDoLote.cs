@@ -120,12 +120,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros
         [FieldAlign(AlignMode.Left)]
         public string Cidade;
 
-        /// <summary>
-        /// Left-aligned with '0' fill, so a short value gets trailing zeros rather than leading
-        /// ones.
-        /// </summary>
         [FieldFixedLength(8)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Cep;
 
         [FieldFixedLength(2)]
