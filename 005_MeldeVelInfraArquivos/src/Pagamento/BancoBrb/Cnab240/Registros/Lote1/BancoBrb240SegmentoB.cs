@@ -107,7 +107,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240.Registros.Lote1
         /// CEP do endereço.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string CepDoFavorecido;
 
         /// <summary>
