@@ -71,12 +71,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote1
         [FieldAlign(AlignMode.Left, ' ')]
         public string CidadeDoFavorecido; //15
 
-        /// <summary>
-        /// A left-aligned field padded with '0', so a short value gets zeros on its right, not its
-        /// left.
-        /// </summary>
         [FieldFixedLength(8)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string CepDoFavorecido; //8
 
         [FieldFixedLength(2)]
