@@ -53,11 +53,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote1
         [FieldFixedLength(20), FieldAlign(AlignMode.Left, ' ')]
         public string CidadeDoFavorecido;
 
-        /// <summary>
-        /// Left-aligned with '0'. A short CEP gets zeros appended on the right, unlike Cep in the
-        /// lote headers, which pads on the left.
-        /// </summary>
-        [FieldFixedLength(8), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(8), FieldAlign(AlignMode.Right, '0')]
         public string CepDoFavorecido;
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
