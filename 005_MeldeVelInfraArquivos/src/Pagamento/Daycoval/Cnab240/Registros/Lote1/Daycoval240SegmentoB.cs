@@ -67,11 +67,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240.Registros.Lote1
         [FieldAlign(AlignMode.Left, ' ')]
         public string CidadeDoFavorecido;
 
-        /// <summary>
-        /// The postal code is padded with '0' on the right because it is left-aligned.
-        /// </summary>
         [FieldFixedLength(8)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string CepDoFavorecido;
 
         [FieldFixedLength(2)]
