@@ -120,12 +120,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Santander.CNAB240.Registros.Lote3 {
         [FieldAlign(AlignMode.Left, ' ')]
         public string Cidade;
 
-        /// <summary>
-        /// Left-aligned with zero padding, so a shorter value gets zeros appended on the right. For
-        /// example, "1234" becomes "12340000".
-        /// </summary>
         [FieldFixedLength(8)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Cep; //Pos: 213-220
 
         [FieldFixedLength(2)]
