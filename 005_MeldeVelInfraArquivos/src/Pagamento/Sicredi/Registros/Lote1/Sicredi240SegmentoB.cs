@@ -52,10 +52,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros.Lote1
         [FieldFixedLength(20), FieldAlign(AlignMode.Left, ' ')]
         public string CidadeDoFavorecido;
 
-        /// <summary>
-        /// Left-aligned with zero fill, so a short value gets zeros after it, not before it.
-        /// </summary>
-        [FieldFixedLength(8), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(8), FieldAlign(AlignMode.Right, '0')]
         public string CepDoFavorecido;
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
