@@ -53,10 +53,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240.Registros.Lote1
         [FieldFixedLength(20), FieldAlign(AlignMode.Left, ' ')]
         public string FavorecidoCidade;
 
-        /// <summary>
-        /// Left alignment with '0' appends zeros, so a 5-digit value "12345" becomes "12345000".
-        /// </summary>
-        [FieldFixedLength(8), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(8), FieldAlign(AlignMode.Right, '0')]
         public string FavorecidoCep;
 
         [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
