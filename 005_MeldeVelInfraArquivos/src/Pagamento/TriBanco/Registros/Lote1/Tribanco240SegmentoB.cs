@@ -39,11 +39,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros.Lote1
       public string BairroDoFavorecido;
       [FieldFixedLength(20), FieldAlign(AlignMode.Left, ' ')]
       public string CidadeDoFavorecido;
-      /// <summary>
-      /// The postal code is padded with zeros on the right, while the header's Cep is padded on the
-      /// left.
-      /// </summary>
-      [FieldFixedLength(8), FieldAlign(AlignMode.Left, '0')]
+      [FieldFixedLength(8), FieldAlign(AlignMode.Right, '0')]
       public string CepDoFavorecido;
       [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
       public string EstadoDoFavorecido;
