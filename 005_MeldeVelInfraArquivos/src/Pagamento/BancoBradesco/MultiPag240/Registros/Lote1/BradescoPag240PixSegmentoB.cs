@@ -8,8 +8,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.
 	/// Segment B record with the beneficiary's document, address and nominal amounts. It
 	/// complements the Segment A transfer. CodigoDoBanco has no FieldAlign, unlike the other
 	/// records, but carries CampoObrigatorio, so any checks on that attribute apply here.
-	/// CepDoFavorecido is aligned left with '0' padding: a short postal code gets zeros added on
-	/// the right, not in front. The widths through column 240 total exactly 240.
+	/// The widths through column 240 total exactly 240.
 	/// </summary>
 	[FixedLengthRecord()]
 	public class BradescoPag240PixSegmentoB
@@ -64,7 +63,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240.Registros.
 		public string CidadeDoFavorecido;
 
 		//118.0 - 125.0 (8) -> CEP do Favorecido.
-		[FieldFixedLength(8)] [FieldAlign(AlignMode.Left, '0')] public string CepDoFavorecido;
+		[FieldFixedLength(8)] [FieldAlign(AlignMode.Right, '0')] public string CepDoFavorecido;
 
 		//126.0 - 127.0 (2) -> Sigla do Estado do Favorecido.
 		[FieldFixedLength(2)] [FieldAlign(AlignMode.Left, ' ')] public string EstadoDoFavorecido;
