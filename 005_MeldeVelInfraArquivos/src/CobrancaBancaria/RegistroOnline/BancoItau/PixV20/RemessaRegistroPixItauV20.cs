@@ -7,7 +7,6 @@ using RestSharp.Deserializers;
 using SimpleJson;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using static MeldeVel.Infra.Tipos.Extensoes.ConvertExtentions;
@@ -440,7 +439,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 
 		private void PreencherValor(JsonObject objCorpo, DocumentoCobranca documentoCobranca)
 		{
-			var valor = FormatarValor(documentoCobranca.ValorDocumento);
+			var valor = documentoCobranca.ValorDocumento.FormatarValor();
 			var objValor = new JsonObject
 			{
 				{ "original", valor},
@@ -452,12 +451,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 			objCorpo.Add("valor", objValor);
 		}
 
-		/// <summary>
-		/// Formats in the invariant culture, without grouping and with a "." for decimals, so
-		/// 1234.5 becomes "1234.50" whatever the current culture is.
-		/// </summary>
-		private static string FormatarValor(decimal valorPerc, int decimais = 2) => valorPerc.ToString($"F{decimais}", CultureInfo.InvariantCulture);
-
 		private void PreencherInstrucaoJuros(JsonObject objValor, DocumentoCobranca documentoCobranca)
 		{
 			var mensagem = documentoCobranca.Mensagens.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Juros);
@@ -467,7 +460,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 			// ValorPorDia sends modalidade 1 with a 2-decimal amount. Any other interest code
 			// sends modalidade 3 with a 5-decimal percentage.
 			var modalidade = mensagem.CodigoInstrucao.To<int>() == CobrancaBancaria.Enums.TipoJurosPorAtrasoEnum.ValorPorDia.To<int>() ? 1 : 3;
-			var valorPerc = mensagem.CodigoInstrucao.To<int>() == CobrancaBancaria.Enums.TipoJurosPorAtrasoEnum.ValorPorDia.To<int>() ? FormatarValor(mensagem.Valor) : FormatarValor(mensagem.Percentual, 5);
+			var valorPerc = mensagem.CodigoInstrucao.To<int>() == CobrancaBancaria.Enums.TipoJurosPorAtrasoEnum.ValorPorDia.To<int>() ? mensagem.Valor.FormatarValor() : mensagem.Percentual.FormatarValor(5);
 			objInstrucao.Add("valorPerc", valorPerc);
 			objInstrucao.Add("modalidade", modalidade);
 			objValor.Add("juros", objInstrucao);
@@ -481,7 +474,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 
 			// The fine's modalidade is the instruction code itself. Only ValorFixo sends an
 			// amount, while other codes send a 5-decimal percentage.
-			var valorPerc = mensagem.CodigoInstrucao.To<int>() == CobrancaBancaria.Enums.TipoMultaEnum.ValorFixo.To<int>() ? FormatarValor(mensagem.Valor) : FormatarValor(mensagem.Percentual, 5);
+			var valorPerc = mensagem.CodigoInstrucao.To<int>() == CobrancaBancaria.Enums.TipoMultaEnum.ValorFixo.To<int>() ? mensagem.Valor.FormatarValor() : mensagem.Percentual.FormatarValor(5);
 			objInstrucao.Add("valorPerc", valorPerc);
 			objInstrucao.Add("modalidade", mensagem.CodigoInstrucao.To<int>());
 			objValor.Add("multa", objInstrucao);
@@ -501,7 +494,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 			// discount messages are ignored.
 			if (msg?.CodigoInstrucao.To<int>() == MeldeVel.Infra.Arquivos.Bancos.TipoDescontoGenericoEnum.DescontoValorPorDiaCorrido.To<int>())
 			{
-				var valorPerc = FormatarValor(msg.Valor);
+				var valorPerc = msg.Valor.FormatarValor();
 				var desconto = new JsonObject
 				{
 					{ "valorPerc", valorPerc},
@@ -521,7 +514,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 				lstDescontos = new JsonArray();
 				foreach (var desconto in mensagens)
 				{
-					var valorPerc = FormatarValor(desconto.Valor);
+					var valorPerc = desconto.Valor.FormatarValor();
 					var item = new JsonObject
 					{
 						{ "data", desconto.Data.ToString("yyyy-MM-dd")},
@@ -541,7 +534,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.PixV
 			if (documentoCobranca.ValorAbatimento <= decimal.Zero)
 				return;
 
-			var valorPerc = FormatarValor(documentoCobranca.ValorAbatimento);
+			var valorPerc = documentoCobranca.ValorAbatimento.FormatarValor();
 			var objAbatimento = new JsonObject
 			{
 				{ "valorPerc", valorPerc},

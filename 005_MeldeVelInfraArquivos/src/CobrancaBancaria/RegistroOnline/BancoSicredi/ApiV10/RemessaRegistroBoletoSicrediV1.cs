@@ -9,7 +9,6 @@ using RestSharp.Deserializers;
 using SimpleJson;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Net;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
@@ -409,7 +408,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
 
       novaBoleto.Add("seuNumero", documentoCobranca.NumeroControle);
       // Formatted in the invariant culture, so 1234.5 gives "0000000000001234.50".
-      novaBoleto.Add("valor", documentoCobranca.ValorDocumento.ToString("F2", CultureInfo.InvariantCulture).PadLeft(16, '0'));
+      novaBoleto.Add("valor", documentoCobranca.ValorDocumento.FormatarValor().PadLeft(16, '0'));
 
       PreencherDescontos(novaBoleto, documentoCobranca);
       PreencherInstrucaoJuros(novaBoleto, documentoCobranca);
@@ -459,7 +458,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
       {
         // The key is "valorDesconto1" followed by the message code, so two discounts with the same
         // code would add the same key twice.
-        objCorpo.Add($@"valorDesconto1{desconto.Codigo}", desconto.Valor.ToString("F2", CultureInfo.InvariantCulture).PadLeft(16, '0'));
+        objCorpo.Add($@"valorDesconto1{desconto.Codigo}", desconto.Valor.FormatarValor().PadLeft(16, '0'));
         objCorpo.Add($@"dataDesconto1{desconto.Codigo}", desconto.Data.ConverteDataParaString("yyyy-MM-dd"));
       }
     }
@@ -476,8 +475,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
 
       var percentual =
         codigoTipoMulta == TipoMultaEnum.ValorFixo.To<int>()
-          ? multa.Valor.ToString("F2", CultureInfo.InvariantCulture)
-          : ((multa.Percentual * documentoCobranca.ValorDocumento) / 100).ToString("F2", CultureInfo.InvariantCulture);
+          ? multa.Valor.FormatarValor()
+          : ((multa.Percentual * documentoCobranca.ValorDocumento) / 100).FormatarValor();
 
       // The fine text is padded or cut to 7 characters, so larger amounts lose their rightmost
       // digits.
@@ -493,8 +492,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSicredi.A
 
         var valorPercentual =
           codigoTipoJurosPorAtraso == TipoJurosPorAtrasoEnum.ValorPorDia.To<int>()
-            ? jurosMora.Valor.ToString("F2", CultureInfo.InvariantCulture)
-            : jurosMora.Percentual.ToString("F2", CultureInfo.InvariantCulture);
+            ? jurosMora.Valor.FormatarValor()
+            : jurosMora.Percentual.FormatarValor();
         // tipoJuros is always VALOR, even when a percentage is chosen.
         objCorpo.Add("tipoJuros", "VALOR");
         objCorpo.Add("juros", valorPercentual.Replace(",", ".").PadLeft(16, '0'));

@@ -9,7 +9,6 @@ using RestSharp.Deserializers;
 using SimpleJson;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Security.Cryptography.X509Certificates;
 using MeldeVel.Infra.Arquivos.Bancos;
 
@@ -582,7 +581,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
             objCorpo.Add("dataVencimento", documentoCobranca.DataVencimento.ToString("yyyy-MM-ddT00:00:00-03:00"));
             // Formatted in the invariant culture: 1234.5 gives "1234.50", then "0000001234.50"
             // after padding to 13 characters.
-            objCorpo.Add("valor", documentoCobranca.ValorDocumento.ToString("F2", CultureInfo.InvariantCulture).PadLeft(13, '0'));
+            objCorpo.Add("valor", documentoCobranca.ValorDocumento.FormatarValor().PadLeft(13, '0'));
             PreencherDescontos(objCorpo, documentoCobranca);
             objCorpo.Add("beneficiarioFinal", objBeneficiario);
             objCorpo.Add("pagador", objPagador);
