@@ -20,12 +20,6 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.PadraoOfx
     {
         private readonly IConversor _conversor;
 
-        private const int MDecimals = 2;
-        /// <summary>
-        /// With two decimals the divisor is 100.
-        /// </summary>
-        private readonly decimal _divisor = (decimal) Math.Pow(10, ExtratoPadraoOfxLeitorDeArquivo.MDecimals);
-        
         /// <summary>
         /// Construtor
         /// </summary>
@@ -142,11 +136,6 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.PadraoOfx
                 // stays 123.45, and a comma separator counts as a decimal point.
                 var transacaoVal = decimal.Parse(lancamento.ValorTranscao.Replace(",", "."), CultureInfo.InvariantCulture);
                 var transacao = Convert.ToDecimal(transacaoVal);
-                string[] offsetVal =  lancamento.ValorTranscao.Replace(",", ".").Split('.');
-                // An amount with one decimal digit is read the same way, e.g. 123.4 stays
-                // 123.4.
-                if (offsetVal?.Length > 1 &&  offsetVal[1]?.Length == 1)
-                    transacao = Convert.ToDecimal(decimal.Parse(lancamento.ValorTranscao.Replace(",", "."), CultureInfo.InvariantCulture));
                 
                 bool ehNegativo = transacao < 0;
                 // The stored value is always positive; the sign only feeds the debit/credit choice
