@@ -176,9 +176,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240
         /// </summary>
         public Dictionary<string, int> ObterSituacaoDasOcorrencias()
         {
-            // Only "00" and "03" count as settled, and only "BD" and "BE" (inclusion or change
-            // accepted) count as scheduled. Every other code, including "BF" for a successful
-            // deletion and "BZ" for inclusion without title validation, leaves the payment
+            // Only "00" and "03" count as settled, and only "BD", "BE" and "BZ" (inclusion or
+            // change accepted, "BZ" being inclusion without title validation) count as scheduled.
+            // Every other code, including "BF" for a successful deletion, leaves the payment
             // rejected.
             var situacoes = new Dictionary<string, int>()
             {
@@ -237,7 +237,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240
                 { "BV", (int)SituacaoDaOcorrenciaEnum.Rejeitado },
                 { "BX", (int)SituacaoDaOcorrenciaEnum.Rejeitado },
                 { "BY", (int)SituacaoDaOcorrenciaEnum.Rejeitado },
-                { "BZ", (int)SituacaoDaOcorrenciaEnum.Rejeitado },
+                { "BZ", (int)SituacaoDaOcorrenciaEnum.Agendado },
                 { "CA", (int)SituacaoDaOcorrenciaEnum.Rejeitado },
                 { "CB", (int)SituacaoDaOcorrenciaEnum.Rejeitado },
                 { "CC", (int)SituacaoDaOcorrenciaEnum.Rejeitado },
