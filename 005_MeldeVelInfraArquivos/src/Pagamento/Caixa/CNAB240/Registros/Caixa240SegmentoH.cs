@@ -55,46 +55,42 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDesconto2;
 
-        /// <summary>
-        /// This is 13 wide, unlike the 15-wide values in segment G, so the same amount uses fewer
-        /// columns here.
-        /// </summary>
-        [FieldFixedLength(13)]
-        [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(TwoDecimalsConverter))]
-        public decimal ValorDesconto2;
-
         [FieldFixedLength(8)]
         [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDesconto2;
+
+        [FieldFixedLength(15)]
+        [FieldAlign(AlignMode.Right, '0')]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        public decimal ValorDesconto2;
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDesconto3;
 
-        [FieldFixedLength(13)]
-        [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(TwoDecimalsConverter))]
-        public decimal ValorDesconto3;
-
         [FieldFixedLength(8)]
         [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDesconto3;
+
+        [FieldFixedLength(15)]
+        [FieldAlign(AlignMode.Right, '0')]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        public decimal ValorDesconto3;
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoMulta;
 
-        [FieldFixedLength(13)]
-        [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(TwoDecimalsConverter))]
-        public decimal ValorMulta;
-
         [FieldFixedLength(8)]
         [FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataMulta;
 
-        [FieldFixedLength(13)]
+        [FieldFixedLength(15)]
+        [FieldAlign(AlignMode.Right, '0')]
+        [FieldConverter(typeof(TwoDecimalsConverter))]
+        public decimal ValorMulta;
+
+        [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorAbatimento;
