@@ -34,6 +34,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros
 
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoMovimentoRemessa;
+
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
         public string IdentificacaoRegistro;
 
         [FieldFixedLength(1)]
@@ -55,7 +59,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240.Registros
         [FieldAlign(AlignMode.Left, ' ')]
         public string EnderecoSacado;
 
-        [FieldFixedLength(40)]
+        [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string BairroSacado;
 
