@@ -258,7 +258,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240
 
             return transacaoDePagamento.TipoInscricaoContribuinte != EnumTipoDeInscricaoGenerico.NaoInformado && transacaoDePagamento.TipoInscricaoContribuinte != EnumTipoDeInscricaoGenerico.Padrao
                 ? ObterTipoDeInscricaoContribuite(transacaoDePagamento.TipoInscricaoContribuinte.To<int>())
-                : ObterTipoDeInscricao(ContaCorrente.Sacado.TipoDeInscricao).ToString();
+                : ObterTipoDeInscricaoContribuite(ContaCorrente.Sacado.TipoDeInscricao.To<int>());
         }
 
         /// <summary>
@@ -591,14 +591,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240
             {
                 // Replace removes every occurrence of the tag, not only a leading one.
                 var numeroDocumento = transacaoDePagamento.SeuNumero.Replace("TEC", "");
-                var quantidadeDeZerosQueDeveTerNoCampo = 6 - numeroDocumento.Length;
+                var quantidadeDeZerosQueDeveTerNoCampo = Math.Max(0, 6 - numeroDocumento.Length);
                 return 88.ToString().PadRight(quantidadeDeZerosQueDeveTerNoCampo,'0') + numeroDocumento;
             }
 
             if (transacaoDePagamento.SeuNumero.Contains("TPC"))
             {
                 var numeroDocumento = transacaoDePagamento.SeuNumero.Replace("TPC", "");
-                var quantidadeDeZerosQueDeveTerNoCampo = 6 - numeroDocumento.Length;
+                var quantidadeDeZerosQueDeveTerNoCampo = Math.Max(0, 6 - numeroDocumento.Length);
                 return 99.ToString().PadRight(quantidadeDeZerosQueDeveTerNoCampo,'0') + numeroDocumento;
             }
 
@@ -962,6 +962,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240
             {
                 case EnumModalidadesDePagamentoGenerico.CreditoEmContaCorrente:
                 case EnumModalidadesDePagamentoGenerico.CreditoEmContaPoupanca:
+                case EnumModalidadesDePagamentoGenerico.CreditoEmContaRealTime:
                 case EnumModalidadesDePagamentoGenerico.ChequeDeOrdemDePagamento:
                 case EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição:
                     return 0;
@@ -1057,6 +1058,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240
                 case EnumModalidadesDePagamentoGenerico.Dpvat:
                 case EnumModalidadesDePagamentoGenerico.Fgts:
                 case EnumModalidadesDePagamentoGenerico.Gnre:
+                case EnumModalidadesDePagamentoGenerico.Ipva:
                     return EnumFormaPagamentoCaixa.PagamentoDeContasETributosComCodigoDeBarras;
                 case EnumModalidadesDePagamentoGenerico.DepositoJudicialEmPoupanca:
                     return EnumFormaPagamentoCaixa.PagamentoGuiaDepositoJudicial;
