@@ -461,10 +461,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240
         {
             foreach (var registroA in listaDeRegistrosA)
             {
-                // Precondition: each A has a later B in the same batch, because the mapping below
-                // reads registroB's fields directly.
+                // A B that comes after the next A of the same batch belongs to that A, so this A
+                // gets no B data; the mapping below accepts a null registroB.
                 var registroB = BuscarDetalheSegmentoB(listaDeRegistrosDoArquivoDeRetorno,
                     registroA.LoteDeServico, registroA.NumeroSequencialDoRegistroNoLote);
+                var sequenciaDoProximoA = listaDeRegistrosA
+                    .Where(c => c.NumeroSequencialDoRegistroNoLote > registroA.NumeroSequencialDoRegistroNoLote)
+                    .Select(c => c.NumeroSequencialDoRegistroNoLote).DefaultIfEmpty(int.MaxValue).Min();
+                if (registroB != null && registroB.NumeroSequencialDoRegistroNoLote > sequenciaDoProximoA)
+                    registroB = null;
 
                 var registroZ = BuscarDetalheSegmentoZ(listaDeRegistrosDoArquivoDeRetorno,
                     registroA.LoteDeServico, registroA.NumeroSequencialDoRegistroNoLote);
@@ -480,19 +485,19 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Caixa.CNAB240
         {
             var transacaoDePagamento = new TransacaoDePagamento
             {
-                Cedente = ObterEntidadeBancaria(registroB),
+                Cedente = registroB != null ? ObterEntidadeBancaria(registroB) : new EntidadeBancaria(),
                 NumeroDaConta = ObterIdentificacaoDaContaCorrente(registroA),
                 DataDePagamento = registroA.DataVencimento,
-                DataDeVencimento = registroB.DataDeVencimento,
+                DataDeVencimento = registroB?.DataDeVencimento ?? default,
                 TipoDeMovimento = (EnumTiposDeMovimentoGenerico)registroA.TipoDeMovimento,
                 CodigoDeInstrucaoDeMovimento =
                     (EnumCodigosDoMovimentoGenerico)Convert.ToInt32(registroA.CodigoDeInstrucaoParaMovimento),
-                ValorDaMora = registroB.ValorDaMora,
-                ValorDaMulta = registroB.ValorDaMulta,
+                ValorDaMora = registroB?.ValorDaMora ?? default,
+                ValorDaMulta = registroB?.ValorDaMulta ?? default,
                 ValorDoPagamento = registroA.ValorDoPagamento,
-                ValorDoAbatimento = registroB.ValorDoAbatimento,
-                ValorDoDocumento = registroB.ValorDoDocumento,
-                ValorDoDesconto = registroB.ValorDoDesconto,
+                ValorDoAbatimento = registroB?.ValorDoAbatimento ?? default,
+                ValorDoDocumento = registroB?.ValorDoDocumento ?? default,
+                ValorDoDesconto = registroB?.ValorDoDesconto ?? default,
                 NomeDoFavorecido = registroA.NomeDoFavorecido,
                 AutenticacaoDoPagamento = registroZ?.ProtocoloDePagamento,
                 ProtocoloDoPagamento = registroZ?.ProtocoloDePagamento,
