@@ -179,7 +179,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Argentina.Cbplp1024
             {
                 NumeroContaCliente = ContaCorrente.NumeroDaConta.NumeroDaConta,
                 NumeroSequencial = sequencialDetalhe,
-                SubSequencia = sequencialDetalhe,
+                SubSequencia = 1,
                 ReferenciasTransacao = transacaoDePagamento.SeuNumero,
             };
 
