@@ -185,7 +185,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Chile.Pl1024
             {
                 NumeroContaCliente = ContaCorrente.NumeroDaConta.NumeroDaConta,
                 NumeroSequencial = sequencialDetalhe,
-                SubSequencia = sequencialDetalhe,
+                SubSequencia = 1,
                 ReferenciasTransacao = transacaoDePagamento.SeuNumero,
             };
             return invoice;
