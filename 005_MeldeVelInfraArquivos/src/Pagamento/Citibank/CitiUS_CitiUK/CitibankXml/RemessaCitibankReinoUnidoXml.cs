@@ -108,7 +108,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.CitiUS_CitiUK.CitibankXml
             listaDeTransacoes?.Add(
                 new XElement("GrpHdr",
                     new XElement("MsgId", ContaCorrente.NumeroDaRemessa),
-                    new XElement("CreDtTm", ContaCorrente.DataEHoraDaRemessa.ConverteDataParaString("yyyy-MM-ddThh:mm:ss")),
+                    new XElement("CreDtTm", ContaCorrente.DataEHoraDaRemessa.ConverteDataParaString("yyyy-MM-ddTHH:mm:ss")),
                     new XElement("NbOfTxs", totalDePagamentos),
                     new XElement("InitgPty", new XElement("Nm", ContaCorrente.Sacado.Nome))),
                 listaDeXml
