@@ -82,7 +82,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240.Registros.Lote3
         [FieldFixedLength(6)][FieldAlign(AlignMode.Left, ' ')] public string CodigoDaReceitaDoTributo;
         [FieldFixedLength(2)][FieldAlign(AlignMode.Right, '0')] public string TipoDeIdentificacaoDoContribuinte;
         [FieldFixedLength(14)][FieldAlign(AlignMode.Right, '0')] public string IdentificacaoDoContribuinte;
-        [FieldFixedLength(2)][FieldAlign(AlignMode.Left, ' ')] public int CodigoDeIdentificacaoDoTributo;
+        [FieldFixedLength(2)][FieldAlign(AlignMode.Right, '0')] public int CodigoDeIdentificacaoDoTributo;
         /// <summary>
         /// Only the month and year are written, for example "032024" for March 2024. The day part
         /// of the DateTime is dropped.
