@@ -48,7 +48,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240.Registros.Lote3
         public int TipoDeIdentificacaoDoContribuinte;
         [FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
         public string IdentificacaoDoContribuinte;
-        [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
+        [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public int CodigoDeIdentificacaoDoTributo;
         [FieldFixedLength(8), FieldConverter(ConverterKind.Date, "ddMMyyyy")]
         public DateTime DataDeVencimento;
