@@ -129,7 +129,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                 // The detail list for each header is taken from the filtered list by modality and
                 // payment type.
                 var transacoesDePagamento = transacoes.Where(x => x.ModalidadeDePagamento == grupoDeTransacao.ModalidadeDePagamento
-                                                                  && x.TipoDePagamento == grupoDeTransacao.TipoDePagamento).ToList();
+                                                                  && x.TipoDePagamento == grupoDeTransacao.TipoDePagamento
+                                                                  && Equals(x.FinalidadeDocTedTransferenciaPorBanco, grupoDeTransacao.FinalidadeDocTedTransferenciaPorBanco)
+                                                                  && x.FormaDePagamentoBancoPadraoConsolidado == grupoDeTransacao.FormaDePagamentoBancoPadraoConsolidado).ToList();
                 // Both counters start at 1 so that the lot header is already counted. detalhes is
                 // also the sequence number of the next detail, so the first segment J gets 1.
                 var detalhes = 1;
@@ -194,7 +196,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                 listaDeRegistros.Add(registroHeaderLote);
 
                 var transacoesDePagamento = transacoes.Where(x => x.ModalidadeDePagamento == grupoDeTransacao.ModalidadeDePagamento
-                                                                  && x.TipoDePagamento == grupoDeTransacao.TipoDePagamento);
+                                                                  && x.TipoDePagamento == grupoDeTransacao.TipoDePagamento
+                                                                  && x.FormaDePagamentoBancoPadraoConsolidado == grupoDeTransacao.FormaDePagamentoBancoPadraoConsolidado);
                 foreach (var transacaoDePagamento in transacoesDePagamento)
                 {
                     // A takes the current sequence number and B takes the next one. Each transfer
@@ -231,7 +234,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                                            {
                                                LoteServico = ObterProximoNumeroDeLoteDeServico(),
                                                TipoServico = ConverterParaTipoDePagamento(tipoDePagamentoGenerico).To<int>(),
-                                               FormaLancamento = ConverterParaLancamento(modalidade, formaDePagamentoBancoPadraoConsolidado).ToString(),
+                                               FormaLancamento = ConverterParaLancamento(modalidade, formaDePagamentoBancoPadraoConsolidado).To<int>().ToString(),
                                                TipoInscricaoCliente = ObterTipoDeInscricao(ContaCorrente.Sacado.TipoDeInscricao),
                                                NumeroInscricaoCliente = ContaCorrente.Sacado.CnpjCpf.RemovaSimbolos(),
                                                AgenciaCliente = ContaCorrente.NumeroDaConta.NumeroDaAgencia,
@@ -784,7 +787,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                 listaDeRegistros.Add(registroHeaderLote);
 
                 var transacoesDePagamento = transacoes.Where(x => x.ModalidadeDePagamento == grupoDeTransacao.ModalidadeDePagamento
-                                                                  && x.TipoDePagamento == grupoDeTransacao.TipoDePagamento);
+                                                                  && x.TipoDePagamento == grupoDeTransacao.TipoDePagamento
+                                                                  && Equals(x.FinalidadeDocTedTransferenciaPorBanco, grupoDeTransacao.FinalidadeDocTedTransferenciaPorBanco)
+                                                                  && x.FormaDePagamentoBancoPadraoConsolidado == grupoDeTransacao.FormaDePagamentoBancoPadraoConsolidado);
                 var detalhes = 1;
                 var segmentos = 1;
                 decimal somatoriaValores = default;
