@@ -302,17 +302,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
 
         /// <summary>
         /// Builds one TransacaoDePagamento per A, J, O, N1, N2 and N4 segment. B, B-Pix and Z
-        /// segments only enrich those transactions and are matched by batch number (LoteServico).
+        /// segments only enrich those transactions: B, B-Pix and the Z of an A, J or O are matched
+        /// by file position, the Z of an N by batch number (LoteServico) and sequence.
         /// W, J52 and J52-Pix segments are parsed but not read here.
         /// </summary>
         private void PreenchePagamentos(object[] listaDeRegistrosDoArquivoDeRetorno, ContaCorrente contaCorrente)
         {
             var segmentoA =
                 listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(CitiBankPag240SegmentoA)).Cast<CitiBankPag240SegmentoA>();
-            var segmentoB =
-                listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(CitiBankPag240SegmentoB)).Cast<CitiBankPag240SegmentoB>();
-            var segmentoBPix =
-                listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(CitiBankPag240SegmentoBPix)).Cast<CitiBankPag240SegmentoBPix>();
             var segmentosJ =
                 listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(CitiBankPag240SegmentoJ)).Cast<CitiBankPag240SegmentoJ>();
             var segmentoN1 =
@@ -356,16 +353,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)numeroDoCodigoPagamentoJalralixHeaderLoteV31.FormaLancamento?.To<int>();
                 }
 
-                // For A, J and O segments the authentication comes from the first Z of the same
-                // batch, whatever its position. The N loops instead require the Z to come after
+                // For A, J and O segments the authentication comes from the Z that follows the
+                // detail in the file. The N loops instead require the Z to come after
                 // the detail.
-                var numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ = segmentoZ
-                    .FirstOrDefault(x => x.LoteServico == segmento.LoteServico);
+                var numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ =
+                    BuscaRegistroSeguinte<CitiBankPag240SegmentoZ>(listaDeRegistrosDoArquivoDeRetorno, segmento);
 
-                // Only the first B and the first B-Pix of the batch are taken. In a batch with
-                // several A segments, every A gets the same complement.
-                var segmentoBEncontrado = segmentoB.FirstOrDefault(x => x.LoteServico == segmento.LoteServico);
-                var segmentoBPixEncontrado = segmentoBPix.FirstOrDefault(x => x.LoteServico == segmento.LoteServico);
+                // The B and B-Pix that follow this A segment in the file are taken, so each A
+                // gets its own complement.
+                var segmentoBEncontrado = BuscaRegistroSeguinte<CitiBankPag240SegmentoB>(listaDeRegistrosDoArquivoDeRetorno, segmento);
+                var segmentoBPixEncontrado = BuscaRegistroSeguinte<CitiBankPag240SegmentoBPix>(listaDeRegistrosDoArquivoDeRetorno, segmento);
 
                 // The real payment date is preferred. When it does not convert, which the code
                 // detects as DateTime.MinValue, the scheduled payment date is used instead.
@@ -400,12 +397,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                     AutenticacaoDoPagamento = numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ?.AutenticacaoLegislacao ?? ""
                 };
 
-                // This replaces the whole Cedente, so the name taken from segment A is not kept
-                // once a B segment is found.
+                // This replaces the whole Cedente, so the name taken from segment A is copied
+                // into the new one.
                 if (segmentoBEncontrado != null)
                 {
                     transacaoDePagamento.Cedente = new Bancos.EntidadeBancaria
                     {
+                        Nome = segmento.NomeFavorecido,
                         InscricaoEstadual = segmentoBEncontrado.NumeroInscricaoFavorecido,
                         TipoDeInscricao = (Bancos.EnumTipoDeInscricaoGenerico)segmentoBEncontrado.TipoInscricaoFavorecido,
                         BairroDoFavorecido = segmentoBEncontrado.BairroDoFavorecido,
@@ -428,6 +426,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                 {
                     transacaoDePagamento.Cedente = new Bancos.EntidadeBancaria
                     {
+                        Nome = segmento.NomeFavorecido,
                         InscricaoEstadual = segmentoBPixEncontrado.NumeroInscricaoFavorecido,
                         TipoDeInscricao = (Bancos.EnumTipoDeInscricaoGenerico)segmentoBPixEncontrado.TipoInscricaoFavorecido,
                         BairroDoFavorecido = segmentoBPixEncontrado.BairroDoFavorecido,
@@ -462,8 +461,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeRegistros.FormaLancamento?.To<int>();
                 }
 
-                var numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ = segmentoZ
-                    .FirstOrDefault(x => x.LoteServico == segmentoJ.LoteServico);
+                var numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ =
+                    BuscaRegistroSeguinte<CitiBankPag240SegmentoZ>(listaDeRegistrosDoArquivoDeRetorno, segmentoJ);
 
                 contaCorrente.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -505,8 +504,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                     formaDePagamento = (EnumFormaDePagamento)formaDePagamentoGPSConvenio.FormaLancamento;
                 }
 
-                var numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ = segmentoZ
-                    .FirstOrDefault(x => x.LoteServico == segmentoO.LoteServico);
+                var numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ =
+                    BuscaRegistroSeguinte<CitiBankPag240SegmentoZ>(listaDeRegistrosDoArquivoDeRetorno, segmentoO);
 
                 // A due date that does not convert arrives as DateTime.MinValue; in that case the
                 // payment date also stands in for the due date.
@@ -524,6 +523,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                     SeuNumero = segmentoO.SeuNumero,
                     ValorDoPagamento = segmentoO.ValorPagamento,
                     NossoNumero = segmentoO.NossoNumero,
+                    FormaDePagamento = formaDePagamento,
                     OcorrenciasDeRetorno = segmentoO.CodigoOcorrencia.ListaDeStringsPorGroupDe(2),
                     AutenticacaoDoPagamento = numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ?.AutenticacaoLegislacao ?? ""
                 });
@@ -656,6 +656,29 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Cnab240
                     AutenticacaoDoPagamento = numeroDoCodigoPagamentoJalralixJatoEstaNaListaDeZ?.AutenticacaoLegislacao ?? ""
                 });
             }
+        }
+
+        private static readonly Type[] tiposQueEncerramODetalhe =
+        {
+            typeof(CitiBankPag240SegmentoA), typeof(CitiBankPag240SegmentoJ), typeof(CitiBankPag240SegmentoO),
+            typeof(CitiBankPag240SegmentoN1), typeof(CitiBankPag240SegmentoN2), typeof(CitiBankPag240SegmentoN4),
+            typeof(CitiBankPag240TrailerDoLote), typeof(CitiBankPag240TrailerDoLoteV12)
+        };
+
+        /// <summary>
+        /// Returns the first record of type T after the given detail in file order, before the
+        /// next detail or batch trailer, or null when there is none.
+        /// </summary>
+        private static T BuscaRegistroSeguinte<T>(object[] listaDeRegistros, object detalhe) where T : class
+        {
+            for (var i = Array.IndexOf(listaDeRegistros, detalhe) + 1; i < listaDeRegistros.Length; i++)
+            {
+                if (listaDeRegistros[i].GetType() == typeof(T))
+                    return (T)listaDeRegistros[i];
+                if (tiposQueEncerramODetalhe.Contains(listaDeRegistros[i].GetType()))
+                    return null;
+            }
+            return null;
         }
 
         /// <summary>
