@@ -226,13 +226,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Colombia.PayLink1024.Regist
         [FieldAlign(AlignMode.Left, ' ')]
         public string Reservados;
         /// <summary>
-        /// Single-character flag that follows the 267-character reserved block. It is space-filled,
-        /// so leaving it unset writes one blank.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string ReservadoConfidencial;
-        /// <summary>
         /// Last field of the PAY line. Any field added after it lands past the end of the bank's
         /// layout.
         /// </summary>
