@@ -219,7 +219,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.Colombia.PayLink1024
 			{
 				NumeroContaCliente = this.ContaCorrente.NumeroDaConta.NumeroDaConta,
 				NumeroSequencial = sequencialDetalhe,
-				SubSequencia = sequencialDetalhe,
+				SubSequencia = 1,
 				ReferenciasTransacao = transacaoDePagamento.SeuNumero,
 			};
 
