@@ -181,12 +181,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.ComprovanteDePagamentos
             var nomeDoArquivoFinal = nomeArquivo;
             var diretorioDestino = (!string.IsNullOrEmpty(diretorioArquivo)) ?
                     diretorioArquivo : (!string.IsNullOrEmpty(diretorioOuNomeDoArquivo)) ?
-                                       diretorioOuNomeDoArquivo : Path.GetTempPath();
+                                       Directory.GetCurrentDirectory() : Path.GetTempPath();
             // Only the directory taken from the argument is created; the temp-folder fallback is
             // assumed to exist.
             CriarDiretorioSeNaoExiste(diretorioArquivo);
             nomeDoArquivoFinal = (string.IsNullOrEmpty(nomeDoArquivoFinal)) ?
-                    string.Format("Comprovante_Pagamento_{0}_{1}.pdf", comprovantePagamento.NomeFavorecido, comprovantePagamento.NumeroBoleto)
+                    string.Concat(string.Format("Comprovante_Pagamento_{0}_{1}.pdf", comprovantePagamento.NomeFavorecido, comprovantePagamento.NumeroBoleto).Split(Path.GetInvalidFileNameChars()))
                     : nomeDoArquivoFinal.Replace("/", "").Replace("&", "");
             var nomeDoArquivoPdf = Path.Combine(diretorioDestino, nomeDoArquivoFinal);
             return nomeDoArquivoPdf;
