@@ -176,10 +176,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoDoBrasil
                     dataDesconto2 = IsNotDataEmBrancoOrZero(segmentoH?.Data2Desconto) ? DateTime.ParseExact(segmentoH?.Data2Desconto, "ddMMyyyy", invariantCulture) : dataDesconto2Temp;
                     dataDesconto3 = IsNotDataEmBrancoOrZero(segmentoH?.Data3Desconto) ? DateTime.ParseExact(segmentoH.Data3Desconto, "ddMMyyyy", invariantCulture) : dataDesconto2Temp;
                     dataDesconto4 = IsNotDataEmBrancoOrZero(segmentoH?.DataMulta) ? DateTime.ParseExact(segmentoH?.DataMulta, "ddMMyyyy", invariantCulture) : dataDesconto2Temp;
-                    // Takes 14 digits starting at the second character of the guarantor's
-                    // registration and formats them as a CNPJ whatever the registration type.
-                    sacadorAvalistaNumeroInscricao =
-                        segmentoH?.NumeroInscricaoSacadorAvalista.Substring(1, 14).ComoCnpj();
+                    // Type 1 means a CPF, padded to 11 digits; otherwise takes 14 digits starting
+                    // at the second character of the guarantor's registration as a CNPJ.
+                    sacadorAvalistaNumeroInscricao = segmentoH.TipoInscricaoSacadorAvalista == 1
+                        ? segmentoH.NumeroInscricaoSacadorAvalista.TrimStart('0').PadLeft(11, '0').ComoCpf()
+                        : segmentoH?.NumeroInscricaoSacadorAvalista.Substring(1, 14).ComoCnpj();
                     sacadorAvalistaTipoInscricao =
                         segmentoH?.TipoInscricaoSacadorAvalista ?? 0;
                     codigoDesconto2 = segmentoH?.Codigo2Desconto?.To<int>() ?? 0;
