@@ -55,6 +55,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSafra.Cnb400.Registros
         [FieldAlign(AlignMode.Left, ' ')]
         public string NumCompromisso;
 
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string SequenciaCompromisso;
+
         /// <summary>
         /// Date fields use fixed formats: the ones with "ddMMyyyy" take 8 columns, and the
         /// DataOcorrencia and DataVencimento fields use "ddMMyy" in 6 columns. Blank or zeroed
@@ -175,6 +179,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSafra.Cnb400.Registros
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string SeuNumeroDda;
+
+        [FieldFixedLength(15)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos6;
 
         /// <summary>
         /// Columns 395 to 400, which closes the 400-column line.
