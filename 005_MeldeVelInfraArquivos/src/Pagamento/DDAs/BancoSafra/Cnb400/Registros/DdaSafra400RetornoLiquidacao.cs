@@ -138,7 +138,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSafra.Cnb400.Registros
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CompDestino;
-        [FieldFixedLength(30)]
+        [FieldFixedLength(13)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroContaCorrente;
         [FieldFixedLength(20)]
