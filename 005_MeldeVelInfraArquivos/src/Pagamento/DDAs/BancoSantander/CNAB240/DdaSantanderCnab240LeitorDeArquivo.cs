@@ -290,7 +290,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSantander.CNAB240
                     return true;
                 }
 
-                if (SeForSegmentoJ(recordString))
+                if (SeForSegmentoJ(recordString) && !SeForSegmentoJ52(recordString))
                 {
                     type1 = typeof(SantanderPag240SegmentoJ);
                     return true;
@@ -540,7 +540,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSantander.CNAB240
                     NumeroDiaProtesto = segmentoG.NumeroDiaProtesto,
                     Codigo2Desconto = (segmentoH?.Codigo2Desconto?.To<int>() ?? decimal.Zero.To<int>()),
                     Data2Desconto = dataDescontoDois,
-                    Valor2Desconto = (segmentoH?.Valor2Desconto.To<int>() ?? decimal.Zero.To<int>()),
+                    Valor2Desconto = (segmentoH?.Valor2Desconto ?? decimal.Zero),
                     Codigo3Desconto = (segmentoH?.Codigo3Desconto?.To<int>() ?? decimal.Zero.To<int>()),
                     Data3Desconto = dataDescontoTres,
                     Valor3Desconto = segmentoH?.Valor3Desconto ?? decimal.Zero,
