@@ -288,7 +288,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi
                     NumeroDiaProtesto = segmentoG.NumeroDiaProtesto,
                     Codigo2Desconto = segmentoH?.Codigo2Desconto?.To<int>() ?? decimal.Zero.To<int>(),
                     Data2Desconto = data2Desconto,
-                    Valor2Desconto = segmentoH?.Valor2Desconto.To<int>() ?? decimal.Zero.To<int>(),
+                    Valor2Desconto = segmentoH?.Valor2Desconto ?? decimal.Zero,
                     Codigo3Desconto = segmentoH?.Codigo3Desconto?.To<int>() ?? decimal.Zero.To<int>(),
                     Data3Desconto = data3Desconto,
                     Valor3Desconto = segmentoH?.Valor3Desconto ?? decimal.Zero,
@@ -299,7 +299,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSicredi
                     Instrucao1 = segmentoH?.Instrucao1,
                     Instrucao2 = segmentoH?.Instrucao2,
                     SacadorAvalistaTipoInscricao = segmentoH?.TipoInscricaoSacadorAvalista.To<int>() ?? decimal.Zero.To<int>(),
-                    SacadorAvalistaNumeroInscricao = segmentoH?.NumeroInscricaoSacadorAvalista?.Substring(1, 14).ComoCnpj(),
+                    SacadorAvalistaNumeroInscricao = segmentoH?.TipoInscricaoSacadorAvalista.To<int>() == 1
+                        ? segmentoH.NumeroInscricaoSacadorAvalista?.TrimStart('0').PadLeft(11, '0').ComoCpf()
+                        : segmentoH?.NumeroInscricaoSacadorAvalista?.Substring(1, 14).ComoCnpj(),
                     SacadorAvalistaNome = segmentoH?.NomeSacadorAvalista?? " "
                 });
             }
