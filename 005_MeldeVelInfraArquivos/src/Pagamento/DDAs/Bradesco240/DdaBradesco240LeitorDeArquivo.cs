@@ -280,12 +280,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Bradesco240
                                       : segmentoG.NumeroInscricaoCedente.TrimStart('0').PadLeft(14, '0')
                                                  .Substring(0, 14).ComoCnpj();
 
-                // The batch field is 15 wide, so the first 14 characters are taken before the same
-                // trim-and-pad step as the payee document.
+                // The batch field is 15 wide, so the leading pad digit is dropped and the last 14
+                // characters are taken before the same trim-and-pad step as the payee document.
                 var docEmpresa = ddaBradesco240HeaderEmpresa.TipoDaInscricaoDaEmpresa == 1
-                                     ? ddaBradesco240HeaderEmpresa.NumeroDaInscricaoDaEmpresa.Substring(0, 14).TrimStart('0').PadLeft(11, '0')
+                                     ? ddaBradesco240HeaderEmpresa.NumeroDaInscricaoDaEmpresa.Substring(1, 14).TrimStart('0').PadLeft(11, '0')
                                                                   .Substring(0, 11).ComoCpf()
-                                     : ddaBradesco240HeaderEmpresa.NumeroDaInscricaoDaEmpresa.Substring(0, 14).TrimStart('0').PadLeft(14, '0')
+                                     : ddaBradesco240HeaderEmpresa.NumeroDaInscricaoDaEmpresa.Substring(1, 14).TrimStart('0').PadLeft(14, '0')
                                                                   .Substring(0, 14).ComoCnpj();
 
                 ddaArquivo.ListaDdaTransacao.Add(new DdaTransacao
