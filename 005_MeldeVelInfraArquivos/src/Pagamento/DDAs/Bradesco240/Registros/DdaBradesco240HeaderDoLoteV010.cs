@@ -4,7 +4,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Bradesco240.Registros
 {
     /// <summary>
     /// The V010 batch header, 240 characters in total. The reader tells V010 from V022 only by the
-    /// "010" at offset 13, which overlaps TipoDeServico and Brancos1 in this class.
+    /// "010" at offset 13, which falls in Brancos2 in this class.
     /// </summary>
     [FixedLengthRecord]
     public class DdaBradesco240HeaderDoLoteV010
@@ -15,11 +15,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Bradesco240.Registros
         [FieldFixedLength(1)]                                                   public string TipoOperacao = "C";
         [FieldFixedLength(2)][FieldAlign(AlignMode.Right, '0')]                 public int    TipoDeServico;
         [FieldFixedLength(2)][FieldAlign(AlignMode.Right, ' ')]                 public string Brancos1;
-        [FieldFixedLength(1)][FieldAlign(AlignMode.Right, ' ')]                 public string Brancos2;
+        [FieldFixedLength(4)][FieldAlign(AlignMode.Right, ' ')]                 public string Brancos2;
         [FieldFixedLength(1)][CampoObrigatorio]                                 public int    TipoDaInscricaoDaEmpresa;
         /// <summary>
-        /// Fifteen digits here against fourteen in the file header. The reader takes the first 14
-        /// of them when building documents.
+        /// Fifteen digits here against fourteen in the file header. The reader drops the leading
+        /// pad digit and takes the last 14 when building documents.
         /// </summary>
         [FieldFixedLength(15)][FieldAlign(AlignMode.Right, '0')]                public string NumeroDaInscricaoDaEmpresa;
         [FieldFixedLength(20)][FieldAlign(AlignMode.Right, ' ')]                public string CodigoConvenioNoBanco;
@@ -29,7 +29,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Bradesco240.Registros
         [FieldFixedLength(1)][FieldAlign(AlignMode.Right, ' ')]                 public string DigitoContaCorrente;
         [FieldFixedLength(1)][FieldAlign(AlignMode.Right, '0')]                 public string Dac;
         [FieldFixedLength(30)]                                                  public string NomeDaEmpresa;
-        [FieldFixedLength(137)][FieldAlign(AlignMode.Right, ' ')]               public string Brancos3;
+        [FieldFixedLength(134)][FieldAlign(AlignMode.Right, ' ')]               public string Brancos3;
         /// <summary>
         /// Last three columns (238-240), not the same spot the record selector reads the version
         /// from.
