@@ -372,7 +372,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240
                                                          NumeroDiaProtesto = segmentoG.NumeroDiaProtesto,
                                                          Codigo2Desconto = (segmentoH?.Codigo2Desconto ?? decimal.Zero).To<int>(),
                                                          Data2Desconto = data2Desconto,
-                                                         Valor2Desconto = segmentoH?.Valor2Desconto.To<int>() ?? decimal.Zero,
+                                                         Valor2Desconto = segmentoH?.Valor2Desconto ?? decimal.Zero,
                                                          Codigo3Desconto = (segmentoH?.Codigo3Desconto ?? decimal.Zero).To<int>(),
                                                          Data3Desconto = data3Desconto,
                                                          Valor3Desconto = segmentoH?.Valor3Desconto ?? 0,
