@@ -98,12 +98,16 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.DdaOnlinePorApis.BancoDoBrasil.
                 case RetornoErroBbDdaV1 respostaErro:
                     if (respostaErro.ErroToken)
                     {
+                        DdaOnline.Token = string.Empty;
+                        DdaOnline.ValidadeToken = DateTime.MinValue;
                         var log = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(log))
                         {
                             PreencherDadosParaComunicacao();
                             ConsultarRastreamentoDeDda();
                         }
+                        else
+                            throw new Exception("Erro: [" + log + "] ao obter o token para comunicação com o WebService!");
                     }
                     else
                     {
