@@ -97,13 +97,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.DdaOnlinePorApis.BancoSantander
                     // fails the original error is thrown instead.
                     if (respostaErro.ErroToken)
                     {
+                        DdaOnline.ValidadeToken = DateTime.MinValue;
                         var strErro = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(strErro))
                         {
                             // Recursive retry with the same body; it repeats for as long as the
                             // server keeps flagging a token error and renewal succeeds.
-                            PreencherDadosDaRespostaCredenciar(objCorpoCredenciar);
                             PreencherDadosParaComunicacao();
+                            PreencherDadosDaRespostaCredenciar(objCorpoCredenciar);
                             return;
                         }
                     }
@@ -236,6 +237,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.DdaOnlinePorApis.BancoSantander
                 case RetornoSantanderErroDdaV10 respostaErro:
                     if (respostaErro.ErroToken)
                     {
+                        DdaOnline.ValidadeToken = DateTime.MinValue;
                         var strErro = ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(strErro))
                         {
