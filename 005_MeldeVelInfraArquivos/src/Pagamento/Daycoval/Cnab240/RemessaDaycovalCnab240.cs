@@ -992,7 +992,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
         }
 
         /// <summary>
-        /// Clearing house: "700" for DOC D, "018" for either TED, and empty for any other form.
+        /// Clearing house: "700" for DOC D or a DOC to other banks, "018" for either TED, and empty for any other form.
         /// </summary>
         private string ObterCamaraCompensadoraParaDocTed(TransacaoDePagamento transacaoDePagamento)
         {
@@ -1000,6 +1000,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
             switch (formaDePagamentoTransferencia)
             {
                 case EnumFormaDePagamento.DocD:
+                case EnumFormaDePagamento.TransferenciasOutrosBancos:
                     return "700";
                 case EnumFormaDePagamento.TedOutroTitular:
                 case EnumFormaDePagamento.TedMesmoTitutlar:
