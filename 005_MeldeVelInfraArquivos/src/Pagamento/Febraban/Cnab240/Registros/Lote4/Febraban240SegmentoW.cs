@@ -86,9 +86,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240.Registros.Lote4
 
         #region 177	a	182	9(006)	020	Código da Receita		Código da Receita
         /// <summary>
-        /// This has no alignment attribute, unlike the other code fields in this record.
+        /// This is right-aligned and zero-padded, like the other code fields in this record.
         /// </summary>
         [FieldFixedLength(6)]
+        [FieldAlign(AlignMode.Right, '0')]
         public string CodigoDaReceita;
 
         #endregion
