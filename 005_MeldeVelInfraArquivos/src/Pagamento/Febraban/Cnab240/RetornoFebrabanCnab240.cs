@@ -166,6 +166,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240
                 type1 = typeof(Registros.Lote1.Febraban240SegmentoB);
                 return true;
             }
+            else if (SeForSegmentoC(recordString))
+            {
+                type1 = typeof(Registros.Lote1.Febraban240SegmentoC);
+                return true;
+            }
             else if (SeForSegmentoJ(recordString))
             {
                 type1 = typeof(Registros.Lote2.Febraban240SegmentoJ);
@@ -227,6 +232,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240
         private bool SeForSegmentoB(string recordString)
         {
             return SeForTipoDeRegistroDetalhe(recordString) && recordString.Substring(13, 1) == "B";
+        }
+        private bool SeForSegmentoC(string recordString)
+        {
+            return SeForTipoDeRegistroDetalhe(recordString) && recordString.Substring(13, 1) == "C";
         }
         private bool SeForSegmentoJ(string recordString)
         {
@@ -406,12 +415,17 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240
             foreach (var segmentoA in segmentosAFev)
             {
 
-                // The lot header is looked up by lot code. Only V046 headers are searched here, so
-                // A segments under a V045 header keep the previous payment method.
+                // The lot header is looked up by lot code. V046 headers are searched first, then
+                // V045 headers.
                 var headerDoLote = (from c in listaDeRegistrosDoArquivoDeRetorno where c.GetType() == typeof(Registros.Lote1.Febraban240HeaderDoLoteV046) select (Registros.Lote1.Febraban240HeaderDoLoteV046)c).FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
+                var headerDoLoteV045 = (from c in listaDeRegistrosDoArquivoDeRetorno where c.GetType() == typeof(Registros.Lote1.Febraban240HeaderDoLoteV045) select (Registros.Lote1.Febraban240HeaderDoLoteV045)c).FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento)headerDoLote.FormaDePagamento;
+                }
+                else if (headerDoLoteV045 != null)
+                {
+                    formaDePagamento = (EnumFormaDePagamento)headerDoLoteV045.FormaDePagamento;
                 }
 
                 // Takes the first A segment with a higher Sequencia, which is the next A segment
