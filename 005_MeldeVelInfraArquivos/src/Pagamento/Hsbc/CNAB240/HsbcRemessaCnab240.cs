@@ -144,8 +144,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240
                     listaDeRegistros.Add(o);
                     quantidadeRegistrosNoLote++;
                     numeroSequencialDoLote++;
-                    // The batch total adds ValorDoPagamento, while the segment O line carries
-                    // ValorDoDocumento.
+                    // The batch total adds ValorDoPagamento, the same value the segment O line
+                    // carries.
                     somatorioDeRegistrosDoLote += transacaoDePagamento.ValorDoPagamento;
                 }
 
@@ -877,7 +877,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240
                                                     transacaoDePagamento.CodigoDeBarras.RemovaSimbolos().EmMaisculo(),
                                                 NomeDoOrgao = transacaoDePagamento.Cedente.Nome.RemovaAcentos().EmMaisculo(),
                                                 DataDeVencimento = transacaoDePagamento.DataDeVencimento,
-                                                ValorDoPagamento = transacaoDePagamento.ValorDoDocumento,
+                                                ValorDoPagamento = transacaoDePagamento.ValorDoPagamento,
                                                 DataDePagamento = transacaoDePagamento.DataDePagamento,
                                                 NossoNumeroBanco = transacaoDePagamento.NossoNumero,
                                                 SeuNumero = transacaoDePagamento.SeuNumero,
