@@ -106,7 +106,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240
                 return true;
             }
 
-            if (SeForSegmentoJ(recordString))
+            if (SeForSegmentoJ(recordString) && !SeForSegmentoJ52(recordString))
             {
                 type1 = typeof(Hsbc240RetornoDetalheDoSegmentoJ);
                 return true;
@@ -115,6 +115,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240
             if (SeForSegmentoJ52(recordString))
             {
                 type1 = typeof(Hsbc240DetalheSegmentoJ52);
+                return true;
+            }
+
+            if (SeForHsbcTipoRegistro(recordString) && recordString.Substring(13, 1) == "O")
+            {
+                type1 = typeof(Hsbc240RetornoDetalheDoSegmentoO);
                 return true;
             }
 
