@@ -105,11 +105,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros
         public string Endereco;
 
         /// <summary>
-        /// Left-aligned with '0' as the fill, so the padding zeros go after the digits: "12"
-        /// becomes 12000.
+        /// Right-aligned with '0' as the fill, so the padding zeros go before the digits: "12"
+        /// becomes 00012.
         /// </summary>
         [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Numero;
 
         [FieldFixedLength(15)]
