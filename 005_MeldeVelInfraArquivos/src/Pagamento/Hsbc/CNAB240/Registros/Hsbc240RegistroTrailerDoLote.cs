@@ -32,7 +32,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public int QuantidadeDeRegistrosDeLote;
 
-        [FieldFixedLength(3)]
+        [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Left)]
         public string Brancos2;
 
