@@ -118,9 +118,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros.Remessa.Lote1
 
         /// <summary>
         /// The numeric text comes from TwoDecimalsConverter and is then zero-padded on the left to
-        /// 15 columns.
+        /// 13 columns.
         /// </summary>
-        [FieldFixedLength(15)]
+        [FieldFixedLength(13)]
         [FieldAlign(AlignMode.Right, '0')]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         public decimal ValorDoPagamento;
