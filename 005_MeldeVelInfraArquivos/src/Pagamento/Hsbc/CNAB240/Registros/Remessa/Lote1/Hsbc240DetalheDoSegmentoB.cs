@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros.Remessa.Lote1
         public string FavorecidoEndereco;
 
         [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string FavorecidoNumero;
 
         [FieldFixedLength(15)]
