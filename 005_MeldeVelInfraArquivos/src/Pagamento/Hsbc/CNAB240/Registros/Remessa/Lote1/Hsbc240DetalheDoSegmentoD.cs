@@ -74,7 +74,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros.Remessa.Lote1
         /// <summary>
         /// Trailing filler padded with spaces to complete the record.
         /// </summary>
-        [FieldFixedLength(132)]
+        [FieldFixedLength(138)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
     }
