@@ -37,10 +37,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros.Remessa.Lote2
         public string CodigoDoRegistroOpcional = "52";
 
         /// <summary>
-        /// Three digits wide here, whereas the movement type in the other segments is one digit.
+        /// One digit wide here, as is the movement type in the other segments.
         /// </summary>
         [CampoObrigatorio]
-        [FieldFixedLength(3)]
+        [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int TipoDeMovimento;
 
@@ -48,7 +48,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros.Remessa.Lote2
         [FieldAlign(AlignMode.Left, ' ')]
         public string Cnab;
 
-        [FieldFixedLength(2)]
+        [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos1;
 
