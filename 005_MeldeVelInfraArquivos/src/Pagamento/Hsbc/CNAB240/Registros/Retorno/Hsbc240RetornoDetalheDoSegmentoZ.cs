@@ -47,7 +47,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros.Retorno
         [FieldAlign(AlignMode.Right, '0')]
         public string AutenticacaoBanco;
 
-        [FieldFixedLength(115)]
+        [FieldFixedLength(98)]
         [FieldAlign(AlignMode.Left)]
         public string Brancos1;
     }
