@@ -121,7 +121,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros.Retorno
         [FieldAlign(AlignMode.Left, '0')]
         public string TipoArquivo;
 
-        [FieldFixedLength(10)]
+        [FieldFixedLength(13)]
         [FieldAlign(AlignMode.Left)]
         public string UsoDobanco;
 
