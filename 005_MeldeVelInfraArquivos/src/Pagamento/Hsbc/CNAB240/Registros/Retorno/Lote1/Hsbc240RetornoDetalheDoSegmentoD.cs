@@ -75,7 +75,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240.Registros.Retorno.Lote1
         [FieldAlign(AlignMode.Right, '0')]
         public string NrAutenticacaoBancaria;
 
-        [FieldFixedLength(107)]
+        [FieldFixedLength(113)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
     }
