@@ -132,7 +132,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 return true;
             }
 
-            if (SeForSegmentoJ(recordString))
+            if (SeForSegmentoJ(recordString) && !SeForSegmentoJ52(recordString))
             {
                 type = typeof (Hsbc269Cnab240DetalheSegmentoJ);
                 return true;
