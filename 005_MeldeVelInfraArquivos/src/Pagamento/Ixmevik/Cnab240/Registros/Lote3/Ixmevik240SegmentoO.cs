@@ -67,9 +67,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote3
         public string DataDoPagamento;
 
         /// <summary>
-        /// 13 columns, narrower than the 15 used for Segment J amounts. Larger values do not fit.
+        /// 15 columns, the same width used for Segment J amounts.
         /// </summary>
-        [FieldFixedLength(13)]
+        [FieldFixedLength(15)]
         [FieldConverter(typeof(Conversores.TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorPago;
@@ -83,6 +83,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote3
         public string NossoNumero;
 
         [FieldFixedLength(68)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos1;
+
+        [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string OcorrenciasDeRetorno;
     }
