@@ -3,8 +3,8 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote3
 {
     /// <summary>
-    /// Trailer for the Segment O batch. Its amount field is 16 columns, versus 18 in the general
-    /// batch trailer.
+    /// Trailer for the Segment O batch. Its amount field is 18 columns, as in the general batch
+    /// trailer.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Ixmevik240TrailerDoLote3
@@ -30,9 +30,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240.Registros.Lote3
         public int TotalDaQuantidadeDeRegistrosDoLote;
 
         /// <summary>
-        /// Written and read through TwoDecimalsConverter in 16 columns.
+        /// Written and read through TwoDecimalsConverter in 18 columns.
         /// </summary>
-        [FieldFixedLength(16)]
+        [FieldFixedLength(18)]
         [FieldConverter(typeof(Conversores.TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal TotalValorPagos;
