@@ -429,9 +429,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
             continue;
           }
 
-          // Segment B reuses the sequence number of the segment A it follows, and the number
-          // advances only after the pair, so an A/B pair shares one sequence number.
-          var registroDeSegmentoB = this.ObterRegistroDeSegmentoB(headerDoLote, numeroSequencialDoLote, transacaoDePagamento);
+          // Segment B takes the sequence number after the segment A it follows, and the number
+          // advances again after the pair, so every record has its own sequence number.
+          var registroDeSegmentoB = this.ObterRegistroDeSegmentoB(headerDoLote, ++numeroSequencialDoLote, transacaoDePagamento);
 
           listaDeRegistros.Add(registroDeSegmentoB);
 
@@ -481,15 +481,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
 
           somatorioDeRegistrosDoLote += transacaoDePagamento.ValorDoPagamento;
 
-          // Same sequence rule as the transfer batches: an A/B pair shares one sequence number,
-          // and a lone A advances it by itself.
+          // Same sequence rule as the transfer batches: segment B takes the number after its
+          // segment A, and a lone A advances it by itself.
           if (transacaoDePagamento.NaoGerarSegmentoB)
           {
             numeroSequencialDoLote++;
             continue;
           }
 
-          var registroDeSegmentoB = this.ObterRegistroDeSegmentoB(headerDoLote, numeroSequencialDoLote, transacaoDePagamento);
+          var registroDeSegmentoB = this.ObterRegistroDeSegmentoB(headerDoLote, ++numeroSequencialDoLote, transacaoDePagamento);
 
           listaDeRegistros.Add(registroDeSegmentoB);
 
@@ -619,13 +619,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
           // formatting a three-y year still prints at least three digits, so the output length
           // depends on the year.
           var dataDeVencimentoFormatada = ExtensoesDeString.ConverteDataParaString(transacaoDePagamento.DataDeVencimento, "ddMMyyy");
-          // The amounts are invariant-culture decimals padded on the right with zeros, which
-          // changes the digits. Example: 12.5 becomes "12.500000000000".
-          var valorDoDocumento = transacaoDePagamento.ValorDoDocumento.ToString(CultureInfo.InvariantCulture).PadRight(15, '0');
-          var valorDoAbatimento = transacaoDePagamento.ValorDoAbatimento.ToString(CultureInfo.InvariantCulture).PadRight(15, '0');
-          var valorDoDesconto = transacaoDePagamento.ValorDoDesconto.ToString(CultureInfo.InvariantCulture).PadRight(15, '0');
-          var valorDeMora = transacaoDePagamento.ValorDaMora.ToString(CultureInfo.InvariantCulture).PadRight(15, '0');
-          var valorDaMulta = transacaoDePagamento.ValorDaMulta.ToString(CultureInfo.InvariantCulture).PadRight(15, '0');
+          // The amounts are invariant-culture decimals, always with a decimal point, padded on
+          // the right with zeros. Example: 12.5 becomes "12.500000000000".
+          var valorDoDocumento = FormatarValorComPontoDecimal(transacaoDePagamento.ValorDoDocumento).PadRight(15, '0');
+          var valorDoAbatimento = FormatarValorComPontoDecimal(transacaoDePagamento.ValorDoAbatimento).PadRight(15, '0');
+          var valorDoDesconto = FormatarValorComPontoDecimal(transacaoDePagamento.ValorDoDesconto).PadRight(15, '0');
+          var valorDeMora = FormatarValorComPontoDecimal(transacaoDePagamento.ValorDaMora).PadRight(15, '0');
+          var valorDaMulta = FormatarValorComPontoDecimal(transacaoDePagamento.ValorDaMulta).PadRight(15, '0');
           var numeroDoDocumento = transacaoDePagamento.NumeroDoDocumento.PadRight(15, ' ');
           var tipoDoDesconto = "0";
           return dataDeVencimentoFormatada + valorDoDocumento + valorDoAbatimento + valorDoDesconto + valorDeMora + valorDaMulta + numeroDoDocumento + tipoDoDesconto;
@@ -633,6 +633,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
         default :
           return transacaoDePagamento.Cedente.Endereco.RemovaAcentos().RemovaSimbolos().EmMaisculo();
       }
+    }
+
+    private static string FormatarValorComPontoDecimal(decimal valor)
+    {
+      var valorFormatado = valor.ToString(CultureInfo.InvariantCulture);
+      return valorFormatado.IndexOf('.') >= 0 ? valorFormatado : valorFormatado + ".";
     }
 
     private Ixmevik240SegmentoA ObterRegistroDeSegmentoCreditoContaCorrente(Ixmevik240HeaderDoLote headerDoLote, int numeroSequencialDoLote, TransacaoDePagamento transacaoDePagamento)
@@ -761,7 +767,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
     }
 
     /// <summary>
-    /// Clearing house "700" is used for DocD and "018" for both TED ownership variants; every other
+    /// Clearing house "700" is used for DOC forms and "018" for both TED ownership variants; every other
     /// form is left empty.
     /// </summary>
     private string ObterCamaraCompensadoraParaDocTed(TransacaoDePagamento transacaoDePagamento)
@@ -769,9 +775,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
       var modalidadeDePagtoConsolidado = ConverterParaLancamento(transacaoDePagamento.ModalidadeDePagamento, transacaoDePagamento.FormaDePagamentoBancoPadraoConsolidado);
       switch (modalidadeDePagtoConsolidado)
       {
-        // ConverterParaLancamento never returns DocD (DocCompe maps to
-        // TransferenciasOutrosBancos), so as written "700" is never produced.
+        // ConverterParaLancamento maps DocCompe to TransferenciasOutrosBancos, so that form
+        // also gets "700".
         case EnumFormaDePagamento.DocD:
+        case EnumFormaDePagamento.TransferenciasOutrosBancos:
           return "700";
         case EnumFormaDePagamento.TedOutroTitular:
         case EnumFormaDePagamento.TedMesmoTitutlar:
@@ -792,7 +799,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
         CodigoDeBarras = transacaoDePagamento.CodigoDeBarras.RemovaSimbolos().EmMaisculo(),
         NomeDaConcessionariaOuOrgao = transacaoDePagamento.Cedente.Nome.RemovaAcentos().RemovaSimbolos().EmMaisculo(),
         DataDoVencimento = ExtensoesDeString.ConverteDataParaString(transacaoDePagamento.DataDeVencimento, "ddMMyyyy"),
-        ValorPago = transacaoDePagamento.ValorDoDocumento,
+        ValorPago = transacaoDePagamento.ValorDoPagamento,
         DataDoPagamento = ExtensoesDeString.ConverteDataParaString(transacaoDePagamento.DataDePagamento, "ddMMyyyy"),
         SeuNumero =  transacaoDePagamento.SeuNumero
       };
