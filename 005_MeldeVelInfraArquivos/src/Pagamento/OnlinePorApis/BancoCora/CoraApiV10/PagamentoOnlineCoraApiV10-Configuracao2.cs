@@ -29,7 +29,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoCora.CoraApiV10
         /// pode conter Placeholders no formato {#PropriedaOrigem#}
         /// substituíveis pelos valores das propriedades correspondentes
         /// </summary>
-        public string UriToken { get { return "https://api.stage.cora.com.br/oauth/token"; } }
+        public string UriToken { get { return "https://api.cora.com.br/oauth/token"; } }
 
         /// <summary>
         /// URL do servidor (homologação) do controlador de serviço da API.
