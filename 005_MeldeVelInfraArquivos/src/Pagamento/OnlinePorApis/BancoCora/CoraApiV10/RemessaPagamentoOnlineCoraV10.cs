@@ -314,12 +314,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoCora.CoraApiV10
 
 		    // The query window runs from the day of the earliest created payment to the day of the
 		    // latest. For example, documents created on the 3rd and the 9th query from the 3rd to
-		    // the 9th. Ordering by the nullable creation date puts documents without a date first,
-		    // and .Value then requires that they have one.
-		    var primeira = docsBoleto.OrderBy(c => c.DataCriacaoPagamento).FirstOrDefault()?.DataCriacaoPagamento.Value
+		    // the 9th. Documents without a creation date are left out of the window.
+		    var primeira = docsBoleto.Where(c => c.DataCriacaoPagamento.HasValue).OrderBy(c => c.DataCriacaoPagamento).FirstOrDefault()?.DataCriacaoPagamento.Value
 			    .FirstHour();
-		    var ultima = docsBoleto.OrderBy(c => c.DataCriacaoPagamento).LastOrDefault()?.DataCriacaoPagamento.Value
+		    var ultima = docsBoleto.Where(c => c.DataCriacaoPagamento.HasValue).OrderBy(c => c.DataCriacaoPagamento).LastOrDefault()?.DataCriacaoPagamento.Value
 			    .FirstHour();
+		    if (primeira == null) return;
 		    // The status filter is not part of this dictionary. It is added per request in
 		    // ObterTransacaoBanco.
 		    var parametrosUrl = new Dictionary<string, object>
@@ -377,8 +377,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoCora.CoraApiV10
 
 		    // These are the same day-truncated window bounds as in the bank slip query, taken from
 		    // the earliest and latest creation date.
-		    var primeira = docsTransferenciaTed.OrderBy(c => c.DataCriacaoPagamento).FirstOrDefault()?.DataCriacaoPagamento.Value.FirstHour();
-		    var ultima = docsTransferenciaTed.OrderBy(c => c.DataCriacaoPagamento).LastOrDefault()?.DataCriacaoPagamento.Value.FirstHour();
+		    var primeira = docsTransferenciaTed.Where(c => c.DataCriacaoPagamento.HasValue).OrderBy(c => c.DataCriacaoPagamento).FirstOrDefault()?.DataCriacaoPagamento.Value.FirstHour();
+		    var ultima = docsTransferenciaTed.Where(c => c.DataCriacaoPagamento.HasValue).OrderBy(c => c.DataCriacaoPagamento).LastOrDefault()?.DataCriacaoPagamento.Value.FirstHour();
+		    if (primeira == null) return;
 		    var parametrosUrl = new Dictionary<string, object>
 		    {
 			    { "start", primeira.Value.ConverteDataParaString("yyyy-MM-dd") },
@@ -418,6 +419,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoCora.CoraApiV10
 						{
 							//Obter token sempre que necessario
 
+							PagamentoOnline.ValidadeToken = DateTime.MinValue;
 							var mensageToken = ObterEPreencherTokenSeNecessario();
 							if (string.IsNullOrEmpty(mensageToken))
 							{
@@ -800,6 +802,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoCora.CoraApiV10
 					//Caso seja erro de Token, refazer o processo
 					if (retornoErro.ErroToken)
 					{
+						PagamentoOnline.ValidadeToken = DateTime.MinValue;
 						var mensageToken = ObterEPreencherTokenSeNecessario();
 						if (string.IsNullOrEmpty(mensageToken))
 						{
