@@ -17,6 +17,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoItau.SisPagV10
     /// </summary>
     public class RemessaPagamentoOnlineItauV1 : BasePagamentoOnline
     {
+        private bool reenvioAposErroToken;
+
         public RemessaPagamentoOnlineItauV1()
         {
             this.ComunicadorWebService = new PagamentoOnlineItauComunicadorV1();
@@ -255,20 +257,28 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoItau.SisPagV10
 
                     break;
                 case RetornoErroSisPagItauV10 respostaErro:
-                    if (respostaErro.ErroToken)
+                    if (respostaErro.ErroToken && !this.reenvioAposErroToken)
                     {
-                        // The token is still considered valid until ValidadeToken passes, so after
-                        // a 401 this returns without renewing it, and the resend reuses the same
-                        // token. A second 401 repeats the loop with no limit.
+                        // The cached token is discarded so a new one is requested, and the request
+                        // is repeated once; a second 401 is recorded as an error.
+                        this.PagamentoOnline.Token = string.Empty;
                         var erroToken = this.ObterEPreencherTokenSeNecessario();
                         if (string.IsNullOrEmpty(erroToken))
                         {
                             PreencherDadosParaComunicacao(documentoPagamento);
 
-                            if (ehConsulta)
-                                ConsultarPagamento(objCorpo, documentoPagamento);
-                            else
-                                this.EnviarPagamento(objCorpo, documentoPagamento);
+                            this.reenvioAposErroToken = true;
+                            try
+                            {
+                                if (ehConsulta)
+                                    ConsultarPagamento(objCorpo, documentoPagamento);
+                                else
+                                    this.EnviarPagamento(objCorpo, documentoPagamento);
+                            }
+                            finally
+                            {
+                                this.reenvioAposErroToken = false;
+                            }
                         }
                         else
                         {
@@ -476,17 +486,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoItau.SisPagV10
 
         private void PreencherValor(JsonObject objCorpo, DocumentoPagamento documentoPagamento)
         {
-            var valor = FormatarValor(documentoPagamento.ValorPagamento, 2);
+            var valor = documentoPagamento.ValorPagamento.FormatarValor(2);
             objCorpo.Add("valor_pagamento", valor);
-        }
-        /// <summary>
-        /// Formats with the current culture's group and decimal separators and then swaps them.
-        /// Under pt-BR, 1234.5 becomes "1.234,50", which becomes "1234.50". Under a culture that
-        /// uses a dot as the decimal separator, the result is wrong.
-        /// </summary>
-        private static string FormatarValor(decimal valorPerc, int decimais = 2)
-        {
-            return valorPerc.ToString("n" + decimais).Replace(".", "").Replace(",", ".");
         }
 
         protected override object TestarComunicacaoComunicacao()
