@@ -8,7 +8,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.PelnoLor.CNAB240.Registros.Lote4
     /// add up to exactly 240 positions (3+4+1+5+1+1+1+80+80+2+6+2+14+16+9+2+1+2+10), and any width
     /// change must keep that total. Numeric-style fields are right-aligned and zero-filled, so a
     /// LoteDeServico of 7 is written as "0007". The two 80-position InformacaoComplementar fields
-    /// are right-aligned with spaces, so text shorter than 80 gets leading blanks; together they
+    /// are left-aligned with spaces, so text shorter than 80 gets trailing blanks; together they
     /// hold at most 160 characters of QR code text, and longer text must be split across them by
     /// the caller. DigitoDoLacreDoConectividadeSocial has no FieldAlign, so it takes FileHelpers'
     /// default left alignment with spaces. Null string fields come out as blanks or zeros according
@@ -91,7 +91,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.PelnoLor.CNAB240.Registros.Lote4
         /// Pix Copia e Cola e Texto imagem para impressão
         /// </summary>
         [FieldFixedLength(80)]
-        [FieldAlign(AlignMode.Right, ' ')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string InformacaoComplementar1;
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.PelnoLor.CNAB240.Registros.Lote4
         /// Pix Copia e Cola e Texto imagem para impressão
         /// </summary>
         [FieldFixedLength(80)]
-        [FieldAlign(AlignMode.Right, ' ')]
+        [FieldAlign(AlignMode.Left, ' ')]
         public string InformacaoComplementar2;
 
         /// <summary>
