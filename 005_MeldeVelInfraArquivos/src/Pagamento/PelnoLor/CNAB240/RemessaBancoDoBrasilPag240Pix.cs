@@ -1248,7 +1248,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.PelnoLor.CNAB240
                 IdentificadorDeTributo = transacaoDePagamento.IdentificadorFgts,
                 CodigoDaReceitaDoTributo = transacaoDePagamento.CodigoDaReceita,
                 TipoDeIdentificacaoDoContribuinte = ObterTipoDeInscricaoContribuinteTributos(ContaCorrente.Sacado.TipoDeInscricao).ToString(),
-                IdentificacaoDoContribuinte = ObterTipoDeInscricaoContribuinteTributos(ContaCorrente.Sacado.TipoDeInscricao).ToString(),
+                IdentificacaoDoContribuinte = ContaCorrente.Sacado.CnpjCpf?.RemovaAcentos().RemovaEspacos().RemovaSimbolos(),
                 CampoIdentificadorFgts = transacaoDePagamento.IdentificadorFgts
             };
 
