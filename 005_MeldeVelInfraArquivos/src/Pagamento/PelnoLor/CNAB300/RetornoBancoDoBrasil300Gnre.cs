@@ -130,9 +130,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.PelnoLor.CNAB300
         {
             foreach (var registroG in listaDeRegistrosG)
             {
-                // Leading zeros are trimmed before parsing as ddMMyyyy, so an all-zero date
-                // becomes an empty string; the code below treats DateTime.MinValue as "no date".
-                var dataDePagamento = registroG.DataPagamento.TrimStart('0').ConverteStringParaData("ddMMyyyy");
+                // Parsed as ddMMyyyy; an all-zero date does not parse, and the code below
+                // treats DateTime.MinValue as "no date".
+                var dataDePagamento = registroG.DataPagamento.ConverteStringParaData("ddMMyyyy");
                 // Uses the debited amount when it is positive; otherwise falls back to the
                 // document total.
                 var valorDoPagamento = registroG.ValorDebito > 0 ? registroG.ValorDebito : registroG.ValorTotal;
