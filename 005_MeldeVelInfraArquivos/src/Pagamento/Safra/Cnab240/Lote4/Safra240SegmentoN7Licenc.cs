@@ -141,7 +141,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote4
         /// The filler only occupies its columns. Shrinking or widening it moves
         /// OcorrenciasDeRetorno.
         /// </summary>
-        [FieldFixedLength(54)]
+        [FieldFixedLength(55)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
     
