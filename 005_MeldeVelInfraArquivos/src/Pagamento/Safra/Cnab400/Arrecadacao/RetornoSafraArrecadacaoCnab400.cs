@@ -264,7 +264,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Arrecadacao
                     Cedente = new EntidadeBancaria{ Nome = gareIcmsImportacao.NomeOuRazaoSocialDoContribuinte },
                     SeuNumero = gareIcmsImportacao.NumeroControleCliente, 
                     ValorDoPagamento = gareIcmsImportacao.ValorTotalDePagamento,
-                    OcorrenciasDeRetorno = gareIcmsImportacao.MensagemOcorrencia.ListaDeStringsPorGroupDe(2),
+                    OcorrenciasDeRetorno = gareIcmsImportacao.CodigoOcorrencia.ListaDeStringsPorGroupDe(2),
                     FormaDePagamento = formaDePagamento, 
                     CodigoDeBarras = gareIcmsImportacao.CodigoDeBarras,
                     AutenticacaoDoPagamento = gareIcmsImportacao.NumeroDeControleSafra ?? "",
