@@ -26,10 +26,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Arrecadacao
         [FieldFixedLength(1)]
         public int CodigoDoMovimento; // 17
         /// <summary>
-        /// Left alignment with '0' pads on the right, so a short agency and account value is filled
-        /// with trailing zeros, not leading ones.
+        /// Right alignment with '0' pads on the left, so a short agency and account value is filled
+        /// with leading zeros, not trailing ones.
         /// </summary>
-        [FieldFixedLength(14), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(14), FieldAlign(AlignMode.Right, '0')]
         public string AgenciaEContaDaEmpresa; // 18 a 31
         [FieldFixedLength(30), FieldAlign(AlignMode.Left)]
         public string NomeDaEmpresa; // 32 a 61
