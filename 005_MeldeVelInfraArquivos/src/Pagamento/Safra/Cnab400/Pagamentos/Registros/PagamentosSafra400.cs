@@ -266,12 +266,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Pagamentos.Registros
     /// Describes the direct-debit slip detail line for payment orders. Its columns are identical to
     /// DdaSafra400RetornoDda, so both classes have to change together to keep the positions
     /// aligned. Unlike Safra400DetalhePagamentoBoleto, CodigoRegistro has no default, and the
-    /// caller must set it to "1". The declared widths sum to 399 because the 392-394 slot is 2
-    /// characters wide, which puts the sequence field at 393-398 as declared. On writing, each
+    /// caller must set it to "1". The declared widths sum to 400, with the 392-394 slot 3
+    /// characters wide, which puts the sequence field at 395-400 as declared. On writing, each
     /// DateTime field always produces a full date in its ddMMyy or ddMMyyyy format. The layout's
     /// zeroed dates for no discount or no negotiation cannot be produced from a DateTime.
-    /// CnpjCpfSacado is a decimal under a left-aligned, space-padded attribute, so the number is
-    /// written without leading zeros and padded with spaces on the right. The three 13-character
+    /// CnpjCpfSacado is a decimal under a right-aligned, zero-padded attribute, so the number is
+    /// written with its leading zeros padded back to 14 characters. The three 13-character
     /// money columns for value, interest and fine keep two implied decimal places, for example
     /// 1500.00 becomes 0000000150000.
     /// </summary>
@@ -460,7 +460,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Pagamentos.Registros
 		//251 a 264
 		//CPF Do Cliente onde foi emitido o boleto
 		[FieldFixedLength(14)]
-		[FieldAlign(AlignMode.Left, ' ')]
+		[FieldAlign(AlignMode.Right, '0')]
 		public decimal CnpjCpfSacado;
 		
 		//265 a 280
@@ -544,7 +544,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Pagamentos.Registros
 		
 		//392 a 394
 		//e uso exclusivo Banco
-		[FieldFixedLength(2)]
+		[FieldFixedLength(3)]
 		[FieldAlign(AlignMode.Left, ' ')]
 		public string Brancos5;
 		
