@@ -404,7 +404,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Pagamentos
 
         private decimal ObterTotalJurosMora()
         {
-            return this.ContaCorrente.ListaDePagamentos.Sum(c => c.ValorDaMulta);
+            return this.ContaCorrente.ListaDePagamentos.Sum(c => c.ValorDaMora);
         }
 
         private decimal ObterTotalAbatimento()
