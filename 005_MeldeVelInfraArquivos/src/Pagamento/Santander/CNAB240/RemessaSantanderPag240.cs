@@ -1363,6 +1363,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Santander.CNAB240
 			switch (modalidadeDePagamento)
 			{
 				case EnumModalidadesDePagamentoGenerico.CreditoEmContaCorrente:
+				case EnumModalidadesDePagamentoGenerico.CreditoEmContaRealTime:
 				case EnumModalidadesDePagamentoGenerico.CreditoEmContaPoupanca:
 				case EnumModalidadesDePagamentoGenerico.ChequeDeOrdemDePagamento:
 				case EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição:
