@@ -687,13 +687,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Santander.CNAB240
                 DetalhesDeRegistroN1(listaDeRegitrosN1, listaDeRegitrosZ, contaCorrente);
             }
 
-            // From here on, the N variants do not get the batch header's occurrence codes
-            // appended. Only N1 receives them in this method.
+            // From here on, the N variants also get the batch header's occurrence codes
+            // appended, as N1 does.
             foreach (var headersDosLote in headerDosLotesDeServicoV30)
             {
                 var listaDeRegitrosN2 =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoN2(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
+                listaDeRegitrosN2.ForEach(s => s.OcorrenciasParaRetorno += headersDosLote.Ocorrencias.Trim());
                 var listaDeRegitrosZ =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoZ(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
@@ -705,6 +706,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Santander.CNAB240
                 var listaDeRegitrosN3 =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoN3(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
+                listaDeRegitrosN3.ForEach(s => s.OcorrenciasParaRetorno += headersDosLote.Ocorrencias.Trim());
                 var listaDeRegitrosZ =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoZ(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
@@ -716,6 +718,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Santander.CNAB240
                 var listaDeRegitrosN4 =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoN4(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
+                listaDeRegitrosN4.ForEach(s => s.OcorrenciasParaRetorno += headersDosLote.Ocorrencias.Trim());
                 var listaDeRegitrosZ =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoZ(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
@@ -727,6 +730,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Santander.CNAB240
                 var listaDeRegitrosN5 =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoN5(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
+                listaDeRegitrosN5.ForEach(s => s.OcorrenciasParaRetorno += headersDosLote.Ocorrencias.Trim());
                 var listaDeRegitrosZ =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoZ(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
@@ -738,6 +742,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Santander.CNAB240
                 var listaDeRegitrosN6 =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoN6(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
+                listaDeRegitrosN6.ForEach(s => s.OcorrenciasParaRetorno += headersDosLote.Ocorrencias.Trim());
                 var listaDeRegitrosZ =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoZ(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
@@ -749,6 +754,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Santander.CNAB240
                 var listaDeRegitrosN7 =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoN7(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
+                listaDeRegitrosN7.ForEach(s => s.OcorrenciasParaRetorno += headersDosLote.Ocorrencias.Trim());
                 var listaDeRegitrosZ =
                     SantanderPag240ListaDetalhe.ObterDetalheSegmentoZ(listaDeRegistrosDoArquivoDeRetorno,
                         headersDosLote.LoteDeServico);
