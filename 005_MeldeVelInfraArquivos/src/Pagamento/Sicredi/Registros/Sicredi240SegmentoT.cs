@@ -159,7 +159,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros
         /// <summary>
         /// Tamanho: 1 posições: 105 a 105
         /// </summary> 
-        [FieldFixedLength(005)]
+        [FieldFixedLength(001)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string AgenciaCobrancaDigito;
 
