@@ -14,7 +14,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros
     /// DataOcorrencia and DataEfetivaDoCredito are DateTime fields parsed with "ddMMyyyy". A return
     /// line that leaves either column blank or zeroed fails conversion instead of producing an
     /// empty date. CodigoOcorrenciaSacado is a four-digit int, zero-padded. DataOcorrenciaSacado is
-    /// held as a 14-column string, not a date, so no date parsing applies to it. The "748", "3" and
+    /// held as an 8-column string, not a date, so no date parsing applies to it. The "748", "3" and
     /// "U" defaults are written on new instances unless a caller overwrites them.
     /// </summary>
     [FixedLengthRecord]
@@ -157,14 +157,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros
         public int CodigoOcorrenciaSacado;
 
         /// <summary>
-        /// Tamanho: 14 posições: 158 a 171
+        /// Tamanho: 8 posições: 158 a 165
         /// </summary> 
-        [FieldFixedLength(014)]
+        [FieldFixedLength(008)]
         [FieldAlign(AlignMode.Right, '0')]
         public string DataOcorrenciaSacado;
 
         /// <summary>
-        /// Tamanho: 15 posições: 172 a 186
+        /// Tamanho: 15 posições: 166 a 180
         /// </summary> 
         [FieldFixedLength(015)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
@@ -172,28 +172,28 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi.Registros
         public decimal ValorDaOcorrenciaSacado;
 
         /// <summary>
-        /// Tamanho: 30 posições: 187 a 216
+        /// Tamanho: 30 posições: 181 a 210
         /// </summary> 
         [FieldFixedLength(030)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string ComplementoOcorrencia;
 
         /// <summary>
-        /// Tamanho: 3 posições: 217 a 219
+        /// Tamanho: 3 posições: 211 a 213
         /// </summary> 
         [FieldFixedLength(003)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string CodigoBancoCorrespondencia;
 
         /// <summary>
-        /// Tamanho: 20 posições: 220 a 239
+        /// Tamanho: 20 posições: 214 a 233
         /// </summary> 
         [FieldFixedLength(020)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string NossoNumeroBancoCorrespondente;
 
         /// <summary>
-        /// Tamanho: 7 posições: 240 a 246
+        /// Tamanho: 7 posições: 234 a 240
         /// </summary> 
         [FieldFixedLength(007)]
         [FieldAlign(AlignMode.Left, ' ')]
