@@ -997,7 +997,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                 AgenciaFavorecidoDigito = transacaoDePagamento.ContaFavorecido.DigitoVerificadorDaAgencia,
                 ContaFavorecido = transacaoDePagamento.ContaFavorecido.NumeroDaConta,
                 ContaFavorecidoDigito = transacaoDePagamento.ContaFavorecido.DigitoVerificadorDaConta,
-                ContaFavorecidoDigitoAgenciaEConta = ContaCorrente.NumeroDaConta.DigitoVerificadorDaAgenciaEConta,
+                ContaFavorecidoDigitoAgenciaEConta = transacaoDePagamento.ContaFavorecido
+                    .DigitoVerificadorDaAgenciaEConta,
                 Camara = "009",
                 FinalidadeDoc = ObterFinalidadeDoc(transacaoDePagamento),
                 FinalidadeTed = ObterFinalidadeTed(transacaoDePagamento),
