@@ -49,10 +49,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros.Lote4
         [FieldFixedLength(6)] public DateTime Referencia;
         [FieldFixedLength(13)] [FieldAlign(AlignMode.Right, '0')] public string NumeroDaParcela;
         /// <summary>
-        /// The amounts from here on do not share one width: 15, 15, 14, 14. Keep each as declared.
+        /// The amounts from here on do not share one width: 15, 14, 14. Keep each as declared.
+        /// ValorJuros is kept as a member but is not part of the file layout.
         /// </summary>
         [FieldFixedLength(15)] [FieldAlign(AlignMode.Right, '0')] [FieldConverter(typeof(TwoDecimalsConverter))] public decimal ValorDaReceita = 0;
-        [FieldFixedLength(15)] [FieldAlign(AlignMode.Right, '0')] [FieldConverter(typeof(TwoDecimalsConverter))] public decimal ValorJuros = 0;
+        [FieldHidden] public decimal ValorJuros = 0;
         [FieldFixedLength(14)] [FieldAlign(AlignMode.Right, '0')] [FieldConverter(typeof(TwoDecimalsConverter))] public decimal ValorMulta = 0;
         [FieldFixedLength(14)] [FieldAlign(AlignMode.Right, '0')] [FieldConverter(typeof(TwoDecimalsConverter))] public decimal ValorDeJuros = 0;
         /// <summary>
