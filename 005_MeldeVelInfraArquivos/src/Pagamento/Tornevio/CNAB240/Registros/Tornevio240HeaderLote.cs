@@ -101,7 +101,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240.Registros
         public string Endereco; 
 
         [FieldFixedLength(05)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Numero; 
 
         [FieldFixedLength(15)]
