@@ -992,7 +992,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
             }
         }
         /// <summary>
-        /// Modalities not listed throw. Credit and cheque use 0, DOC uses 700, and both TED kinds
+        /// Modalities not listed throw. Credit, cheque and payment orders use 0, DOC uses 700, and both TED kinds
         /// use 18.
         /// </summary>
         private int ObterCodigoDaCamaraCompensacao(EnumModalidadesDePagamentoGenerico modalidadeDePagamento)
@@ -1000,8 +1000,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
             switch (modalidadeDePagamento)
             {
                 case EnumModalidadesDePagamentoGenerico.CreditoEmContaCorrente:
+                case EnumModalidadesDePagamentoGenerico.CreditoEmContaRealTime:
                 case EnumModalidadesDePagamentoGenerico.CreditoEmContaPoupanca:
                 case EnumModalidadesDePagamentoGenerico.ChequeDeOrdemDePagamento:
+                case EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição:
                     return 0;
                 case EnumModalidadesDePagamentoGenerico.DocCompe:
                     return 700;
