@@ -341,9 +341,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
             foreach (var registroN1Gps in listaRegitroGps)
             {
                 // Pairs the GPS line with the first Z in this batch whose sequence number is
-                // greater than its own. The Z list comes in sorted ascending by sequence, so this
-                // is the nearest following Z. Returns null when none follows.
-                var registroZ = listaDeRegitrosZ.FirstOrDefault(c => c.NumeroSequencialDoRegistroDoLote > registroN1Gps.NumeroSequencialDoRegistro);
+                // greater than its own and that comes before the next GPS line. The Z list comes in
+                // sorted ascending by sequence, so this is the nearest following Z. Returns null
+                // when none follows.
+                var registroZ = listaDeRegitrosZ.FirstOrDefault(c => c.NumeroSequencialDoRegistroDoLote > registroN1Gps.NumeroSequencialDoRegistro && !listaRegitroGps.Any(g => g.NumeroSequencialDoRegistro > registroN1Gps.NumeroSequencialDoRegistro && g.NumeroSequencialDoRegistro < c.NumeroSequencialDoRegistroDoLote));
                 // The null-forgiving operator only silences the compiler. A null Z still reaches
                 // the builder, whose ?. access leaves authentication and protocol empty.
                 contaCorrente.ListaDePagamentos.Add(ObterTransacaoDePagamentoRegistroN1Gps(registroN1Gps, registroZ!));
@@ -380,9 +381,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
         {
             foreach (var registroN in listaDeRegitrosN)
             {
-                // Same pairing rule as for GPS: the nearest Z after this line within the batch. If
-                // two N lines sit before one Z, both get that same Z.
-                var registroZ = listaDeRegitrosZ.FirstOrDefault(c => c.NumeroSequencialDoRegistroDoLote > registroN.NumeroSequencialDoRegistro);
+                // Same pairing rule as for GPS: the nearest Z after this line within the batch and
+                // before the next N line. If two N lines sit before one Z, only the second gets it.
+                var registroZ = listaDeRegitrosZ.FirstOrDefault(c => c.NumeroSequencialDoRegistroDoLote > registroN.NumeroSequencialDoRegistro && !listaDeRegitrosN.Any(n => n.NumeroSequencialDoRegistro > registroN.NumeroSequencialDoRegistro && n.NumeroSequencialDoRegistro < c.NumeroSequencialDoRegistroDoLote));
                 contaCorrente.ListaDePagamentos.Add(ObterTransacaoDePagamentoRegistroN(registroN, registroZ!));
             }
         }
@@ -409,9 +410,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
         {
             foreach (var registroJ in listaDeRegitrosJ)
             {
-                // Nearest following Z within the batch. For example, J at sequence 3 and Z records
-                // at 2, 4 and 6 give the Z at 4.
-                var registroZ = listaDeRegitrosZ.FirstOrDefault(c => c.NumeroSequencialDoRegistroDoLote > registroJ.NumeroSequencialDoRegistroNoLote);
+                // Nearest following Z within the batch, before the next J. For example, J at
+                // sequence 3 and Z records at 2, 4 and 6 give the Z at 4.
+                var registroZ = listaDeRegitrosZ.FirstOrDefault(c => c.NumeroSequencialDoRegistroDoLote > registroJ.NumeroSequencialDoRegistroNoLote && !listaDeRegitrosJ.Any(j => j.NumeroSequencialDoRegistroNoLote > registroJ.NumeroSequencialDoRegistroNoLote && j.NumeroSequencialDoRegistroNoLote < c.NumeroSequencialDoRegistroDoLote));
                 contaCorrente.ListaDePagamentos.Add(ObterTransacaoDePagamentoRegistroJ(registroJ, registroZ!));
             }
         }
@@ -438,9 +439,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
         {
             foreach (var segmentoO in listaDeRegitrosO)
             {
-                // Nearest following Z within the batch, matched by sequence number only, not by
-                // segment kind.
-                var registroZ = listaDeRegitrosZ.FirstOrDefault(c => c.NumeroSequencialDoRegistroDoLote > segmentoO.NumeroSequencialDoRegistroDoLote);
+                // Nearest following Z within the batch and before the next O, matched by sequence
+                // number only, not by segment kind.
+                var registroZ = listaDeRegitrosZ.FirstOrDefault(c => c.NumeroSequencialDoRegistroDoLote > segmentoO.NumeroSequencialDoRegistroDoLote && !listaDeRegitrosO.Any(o => o.NumeroSequencialDoRegistroDoLote > segmentoO.NumeroSequencialDoRegistroDoLote && o.NumeroSequencialDoRegistroDoLote < c.NumeroSequencialDoRegistroDoLote));
                 contaCorrente.ListaDePagamentos.Add(ObterTransacaoDePagamentoRegistroK(segmentoO, registroZ!));
             }
         }
@@ -471,9 +472,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
         {
             foreach (Tornevio240SegmentoA registroA in listaDeRegistrosA)
             {
-                // B is looked up as the first B after this A in the same batch, sorted by
-                // sequence. With A at 1, B at 2 and A at 3, the second A gets no B (null) unless a
-                // later B exists.
+                // B is looked up as the first B after this A in the same batch and before the next
+                // A, sorted by sequence. With A at 1, B at 2 and A at 3, the second A gets no B
+                // (null).
                 Tornevio240SegmentoB registroB = BuscarDetalheSegmentoB(listaDeRegistrosDoArquivoDeRetorno, registroA.LoteDeServico, registroA.NumeroSequencialDoRegistroNoLote);
                 // Z is searched independently of B, so it is the first Z after the A's own
                 // sequence number, not after its B.
@@ -504,10 +505,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
                 result.Cedente = ObterEntidadeBancaria(registroB);
                 result.DataDeVencimento = registroB.DataDeVencimento;
                 result.ValorDaMora = registroB.ValorDaMora;
-                result.ValorDaMulta = registroB.ValorDaMora;
-                result.ValorDoAbatimento = registroB.ValorDaMora;
-                result.ValorDoDocumento = registroB.ValorDaMora;
-                result.ValorDoDesconto = registroB.ValorDaMora;
+                result.ValorDaMulta = registroB.ValorDaMulta;
+                result.ValorDoAbatimento = registroB.ValorDoAbatimento;
+                result.ValorDoDocumento = registroB.ValorDoDocumento;
+                result.ValorDoDesconto = registroB.ValorDoDesconto;
             }
             return result;
         }
@@ -571,9 +572,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
         {
 
             // Sorted ascending so FirstOrDefault returns the B nearest after the given sequence
-            // number.
+            // number, and before the next A.
             var retorno = BuscarDetalheSegmento<Tornevio240SegmentoB>(listaDeDetalhesSegmento).OrderBy(c => c.NumeroSequencialDoRegistroNoLote);
-            var x = retorno.Where(c => c.LoteDeServico == loteDeServico && c.NumeroSequencialDoRegistroNoLote > numeroDaSequenciaDoA).FirstOrDefault();
+            var proximoA = BuscarDetalheSegmentoA(listaDeDetalhesSegmento, loteDeServico).Where(c => c.NumeroSequencialDoRegistroNoLote > numeroDaSequenciaDoA).Select(c => (int?)c.NumeroSequencialDoRegistroNoLote).Min();
+            var x = retorno.Where(c => c.LoteDeServico == loteDeServico && c.NumeroSequencialDoRegistroNoLote > numeroDaSequenciaDoA && (proximoA == null || c.NumeroSequencialDoRegistroNoLote < proximoA)).FirstOrDefault();
 
             return x;
         }
@@ -581,9 +583,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
         public static Tornevio240SegmentoZ BuscarDetalheSegmentoZ(object[] listaDeDetalhesSegmento, int loteDeServico, int numeroDaSequenciaDoBouA)
         {
             // Same nearest-following rule as for B: sorted by sequence, first one in this batch
-            // with a greater sequence number.
+            // with a greater sequence number and before the next segment A of the batch.
             var retorno = BuscarDetalheSegmento<Tornevio240SegmentoZ>(listaDeDetalhesSegmento).OrderBy(c => c.NumeroSequencialDoRegistroDoLote);
-            var x = retorno.Where(c => c.LoteDeServico == loteDeServico && c.NumeroSequencialDoRegistroDoLote > numeroDaSequenciaDoBouA).FirstOrDefault();
+            var proximoA = BuscarDetalheSegmentoA(listaDeDetalhesSegmento, loteDeServico).Where(c => c.NumeroSequencialDoRegistroNoLote > numeroDaSequenciaDoBouA).Select(c => (int?)c.NumeroSequencialDoRegistroNoLote).Min();
+            var x = retorno.Where(c => c.LoteDeServico == loteDeServico && c.NumeroSequencialDoRegistroDoLote > numeroDaSequenciaDoBouA && (proximoA == null || c.NumeroSequencialDoRegistroDoLote < proximoA)).FirstOrDefault();
             return x;
         }
 
