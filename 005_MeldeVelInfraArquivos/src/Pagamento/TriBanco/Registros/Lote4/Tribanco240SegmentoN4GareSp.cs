@@ -141,10 +141,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco.Registros.Lote4
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDaReceita;
 
-        [FieldFixedLength(15)]
-        [FieldConverter(typeof(TwoDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public decimal ValorJuros;
+        public decimal ValorJuros
+        {
+            get { return ValorDeJuros; }
+            set { ValorDeJuros = value; }
+        }
 
         [FieldFixedLength(14)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
