@@ -563,7 +563,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
                 EnumModalidadesDePagamentoGenerico.TedCip,
                 EnumModalidadesDePagamentoGenerico.TedStr,
                 EnumModalidadesDePagamentoGenerico.ChequeDeOrdemDePagamento,
-                EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição,
                 EnumModalidadesDePagamentoGenerico.CartaoSalario,
                 EnumModalidadesDePagamentoGenerico.OrdemDePagamentoDeAcerto,
                 EnumModalidadesDePagamentoGenerico.CreditoEmContaRealTime
@@ -890,7 +889,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
                 CodigoDeBarras = transacaoDePagamento.CodigoDeBarras.RemovaSimbolos().EmMaisculo(),
                 NomeDaConcessionariaOuOrgao = transacaoDePagamento.Cedente.Nome.RemovaAcentos().EmMaisculo(),
                 DataDoVencimento = transacaoDePagamento.DataDeVencimento,
-                ValorAPagar = transacaoDePagamento.ValorDoDocumento,
+                ValorAPagar = transacaoDePagamento.ValorDoPagamento,
                 DataDoPagamento = transacaoDePagamento.DataDePagamento,
                 NumeroDocAtribuidoPelaEmpresa = transacaoDePagamento.SeuNumero,
             };
