@@ -235,7 +235,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
         public Dictionary<string, int> ObterSituacaoDasOcorrencias()
         {
             var lista = new Dictionary<string, int>();
-            // Only "00" and "03" count as paid, and only "BD" and "BE" count as scheduled. Every
+            // Only "00" and "03" count as paid, and only "BD", "BE" and "5A" count as scheduled. Every
             // other code here, including "BF" and the success messages "BN" to "BQ", is mapped to
             // rejected.
             lista.Add("00", SituacaoDaOcorrenciaEnum.Liquidado.To<int>());
@@ -271,7 +271,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
             lista.Add("BA", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
             lista.Add("BB", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
             lista.Add("BC", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
-            // "BD" and "BE" are the only codes mapped to scheduled, while "BF", which sits between
+            // "BD" and "BE" are mapped to scheduled, while "BF", which sits between
             // them in the text table, is mapped to rejected.
             lista.Add("BD", SituacaoDaOcorrenciaEnum.Agendado.To<int>());
             lista.Add("BE", SituacaoDaOcorrenciaEnum.Agendado.To<int>());
@@ -354,9 +354,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
             // mapped to rejected like the other Z codes.
             lista.Add("ZC", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
             lista.Add("ZD", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
-            // "5A" reads as scheduled under a debit list in its text, but it is mapped to
-            // rejected, the same as the other "5" list codes.
-            lista.Add("5A", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
+            // "5A" reads as scheduled under a debit list in its text, and it is mapped to
+            // scheduled, unlike the other "5" list codes.
+            lista.Add("5A", SituacaoDaOcorrenciaEnum.Agendado.To<int>());
             lista.Add("5B", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
             lista.Add("5C", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
             lista.Add("5D", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>());
