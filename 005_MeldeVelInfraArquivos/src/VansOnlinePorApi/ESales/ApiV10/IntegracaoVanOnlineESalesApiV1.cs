@@ -28,8 +28,8 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.ESales.ApiV10
         /// Production and test use the same registration URL. Only the token URL changes with the
         /// environment.
         /// </summary>
-        public string UriRegistro => "http://edi.vangateway.example/partner-sample/api/v1/integration/file";
-        public string UriRegistroTeste => "http://edi.vangateway.example/partner-sample/api/v1/integration/file";
+        public string UriRegistro => "https://edi.vangateway.example/partner-sample/api/v1/integration/file";
+        public string UriRegistroTeste => "https://edi.vangateway.example/partner-sample/api/v1/integration/file";
 
         //Dados do Token
         public bool ExibirToken => true;
