@@ -100,6 +100,7 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.Nexxera.SkylineV10
         {
             foreach (var arquivoVan in ArquivosVan)
             {
+                PreencherDadosParaComunicacao();
                 var uriMetodo = "api/v1/requests/upload";
                 ComunicadorWebService.Identificador = EnumTipoRequisicaoVanNexxera.SolicitarUpload.To<int>().ToString();
                 var responseAutorizacao = (IRestResponse)ComunicadorWebService.ExecutarRequisicao(Method.POST, arquivoVan.FilePath, uriMetodo);
@@ -239,7 +240,7 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.Nexxera.SkylineV10
 
         /// <summary>
         /// Downloads one authorized file, saves it under the template's folder and adds a new entry
-        /// for it to ArquivosVan. The template itself receives the HTTP error, if there is one.
+        /// for it to ArquivosVan. The new entry receives the HTTP error, if there is one.
         /// </summary>
         private void RealizarDownloadDoArquivo(ArquivoVan arquivoVan, RetornoSucessoVanNexxeraV10 arquivoParabaixa, RequisicaoDowloadUploadVanNexxeraV10 requisicaoDownloads)
         {
@@ -283,8 +284,8 @@ namespace MeldeVel.Infra.Arquivos.VansOnlinePorApi.Nexxera.SkylineV10
 
             if (respostaErro != null)
             {
-                arquivoVan.ErroNoProcesso = true;
-                arquivoVan.MensagemErro = $"{respostaErro.ErroCodigo}-{respostaErro.message}";
+                arquivoVanSalvo.ErroNoProcesso = true;
+                arquivoVanSalvo.MensagemErro = $"{respostaErro.ErroCodigo}-{respostaErro.message}";
             }
             else
             {
