@@ -30,7 +30,9 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.VindiV1
         {
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             var client = new RestClient(Path.Combine(WsBaseUri, complementoUrl??""));
-            var request = new RestRequest {Method = Method.GET, RequestFormat = DataFormat.Json};
+            var request = new RestRequest {Method = method, RequestFormat = DataFormat.Json};
+            if (corpo != null)
+                request.AddJsonBody(corpo);
             IRestResponse response = client.Execute(request);
             return response;
         }
