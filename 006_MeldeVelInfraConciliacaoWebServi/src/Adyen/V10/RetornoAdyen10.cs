@@ -102,6 +102,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Adyen.V10
                 var filial = movimento.NumeroDaFilial.RemovaSimbolos();
                 var tipoOperacao = ObterTipoOperacao(movimento, numeroDeParcelas);
                 string statusTransacao = "2";
+                var dataDebitoCredito = dataDoPagamento;
                 // Bruto is taken from the net credit column and liquido from the gross credit
                 // column, so later fields use the two crossed: ValorVenda gets the gross credit
                 // amount and ValorLiquido gets the net one.
@@ -120,7 +121,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Adyen.V10
                     bruto = liquido;
                     // Reversal entries always take their debit/credit date from the event date,
                     // overriding the payout date read from the trailer line.
-                    dataDoPagamento = dataPagamento.ConverteStringParaData("yyyyMMdd");
+                    dataDebitoCredito = dataPagamento.ConverteStringParaData("yyyyMMdd");
                 }
 
 
@@ -132,12 +133,11 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Adyen.V10
                 // The percentage is only computed when liquido is positive; zero or negative
                 // amounts give 0 and avoid dividing by zero.
                 decimal taxaPorcentual = (liquido > 0 ? (taxa / liquido) * 100 : 0);
-                // When the trailer line gave no payout date, the event date is used. After a
-                // reversal sets this variable it keeps that value for the following records, since
-                // it is declared outside the loop.
-                if (dataDoPagamento == DateTime.MinValue)
+                // When the trailer line gave no payout date, the event date is used. The value
+                // applies only to the current record, since it is declared inside the loop.
+                if (dataDebitoCredito == DateTime.MinValue)
                 {
-                    dataDoPagamento = dataPagamento.ConverteStringParaData("yyyyMMdd");
+                    dataDebitoCredito = dataPagamento.ConverteStringParaData("yyyyMMdd");
                 }
                 TransacaoDeCartao transacaoDeCartao = new TransacaoDeCartao
                 {
@@ -160,7 +160,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Adyen.V10
                     Bandeira = bandeira,
                     DataProcessamento = dataPagamento.ConverteStringParaData("yyyyMMdd"),
                     DataVencimento = dataPagamento.ConverteStringParaData("yyyyMMdd"),
-                    DataDebitoCredito = dataDoPagamento,
+                    DataDebitoCredito = dataDebitoCredito,
                     TipoDeCaptura = LayoutDeConciliacaoDeCartao.ObterTipoDeCaptura()?.FirstOrDefault()?.Codigo,
                     Produto = produto,
                     MotivoAjuste = string.Empty,
