@@ -63,10 +63,10 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.BancoRendim
                 var valorLiquido =  movimento.ValorTotalPagar.RemovaSimbolos().ConvertTo2Decimal();
                 var valorVenda = movimento.ValorTotal;
                 // The discount is the gross sale minus the net amount, for example 100.00 - 97.50
-                // = 2.50, which is 2.5 percent. A zero ValorTotal makes the percentage divide by
+                // = 2.50, which is 2.5 percent. A zero ValorTotal gives a percentage of
                 // zero.
                 var valorDesconto = valorVenda - valorLiquido;
-                var percentualDesconto = (valorDesconto / valorVenda) * 100;
+                var percentualDesconto = valorVenda != 0 ? (valorDesconto / valorVenda) * 100 : 0;
                 // The discount is spread over the instalments, so 2.50 over 2 instalments records
                 // 1.25.
                 if (numeroDeParcelas > 0)
