@@ -51,11 +51,11 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Braspag {
         ReferenceDate = Convert.ToDateTime(WsParams.FirstOrDefault(x => x.Key.Equals("DataReferencia")).Value)
       };
 
-      // A new client is built per call over a NetTcpBinding with transport security plus message
-      // credentials, pointed at WsBaseUri.
+      // A new client is built per call over a BasicHttpBinding with transport security,
+      // pointed at WsBaseUri.
       var client =
         new WebServiceBraspag.ReconciliationFilesWebServiceSoapClient(
-          new NetTcpBinding(SecurityMode.TransportWithMessageCredential), new EndpointAddress(WsBaseUri));
+          new BasicHttpBinding(BasicHttpSecurityMode.Transport), new EndpointAddress(WsBaseUri));
       // Blocks on the async call, so this method stays synchronous for its callers.
       var getExportedFileV2Response = client.GetExportedFileV2Async(getExportedFileV2Request).ConfigureAwait(true).GetAwaiter().GetResult();
 
