@@ -47,13 +47,14 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Braspag {
       foreach (var transaction in conciliadorV2.ConciliatedTransactions) {
 
         foreach (var evento in transaction.AccountingEvents) {
-          // Drops an event when a transaction with the same NSU, installment and acquirer is
-          // already in the list. Only the first event per installment is kept, so a later event
-          // for that installment, such as a payment after its capture, is skipped.
+          // Drops an event when a transaction with the same NSU, installment, acquirer and
+          // operation type is already in the list. Only the first event per installment and
+          // operation type is kept, so a payment after its capture is still added.
           if (ConciliacaoDeCartao.TransacaoDeCartao.Exists(t =>
             t.NumeroDocNsu == transaction.AcquirerData.Nsu.ToString()
             && t.NumeroDaParacelaRv == evento.TransactionInstallment.ToString("00")
-            && t.Operadora == conciliadorV2.AcquirerId.ToString())) {
+            && t.Operadora == conciliadorV2.AcquirerId.ToString()
+            && t.TipoDeOperacao == ObterTipoDeOperacao(evento.Category, transaction.AcquirerData.CardTypeId))) {
             continue;
           }
 
