@@ -120,7 +120,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.EExtrato.Ve
                 {
                     DataProcessamento = dataVenda,
                     DataDebitoCredito = dataCredito,
-                    DataTransacaoCv = dataCredito,
+                    DataTransacaoCv = dataVenda,
                     DataRvRo = dataVenda,
                     DataVencimento = dataVenda,
                     TransacaoId = item.nsu,
@@ -172,9 +172,9 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.EExtrato.Ve
             {
                 var dataVenda = ObterDataFormatada(item.dataCreditoDebito, DateTime.MinValue);
 
-                // Only produto exactly "C" reads the credit column; the untrimmed compare here
-                // differs from the trimmed one below.
-                var valorLiquidoDaParcela = item.produto == "C" ? Convert.ToDecimal(EstencoesParaStrings.TrocarPontoPorVirgula(item.credito)) : Convert.ToDecimal(EstencoesParaStrings.TrocarPontoPorVirgula(item.debito));
+                // Only produto "C", ignoring surrounding spaces, reads the credit column; this
+                // trimmed compare matches the one below.
+                var valorLiquidoDaParcela = item.produto?.Trim() == "C" ? Convert.ToDecimal(EstencoesParaStrings.TrocarPontoPorVirgula(item.credito)) : Convert.ToDecimal(EstencoesParaStrings.TrocarPontoPorVirgula(item.debito));
 
                 var tipoDeOperacao = item.produto?.Trim() == "C"
                     ? TipoDeOperacao.Credito
