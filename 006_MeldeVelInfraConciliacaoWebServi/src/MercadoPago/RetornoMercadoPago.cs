@@ -64,8 +64,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.MercadoPago
                 DateTime dataConstavaNoPagamentoPreAprovado = registro.date_created
                     .Replace("T", " ").Replace("Z", "").To<DateTime>().Date;
                 var parcelas = (registro.installments?.Trim() ?? "1").To<int>();
-                // ValorVenda uses the full transaction amount, while the net and the fees below
-                // use the installment amount.
+                // ValorVenda uses the full transaction amount, as do the net and the fees below.
                 decimal valor = Math.Abs((registro.transaction_amount).ConvertTo2Decimal());
                 var identificador = registro?.accounts_info;
 
@@ -78,9 +77,9 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.MercadoPago
                 DateTime dataCriacao = registro.date_created.Replace("T", " ").Replace("Z", " ").To<DateTime>().Date;
 
 
-                // Gross value is one installment's amount; for example 300.00 in 3 installments
-                // gives 100.00 here.
-                decimal valorBruto = Math.Abs(registro.transaction_details.installment_amount.ConvertTo2Decimal());
+                // Gross value is the full transaction amount; for example 300.00 in 3 installments
+                // gives 300.00 here.
+                decimal valorBruto = Math.Abs(registro.transaction_amount.ConvertTo2Decimal());
 
                 decimal tarifasValores = 0.0M;
 
@@ -109,9 +108,9 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.MercadoPago
                 var bandeira = listaDeBandeiras.FirstOrDefault(x => x.CodigoExterno.Trim() == codigoExternoBandeira);
 
                 var tipoDebitoCerto = registro.payment_method.type ?? registro.operation_type ?? " ";
-                // CREDIT is always passed here, so only the cancellation branch of
-                // ObterTipoDeOperacao is reached and every type maps to a *_CANCELAMENTO value.
-                var tipoTransacaoTefEnum = ObterTipoDeOperacao(TipoDeConciliacao.CREDIT, tipoDebitoCerto, parcelas);
+                // DEBIT is passed here, so the sale branch of ObterTipoDeOperacao maps each
+                // payment type to its sale operation.
+                var tipoTransacaoTefEnum = ObterTipoDeOperacao(TipoDeConciliacao.DEBIT, tipoDebitoCerto, parcelas);
                 // "1" marks credit and "2" marks debit; only debit operations switch it.
                 var tipoDeTransacao = "1";
                 switch (tipoTransacaoTefEnum)
