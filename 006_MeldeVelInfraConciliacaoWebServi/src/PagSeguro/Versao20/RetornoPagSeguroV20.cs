@@ -93,8 +93,8 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagSeguro.V
                 decimal valorLiquidoPrimeiraParcela = parcelamentoPeloLojista ? valorLiquido : valorLiquido / quantidadeParcelas2;
                 decimal valorVendaDaParcela = parcelamentoPeloLojista ? valorVenda : valorVenda / quantidadeParcelas2;
                 decimal valorDescontoEmValor = valorVendaDaParcela - valorLiquidoPrimeiraParcela;
-                // This divides by zero when the total sale value is zero.
-                decimal valorDescontoPorcentagem = valorDescontoEmValor / valorVendaDaParcela * 100;
+                // A zero total sale value gives a zero percentage.
+                decimal valorDescontoPorcentagem = valorVendaDaParcela == Decimal.Zero ? Decimal.Zero : valorDescontoEmValor / valorVendaDaParcela * 100;
                 decimal valorTaxaAntecipacao = Convert.ToDecimal(movimento.taxa_antecipacao.TrocarPontoPorVirgula());
 
                 // The net amount is replaced by the per-instalment value only when it is positive.
@@ -164,7 +164,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagSeguro.V
                     ValorTaxaDeAntecipacao = valorTaxaAntecipacao,
                     ValorLiquido = valorLiquido,
                     ValorVenda = valorVenda,
-                    ValorLiquidoDemaisParcelas = numeroDaParcelaRvRO > 1 ? valorVendaDaParcela : Decimal.Zero,
+                    ValorLiquidoDemaisParcelas = numeroDaParcelaRvRO > 1 ? valorLiquidoPrimeiraParcela : Decimal.Zero,
                     ValorLiquidoParcela1 = numeroDaParcelaRvRO > 1 ? Decimal.Zero : valorLiquidoPrimeiraParcela,
                     ValorTaxaDeDesconto = valorDescontoEmValor,
                     PercentualTaxaDeDesconto = valorDescontoPorcentagem,
