@@ -126,7 +126,7 @@ public class RetornoPagarMe10 : BaseLeitorDeWebService
                 // The branch number is at most the last 15 characters of the trimmed recipient id.
                 // A 20-character id keeps characters 6 to 20; ids of 15 characters or fewer are
                 // used whole.
-                var recipienteIdSplit = (recipiente.id?.Trim() ?? " ").Length <= 15 ? recipiente.id?.Trim() ?? "" : recipiente.id?.Trim().Substring((recipiente.id?.Trim() ?? "").Length - 15, 15);
+                var recipienteIdSplit = (recipiente?.id?.Trim() ?? " ").Length <= 15 ? recipiente?.id?.Trim() ?? "" : recipiente?.id?.Trim().Substring((recipiente?.id?.Trim() ?? "").Length - 15, 15);
                 var filial = recipienteIdSplit;
                 // The card brand is preferred; if there is none, the payment method (for example
                 // "pix") is used as the brand code.
@@ -149,10 +149,10 @@ public class RetornoPagarMe10 : BaseLeitorDeWebService
                     ValorLiquido = valorLiquido,
                     ValorVenda = valorDaVenda,
                     NumeroDaParacelaRv = parcela.ToString("00"),
-                    NumeroDocNsu = transaction.nsu.Trim(),
+                    NumeroDocNsu = transaction.nsu?.Trim(),
                     NumeroAutorizacao = transaction.authorization_code,
-                    NumeroCv = transaction.nsu.Trim(),
-                    NumeroRvRo = (transaction.nsu.Trim() ?? "0").To<int>(),
+                    NumeroCv = transaction.nsu?.Trim(),
+                    NumeroRvRo = (transaction.nsu?.Trim() ?? "0").To<int>(),
                     NumeroFilial = filial,
                     ValorLiquidoDemaisParcelas = parcela != 1 ? valorLiquido : 0,
                     ValorLiquidoParcela1 = parcela == 1 ? valorLiquido : 0,
@@ -170,7 +170,7 @@ public class RetornoPagarMe10 : BaseLeitorDeWebService
                     StatusTransacao = "1",
                     ValorTaxaDeDesconto = taxaDeTransacao,
                     PercentualTaxaDeDesconto = percentualTaxaDesconto,
-                    ResumoId = transaction.nsu.Trim(),
+                    ResumoId = transaction.nsu?.Trim(),
                     Tid = transaction.tid,
                     TransacaoId = transaction.id,
                     TipoDeTransacao = tipoOperadoraSplit
@@ -257,7 +257,7 @@ public class RetornoPagarMe10 : BaseLeitorDeWebService
 
             // The percentage uses only the transaction fee, not the anticipation fee.
             var percentualTaxaDesconto = Math.Round((taxaDeTransacao / valorBrutoDaParcela) * 100, 2);
-            var recipienteIdSplit = (recipiente.id?.Trim() ?? " ").Length <= 15 ? recipiente.id?.Trim() ?? "" : recipiente.id?.Trim().Substring((recipiente.id?.Trim() ?? "").Length - 15, 15);
+            var recipienteIdSplit = (recipiente?.id?.Trim() ?? " ").Length <= 15 ? recipiente?.id?.Trim() ?? "" : recipiente?.id?.Trim().Substring((recipiente?.id?.Trim() ?? "").Length - 15, 15);
             var filial = recipienteIdSplit;
             // The payment method is preferred, then the movement type; a single space is the last
             // resort, which will not match a trimmed brand code.
