@@ -144,12 +144,12 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5
                     // Fee as a percentage of the payable amount, rounded to 2 places. For example,
                     // 3.50 / 100.00 * 100 = 3.50.
                     var percentualDeTaxaDeDesconto = Math.Round(taxa / valorDeVenda * 100, 2);
-                    var numeroDocNsu = cobranca.last_transaction.acquirer_nsu.Trim();
+                    var numeroDocNsu = cobranca.last_transaction.acquirer_nsu?.Trim();
                     // Keeps at most the last 15 characters of the trimmed recipient id. A
                     // 20-character id drops its first 5 characters, and a missing id gives an
                     // empty string.
                     var numeroFilial = (recebedor?.id?.Trim() ?? " ").Length <= 15 ? recebedor?.id?.Trim() ?? "" : recebedor?.id?.Trim().Substring((recebedor?.id?.Trim() ?? "").Length - 15, 15);
-                    var codigoExternoBandeira = cobranca.last_transaction.card.brand ?? cobranca.last_transaction.operation_type ?? "";
+                    var codigoExternoBandeira = cobranca.last_transaction.card?.brand ?? cobranca.last_transaction.operation_type ?? "";
                     // The brand is looked up by trimmed external code. When no match is found, the
                     // raw code is stored as Bandeira and Produto.
                     var bandeira = bandeiras.FirstOrDefault(x => x.CodigoExterno.Trim() == codigoExternoBandeira);
@@ -172,7 +172,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5
                         ValorLiquido = valorDeVendaL,
                         ValorVenda = valorDaVenda,
                         NumeroDaParacelaRv = parcela.ToString("00"),
-                        NumeroRvRo = cobranca.last_transaction.acquirer_nsu.Trim().To<int>(),
+                        NumeroRvRo = (cobranca.last_transaction.acquirer_nsu?.Trim()).To<int>(),
                         NumeroDocNsu = numeroDocNsu,
                         NumeroAutorizacao = cobranca.last_transaction.acquirer_auth_code,
                         NumeroCv = numeroDocNsu,
@@ -184,7 +184,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5
                         Bandeira = bandeira?.Codigo ?? codigoExternoBandeira?.Trim(),
                         DataProcessamento = createDateObject,
                         DataVencimento = dataDoPagamento,
-                        NumeroDoCartao = !string.IsNullOrEmpty(cobranca.last_transaction.card.first_six_digits)?(cobranca.last_transaction.card.first_six_digits+"*******"+cobranca.last_transaction.card.last_four_digits):string.Empty,
+                        NumeroDoCartao = !string.IsNullOrEmpty(cobranca.last_transaction.card?.first_six_digits)?(cobranca.last_transaction.card.first_six_digits+"*******"+cobranca.last_transaction.card.last_four_digits):string.Empty,
                         TipoDeCaptura = LayoutDeConciliacaoDeCartao.ObterTipoDeCaptura()?.FirstOrDefault()?.Codigo,
                         Produto = bandeira?.Codigo??codigoExternoBandeira?.Trim(),
                         MotivoAjuste = string.Empty,
@@ -193,7 +193,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5
                         StatusTransacao = "1",
                         ValorTaxaDeDesconto = taxa,
                         PercentualTaxaDeDesconto = percentualDeTaxaDeDesconto,
-                        ResumoId = cobranca.last_transaction.acquirer_nsu.Trim(),
+                        ResumoId = cobranca.last_transaction.acquirer_nsu?.Trim(),
                         Tid = cobranca.last_transaction.acquirer_tid,
                         TransacaoId = cobranca.id,
                         TipoDeTransacao = tipoDeTransacao
