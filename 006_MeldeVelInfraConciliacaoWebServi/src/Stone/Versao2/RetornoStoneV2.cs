@@ -312,7 +312,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stone.Versa
             switch (tipoDeVenda)
             {
                 case ModalidadeDeVendaEnum.Debito:
-                    return TipoDeOperacao.Ted;
+                    return TipoDeOperacao.VendaDebito;
 
                 case ModalidadeDeVendaEnum.Credito:
                     // Credit is plain Credito only for the AvistaLoja plan. Any other plan is
