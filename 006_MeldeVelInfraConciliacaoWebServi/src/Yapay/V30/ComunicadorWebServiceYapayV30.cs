@@ -113,7 +113,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Yapay.V30
 				DataExepricaoToken = autoAuthorization?.AccessTokenExpiration?.Text,
 				TokenAtualizacao = autoAuthorization?.RefreshToken,
 				DataExpriracaoTokenAtualizacao = autoAuthorization?.RefreshTokenExpiration?.Text,
-				ErroToken = authorization.MessageResponse.Message.ToLower().Equals("error"),
+				ErroToken = authorization?.MessageResponse?.Message?.ToLower().Equals("error") == true,
 				Mensagens = erro == null ? new List<string>() : new List<string> { $"{erro.Code} - {erro.Message}" }
 			};
 
