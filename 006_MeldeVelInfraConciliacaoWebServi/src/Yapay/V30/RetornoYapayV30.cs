@@ -390,7 +390,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Yapay.V30
                 case System.Net.HttpStatusCode.Unauthorized:
                     // On 401 it gets a new token, stores the access and refresh values, and
                     // repeats the same request. A non-token result is thrown as the error message.
-                    var retorno = ObterOuAtualizarToken( string.IsNullOrEmpty( ConciliacaoDeCartao.WsChaveAutorizacaoEncryptedData ) );
+                    var retorno = ObterOuAtualizarToken( !string.IsNullOrEmpty( ConciliacaoDeCartao.WsChaveAutorizacaoEncryptedData ) );
                     var autorizacao = retorno as AutorizacaoCredenciamentoApi;
                     if (autorizacao != null)
                     {
@@ -431,9 +431,9 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Yapay.V30
             var fimDoPeriodo = new DateTime( ConciliacaoDeCartao.DataDeOperacao.Year,
                                              ConciliacaoDeCartao.DataDeOperacao.Month,
                                              ConciliacaoDeCartao.DataDeOperacao.Day,
-                                             0,
-                                             0,
-                                             0,
+                                             23,
+                                             59,
+                                             59,
                                              0,
                                              DateTimeKind.Utc )
                                     .ConverteDataEmSegundosUtcZona(DateTimeKind.Utc);
@@ -466,7 +466,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Yapay.V30
                     return conciliacoesRetornadas;
 
                 case System.Net.HttpStatusCode.Unauthorized:
-                    var retorno = ObterOuAtualizarToken( string.IsNullOrEmpty( ConciliacaoDeCartao.WsChaveAutorizacaoEncryptedData ) );
+                    var retorno = ObterOuAtualizarToken( !string.IsNullOrEmpty( ConciliacaoDeCartao.WsChaveAutorizacaoEncryptedData ) );
                     var autorizacao = retorno as AutorizacaoCredenciamentoApi;
                     if (autorizacao != null)
                     {
@@ -512,7 +512,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Yapay.V30
             {
                 ComunicadorWebService.WsApi = "v1/authorizations/refresh";
                 ComunicadorWebService.WsParams.Add( "access_token", ConciliacaoDeCartao.WsChaveAutorizacaoRawData );
-                ComunicadorWebService.WsParams.Add( "refresh token", ConciliacaoDeCartao.WsChaveAutorizacaoEncryptedData );
+                ComunicadorWebService.WsParams.Add( "refresh_token", ConciliacaoDeCartao.WsChaveAutorizacaoEncryptedData );
             }
             else
             {
