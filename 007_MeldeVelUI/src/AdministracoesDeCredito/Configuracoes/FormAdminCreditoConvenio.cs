@@ -123,12 +123,12 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Configuracoes
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// Opens the agreement settings screen; a null agreement is not handled here, since the
-        /// mode check dereferences Codigo before any control is filled.
+        /// Opens the agreement settings screen; with no agreement given, a new one is used, as the
+        /// list's "Novo" makes it, so the form opens in add mode.
         /// </summary>
         public FormAdminCreditoConvenio(ConvenioAdminCredito convenioAdminCredito = null)
         {
-            _convenioAdminCredito = convenioAdminCredito;
+            _convenioAdminCredito = convenioAdminCredito ?? this.Resolve<IServicoDeConvenioAdminCredito>().NovoConvenio();
 
             InitializeComponent();
 
