@@ -502,6 +502,8 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RetornosDeAdminCredito
                 // ShowDialog blocks until the progress form closes. The worker's
                 // RunWorkerCompleted handler reloads the open and validated grids.
                 statusProcess.ShowDialog(this);
+                if (excessao != null)
+                    throw excessao;
 
                 this.ShowSucessfullMessage("Operação realizada com sucesso.");
             }
