@@ -435,7 +435,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Scores
             try
             {
                 // Thrown only to be caught just below, so with no agreement selected the message
-                // goes to the status bar and _convenioSelecionado keeps its previous value.
+                // goes to the status bar and _convenioSelecionado is cleared.
                 if (cboConvenio.Selected is null) throw new Exception("Nenhum convênio selecionado!");
                 var convenioId = ((object?)cboConvenio.Selected?.Value ?? 0).To<int>();
                 _convenioSelecionado = _servicoDeConvenioAdminCredito!.ObterPor(convenioId);
@@ -445,6 +445,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Scores
             }
             catch (Exception ex)
             {
+                _convenioSelecionado = null;
                 ApplicationSAP.GetInstance().StatusBar(ex.Message);
             }
         }
