@@ -35,8 +35,9 @@ public class FormConsultaDeParceiroSemCadastro : Obberel.UI.Form
     private void FillControls()
     {
         // The grid is bound to the same list that paste and Limpar change. It is re-bound after
-        // each change so the grid shows the new rows.
+        // each change and its data refreshed so the grid shows the new rows.
         grdParceiro.DataSource = _listaDeRepositorioDeSelecao;
+        viewParceiro.RefreshData();
         viewParceiro.BestFitColumns();
     }
 
