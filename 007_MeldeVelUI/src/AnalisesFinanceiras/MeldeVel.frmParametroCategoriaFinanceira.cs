@@ -24,7 +24,7 @@ public class ListaDeSelecaoParametroCategoriaFinanceira : IListaDeSelecaoParamet
 
         // The trailing numbers are the column widths: 20 for the code and 100 for the name.
         colunas.Add(new CampoColuna().Para<CategoriaFinanceira, object>(c => c.Codigo, "Codigo", TipoDaColuna.Inteiro, 20));
-        colunas.Add(new CampoColuna().Para<CategoriaFinanceira, object>(c => c.Nome, "Nome", TipoDaColuna.Inteiro, 100));
+        colunas.Add(new CampoColuna().Para<CategoriaFinanceira, object>(c => c.Nome, "Nome", TipoDaColuna.Texto, 100));
 
         Colunas = colunas;
         CampoPadraoPesquisa = campoPadraoPesquisa;
