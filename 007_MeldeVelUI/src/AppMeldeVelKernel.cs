@@ -154,11 +154,13 @@ namespace MeldeVel.UI
         
         /// <summary>
         /// Drops the cached kernel, and the next read of Instance builds a new one with fresh
-        /// singletons. The old kernel is not disposed here, and anything already resolved from it
-        /// stays alive.
+        /// singletons, which the database layer then gets too. The old kernel is not disposed
+        /// here, and anything already resolved from it stays alive.
         /// </summary>
         public static void Invalidate()
         {
+            if (DefaultKernelBaseForDb.Instance == _kernel)
+                DefaultKernelBaseForDb.Instance = null;
             _kernel = null;
         }
 
@@ -179,9 +181,9 @@ namespace MeldeVel.UI
                         new ModuloDoBancoDeDadosUsandoLinqToDb(),
                         new ModuloPadraoParaFiltrosLinqToDb());
 
-                // The database layer gets the first kernel built and keeps it. After Invalidate
-                // and a rebuild, this check sees the old kernel is still set and does not replace
-                // it, so the database side goes on resolving from the earlier container.
+                // The database layer gets the first kernel built and keeps it. Invalidate clears
+                // it along with this kernel, so after a rebuild the database side resolves from
+                // the same container as the rest of the app.
                 if (DefaultKernelBaseForDb.Instance == null)
                     DefaultKernelBaseForDb.Instance = _kernel;
                 
@@ -530,8 +532,10 @@ namespace MeldeVel.UI
         {
             // The logger is named after the class that receives it, so log lines show which
             // service wrote them. When there is no injection target, such as a direct
-            // Get<ILogger>(), Target is null and null is passed as the type.
-            Bind<ILogger>().ToMethod(context => LogManager.GetCurrentClassLogger(context.Request.Target?.Type));
+            // Get<ILogger>(), Target is null and a logger for the current class is used.
+            Bind<ILogger>().ToMethod(context => context.Request.Target?.Member?.DeclaringType != null
+                ? LogManager.GetLogger(context.Request.Target.Member.DeclaringType.FullName)
+                : LogManager.GetCurrentClassLogger());
             Bind<ICriadorDeMenus>().To<CriadorDeMenus>();
             Bind<IMsgException>().To<MsgException>();
             // This maps IServiceProvider to the Microsoft.Extensions.DependencyInjection
