@@ -228,6 +228,7 @@ namespace MeldeVel.UI.CobrancaEletronica.AdministracoesDeAprovacao
                 _administracaoAprovacaoCobranca = this._servicoDeAdministracaoAprovacaoCobranca.ObterPor(_administracaoAprovacaoCobranca.Codigo);
                 PreencherControles();
                 this.grdAdmAprovadores.RefreshDataSource();
+                AtualizarStatusFormulario(BoFormMode.fm_OK_MODE);
             }
             catch (Exception ex)
             {
