@@ -115,17 +115,16 @@ public partial class FormAdministracaoDeAprovacaoCobrancaListar : Obberel.UI.For
             var admAprovacao = new AdministracaoAprovacaoCobranca();
 
             var formEditarAdmAprovacao = this.Resolve<FormAdministracaoDeAprovacaoCobrancaEditar>(
-                    new KeyValuePair<string, object>("AdministracaoDeAprovacaoCobranca", admAprovacao));
+                    new KeyValuePair<string, object>("administracaoAprovacaoCobranca", admAprovacao));
 
             if (formEditarAdmAprovacao.ShowDialog(this) == DialogResult.OK)
                 PreencherGridAdmAprovacao();
         }
         catch (Exception ex)
         {
-            // The exception is rethrown after logging, so unlike the other buttons no error box is
-            // shown here.
+            // The exception is logged and, like the other buttons, shown in an error box.
             Console.WriteLine(ex);
-            throw;
+            ShowMessageError(ex, false);
         }
     }
 
