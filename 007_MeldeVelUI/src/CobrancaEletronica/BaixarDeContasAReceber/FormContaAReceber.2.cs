@@ -95,9 +95,6 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
         {
             try
             {
-                // With nothing selected yet, this returns before the database is set on the
-                // argument.
-                if (sboProjetoArg.ObjetoSelecionado == null) return;
                 if (string.IsNullOrEmpty(_empresaLocalSelecionada.BancoDeDados))
                 {
                     // PararExecucao is set before throwing so the list does not open. The
