@@ -395,9 +395,6 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
         {
             try
             {
-                if(parceiroArg.ObjetoSelecionado == null)
-                    return;
-
                 if (_empresaLocalLogada.BancoDeDados == null)
                 {
                     // PararExecucao is set before the throw, so the lookup is not opened without a
