@@ -42,6 +42,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios {
     }
 
     private void CriarSetaLaranjaParaContasRecber(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
+      try {
       // Returns when no row is focused, for example when the history is empty.
       if (!viewBoeHist.IsValidRowHandle(viewBoeHist.FocusedRowHandle)) return;
       var boletoDeCobrancaHistorico = viewBoeHist.GetRow(viewBoeHist.FocusedRowHandle) as BoletoDeCobrancaHistorico;
@@ -62,6 +63,10 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios {
       };
 
       Application.GetInstance().PeformLinkedButton(this, linkedButtonEventArgs);
+      }
+      catch (Exception exception) {
+        ShowMessageError(exception, false);
+      }
     }
 
     private void FormatarGridBoletoHistorico() {
