@@ -81,7 +81,6 @@ namespace MeldeVel.UI.CobrancaEletronica.BoletosBancarios
         {
             try
             {
-                if (projetoArgs.ObjetoSelecionado == null) return;
                 // Projects are listed from the selected company's database, which may differ from
                 // the logged-in one.
                 projetoArgs.BancoDeDados = _empresaLocalSelecionada.BancoDeDados;
