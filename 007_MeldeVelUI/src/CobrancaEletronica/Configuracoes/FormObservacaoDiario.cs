@@ -88,7 +88,7 @@ namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
                 // If rendering throws, the error is shown, the dialog stays open and Template is
                 // left unchanged.
                 var todasAsTemplates = this.Resolve<ITodasAsTemplateDeString>();
-                var mensagem = todasAsTemplates.ObterTemplateDaString(_camposDiario, Template);
+                var mensagem = todasAsTemplates.ObterTemplateDaString(_camposDiario, templateEdit.Text);
                 sampleEdit.Text = mensagem;
 
                 PreencherClasse();
