@@ -38,9 +38,9 @@ namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
 
             cboSequenciaGerencial.SelectedValueChanged += (s, e) => AtualizarStatusFormulario();
 
-            // The stored sequence is selected by index search key, after the list has been
+            // The stored sequence is selected by value search key, after the list has been
             // refilled.
-            cboSequenciaGerencial.Select(_renegociacaoParametro.SequenciaGerencial, BoSearchKey.psk_Index);
+            cboSequenciaGerencial.Select(_renegociacaoParametro.SequenciaGerencial.ToString(), BoSearchKey.psk_ByValue);
         }
 
         private void AtualizarStatusFormulario()
