@@ -94,8 +94,8 @@ namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
         }
 
         /// <summary>
-        /// Errors are shown here and not rethrown, so cmdOK_Click still sets OK and closes the
-        /// dialog after a failure.
+        /// Errors are rethrown to cmdOK_Click, which shows them and keeps the dialog open after a
+        /// failure.
         /// </summary>
         void Save()
         {
@@ -119,9 +119,9 @@ namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
                         break;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ShowMessageError(ex);
+                throw;
             }
         }
 
