@@ -6,6 +6,7 @@ using System.Linq;
 using MeldeVel.Tests.BancoDeDados;
 using MeldeVel.UI;
 using MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber;
+using MeldeVel.UI.CobrancaEletronica.Configuracoes;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques;
 using MeldeVel.UI.ConciliacaoBancaria.Processamentos;
@@ -371,6 +372,28 @@ namespace MeldeVel.Tests.UI
             {
                 CultureInfo.CurrentCulture = cultura;
                 form.Close();
+            }
+        }
+
+        /// <summary>"Situação de Boleto": "Duplicar" on a status, the editor cancelled, leaves the listed status with its own code.</summary>
+        [Fact]
+        public void Situacao_de_boleto_duplicada_e_cancelada_guarda_o_codigo()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var lista = AppMeldeVelKernel.Instance.Get<FormSituacaoDeBoletoLista>();
+            try
+            {
+                lista.Show();
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(lista, "grdSituation");
+                var codigos = ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(s => (int)s.Id).ToList();
+                EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(lista, "ViewSituation").FocusedRowHandle = codigos.IndexOf(1);
+                EmpresaDasTelas.QuandoAbrir<FormSituacaoDeBoleto>(f => EmpresaDasTelas.Acionar(f, "cmdCancel_Click"));
+                EmpresaDasTelas.Acionar(lista, "cmdDuplicate_Click");
+                Assert.Equal(codigos.OrderBy(c => c), ((IEnumerable)grade.DataSource).Cast<dynamic>().Select(s => (int)s.Id).OrderBy(c => c));
+            }
+            finally
+            {
+                lista.Close();
             }
         }
     }

@@ -97,9 +97,15 @@ public class FormSituacaoDeBoletoLista : Obberel.UI.Form
         // Duplicating resets Id to default on the selected row object itself, so the grid row
         // shows that change until the reload; the editor then runs in add mode so saving creates a
         // new status instead of overwriting the source.
+        var idOriginal = situacaoDeBoletoDeCobranca.Id;
         situacaoDeBoletoDeCobranca.Id = default;
         var formSituacaoDeBoletoEditor = new FormSituacaoDeBoleto(situacaoDeBoletoDeCobranca, BoFormMode.fmAdd);
-        if (formSituacaoDeBoletoEditor.ShowDialog(this) != DialogResult.OK) return;
+        if (formSituacaoDeBoletoEditor.ShowDialog(this) != DialogResult.OK)
+        {
+            situacaoDeBoletoDeCobranca.Id = idOriginal;
+            PreencherGridSituacao();
+            return;
+        }
         PreencherGridSituacao();
         ShowSucessfullMessage("Operação realizada com sucesso.");
     }
@@ -200,6 +206,8 @@ public class FormSituacaoDeBoletoLista : Obberel.UI.Form
     {
         try
         {
+            _permissao.TemPermisssao(Seguranca.CobrancaConfiguracaoSituacaoBoletoNovo, TipoDePermissaoEnum.Consulta);
+
             DuplicarSituacao();
         }
         catch (Exception err)
