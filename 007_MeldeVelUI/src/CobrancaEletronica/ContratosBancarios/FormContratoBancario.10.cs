@@ -288,6 +288,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 
         private void PreencherComboCertificadoDaEmpresa()
         {
+            cbCertificadoApi.ValidValues.Clear();
             cbCertificadoApi.Properties.Items.Clear();
             // The "0" placeholder is added before the certificates, so a contract without a
             // certificate still has an entry to select.
