@@ -207,9 +207,9 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
                 .ObterPor(bancoCodigo)
                 .OrderByDescending(x => x.Id);
 
-            // Only Properties.Items is cleared here, while entries are added through ValidValues;
-            // the VAN combo further up clears both, so with a second bank code the earlier entries
-            // may stay in the list.
+            // Both the ValidValues and Properties.Items are cleared, as in the VAN combo further up,
+            // so entries from an earlier bank code do not stay in the list.
+            cboCorrespondingBank.ValidValues.Clear();
             cboCorrespondingBank.Properties.Items.Clear();
 
             foreach (var correspondenteBancario in correspondenteBancarios)
