@@ -117,9 +117,9 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 
                 if (_contratoBancario.ContratoLayout.LayoutVerso != null && _contratoBancario.ContratoLayout.LayoutVerso.Length > 0)
                 {
-                    // The back-side file name is built by inserting "_Verso" before the dot, so
+                    // The back-side file name is built by inserting "_Verso" before the extension, so
                     // "layout.txt" becomes "layout_Verso.txt" next to the front file.
-                    var pathVerso = formSaveFile.FileName?.Replace(".","_Verso.");
+                    var pathVerso = formSaveFile.FileName == null ? null : Path.Combine(Path.GetDirectoryName(formSaveFile.FileName) ?? "", Path.GetFileNameWithoutExtension(formSaveFile.FileName) + "_Verso" + Path.GetExtension(formSaveFile.FileName));
                     if(pathVerso == null) return;
                     File.WriteAllText(pathVerso, new StreamReader(_contratoBancario.ContratoLayout.LayoutVersoStream).ReadToEnd(), Encoding.UTF8);
                     // The success message lists every file written, comma-separated. If only the
