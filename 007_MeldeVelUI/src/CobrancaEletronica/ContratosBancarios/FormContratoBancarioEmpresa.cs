@@ -372,11 +372,13 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 
                 txtCompany.EditValue = _empresaSelecioanda.Codigo;
                 txtCompanyName.EditValue = _empresaSelecioanda.NomeDaEmpresa;
-                // Write-off account and payment method are cleared because they were picked from
-                // the previous company's database. The discount account and the bank fields are
-                // left as they are.
+                // Write-off account, discount account and payment method are cleared because they
+                // were picked from the previous company's database. The bank fields are left as
+                // they are.
                 txtAccountDown.Text = string.Empty;
                 txtAccountDownName.Text = string.Empty;
+                txtAccountDiscount.Text = string.Empty;
+                txtAccountDiscountName.Text = string.Empty;
                 txtPaymentMethod.Text = string.Empty;
                 txtPayMethodName.Text = string.Empty;
            }
