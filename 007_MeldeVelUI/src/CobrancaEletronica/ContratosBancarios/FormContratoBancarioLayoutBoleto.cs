@@ -137,6 +137,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             }
             catch (Exception ex)
             {
+                this.DialogResult = System.Windows.Forms.DialogResult.None;
                 this.ShowMessageError(ex);
             }
         }
@@ -256,11 +257,11 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
         {
             try
             {
-                // The new query's Codigo is the list count plus one, so three queries give Codigo
-                // 4. It is added only if the query dialog returns OK.
+                // The new query's Codigo is the highest existing Codigo plus one, so codes 1, 2 and 3
+                // give Codigo 4. It is added only if the query dialog returns OK.
                 var contratoQuery = new ContratoBancarioQuery()
                 {
-                    Codigo = _contratoBancario.Querys.Count + 1,
+                    Codigo = _contratoBancario.Querys.Select(x => x.Codigo).DefaultIfEmpty(0).Max() + 1,
                     Habilitada = true
                 };
                 var frmQuery = new FormContratoBancarioQuery(_contratoBancario, contratoQuery, Obberel.UI.BoFormMode.fm_ADD_MODE);
@@ -293,7 +294,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
                 if (contratoQuery == null)
                 {
                     contratoQuery = new ContratoBancarioQuery();
-                    contratoQuery.Codigo = _contratoBancario.Querys.Count + 1;
+                    contratoQuery.Codigo = _contratoBancario.Querys.Select(x => x.Codigo).DefaultIfEmpty(0).Max() + 1;
                     contratoQuery.Habilitada = true;
                 }
 
@@ -342,9 +343,9 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
                 // duplicate.
                 this.PreencherClasse();
                 this._layoutSelecionado = this._layoutSelecionado.Copy2();
-                // The duplicate gets Codigo equal to the layout count plus one and becomes the
+                // The duplicate gets Codigo equal to the highest layout Codigo plus one and becomes the
                 // layout in edit. It is kept only in memory until OK saves the contract.
-                this._layoutSelecionado.Codigo = this._contratoBancario.LayoutsBoleto.Count + 1;
+                this._layoutSelecionado.Codigo = this._contratoBancario.LayoutsBoleto.Select(x => x.Codigo).DefaultIfEmpty(0).Max() + 1;
                 this._layoutSelecionado.NomeFormato = this._layoutSelecionado.NomeFormato + "_Copia";
                 this._formularioContratoBancarioLayouBoleto.PreencherTela(this._layoutSelecionado);
                 this._contratoBancario.LayoutsBoleto.Add(this._layoutSelecionado);
