@@ -123,7 +123,8 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             // Older field templates are rewritten into the current placeholder form before
             // parameters are extracted, and the converted text replaces the editor content.
             var queryStr = _todasAsTemplateDeString.ObterConversaoDeTemplateDeCamposAntigos(editMemoQuery.Text);
-            editMemoQuery.Text = queryStr;
+            if (queryStr != editMemoQuery.Text)
+                editMemoQuery.Text = queryStr;
             var result = _todasAsTemplateDeString.ObterParametrosDaQuery(queryStr);
             viewParam.Columns.Clear();
             if (result == null)
