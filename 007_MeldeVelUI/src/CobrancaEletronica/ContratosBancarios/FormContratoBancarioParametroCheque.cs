@@ -148,7 +148,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios {
         /// </summary>
         private void AntesDeSelecionarContaContabil(object arg1, ListaDeSelecaoEventArg<ContaContabilDoSap> contaArgs) {
             try {
-                if (contaArgs.ObjetoSelecionado == null)
+                if (contaArgs == null)
                     return;
 
                 // Without a company database there is nothing to search. PararExecucao is set
