@@ -70,12 +70,13 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             FormataControls();
 
             PreencherControles();
+            UpdateViewParam();
 
             this.cmdOK.Click += CmdOK_Click;
             this.cmdCancel.Click += CmdCancel_Click;
             this.cmdValidar.Click += CmdValidar_Click;
             // The handler is attached after the initial text is loaded, so loading the saved query
-            // neither changes the form mode nor rebuilds the parameter grid a second time.
+            // neither changes the form mode nor rebuilds the parameter grid through the handler.
             this.editMemoQuery.TextChanged += EditMemoQuery_EditValueChanged!;
 
             SetLbParamDisp();
@@ -203,7 +204,8 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
 
             // The editor text is replaced with the converted form of older field templates before
             // parameters are extracted from it.
-            editMemoQuery.Text = query;
+            if (editMemoQuery.Text != query)
+                editMemoQuery.Text = query;
 
             DataTable? TableParam = _todasAsTemplateDeString.ObterParametrosDaQuery(query);
 
