@@ -156,7 +156,8 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             // Old-style field templates are converted and written back to the editor before the
             // parameters are read, so the parameter grid always matches the converted text.
             var sql = _todasAsTemplateDeString.ObterConversaoDeTemplateDeCamposAntigos(editMemoQuery.Text);
-            editMemoQuery.Text = sql;
+            if (sql != editMemoQuery.Text)
+                editMemoQuery.Text = sql;
 
             var dataTable = _todasAsTemplateDeString.ObterParametrosDaQuery(sql);
 
@@ -262,9 +263,9 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
             try
             {
                 //Customizar O relatorio
-                PreencherClasse();
-
                 var dt = ValidarQuery();
+
+                PreencherClasse();
 
                 // The validated result table is passed in so the layout is built on the query's
                 // current columns.
