@@ -513,7 +513,8 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Remessas
                 // Both grids are reloaded because a processed batch moves from the open list to
                 // the processed list.
                 PreencherRemessa(remessa.ContratoId, CustodiaDeChequeRemessaStatusEnum.Aberto, viewRemessaAberta);
-                ShowSucessfullMessage("Operação realizada com sucesso.");
+                if (processado)
+                    ShowSucessfullMessage("Operação realizada com sucesso.");
                 PreencherRemessa(remessa.ContratoId, CustodiaDeChequeRemessaStatusEnum.Processado, viewRemessaProcessada);
             }
             catch (Exception ex)
