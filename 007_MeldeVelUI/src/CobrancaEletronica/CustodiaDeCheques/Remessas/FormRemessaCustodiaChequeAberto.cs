@@ -126,7 +126,7 @@ public class FormRemessaCustodiaChequeAberto : Obberel.UI.Form
 
         // Only a barcode edit fills in cheque data; edits to other columns, such as the pre-dated
         // flag, just trigger the refresh. The focused row is assumed to be the edited one.
-        if (e.Column.FieldName == nameof(CustodiaDeChequeRemessaCheque.CodigoDeBarraCheque))
+        if (e.Column.FieldName == nameof(CustodiaDeChequeRemessaCheque.CodigoDeBarraCheque) && e.Value != null)
             _servicoCustodiaDeChequeRemessa.PrencherDadosChequeComCodigoDeBarras(linhaSelecionada, e.Value.ToString());
 
         // Refreshes so data filled from the barcode shows at once and the row colour is redrawn.
