@@ -788,7 +788,6 @@ namespace MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Retornos
                 // ends.
                 progress.ShowDialog(this);
                 if (excessao != null) throw excessao;
-                _servicoCustodiaDeChequeRetorno.ValidarRetorno(retorno);
             }
             catch (System.Exception exception)
             {
