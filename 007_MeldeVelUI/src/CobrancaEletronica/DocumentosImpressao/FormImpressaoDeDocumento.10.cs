@@ -44,7 +44,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
             {
                 EmpresaLocal = this._empresaLocalSelecionada,
                 ParceiroCodigo = txtCardCodeLc.Text,
-                Projeto = this.projectEditLc.Text?.Trim() ?? parametroCobranca?.Projeto ?? "",
+                Projeto = string.IsNullOrWhiteSpace(this.projectEditLc.Text) ? (parametroCobranca?.Projeto ?? "") : this.projectEditLc.Text.Trim(),
                 Parametros = parametroCobranca ?? new ParametroCobranca(),
                 GrupoDoParceiro = (cboGrupoPnLcm.Selected?.Value ?? string.Empty).ToString(),
             };
