@@ -387,14 +387,16 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
                     return;
 
                 // This updates the shared company used by both tabs. Unlike the handler above, it
-                // does not reload payment methods or parameters.
+                // does not reload parameters.
                 _empresaLocalSelecionada = empresaArg.ObjetoSelecionado;
 
                 txtCodCompanyLc.EditValue = empresaArg.ObjetoSelecionado.Codigo;
                 txtCompanyNameLc.EditValue = empresaArg.ObjetoSelecionado.BancoDeDados;
 
-                txtCodCompanyLc.EditValue = empresaArg.ObjetoSelecionado.Codigo;
-                txtCompanyNameLc.EditValue = empresaArg.ObjetoSelecionado.BancoDeDados;
+                txtCodCompany.EditValue = empresaArg.ObjetoSelecionado.Codigo;
+                txtCompanyName.EditValue = empresaArg.ObjetoSelecionado.BancoDeDados;
+
+                PreencherFormasDePagamento();
             }
             catch (Exception ex)
             {
