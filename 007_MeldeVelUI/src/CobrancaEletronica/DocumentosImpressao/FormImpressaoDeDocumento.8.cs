@@ -124,8 +124,8 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
             if (!string.IsNullOrEmpty(txtDocDateEnd.Text))
             {
                 var date = Convert.ToDateTime(txtDocDateEnd.Text);
-                // This end date uses FirstHour, not LastHour like the document end date above.
-                filtro.DataLancamentoFinal = date.FirstHour();
+                // This end date uses LastHour, like the document end date above.
+                filtro.DataLancamentoFinal = date.LastHour();
             }
 
             var numeroSerial = txtSerial.EditValue.To<int>();
