@@ -33,7 +33,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 
     public FormSelecaoDeContratoBancario()
     {
-      FormaInitialize();
+      InitializeComponent();
     }
 
     public FormSelecaoDeContratoBancario(EmpresaLocal empresaLocal, List<int> empresaIds)
