@@ -15,8 +15,8 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
     public static class ExtensoesDeCombo
     {
         /// <summary>
-        /// Static cache keyed only by the item's unique id, shared across all forms; once an id is
-        /// cached, later calls return the same object even for another form.
+        /// Static cache keyed by the form's unique id together with the item's unique id, so each
+        /// form keeps its own cached objects.
         /// </summary>
         private static readonly Dictionary<string, object> _cachedObjects= new Dictionary<string, object>();
 
@@ -66,11 +66,12 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
         public static TT Specific<TT>(Form form, string uniqueId)
              where TT : class
         {
-            if (!_cachedObjects.TryGetValue(uniqueId, out object specific))
+            var chave = form.UniqueID + "|" + uniqueId;
+            if (!_cachedObjects.TryGetValue(chave, out object specific))
             {
                 var item = Item(form, uniqueId);
                 specific = item.Specific;
-                _cachedObjects.Add(uniqueId, specific);
+                _cachedObjects.Add(chave, specific);
             }
 
             var specificConvertido = specific as TT;
@@ -203,7 +204,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
 
 		public static void AtribuirElementoPorCoidgo(this ComboBox comboSimple, object codigo)
         {
-            comboSimple.Select(codigo.ToString());
+            comboSimple.Select(codigo.ToString(), BoSearchKey.psk_ByValue);
         }
 
         /// <summary>
