@@ -121,10 +121,10 @@ namespace MeldeVel.UI.CobrancaEletronica.Emails
             if (string.IsNullOrEmpty(textNumeroDeDias?.Text) || textNumeroDeDias?.Text == "-")
                 return;
 
-            // Only a negative value counts as the trigger here: despite the variable name, true
-            // means the day count is below zero, and then the recurring-send controls are hidden.
+            // A zero or negative value counts as the trigger here: despite the variable name, true
+            // means the day count is zero or below, and then the recurring-send controls are hidden.
             // For example 5 keeps them visible, while -3 hides them.
-            var isIntervaloEnvioRecorrenteValido = (textNumeroDeDias.EditValue ?? 0m).To<int>() < 0;
+            var isIntervaloEnvioRecorrenteValido = (textNumeroDeDias.EditValue ?? 0m).To<int>() <= 0;
 
             chkCobrancaRecorrente.Visible = txtDiasItervaloEnvioRecorrente.Visible = lbCobrancaRecorrenteDias.Visible = !isIntervaloEnvioRecorrenteValido;
 
