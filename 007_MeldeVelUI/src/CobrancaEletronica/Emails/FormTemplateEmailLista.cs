@@ -194,6 +194,8 @@ namespace MeldeVel.UI.CobrancaEletronica.Emails
         {
             try
             {
+                _permissao.TemPermisssao(Seguranca.CobrancaConfiguracaoTemplateEmailNovo, TipoDePermissaoEnum.Atribuicao,
+                                         true);
                 var templateEmail = ObterTemplateEmailSelecionado();
                 if (templateEmail == null) throw new Exception("Nenhum Template Selecionado!");
                 // The template is read again by code so the copy starts from the stored record,
