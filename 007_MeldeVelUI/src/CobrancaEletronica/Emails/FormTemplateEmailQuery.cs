@@ -411,7 +411,7 @@ namespace MeldeVel.UI.CobrancaEletronica.Emails
         {
             var query = editMemoQuery.Text;
 
-            if (query.Trim() == null)
+            if (string.IsNullOrWhiteSpace(query))
                 throw new Exception("Informe o sql para a Query");
 
             //Validar se todos os parametros informados na query sao possíveis
