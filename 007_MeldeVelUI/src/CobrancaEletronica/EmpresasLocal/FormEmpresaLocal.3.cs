@@ -110,20 +110,25 @@ namespace MeldeVel.UI.CobrancaEletronica.EmpresasLocal
 
 		private void btRemoverTemplate_Click(object sender, EventArgs e)
 		{
-			// This handler has no try/catch, so this exception and any service failure below leave
-			// the handler unhandled.
-			var template = ObterTemplateSelecionado();
-			if (template == null) throw new Exception("Nenhum Template Selecionado!");
+			try
+			{
+				var template = ObterTemplateSelecionado();
+				if (template == null) throw new Exception("Nenhum Template Selecionado!");
 
-			string mensagem = "Deseja Remover o Template Selecionado?";
-			if (MessageBox(mensagem, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+				string mensagem = "Deseja Remover o Template Selecionado?";
+				if (MessageBox(mensagem, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
 
-			// The link is removed on the server first. The in-memory list is only touched after
-			// that call returns.
-			_servicoDeTemplateEmail.RemoverTemplateVinculoEmprasaPor(template.Codigo, _empresaLocal.Codigo);
-			_templatesEmail.Remove(template);
-			viewtemplateEmail.RefreshData();
-			ShowSucessfullMessage("Operação realizada com sucesso.");
+				// The link is removed on the server first. The in-memory list is only touched after
+				// that call returns.
+				_servicoDeTemplateEmail.RemoverTemplateVinculoEmprasaPor(template.Codigo, _empresaLocal.Codigo);
+				_templatesEmail.Remove(template);
+				viewtemplateEmail.RefreshData();
+				ShowSucessfullMessage("Operação realizada com sucesso.");
+			}
+			catch (Exception ex)
+			{
+				ShowMessageError(ex);
+			}
 		}
 
 		private TemplateEmail ObterTemplateSelecionado()
