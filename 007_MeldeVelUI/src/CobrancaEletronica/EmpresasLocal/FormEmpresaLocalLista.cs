@@ -82,8 +82,6 @@ namespace MeldeVel.UI.CobrancaEletronica.EmpresasLocal
 
             // The database refresh button is shown only in the cloud environment.
             botaoAtualizar.Visible = _tipoDeAmbiente.AmbienteCloud;
-
-            botaoAtualizar.Click += AoClicarNoBotaoAtualizarBD;
         }
 
         private void PreencherGrid()
