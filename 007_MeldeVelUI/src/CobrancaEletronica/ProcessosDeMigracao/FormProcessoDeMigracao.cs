@@ -87,7 +87,8 @@ namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao
 
                 var form = ObterInstanciaDoProcesso(processo);
                 // An origin without a case above yields null, and then no migration screen opens.
-                form?.ShowDialog(this);
+                if (form == null || form.ShowDialog(this) == DialogResult.Cancel)
+                    return;
 
                 this.ShowSucessfullMessage("Operação realizada com sucesso.");
             }
