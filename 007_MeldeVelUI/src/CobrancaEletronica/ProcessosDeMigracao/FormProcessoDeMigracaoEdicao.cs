@@ -238,8 +238,8 @@ namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao
                 processoDeMigracao.Descricao = processoDeMigracao.BaixarBoletoSap
                     ? MensagemBankSyncBaixa
                     : MensagemBankSyncCancelar;
-                // This repaints every mapped control from the model, not only the description.
-                _processoDeMigracaoForm.PreencherTela(processoDeMigracao);
+                // Only the description control is repainted from the model.
+                edDescricao.EditValue = processoDeMigracao.Descricao;
             }
             catch (Exception exception)
             {
