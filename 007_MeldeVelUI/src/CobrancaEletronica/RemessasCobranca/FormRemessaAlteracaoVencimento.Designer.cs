@@ -60,7 +60,7 @@ namespace MeldeVel.UI.CobrancaEletronica.RemessasCobranca
             txtDueDate.Properties.AppearanceReadOnly.Options.UseTextOptions = true;
             txtDueDate.Properties.AppearanceReadOnly.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             txtDueDate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
-            txtDueDate.Properties.Mask.EditMask = "([012]?[1-9]|[123]0|31)/(0?[1-9]|1[012])/([123][0-9])?[0-9][0-9]";
+            txtDueDate.Properties.Mask.EditMask = "dd/MM/yyyy";
             txtDueDate.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.DateTimeAdvancingCaret;
             txtDueDate.Properties.Mask.ShowPlaceHolders = false;
             txtDueDate.Properties.Mask.UseMaskAsDisplayFormat = true;
