@@ -568,9 +568,9 @@ namespace MeldeVel.UI.CobrancaEletronica.RemessasCobranca
         private void HabilitaParaEdicaoColunaVencimentoDaParcela(RemessaCobranca remessaCobranca)
         {
             var contratoBancario = _servicoDeContratoBancario.ObterPor(remessaCobranca.ContratoId, true, false);
-            // The || stands outside the occurrence test. Any action on the contract that changes
-            // the rebate makes the due date editable, whatever its occurrence code.
-            var permiteEdicao = contratoBancario.AcoesDaRemessa.Any(c => (c.OcorrenciaCodigo == remessaCobranca.Ocorrencia && c.AlteraVencimento) || c.AlteraAbatimento);
+            // The due date is editable only when an action for this occurrence changes the due
+            // date or the rebate.
+            var permiteEdicao = contratoBancario.AcoesDaRemessa.Any(c => c.OcorrenciaCodigo == remessaCobranca.Ocorrencia && (c.AlteraVencimento || c.AlteraAbatimento));
             var pForEach = new List<string>
             {
                 "DataVencimento"                
