@@ -551,7 +551,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.BancoSantander.CNAB240
                     Instrucao1 = segmentoH?.Instrucao1 ?? null,
                     Instrucao2 = segmentoH?.Instrucao2 ?? null,
                     SacadorAvalistaTipoInscricao =  segmentoH?.TipoInscricaoSacadorAvalista.To<int>() ?? decimal.Zero.To<int>(),
-                    SacadorAvalistaNumeroInscricao = segmentoH?.NumeroInscricaoSacadorAvalista?.Substring(1, 14).ComoCnpj(),
+                    SacadorAvalistaNumeroInscricao = segmentoH?.TipoInscricaoSacadorAvalista == 1
+                        ? segmentoH.NumeroInscricaoSacadorAvalista?.TrimStart('0').PadLeft(11, '0').ComoCpf()
+                        : segmentoH?.NumeroInscricaoSacadorAvalista?.Substring(1, 14).ComoCnpj(),
                     SacadorAvalistaNome = segmentoH?.NomeSacadorAvalista ?? " "
                 });
             }
