@@ -386,8 +386,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.CNAB240
                                                                  segmentoH?.TipoInscricaoSacadorAvalista.To<int>() ??
                                                                  decimal.Zero.To<int>(),
                                                          SacadorAvalistaNumeroInscricao =
-                                                                 segmentoH?.NumeroInscricaoSacadorAvalista?.Substring(1, 14)
-                                                                         .ComoCnpj(),
+                                                                 segmentoH?.TipoInscricaoSacadorAvalista == 1
+                                                                         ? segmentoH.NumeroInscricaoSacadorAvalista?.TrimStart('0').PadLeft(11, '0').ComoCpf()
+                                                                         : segmentoH?.NumeroInscricaoSacadorAvalista?.Substring(1, 14)
+                                                                                 .ComoCnpj(),
                                                          SacadorAvalistaNome = segmentoH?.NomeSacadorAvalista ?? " "
                                                  });
             }
