@@ -210,7 +210,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Tribanco240
                 ddaArquivo.ListaDdaTransacao.Add(new DdaTransacao
                 {
                     EmpresaNome = headerV022.NomeDaEmpresa,
-                    EmpresaInscricao = headerV022.NumeroDaInscricaoDaEmpresa.Substring(0, 14).ComoCnpj(),
+                    EmpresaInscricao = headerV022.NumeroDaInscricaoDaEmpresa.Substring(1, 14).ComoCnpj(),
                     EmpresaCodigoConverio = headerV022.CodigoConvenioNoBanco,
                     EmpresaConta = new IdentificacaoDaContaCorrente
                     {
@@ -262,7 +262,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Tribanco240
                     Instrucao1 = segmentoH is null ? null : segmentoH.Informacao,
                     Instrucao2 = segmentoH is null ? null : segmentoH.Informacao,
                     SacadorAvalistaTipoInscricao = segmentoH is null ? 0 : segmentoH.TipoInscricaoSacadorAvalista,
-                    SacadorAvalistaNumeroInscricao = segmentoH is null ? null : segmentoH.NumeroInscricaoSacadorAvalista.Substring(1,14).ComoCnpj(),
+                    SacadorAvalistaNumeroInscricao = segmentoH is null ? null
+                        : segmentoH.TipoInscricaoSacadorAvalista == 1 ? segmentoH.NumeroInscricaoSacadorAvalista.TrimStart('0').PadLeft(11, '0').ComoCpf()
+                        : segmentoH.NumeroInscricaoSacadorAvalista.Substring(1,14).ComoCnpj(),
                     SacadorAvalistaNome = segmentoH is null ? null : segmentoH.NomeSacadorAvalista,
                 });
             }
