@@ -51,8 +51,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Tribanco240.Registros
         public int TipoDaInscricaoDaEmpresa;       //18 
 
         /// <summary>
-        /// The reader keeps only the first 14 of these 15 digits, Substring(0, 14), before
-        /// formatting them as a CNPJ.
+        /// The reader drops the leading pad digit and keeps the last 14 of these 15 digits,
+        /// Substring(1, 14), before formatting them as a CNPJ.
         /// </summary>
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
