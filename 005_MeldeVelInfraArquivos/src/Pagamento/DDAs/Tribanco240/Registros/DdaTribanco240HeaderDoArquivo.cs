@@ -39,7 +39,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Tribanco240.Registros
         public Int32 TipoDaInscricaoDaEmpresa;       // 018 
 
         /// <summary>
-        /// Only 14 digits here. The batch headers use 15, and the reader takes the first 14 of
+        /// Only 14 digits here. The batch headers use 15, and the reader takes the last 14 of
         /// those.
         /// </summary>
         [FieldFixedLength(14)]
