@@ -345,7 +345,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.Bradesco240
                                                      Instrucao2 = segmentoH?.Informacao,
                                                      SacadorAvalistaTipoInscricao = (segmentoH?.TipoInscricaoSacadorAvalista ?? "0").To<int>(),
                                                      SacadorAvalistaNumeroInscricao =
-                                                         segmentoH?.NumeroInscricaoSacadorAvalista.Substring(1, 14).ComoCnpj(),
+                                                         (segmentoH?.TipoInscricaoSacadorAvalista ?? "0").To<int>() == 1
+                                                             ? segmentoH.NumeroInscricaoSacadorAvalista.TrimStart('0').PadLeft(11, '0').ComoCpf()
+                                                             : segmentoH?.NumeroInscricaoSacadorAvalista.Substring(1, 14).ComoCnpj(),
                                                      SacadorAvalistaNome = segmentoH?.NomeSacadorAvalista
                                                  });
             }
