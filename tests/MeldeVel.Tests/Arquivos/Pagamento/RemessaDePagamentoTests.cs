@@ -28,6 +28,13 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             };
         }
 
+        private static EntidadeBancaria Favorecido() => new EntidadeBancaria
+        {
+            Nome = "FORNECEDOR EXEMPLO LTDA", CnpjCpf = "33.444.555/0001-99", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj,
+            Endereco = "RUA B", NumeroDoEndereco = "10", ComplementoDoEndereco = "SALA 1", BairroDoFavorecido = "CENTRO",
+            Cidade = "SAO PAULO", Cep = "01001-000", Uf = "SP"
+        };
+
         private static string[] Remessa(ContaCorrente conta)
         {
             var caminho = Path.Combine(Path.GetTempPath(), "pag_" + Guid.NewGuid().ToString("N") + ".txt");
@@ -88,6 +95,31 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             var segmentoN = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'N');
             Assert.Contains("GARE0001", segmentoN);
             Assert.Equal(5, linhas.Length);
+        }
+
+        [Fact]
+        public void Caixa_credito_em_conta_em_tempo_real_entra_no_lote_de_credito()
+        {
+            var conta = Conta("104_CNAB240", "104");
+            conta.ListaDePagamentos.Add(new TransacaoDePagamento
+            {
+                ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.CreditoEmContaRealTime,
+                TipoDePagamento = EnumTipoDePagamentoGenerico.Fornecedores,
+                TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
+                Cedente = Favorecido(),
+                ContaFavorecido = new IdentificacaoDaContaCorrente { CodigoDoBanco = "104", NumeroDaAgencia = "4321", NumeroDaConta = "98765", DigitoVerificadorDaConta = "2" },
+                SeuNumero = "PAG000123",
+                DataDeVencimento = new DateTime(2025, 3, 10),
+                DataDePagamento = new DateTime(2025, 3, 10),
+                ValorDoDocumento = 987.65m,
+                ValorDoPagamento = 987.65m
+            });
+
+            var linhas = Remessa(conta);
+
+            var segmentoA = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'A');
+            Assert.Equal("000", CnabTeste.Colunas(segmentoA, 18, 20));
         }
     }
 }
