@@ -121,5 +121,36 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             var segmentoA = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'A');
             Assert.Equal("000", CnabTeste.Colunas(segmentoA, 18, 20));
         }
+
+        [Fact]
+        public void Citibank_cada_transferencia_pix_sai_uma_so_vez_quando_as_formas_consolidadas_diferem()
+        {
+            var conta = Conta("745_CNAB240", "745");
+            conta.Sacado = Favorecido();
+            foreach (var (seuNumero, forma) in new[] { ("PIX0001", EnumFormaDePagamentoBancoPadraoConsolidado.PixTransferenciaOutroBanco), ("PIX0002", EnumFormaDePagamentoBancoPadraoConsolidado.NaoConfigurada) })
+                conta.ListaDePagamentos.Add(new TransacaoDePagamento
+                {
+                    ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.PixTransferenciaOutroBanco,
+                    FormaDePagamentoBancoPadraoConsolidado = forma,
+                    TipoDePagamento = EnumTipoDePagamentoGenerico.Fornecedores,
+                    TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                    CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
+                    NomeDoFavorecido = "FORNECEDOR EXEMPLO LTDA",
+                    Cedente = Favorecido(),
+                    ContaFavorecido = new IdentificacaoDaContaCorrente { CodigoDoBanco = "341", NumeroDaAgencia = "4321", NumeroDaConta = "98765", DigitoVerificadorDaConta = "2" },
+                    SeuNumero = seuNumero,
+                    DataDeVencimento = new DateTime(2025, 3, 10),
+                    DataDePagamento = new DateTime(2025, 3, 10),
+                    ValorDoDocumento = 100.00m,
+                    ValorDoPagamento = 100.00m
+                });
+
+            var linhas = Remessa(conta);
+
+            var segmentosA = linhas.Where(l => l.Length > 13 && l[7] == '3' && l[13] == 'A').ToList();
+            Assert.Equal(2, segmentosA.Count);
+            Assert.Single(segmentosA, l => l.Contains("PIX0001"));
+            Assert.Single(segmentosA, l => l.Contains("PIX0002"));
+        }
     }
 }
