@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Pagamento;
+using MeldeVel.Infra.Arquivos.Pagamento.Enums;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos.Pagamento
@@ -77,6 +79,48 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             Assert.Equal(2, conta.ListaDePagamentos.Count);
             Assert.Equal("", conta.ListaDePagamentos[0].AutenticacaoDoPagamento);
             Assert.Equal("AUTENTICACAO0002", conta.ListaDePagamentos[1].AutenticacaoDoPagamento.Trim());
+        }
+
+        [Fact]
+        public void Caixa_CNAB240_le_o_segmento_A_que_vem_sem_segmento_B()
+        {
+            var remessa = new ContaCorrente
+            {
+                LayoutDePagamento = "104_CNAB240", CodigoDoBanco = "104", NumeroDoConvenio = "12345", NumeroDaRemessa = 3,
+                DataEHoraDaRemessa = new DateTime(2025, 3, 5, 10, 30, 0),
+                Sacado = new EntidadeBancaria { Nome = "EMPRESA TESTE LTDA", CnpjCpf = "11.222.333/0001-81", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj },
+                NumeroDaConta = new IdentificacaoDaContaCorrente { CodigoDoBanco = "104", NumeroDaAgencia = "1234", NumeroDaConta = "56789", DigitoVerificadorDaConta = "0" }
+            };
+            foreach (var (seuNumero, valor) in new[] { ("PAG0001", 100.00m), ("PAG0002", 200.00m) })
+                remessa.ListaDePagamentos.Add(new TransacaoDePagamento
+                {
+                    ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.CreditoEmContaCorrente,
+                    TipoDePagamento = EnumTipoDePagamentoGenerico.Fornecedores,
+                    TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                    CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
+                    Cedente = new EntidadeBancaria { Nome = "FORNECEDOR EXEMPLO LTDA", CnpjCpf = "33.444.555/0001-99", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj,
+                        Endereco = "RUA B", NumeroDoEndereco = "10", ComplementoDoEndereco = "SALA 1", BairroDoFavorecido = "CENTRO", Cidade = "SAO PAULO", Cep = "01001-000", Uf = "SP" },
+                    ContaFavorecido = new IdentificacaoDaContaCorrente { CodigoDoBanco = "104", NumeroDaAgencia = "4321", NumeroDaConta = "98765", DigitoVerificadorDaConta = "2" },
+                    SeuNumero = seuNumero,
+                    DataDeVencimento = new DateTime(2025, 3, 10),
+                    DataDePagamento = new DateTime(2025, 3, 10),
+                    ValorDoDocumento = valor,
+                    ValorDoPagamento = valor
+                });
+            var arquivo = Path.Combine(Path.GetTempPath(), "pag_" + Guid.NewGuid().ToString("N") + ".txt");
+            remessa.GereArquivoDeRemessaParaPagamento(arquivo);
+            var linhas = File.ReadAllLines(arquivo).ToList();
+            // The second payment's B is left out, so the last A of the batch has none.
+            linhas.RemoveAt(linhas.FindLastIndex(l => l.Length > 13 && l[7] == '3' && l[13] == 'B'));
+            File.WriteAllLines(arquivo, linhas);
+            var conta = new ContaCorrente { LayoutDePagamento = "104_CNAB240", CodigoDoBanco = "104" };
+
+            conta.LeiaArquivoDeRetornoDePagamento(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(2, conta.ListaDePagamentos.Count);
+            Assert.Equal(100.00m, conta.ListaDePagamentos[0].ValorDoPagamento);
+            Assert.Equal(200.00m, conta.ListaDePagamentos[1].ValorDoPagamento);
         }
 
         [Fact]
