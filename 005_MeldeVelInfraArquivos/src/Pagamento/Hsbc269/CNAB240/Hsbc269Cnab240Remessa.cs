@@ -52,15 +52,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 typeof(Hsbc269Cnab240DetalheSegmentoO));
         }
 
-        private int _codigoSequencialParaLoteDeServico = 1;
+        private int _codigoSequencialParaLoteDeServico = 0;
         /// <summary>
-        /// Returns the current value and then advances the shared counter, so the first call yields
-        /// "1". Every header, detail and trailer builder calls this once, and detail segments call
-        /// it too. The counter is therefore not one number per batch: a batch's header, its details
-        /// and its trailer each get a different value. It is never reset inside this class, so a
+        /// Returns the current batch number without advancing the shared counter. The batch header
+        /// builder advances it, so the first batch is "1", and a batch's header, its details and
+        /// its trailer all carry the same value. It is never reset inside this class, so a
         /// second generation on the same instance continues from where the first one stopped.
         /// </summary>
-        private string ObterProximoNumeroDeLoteDeServico() => (_codigoSequencialParaLoteDeServico++).ToString();
+        private string ObterProximoNumeroDeLoteDeServico() => _codigoSequencialParaLoteDeServico.ToString();
 
         protected override IEnumerable CrieListaDeRegistros()
         {
@@ -178,9 +177,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                     somatorioDeRegistrosDoLote += transacaoDePagamento.ValorDoPagamento;
                 }
 
-                // The trailer takes a fresh counter value here, so its batch number differs from
-                // the header's. For example, a header that took "3" followed by two N segments
-                // that took "4" and "5" gives a trailer with "6".
+                // The trailer reads the current counter value, so its batch number matches the
+                // header's and the N segments'.
                 var loteDeServico = ObterProximoNumeroDeLoteDeServico();
                 var registroTrailerDoLote = ObterRegistroTrailerDoLote(loteDeServico, quantidadeRegistrosNoLote, somatorioDeRegistrosDoLote);
                 listaDeRegistros.Add(registroTrailerDoLote);
@@ -355,8 +353,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
 
                 var grupoDeTransacoes = grupo.ToList();
 
-                // Every transaction adds ValorDoPagamento to the batch total. Segment O itself,
-                // however, is filled with ValorDoDocumento.
+                // Every transaction adds ValorDoPagamento to the batch total. Segment O itself
+                // is filled with the same ValorDoPagamento.
                 foreach (var transacaoDePagamento in grupoDeTransacoes)
                 {
                     var detalheSegmentoO = ObterHsbc240DetalheDoSegmentoO(numeroSequencialDoLote, transacaoDePagamento);
@@ -733,7 +731,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 CodigoDeReceitaDoTributo = transacaoDePagamento.CodigoDaReceita.NoSimbols(),
                 TipoDeInscricaoDaEmpresa = ObterTipoDeInscricao(ContaCorrente.Sacado.TipoDeInscricao),
                 NumeroInscricaooDaEmpresa = ContaCorrente.Sacado.CnpjCpf?.RemovaSimbolos().EmMaisculo(),
-                MesAnoCompetencia = transacaoDePagamento.DataReferencia.ConverteDataParaString("ddMMyy"),
+                MesAnoCompetencia = transacaoDePagamento.DataReferencia.ConverteDataParaString("MMyyyy"),
                 NumeroDocumentoBanco = transacaoDePagamento.NumeroDoDocumento.NoSimbols(),
                 NomeDoContribuinte = ContaCorrente.Sacado.Nome.NoAccents().NoSimbols().EmMaisculo(),
                 ValorPrevistoINSS = transacaoDePagamento.ValorPrincipal - transacaoDePagamento.ValorOutrasEntidade,
@@ -993,7 +991,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
 
         /// <summary>
         /// The barcode is sent with symbols removed and upper-cased. The amount sent is
-        /// ValorDoDocumento, not ValorDoPagamento.
+        /// ValorDoPagamento.
         /// </summary>
         private Hsbc269Cnab240DetalheSegmentoO ObterHsbc240DetalheDoSegmentoO(int numeroSequencialDoLote, TransacaoDePagamento transacaoDePagamento)
         {
@@ -1005,7 +1003,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 CodigoDeBarras = transacaoDePagamento.CodigoDeBarras.RemovaSimbolos().EmMaisculo(),
                 NomeDoOrgao = transacaoDePagamento.Cedente.Nome.RemovaAcentos().RemovaSimbolos().EmMaisculo(),
                 DataDeVencimento = transacaoDePagamento.DataDeVencimento.ConverteDataParaString("ddMMyyyy"),
-                ValorDoPagamento = transacaoDePagamento.ValorDoDocumento,
+                ValorDoPagamento = transacaoDePagamento.ValorDoPagamento,
                 DataDePagamento = transacaoDePagamento.DataDePagamento.ConverteDataParaString("ddMMyyyy"),
                 NumeroDocumentoBanco = transacaoDePagamento.NossoNumero,
                 NumeroDocumentoCliente = transacaoDePagamento.SeuNumero,
@@ -1035,11 +1033,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                                                                                     EnumTipoDePagamentoGenerico tipoDePagamentoGenerico)
         {
 
-            // The header takes the next counter value before any of its details do, so its batch
-            // number is the lowest in its batch. The operation type is always "C".
+            // The header advances the counter, and its details and trailer reuse the same batch
+            // number. The operation type is always "C".
             var registroDeHeaderDoLote = new Hsbc269Cnab240RegistroHeaderDoLote()
             {
-                LoteDeServico = ObterProximoNumeroDeLoteDeServico(),
+                LoteDeServico = (++_codigoSequencialParaLoteDeServico).ToString(),
                 TipoDeOperacao = "C",
                 TipoDeServico = ConverteParaTipoDeServico(tipoDePagamentoGenerico).To<int>(),
                 FormaDeLancamento = ConverterParaLancamento(modalidadesDePagamentoGenerico, formaDePagamentoBancoPadraoConsolidado).To<int>(),
@@ -1083,6 +1081,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                     return Hsbc269EmumFormaDePagamento.LiquidacaoDeTitulosDeOutrosBancos;
                 case EnumModalidadesDePagamentoGenerico.TituloBancarioProprioBanco:
                     return Hsbc269EmumFormaDePagamento.LiquidacaoDeTitulosEmCarteiraDeCobrançaProprioBanco;
+                case EnumModalidadesDePagamentoGenerico.PagamentoDeTributosSemCodigoDeBarrasEFgts:
                 case EnumModalidadesDePagamentoGenerico.Gps:
                     return Hsbc269EmumFormaDePagamento.GpsSemCodigoDeBarras;
                 case EnumModalidadesDePagamentoGenerico.TributosComCodigoDeBarras:
