@@ -1059,8 +1059,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240
         }
 
         /// <summary>
-        /// Only DocD and the two TED forms get a clearing code. Every other form gets an empty
-        /// string.
+        /// Only DocD, a DOC to other banks and the two TED forms get a clearing code. Every other
+        /// form gets an empty string.
         /// </summary>
         private string ObterCamaraCompensadoraParaDocTed(TransacaoDePagamento transacaoDePagamento)
         {
@@ -1069,6 +1069,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Febraban.Cnab240
             switch (lancamento)
             {
                 case EnumFormaDePagamento.DocD:
+                case EnumFormaDePagamento.TransferenciasOutrosBancos:
                     ispb = "700";
                     break;
                 case EnumFormaDePagamento.TedOutroTitular:
