@@ -224,9 +224,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240
             {
                 var header = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Hsbc240RegistroHeaderDoLote)).Cast<Hsbc240RegistroHeaderDoLote>().FirstOrDefault(x => x.LoteDeServico == segmentoA.LoteDeServico);
                 // The bank authentication comes from the first Z segment in the same batch with a
-                // higher sequence number. For example, with Z records at 2, 4 and 6, an A at 3
-                // takes the one at 4. With no such Z, the authentication is left empty.
-                var trailer = listZ.Where(x => x.CodigoDoLote == segmentoA.LoteDeServico).OrderBy(x => x.NumeroSequencialDoRegistro).FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistroNoLote);
+                // higher sequence number and no A of the batch between them. For example, with Z
+                // records at 2, 4 and 6, an A at 3 takes the one at 4. With no such Z, the
+                // authentication is left empty.
+                var trailer = listZ.Where(x => x.CodigoDoLote == segmentoA.LoteDeServico).OrderBy(x => x.NumeroSequencialDoRegistro).FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistroNoLote
+                    && !lista.Any(p => p.LoteDeServico == segmentoA.LoteDeServico && p.NumeroSequencialDoRegistroNoLote > segmentoA.NumeroSequencialDoRegistroNoLote && p.NumeroSequencialDoRegistroNoLote < x.NumeroSequencialDoRegistro));
                 if (header != null)
                 {
                     // The numeric code is cast without a range check, so a value outside the enum
@@ -262,7 +264,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240
             {
                 var header = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Hsbc240RegistroHeaderDoLote)).Cast<Hsbc240RegistroHeaderDoLote>().FirstOrDefault(x => x.LoteDeServico == segmentoJ.LoteDeServico);
                 // The authentication is paired the same way as for segment A.
-                var trailer = listZ.Where(x => x.CodigoDoLote == segmentoJ.LoteDeServico).OrderBy(x => x.NumeroSequencialDoRegistro).FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistroNoLote);
+                var trailer = listZ.Where(x => x.CodigoDoLote == segmentoJ.LoteDeServico).OrderBy(x => x.NumeroSequencialDoRegistro).FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistroNoLote
+                    && !listJ.Any(p => p.LoteDeServico == segmentoJ.LoteDeServico && p.NumeroSequencialDoRegistroNoLote > segmentoJ.NumeroSequencialDoRegistroNoLote && p.NumeroSequencialDoRegistroNoLote < x.NumeroSequencialDoRegistro));
 
                 if (header != null)
                 {
@@ -298,7 +301,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc.CNAB240
             {
                 var header = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Hsbc240RegistroHeaderDoLote)).Cast<Hsbc240RegistroHeaderDoLote>().FirstOrDefault(x => x.LoteDeServico == segmentoO.LoteDeServico);
                 // The authentication is paired the same way as for segment A.
-                var trailer = listZ.Where(x => x.CodigoDoLote == segmentoO.LoteDeServico).OrderBy(x => x.NumeroSequencialDoRegistro).FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistroNoLote);
+                var trailer = listZ.Where(x => x.CodigoDoLote == segmentoO.LoteDeServico).OrderBy(x => x.NumeroSequencialDoRegistro).FirstOrDefault(x => x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistroNoLote
+                    && !listO.Any(p => p.LoteDeServico == segmentoO.LoteDeServico && p.NumeroSequencialDoRegistroNoLote > segmentoO.NumeroSequencialDoRegistroNoLote && p.NumeroSequencialDoRegistroNoLote < x.NumeroSequencialDoRegistro));
 
                 if (header != null)
                 {
