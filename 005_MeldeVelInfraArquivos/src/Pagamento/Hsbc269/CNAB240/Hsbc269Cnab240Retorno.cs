@@ -319,11 +319,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 // form becomes the payment form.
                 var db = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Hsbc269Cnab240RegistroHeaderDoLote1)).Cast<Hsbc269Cnab240RegistroHeaderDoLote1>().FirstOrDefault(x => x.LoteDeServico == segmentoA.LoteDeServico);
                 // The authentication comes from the first Z segment of the same lot whose sequence
-                // number is greater than the segment's own. For example, an A at sequence 3
-                // followed by Z segments at 4 and 8 takes the one at 4.
+                // number is greater than the segment's own, with no A of the lot between them. For
+                // example, an A at sequence 3 followed by Z segments at 4 and 8 takes the one at 4.
                 var dhv = listaDeSeguimentoZ.Where(x => x.CodigoDoLote == segmentoA.LoteDeServico)
                                             .OrderBy(x => x.NumeroSequencialDoRegistro)
-                                            .Where(x => x.NumeroSequencialDoRegistro.To<int>() > segmentoA.NumeroSequencialDoRegistroNoLote.To<int>())
+                                            .Where(x => x.NumeroSequencialDoRegistro.To<int>() > segmentoA.NumeroSequencialDoRegistroNoLote.To<int>()
+                                                && !listaSegA.Any(p => p.LoteDeServico == segmentoA.LoteDeServico && p.NumeroSequencialDoRegistroNoLote.To<int>() > segmentoA.NumeroSequencialDoRegistroNoLote.To<int>() && p.NumeroSequencialDoRegistroNoLote.To<int>() < x.NumeroSequencialDoRegistro.To<int>()))
                                             .FirstOrDefault();
 
                 if (db != null)
@@ -354,7 +355,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 var db = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Hsbc269Cnab240RegistroHeaderDoLote1)).Cast<Hsbc269Cnab240RegistroHeaderDoLote1>().FirstOrDefault(x => x.LoteDeServico == segmentoJ.LoteDeServico);
                 var dhv = listaDeSeguimentoZ.Where(x => x.CodigoDoLote == segmentoJ.LoteDeServico)
                                             .OrderBy(x => x.NumeroSequencialDoRegistro)
-                                            .Where(x => x.NumeroSequencialDoRegistro.To<int>() > segmentoJ.NumeroSequencialDoRegistroNoLote.To<int>()).FirstOrDefault();
+                                            .Where(x => x.NumeroSequencialDoRegistro.To<int>() > segmentoJ.NumeroSequencialDoRegistroNoLote.To<int>()
+                                                && !listaSegJ.Any(p => p.LoteDeServico == segmentoJ.LoteDeServico && p.NumeroSequencialDoRegistroNoLote.To<int>() > segmentoJ.NumeroSequencialDoRegistroNoLote.To<int>() && p.NumeroSequencialDoRegistroNoLote.To<int>() < x.NumeroSequencialDoRegistro.To<int>())).FirstOrDefault();
 
                 if (db != null)
                 {
@@ -384,7 +386,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240
                 // zero padding do not stop a match.
                 var dhv = listaDeSeguimentoZ.Where(x => x.CodigoDoLote.To<int>() == segmentoO.LoteDeServico.To<int>())
                                             .OrderBy(x => x.NumeroSequencialDoRegistro)
-                                            .Where(x => x.NumeroSequencialDoRegistro.To<int>() > segmentoO.NumeroSequencialDoRegistroNoLote.To<int>()).FirstOrDefault();
+                                            .Where(x => x.NumeroSequencialDoRegistro.To<int>() > segmentoO.NumeroSequencialDoRegistroNoLote.To<int>()
+                                                && !listaSegO.Any(p => p.LoteDeServico.To<int>() == segmentoO.LoteDeServico.To<int>() && p.NumeroSequencialDoRegistroNoLote.To<int>() > segmentoO.NumeroSequencialDoRegistroNoLote.To<int>() && p.NumeroSequencialDoRegistroNoLote.To<int>() < x.NumeroSequencialDoRegistro.To<int>())).FirstOrDefault();
 
                 if (db != null)
                 {
