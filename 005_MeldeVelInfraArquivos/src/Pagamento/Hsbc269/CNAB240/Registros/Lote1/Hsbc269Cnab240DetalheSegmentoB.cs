@@ -38,10 +38,10 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Hsbc269.CNAB240.Registros.Lote1
         public string FavorecidoEndereco;
 
         /// <summary>
-        /// Unlike the header's Numero, this number is padded with '0' on the right: "12" becomes
-        /// "12000".
+        /// Like the header's Numero, this number is padded with '0' on the left: "12" becomes
+        /// "00012".
         /// </summary>
-        [FieldFixedLength(5), FieldAlign(AlignMode.Left, '0')]
+        [FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')]
         public string FavorecidoNumero;
 
         [FieldFixedLength(15), FieldAlign(AlignMode.Left, ' ')]
