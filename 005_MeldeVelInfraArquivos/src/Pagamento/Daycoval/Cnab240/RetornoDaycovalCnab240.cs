@@ -106,6 +106,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
                 type1 = typeof (Daycoval240SegmentoB);
                 return true;
             }
+            if (SeForSegmentoC(recordString))
+            {
+                type1 = typeof (Daycoval240SegmentoC);
+                return true;
+            }
             if (SeForSegmentoJ(recordString))
             {
                 type1 = typeof (Daycoval240SegmentoJ);
@@ -143,6 +148,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
         private bool SeForSegmentoB(string recordString)
         {
             return SeForTipoDeRegistroDetalhe(recordString) && recordString.Substring(13, 1) == "B";
+        }
+
+        private bool SeForSegmentoC(string recordString)
+        {
+            return SeForTipoDeRegistroDetalhe(recordString) && recordString.Substring(13, 1) == "C";
         }
 
         private bool SeForSegmentoJ(string recordString)
