@@ -98,6 +98,37 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Hsbc_269_gps_sem_codigo_de_barras_gera_um_lote_de_numero_unico_com_a_competencia_em_mes_e_ano()
+        {
+            var conta = Conta("269_CNAB240", "269");
+            conta.ListaDePagamentos.Add(new TransacaoDePagamento
+            {
+                ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.PagamentoDeTributosSemCodigoDeBarrasEFgts,
+                FormaDePagamentoBancoPadraoConsolidado = EnumFormaDePagamentoBancoPadraoConsolidado.TributoGps,
+                TipoDePagamento = EnumTipoDePagamentoGenerico.Tributos,
+                TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
+                Cedente = new EntidadeBancaria { Nome = "INSS", CnpjCpf = "29.979.036/0001-40", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj },
+                SeuNumero = "GPS0001",
+                NumeroDoDocumento = "GPS0001",
+                CodigoDaReceita = "2100",
+                DataDePagamento = new DateTime(2025, 3, 10),
+                DataDeVencimento = new DateTime(2025, 3, 20),
+                DataReferencia = new DateTime(2025, 2, 1),
+                ValorPrincipal = 500.00m,
+                ValorDoPagamento = 500.00m,
+                ValorDoDocumento = 500.00m
+            });
+
+            var linhas = Remessa(conta);
+
+            Assert.Equal(5, linhas.Length);
+            Assert.All(linhas.Skip(1).Take(3), l => Assert.Equal("0001", CnabTeste.Colunas(l, 4, 7)));
+            var segmentoN = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'N');
+            Assert.Equal("022025", CnabTeste.Colunas(segmentoN, 135, 140));
+        }
+
+        [Fact]
         public void Caixa_credito_em_conta_em_tempo_real_entra_no_lote_de_credito()
         {
             var conta = Conta("104_CNAB240", "104");
