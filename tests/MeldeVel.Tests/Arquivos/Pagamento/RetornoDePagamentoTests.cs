@@ -82,6 +82,26 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Hsbc_CNAB240_le_o_J52_como_complemento_do_J_e_o_segmento_O_como_pagamento()
+        {
+            var j = CnabTeste.Linha(240, (1, "3990001300001J000"), (18, "34191790010104351004791020150008291070026000"),
+                (62, "CEDENTE UM"), (92, "10032025"), (102, "0000000015000"), (117, "0000000000000"), (132, "0000000000000"),
+                (145, "10032025"), (155, "0000000015000"), (170, "0000000000000"), (203, "SEUNUM01"), (231, "00"));
+            var j52 = CnabTeste.Linha(240, (1, "3990001300002J"), (16, "00522011222333000181"), (36, "EMPRESA TESTE LTDA"),
+                (76, "2033444555000199"), (92, "CEDENTE UM"), (132, "0000000000000000"));
+            var o = CnabTeste.Linha(240, (1, "3990002300001O000"), (18, "82650000000999000971090720250310000000000001"),
+                (62, "PREFEITURA"), (92, "1003202510032025000000000009990"), (123, "SEUNUM02"), (231, "00"));
+            var arquivo = CnabTeste.ArquivoTemporario(j, j52, o);
+            var conta = new ContaCorrente { LayoutDePagamento = "399_CNAB240", CodigoDoBanco = "399" };
+
+            conta.LeiaArquivoDeRetornoDePagamento(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(new[] { 150.00m, 99.90m }, conta.ListaDePagamentos.Select(p => p.ValorDoPagamento).ToArray());
+            Assert.Equal("SEUNUM02", conta.ListaDePagamentos[1].SeuNumero.Trim());
+        }
+
+        [Fact]
         public void Caixa_CNAB240_le_o_segmento_A_que_vem_sem_segmento_B()
         {
             var remessa = new ContaCorrente
