@@ -36,5 +36,22 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal(new DateTime(2025, 3, 5), pagamento.DataDePagamento);
             Assert.Equal(new[] { "00", "BD" }, pagamento.OcorrenciasDeRetorno.GetRange(0, 2).ToArray());
         }
+
+        [Fact]
+        public void RetornoComSegmentoCDeEstornoLeOPagamento()
+        {
+            var segmentoA = CnabTeste.Linha(240, (1, "0010001300001A000"), (18, "000341012345000000012345"),
+                (42, "6 FORNECEDOR EXEMPLO LTDA"), (74, "PAG000123"), (94, "05032025BRL000000000000000000000000098765"),
+                (135, "NN7788"), (155, "05032025000000000098765"), (231, "00"));
+            var segmentoC = CnabTeste.Linha(240, (1, "0010001300002C"), (18, new string('0', 75)), (93, "00341 000000012345 "),
+                (113, "000000000000000"));
+            var arquivo = CnabTeste.ArquivoTemporario(segmentoA, segmentoC);
+            var conta = new ContaCorrente { LayoutDePagamento = "999_CNAB240", CodigoDoBanco = "001" };
+
+            conta.LeiaArquivoDeRetornoDePagamento(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(987.65m, Assert.Single(conta.ListaDePagamentos).ValorDoPagamento);
+        }
     }
 }
