@@ -189,7 +189,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Pagamentos.Registros
 		//251 a 264
 		//CPF Do Cliente onde foi emitido o boleto
 		[FieldFixedLength(14)]
-		[FieldAlign(AlignMode.Left, ' ')]
+		[FieldAlign(AlignMode.Right, '0')]
 		public decimal CnpjCpfSacado;
 		
 		//265 a 280
