@@ -346,6 +346,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10
                 // stops.
                 if (erro.ErroToken)
                 {
+                    PagamentoOnline.ValidadeToken = DateTime.MinValue;
                     var retornoToken = ObterEPreencherTokenSeNecessario();
                     if (!string.IsNullOrEmpty(retornoToken))
                     {
@@ -631,6 +632,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10
                     {
                         if (erro.ErroToken)
                         {
+                            PagamentoOnline.ValidadeToken = DateTime.MinValue;
                             var erroToken = ObterEPreencherTokenSeNecessario();
                             if (string.IsNullOrEmpty(erroToken))
                             {
@@ -863,6 +865,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10
                     {
                         if (erro.ErroToken)
                         {
+                            PagamentoOnline.ValidadeToken = DateTime.MinValue;
                             var erroToken = ObterEPreencherTokenSeNecessario();
                             if (string.IsNullOrEmpty(erroToken))
                             {
@@ -964,6 +967,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10
                     {
                         if (erro.ErroToken)
                         {
+                            PagamentoOnline.ValidadeToken = DateTime.MinValue;
                             var erroToken = ObterEPreencherTokenSeNecessario();
                             if (string.IsNullOrEmpty(erroToken))
                             {
@@ -1154,7 +1158,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10
 
         private string ObterValor(decimal valor)
         {
-            return FormatarValor(valor);
+            return valor.FormatarValor();
         }
         private object ConverteRetornoEmResposta<T>(object retorno)
         {
@@ -1277,14 +1281,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoSantander.V10
         private string ObterBancoIspb(IIdentificacaoDaContaCorrente contaBancaria)
         {
             return BancoIspb.ObterPor(contaBancaria.CodigoDoBanco?.Split('-')[0])?.CodigoIspb;
-        }
-
-        private static string FormatarValor(decimal valorPerc, int decimais = 2)
-        {
-            // This relies on the current culture using '.' for grouping and ',' for decimals. In
-            // pt-BR, 1234.5 gives "1.234,50", then "1234,50", then "1234.50", which is the plain
-            // dot-decimal amount the API body carries.
-            return valorPerc.ToString(string.Format("n{0}", decimais)).Replace(".", "").Replace(",", ".");
         }
 
         protected override object TestarComunicacaoComunicacao()
