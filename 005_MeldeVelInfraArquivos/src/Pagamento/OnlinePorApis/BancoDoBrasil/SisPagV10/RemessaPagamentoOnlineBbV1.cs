@@ -576,6 +576,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoDoBrasil.SisPagV1
 			{
 				if (erroConsulta.ErroToken)
 				{
+					PagamentoOnline.ValidadeToken = DateTime.MinValue;
 					var mensagemToken = ObterEPreencherTokenSeNecessario();
 					if (string.IsNullOrEmpty(mensagemToken))
 					{
@@ -897,6 +898,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoDoBrasil.SisPagV1
 			{
 				if (erroRetorno.ErroToken)
 				{
+					PagamentoOnline.ValidadeToken = DateTime.MinValue;
 					var erroToken = ObterEPreencherTokenSeNecessario();
 					if (string.IsNullOrEmpty(erroToken))
 					{
@@ -970,6 +972,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoDoBrasil.SisPagV1
 			{
 				if (erroRetorno.ErroToken)
 				{
+					PagamentoOnline.ValidadeToken = DateTime.MinValue;
 					var mensagemToken = ObterEPreencherTokenSeNecessario();
 					if (string.IsNullOrEmpty(mensagemToken))
 					{
@@ -1383,7 +1386,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoDoBrasil.SisPagV1
 		
 		private string ObterValor(DocumentoPagamento documentoPagamento)
 		{
-			return FormatarValor(documentoPagamento.ValorPagamento, 2);
+			return documentoPagamento.ValorPagamento.FormatarValor(2);
 		}
 		
 		/// <summary>
@@ -1509,16 +1512,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoDoBrasil.SisPagV1
 		private string ObterBancoIspb(IIdentificacaoDaContaCorrente contaBancaria)
 		{
 			return BancoIspb.ObterPor(contaBancaria.CodigoDoBanco?.Split('-')[0])?.CodigoIspb;
-		}
-		
-		/// <summary>
-		/// Formats with the thread culture's group and decimal separators, then removes "." and
-		/// turns "," into ".". Under a culture using "." for thousands and "," for decimals, 1234.5
-		/// gives "1.234,50" and then "1234.50".
-		/// </summary>
-		private static string FormatarValor(decimal valorPerc, int decimais = 2)
-		{
-			return valorPerc.ToString(string.Format("n{0}", decimais)).Replace(".", "").Replace(",", ".");
 		}
 		
 		protected override object TestarComunicacaoComunicacao()
