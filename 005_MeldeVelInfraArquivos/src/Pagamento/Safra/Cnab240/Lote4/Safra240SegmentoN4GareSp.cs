@@ -125,28 +125,19 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote4
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorDaReceita;
 
-        [FieldFixedLength(15)]
+        [FieldFixedLength(14)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorJuros;
 
         /// <summary>
-        /// Only 14 positions, one less than the other amounts, so the converted text must fit in
-        /// 14.
+        /// Only 14 positions, like the interest, one less than the revenue amount, so the converted
+        /// text must fit in 14.
         /// </summary>
         [FieldFixedLength(14)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
         public decimal ValorMulta;
-
-        /// <summary>
-        /// Also 14 positions wide, despite its name matching the 15-wide interest field of the
-        /// other layouts.
-        /// </summary>
-        [FieldFixedLength(14)]
-        [FieldConverter(typeof(TwoDecimalsConverter))]
-        [FieldAlign(AlignMode.Right, '0')]
-        public decimal ValorDeJuros;
 
         /// <summary>
         /// A single filler position.
