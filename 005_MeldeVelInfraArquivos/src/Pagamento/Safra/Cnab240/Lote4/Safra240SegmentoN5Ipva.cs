@@ -75,6 +75,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote4
         public string NumeroDaInscricaoDaEmpresa;
 
         /// <summary>
+        /// Declared right after the company registration, so FileHelpers writes it there.
+        /// Convert.ToInt32("07") yields 7, which the zero padding writes back as "07".
+        /// </summary>
+        [FieldFixedLength(2)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int Tributo = Convert.ToInt32("07");
+
+        /// <summary>
         /// Text, zero-padded to four positions.
         /// </summary>
         [FieldFixedLength(4)]
@@ -118,23 +127,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote4
         public string NovoRenavam;
 
         /// <summary>
-        /// Filler of 55 positions.
+        /// Filler of 56 positions.
         /// </summary>
-        [FieldFixedLength(55)]
+        [FieldFixedLength(56)]
         [FieldAlign(AlignMode.Left)]
         public string Brancos;
 
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left)]
         public string OcorrenciasDeRetorno;
-
-        /// <summary>
-        /// Declared last, so FileHelpers writes it after the return codes. Convert.ToInt32("07")
-        /// yields 7, which the zero padding writes back as "07".
-        /// </summary>
-        [FieldFixedLength(2)]
-        [CampoObrigatorio]
-        [FieldAlign(AlignMode.Right, '0')]
-        public int Tributo = Convert.ToInt32("07");
     }
 }
