@@ -76,6 +76,15 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote4
         public string NumeroDaInscricaoDaEmpresa;
 
         /// <summary>
+        /// Declared after the registration number, so it is written before the vehicle fields.
+        /// Convert.ToInt32("08") yields 8, which is written as "08".
+        /// </summary>
+        [FieldFixedLength(2)]
+        [CampoObrigatorio]
+        [FieldAlign(AlignMode.Right, '0')]
+        public int Tributo = Convert.ToInt32("08");
+
+        /// <summary>
         /// Zero-padded to 4.
         /// </summary>
         [FieldFixedLength(4)]
@@ -119,23 +128,14 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240.Lote4
         public string NovoRenavam;
 
         /// <summary>
-        /// Filler of 55 positions.
+        /// Filler of 56 positions.
         /// </summary>
-        [FieldFixedLength(55)]
+        [FieldFixedLength(56)]
         [FieldAlign(AlignMode.Left)]
         public string Brancos;
 
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left)]
         public string OcorrenciasDeRetorno;
-
-        /// <summary>
-        /// Declared last, so it is written after the return codes. Convert.ToInt32("08") yields 8,
-        /// which is written as "08".
-        /// </summary>
-        [FieldFixedLength(2)]
-        [CampoObrigatorio]
-        [FieldAlign(AlignMode.Right, '0')]
-        public int Tributo = Convert.ToInt32("08");
     }
 }
