@@ -98,6 +98,61 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Santander_CNAB240_credito_em_conta_em_tempo_real_entra_no_lote_de_segmento_A()
+        {
+            var conta = Conta("033_CNAB240", "033");
+            conta.ListaDePagamentos.Add(new TransacaoDePagamento
+            {
+                ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.CreditoEmContaRealTime,
+                FinalidadeDocTedTransferenciaPorBanco = "",
+                TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
+                Cedente = new EntidadeBancaria { Nome = "FORNECEDOR EXEMPLO LTDA", CnpjCpf = "33.444.555/0001-99", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj },
+                ContaFavorecido = new IdentificacaoDaContaCorrente { CodigoDoBanco = "033", NumeroDaAgencia = "4321", DigitoVerificadorDaAgencia = "1", NumeroDaConta = "98765", DigitoVerificadorDaConta = "2" },
+                SeuNumero = "PAG000123",
+                DataDeVencimento = new DateTime(2025, 3, 10),
+                DataDePagamento = new DateTime(2025, 3, 10),
+                ValorDoDocumento = 987.65m,
+                ValorDoPagamento = 987.65m
+            });
+
+            var linhas = Remessa(conta);
+
+            var segmentoA = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'A');
+            Assert.Contains("PAG000123", segmentoA);
+        }
+
+        [Fact]
+        public void Safra_400_pagamentos_o_total_de_juros_do_trailer_soma_os_juros_dos_boletos()
+        {
+            var conta = Conta("422_CNAB400P", "422");
+            conta.ListaDePagamentos.Add(new TransacaoDePagamento
+            {
+                ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.TituloBancarioTerceiros,
+                FormaDePagamentoBancoPadraoConsolidado = EnumFormaDePagamentoBancoPadraoConsolidado.PagamentoDeTitulosDeOutrosBancos,
+                TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
+                Cedente = new EntidadeBancaria { Nome = "FORNECEDOR EXEMPLO LTDA", CnpjCpf = "33.444.555/0001-99", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj },
+                CodigoDeBarras = "23791234500000987651234567890123456789012345",
+                NumeroDoDocumento = "123",
+                SeuNumero = "PAG000123",
+                DataDeVencimento = new DateTime(2025, 3, 10),
+                DataDePagamento = new DateTime(2025, 3, 12),
+                ValorDoDocumento = 987.65m,
+                ValorDoPagamento = 1000.00m,
+                ValorDaMora = 12.35m,
+                ValorDaMulta = 0m
+            });
+
+            var linhas = Remessa(conta);
+
+            var detalhe = Assert.Single(linhas, l => l.StartsWith("1"));
+            var trailer = Assert.Single(linhas, l => l.StartsWith("9"));
+            Assert.Equal("0000000001235", CnabTeste.Colunas(detalhe, 348, 360));
+            Assert.Equal("000000000001235", CnabTeste.Colunas(trailer, 346, 360));
+        }
+
+        [Fact]
         public void Hsbc_269_gps_sem_codigo_de_barras_gera_um_lote_de_numero_unico_com_a_competencia_em_mes_e_ano()
         {
             var conta = Conta("269_CNAB240", "269");

@@ -82,6 +82,29 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Safra_400_pagamentos_le_o_retorno_com_titulo_dda_sem_negociacao_e_sem_desconto()
+        {
+            var header = CnabTeste.Linha(400, (1, "02"), (10, "11"), (77, "422"), (95, "100325"), (118, "10032025"), (395, "000001"));
+            var liquidacao = CnabTeste.Linha(400, (1, "1"), (91, "1003202510032025"), (108, "L00100325PAG0000123"), (147, "100325"),
+                (153, new string('0', 91)), (153, "0000000098765"), (218, "0000000098765"), (244, "COB"), (296, "FORNECEDOR EXEMPLO LTDA"),
+                (385, "100325"), (395, "000002"));
+            // A DDA title without negotiation and without discount carries both of those dates zeroed.
+            var dda = CnabTeste.Linha(400, (1, "1"), (90, "105032025"), (108, "K1150325"), (137, "000000"), (146, "310325"),
+                (152, new string('0', 39)), (251, "11222333000181"), (281, "0000000000000000000"), (345, "310320253103202531032025"),
+                (384, "310325"), (395, "000003"));
+            var trailer = CnabTeste.Linha(400, (1, "9"), (395, "000004"));
+            var arquivo = CnabTeste.ArquivoTemporario(header, liquidacao, dda, trailer);
+            var conta = new ContaCorrente { LayoutDePagamento = "422_CNAB400P", CodigoDoBanco = "422" };
+
+            conta.LeiaArquivoDeRetornoDePagamento(arquivo);
+            File.Delete(arquivo);
+
+            var pagamento = Assert.Single(conta.ListaDePagamentos);
+            Assert.Equal("PAG0000123", pagamento.SeuNumero);
+            Assert.Equal(987.65m, pagamento.ValorDoPagamento);
+        }
+
+        [Fact]
         public void Hsbc_CNAB240_le_o_J52_como_complemento_do_J_e_o_segmento_O_como_pagamento()
         {
             var j = CnabTeste.Linha(240, (1, "3990001300001J000"), (18, "34191790010104351004791020150008291070026000"),
