@@ -80,6 +80,9 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.BancoDoBrasil.Pix
             var lstRetorno = new RestSharp.Deserializers.JsonDeserializer()
                 .Deserialize<List<RetornoWebHook>>(retorno);
 
+            // Messages are marked as read only after every message has parsed, so a message that
+            // throws leaves the whole poll unread and no read payment is lost.
+            var mensagensLidas = new List<string>();
             foreach (var item in lstRetorno)
             {
                 var obj = Newtonsoft.Json.JsonConvert
@@ -133,11 +136,13 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.BancoDoBrasil.Pix
 
                     // Runs once for each PIX entry, so a message holding several payments is
                     // marked as read several times with the same id.
-                    MarcarComoLida(item.id.Split('/')[1]);
+                    mensagensLidas.Add(item.id.Split('/')[1]);
 
                     DocumentosWebHook.Add(baixaRetornoItems);
                 }
             }
+
+            mensagensLidas.ForEach(MarcarComoLida);
         }
 
         private void MarcarComoLida(string messageId)
