@@ -64,6 +64,9 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.Itau
                     var docListWebHook = new JsonDeserializer()
                         .Deserialize<List<RetornoWebHook>>(response);
 
+                    // Messages are marked as read only after every message has parsed, so a
+                    // message that throws leaves the whole poll unread and no read payment is lost.
+                    var mensagensLidas = new List<string>();
                     foreach (var item in docListWebHook)
                     {
                         RetornoItauWebHookPix sucesso = JsonConvert.DeserializeObject<RetornoItauWebHookPix>(item.body, new JsonSerializerSettings
@@ -81,7 +84,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.Itau
                             {
                                 // The same message is marked read again for each PIX item it
                                 // contains.
-                                MarcarComoLida(item.id.Split('/')[1]);
+                                mensagensLidas.Add(item.id.Split('/')[1]);
                                 continue;
                             }
                             var documento = new DocumentoWebHook {JsonRetorno = item.body};
@@ -118,10 +121,11 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.Itau
                             documento.Observacoes= registro.HistoricoDiario;
                             documento.OcorrenciaCobranca = registro;
 
-                            MarcarComoLida(item.id.Split('/')[1]);
+                            mensagensLidas.Add(item.id.Split('/')[1]);
                             DocumentosWebHook.Add(documento);
                         }
                     }
+                    mensagensLidas.ForEach(MarcarComoLida);
                     break;
                 default:
                     if (string.IsNullOrEmpty(response.Content))
