@@ -96,6 +96,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.FitBankV1
 
             // Each relay entry carries the bank payload as a JSON string in body, which is parsed
             // separately below.
+            var mensagensLidas = new List<string>();
             foreach (var item in lstRetorno)
             { 
                 // Dates are read as ISO and converted to local time; the date fields used below
@@ -127,7 +128,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.FitBankV1
 
                     // The message id is the part after the first '/' in item.id; for an id like
                     // "x/123" it is "123". An id without '/' throws here.
-                    MarcarComoLida(item.id.Split('/')[1]);
+                    mensagensLidas.Add(item.id.Split('/')[1]);
 
                     DocumentosWebHook.Add(baixaRetornoItems);
 
@@ -149,7 +150,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.FitBankV1
 
                     baixaRetornoItems.StatusRegistro = status;
 
-                    MarcarComoLida(item.id.Split('/')[1]);
+                    mensagensLidas.Add(item.id.Split('/')[1]);
 
                     DocumentosWebHook.Add(baixaRetornoItems);
                     break;
@@ -197,14 +198,16 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.FitBankV1
                     baixaRetornoItems.LinkUrl = obj.URL;
                     baixaRetornoItems.LinhaDigitavel = obj.DigitableLine;
 
-                    // A message is marked as read only after its document has been built, so a
-                    // message that fails to parse stays unread.
-                    MarcarComoLida(item.id.Split('/')[1]);
+                    // Messages are marked as read only after every message has parsed, so a
+                    // message that fails to parse leaves the whole poll unread.
+                    mensagensLidas.Add(item.id.Split('/')[1]);
 
                     DocumentosWebHook.Add(baixaRetornoItems);
                     break;
                 }
             }
+
+            mensagensLidas.ForEach(MarcarComoLida);
         }
 
         /// <summary>
