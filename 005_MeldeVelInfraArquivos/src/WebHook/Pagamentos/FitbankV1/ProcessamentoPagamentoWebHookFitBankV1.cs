@@ -49,6 +49,9 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Pagamentos.FitbankV1
             {
                 case 200:
                     var sucesso = new JsonDeserializer().Deserialize<List<RetornoWebHook>>(resultado);
+                    // Messages are marked as read only after every message has parsed, so a
+                    // message that throws leaves the whole poll unread and no read payment is lost.
+                    var mensagensLidas = new List<string>();
                     foreach (var retornoWebHook in sucesso)
                     {
                         var retornoNaoLidasPagamentos = JsonConvert.DeserializeObject<RetornoFitBankPagamentoWebHook>(retornoWebHook.body,
@@ -72,7 +75,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Pagamentos.FitbankV1
                             documento.Id = retornoNaoLidasPagamentos.DocumentNumber;
                             documento.StatusPagamento = statusPagamento;
                             documento.ErrosRegistro.Add($@"Pagamento com Status: [{statusPagamento}]");
-                            MarcarComoLida(retornoWebHook.id.Split('/')[1]);                           
+                            mensagensLidas.Add(retornoWebHook.id.Split('/')[1]);                           
                             DocumentosWebHook.Add(documento);
                         }
                         else if (statusPagamento == SituacaoDaOcorrenciaEnum.Liquidado)
@@ -84,10 +87,11 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Pagamentos.FitbankV1
                             documento.DataPagmento = dataPagamento.ConverteStringParaData("yyyy/MM/dd");
                             documento.DataVencimentoPagmento = dataVencimentoPagmento.ConverteStringParaData("yyyy/MM/dd");                            
                             
-                            MarcarComoLida(retornoWebHook.id.Split('/')[1]);                           
+                            mensagensLidas.Add(retornoWebHook.id.Split('/')[1]);                           
                             DocumentosWebHook.Add(documento);
                         }
                     }
+                    mensagensLidas.ForEach(MarcarComoLida);
                             
                     break;
 
