@@ -114,10 +114,10 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.JustaV1
                         var dataVencimento =  sucesso.dateTransaction.Replace(".", "").Replace("T", " ").Split(' ')[0];
                         var dataCredito =  sucesso.dateTransaction.Replace(".", "").Replace("T", " ").Split(' ')[0];
                         var dataOcorrencia =  sucesso.dateTransaction.Replace(".", "").Replace("T", " ").Split(' ')[0];
-                        var valorPago = sucesso.totalLiquidValueCents;
-                        var valorTitulo = sucesso.totalValueCents;
+                        var valorPago = sucesso.totalLiquidValueCents / 100m;
+                        var valorTitulo = sucesso.totalValueCents / 100m;
                         // The difference between gross and net value is booked as interest. Gross
-                        // 10000 with net 9700 gives interest 300 and discount 0.
+                        // 100.00 with net 97.00 gives interest 3.00 and discount 0.
                         var valorJuros = valorTitulo > valorPago ? valorTitulo - valorPago : 0;
                         // Discount is set only when the net value is greater than the gross value,
                         // so at most one of interest and discount is non-zero.

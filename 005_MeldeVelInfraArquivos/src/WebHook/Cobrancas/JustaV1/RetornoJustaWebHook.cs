@@ -17,7 +17,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.JustaV1
         public string cardNumber { get; set; }
         public string installments { get; set; }
         /// <summary>
-        /// Values are deserialized as decimal and used as is, without dividing by 100.
+        /// Values are in cents and are divided by 100 when used.
         /// </summary>
         public decimal totalValueCents { get; set; }
         public decimal totalLiquidValueCents { get; set; }
