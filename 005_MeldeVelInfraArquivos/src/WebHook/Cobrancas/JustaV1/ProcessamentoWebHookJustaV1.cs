@@ -73,6 +73,9 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.JustaV1
                     var docListWebHook = new JsonDeserializer()
                         .Deserialize<List<RetornoWebHook>>(response);
 
+                    // Messages are marked as read only after every message has parsed, so a
+                    // message that throws leaves the whole poll unread and no read payment is lost.
+                    var mensagensLidas = new List<string>();
                     foreach (var item in docListWebHook)
                     {
                         // The relay wraps each notification, so the real payment JSON is a string
@@ -95,7 +98,7 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.JustaV1
 
                             // The relay message id has the form prefix/id, and only the part after
                             // the first slash is sent back; an id without a slash throws here.
-                            MarcarComoLida(item.id.Split('/')[1]);
+                            mensagensLidas.Add(item.id.Split('/')[1]);
                             DocumentosWebHook.Add(documento);
                             continue;
                         }  
@@ -155,11 +158,10 @@ namespace MeldeVel.Infra.Arquivos.WebHook.Cobrancas.JustaV1
                         // even on approval.
                         documento.ErrosRegistro = new List<string>{sucesso.acquirerMessage};
 
-                        // The message is marked read before the document is added, so a failure
-                        // after this point loses it from the queue.
-                        MarcarComoLida(item.id.Split('/')[1]);
+                        mensagensLidas.Add(item.id.Split('/')[1]);
                         DocumentosWebHook.Add(documento);
                     }
+                    mensagensLidas.ForEach(MarcarComoLida);
                     break;
                 default:
                     // With no response body, the transport error message is the only detail that
