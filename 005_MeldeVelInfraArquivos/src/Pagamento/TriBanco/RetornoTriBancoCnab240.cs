@@ -435,8 +435,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
                     .Cast<Tribanco240SegmentoN2Darf>();
 
             // Z segments are sorted by sequence number so that FirstOrDefault below finds the
-            // nearest Z after a detail within the same lot. For example, with an A at sequence 3
-            // and Z records at 2, 4 and 6, the A gets the Z at 4.
+            // nearest Z after a detail within the same lot and before the lot's next detail of that
+            // kind. For example, with an A at sequence 3 and Z records at 2, 4 and 6, the A gets
+            // the Z at 4.
             var segmentosZ
                 = listaDeRegistrosDoArquivoDeRetorno
                     .Where(c => c.GetType() == typeof(Tribanco240SegmentoZ))
@@ -473,7 +474,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
                     segmentosZ.FirstOrDefault(x => 
                         x.CodigoDoLote == segmentoA.CodigoDoLote 
                         &&
-                        x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro);
+                        x.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro
+                        &&
+                        !segmentosA.Any(a => a.CodigoDoLote == segmentoA.CodigoDoLote && a.NumeroSequencialDoRegistro > segmentoA.NumeroSequencialDoRegistro && a.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente
                     .ListaDePagamentos
@@ -526,7 +529,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
                     segmentosZ.FirstOrDefault(x =>
                 x.CodigoDoLote == segmentoJ.CodigoDoLote
                 &&
-                        x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro);
+                        x.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro
+                &&
+                        !segmentosJ.Any(j => j.CodigoDoLote == segmentoJ.CodigoDoLote && j.NumeroSequencialDoRegistro > segmentoJ.NumeroSequencialDoRegistro && j.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente
                     .ListaDePagamentos
@@ -579,7 +584,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.TriBanco
                     segmentosZ.FirstOrDefault(x =>
 x.CodigoDoLote == segmentoO.CodigoDoLote
 &&
-x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro);
+x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro
+&&
+!segmentosO.Any(o => o.CodigoDoLote == segmentoO.CodigoDoLote && o.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro && o.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente
                     .ListaDePagamentos
@@ -632,7 +639,9 @@ x.NumeroSequencialDoRegistro > segmentoO.NumeroSequencialDoRegistro);
                     segmentosZ.FirstOrDefault(x =>
 x.CodigoDoLote == segmentoN2Darf.CodigoDoLote
 &&
-x.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro);
+x.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro
+&&
+!segmentosN2Darf.Any(n => n.CodigoDoLote == segmentoN2Darf.CodigoDoLote && n.NumeroSequencialDoRegistro > segmentoN2Darf.NumeroSequencialDoRegistro && n.NumeroSequencialDoRegistro < x.NumeroSequencialDoRegistro));
 
                 contaCorrente
                     .ListaDePagamentos
