@@ -116,7 +116,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5
                 // This is the bank account of the last recipient returned. It is used when a
                 // payable's recipient_id matches no recipient or that recipient has no default
                 // account.
-                var recebedor2 = recebedores.data.LastOrDefault().default_bank_account;
+                var recebedor2 = recebedores.data.LastOrDefault()?.default_bank_account;
                 // One sales record is written per matching payable, so a charge paid in several
                 // installments yields several records.
                 foreach (var pagamento in listaDePagamentos)
@@ -212,7 +212,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5
             var bandeiras = LayoutDeConciliacaoDeCartao.ObterBandeiras();
             // This is the last recipient's bank account, used as the fallback when the operation's
             // recipient is not found or has no default account.
-            var recebedorAtual = recebedores.data.LastOrDefault().default_bank_account;
+            var recebedorAtual = recebedores.data.LastOrDefault()?.default_bank_account;
 
             var saldosNaoPagos = new List<string>()
             {
