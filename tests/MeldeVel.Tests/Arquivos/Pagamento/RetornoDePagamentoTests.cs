@@ -82,6 +82,26 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Tornevio_CNAB240_da_a_autenticacao_do_segmento_Z_so_ao_pagamento_que_ele_segue()
+        {
+            var headerDoLote = CnabTeste.Linha(240, (1, "75600011C0000000 0"));
+            var semZ = CnabTeste.Linha(240, (1, "7560001300001A0000000000"), (44, "FORNECEDOR UM"), (74, "SEUNUM0000000001"),
+                (94, "05032025"), (120, "000000000010000"), (163, "000000000010000"), (231, "BD"));
+            var comZ = CnabTeste.Linha(240, (1, "7560001300002A0000000000"), (44, "FORNECEDOR DOIS"), (74, "SEUNUM0000000002"),
+                (94, "05032025"), (120, "000000000020000"), (163, "000000000020000"), (231, "00"));
+            var z = CnabTeste.Linha(240, (1, "7560001300003Z"), (15, "AUTENTICACAO0002"), (79, "PROTOCOLO0002"));
+            var arquivo = CnabTeste.ArquivoTemporario(headerDoLote, semZ, comZ, z);
+            var conta = new ContaCorrente { LayoutDePagamento = "756_CNAB240", CodigoDoBanco = "756" };
+
+            conta.LeiaArquivoDeRetornoDePagamento(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(2, conta.ListaDePagamentos.Count);
+            Assert.True(string.IsNullOrWhiteSpace(conta.ListaDePagamentos[0].AutenticacaoDoPagamento));
+            Assert.Equal("AUTENTICACAO0002", conta.ListaDePagamentos[1].AutenticacaoDoPagamento.Trim());
+        }
+
+        [Fact]
         public void Safra_400_pagamentos_le_o_retorno_com_titulo_dda_sem_negociacao_e_sem_desconto()
         {
             var header = CnabTeste.Linha(400, (1, "02"), (10, "11"), (77, "422"), (95, "100325"), (118, "10032025"), (395, "000001"));
