@@ -98,6 +98,31 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Tribanco_ordem_de_pagamento_a_disposicao_entra_uma_vez_no_arquivo()
+        {
+            var conta = Conta("634_CNAB240", "634");
+            conta.ListaDePagamentos.Add(new TransacaoDePagamento
+            {
+                ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.OrdemDePagamentoADisposição,
+                TipoDePagamento = EnumTipoDePagamentoGenerico.Fornecedores,
+                TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
+                CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
+                Cedente = new EntidadeBancaria { Nome = "FORNECEDOR EXEMPLO LTDA", CnpjCpf = "33.444.555/0001-99", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj, Endereco = "RUA B", Cep = "01001-000" },
+                SeuNumero = "OP000123",
+                FinalidadeDocTedTransferenciaPorBanco = "",
+                DataDeVencimento = new DateTime(2025, 3, 10),
+                DataDePagamento = new DateTime(2025, 3, 10),
+                ValorDoDocumento = 987.65m,
+                ValorDoPagamento = 987.65m,
+                NaoGerarSegmentoB = true
+            });
+
+            var linhas = Remessa(conta);
+
+            Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'A');
+        }
+
+        [Fact]
         public void Santander_CNAB240_credito_em_conta_em_tempo_real_entra_no_lote_de_segmento_A()
         {
             var conta = Conta("033_CNAB240", "033");
