@@ -132,8 +132,6 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Scores
         {
             try
             {
-                // Leaves the default list untouched when no object comes with the event.
-                if (parceiroArg.ObjetoSelecionado is null) return;
                 parceiroArg.BancoDeDados = _empresaLocalLogada!.BancoDeDados;
                 // A throwaway Parceiro is built only to read the type code for customers, so the
                 // picker lists customers only.
