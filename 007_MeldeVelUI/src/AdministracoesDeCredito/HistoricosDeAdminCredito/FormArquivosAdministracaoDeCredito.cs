@@ -214,11 +214,6 @@ namespace MeldeVel.UI.AdministracoesDeCredito.HistoricosDeAdminCredito
         {
             try
             {
-                // The customer-only condition and the database are set only when the event carries
-                // a selected object; otherwise the lookup runs unchanged.
-                if (parceiroArg.ObjetoSelecionado == null)
-                    return;
-
                 // The lookup reads partners from the logged-in company's database.
                 parceiroArg.BancoDeDados = _empresaLocalLogada.BancoDeDados;
 
