@@ -349,11 +349,6 @@ namespace MeldeVel.UI.AdministracoesDeCredito.RemessasDeAdminCredito
         {
             try
             {
-                // When no object is attached yet, the search runs without the database and the
-                // client-only condition.
-                if (parceiroArg.ObjetoSelecionado == null)
-                    return;
-
                 parceiroArg.BancoDeDados = _empresaLocalLogada.BancoDeDados;
                 // This temporary partner exists only to read the CodigoDoTipoDeParceiro that
                 // matches TipoDeParceiro.Cliente.
