@@ -149,7 +149,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
         {
             string query = editMemoQuery.Text;
 
-            if (query.Trim() == null!)
+            if (string.IsNullOrWhiteSpace(query))
                 throw new Exception("Informe o sql para a Query");
 
             DataTable? param = this.viewParam.GridControl.DataSource as DataTable;
