@@ -95,7 +95,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
         {
             var sql = editMemoQuery.Text;
 
-            if (sql.Trim() == null)
+            if (string.IsNullOrWhiteSpace(sql))
                 throw new Exception("Informe o sql para a Query");
 
             var dataTableParam = grdParam.DataSource as DataTable;
