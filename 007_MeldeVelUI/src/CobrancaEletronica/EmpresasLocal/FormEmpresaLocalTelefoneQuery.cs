@@ -129,7 +129,7 @@ public class FormEmpresaLocalTelefoneQuery : Obberel.UI.Form
     private void ValidarQuery()
     {
         var strSql = editMemoQuery.Text;
-        if(strSql.Trim() == null) throw new Exception("Informe o sql para a Query");
+        if(string.IsNullOrWhiteSpace(strSql)) throw new Exception("Informe o sql para a Query");
 
         var parametros = grdParam.DataSource as DataTable;
         var parametrosDisponiveis = lbParamDisp.Items;
