@@ -76,9 +76,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosImpressao
 
             doc.FormaDePagamento = $"{cboPayCode.Selected?.Value}";
 
-            // The ?. on Text yields a string whenever Text is not null, even when it is empty
-            // after trimming. The parameter's project is used only when Text itself is null.
-            doc.Projeto = (projectEdit.Text?.Trim() ?? parametroCobranca?.Projeto) ?? "";
+            doc.Projeto = string.IsNullOrWhiteSpace(projectEdit.Text) ? (parametroCobranca?.Projeto ?? "") : projectEdit.Text.Trim();
 
             doc.ExibirParcelas = showInstallmentChecked.Checked;
 
