@@ -104,13 +104,11 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
         /// <summary>
         /// Runs before the account pick list is shown. It points the lookup at the local company's
         /// database, and it stops the list with a message when no company with a database is set.
-        /// When no object is carried in the args, it returns early and sets nothing.
         /// </summary>
         private void AntesDeSelecionarContaContabil(object arg1, ListaDeSelecaoEventArg<ContaContabilDoSap> contaArgs)
         {
             try
             {
-                if (contaArgs.ObjetoSelecionado == null) return;
                 if (_contratoBancario.EmpresaLocal?.BancoDeDados == null)
                 {
                     // The stop flag is set before the throw. The catch only shows the message, so
@@ -165,7 +163,6 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
         {
             try
             {
-                if (sboItemArg.ObjetoSelecionado == null) return;
                 if (_contratoBancario.EmpresaLocal?.BancoDeDados == null)
                 {
                     sboItemArg.PararExecucao = true;
