@@ -360,9 +360,6 @@ namespace MeldeVel.UI.CobrancaEletronica.ContratosBancarios
         {
             try
             {
-                // Unlike the payment-method check, this check is skipped when nothing is selected
-                // yet, so a search can start without a company.
-                if (projetoArgs.ObjetoSelecionado == null) return;
                 if (this._contratoBancario.EmpresaLocal?.BancoDeDados == null)
                 {
                     // PararExecucao is set before throwing so the lookup is cancelled; the
