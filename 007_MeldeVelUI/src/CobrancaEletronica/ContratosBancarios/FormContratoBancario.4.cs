@@ -226,7 +226,6 @@ public partial class FormContratoBancario : Obberel.UI.Form
         informarCodigoDeInstrucao2CheckBox.TabIndex = 15;
         informarCodigoDeInstrucao2CheckBox.Text = "Código de Instrução 02";
         informarCodigoDeInstrucao2CheckBox.UseVisualStyleBackColor = true;
-        informarCodigoDeInstrucao2CheckBox.CheckedChanged += new EventHandler(informarCodigoDeInstrucao2CheckBox_CheckedChanged);
         diasParaBaixaOuDevolucaoEd.DataSourceInformation = null;
         diasParaBaixaOuDevolucaoEd.DataType = BoDataType.Integer;
         diasParaBaixaOuDevolucaoEd.DecimalPlaces = 0;
@@ -298,7 +297,6 @@ public partial class FormContratoBancario : Obberel.UI.Form
         informarCodigoDeInstrucao1CheckBox.TabIndex = 14;
         informarCodigoDeInstrucao1CheckBox.Text = "Código de Instrução 01";
         informarCodigoDeInstrucao1CheckBox.UseVisualStyleBackColor = true;
-        informarCodigoDeInstrucao1CheckBox.CheckedChanged += new EventHandler(informarCodigoDeInstrucao1CheckBox_CheckedChanged);
         generateForeignCurrencyBoe.AutoSize = true;
         generateForeignCurrencyBoe.DataSourceInformation = null;
         generateForeignCurrencyBoe.Font = new System.Drawing.Font("Tahoma", 8.25f);
@@ -331,7 +329,6 @@ public partial class FormContratoBancario : Obberel.UI.Form
         exportPersonLayoutButton.Size = new System.Drawing.Size(155, 23);
         exportPersonLayoutButton.TabIndex = 112;
         exportPersonLayoutButton.Text = "Exportar Layout Personalizado";
-        exportPersonLayoutButton.Click += new System.EventHandler(ExportPersonLayoutButtonClick);
         chkGroupedBoeOnAutomaticGeneration.AutoSize = true;
         chkGroupedBoeOnAutomaticGeneration.DataSourceInformation = null;
         chkGroupedBoeOnAutomaticGeneration.Font = new System.Drawing.Font("Tahoma", 8.25f);
