@@ -396,5 +396,53 @@ namespace MeldeVel.Tests.UI
                 lista.Close();
             }
         }
+
+        /// <summary>
+        /// "Empresa Local" (a local company's settings): "Remover" on its e-mail templates with none chosen gives the form's
+        /// message, as the other handlers of the form do, instead of leaving the handler with the error.
+        /// </summary>
+        [Fact]
+        public void Empresa_local_remover_template_sem_escolher_da_a_mensagem()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var empresa = AppMeldeVelKernel.Instance.Get<MeldeVel.Dominio.CobrancaBancaria.Empresa.IServicoDeEmpresaLocal>().ObterPor(1);
+            var form = new MeldeVel.UI.CobrancaEletronica.EmpresasLocal.FormEmpresaLocal(empresa);
+            try
+            {
+                form.Show();
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "btRemoverTemplate_Click"));
+                Assert.Contains("Nenhum Template Selecionado!", mensagens);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// The cheques offered for a custody remittance (the seeded open cheque among them): a barcode typed and then
+        /// cleared leaves the cheque as it is, without an error.
+        /// </summary>
+        [Fact]
+        public void Cheques_da_remessa_de_custodia_aceitam_o_codigo_de_barras_apagado()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = new MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques.Remessas.FormRemessaCustodiaChequeAberto();
+            try
+            {
+                form.Show();
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "grdCheque");
+                var vista = EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(form, "viewCheque");
+                var linha = ((IEnumerable)grade.DataSource).Cast<dynamic>().ToList().FindIndex(c => (int)c.NumeroCheque == 501);
+                Assert.True(linha >= 0);
+                vista.FocusedRowHandle = linha;
+                vista.SetRowCellValue(linha, "CodigoDeBarraCheque", null);
+                Assert.Equal(501, (int)((dynamic)vista.GetRow(linha)).NumeroCheque);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 }
