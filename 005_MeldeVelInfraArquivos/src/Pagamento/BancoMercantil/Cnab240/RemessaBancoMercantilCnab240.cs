@@ -827,9 +827,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240
         }
 
         /// <summary>
-        /// Clearing-house code for segment A: "700" for DocD, "018" for either TED form, empty
-        /// otherwise. Because DocCompe maps to TransferenciasOutrosBancos, not DocD, it gets an
-        /// empty code here.
+        /// Clearing-house code for segment A: "700" for DocD and for TransferenciasOutrosBancos,
+        /// which is what DocCompe maps to, "018" for either TED form, empty otherwise.
         /// </summary>
         private string ObterCamaraCompensadoraParaDocTed(TransacaoDePagamento transacaoDePagamento)
         {
@@ -837,6 +836,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoMercantil.Cnab240
             switch (formaDeLancamento)
             {
                 case EnumFormaDePagamento.DocD:
+                case EnumFormaDePagamento.TransferenciasOutrosBancos:
                     return "700";
                 case EnumFormaDePagamento.TedOutroTitular:
                 case EnumFormaDePagamento.TedMesmoTitutlar:
