@@ -1026,6 +1026,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoSergipe.Cnab240
             switch (lancamento)
             {
                 case EnumFormaDePagamento.DocD:
+                case EnumFormaDePagamento.TransferenciasOutrosBancos:
                     return "700";
                 case EnumFormaDePagamento.TedOutroTitular:
                 case EnumFormaDePagamento.TedMesmoTitutlar:
