@@ -1125,8 +1125,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
         }
 
         /// <summary>
-        /// The clearing house code is 018 for either TED form. ConverterParaLancamento never
-        /// returns DocD, so a DOC/COMPE transfer gets an empty code here.
+        /// The clearing house code is 700 for a DOC/COMPE transfer, which ConverterParaLancamento
+        /// maps to TransferenciasOutrosBancos, and 018 for either TED form.
         /// </summary>
         private string ObterCodigoDaCamaraCompensacao(TransacaoDePagamento transacaoDePagamento)
         {
@@ -1134,6 +1134,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BankOfAmerica.Cnab240
             switch (modalidadeDeTransferencia)
             {
                 case EnumFormaDePagamento.DocD:
+                case EnumFormaDePagamento.TransferenciasOutrosBancos:
                     return "700";
                 case EnumFormaDePagamento.TedOutroTitular:
                 case EnumFormaDePagamento.TedMesmoTitutlar:
