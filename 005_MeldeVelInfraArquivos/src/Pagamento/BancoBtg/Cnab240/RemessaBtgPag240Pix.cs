@@ -1379,7 +1379,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240
         }
 
         /// <summary>
-        /// The clearing house is decided by the mapped payment form: DocD gives "700", either TED
+        /// The clearing house is decided by the mapped payment form: DocD and a DOC to other banks
+        /// (TransferenciasOutrosBancos) give "700", either TED
         /// form gives "018", and every other form is left blank.
         /// </summary>
         private string ObterCamaraCompensadoraParaDocTed(TransacaoDePagamento transacaoDePagamento)
@@ -1390,7 +1391,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBtg.Cnab240
 
             switch (modalidade)
             {
-                case EnumFormaDePagamento.DocD: return "700";
+                case EnumFormaDePagamento.DocD:
+                case EnumFormaDePagamento.TransferenciasOutrosBancos: return "700";
                 case EnumFormaDePagamento.TedOutroTitular:
                 case EnumFormaDePagamento.TedMesmoTitutlar: return "018";
                 default: return string.Empty;
