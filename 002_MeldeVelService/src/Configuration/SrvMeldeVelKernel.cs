@@ -347,9 +347,11 @@ public class SrvMeldeVelKernel : NinjectModule
     private void LoadGenerals()
     {
         // Each consumer gets its own NLog logger named after the type it is injected into. When
-        // the request has no target, for example a direct `Get<ILogger>()`, the `?.` passes null
-        // as the type instead of throwing.
-        Bind<ILogger>().ToMethod(context => LogManager.GetCurrentClassLogger(context.Request.Target?.Type));
+        // the request has no target, for example a direct `Get<ILogger>()`, a logger for the
+        // current class is used.
+        Bind<ILogger>().ToMethod(context => context.Request.Target?.Member?.DeclaringType != null
+            ? LogManager.GetLogger(context.Request.Target.Member.DeclaringType.FullName)
+            : LogManager.GetCurrentClassLogger());
         Bind<ISetStartup>().To<SetStartup>();
         // Singleton, so the enumerator catalog is built once and shared by every resolve from this
         // kernel.
