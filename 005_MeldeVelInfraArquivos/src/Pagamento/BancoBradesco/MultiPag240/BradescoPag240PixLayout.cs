@@ -267,8 +267,9 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240
 
         /// <summary>
         /// Maps each return code to a SituacaoDaOcorrenciaEnum value, stored as an int so callers
-        /// compare numbers rather than enum members. Only "00" and "03" map to Liquidado, only "BD"
-        /// and "BE" map to Agendado, and every other code maps to Rejeitado. The keys here must
+        /// compare numbers rather than enum members. Only "00" and "03" map to Liquidado, only "BD",
+        /// "BE" and "5A" (scheduled under a debit list) map to Agendado, and every other code maps
+        /// to Rejeitado. The keys here must
         /// match the keys of ObterOcorrencias one for one. A code listed there but missing here
         /// makes an indexer lookup on this dictionary throw KeyNotFoundException when that return
         /// code arrives, so a code added to one method must be added to the other in the same
@@ -390,7 +391,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.MultiPag240
                 { "ZB", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "ZC", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "ZD", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
-                { "5A", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
+                { "5A", SituacaoDaOcorrenciaEnum.Agendado.To<int>() },
                 { "5B", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "5C", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
                 { "5D", SituacaoDaOcorrenciaEnum.Rejeitado.To<int>() },
