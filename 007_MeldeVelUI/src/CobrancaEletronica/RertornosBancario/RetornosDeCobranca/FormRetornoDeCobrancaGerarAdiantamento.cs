@@ -221,8 +221,7 @@ namespace MeldeVel.UI.CobrancaEletronica.RertornosBancario.RetornosDeCobranca
 
                 // The not-selected list is built by inverting the selection: select every row,
                 // drop the ones the user checked, then read what remains. This changes the visible
-                // checkboxes, so if the validation below fails, the grid shows the inverted
-                // selection.
+                // checkboxes, so the user's selection is restored afterwards.
                 ViewAdiantamento.SelectAll();
                 foreach (int linhaAserRemovida in documentosASeremRemovidosDaSelecao)
                 {
@@ -240,9 +239,15 @@ namespace MeldeVel.UI.CobrancaEletronica.RertornosBancario.RetornosDeCobranca
                     DocumentosNaoSelecionados.Add(retornoOcorrencia);
                 }
 
+                ViewAdiantamento.ClearSelection();
+                foreach (int linhaSelecionada in documentosASeremRemovidosDaSelecao)
+                {
+                    ViewAdiantamento.SelectRow(linhaSelecionada);
+                }
+
                 // This check runs only after both lists are filled, so an empty choice still
-                // leaves DocumentosNaoSelecionados holding every row and the grid with all rows
-                // checked. The form stays open and GerarAdiantamento keeps its previous value.
+                // leaves DocumentosNaoSelecionados holding every row, while the grid shows the
+                // user's selection again. The form stays open and GerarAdiantamento keeps its previous value.
                 if(!DocumentosSelecionados.Any()) throw new Exception("Nenhuma linha selecionada.");
                 GerarAdiantamento = true;
                 DialogResult = System.Windows.Forms.DialogResult.OK;
