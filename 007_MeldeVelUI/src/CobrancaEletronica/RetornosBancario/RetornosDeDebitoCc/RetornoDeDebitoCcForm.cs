@@ -322,8 +322,7 @@ namespace MeldeVel.UI.CobrancaEletronica.RetornosBancario.RetornosDeDebitoCc
         {
             var listaDeFiltros = new List<IFiltroRetornoDebitoCc>();
             // The filter objects are injected once and reused on every call, so their properties
-            // keep values from earlier runs; a cleared "until" date does not reset DataDeTermino,
-            // which keeps the last value set.
+            // keep values from earlier runs; a cleared "until" date resets DataDeTermino to null.
             if (!String.IsNullOrEmpty(codigoDoBancoEdit.Text))
             {
                 _filtroRetornoDeDebitoCcPorContrato.ContratoIds = new List<int>()
@@ -356,6 +355,8 @@ namespace MeldeVel.UI.CobrancaEletronica.RetornosBancario.RetornosDeDebitoCc
                 _filtroRetornoDeDebitoCcPorDataDoArquivo.DataDeInicio = Convert.ToDateTime(dataDoArquivoDeEdit.EditValue);
                 if (!String.IsNullOrEmpty(dataDoArquivoAteEdit.Text))
                     _filtroRetornoDeDebitoCcPorDataDoArquivo.DataDeTermino = Convert.ToDateTime(dataDoArquivoAteEdit.EditValue);
+                else
+                    _filtroRetornoDeDebitoCcPorDataDoArquivo.DataDeTermino = null;
                 listaDeFiltros.Add(_filtroRetornoDeDebitoCcPorDataDoArquivo);
             }
 
@@ -364,6 +365,8 @@ namespace MeldeVel.UI.CobrancaEletronica.RetornosBancario.RetornosDeDebitoCc
                 _filtroRetornoDeDebitoCcPorDataDoProcesso.DataDeInicio = Convert.ToDateTime(dataDoProcessoDeEdit.EditValue);
                 if (!String.IsNullOrEmpty(dataDoProcessoAteEdit.Text))
                     _filtroRetornoDeDebitoCcPorDataDoProcesso.DataDeTermino = Convert.ToDateTime(dataDoProcessoAteEdit.EditValue);
+                else
+                    _filtroRetornoDeDebitoCcPorDataDoProcesso.DataDeTermino = null;
                 listaDeFiltros.Add(_filtroRetornoDeDebitoCcPorDataDoProcesso);
             }
 
