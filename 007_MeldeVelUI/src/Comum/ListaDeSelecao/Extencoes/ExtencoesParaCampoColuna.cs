@@ -60,7 +60,7 @@ namespace MeldeVel.UI.Comum.ListaDeSelecao.Extencoes
             var tipoDaColuna = propriedade?.PropertyType;
             // Here valor is the target instance and objeto is the value being converted, which is
             // the reverse of what the parameter names suggest.
-            propriedade.SetValue(valor, Convert.ChangeType(objeto, tipoDaColuna), null);
+            propriedade.SetValue(valor, Convert.ChangeType(objeto, Nullable.GetUnderlyingType(tipoDaColuna) ?? tipoDaColuna), null);
         }
     }
 }
