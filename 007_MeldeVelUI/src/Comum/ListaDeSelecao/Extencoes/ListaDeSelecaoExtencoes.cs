@@ -134,7 +134,16 @@ namespace MeldeVel.UI.Comum.ListaDeSelecao.Extencoes
                 // screen with those results already loaded.
                 if (repositorioBanco.Count == 1)
                 {
-                    aposSelecionar(sender, new ListaDeSelecaoEventArg<T> { ObjetoSelecionado = repositorioBanco.FirstOrDefault() });
+                    var unicoSelecionado = repositorioBanco.FirstOrDefault();
+                    if (sender.GetType() == typeof(GridColumn))
+                    {
+                        var campoPadraoUnico = unicoSelecionado.GetType().GetProperty(listaDeSelecaoParam.CampoPadraoPesquisa)?.GetValue(unicoSelecionado);
+                        if (campoPadraoUnico != null)
+                        {
+                            gridView?.SetFocusedValue(campoPadraoUnico);
+                        }
+                    }
+                    aposSelecionar(sender, new ListaDeSelecaoEventArg<T> { ObjetoSelecionado = unicoSelecionado });
                     return;
                 }
             }
