@@ -533,6 +533,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
         /// </summary>
         private void PreencherComboCertificadoDaEmpresa()
         {
+            cbCertificadoApi.ValidValues.Clear();
             cbCertificadoApi.Properties.Items.Clear();
             
             cbCertificadoApi.ValidValues.Add(0, "Nao informada");
