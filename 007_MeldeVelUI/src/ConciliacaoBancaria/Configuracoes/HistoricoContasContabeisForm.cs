@@ -9,6 +9,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using MeldeVel.Dominio.Comum.ListaDeSelecao;
 using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Dominio.Sbo.ContasContabils;
+using MeldeVel.Infra.Tipos.Extensoes;
 using MeldeVel.UI.Sbo;
 using MeldeVel.UI.Comum.ListaDeSelecao.Extencoes;
 using Obberel.DI;
@@ -21,7 +22,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
 {
 	/// <summary>
 	/// Dialog editing the description-to-account list of one statement category; the grid is bound
-	/// to the category's own list.
+	/// to a copy of the category's list and rows, which is handed back to the category on OK.
 	/// </summary>
 	public class HistoricoContasContabeisForm : Obberel.UI.Form
 	{
@@ -67,7 +68,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Configuracoes
 
 		private void PreencherDadosDaGrid()
 		{
-			gridHistoricoContaContabil.DataSource = _configuracaoCategoriaDeExtratoCorrente.HistoricoContaContabil;
+			gridHistoricoContaContabil.DataSource = _configuracaoCategoriaDeExtratoCorrente.HistoricoContaContabil.Copy();
 			viewHistoricoContaContabil.BestFitColumns();
 		}
 
