@@ -30,6 +30,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 	{
 		private void CmdReconciliar_Click(object sender, EventArgs e)
 		{
+			var reconciliacaoIniciada = false;
 			try
 			{
 				_permissao.TemPermisssao(Seguranca.ConciliacaoBancariaExtratoReconciliar, TipoDePermissaoEnum.Atualizar);
@@ -70,7 +71,6 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 						{
 							processReturnBackGround.StepProgress(posicao, total, mensagem);
 						});
-						ShowSucessfullMessage("Operação realizada com sucesso.");
 					}
 					catch (Exception ex)
 					{
@@ -80,6 +80,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 
 				// DoWork runs on a pool thread. The selected list and the service are captured by
 				// the delegate and must not be changed by the UI while it runs.
+				reconciliacaoIniciada = true;
 				processReturnBackGround.RunWorkerAsync();
 				// ShowDialog blocks until the progress form closes. The worker is started first so
 				// its progress reports have a window to go to, and the code below runs only after
@@ -96,9 +97,10 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 			}
 			catch (Exception exception)
 			{
-				// The grids are refreshed on failure too, so they show the stored state of each
-				// statement after a partly finished run.
-				AplicarFiltros();
+				// The grids are refreshed on failure after the run started, so they show the stored
+				// state of each statement after a partly finished run.
+				if (reconciliacaoIniciada)
+					AplicarFiltros();
 				ShowMessageError(exception, false);
 			}
 			finally
