@@ -53,6 +53,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
                     // The exception is kept in a variable captured by the closure instead of being
                     // rethrown from the worker thread.
                     excessao = val;
+                    BeginInvoke(new Action(() => ShowMessageError(val, false)));
                 }
             };
         }
