@@ -478,7 +478,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
             this.tblAbertos.Controls.Add(this.spliContainer2);
             this.tblAbertos.Name = "tblAbertos";
             this.tblAbertos.Padding = new System.Windows.Forms.Padding(3);
-            this.tblAbertos.Size = new System.Drawing.Size(840, FormSapAdministradorReconciliacoesExternasAnteriores);
+            this.tblAbertos.Size = new System.Drawing.Size(840, 388);
             this.tblAbertos.Text = "Em Aberto";
             // 
             // spliContainer2
@@ -607,7 +607,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
             // 
             this.tblProcessados.Controls.Add(this.spliContainer1);
             this.tblProcessados.Name = "tblProcessados";
-            this.tblProcessados.Size = new System.Drawing.Size(840, FormSapAdministradorReconciliacoesExternasAnteriores);
+            this.tblProcessados.Size = new System.Drawing.Size(840, 388);
             this.tblProcessados.Text = "Processados";
             // 
             // spliContainer1
@@ -628,7 +628,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
             // 
             this.spliContainer1.Panel2.Controls.Add(this.grdLinhasProcessadas);
             this.spliContainer1.Panel2.Text = "Panel2";
-            this.spliContainer1.Size = new System.Drawing.Size(840, FormSapAdministradorReconciliacoesExternasAnteriores);
+            this.spliContainer1.Size = new System.Drawing.Size(840, 388);
             this.spliContainer1.SplitterPosition = 161;
             this.spliContainer1.TabIndex = 14;
             this.spliContainer1.Text = "spliContainer1";
@@ -727,7 +727,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
             // 
             this.tblConciliados.Controls.Add(this.spliContainer3);
             this.tblConciliados.Name = "tblConciliados";
-            this.tblConciliados.Size = new System.Drawing.Size(840, FormSapAdministradorReconciliacoesExternasAnteriores);
+            this.tblConciliados.Size = new System.Drawing.Size(840, 388);
             this.tblConciliados.Text = "Reconciliados";
             // 
             // spliContainer3
@@ -748,7 +748,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
             // 
             this.spliContainer3.Panel2.Controls.Add(this.grdLinhasConciliadas);
             this.spliContainer3.Panel2.Text = "Panel2";
-            this.spliContainer3.Size = new System.Drawing.Size(840, FormSapAdministradorReconciliacoesExternasAnteriores);
+            this.spliContainer3.Size = new System.Drawing.Size(840, 388);
             this.spliContainer3.SplitterPosition = 161;
             this.spliContainer3.TabIndex = 15;
             this.spliContainer3.Text = "spliContainer3";
