@@ -235,7 +235,7 @@ public partial class ExtratoBancarioProcessamentoForm : Obberel.UI.Form
             // rejected.
             if (sender is not ToolStripMenuItem menuItemSelecionado) throw new Exception("O menu que foi clicado não uma origem de importação válida");
 
-            _permissao.TemPermisssao(Seguranca.ConciliacaoDePagamentoNovo, TipoDePermissaoEnum.Novo);
+            _permissao.TemPermisssao(Seguranca.ConciliacaoBancariaExtratoNovo, TipoDePermissaoEnum.Novo);
 
             var origemDaImportacao = new List<OrigemDeImportacaoDeExtratoApi>
             {
