@@ -131,10 +131,12 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.AnaliseComissaoTarifas
         private void DefinirDataTrasacaoPadrao()
         {
             var parametrosGerais = _todosOsParametrosGerais.Obter();
+            if (parametrosGerais == null)
+                return;
             var diasParaFiltro = parametrosGerais.DiasParaFiltroDeMovimentosDeCartao;
             var hoje = DateTime.Today;
             // With 30 days in the parameter, the sale range starts 30 days before today and ends
-            // today. This reads the parameters record without a null check.
+            // today. Without a parameters record the dates are left empty.
             var data = hoje.AddDays(-diasParaFiltro);
             vendaInicioEdit.DateTime = data;
             vendaFinalEdit.DateTime = hoje;
@@ -545,9 +547,9 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.AnaliseComissaoTarifas
                 filtro.ConsolidadorCodigo = consolidadorCodigo;
             }
 
-            // The operator filter receives the combo's text as it is displayed, not a separately
-            // read code.
-            string operadoraCodigo = operadoraConciliacaoCombo.Text;
+            // The operator filter receives the code of the selected operator, not the displayed
+            // text.
+            string operadoraCodigo = operadoraConciliacaoCombo.ObterCodigoGenerico<string>();
             if (!string.IsNullOrWhiteSpace(operadoraCodigo))
             {
                 filtro.Operadora = operadoraCodigo;
@@ -575,6 +577,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.AnaliseComissaoTarifas
             if (filialCodigo > 0)
             {
                 codigoFiliais.Add(filialCodigo);
+                filtro.FilialIds = codigoFiliais;
             }
             else
             {
@@ -583,6 +586,10 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.AnaliseComissaoTarifas
                     // With no specific branch chosen, a restricted user is still limited to their
                     // own branches instead of seeing all of them.
                     filtro.FilialIds = _filiaisUsuario.Select(c => c.FilialCodigo).ToList();
+                }
+                else if (codigoFiliais.Any())
+                {
+                    filtro.FilialIds = codigoFiliais;
                 }
             }
 
