@@ -181,18 +181,19 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
             else
             {
                 // With no branch chosen and the user limited to their own branches, contract
-                // branches outside the user's set are dropped and then all of the user's branches
-                // are appended, so duplicates can appear. Example: contract branches {1, 2, 5},
-                // user branches {2, 3} gives {2, 2, 3}.
+                // branches outside the user's set are dropped; with no contract branch left, the
+                // user's own branches are used. Example: contract branches {1, 2, 5},
+                // user branches {2, 3} gives {2}.
                 if (_exibirSomenteTituloFilialUsuario)
                 {
                     var filiaisDoUsuario = _filiaisUsuario.Select(c => c.FilialCodigo).ToList();
 
-                    filiaisDoContrato =
-                        filiaisDoContrato
-                        .Where(x => filiaisDoUsuario.Contains(x)).ToList();
-
-                    filiaisDoContrato.AddRange(filiaisDoUsuario);
+                    if (filiaisDoContrato.Any())
+                        filiaisDoContrato =
+                            filiaisDoContrato
+                            .Where(x => filiaisDoUsuario.Contains(x)).Distinct().ToList();
+                    if (!filiaisDoContrato.Any())
+                        filiaisDoContrato = filiaisDoUsuario.Distinct().ToList();
                 }
             }
 
