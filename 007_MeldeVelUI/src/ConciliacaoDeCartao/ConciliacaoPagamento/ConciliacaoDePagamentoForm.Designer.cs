@@ -87,7 +87,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
                 return;
 
             Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.ComprovanteDeCartaoSap comprovanteDeCartaoRow = gridViewBase.GetFocusedRow() as Dominio.ConciliacaoDeCartao.ComprovantesDeCartao.ComprovanteDeCartaoSap;
-            decimal? recebiveisSapId = comprovanteDeCartaoRow?.DocNumero;
+            decimal? recebiveisSapId = comprovanteDeCartaoRow?.ReceberNum;
 
             if (recebiveisSapId == 0)
             {
@@ -98,7 +98,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
             args = new LinkedButtonEventArgs
             {
                 LinkedObjectType = BoLinkedObject.dLinkedObjectsIncomingPayments,
-                Values = new List<object> { comprovanteDeCartaoRow?.DocNumero! }
+                Values = new List<object> { comprovanteDeCartaoRow?.ReceberNum! }
             };
 
             Application.GetInstance().PeformLinkedButton(this, args);
