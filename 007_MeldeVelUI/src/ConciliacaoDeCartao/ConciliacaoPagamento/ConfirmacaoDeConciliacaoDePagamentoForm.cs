@@ -180,7 +180,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
             // flag applies the color to the whole row.
             var condicaoLog =
                 new DevExpress.XtraGrid.StyleFormatCondition(
-                    DevExpress.XtraGrid.FormatConditionEnum.Equal, ViewMovimentos.Columns["Log"], null,
+                    DevExpress.XtraGrid.FormatConditionEnum.Equal, ViewMovimentos.Columns[nameof(MovimentoDeCartao.Observacoes)], null,
                     "Valores divergentes", null, true)
                 {
                     Appearance =
