@@ -124,7 +124,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
             }
             // The "all branches" entry is inserted after filtering, so it is always first. It is
             // present even when the user is linked to no branch.
-            _filiais.Insert(0, new Filial { Codigo = _codigoParaTodasAsFiliais, NomeDaEmpresa = "Todas as filiais" });
+            _filiais.Insert(0, new Filial { Codigo = _codigoParaTodasAsFiliais, NomeDaEmpresa = "Todas as filiais", NomeDaFilial = "Todas as filiais" });
         }
         private void DefinirFiltroInicialDataTransacao()
         {
