@@ -204,14 +204,14 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
             // row or a group row. GetFocusedRow would then yield nothing usable.
             if (!gridViewBase.IsValidRowHandle(gridViewBase.FocusedRowHandle)) return;
             var comprovanteDeCartaoSap = gridViewBase.GetFocusedRow() as ComprovanteDeCartaoSap;
-            var docEntry = comprovanteDeCartaoSap?.DocNumero;
-            // DocNumero is nullable here, so a null row gives a null docEntry, which is not equal
+            var docEntry = comprovanteDeCartaoSap?.ReceberNum;
+            // ReceberNum is nullable here, so a null row gives a null docEntry, which is not equal
             // to 0 and does not return. Only an explicit zero stops the link from opening.
             if (docEntry == 0) return;
             var linkedButtonEventArgs = new LinkedButtonEventArgs
             {
                 LinkedObjectType = BoLinkedObject.ReceiptsIncoming, //Contas a receber
-                Values = new List<object>() { comprovanteDeCartaoSap?.DocNumero }
+                Values = new List<object>() { comprovanteDeCartaoSap?.ReceberNum }
             };
             Obberel.UI.Application.GetInstance()
                 .PeformLinkedButton(this, linkedButtonEventArgs);
