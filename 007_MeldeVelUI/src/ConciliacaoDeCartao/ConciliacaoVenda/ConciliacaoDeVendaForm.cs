@@ -255,14 +255,14 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
             _todosAgrupamentoNaBaixa = this.Resolve<ITodosOsEnumeradores>().ObterTodos<TipoAgrupadorNaBaixaEnum>().ToList();
             _detalhesDaEmpresa = this.Resolve<IDetalhesDaEmpresa>();
             // This second Resolve calls Obter on a fresh instance. The condition below reads its
-            // result as well as the stored _detalhesDaEmpresa field.
+            // result.
             var detalhesDaEmpresa = this.Resolve<IDetalhesDaEmpresa>().Obter(null);
             var parametorGeral = this.Resolve<ITodosOsParametrosGerais>().Obter();
             // The flag is true only when the general parameter exists with
             // ExibirSomenteTituloFilialUsuario set and the company has multiple branches enabled.
             // A missing parameter row gives false, so all branches' receipts are shown.
             _exibirSomenteTituloFilialUsuario = parametorGeral is { ExibirSomenteTituloFilialUsuario: true } &&
-                                                _detalhesDaEmpresa != null && detalhesDaEmpresa.MultiplasFiliaisAtivada;
+                                                detalhesDaEmpresa != null && detalhesDaEmpresa.MultiplasFiliaisAtivada;
 
             // PreparaTela depends on _exibirSomenteTituloFilialUsuario and the enumerator lists,
             // so it must stay after they are assigned.
