@@ -100,7 +100,7 @@ public class TaxaParcelamentoForm : Form
         // loaded from the service here, because the list passed in may not carry them.
         _produtoDoContratoSelecionado = _produtoDoContratos.FirstOrDefault();
 
-        if ((_produtoDoContratos.Count > 1) && _produtoDoContratoSelecionado is null) return;
+        if (_produtoDoContratoSelecionado is null) return;
         
         _produtoDoContratoSelecionado.TaxasParcelamento = _servicoProdutoContrato.ObterTaxaParcelamentoPor(
             _produtoDoContratoSelecionado.CodigoDoContrato, _produtoDoContratoSelecionado.Codigo);
