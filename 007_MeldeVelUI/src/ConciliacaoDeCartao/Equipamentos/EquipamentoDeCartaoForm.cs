@@ -171,7 +171,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Equipamentos
         {
             // If the focus is on the grid's new-item row or on no row at all, the cast yields
             // null, and the user is told to pick a history row.
-            var historico = ViewHistorico.GetRow(ViewHistorico.GetFocusedDataSourceRowIndex()) as EquipamentoDeCartaoHistorico;
+            var historico = ViewHistorico.GetRow(ViewHistorico.FocusedRowHandle) as EquipamentoDeCartaoHistorico;
 
             if (historico is null)
                 throw new System.Exception("Selecione um Histórico");
