@@ -56,9 +56,9 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.Integracoes.MovimentosDeVenda.EExtrato
 
             cmdOk.Click += CmdOk_Click;
 
-            // FilialId starts at 0 and is copied into the combo by PreencherTela; the combo's
+            // FilialId starts at -1 and is copied into the combo by PreencherTela; the combo's
             // index 0 is the "all branches" entry with code -1.
-            FiltroMovimentoDeVendaEExtrato.FilialId = 0;
+            FiltroMovimentoDeVendaEExtrato.FilialId = _codigoParaTodasAsFiliais;
 
             // Both processing dates default to yesterday so that OK works at once. Due dates start
             // empty.
