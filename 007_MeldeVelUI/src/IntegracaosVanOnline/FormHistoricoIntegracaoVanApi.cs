@@ -144,7 +144,13 @@ namespace MeldeVel.UI.IntegracaosVanOnline
                 // This refreshes again for errors raised before the worker runs, such as a missing
                 // permission or an empty selection. After a worker failure the grid is therefore
                 // reloaded twice.
-                AplicarFiltros();
+                try
+                {
+                    AplicarFiltros();
+                }
+                catch (Exception)
+                {
+                }
                 ShowMessageError(ex);
             }
             finally
@@ -343,7 +349,13 @@ namespace MeldeVel.UI.IntegracaosVanOnline
             }
             catch (Exception ex)
             {
-                AplicarFiltros();
+                try
+                {
+                    AplicarFiltros();
+                }
+                catch (Exception)
+                {
+                }
                 ShowMessageError(ex);
             }
             finally
@@ -635,11 +647,11 @@ namespace MeldeVel.UI.IntegracaosVanOnline
         {
             var filtroHistoricoIntegracaoVanApi = new Dominio.IntegracaosVanOnline.Filtros.FiltroHistoricoIntegracaoVanApi();
 
-            if (!string.IsNullOrEmpty(codigoDoBancoEdit.Text))
+            if (!string.IsNullOrEmpty(codigoDoBancoEdit.Text) && _bancoSelecionado != null)
             {
                 // The bank filter comes from _bancoSelecionado, which only AposSelecionarUmBanco
-                // sets; the text box being non-empty is the only check, so typed text that never
-                // went through the selection list leaves this field unset.
+                // sets, so typed text that never went through the selection list leaves this
+                // field unset.
                 filtroHistoricoIntegracaoVanApi.Banco = _bancoSelecionado.Codigo;
             }
             
