@@ -41,14 +41,15 @@ namespace MeldeVel.UI.IntegracaosVanOnline
         {
             try
             {
-                // DialogResult is set to OK before validating, so a failed check leaves it OK
-                // while the form stays open; the designer also binds cmdOk to DialogResult.OK.
-                DialogResult = DialogResult.OK;
+                // DialogResult is set to OK only after validating; the designer also binds cmdOk
+                // to DialogResult.OK, so a failed check resets it to None to keep the form open.
                 ValidarDados();
+                DialogResult = DialogResult.OK;
                 Close();
             }
             catch (Exception ex)
             {
+                DialogResult = DialogResult.None;
                 ShowMessageError(ex, false);
             }
         }
