@@ -44,12 +44,13 @@ namespace MeldeVel.UI.IntegracaosVanOnline
         {
             try
             {
-                this.DialogResult = DialogResult.OK;
                 ValidarDados();
+                this.DialogResult = DialogResult.OK;
                 Close();
             }
             catch (Exception ex)
             {
+                this.DialogResult = DialogResult.None;
                 ShowMessageError(ex);
             }
         }
@@ -82,11 +83,11 @@ namespace MeldeVel.UI.IntegracaosVanOnline
                 NomesDosArquivos = new List<string>();
                 nomesArquivosArray.ToList().ForEach(n =>
                 {
-                    // Blank entries are skipped, but kept names are not trimmed: "a.ret, ,b.ret"
-                    // gives "a.ret" and " b.ret".
+                    // Blank entries are skipped and kept names are trimmed: "a.ret, ,b.ret"
+                    // gives "a.ret" and "b.ret".
                     if (!string.IsNullOrEmpty(n?.Trim()))
                     {
-                        NomesDosArquivos.Add(n);
+                        NomesDosArquivos.Add(n.Trim());
                     }
                 });
             }            
