@@ -147,10 +147,10 @@ namespace MeldeVel.UI.IntegracaosVanOnline
                 }
             }
 
-            string versaoSelecionada = (!string.IsNullOrEmpty(_vanOnlineApi.VersaoApi?.Trim())) ? _vanOnlineApi.VersaoApi?.Trim() : "0";
+            string versaoSelecionada = (!string.IsNullOrEmpty(_vanOnlineApi?.VersaoApi?.Trim())) ? _vanOnlineApi?.VersaoApi?.Trim() : "0";
 
             cbVersaoApi.Select(versaoSelecionada, BoSearchKey.psk_ByValue);
-            cbTipoAmbienteApi.Select(_vanOnlineApi.TipoAmbienteApi, BoSearchKey.psk_ByValue);
+            cbTipoAmbienteApi.Select(_vanOnlineApi?.TipoAmbienteApi, BoSearchKey.psk_ByValue);
 
             CarregarApiSelecionada(versaoSelecionada);
         }
@@ -264,6 +264,7 @@ namespace MeldeVel.UI.IntegracaosVanOnline
         private void PreencherComboCertificadoDaEmpresa()
         {
 
+            cbCertificadoApi.ValidValues.Clear();
             cbCertificadoApi.ComboBoxEditor.Properties.Items.Clear();
             cbCertificadoApi.ValidValues.Add(0, "Nao informada");
             cbCertificadoApi.Select(_vanOnlineApi?.CertificadoApi, BoSearchKey.psk_ByValue);
