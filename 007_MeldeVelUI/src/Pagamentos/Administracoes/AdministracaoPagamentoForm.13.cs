@@ -99,7 +99,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 			try
 			{
 				// The third argument appears to make the check raise on denial, which the catch
-				// shows as an error; the export handler below has no such check.
+				// shows as an error; the export handler below applies the same check.
 				_permissao.TemPermisssao(Seguranca.PagamentoAdmPagamentoPrevisaoAltSituacao,
 												TipoDePermissaoEnum.Consultar, true);
 				var transferenciaEntreContas = ObterListaPagamentosComprovantesTransEntreContas(out bool statusPagoSituacaoLiquidado);
@@ -135,6 +135,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 		{
 			try
 			{
+				_permissao.TemPermisssao(Seguranca.PagamentoAdmPagamentoPrevisaoAltSituacao,
+										TipoDePermissaoEnum.Consultar, true);
 				var transferenciaEntreContas = ObterListaPagamentosComprovantesTransEntreContas(out bool statusPagoSituacaoLiquidado);
 				if (transferenciaEntreContas.Any())
 				{
