@@ -308,6 +308,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
         {
             try
             {
+                _permissao.TemPermisssao(PagamentoAdmPagamentoPrevisaoAltSituacao, Dominio.AutorizacoesDeUsuario.TipoDePermissaoEnum.Consultar, true);
                 var listaDeTransferencia = ObterListaPagamentosComprovantesTransCliente(out bool todasComStatusPago);
                 if (listaDeTransferencia.Any())
                 {
@@ -370,6 +371,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                     // This is filled on the worker thread with the partners that have no e-mail.
                     // It is read only after the progress window closes.
                     var listaParceirosSemEmail = new List<Parceiro>();
+                    Exception excessao = null;
                     worker.DoWork += (workSender, workEvent) =>
                     {
                         try
@@ -384,12 +386,14 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                         }
                         catch (Exception ex)
                         {
-                            ShowMessageError(ex);
+                            excessao = ex;
                         }
                     };
 
                     worker.RunWorkerAsync();
                     janelaInformacaoPrgresso.ShowDialog(this);
+                    if (excessao is not null)
+                        throw excessao;
                     // Partners without an e-mail are listed before the success message, so the
                     // user can see which receipts were not sent.
                     if (listaParceirosSemEmail.Any())
