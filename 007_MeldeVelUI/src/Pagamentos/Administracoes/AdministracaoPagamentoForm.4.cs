@@ -136,5 +136,7 @@ public partial class AdministracaoPagamentoForm : Obberel.UI.Form
                 ShowMessageError(exc, false);
             }
         };
+
+        worker.RunWorkerAsync();
     }
 }
