@@ -239,6 +239,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                     worker.WorkerReportsProgress = true;
 
                     var comprovanteExcecao = new List<ComprovanteExcecao>();
+                    Exception erroEnvio = null;
 
                     worker.DoWork += (workSender, workEvent) =>
                     {
@@ -257,9 +258,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                         catch (Exception exErro)
                         {
                             // This runs on the BackgroundWorker thread, not the UI thread. The
-                            // outer catch never sees these exceptions, so the success message
-                            // below is still shown.
-                            ShowMessageError(exErro);
+                            // error is kept and shown on the UI thread once the dialog closes.
+                            erroEnvio = exErro;
                         }
                     };
                     // Start the worker before ShowDialog. ShowDialog blocks, so starting it
@@ -268,6 +268,12 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                     // The modal progress form blocks this method until it closes. Because of that,
                     // the code after it reads the worker's result only once the dialog is gone.
                     formularioProgressoBar.ShowDialog(this);
+
+                    if (erroEnvio != null)
+                    {
+                        ShowMessageError(erroEnvio);
+                        return;
+                    }
                     
                     // This runs only after ShowDialog returns, which is when the progress form
                     // closes. By then DoWork has normally replaced comprovanteExcecao with the
