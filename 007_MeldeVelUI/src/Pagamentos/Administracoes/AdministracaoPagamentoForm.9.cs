@@ -550,6 +550,11 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 				{
 					listaVinculadosAutomaticamente.Clear();
 
+					// Each pass gets its own worker and bar, so only one handler runs per pass.
+					worker2 = new BackgroundWorker();
+					worker2.WorkerReportsProgress = true;
+					formBarraDeProgresso2 = new(worker2, tamanhoMaximo2);
+
 					worker2.DoWork += (workSender, workEvent) =>
 					{
 						try
