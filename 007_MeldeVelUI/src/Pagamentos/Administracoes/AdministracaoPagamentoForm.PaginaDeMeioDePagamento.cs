@@ -595,6 +595,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             ((System.ComponentModel.ISupportInitialize)(this.dataVencimentoAteEdit.Properties.CalendarTimeProperties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataVencimentoAteEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataLancamentoAteEdit.Properties.CalendarTimeProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataLancamentoAteEdit.Properties)).EndInit();
         }
     }
 }
