@@ -563,8 +563,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 
         private void AposSelecionarUmParceiro(object arg1, ListaDeSelecaoEventArg<Parceiro> parceiro)
         {
-            // A null event means nothing was picked; the boxes keep their values.
-            if (parceiro == null) return;
+            // A null event or selection means nothing was picked; the boxes keep their values.
+            if (parceiro?.ObjetoSelecionado == null) return;
             codigoParceiroNegocioEdit.EditValue = parceiro.ObjetoSelecionado.Codigo;
             nomeParceiroNegocioEdit.EditValue = parceiro.ObjetoSelecionado.RazaoSocial;
         }
