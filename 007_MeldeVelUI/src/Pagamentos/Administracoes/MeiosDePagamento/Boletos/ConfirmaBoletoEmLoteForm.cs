@@ -44,7 +44,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
         {
             // This only fills in the due date when the editor is empty or holds DateTime.MinValue;
             // a date the user already entered or loaded is never overwritten.
-            if (vencimentoEdit.EditValue?.To<DateTime>() != DateTime.MinValue)
+            if ((vencimentoEdit.EditValue?.To<DateTime>() ?? DateTime.MinValue) != DateTime.MinValue)
                 return;
 
             // Only installments whose TipoImposto is 90 are used here; when none match,
