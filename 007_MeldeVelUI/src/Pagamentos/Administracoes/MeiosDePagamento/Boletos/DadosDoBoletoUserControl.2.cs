@@ -133,11 +133,11 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
 
             if (formularioNasParcelas > 0)
             {
-                ItemFormularioCombo.Select(formularioNasParcelas, BoSearchKey.psk_Index);
+                ItemFormularioCombo.Select(formularioNasParcelas, BoSearchKey.psk_ByValue);
             }
             else if ((_contratoSelecionado?.ItemDeFormularioPadrao ?? 0) > 0)
             {
-                ItemFormularioCombo.Select(_contratoSelecionado?.ItemDeFormularioPadrao, BoSearchKey.psk_Index);
+                ItemFormularioCombo.Select(_contratoSelecionado?.ItemDeFormularioPadrao, BoSearchKey.psk_ByValue);
             }
         }
 
@@ -313,7 +313,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
 
                 // When fines and interest are normally blocked, ticking this option still unlocks
                 // the amount, even if the slip encodes it.
-                if (_parametro.NaoPermitirAlterarMultasJuros == true && chkPermitirPagaBoletoMultaJuros.Checked == true)
+                if (_parametro != null && _parametro.NaoPermitirAlterarMultasJuros == true && chkPermitirPagaBoletoMultaJuros.Checked == true)
                 {
                     valorDoBoletoEdit.Properties.ReadOnly = false;
                 }
@@ -335,7 +335,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
 
                 // Checked only when the parameter is on and at least one installment carries late
                 // interest or a fine. Otherwise it is unticked.
-                bool estaConfigurado = _parametro.InstrucaoJurosEMultaPadrao && (Pagamento.Parcelas.Any(x => x.ValorDoJurosMora > 0) || Pagamento.Parcelas.Any(x => x.ValorMulta > 0));
+                bool estaConfigurado = _parametro != null && _parametro.InstrucaoJurosEMultaPadrao && (Pagamento.Parcelas.Any(x => x.ValorDoJurosMora > 0) || Pagamento.Parcelas.Any(x => x.ValorMulta > 0));
                 chkPermitirPagaBoletoMultaJuros.Checked = estaConfigurado;
 
                 ExibirControlesDoBoleto();
