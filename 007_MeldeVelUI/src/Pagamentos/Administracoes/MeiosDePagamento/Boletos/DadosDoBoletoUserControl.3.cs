@@ -209,7 +209,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Boletos
 
             // Zero is treated as "no tax", so parcels with TipoImposto 0 never drive the
             // preselection.
-            List<int> tributos = Pagamento.Parcelas.Where(c => c.TipoImposto != 0).Select(c => c.TipoImposto).ToList();
+            List<int> tributos = Pagamento?.Parcelas?.Where(c => c.TipoImposto != 0).Select(c => c.TipoImposto).ToList() ?? new List<int>();
 
             if (tributos.Any())
             {
