@@ -202,7 +202,7 @@ public partial class DadosDoBoletoUserControl : MeioDePagamentoBase, IControleDe
     private void ContratoCombo_EditValueChanged(object sender, EventArgs e)
     {
         var control = sender as EditText;
-        if (string.IsNullOrEmpty(control?.EditValue.ToString())) return;
+        if (string.IsNullOrEmpty(control?.EditValue?.ToString())) return;
         AtualizaParametroDeContrato();
     }
 
