@@ -389,9 +389,9 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.PagamentosManua
                 this._formularioParametroPagamentoManual.PreencherPropriedades(this.PagamentoManual);
                 PreencherPropriedadeTipoParaTipoDePgamento();
 
-                // Resolved by account number alone across all company accounts, not filtered by
-                // the chosen bank; if two banks share a number the first one loaded wins.
-                this.PagamentoManual.ContaCorrenteCheque = this._sboContasBancaria.FirstOrDefault(c => c.NumeroDaConta == numeroDaContaCorrente);
+                // Resolved by account number among the accounts of the chosen bank.
+                var codigoBancoSelecionado = this.cbBanco.ObterCodigo<string>();
+                this.PagamentoManual.ContaCorrenteCheque = this._sboContasBancaria.FirstOrDefault(c => c.CodigoDoBanco == codigoBancoSelecionado && c.NumeroDaConta == numeroDaContaCorrente);
                 // Generating replaces any cheque list already in the grid, discarding edits made
                 // to earlier rows.
                 this.PagamentoManual.Cheques = this._servicoDePagamento.GerarPagamentosChequeDe(this.PagamentoManual);
