@@ -455,8 +455,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.PixQrCodes
                 var gridView = sender as GridView;
 
                 if (gridView == null || !gridView.IsValidRowHandle(e.FocusedRowHandle)) return;
-                // The focused row handle is used directly as an index into _listaDePrevisao.
-                _boletoSelecionado = _listaDePrevisao[e.FocusedRowHandle];
+                // The document is read from the grid row, so sorting or filtering does not change it.
+                _boletoSelecionado = gridView.GetRow(e.FocusedRowHandle) as Boleto;
                 OcultarControlesDeBoleto();
 
                 if (!string.IsNullOrEmpty(_boletoSelecionado.QrCodePix))
@@ -544,6 +544,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.PixQrCodes
                 dataDoPagamentoEdit.EditValue = _parametroParaPixQrCodeEmLote.SugerirVencimentoComoDataDePagamento
                     ? pixQrCode.DataDeVencimento
                     : _parametroParaPixQrCodeEmLote.DataDoPagamento;
+                _boletoSelecionado.DueDate = Convert.ToDateTime(vencimentoEdit.EditValue);
+                _boletoSelecionado.PmntDate = Convert.ToDateTime(dataDoPagamentoEdit.EditValue);
             } 
             
             // Valor
