@@ -102,8 +102,11 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaEn
             pixOption.CheckedChanged += pixOption_CheckedChanged;
             chkMultiplasContasOrigem.CheckedChanged += chkMultiplasContasOrigem_CheckedChanged;
 
+            var formaDePagamentoBancoCarregada = formaDePagamentoBancoCombo.EditValue;
             MontaComboFormaPagamentoBanco();
-            MostrarEsconderFormaDePagamentoBanco(false);
+            if (_transferenciaEntreConta.Id > 0 && formaDePagamentoBancoCarregada != null)
+                formaDePagamentoBancoCombo.AtribuirElementoPorCodigo(formaDePagamentoBancoCarregada);
+            MostrarEsconderFormaDePagamentoBanco(_transferenciaEntreConta.Id > 0 && (tedCipOption.Checked || pixOption.Checked));
 
             HabilitarDesabilitarContaOrigem(false);
         }
@@ -315,9 +318,9 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaEn
 
         private void PreparComboFilial()
         {
-            filialCombo.Visible = filialStatic.Visible = _detalhesDaEmpresa.MultiplasFiliaisAtivada;
+            filialCombo.Visible = filialStatic.Visible = _detalhesDaEmpresa?.MultiplasFiliaisAtivada == true;
 
-            if (!_detalhesDaEmpresa.MultiplasFiliaisAtivada) return;
+            if (_detalhesDaEmpresa?.MultiplasFiliaisAtivada != true) return;
 
             var filiais = _todasAsFiliais.ObterTodas().Where(x => x.Ativa).ToList();
 
@@ -392,8 +395,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaEn
                 .Para(c => c.DataTransferencia, dataTransferenciaEdit)
                 .Para(c => c.ValorDaTransferencia, valorDaTransferenciaEdit)
                 .Para(c => c.Finalidade, cboFinalidade)
-                .Para(c => c.TipoDeTransfrencia, creditoEmContaOption)
                 .Para(c => c.FormaDePagamentoBanco, formaDePagamentoBancoCombo)
+                .Para(c => c.TipoDeTransfrencia, creditoEmContaOption)
                 .ValorParaControle(c => c.TiposDeTransferenciaEnum == TiposDeTransferenciaEnum.CreditoEmConta)
                 .ValorParaClasse(c => ObterTipoDeTransferencia())
                 .Para(c => c.TiposDeTransferenciaEnum, docOption)
@@ -402,6 +405,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaEn
                 .Para(c => c.TipoDeTransfrencia, tedCipOption)
                 .ValorParaControle(c => c.TiposDeTransferenciaEnum == TiposDeTransferenciaEnum.TedCip)
                 .ValorParaClasse(c => ObterTipoDeTransferencia())
+                .Para(c => c.TipoDeTransfrencia, pixOption)
                 .ValorParaControle(c => c.TiposDeTransferenciaEnum == TiposDeTransferenciaEnum.TransferenciaEntreContasMesmoBanco || c.TiposDeTransferenciaEnum == TiposDeTransferenciaEnum.TransferenciaEntreContasPix)
                 .ValorParaClasse(c => ObterTipoDeTransferencia())
                 .Para(c => c.UtilizarContaContabilProvisoria, chkUtilizarContaContabilProvisoria)
@@ -439,7 +443,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaEn
                 // account share a bank code, and to the PIX type otherwise. Both selections must
                 // be set first: the form starts them as empty objects, so before a destination is
                 // picked the codes compare its default bank code against the contract's.
-                if (_contratoOrigemSelecionado.CodigoDoBanco == _contaBancariaDestinoSelecionado.CodigoDoBanco)
+                if (_contratoOrigemSelecionado is not null && _contratoOrigemSelecionado.CodigoDoBanco == _contaBancariaDestinoSelecionado.CodigoDoBanco)
                 {
                     return TiposDeTransferenciaEnum.TransferenciaEntreContasMesmoBanco;
                 }
