@@ -72,7 +72,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaPa
         private void CarregarDadosAuxiliares()
         {
             // The list stays empty unless the user-branch restriction is on. The branch filter in
-            // ConstruaAListaDeFiltros relies on that.
+            // ConstruaAListaDeFiltros reads this list.
             _filiaisUsuario = new List<FilialUsuario>();
             _filiais = _todasAsFiliais.ObterTodas();
 
@@ -331,7 +331,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaPa
                 var filtroFilial = ObterFiltroOuCriarNovo<IFiltroParcelasClientePorFilial>(filtros);
                 filtroFilial.CodigosDaFilial = new List<int> { codigoFilial };
             }
-            else if (_filiaisUsuario.Any())
+            else if (_exibirSomenteTituloFilialUsuario)
             {
                 var filtroFilial = ObterFiltroOuCriarNovo<IFiltroParcelasClientePorFilial>(filtros);
                 filtroFilial.CodigosDaFilial = _filiaisUsuario.Select(x => x.FilialCodigo).ToList();
