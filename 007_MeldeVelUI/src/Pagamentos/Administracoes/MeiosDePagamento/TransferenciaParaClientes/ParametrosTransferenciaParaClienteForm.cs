@@ -302,6 +302,7 @@ public partial class ParametrosTransferenciaParaClienteForm : Obberel.UI.Form
             // Each new pick re-evaluates PIX availability, because the layout can differ between
             // contracts.
             chkGerarTodosComoPix.Enabled = _contratoSelecionado?.LayoutDaRemessa is not null && _contratoSelecionado.LayoutDaRemessa.PixImplementado;
+            if (!chkGerarTodosComoPix.Enabled) chkGerarTodosComoPix.Checked = false;
 
             // The purposes depend on the bank of the chosen contract, and the default form item
             // depends on the contract, so both lists are rebuilt after every pick.
@@ -335,7 +336,7 @@ public partial class ParametrosTransferenciaParaClienteForm : Obberel.UI.Form
             if (string.IsNullOrEmpty(ParametrosTransferenciaParaCliente.FinalidadeDocOuTed?.Codigo.Trim()))
                 throw new Exception("Selecione uma finalidade para a transferencia!");
             ParametrosTransferenciaParaCliente.Contrato = _contratoSelecionado;
-            ParametrosTransferenciaParaCliente.GerarTodosComoPix = chkGerarTodosComoPix.Checked;
+            ParametrosTransferenciaParaCliente.GerarTodosComoPix = chkGerarTodosComoPix.Enabled && chkGerarTodosComoPix.Checked;
             // The caller reads ParametrosTransferenciaParaCliente only after an OK result. The
             // errors above leave the dialog open.
             DialogResult = DialogResult.OK;
