@@ -283,7 +283,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TributosSemCodi
             // numeroParcelaNotificacaoEdit
             // 
             this.numeroParcelaNotificacaoEdit.DataSourceInformation = null;
-            this.numeroParcelaNotificacaoEdit.DataType = Obberel.UI.BoDataType.da_Date;
+            this.numeroParcelaNotificacaoEdit.DataType = Obberel.UI.BoDataType.da_String;
             this.numeroParcelaNotificacaoEdit.EditValue = "";
             this.numeroParcelaNotificacaoEdit.Location = new System.Drawing.Point(180, 199);
             this.numeroParcelaNotificacaoEdit.Name = "numeroParcelaNotificacaoEdit";
