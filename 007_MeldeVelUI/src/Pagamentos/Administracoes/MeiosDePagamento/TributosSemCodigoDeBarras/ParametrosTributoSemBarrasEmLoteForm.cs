@@ -27,6 +27,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TributosSemCodi
         private readonly DateTime _dataPagamentoSugestao;
         private readonly Parametro _parametro;
         private readonly int _filialSelecionada;
+        private readonly string _projeto;
         private IFormulario<ParametroDaTributoSemCodigoDeBarraEmLote> _controleDeFormulario;
         private readonly IServicoDoContrato _servicoDoContrato;
         private readonly ITodosOsSboItensDeFormulario _todosOsSboItensDeFormulario;
@@ -48,6 +49,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TributosSemCodi
         {
             _listaDeParcelas = listaDeParcelas;
             _filialSelecionada = filialSelecionada;
+            _projeto = projeto;
             _todosOsSboItensDeFormulario = todosOsSboItensDeFormulario;
             _dataPagamentoSugestao = dataPagamentoSugestao;
             _parametro = todosOsParametros.Obter();
@@ -189,14 +191,14 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TributosSemCodi
                     itemDeFormularioCombo.ValidValues.Add(f.Codigo, f.Descricao);
                 });
 
-                var itemDeFormulario = _listaDeParcelas.FirstOrDefault().ItemDeFormulario;
+                var itemDeFormulario = _listaDeParcelas.FirstOrDefault()?.ItemDeFormulario ?? 0;
 
                 // The first instalment's form item takes precedence over the contract's default
                 // form item.
                 if (itemDeFormulario > 0)
                     itemDeFormularioCombo.Select(itemDeFormulario, BoSearchKey.psk_ByValue);
                 else if (_contratoSelecionado?.ItemDeFormularioPadrao > 0)
-                    itemDeFormularioCombo.Select(_contratoSelecionado?.ItemDeFormularioPadrao);
+                    itemDeFormularioCombo.Select(_contratoSelecionado?.ItemDeFormularioPadrao ?? 0, BoSearchKey.psk_ByValue);
 
                 // With only the placeholder present, there is nothing to choose, so the combo is
                 // disabled.
@@ -220,6 +222,10 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TributosSemCodi
                     // cleared text and returns an empty contract. OK accepts that only because the
                     // checkbox is ticked.
                     _contratoSelecionado = new ContratoBancarioDePagamento();
+                    ParametroDoTributosSemCodigoDeBarraEmLote = new ParametroDaTributoSemCodigoDeBarraEmLote
+                    {
+                        Projeto = _projeto
+                    };
                 }
 
                 // The contract fields stay disabled while the branch default contract is in use.
