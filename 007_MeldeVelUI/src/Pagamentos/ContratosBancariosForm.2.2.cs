@@ -101,9 +101,9 @@ namespace MeldeVel.UI.Pagamentos
             if (!(sender is CheckBox checkBox))
                 return;
             staticFiltroArquivoDda.Visible = filtroParaArquivoDeDdaEdit.Visible = selecionarDiretorioDeDdaButton.Visible = diretorioDdaEdit.Visible = staticDiretorioDda.Visible = chkVinculoAutomaticoServicoDda.Visible = checkBox.Checked;
-            // Visible is read straight after being set above, so this matches the service checkbox
-            // as well.
-            staticoNumeroDiasParaVinculo.Visible = numeroDiasParaVinculoEdit.Visible = checkBox.Checked && chkVinculoAutomaticoServicoDda.Visible && chkVinculoAutomaticoServicoDda.Checked;
+            // The service checkbox is read directly rather than through Visible, which stays false
+            // while the form or tab page is not shown.
+            staticoNumeroDiasParaVinculo.Visible = numeroDiasParaVinculoEdit.Visible = checkBox.Checked && chkVinculoAutomaticoServicoDda.Checked;
             
         }
         #endregion
