@@ -290,9 +290,9 @@ namespace MeldeVel.UI.Pagamentos
                 {
                     new()
                     {
-                        // The condition uses CondicaoOperacaoEnum.DiferenteDe on CodigoDoBanco
+                        // The condition uses CondicaoOperacaoEnum.IgualA on CodigoDoBanco
                         // with the selected bank's code.
-                        Operacao = CondicaoOperacaoEnum.DiferenteDe,
+                        Operacao = CondicaoOperacaoEnum.IgualA,
                         Propriedade = "CodigoDoBanco",
                         ValorDaPropriedade = codigoDoBanco
                     }
