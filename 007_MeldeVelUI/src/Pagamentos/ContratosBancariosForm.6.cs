@@ -242,6 +242,7 @@ namespace MeldeVel.UI.Pagamentos
         /// </summary>
         private void PreencherComboCertificadoDaEmpresa()
         {
+            cbCertificadoApi.ValidValues.Clear();
             cbCertificadoApi.Properties.Items.Clear();
             cbCertificadoApi.ValidValues.Add(0, "Nao informada");
 
