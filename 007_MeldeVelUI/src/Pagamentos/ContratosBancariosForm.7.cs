@@ -361,9 +361,9 @@ namespace MeldeVel.UI.Pagamentos
             cmdTesteComunicacaoDdaAPI.Click += CmdTesteComunicacaoDdaApiOnClick;
             chkRestringirfilial.CheckedChanged += ChkRestringirfilial_CheckedChanged;
             salvarButton.Click += salvarButton_Click;
-            // The journal-entry history button follows the loaded contract's flag. This line reads
-            // the contract without a null check, unlike the two calls above.
-            journalEntryHistButton.Visible = _contratoBancarioDePagamento.ProcessarBaixaIndividualRetorno;
+            // The journal-entry history button follows the loaded contract's flag. Like the two
+            // calls above, it is hidden when no contract is loaded.
+            journalEntryHistButton.Visible = _contratoBancarioDePagamento != null && _contratoBancarioDePagamento.ProcessarBaixaIndividualRetorno;
         }
 
         private void PreencherComboVersaoWebHookSeNecessario()
