@@ -370,13 +370,15 @@ namespace MeldeVel.UI.Pagamentos
             // expected to succeed.
             var bindingList = grdFiliais.DataSource as BindingList<FiliaisDoContratoDePagamento.FilialDoContratoDePagamento>;
 
-            // Copying into a new list detaches the contract from the grid's binding, so later grid
-            // edits no longer change the saved list.
+            // Copying into a new list detaches the contract from the grid's binding, so the grid is
+            // bound again to the saved list afterwards.
             novaListaDeFiliais.AddRange(bindingList.ToList());
 
             _contratoBancarioDePagamento.Filiais = novaListaDeFiliais;
 
             RemoverLinhasInvalidas();
+
+            PreencherControles();
         }
 
         private void RemoverLinhasInvalidas()
