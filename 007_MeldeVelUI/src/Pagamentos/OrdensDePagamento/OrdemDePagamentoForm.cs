@@ -930,14 +930,18 @@ public partial class OrdemDePagamentoForm : Obberel.UI.Form
             }
         }
         // The end date counts only when a start date is set; an end date on its own is ignored.
-        // The filter objects are shared fields, so an end date from an earlier search stays on the
-        // filter if the field is now empty.
+        // The filter objects are shared fields, so an empty end date field resets the end date on
+        // the filter.
         if (!string.IsNullOrEmpty(dataDaOrdemDeEdit.Text))
         {
             _filtraOrdemDePagamentoPorData.DataDeInicio = Convert.ToDateTime(dataDaOrdemDeEdit.EditValue);
             if (!string.IsNullOrEmpty(dataDaOrdemAte.Text))
             {
                 _filtraOrdemDePagamentoPorData.DataDeTermino = Convert.ToDateTime(dataDaOrdemAte.EditValue);
+            }
+            else
+            {
+                _filtraOrdemDePagamentoPorData.DataDeTermino = default;
             }
             filtrosAplicados.Add(_filtraOrdemDePagamentoPorData);
         }
