@@ -448,6 +448,8 @@ namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
                 // on its own is ignored.
                 if (!string.IsNullOrEmpty(dataDoRetornoAteEdit.Text))
                     _filtraRetornoDeOrdemDePagamentoPorData.DataDeTermino = Convert.ToDateTime(dataDoRetornoAteEdit.EditValue);
+                else
+                    _filtraRetornoDeOrdemDePagamentoPorData.DataDeTermino = default;
 
                 filtros.Add(_filtraRetornoDeOrdemDePagamentoPorData);
             }
