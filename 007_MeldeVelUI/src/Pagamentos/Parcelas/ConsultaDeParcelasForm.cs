@@ -255,7 +255,7 @@ namespace MeldeVel.UI.Pagamentos.Parcelas
             var contrato = _todosOsContratos.ObterPor(_ddaParam.CodigoDoContrato);
             // The root lookup runs only when the contract enables it and the full CNPJ matched no
             // supplier. A match on the full CNPJ always wins.
-            if (contrato.UsarCnpjRaizNoDda && parceiro== null)
+            if (contrato?.UsarCnpjRaizNoDda == true && parceiro== null)
             {
                 // Takes the CNPJ root for the second lookup. Up to 14 characters is read as
                 // unmasked digits, so the root is the first 8 (e.g. "12345678000190" →
@@ -588,9 +588,11 @@ namespace MeldeVel.UI.Pagamentos.Parcelas
                 if (formCriarParceiroPagamento.ShowDialog(this) != DialogResult.OK)
                     return;
                 ParceiroContato parceiroContato = formCriarParceiroPagamento.ParceiroContato;
-                // Reloads by the DDA's CNPJ rather than the typed supplier code, so the
-                // beneficiary combo lists that supplier's contacts.
+                // Reloads for the typed supplier code, so the beneficiary combo lists that
+                // supplier's contacts.
                 Parceiro parceiro = _todosOsParceiros.ObterPorCnpj(_ddaParam.CedenteNumeroInscricao,TipoDeParceiro.Fornecedor);
+                if (parceiro == null || parceiro.Codigo != codigoDoParceiro)
+                    parceiro = new Parceiro { Codigo = codigoDoParceiro };
                 PreencherBeneficiarioPagamento(parceiro);
                 // Selects the new contact only if it came back with a saved code.
                 if (parceiroContato.Codigo > 0)
