@@ -568,10 +568,11 @@ namespace MeldeVel.UI.Pagamentos
 
         private ContratoBancarioDePagamento ObterContratoSelecionado()
         {
-            // The stored contract wins when it has a positive code. Otherwise the typed code is
-            // looked up; an empty field gives a blank contract, whose code is not positive and so
-            // adds no contract filter.
-            if (_contratoBancarioDePagamento?.Codigo > 0)
+            // The stored contract wins when it has a positive code and the code field still shows
+            // it. Otherwise the typed code is looked up; an empty field gives a blank contract,
+            // whose code is not positive and so adds no contract filter.
+            if (_contratoBancarioDePagamento?.Codigo > 0 &&
+                codigoDoContratoEdit.Text == _contratoBancarioDePagamento.Codigo.ToString())
                 return _contratoBancarioDePagamento;
 
             if (string.IsNullOrEmpty(codigoDoContratoEdit.Text))
@@ -804,9 +805,9 @@ namespace MeldeVel.UI.Pagamentos
                 var pagaamentoSelecaoBoleto = transacoesSelecionadas.Where(x => x.ChaveDoBoleto > 0).ToList();
                 Boletos = _servicoDePagamento.ConvertPagamentoSelecaoEmBoleto(pagaamentoSelecaoBoleto).ToList();
            }
-            catch (Exception ex)
+            catch (Exception)
             {
-                this.ShowMessageError(ex);
+                throw;
             }
         }
 
