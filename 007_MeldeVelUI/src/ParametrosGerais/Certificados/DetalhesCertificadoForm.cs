@@ -65,6 +65,8 @@ namespace MeldeVel.UI.ParametrosGerais.Certificados
 			if(this.Certificado.Codigo> 0) 
 				this.PreencherDadosCertificado();
 			_formularioCertificado.PreencherTela(this.Certificado);
+			if(this.Certificado.FilialCodigo <= 0 && !this._servicoDeConfiguracoesDoSap.MultiFilialEstaHabilitado())
+				this.filialCombo.AtribuirElementoPorCodigo(1.To<int>());
 		}
 
 		private void PreencherDadosCertificado()
