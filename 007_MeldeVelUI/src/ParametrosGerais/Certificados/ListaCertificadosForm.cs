@@ -162,7 +162,7 @@ namespace MeldeVel.UI.ParametrosGerais.Certificados
                 // reports it as an error message.
                 var certificado = viewCertificado.GetRow(viewCertificado.GetSelectedRows()[0]) as Certificado;
                 if (certificado == null) return;
-                if (MessageBox("Deseja Remover o certificado selecionado", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.OK) return;
+                if (MessageBox("Deseja Remover o certificado selecionado", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
                 _servicoCertificado.RemoverPor(new List<Certificado> { certificado });
                 PreencherGrid();
                 ShowSucessfullMessage("Operação realizada com sucesso.");
