@@ -303,6 +303,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
         public BillOfExchange() : base(Definition.TableName, false)
         {
             OnBeforeUpdate  += BillOfExchange_OnBeforeUpdate;
+            OnAfterUpdate   += BillOfExchange_OnAfterSave;
             OnBeforeAdd     += BillOfExchange_OnBeforeAdd;
             OnAfterAdd      += BillOfExchange_OnAfterAdd;
             OnBeforeRemove  += BillOfExchange_OnBeforeRemove;
