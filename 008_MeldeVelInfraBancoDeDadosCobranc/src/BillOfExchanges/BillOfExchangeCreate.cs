@@ -930,9 +930,9 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
         private decimal GetInstallmentValue(Document doc, Installment installment, bool isFc = false)
         {
             // The open value is the installment total minus the amount paid minus prorated
-            // withholding, in foreign or local currency. GetWtSum is always called with local
-            // amounts here, even when isFc is true.
-            return isFc ? Math.Round(installment.InsTotalFC - installment.PaidFC - GetWtSum(doc, installment), 2) :
+            // withholding, in foreign or local currency. GetWtSum is called in the same currency
+            // as the open value.
+            return isFc ? Math.Round(installment.InsTotalFC - installment.PaidFC - GetWtSum(doc, installment, true), 2) :
                             Math.Round(installment.InsTotal - installment.PaidToDate - GetWtSum(doc, installment), 2);
         }
 
@@ -962,7 +962,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 
                 // The share is rounded to two decimals before it is applied, and the result is
                 // rounded away from zero. This can differ by a cent from a single rounding.
-                wtSum = decimal.Round(documentWithholdingTaxes.Sum(c => c.WTAmnt) * decimal.Round(percent, 2) / 100, 2, MidpointRounding.AwayFromZero);
+                wtSum = decimal.Round(documentWithholdingTaxes.Sum(c => isFc ? c.WTAmntFC : c.WTAmnt) * decimal.Round(percent, 2) / 100, 2, MidpointRounding.AwayFromZero);
             }
 
             return wtSum;
