@@ -1472,7 +1472,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             {
                 doc.InstrucaoCobranca2 = doc.DiasProtesto.ToString().PadLeft(2, '0');
             }
-            else doc.InstrucaoCobranca2 = "00";
+            else if (!contract.InformarCodigoDeInstrucao2) doc.InstrucaoCobranca2 = "00";
         }
 
         private void DescontoAntecipadoAtivo(ContractBank contract, BillOfExchange pBoe, IDocumentoCobranca doc,
