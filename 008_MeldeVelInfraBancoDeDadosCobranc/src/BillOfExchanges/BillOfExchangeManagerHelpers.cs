@@ -110,7 +110,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 sql.Where.Add(new QueryParam(boe.GetTableField(BillOfExchange.FieldsName.DueDate), this.DueDateStart, DueDateEnd));
             // When invoked by the service, only a lower bound on DueDate is applied, using
             // DueDateStart. DueDateEnd is not used in that case.
-            if ((this.DueDateStart.HasValue || !this.DueDateEnd.HasValue) && invokeByService)
+            if ((this.DueDateStart.HasValue || this.DueDateEnd.HasValue) && invokeByService)
                 sql.Where.Add(new QueryParam(boe.GetTableField(BillOfExchange.FieldsName.DueDate), eCondition.GreaterOrEqual, DueDateStart));
             if ((this.DocDateStart.HasValue || this.DocDateEnd.HasValue) && !invokeByService)
                 sql.Where.Add(new QueryParam(boe.GetTableField(BillOfExchange.FieldsName.DocDate), this.DocDateStart, DocDateEnd));
