@@ -129,6 +129,9 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                     // right documents.
                     if (boe.ValorDesconto.To<decimal>() > 0)
                     {
+                        codigoDesconto3 = "";
+                        valorDesconto3 = "";
+                        dataDesconto3 = "";
                         newLines.Add(line);
                         index++;
                         continue;
