@@ -364,7 +364,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
         private void TornevioAtualizarContaCorrenteNoTitulo(ContractBank contract,
             string fileName)
         {
-            var lines = File.ReadAllLines(fileName);
+            var lines = File.ReadAllLines(fileName, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
             var newLines = new List<string>();
 
             for (int sequenceLine = 0; sequenceLine < lines.Length; sequenceLine++)
@@ -401,7 +401,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 
         private void TornevioAdicionaNossoNumeroNoTitulo(string fileName)
         {
-            var lines = File.ReadAllLines(fileName);
+            var lines = File.ReadAllLines(fileName, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
             var newLines = new List<string>();
 
             for (int sequenceLine = 0; sequenceLine < lines.Length; sequenceLine++)
