@@ -351,8 +351,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             AddFieldInNewLine(ref fields7_1, " ", 12);
             AddFieldInNewLine(ref fields7_1, ObjTaxOneDocument.ValorIr.ToString("C"), 12);
             AddFieldInNewLine(ref fields7_1, " ", 7);
-            AddFieldInNewLine(ref fields7_1, ObjTaxOneDocument.ValorInss.ToString("C"), 8);
-            AddFieldInNewLine(ref fields7_1, " ", 9);
+            AddFieldInNewLine(ref fields7_1, ObjTaxOneDocument.ValorInss.ToString("C"), 12);
+            AddFieldInNewLine(ref fields7_1, " ", 5);
             AddFieldInNewLine(ref fields7_1, ObjTaxOneDocument.ValorCsll.ToString("C"), 12);
             AddFieldInNewLine(ref fields7_1, fields7_1, 134, true);
 
@@ -645,9 +645,9 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             // a posição 66, 8 no segmento R representa a data para que a multa seja aplicada
             // o código 2 está relacionado a porcentagem e o código 1 para valor fixo do saldo
             string fineType = contract.FineInPercent ? 2.ToString() : 1.ToString();
-            // Formats with two decimals and removes commas, then zero-pads to 15. Under pt-BR, 2.5
-            // becomes "2,50", then "250", then "000000000000250".
-            string pFine = contract.Fine.ToString("N2").Replace(",", "").PadLeft(15, '0');
+            // Formats with two decimals in the invariant culture and removes the decimal point, then
+            // zero-pads to 15. For example, 2.5 becomes "2.50", then "250", then "000000000000250".
+            string pFine = contract.Fine.ToString("F2", CultureInfo.InvariantCulture).Replace(".", "").PadLeft(15, '0');
             string dueDate = "0";
             var linePosSegmentP = 0;
 
