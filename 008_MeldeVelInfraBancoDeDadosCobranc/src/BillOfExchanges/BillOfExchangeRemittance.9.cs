@@ -315,7 +315,6 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 				}
 				catch (Exception)
 				{
-					trans.Complete();
 					throw;
 				}
 			}
