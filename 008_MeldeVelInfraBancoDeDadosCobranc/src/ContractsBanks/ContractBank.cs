@@ -3063,11 +3063,13 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks {
             RemittanceActions.SetState(eState.Remove);
             Licenses.SetState(eState.Remove);
             ContractBankCustomersIdBank.SetState(eState.Remove);
+            BankDataLines.SetState(eState.Remove);
 
             SaveLines(Companies);
             SaveLines(RemittanceActions);
             SaveLines(Licenses);
             SaveLines(ContractBankCustomersIdBank);
+            SaveLines(BankDataLines);
             RemoveLayout();
         }
         private void UpdateTransNotification() {
