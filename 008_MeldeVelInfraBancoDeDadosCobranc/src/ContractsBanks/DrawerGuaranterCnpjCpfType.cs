@@ -19,8 +19,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks
             InicialValues = new List<TableAdapter>
             {
                 new DrawerGuaranterCnpjCpfType() { ID = DrawerGuaranterCnpjCpfTypeEnum.None, Description = "Não Definido" },
-                new DrawerGuaranterCnpjCpfType() { ID = DrawerGuaranterCnpjCpfTypeEnum.Cpf, Description = "CNPJ" },
-                new DrawerGuaranterCnpjCpfType() { ID = DrawerGuaranterCnpjCpfTypeEnum.Cnpj, Description = "CPF" }
+                new DrawerGuaranterCnpjCpfType() { ID = DrawerGuaranterCnpjCpfTypeEnum.Cpf, Description = "CPF" },
+                new DrawerGuaranterCnpjCpfType() { ID = DrawerGuaranterCnpjCpfTypeEnum.Cnpj, Description = "CNPJ" }
             };
 
 
