@@ -172,7 +172,6 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo
                 }
                 catch
                 {
-                    trans.Complete();
                     throw;
                 }
             }
