@@ -92,10 +92,10 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.DocumentLayouts
         public DocumentLayout() :
             base(Definition.TableDescription)
         {
-            // Validation is wired to the after-add and after-update events, unlike
+            // Validation is wired to the before-add and before-update events, like
             // InstructionProtest, which checks before saving.
-            base.OnAfterAdd    += DocumentLayout_OnAfterAdd   ;
-            base.OnAfterUpdate += DocumentLayout_OnAfterUpdate;
+            base.OnBeforeAdd    += DocumentLayout_OnAfterAdd   ;
+            base.OnBeforeUpdate += DocumentLayout_OnAfterUpdate;
         }
 
         private void DocumentLayout_OnAfterUpdate(object Sender, TableAdapterEventArgs e)
