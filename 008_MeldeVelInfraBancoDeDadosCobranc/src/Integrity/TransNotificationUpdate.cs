@@ -14,8 +14,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Integrity
         private static readonly string ProcName = AlterProcedure.SpNames.TransNotification; 
         private readonly AlterProcedure _altProc = new AlterProcedure();
         /// <summary>
-        /// Exists checks only StartText, so Create skips both blocks once the IntegrationBank
-        /// marker is present.
+        /// Exists checks only StartText, so Create also checks the BankPlus marker before
+        /// skipping the update.
         /// </summary>
         private const string StartText = "--Start IntegrationBank";
         private const string EndText = "--End IntegrationBank";
@@ -127,7 +127,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Integrity
 
         public void Create(string pCompanyDb)
         {
-            if (!Exists(pCompanyDb))
+            if (!Exists(pCompanyDb) || !_altProc.Exists(ProcName, pCompanyDb, BankPlusStartText))
                 Update(pCompanyDb);
         }
     }
