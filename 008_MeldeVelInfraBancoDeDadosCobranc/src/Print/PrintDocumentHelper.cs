@@ -254,9 +254,9 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Print
                     if (string.IsNullOrEmpty(danfeFileName) && string.IsNullOrEmpty(xmlFileName))
                         throw new Exception($@"Não foram encontrados danfe e xml para o documento [{item.DocEntry}]");
 
-                    // This assignment replaces the list rather than appending to it, so only the
-                    // last document's exceptions are kept when PrintDanfe is on.
-                    excecoes = EmailService.SendEmail(boesByDoc, danfeFileName, xmlFileName);
+                    // Each document's exceptions are appended, so all of them are kept when
+                    // PrintDanfe is on.
+                    excecoes.AddRange(EmailService.SendEmail(boesByDoc, danfeFileName, xmlFileName));
                 }
                 else
                 {
@@ -687,9 +687,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Print
                 }
 
                 // The DANFE/XML loop and the per-document status writes happen only under this
-                // condition. When it is false, no document status is updated even after a
-                // successful send.
-                if (companyLocal.SendDANFEInEmail || (companyLocal.SendXmlInEmail && (decimal)errosCount == decimal.Zero))
+                // condition.
+                if (companyLocal.SendDANFEInEmail || companyLocal.SendXmlInEmail || (decimal)errosCount == decimal.Zero)
                 {
                     // The list is reshaped by this extension before the loop. The loop relies on
                     // the resulting entries.
