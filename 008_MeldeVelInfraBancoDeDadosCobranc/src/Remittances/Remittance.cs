@@ -239,11 +239,11 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Remittances
 
         private void Remittance_OnBeforeRemove(object Sender, TableAdapterEventArgs e)
         {
-            // Only the slips are saved here; the files are marked deleted but not saved in this
-            // handler.
+            // Both the slips and the files are marked deleted and saved in this handler.
             Boes.SetState(eState.Deleted);
             Files.SetState(eState.Deleted);
             SaveLines(Boes);
+            SaveLines(Files);
         }
 
         #endregion
