@@ -860,7 +860,6 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
                 }
                 catch
                 {
-                    oT.Complete();
                     throw;
                 }
             }
@@ -1237,6 +1236,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
                 SetProgressWorker(worker, progressStep, occrsNotProcessed.Count, workerMessage);
                 try
                 {
+                    sboCompanyService.StartTransaction();
                     foreach (ReturnBankOcurrence occr in occrsNotProcessed)
                     {
                         progressStep++;
@@ -1307,6 +1307,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
                     }
                     workerMessage = "Finalizando geração de adiantamentos.";
                     SetProgressWorker(worker, progressStep, occrsNotProcessed.Count, workerMessage);
+                    sboCompanyService.EndTransaction(BoWfTransOpt.wf_Commit);
                     tran.Complete();
                 }
                 catch (Exception e)
@@ -2044,14 +2045,13 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
                         workerMessage = "Finalizando transações.";
                         SetProgressWorker(worker, progressStep, occurrencesIdentifieds.Count, workerMessage);
 
-                        // The SAP transaction is committed before the slip and occurrence are
-                        // saved locally. An error after this line leaves the payment in SAP while
-                        // the catch below finds no open SAP transaction to roll back.
-                        sboCompanyService.EndTransaction(BoWfTransOpt.wf_Commit);
-
+                        // The slip and occurrence are saved locally before the SAP transaction is
+                        // committed, so an error while saving still rolls back the payment.
                         boe.Update();
                         occr.IsProcessed = true;
                         occr.Update();
+
+                        sboCompanyService.EndTransaction(BoWfTransOpt.wf_Commit);
                         tran.Complete();
 
 
@@ -2146,10 +2146,9 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
             decimal totalDebitoBancoLancadoManualmente = returnBank.TotalDebitBank - returnBank.TotalDebitBankManual;
             if (returnBank.DebitBankManual && totalDebitoBancoLancadoManualmente != 0)
             {
-                // The company indexer is given the contract key here, not the company id used
-                // elsewhere.
-                Company company = SboCompanyService.Instance[returnBank.ContractBank];
+                // The company indexer is given the contract's company id, as used elsewhere.
                 ContractBank contractBank = DbMeldeVel.GetByKey<ContractBank>(returnBank.ContractBank);
+                Company company = SboCompanyService.Instance[contractBank.CompanyID];
                 CompanyLocal company2 = DbMeldeVel.GetByKey<CompanyLocal>(contractBank.CompanyID, "Empresa");
                 var pMemo = GetJournalMemo(returnBank.ID);
                 List<JournalEntry> journalEntryList = new List<JournalEntry>();
@@ -2291,7 +2290,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
                 if (!Connection.Instance.ConnectionParameter.IsHostedEnvironment) taxOneDb = "\"SBO_TaxOne\"";
                 else taxOneDb = pCompanyDb ?? "";
 
-                var taxOneDbWithDot = taxOneDb;
+                var taxOneDbWithDot = taxOneDb + ".";
                 if (!Connection.Instance.IsHana)
                 {
                     taxOneDbWithDot += ".";
