@@ -143,7 +143,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Sbo
 
         #region PROPERTIES
 
-        public long BatchIdUpdated { get => m_BatchIdUpdated.GetInt32(); set => m_BatchIdUpdated.Value = value; }
+        public long BatchIdUpdated { get => m_BatchIdUpdated.GetInt64(); set => m_BatchIdUpdated.Value = value; }
         public long BatchId { get => m_BatchId.GetInt64(); set => m_BatchId.Value = value; }
         public int EntityId { get => m_EntityId.GetInt32(); set => m_EntityId.Value = value; }
         public int DocType { get => m_DocType.GetInt32(); set => m_DocType.Value = value; }
