@@ -813,7 +813,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico
         private static bool GetValDocumentGenerateDanfe(DocOrInstallment docOrInstallmentFirst)
         {
             var modelNfmCode = docOrInstallmentFirst.ModelNfmCode;
-            // ModelNfmCode must not be null here. ToUpper() is called on it directly.
+            // A document with no model code generates no DANFE.
+            if (modelNfmCode == null) return false;
             var docNfeNfse = ModelNfe.Contains(modelNfmCode.ToUpper()) || ModelNfse.Contains(modelNfmCode.ToUpper());
             var docNota21 = ModelNf21.Contains(modelNfmCode.ToUpper()) || ModelNf22.Contains(modelNfmCode.ToUpper());
             var docNote = docNfeNfse || docNota21;
@@ -829,7 +830,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Servico
             if (contract == null)
             {
                 Log.Error($"Contrato [{contractGroup.Key}] não cadastrado");
-                return null;
+                return new List<BillOfExchange>();
             }
 
             List<BoeStatusEnum> listStatus;
