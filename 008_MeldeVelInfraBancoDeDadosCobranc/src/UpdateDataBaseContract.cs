@@ -244,6 +244,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo
 
 									SET @SQL='SELECT @CardName = CardName FROM '+QUOTENAME(@Db)+'..OCRD Where CardCode = @CardCode'
 									SET @ParameterList = '@CardName nvarchar(100) OUTPUT'
+									SET @CardName = NULL;
 
 									EXECUTE sp_executesql @SQL, N'@CardCode nvarchar(10), @CardName nvarchar(100) output', @CardCode, @CardName output;
 
@@ -315,6 +316,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo
 	                                          @CardName=CardName 
                                           from 
                                             {0}.{1} where Id = @BoeId;
+                                          IF @@ROWCOUNT > 0
  
                                            Update 
                                              {0}.{2}  
