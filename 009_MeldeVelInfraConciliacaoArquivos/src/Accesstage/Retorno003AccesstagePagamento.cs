@@ -153,7 +153,8 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Accesstage
                     DataProcessamento = transacaoDebitoAluguel.DataDoCredito,
                     ValorVenda = transacaoDebitoAluguel.ValorBruto,
                     ValorTaxaDeDesconto = transacaoDebitoAluguel.ValorTaxaAdministracao,
-                    PercentualTaxaDeDesconto = (transacaoDebitoAluguel.ValorTaxaAdministracao /
+                    PercentualTaxaDeDesconto = transacaoDebitoAluguel.ValorBruto == 0 ? 0 :
+                                               (transacaoDebitoAluguel.ValorTaxaAdministracao /
                                                 transacaoDebitoAluguel.ValorBruto) * 100,
                     ValorLiquido = transacaoDebitoAluguel.ValorLiquido,
                     StatusTransacao = transacaoDebitoAluguel.StatusDaTransacao,
