@@ -222,8 +222,8 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Amex.V3
             var bandeira = LayoutDeConciliacaoDeCartao.ObterBandeiras().FirstOrDefault();
             var produto = LayoutDeConciliacaoDeCartao.ObterProdutos().FirstOrDefault();
             // Fee rate as a percentage of gross, e.g. discount -3.50 on gross 100.00 gives 3.50. A
-            // zero gross value throws DivideByZeroException.
-            decimal percentualTaxa = Math.Abs(decimal.Round(comprovanteDeAjuste.ValorDesconto / comprovanteDeAjuste.ValorBruto * 100, 2));
+            // zero gross value gives a rate of zero.
+            decimal percentualTaxa = comprovanteDeAjuste.ValorBruto == 0 ? 0 : Math.Abs(decimal.Round(comprovanteDeAjuste.ValorDesconto / comprovanteDeAjuste.ValorBruto * 100, 2));
             TipoDeOperacao tipoDeOperacao = ObterTipoDeOperacaoAjuste(comprovanteDeAjuste);
 
             var tipoDeAcaoNaBaixa = TipoAgrupadorNaBaixaEnum.NaoAgrupa;
