@@ -289,7 +289,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno
                 ResumoId = comprovante.NumeroSequencialRegistro,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = (numeroDaParcela == 1) ? valorLiquido : 0,
-                ValorLiquidoDemaisParcelas = (numeroDaParcela >= 1) ? valorLiquido : 0,
+                ValorLiquidoDemaisParcelas = (numeroDaParcela > 1) ? valorLiquido : 0,
                 NumeroPedido = string.Empty, 
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NumeroFilialSemCodEmpresa
@@ -300,7 +300,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno
 
         private TipoDeOperacao ObterTipoDeOperacao(BellunoCVComprovanteVendaV1 comprovante)
         {
-            // Previsão is a forecast entry. A credit sale with any installment count above zero
+            // Previsão is a forecast entry. A credit sale with more than one installment
             // maps to Compra; debit and every non-credit product map to VendaDebito.
             if (comprovante.TipoLancamento.Equals(TipoDeLancamentoBelluno.TipoLancamentoPrevisao))
             {
@@ -308,7 +308,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Belluno
                 if (comprovante.TipoProduto.Equals(TipoDeProdutoBelluno.ProdutoCredito))
                 {
                     // venda parcelado
-                    if (comprovante.NumeroParcelas.To<int>() > 0)
+                    if (comprovante.NumeroParcelas.To<int>() > 1)
                     {
                         return TipoDeOperacao.Compra;
                     }
