@@ -165,12 +165,12 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Equals
 			{
 				foreach (var bandeira in bandeiras)
 				{
-					// Only the description is trimmed, which removes the tab and space padding in
-					// the literals. For example, "Visa\t             " becomes "Visa". Codigo is
-					// copied exactly as written.
+					// The description and the code are trimmed, which removes the tab and space
+					// padding in the literals. For example, "Visa\t             " becomes "Visa"
+					// and "66\t" becomes "66".
 					var bandeiraSaida = new BandeiraCartao()
 					{
-						Codigo = bandeira.Codigo,
+						Codigo = bandeira.Codigo.Trim(),
 						Descricao = bandeira.Descricao.Trim(),
 						Operadora = operadora.Key
 					};
