@@ -321,9 +321,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Equals.V41
                 {
                     var proxVenda = vendasDoLoteAtual.FirstOrDefault(l => l.Nsr.To<int>() > comprovanteVenda.Nsr.To<int>());
                     // The installments of one cancelled sale are the 62 records between that
-                    // receipt and the next one. The last receipt of a lot is not bounded by the
-                    // next lot, so it also collects any 62 records that come after it in the file.
-                    var parcelasDaVendaAtual = parcelasDeVenda.Where(x => x.Nsr.To<int>() > comprovanteVenda.Nsr.To<int>() && (proxVenda == null || x.Nsr.To<int>() < proxVenda.Nsr.To<int>())).ToList();
+                    // receipt and the next one. The last receipt of a lot is bounded by the
+                    // next lot, or runs to the end of the file when there is no later lot.
+                    var parcelasDaVendaAtual = parcelasDeVenda.Where(x => x.Nsr.To<int>() > comprovanteVenda.Nsr.To<int>() && (proxVenda != null ? x.Nsr.To<int>() < proxVenda.Nsr.To<int>() : (proxLote == null || x.Nsr.To<int>() < proxLote.Nsr.To<int>()))).ToList();
 
                     var transacao = ObterTransacaoCancelamentoVenda(loteDeVenda, comprovanteVenda, parcelasDaVendaAtual);
                     ConciliacaoDeCartao.TransacaoDeCartao.Add(transacao);
