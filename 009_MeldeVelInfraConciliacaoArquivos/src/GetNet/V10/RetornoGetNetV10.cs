@@ -289,10 +289,11 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V10
             // then RV only while both fields keep their fixed width.
             foreach (var comprovante in comprovantesAjustados.OrderBy(x => x.NumeroDaFilial + x.NumeroRv))
             {
-                // The adjustment is paired with the summary that has the same raw, untrimmed
-                // branch and RV. If none is found, resumo is null and the conversion throws when
-                // it reads it.
-                var resumoOperacao = resumosDeOperacao.FirstOrDefault(x => x.NumeroDaFilial == comprovante.NumeroDaFilial && x.NumeroDoRv == comprovante.NumeroRv);
+                // The adjustment is paired with the summary that has the same trimmed branch and
+                // RV. If none is found, the adjustment is skipped.
+                var resumoOperacao = resumosDeOperacao.FirstOrDefault(x => x.NumeroDaFilial.Trim() == comprovante.NumeroDaFilial.Trim() && x.NumeroDoRv.Trim() == comprovante.NumeroRv.Trim());
+                if (resumoOperacao == null)
+                    continue;
                 var transacaoAjuste = ObterTransacaoAjustes(resumoOperacao, comprovante);
                 ConciliacaoDeCartao.TransacaoDeCartao.Add(transacaoAjuste);
             }
