@@ -266,6 +266,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V8
                 // compared untrimmed. The bank data, dates, status, product and rates all come
                 // from that summary.
                 var resumo = resumosDeOperacao.FirstOrDefault(x => x.NumeroDaFilial == comprovante.NumeroDaFilial && x.NumeroDoRv == comprovante.NumeroRv);
+                // An adjustment with no matching summary produces no transaction.
+                if (resumo == null)
+                    continue;
 
                 var transacao = ObterTransacaoAjustes(resumo, comprovante);
 
