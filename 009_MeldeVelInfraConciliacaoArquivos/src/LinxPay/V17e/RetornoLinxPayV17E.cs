@@ -155,11 +155,11 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V17e
         }
 
         /// <summary>
-        /// The prefix compared here is the letter pair "LO".
+        /// The prefix compared here is "L0", letter L followed by the digit zero.
         /// </summary>
         private static bool SeForLoHeaderDoLote(string recordString)
         {
-            return recordString.StartsWith("LO");
+            return recordString.StartsWith("L0");
         }
 
         private static bool SeForCvTransacao(string recordString)
