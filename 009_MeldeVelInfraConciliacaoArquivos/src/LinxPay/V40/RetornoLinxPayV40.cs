@@ -393,7 +393,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V40
 
     /// <summary>
     /// Only launch type "0" counts as revenue, and only revenue is mapped by product code. Credit
-    /// "C" with any installment count above zero becomes VendaAPrazo. "D", "V", "Q" and "B" are
+    /// "C" with an installment count above one becomes VendaAPrazo. "D", "V", "Q" and "B" are
     /// treated as cash debit.
     /// </summary>
     private static TipoDeOperacao ObterTipoDeOperacao(LinxPayCvComprovanteVendaV40 comprovante)
@@ -403,7 +403,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V40
         switch (comprovante.TipoDeProduto)
         {
           case "D": return TipoDeOperacao.VendaAvistaDebito;
-          case "C": if (comprovante.NumeroParcelas > decimal.Zero) return TipoDeOperacao.VendaAPrazo; else return TipoDeOperacao.VendaAvistaCredito;
+          case "C": if (comprovante.NumeroParcelas > decimal.One) return TipoDeOperacao.VendaAPrazo; else return TipoDeOperacao.VendaAvistaCredito;
           case "V": return TipoDeOperacao.VendaAvistaDebito;
           case "Q": return TipoDeOperacao.VendaAvistaDebito;
           case "B": return TipoDeOperacao.VendaAvistaDebito;
