@@ -417,7 +417,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V402
 
         /// <summary>
         /// Reconcilable records (launch type "0") map by product type. Credit "C" becomes DCC
-        /// whenever any instalment count is present. Unknown products and all other launch types
+        /// when the instalment count is greater than one. Unknown products and all other launch types
         /// fall through to the switch below, where launch type "2" is a cancelled sale.
         /// </summary>
         private static TipoDeOperacao ObterTipoDeOperacao(LinxPayCvComprovanteVendaV402 comprovante)
@@ -431,9 +431,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V402
                     case "D":
                         return TipoDeOperacao.VENDA_CREDIACAO;
                     case "C":
-                        // NumeroParcelas > 0 is true for a single-instalment sale as well, so
-                        // CONCILIAN_CV is reached only when the count is zero.
-                        return comprovante.NumeroParcelas > 0m 
+                        // A sale with zero or one instalment is a plain credit sale and maps to
+                        // CONCILIAN_CV.
+                        return comprovante.NumeroParcelas > 1m 
                             ? TipoDeOperacao.DCC 
                             : TipoDeOperacao.CONCILIAN_CV;
                     case "V":
