@@ -199,8 +199,8 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.PagSeguro.V200
                                    : Convert.ToInt32(comprovante.Parcelas);
 
          // The fee is a percentage of the gross sale, rounded to two places and made positive. For
-         // example, 3.50 over 100.00 gives 3.50. A gross sale of zero makes this division throw.
-         var percentualTaxaDeDesconto =
+         // example, 3.50 over 100.00 gives 3.50. A gross sale of zero gives a percentage of zero.
+         var percentualTaxaDeDesconto = comprovante.VendaBruta == 0m ? 0m :
             Math.Abs(
                      Math.Round(comprovante.TaxaIntermediacao /
                                 comprovante.VendaBruta * 100, 2));
