@@ -153,13 +153,13 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.PagSeguro.V201
         }
 
         /// <summary>
-        /// An empty NSU falls back to the order number, which may be null. A filled NSU is trimmed
-        /// and cut to its first 20 characters.
+        /// An empty NSU falls back to the order number, or to empty text without one. A filled NSU
+        /// is trimmed and cut to its first 20 characters.
         /// </summary>
         private static string ObterComprovanteNumeroNsu(PagSeguro1DetalheAntecipacaoV201 comprovante)
         {
             if (string.IsNullOrEmpty(comprovante.NumeroNsu.Trim()))
-                return comprovante.NrPedido?.Trim();
+                return comprovante.NrPedido?.Trim() ?? string.Empty;
 
             return comprovante.NumeroNsu.Trim().Length > 20 ?
                 comprovante.NumeroNsu.Trim().Substring(0, 20) :
