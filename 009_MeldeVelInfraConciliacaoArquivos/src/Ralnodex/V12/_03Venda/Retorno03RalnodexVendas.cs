@@ -271,10 +271,11 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V12._
                                     listaDeRegistrosDoArquivoDeRetorno.Where(x => x.GetType() == typeof(Registro1DetalheRo)).Cast<Registro1DetalheRo>().ToList();
 
 
-                // When no summary matches, this yields null and building the transaction below
-                // throws.
+                // When no summary matches, this yields null and the detail is skipped.
                 var registroResumoDeVenda = listaResumoDeVenda.FirstOrDefault(x => x.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) && x.NumeroDaFilial == transacao.NumeroDaFilial
                                                                                    && x.NumeroDaParcela.To<int>() <= transacao.TotalDeParcelas);
+
+                if (registroResumoDeVenda == null) continue;
 
                 var transacaoCartao = ObterDetalheDaVendaDaTransacaoDeVenda(transacao, registroResumoDeVenda);
 
