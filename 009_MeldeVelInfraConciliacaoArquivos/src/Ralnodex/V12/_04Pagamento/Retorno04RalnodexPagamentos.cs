@@ -281,11 +281,11 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V12._
 						.Cast<Registro1DetalheRo>().ToList();
 
 					// Picks the nearest summary earlier in the file with the same 15-character id
-					// prefix and branch. The next method reads its fields directly, so such a
-					// summary must precede each detail.
+					// prefix and branch. With no match, an empty summary is used, so rate, dates
+					// and bank fields keep their defaults.
 					var registro1DetalheRo = todosOsRegistrosDoArquivo
 					.OrderByDescending(l => l.Sequencia)
-					.FirstOrDefault(l => l.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) && l.NumeroDaFilial == transacao.NumeroDaFilial && l.Sequencia < transacao.Sequencia);
+					.FirstOrDefault(l => l.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) && l.NumeroDaFilial == transacao.NumeroDaFilial && l.Sequencia < transacao.Sequencia) ?? new Registro1DetalheRo();
 
 					var comprovanteDeVenda = ObterDetalheDaVendaDaTransacaoDeVenda(transacao, registro1DetalheRo);
 					ConciliacaoDeCartao.TransacaoDeCartao.Add(comprovanteDeVenda);
