@@ -279,8 +279,8 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V13._
 
                 // Each sale is matched to the first summary record with the same first 15
                 // characters of its id, the same branch, and an installment number no greater than
-                // the sale's installment count. If nothing matches, the result is null and the
-                // mapping on the next line throws. A blank installment number on a summary goes
+                // the sale's installment count (zero counts as 1). If nothing matches, the sale is
+                // skipped. A blank installment number on a summary goes
                 // through To<int>() after Trim, so it depends on how that extension treats empty
                 // text.
                 var resumoDeVenda = registroResumoDeVenda
@@ -291,7 +291,10 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V13._
                             (x.NumeroDaFilial == transacao.NumeroDaFilial)
                             &&
                             (x.NumeroDaParcela.Trim().To<int>() <=
-                             transacao.TotalDeParcelas));
+                             ObterTotalDeParcelas(transacao)));
+
+                if (resumoDeVenda == null)
+                    continue;
 
                 var detalheVenda = ObterDetalheDaVendaDaTransacaoDeVenda(transacao, resumoDeVenda);
                 detalheVenda.Parcelas = ObterParcelaVenda(listaDeRegistrosDoArquivoDeRetorno, transacao);
@@ -461,7 +464,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V13._
                     &&
                     (x.NumeroDaFilial == transacao.NumeroDaFilial)
                     &&
-                    (x.NumeroDaParcela.Trim().To<int>() <= transacao.TotalDeParcelas)).ToList();
+                    (x.NumeroDaParcela.Trim().To<int>() <= ObterTotalDeParcelas(transacao))).ToList();
 
             var ordemDaParcela = 0;
             // Summaries are sorted by expected payment date, so the earliest one is treated as the
