@@ -187,9 +187,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V13._
                     // details times records.
                     var listaDeResumoDeVenda = listaDeRegistrosDoArquivoDeRetorno.Where(x => x.GetType() == typeof(Registro1DetalheRoV13)).Cast<Registro1DetalheRoV13>().ToList();
                     // A detail is tied to its summary by the first 15 characters of the id and by
-                    // the branch number. If nothing matches, registroResumoDeVenda is null and the
-                    // mapping that follows dereferences it.
-                    var registroResumoDeVenda = listaDeResumoDeVenda.FirstOrDefault(x => x.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) && x.NumeroDaFilial == transacao.NumeroDaFilial);
+                    // the branch number. If nothing matches, an empty summary record is used
+                    // instead of a null.
+                    var registroResumoDeVenda = listaDeResumoDeVenda.FirstOrDefault(x => x.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) && x.NumeroDaFilial == transacao.NumeroDaFilial) ?? new Registro1DetalheRoV13();
 
                     var transacaoDeCartao = ObterDetalheDaVendaDaTransacaoDeVenda(transacao, registroResumoDeVenda);
                     this.ConciliacaoDeCartao.TransacaoDeCartao.Add(transacaoDeCartao);
