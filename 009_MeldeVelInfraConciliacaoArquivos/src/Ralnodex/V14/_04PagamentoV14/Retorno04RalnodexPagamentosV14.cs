@@ -242,7 +242,6 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V14._
 		private void ObterTransacao2DetalheDaVenda(object[] listaDeRegistrosDoArquivoDeRetorno)
 		{
 			var sequenciaDetalheAnterior = NumeroZero;
-			Registro1DetalheRoV14 ultimoDetalheEncontrado = null;
 
 			var listaDeDetalhesDeVenda = listaDeRegistrosDoArquivoDeRetorno.Where(x => x.GetType() == typeof(Registro2DetalheCvV14)).Cast<Registro2DetalheCvV14>().ToList();
 
@@ -264,16 +263,20 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V14._
 					x.NumeroDaFilial == transacao.NumeroDaFilial &&
 					x.Sequencia < transacao.Sequencia &&
 					x.Sequencia > sequenciaDetalheAnterior);
-				// When no new summary qualifies, the previous one is reused, which covers several
-				// details under one summary. If no summary was ever found, a null summary reaches
-				// the mapping.
+				// When no new summary qualifies, the nearest preceding summary with the same id and
+				// branch is reused, which covers several details under one summary. A detail with
+				// no such summary is skipped.
 				if (registroResumoDeVenda != null)
 				{
-					ultimoDetalheEncontrado = registroResumoDeVenda;
 					sequenciaDetalheAnterior = registroResumoDeVenda.Sequencia;
 				}
 				else
-					registroResumoDeVenda = ultimoDetalheEncontrado;
+					registroResumoDeVenda = listaDeRegistrosResumoDeVenda.LastOrDefault(x =>
+						x.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) &&
+						x.NumeroDaFilial == transacao.NumeroDaFilial &&
+						x.Sequencia < transacao.Sequencia);
+				if (registroResumoDeVenda == null)
+					continue;
 
 				var transacaoDeCartao = ObterDetalheDaVendaDaTransacaoDeVenda(transacao, registroResumoDeVenda);
 				ConciliacaoDeCartao.TransacaoDeCartao.Add(transacaoDeCartao);
