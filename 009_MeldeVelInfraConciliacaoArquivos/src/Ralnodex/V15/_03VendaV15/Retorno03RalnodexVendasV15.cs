@@ -179,7 +179,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
                 NumeroDaParacelaRv = parcela.ToString("00"),
                 NumeroDeParcelas = qtdDeParcelas,
                 ValorLiquidoParcela1 = parcela == decimal.One ? comprovante.ValorLiquidoVendaOuParcela : decimal.Zero,
-                ValorLiquidoDemaisParcelas = parcela >= decimal.One ? comprovante.ValorLiquidoVendaOuParcela : decimal.Zero,
+                ValorLiquidoDemaisParcelas = parcela > decimal.One ? comprovante.ValorLiquidoVendaOuParcela : decimal.Zero,
                 NumeroPedido = comprovante.CodigoPedidoReferencia?.Trim(),
                 Tid = comprovante.NumeroTransacao?.Trim(),
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NumeroRv,
