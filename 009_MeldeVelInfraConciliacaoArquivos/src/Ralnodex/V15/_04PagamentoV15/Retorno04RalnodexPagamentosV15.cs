@@ -189,7 +189,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
 
                     DataRvRo = transacao.DataPagamento.ConverteStringParaData("ddMMyyyy"),
 
-                    DataTransacaoCv = transacao.DataPagamento.ConverteStringParaData("yyMMdd"),
+                    DataTransacaoCv = transacao.DataPagamento.ConverteStringParaData("ddMMyyyy"),
 
                     DataDebitoCredito = transacao.DataPagamento.ConverteStringParaData("ddMMyyyy"),
 
@@ -249,8 +249,10 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
                     }else
                     {
                         // If the very first detail has no matching UR, transacao is still null
-                        // here and reading transacao.Bandeira in the detail mapping throws.
+                        // here and the detail is skipped, as in the grouped path.
                         getUr = transacao;
+
+                        if (getUr == null) continue;
                     }
 
                     var transacaoDeVenda = ObterDetalheDaVendaDaTransacaoDeVenda(registroResumoDeVenda, getUr);
@@ -274,10 +276,10 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
             {
                 var primerioDetalhe = detalheVenda.FirstOrDefault() ?? new Registro2DetalheUrAnaliticaV15();
 
-                // The UR is matched only by establishment, not by UR key or entry type, so every
-                // group from one establishment takes bank data, dates and entry type from the
-                // first UR of that establishment.
-                var transacao = listaLiquidacao.FirstOrDefault(x => x.EstabelecimentoSubmissor == primerioDetalhe.EstabelecimentoSubmissor);
+                // The UR is matched by UR key, entry type and establishment; when none matches,
+                // the first UR of that establishment is used.
+                var transacao = listaLiquidacao.FirstOrDefault(x => x.ChaveUR == primerioDetalhe.ChaveUR && x.TipoLancamento == primerioDetalhe.TipoLancamento && x.EstabelecimentoSubmissor == primerioDetalhe.EstabelecimentoSubmissor)
+                                ?? listaLiquidacao.FirstOrDefault(x => x.EstabelecimentoSubmissor == primerioDetalhe.EstabelecimentoSubmissor);
 
                 // Groups with no UR for their establishment yield no transaction at all.
                 if(transacao == null) continue;
@@ -486,7 +488,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
 
                     DataProcessamento = registroPix.DataCapturaTransacao.ConverteStringParaData("yyMMdd"),
 
-                    DataVencimento = registroPix.DataPagamento.ConverteStringParaData("ddMMyyyy"),
+                    DataVencimento = registroPix.DataPagamento.ConverteStringParaData("yyMMdd"),
 
                     AgenciaCredito = registroPix.Agencia,
 
