@@ -136,9 +136,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
         private void ObtemTransacoesDaConciliacao(object[] listaDeRegistrosDoArquivoDeRetorno)
         {
             // These three steps run in this order and append to one list, so schedule adjustments
-            // come first, then one entry per schedule line, then instant payments. A schedule line
-            // whose type is in the adjustment list therefore appears twice, once from each of the
-            // first two steps.
+            // come first, then one entry per remaining schedule line, then instant payments. A
+            // schedule line whose type is in the adjustment list appears only once, from the first
+            // step.
             ObterTransacao1AjusteADebitoAluguelEquipamento(listaDeRegistrosDoArquivoDeRetorno);
             ObterTransacao2DetalheDaVenda(listaDeRegistrosDoArquivoDeRetorno);
             ObterTransacao8RegistroPix(listaDeRegistrosDoArquivoDeRetorno);
@@ -191,7 +191,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
         }
         
         /// <summary>
-        /// Every schedule line is taken here, with no filter on launch type.
+        /// Every schedule line whose launch type is not in the adjustment list is taken here.
         /// </summary>
         private void ObterTransacao2DetalheDaVenda(object[] listaDeRegistrosDoArquivoDeRetorno)
         {
@@ -199,6 +199,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
                 listaDeRegistrosDoArquivoDeRetorno
                     .Where(x => x.GetType() == typeof(Registro1DetalheUrAgendaV15))
                     .Cast<Registro1DetalheUrAgendaV15>()
+                    .Where(x => !new List<string> { "04", "05", "06", "11", "13", "40" }.Contains(x.TipoLancamento))
                     .ToList();
 
             foreach (var transacao in todasAsTransacoesAgenda)
