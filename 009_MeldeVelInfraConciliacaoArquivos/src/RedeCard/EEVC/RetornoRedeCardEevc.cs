@@ -769,7 +769,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.RedeCard.EEVC
                 ValorVenda = transacao.ValorDaVenda,
                 ValorTaxaDeDesconto = transacao.ValorDoDesconto,
                 PercentualTaxaDeDesconto = (transacao.ValorDoDesconto / transacao.ValorDaVenda) * 100,
-                ValorLiquido = transacao.ValorDaVenda,
+                ValorLiquido = transacao.ValorDaVenda - transacao.ValorDoDesconto,
                 StatusTransacao = transacao.StatusCvMotivoRejeicao,
                 NumeroAutorizacao = transacao.NrAutorizacao,
                 NumeroDoCartao = transacao.NumeroDoCartao,
@@ -791,7 +791,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.RedeCard.EEVC
                 new TransacaoDeCartaoParcela
                 {
                     DataVencimento = resumoVenda.DataDeCredito,
-                    ValorParcela = transacao.ValorDaVenda,
+                    ValorParcela = transacao.ValorDaVenda - transacao.ValorDoDesconto,
                     NumeroParcela = decimal.One.ToString("00"),
                     StatusCredito = decimal.Zero.ToString("00"),
                     NumeroAutorizacao = transacao.NrAutorizacao,
