@@ -722,10 +722,12 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao
                     ? ((decimal)1).To<int>()
                     : System.Convert.ToInt32(comprovante.NrParcelas);
             // The percentage is measured against the net, not the gross. For example, a fee of
-            // 2.50 on a net of 97.50 gives about 2.564. A net of zero throws
-            // DivideByZeroException.
+            // 2.50 on a net of 97.50 gives about 2.564. A net of zero gives a percentage of
+            // 0.
             decimal percentualDeDesconto =
-                comprovante.ValorTaxaAdministracao / valorLiquido * 100;
+                valorLiquido == 0
+                    ? 0
+                    : comprovante.ValorTaxaAdministracao / valorLiquido * 100;
             decimal valorTaxaAdministracao =
                 comprovante.ValorTaxaAdministracao;
 
