@@ -365,7 +365,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Safrapay.V0017
                 DataProcessamento = headerArquivo.DataDoArquivo,
                 ValorVenda = comprovante.ValorVenda,
                 ValorTaxaDeDesconto = Math.Round(valorTaxaDeDescontoProporcional, 2),
-                ValorLiquido = Math.Round(valorLiquidoProporcional, 0),
+                ValorLiquido = Math.Round(valorLiquidoProporcional, 2),
                 PercentualTaxaDeDesconto = descontoProporcional,
                 DataVencimento = comprovante.DataLancamento,
                 StatusTransacao = comprovante.TipoLancamento.ToString(),
