@@ -38,7 +38,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Safrapay.V0017
         /// <summary>
         /// This field is kept as a string, so its content is never validated as a time.
         /// </summary>
-        [FieldFixedLength(1), FieldAlign( AlignMode.Right, '0')]
+        [FieldFixedLength(6), FieldAlign( AlignMode.Right, '0')]
         public string HoraCancelamento;
 
         [FieldFixedLength(1), FieldAlign( AlignMode.Right, '0')]
