@@ -425,7 +425,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Safrapay.V0020
                 ResumoId = comprovante.NumeroSequencialRegistro,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroDaParcela == 1 ? valorLiquido : 0,
-                ValorLiquidoDemaisParcelas = numeroDaParcela >= 1 ? valorLiquido : 0,
+                ValorLiquidoDemaisParcelas = numeroDaParcela > 1 ? valorLiquido : 0,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NumeroNsu
