@@ -181,13 +181,13 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Safrapay.V0020
         public string ContaPagamento;
 
         /// <summary>
-        /// These fields are 15 wide and carry a 4 in their names, but they use Convert2Decimal, not
-        /// Convert4Decimal. Their scale therefore differs from ValorDesconto4 and ValorLiquido4.
+        /// These fields are 15 wide, carry a 4 in their names and use Convert4Decimal.
+        /// Their scale therefore matches ValorDesconto4 and ValorLiquido4.
         /// </summary>
-        [FieldFixedLength(15), FieldAlign(AlignMode.Right, '0'), FieldConverter(typeof(Convert2Decimal))]
+        [FieldFixedLength(15), FieldAlign(AlignMode.Right, '0'), FieldConverter(typeof(Convert4Decimal))]
         public decimal ValorBrutoUnificado4;
 
-        [FieldFixedLength(15), FieldAlign(AlignMode.Right, '0'), FieldConverter(typeof(Convert2Decimal))]
+        [FieldFixedLength(15), FieldAlign(AlignMode.Right, '0'), FieldConverter(typeof(Convert4Decimal))]
         public decimal ValorDoDescontoTotal4;
 
         /// <summary>
