@@ -26,10 +26,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "014", Operadora = "026", Descricao = "Transf fundos pelo portador" });
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "016", Operadora = "026", Descricao = "Consulta de saldo" });
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "017", Operadora = "026", Descricao = "Compra com cashback" });
-            // Lines 24 and 25 both use Codigo "026", the same string as the Operadora value. A
-            // lookup by Codigo alone matches two entries here, and which one it returns depends on
-            // how the caller searches. A dictionary keyed on Codigo would throw on the second Add.
-            motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "026", Operadora = "026", Descricao = "Renda de compras" });
+            // Codes 025 and 026 are distinct entries. Codigo "026" is the same string as the
+            // Operadora value, so a lookup has to compare the right field.
+            motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "025", Operadora = "026", Descricao = "Renda de compras" });
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "026", Operadora = "026", Descricao = "Despesas de reembolso (créd)" });
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "027", Operadora = "026", Descricao = "Renda de retirada em espécie" });
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "028", Operadora = "026", Descricao = "Renda de transação única" });
@@ -459,8 +458,8 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "997", Operadora = "026", Descricao = "ALL CR" });
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "998", Operadora = "026", Descricao = "ALL DR" });
             motivosDeAjuste.Add(new MotivoAjusteCartao { Codigo = "999", Operadora = "026", Descricao = "Todos" });
-            // The list always has the same fixed content and is never empty. Duplicate Codigo
-            // values and duplicate descriptions are returned as they stand, without merging.
+            // The list always has the same fixed content and is never empty. Duplicate
+            // descriptions are returned as they stand, without merging.
             return motivosDeAjuste;
         }
     }
