@@ -32,6 +32,11 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag.V704
                                             typeof(SipagResumoOperacoesEntreContasV704),
                                             typeof(SipagDetalhamentoMovimentoEntreContasV704),
                                             typeof(SipagPagamentosValoresSuspensosV704),
+                                            typeof(SipagResumoPagamentoAntecipacoesV704),
+                                            typeof(SipagDetalhamentoPagamentoAntecipacoesV704),
+                                            typeof(SipagAjustesProgramadosV704),
+                                            typeof(SipagSolicitacaoComprovanteChargebackV704),
+                                            typeof(SipagTrailerAntecipacoesV704),
                                             typeof(SipagTrailerMatrizPagamentoV704),
                                             typeof(SipagTrailerArquivoPagamentoV704));
         }
@@ -394,7 +399,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag.V704
                 BancoCredito = registroResumoDeVenda.Banco,
                 ContaCredito = registroResumoDeVenda.Conta,
                 NumeroCv = transacao.NrDoComprovanteDeVenda,
-                ValorVenda = transacao.ValorLiquidoROC.ToDecimal(2),
+                ValorVenda = transacao.ValorBrutoROC.ToDecimal(2),
                 ValorTaxaDeDesconto = registroResumoDeVenda.ValorDeDesconto.ToDecimal(2),
                 PercentualTaxaDeDesconto = percentualComission,
                 ValorLiquido = transacao.ValorLiquidoROC.ToDecimal(2),
