@@ -504,7 +504,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
             // A sequence of 0 or 1 takes the whole net sale. Higher sequences take the value of
             // that payment method.
             var valorLiquidoParcela = Convert.ToInt32(comprovante.SequencialMeioPagamento) <= 1 ? comprovante.VendaLiquida : comprovante.ValorDoMeioDePagamento;
-            var nrParcelas = Convert.ToInt32(comprovante.TotalMeioPagamento) == decimal.Zero ? decimal.One.To<int>() : Convert.ToInt32(comprovante.SequencialMeioPagamento);
+            var nrParcelas = Convert.ToInt32(comprovante.TotalMeioPagamento) == decimal.Zero ? decimal.One.To<int>() : Convert.ToInt32(comprovante.TotalMeioPagamento);
             // The discount and gross of the whole payment are used in both branches. Only the
             // single-instalment case drops the sign.
             var percentual = nrParcelas == decimal.One ? Math.Abs(decimal.Round((comprovante.ValorDesconto / comprovante.VendaBruta) * 100, 2)) : decimal.Round((comprovante.ValorDesconto / comprovante.VendaBruta) * 100, 2);
