@@ -487,10 +487,10 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
         {
             if (comprovante.TipoLancamento.Equals("0"))
             {
-                // Entry type "0": product "C" with installments is an installment sale, and with
-                // no installments it is a debit sale; any other product is a voucher sale.
+                // Entry type "0": product "C" with more than one installment is an installment sale,
+                // and otherwise it is a debit sale; any other product is a voucher sale.
                 return comprovante.Produto.Equals("C")
-                           ? comprovante.NrParcelas.To<int>() > 0 ? TipoDeOperacao.VendaParceladaMaisDe1Parc : TipoDeOperacao.VendaDebito
+                           ? comprovante.NrParcelas.To<int>() > 1 ? TipoDeOperacao.VendaParceladaMaisDe1Parc : TipoDeOperacao.VendaDebito
                            : TipoDeOperacao.VendaVoucher;
             }
             if (comprovante.TipoLancamento.Equals("1"))
