@@ -452,7 +452,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
             {
                 Operadora = CodigoOperadoraSiTef,
                 TipoDeConciliacao = TipoDeConciliacao.Venda,
-                TipoDeOperacao = comprovante.TotalParcelas != codigoDebito ? TipoDeOperacao.AVista : TipoDeOperacao.Debito,
+                TipoDeOperacao = comprovante.TotalParcelas == codigoDebito ? TipoDeOperacao.Debito : (numeroDeParcelas > 1 ? TipoDeOperacao.ParceladoLojista : TipoDeOperacao.AVista),
                 NumeroRvRo = comprovante.NsuSiTef.Trim().To<int>(),
                 DataRvRo = _headerDoArquivo.DataDaCriacao.ConverteStringParaData("yyyyMMdd"),
                 DataVencimento = comprovante.DataCredito.ConverteStringParaData("yyyyMMdd"),
