@@ -112,9 +112,8 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
         }
 
         /// <summary>
-        /// Only reason "00" is listed for each brand. The relation table below also pairs reason
-        /// "99" with adjustment type "2", yet "99" has no row here, so resolving its description
-        /// through this list finds nothing.
+        /// Reasons "00" and "99" are listed for each brand, matching the reasons that the relation
+        /// table below pairs with adjustment types "1" and "2".
         /// </summary>
         public override List<MotivoAjusteCartao> ObterMotivosDeAjuste()
         {
@@ -126,6 +125,12 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
                 new MotivoAjusteCartao() { Codigo = "00", Operadora = "004", Descricao = "Outros Crédito" },
                 new MotivoAjusteCartao() { Codigo = "00", Operadora = "005", Descricao = "Outros Crédito" },
                 new MotivoAjusteCartao() { Codigo = "00", Operadora = "006", Descricao = "Outros Crédito" },
+                new MotivoAjusteCartao() { Codigo = "99", Operadora = "001", Descricao = "Outros Débito" },
+                new MotivoAjusteCartao() { Codigo = "99", Operadora = "002", Descricao = "Outros Débito" },
+                new MotivoAjusteCartao() { Codigo = "99", Operadora = "003", Descricao = "Outros Débito" },
+                new MotivoAjusteCartao() { Codigo = "99", Operadora = "004", Descricao = "Outros Débito" },
+                new MotivoAjusteCartao() { Codigo = "99", Operadora = "005", Descricao = "Outros Débito" },
+                new MotivoAjusteCartao() { Codigo = "99", Operadora = "006", Descricao = "Outros Débito" },
             };
         }
 
