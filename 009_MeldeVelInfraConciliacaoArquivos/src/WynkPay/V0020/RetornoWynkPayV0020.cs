@@ -392,7 +392,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.WynkPay.V0020
                 ResumoId = comprovante.NumeroSequencialRegistro,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroParcela == decimal.One ? valorLiquido : decimal.Zero,
-                ValorLiquidoDemaisParcelas = numeroParcela >= decimal.One ? valorLiquido : decimal.Zero,
+                ValorLiquidoDemaisParcelas = numeroParcela > decimal.One ? valorLiquido : decimal.Zero,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NumeroReferencia
