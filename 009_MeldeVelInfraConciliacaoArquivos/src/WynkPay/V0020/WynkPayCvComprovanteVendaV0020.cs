@@ -313,12 +313,12 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.WynkPay.V0020
 
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(Convert2Decimal))]
+        [FieldConverter(typeof(Convert4Decimal))]
         public decimal ValorBrutoUnificado4;
 
         [FieldFixedLength(15)]
         [FieldAlign(AlignMode.Right, '0')]
-        [FieldConverter(typeof(Convert2Decimal))]
+        [FieldConverter(typeof(Convert4Decimal))]
         public decimal ValorDoDescontoTotal4;
 
         /// <summary>
