@@ -472,8 +472,8 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais
                     // first two digits become the area code. Example: "(011) 3333-4444" gives "11"
                     // and "33334444".
                     cadastroParceiro.Ddd = (string.IsNullOrEmpty(parceiro.Telefone1) ? parceiro.Telefone2 : parceiro.Telefone1)?.RetornaSomenteNumeros()?.TrimStart('0')?.MaxLength(2);
-                    // Substring(2) throws when the stripped number has fewer than two digits.
-                    cadastroParceiro.Telefone = (string.IsNullOrEmpty(parceiro.Telefone1) ? parceiro.Telefone2 : parceiro.Telefone1)?.RetornaSomenteNumeros()?.TrimStart('0')?.Substring(2);
+                    // When the stripped number has two digits or fewer, the phone is left empty.
+                    cadastroParceiro.Telefone = RemoverDdd((string.IsNullOrEmpty(parceiro.Telefone1) ? parceiro.Telefone2 : parceiro.Telefone1)?.RetornaSomenteNumeros()?.TrimStart('0'));
                     break;
                 case ConfiguracaoDeTelefoneNoParceiroEnum.Telefone1MaisTelefone2:
                     cadastroParceiro.Ddd = parceiro.Telefone1?.RetornaSomenteNumeros()?.TrimStart('0')?.MaxLength(2) ?? "";
@@ -485,6 +485,12 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais
                     cadastroParceiro.Telefone = parceiro.Telefone1 ?? "";
                     break;
             }
+        }
+
+        private static string RemoverDdd(string numero)
+        {
+            if (numero == null) return null;
+            return numero.Length > 2 ? numero.Substring(2) : string.Empty;
         }
 
     }
