@@ -575,7 +575,8 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
                 throw new Exception("Existem boletos com status diferente de remessa. Essa remessa não pode ser cancelada");
             remessa.StatusEnum = RemessaCobrancaStatusEnum.EmAberto;
             var serialsNf = remessa.Linhas.Select(b => b.SerialDaNf).ToList();
-            var adminCreditosParaCancelamento = _servicoDeAdminCredito.ObterPor(serialsNf);
+            var adminCreditosParaCancelamento = _servicoDeAdminCredito.ObterPor(serialsNf)
+                .Where(a => a.RemessaId == remessa.Codigo).ToList();
             foreach (var arquivosAdminCredito in adminCreditosParaCancelamento)
             {
                 // Single throws when a record's slip has zero lines or more than one line in this
@@ -963,14 +964,13 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
                 VencimentoFinal = vencimentoFinal
             });
 
-            // Matched slips compare the full occurrence serial, with no split, against the slip
-            // serial. The unmatched set below compares the split serial. So an occurrence serial
-            // that contains '/' can appear in neither set or in both.
+            // Matched slips compare the split occurrence serial against the slip serial, the same
+            // way as the unmatched set below.
             var boletosEncontrados =
                 boletosParaRemessa.Where(
                     b =>
                         adminCreditoRetornoOcorrencias.Exists(
-                            o => o.SerialDaNf == b.SerialDaNf 
+                            o => o.SerialDaNf.Split('/')[0] == b.SerialDaNf 
                                  && o.ParcelaId == b.ParcelaId && (o.DataVencimento == b.DataVencimento))).ToList();
 
             // Occurrences with no slip of the same split serial, parcel and due date become
@@ -1025,8 +1025,9 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
         }
 
         /// <summary>
-        /// Sacado inscription and the reserved fields come from the first occurrence with the exact
-        /// same serial. FirstOrDefault can return null here, and then the member access throws.
+        /// Sacado inscription and the reserved fields come from the first occurrence whose serial
+        /// before the first '/' is the same. FirstOrDefault can return null here, and then the
+        /// member access throws.
         /// </summary>
         private List<AdminCreditoRemessaLinha> ObterAdminCreditoLinhasDe(
             List<BoletoDeCobranca> boletosParaRemessa,
@@ -1052,13 +1053,13 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
                 ParceiroNome = c.ParceiroNome,
                 MovimentoId = (int)EnumTipoDeMovimentoGenerico.Detalhes,
                 SerialDaNf = c.SerialDaNf,
-                InscricaoSacado = adminCreditoRetornoOcorrencias.FirstOrDefault(b => c.SerialDaNf == b.SerialDaNf)
+                InscricaoSacado = adminCreditoRetornoOcorrencias.FirstOrDefault(b => c.SerialDaNf == b.SerialDaNf.Split('/')[0])
                     .InscricaoSacado,
-                ReservadoSerasa1 = adminCreditoRetornoOcorrencias.FirstOrDefault(b => c.SerialDaNf == b.SerialDaNf)
+                ReservadoSerasa1 = adminCreditoRetornoOcorrencias.FirstOrDefault(b => c.SerialDaNf == b.SerialDaNf.Split('/')[0])
                     .ReservadoSerasa1,
-                ReservadoSerasa2 = adminCreditoRetornoOcorrencias.FirstOrDefault(b => c.SerialDaNf == b.SerialDaNf)
+                ReservadoSerasa2 = adminCreditoRetornoOcorrencias.FirstOrDefault(b => c.SerialDaNf == b.SerialDaNf.Split('/')[0])
                     .ReservadoSerasa2,
-                ReservadoSerasa3 = adminCreditoRetornoOcorrencias.FirstOrDefault(b => c.SerialDaNf == b.SerialDaNf)
+                ReservadoSerasa3 = adminCreditoRetornoOcorrencias.FirstOrDefault(b => c.SerialDaNf == b.SerialDaNf.Split('/')[0])
                     .ReservadoSerasa3,
                 DocumentoId = c.DocumentoId.ToString()
             }).ToList();
