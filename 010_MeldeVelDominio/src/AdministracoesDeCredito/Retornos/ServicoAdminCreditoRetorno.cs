@@ -521,6 +521,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Retornos
                         // to false so the next processing run picks the occurrence up again.
                         ocorrenciaRetorno.LogDoProcessamento = e.Message.Replace("\n", "");
                         ocorrenciaRetorno.Processado = false;
+                        erros++;
                     }
                 }
             }
