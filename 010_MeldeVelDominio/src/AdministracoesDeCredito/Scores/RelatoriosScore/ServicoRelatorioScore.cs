@@ -226,13 +226,15 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Scores.RelatoriosScore
 
         /// <summary>
         /// Returns the document of the agreement's default branch, preferring its CNPJ and falling
-        /// back to its CPF. If no branch is flagged as default, FirstOrDefault yields null and
-        /// reading FilialCodigo throws.
+        /// back to its CPF. If no branch is flagged as default, no document is returned (null).
         /// </summary>
         private string ObterCpfOuCnpjEmpresa(int convenioId)
         {
             var convenio  = _servicoDeConvenioAdminCredito.ObterPor(convenioId);
-            var filialId  = convenio.FiliaisDoConvenio.Where(x => x.FilialPadrao).FirstOrDefault().FilialCodigo;
+            var filialPadrao = convenio.FiliaisDoConvenio.Where(x => x.FilialPadrao).FirstOrDefault();
+            if (filialPadrao == null)
+                return null;
+            var filialId  = filialPadrao.FilialCodigo;
             var filial    = _servicoDeFilial.ObterPor(filialId);
             // An empty or null CNPJ falls back to the CPF, which may itself be null.
             var cpfOuCnpj = string.IsNullOrEmpty(filial.Cnpj) ? filial.Cpf : filial.Cnpj;
