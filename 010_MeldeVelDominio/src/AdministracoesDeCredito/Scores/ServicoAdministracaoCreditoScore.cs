@@ -458,7 +458,7 @@ public class ServicoAdministracaoCreditoScore : IServicoAdministracaoCreditoScor
     /// </summary>
     public void Incluir(List<AdministracaoCreditoScore> scores)
     {
-        List<AdministracaoCreditoScoreCobrancaEmAberto> cobrancasEmAberto = new();
+        Dictionary<AdministracaoCreditoScore, List<AdministracaoCreditoScoreCobrancaEmAberto>> cobrancasEmAberto = new();
         // Scores without a partner code are matched to registered partners by CPF/CNPJ.
         List<string> cnpjs = scores.Where(x => string.IsNullOrEmpty(x.ParceiroCodigo)).Select(x => x.ParceiroDocumento).ToList();
         List<Parceiro> cnpjsEncontrados = _servicoDeParceiro.ObterPorCnpj(cnpjs);
@@ -479,7 +479,7 @@ public class ServicoAdministracaoCreditoScore : IServicoAdministracaoCreditoScor
             // Open receivable installments are read only for scores linked to a partner, filtered
             // by the current local company.
             List<BaixarContaAReceberParcela> baixarContaAReceberParcelas = _servicoDeBaixarContaAReceber.ObterParcelasParaBaixar(new FiltroParcelaParaBaixa { ParceiroCodigo = sc.ParceiroCodigo, EmpresaLocal = _empresaLocal });
-            cobrancasEmAberto = ConverterBaixarContaAReceberParcelaEmScoreCobrancaEmAberto(baixarContaAReceberParcelas);
+            cobrancasEmAberto[sc] = ConverterBaixarContaAReceberParcelaEmScoreCobrancaEmAberto(baixarContaAReceberParcelas);
         });
             
         using IControleDeTransacao controle = _controleDeTransacao.Crie();
@@ -538,10 +538,10 @@ public class ServicoAdministracaoCreditoScore : IServicoAdministracaoCreditoScor
                 _todosOsAdministracaoCreditoScoreContato.Incluir(x.Contatos);
             }
 
-            if (cobrancasEmAberto.Any())
+            if (cobrancasEmAberto.TryGetValue(x, out List<AdministracaoCreditoScoreCobrancaEmAberto>? cobrancasDoScore) && cobrancasDoScore.Any())
             {
-                cobrancasEmAberto.ForEach(l => l.ScoreCodigo = idScore);
-                _todosOsAdministracaoCreditoCobrancaEmAberto.Incluir(cobrancasEmAberto);
+                cobrancasDoScore.ForEach(l => l.ScoreCodigo = idScore);
+                _todosOsAdministracaoCreditoCobrancaEmAberto.Incluir(cobrancasDoScore);
             }
 
             if (x.UltimasConsultas.Any())
@@ -872,6 +872,7 @@ public class ServicoAdministracaoCreditoScore : IServicoAdministracaoCreditoScor
                     // counter. Their transaction is disposed without Complete, and nothing was
                     // written in it.
                     if (!string.IsNullOrEmpty(score.ParceiroCodigo)) return;
+                    parceiro = new();
                     _progressoContador++;
                     string barraProgressoMensagem = "Aguarde....Cadastrando o parceiro de CNPJ / CPF [" + score.ParceiroDocumento + "]";
                     // The total is the full score count, including already-linked scores that are
@@ -907,7 +908,7 @@ public class ServicoAdministracaoCreditoScore : IServicoAdministracaoCreditoScor
                         Observacoes = score.Observacoes,
                         CpfCnpj = score.ParceiroDocumento,
                         PessoaFisica = score.ParceiroDocumento.Length == TamanhoCpf,
-                        IdentificacaoFiscalPadrao = score.ParceiroDocumento.Length == TamanhoCpf ? EnumTipoDeInscricaoGenerico.Cnpj.To<int>().ToString() : EnumTipoDeInscricaoGenerico.Cpf.To<int>().ToString(),
+                        IdentificacaoFiscalPadrao = score.ParceiroDocumento.Length == TamanhoCpf ? EnumTipoDeInscricaoGenerico.Cpf.To<int>().ToString() : EnumTipoDeInscricaoGenerico.Cnpj.To<int>().ToString(),
                         Inativo = SimNaoEnum.Nao.ToString(),
                         Instituicao = score.EntidadeEnum.GetDescription(),
                         Score = score.ScorePontos,
