@@ -234,8 +234,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito
                     var empresasExistentes = _servicoDeEmpresaLocal.ObterPor(filtros.BancoDeDadosEmpresa);
 
                     // With both a database name and ids, the ids are checked against the companies
-                    // of that database first; ids not found there are still appended below, so
-                    // both sets end up in the filter.
+                    // of that database first; ids not found there are left out of the filter.
                     if (filtros.EmpresaIds.Any())
                     {
                         idsEmpresas.AddRange(empresasExistentes
@@ -247,7 +246,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito
                     }
                 }
 
-                if (filtros.EmpresaIds.Any())
+                if (filtros.EmpresaIds.Any() && string.IsNullOrEmpty(filtros.BancoDeDadosEmpresa))
                 {
                     // Appends only ids not already present, so the list holds no repeats from this
                     // step.
