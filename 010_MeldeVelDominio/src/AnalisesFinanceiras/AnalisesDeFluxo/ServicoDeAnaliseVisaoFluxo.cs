@@ -55,6 +55,7 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo
         /// level.
         /// </summary>
         private bool _agrupadorOperacional;
+        private DateTime _inicioDoPeriodo;
 
         public ServicoDeAnaliseVisaoFluxo(
             ITodasAsAnaliseVisaoFluxo todasAsAnaliseVisaoFluxo,
@@ -104,6 +105,7 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo
         public RetornoAnaliseDoFluxo ExecutarAnaliseDeFluxo(VisaoFluxo visaoFluxo, Action<int, int, string> barraDeProgresso = null)
         {
             var filtro = ObterFiltroPelaVisaoDeFluxo(visaoFluxo);
+            _inicioDoPeriodo = visaoFluxo.PeriodoInicio;
 
             var analisesDeFluxo = ObterPor(filtro);
 
@@ -330,7 +332,7 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo
             // later period's opening is the previous period's closing. Example: opening 1000,
             // operational 200 then -50 gives Saldo Caixa 1200 and 1150, with opening 1200 in
             // period 2.
-            foreach (var numeroDosPeridos in _periodosParaAnalise)
+            foreach (var numeroDosPeridos in _periodosParaAnalise.OrderBy(x => x.Value.RetornaSomenteNumeros().To<int>()))
             {
                 var numeroPeriodo = numeroDosPeridos.Value.RetornaSomenteNumeros().To<int>();
                 if (numeroPeriodo == 1)
@@ -673,9 +675,10 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo
 
         /// <summary>
         /// This derives the column number from the period label. Daily to fortnightly labels give
-        /// the leading sequence, so "02 -&gt; 08.01.2024" gives 2. Monthly "2024/03" gives 3.
-        /// Quarterly "01TRI/2024" and semiannual "02SM/2024" give 1 and 2. Any other interval gives
-        /// 0, which tells the caller to number by order.
+        /// the leading sequence, so "02 -&gt; 08.01.2024" gives 2. Monthly, quarterly and
+        /// semiannual labels give their position counted from the period holding PeriodoInicio, so
+        /// with a start in January 2024 "2024/03" gives 3, "01TRI/2024" gives 1 and "02SM/2024"
+        /// gives 2. Any other interval gives 0, which tells the caller to number by order.
         /// </summary>
         private int ObterNumeroDoPeriodo(string periodo, TipoIntervaloFluxoFinanceiroEnum tipoPeriodo)
         {
@@ -689,11 +692,13 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo
                     valor = periodo.Split('-')[0].To<int>();
                     return valor;
                 case TipoIntervaloFluxoFinanceiroEnum.Mensal:
-                    valor = periodo.Split('/')[1].To<int>();
+                    valor = (periodo.Split('/')[0].To<int>() - _inicioDoPeriodo.Year) * 12 + periodo.Split('/')[1].To<int>() - _inicioDoPeriodo.Month + 1;
                     return valor;
                 case TipoIntervaloFluxoFinanceiroEnum.Trimestral:
+                    valor = (periodo.Split('/')[1].To<int>() - _inicioDoPeriodo.Year) * 4 + periodo.Split('/')[0].Substring(0, 2).To<int>() - _inicioDoPeriodo.ObterTrimestre().To<int>() + 1;
+                    return valor;
                 case TipoIntervaloFluxoFinanceiroEnum.Semestral:
-                    valor = periodo.Split('/')[0].Substring(0, 2).To<int>();
+                    valor = (periodo.Split('/')[1].To<int>() - _inicioDoPeriodo.Year) * 2 + periodo.Split('/')[0].Substring(0, 2).To<int>() - _inicioDoPeriodo.ObterSemestre().To<int>() + 1;
                     return valor;
                 default:
                     return valor;
@@ -825,7 +830,7 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo
 
                     case TipoIntervaloFluxoFinanceiroEnum.Mensal:
                         // Example: 15 March 2024 gives Mes 202403 and MesNome "2024/03". The
-                        // two-digit month after '/' becomes the column number.
+                        // month's position counted from the start month becomes the column number.
                         f.Mes = f.Data.ToString("yyyyMM").To<int>();
                         f.MesNome = f.Data.ToString("yyyy/MM");
                         break;
