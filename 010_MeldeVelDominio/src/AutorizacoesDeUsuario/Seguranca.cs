@@ -3735,7 +3735,7 @@ namespace MeldeVel.Dominio.AutorizacoesDeUsuario
 
 			var administracaoCreditoConvenio = new ArvoreAutorizacaoDeUsuario
 			{
-				Id = AdminCreditoConfiguracao,
+				Id = AdminCreditoConfiguracaoConvenio,
 				Nome = "Convênio Administração de Crédito",
 				OpcaoEnum = TipoDeOpcaoEnum.FullNone
 			};
@@ -3916,6 +3916,8 @@ namespace MeldeVel.Dominio.AutorizacoesDeUsuario
 					OpcaoEnum = TipoDeOpcaoEnum.FullNone,
 					EhUmItem = true
 				});
+
+			adminCredito.RamosFilhos.Add(administracaoCreditoScore);
 		}
 
 		private void CriarAcessosParaAdministracaoDeCreditoArquivo(ArvoreAutorizacaoDeUsuario adminCredito)
