@@ -149,9 +149,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers
                         }
                     }
 
-                    // There is no try/catch in this branch. An exception from building or posting
-                    // a group's receipt ends the whole call, and slip statuses for groups already
-                    // posted are then not updated.
+                    // An exception from building or posting a group's receipt marks that group's
+                    // instalments with the error, and the remaining groups still post.
+                    try
+                    {
                     var sboContaAReceber = ObterContaAReceber(parcelasParaBaixa, baixarContasAReceber);
                     sboContaAReceber.ContaContabilCheque = baixarContasAReceber.ContaContabilCheque;
                     // The journal note lists serial numbers for ordinary documents and the
@@ -188,6 +189,16 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers
                     // avoids updating the same slip twice when two groups share a control number.
                     if (!boletosPraAtualizar.Exists(boletosParcela => numerosControleBoleto.Contains(boletosParcela.NumeroDeControle)))
                         boletosPraAtualizar.AddRange(boletoPorParceiro);
+                    }
+                    catch (Exception ex)
+                    {
+                        parcelaComErro.AddRange(parcelasParaBaixa.Select(p =>
+                        {
+                            var parcelaComLogErro = p.Copy();
+                            parcelaComLogErro.LogErro = ex.Message;
+                            return parcelaComLogErro;
+                        }));
+                    }
                 }
             }
             else
