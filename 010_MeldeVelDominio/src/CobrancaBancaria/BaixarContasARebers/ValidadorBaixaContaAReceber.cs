@@ -17,14 +17,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers
 
             RuleSet("CONTAS_A_RECEBER_CHEQUE", () =>
             {
-                // Runs first in the cheque set because the later cheque rules read Cheques without
-                // a null check.
+                // Runs first in the cheque set because the later cheque rules only run when
+                // Cheques is set.
                 RuleFor(c => c).Must(ValidaMeioPagamentoCheque).WithMessage("Não foi configurado nenhum parâmetro para pagamento com cheque!");
-                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeDataVencimento).WithMessage("Data vencimento do cheque não informada!");
-                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeContaBancaria).WithMessage("Conta Bancária do cheque não informada!");
+                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeDataVencimento).WithMessage("Data vencimento do cheque não informada!").When(c => c.Cheques != null);
+                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeContaBancaria).WithMessage("Conta Bancária do cheque não informada!").When(c => c.Cheques != null);
                 // Exact equality on decimals: cheques of 60 and 40 pass for a payment of 100, but
                 // 99.99 fails.
-                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeValorTotalPagamento).WithMessage("Valor(es) do(s) cheque(s) não corresponde com total do pagamento!");
+                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeValorTotalPagamento).WithMessage("Valor(es) do(s) cheque(s) não corresponde com total do pagamento!").When(c => c.Cheques != null);
                 RuleFor(c => c.ContaContabilCheque).NotEmpty().WithMessage("Conta contábil cheque não informada!");
             });
 
@@ -39,31 +39,31 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers
                 RuleFor(c => c.ContaContabilDinheiro).NotEmpty().WithMessage("Conta contábil de dinheiro não informada!");
             });
 
-            // There is no non-empty check on Cheques here, so a null list throws inside the cheque
-            // rules instead of failing validation.
+            // A null Cheques list fails validation here and the cheque rules are then skipped.
             RuleSet("CONTAS_A_RECEBER_CHEQUE_DINHEIRO", () =>
             {
                 RuleFor(c => c.ContaContabilDinheiro).NotEmpty().WithMessage("Conta contábil de dinheiro não informada!");
                 RuleFor(c => c.ValorTotalDinheiro).NotEmpty().WithMessage("Valor Total de dinheiro não informada!");
-                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeDataVencimento).WithMessage("Data vencimento do cheque não informada!");
-                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeContaBancaria).WithMessage("Conta Bancária do cheque não informada!");
-                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeDataVencimento).WithMessage("Data vencimento do cheque não informada!");
+                RuleFor(c => c.Cheques).NotNull().WithMessage("Não foi configurado nenhum parâmetro para pagamento com cheque!");
+                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeDataVencimento).WithMessage("Data vencimento do cheque não informada!").When(c => c.Cheques != null);
+                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeContaBancaria).WithMessage("Conta Bancária do cheque não informada!").When(c => c.Cheques != null);
+                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeDataVencimento).WithMessage("Data vencimento do cheque não informada!").When(c => c.Cheques != null);
                 // Cheques plus cash must match the payment exactly, for example cheques of 70 plus
                 // cash of 30 for a payment of 100.
-                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeDinheiroValorTotalPagamento).WithMessage("Valor(es) do(s) cheque(s) + total em dinheiro não corresponde com total do pagamento!");
+                RuleFor(c => c).Must(ValidaMeioDePagamentoChequeDinheiroValorTotalPagamento).WithMessage("Valor(es) do(s) cheque(s) + total em dinheiro não corresponde com total do pagamento!").When(c => c.Cheques != null);
             });
 
-            // The custom rules below call Sum and Exists on Parcelas and throw if it is null.
+            // The custom rules below call Sum and Exists on Parcelas and are skipped if it is null.
             RuleFor(c => c.Parcelas).NotEmpty().WithMessage("Deve ser incluído ao menos uma parcela.");
             RuleFor(c => c.DataDocumento).NotEmpty().WithMessage("Data do documento não informada!");
             RuleFor(c => c.DataVencimento).NotEmpty().WithMessage("Data de vencimento não informada!");
             RuleFor(c => c.DataLancamento).NotEmpty().WithMessage("Data de lançamento não informada!");
             // Compares the summed TotalAPagar with the summed balance across all instalments, not
             // each instalment on its own.
-            RuleFor(c => c).Must(ValidaValorDoPagamento).WithMessage("Valor do pagament(o)s maior que o sald(o)s d(a)s parcel(a)s");
+            RuleFor(c => c).Must(ValidaValorDoPagamento).WithMessage("Valor do pagament(o)s maior que o sald(o)s d(a)s parcel(a)s").When(c => c.Parcelas != null);
             // With balances of 50 and -50 the sum is 0 and this rule fails.
-            RuleFor(c => c).Must(ValidaValorDaParcelas).WithMessage("Saldos das parcelas não pode ser menor ou igual a zero, para baixa agrupada do mesmo parceiro!");
-            RuleFor(c => c).Must(ValidaValorDaParcelasAgrupadaParceiro).WithMessage("Não é permitido baixar parcelas agrupada com parceiros diferentes!");
+            RuleFor(c => c).Must(ValidaValorDaParcelas).WithMessage("Saldos das parcelas não pode ser menor ou igual a zero, para baixa agrupada do mesmo parceiro!").When(c => c.Parcelas != null);
+            RuleFor(c => c).Must(ValidaValorDaParcelasAgrupadaParceiro).WithMessage("Não é permitido baixar parcelas agrupada com parceiros diferentes!").When(c => c.Parcelas != null);
         }
 
         /// <summary>
