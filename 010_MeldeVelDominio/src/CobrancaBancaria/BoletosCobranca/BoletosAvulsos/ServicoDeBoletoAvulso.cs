@@ -131,10 +131,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.BoletosAvulsos
                 filtros.Add(_filtraBoletoAvulsoPorCodigoParceiro);
             }
 
-            // DateTime.MinValue means "no bound". Either end may be given alone, and only the
-            // bounds that were given are assigned.
+            // DateTime.MinValue means "no bound". Either end may be given alone. Both bounds are
+            // reset first, and only the bounds that were given are assigned.
             if (filtroBoletoAvulso.DataBoletoDe != DateTime.MinValue || filtroBoletoAvulso.DataBoletoAte != DateTime.MinValue)
             {
+                _filtraBoletoAvulsoPorDataBoleto.DataDeInicio = default;
+                _filtraBoletoAvulsoPorDataBoleto.DataDeTermino = default;
                 if (filtroBoletoAvulso.DataBoletoDe != DateTime.MinValue) _filtraBoletoAvulsoPorDataBoleto.DataDeInicio = filtroBoletoAvulso.DataBoletoDe;
                 if (filtroBoletoAvulso.DataBoletoAte != DateTime.MinValue) _filtraBoletoAvulsoPorDataBoleto.DataDeTermino = filtroBoletoAvulso.DataBoletoAte;
                 filtros.Add(_filtraBoletoAvulsoPorDataBoleto);
@@ -216,11 +218,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.BoletosAvulsos
                     boletosDeCobranca.AddRange(boletos.Item1);
                     documentosExcessao.AddRange(boletos.Item2);
 
-                    boletoAvulso.Status = StatusBoletoAvulsoEnum.Processado;
                     // If GerarBoleto returns no slips, FirstOrDefault gives null and this line
                     // throws. The catch below then records that as the slip's error, not as
                     // success.
                     boletoAvulso.NossoNumero = boletos.Item1.FirstOrDefault().NossoNumero;
+                    boletoAvulso.Status = StatusBoletoAvulsoEnum.Processado;
                     boletoAvulsoProcessado.Add(boletoAvulso);
                 }
                 catch (Exception ex)
