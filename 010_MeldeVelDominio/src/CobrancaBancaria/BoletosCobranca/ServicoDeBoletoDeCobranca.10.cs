@@ -50,8 +50,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 var boletosImpressaoDaNota = boletosParaImpressao
                     .Where(b => boletosIds.Contains(b.Key.Codigo)).ToList();
 
-                // Assumes at least one slip to print belongs to this document; with none,
-                // FirstOrDefault yields a default pair whose null Key throws here.
+                // A document with no slip to print is skipped.
+                if (!boletosImpressaoDaNota.Any())
+                    continue;
+
                 var empresaLocal = empresasLocals.FirstOrDefault(e => e.Codigo == boletosImpressaoDaNota.FirstOrDefault().Key.EmpresaId);
 
                 // A missing company ends the whole export, not just this document, so later
@@ -59,9 +61,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 if (empresaLocal == null)
                     return;
 
-                // The first company's folder is written back to the property, so every later
-                // document and company in this run reuses it unless a directory was already set.
-                DiretorioOuNomeDoArquivoParaExportacao = !string.IsNullOrEmpty(DiretorioOuNomeDoArquivoParaExportacao)
+                // The folder is resolved per document from its company, unless a directory was
+                // already set.
+                var diretorioParaExportacao = !string.IsNullOrEmpty(DiretorioOuNomeDoArquivoParaExportacao)
                     ? DiretorioOuNomeDoArquivoParaExportacao
                     : empresaLocal.DiretorioParaBoleto;
 
@@ -74,7 +76,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                         empresaLocal = empresasLocals.FirstOrDefault(x => x.Codigo == boletoImpressao.Key.EmpresaId);
 
                         _todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoBoletoDeCobranca(
-                            boletoImpressao, empresaLocal, DiretorioOuNomeDoArquivoParaExportacao, null);
+                            boletoImpressao, empresaLocal, diretorioParaExportacao, null);
 
                         var contratoBancario = contratosBancarios.FirstOrDefault(f => f.Codigo == boletoImpressao.Key.ContratoId);
 
@@ -88,13 +90,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                         var relatorio = relatoriosParaImpressao.FirstOrDefault(f => f.BoletoDeCobranca.Codigo == boletoImpressao.Key.Codigo);
 
                         if (relatorio != null)
-                            _todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoRelatorioModeloDeFatura(relatorio, empresaLocal, DiretorioOuNomeDoArquivoParaExportacao);
+                            _todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoRelatorioModeloDeFatura(relatorio, empresaLocal, diretorioParaExportacao);
                     }
                 }
                 else
                 {
                     _todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoBoletoDeCobranca(
-                        boletosImpressaoDaNota, empresaLocal, DiretorioOuNomeDoArquivoParaExportacao, null);
+                        boletosImpressaoDaNota, empresaLocal, diretorioParaExportacao, null);
                 } 
 
                 // Marking is done only after the files are written, so a failed save leaves the
@@ -134,6 +136,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 if (empresaLocal == null)
                     return;
 
+                var diretorioDaEmpresa = !string.IsNullOrEmpty(DiretorioOuNomeDoArquivoParaExportacao)
+                    ? DiretorioOuNomeDoArquivoParaExportacao
+                    : empresaLocal.DiretorioParaBoleto;
+
                 var boletosDaEmpresa = grupoEmpresa.ToList();
 
                 foreach (var boletoImpressao in boletosDaEmpresa)
@@ -141,7 +147,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     _todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoBoletoDeCobranca(
                         boletoImpressao,
                         empresaLocal,
-                        DiretorioOuNomeDoArquivoParaExportacao, null);
+                        diretorioDaEmpresa, null);
 
                     var relatorio = relatoriosParaImpressao.FirstOrDefault(f => f.BoletoDeCobranca.Codigo ==
                         boletoImpressao.Key.Codigo);
@@ -151,7 +157,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                         _todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoRelatorioModeloDeFatura(
                             relatorio,
                             empresaLocal,
-                            DiretorioOuNomeDoArquivoParaExportacao);
+                            diretorioDaEmpresa);
                     }
 
                     // A grouped slip can cover installments from several documents; each distinct
@@ -201,10 +207,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             foreach (var grupoDeLancamento in grupoDeLancamentos)
             {
-                // Filters by document id alone, so slips of another company that share the id are
-                // taken along too.
+                // Filters by company, document id and entry type, so only this entry's slips are taken.
                 var boletosImpressaoDaNota = boletosParaImpressao
-                    .Where(b => b.Key.DocumentoId == grupoDeLancamento.Key.DocumentoId).ToList();
+                    .Where(b => b.Key.DocumentoId == grupoDeLancamento.Key.DocumentoId &&
+                        b.Key.EmpresaId == grupoDeLancamento.Key.EmpresaId &&
+                        b.Key.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual).ToList();
 
                 var boletosIds = boletosImpressaoDaNota.Select(b => b.Key.Codigo);
 
