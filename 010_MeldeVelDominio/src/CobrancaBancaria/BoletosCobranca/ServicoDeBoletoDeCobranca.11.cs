@@ -35,15 +35,15 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
 			foreach (var grupoDeBoletosAvulso in boletosDeBoletoAvulso.GroupBy(b => new { b.EmpresaId, b.DocumentoId }))
 			{
-				// Selects from the print set by document id only, so every printable slip of that
-				// document is taken, whatever company the group key holds.
-				var boletosImpressaoDaNota = boletosParaImpressao.Where(b => b.Key.DocumentoId == grupoDeBoletosAvulso.Key.DocumentoId).ToList();
+				// Selects from the print set by company and document id, so only the printable
+				// slips of the group's pair are taken.
+				var boletosImpressaoDaNota = boletosParaImpressao.Where(b => b.Key.DocumentoId == grupoDeBoletosAvulso.Key.DocumentoId && b.Key.EmpresaId == grupoDeBoletosAvulso.Key.EmpresaId).ToList();
 				var boletosListaDeIds = boletosImpressaoDaNota.Select(b => b.Key.Codigo);
 				// The company for the whole document comes from the first printable slip of the
 				// document.
 				var empresaLocal = empresasLocals.FirstOrDefault(e => e.Codigo == boletosImpressaoDaNota.FirstOrDefault().Key.EmpresaId);
 				if (empresaLocal == null)
-					return;
+					continue;
 
 				// With no general configuration loaded, the export falls through to the
 				// grouped-per-document branch.
@@ -96,7 +96,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 				// Takes the first local company that owns any of the slip's documents.
 				var empresaLocal = empresasLocals.FirstOrDefault(e => boletoComNotas.Value.Exists(n => n.EmpresaId == e.Codigo));
 				if (empresaLocal == null)
-					return;
+					continue;
 
 				var boletoImpressao = boletosParaImpressao.FirstOrDefault(b => b.Key.Codigo == boletoComNotas.Key);
 				_todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoBoletoDeCobranca(boletoImpressao, empresaLocal, DiretorioOuNomeDoArquivoParaExportacao);
