@@ -108,12 +108,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     }
                 }
 
-                // The list is reassigned on each company pass, so only the last company's failed
-                // slips reach the caller.
-                boletosComErro = EnviarBoletoPorEmail(boletos.Where(c => c.EmpresaId == documentosOuParcelas.Key).ToList(),
+                // The failed slips of each company pass are added to the list, so every company's
+                // failed slips reach the caller.
+                boletosComErro.AddRange(EnviarBoletoPorEmail(boletos.Where(c => c.EmpresaId == documentosOuParcelas.Key).ToList(),
                     empresaLocal: empresaLocal, parametroCobranca: parametroCobrancaQueiraE,
                     eventoEmails: eventoEmails, chamadoPeloServico: ChamadoPeloServico, progressoArgs: progressoArgs,
-                    templateEmail: templateEmail);
+                    templateEmail: templateEmail));
             }
 
             // The counter is reported, then reset to zero, so the next call starts its progress
