@@ -77,6 +77,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     var obsEncerramento = string.Join("\r\n", listaObsEncerramentoParcelas);
                     boletoDeCobranca.ObservacaoAbertura = obsAbertura;
                     boletoDeCobranca.ObservacaoEncerramento = obsEncerramento;
+                    return;
                 }
             }
 
@@ -91,8 +92,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             };
 
             var documentoDoSap = _todosOsDocumentosDoSap.ObterPor(empresaLocal, idDoDocumento);
-            // When the document is not found the slip keeps whatever notes it had, including the
-            // grouped ones.
+            // When the document is not found the slip keeps whatever notes it had.
             if (documentoDoSap != null)
             {
                 boletoDeCobranca.ObservacaoAbertura = documentoDoSap.ObservacaoAbertura;
