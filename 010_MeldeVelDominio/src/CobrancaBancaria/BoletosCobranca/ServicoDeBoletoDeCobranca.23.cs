@@ -370,7 +370,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             // The computed amount is stored on the slip only during generation, so later runs
             // reuse it through the fixed-value branch instead of recalculating.
-            if (_configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && EhGeracao)
+            if (_configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && EhGeracao)
             {
                 boletoDeCobranca.Desconto3 = mensagem.Valor;
             }
