@@ -203,13 +203,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             }
 
-            // The filter condition chooses the rule: when a boleto is required and the document is
-            // a manual journal entry, any nonzero balance passes, including negative ones; every
-            // other case needs a positive balance. For a manual entry whose boleto is not
-            // required, a negative balance is dropped.
-            var parcelasDaNotaPendentes = parcelas.Where(i => (BoletoEhRequerido(empresDoDocumento, documentoOuParcela, i, parametroCobranca, parceiro, ehAgrupado) && documentoOuParcela.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual)
+            // Installments whose boleto is not required are dropped. For the rest, a manual journal
+            // entry passes with any nonzero balance, including negative ones; every other document
+            // needs a positive balance.
+            var parcelasDaNotaPendentes = parcelas.Where(i => BoletoEhRequerido(empresDoDocumento, documentoOuParcela, i, parametroCobranca, parceiro, ehAgrupado) && (documentoOuParcela.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual
                 ? ObterValorDaParcela(documentoOuParcela, i, false) != 0
-                : ObterValorDaParcela(documentoOuParcela, i, false) > 0).ToList();
+                : ObterValorDaParcela(documentoOuParcela, i, false) > 0)).ToList();
             // This runs after the balance filter, so installments that are already paid never
             // cause a repository lookup for existing boletos. Renegotiation documents skip this
             // check entirely.
