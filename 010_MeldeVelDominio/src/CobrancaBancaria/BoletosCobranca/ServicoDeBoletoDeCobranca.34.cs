@@ -232,11 +232,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 					}
 				}
 
-				// The result is replaced on each company group, so only the exceptions of the last
+				// The exceptions of each company group are added to the result, so those of every
 				// company reach the caller.
-				listaDeBoletosExcessao = EnviarBoletoPorWhatsApp(
+				listaDeBoletosExcessao.AddRange(EnviarBoletoPorWhatsApp(
 					boletosDeCobranca.Where(c => c.EmpresaId == documentosOuParcelas.Key).ToList(), empresaLocal,
-					parametroDeCobranca, eventoWhatsApp, ChamadoPeloServico, progressoArgs, templateEmail);
+					parametroDeCobranca, eventoWhatsApp, ChamadoPeloServico, progressoArgs, templateEmail));
 			}
 
 			progressoArgs?.Invoke(_progressoContador++, "[BankPlus] Finalizando Processo...");
