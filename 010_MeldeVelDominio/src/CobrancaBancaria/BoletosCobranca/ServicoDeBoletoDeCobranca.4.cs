@@ -301,9 +301,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                                                                                },
                                                                                campoQueryPrint);
 
-            // If the user field is absent the default pair has a null value, and ToString would
-            // throw.
-            return documentoDoSap.CamposDeUsuario.FirstOrDefault(c => c.Key == campoQueryPrint).Value.ToString();
+            // If the user field is absent the default pair has a null value, and null is
+            // returned.
+            return documentoDoSap.CamposDeUsuario.FirstOrDefault(c => c.Key == campoQueryPrint).Value?.ToString();
         }
 
         private static void ValidaSeAEmpresaDoDocumentoEstaNoContrato(DocumentoOuParcela documentoOuParcela, ContratoBancario contrato, EmpresaLocal empresaDoDocumento)
