@@ -42,7 +42,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             ImprimirBoletoDeLancamentoContabil(empresasLocals, parametroCobranca, boletosDeCobranca, boletosParaImpressao, relatoriosModeloDeFatura);
 
             // This one parameter object is reused for every slip. Any field not set on an
-            // iteration keeps the value from the previous slip, such as the invoice names when
+            // iteration keeps the value from the previous slip, such as the invoice copy count when
             // possuiDanfe is false.
             var impressaoParametro = new ImpressaoParametro { ImpressaoIndividual = _configuracaoGeral.UsarProcessadorAlternativoImpressaoBoleto };
             foreach (var boletoComNota in boletosComNota)
@@ -90,6 +90,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
                     // With no collection parameter, one copy is printed.
                     impressaoParametro.NumeroCopiaDanfe = parametroCobranca?.NumeroCopiaDanfe ?? decimal.One.To<int>();
+                }
+                else
+                {
+                    impressaoParametro.NomesDosDanfes = new List<string>();
                 }
 
                 if (_configuracaoGeral.HabilitarCustomizacaoParceiroImprimirBoleto)
