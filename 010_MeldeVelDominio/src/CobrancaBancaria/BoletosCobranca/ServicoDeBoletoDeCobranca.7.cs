@@ -99,10 +99,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
                 documentosOuParcelas.ForEach(d =>
                 {
-                    // The match is by document id alone across all companies' slips, then narrowed
-                    // to this company's slips on the next step.
+                    // The match is by document id and type across all companies' slips, then
+                    // narrowed to this company's slips on the next step.
                     var boletoIdsDaNota = boletosDocumentoIds
-                        .Where(b => b.Value.Exists(x => x.DocumentoId == d.DocumentoId))
+                        .Where(b => b.Value.Exists(x => x.DocumentoId == d.DocumentoId && x.TipoDoDocumento == d.TipoDeDocumentoEnum.To<int>()))
                         .Select(x => x.Key)
                         .ToList();
 
@@ -233,9 +233,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     if ((decimal) boletosDasNotas.Count(x => x.Codigo == boletoDocumento.Key) > 0.000m)
                         continue;
 
-                    // FirstOrDefault returns null when the slip code belongs to another company,
-                    // since boletosDocumentoIds covers every company's slips while
-                    // boletosDaEmpresa holds only the current one.
+                    // Slips of another company are skipped, since boletosDocumentoIds covers
+                    // every company's slips while boletosDaEmpresa holds only the current one.
+                    if (!boletosIdsDaEmpresa.Contains(boletoDocumento.Key))
+                        continue;
+
                     boletosDasNotas.Add(boletosDaEmpresa.FirstOrDefault(b => b.Codigo == boletoDocumento.Key));
                     boletosComNota.Add(boletoDocumento.Key, documentoOuParcela);
                 }
