@@ -57,12 +57,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 }
                 else
                 {
-                    // The && binds tighter than ||, so with a null template the right side still
-                    // reads TemplateEmailVinculoEmpresas and throws. A template lacking statuses
+                    // A null template is skipped here. A template lacking statuses
                     // or company links is reloaded by its code so the status filter below sees its
                     // full data.
-                    if (templateEmail != null && !templateEmail.StatusBoletos.Any() ||
-                        !templateEmail.TemplateEmailVinculoEmpresas.Any())
+                    if (templateEmail != null && (!templateEmail.StatusBoletos.Any() ||
+                        !templateEmail.TemplateEmailVinculoEmpresas.Any()))
                         templateEmail = _servicoDeTemplateEmail.ObterPor(templateEmail.Codigo);
 
                     var statusBoleto = templateEmail?.StatusBoletos.Where(s => s.Selecionado)
