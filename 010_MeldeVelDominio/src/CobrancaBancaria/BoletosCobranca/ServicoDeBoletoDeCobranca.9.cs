@@ -102,7 +102,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             // undone if the transaction fails.
             using (var transacao = _controleDeTransacao.Crie())
             {
-                _todosOsBoletosDeCobranca.AtualizarBoletoComoExportadoEmLote(codigosDosBoletosImpressos);
+                _todosOsBoletosDeCobranca.AtualizarBoletoComoExportadoEmLote(codigosDosBoletosImpressos.Where(c => exportacaoParametros.Any(p => p.BoletosImagem != null && p.BoletosImagem.Any(b => b.Key.Codigo == c))).ToList());
                 foreach (var danfeImpresso in danfesImpresso)
                 {
                     _todosOsDocumentosDoSap.AtualizarComoDanfeImpressoEmLote(danfeImpresso.Key, danfeImpresso.Value);
