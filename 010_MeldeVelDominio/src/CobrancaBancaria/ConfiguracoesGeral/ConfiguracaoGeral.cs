@@ -55,7 +55,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral
 		[Column("ListDocumentsOnlyFromLoggedDatabase")]
 		public bool ListarDocumentoSomenteDaBaseLogada
 		{
-			get => !_listarDocumentoSomenteDaBaseLogada || _listarDocumentoSomenteDaBaseLogada;
+			get => _listarDocumentoSomenteDaBaseLogada;
 			set => _listarDocumentoSomenteDaBaseLogada = value;
 		}
 
@@ -81,7 +81,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ConfiguracoesGeral
 		public bool UsarEnderecoEDadosFiscaisDoDocumento { get; set; }
 
 		[Column]
-		public bool ListarTituloEContratosSomenteDaBaseLogada { get => !_listarTituloEContratosSomenteDaBaseLogada || _listarTituloEContratosSomenteDaBaseLogada; set => _listarTituloEContratosSomenteDaBaseLogada = value; }
+		public bool ListarTituloEContratosSomenteDaBaseLogada { get => _listarTituloEContratosSomenteDaBaseLogada; set => _listarTituloEContratosSomenteDaBaseLogada = value; }
 
 		[Column]
 		public bool HabilitarCustomizacaoParceiroImprimirBoleto { get; set; }
