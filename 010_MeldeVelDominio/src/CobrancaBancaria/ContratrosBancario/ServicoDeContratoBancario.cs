@@ -1212,6 +1212,16 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
                     contratoBancario.IdentificacoesClienteNoBanco.ForEach(c => c.ContratoId = contratoId);
                     _todosOsContratoBancarioIdentificacaoClienteNoBanco.Incluir(contratoBancario.IdentificacoesClienteNoBanco.ToArray());
                 }
+                if (contratoBancario.LayoutsBoleto.Any())
+                {
+                    contratoBancario.LayoutsBoleto.ForEach(c => c.ContratoCodigo = contratoId);
+                    _todosOsContratoBancarioLayoutBoleto.Incluir(contratoBancario.LayoutsBoleto);
+                }
+                if (contratoBancario.Querys.Any())
+                {
+                    contratoBancario.Querys.ForEach(c => c.ContratoCodigo = contratoId);
+                    _todosOsContratoBancarioQuery.Incluir(contratoBancario.Querys);
+                }
 	            if(contratoBancario.ParametroCustodiaDeCheque != null)
 	            {
 		            contratoBancario.ParametroCustodiaDeCheque.ContratoId = contratoBancario.Codigo;
