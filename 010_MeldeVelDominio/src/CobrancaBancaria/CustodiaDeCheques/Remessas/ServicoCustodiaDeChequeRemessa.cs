@@ -435,8 +435,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas
 
         /// <summary>
         /// A parameter that is missing or has code 0 has not been stored yet. In that case a
-        /// default row is inserted with sequence 0 and read back, so the incremented sequence on
-        /// the in-memory object is not saved on this path.
+        /// default row is inserted with the in-memory sequence and read back, so the incremented
+        /// sequence is saved on this path too.
         /// </summary>
         private void AtualizarOuIncluirParametroCustodiaDeCheque(ContratoBancario contratroBancario)
         {
@@ -447,7 +447,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas
                 {
                     ContratoId = contratroBancario.Codigo,
                     NomeDoArquivoDeRemessa = "CH{Date:ddMMyy}{SeqFile:N0}{SeqRem:N0}.REM",
-                    SequenciaDeRemessa = 0
+                    SequenciaDeRemessa = contratroBancario.ParametroCustodiaDeCheque?.SequenciaDeRemessa ?? 0
                 , DiretorioParaRemessa = contratroBancario.DiretorioParaRemessa
                 });
                 contratroBancario.ParametroCustodiaDeCheque = _todosOsContratoBancarioParametroCustodiaDeCheque.ObterPor(contratroBancario.Codigo);
@@ -567,9 +567,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas
             if (string.IsNullOrEmpty(codigoDeBarraCheque)) return;
             // A barcode shorter than 34 characters is still parsed when it contains '<'. Any
             // barcode that is not parsed leaves the cheque as it was. The fixed offsets below
-            // assume at least 32 characters, so a shorter '<' barcode throws
-            // ArgumentOutOfRangeException from Substring.
+            // assume at least 32 characters, so a shorter barcode is not parsed.
             if (codigoDeBarraCheque.Trim().Length < 34 && !codigoDeBarraCheque.Contains("<")) return;
+            if (codigoDeBarraCheque.Length < 32) return;
 
             // Fixed positions: bank at 1..3, branch at 4..7, cheque number at 13..18, account at
             // 25..31. Position 0 is skipped.
