@@ -236,7 +236,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Retornos
         /// <summary>
         /// Saves the header, its occurrences and their reasons atomically. Occurrence IDs are only
         /// known after insertion, so the occurrences are reloaded from the database and their
-        /// reasons are linked back by occurrence code.
+        /// reasons are linked back by cheque and occurrence code.
         /// </summary>
         private void SalvarRetorno(CustodiaDeChequeRetorno retorno)
         {
@@ -251,12 +251,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Retornos
                 foreach (var ocorrencia in retorno.Ocorrencias)
                 {
                     if (!ocorrencia.Motivos.Any()) continue;
-                    // Codes are compared with leading zeros stripped, so "007" and "7" match. If
-                    // two occurrences share the same code apart from zeros, their reasons attach
-                    // to the first stored one, and reasons of an occurrence with no match are
-                    // dropped silently.
+                    // Codes are compared with leading zeros stripped, so "007" and "7" match. The
+                    // cheque ID and number are matched too, so cheques sharing a code keep their
+                    // own reasons; reasons of an occurrence with no match are dropped silently.
                     var ocorrenciaDoBanco = ocorrenciasDoBanco
-                        .FirstOrDefault(o => o.OcorrenciaCodigo.TrimStart('0') == ocorrencia.OcorrenciaCodigo.TrimStart('0'));
+                        .FirstOrDefault(o => o.ChequeId == ocorrencia.ChequeId && o.NumeroDoCheque == ocorrencia.NumeroDoCheque && o.OcorrenciaCodigo.TrimStart('0') == ocorrencia.OcorrenciaCodigo.TrimStart('0'));
 
                     if (ocorrenciaDoBanco == null) continue;
                     ocorrencia.Motivos.ForEach(m => m.OcorrenciaId = ocorrenciaDoBanco.Codigo);
