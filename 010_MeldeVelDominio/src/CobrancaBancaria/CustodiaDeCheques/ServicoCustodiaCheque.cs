@@ -158,9 +158,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques
             if (string.IsNullOrEmpty(codigoDeBarra)) return;
 
             // Only a barcode of at least 34 trimmed characters, or one with a '<', goes on to the
-            // fixed-position read below. A shorter value that contains '<' still goes on, and
-            // Substring throws if it has fewer than 32 characters.
+            // fixed-position read below. A value with fewer than 32 characters is skipped, since
+            // the fields below need that many.
             if (codigoDeBarra.Trim().Length < 34 && !codigoDeBarra.Contains("<")) return;
+            if (codigoDeBarra.Length < 32) return;
 
             // Fixed offsets into the barcode: 3 characters of bank from index 1, 4 of agency from
             // index 4, 6 of cheque number from index 13 and 7 of account from index 25. Index 0
@@ -220,10 +221,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques
 
             if (filtroCustodiaDeCheque.DataChequeDe != null || filtroCustodiaDeCheque.DataChequeAte != null)
             {
-                // Each date bound is set only when it is given. An unset bound keeps whatever
-                // value the shared filter held from an earlier call.
-                if (filtroCustodiaDeCheque.DataChequeDe != null) _filtraCustodiaDeChequePorData.DataDeInicio = filtroCustodiaDeCheque.DataChequeDe;
-                if (filtroCustodiaDeCheque.DataChequeAte != null) _filtraCustodiaDeChequePorData.DataDeTermino = filtroCustodiaDeCheque.DataChequeAte;
+                // Both date bounds are set on every call, so a bound that is not given is cleared
+                // rather than kept from an earlier call.
+                _filtraCustodiaDeChequePorData.DataDeInicio = filtroCustodiaDeCheque.DataChequeDe;
+                _filtraCustodiaDeChequePorData.DataDeTermino = filtroCustodiaDeCheque.DataChequeAte;
                 filtroCustodiaDeChequeArray.Add(_filtraCustodiaDeChequePorData);
             }
 
