@@ -388,14 +388,15 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Emails
             bool chamadoPeloServico = false,
             TemplateEmail templateEmail = null)
         {
+            ChamadoPeloServico = chamadoPeloServico;
+
             if (!empresaLocal.EnviarEmail)
             {
                 var mensagemDeErro = $"Envio de email desabilitado para a empresa [{empresaLocal.NomeDaEmpresa}]";
                 _log.Warn(mensagemDeErro);
                 if (!ChamadoPeloServico) throw new Exception(mensagemDeErro);
+                return false;
             }
-
-            ChamadoPeloServico = chamadoPeloServico;
 
             ValidarConfiguracaoDeEmailDaEmpresa(empresaLocal);
             var contadorDeErros = 0;
@@ -1339,7 +1340,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Emails
             {
                 const string regexPatternToEmailValidator =
                     @"^(?("")("".+?(?<!\\)""@)|(([0-9a-z]((\.(?!\.))|[-!#\$%&'\*\+/=\?\^`\{\}\|~\w])*)(?<=[0-9a-z-])@))(?(\[)(\[(\d{1,3}\.){3}\d{1,3}\])|(([0-9a-z][-\w]*[0-9a-z]*\.)+[a-z0-9][\-a-z0-9]{0,22}[a-z0-9]))$";
-                valido = Regex.IsMatch(item.Trim(), regexPatternToEmailValidator);
+                valido = valido && Regex.IsMatch(item.Trim(), regexPatternToEmailValidator);
             }
 
             if (valido && !string.IsNullOrEmpty(email))
