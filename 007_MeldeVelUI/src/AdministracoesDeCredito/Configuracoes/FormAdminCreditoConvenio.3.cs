@@ -137,6 +137,7 @@ namespace MeldeVel.UI.AdministracoesDeCredito.Configuracoes
 
         private void PreencherComboCertificadoDaEmpresa()
         {
+            cbCertificadoApi.ValidValues.Clear();
             cbCertificadoApi.Properties.Items.Clear();
             // Entry 0 is always present after clearing, so the combo has a selectable "none" value
             // even when the branch has no certificates.
