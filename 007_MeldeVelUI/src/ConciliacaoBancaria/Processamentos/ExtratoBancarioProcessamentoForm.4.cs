@@ -252,7 +252,6 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
                         {
                             processReturnBackGround.StepProgress(posicao, total, mensagem);
                         });
-                        ShowSucessfullMessage("Operação realizada com sucesso.");
                     }
                     catch (Exception ex)
                     {
@@ -355,7 +354,6 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
                         {
                             processReturnBackGround.StepProgress(posicao, total, mensagem);
                         });
-                        ShowSucessfullMessage("Operação realizada com sucesso.");
                     }
                     catch (Exception ex)
                     {
@@ -372,6 +370,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
 
                 AplicarFiltros();
                 PreencheGridExtratoProcessamentoLinha(ViewAbertas, ViewLinhasAbertas);
+                ShowSucessfullMessage("Operação realizada com sucesso.");
             }
             catch (Exception ex)
             {
@@ -436,7 +435,6 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
                         {
                             processReturnBackGround.StepProgress(posicao, total, mensagem);
                         });
-                        ShowSucessfullMessage("Operação realizada com sucesso.");
                     }
                     catch (Exception ex)
                     {

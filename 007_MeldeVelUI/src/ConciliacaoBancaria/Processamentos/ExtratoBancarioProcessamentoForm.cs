@@ -525,9 +525,6 @@ public partial class ExtratoBancarioProcessamentoForm : Obberel.UI.Form
                         {
                             processReturnBackGround.StepProgress(posicao, total, msg);
                         });
-                    // This call runs on the worker thread. On success the user sees a success
-                    // message from here and another one after the grids refresh.
-                    ShowSucessfullMessage("Operação realizada com sucesso.");
                 }
                 catch (Exception exception)
                 {
