@@ -110,8 +110,8 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                 LinkedObjectType = BoLinkedObject.lf_Receipt,
                 Values = new List<object>()
             };
-            // The receipt is opened by DocNumero, not by Id.
-            parametros.Values.Add(_comprovanteSelecionado.DocNumero);
+            // The receipt is opened by its internal number (ReceberNum), not by Id.
+            parametros.Values.Add(_comprovanteSelecionado.ReceberNum);
 
             Obberel.UI.Application.GetInstance().PeformLinkedButton(this, parametros);
         }
