@@ -172,8 +172,9 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                 if (_exibirSomenteTituloFilialUsuario)
                 {
                     var filiaisDoUsuario = _filiaisUsuario.Select(c => c.FilialCodigo).ToList();
-                    filiaisId = filiaisId.Where(x => filiaisDoUsuario.Contains(x)).ToList();
-                    filiaisId.AddRange(filiaisDoUsuario);
+                    filiaisId = filiaisId.Where(x => filiaisDoUsuario.Contains(x)).Distinct().ToList();
+                    if (!filiaisId.Any())
+                        filiaisId = filiaisDoUsuario.Distinct().ToList();
                 }
             }
 
