@@ -148,7 +148,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
                 filtros.ConsolidadorCodigo = consolidadorCodigo;
             }
 
-            var operadora = operadoraConciliacaoCombo.Text;
+            var operadora = operadoraConciliacaoCombo.ObterCodigoGenerico<string>();
             if (!string.IsNullOrWhiteSpace(operadora))
             {
                 filtros.Operadora = operadora;

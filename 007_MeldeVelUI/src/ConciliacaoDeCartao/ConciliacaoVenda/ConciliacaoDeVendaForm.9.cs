@@ -136,7 +136,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                 filtroMovimentoDeCartao.ConsolidadorCodigo = codigoConsolidador;
             }
 
-            var operadora = operadoraConciliacaoCombo.Text;
+            var operadora = operadoraConciliacaoCombo.ObterCodigoGenerico<string>();
 
             if (!string.IsNullOrWhiteSpace(operadora))
             {

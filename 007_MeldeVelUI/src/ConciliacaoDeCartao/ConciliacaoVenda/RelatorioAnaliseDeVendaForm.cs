@@ -319,9 +319,8 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
                 filtroConciliacaoCartao.ConsolidadorCodigo = consolidadorCodigo;
             }
 
-            // The operator filter takes the combo's display text, which is built as "code - name
-            // ", not the code alone.
-            var operadora = operadoraConciliacaoCombo.Text;
+            // The operator filter takes the code of the selected operator, not the displayed text.
+            var operadora = operadoraConciliacaoCombo.ObterCodigoGenerico<string>();
             if (!string.IsNullOrWhiteSpace(operadora))
             {
                 filtroConciliacaoCartao.Operadora = operadora;
