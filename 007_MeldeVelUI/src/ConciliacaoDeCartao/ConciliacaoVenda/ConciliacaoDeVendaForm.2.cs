@@ -388,7 +388,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
         }
         private void PreencherComboFilial()
         {
-            var multiplasFiliaisAtivada = _detalhesDaEmpresa.Obter().MultiplasFiliaisAtivada;
+            var multiplasFiliaisAtivada = _detalhesDaEmpresa.Obter()?.MultiplasFiliaisAtivada == true;
             filialCombo.Enabled = multiplasFiliaisAtivada;
 
             // Without multiple branches enabled, the branch combo stays disabled and empty.

@@ -87,7 +87,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
         private void PreencherComboFilial()
         {
             _filiais = _todasAsFiliais.ObterTodas();
-            var multiplasFiliaisAtivada = _detalhesDaEmpresa.Obter().MultiplasFiliaisAtivada;
+            var multiplasFiliaisAtivada = _detalhesDaEmpresa.Obter()?.MultiplasFiliaisAtivada == true;
             filialCombo.Enabled = multiplasFiliaisAtivada;
 
             // With multiple branches disabled the combo stays empty and disabled, so no branch
