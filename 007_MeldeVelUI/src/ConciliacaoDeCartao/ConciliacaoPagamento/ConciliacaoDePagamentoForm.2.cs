@@ -197,6 +197,8 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
         private void DefinirFiltroInicialDataDebitoCredito()
         {
             var parametrosGerais = _todosOsParametrosGerais.Obter();
+            if (parametrosGerais == null)
+                return;
             var diasParaFiltro = parametrosGerais.DiasParaFiltroDeMovimentosDeCartao;
             var hoje = DateTime.Today;
             // With DiasParaFiltroDeMovimentosDeCartao = 30 and today = 10th, the range runs from

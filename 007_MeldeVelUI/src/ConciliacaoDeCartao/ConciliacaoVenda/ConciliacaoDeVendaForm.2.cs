@@ -129,6 +129,8 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
         private void DefinirFiltroInicialDataTransacao()
         {
             var parametro = _todosOsParametrosGerais.Obter();
+            if (parametro == null)
+                return;
             var diasParaFiltroDeMovimentosDeCartao = parametro.DiasParaFiltroDeMovimentosDeCartao;
             var dataFinal = DateTime.Today;
             // The range covers the configured number of days back plus today. A parameter of 30
