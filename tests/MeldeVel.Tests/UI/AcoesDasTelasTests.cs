@@ -1,17 +1,21 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.Tests.BancoDeDados;
 using MeldeVel.UI;
 using MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber;
 using MeldeVel.UI.CobrancaEletronica.Configuracoes;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques;
+using MeldeVel.UI.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.UI.ConciliacaoBancaria.Processamentos;
 using MeldeVel.UI.ConciliacaoDeCartao.Contratos;
 using MeldeVel.UI.Pagamentos.Administracoes;
+using MeldeVel.UI.ParametrosGerais.Certificados;
 using Ninject;
 using Xunit;
 
@@ -442,6 +446,99 @@ namespace MeldeVel.Tests.UI
             finally
             {
                 form.Close();
+            }
+        }
+
+        /// <summary>
+        /// "Processamento de Extrato" with unsaved line edits (update mode): "Reconciliar" with no statement chosen gives
+        /// the form's message and leaves the edits pending, without reloading the grids.
+        /// </summary>
+        [Fact]
+        public void Processamento_de_extrato_reconciliar_sem_extrato_guarda_as_alteracoes()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<ExtratoBancarioProcessamentoForm>();
+            try
+            {
+                form.Show();
+                form.GetType().GetMethod("AtualizarModoParaUpdate", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.Invoke(form, null);
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "CmdReconciliar_Click"));
+                Assert.Contains("Não há arquivo de extratos selecionados!", mensagens);
+                Assert.Equal(Obberel.UI.BoFormMode.fm_UPDATE_MODE, form.FormMode);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// A statement category's description-to-account list: a row edited in its dialog and the dialog cancelled leaves
+        /// the category's list as it was.
+        /// </summary>
+        [Fact]
+        public void Historico_das_contas_da_categoria_cancelado_nao_muda_a_categoria()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var categoria = new ExtratoConfiguracaoCategoria
+            {
+                HistoricoContaContabil = new List<ExtratoConfiguracaoHistoricoContaContabil>
+                {
+                    new ExtratoConfiguracaoHistoricoContaContabil { Id = 1, Historico = "TARIFA", ContaContabil = "1.1.1.01" }
+                }
+            };
+            var form = new HistoricoContasContabeisForm(AppMeldeVelKernel.Instance.Get<ITodosOsExtratoConfiguracaoHistoricoContaContabil>(), categoria);
+            try
+            {
+                form.Show();
+                EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(form, "viewHistoricoContaContabil").SetRowCellValue(0, "Historico", "PIX");
+                EmpresaDasTelas.Acionar(form, "cmdCancel_Click");
+                Assert.Equal(new[] { "TARIFA" }, categoria.HistoricoContaContabil.Select(h => h.Historico));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// "Certificados": "Remover" on a certificate, answered "No" in the confirmation, keeps the certificate. The
+        /// confirmation is answered as a user would (the add-on's unattended mode would answer it "Yes").
+        /// </summary>
+        [Fact]
+        public void Certificado_nao_e_removido_quando_a_resposta_e_nao()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, "DELETE FROM \"IV_IB_Certificado\" WHERE \"Codigo\" = 901",
+                "INSERT INTO \"IV_IB_Certificado\" (\"Codigo\", \"Descricao\", \"NomeDoArquivo\", \"FilialCodigo\") VALUES (901, 'CN=Empresa Teste', 'empresa.pfx', 0)");
+            var form = AppMeldeVelKernel.Instance.Get<ListaCertificadosForm>();
+            try
+            {
+                form.Show();
+                var grade = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "grdCertificado");
+                var vista = EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(form, "viewCertificado");
+                vista.ClearSelection();
+                vista.SelectRow(((IEnumerable)grade.DataSource).Cast<dynamic>().ToList().FindIndex(c => (int)c.Codigo == 901));
+                Environment.SetEnvironmentVariable("MELDEVEL_UI_UNATTENDED", null);
+                try
+                {
+                    EmpresaDasTelas.QuandoAbrir<System.Windows.Forms.Form>(d =>
+                    {
+                        Environment.SetEnvironmentVariable("MELDEVEL_UI_UNATTENDED", "1");
+                        d.DialogResult = System.Windows.Forms.DialogResult.No;
+                    }, d => d.Modal && d != form);
+                    EmpresaDasTelas.Acionar(form, "btRemover_Click");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MELDEVEL_UI_UNATTENDED", "1");
+                }
+                Assert.Equal("1", Convert.ToString(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT COUNT(*) FROM \"IV_IB_Certificado\" WHERE \"Codigo\" = 901")));
+            }
+            finally
+            {
+                form.Close();
+                BancoDeTeste.Executar(conexao, conexao.CompanyDb, "DELETE FROM \"IV_IB_Certificado\" WHERE \"Codigo\" = 901");
             }
         }
     }
