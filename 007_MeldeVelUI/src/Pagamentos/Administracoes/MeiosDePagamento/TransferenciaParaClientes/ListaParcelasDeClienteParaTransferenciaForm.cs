@@ -235,9 +235,9 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaPa
 
         private void AposSelecionarUmParceiro(object arg1, ListaDeSelecaoEventArg<Parceiro> parceiro)
         {
-            // A null event argument is ignored. Otherwise both partner edits are filled, whichever
-            // of the two lists made the selection.
-            if (parceiro == null) return;
+            // A null event argument or selection is ignored. Otherwise both partner edits are filled,
+            // whichever of the two lists made the selection.
+            if (parceiro?.ObjetoSelecionado == null) return;
 
             codigoParceiroDeNegocioEdit.EditValue = parceiro.ObjetoSelecionado.Codigo;
             nomeDoParceiroDeNegocioEdit.EditValue = parceiro.ObjetoSelecionado.RazaoSocial;
