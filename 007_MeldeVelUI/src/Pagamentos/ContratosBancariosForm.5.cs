@@ -448,6 +448,7 @@ public partial class ContratosBancariosForm : Obberel.UI.Form
     {
         // Items are cleared first so repeated loads do not pile up duplicates. Entry 0, "not
         // informed", is always the first choice.
+        cbDdaCertificadoApi.ValidValues.Clear();
         cbDdaCertificadoApi.Properties.Items.Clear();
         cbDdaCertificadoApi.ValidValues.Add(0, "Nao informada");
         var certificados = _servicoCertificado.ObterTodosPor(_contratoBancarioDePagamento.CodigoDaFilial, false);
