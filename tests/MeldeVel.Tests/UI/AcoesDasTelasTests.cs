@@ -541,5 +541,76 @@ namespace MeldeVel.Tests.UI
                 BancoDeTeste.Executar(conexao, conexao.CompanyDb, "DELETE FROM \"IV_IB_Certificado\" WHERE \"Codigo\" = 901");
             }
         }
+
+        // Payment screens (Pagamentos).
+
+        /// <summary>
+        /// "Parcelas de Cliente para Transferência" with the general setting that shows each user only the documents of
+        /// the user's branches, on a company with several branches: a user linked to no branch is shown no customer
+        /// instalment, while without the setting the customer's credit is listed.
+        /// </summary>
+        [Fact]
+        public void Parcelas_de_cliente_respeitam_as_filiais_do_usuario_sem_filial()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            var parametros = new Ninject.Parameters.ConstructorArgument("parametrosTransferenciaParaCliente",
+                new MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente.ParametrosTransferenciaParaCliente { AgrupaPorParceiro = true });
+            // The list also reads the ledger line's currency and the partner's payment block, which SAP's tables in their
+            // plainest form lack; the customer's credit note stands open on branch 1.
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "ALTER TABLE JDT1 ADD COLUMN IF NOT EXISTS \"FCCurrency\" VARCHAR(3)", "ALTER TABLE OCRD ADD COLUMN IF NOT EXISTS \"PymntBlock\" VARCHAR(1)",
+                "INSERT INTO JDT1 (\"TransId\", \"Line_ID\", \"TransType\", \"ShortName\", \"RefDate\", \"DueDate\", \"Credit\", \"Debit\", \"BalDueCred\", \"BalDueDeb\", \"BPLId\", \"CreatedBy\", \"SourceLine\") VALUES (390, 0, '14', 'C001', '2024-03-01', '2024-04-01', 80, 0, 80, 0, 1, 90, 1)");
+            try
+            {
+                Assert.Contains(80m, ParcelasListadas(parametros).Select(p => (decimal)p.SaldoParcela));
+                BancoDeTeste.Executar(conexao, conexao.CompanyDb, "UPDATE OADM SET \"MltpBrnchs\" = 'Y'", "UPDATE \"IV_IB_ParametrosGerais\" SET \"ExibirSomenteTituloFilialUsuario\" = 1");
+                Assert.Empty(ParcelasListadas(parametros));
+            }
+            finally
+            {
+                BancoDeTeste.Executar(conexao, conexao.CompanyDb, "DELETE FROM JDT1 WHERE \"TransId\" = 390", "UPDATE OADM SET \"MltpBrnchs\" = 'N'", "UPDATE \"IV_IB_ParametrosGerais\" SET \"ExibirSomenteTituloFilialUsuario\" = 0");
+            }
+        }
+
+        /// <summary>The instalments the customer-instalment list shows as it opens.</summary>
+        static System.Collections.Generic.List<dynamic> ParcelasListadas(Ninject.Parameters.IParameter parametros)
+        {
+            var form = AppMeldeVelKernel.Instance.Get<MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.TransferenciaParaClientes.ListaParcelasDeClienteParaTransferenciaForm>(parametros);
+            try
+            {
+                form.Show();
+                return ((IEnumerable)EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "gridDeParcelas").DataSource).Cast<dynamic>().ToList();
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// "Contratos de Pagamento" (a new contract, as none is stored): turning online payment and online DDA on, off
+        /// and on again lists each certificate combo's entries once.
+        /// </summary>
+        [Fact]
+        public void Contrato_de_pagamento_lista_os_certificados_uma_vez()
+        {
+            _ = EmpresaDasTelas.Conexao;
+            var form = AppMeldeVelKernel.Instance.Get<MeldeVel.UI.Pagamentos.ContratosBancariosForm>();
+            try
+            {
+                form.Show();
+                foreach (var marcado in new[] { System.Windows.Forms.CheckState.Checked, System.Windows.Forms.CheckState.Unchecked, System.Windows.Forms.CheckState.Checked })
+                {
+                    EmpresaDasTelas.Controle<Obberel.UI.CheckBox>(form, "chkPagamentoOnlineApi").CheckState = marcado;
+                    EmpresaDasTelas.Controle<Obberel.UI.CheckBox>(form, "chkDdaOnlineApi").CheckState = marcado;
+                }
+                Assert.Equal(1, EmpresaDasTelas.Controle<Obberel.UI.ComboBox>(form, "cbCertificadoApi").ValidValues.Count);
+                Assert.Equal(1, EmpresaDasTelas.Controle<Obberel.UI.ComboBox>(form, "cbDdaCertificadoApi").ValidValues.Count);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 }
