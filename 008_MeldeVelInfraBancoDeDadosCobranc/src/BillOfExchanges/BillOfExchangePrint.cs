@@ -218,9 +218,9 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             {
                 var isFirst = true;
 
-                // The inner grouping runs over all of pBoes. Each ID group is rendered with the
-                // contract of the current outer key.
-                foreach (var contractGroup in pBoes.GroupBy(x => x.ID))
+                // The inner grouping runs over the slips of the current contract only. Each ID
+                // group is rendered with the contract of the current outer key.
+                foreach (var contractGroup in boesFromContractBank.GroupBy(x => x.ID))
                 {
                     var contract = DbMeldeVel.GetByKey<ContractBank>(boesFromContractBank.Key, "Contrato");
                     contract.LoadLayout();
