@@ -60,7 +60,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             retorno = retorno.InsertWithRemove(235, 274, doc.NomeSacado.PadRight(40, " ".To<char>()).Substring(0, 40));
             retorno = retorno.InsertWithRemove(275, 314, doc.EnderecoSacado.PadRight(40, " ".To<char>()).Substring(0, 40));
             retorno = retorno.InsertWithRemove(315, 326, doc.BairroSacado.PadRight(12, " ".To<char>()).Substring(0, 12));
-            retorno = retorno.InsertWithRemove(327, 334, doc.CepSacado.PadLeft(8, "0".To<char>()));
+            retorno = retorno.InsertWithRemove(327, 334, doc.CepSacado.RemoveCharacter(".-", "").PadLeft(8, "0".To<char>()));
             retorno = retorno.InsertWithRemove(335, 349, doc.CidadeSacado.PadRight(15, " ".To<char>()).Substring(0, 15));
             retorno = retorno.InsertWithRemove(350, 351, doc.EstadoSacado.PadRight(2, " ".To<char>()));
             retorno = retorno.InsertWithRemove(352, 367, " ".PadRight(16, " ".To<char>()));
@@ -120,7 +120,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
         {
             // The two contract texts are joined with no separator.
             string Instrucaomessage = b.contract.OtherInfo1.Trim() + b.contract.OtherInfo2.Trim();
-            string retorno_mes = linha.InsertWithRemove(27, 46, Instrucaomessage.PadRight(20, " ".To<char>()));
+            string retorno_mes = linha.InsertWithRemove(27, 46, Instrucaomessage.PadRight(20, " ".To<char>()).Substring(0, 20));
             retorno_mes = retorno_mes.InsertWithRemove(395, 400, (b.novasLinha.Count + 1).ToString("000000"));
             return retorno_mes.NoAccents();
         }
@@ -145,7 +145,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             string oportunit = lineType.Equals("02") ? "04" : "03";
             string Instrucaomessage = b.contract.OtherInfo1.Trim() + b.contract.OtherInfo2.Trim();
             string retorno_mes = linha.InsertWithRemove(2, 3, oportunit);
-            retorno_mes = retorno_mes.InsertWithRemove(18, 37, Instrucaomessage.PadRight(20, " ".To<char>()));
+            retorno_mes = retorno_mes.InsertWithRemove(18, 37, Instrucaomessage.PadRight(20, " ".To<char>()).Substring(0, 20));
             retorno_mes = retorno_mes.InsertWithRemove(63, 73, "0".PadRight(11, "0".To<char>()));
             // With no fine, columns 90..105 are zero-filled.
             if (b.contract.Fine <= 0)
@@ -315,7 +315,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
             string valorJuroMoraForm = b.contract.Fine.ToString("N4").Replace(",", "").Replace(".", "");
             // tipo de cálculo dos juros
             string tipoJurosMora = b.contract.Fine > 0 ? "1" : "0";
-            string dias_apos_cobranca = b.contract.Fine > 0 ? b.contract.AplicarMultaAposDiaDoVencimento.ToString("00") : "0";
+            string dias_apos_cobranca = b.contract.Fine > 0 ? b.contract.AplicarMultaAposDiaDoVencimento.ToString("00") : "00";
 
             string retorno_1 = linha.InsertWithRemove(63, 73, "0".PadLeft(11, '0'.To<char>()));
 
