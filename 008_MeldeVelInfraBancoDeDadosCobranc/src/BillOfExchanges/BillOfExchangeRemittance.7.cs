@@ -16,7 +16,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
         private void CorrigirInformacaoFormaDeCadastramentoCaixa(string fileName)
         {
             // The file is read in the pt-BR ANSI code page so accented characters keep one byte
-            // per position. It is written back with File.WriteAllLines' default encoding.
+            // per position. It is written back in the same code page.
             var lines = File.ReadAllLines(fileName, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
             var content = new List<string>();
             var modoDeCadastramentoComProtecao = 1;
@@ -59,7 +59,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 
             for (int i = 0; i < lines.Length; i++)
             {
-                sequenciceLine++;
+                sequenciceLine = content.Count + 1;
                 var line = lines[i];
                 var tipoRegistro = line[0];
 
@@ -72,8 +72,8 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 
                         linha = MontarSegmentoP(line);
 
-                        // The sequence number comes from the input line's position, not from the
-                        // count of lines written.
+                        // The sequence number comes from the count of lines written, not from the
+                        // input line's position.
                         linha = linha.InsertWithRemove(395, 400, sequenciceLine.ToString("000000"));
 
                         content.Add(linha);
@@ -423,7 +423,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 if (!(
                         segmento.Contains("P") &&
                         tipoRegistro.ToString().Equals("3") &&
-                        line[224].To<string>() != baixaDevolucao)
+                        line[223].To<string>() != baixaDevolucao)
                 )
                 {
                     content.Add(line);
@@ -458,7 +458,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 if (!(
                         segmento.Contains("P") &&
                         tipoRegistro.ToString().Equals("3") &&
-                        line[224].To<string>() != baixaDevolucao)
+                        line[223].To<string>() != baixaDevolucao)
                 )
                 {
                     content.Add(line);
