@@ -345,7 +345,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
                 content.Add(novaLinhaJMA);
             }
 
-            File.WriteAllLines(fileName, content);
+            File.WriteAllLines(fileName, content, Encoding.GetEncoding(CultureInfo.GetCultureInfo("pt-BR").TextInfo.ANSICodePage));
         }
 
         private void ChangeFilesIfIxmevikCorrespondingBankBradesco(ContractBank contract, string fileName, ContaCorrente conta)
