@@ -3080,8 +3080,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ContractsBanks {
             // Nothing is created on HANA. On SQL Server the objects are created only if they are
             // missing, so saving again is harmless.
             if (!Connection.Instance.IsHana) {
-                if (!transNotificationUpdate.Exists(sCompanyDb))
-                    transNotificationUpdate.Create(sCompanyDb);
+                transNotificationUpdate.Create(sCompanyDb);
             }
         }
 
