@@ -297,10 +297,10 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Print
             // unchanged at the end.
             docOrInstallment.GetStatusDocSbo(ref statusBoe, ref statusNfe, ref statusNfd);
 
-            var model = docOrInstallment.ModelNfmCode;
+            var model = docOrInstallment.ModelNfmCode ?? string.Empty;
 
             // The model code is upper-cased before comparison here but not in
-            // UpdateMessageMailDanfeAndXml. A null ModelNfmCode throws at this point.
+            // UpdateMessageMailDanfeAndXml. A document with no model code generates no DANFE.
             var danfe = ProcessHelper.ModelNfe.Contains(model.ToUpper()) || ProcessHelper.ModelNfse.Contains(model.ToUpper());
             var danfe21 = (ProcessHelper.ModelNf21.Contains(model.ToUpper()) || ProcessHelper.ModelNf22.Contains(model.ToUpper()));
 
@@ -696,7 +696,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Print
 
                     foreach (var docOrInstallment in docsOrInstallments)
                     {
-                        var model = docOrInstallment.ModelNfmCode;
+                        var model = docOrInstallment.ModelNfmCode ?? string.Empty;
                         var danfe = ProcessHelper.ModelNfe.Contains(model.ToUpper()) || ProcessHelper.ModelNfse.Contains(model.ToUpper());
                         var danfe21 = (ProcessHelper.ModelNf21.Contains(model.ToUpper()) || ProcessHelper.ModelNf22.Contains(model.ToUpper()));
                         var printDanfe = (danfe || danfe21) && companyLocal.SendDANFEInEmail;
