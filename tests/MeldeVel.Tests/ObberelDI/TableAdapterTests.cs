@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank;
 using Xunit;
 
@@ -32,6 +34,30 @@ namespace MeldeVel.Tests.ObberelDI
 
                 var doRetorno7 = new ReturnBankAccountingEntry().GetByReturn(7);
                 Assert.Equal(new[] { 501, 503 }, doRetorno7.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt32(r["LcmDocEntry"])).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void BoletoAlteradoGravaAsParcelasNovasJuntoComOBoleto()
+        {
+            using (new SqliteDaSessao())
+            {
+                DbMeldeVel.CreateObject<BillOfExchange>().Create();
+                DbMeldeVel.CreateObject<BillOfExchangeInstallment>().Create();
+                DbMeldeVel.CreateObject<BillOfExchangeHist>().Create();
+
+                var boleto = DbMeldeVel.CreateObject<BillOfExchange>();
+                boleto.OurNumber = "123";
+                boleto.Installments.Add(new BillOfExchangeInstallment { DocEntry = 10, InstallmentId = 1, InstallmentValue = 100m });
+                boleto.Add();
+
+                var lido = DbMeldeVel.GetByKey<BillOfExchange>(boleto.ID);
+                lido.Installments.Add(new BillOfExchangeInstallment { DocEntry = 11, InstallmentId = 1, InstallmentValue = 50m });
+                lido.Update();
+
+                var parcelas = DbMeldeVel.GetByKey<BillOfExchange>(boleto.ID).Installments;
+                Assert.Equal(new[] { 10, 11 }, parcelas.Select(p => p.DocEntry).OrderBy(x => x));
+                Assert.All(parcelas, p => Assert.Equal(boleto.ID, p.BoeId));
             }
         }
     }
