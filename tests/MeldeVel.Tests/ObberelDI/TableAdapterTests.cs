@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Archives;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges;
+using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.Remittances;
 using MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank;
 using Xunit;
 
@@ -58,6 +60,28 @@ namespace MeldeVel.Tests.ObberelDI
                 var parcelas = DbMeldeVel.GetByKey<BillOfExchange>(boleto.ID).Installments;
                 Assert.Equal(new[] { 10, 11 }, parcelas.Select(p => p.DocEntry).OrderBy(x => x));
                 Assert.All(parcelas, p => Assert.Equal(boleto.ID, p.BoeId));
+            }
+        }
+
+        [Fact]
+        public void RemessaRemovidaLevaSeusArquivos()
+        {
+            using (new SqliteDaSessao())
+            {
+                DbMeldeVel.CreateObject<Remittance>().Create();
+                DbMeldeVel.CreateObject<RemittanceBillOfExchange>().Create();
+                DbMeldeVel.CreateObject<RemittanceFile>().Create();
+                DbMeldeVel.CreateObject<Archive>().Create();
+
+                var remessa = DbMeldeVel.CreateObject<Remittance>();
+                remessa.Files.Add(DbMeldeVel.CreateObject<RemittanceFile>());
+                remessa.Add();
+                Assert.Single(DbMeldeVel.GetAll<RemittanceFile>());
+
+                DbMeldeVel.GetByKey<Remittance>(remessa.ID).Remove();
+
+                Assert.Empty(DbMeldeVel.GetAll<Remittance>());
+                Assert.Empty(DbMeldeVel.GetAll<RemittanceFile>());
             }
         }
     }
