@@ -283,9 +283,11 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V101
         {
             foreach (var comprovante in comprovantesAjustados.OrderBy(x => x.NumeroDaFilial + x.NumeroRv))
             {
-                // Matches the summary by branch and RV without trimming, unlike the sales match;
-                // when no summary matches, resumo is null and ObterTransacaoAjustes throws.
-                var resumo = resumosDeOperacao.FirstOrDefault(x => x.NumeroDaFilial == comprovante.NumeroDaFilial && x.NumeroDoRv == comprovante.NumeroRv);
+                // Matches the summary by trimmed branch and RV, like the sales match; an
+                // adjustment with no matching summary produces no transaction.
+                var resumo = resumosDeOperacao.FirstOrDefault(x => x.NumeroDaFilial.Trim() == comprovante.NumeroDaFilial.Trim() && x.NumeroDoRv.Trim() == comprovante.NumeroRv.Trim());
+                if (resumo == null)
+                    continue;
 
                 var transacao = ObterTransacaoAjustes(resumo, comprovante);
 
