@@ -7,7 +7,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V16e
     public class TipoDeRegistroLinxPay
     {
         public const string TipoDeRegistroHeader = "A0";
-        public const string TipoDeRegistroLoteDeTransacao = "LO";
+        public const string TipoDeRegistroLoteDeTransacao = "L0";
         public const string TipoDeRegistroTransacao = "CV";
         public const string TipoDeRegistroCancelamento = "CC";
         public const string TipoDeRegistroAjuste = "AJ";
