@@ -271,9 +271,10 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V12._
                                     listaDeRegistrosDoArquivoDeRetorno.Where(x => x.GetType() == typeof(Registro1DetalheRo)).Cast<Registro1DetalheRo>().ToList();
 
 
-                // When no summary matches, this yields null and the detail is skipped.
+                // A total of zero counts as 1. When no summary matches, this yields null and the
+                // detail is skipped.
                 var registroResumoDeVenda = listaResumoDeVenda.FirstOrDefault(x => x.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) && x.NumeroDaFilial == transacao.NumeroDaFilial
-                                                                                   && x.NumeroDaParcela.To<int>() <= transacao.TotalDeParcelas);
+                                                                                   && x.NumeroDaParcela.To<int>() <= ObterTotalDeParcelas(transacao));
 
                 if (registroResumoDeVenda == null) continue;
 
@@ -426,7 +427,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V12._
 
             var listaResumoDeVendaDoTransacao =
                 listaResumoDeVenda.Where(x => x.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) && x.NumeroDaFilial == transacao.NumeroDaFilial
-                                              && x.NumeroDaParcela.To<int>() <= transacao.TotalDeParcelas).ToList();
+                                              && x.NumeroDaParcela.To<int>() <= ObterTotalDeParcelas(transacao)).ToList();
 
 
             var parcelas = new List<Infra.Conciliacao.ConciliacaoDeCartao.TransacaoDeCartaoParcela>();
