@@ -422,11 +422,13 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V14._
             foreach (var transacao in listaDeResumoDeVendas)
             {
                 // A detail is tied to a summary by the first 15 characters of their ids, the same
-                // branch and an installment number not above the detail's total. Only the first
-                // match is used here.
+                // branch and an installment number not above the detail's total (zero counts as
+                // 1). Only the first match is used here; a detail with no match is skipped.
                 var rv = listaDeRegistrosDoArquivoDeRetorno.Where(x => x.GetType() == typeof(Registro1DetalheRoV14))
                     .Cast<Registro1DetalheRoV14>().ToList().FirstOrDefault(x => x.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) &&
-                                    x.NumeroDaFilial == transacao.NumeroDaFilial && x.NumeroDaParcela?.Trim()?.To<int>() <= transacao.TotalDeParcelas);
+                                    x.NumeroDaFilial == transacao.NumeroDaFilial && x.NumeroDaParcela?.Trim()?.To<int>() <= ObterTotalDeParcelas(transacao));
+                if (rv == null)
+                    continue;
                 var transacaoDeCartao = ObterDetalheDaVendaDaTransacaoDeVenda(transacao, rv);
                 transacaoDeCartao.Parcelas = ObterParcelaVenda(listaDeRegistrosDoArquivoDeRetorno, transacao);
                 ConciliacaoDeCartao.TransacaoDeCartao.Add(transacaoDeCartao);
@@ -684,7 +686,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V14._
                 .Where(x =>
                     x.NumeroIdRo.Substring(0, 15) == transacao.IdTransacao.Substring(0, 15) &&
                                      x.NumeroDaFilial == transacao.NumeroDaFilial &&
-                                     x.NumeroDaParcela?.Trim()?.To<int>() <= transacao.TotalDeParcelas).ToList();
+                                     x.NumeroDaParcela?.Trim()?.To<int>() <= ObterTotalDeParcelas(transacao)).ToList();
 
             var parcelasDaVenda = new List<TransacaoDeCartaoParcela>();
             // This counts installments already added; it is only used to tell the first from the
