@@ -432,7 +432,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V16e
                 ResumoId = comprovante.SequenciaRegistro,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroDaParcela == 1.To<int>() ? valorLiquido : 0.To<decimal>(),
-                ValorLiquidoDemaisParcelas = numeroDaParcela >= 1.To<int>() ? valorLiquido : 0.To<decimal>(),
+                ValorLiquidoDemaisParcelas = numeroDaParcela > 1.To<int>() ? valorLiquido : 0.To<decimal>(),
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NumeroCvComTipoDeTransacao

@@ -450,7 +450,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V17e
                                     ResumoId = comprovante.SequenciaRegistro,
                                     TransacaoId = comprovante.NumeroNsu,
                                     ValorLiquidoParcela1 = numeroDaParcelaAjustada == 1 ? valorDaVendaLiquidoAjustada : 0,
-                                    ValorLiquidoDemaisParcelas = numeroDaParcelaAjustada >= 1 ? valorDaVendaLiquidoAjustada : 0,
+                                    ValorLiquidoDemaisParcelas = numeroDaParcelaAjustada > 1 ? valorDaVendaLiquidoAjustada : 0,
                                     NumeroPedido = string.Empty,
                                     Tid = string.Empty,
                                     IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.CodigoAutorizacao,

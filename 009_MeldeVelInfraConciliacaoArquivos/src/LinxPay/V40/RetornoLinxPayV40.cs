@@ -354,7 +354,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V40
         ResumoId = comprovante.SequenciaRegistro,
         TransacaoId = comprovante.NumeroNsu,
         ValorLiquidoParcela1 = LinxPayNumeroDaParcelaRv == 1M ? valorLiquidoParcela : decimal.Zero,
-        ValorLiquidoDemaisParcelas = LinxPayNumeroDaParcelaRv >= 1M ? valorLiquidoParcela : decimal.Zero,
+        ValorLiquidoDemaisParcelas = LinxPayNumeroDaParcelaRv > 1M ? valorLiquidoParcela : decimal.Zero,
         NumeroPedido = string.Empty,
         Tid = string.Empty,
         IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.IdentificadorDatasNsu
@@ -371,8 +371,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V40
     {
       var numeroDaParcelaRv = transacao.NumeroDaParacelaRv.To<int>();
       // Installment 1 takes ValorLiquidoParcela1; any other number takes
-      // ValorLiquidoDemaisParcelas. Both hold the same per-installment net value whenever the
-      // number is 1 or more.
+      // ValorLiquidoDemaisParcelas.
       var valorLiquidoDaTransacaoParaSubtrair = numeroDaParcelaRv == 1 ? transacao.ValorLiquidoParcela1 : transacao.ValorLiquidoDemaisParcelas;
       var parcelas = new List<TransacaoDeCartaoParcela>();
 

@@ -373,7 +373,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V402
                 ResumoId = comprovante.SequenciaRegistro,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = parcela == decimal.One ? valorLiquidoTransacao : decimal.Zero,
-                ValorLiquidoDemaisParcelas = parcela >= decimal.One ? valorLiquidoTransacao : decimal.Zero,
+                ValorLiquidoDemaisParcelas = parcela > decimal.One ? valorLiquidoTransacao : decimal.Zero,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.Digitada
@@ -387,8 +387,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V402
 
         /// <summary>
         /// Each sales transaction gets exactly one instalment entry. Instalment 1 takes
-        /// ValorLiquidoParcela1 and every other number takes ValorLiquidoDemaisParcelas, and both
-        /// hold the transaction net for instalment 1.
+        /// ValorLiquidoParcela1 and every other number takes ValorLiquidoDemaisParcelas.
         /// </summary>
         private static void FormatarParcelasDaTransacao(TransacaoDeCartao transacao)
         {

@@ -268,7 +268,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Pago.V107
                 ResumoId = comprovante.SequencialRegistro,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = (numeroDaParcelaRV == decimal.One) ? valoDaParcela : decimal.Zero,
-                ValorLiquidoDemaisParcelas = (numeroDaParcelaRV >= decimal.One) ? valoDaParcela : decimal.Zero,
+                ValorLiquidoDemaisParcelas = (numeroDaParcelaRV > decimal.One) ? valoDaParcela : decimal.Zero,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = Enums.TipoAgrupadorNaBaixaEnum.DataHoraNsuEDataHora

@@ -254,7 +254,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.PagSeguro.V200
                             ValorLiquidoParcela1 =
                                numeroDeParcelas == 1 ? valorLiquidoDaParcelaConciliada : 0m,
                             ValorLiquidoDemaisParcelas =
-                               numeroDeParcelas >= 1 ? valorLiquidoDaParcelaConciliada : 0m,
+                               numeroDeParcelas > 1 ? valorLiquidoDaParcelaConciliada : 0m,
                             NumeroPedido = string.Empty,
                             Tid = string.Empty,
                             IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.Tid

@@ -239,7 +239,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.PagSeguro.V200
                 ResumoId = ObterComprovanteNumeroNsu(comprovante).Trim(),
                 TransacaoId = ObterComprovanteNumeroNsu(comprovante).Trim(),
                 ValorLiquidoParcela1 = numeroParcela == 1 ? valorAConsiderarComoVendaNoCasoDeParcelamento : 0,
-                ValorLiquidoDemaisParcelas = numeroParcela >= 1 ? valorAConsiderarComoVendaNoCasoDeParcelamento : 0,
+                ValorLiquidoDemaisParcelas = numeroParcela > 1 ? valorAConsiderarComoVendaNoCasoDeParcelamento : 0,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.PorParcela

@@ -209,7 +209,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.PagSeguro.V201
                 ValorLiquidoParcela1 = numeroDaParacelaRv == 1M
                     ? valorLiquidoRv
                     : 0M,
-                ValorLiquidoDemaisParcelas = numeroDaParacelaRv >= 1M
+                ValorLiquidoDemaisParcelas = numeroDaParacelaRv > 1M
                     ? valorLiquidoRv
                     : 0M,
                 NumeroPedido = comprovante.NrPedido?.Trim(),

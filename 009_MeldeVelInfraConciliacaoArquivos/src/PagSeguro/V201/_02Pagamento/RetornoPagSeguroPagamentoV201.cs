@@ -173,7 +173,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.PagSeguro.V201
                 ResumoId = ObterComprovanteNumeroNsu(comprovante)?.Trim(),
                 TransacaoId = ObterComprovanteNumeroNsu(comprovante)?.Trim(),
                 ValorLiquidoParcela1 = numeroDaParcelaRv == 1 ? valorParcela : 0m,
-                ValorLiquidoDemaisParcelas = numeroDaParcelaRv >= 1 ? valorParcela : 0m,
+                ValorLiquidoDemaisParcelas = numeroDaParcelaRv > 1 ? valorParcela : 0m,
                 NumeroPedido = comprovante.NrPedido,
                 Tid = comprovante.IdTransacao,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NumeroCv

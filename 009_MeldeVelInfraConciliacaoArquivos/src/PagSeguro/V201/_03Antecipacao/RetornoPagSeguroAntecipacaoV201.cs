@@ -222,7 +222,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.PagSeguro.V201
                 ResumoId = ObterComprovanteNumeroNsu(comprovante).Trim(),
                 TransacaoId = ObterComprovanteNumeroNsu(comprovante).Trim(),
                 ValorLiquidoParcela1 = parcela == 1 ? valorDemaisParcelas : 0,
-                ValorLiquidoDemaisParcelas = parcela >= 1 ? valorDemaisParcelas : 0,
+                ValorLiquidoDemaisParcelas = parcela > 1 ? valorDemaisParcelas : 0,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NaoUtilizado
