@@ -486,10 +486,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V16e
 
             if (tipoConciliacao == TipoDeConciliacao.FuturaPresente)
             {
-                // NumeroParcelas > 0 counts any credit sale with a non-zero instalment count as an
-                // instalment sale, including a count of 1.
+                // A credit sale with more than one instalment is an instalment sale.
                 if (comprovante.TipoDeTransacao.Equals(TipoDeVendaLinxPayV16E.TipoVendaCredito) &&
-                    comprovante.NumeroParcelas > 0)
+                    comprovante.NumeroParcelas > 1)
                     return TipoDeOperacao.VendaParcelada;
 
                 return TipoDeOperacao.Venda;

@@ -501,7 +501,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V17e
 
             if (tipoDeConsiliacao == TipoDeConciliacao.Vendas)
             {
-                if (comprovante.TipoDeTransacao.Equals(TipoDeVendaLinxPayV17E.TipoVendaCredito) && comprovante.NumeroParcelas > 0)
+                if (comprovante.TipoDeTransacao.Equals(TipoDeVendaLinxPayV17E.TipoVendaCredito) && comprovante.NumeroParcelas > 1)
                 {
                     return TipoDeOperacao.CartaoV;
                 }

@@ -320,7 +320,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Pago.V107
             var tipoDeConciliacao = ObterTipoDeConciliacao(comprovante);
             if (tipoDeConciliacao == Enums.TipoDeConciliacao.Normal)
             {
-                if (comprovante.TipoVenda.Equals(3) && comprovante.NumeroParcelas > decimal.Zero)
+                if (comprovante.TipoVenda.Equals(3) && comprovante.NumeroParcelas > decimal.One)
                     return Enums.TipoDeOperacao.VendaCreditoParcelado;
 
                 return Enums.TipoDeOperacao.Venda;
