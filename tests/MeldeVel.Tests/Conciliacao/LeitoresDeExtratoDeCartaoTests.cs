@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao;
+using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Accesstage;
 using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V10;
+using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V17e;
 using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.RedeCard.EEVC;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
@@ -137,6 +139,80 @@ namespace MeldeVel.Tests.Conciliacao
             {
                 File.Delete(caminho);
             }
+        }
+
+        // Ordinary lines that stopped a whole read: the LinxPay 1.7e batch header, a GetNet
+        // adjustment whose summary is not in the file, an Accesstage adjustment with no gross value.
+
+        /// <summary>The given layouts only, as the domain's service would list them.</summary>
+        private class LayoutsDados : IServicoDeLayoutDeConciliacaoDeCartao
+        {
+            private readonly List<ILayoutDeConciliacaoDeCartao> _layouts;
+            public LayoutsDados(params ILayoutDeConciliacaoDeCartao[] layouts) => _layouts = layouts.ToList();
+            public List<ILayoutDeConciliacaoDeCartao> ObterTodosLayouts() => _layouts;
+            public List<ILayoutDeConciliacaoDeCartao> ObterLayoutsPorOperadora(string codigo) => _layouts.Where(c => c.OperadoraCodigo == codigo).ToList();
+            public ILayoutDeConciliacaoDeCartao ObterLayoutPorOperadoraECodigo(string codigo, string layout) => ObterLayoutsPorOperadora(codigo).FirstOrDefault(c => c.CodigoDoLayout == layout);
+        }
+
+        private static IConciliacaoCartao LeiaCom(string caminho, ILayoutDeConciliacaoDeCartao layout)
+        {
+            var layouts = new LayoutsDados(layout);
+            var identifica = new ConciliacaoDeCartaoIdentificaLayout(layouts);
+            IConciliacaoCartao conciliacao = new ConciliacaoCartao(new ConciliacaoDeCartaoAquivo(layouts, identifica), new ConciliacaoCartaoWebService(layouts, identifica));
+            conciliacao.PathArquivo = caminho;
+            conciliacao.TipoDeComunicacao = TipoDeComunicacaoGenerico.Arquivo;
+            conciliacao.LeiaRetornoConciliacao();
+            return conciliacao;
+        }
+
+        [Fact]
+        public void LinxPay_V17e_le_o_lote_aberto_por_L0()
+        {
+            var conciliacao = LeiaCom(Path.Combine(Dados, "LinxPayV17e.txt"), new LayoutLinxPayV17E());
+
+            Assert.Equal("001.7e", conciliacao.LayoutDeConciliacaoDeCartao);
+            var venda = Assert.Single(conciliacao.TransacaoDeCartao);
+            Assert.Equal(TipoDeConciliacao.Vendas, venda.TipoDeConciliacao);
+            Assert.Equal(100.00m, venda.ValorVenda);
+            Assert.Equal(2.50m, venda.ValorTaxaDeDesconto);
+            Assert.Equal(97.50m, venda.ValorLiquido);
+            var unica = Assert.Single(venda.Parcelas);
+            Assert.Equal("01", unica.NumeroParcela);
+            Assert.Equal(97.50m, unica.ValorParcela);
+        }
+
+        [Fact]
+        public void GetNet_V10_ajuste_sem_resumo_no_arquivo_nao_interrompe_a_leitura()
+        {
+            var linhas = File.ReadAllLines(Path.Combine(Dados, "GetNetV10.txt")).ToList();
+            // An adjustment of RV 999, which has no summary line in this file.
+            linhas.Insert(linhas.Count - 1, "3" + "000000012345678" + "000000999" + "15012024" + "15012024" + "AJ000000000000000001" + " " + "-" + "000000000500"
+                + "01" + "15012024" + "000411111******1111" + "000000201" + "000000123456" + "15012024" + "PG" + "POS00001" + "15012024" + "986");
+            var caminho = Path.Combine(Path.GetTempPath(), "extrato-cartao-" + Guid.NewGuid() + ".txt");
+            File.WriteAllLines(caminho, linhas);
+            try
+            {
+                var conciliacao = Leia(caminho);
+
+                Assert.Equal(new[] { 150.00m, 200.00m }, conciliacao.TransacaoDeCartao.Select(t => t.ValorVenda));
+            }
+            finally
+            {
+                File.Delete(caminho);
+            }
+        }
+
+        [Fact]
+        public void Accesstage_ajuste_administrativo_sem_valor_bruto_e_lido()
+        {
+            var conciliacao = LeiaCom(Path.Combine(Dados, "Accesstage003Pagamento.txt"), new LayoutAccesstage003Pagamento());
+
+            Assert.Equal("ACC_003P", conciliacao.LayoutDeConciliacaoDeCartao);
+            var ajuste = Assert.Single(conciliacao.TransacaoDeCartao);
+            Assert.Equal(TipoDeOperacao.taxa_de_ajuste_mensal, ajuste.TipoDeOperacao);
+            Assert.Equal(0m, ajuste.ValorVenda);
+            Assert.Equal(0m, ajuste.PercentualTaxaDeDesconto);
+            Assert.Equal(25.00m, ajuste.ValorAjuste);
         }
     }
 }
