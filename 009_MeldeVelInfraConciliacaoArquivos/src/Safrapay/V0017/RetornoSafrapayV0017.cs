@@ -288,7 +288,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Safrapay.V0017
                 StatusTransacao = comprovante.TipoLancamento.ToString(),
                 MotivoAjuste = comprovante.MotivoAjuste,
                 TipoDeAjuste = comprovante.TipoAjuste.ToString(),
-                ValorAjuste = Math.Round(comprovante.ValorLiquido, 0),
+                ValorAjuste = Math.Round(comprovante.ValorLiquido, 2),
                 Produto = comprovante.Produto?.Trim(),
                 TipoDeTransacao = string.Empty,
                 ResumoId = comprovante.NumeroSequencialRegistro,
