@@ -384,7 +384,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Safrapay.V0017
                 ResumoId = comprovante.NumeroSequencialRegistro,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroDaParcela == 1 ? valorLiquidoProporcional : 0.To<decimal>(),
-                ValorLiquidoDemaisParcelas = numeroDaParcela >= 1 ? valorLiquidoProporcional : 0.To<decimal>(),
+                ValorLiquidoDemaisParcelas = numeroDaParcela > 1 ? valorLiquidoProporcional : 0.To<decimal>(),
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.Resumo

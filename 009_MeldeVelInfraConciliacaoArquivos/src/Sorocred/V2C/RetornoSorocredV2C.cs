@@ -323,7 +323,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sorocred.V2C
                 ResumoId = comprovante.NumeroNsu,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroDaParcela == 1 ? valorLiquido: 0,
-                ValorLiquidoDemaisParcelas = numeroDaParcela >= 1 ? valorLiquido : 0,
+                ValorLiquidoDemaisParcelas = numeroDaParcela > 1 ? valorLiquido : 0,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.ResumoId,

@@ -403,7 +403,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
                 ResumoId = comprovante.NumeroNsu,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroDaParcela == 1 ? valorLiquido : decimal.Zero,
-                ValorLiquidoDemaisParcelas = numeroDaParcela >= 1 ? valorLiquido : decimal.Zero,
+                ValorLiquidoDemaisParcelas = numeroDaParcela > 1 ? valorLiquido : decimal.Zero,
                 NumeroPedido = Empty,
                 Tid = Empty,
                 IdentificadoNaBaixaPor = NumeroDoConvenio

@@ -478,7 +478,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
                 ResumoId = comprovante.NumeroNsu,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroParcela == 1 ? valorLiquidoParcela : decimal.Zero,
-                ValorLiquidoDemaisParcelas = numeroParcela >= 1 ? valorLiquidoParcela : decimal.Zero,
+                ValorLiquidoDemaisParcelas = numeroParcela > 1 ? valorLiquidoParcela : decimal.Zero,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NsdId
@@ -548,7 +548,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
                 ResumoId = comprovante.NumeroNsu,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroParcela == 1 ? valorLiquidoParcela : decimal.Zero,
-                ValorLiquidoDemaisParcelas = numeroParcela >= 1 ? valorLiquidoParcela : decimal.Zero,
+                ValorLiquidoDemaisParcelas = numeroParcela > 1 ? valorLiquidoParcela : decimal.Zero,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NsdId
@@ -616,7 +616,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
                 ResumoId = comprovante.NumeroNsu,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroParcela == 1 ? valorLiquidoParcela : decimal.Zero,
-                ValorLiquidoDemaisParcelas = numeroParcela >= 1 ? valorLiquidoParcela : decimal.Zero,
+                ValorLiquidoDemaisParcelas = numeroParcela > 1 ? valorLiquidoParcela : decimal.Zero,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.NsdId

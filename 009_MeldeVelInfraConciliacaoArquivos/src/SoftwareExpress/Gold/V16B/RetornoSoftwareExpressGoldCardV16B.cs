@@ -429,7 +429,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
                                     ResumoId = comprovante.NumeroNsu.TrimStart('0'),
                                     TransacaoId = comprovante.NumeroNsu.TrimStart('0'),
                                     ValorLiquidoParcela1 = numeroDaParcela == decimal.One ? valorLiquidoParcela : decimal.Zero,
-                                    ValorLiquidoDemaisParcelas = numeroDaParcela >= decimal.One ? valorLiquidoParcela : decimal.Zero,
+                                    ValorLiquidoDemaisParcelas = numeroDaParcela > decimal.One ? valorLiquidoParcela : decimal.Zero,
                                     NumeroPedido = string.Empty,
                                     Tid = string.Empty,
                                     IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.PorResumo

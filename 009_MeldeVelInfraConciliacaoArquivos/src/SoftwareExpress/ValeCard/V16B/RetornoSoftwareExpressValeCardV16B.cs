@@ -375,7 +375,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
                 ResumoId = comprovante.NumeroNsu,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroDaParcela == 1 ? valorLiquido : decimal.Zero,
-                ValorLiquidoDemaisParcelas = numeroDaParcela >= 1 ? valorLiquido : decimal.Zero,
+                ValorLiquidoDemaisParcelas = numeroDaParcela > 1 ? valorLiquido : decimal.Zero,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.ResumoId

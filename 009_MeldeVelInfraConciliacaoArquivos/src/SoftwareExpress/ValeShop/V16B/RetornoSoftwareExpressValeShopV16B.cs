@@ -407,7 +407,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.SoftwareExpres
                 ResumoId = comprovante.NumeroNsu,
                 TransacaoId = comprovante.NumeroNsu,
                 ValorLiquidoParcela1 = numeroDeParcelaAtual == 1 ? valorLiquido : 0,
-                ValorLiquidoDemaisParcelas = numeroDeParcelaAtual >= 1 ? valorLiquido : 0,
+                ValorLiquidoDemaisParcelas = numeroDeParcelaAtual > 1 ? valorLiquido : 0,
                 NumeroPedido = string.Empty,
                 Tid = string.Empty,
                 IdentificadoNaBaixaPor = TipoAgrupadorNaBaixaEnum.Pv
