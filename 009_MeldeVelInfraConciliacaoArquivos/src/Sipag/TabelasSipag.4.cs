@@ -86,7 +86,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag
                       },
                       new TipoMotivoAjusteCartao
                       {
-                        MotivoAjuste = "026",
+                        MotivoAjuste = "025",
                         Operadora = "026",
                         TipoAjuste = "2"
                       },
