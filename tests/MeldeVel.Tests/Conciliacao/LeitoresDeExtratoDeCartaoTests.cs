@@ -7,6 +7,8 @@ using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Accesstage;
 using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.GetNet.V10;
 using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.LinxPay.V17e;
 using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.RedeCard.EEVC;
+using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Safrapay.V0017;
+using MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Sipag.V704;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao;
 using MeldeVel.Infra.Conciliacao.ConciliacaoDeCartao.Enums;
 using MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao;
@@ -214,5 +216,91 @@ namespace MeldeVel.Tests.Conciliacao
             Assert.Equal(0m, ajuste.PercentualTaxaDeDesconto);
             Assert.Equal(25.00m, ajuste.ValorAjuste);
         }
+
+        #region Safrapay 001.7, Sipag 7.0.4 (payments) and RedeCard EEVC dollar sales
+
+        /// <summary>The installed layouts of these readers, as the domain's service lists them.</summary>
+        private class LayoutsDosLeitores : IServicoDeLayoutDeConciliacaoDeCartao
+        {
+            public List<ILayoutDeConciliacaoDeCartao> ObterTodosLayouts() => new List<ILayoutDeConciliacaoDeCartao>
+                { new RetornoSafrapayV0017().LayoutDeConciliacaoDeCartao, new RetornoSipagPagamentoV704().LayoutDeConciliacaoDeCartao, new RetornoRedeCardEevc().LayoutDeConciliacaoDeCartao };
+            public List<ILayoutDeConciliacaoDeCartao> ObterLayoutsPorOperadora(string codigo) => ObterTodosLayouts().Where(c => c.OperadoraCodigo == codigo).ToList();
+            public ILayoutDeConciliacaoDeCartao ObterLayoutPorOperadoraECodigo(string codigo, string layout) => ObterLayoutsPorOperadora(codigo).FirstOrDefault(c => c.CodigoDoLayout == layout);
+        }
+
+        private static IConciliacaoCartao LeiaComOsLeitores(string caminho)
+        {
+            var layouts = new LayoutsDosLeitores();
+            var identifica = new ConciliacaoDeCartaoIdentificaLayout(layouts);
+            IConciliacaoCartao conciliacao = new ConciliacaoCartao(new ConciliacaoDeCartaoAquivo(layouts, identifica), new ConciliacaoCartaoWebService(layouts, identifica));
+            conciliacao.PathArquivo = caminho;
+            conciliacao.TipoDeComunicacao = TipoDeComunicacaoGenerico.Arquivo;
+            conciliacao.LeiaRetornoConciliacao();
+            return conciliacao;
+        }
+
+        [Fact]
+        public void Safrapay_V0017_le_venda_com_centavos_e_cancelamento()
+        {
+            var conciliacao = LeiaComOsLeitores(Path.Combine(Dados, "SafrapayV0017.txt"));
+
+            Assert.Equal("V001.7", conciliacao.LayoutDeConciliacaoDeCartao);
+            Assert.Equal(2, conciliacao.TransacaoDeCartao.Count);
+
+            var venda = conciliacao.TransacaoDeCartao.Single(t => t.TipoDeOperacao == TipoDeOperacao.Venda);
+            Assert.Equal(100.00m, venda.ValorVenda);
+            Assert.Equal(2.47m, venda.ValorTaxaDeDesconto);
+            Assert.Equal(97.53m, venda.ValorLiquido);
+
+            // The cancellation's hour takes six columns, so the record's sequence is read where it is.
+            var cancelamento = conciliacao.TransacaoDeCartao.Single(t => t.TipoDeOperacao == TipoDeOperacao.Cancelamento);
+            Assert.Equal("000000123456", cancelamento.NumeroDocNsu);
+            Assert.Equal(new DateTime(2024, 1, 16), cancelamento.DataVencimento);
+            Assert.Equal(3, cancelamento.NumeroRvRo);
+            Assert.Equal("00000003", cancelamento.ResumoId);
+        }
+
+        [Fact]
+        public void Sipag_V704_pagamento_le_ajuste_programado()
+        {
+            var conciliacao = LeiaComOsLeitores(Path.Combine(Dados, "SipagPagamentoV704.txt"));
+
+            Assert.Equal("V7.0.4P", conciliacao.LayoutDeConciliacaoDeCartao);
+            Assert.Equal("026", conciliacao.Operadora);
+            var ajuste = Assert.Single(conciliacao.TransacaoDeCartao);
+            Assert.Equal(TipoDeOperacao.Cancelamento, ajuste.TipoDeOperacao);
+            Assert.Equal("000000123457", ajuste.NumeroCv);
+            Assert.Equal(150.00m, ajuste.ValorVenda);
+            Assert.Equal(-150.00m, ajuste.ValorAjuste);
+            Assert.Equal("CANCELAMENTO", ajuste.DescricaoMotivoAjuste);
+        }
+
+        /// <summary>A dollar summary (022) and its sale (024) added to the EEVC statement.</summary>
+        [Fact]
+        public void RedeCard_EEVC_venda_em_dolar_tem_liquido_sem_o_desconto()
+        {
+            var linhas = File.ReadAllLines(Path.Combine(Dados, "RedeCardEevc.txt")).ToList();
+            linhas.InsertRange(linhas.Count - 1, new[]
+            {
+                "02201234567800000030134101234000001234561501202400001000000000010000000000000000000000000000000000000000000000300000000000009700140220241",
+                "0240123456780000003011501202400000000000000000010000000000000000000411111******1111000000000500150120240000001234580000000000000000000000000300G7H8I9120000TERM000101US1",
+            });
+            var caminho = Path.Combine(Path.GetTempPath(), "extrato-cartao-" + Guid.NewGuid() + ".txt");
+            File.WriteAllLines(caminho, linhas);
+            try
+            {
+                var dolar = Assert.Single(LeiaComOsLeitores(caminho).TransacaoDeCartao, t => t.TipoDeOperacao == TipoDeOperacao.VendaDolar);
+                Assert.Equal(100.00m, dolar.ValorVenda);
+                Assert.Equal(3.00m, dolar.ValorTaxaDeDesconto);
+                Assert.Equal(97.00m, dolar.ValorLiquido);
+                Assert.Equal(97.00m, Assert.Single(dolar.Parcelas).ValorParcela);
+            }
+            finally
+            {
+                File.Delete(caminho);
+            }
+        }
+
+        #endregion
     }
 }
