@@ -513,14 +513,15 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Emails
             bool chamadoPeloServico = false,
             TemplateEmail templateEmail = null)
         {
+            ChamadoPeloServico = chamadoPeloServico;
+
             if (!empresaLocal.EnviarEmail)
             {
                 var mensagemDeErro = $"Envio de email desabilitado para a empresa [{empresaLocal.NomeDaEmpresa}]";
                 _log.Warn(mensagemDeErro);
                 if (!ChamadoPeloServico) throw new Exception(mensagemDeErro);
+                return false;
             }
-
-            ChamadoPeloServico = chamadoPeloServico;
 
             ValidarConfiguracaoDeEmailDaEmpresa(empresaLocal);
             var contadorDeErros = 0;
@@ -666,13 +667,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Emails
             bool chamadoPeloServico = false, 
             TemplateEmail templateEmail = null)
         {
+            ChamadoPeloServico = chamadoPeloServico;
+
             if (!empresaLocal.EnviarEmail)
             {
                 _log.Warn($"Envio de email desabilitado para a empresa [{empresaLocal.NomeDaEmpresa}]");
                 if (!ChamadoPeloServico) throw new Exception($"Envio de email desabilitado para a empresa [{empresaLocal.NomeDaEmpresa}]");
+                return;
             }
-
-            ChamadoPeloServico = chamadoPeloServico;
 
             ValidarConfiguracaoDeEmailDaEmpresa(empresaLocal);
             var contadorDeErros = 0;
