@@ -1172,7 +1172,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers
 
         /// <summary>
         /// Spaces are removed, and commas, slashes and backslashes become separators. Each piece is
-        /// tested against the pattern, and the returned result is the one from the last piece.
+        /// tested against the pattern, and every piece must match.
         /// </summary>
         private bool EhUmEmailValido(string email)
         {
@@ -1187,7 +1187,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BaixarContasARebers
             {
                 var expression = @"^(?("")("".+?(?<!\\)""@)|(([0-9a-z]((\.(?!\.))|[-!#\$%&'\*\+/=\?\^`\{\}\|~\w])*)(?<=[0-9a-z-])@))(?(\[)(\[(\d{1,3}\.){3}\d{1,3}\])|(([0-9a-z][-\w]*[0-9a-z]*\.)+[a-z0-9][\-a-z0-9]{0,22}[a-z0-9]))$";
 
-                valido = Regex.IsMatch(e.Trim(), expression);
+                valido = valido && Regex.IsMatch(e.Trim(), expression);
             }
 
             if (valido && !string.IsNullOrEmpty(email))
