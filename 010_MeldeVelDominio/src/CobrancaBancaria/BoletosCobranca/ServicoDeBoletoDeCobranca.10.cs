@@ -56,10 +56,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
                 var empresaLocal = empresasLocals.FirstOrDefault(e => e.Codigo == boletosImpressaoDaNota.FirstOrDefault().Key.EmpresaId);
 
-                // A missing company ends the whole export, not just this document, so later
-                // documents and the grouped slips below are left unexported.
+                // A missing company skips only this document.
                 if (empresaLocal == null)
-                    return;
+                    continue;
 
                 // The folder is resolved per document from its company, unless a directory was
                 // already set.
@@ -131,10 +130,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             {
                 var empresaLocal = empresasLocals.FirstOrDefault(e => e.Codigo == grupoEmpresa.Key);
 
-                // As above, a missing company stops the remaining companies too, not only this
-                // group.
+                // As above, a missing company skips only this group.
                 if (empresaLocal == null)
-                    return;
+                    continue;
 
                 var diretorioDaEmpresa = !string.IsNullOrEmpty(DiretorioOuNomeDoArquivoParaExportacao)
                     ? DiretorioOuNomeDoArquivoParaExportacao
@@ -215,11 +213,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
                 var boletosIds = boletosImpressaoDaNota.Select(b => b.Key.Codigo);
 
-                // As with documents, a group with no slip to print throws here.
+                // As with documents, a group with no slip to print is skipped.
+                if (!boletosImpressaoDaNota.Any())
+                    continue;
+
                 var empresaLocal = empresasLocals.FirstOrDefault(e => e.Codigo == boletosImpressaoDaNota.FirstOrDefault().Key.EmpresaId);
 
                 if (empresaLocal == null)
-                    return;
+                    continue;
 
                 // A null configuration falls through to the grouped export.
                 if (_configuracaoGeral != null && !_configuracaoGeral.ExportarBoletosAgrupadosPorDocumento)

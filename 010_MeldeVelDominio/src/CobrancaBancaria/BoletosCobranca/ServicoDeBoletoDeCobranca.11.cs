@@ -39,6 +39,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 				// slips of the group's pair are taken.
 				var boletosImpressaoDaNota = boletosParaImpressao.Where(b => b.Key.DocumentoId == grupoDeBoletosAvulso.Key.DocumentoId && b.Key.EmpresaId == grupoDeBoletosAvulso.Key.EmpresaId).ToList();
 				var boletosListaDeIds = boletosImpressaoDaNota.Select(b => b.Key.Codigo);
+				// A group with no slip to print is skipped.
+				if (!boletosImpressaoDaNota.Any())
+					continue;
+
 				// The company for the whole document comes from the first printable slip of the
 				// document.
 				var empresaLocal = empresasLocals.FirstOrDefault(e => e.Codigo == boletosImpressaoDaNota.FirstOrDefault().Key.EmpresaId);
@@ -99,6 +103,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 					continue;
 
 				var boletoImpressao = boletosParaImpressao.FirstOrDefault(b => b.Key.Codigo == boletoComNotas.Key);
+				// A slip with no print stream is skipped.
+				if (boletoImpressao.Key == null)
+					continue;
+
 				_todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoBoletoDeCobranca(boletoImpressao, empresaLocal, DiretorioOuNomeDoArquivoParaExportacao);
 
 				var relatorioModeloFatura = relatoriosParaImpressao.FirstOrDefault(r => r.BoletoDeCobranca.Codigo == boletoComNotas.Key);
