@@ -299,7 +299,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
                     // Outside generation, a discount amount already stored on the slip is reused
                     // as a fixed value so reissues keep the amount calculated at generation.
-                    if (!EhGeracao && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && boletoDeCobranca.Desconto3 > 0)
+                    if (!EhGeracao && _configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && boletoDeCobranca.Desconto3 > 0)
                     {
                         Desconto3(boletoDeCobranca, documentoDeCobranca, boletoDeCobranca.Desconto3, contrato.DescontoAvancado3DiasVencimento, contrato, descontoEmValor: true);
                         break;
@@ -411,7 +411,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 case TipoDeDescontoAvancadoEnum.Valor:
 
                     // Same reuse rule as the third discount, using the amount stored in Desconto2.
-                    if (!EhGeracao && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && boletoDeCobranca.Desconto2 > 0)
+                    if (!EhGeracao && _configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && boletoDeCobranca.Desconto2 > 0)
                     {
                         Desconto2(boletoDeCobranca, documentoDeCobranca, boletoDeCobranca.Desconto2, contrato.DescontoAvancado2DiasVencimento, contrato, descontoEmValor: true);
                         break;

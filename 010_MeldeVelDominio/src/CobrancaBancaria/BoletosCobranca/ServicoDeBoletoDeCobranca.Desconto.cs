@@ -49,7 +49,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             // The computed amount is stored on the slip only during generation; on later runs the
             // Obter* helpers read it back so the slip keeps the amount it was first issued with.
-            if (_configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && EhGeracao)
+            if (_configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && EhGeracao)
             {
                 boletoDeCobranca.Desconto2 = descontoValor;
             }
@@ -87,7 +87,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     // Outside generation, a previously stored Desconto is reused as a fixed value
                     // instead of recomputing from the contract percentage, so a changed contract
                     // percentage does not alter an issued slip.
-                    if (!EhGeracao && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto)
+                    if (!EhGeracao && _configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto)
                     {
                         // Zero or negative means nothing was stored, so the contract percentage
                         // applies.
@@ -144,7 +144,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         {
             // With stored discounts enabled, a positive value already on the slip for the named
             // field wins over the user field, keeping reissued slips stable.
-            if (_configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto)
+            if (_configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto)
             {
                 switch (campoDesconto)
                 {
@@ -225,7 +225,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
         private decimal ObterDescontoPorCampoUsuarioDocumento(BoletoDeCobranca boletoDeCobranca, string campoDeUsuario, EmpresaLocal empresaLocal, string campoDesconto)
         {
-            if (_configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto)
+            if (_configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto)
             {
                 switch (campoDesconto)
                 {
@@ -298,7 +298,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
         private decimal ObterDescontoPorPercentualNoParceiro(BoletoDeCobranca boletoDeCobranca, EmpresaLocal empresaLocal, string campoDesconto)
         {
-            if (_configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto)
+            if (_configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto)
             {
                 switch (campoDesconto)
                 {
@@ -407,7 +407,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             // Only generation writes the stored value; it is what later runs read back through the
             // Obter* helpers.
-            if (_configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && EhGeracao)
+            if (_configuracaoGeral != null && _configuracaoGeral.GravarValorDoDescontoCondicionalNoBoleto && EhGeracao)
             {
                 boletoDeCobranca.Desconto = desconto.Valor;
             }
