@@ -80,8 +80,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 return filtros;
 
             // A database name alone selects every company in that database. When ids are also
-            // given, the result is the union of the ids found in that database plus any given ids
-            // not already present, with no duplicates.
+            // given, only the given ids found in that database are kept.
             if (filtro.EmpresaIds.Any() || !string.IsNullOrEmpty(filtro.BancoDeDadosEmpresa))
             {
                 List<int> idsEmpresas = new List<int>();
@@ -92,7 +91,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     if (filtro.EmpresaIds.Any())
                     {
                         // When ids are given, only those that exist in the named database are
-                        // taken from it. Line 103 then still adds the rest of the given ids.
+                        // taken from it.
                         idsEmpresas.AddRange(empresas.Where(e => filtro.EmpresaIds.Contains(e.Codigo)).Select(x => x.Codigo));
                     }
                     else if (empresas.Any())
@@ -101,7 +100,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     }
                 }
 
-                if (filtro.EmpresaIds.Any())
+                if (filtro.EmpresaIds.Any() && string.IsNullOrEmpty(filtro.BancoDeDadosEmpresa))
                 {
                     idsEmpresas.AddRange(filtro.EmpresaIds.Where(e => !idsEmpresas.Contains(e)));
                 }
