@@ -303,10 +303,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                 return filtros;
 
             // Both ends of the range are normalised with FirstHour before the data filter receives
-            // them. A filter with only one date keeps whatever value the other property already
-            // holds on this shared instance.
-            if (filtroRenegociacao.DataFinal.HasValue) _filtraRenegociacaoPorData.DataDeTermino = filtroRenegociacao.DataFinal.Value.FirstHour();
-            if (filtroRenegociacao.DataInicio.HasValue) _filtraRenegociacaoPorData.DataDeInicio = filtroRenegociacao.DataInicio.Value.FirstHour();
+            // them. A date not given clears that end on this shared instance.
+            _filtraRenegociacaoPorData.DataDeTermino = filtroRenegociacao.DataFinal?.FirstHour();
+            _filtraRenegociacaoPorData.DataDeInicio = filtroRenegociacao.DataInicio?.FirstHour();
             // One date filter covers the start date, the end date or both. It is added once even
             // when both are set.
             if (filtroRenegociacao.DataFinal.HasValue || filtroRenegociacao.DataInicio.HasValue) filtros.Add(_filtraRenegociacaoPorData);

@@ -1440,10 +1440,8 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
                 filtros.Add(_filtroDdaPorStatus);
             }
 
-            if (filtroDeDda.DataVencimentoDe != DateTime.MinValue)
-                _filtroDdaPorVencimento.DataDeInicio = filtroDeDda.DataVencimentoDe;
-            if (filtroDeDda.DataVencimentoAte != DateTime.MinValue)
-                _filtroDdaPorVencimento.DataDeTermino = filtroDeDda.DataVencimentoAte;
+            _filtroDdaPorVencimento.DataDeInicio = filtroDeDda.DataVencimentoDe != DateTime.MinValue ? filtroDeDda.DataVencimentoDe : null;
+            _filtroDdaPorVencimento.DataDeTermino = filtroDeDda.DataVencimentoAte != DateTime.MinValue ? filtroDeDda.DataVencimentoAte : null;
             if(filtroDeDda.DataVencimentoDe != DateTime.MinValue || filtroDeDda.DataVencimentoAte != DateTime.MinValue) filtros.Add(_filtroDdaPorVencimento);
             if (filtroDeDda.CodigosDeFilial.Any())
             {

@@ -186,19 +186,19 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta
                 listaFiltros.Add(_filtraTransferenciaEntreContaPorContrato);
             }
 
-            // Either bound alone activates the date filter. An unset bound keeps whatever value
-            // the shared filter instance already holds.
+            // Either bound alone activates the date filter. An unset bound is cleared, not kept
+            // from an earlier call on the shared filter instance.
             if (filtros.DataLancamentoDe.HasValue || filtros.DataLancamentoAte.HasValue)
             {
-                if (filtros.DataLancamentoDe.HasValue) _filtraTransferenciaEntreContaPorLancamento.DataDeInicio = filtros.DataLancamentoDe.Value;
-                if (filtros.DataLancamentoAte.HasValue) _filtraTransferenciaEntreContaPorLancamento.DataDeTermino = filtros.DataLancamentoAte.Value;
+                _filtraTransferenciaEntreContaPorLancamento.DataDeInicio = filtros.DataLancamentoDe;
+                _filtraTransferenciaEntreContaPorLancamento.DataDeTermino = filtros.DataLancamentoAte;
                 listaFiltros.Add(_filtraTransferenciaEntreContaPorLancamento);
             }
 
             if (filtros.DataVencimentoDe.HasValue || filtros.DataVencimentoAte.HasValue)
             {
-                if (filtros.DataVencimentoDe.HasValue) _filtraTransferenciaEntreContaPorVencimento.DataDeInicio = filtros.DataVencimentoDe.Value;
-                if (filtros.DataVencimentoAte.HasValue) _filtraTransferenciaEntreContaPorVencimento.DataDeTermino = filtros.DataVencimentoAte.Value;
+                _filtraTransferenciaEntreContaPorVencimento.DataDeInicio = filtros.DataVencimentoDe;
+                _filtraTransferenciaEntreContaPorVencimento.DataDeTermino = filtros.DataVencimentoAte;
                 listaFiltros.Add(_filtraTransferenciaEntreContaPorVencimento);
             }
 

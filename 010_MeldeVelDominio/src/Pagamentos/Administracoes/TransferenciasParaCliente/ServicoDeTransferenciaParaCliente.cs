@@ -499,26 +499,26 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente
                 filtrosTransferenciaParaCliente.Add(_filtraTransferenciaParaClientePorIds);
             }
 
-            // Either date bound alone adds the filter. A bound left empty in this request keeps
-            // whatever value the shared filter held from a previous call.
+            // Either date bound alone adds the filter. A bound left empty in this request is
+            // cleared, not kept from a previous call on the shared filter.
             if (filtros.DataLancamentoAte.HasValue || filtros.DataLancamentoDe.HasValue)
             {
-                if (filtros.DataLancamentoDe.HasValue) _filtraTransferenciaParaClientePorDataDeLancamento.DataDeInicio = filtros.DataLancamentoDe;
-                if (filtros.DataLancamentoAte.HasValue) _filtraTransferenciaParaClientePorDataDeLancamento.DataDeTermino = filtros.DataLancamentoAte;
+                _filtraTransferenciaParaClientePorDataDeLancamento.DataDeInicio = filtros.DataLancamentoDe;
+                _filtraTransferenciaParaClientePorDataDeLancamento.DataDeTermino = filtros.DataLancamentoAte;
                 filtrosTransferenciaParaCliente.Add(_filtraTransferenciaParaClientePorDataDeLancamento);
             }
 
             if (filtros.DataPagamentoDe.HasValue || filtros.DataPagamentoAte.HasValue)
             {
-                if (filtros.DataPagamentoDe.HasValue) _filtraTransferenciaParaClientePorDataPagamento.DataDeInicio = filtros.DataPagamentoDe;
-                if (filtros.DataPagamentoAte.HasValue) _filtraTransferenciaParaClientePorDataPagamento.DataDeTermino = filtros.DataPagamentoAte;
+                _filtraTransferenciaParaClientePorDataPagamento.DataDeInicio = filtros.DataPagamentoDe;
+                _filtraTransferenciaParaClientePorDataPagamento.DataDeTermino = filtros.DataPagamentoAte;
                 filtrosTransferenciaParaCliente.Add(_filtraTransferenciaParaClientePorDataPagamento);
             }
 
             if (filtros.DataVencimentoDe.HasValue || filtros.DataVencimentoAte.HasValue)
             {
-                if (filtros.DataVencimentoDe.HasValue) _filtraTransferenciaParaClientePorVencimento.DataDeInicio = filtros.DataVencimentoDe;
-                if (filtros.DataVencimentoAte.HasValue) _filtraTransferenciaParaClientePorVencimento.DataDeTermino = filtros.DataVencimentoAte;
+                _filtraTransferenciaParaClientePorVencimento.DataDeInicio = filtros.DataVencimentoDe;
+                _filtraTransferenciaParaClientePorVencimento.DataDeTermino = filtros.DataVencimentoAte;
                 filtrosTransferenciaParaCliente.Add(_filtraTransferenciaParaClientePorVencimento);
             }
 
