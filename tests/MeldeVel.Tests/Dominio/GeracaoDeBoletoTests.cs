@@ -120,5 +120,21 @@ namespace MeldeVel.Tests.Dominio
             Assert.Contains("Superior a 3 dia(s)", erro.Message);
             _falsos.M<ITodosOsBoletosDeCobranca>().Verify(t => t.Incluir(It.IsAny<BoletoDeCobranca>()), Times.Never);
         }
+
+        [Fact]
+        public void Forma_de_pagamento_que_exige_autorizacao_nao_gera_boleto_para_cliente_nao_autorizado()
+        {
+            _falsos.M<ITodasAsFormasDePagamento>().Setup(t => t.ObterPor("BOL", It.IsAny<string>()))
+                .Returns(new FormaDePagamento { Codigo = "BOL", VerificarAutorizacaoDeCobranca = "Y" });
+            var nota = new DocumentoOuParcela
+            {
+                TipoDeDocumentoEnum = TipoDeDocumentoDeBoletoEnum.NotaFiscalDeSaida, DocumentoId = 10, FilialId = 1,
+                ParceiroCodigo = "C001", ValorTotal = 1000m, FormaDePagamento = "BOL", DataLancamento = DateTime.Today
+            };
+
+            Assert.Throws<MeldeVel.Dominio.CobrancaBancaria.Excecoes.BoletoJaExisteGeradoException>(() =>
+                _falsos.Servico.GerarBoleto(new List<DocumentoOuParcela> { nota }, _empresa, contratoId: 3));
+            _falsos.M<ITodosOsBoletosDeCobranca>().Verify(t => t.Incluir(It.IsAny<BoletoDeCobranca>()), Times.Never);
+        }
     }
 }
