@@ -56,7 +56,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             var detalheDaEmpresa = _detalhesDaEmpresa.Obter();
             // Branch filtering applies only when both the general parameter and the company's
             // multi-branch setting are on.
-            _exibirSomenteTituloFilialUsuario = _exibirSomenteTituloFilialUsuario && detalhesDaEmpresa != null &&
+            _exibirSomenteTituloFilialUsuario = _exibirSomenteTituloFilialUsuario && detalheDaEmpresa != null &&
                                                 (bool)detalheDaEmpresa.MultiplasFiliaisAtivada;
             _filtraContratoBancarioDePagamentoPorFilial = this.Resolve<IFiltraContratoBancarioDePagamentoPorFilial>();
             _servicoDoContrato = this.Resolve<IServicoDoContrato>();
@@ -469,7 +469,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
             }
 
             // The branch column is dropped for single-branch companies.
-            if (!_detalhesDaEmpresa.Obter().MultiplasFiliaisAtivada)
+            if (_detalhesDaEmpresa.Obter()?.MultiplasFiliaisAtivada != true)
             {
                 gridViewBoletoDDA.Columns
                     .Remove(gridViewBoletoDDA.Columns["CodFilial"]);
