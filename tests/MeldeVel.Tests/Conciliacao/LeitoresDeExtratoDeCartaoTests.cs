@@ -29,7 +29,8 @@ namespace MeldeVel.Tests.Conciliacao
         private class Layouts : IServicoDeLayoutDeConciliacaoDeCartao
         {
             public List<ILayoutDeConciliacaoDeCartao> ObterTodosLayouts() => new List<ILayoutDeConciliacaoDeCartao>
-                { new RetornoRedeCardEevc().LayoutDeConciliacaoDeCartao, new RetornoGetNetV10().LayoutDeConciliacaoDeCartao };
+                { new RetornoRedeCardEevc().LayoutDeConciliacaoDeCartao, new RetornoGetNetV10().LayoutDeConciliacaoDeCartao, new LayoutLinxPayV17E(), new LayoutAccesstage003Pagamento(),
+                  new RetornoSafrapayV0017().LayoutDeConciliacaoDeCartao, new RetornoSipagPagamentoV704().LayoutDeConciliacaoDeCartao };
             public List<ILayoutDeConciliacaoDeCartao> ObterLayoutsPorOperadora(string codigo) => ObterTodosLayouts().Where(c => c.OperadoraCodigo == codigo).ToList();
             public ILayoutDeConciliacaoDeCartao ObterLayoutPorOperadoraECodigo(string codigo, string layout) => ObterLayoutsPorOperadora(codigo).FirstOrDefault(c => c.CodigoDoLayout == layout);
         }
@@ -146,31 +147,10 @@ namespace MeldeVel.Tests.Conciliacao
         // Ordinary lines that stopped a whole read: the LinxPay 1.7e batch header, a GetNet
         // adjustment whose summary is not in the file, an Accesstage adjustment with no gross value.
 
-        /// <summary>The given layouts only, as the domain's service would list them.</summary>
-        private class LayoutsDados : IServicoDeLayoutDeConciliacaoDeCartao
-        {
-            private readonly List<ILayoutDeConciliacaoDeCartao> _layouts;
-            public LayoutsDados(params ILayoutDeConciliacaoDeCartao[] layouts) => _layouts = layouts.ToList();
-            public List<ILayoutDeConciliacaoDeCartao> ObterTodosLayouts() => _layouts;
-            public List<ILayoutDeConciliacaoDeCartao> ObterLayoutsPorOperadora(string codigo) => _layouts.Where(c => c.OperadoraCodigo == codigo).ToList();
-            public ILayoutDeConciliacaoDeCartao ObterLayoutPorOperadoraECodigo(string codigo, string layout) => ObterLayoutsPorOperadora(codigo).FirstOrDefault(c => c.CodigoDoLayout == layout);
-        }
-
-        private static IConciliacaoCartao LeiaCom(string caminho, ILayoutDeConciliacaoDeCartao layout)
-        {
-            var layouts = new LayoutsDados(layout);
-            var identifica = new ConciliacaoDeCartaoIdentificaLayout(layouts);
-            IConciliacaoCartao conciliacao = new ConciliacaoCartao(new ConciliacaoDeCartaoAquivo(layouts, identifica), new ConciliacaoCartaoWebService(layouts, identifica));
-            conciliacao.PathArquivo = caminho;
-            conciliacao.TipoDeComunicacao = TipoDeComunicacaoGenerico.Arquivo;
-            conciliacao.LeiaRetornoConciliacao();
-            return conciliacao;
-        }
-
         [Fact]
         public void LinxPay_V17e_le_o_lote_aberto_por_L0()
         {
-            var conciliacao = LeiaCom(Path.Combine(Dados, "LinxPayV17e.txt"), new LayoutLinxPayV17E());
+            var conciliacao = Leia(Path.Combine(Dados, "LinxPayV17e.txt"));
 
             Assert.Equal("001.7e", conciliacao.LayoutDeConciliacaoDeCartao);
             var venda = Assert.Single(conciliacao.TransacaoDeCartao);
@@ -207,7 +187,7 @@ namespace MeldeVel.Tests.Conciliacao
         [Fact]
         public void Accesstage_ajuste_administrativo_sem_valor_bruto_e_lido()
         {
-            var conciliacao = LeiaCom(Path.Combine(Dados, "Accesstage003Pagamento.txt"), new LayoutAccesstage003Pagamento());
+            var conciliacao = Leia(Path.Combine(Dados, "Accesstage003Pagamento.txt"));
 
             Assert.Equal("ACC_003P", conciliacao.LayoutDeConciliacaoDeCartao);
             var ajuste = Assert.Single(conciliacao.TransacaoDeCartao);
@@ -219,30 +199,10 @@ namespace MeldeVel.Tests.Conciliacao
 
         #region Safrapay 001.7, Sipag 7.0.4 (payments) and RedeCard EEVC dollar sales
 
-        /// <summary>The installed layouts of these readers, as the domain's service lists them.</summary>
-        private class LayoutsDosLeitores : IServicoDeLayoutDeConciliacaoDeCartao
-        {
-            public List<ILayoutDeConciliacaoDeCartao> ObterTodosLayouts() => new List<ILayoutDeConciliacaoDeCartao>
-                { new RetornoSafrapayV0017().LayoutDeConciliacaoDeCartao, new RetornoSipagPagamentoV704().LayoutDeConciliacaoDeCartao, new RetornoRedeCardEevc().LayoutDeConciliacaoDeCartao };
-            public List<ILayoutDeConciliacaoDeCartao> ObterLayoutsPorOperadora(string codigo) => ObterTodosLayouts().Where(c => c.OperadoraCodigo == codigo).ToList();
-            public ILayoutDeConciliacaoDeCartao ObterLayoutPorOperadoraECodigo(string codigo, string layout) => ObterLayoutsPorOperadora(codigo).FirstOrDefault(c => c.CodigoDoLayout == layout);
-        }
-
-        private static IConciliacaoCartao LeiaComOsLeitores(string caminho)
-        {
-            var layouts = new LayoutsDosLeitores();
-            var identifica = new ConciliacaoDeCartaoIdentificaLayout(layouts);
-            IConciliacaoCartao conciliacao = new ConciliacaoCartao(new ConciliacaoDeCartaoAquivo(layouts, identifica), new ConciliacaoCartaoWebService(layouts, identifica));
-            conciliacao.PathArquivo = caminho;
-            conciliacao.TipoDeComunicacao = TipoDeComunicacaoGenerico.Arquivo;
-            conciliacao.LeiaRetornoConciliacao();
-            return conciliacao;
-        }
-
         [Fact]
         public void Safrapay_V0017_le_venda_com_centavos_e_cancelamento()
         {
-            var conciliacao = LeiaComOsLeitores(Path.Combine(Dados, "SafrapayV0017.txt"));
+            var conciliacao = Leia(Path.Combine(Dados, "SafrapayV0017.txt"));
 
             Assert.Equal("V001.7", conciliacao.LayoutDeConciliacaoDeCartao);
             Assert.Equal(2, conciliacao.TransacaoDeCartao.Count);
@@ -263,7 +223,7 @@ namespace MeldeVel.Tests.Conciliacao
         [Fact]
         public void Sipag_V704_pagamento_le_ajuste_programado()
         {
-            var conciliacao = LeiaComOsLeitores(Path.Combine(Dados, "SipagPagamentoV704.txt"));
+            var conciliacao = Leia(Path.Combine(Dados, "SipagPagamentoV704.txt"));
 
             Assert.Equal("V7.0.4P", conciliacao.LayoutDeConciliacaoDeCartao);
             Assert.Equal("026", conciliacao.Operadora);
@@ -289,7 +249,7 @@ namespace MeldeVel.Tests.Conciliacao
             File.WriteAllLines(caminho, linhas);
             try
             {
-                var dolar = Assert.Single(LeiaComOsLeitores(caminho).TransacaoDeCartao, t => t.TipoDeOperacao == TipoDeOperacao.VendaDolar);
+                var dolar = Assert.Single(Leia(caminho).TransacaoDeCartao, t => t.TipoDeOperacao == TipoDeOperacao.VendaDolar);
                 Assert.Equal(100.00m, dolar.ValorVenda);
                 Assert.Equal(3.00m, dolar.ValorTaxaDeDesconto);
                 Assert.Equal(97.00m, dolar.ValorLiquido);
