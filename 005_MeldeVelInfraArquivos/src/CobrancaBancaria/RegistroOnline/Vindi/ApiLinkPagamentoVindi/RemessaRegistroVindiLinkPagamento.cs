@@ -6,7 +6,6 @@ using RestSharp;
 using SimpleJson;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkPagamentoVindi
@@ -439,7 +438,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkP
 			// A fine is sent only when its instruction code is 1. It is a fixed amount formatted
 			// with "F2" in the invariant culture, so it always uses a decimal point.
 			if (multa?.CodigoInstrucao?.To<int>() == 1)
-				valorDaMulta = multa.Valor.ToString("F2", CultureInfo.InvariantCulture);
+				valorDaMulta = multa.Valor.FormatarValor();
 			else
 				valorDaMulta = string.Empty;
 			if (!string.IsNullOrEmpty(valorDaMulta))
@@ -451,7 +450,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkP
 			var juros = documentoCobranca.Mensagens.FirstOrDefault(x => x.TipoEnum == TipoMensagemEnum.Juros && destinos.Contains(x.DestinoEnum));
 			string valorDoJuros;
 			if (juros?.CodigoInstrucao?.To<int>() == 1)
-				valorDoJuros = juros.Valor.ToString("F2", CultureInfo.InvariantCulture);
+				valorDoJuros = juros.Valor.FormatarValor();
 			else
 				valorDoJuros = string.Empty;
 			if (!string.IsNullOrEmpty(valorDoJuros))
@@ -472,7 +471,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.Vindi.ApiLinkP
 			{
 				var payment_condition_discounts = new JsonObject
 				{
-					{"value", descontoUnico.Valor.ToString("F2", CultureInfo.InvariantCulture)},
+					{"value", descontoUnico.Valor.FormatarValor()},
 					{"value_type", "amount"},
 					{"days_before_due", descontoUnico.DiasAplicar},
 				};
