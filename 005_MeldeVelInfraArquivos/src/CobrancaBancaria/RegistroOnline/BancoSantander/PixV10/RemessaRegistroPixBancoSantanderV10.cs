@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
@@ -510,7 +509,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
 
                     // Amounts are sent with two decimals and a dot separator. With a comma-decimal
                     // culture, 10.5 becomes "10.50".
-                    var valor = new JsonObject { { "original", documentoCobranca.ValorDocumento.ToString("0.00", CultureInfo.InvariantCulture) } };
+                    var valor = new JsonObject { { "original", documentoCobranca.ValorDocumento.FormatarValor() } };
                     objCorpo.Add("valor", valor);
                     return objCorpo;
                 }
@@ -593,7 +592,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
             var abatimento = ObterAbatimento(documentoCobranca);
             var desconto = ObterDesconto(documentoCobranca);
 
-            var valor = new JsonObject { { "original", documentoCobranca.ValorDocumento.ToString("0.00", CultureInfo.InvariantCulture) } };
+            var valor = new JsonObject { { "original", documentoCobranca.ValorDocumento.FormatarValor() } };
             if (multa != null) valor.Add("multa", multa);
             if (juros != null) valor.Add("juros", juros);
             if (abatimento != null) valor.Add("abatimento", abatimento);
@@ -657,7 +656,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
 
             var objAbatimento = new JsonObject {
                 { "modalidade", "1" }, // 1. Valor Fixo; 2. Percentual
-                { "valorPerc", documentoCobranca.ValorAbatimento.ToString("0.00", CultureInfo.InvariantCulture) }
+                { "valorPerc", documentoCobranca.ValorAbatimento.FormatarValor() }
             };
             return objAbatimento;
         }
@@ -676,7 +675,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoSantander
             var descontoDataFixa = new List<JsonObject>();
             descontoDataFixa.Add(new JsonObject {
                 { "data", mensagenFiltradas.Data.ConverteDataParaString("yyyy-MM-dd") },
-                { "valorPerc", mensagenFiltradas.Valor.ToString("0.00", CultureInfo.InvariantCulture) },
+                { "valorPerc", mensagenFiltradas.Valor.FormatarValor() },
             });
             var objDesconto = new JsonObject {
                 { "modalidade", 1 }, // 1. Valor Fixo até a data informada
