@@ -62,7 +62,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoCaixa.Api
             // Output uses the invariant culture, so 1234.5M with two places becomes "1234.50"
             // whatever the current culture is. Zero and negative
             // values always come out as "0.00".
-            return valor > 0.0M ? valor.ToString($"F{casasDecimais}", CultureInfo.InvariantCulture) : 0.0M.ToString("F2", CultureInfo.InvariantCulture);
+            return valor > 0.0M ? valor.FormatarValor(casasDecimais) : 0.0M.FormatarValor();
         }
 
         private XDocument CriarSoapRequest()
