@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using MeldeVel.Infra.Tipos.Extensoes;
 using Newtonsoft.Json;
 
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.PixV10.Retornos
@@ -159,8 +160,7 @@ public class RetornoSucessoBancoDoBrasilPixV10
         {
             get
             {
-                var data = Horario?.Replace("T", " ").Split('.')[0];
-                if (data != null && data.Length > 19) data = data.Substring(0, 19);
+                var data = Horario?.Replace("T", " ").Split('.')[0].MaxLength(19);
 
                 // A null or empty Horario yields DateTime.MinValue, since Convert.ToDateTime(null)
                 // returns the default date.
@@ -198,8 +198,7 @@ public class RetornoSucessoBancoDoBrasilPixV10
         {
             get
             {
-                var data = Solicitacao?.Replace("T", " ").Split('.')[0];
-                if (data != null && data.Length > 19) data = data.Substring(0, 19);
+                var data = Solicitacao?.Replace("T", " ").Split('.')[0].MaxLength(19);
 
                 return !string.IsNullOrEmpty(data) ? DateTime.ParseExact(data, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToDateTime(null);
             }
