@@ -271,7 +271,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOriginal.Cnab400
             // Keeps only the last 8 characters of the symbol-stripped number. For example,
             // "0001234567-8" stripped to "000123456780" gives "23456780". A value shorter than 8
             // characters is kept whole.
-            var nossoNumero = documento.NossoNumero.NoSimbols().Substring(Math.Max(0, totalDeDigitosNossoNumero - tamanhoDoNossoNumero), Math.Min(totalDeDigitosNossoNumero, tamanhoDoNossoNumero));
+            var nossoNumero = documento.NossoNumero.NoSimbols().SubStringSeguro(totalDeDigitosNossoNumero - tamanhoDoNossoNumero, tamanhoDoNossoNumero);
             // On an action "01" remittance, when the bank issues the slip or generates the number,
             // the field is sent as "0" instead of the trimmed number.
             return (documento.BancoEmiteBoleto || documento.BancoGeraNossoNumero) &&
