@@ -128,7 +128,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoInter.Cnab400Garantia
             // "12.345.678-90" becomes "1234567890".
             if (!(documento.BancoEmiteBoleto || documento.BancoGeraNossoNumero) || AcaoRemessaEremissaoDeTitulo != this.ContaCorrenteCobranca.AcaoRemessa)
             {
-                detalheTitulo.NossoNumero = documento.NossoNumero.NoSimbols().Substring(0, Math.Min(10, documento.NossoNumero.NoSimbols().Length));
+                detalheTitulo.NossoNumero = documento.NossoNumero.NoSimbols().MaxLength(10);
             }
 
             // These run after the initializer and only overwrite fields when a matching message
