@@ -467,7 +467,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI
                 ContaDigito = ContaCorrenteCobranca.ContaCedente.DigitoVerificadorDaConta.NoSimbols(),
                 CodigoRemessaRetorno = EnumTipoDeArquivo.Remessa.To<int>(),
                 DataGeracao = DateTime.Today,
-                HoraGeracao = DateTime.Now.ToString("HHmmss", System.Globalization.CultureInfo.InvariantCulture).NoSimbols(),
+                HoraGeracao = DateTime.Now.ToString("HHmmss", System.Globalization.CultureInfo.InvariantCulture),
                 NomeDaEmpresa = ContaCorrenteCobranca.Cedente.Nome.RemoverAcentos().ToUpper(),
                 NomeDoBanco = "BRADESCO",
                 SequencialArquivo = ContaCorrenteCobranca.NumeroRemessa.ToString(),
