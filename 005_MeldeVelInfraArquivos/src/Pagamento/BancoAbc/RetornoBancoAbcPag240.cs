@@ -349,16 +349,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
             var segmentosGps = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240SegmentoNGpsPix)).Cast<BancoAbcPag240SegmentoNGpsPix>();
             var segmentosGareSp = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240SegmentoNGareSpPix)).Cast<BancoAbcPag240SegmentoNGareSpPix>();
             var segmentosZ = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240SegmentoZ)).Cast<BancoAbcPag240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
-            // This is declared once, outside all the loops. Each payment resets it to 0 and
-            // overwrites it only when a lot header matches.
-            EnumFormaDePagamento formaDePagamento = 0;
 
             foreach (BancoAbcPag240SegmentoA segmentoA in segmentosA)
             {
                 // A, J and O segments look up their form of payment in V030 lot headers. The N
                 // segments below look in Pix lot headers instead. The lookup key is the lot code.
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLoteV030)).Cast<BancoAbcPag240HeaderDoLoteV030>().FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
-                formaDePagamento = 0;
+                EnumFormaDePagamento formaDePagamento = 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
@@ -392,7 +389,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
             foreach (BancoAbcPag240SegmentoJ segmentoJ in segmentosJ)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLoteV030)).Cast<BancoAbcPag240HeaderDoLoteV030>().FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote);
-                formaDePagamento = 0;
+                EnumFormaDePagamento formaDePagamento = 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
@@ -420,7 +417,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
             foreach (BancoAbcPag240SegmentoO segmentoO in segmentosO)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLoteV030)).Cast<BancoAbcPag240HeaderDoLoteV030>().FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote);
-                formaDePagamento = 0;
+                EnumFormaDePagamento formaDePagamento = 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
@@ -450,7 +447,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
                // N-segment dates are kept as text and parsed with the "ddMMyyyy" pattern. For
                // example, "05032021" is 5 March 2021.
                var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLotePix)).Cast<BancoAbcPag240HeaderDoLotePix>().FirstOrDefault(x => x.CodigoDoLote == segmentoN2Darf.CodigoDoLote);
-               formaDePagamento = 0;
+               EnumFormaDePagamento formaDePagamento = 0;
                if (headerDoLote != null)
                {
                    formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
@@ -478,7 +475,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
            foreach (var segmentoGps in segmentosGps)
            {
                var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLotePix)).Cast<BancoAbcPag240HeaderDoLotePix>().FirstOrDefault(x => x.CodigoDoLote == segmentoGps.CodigoDoLote);
-               formaDePagamento = 0;
+               EnumFormaDePagamento formaDePagamento = 0;
                if (headerDoLote != null)
                {
                    formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
@@ -505,7 +502,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoAbc
            foreach (var segmentoGareSp in segmentosGareSp)
            {
                var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoAbcPag240HeaderDoLotePix)).Cast<BancoAbcPag240HeaderDoLotePix>().FirstOrDefault(x => x.CodigoDoLote == segmentoGareSp.CodigoDoLote);
-               formaDePagamento = 0;
+               EnumFormaDePagamento formaDePagamento = 0;
                if (headerDoLote != null)
                {
                    formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;

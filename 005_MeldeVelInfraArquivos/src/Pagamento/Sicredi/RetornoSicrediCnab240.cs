@@ -314,10 +314,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
             // at 3 and 6 in the same lote, the A gets the Z at 3.
             var listaSegmentoZDoArquivo = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Sicredi240SegmentoZ)).Cast<Sicredi240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
 
-            // Declared outside all loops. Each detail resets it to the enum default and takes it
-            // from its lote's header when one is found.
-            EnumFormaDePagamento formaDePagamento = default(EnumFormaDePagamento);
-
             foreach (var segmentoA in listaSegmentoA)
             {
                 // Matches the lote header by lote code. If several headers share a code, the first
@@ -327,7 +323,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                     Cast<Sicredi240HeaderDoLoteV042>().
                     FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
 
-                formaDePagamento = default(EnumFormaDePagamento);
+                var formaDePagamento = default(EnumFormaDePagamento);
                 if (headerSegmentoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerSegmentoLote.FormaDePagamento;
@@ -366,7 +362,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                     Cast<Sicredi240HeaderDoLoteV042>().
                     FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote);
 
-                formaDePagamento = default(EnumFormaDePagamento);
+                var formaDePagamento = default(EnumFormaDePagamento);
                 if (headerSegmentoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerSegmentoLote.FormaDePagamento;
@@ -405,7 +401,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                     Cast<Sicredi240HeaderDoLoteV042>().
                     FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote);
 
-                formaDePagamento = default(EnumFormaDePagamento);
+                var formaDePagamento = default(EnumFormaDePagamento);
                 if (headerSegmentoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerSegmentoLote.FormaDePagamento;
@@ -443,7 +439,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Sicredi
                     Cast<Sicredi240HeaderDoLoteV042>().
                     FirstOrDefault(x => x.CodigoDoLote == segmentoN2Darf.CodigoDoLote);
 
-                formaDePagamento = default(EnumFormaDePagamento);
+                var formaDePagamento = default(EnumFormaDePagamento);
                 if (headerSegmentoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerSegmentoLote.FormaDePagamento;

@@ -179,15 +179,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBrb.Cnab240
             // Sorting by sequence number makes FirstOrDefault below pick the nearest following
             // segment Z, not simply the first one in the file.
             var listaDeSegmentosZ = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoBrb240SegmentoZ)).Cast<BancoBrb240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
-            // Each segment A resets the method to the enum default and takes it from its batch
-            // header when one matches.
-            EnumFormaDePagamento formaDePagamento = default(EnumFormaDePagamento);
 
             foreach (var segmentoA in listaDeSegmentoA)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoBrb240HeaderDoLoteV045))
                                                                 .Cast<BancoBrb240HeaderDoLoteV045>().FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
-                formaDePagamento = default(EnumFormaDePagamento);
+                var formaDePagamento = default(EnumFormaDePagamento);
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento)headerDoLote.FormaDePagamento;

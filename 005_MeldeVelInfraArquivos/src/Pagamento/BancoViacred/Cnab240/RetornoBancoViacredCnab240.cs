@@ -160,9 +160,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240
         {
             var detalhesj = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoViacred240SegmentoJ)).Cast<BancoViacred240SegmentoJ>();
             var respostasDosBoletos = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(BancoViacred240SegmentoJ99)).Cast<BancoViacred240SegmentoJ99>();
-            // Declared outside the loop. Each J resets it to 0 and overwrites it only when its
-            // batch header is found.
-            CNAB240.EnumFormaDePagamento formaDePagamento = 0;
 
             foreach (var segmentoJ in detalhesj)
             {
@@ -172,7 +169,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoViacred.Cnab240
                     .Where(x => x.CodigoDoLote == segmentoJ.CodigoDoLote)
                     .FirstOrDefault();
 
-                formaDePagamento = 0;
+                CNAB240.EnumFormaDePagamento formaDePagamento = 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (CNAB240.EnumFormaDePagamento)headerDoLote.FormaDePagamento.To<int>();

@@ -248,15 +248,11 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
             // gets the Z at 3.
             var segmentosZ = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Daycoval240SegmentoZ)).Cast<Daycoval240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
 
-            // The method is shared by all four loops. Each record resets it to 0 and takes it
-            // from its batch header when one matches.
-            var formaDePagamento = (EnumFormaDePagamento) 0;
-
             foreach (var segmentoA in pagamentosA)
             {
                 // The batch header is matched by batch number only.
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Daycoval240HeaderDoLoteV010)).Cast<Daycoval240HeaderDoLoteV010>().FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
-                formaDePagamento = 0;
+                var formaDePagamento = (EnumFormaDePagamento) 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
@@ -296,7 +292,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
             foreach (var segmentoJ in pagamentosJ)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Daycoval240HeaderDoLoteV010)).Cast<Daycoval240HeaderDoLoteV010>().FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote);
-                formaDePagamento = 0;
+                var formaDePagamento = (EnumFormaDePagamento) 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
@@ -336,7 +332,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
             foreach (var segmentoO in pagamentosO)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Daycoval240HeaderDoLoteV010)).Cast<Daycoval240HeaderDoLoteV010>().FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote);
-                formaDePagamento = 0;
+                var formaDePagamento = (EnumFormaDePagamento) 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;
@@ -376,7 +372,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Daycoval.Cnab240
             foreach (var segmentoN in pagamentosN2)
             {
                 var headerDoLote = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Daycoval240HeaderDoLoteV010)).Cast<Daycoval240HeaderDoLoteV010>().FirstOrDefault(x => x.CodigoDoLote == segmentoN.CodigoDoLote);
-                formaDePagamento = 0;
+                var formaDePagamento = (EnumFormaDePagamento) 0;
                 if (headerDoLote != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLote.FormaDePagamento;

@@ -216,16 +216,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
             var listaSegmentoJ = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Ixmevik240SegmentoJ)).Cast<Ixmevik240SegmentoJ>();
             var listaSegmentoO = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Ixmevik240SegmentoO)).Cast<Ixmevik240SegmentoO>();
 
-            // This value is shared by all three loops. Each segment resets it to 0 and takes it
-            // from its lot header when one matches.
-            EnumFormaDePagamento formaDePagamento = 0;
-
             foreach (Ixmevik240SegmentoA segmentoA in listaSegmentoA)
             {
                 // The lot header is matched by lot code, so a segment is tied to its own lot even
                 // when several lots share a file.
                 Ixmevik240HeaderDoLote headerDoLoteCorrente = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Ixmevik240HeaderDoLote)).Cast<Ixmevik240HeaderDoLote>().FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
-                formaDePagamento = 0;
+                EnumFormaDePagamento formaDePagamento = 0;
                 if (headerDoLoteCorrente != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLoteCorrente.FormaDePagamento;
@@ -258,7 +254,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
             foreach (Ixmevik240SegmentoJ segmentoJ in listaSegmentoJ)
             {
                 Ixmevik240HeaderDoLote headerDoLoteCorrente = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Ixmevik240HeaderDoLote)).Cast<Ixmevik240HeaderDoLote>().FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote);
-                formaDePagamento = 0;
+                EnumFormaDePagamento formaDePagamento = 0;
                 if (headerDoLoteCorrente != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento) headerDoLoteCorrente.FormaDePagamento;
@@ -285,7 +281,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Ixmevik.Cnab240
             foreach (Ixmevik240SegmentoO segmentoO in listaSegmentoO)
             {
                 Ixmevik240HeaderDoLote headerDoLoteCorrente = listaDeRegistrosDoArquivoDeRetorno.Where(c => c.GetType() == typeof(Ixmevik240HeaderDoLote)).Cast<Ixmevik240HeaderDoLote>().FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote);
-                formaDePagamento = 0;
+                EnumFormaDePagamento formaDePagamento = 0;
                 if (headerDoLoteCorrente != null)
                 {
                     formaDePagamento = (EnumFormaDePagamento)headerDoLoteCorrente.FormaDePagamento;

@@ -233,8 +233,6 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 				.Cast<Safra240SegmentoZ>().OrderBy(x => x.NumeroSequencialDoRegistro).ToList();
 
 
-			EnumFormaDePagamento formaDePagamento = 0;
-
 			#region segmentos A
 			foreach (var segmentoA in registrosSegmentoA)
 			{
@@ -248,7 +246,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 					.Cast<Safra240HeaderDoLoteV020>()
 					.FirstOrDefault(x => x.CodigoDoLote == segmentoA.CodigoDoLote);
 
-				formaDePagamento = 0;
+				EnumFormaDePagamento formaDePagamento = 0;
 				if (headersLote045 != null) formaDePagamento = (EnumFormaDePagamento)headersLote045.FormaDePagamento;
 				if (headersLote020 != null) formaDePagamento = (EnumFormaDePagamento)headersLote020.FormaDePagamento;
 
@@ -290,7 +288,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 					.Cast<Safra240HeaderDoLoteV020>()
 					.FirstOrDefault(x => x.CodigoDoLote == segmentoJ.CodigoDoLote);
 
-				formaDePagamento = 0;
+				EnumFormaDePagamento formaDePagamento = 0;
 				if (headersLote040 != null) formaDePagamento = (EnumFormaDePagamento)headersLote040.FormaDePagamento;
 				if (headersLote020 != null) formaDePagamento = (EnumFormaDePagamento)headersLote020.FormaDePagamento;
 
@@ -328,7 +326,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 					.Cast<Lote3.Safra240HeaderDoLoteV012>()
 					.FirstOrDefault(x => x.CodigoDoLote == segmentoO.CodigoDoLote);
 
-				formaDePagamento = 0;
+				EnumFormaDePagamento formaDePagamento = 0;
 				if (headersLote012 != null) formaDePagamento = (EnumFormaDePagamento)headersLote012.FormaDePagamento;
 
 				var segmentoZ = registrosSegmentoZ.Where(x => x.CodigoDoLote == segmentoO.CodigoDoLote)
@@ -364,7 +362,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab240
 					.Cast<Lote3.Safra240HeaderDoLoteV012>()
 					.FirstOrDefault(x => x.CodigoDoLote == segmentoN2.CodigoDoLote);
 
-				formaDePagamento = 0;
+				EnumFormaDePagamento formaDePagamento = 0;
 				if (headersLote012 != null) formaDePagamento = (EnumFormaDePagamento)headersLote012.FormaDePagamento;
 
 				var segmentoZ = registrosSegmentoZ.Where(x => x.CodigoDoLote == segmentoN2.CodigoDoLote)
