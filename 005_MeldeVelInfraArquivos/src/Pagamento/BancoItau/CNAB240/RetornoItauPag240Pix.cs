@@ -421,13 +421,13 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoItau.CNAB240
                 .Where(c => c.GetType() == typeof(ItauPag240PixGps))
                 .Cast<ItauPag240PixGps>();
 
-            // This is materialised now, sorted by the record's position in the file. The elements
+            // This is materialised now, in the records' file order. The elements
             // are the same objects, so the Sequencia values assigned just below are still seen
             // through this list.
             var listaPagamentosSegmentoZ = listaDeRegistrosDoArquivoDeRetorno
                 .Where(c => c.GetType() == typeof(Registros.ItauPag240PixSegmentoZ))
                 .Cast<Registros.ItauPag240PixSegmentoZ>()
-                .OrderBy(x => Array.IndexOf(listaDeRegistrosDoArquivoDeRetorno, x)).ToList()
+                .ToList()
                 ;
 
             // This must run before any Z lookup. Without it every Sequencia is unset and the range
