@@ -47,6 +47,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Braspag {
       foreach (var transaction in conciliadorV2.ConciliatedTransactions) {
 
         foreach (var evento in transaction.AccountingEvents) {
+          var tipoDeOperacao = ObterTipoDeOperacao(evento.Category, transaction.AcquirerData.CardTypeId);
           // Drops an event when a transaction with the same NSU, installment, acquirer and
           // operation type is already in the list. Only the first event per installment and
           // operation type is kept, so a payment after its capture is still added.
@@ -54,7 +55,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Braspag {
             t.NumeroDocNsu == transaction.AcquirerData.Nsu.ToString()
             && t.NumeroDaParacelaRv == evento.TransactionInstallment.ToString("00")
             && t.Operadora == conciliadorV2.AcquirerId.ToString()
-            && t.TipoDeOperacao == ObterTipoDeOperacao(evento.Category, transaction.AcquirerData.CardTypeId))) {
+            && t.TipoDeOperacao == tipoDeOperacao)) {
             continue;
           }
 
@@ -65,7 +66,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Braspag {
             AgenciaCredito = evento.Agency.ToString(),
             ContaCredito = evento.Account,
             BancoCredito = evento.Bank.ToString(),
-            TipoDeOperacao = ObterTipoDeOperacao(evento.Category, transaction.AcquirerData.CardTypeId),
+            TipoDeOperacao = tipoDeOperacao,
             Operadora = conciliadorV2.AcquirerId.ToString(),
             DataTransacaoCv = transaction.AcquirerData.SaleDate,
             StatusTransacao = evento.Type != EventType.Realized ? 0.ToString("00") : 1.ToString("00"),
