@@ -188,10 +188,9 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
                 {
                     var filiaisDoUsuario = _filiaisUsuario.Select(c => c.FilialCodigo).ToList();
 
-                    if (filiaisDoContrato.Any())
-                        filiaisDoContrato =
-                            filiaisDoContrato
-                            .Where(x => filiaisDoUsuario.Contains(x)).Distinct().ToList();
+                    filiaisDoContrato =
+                        filiaisDoContrato
+                        .Where(x => filiaisDoUsuario.Contains(x)).Distinct().ToList();
                     if (!filiaisDoContrato.Any())
                         filiaisDoContrato = filiaisDoUsuario.Distinct().ToList();
                 }
