@@ -537,11 +537,8 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 				// already holds the search result when the next step reads it.
 				formBarraDeProgresso.ShowDialog(this);
 
-				BackgroundWorker worker2 = new BackgroundWorker();
 				int tamanhoMaximo2 = listaDeDda.Count();
-				worker2.WorkerReportsProgress = true;
 				List<Dda> listaVinculadosAutomaticamente = new();
-				FormBarraDeProgresso formBarraDeProgresso2 = new(worker2, tamanhoMaximo2);
 
 				// Repeats the automatic link until a pass links nothing or no open DDA is left.
 				// Each pass searches the open documents again and drops the ones linked in that
@@ -551,9 +548,9 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 					listaVinculadosAutomaticamente.Clear();
 
 					// Each pass gets its own worker and bar, so only one handler runs per pass.
-					worker2 = new BackgroundWorker();
+					var worker2 = new BackgroundWorker();
 					worker2.WorkerReportsProgress = true;
-					formBarraDeProgresso2 = new(worker2, tamanhoMaximo2);
+					FormBarraDeProgresso formBarraDeProgresso2 = new(worker2, tamanhoMaximo2);
 
 					worker2.DoWork += (workSender, workEvent) =>
 					{
