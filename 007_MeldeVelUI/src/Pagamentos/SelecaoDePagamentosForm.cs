@@ -775,40 +775,33 @@ namespace MeldeVel.UI.Pagamentos
 
         private void PreencherTransacoesSelecionadas()
         {
-            try
-            {
-                var transacoesSelecionadas = gridViewDePagamentoSelecao
-                                                .GetSelectedRows()
-                                                .Select(rowHandle => gridViewDePagamentoSelecao.GetRow(rowHandle) as PagamentoSelecao)
-                                                .Where(c => c != null)
-                                                .ToList();
-                
-                // The kind of transfer is read from the prefix of NrTransferencia: "TEC" rows go
-                // to transfers between accounts and "TPC" rows go to transfers to suppliers. A row
-                // with any other prefix, or with no number, is not treated as a transfer.
-                var pagamentoselecaoTransferenciaEntreContas = transacoesSelecionadas
-                                                .Where(x => !string.IsNullOrEmpty(x.NrTransferencia) && x.NrTransferencia.StartsWith("TEC"))
-                                                .ToList();
+            var transacoesSelecionadas = gridViewDePagamentoSelecao
+                                            .GetSelectedRows()
+                                            .Select(rowHandle => gridViewDePagamentoSelecao.GetRow(rowHandle) as PagamentoSelecao)
+                                            .Where(c => c != null)
+                                            .ToList();
+            
+            // The kind of transfer is read from the prefix of NrTransferencia: "TEC" rows go
+            // to transfers between accounts and "TPC" rows go to transfers to suppliers. A row
+            // with any other prefix, or with no number, is not treated as a transfer.
+            var pagamentoselecaoTransferenciaEntreContas = transacoesSelecionadas
+                                            .Where(x => !string.IsNullOrEmpty(x.NrTransferencia) && x.NrTransferencia.StartsWith("TEC"))
+                                            .ToList();
 
-                var pagamentoselecaoTransferenciaParaClientes = transacoesSelecionadas
-                                                .Where(x => !string.IsNullOrEmpty(x.NrTransferencia) && x.NrTransferencia.StartsWith("TPC"))
-                                                .ToList();
+            var pagamentoselecaoTransferenciaParaClientes = transacoesSelecionadas
+                                            .Where(x => !string.IsNullOrEmpty(x.NrTransferencia) && x.NrTransferencia.StartsWith("TPC"))
+                                            .ToList();
 
-                // The three public lists are replaced as a whole on each confirmation and are read
-                // by the caller once the dialog closes with OK.
-                TransferenciasEntreContas = _servicoDePagamento.ConvertPagamentoSelecaoEmTransferenciaEntreContas(pagamentoselecaoTransferenciaEntreContas).ToList();
-                TransferenciasParaClientes = _servicoDePagamento.ConvertPagamentoSelecaoEmTransferenciaParaClientes(pagamentoselecaoTransferenciaParaClientes);
+            // The three public lists are replaced as a whole on each confirmation and are read
+            // by the caller once the dialog closes with OK.
+            TransferenciasEntreContas = _servicoDePagamento.ConvertPagamentoSelecaoEmTransferenciaEntreContas(pagamentoselecaoTransferenciaEntreContas).ToList();
+            TransferenciasParaClientes = _servicoDePagamento.ConvertPagamentoSelecaoEmTransferenciaParaClientes(pagamentoselecaoTransferenciaParaClientes);
 
-                // Boletos are picked by a positive ChaveDoBoleto, not by prefix, so one row could
-                // in principle feed both a transfer list and the boleto list if it carried both
-                // values.
-                var pagaamentoSelecaoBoleto = transacoesSelecionadas.Where(x => x.ChaveDoBoleto > 0).ToList();
-                Boletos = _servicoDePagamento.ConvertPagamentoSelecaoEmBoleto(pagaamentoSelecaoBoleto).ToList();
-           }
-            catch (Exception)
-            {
-                throw;
-            }
+            // Boletos are picked by a positive ChaveDoBoleto, not by prefix, so one row could
+            // in principle feed both a transfer list and the boleto list if it carried both
+            // values.
+            var pagaamentoSelecaoBoleto = transacoesSelecionadas.Where(x => x.ChaveDoBoleto > 0).ToList();
+            Boletos = _servicoDePagamento.ConvertPagamentoSelecaoEmBoleto(pagaamentoSelecaoBoleto).ToList();
         }
 
         private void SomarTotalizador()

@@ -99,29 +99,22 @@ namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
         /// </summary>
         void Save()
         {
-            try
-            {
-                // The record takes the screen values before the mode check, so even in view mode
-                // the in-memory object changes.
-                PreencherClasse();
+            // The record takes the screen values before the mode check, so even in view mode
+            // the in-memory object changes.
+            PreencherClasse();
 
-                switch (FormMode)
-                {
-                    case BoFormMode.fm_ADD_MODE:
-                        // The repository takes a list, so the single record is wrapped in a
-                        // one-item list.
-                        _todasAsBoletoDeCobrancaSituacao.Incluir(new EditableList<BoletoDeCobrancaSituacao>() { _situacaoBoletoCobranca });
-                        break;
-                    case BoFormMode.fm_UPDATE_MODE:
-                        _todasAsBoletoDeCobrancaSituacao.Atualizar(new EditableList<BoletoDeCobrancaSituacao>() { _situacaoBoletoCobranca });
-                        break;
-                    case BoFormMode.fm_VIEW_MODE:
-                        break;
-                }
-            }
-            catch (Exception)
+            switch (FormMode)
             {
-                throw;
+                case BoFormMode.fm_ADD_MODE:
+                    // The repository takes a list, so the single record is wrapped in a
+                    // one-item list.
+                    _todasAsBoletoDeCobrancaSituacao.Incluir(new EditableList<BoletoDeCobrancaSituacao>() { _situacaoBoletoCobranca });
+                    break;
+                case BoFormMode.fm_UPDATE_MODE:
+                    _todasAsBoletoDeCobrancaSituacao.Atualizar(new EditableList<BoletoDeCobrancaSituacao>() { _situacaoBoletoCobranca });
+                    break;
+                case BoFormMode.fm_VIEW_MODE:
+                    break;
             }
         }
 
