@@ -16,6 +16,12 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
     public class Retorno05RalnodexPagamentosSemCvV15 : BaseLeitorDeArquivosConciliacaoDeCartao
     {
         private const string Versao015 = "015";
+
+        /// <summary>
+        /// Only schedule lines with these launch types become adjustment transactions; any other
+        /// type is left to the per-line step.
+        /// </summary>
+        private static readonly List<string> TiposDeTransacaoDeAjuste = new List<string> { "04", "05", "06", "11", "13", "40"};
         
         public Retorno05RalnodexPagamentosSemCvV15()
         {
@@ -146,10 +152,6 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
 
         private void ObterTransacao1AjusteADebitoAluguelEquipamento(object[] listaDeRegistrosDoArquivoDeRetorno)
         {
-            // Only schedule lines with these launch types become adjustment transactions; any
-            // other type is left to the per-line step that follows.
-            var tiposDeTransacao = new List<string> { "04", "05", "06", "11", "13", "40"};
-            
             var todasAsTransacoesAgenda =
                 listaDeRegistrosDoArquivoDeRetorno
                     .Where(x => x.GetType() == typeof(Registro1DetalheUrAgendaV15))
@@ -157,7 +159,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
             
             var transacoesAgendaACSerConsiderada =
                 todasAsTransacoesAgenda
-                    .Where(x => tiposDeTransacao.Contains(x.TipoLancamento)).ToList();
+                    .Where(x => TiposDeTransacaoDeAjuste.Contains(x.TipoLancamento)).ToList();
 
             foreach (var transacao in transacoesAgendaACSerConsiderada)
             {
@@ -199,7 +201,7 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Ralnodex.V15._
                 listaDeRegistrosDoArquivoDeRetorno
                     .Where(x => x.GetType() == typeof(Registro1DetalheUrAgendaV15))
                     .Cast<Registro1DetalheUrAgendaV15>()
-                    .Where(x => !new List<string> { "04", "05", "06", "11", "13", "40" }.Contains(x.TipoLancamento))
+                    .Where(x => !TiposDeTransacaoDeAjuste.Contains(x.TipoLancamento))
                     .ToList();
 
             foreach (var transacao in todasAsTransacoesAgenda)
