@@ -163,17 +163,10 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo
             // All lines share one "default" transaction, so they are saved together.
             using (var trans = TransManager.GetTrans("default", true))
             {
-                try
-                {
-                    T obj = CreateObject<T>();
-                    obj.SaveLines(pIList);
+                T obj = CreateObject<T>();
+                obj.SaveLines(pIList);
 
-                    trans.Complete();
-                }
-                catch
-                {
-                    throw;
-                }
+                trans.Complete();
             }
         }
 

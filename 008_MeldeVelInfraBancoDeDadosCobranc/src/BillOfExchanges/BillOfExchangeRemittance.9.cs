@@ -277,46 +277,39 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 		{
 			using (var trans = TransManager.GetTrans("default", true))
 			{
-				try
+				var boes = pRemittance.GetBOEs(pRemittance.ID);
+
+				// Cancelling is all or nothing. A single slip in any other status aborts it
+				// before anything is changed.
+				if (boes.Exists(p => p.Status != BoeStatusEnum.Remittance))
+					throw new Exception("Existem boletos com status diferente de remessa. Essa remessa não pode ser cancelada");
+
+				pRemittance.Status = RemittanceStatusType.Open;
+
+				foreach (var boe in boes)
 				{
-					var boes = pRemittance.GetBOEs(pRemittance.ID);
+					// Single throws if the remittance does not hold exactly one entry for this
+					// slip.
+					var rbillOfExchange = pRemittance.Boes.Single(p => p.BillOfExchangeID == boe.ID);
 
-					// Cancelling is all or nothing. A single slip in any other status aborts it
-					// before anything is changed.
-					if (boes.Exists(p => p.Status != BoeStatusEnum.Remittance))
-						throw new Exception("Existem boletos com status diferente de remessa. Essa remessa não pode ser cancelada");
+					// The slip gets back the status stored on its remittance entry.
+					boe.Status = rbillOfExchange.CancelBoeStatus;
 
-					pRemittance.Status = RemittanceStatusType.Open;
+					// A stored due date of MinValue means none was recorded, so the slip's
+					// current due date is kept.
+					if (rbillOfExchange.BoeDueDate != DateTime.MinValue)
+						boe.DueDate = rbillOfExchange.BoeDueDate;
 
-					foreach (var boe in boes)
-					{
-						// Single throws if the remittance does not hold exactly one entry for this
-						// slip.
-						var rbillOfExchange = pRemittance.Boes.Single(p => p.BillOfExchangeID == boe.ID);
-
-						// The slip gets back the status stored on its remittance entry.
-						boe.Status = rbillOfExchange.CancelBoeStatus;
-
-						// A stored due date of MinValue means none was recorded, so the slip's
-						// current due date is kept.
-						if (rbillOfExchange.BoeDueDate != DateTime.MinValue)
-							boe.DueDate = rbillOfExchange.BoeDueDate;
-
-						boe.StateRecord = eState.Add;
-					}
-
-					var billOfExchange = DbMeldeVel.CreateObject<BillOfExchange>();
-					billOfExchange.SaveLines(boes);
-
-					pRemittance.Update();
-
-					trans.Complete();
-					return true;
+					boe.StateRecord = eState.Add;
 				}
-				catch (Exception)
-				{
-					throw;
-				}
+
+				var billOfExchange = DbMeldeVel.CreateObject<BillOfExchange>();
+				billOfExchange.SaveLines(boes);
+
+				pRemittance.Update();
+
+				trans.Complete();
+				return true;
 			}
 		}
 

@@ -848,20 +848,13 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.ReturnsOfBank
         {
             using (TransManager oT = TransManager.GetTrans())
             {
-                try
-                {
-                    var toUpdate = DbMeldeVel.CreateObject<ReturnBankOcurrence>();
+                var toUpdate = DbMeldeVel.CreateObject<ReturnBankOcurrence>();
 
-                    pOccr.ForEach(p => p.Manual = true);
-                    pOccr.SetState(eState.Modified);
-                    toUpdate.SaveLines(pOccr);
+                pOccr.ForEach(p => p.Manual = true);
+                pOccr.SetState(eState.Modified);
+                toUpdate.SaveLines(pOccr);
 
-                    oT.Complete();
-                }
-                catch
-                {
-                    throw;
-                }
+                oT.Complete();
             }
         }
 
