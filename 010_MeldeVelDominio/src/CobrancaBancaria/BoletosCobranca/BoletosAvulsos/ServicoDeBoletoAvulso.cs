@@ -131,14 +131,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.BoletosAvulsos
                 filtros.Add(_filtraBoletoAvulsoPorCodigoParceiro);
             }
 
-            // DateTime.MinValue means "no bound". Either end may be given alone. Both bounds are
-            // reset first, and only the bounds that were given are assigned.
+            // DateTime.MinValue means "no bound". Either end may be given alone; a bound not given
+            // is cleared.
             if (filtroBoletoAvulso.DataBoletoDe != DateTime.MinValue || filtroBoletoAvulso.DataBoletoAte != DateTime.MinValue)
             {
-                _filtraBoletoAvulsoPorDataBoleto.DataDeInicio = default;
-                _filtraBoletoAvulsoPorDataBoleto.DataDeTermino = default;
-                if (filtroBoletoAvulso.DataBoletoDe != DateTime.MinValue) _filtraBoletoAvulsoPorDataBoleto.DataDeInicio = filtroBoletoAvulso.DataBoletoDe;
-                if (filtroBoletoAvulso.DataBoletoAte != DateTime.MinValue) _filtraBoletoAvulsoPorDataBoleto.DataDeTermino = filtroBoletoAvulso.DataBoletoAte;
+                _filtraBoletoAvulsoPorDataBoleto.DataDeInicio = filtroBoletoAvulso.DataBoletoDe != DateTime.MinValue ? filtroBoletoAvulso.DataBoletoDe : null;
+                _filtraBoletoAvulsoPorDataBoleto.DataDeTermino = filtroBoletoAvulso.DataBoletoAte != DateTime.MinValue ? filtroBoletoAvulso.DataBoletoAte : null;
                 filtros.Add(_filtraBoletoAvulsoPorDataBoleto);
             }
 
