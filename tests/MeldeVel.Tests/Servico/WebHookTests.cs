@@ -73,7 +73,7 @@ namespace MeldeVel.Tests.Servico
         [Fact]
         public void Os_pix_das_mensagens_nao_lidas_liquidam_seus_boletos_e_as_mensagens_ficam_lidas()
         {
-            var pasta = Path.Combine(Path.GetTempPath(), "meldevel-webhook-" + Guid.NewGuid().ToString("N"));
+            var pasta = EmpresaDosServicos.Pasta("webhook");
             var mensagens = MensagemNoRelay(pasta, "wh-itau-1", MensagemPix);
             var conexao = EmpresaComWebHook("SBOWEBHOOK", "341_PIX_V1.0", "wh-itau-1", "TXIDPIX000");
 
@@ -87,7 +87,7 @@ namespace MeldeVel.Tests.Servico
         [Fact]
         public void Uma_mensagem_ilegivel_deixa_as_outras_nao_lidas_e_o_pix_liquida_na_leitura_seguinte()
         {
-            var pasta = Path.Combine(Path.GetTempPath(), "meldevel-webhook-" + Guid.NewGuid().ToString("N"));
+            var pasta = EmpresaDosServicos.Pasta("webhook");
             var mensagens = MensagemNoRelay(pasta, "wh-itau-1", MensagemPix);
             // A second message the relay lists after the first, with no pix list.
             File.WriteAllText(Path.Combine(mensagens, "msg-2.json"), "{}");
@@ -113,7 +113,7 @@ namespace MeldeVel.Tests.Servico
         [Fact]
         public void O_boleto_fitbank_pago_com_centavos_e_liquidado_e_a_mensagem_fica_lida()
         {
-            var pasta = Path.Combine(Path.GetTempPath(), "meldevel-webhook-" + Guid.NewGuid().ToString("N"));
+            var pasta = EmpresaDosServicos.Pasta("webhook");
             var mensagens = MensagemNoRelay(pasta, "wh-fitbank-1",
                 "{\"DocumentNumber\":\"FB0001\",\"Status\":\"Paid\",\"TotalValue\":150.50,\"PaidValue\":\"150.50\",\"InterestValue\":0,\"FineInterest\":0," +
                 "\"DiscountValue\":0,\"CreditDate\":\"2026-12-14T10:00:00\",\"OccurrenceDate\":\"2026-12-14T10:00:00\",\"DueDate\":\"15122026\",\"Products\":[{\"Reference\":\"Pedido 1\"}]}");
