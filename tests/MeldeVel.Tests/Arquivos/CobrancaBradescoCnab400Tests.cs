@@ -59,10 +59,8 @@ namespace MeldeVel.Tests.Arquivos
             var conta = CnabTeste.Conta("237_Cnab400", "237", "1234-5", "0012345", "6", "9");
             var documento = CnabTeste.Documento();
             conta.DocumentosCobranca.Add(documento);
-            var arquivo = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
 
-            conta.GeraArquivoDeRemessa(arquivo);
-            File.Delete(arquivo);
+            CnabTeste.Remessa(conta);
 
             // Wallet "9" stands in the free field as "09", as in the remittance above.
             Assert.Equal("23797100900000150001234090000000012300123450", documento.CodigoDeBarras);
