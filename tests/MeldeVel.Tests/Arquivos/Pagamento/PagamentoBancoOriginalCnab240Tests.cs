@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Pagamento;
@@ -30,11 +29,8 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             };
             conta.ListaDePagamentos.Add(Credito("PAG001", 100.00m));
             conta.ListaDePagamentos.Add(Credito("PAG002", 250.50m));
-            var caminho = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
 
-            conta.GereArquivoDeRemessaParaPagamento(caminho);
-            var linhas = File.ReadAllLines(caminho);
-            File.Delete(caminho);
+            var linhas = RemessaDePagamentoTests.Remessa(conta);
 
             var detalhes = linhas.Where(l => CnabTeste.Colunas(l, 8, 8) == "3").ToArray();
             Assert.Equal(new[] { "A", "B", "A", "B" }, detalhes.Select(l => CnabTeste.Colunas(l, 14, 14)).ToArray());

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Pagamento;
@@ -41,11 +40,8 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                 ValorDoPagamento = 100.00m,
                 FinalidadeDocTedTransferenciaPorBanco = "10"
             });
-            var caminho = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
 
-            conta.GereArquivoDeRemessaParaPagamento(caminho);
-            var linhas = File.ReadAllLines(caminho);
-            File.Delete(caminho);
+            var linhas = RemessaDePagamentoTests.Remessa(conta);
 
             var segmentoA = Assert.Single(linhas, l => CnabTeste.Colunas(l, 8, 8) == "3" && CnabTeste.Colunas(l, 14, 14) == "A");
             Assert.Equal("00010", CnabTeste.Colunas(segmentoA, 220, 224));

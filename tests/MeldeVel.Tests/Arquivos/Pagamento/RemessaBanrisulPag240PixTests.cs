@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Pagamento;
@@ -49,11 +48,8 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                 ValorDoDocumento = 123.45m,
                 SeuNumero = "GPS000123"
             });
-            var caminho = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
 
-            conta.GereArquivoDeRemessaParaPagamento(caminho);
-            var linhas = File.ReadAllLines(caminho);
-            File.Delete(caminho);
+            var linhas = RemessaDePagamentoTests.Remessa(conta);
 
             var detalhe = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3');
             Assert.Equal("O", CnabTeste.Colunas(detalhe, 14, 14));

@@ -35,7 +35,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             Cidade = "SAO PAULO", Cep = "01001-000", Uf = "SP"
         };
 
-        private static string[] Remessa(ContaCorrente conta)
+        internal static string[] Remessa(ContaCorrente conta)
         {
             var caminho = Path.Combine(Path.GetTempPath(), "pag_" + Guid.NewGuid().ToString("N") + ".txt");
             conta.GereArquivoDeRemessaParaPagamento(caminho);

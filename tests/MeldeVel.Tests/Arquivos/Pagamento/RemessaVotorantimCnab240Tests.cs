@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.Pagamento;
@@ -49,11 +48,8 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                 SeuNumero = "PAG000123",
                 NossoNumero = ""
             });
-            var caminho = Path.Combine(Path.GetTempPath(), "rem_" + Guid.NewGuid().ToString("N") + ".txt");
 
-            conta.GereArquivoDeRemessaParaPagamento(caminho);
-            var linhas = File.ReadAllLines(caminho);
-            File.Delete(caminho);
+            var linhas = RemessaDePagamentoTests.Remessa(conta);
 
             var segmentoA = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'A');
             var segmentoB = Assert.Single(linhas, l => l.Length > 13 && l[7] == '3' && l[13] == 'B');
