@@ -14,7 +14,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
     /// </summary>
     public class RemessaDePagamentoTests
     {
-        private static ContaCorrente Conta(string layout, string banco)
+        internal static ContaCorrente Conta(string layout, string banco)
         {
             return new ContaCorrente
             {
@@ -28,7 +28,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             };
         }
 
-        private static EntidadeBancaria Favorecido() => new EntidadeBancaria
+        internal static EntidadeBancaria Favorecido() => new EntidadeBancaria
         {
             Nome = "FORNECEDOR EXEMPLO LTDA", CnpjCpf = "33.444.555/0001-99", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj,
             Endereco = "RUA B", NumeroDoEndereco = "10", ComplementoDoEndereco = "SALA 1", BairroDoFavorecido = "CENTRO",

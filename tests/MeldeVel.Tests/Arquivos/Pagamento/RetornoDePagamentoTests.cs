@@ -147,13 +147,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         [Fact]
         public void Caixa_CNAB240_le_o_segmento_A_que_vem_sem_segmento_B()
         {
-            var remessa = new ContaCorrente
-            {
-                LayoutDePagamento = "104_CNAB240", CodigoDoBanco = "104", NumeroDoConvenio = "12345", NumeroDaRemessa = 3,
-                DataEHoraDaRemessa = new DateTime(2025, 3, 5, 10, 30, 0),
-                Sacado = new EntidadeBancaria { Nome = "EMPRESA TESTE LTDA", CnpjCpf = "11.222.333/0001-81", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj },
-                NumeroDaConta = new IdentificacaoDaContaCorrente { CodigoDoBanco = "104", NumeroDaAgencia = "1234", NumeroDaConta = "56789", DigitoVerificadorDaConta = "0" }
-            };
+            var remessa = RemessaDePagamentoTests.Conta("104_CNAB240", "104");
             foreach (var (seuNumero, valor) in new[] { ("PAG0001", 100.00m), ("PAG0002", 200.00m) })
                 remessa.ListaDePagamentos.Add(new TransacaoDePagamento
                 {
@@ -161,8 +155,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                     TipoDePagamento = EnumTipoDePagamentoGenerico.Fornecedores,
                     TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
                     CodigoDeInstrucaoDeMovimento = EnumCodigosDoMovimentoGenerico.InclusaoDePagamento,
-                    Cedente = new EntidadeBancaria { Nome = "FORNECEDOR EXEMPLO LTDA", CnpjCpf = "33.444.555/0001-99", TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj,
-                        Endereco = "RUA B", NumeroDoEndereco = "10", ComplementoDoEndereco = "SALA 1", BairroDoFavorecido = "CENTRO", Cidade = "SAO PAULO", Cep = "01001-000", Uf = "SP" },
+                    Cedente = RemessaDePagamentoTests.Favorecido(),
                     ContaFavorecido = new IdentificacaoDaContaCorrente { CodigoDoBanco = "104", NumeroDaAgencia = "4321", NumeroDaConta = "98765", DigitoVerificadorDaConta = "2" },
                     SeuNumero = seuNumero,
                     DataDeVencimento = new DateTime(2025, 3, 10),
