@@ -46,6 +46,21 @@ namespace MeldeVel.Tests.Conciliacao
             return conciliacao;
         }
 
+        /// <summary>Reads the given lines through a temporary file.</summary>
+        private static IConciliacaoCartao Leia(IEnumerable<string> linhas)
+        {
+            var caminho = Path.Combine(Path.GetTempPath(), "extrato-cartao-" + Guid.NewGuid() + ".txt");
+            File.WriteAllLines(caminho, linhas);
+            try
+            {
+                return Leia(caminho);
+            }
+            finally
+            {
+                File.Delete(caminho);
+            }
+        }
+
         [Fact]
         public void RedeCard_EEVC_le_venda_a_vista_e_parcelada_com_suas_parcelas()
         {
@@ -131,17 +146,8 @@ namespace MeldeVel.Tests.Conciliacao
         {
             var linhas = File.ReadAllLines(Path.Combine(Dados, arquivo));
             linhas[linha] = linhas[linha].Substring(0, posicao) + texto + linhas[linha].Substring(posicao + texto.Length);
-            var caminho = Path.Combine(Path.GetTempPath(), "extrato-cartao-" + Guid.NewGuid() + ".txt");
-            File.WriteAllLines(caminho, linhas);
-            try
-            {
-                var erro = Assert.ThrowsAny<Exception>(() => Leia(caminho));
-                Assert.Contains(mensagem, erro.Message);
-            }
-            finally
-            {
-                File.Delete(caminho);
-            }
+            var erro = Assert.ThrowsAny<Exception>(() => Leia(linhas));
+            Assert.Contains(mensagem, erro.Message);
         }
 
         // Ordinary lines that stopped a whole read: the LinxPay 1.7e batch header, a GetNet
@@ -170,18 +176,8 @@ namespace MeldeVel.Tests.Conciliacao
             // An adjustment of RV 999, which has no summary line in this file.
             linhas.Insert(linhas.Count - 1, "3" + "000000012345678" + "000000999" + "15012024" + "15012024" + "AJ000000000000000001" + " " + "-" + "000000000500"
                 + "01" + "15012024" + "000411111******1111" + "000000201" + "000000123456" + "15012024" + "PG" + "POS00001" + "15012024" + "986");
-            var caminho = Path.Combine(Path.GetTempPath(), "extrato-cartao-" + Guid.NewGuid() + ".txt");
-            File.WriteAllLines(caminho, linhas);
-            try
-            {
-                var conciliacao = Leia(caminho);
 
-                Assert.Equal(new[] { 150.00m, 200.00m }, conciliacao.TransacaoDeCartao.Select(t => t.ValorVenda));
-            }
-            finally
-            {
-                File.Delete(caminho);
-            }
+            Assert.Equal(new[] { 150.00m, 200.00m }, Leia(linhas).TransacaoDeCartao.Select(t => t.ValorVenda));
         }
 
         [Fact]
@@ -245,20 +241,12 @@ namespace MeldeVel.Tests.Conciliacao
                 "02201234567800000030134101234000001234561501202400001000000000010000000000000000000000000000000000000000000000300000000000009700140220241",
                 "0240123456780000003011501202400000000000000000010000000000000000000411111******1111000000000500150120240000001234580000000000000000000000000300G7H8I9120000TERM000101US1",
             });
-            var caminho = Path.Combine(Path.GetTempPath(), "extrato-cartao-" + Guid.NewGuid() + ".txt");
-            File.WriteAllLines(caminho, linhas);
-            try
-            {
-                var dolar = Assert.Single(Leia(caminho).TransacaoDeCartao, t => t.TipoDeOperacao == TipoDeOperacao.VendaDolar);
-                Assert.Equal(100.00m, dolar.ValorVenda);
-                Assert.Equal(3.00m, dolar.ValorTaxaDeDesconto);
-                Assert.Equal(97.00m, dolar.ValorLiquido);
-                Assert.Equal(97.00m, Assert.Single(dolar.Parcelas).ValorParcela);
-            }
-            finally
-            {
-                File.Delete(caminho);
-            }
+
+            var dolar = Assert.Single(Leia(linhas).TransacaoDeCartao, t => t.TipoDeOperacao == TipoDeOperacao.VendaDolar);
+            Assert.Equal(100.00m, dolar.ValorVenda);
+            Assert.Equal(3.00m, dolar.ValorTaxaDeDesconto);
+            Assert.Equal(97.00m, dolar.ValorLiquido);
+            Assert.Equal(97.00m, Assert.Single(dolar.Parcelas).ValorParcela);
         }
 
         #endregion
