@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using MeldeVel.Infra.Arquivos.NotasFiscais;
 
 namespace MeldeVel.Tests.Arquivos
 {
@@ -35,6 +37,23 @@ namespace MeldeVel.Tests.Arquivos
             var linhas = File.ReadAllLines(caminho);
             File.Delete(caminho);
             return linhas;
+        }
+
+        /// <summary>
+        /// The invoice record (type 4) of a CNAB 400 remittance of one slip with two invoices, 1001 (100.00, 20/02/2025,
+        /// key of 1s) and 1002 (50.00, 21/02/2025, key of 2s).
+        /// </summary>
+        public static string RegistroDeNotasFiscais(string layout, string banco)
+        {
+            var conta = Conta(layout, banco, "1234", "0012345", "6", "1");
+            conta.OutrasInformacoes1 = "1234567";
+            var documento = Documento();
+            documento.CodigoConvenio = conta.CodigoConvenio;
+            documento.GerarRegistroNotaFiscalNaRemessa = true;
+            documento.NotasFiscais.Add(new NotaFiscal { Numero = "1001", ValorNota = 100.00m, DataEmissao = new DateTime(2025, 2, 20), Chave = new string('1', 44) });
+            documento.NotasFiscais.Add(new NotaFiscal { Numero = "1002", ValorNota = 50.00m, DataEmissao = new DateTime(2025, 2, 21), Chave = new string('2', 44) });
+            conta.DocumentosCobranca.Add(documento);
+            return Remessa(conta).Single(l => l.StartsWith("4"));
         }
 
         public static ContaCorrenteCobranca Conta(string layout, string banco, string agencia, string conta, string digitoConta, string carteira)

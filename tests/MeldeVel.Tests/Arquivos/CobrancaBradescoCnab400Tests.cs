@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
-using MeldeVel.Infra.Arquivos.NotasFiscais;
 using MeldeVel.Tests.Arquivos;
 using Xunit;
 
@@ -120,16 +119,7 @@ namespace MeldeVel.Tests.Arquivos
         [Fact]
         public void AbcRemessaGravaASegundaNotaFiscalNasSuasColunas()
         {
-            var conta = CnabTeste.Conta("246_CNAB400", "246", "1234", "0012345", "6", "1");
-            conta.OutrasInformacoes1 = "1234567";
-            var documento = CnabTeste.Documento();
-            documento.CodigoConvenio = conta.CodigoConvenio;
-            documento.GerarRegistroNotaFiscalNaRemessa = true;
-            documento.NotasFiscais.Add(new NotaFiscal { Numero = "1001", ValorNota = 100.00m, DataEmissao = new DateTime(2025, 2, 20), Chave = new string('1', 44) });
-            documento.NotasFiscais.Add(new NotaFiscal { Numero = "1002", ValorNota = 50.00m, DataEmissao = new DateTime(2025, 2, 21), Chave = new string('2', 44) });
-            conta.DocumentosCobranca.Add(documento);
-            var linhas = CnabTeste.Remessa(conta);
-            var notas = linhas.Single(l => l.StartsWith("4"));
+            var notas = CnabTeste.RegistroDeNotasFiscais("246_CNAB400", "246");
             Assert.Equal(400, notas.Length);
             Assert.Equal("1001", CnabTeste.Colunas(notas, 2, 16).Trim());
             Assert.Equal("1002", CnabTeste.Colunas(notas, 82, 96).Trim());
