@@ -94,9 +94,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
             // companies without them.
             DescriptografarSenhaEmailSeNecessario(new() { empresa });
             empresa.EmailsPorProjeto = _todasAsEmpresaEmailPorProjeto.ObterTodosPor(empresa.BancoDeDados);
-            // Certificates are looked up here by the company Codigo, while ObterCertificadosPor
-            // uses CodigoDaFilial.
-            empresa.Certificados = _todosOsCertificado.ObterTodosPor(empresa.Codigo);
+            // Certificates are looked up here by CodigoDaFilial, as in ObterCertificadosPor.
+            empresa.Certificados = _todosOsCertificado.ObterTodosPor(empresa.CodigoDaFilial);
             return empresa;
         }
 
@@ -197,6 +196,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
             // The snapshot is read before the transaction starts, so changes made by others in
             // between are not seen by the diff.
             var empresasLocalDoBancoDeDados = ObterTodas();
+            DescriptografarSenhaEmailSeNecessario(empresasLocal);
+            CriptografarSenhaEmailSeNecessario(empresasLocal.Concat(empresasLocalDoBancoDeDados).ToList());
             using (var transacao = _controleDeTransacao.Crie())
             {
                 // Removal runs first, so a code that is removed and then reused in the same list
@@ -212,6 +213,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
 
         public void Salvar(EmpresaLocal empresasLocal)
         {
+            DescriptografarSenhaEmailSeNecessario(new() { empresasLocal });
             var empresaLocalDoBancoDeDados = ObterPor(empresasLocal.Codigo);
 
             using (var transacao = _controleDeTransacao.Crie())
@@ -398,15 +400,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
                 var filialExistente = empresasDoBanco.FirstOrDefault(x => x.CodigoDaFilial == e.CodigoDaFilial);
                 if (filialExistente != null) return;
 
-                var codigoExistente = empresasDoBanco.FirstOrDefault(x => x.Codigo == e.Codigo);
+                var codigoExistente = empresasDoBanco.Concat(novasEmpresas).FirstOrDefault(x => x.Codigo == e.Codigo);
 
                 if (codigoExistente != null)
                 {
-                    // The maximum is taken from the stored rows only, and new items are never
-                    // added to empresasDoBanco. So two imported items that both clash get the same
-                    // new code. Example: stored codes 1 and 2, two incoming items with code 1, and
-                    // both become 3.
-                    var maximoDeCodigo = empresasDoBanco.Select(p => p.Codigo).Max();
+                    // The maximum is taken from the stored rows and the items already accepted in
+                    // this import. Example: stored codes 1 and 2, two incoming items with code 1,
+                    // and they become 3 and 4.
+                    var maximoDeCodigo = empresasDoBanco.Concat(novasEmpresas).Select(p => p.Codigo).Max();
                     e.Codigo = maximoDeCodigo + 1;
                 }
 
@@ -417,6 +418,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
 
             if (novasEmpresas.Any())
             {
+                DescriptografarSenhaEmailSeNecessario(novasEmpresas);
+                CriptografarSenhaEmailSeNecessario(novasEmpresas);
                 _todasAsEmpresaLocal.Incluir(novasEmpresas);
             }
         }
@@ -511,6 +514,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
             // Every company given is moved to the connected CompanyDb, whatever database it had
             // before.
             empresasLocal.ForEach(e => e.BancoDeDados = _empresaDoSapConectada.CompanyDb);
+            DescriptografarSenhaEmailSeNecessario(empresasLocal);
+            CriptografarSenhaEmailSeNecessario(empresasLocal);
             _todasAsEmpresaLocal.Atualizar(empresasLocal);
         }
     }
