@@ -27,20 +27,20 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ImportacoesBoletos
             RuleFor(c => c).Must(ValidaStatusBoleto).WithMessage("Status do Boleto Invalidado!");
             RuleFor(c => c.ContratoBancario).NotEmpty().WithMessage("Contrato Bancário Obrigatorio!");
             RuleFor(c => c.CodigoMeioPagamento).NotEmpty().WithMessage("Código Meio de Pagamento Obrigatorio!");
-            RuleFor(c => ValidarData(c.DataGeracaoBoleto)).NotEmpty().WithMessage("Data de Geração do Boleto Invalida!");
-            RuleFor(c => ValidarData(c.DataDocumentoOrigem)).NotEmpty().WithMessage("Data do Documento de Origem Invalido!");
+            RuleFor(c => ValidarData(c.DataGeracaoBoleto)).Must(invalido => !(bool)invalido).WithMessage("Data de Geração do Boleto Invalida!");
+            RuleFor(c => ValidarData(c.DataDocumentoOrigem)).Must(invalido => !(bool)invalido).WithMessage("Data do Documento de Origem Invalido!");
             RuleFor(c => ValidarData(c.DataDocumentoOrigem)).NotEmpty().WithMessage("Data do Documento de Origem Invalido!");
             // The parcel code is only valid relative to TipoDocumento, so this rule takes the
             // whole row.
             RuleFor(c => c).Must(ValidarCodigoParcela).WithMessage("Código Parcela Invalido!");
-            RuleFor(c => ValidarValor(c.ValorParcela)).NotEmpty().WithMessage("Valor Parcela manor ou igual a Zero!");
-            RuleFor(c => ValidarString(c.SerialNF)).NotEmpty().WithMessage("Serial da Nota Invalido!");
+            RuleFor(c => ValidarValor(c.ValorParcela)).Must(invalido => !(bool)invalido).WithMessage("Valor Parcela manor ou igual a Zero!");
+            RuleFor(c => ValidarString(c.SerialNF)).Must(invalido => !(bool)invalido).WithMessage("Serial da Nota Invalido!");
             RuleFor(c => c.NumControle).NotEmpty().WithMessage("Número de Controle Invalido!");
             // The allowed values come from the registered TipoDeDocumentoDeBoletoEnum list. Adding
             // a document type there changes what this rule accepts.
             RuleFor(c => c).Must(ValidarTipoDeDocumento).WithMessage("Tipo do Documento Invalido!");
             RuleFor(c => c.ModalidadeCobranca).NotEmpty().WithMessage("Modalidade de Cobrança Invalido!");
-            RuleFor(c => ValidarString(c.MoedaBoleto)).NotEmpty().WithMessage("Moeda do Boleto Invalido!");
+            RuleFor(c => ValidarString(c.MoedaBoleto)).Must(invalido => !(bool)invalido).WithMessage("Moeda do Boleto Invalido!");
             RuleFor(c => ValidarString(c.MoedaBoleto)).NotEmpty().WithMessage("Moeda do Boleto Invalido!");
             RuleFor(c => c.BoletoGeradoPor).NotEmpty().WithMessage("Coluna Boleto Gerado Por Invalido!");
             RuleFor(c => c.BoletoGeradoPor).NotEmpty().WithMessage("Coluna Boleto Gerado Por Invalido!");
