@@ -554,6 +554,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
 
             foreach (var grupoBoleto in boletosDeCobrancas.GroupBy(p => p.ModalidadeId))
             {
+                boletosParaGerarDocumentos = new List<BoletoDeCobranca>();
                 // Each modality writes its own file. The per-day count and the contract sequence
                 // both step once per group. The contract is saved right away, so a retry after a
                 // failure does not reuse the number.
@@ -1014,8 +1015,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
             if (boletoAgrupado == null)
                 return lista;
 
-            // For grouped slips, only the installments whose type is in the list are taken.
-            foreach (var p in boletoAgrupado.Parcelas.Where(x => tiposNotasNaoAtualizaveis.Contains((TipoDeDocumentoDeBoletoEnum)x.TipoDocumento)))
+            // For grouped slips, only the installments whose type is not in the list are taken.
+            foreach (var p in boletoAgrupado.Parcelas.Where(x => !tiposNotasNaoAtualizaveis.Contains((TipoDeDocumentoDeBoletoEnum)x.TipoDocumento)))
             {
                 lista.Add(new DocumentoOuParcela
                 {
