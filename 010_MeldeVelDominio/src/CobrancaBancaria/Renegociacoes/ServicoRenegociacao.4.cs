@@ -62,6 +62,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                     // keeps its proposal's entry out of the reversal.
                     boletos = _servicoDeBoletoDeCobranca.ObterPor(numeroControles).Where(b => statusBoletoCancelado.Contains(b.StatusEnum)).ToList();
                 }
+                else
+                {
+                    boletos = _servicoDeBoletoDeCobranca.ObterPor(numeroControles).Where(b => statusBoletoCancelado.Contains(b.StatusEnum)).ToList();
+                }
 
                 IEnumerable<string> numeroControlesBoletoCancelado = boletos.Select(b => b.NumeroDeControle);
                 // Only proposals that have a charge entry (id greater than 0) and a cancelled slip
