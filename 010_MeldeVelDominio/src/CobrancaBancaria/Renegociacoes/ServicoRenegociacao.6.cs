@@ -21,9 +21,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
             var documentoAssinadoIds = assinaturas.Select(c => c.DocumentoId).ToList();
             foreach (var renegociacao in renegociacaoDentroValorLimite)
             {
-                // Adds one signature to every renegotiation only when this user has signed none of
-                // the listed documents.
-                if (!documentoAssinadoIds.Any())
+                // Adds one signature to each renegotiation that this user has not signed yet.
+                if (!documentoAssinadoIds.Contains(renegociacao.Codigo.ToString()))
                     renegociacao.QuantidadeAssinaturas += 1;
 
                 // Once the required signature count is reached, the renegotiation is approved,
@@ -190,8 +189,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
             if (parcela.QuantidadeDiasAtraso == decimal.Zero) return;
 
             // Monthly rate recovered from interest: (juros × 30 / days) / principal. It is rounded
-            // to only 2 places, unlike the other rates, which use 6.
-            var percentualJuros = Round((parcela.ValorJuros * 30 / parcela.QuantidadeDiasAtraso) / parcela.ValorParcela, 2);
+            // to 6 places, like the other rates.
+            var percentualJuros = Round((parcela.ValorJuros * 30 / parcela.QuantidadeDiasAtraso) / parcela.ValorParcela, 6);
 
             var valorComJuros = parcela.ValorParcela + parcela.ValorMulta;
             parcela.PercentualMulta = Round((valorComJuros - parcela.ValorParcela) / parcela.ValorParcela, 6) * 100;
