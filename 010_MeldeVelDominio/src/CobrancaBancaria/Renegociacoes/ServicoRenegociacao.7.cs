@@ -209,8 +209,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                 // renegotiation is written to that same path, so with more than one renegotiation
                 // each file overwrites the previous one. The default name embeds the code and the
                 // partner name in the temp folder.
+                var nomeParceiroArquivo = string.Join("_", (renegociacao.NomeParceiro ?? string.Empty).Split(System.IO.Path.GetInvalidFileNameChars()));
                 var caminhoDoArquivo = string.IsNullOrEmpty(diretorioOuNomeDoArquivo)
-                    ? $@"{System.IO.Path.GetTempPath()}\Relatorio_{renegociacao.Codigo}_{renegociacao.NomeParceiro}.pdf"
+                    ? $@"{System.IO.Path.GetTempPath()}\Relatorio_{renegociacao.Codigo}_{nomeParceiroArquivo}.pdf"
                     : diretorioOuNomeDoArquivo;
 
                 // The path that is stored is the one returned by the printing service, not
