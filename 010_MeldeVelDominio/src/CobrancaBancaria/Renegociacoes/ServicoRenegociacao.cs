@@ -244,14 +244,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
 
         /// <summary>
         /// Searches renegotiations by the optional criteria in the filter. A null filter yields an
-        /// empty criteria list, yet its PreencherCombos flag is still read afterwards. Proposals
+        /// empty criteria list and no labels are filled. Proposals
         /// and instalments are not loaded here.
         /// </summary>
         public List<Renegociacao> ObterRenegociacaoPor(FiltroRenegociacao filtroRenegociacao)
         {
             var filtros = ObterFiltros(filtroRenegociacao);
             var renegociacao = _todasAsRenegociacao.ObterPor(filtros.ToArray());
-            PreencherCombos(renegociacao, filtroRenegociacao.PreencherCombos);
+            PreencherCombos(renegociacao, filtroRenegociacao?.PreencherCombos ?? false);
             return renegociacao;
         }
 
