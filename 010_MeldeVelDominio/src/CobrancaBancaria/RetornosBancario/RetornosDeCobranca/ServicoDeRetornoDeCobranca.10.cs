@@ -449,7 +449,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 
                                     descricaoOriginalDativaDaOcorrencia = ObterDescricaoDaOcorrencia(ocorrencia);
                                     var codigoLcm = PrepararEGravarLcmDespesaEmCartorio(empresaLocal, ocorrencia, contratoBancario, descricaoOriginalDativaDaOcorrencia);
-                                    boleto.CodigoDoContasReceber = codigoLcm;
                                     ocorrencia.CodigoLcmDespesasCartorio = codigoLcm;
                                     AtualizaCodigoLcmCartorioNoBoletoSeNecessario(ocorrencia, boleto);
                                     GravarHistoricoDoBoletoEAtualizarBoleto(boleto, descricaoOriginalDativaDaOcorrencia, ObterDescricaoDaOcorrencia(ocorrencia), true, 30);
