@@ -55,11 +55,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
             try
             {
                 var cultura = new CultureInfo("pt-BR");
-                // TryParse uses the current culture only to decide whether DataCredito is usable;
+                // TryParse uses the pt-BR culture only to decide whether DataCredito is usable;
                 // the value is then parsed strictly as dd/MM/yyyy, falling back to the occurrence
                 // date. A credit date that passes the check but is in another layout still throws
                 // and is wrapped with the Nosso Número.
-                return DateTime.TryParse(occr.DataCredito, out var dateTime)
+                return DateTime.TryParse(occr.DataCredito, cultura, DateTimeStyles.None, out var dateTime)
                            ? DateTime.ParseExact(occr.DataCredito, "dd/MM/yyyy", cultura)
                            : DateTime.ParseExact(occr.DataOcorrencia, "dd/MM/yyyy", cultura);
             }
