@@ -246,9 +246,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
         }
 
         /// <summary>
-        /// Loose slips and manual journal entries carry no installment, so they are never closed
-        /// here. For manual entries, the journal line matching parcelaId counts as closed when it
-        /// is missing or has no debit balance left.
+        /// Loose slips carry no installment, so they are never closed here. For manual entries,
+        /// the journal line matching parcelaId counts as closed when it is missing or has no
+        /// debit balance left.
         /// </summary>
         public bool EhParcelaPagaOuFechada(EmpresaLocal empresaLocal, int documentoId, int parcelaId, TipoDeDocumentoDeBoletoEnum tipoDeDocumento)
         {
@@ -258,7 +258,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                 TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual
             };
 
-            if (tipoDeBoletoNaoInformaParcela.Contains(tipoDeDocumento))
+            if (tipoDeBoletoNaoInformaParcela.Contains(tipoDeDocumento) && tipoDeDocumento != TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual)
                 return false;
 
             // ValidaTipoDeDocumentoDoBoleto returns false only for manual entries. It throws for
@@ -446,7 +446,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
         private RetornoBancoConfiguracao ObterConfiguracaoDeBancoOcorrencia(ConfiguracaoGeral configuracaoGeral, RetornoCobrancaOcorrencia ocorrencia,
             List<RetornoBancoConfiguracao> ocorrenciasBanco, ContratoBancario contratoBancario)
         {
-            var conta = contratoBancario.LayoutDeRetorno.ToUpper().Equals(SufixoLayoutDebito) ? ocorrenciasBanco.FirstOrDefault(c => c.OcorrenciaCodigo?.TrimStart('0') == ocorrencia.OcorrenciaCodigo?.TrimStart('0') &&
+            var conta = contratoBancario.LayoutDeRetorno.ToUpper().Contains(SufixoLayoutDebito) ? ocorrenciasBanco.FirstOrDefault(c => c.OcorrenciaCodigo?.TrimStart('0') == ocorrencia.OcorrenciaCodigo?.TrimStart('0') &&
                                                     c.ModalidadeEnum.Equals(ModalidadeDeBoletoEnum.Debito)) : ocorrenciasBanco.FirstOrDefault(c => c.OcorrenciaCodigo?.TrimStart('0') == ocorrencia.OcorrenciaCodigo?.TrimStart('0') &&
                                                                         c.ModalidadeEnum.Equals(ocorrencia.ModalidadeEnum));
             var ocorrenciaParaRetorno = conta?.Copy();
