@@ -124,6 +124,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
             Action<int, int, string> barraDeProgresso = null)
         {
             ChamadoPeloServico = chamadoPeloServico;
+            var processamentoRecusado = false;
             try
             {
                 // Reloads the file by its code so the status check and the processing work on
@@ -132,8 +133,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                 // A file already marked EmProcessamento is refused. The status is then set and
                 // saved before any work starts, so a second call for the same file stops here.
                 if (retornoCobranca.StatusEnum == RetornoCobrancaStatusEnum.EmProcessamento)
+                {
+                    processamentoRecusado = true;
                     throw new Exception("Erro: Processamento não permitido para retorno com Status [" +
                                         retornoCobranca.StatusEnum.GetDescription() + "]");
+                }
 
                 ValidaProcessamentoRetorno(retornoCobranca);
 
@@ -233,6 +237,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
             }
             catch (Exception)
             {
+                if (processamentoRecusado)
+                    throw;
                 var erros = 1;
                 retornoCobranca.ErroProcessamento = true;
                 AtualizarRetornoComoProcessado(retornoCobranca, erros);
