@@ -176,9 +176,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                         // interest and the 5 debited for discount.
                         linhasLiquidacaoBaixa.Add(new LancamentoContabilLinha { ContaContabil = contaContabilDeBaixa, ValorCredito = valorPago - valorRateado + tarifaBancaria + descontoFinanceiro - jurosMulta });
 
-                        // When the whole payment went to branch splits, no bank debit is added for
-                        // the remainder.
-                        if (valorPago > valorRateado)
+                        // When the whole payment went to branch splits and no fee is added, no bank
+                        // debit is added for the remainder.
+                        if (valorPago - valorRateado + tarifaBancaria > Zero)
                         {
                             linhasLiquidacaoBaixa.Add(new LancamentoContabilLinha { ContaContabil = contaContabil, ValorDebito = valorPago - valorRateado + tarifaBancaria });
                         }
