@@ -108,7 +108,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                     // The first entry added is the one for the largest installment, because
                     // entries were inserted in descending value order and none are removed.
                     var descontoMaior = contaReceberDescontos.FirstOrDefault();
-                    contaReceberDescontos[descontoMaior.Key] = descontoMaior.Value + ajusteDescontoSap;
+                    contaReceberDescontos[descontoMaior.Key] = descontoMaior.Value - ajusteDescontoSap;
                 }
             }
 
@@ -133,7 +133,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                     }
                     decimal ajusteAbatimentoSap = contaReceberAbatmentos.Sum(x => x.Value) - Math.Round(abatimentoTotal,6);
                     var abatimentoMaior = contaReceberAbatmentos.FirstOrDefault();
-                    contaReceberAbatmentos[abatimentoMaior.Key] = abatimentoMaior.Value + ajusteAbatimentoSap;
+                    contaReceberAbatmentos[abatimentoMaior.Key] = abatimentoMaior.Value - ajusteAbatimentoSap;
                 }
             }
 
@@ -274,7 +274,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                         {
                             var valorDaParcelaMenosDesconto = (boletoDeCobranca.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual)
                                 ?Math.Round((boletoDeCobrancaParcela.ValorDaParcela*rateioDoValorDaFilial),2)+boletoDeCobrancaParcela.ValorImpostoRetidoPagamento+descontoDaFilial
-                                : Math.Round((valorPago +boletoDeCobranca.DescontoFinanceiro* rateioDoValorDaFilial),2) + boletoDeCobrancaParcela.ValorImpostoRetidoPagamento + descontoDaFilial;
+                                : Math.Round(((valorPago +boletoDeCobranca.DescontoFinanceiro)* rateioDoValorDaFilial),2) + boletoDeCobrancaParcela.ValorImpostoRetidoPagamento + descontoDaFilial;
                             contaReceberLinha.ValorTotal = valorDaParcelaMenosDesconto;
 
                             contaReceberLinha.ValorPago = Math.Round((valorPago *rateioDoValorDaFilial),2)+descontoDaFilial;
