@@ -312,7 +312,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeDebitoCc
         }
         /// <summary>
         /// Undoes validation by putting Validado files back to Aberto and clearing the
-        /// identification, error and customer name that validation wrote on each line.
+        /// identification and error that validation wrote on each line.
         /// </summary>
         public void Cancelar(List<RetornoDeDebitoCc> retornosDeDebitoCc)
         {
@@ -328,9 +328,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeDebitoCc
             var linhasValidadas = _todosOsRetornoDeDebitoCcLinha.ObterTodosPor(retornosValidadosIds);
 
             retornosValidados.ForEach(r => { r.StatusEnum = RetornoBancarioStatusEnum.Aberto; });
-            // NomeDoCliente is cleared along with the flag, so the name read from the file at
-            // import is lost too. Validation sets it again only for identified lines.
-            linhasValidadas.ForEach(x => { x.Identificado = false; x.ErroDeProcessamento = null; x.NomeDoCliente = null; });
+            // NomeDoCliente is kept, so lines that validation did not identify keep the name read
+            // from the file at import. Validation sets it again for identified lines.
+            linhasValidadas.ForEach(x => { x.Identificado = false; x.ErroDeProcessamento = null; });
 
             using (var transacao = _controleDeTransacao.Crie())
             {
