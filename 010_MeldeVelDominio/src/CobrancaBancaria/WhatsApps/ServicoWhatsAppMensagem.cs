@@ -321,12 +321,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.WhatsApps
 
         private void EnviarMensagem(EmpresaLocal empresaLocal, DocumentoOuParcela documentoOuParcela, ParametroCobranca parametroCobranca, bool chamadoPeloServico, TemplateEmail templateEmail)
         {
+            ChamadoPeloServico = chamadoPeloServico;
             if (!empresaLocal.EnviarMensagemWatsApp)
             {
                 _log.Warn($"Envio WhatsApp desabilitado para a empresa [{empresaLocal.NomeDaEmpresa}]");
                 if (!ChamadoPeloServico) throw new Exception($"Envio WhatsApp desabilitado para a empresa [{empresaLocal.NomeDaEmpresa}]");
+                return;
             }
-            ChamadoPeloServico = chamadoPeloServico;
             ValidarConfiguracaoWhatsAppDaEmpresa(empresaLocal);
 
             int contadorDeErros = 0;
@@ -348,7 +349,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.WhatsApps
                 throw new Exception($"Nenhum anexo foi encontrato para enviar WhatsApp do documento [DocEntry:{documentoOuParcela.DocumentoId}] ,  [DocType:{documentoOuParcela.TipoDeDocumentoEnum.GetDescription()}], da empresa {empresaLocal.BancoDeDados}");
             }
             var parametroMensagem = ObterParametroMensagem(empresaLocal, documentoOuParcela, listaDeEnexos: listaDeAnexos, templateEmail: templateEmail);
+            _todasAsMensagemWhatsApp.EhAmbienteProducao = empresaLocal.TipoAmbienteApiWhatsApp == (int)WhatsAppTipoDeAmbienteApiEnum.Producao;
             _todasAsMensagemWhatsApp.Enviar(parametroMensagem);
+            AtualizarTokenApiWhatsAppEmpresaCasoNecessario(parametroMensagem, empresaLocal, _todasAsMensagemWhatsApp.EhAmbienteProducao);
         }
 
         private List<string> PreencherAnexosParaDanfe(EmpresaLocal empresaLocal, DocumentoOuParcela documentoOuParcela, ref List<string> listaMessageDanfe, ref int contadorDeErros, bool enviarDanfeComBoleto, bool utilizarTemplate)
@@ -446,13 +449,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.WhatsApps
         public bool EnviarMensagem(EmpresaLocal empresaLocal, DocumentoOuParcela documentoOuParcela, List<KeyValuePair<BoletoDeCobranca, MemoryStream>> boletosComImagem,
             List<RelatorioModeloFatura> relatorioModeloDeFatura, ParametroCobranca parametroCobranca = null, bool chamadoPeloServico = false, TemplateEmail templateEmail = null)
         {
+            ChamadoPeloServico = chamadoPeloServico;
             if (!empresaLocal.EnviarMensagemWatsApp)
             {
                 var mensagemSemWhatsApp = $"Envio WhatsApp desabilitado para a empresa [{empresaLocal.NomeDaEmpresa}]";
                 _log.Warn(mensagemSemWhatsApp);
                 if (!ChamadoPeloServico) throw new Exception(mensagemSemWhatsApp);
+                return false;
             }
-            ChamadoPeloServico = chamadoPeloServico;
             ValidarConfiguracaoWhatsAppDaEmpresa(empresaLocal);
 
             int contadorDeErros = 0;
@@ -534,13 +538,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.WhatsApps
         public bool EnviarMensagemAgrupado(EmpresaLocal empresaLocal, List<DocumentoOuParcela> documentosOuParcela, List<KeyValuePair<BoletoDeCobranca, MemoryStream>> boletosComImagem,
              List<RelatorioModeloFatura> relatorioModeloDeFatura, ParametroCobranca parametroCobranca = null, bool chamadoPeloServico = false, TemplateEmail templateEmail = null)
         {
+            ChamadoPeloServico = chamadoPeloServico;
             if (!empresaLocal.EnviarMensagemWatsApp)
             {
                 var mensagemSemWhatsApp = $"Envio WhatsApp desabilitado para a empresa [{empresaLocal.NomeDaEmpresa}]";
                 _log.Warn(mensagemSemWhatsApp);
                 if (!ChamadoPeloServico) throw new Exception(mensagemSemWhatsApp);
+                return false;
             }
-            ChamadoPeloServico = chamadoPeloServico;
 			ValidarConfiguracaoWhatsAppDaEmpresa(empresaLocal);
 
             int contadorDeErros = 0;
