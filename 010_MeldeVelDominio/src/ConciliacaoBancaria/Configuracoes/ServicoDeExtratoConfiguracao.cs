@@ -973,9 +973,9 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes
 
             extratoConfiguracoesParaAdicionar.ForEach(configuracao =>
             {
-                // The new Id is given to the categories. Linked accounts and API parameters are
-                // inserted with the values they already hold.
+                // The new Id is given to the categories, linked accounts and API parameters.
                 var configuracaoId = _todosOsExtratoConfiguracao.Incluir(configuracao);
+                configuracao.Contas.ForEach(x => x.IdDaConfiguracao = configuracaoId);
 
                 if (configuracao.Contas.Any()) 
                     _todosOsExtratoConfiguracaoContas.Incluir(configuracao.Contas);
@@ -1002,6 +1002,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Configuracoes
 
                 if (configuracao.ParametrosApi.Any()) 
                 {
+                    configuracao.ParametrosApi.ForEach(c => c.IdDaCategoria = configuracaoId);
                     _todosOsExtratoConfiguracaoParametroApi.Adicionar(configuracao.ParametrosApi);
                 }
             });
