@@ -47,11 +47,10 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline
                 // Kept as a guard, though the filter above already ensures a match.
                 if (origemDeExtratoParaApi is null) continue;
                 
-                // Key is bank code, a dash, then API code. Dictionary.Add throws on a repeated
-                // key, so calling MontaLista again without clearing fails for a source already
-                // added.
-                OrigemDeImportacaoDeExtratoApi.Add(
-                    extratoConfiguracao.BancoCodigo + "-" + origemDeExtratoParaApi.CodigoApi, new OrigemDeImportacaoDeExtratoApi
+                // Key is bank code, a dash, then API code. A repeated key replaces the entry
+                // already held, so calling MontaLista again updates a source already added.
+                OrigemDeImportacaoDeExtratoApi[
+                    extratoConfiguracao.BancoCodigo + "-" + origemDeExtratoParaApi.CodigoApi] = new OrigemDeImportacaoDeExtratoApi
                     {
                         TipoDeComunicacao = origemDeExtratoParaApi.TipoDeComunicacao,
                         DescricaoApi = "WebService - " + extratoConfiguracao.BancoNome,
@@ -69,7 +68,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.ExtratosOnline
                         ValidadeTokenApi = extratoConfiguracao.ValidadeTokenApi,
                         ExtratoBancarioOnlineApi = origemDeExtratoParaApi,
                         ExtratoConfiguracao = extratoConfiguracao
-                    });
+                    };
             }
         }
     }
