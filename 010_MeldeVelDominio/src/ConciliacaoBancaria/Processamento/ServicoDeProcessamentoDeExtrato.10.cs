@@ -206,7 +206,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
         /// <summary>
         /// Same flow as the ledger-entry reconciliation, but for manual lines. These lines come
         /// from the in-memory Linhas instead of being reloaded. There is no branch filter, and the
-        /// statement record is matched by sequence only.
+        /// statement record is matched by sequence and account code.
         /// </summary>
         private void RealizarReconciliacaoLancamentoManual(List<ExtratoConfiguracaoCategoria> configuracaoCategorias, ExtratoProcessamento extratoProcessamento, List<Banco> bancos, Action<int, int, string> barraProgresso)
         {
@@ -259,7 +259,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                             throw new Exception("Erro [Faltando conta contra-partida], Processo: Adição de Lançamento Manual, Conta contábil[" + linha.ContaContabil + "]," + $"Data[{linha.DataContabil}], Histórico[{linha.Historico}], Valor do Lançamento[{linha.ValorLancamento}]");
                         }
 
-                        var extratoBancario = extratos.FirstOrDefault(x => x.Sequencia == linha.CodigoDoExtratoNoSap);
+                        var extratoBancario = extratos.FirstOrDefault(x => x.Sequencia == linha.CodigoDoExtratoNoSap && x.ContaCodigo == linha.ContaContabil);
                         var configuracaoCategoria = configuracaoCategoriasDosLancamentos.FirstOrDefault(x => x.CategoriaCodigo.Equals(linha.Ocorrencia));
 
                         // A line with no statement record is skipped without being logged.
