@@ -71,6 +71,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     barraProgresso?.Invoke(contador, total, mensagem);
                 }
 
+                var conciliacaoIdOriginal = linha.ConciliacaoId;
+                var transacaoIdOriginal = linha.TransacaoId;
                 using (var scope = _controleDeTransacao.Crie())
                 {
                     try
@@ -90,8 +92,11 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     }
                     catch (Exception e)
                     {
-                        // The message reads the reconciliation id, which is still the old value
-                        // because the reset above runs only on success.
+                        linha.Conciliado = true;
+                        linha.ConciliacaoId = conciliacaoIdOriginal;
+                        linha.TransacaoId = transacaoIdOriginal;
+                        // The message reads the reconciliation id, which is restored to the old
+                        // value just above.
                         linha.LogDoErro = $"Erro [{e.Message}] ao desfazer a conciliação [{linha.ConciliacaoId}]";
                         linha.ErroNaConciliacao = true;
                         lancamentosEmErro.Add(linha);
@@ -165,6 +170,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     barraProgresso?.Invoke(contador, total, mensagem);
                 }
 
+                var conciliacaoIdOriginal = linha.ConciliacaoId;
                 using (var scope = _controleDeTransacao.Crie())
                 {
                     try
@@ -181,6 +187,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     }
                     catch (Exception e)
                     {
+                        linha.Conciliado = true;
+                        linha.ConciliacaoId = conciliacaoIdOriginal;
                         linha.LogDoErro = $"Erro [{e.Message}] ao desfazer a conciliação [{linha.ConciliacaoId}]";
                         linha.ErroNaConciliacao = true;
                         lancamentosEmErro.Add(linha);
