@@ -204,7 +204,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                             ValidaSeExisteRetornoParaArquivo(_extratoBancarioOnline.NomeDoArquivo, _extratoBancarioOnline.DataDoArquivo, origemDeImportacaoDeCartaoExtratoApis.ExtratoConfiguracao, null);
 
 
-                            var novoExtraPro = ObterNovoExtratoProcessamento(_extratoBancarioOnline.BancoCodigo, dataDeOperacao, _extratoBancarioOnline.NomeDoArquivo, _extratoBancarioOnline.DataDoArquivo, _extratoArquivo.SaldoInicial, null);
+                            // The online statement carries no opening balance, so it starts at zero.
+                            var novoExtraPro = ObterNovoExtratoProcessamento(_extratoBancarioOnline.BancoCodigo, dataDeOperacao, _extratoBancarioOnline.NomeDoArquivo, _extratoBancarioOnline.DataDoArquivo, 0m, null);
                             barraProgresso?.Invoke(contadorOrigemDeImportacaoDeCartaoExtratoApis, listaDeOrigemDeImportacaoDeCartaoExtratoApis.Count, "Formatando as linhas do arquivo [" + _extratoBancarioOnline.NomeDoArquivo + "].....");
                             var categorias = _servicoDeExtratoConfiguracao.ObterCategoriasPor(new[] { extratoConfiguracao.Id });
                             ObterLinhasDaImportacaoDeMovimentoDeExtratoBancario(extratoConfiguracao, novoExtraPro, _extratoBancarioOnline.ExtratoTransacoes, categorias, null, origemDeImportacaoDeCartaoExtratoApis.ExtratoBancarioOnlineApi);
