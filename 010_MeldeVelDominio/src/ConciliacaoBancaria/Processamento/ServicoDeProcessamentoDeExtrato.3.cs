@@ -151,8 +151,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
             var usarAgencia = extratoConfiguracao != null && extratoConfiguracao.UsarAgenciaParaIdentificacaoDaContaBancaria;
             // Only the part before the first hyphen is compared, so a check digit written as
             // "1234-5" is ignored when matching the configured account.
-            var agenciaLinha = transacao.Agencia?.Split('-')[0].RemoverFormatacao();
-            var contaLinha = transacao.Conta?.RemoverFormatacao();
+            var agenciaLinha = transacao.Agencia?.Split('-')[0].RemoverFormatacao() ?? string.Empty;
+            var contaLinha = transacao.Conta?.RemoverFormatacao() ?? string.Empty;
             var contasBancarias = extratoConfiguracao.Contas;
 
             // The file value is left-padded with zeros to the configured value's length, so "123"
