@@ -50,7 +50,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 
                 var extratoNaoConciliado = extratosBancarios
                     .Where(x => x.ConciliacaoCodigo > 0 &&
-                                linhasNaoConciliadas.Select(a => a.CodigoDoExtratoNoSap).Contains(x.Sequencia))
+                                linhasNaoConciliadas.Any(a => a.CodigoDoExtratoNoSap == x.Sequencia && a.ContaContabil == x.ContaCodigo))
                     .ToList();
                 
                 var reconciliacoesExternas = _todasAsReconciliacaoExternaSap
@@ -63,7 +63,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                 // still points to.
                 extratoNaoConciliado.ForEach(extrato =>
                 {
-                    var linha = linhasNaoConciliadas.FirstOrDefault(x => x.CodigoDoExtratoNoSap == extrato.Sequencia);
+                    var linha = linhasNaoConciliadas.FirstOrDefault(x => x.CodigoDoExtratoNoSap == extrato.Sequencia &&
+                                                                         x.ContaContabil == extrato.ContaCodigo);
                     
                     if (linha == null)
                     {
