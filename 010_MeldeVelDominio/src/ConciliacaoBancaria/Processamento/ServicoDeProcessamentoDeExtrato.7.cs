@@ -70,7 +70,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
             // as conciliation errors. They are queued for saving and then removed from the working
             // list.
             var linhasNaoIdentificadasNoParceiro = linhasBaixarContasAReceber
-                .Where(l => !identificadoParceiro.Contains(l.CodigoIdentificadorExtrato)).ToList();
+                .Where(l => !identificadoParceiro.Contains(l.CodigoIdentificadorExtrato?.TrimStart('0'))).ToList();
 
             linhasNaoIdentificadasNoParceiro.ForEach(linha =>
             {
@@ -85,7 +85,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 
 
             linhasBaixarContasAReceber = linhasBaixarContasAReceber
-                .Where(l => identificadoParceiro.Contains(l.CodigoIdentificadorExtrato)).ToList();
+                .Where(l => identificadoParceiro.Contains(l.CodigoIdentificadorExtrato?.TrimStart('0'))).ToList();
 
 
             var empresaLocal = empresasIds.Count > 0
@@ -98,7 +98,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 
             var parceirosComIdentificador = parceiros.Where(p => identificadoParceiro.Contains(p.IdentifiacdorExtrato.TrimStart('0')))
                 .Select(p =>
-                    new KeyValuePair<string, Parceiro>(p.IdentifiacdorExtrato, p));
+                    new KeyValuePair<string, Parceiro>(p.IdentifiacdorExtrato.TrimStart('0'), p));
 
 
             var configFatura = _detalhesDaEmpresa.Obter();
@@ -123,6 +123,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
             foreach (var linha in linhasBaixarContasAReceber)
             {
                 indexAtual++;
+                var numeroContaAReceberCriada = 0;
 
 
                 if (totalRegistros > tamanhoProcessamentoParaMensgem)
@@ -240,6 +241,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                             // number, because the transaction id used for reconciliation is only
                             // available on the stored document.
                             _todosOsContasAReceberDoSap.Incluir(contasAReceber);
+                            numeroContaAReceberCriada = contasAReceber.NumeroInterno;
                             var contaAReceberPronta = _todosOsContasAReceberDoSap.ObterPor(contasAReceber.NumeroInterno);
 
                             linha.CodigoContaAReceber = contaAReceberPronta.NumeroInterno;
@@ -260,10 +262,13 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     catch (Exception e)
                     {
                         processo.RollBack();
-                        _todosOsContasAReceberDoSap.Cancelar(new ContaReceber()
+                        if (numeroContaAReceberCriada > 0)
                         {
-                            DocNumero = linha.CodigoContaAReceber
-                        });
+                            _todosOsContasAReceberDoSap.Cancelar(new ContaReceber()
+                            {
+                                DocNumero = numeroContaAReceberCriada
+                            });
+                        }
                         var logErro =
                             $"Erro [{e.Message}], ao realizar baixa de Contas a Receber para a conta {linha.ContaContabil}, categoria {linha.Categoria}, Valor {linha.ValorLancamento}";
                         // A copy is saved instead of the line itself, so partial changes made
