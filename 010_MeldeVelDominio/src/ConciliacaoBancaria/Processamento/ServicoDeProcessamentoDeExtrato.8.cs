@@ -392,7 +392,6 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                         linha.ErroNaConciliacao = false;
                         linha.ConciliacaoId = ConciliacaoId;
                         linha.Conciliado = true;
-                        linhasLancamentoErrado.Add(linha);
                         _todosOsExtratoProcessamentoLinha.Atualizar(linha);
 
                         controleTransacao.Complete();
@@ -406,6 +405,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 
                         var clonado = linha.Copy();
                         clonado.ConciliacaoId = 0;
+                        clonado.Conciliado = false;
                         clonado.CodigoContaAReceber = 0;
                         clonado.ErroNaConciliacao = true;
                         clonado.LogDoErro = $"{messageTo}";
