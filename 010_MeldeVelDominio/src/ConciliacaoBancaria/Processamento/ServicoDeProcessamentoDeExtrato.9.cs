@@ -121,7 +121,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                             excluir = linha.PreLancamento <= 0;
                         }
 
-                        if (linha.ConciliacaoId > 0)
+                        if (conciliacaoId > 0)
                         {
                             linha.Conciliado = true;
                             linha.ConciliacaoId = conciliacaoId;
@@ -281,7 +281,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                             excluir = linha.PreLancamento <= 0;
                         }
 
-                        if (linha.ConciliacaoId > 0)
+                        if (conciliacaoId > 0)
                         {
                             linha.Conciliado = true;
                             linha.ConciliacaoId = conciliacaoId;
