@@ -246,7 +246,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     ExtratoConfiguracao config = extratosConfiguracao.FirstOrDefault(f => f.BancoCodigo == d.BancoCodigo);
 
                     // Example: code "001" with name "Banco X" becomes "001 - Banco X".
-                    d.BancoCodigo = config.BancoCodigo + " - " + config.BancoNome;
+                    if (config != null) d.BancoCodigo = config.BancoCodigo + " - " + config.BancoNome;
                 });
             }
 
@@ -262,8 +262,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     // header's BancoCodigo.
                     var banco = extratosConfiguracao.FirstOrDefault(f => f.BancoCodigo == l.Banco);
 
-                    l.NomeEmpresa = string.Format("{0} - {1}", filial.Codigo, filial.NomeDaEmpresa);
-                    l.Banco = banco.BancoCodigo + " - " + banco.BancoNome;
+                    if (filial != null) l.NomeEmpresa = string.Format("{0} - {1}", filial.Codigo, filial.NomeDaEmpresa);
+                    if (banco != null) l.Banco = banco.BancoCodigo + " - " + banco.BancoNome;
                     l.TipoOperacaoDescricao = string.Format("{0} - {1}", l.TipoDeOperacao, l.TipoDeOperacaoEnum.GetDescription());
                     l.TipoLancamentoDescricao = string.Format("{0} - {1}", l.TipoDeLancamento, l.TipoDeLancamentoEnum.GetDescription());
 
