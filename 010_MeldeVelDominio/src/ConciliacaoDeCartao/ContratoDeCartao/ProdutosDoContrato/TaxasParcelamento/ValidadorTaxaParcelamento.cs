@@ -13,9 +13,9 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContra
     {
         public ValidadorTaxaParcelamento()
         {
-            // The rule value is the bool from Exists, and NotEmpty fails on false. So the rule
-            // passes as soon as any one item qualifies, not only when all of them do.
-            RuleFor(c => c.Exists(t => !string.IsNullOrEmpty(t.NumeroParcela)))
+            // The rule value is the bool from TrueForAll, and NotEmpty fails on false. So the rule
+            // passes only when every item qualifies.
+            RuleFor(c => c.TrueForAll(t => !string.IsNullOrEmpty(t.NumeroParcela)))
                 .NotEmpty()
                 .WithMessage("Não pode haver parcela sem o numero!");
 
@@ -32,7 +32,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContra
                 .WithMessage("Tem que conter ao menos um numero para a parcela!");
         }
         /// <summary>
-        /// Passes only for a single-item list or one with more than one distinct NumeroParcela.
+        /// Passes only for a single-item list or one with more than one item, all with distinct NumeroParcela.
         /// ["1","2"] makes 2 groups and passes; an empty list makes 0 groups and fails.
         /// </summary>
         private bool ValidaNumeroDeParcelasRepetidas(List<TaxaParcelamento> taxaParcelamentos)
@@ -40,7 +40,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContra
             if (taxaParcelamentos.Count == 1)
                 return true;
 
-            return taxaParcelamentos.GroupBy(t => t.NumeroParcela).Count() > 1;
+            var grupos = taxaParcelamentos.GroupBy(t => t.NumeroParcela).Count();
+            return grupos > 1 && grupos == taxaParcelamentos.Count;
         }
     }
 }
