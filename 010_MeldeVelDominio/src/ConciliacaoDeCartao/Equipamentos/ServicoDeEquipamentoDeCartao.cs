@@ -93,6 +93,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.Equipamentos
                 .Where(x => !historicosIds.Contains(x.Codigo))
                 .ToList();
 
+            historicosParaIncluir.ForEach(h => h.EquipamentoCodigo = equipamento.Codigo);
+
             if (historicosParaIncluir.Any())
               _todosOsEquipementoDeCartaoHistorico.Incluir(historicosParaIncluir);
 
