@@ -1297,7 +1297,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.ImportacaoMovimentoCartao
                             ? transacao.DataProcessamento
                             : transacao.DataRvRo,
                         DataDoProcessamento = transacao.DataProcessamento,
-                        DataDaTransacao = parcela.DataVencimento.Equals(DateTime.MinValue)
+                        DataDaTransacao = transacao.DataTransacaoCv.Equals(DateTime.MinValue)
                             ? transacao.DataProcessamento
                             : transacao.DataTransacaoCv,
                         NumeroDoComprovante = !string.IsNullOrEmpty(transacao.NumeroCv)
