@@ -199,7 +199,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
 
                                 // A partial cancellation debits the contract's cancellation
                                 // account and credits the bank account for the product, for the
-                                // cancelled amount. The true flag adds a commission credit line.
+                                // cancelled amount. The true flag adds a commission credit line
+                                // for the fee and adds the same fee to the debit line.
                                 var contaContabilCancelVenda = contratoCartao.ContaContabilCancelamento;
                                 var contaContabilBancoDoCartao = contaContabilBanco;
                                 var valorCancelamento = movimentoDeCartao.ValorCancelado;
@@ -303,7 +304,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             var lcmLinha1 = new LancamentoContabilLinha
             {
                 LinhaId = linhaId, ContaContabil = contaDebito, FilialId = contrato.FilialId, DataLancamento = lcm.DataLancamento, Historico = historicoLcm,
-                ValorDebito = valorDebitoCredito, ValorCredito = 0,
+                ValorDebito = ehCancelaParcial ? valorDebitoCredito + movimentoDeCartao.TaxaDeAdministracao : valorDebitoCredito, ValorCredito = 0,
             };
             lcm.Linhas.Add(lcmLinha1);
 
@@ -346,8 +347,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                 lcm.Linhas.Add(lcmLinha4);
             }
 
-            // A partial cancellation adds only a commission credit equal to the fee, with no
-            // matching debit, so this entry balances only when the fee is zero.
+            // A partial cancellation adds a commission credit equal to the fee, matched by the
+            // fee added to the debit line above, so the entry balances.
             if (ehCancelaParcial)
             {
                 linhaId++;
