@@ -205,7 +205,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                     continue;
                 
                 var produtoDoContrato = contratoCartao.Produtos?.FirstOrDefault(x =>
-                    x.Codigo == primeiroMovimento.Produto.Split('-')[0]);
+                    x.Codigo == primeiroMovimento.Produto.Split('-')[0].Trim());
 
                 var contaContabil = contratoCartao.OrigemContaEnum != OrigemContaContabilCartaoEnum.Contrato
                     ? produtoDoContrato?.ContaDeCompensacao ?? contratoCartao.ContaContabilCompensacao
@@ -292,7 +292,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                 
                 contaReceber.CartoesCredito.Add(cartaoReceber);
 
-                IncluirContasReceberEAtualizarMovimentos(contaReceber, contratoCartao, movimentosDosContratosProcessados, tipoDeAcao);
+                IncluirContasReceberEAtualizarMovimentos(contaReceber, contratoCartao, movimentosDoComprovanteNaData, tipoDeAcao);
 
                 progresso?.Invoke($"Gerando contas a Receber para o Produto [{primeiroMovimento.Produto}] na Data [{primeiroMovimento.DataDaTransacao:dd/MM/yyyy}] do Contrato [{contratoCartao.NumeroDoContrato}]");
             } 
