@@ -140,8 +140,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                             FilialId = matrizId,
                             DataLancamento = lancamentoLcm.DataLancamento,
                             Historico = historico,
-                            ValorDebito = 0.00m,
-                            ValorCredito = valor,
+                            ValorDebito = valorCredito,
+                            ValorCredito = valorDebito,
                         };
 
                         linhasDeLancamento.Add(linhaCredito);
