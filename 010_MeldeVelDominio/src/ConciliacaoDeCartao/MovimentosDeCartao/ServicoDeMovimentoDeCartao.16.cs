@@ -47,6 +47,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             // An empty grouping adds no lines. GroupBy never returns null, so the null test never
             // applies.
             if (antecipacoesGrupadas == null || !antecipacoesGrupadas.Any()) return;
+            var linhaId = lancamentoLcm.Linhas.Count();
             foreach (var grupo in antecipacoesGrupadas)
             {
                 // Operadora must contain a '-' separator, or index 1 is out of range. The part
@@ -77,7 +78,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                 // Line numbers continue from the lines already on the entry. All lines added here
                 // take consecutive ids, in the order debit, credit, then one fee debit and fee
                 // credit per contract.
-                var linhaId = lancamentoLcm.Linhas.Count() + 1;
+                linhaId++;
 
                 var linhaDebito = new LancamentoContabilLinha
                 {
