@@ -262,15 +262,14 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                     .GroupBy(l => new { Movimento = l.Id });
 
                 // The grouping key is the movement's Id, so each group normally holds one movement
-                // and the sort only decides among duplicate Ids. Trim is called on Banco, Agencia
-                // and ContaCorrente without a null check, so a null value throws while the sort
-                // runs.
+                // and the sort only decides among duplicate Ids. Banco, Agencia and ContaCorrente
+                // are trimmed only when not null, and null values sort last.
                 foreach (var creditoSemComprovante in creditosSemComprovante)
                 {
                     var movimento = creditoSemComprovante
-                        .OrderByDescending(m => m.Banco.Trim())
-                        .ThenByDescending(m => m.Agencia.Trim())
-                        .ThenByDescending(m => m.ContaCorrente.Trim())
+                        .OrderByDescending(m => m.Banco?.Trim())
+                        .ThenByDescending(m => m.Agencia?.Trim())
+                        .ThenByDescending(m => m.ContaCorrente?.Trim())
                         .FirstOrDefault();
 
                     // Bank data is trimmed, and a null or empty value becomes an empty string in
@@ -312,18 +311,18 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
 
                 //Debitos sem comprovante
                 var debitosSemComprovante = unidadeContratoFilial
-                    .Where(m => m.TipoDeMovimentoEnum == TipoDeMovimentoCartaoEnum.VendaDebito && m.NumeroDoPvFilial <= 0)
+                    .Where(m => m.TipoDeMovimentoEnum == TipoDeMovimentoCartaoEnum.VendaDebito && m.NumeroDoPvFilial <= 0 &&
+                        !(m.NumeroOrdemDebitoCredito == "C" && m.ComprovanteDeCartaoLinhaId > 0))
                     .GroupBy(l => new { Movimento = l.Id });
 
-                // This filter does not check NumeroOrdemDebitoCredito or
-                // ComprovanteDeCartaoLinhaId. A debit with no branch PV can therefore also appear
-                // in the "por ID Vinculo" block below, and so it is reported twice.
+                // Debits of order "C" linked to a receipt line are left out here, because the
+                // "por ID Vinculo" block below reports them.
                 foreach (var debitoSemComprovante in debitosSemComprovante)
                 {
                     var movimento = debitoSemComprovante
-                        .OrderByDescending(m => m.Banco.Trim())
-                        .ThenByDescending(m => m.Agencia.Trim())
-                        .ThenByDescending(m => m.ContaCorrente.Trim())
+                        .OrderByDescending(m => m.Banco?.Trim())
+                        .ThenByDescending(m => m.Agencia?.Trim())
+                        .ThenByDescending(m => m.ContaCorrente?.Trim())
                         .FirstOrDefault();
 
                     var banco = String.IsNullOrEmpty(movimento.Banco) ? String.Empty : movimento.Banco.Trim();
