@@ -41,7 +41,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                 var comprovantesDeCartaoDoSap = _todosComprovanteDeCartaoDoSap.ObterPor(filtros.ToArray());
 
                 if (!comprovantesDeCartaoDoSap.Any())
-                    return;
+                    continue;
 
                 var comprovanteDeCartaoIDs = comprovantesDeCartaoDoSap.Select(x => x.Id).ToList();
 
