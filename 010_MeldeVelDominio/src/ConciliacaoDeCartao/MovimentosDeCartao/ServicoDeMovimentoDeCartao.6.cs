@@ -127,10 +127,10 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
 						todasAsFiliaisContrato.ForEach(x => listaDeFiliais.Add(x.FilialId));
 					}
 
-					// This reads from the full input list, not from the filtered group, so the
-					// collections built here take every movement of the contract, whatever its
-					// grouping type. All of them are then matched in the loop below.
-					var listaDeMovimentoDeCartaoPorContrato = movimentos.Where(x => x.ContratoCodigo == grupoContrato.Key).ToList();
+					// This reads from the filtered group, so the collections built here take only
+					// the movements of this consolidator and contract with a matching grouping
+					// type. All of them are then matched in the loop below.
+					var listaDeMovimentoDeCartaoPorContrato = grupoContrato.ToList();
 					listaDeMovimentoDeCartaoPorContrato.ForEach(x =>
 					{
 						if (listaNrComprovantes.Contains(x.NumeroDoComprovante) == false)
