@@ -185,9 +185,9 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                 var listaDeComprovanteDeCartao = new List<ComprovanteDeCartaoSap>();
                 var listaDeMovimentosProcessados = new List<MovimentoDeCartao>();
 
-                // This loop reads the whole movement list by contract code, not just the filtered
-                // group, so other movement types of the same contract are also marked processed.
-                foreach (var movimentoLiquidado in movimentos.Where(m => m.ContratoCodigo == grupoDeContrato.Key.ContratoCodigo))
+                // This loop reads only the filtered group, so other movement types of the same
+                // contract are not marked processed.
+                foreach (var movimentoLiquidado in grupoDeContrato)
                 {
                     movimentoLiquidado.StatusEnum = MeldeVel.Dominio.ConciliacaoDeCartao.Enums.StatusDoMovimentoDeCartaoEnum.Processado;
                     listaDeMovimentosProcessados.Add(movimentoLiquidado);
