@@ -80,21 +80,21 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                             // The handler receives movements from the caller's list whose receipt
                             // line appears in this group, not the group itself. So it works on the
                             // movements originally passed in.
-                            var movimentosDoAjuste = movimentos.Where(m => grupoDeMovimento.Select(g => g.ComprovanteDeCartaoLinhaId).Contains(m.ComprovanteDeCartaoLinhaId)).ToList();
+                            var movimentosDoAjuste = movimentos.Where(m => m.TipoDeMovimentoEnum == grupoDeMovimento.Key.TipoDeMovimentoEnum && grupoDeMovimento.Select(g => g.ComprovanteDeCartaoLinhaId).Contains(m.ComprovanteDeCartaoLinhaId)).ToList();
 
                             ProcessarAjusteDePagamento(movimentosDoAjuste, progresso);
                             break;
                         case TipoDeMovimentoCartaoEnum.Cancelamento:
                         case TipoDeMovimentoCartaoEnum.ChargeBack:
                         case TipoDeMovimentoCartaoEnum.CancelamentoParcial:
-                            var movimentosComProblema = movimentos.Where(m => grupoDeMovimento.Select(g => g.ComprovanteDeCartaoLinhaId).Contains(m.ComprovanteDeCartaoLinhaId)).ToList();
+                            var movimentosComProblema = movimentos.Where(m => m.TipoDeMovimentoEnum == grupoDeMovimento.Key.TipoDeMovimentoEnum && grupoDeMovimento.Select(g => g.ComprovanteDeCartaoLinhaId).Contains(m.ComprovanteDeCartaoLinhaId)).ToList();
                             ProcessarCancelamentoDePagamento(movimentosComProblema, progresso);
                             break;
                         case TipoDeMovimentoCartaoEnum.Antecipacao:
                         case TipoDeMovimentoCartaoEnum.LiquidacaoCredito:
                         case TipoDeMovimentoCartaoEnum.LiquidacaoDebito:
 
-                            var movimentosALiquidar = movimentos.Where(m => grupoDeMovimento.Select(g => g.ComprovanteDeCartaoLinhaId).Contains(m.ComprovanteDeCartaoLinhaId)).ToList();
+                            var movimentosALiquidar = movimentos.Where(m => m.TipoDeMovimentoEnum == grupoDeMovimento.Key.TipoDeMovimentoEnum && grupoDeMovimento.Select(g => g.ComprovanteDeCartaoLinhaId).Contains(m.ComprovanteDeCartaoLinhaId)).ToList();
                             ProcessarPagamento(movimentosALiquidar, movimentoComErro, progresso);
                             break;
                         default:
@@ -301,9 +301,8 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                                 listaDeMovimentosProcessados.Where(x => x.ComprovanteDeCartaoLinhaId == comprovanteDeCartao.Id).ToList().ForEach(m => m.DepositoFinanceiroId = comprovanteDeCartao.DocBaixa);
                             }
 
-                            // Saves all processed movements of the contract, not only this batch,
-                            // in every batch's transaction.
-                            _todosMovimentoDeCartao.Atualizar(listaDeMovimentosProcessados);
+                            // Saves the processed movements of this batch in its own transaction.
+                            _todosMovimentoDeCartao.Atualizar(listaDeMovimentosProcessados.Where(x => itensPorDeposito.Any(c => c.Id == x.ComprovanteDeCartaoLinhaId || c.MovimentoPagamentoId == x.Id)).ToList());
                             controleDeTransacao.Complete();
 
                         }
