@@ -204,10 +204,10 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline
                 if (grupo.Key.ProcessoVanEnum == ProcessoVanEnum.EnvioDeArquivoCobranca)
                 {
                     var progressoAtual = 0;
-                    // If the contract is not found, null is passed to ProcessarEnvio, which then
-                    // throws on contrato.IntegracaoVanApi. That exception is outside its own try,
-                    // so it propagates and stops the whole loop.
+                    // If the contract is not found, the group is skipped and its histories stay
+                    // Pendente.
                     var contratoCobranca = contratosDeCobrancaIntegradosComApiDaVan.FirstOrDefault(x => x.Codigo == grupo.Key.ContratoId);
+                    if (contratoCobranca == null) continue;
                     var vb = vanOnlineApi.FirstOrDefault(x => x.Id == contratoCobranca?.VanApiCodigo);
                     var historicos = grupo.ToList();
                     var arquivosDosHistoricos = this._servicoDeArquivo.ObterTodosPor(historicos.Select(x => x.ArquivoId).ToList());
@@ -1009,11 +1009,11 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline
                         if (isArquivoDeCobranca)
                         {
                             // The name prefix decides the type. Anything not marked as statement,
-                            // payment or DDA is treated as collection. Here the folder is
-                            // concatenated with no separator, unlike the other blocks.
+                            // payment or DDA is treated as collection. Here the folder and the
+                            // file name are combined into the path.
                             if (!f.FileName.StartsWith("EXT") && !f.FileName.StartsWith("PAG") && !f.FileName.StartsWith("RPG") && !f.FileName.StartsWith("DDA"))
                             {
-                                f.FilePath = contratoCobranca.DiretorioParaRetorno + f.FileName;
+                                f.FilePath = Path.Combine(contratoCobranca.DiretorioParaRetorno, f.FileName);
                                 f.Banco = contratoCobranca.BancoNumero;
                                 f.Agencia = contratoCobranca.Agencia;
                                 f.ContaBancaria = contratoCobranca.Conta;
@@ -1129,7 +1129,7 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline
                         var isArquivoDeCobranca = !string.IsNullOrEmpty(f.FilePath);
                         if (isArquivoDeCobranca)
                         {
-                            if (!f.FileName.StartsWith("RCO") && !f.FileName.StartsWith("COB") && !f.FileName.StartsWith("EXT") && !f.FileName.StartsWith("DDA"))
+                            if (f.FileName.StartsWith("DDA"))
                             {
                                 f.FilePath = contratoDePagamento.DiretorioPadraoDeDda + @"\" + f.FileName;
                                 f.Banco = contratoDePagamento.CodigoDoBanco;
