@@ -12,12 +12,12 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
 		private readonly IValidator<MeioDePagamentoBoleto> _validator;
 
 		/// <summary>
-		/// This constructor does not set TipoDePagamento, so it keeps its default value instead of
-		/// Boleto.
+		/// This constructor sets TipoDePagamento to Boleto.
 		/// </summary>
 		public MeioDePagamentoBoleto(IValidator<MeioDePagamentoBoleto> validator)
 		{
 			_validator = validator;
+			TipoDePagamento = TiposDeMeioPagamento.Boleto;
 		}
 		public MeioDePagamentoBoleto()
 		{
