@@ -90,7 +90,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
 
         /// <summary>
         /// A payment after the due date passes if the contract allows overdue slips, or if it is
-        /// not earlier than the next business due date from the day service.
+        /// not later than the next business due date from the day service.
         /// </summary>
         private bool ValidouADataDoPagamento(MeioDePagamentoBoleto meioDePagamentoBoleto)
         {
@@ -104,7 +104,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Boletos
             
             var proximoVencimentoDiaUtil = _servicoVencimentoDiaUtil.ObterProximoVencimentoDiaUtil(meioDePagamentoBoleto.Vencimento);
             
-            return proximoVencimentoDiaUtil <= meioDePagamentoBoleto.DataDePagamento;
+            return meioDePagamentoBoleto.DataDePagamento <= proximoVencimentoDiaUtil;
         }
 
         /// <summary>
