@@ -100,9 +100,9 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                         var nova = ObtemNovaPrevisaoDePagamento(novoContrato, boleto);
 
                         // Only the cases listed here attach a payment method. For the two
-                        // unimplemented types, the error is logged but execution continues, so the
-                        // payment is still saved with parcels and no MeioDePagamento. That is why
-                        // the null check below is needed.
+                        // unimplemented types, an exception is thrown, so the error is logged and
+                        // the cancellation is rolled back. Any other type attaches no
+                        // MeioDePagamento, which is why the null check below is needed.
                         switch (nova.TipoMeioPagamentoEnum)
                         {
                             case TiposDeMeioPagamento.Boleto:
@@ -123,7 +123,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                             case TiposDeMeioPagamento.TributoSemCodigoDeBarras:
                             case TiposDeMeioPagamento.OrdemDePagamentoADisposicao:
                                 string msg = "Funcionalidade não implementada para o meio de pagamento [" + nova.TipoMeioPagamentoEnum.GetDescription() + "] selecionado!";
-                                listaDeLog.Add(new LogErroProcessoPagamento() { CodigoDocumento = $"{nova.BoeNum}", Descricao = $"Não foi possíovel realizar a transferência!", MensagemErro = msg });
+                                throw new Exception(msg);
                                 break;
                         }
 
@@ -228,7 +228,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 CardName = boleto.CardName,
                 BPBankAct = boleto.BPBankAct,
                 BPBankBrnc = boleto.BPBankBrnc,
-                BPBankCtr = boleto.BPBankAct,
+                BPBankCtr = boleto.BPBankCtr,
                 BPBankNam = boleto.BPBankNam,
                 BoeType = boleto.BoeType,
                 CodigoDaReceita = boleto.CodigoDaReceita,
