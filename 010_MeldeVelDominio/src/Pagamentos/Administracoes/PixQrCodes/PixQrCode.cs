@@ -72,20 +72,22 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.PixQrCodes
                                ?.Campos
                                .FirstOrDefault(x => x.Codigo == "25")?.Valor;
 
-            // If the URL is not in 80/25, it falls back to 26/25. After that it takes the whole
-            // raw value of field 26 minus its first 4 characters, which means the first subfield's
-            // id and length are dropped.
+            // If the URL is not in 80/25, it falls back to 26/25. After that, when there is no key,
+            // it takes the whole raw value of field 26 minus its first 4 characters, which means the
+            // first subfield's id and length are dropped.
             if (string.IsNullOrEmpty(LinkUrlPix?.Trim()))
                 LinkUrlPix = Campos.FirstOrDefault(x => x.Codigo == "26")
                                    ?.Campos
                                    .FirstOrDefault(x => x.Codigo == "25")?.Valor;
 
-            if (string.IsNullOrEmpty(LinkUrlPix))
+            if (string.IsNullOrEmpty(LinkUrlPix) && string.IsNullOrEmpty(RecebedorChavePix))
             {
                 var codigo = Campos.FirstOrDefault(x => x.Codigo == "26")
                                   ?.Valor;
 
-                LinkUrlPix = codigo?.Substring(TamanhoIdentidadeCampo);
+                LinkUrlPix = codigo?.Length > TamanhoIdentidadeCampo
+                    ? codigo.Substring(TamanhoIdentidadeCampo)
+                    : null;
             }
 
             // A code counts as valid when it yields either a URL or a key. The two sources are not
