@@ -103,8 +103,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
             // A QR code issued by a bank other than the batch contract's bank is marked as a PIX
             // STR transaction; an empty bank code or the same bank gives Outros. The comparison
-            // uses the batch parameter's contract, not the branch default chosen above.
-            var formaDePagamentoBanco = (TiposDeFormaDePagamentoBancoEnum)(!string.IsNullOrEmpty(pix.CodigoDoBanco) && pix.CodigoDoBanco != parametroParaPixQrCodeEmLote.Contrato.CodigoDoBanco ? Convert.ToInt32(TiposDeFormaDePagamentoBancoEnum.PixStrTransacao) : Convert.ToInt32(TiposDeFormaDePagamentoBancoEnum.Outros));
+            // uses the contract chosen above, which may be the branch default.
+            var formaDePagamentoBanco = (TiposDeFormaDePagamentoBancoEnum)(!string.IsNullOrEmpty(pix.CodigoDoBanco) && pix.CodigoDoBanco != contratoBancario.CodigoDoBanco ? Convert.ToInt32(TiposDeFormaDePagamentoBancoEnum.PixStrTransacao) : Convert.ToInt32(TiposDeFormaDePagamentoBancoEnum.Outros));
             boleto.FormaDePagamentoBanco = (int)formaDePagamentoBanco;
 
             var parcelaComNumeroDeNota = parcelas.FirstOrDefault(x => x.NumeroNota > 0m);
