@@ -186,7 +186,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
                     // The inscription type is CPF whenever the CNPJ is blank.
                     transferencia.FavorecidoTipoInscricao = string.IsNullOrEmpty(filialOrigem?.Cnpj?.Trim()) ? (int)EnumTipoDeInscricaoGenerico.CPF : (int)EnumTipoDeInscricaoGenerico.CNPJ;
-                    transferencia.FavorecidoInscricao = filialOrigem?.Cnpj?.Trim() ?? filialOrigem?.Cpf?.Trim() ?? "";
+                    transferencia.FavorecidoInscricao = string.IsNullOrEmpty(filialOrigem?.Cnpj?.Trim()) ? filialOrigem?.Cpf?.Trim() ?? "" : filialOrigem.Cnpj.Trim();
                     transferencia.FavorecidoNome = filialOrigem?.NomeDaEmpresa ?? filialOrigem?.NomeDaFilial;
                     transferencia.FavorecidoEnderecoTipoLogradouro = filialOrigem?.TipoDoEndereco;
                     transferencia.FavorecidoEnderecoLogradouro = filialOrigem?.Endereco;
