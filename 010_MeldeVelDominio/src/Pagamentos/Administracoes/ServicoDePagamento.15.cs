@@ -78,7 +78,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                     contaContabil = contratoBancarioDePagamento.ContaRiscoSacadoCodigo;
                 }
 
-                decimal totalEmReal = grupo.Sum(p => p.TotalDoPagamento);
+                decimal totalEmReal = grupo.Sum(p => p.TotalMoedaEstrangeira);
                 if (_detalheDaEmpresa.MoedaCorrente == primeiraParcela.Moeda)
                     totalEmReal = grupo.Sum(p => p.TotalDoPagamento);
 
