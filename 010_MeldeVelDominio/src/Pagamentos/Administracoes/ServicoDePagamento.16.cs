@@ -296,7 +296,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
                 var contaFonecedor = contasBancaraiaFonecedor.FirstOrDefault(c => c.Codigo == b.CodigoContaDoForn);
                 var banco = bancos.FirstOrDefault(c => c.Codigo == contaFonecedor?.CodigoDoBanco);
-                b.ContaFornecedorCombo = contaFonecedor != null ? $"{contaFonecedor.Codigo} - {banco.Nome} / {contaFonecedor.NomeDaConta}" : string.Empty;
+                b.ContaFornecedorCombo = contaFonecedor != null ? $"{contaFonecedor.Codigo} - {banco?.Nome} / {contaFonecedor.NomeDaConta}" : string.Empty;
 
                 var tipoDeContribuite = tiposIdentificacaoContribuites.FirstOrDefault(t => t.Key == b.TipoIdentificacaoContribuite);
                 b.TipoIdentificacaoContribuiteCombo = string.IsNullOrEmpty(tipoDeContribuite.Value) ? string.Empty : tipoDeContribuite.Value ?? "";
