@@ -52,7 +52,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
             // entry. Installments from the contract branch are skipped.
             parcelas.GroupBy(x => x.CodigoDaFilial).Where(c => c.Key != contrato.CodigoDaFilial).ToList().ForEach(grupo =>
             {
-                var filial = contrato.Filiais.FirstOrDefault(x => x.FilialId == boleto.CodigoDaFilial);
+                var filial = contrato.Filiais.FirstOrDefault(x => x.FilialId == grupo.Key);
 
                 if (filial == null) return;
 
@@ -100,9 +100,9 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                         ValorCredito = parcela.TotalMoedaEstrangeira
                     });
 
-                    // Only the first installment creates a payment posting. Later installments
-                    // update the posting that matches their branch and add nothing new.
-                    if (lancamentosPagamento.Any())
+                    // Only the first installment of each branch creates a payment posting. Later
+                    // installments update the posting that matches their branch and add nothing new.
+                    if (lancamentosPagamento.Any(l => l.CodigoDaFilial == parcela.CodigoDaFilial))
                     {
                         var lancamento = lancamentosPagamento.FirstOrDefault(l => l.CodigoDaFilial == parcela.CodigoDaFilial);
 
@@ -126,9 +126,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                         });
                 });
                 
-                // The line list is declared outside the group loop, so each entry receives every
-                // line accumulated so far.
+                // The line list is declared outside the group loop and emptied after each group,
+                // so each entry receives only its own group's lines.
                 compensacao.Linhas.AddRange(lancamentoCompensacao);
+                lancamentoCompensacao.Clear();
                 listaLancamentoCompensacao.Add(compensacao);
             });
 
