@@ -319,7 +319,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                     ValorOutraEntidade = valorOutraEntidade,
                     Vencimento = parcela.DataVencimento,
                     CodigoDoBanco = boleto.CodigoBanco,
-                    ItemDeFormulario = parametroParaTributoSemCodigoDeBarraEmLote.ItemDeFormulario,
+                    ItemDeFormulario = boleto.ItemDeFormulario,
                     CnpjContribuinte = boleto.CnpjContribuinte,
                     TipoDeIdentificacaoContribuite = EnumTipoDeInscricaoGenerico.CPF_CGC.To<int>()
                 };
