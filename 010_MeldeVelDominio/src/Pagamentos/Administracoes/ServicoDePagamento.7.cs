@@ -112,10 +112,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                     TotalMoedaEstrangeira = primeiraParcela.TotalMoedaEstrangeira,
                     Operacao = contaPadraoDoParceiro?.Operacao ?? string.Empty
                 };
-                // Note, form item, invoice number and transfer-type lookups below scan the whole
-                // parcelas list, not just this supplier's group, so with several suppliers every
-                // forecast takes the first matching installment of the batch.
-                var parcelaDaNota = parcelas.FirstOrDefault(x => x.NumeroNota > decimal.Zero);
+                // Note, form item, invoice number and transfer-type lookups below scan only this
+                // supplier's group, so each forecast takes the first matching installment of its
+                // own supplier.
+                var parcelaDaNota = grupoFornecedor.FirstOrDefault(x => x.NumeroNota > decimal.Zero);
                 if (parcelaDaNota != null && parcelaDaNota.TipoDeDocumento != TiposDeDocumentosDaParcelaEnum.LancamentoContabilManualDePagamento)
                 {
                     if (contratoBancario.GerarSegmentoF || boleto.PermitirRiscoSacado)
@@ -127,21 +127,23 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                     }
                 }
 
-                var parcelaComIf = parcelas.FirstOrDefault(x => x.ItemDeFormulario > decimal.Zero);
+                var parcelaComIf = grupoFornecedor.FirstOrDefault(x => x.ItemDeFormulario > decimal.Zero);
                 if (parcelaComIf != null)
                 {
                     boleto.ItemDeFormulario = parcelaComIf.ItemDeFormulario;
                 }
 
-                var parcelaComNumeroDaFatura = parcelas.FirstOrDefault(x => !string.IsNullOrEmpty(x.NumeroDaFatura));
+                var parcelaComNumeroDaFatura = grupoFornecedor.FirstOrDefault(x => !string.IsNullOrEmpty(x.NumeroDaFatura));
                 if (parcelaComNumeroDaFatura != null) boleto.NumeroDaFatura = parcelaComNumeroDaFatura.NumeroDaFatura;
 
-                var parcelaComTipoTransferencia = parcelas.FirstOrDefault(x => x.TipoTransfRealizar > decimal.Zero);
-                // This overwrites the shared batch parameter, so a transfer type taken from one
-                // installment carries over to every supplier processed after it in the loop.
+                var parcelaComTipoTransferencia = grupoFornecedor.FirstOrDefault(x => x.TipoTransfRealizar > decimal.Zero);
+                // This overwrites the shared batch parameter only for this supplier; the chosen
+                // transfer type is restored right after it is applied.
+                var tipoDeTransferenciaDoLote = parametroDaTransferenciaEmLote.TipoDeTransferenciaEnum;
                 if (parcelaComTipoTransferencia != null) parametroDaTransferenciaEmLote.TipoDeTransferenciaEnum = (TipoTransferenciaPadraoEnum)parcelaComTipoTransferencia.TipoTransfRealizar;
 
                 ObtemTipoDeTransferencia(parametroDaTransferenciaEmLote, contratoBancario, contaPadraoDoParceiro, bancoDoPagamento, boleto);
+                parametroDaTransferenciaEmLote.TipoDeTransferenciaEnum = tipoDeTransferenciaDoLote;
 
                 var ap = ObtemOcorrenciaPagamento(EnumOrigemOcorrenciaDoPagamento.GeracaoPagamento, "Inclusão de Pagamento no SAP");
                 boleto.ListaDeOcorrenciasDoPagamento.Add(ap);
