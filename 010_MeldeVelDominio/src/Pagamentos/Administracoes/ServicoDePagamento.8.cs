@@ -56,10 +56,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
         {
             foreach (var grupoFornecedor in parcelas.GroupBy(x => x.CodigoFornecedor))
             {
-                // The first installment of the whole list is used, not of this supplier's group.
-                // So with the branch default contract, every supplier takes the contract of the
-                // first installment's branch.
-                var primeiraParcela = parcelas.FirstOrDefault();
+                // The first installment of this supplier's group is used. So with the branch
+                // default contract, each supplier takes the contract of its own first
+                // installment's branch.
+                var primeiraParcela = grupoFornecedor.FirstOrDefault();
 
                 if (parametroDaTransferenciaEmLote.PagarNoContratoPadraoDaFilial)
                     contratoBancario = contratosPadroesDasFiliais?.FirstOrDefault(x => x.CodigoDaFilial == primeiraParcela?.CodigoDaFilial) ?? new ContratoBancarioDePagamento();
@@ -82,7 +82,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 // forecast.
                 PreencherContaPadraoParceiroComContaDocumentoSeNecessario(parcelas, contasDoParceiro, grupoFornecedor.Key, ref contaDoParceiro);
 
-                // The total and due date are taken per supplier. Meanwhile the item, note and
+                // The total, due date and note are taken per supplier. Meanwhile the item and
                 // observation lookups below scan the whole list, so with several suppliers they
                 // can carry another supplier's data.
                 var totalDaOrdemDePagamento =
@@ -141,7 +141,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
                 boletoDePrevisaoDePagamento.ListaDeOcorrenciasDoPagamento.Add(ocorrencia);
 
-                var parcelaComNumeroNota = parcelas.FirstOrDefault(x => (decimal)x.NumeroNota > 0);
+                var parcelaComNumeroNota = grupoFornecedor.FirstOrDefault(x => (decimal)x.NumeroNota > 0);
 
                 // Note data goes on the forecast only when the contract generates segment F.
                 // Manual journal-entry installments are excluded even if they have a note number.
