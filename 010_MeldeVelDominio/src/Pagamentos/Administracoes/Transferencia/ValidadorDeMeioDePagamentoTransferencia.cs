@@ -16,12 +16,14 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia
     {
         private readonly ITodasAsConfiguracaoesDeBancos _todasAsConfiguracaoesDeBancos;
         private readonly ITodosOsParametros _todosOsParametros;
+        private readonly ITodosOsContratos _todosOsContratos;
         private Parametro _parametrosPagamento;
 
         public ValidadorDeMeioDePagamentoTransferencia(ITodasAsConfiguracaoesDeBancos todasAsConfiguracaoesDeBancos, ITodosOsContratos todosOsContratos, ITodosOsParametros todosOsParametros)
         {
             _todasAsConfiguracaoesDeBancos = todasAsConfiguracaoesDeBancos;
             _todosOsParametros = todosOsParametros;
+            _todosOsContratos = todosOsContratos;
             // Parameters are read once at construction, so changes made later are not seen by this
             // validator instance.
             _parametrosPagamento = todosOsParametros.Obter();
@@ -67,8 +69,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia
         {
             if (tipoMeioPagamento != TiposDeMeioPagamento.PixTransferencia)
                 return true;
-            var contrato = meioDePagamento.Contrato;
-            return contrato.LayoutDaRemessa is not null && contrato.LayoutDaRemessa.PixImplementado;
+            var contrato = meioDePagamento.Contrato ?? _todosOsContratos.ObterPor(meioDePagamento.CodigoDoContrato);
+            return contrato?.LayoutDaRemessa is not null && contrato.LayoutDaRemessa.PixImplementado;
         }
 
         private bool EhTipoChavePixValida(MeioDePagamentoTransferencia meioDePagamento, TipoChavePixEnum tipoChavePix)
@@ -132,6 +134,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia
                 return true;
             }
             var contrato = meioDePagamentoTransferencia.Contrato ?? todosOsContratos.ObterPor(meioDePagamentoTransferencia.CodigoDoContrato);
+            if (contrato is null && meioDePagamentoTransferencia.ConfiguracaoDeBanco is null)
+                return true;
             // Same precedence for bank configuration: attached first, otherwise looked up by the
             // contract's bank code.
             var configuracaoDeBanco = meioDePagamentoTransferencia.ConfiguracaoDeBanco ?? _todasAsConfiguracaoesDeBancos.ObterPor(contrato.CodigoDoBanco);
@@ -147,6 +151,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.Transferencia
                 return true;
             }
             var contrato = meioDePagamentoTransferencia.Contrato ?? todosOsContratos.ObterPor(meioDePagamentoTransferencia.CodigoDoContrato);
+            if (contrato is null && meioDePagamentoTransferencia.ConfiguracaoDeBanco is null)
+                return true;
             var configuracaoDeBanco = meioDePagamentoTransferencia.ConfiguracaoDeBanco ?? _todasAsConfiguracaoesDeBancos.ObterPor(contrato.CodigoDoBanco);
             // Inclusive minimum for TED_CIP and TED_STR alike.
             return meioDePagamentoTransferencia.TotalDoPagamento >= configuracaoDeBanco.ValorMinimoDoTed;
