@@ -103,8 +103,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta
         public TransferenciaEntreConta ObterPor(string nrTransferencia)
         {
             var transferencia = _todasTransferenciaEntreConta.ObterPor(nrTransferencia);
-            if (transferencia != null)
-                transferencia.Ocorrencias = _todasOcorrenciasDoPagamento.ObterPorTransferencia(transferencia.Id);
+            if (transferencia == null) return null;
+            transferencia.Ocorrencias = _todasOcorrenciasDoPagamento.ObterPorTransferencia(transferencia.Id);
 
             PreencherBancoAgenciaContaFavorecidoSeNecessario(new List<TransferenciaEntreConta> { transferencia });
             return transferencia;
