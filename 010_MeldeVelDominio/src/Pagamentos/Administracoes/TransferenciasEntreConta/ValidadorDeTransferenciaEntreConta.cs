@@ -307,6 +307,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta
             }
 
             var contratoUnico = _todosOsContratos.ObterPor(transferencia.ContratoOrigem);
+            if (contratoUnico == null)
+                return false;
             var configuracaoUnico = _todasAsConfiguracaoesDeBancos.ObterPor(contratoUnico.CodigoDoBanco);
 
             return transferencia.ValorDaTransferencia <= configuracaoUnico.ValorMaximoDoDoc;
@@ -345,6 +347,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta
             }
 
             var contratoUnico = _todosOsContratos.ObterPor(transferencia.ContratoOrigem);
+            if (contratoUnico == null)
+                return false;
             var configuracaoUnico = _todasAsConfiguracaoesDeBancos.ObterPor(contratoUnico.CodigoDoBanco);
 
             return transferencia.ValorDaTransferencia >= configuracaoUnico.ValorMinimoDoTed;
