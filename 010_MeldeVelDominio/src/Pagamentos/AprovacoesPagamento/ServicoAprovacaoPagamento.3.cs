@@ -183,7 +183,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
             // reached. An exception from Cancelar leaves it uncommitted.
             using (var r = _controleDeTransacao.Crie())
             {
-                _servicoDePagamento.Cancelar(lstBoletosAsc);
+                _servicoDePagamento.Cancelar(boletosAguardandoAprovacao);
                 r.Complete();
             }
 
