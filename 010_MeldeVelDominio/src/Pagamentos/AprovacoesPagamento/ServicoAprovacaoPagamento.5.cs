@@ -161,9 +161,9 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 		{
 			var filtroOperacoes = new FiltroTransferenciaEntreConta();
 			var codigosFiltro = ObterFiliais(filtro, aprovacaoUsuario);
-			// Only contract codes above 1 select a single contract. Any other value falls back to
+			// Only positive contract codes select a single contract. Any other value falls back to
 			// the contracts of the allowed branches, or to no contract filter when there are none.
-			if (filtro.ContratoCodigo > 1)
+			if (filtro.ContratoCodigo > 0)
 			{
 				filtroOperacoes.ContratosCodigo = [filtro.ContratoCodigo];
 			}
