@@ -62,7 +62,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
         // branch below needs no query of its own.
         var grupoContratosPorFilial = _servicoDoContrato.ObterPor(filtrosDeBusca.ToArray(), false).GroupBy(c => c.CodigoDaFilial);
 
-        foreach(var filial in aprovacaoUsuario.Filiais.Where(c => c.ValorLimitePrevisao > 0))
+        foreach(var filial in aprovacaoUsuario.Filiais)
         {
           // A branch with no contracts contributes no slips.
           var contratosDeUmaFilial = grupoContratosPorFilial.FirstOrDefault(c => c.Key == filial.FilialCodigo);
@@ -78,7 +78,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
             boletos.Where(
               b =>
                 contratosIdsDeUmaFilial.Contains(b.CodigoDoContrato)
-                && b.BoeSum <= filial.ValorLimitePrevisao
+                && b.BoeSum <= (filial.ValorLimitePrevisao > 0 ? filial.ValorLimitePrevisao : aprovacaoUsuario.ValorLimitePrevisao)
                 && !listaAssinaturasAprovacao.Select(x => x.CodigoDocumento).Contains(b.BoeKey.ToString())
                 )
             );
