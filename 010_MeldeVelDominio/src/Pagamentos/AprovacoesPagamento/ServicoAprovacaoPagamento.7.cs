@@ -67,7 +67,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
                 throw new Exception("Erro: Nenhuma ordem selecionada está com status disponível para aprovação!");
 
             // The check compares calendar dates only, so the time of day is ignored.
-            var ordensComDataMaiorQueVigencia = ordensParaAprovacoes.Where(x => x.DataDeCriacao.Date <= admAprovacao.DataVigencia.Date).ToList();
+            var ordensComDataMaiorQueVigencia = ordensParaAprovacoes.Where(x => x.DataDeCriacao.Date < admAprovacao.DataVigencia.Date).ToList();
 
             if (ordensComDataMaiorQueVigencia.Any())
                 throw new Exception($"Erro: As ordens de pagamentos [{string.Join(",", ordensComDataMaiorQueVigencia.Select(x => x.Codigo))}] não podem ser Aprovadas, pois estão com data inferior a data de vigência do modelo de aprovação!!");
