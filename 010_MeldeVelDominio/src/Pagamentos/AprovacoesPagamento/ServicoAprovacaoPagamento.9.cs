@@ -59,11 +59,10 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 				ulong eventoId = 0;
 				var lotes = parcelas.Select(x => x.Lote).Distinct();
 
-				// The first branch needs more than one distinct lot with Min equal to Max, which
-				// distinct values never satisfy, so every non-empty list goes to
+				// A single distinct lot goes to MesmoLote; several lots go to
 				// OutraOrdemDePagamento.
 				if (lotes.Any())
-				    eventoId = ((lotes.Count() > 1 && lotes.Min() == lotes.Max())
+				    eventoId = ((lotes.Count() == 1 && lotes.Min() == lotes.Max())
 						? MesmoLote(parcelas)
 						: OutraOrdemDePagamento(parcelas));
 
@@ -135,8 +134,8 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 		}
 
 		/// <summary>
-		/// The codes list is never filled, so the skip check never fires and the whole code list is
-		/// approved once for each payment in the input.
+		/// The approved codes are recorded, so the whole code list is approved once and the
+		/// remaining payments are skipped.
 		/// </summary>
 		public void AprovarPagamentoEspecial(List<PagamentoEspecial> pagamentos)
 		{
@@ -152,6 +151,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 		                continue;
 
 		            _todosOsPagamentosEspeciais.AprovarPagamentoEspecial(pagamentos.Select(x => x.Codigo).ToList());
+		            codigos.AddRange(pagamentos.Select(x => x.Codigo));
 		        }
 
                 controleTransacao.Complete();
@@ -188,9 +188,9 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 	        // their slips are searched for an event and only their exported lot is cleared.
 	        var codigosDasParcelasQueTemAprovacaoOK = parcelas.Where(x => x.PrimeiraAssinatura != 0 && x.SegundaAssinatura != 0);
 	        var boletosDaParcelas = _todosOsBoletos.ObterPor(codigosDasParcelasQueTemAprovacaoOK.Select(x => x.Codigo));
-	        var ocorrencia = boletosDaParcelas.SelectMany(x => x.Ocorrencias).FirstOrDefault();
-	        // Takes the event of the first payment occurrence of the first occurrence found; First
-	        // throws if that occurrence has an empty OcorrenciasDoPagamento list.
+	        var ocorrencia = boletosDaParcelas.SelectMany(x => x.Ocorrencias).FirstOrDefault(o => o.OcorrenciasDoPagamento.Any());
+	        // Takes the event of the first payment occurrence of the first occurrence that has
+	        // any payment occurrences.
 	        var eventoId = ocorrencia?.OcorrenciasDoPagamento.First().Evento ?? null;
 	        var codigoOrdemDePagamento = _todosOsLotesPagamentos.SalvarOrdemDePagamento(previsoesPagamentoIds, (int)_usuarioConectado.Codigo);
 
