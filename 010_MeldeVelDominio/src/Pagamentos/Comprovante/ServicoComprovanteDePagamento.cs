@@ -200,7 +200,7 @@ namespace MeldeVel.Dominio.Pagamentos.Comprovante
         {
             string expression = "^(?(\")(\".+?(?<!\\\\)\"@)|(([0-9a-z]((\\.(?!\\.))|[-!#\\$%&'\\*\\+/=\\?\\^`\\{\\}\\|~\\w])*)(?<=[0-9a-z])@))" + "(?(\\[)(\\[(\\d{1,3}\\.){3}\\d{1,3}\\])|(([0-9a-z][-\\w]*[0-9a-z]*\\.)+[a-z0-9][\\-a-z0-9]{0,22}[a-z0-9]))$";
 
-            var isValid = !string.IsNullOrEmpty(email) && Regex.IsMatch(email, expression);
+            var isValid = !string.IsNullOrEmpty(email) && Regex.IsMatch(email, expression, RegexOptions.IgnoreCase);
             // Any non-empty address containing "_@" is accepted even when the pattern rejects it,
             // because the pattern requires the local part to end in a letter or digit. Null or
             // empty input always returns false.
@@ -228,12 +228,13 @@ namespace MeldeVel.Dominio.Pagamentos.Comprovante
 
         private string ObterEmailFornecedorTransfCliente(Parceiro parceiro, List<Parceiro> parceirosSemEMail)
         {
-            // The invalid address is still returned. Callers rely on the later null filter, which
-            // drops only null values, so an invalid non-null address is still sent.
+            // An invalid address is reported and null is returned. Callers rely on the later null
+            // filter, which drops null values, so no invalid address is sent.
             if (parceiro.Email is null || !EUmEmailValido(parceiro.Email))
             {
                 parceiro.Observacoes = "O email cadastro para o parciero e inválido";
                 parceirosSemEMail.Add(parceiro);
+                return null;
             }
             return parceiro.Email;
         }
