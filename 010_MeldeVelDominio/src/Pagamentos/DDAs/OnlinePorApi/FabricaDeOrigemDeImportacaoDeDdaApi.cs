@@ -17,8 +17,8 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs.OnlinePorApi
             this._servicoApiDeDdaOnline = servicoApiDeDdaOnline;
 
             // Keyed by bank code and API code joined with a hyphen, for example "001-V2". The
-            // dictionary is never cleared, so building twice for the same contract throws on the
-            // duplicate key.
+            // dictionary is never cleared, so building twice for the same contract replaces the
+            // entry under its key.
             this.OrigemDeImportacaoDeDdaApi = new Dictionary<string, OrigemDeImportacaoDeDdaApi>();
 
         }
@@ -54,9 +54,9 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs.OnlinePorApi
                 var webService = ddaApis.FirstOrDefault(x => x.CodigoApi == contrato.DdaVersaoApi);
                 if (webService == null) continue;
 
-                // Two contracts with the same bank and API version produce the same key, and Add
-                // throws ArgumentException.
-                this.OrigemDeImportacaoDeDdaApi.Add(contrato.CodigoDoBanco + "-" + webService.CodigoApi, new OrigemDeImportacaoDeDdaApi()
+                // Two contracts with the same bank and API version produce the same key, and the
+                // later one replaces the earlier.
+                this.OrigemDeImportacaoDeDdaApi[contrato.CodigoDoBanco + "-" + webService.CodigoApi] = new OrigemDeImportacaoDeDdaApi()
                 {
                     TipoDeComunicacao = webService.TipoDeComunicacaoEnum,
                     DescricaoApi = "WebService - " + webService.DescricaoApi,
@@ -76,7 +76,7 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs.OnlinePorApi
                     Contrato = contrato,
                     NrUltimoRegistro = contrato.DdaNrUltimoRegistroApi
 
-                });
+                };
             }
         }
     }
