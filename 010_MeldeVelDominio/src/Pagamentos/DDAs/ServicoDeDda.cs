@@ -232,7 +232,7 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
                              ddaTransacao.Codigo2Desconto == Convert.ToInt32(EnumDdaCodigoDescontoGenerico.DescontoPorAntecipacaoPercentualQueSeraConcedidoSeFacoAntesDaDataLimite) ||
                              ddaTransacao.Codigo2Desconto == Convert.ToInt32(EnumDdaCodigoDescontoGenerico.DescontoPorAntecipacaoValorFixoQueSeraConcedidoSeFacoAntesDaDataLimite))
                     {
-                        percDesconto2 = Convert.ToDouble(ddaTransacao.Valor2Desconto);
+                        valorDesconto2 = Convert.ToDouble(ddaTransacao.Valor2Desconto);
                     }
 
                     if (ddaTransacao.Codigo3Desconto == Convert.ToInt32(EnumDdaCodigoDescontoGenerico.ValorDoDescontoQueSeraConcedidoSeFacoAntesDaDataLimite) ||
@@ -245,7 +245,7 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
                              ddaTransacao.Codigo3Desconto == Convert.ToInt32(EnumDdaCodigoDescontoGenerico.DescontoPorAntecipacaoPercentualQueSeraConcedidoSeFacoAntesDaDataLimite) ||
                              ddaTransacao.Codigo3Desconto == Convert.ToInt32(EnumDdaCodigoDescontoGenerico.DescontoPorAntecipacaoValorFixoQueSeraConcedidoSeFacoAntesDaDataLimite))
                     {
-                        percDesconto3 = Convert.ToDouble(ddaTransacao.Valor3Desconto);
+                        valorDesconto3 = Convert.ToDouble(ddaTransacao.Valor3Desconto);
                     }
 
                     if (!(ddaTransacao.CodigoJurosMora != Convert.ToInt32(EnumDdaCodigoJuroMoraGenerico.IsencaoDeJurosDeMora) &&
@@ -662,9 +662,9 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
         private void VinculaPagamentoAoDda(Dda ddaParam)
         {
             var linhaDigitavelBoleto = ObterLinhaDigitavel(ddaParam);
-            // The linking contract replaces the import contract before the payment method is
-            // chosen, because ObtemFormaDePagamentoBanco reads CodigoDoContrato.
-            ddaParam.CodigoDoContrato = ddaParam.ContratoVinculo;
+            // A linking contract, when set, replaces the import contract before the payment method
+            // is chosen, because ObtemFormaDePagamentoBanco reads CodigoDoContrato.
+            if (ddaParam.ContratoVinculo > 0) ddaParam.CodigoDoContrato = ddaParam.ContratoVinculo;
             var formaDePagamentoBanco = ObtemFormaDePagamentoBanco(ddaParam, linhaDigitavelBoleto);           
             var listaDeParcelas = ddaParam.ListaDeParcelas;
             // Both dates are moved to the next business day. When the adjusted payment date falls
@@ -772,6 +772,8 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
             this._validadorDeMeiodePagamentoBoleto.ValidateAndThrow(meioDePagamentoBoleto);
             // The payment is read back by its key to get the numbers assigned when it was saved. A
             // missing record stops the link before the slip is updated.
+            using (var transacao = this._controleDeTransacao.Crie())
+            {
             var numeroDaPrevisao = this._servicoDePagamento.Incluir(boleto);
             var boletoRetorno = this._servicoDePagamento.ObterPor(numeroDaPrevisao);
             if(boletoRetorno == null) throw new Exception($"Boleto de Chave [{numeroDaPrevisao}] não encontrato no SAP para o Vínculo com o DDA de Código de Barras [" + ddaParam.CodigoDeBarras + "]");
@@ -789,6 +791,8 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
             if (vencimentoDataUtil != ddaParam.VencimentoTitulo) ddaParam.VencimentoTitulo = vencimentoDataUtil;
             if(dataDoPagamentoDataUtil!= ddaParam.DataPagamento) ddaParam.DataPagamento = dataDoPagamentoDataUtil;
             this._todosDda.Atualizar(ddaParam);
+            transacao.Complete();
+            }
         }
         
         /// <summary>
@@ -1003,8 +1007,9 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
         private List<Dda> MontaListaDeDdaEmAbertoPorNumeroFatura(List<Dda> ddasSelecionadas, List<TaxaDeCambio> taxasDeCambio, List<ContratoBancarioDePagamento> contratosDosDdas)
         {
             var listaDeDdaRetorno = new List<Dda>();
-            // Min and Max throw when the list is empty. Open installments are loaded once, for the
-            // whole due-date range of the selection.
+            if (!ddasSelecionadas.Any()) return listaDeDdaRetorno;
+            // An empty selection returns above, before Min and Max. Open installments are loaded
+            // once, for the whole due-date range of the selection.
             var vencimentoDdaMenor = ddasSelecionadas.Min(x => x.VencimentoTitulo);
             var vencimentoDdaMaior = ddasSelecionadas.Max(x => x.VencimentoTitulo);
             this._filtroPorVencimento.DataDeInicio = vencimentoDdaMenor;
@@ -1083,6 +1088,7 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
         private List<Dda> MontaListaDeDdaEmAbertoPorDocumento(List<Dda> ddasSelecionadas, List<TaxaDeCambio> taxasDeCambio, List<ContratoBancarioDePagamento> contratosDosDdas)
         {
             var listaDeDdaRetorno = new List<Dda>();
+            if (!ddasSelecionadas.Any()) return listaDeDdaRetorno;
 
             var vencimentoDdaMenor = ddasSelecionadas.Min(x => x.VencimentoTitulo);
             var vencimentoDdaMaior = ddasSelecionadas.Max(x => x.VencimentoTitulo);
