@@ -885,7 +885,7 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento.Arquivos
                     return EnumModalidadesDePagamentoGenerico.GNRE;
                 case TiposDeFormaDePagamentoBancoEnum.TributoGps:
                     return pagamento.TipoMeioPagamentoEnum == TiposDeMeioPagamento.TributoSemCodigoDeBarras
-                        ? EnumModalidadesDePagamentoGenerico.GareItCmdDr
+                        ? EnumModalidadesDePagamentoGenerico.GPS
                         : EnumModalidadesDePagamentoGenerico.GPS;
                 case TiposDeFormaDePagamentoBancoEnum.TributoIpva:
                     return EnumModalidadesDePagamentoGenerico.Ipva;
