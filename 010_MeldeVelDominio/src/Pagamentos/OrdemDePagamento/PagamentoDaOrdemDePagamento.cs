@@ -268,9 +268,9 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
                 else
                     return (int)TipoDePagamentoBancoEnum.Boleto;
             }
-            // Zero or negative input is stored as 1, so once set the getter never falls back to
-            // the segment rule; setting 0 does not clear an explicit type.
-            set { _tipoDePagamentoBanco = value > 0 ? value : 1; }
+            // Zero or negative input is stored as given, so the getter falls back to the segment
+            // rule; setting 0 clears an explicit type.
+            set { _tipoDePagamentoBanco = value; }
         }
 
         [NotColumn()]
