@@ -276,9 +276,9 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
             var contrato = _servicoDoContrato.ObterPorCodigo(ordemDePagamento.CodigoDoContratoBancario, false);
             if (!contrato.PermitirSomenteUmLoteNaRemessa) return;
 
-            // This throws only when all three kinds (boletos, account transfers and client
-            // transfers) arrive together. Two kinds together pass this check.
-            if (previsaoDePagamentos.Any() && transferenciasEntreContas.Any() && transferenciaParaClientes.Any())
+            // This throws when more than one kind (boletos, account transfers and client
+            // transfers) arrives together.
+            if (new[] { previsaoDePagamentos.Any(), transferenciasEntreContas.Any(), transferenciaParaClientes.Any() }.Count(x => x) > 1)
             {
                 throw new Exception($"O contrato [{contrato.Codigo} - {contrato.DescricaoComContaEBanco}] permite somente um lote por arquivo de remessa!");
             }
@@ -833,8 +833,10 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
 
 
             var listaDeTransferenciaEntreContas = new List<TransferenciaEntreConta>();
-            // Every payment with TecId > 0 is handled here through the account-transfer service,
-            // without the TEC/TPC prefix check used elsewhere.
+            var listaDeTransferenciaParaClientes = new List<TransferenciaParaCliente>();
+            // Every payment with TecId > 0 is handled here. Those whose NrTransferencia starts
+            // with "TPC" go through the client-transfer service, the others through the
+            // account-transfer service.
             foreach (var previsaoDePagamento in previsaoDePagamentos.Where(x=>x.TecId>0))
             {
                 var ocorrenciaDoBoleto = new OcorrenciasDoPagamento
@@ -847,6 +849,17 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
                     DataProcesso = DateTime.Now,
                 };
 
+                if (previsaoDePagamento.NrTransferencia.StartsWith("TPC"))
+                {
+                    listaDeTransferenciaParaClientes.Add(new TransferenciaParaCliente
+                    {
+                        Id = previsaoDePagamento.TecId,
+                        Situacao = Convert.ToInt16(BoletoSituacao.VinculadoOp),
+                        Ocorrencias = new List<OcorrenciasDoPagamento> { ocorrenciaDoBoleto }
+                    });
+                    continue;
+                }
+
                 listaDeTransferenciaEntreContas.Add(new TransferenciaEntreConta
                 {
                     Id = previsaoDePagamento.TecId,
@@ -857,6 +870,9 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
 
             _servicoDeTransferenciaEntreConta.AtualizarSituacao(listaDeTransferenciaEntreContas.Select(x => x.Id).ToList(), BoletoSituacao.VinculadoOp);
             _servicoDePagamento.IncluirOcorreciaNoPagamento(listaDeTransferenciaEntreContas);
+
+            _servicoDeTransferenciaParaCliente.AtualizarSituacao(listaDeTransferenciaParaClientes.Select(c => c.Id).ToList(), BoletoSituacao.VinculadoOp);
+            _servicoDePagamento.IncluirOcorreciaNoPagamento(listaDeTransferenciaParaClientes);
 
             ordemDePagamento.Status = StatusDaOrdemDePagamentoEnum.Aberto;
             ordemDePagamento.DataArquivo = null;
@@ -1353,9 +1369,11 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
             if (!boletoCorrentes.Any() && !transferenciasEntreContasCorrentes.Any() && !transferenciasParaClientesCorrentes.Any()) return;
             // Boletos are grouped by FormaDePagamentoBanco, and each group is a separate
             // IncluirPagamento call. When somenteItens is false, each group also gets its own new
-            // order.
+            // order. The transfers go with the first call only; without boletos, a single call
+            // carries them.
             var itensAgrupados = boletoCorrentes.GroupBy(x => x.FormaDePagamentoBanco).ToDictionary(group => group.Key, group => group.ToList());
-            foreach (var pagamentoAgrupado in itensAgrupados)
+            var transferenciasIncluidas = false;
+            foreach (var pagamentoAgrupado in itensAgrupados.Values.DefaultIfEmpty(boletoCorrentes))
             {
                 if (!somenteItens)
                 {
@@ -1364,7 +1382,8 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
                 }
 
                 AtualizarOrdemParaAguardandoAprovacaoCasoNecessario(contrato, ordemDePagamento);
-                IncluirPagamento(ordemDePagamento, pagamentoAgrupado.Value, transferenciasEntreContasCorrentes, transferenciasParaClientesCorrentes);
+                IncluirPagamento(ordemDePagamento, pagamentoAgrupado, transferenciasIncluidas ? new List<TransferenciaEntreConta>() : transferenciasEntreContasCorrentes, transferenciasIncluidas ? new List<TransferenciaParaCliente>() : transferenciasParaClientesCorrentes);
+                transferenciasIncluidas = true;
             }
         }
 
@@ -1571,9 +1590,10 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
             }
 
 
-            // DateTime.MinValue means the bound is unset. Either bound alone adds the date filter.
-            if (filtroOrdemDePagamento.dataDaOrdemIni != DateTime.MinValue) _filtraOrdemDePagamentoPorData.DataDeInicio = filtroOrdemDePagamento.dataDaOrdemIni;
-            if (filtroOrdemDePagamento.dataDaOrdemFim != DateTime.MinValue) _filtraOrdemDePagamentoPorData.DataDeTermino = filtroOrdemDePagamento.dataDaOrdemFim;
+            // DateTime.MinValue means the bound is unset, and an unset bound is cleared, so no
+            // bound from an earlier call stays. Either bound alone adds the date filter.
+            _filtraOrdemDePagamentoPorData.DataDeInicio = filtroOrdemDePagamento.dataDaOrdemIni != DateTime.MinValue ? filtroOrdemDePagamento.dataDaOrdemIni : null;
+            _filtraOrdemDePagamentoPorData.DataDeTermino = filtroOrdemDePagamento.dataDaOrdemFim != DateTime.MinValue ? filtroOrdemDePagamento.dataDaOrdemFim : null;
             if (filtroOrdemDePagamento.dataDaOrdemIni != DateTime.MinValue || filtroOrdemDePagamento.dataDaOrdemFim != DateTime.MinValue)
             {
                 filtros.Add(_filtraOrdemDePagamentoPorData);
