@@ -234,8 +234,9 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
 
         private void PreencherParametroApiCasoNecessario(ContratoBancarioDePagamento contrato)
         {
-            // When the contract has no API parameters, the list from an earlier contract is left
-            // on the shared API object untouched.
+            // The list on the shared API object is emptied first, so a contract without API
+            // parameters does not reuse the entries of an earlier contract.
+            _pagamentoOnline.ParametrosApi?.Clear();
             if (!contrato.ParametrosApi.Any()) return;
 
             if (_pagamentoOnline.ParametrosApi == null)
