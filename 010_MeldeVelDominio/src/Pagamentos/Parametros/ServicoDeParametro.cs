@@ -48,8 +48,8 @@ namespace MeldeVel.Dominio.Pagamentos.Parametros
                 SugerirObservacaoDoumentoNaPrevisao = false
             };
 
-            // Salvar encrypts the password in place and the new record is read back, so a fresh
-            // read is returned instead of parametroPadrao.
+            // The new record is read back after Salvar, so a fresh read is returned instead of
+            // parametroPadrao.
             Salvar(parametroPadrao);
             paramentro = _todosOsParametros.Obter();
             return paramentro;
@@ -121,22 +121,38 @@ namespace MeldeVel.Dominio.Pagamentos.Parametros
             if (parametroDoBanco == null || parametro.PublicInstancePropertiesEqual(parametroDoBanco)) return;
 
             // Both objects are encrypted so the password comparison behind the log is made on
-            // encrypted values; the caller's object is changed in place.
+            // encrypted values; the caller's password is restored afterwards.
+            var senhaOriginal = parametro.EmailSenha;
             CriptografarSenhaEmailSeNecessario(new List<Parametro>(){parametro, parametroDoBanco});
-            _todosOsParametros.Atualizar(parametro);
-            var listaParaLog = parametro.PropriedadePublicaDiferente(parametroDoBanco);
-            listaParaLog.ForEach(f => {
-                f.Objeto = parametro.Id.ToString();
-                // Field names are logged as "Class => Field" under the record Id.
-                f.Campo = f.Classe + " => " + f.Campo;
-            });
-            SalvarLogSeNecessario(listaParaLog);
+            try
+            {
+                _todosOsParametros.Atualizar(parametro);
+                var listaParaLog = parametro.PropriedadePublicaDiferente(parametroDoBanco);
+                listaParaLog.ForEach(f => {
+                    f.Objeto = parametro.Id.ToString();
+                    // Field names are logged as "Class => Field" under the record Id.
+                    f.Campo = f.Classe + " => " + f.Campo;
+                });
+                SalvarLogSeNecessario(listaParaLog);
+            }
+            finally
+            {
+                parametro.EmailSenha = senhaOriginal;
+            }
         }
 
         private void SalvarInclusao(Parametro parametro, Parametro parametroDoBanco) {
             if (parametroDoBanco != null) return;
+            var senhaOriginal = parametro.EmailSenha;
             CriptografarSenhaEmailSeNecessario(new List<Parametro>(){parametro});
-            _todosOsParametros.Incluir(parametro);
+            try
+            {
+                _todosOsParametros.Incluir(parametro);
+            }
+            finally
+            {
+                parametro.EmailSenha = senhaOriginal;
+            }
         }
 
         private void SalvarLogSeNecessario(List<Infra.Tipos.LogsCadastro.LogCadastro> listaParaLog) {
