@@ -113,9 +113,9 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
             var lParcelas = _todasAsParcelas.ObtemAbertaPor(listaDeFiltro.ToArray());
 
             // Every returned installment starts from the default interest type in the parameters.
-            // The parameter object is used here before the null checks below, so a null result
-            // throws here.
-            lParcelas.ForEach(c => c.TipoDeJurosId = parametro.TipoDeJurosPadrao);
+            // When no parameter record exists the interest type is left as loaded.
+            if (parametro != null)
+                lParcelas.ForEach(c => c.TipoDeJurosId = parametro.TipoDeJurosPadrao);
 
             var moedas = lParcelas.GroupBy(g => g.Moeda).Select(p => p.Key).ToList();
             var taxasDeCambi = _todasAsTaxaDeCambio.ObterPor(moedas, _dataDoServidor.Date);
@@ -143,8 +143,7 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
             }
 
             // Otherwise the withheld tax is moved from the document rate to today's rate.
-            // FirstOrDefault can return no rate for a currency when others have one, and then Taxa
-            // throws.
+            // A currency with no rate today keeps its withheld tax as it is.
             if(parametro != null && parametro.ConsiderarValorMoedaDocumento == ValorZero)
             {
                 lParcelas.ForEach(p =>
@@ -155,15 +154,18 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
                     if (p.ValorDoImpostoRetido > 0 && taxasDeCambi.Any()) {
                         TaxaDeCambio taxaMoeda = taxasDeCambi.FirstOrDefault(x => x.Moeda == p.Moeda);
                         decimal valorDoImpostoRetido = p.ValorDoImpostoRetido / p.TaxaMoeda;
-                        p.ValorDoImpostoRetido = valorDoImpostoRetido * taxaMoeda.Taxa;
+                        if (taxaMoeda != null)
+                            p.ValorDoImpostoRetido = valorDoImpostoRetido * taxaMoeda.Taxa;
                     }
                         
                 });
             }
 
-            // Runs for all installments, including those already recalculated in the first branch,
-            // so the withheld tax is set again from its own current value.
-            UpdateParcelaImpostoRetido(lParcelas, taxasDeCambi);
+            // Runs for the installments not already recalculated in the first branch, so the
+            // withheld tax is scaled only once.
+            UpdateParcelaImpostoRetido(parametro != null && parametro.ConsiderarValorMoedaDocumento != ValorZero
+                ? lParcelas.Where(p => p.Moeda == _dadosDaEmpresa.MoedaCorrente).ToList()
+                : lParcelas, taxasDeCambi);
 
             if (parametro != null && parametro.PermitirInformarPagamentoTerceiroDocumento)
             {
@@ -189,9 +191,10 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
             ValidarCentroDeCustosDaParcela(lParcelas);
 
             // Data ownership filtering only runs when the general parameter turns it on. Without
-            // it the list is returned before owner names and combo descriptions are filled in.
+            // it the list is returned with combo descriptions filled in but no owner names.
             if (_parametroGeral == null || !_parametroGeral.HabilitarPropriedadeDados)
             {
+                PreencherComboParcela(lParcelas, filtroDaParcela.PreencherCombo);
                 return lParcelas;
             }
 
@@ -220,7 +223,7 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
                 pr.DonoTitularNome = colaboradores?.FirstOrDefault(cl => cl.Codigo == pr.DonoTitular)?.NomeCompleto;
             });
 
-            // Combo descriptions are filled in only on this path, after filtering, so work is done
+            // On this path combo descriptions are filled in after filtering, so work is done
             // only on the rows that are returned.
             PreencherComboParcela(lParcelasRetorno, filtroDaParcela.PreencherCombo);
 
@@ -389,10 +392,9 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
                     break;
 
                 case "ValorMulta":
-                    // The fine percentage is taken against the payment total as it stood before
-                    // the fine was rebuilt, while the percentage case applies it to the payable
-                    // amount.
-                    parcela.PorcentagemMulta = (parcela.ValorMulta * 100) / parcela.TotalDoPagamento;
+                    // The fine percentage is taken against the payable amount, as in the
+                    // percentage case; a zero payable amount gives a zero percentage.
+                    parcela.PorcentagemMulta = parcela.TotalAPagar != 0 ? (parcela.ValorMulta * 100) / parcela.TotalAPagar : 0;
                     AtualizaTotalDoPagamento(parcela, ehTributoSemCodBarras);
                     break;
 				
