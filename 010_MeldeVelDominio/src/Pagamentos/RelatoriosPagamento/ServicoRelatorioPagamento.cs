@@ -414,13 +414,13 @@ namespace MeldeVel.Dominio.Pagamentos.RelatoriosPagamento
             }
 
             // Filtering transfers by branch is done through contracts. The branch's payment
-            // contracts are looked up first, and their codes are set on the contract filter. This
-            // replaces any single contract code set above on the same shared object.
+            // contracts are looked up first, and their codes are set on the contract filter. A
+            // single contract code set above is kept only if it belongs to the branch.
             _filtraContratoBancarioDePagamentoPorFilial.CodigoFilial = new List<int>() { filtroRelatorioPagamento.FilialCodigo };
             // The same shared branch filter object is also used by the client-transfer path, which
             // sets its own branch code before use.
             var contratos = _servicoDoContrato.ObterPor(new IFiltraContratoBancarioDePagamento[] { _filtraContratoBancarioDePagamentoPorFilial }, false);
-            _filtroTrasfContaPorContrato.ContratosCodigo = contratos.Select(x => x.Codigo).ToList();
+            _filtroTrasfContaPorContrato.ContratosCodigo = contratos.Select(x => x.Codigo).Where(c => filtroRelatorioPagamento.ContratoCodigo <= Zero || c == filtroRelatorioPagamento.ContratoCodigo).ToList();
             filtros.Add(_filtroTrasfContaPorContrato);
 
             return filtros;
@@ -484,10 +484,10 @@ namespace MeldeVel.Dominio.Pagamentos.RelatoriosPagamento
             }
 
             // Branch filtering works the same way as for transfers between accounts. The contract
-            // filter's codes are replaced by the codes of the branch's contracts.
+            // filter's codes are limited to the codes of the branch's contracts.
             _filtraContratoBancarioDePagamentoPorFilial.CodigoFilial = new List<int>() { filtroRelatorioPagamento.FilialCodigo };
             var contratos = _servicoDoContrato.ObterPor(new IFiltraContratoBancarioDePagamento[] { _filtraContratoBancarioDePagamentoPorFilial }, false);
-            _filtroTrasfClientePorContrato.ContratosCodigo = contratos.Select(x => x.Codigo).ToList();
+            _filtroTrasfClientePorContrato.ContratosCodigo = contratos.Select(x => x.Codigo).Where(c => filtroRelatorioPagamento.ContratoCodigo <= Zero || c == filtroRelatorioPagamento.ContratoCodigo).ToList();
             filtros.Add(_filtroTrasfClientePorContrato);
 
             return filtros;
