@@ -266,7 +266,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
 
         /// <summary>
         /// The filter objects are shared fields whose properties are set here. A date left unset
-        /// keeps the value from an earlier call, since only non-MinValue dates are assigned.
+        /// is reset to its default, so no value from an earlier call is kept.
         /// </summary>
         private IFiltraRetornoDeOrdemDePagamento[] ObterFiltros(FiltroRetornoDePagamento filtrosRetornoDePagamento)
         {
@@ -282,9 +282,13 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
             // is set.
             if (filtrosRetornoDePagamento.dataDaOrdemIni != DateTime.MinValue)
                 _filtraRetornoDeOrdemDePagamentoPorData.DataDeInicio = filtrosRetornoDePagamento.dataDaOrdemIni;
+            else
+                _filtraRetornoDeOrdemDePagamentoPorData.DataDeInicio = default;
 
             if (filtrosRetornoDePagamento.dataDaOrdemFim != DateTime.MinValue)
                 _filtraRetornoDeOrdemDePagamentoPorData.DataDeTermino = filtrosRetornoDePagamento.dataDaOrdemFim;
+            else
+                _filtraRetornoDeOrdemDePagamentoPorData.DataDeTermino = default;
 
             if (filtrosRetornoDePagamento.dataDaOrdemIni != DateTime.MinValue || filtrosRetornoDePagamento.dataDaOrdemFim != DateTime.MinValue)
                 filtros.Add(_filtraRetornoDeOrdemDePagamentoPorData);
