@@ -21,10 +21,9 @@ namespace MeldeVel.Dominio.Sbo.Cheques
         public int Codigo { get; set; }
 
         /// <summary>
-        /// DocumentoId and NumeroCheque both map to CheckNum, so they always load with the same
-        /// value.
+        /// DocumentoId maps to DocNum, the payment document that the cheque belongs to.
         /// </summary>
-        [Column("CheckNum")]
+        [Column("DocNum")]
         public int DocumentoId{ get; set; }
 
         [Column("ObjType")]
