@@ -53,8 +53,9 @@ namespace MeldeVel.Dominio.Sbo.SaldosContaContabil
             // Filtro.Contas must not be null, since Any() throws on null.
             if (filtro.Contas.Any())
             {
-                // AddRange appends to the injected filter's list, so a reused instance keeps
-                // accounts from earlier calls unless it is recreated per use.
+                // The injected filter's list is cleared before AddRange, so a reused instance
+                // holds only the accounts of the current call.
+                _filtroSaldoContaContabilPorContas.Contas.Clear();
                 _filtroSaldoContaContabilPorContas.Contas.AddRange(filtro.Contas);
                 retorno.Add(_filtroSaldoContaContabilPorContas);
             }
