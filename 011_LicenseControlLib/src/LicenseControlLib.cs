@@ -635,6 +635,7 @@ namespace LicenseControlLib.Models
         {
             return new FilialDoSap
             {
+                Id = reader["Id"] == null || reader["Id"] is DBNull ? (int?)null : Convert.ToInt32(reader["Id"]),
                 Name = reader["Name"] as string,
                 Cnpj = reader["Cnpj"] as string,
                 Cpf = reader["Cpf"] as string,
