@@ -75,8 +75,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                     // while the email parameters come from the group's company.
                     var renegociacaoParamentroIndividual = _servicoDeRenegociacaoParametro.ObterPor(r.EmpresaId, false);
                     // The temp path already ends in a separator, so the file name follows a
-                    // doubled backslash. The partner name goes into the file name as given.
-                    string caminhoRelatorio = string.Format("{0}\\Relatorio_{1}_{2}.pdf", Path.GetTempPath(), r.Codigo, r.NomeParceiro); 
+                    // doubled backslash. Characters not allowed in file names are replaced in the
+                    // partner name.
+                    string caminhoRelatorio = string.Format("{0}\\Relatorio_{1}_{2}.pdf", Path.GetTempPath(), r.Codigo, string.Join("_", (r.NomeParceiro ?? string.Empty).Split(Path.GetInvalidFileNameChars()))); 
                     
                     // The saver returns the path actually written, and deletion later uses that
                     // path.
