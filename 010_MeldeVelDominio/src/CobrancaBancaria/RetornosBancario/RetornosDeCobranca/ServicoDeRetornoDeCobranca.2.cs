@@ -9,6 +9,7 @@ using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Tipos.Extensoes;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
@@ -130,18 +131,19 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
             PrencherRateiosCredito(ocorrencia, novaOcorrencia);
 
             DateTime dataOcorrencia;
+            var cultura = new CultureInfo("pt-BR");
 
             //Quando dataOcorrencia não pode ser convertida
             //Verificado que o valor deve ser vazio em caso de dataCredito e dataOcorrencia serem inválidas
-            var dataOcorrenciaInvalida = !DateTime.TryParse(ocorrencia.DataOcorrencia, out dataOcorrencia)
-                                        && !DateTime.TryParse(ocorrencia.DataCredito, out _);
+            var dataOcorrenciaInvalida = !DateTime.TryParse(ocorrencia.DataOcorrencia, cultura, DateTimeStyles.None, out dataOcorrencia)
+                                        && !DateTime.TryParse(ocorrencia.DataCredito, cultura, DateTimeStyles.None, out _);
             // The current time is used only when both the occurrence date and the credit date fail
             // to parse.
             novaOcorrencia.DataOcorrencia = dataOcorrenciaInvalida ? DateTime.Now : dataOcorrencia;
 
             var dataVencimentoTitulo = new DateTime();
             var existeDataVencimentoTitulo = DateTime.TryParse(ocorrencia.DataVencimentoTitulo
-                                                                    , out dataVencimentoTitulo);
+                                                                    , cultura, DateTimeStyles.None, out dataVencimentoTitulo);
 
             if (existeDataVencimentoTitulo)
                 novaOcorrencia.DataVencimentoTitulo = dataVencimentoTitulo;
