@@ -14,8 +14,9 @@ namespace MeldeVel.Tests.Dominio
 {
     /// <summary>
     /// Which slips go into a collection remittance (ServicoDeRemessaDeCobranca): the slips the
-    /// filter finds, less those already in an open remittance; and, for the service's automatic
-    /// run, the filter each remittance action searches with.
+    /// filter finds, less those already in an open remittance; for the service's automatic run,
+    /// the filter each remittance action searches with; and, when processed, each modality's file
+    /// gets only its own slips.
     /// </summary>
     public class SelecaoDeBoletosParaRemessaTests
     {
@@ -105,6 +106,37 @@ namespace MeldeVel.Tests.Dominio
 
             Assert.Equal(new[] { (int)StatusDeBoletoEnum.EmAberto, (int)StatusDeBoletoEnum.Gerado },
                 _filtrosPesquisados.Select(f => f.StatusIds.Single()));
+        }
+
+        [Fact]
+        public void Remessa_com_duas_modalidades_gera_cada_arquivo_so_com_os_boletos_da_sua_modalidade()
+        {
+            var contrato = new ContratoBancario { Codigo = 5, NomeDoArquivoDeRemessa = "CB{SeqFile:N2}.REM" };
+            _falsos.M<IServicoDeContratoBancario>().Setup(s => s.ObterPor(5, true, false, false)).Returns(contrato);
+            _falsos.M<ITodasAsRemessaCobranca>().Setup(t => t.ObterPor(30)).Returns(new RemessaCobranca { Codigo = 30, ContratoId = 5, Ocorrencia = "01" });
+            _falsos.M<ITodasAsRemessaCobrancaBoleto>().Setup(t => t.ObterPor(30)).Returns(new List<RemessaCobrancaBoleto>
+            {
+                new RemessaCobrancaBoleto { BoletoId = 1, ModalidadeId = 1 },
+                new RemessaCobrancaBoleto { BoletoId = 2, ModalidadeId = 2 }
+            });
+            _falsos.M<IServicoDeBoletoDeCobranca>().Setup(s => s.ObterPor(It.IsAny<List<int>>())).Returns(new List<BoletoDeCobranca>
+            {
+                new BoletoDeCobranca { Codigo = 1, ModalidadeId = 1 },
+                new BoletoDeCobranca { Codigo = 2, ModalidadeId = 2 }
+            });
+            var boletosPorArquivo = new List<int[]>();
+            _falsos.M<IServicoDeBoletoDeCobranca>()
+                .Setup(s => s.ObterDocumentosDeCobranca(It.IsAny<ContratoBancario>(), It.IsAny<IContaCorrenteCobranca>(), It.IsAny<List<BoletoDeCobranca>>(),
+                    It.IsAny<EmpresaLocal>(), It.IsAny<bool>(), It.IsAny<bool>(), It.IsAny<bool>(), It.IsAny<bool>(), It.IsAny<bool>()))
+                .Returns(new InvocationFunc(i =>
+                {
+                    boletosPorArquivo.Add(((List<BoletoDeCobranca>)i.Arguments[2]).Select(b => b.Codigo).ToArray());
+                    return new List<DocumentoCobranca>();
+                }));
+
+            _falsos.Servico.Processar(new RemessaCobranca { Codigo = 30, ContratoId = 5 });
+
+            Assert.Equal(new[] { new[] { 1 }, new[] { 2 } }, boletosPorArquivo);
         }
     }
 }

@@ -138,5 +138,24 @@ namespace MeldeVel.Tests.Dominio
             Assert.Equal("Boleto com status Liquidado não pode ser processado", ocorrencia.Divergencia);
             Assert.Equal(0m, _retorno.DebitoDoBanco);
         }
+
+        [Fact]
+        public void Contrato_de_debito_em_conta_usa_a_configuracao_de_debito_do_banco()
+        {
+            _contrato.BoletoIdentificadoPorEnum = BoletoIdentificadoPorEnum.NossoNumero;
+            _contrato.LayoutDeRetorno = "237_DebitoCC";
+            _falsos.M<IServicoDeRetornoBancoConfiguracao>().Setup(s => s.ObterPor(9)).Returns(new List<RetornoBancoConfiguracao>
+            {
+                new RetornoBancoConfiguracao { OcorrenciaCodigo = "2", ModalidadeEnum = ModalidadeDeBoletoEnum.Normal, BoletoStatusEnum = StatusDeBoletoEnum.Registrado, Situacao = 1 },
+                new RetornoBancoConfiguracao { OcorrenciaCodigo = "2", ModalidadeEnum = ModalidadeDeBoletoEnum.Debito, BoletoStatusEnum = StatusDeBoletoEnum.Registrado, Situacao = 3 }
+            });
+            Boleto(1, "000000123", "NF1-1", "C001", 100m);
+            var entrada = Ocorrencia("02", nossoNumero: "123");
+
+            _falsos.Servico.ValidarRetorno(_retorno, null);
+
+            Assert.Equal(ModalidadeDeBoletoEnum.Debito, entrada.ModalidadeEnum);
+            Assert.Equal(3, entrada.Situacao);
+        }
     }
 }
