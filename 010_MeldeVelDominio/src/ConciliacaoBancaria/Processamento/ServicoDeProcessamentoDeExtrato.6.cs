@@ -169,6 +169,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                             // journal transaction ID that the reconciliation needs.
                             var contaAReceber = ObterContasAReceber(linha, parcela, gerarContasAReceberPorConta);
                             _todosOsContasAReceberDoSap.Incluir(contaAReceber);
+                            linha.CodigoContaAReceber = contaAReceber.NumeroInterno;
                             var contaAReceberIncluida = _todosOsContasAReceberDoSap.ObterPor(contaAReceber.NumeroInterno);
                             linha.CodigoContaAReceber = contaAReceberIncluida.NumeroInterno;
                             linha.TransacaoId = contaAReceberIncluida.TransacaoId;
@@ -190,7 +191,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                         // The ERP payment is cancelled explicitly, using the document number
                         // captured on the line. The rollback alone is not relied on to undo it.
                         transacao.RollBack();
-                        _todosOsContasAReceberDoSap.Cancelar(new ContaReceber { DocNumero = linha.CodigoContaAReceber });
+                        if (linha.CodigoContaAReceber > 0)
+                            _todosOsContasAReceberDoSap.Cancelar(new ContaReceber { DocNumero = linha.CodigoContaAReceber });
 
                         string log = $"Erro [{argumentException.Message}], ao realizar baixa de Contas a Receber para a conta {linha.ContaContabil}, categoria {linha.Categoria}, Valor {linha.ValorLancamento}";
                         // The error is recorded on a copy, so the original line keeps any values
