@@ -376,6 +376,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 
                             contaReceber.Notas.Add(nota);
                             _todosOsContasAReceberDoSap.Incluir(contaReceber);
+                            linha.CodigoContaAReceber = contaReceber.NumeroInterno;
 
                             var receber = _todosOsContasAReceberDoSap.ObterPor(contaReceber.NumeroInterno);
 
@@ -399,7 +400,10 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     catch (Exception ex)
                     {
                         controleTransacao.RollBack();
-                        _todosOsContasAReceberDoSap.Cancelar(new ContaReceber() { DocNumero = linha.CodigoContaAReceber });
+                        if (linha.CodigoContaAReceber > 0)
+                        {
+                            _todosOsContasAReceberDoSap.Cancelar(new ContaReceber() { DocNumero = linha.CodigoContaAReceber });
+                        }
                         var messageTo = $"Erro [{ex.Message}], ao realizar baixa de Contas a Receber para a conta {linha.ContaContabil}, categoria {linha.Categoria}, Valor {linha.ValorLancamento}";
 
 
