@@ -49,7 +49,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
             List<int> sequenciasDosExtratos = listaDeLinhas.Select(x => x.CodigoDoExtratoNoSap).ToList();
 
             // All statements are fetched in one query by sequence and account, then matched in
-            // memory by Sequencia.
+            // memory by Sequencia and account.
             List<ExtratoBancario> listaDeExtratosDoSap = _todosOsSboExtratoBancario
                 .ObterPor(sequenciasDosExtratos, contasContabeisDasLinhas);
 
@@ -87,7 +87,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     barraProgresso?.Invoke(count, contagem, mensagem);
                 }
 
-                ExtratoBancario extratoDoSap = listaDeExtratosDoSap.FirstOrDefault(x => x.Sequencia == linha.CodigoDoExtratoNoSap);
+                ExtratoBancario extratoDoSap = listaDeExtratosDoSap.FirstOrDefault(x => x.Sequencia == linha.CodigoDoExtratoNoSap && x.ContaCodigo == linha.ContaContabil);
                 var excluir = true;
 
                 using (IControleDeTransacao transacao = _controleDeTransacao.Crie())
@@ -255,7 +255,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                     barraProgresso?.Invoke(count, contagem, mensagem);
                 }
 
-                ExtratoBancario extratoDoSap = listaDeExtratosDoSap.FirstOrDefault(x => x.Sequencia == linha.CodigoDoExtratoNoSap);
+                ExtratoBancario extratoDoSap = listaDeExtratosDoSap.FirstOrDefault(x => x.Sequencia == linha.CodigoDoExtratoNoSap && x.ContaCodigo == linha.ContaContabil);
                 var excluir = true;
 
                 using (IControleDeTransacao transacao = _controleDeTransacao.Crie())
