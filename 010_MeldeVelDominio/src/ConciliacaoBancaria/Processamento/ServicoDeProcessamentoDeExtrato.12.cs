@@ -488,6 +488,9 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 					barraProgresso?.Invoke(cancelados, totalParaCancelar, mensagem);
 				}
 
+				var conciliacaoIdOriginal = extratoProcessamentoLinha.ConciliacaoId;
+				var codigoContaAPagarOriginal = extratoProcessamentoLinha.CodigoContaAPagar;
+				var transacaoIdOriginal = extratoProcessamentoLinha.TransacaoId;
 				using var transacao = _controleDeTransacao.Crie();
 				try
 				{
@@ -509,6 +512,10 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 				}
 				catch (Exception e)
 				{
+					extratoProcessamentoLinha.Conciliado = true;
+					extratoProcessamentoLinha.ConciliacaoId = conciliacaoIdOriginal;
+					extratoProcessamentoLinha.CodigoContaAPagar = codigoContaAPagarOriginal;
+					extratoProcessamentoLinha.TransacaoId = transacaoIdOriginal;
 					extratoProcessamentoLinha.LogDoErro = $"Erro [{e.Message}] ao desfazer a conciliação [{extratoProcessamentoLinha.ConciliacaoId}]";
 					extratoProcessamentoLinha.ErroNaConciliacao = true;
 					erros.Add(extratoProcessamentoLinha);
@@ -562,6 +569,9 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 					barraProgresso?.Invoke(cancelados, totalParaCancelar, mensagem);
 				}
 
+				var conciliacaoIdOriginal = extratoProcessamentoLinha.ConciliacaoId;
+				var codigoContaAReceberOriginal = extratoProcessamentoLinha.CodigoContaAReceber;
+				var transacaoIdOriginal = extratoProcessamentoLinha.TransacaoId;
 				using var transacao = _controleDeTransacao.Crie();
 				try
 				{
@@ -581,6 +591,10 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 				}
 				catch (Exception e)
 				{
+					extratoProcessamentoLinha.Conciliado = true;
+					extratoProcessamentoLinha.ConciliacaoId = conciliacaoIdOriginal;
+					extratoProcessamentoLinha.CodigoContaAReceber = codigoContaAReceberOriginal;
+					extratoProcessamentoLinha.TransacaoId = transacaoIdOriginal;
 					extratoProcessamentoLinha.LogDoErro = $"Erro [{e.Message}] ao desfazer a conciliação [{extratoProcessamentoLinha.ConciliacaoId}]";
 					extratoProcessamentoLinha.ErroNaConciliacao = true;
 					erros.Add(extratoProcessamentoLinha);
