@@ -379,6 +379,43 @@ namespace MeldeVel.Tests.UI
             }
         }
 
+        /// <summary>
+        /// "Processamento de Extrato" with the configuration identifying the bank account by its agency: a file whose
+        /// account has no agency is read and its lines stored, the account found by bank and account alone.
+        /// </summary>
+        [Fact]
+        public void Processamento_de_extrato_le_o_arquivo_sem_agencia_quando_a_agencia_identifica_a_conta()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            var arquivo = Path.Combine(Directory.CreateDirectory(Servico.EmpresaDosServicos.Pasta("extrato-sem-agencia")).FullName, "extrato-sem-agencia.ofx");
+            File.WriteAllText(arquivo, File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "Arquivos", "extrato-001.ofx")).Replace("<BRANCHID>1234\n", ""));
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb, "UPDATE \"IV_IB_ExtratoConfiguracao\" SET \"UsarAgenciaParaIdentificacaoDaContaBancaria\" = 1 WHERE \"Id\" = 1");
+            var form = AppMeldeVelKernel.Instance.Get<ExtratoBancarioProcessamentoForm>();
+            var cultura = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+                form.Show();
+                EmpresaDasTelas.Controle<Obberel.UI.EditDateTime>(form, "dataDoExtratoDeEdit").EditValue = null;
+                EmpresaDasTelas.QuandoAbrir<System.Windows.Forms.Form>(d =>
+                {
+                    d.ActiveControl.Text = arquivo;
+                    ((System.Windows.Forms.Button)d.AcceptButton).PerformClick();
+                }, d => d.Modal);
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "menuItemSelecionarArquivo_Click"));
+
+                Assert.True("1 1" == BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                    "SELECT GROUP_CONCAT(l.\"CodigoDaFilial\" ORDER BY l.\"Id\" SEPARATOR ' ') FROM \"IV_IB_ExtratoProcessamentoLinha\" l " +
+                    "JOIN \"IV_IB_ExtratoProcessamento\" p ON p.\"Id\" = l.\"ProcessamentoId\" WHERE p.\"Descricao\" = 'extrato-sem-agencia.ofx'") as string, mensagens);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
+                form.Close();
+                BancoDeTeste.Executar(conexao, conexao.CompanyDb, "UPDATE \"IV_IB_ExtratoConfiguracao\" SET \"UsarAgenciaParaIdentificacaoDaContaBancaria\" = 0 WHERE \"Id\" = 1");
+            }
+        }
+
         /// <summary>"Situação de Boleto": "Duplicar" on a status, the editor cancelled, leaves the listed status with its own code.</summary>
         [Fact]
         public void Situacao_de_boleto_duplicada_e_cancelada_guarda_o_codigo()
@@ -499,6 +536,23 @@ namespace MeldeVel.Tests.UI
             {
                 form.Close();
             }
+        }
+
+        /// <summary>
+        /// "Configuração de Extrato": a new configuration saved, as the screen saves it, with a bank account of its own keeps
+        /// the account under the new configuration.
+        /// </summary>
+        [Fact]
+        public void Configuracao_de_extrato_nova_guarda_a_conta_bancaria_na_configuracao()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            var configuracao = new ExtratoConfiguracao { FoiEditado = true, BancoCodigo = "237", BancoNome = "Bradesco", Layout = "9999_OFX" };
+            configuracao.Contas.Add(new ExtratoConfiguracaoContas { BancoCodigo = "237", Agencia = "4321", Conta = "98765-4", CodigoDaFilial = 1 });
+
+            AppMeldeVelKernel.Instance.Get<IServicoDeExtratoConfiguracao>().Salvar(new List<ExtratoConfiguracao> { configuracao });
+
+            Assert.Equal("237", BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
+                "SELECT e.\"BancoCodigo\" FROM \"IV_IB_ExtratoConfiguracaoContas\" c JOIN \"IV_IB_ExtratoConfiguracao\" e ON e.\"Id\" = c.\"IdDaConfiguracao\" WHERE c.\"Conta\" = '98765-4'"));
         }
 
         /// <summary>
