@@ -14,7 +14,7 @@ namespace MeldeVel.Tests.Dominio
     /// <summary>
     /// ServicoDeContratoDeCartaoDeCredito: the ledger account a card posting goes to
     /// (ObterContaContabil), as the card reconciliation asks for it, and saving a contract with its
-    /// lines.
+    /// lines, and the validator of a product's instalment fees.
     /// </summary>
     public class ContratoDeCartaoDeCreditoTests
     {
@@ -94,6 +94,19 @@ namespace MeldeVel.Tests.Dominio
             _falsos.M<ITodasAsTaxaParcelamento>().Verify(t => t.RemoverPor(8, "002"), Times.Once);
             _falsos.M<ITodosOsContratosDeCartaoDeCredito>().Verify(t => t.Atualizar(contrato), Times.Once);
             transacao.Verify(t => t.Complete(), Times.Once);
+        }
+
+        [Theory]
+        // every instalment needs its number, and no number may repeat
+        [InlineData("2X,,3X", "Não pode haver parcela sem o numero!")]
+        [InlineData("2X,2X,3X", "Existe parcela com numero repetido!")]
+        public void Taxas_de_parcelamento_sem_numero_ou_com_numero_repetido_sao_recusadas(string numeros, string mensagem)
+        {
+            var taxas = numeros.Split(',').Select(n => new TaxaParcelamento { NumeroParcela = n, Taxa = 1.5m }).ToList();
+
+            var resultado = new ValidadorTaxaParcelamento().Validate(taxas);
+
+            Assert.Contains(mensagem, resultado.Errors.Select(e => e.ErrorMessage));
         }
     }
 }
