@@ -82,9 +82,9 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 // forecast.
                 PreencherContaPadraoParceiroComContaDocumentoSeNecessario(parcelas, contasDoParceiro, grupoFornecedor.Key, ref contaDoParceiro);
 
-                // The total, due date and note are taken per supplier. Meanwhile the item and
-                // observation lookups below scan the whole list, so with several suppliers they
-                // can carry another supplier's data.
+                // The total, due date, item and note are taken per supplier. Meanwhile the
+                // observation lookup below scans the whole list, so with several suppliers it can
+                // carry another supplier's data.
                 var totalDaOrdemDePagamento =
                     parcelas.Where(p =>
                             p.CodigoFornecedor == grupoFornecedor.Key)
@@ -128,9 +128,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                     BoletoEhValido = contaDoParceiro != null
                 };
 
-                // A form item found on any installment overrides the one from the batch
-                // parameters. The payment-method object below still takes the parameter's value.
-                var itemDeFormulario = parcelas.FirstOrDefault(x => (decimal)x.ItemDeFormulario > 0);
+                // A form item found on any of this supplier's installments overrides the one from
+                // the batch parameters. The payment-method object below still takes the
+                // parameter's value.
+                var itemDeFormulario = grupoFornecedor.FirstOrDefault(x => (decimal)x.ItemDeFormulario > 0);
 
                 if (itemDeFormulario != null)
                 {
