@@ -304,12 +304,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente
                     // code so cancellation can later cancel the same payable.
                     transferencia.CodigoTransferenciaSap = contaPagar.NumeroInterno;
 
-                    // This gathers the events of every transfer in the batch, not only the current
-                    // one, into a list that is never cleared between iterations. With N transfers
-                    // the events are inserted up to N times, and events bound to earlier transfers
-                    // are inserted again.
-                    transferenciaParaClientes
-                        .ForEach(transf => ocorrencias.AddRange(transf.Ocorrencias));
+                    // Only the current transfer's events are gathered; the list is cleared on each
+                    // iteration so each event is inserted once.
+                    ocorrencias.Clear();
+                    ocorrencias.AddRange(transferencia.Ocorrencias);
 
                     _todasOcorrenciasDoPagamento.Incluir(ocorrencias);
                     controleDeTransacoes.Complete();
