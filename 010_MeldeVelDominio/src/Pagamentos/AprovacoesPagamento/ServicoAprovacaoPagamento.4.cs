@@ -56,9 +56,9 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
                 var filtroContrato = new List<IFiltraContratoBancarioDePagamento> {_filtraContratoBancarioDePagamentoPorFilial};
                 var todasAsFiliais = _servicoDoContrato.ObterPor(filtroContrato.ToArray(), false).GroupBy(x => x.CodigoDaFilial);
 
-                // Only branches with a positive limit are checked. A transfer whose contract
-                // belongs to one of them must be within that branch's own limit.
-                foreach (var filial in aprovacaoUsuario.Filiais.Where(c => c.ValorLimitePrevisao > 0))
+                // A transfer whose contract belongs to a branch must be within that branch's own
+                // limit, or within the overall limit when the branch's limit is zero.
+                foreach (var filial in aprovacaoUsuario.Filiais)
                 {
                     var grupoDaFilial = todasAsFiliais.FirstOrDefault(x => x.Key == filial.FilialCodigo);
 
@@ -71,7 +71,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
                     // Transfers from every qualifying branch are appended in turn. A branch listed
                     // twice would add its transfers twice.
                     transferenciasPorFiliais.AddRange(transferenciasCliente.Where(t =>
-                        t.ValorDaTransferencia <= filial.ValorLimitePrevisao &&
+                        t.ValorDaTransferencia <= (filial.ValorLimitePrevisao > 0 ? filial.ValorLimitePrevisao : aprovacaoUsuario.ValorLimitePrevisao) &&
                         contratosFilial.Contains(t.ContratoOrigem) &&
                         !listaAssinaturasAprovacao.Select(x => x.CodigoDocumento).ToList().Contains(t.NrTransferencia)));
                 }
@@ -166,10 +166,10 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
                 filtrosDePesquisa.Add(_filtraTransferenciaParaClientePorCodigoCliente);
             }
 
-            // A contract code of 0 or 1 counts as no contract, and the search then falls back to
-            // the contracts of the resolved branches. With no branches either, no contract filter
-            // is added.
-            if (filtro.ContratoCodigo > 1)
+            // A contract code of 0 counts as no contract, and the search then falls back to the
+            // contracts of the resolved branches. With no branches either, no contract filter is
+            // added.
+            if (filtro.ContratoCodigo > 0)
             {
                 _filtraTransferenciaParaClientePorContrato.ContratosCodigo = new List<int> {filtro.ContratoCodigo};
                 filtrosDePesquisa.Add(_filtraTransferenciaParaClientePorContrato);
