@@ -38,7 +38,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 				.ToList();
 
 			// Branch limits only apply when some branch has a positive limit. Branches with a
-			// limit of zero or less are ignored here and never add documents.
+			// limit of zero or less follow the user's overall limit.
 			if (aprovacaoUsuario.Filiais.Exists(c => c.ValorLimitePrevisao > 0))
 			{
 				var listaDocumentoRevisao = new List<Administracoes.TransferenciasEntreConta.TransferenciaEntreConta>();
@@ -55,14 +55,14 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 				// against transfers whose origin contract belongs to that branch.
 				var codigosContratos = _servicoDoContrato.ObterPor(filtroContrato, false).GroupBy(c => c.CodigoDaFilial);
 
-				foreach (var filial in aprovacaoUsuario.Filiais.Where(c => c.ValorLimitePrevisao > 0))
+				foreach (var filial in aprovacaoUsuario.Filiais)
 				{
 					var contratos = codigosContratos.FirstOrDefault(c => c.Key == filial.FilialCodigo);
 					// A branch with no contracts contributes nothing.
 					if (contratos == null) continue;
 
 					List<int> contratosFilial = contratos.Select(c => c.Codigo).ToList();
-					listaDocumentoRevisao.AddRange(transferencias.Where(t => t.ValorDaTransferencia <= filial.ValorLimitePrevisao && contratosFilial.Contains(t.ContratoOrigem) && !listaAssinaturasAprovacao.Select(x => x.CodigoDocumento).Contains(t.NrTransferencia)));
+					listaDocumentoRevisao.AddRange(transferencias.Where(t => t.ValorDaTransferencia <= (filial.ValorLimitePrevisao > 0 ? filial.ValorLimitePrevisao : aprovacaoUsuario.ValorLimitePrevisao) && contratosFilial.Contains(t.ContratoOrigem) && !listaAssinaturasAprovacao.Select(x => x.CodigoDocumento).Contains(t.NrTransferencia)));
 				}
 
 				// When at least one branch filter matched, the branch-based list replaces the
