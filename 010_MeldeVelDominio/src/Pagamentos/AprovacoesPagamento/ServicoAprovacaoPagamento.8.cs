@@ -160,7 +160,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
                 throw new Exception($"Erro: Nenhuma ordem selecionada está com status disponível para reprovação!");
 
             var ordensComDatasPosteriores = ordensParaAprovacoes
-                .Where(x => x.DataDeCriacao.Date <= admAprovacao.DataVigencia.Date)
+                .Where(x => x.DataDeCriacao.Date < admAprovacao.DataVigencia.Date)
                 .ToList();
 
             if (ordensComDatasPosteriores.Any())
