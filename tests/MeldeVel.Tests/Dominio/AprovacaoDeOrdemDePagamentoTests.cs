@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MeldeVel.Dominio.Integridade;
+using MeldeVel.Dominio.Pagamentos.Administracoes;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos;
+using MeldeVel.Dominio.Pagamentos.Administracoes.Boletos.Filtros;
 using MeldeVel.Dominio.Pagamentos.AdmintracoesAprovacao;
 using MeldeVel.Dominio.Pagamentos.AprovacoesPagamento;
 using MeldeVel.Dominio.Pagamentos.Contratos;
+using MeldeVel.Dominio.Pagamentos.Contratos.Filtros;
 using MeldeVel.Dominio.Pagamentos.OrdemDePagamento;
 using MeldeVel.Dominio.Pagamentos.OrdemDePagamento.Filtros;
 using Moq;
@@ -85,6 +89,67 @@ namespace MeldeVel.Tests.Dominio
             Assert.Contains(motivo, erro.Message);
             Assert.Empty(_assinaturasGravadas);
             Assert.Equal(0, ordem.TotalAssinaturas);
+        }
+
+        [Fact]
+        public void Assina_a_ordem_criada_no_dia_da_vigencia()
+        {
+            Modelo(TiposDeAprovacoesEnum.Ordem, limite: 1000m, assinaturasExigidas: 1);
+            var ordem = Ordem(1, 10m, 0);
+            ordem.DataDeCriacao = new DateTime(2024, 1, 1, 15, 0, 0);
+            M<IServicoDeOrdemDePagamento>().Setup(s => s.ObterPor(It.IsAny<IFiltraOrdemDePagamento[]>())).Returns(new List<OrdemDePagamento> { ordem });
+
+            _falsos.Servico.AprovarOrdemPagamento(new List<OrdemDePagamento> { ordem }, "ana");
+
+            Assert.Equal(new[] { "OP1" }, _assinaturasGravadas.Select(a => a.CodigoDocumento));
+            Assert.Equal(StatusDaOrdemDePagamentoEnum.Aberto, ordem.Status);
+        }
+
+        [Fact]
+        public void Reprova_so_as_previsoes_aguardando_aprovacao()
+        {
+            Modelo(TiposDeAprovacoesEnum.Previsao, limite: 1000m, assinaturasExigidas: 1);
+            var pendente = new Boleto { BoeKey = 1, BoletoSituacaoEnum = BoletoSituacao.AguardandoAprovacao };
+            var aprovada = new Boleto { BoeKey = 2, BoletoSituacaoEnum = BoletoSituacao.Aprovado };
+            M<IServicoDePagamento>().Setup(s => s.ObterPor(It.IsAny<List<long>>())).Returns(new List<Boleto> { pendente, aprovada });
+            var canceladas = new List<Boleto>();
+            M<IServicoDePagamento>().Setup(s => s.Cancelar(It.IsAny<List<Boleto>>(), It.IsAny<Action<ProgressoServicoPagamento>>()))
+                .Callback<List<Boleto>, Action<ProgressoServicoPagamento>>((b, _) => canceladas.AddRange(b));
+            var documentos = new List<DocumentoAprovacaoPagamento>
+            {
+                new DocumentoAprovacaoPagamento { CodigoChave = 1, Numero = "1", OrigemPag = "PRE" },
+                new DocumentoAprovacaoPagamento { CodigoChave = 2, Numero = "2", OrigemPag = "PRE" }
+            };
+
+            var erro = Assert.Throws<Exception>(() => _falsos.Servico.ReprovarDocumentos(documentos, "ana", "duplicada"));
+
+            Assert.Contains("[2]", erro.Message);
+            Assert.Equal(new[] { 1 }, canceladas.Select(b => b.BoeKey));
+        }
+
+        [Fact]
+        public void Lista_as_previsoes_da_filial_sem_limite_proprio_pelo_limite_geral()
+        {
+            var modelo = new AdministracaoAprovacao { DataVigencia = new DateTime(2024, 1, 1) };
+            var linha = new AdministracaoAprovacaoLinha { Usuario = "ana", TiposDeAprovacoesEnum = TiposDeAprovacoesEnum.Previsao, ValorLimitePrevisao = 1000m };
+            linha.Filiais.Add(new AdministracaoAprovacaoLinhaFilial { FilialCodigo = 1, ValorLimitePrevisao = 500m });
+            linha.Filiais.Add(new AdministracaoAprovacaoLinhaFilial { FilialCodigo = 2, ValorLimitePrevisao = 0m });
+            modelo.Linhas.Add(linha);
+            M<IServicoAdministracaoAprovacao>().Setup(s => s.ObterAdmAprovacaoDataAtual()).Returns(modelo);
+            M<IServicoDePagamento>().Setup(s => s.ObterPor(It.IsAny<FiltroBoletoPagamento>())).Returns(new List<Boleto>
+            {
+                new Boleto { BoeKey = 1, BoeNum = 1, CodigoDoContrato = 10, BoeSum = 400m, DueDate = new DateTime(2024, 3, 1) },
+                new Boleto { BoeKey = 2, BoeNum = 2, CodigoDoContrato = 20, BoeSum = 800m, DueDate = new DateTime(2024, 3, 1) }
+            });
+            M<IServicoDoContrato>().Setup(s => s.ObterPor(It.IsAny<IFiltraContratoBancarioDePagamento[]>(), It.IsAny<bool>())).Returns(new List<ContratoBancarioDePagamento>
+            {
+                new ContratoBancarioDePagamento { Codigo = 10, CodigoDaFilial = 1 },
+                new ContratoBancarioDePagamento { Codigo = 20, CodigoDaFilial = 2 }
+            });
+
+            var documentos = _falsos.Servico.ObterDisponiveisAprovacao(new FiltroAprovacaoPagamento { Usuario = "ana", OrigemAprovacao = EnumOrigemAprovacaoPagamento.PrevisaoPagamento });
+
+            Assert.Equal(new[] { 1, 2 }, documentos.Select(d => d.CodigoChave));
         }
     }
 }
