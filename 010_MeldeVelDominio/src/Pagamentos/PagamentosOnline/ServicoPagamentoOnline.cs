@@ -1455,6 +1455,9 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
             _pagamentoOnline.WsUriToken = contrato.UrlTokenApi;
             _pagamentoOnline.TipoDeAmbiente = (EnumTipoAmbienteProcessoApi)contrato.TipoAmbienteApi;
             var api = _servicoApiDePagamentoOnline.ObterPor(contrato.VersaoApi);
+            // The list on the shared API object is emptied first, so an earlier test or send does
+            // not leave its entries, and its certificate, ahead of this contract's certificate.
+            _pagamentoOnline.ParametrosApi?.Clear();
             PreencherCertificadoSeNecessario(contrato, api, _pagamentoOnline);
 
             // Nothing is written back to the contract here, so a token obtained during the test is
