@@ -403,7 +403,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 		{
 			// Rounded to two decimals and sent as a string with a dot separator, e.g. 10.5 becomes
 			// "10.50" and 1234,567 becomes "1234.57", whatever the current culture's decimal comma.
-			JsonObject objValor = new JsonObject() { { "original", Math.Round(documentoCobranca.ValorDocumento, 2).ToString("0.00").Replace(",",".") } };
+			JsonObject objValor = new JsonObject() { { "original", Math.Round(documentoCobranca.ValorDocumento, 2).FormatarValor() } };
             objCorpo.Add("valor", objValor);
 		}
 
