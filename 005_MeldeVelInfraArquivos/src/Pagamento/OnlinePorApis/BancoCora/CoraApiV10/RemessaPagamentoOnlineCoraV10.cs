@@ -315,10 +315,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoCora.CoraApiV10
 		    // The query window runs from the day of the earliest created payment to the day of the
 		    // latest. For example, documents created on the 3rd and the 9th query from the 3rd to
 		    // the 9th. Documents without a creation date are left out of the window.
-		    var primeira = docsBoleto.Where(c => c.DataCriacaoPagamento.HasValue).OrderBy(c => c.DataCriacaoPagamento).FirstOrDefault()?.DataCriacaoPagamento.Value
-			    .FirstHour();
-		    var ultima = docsBoleto.Where(c => c.DataCriacaoPagamento.HasValue).OrderBy(c => c.DataCriacaoPagamento).LastOrDefault()?.DataCriacaoPagamento.Value
-			    .FirstHour();
+		    var primeira = docsBoleto.Min(c => c.DataCriacaoPagamento)?.FirstHour();
+		    var ultima = docsBoleto.Max(c => c.DataCriacaoPagamento)?.FirstHour();
 		    if (primeira == null) return;
 		    // The status filter is not part of this dictionary. It is added per request in
 		    // ObterTransacaoBanco.
@@ -377,8 +375,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.OnlinePorApis.BancoCora.CoraApiV10
 
 		    // These are the same day-truncated window bounds as in the bank slip query, taken from
 		    // the earliest and latest creation date.
-		    var primeira = docsTransferenciaTed.Where(c => c.DataCriacaoPagamento.HasValue).OrderBy(c => c.DataCriacaoPagamento).FirstOrDefault()?.DataCriacaoPagamento.Value.FirstHour();
-		    var ultima = docsTransferenciaTed.Where(c => c.DataCriacaoPagamento.HasValue).OrderBy(c => c.DataCriacaoPagamento).LastOrDefault()?.DataCriacaoPagamento.Value.FirstHour();
+		    var primeira = docsTransferenciaTed.Min(c => c.DataCriacaoPagamento)?.FirstHour();
+		    var ultima = docsTransferenciaTed.Max(c => c.DataCriacaoPagamento)?.FirstHour();
 		    if (primeira == null) return;
 		    var parametrosUrl = new Dictionary<string, object>
 		    {
