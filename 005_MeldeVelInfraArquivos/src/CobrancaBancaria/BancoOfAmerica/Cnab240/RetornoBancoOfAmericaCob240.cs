@@ -214,9 +214,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoOfAmerica.Cnab240
                     var pagamento = dataCredito != DateTime.MinValue && segmentoU.ValorLiquidoCredito > 0;
                     var dataOcorrencia = segmentoU.DataOcorrencia.ConverteStringParaData("ddMMyyyy");
 
+                    var nossoNumero = segmentoT.NossoNumero.PadLeft(14, '0');
                     var ocorrenciaCob = new OcorrenciaCobranca
                     {
-                        NossoNumero = segmentoT.NossoNumero.PadLeft(14, '0').Substring(Math.Max(0, segmentoT.NossoNumero.PadLeft(14, '0').Length - 11)),
+                        NossoNumero = nossoNumero.Substring(nossoNumero.Length - 11),
                         Banco = segmentoT.Banco,
                         DataCredito = dataCredito.ConverteDataParaString("dd/MM/yyyy"),
                         OcorrenciaCodigo = segmentoT.CodigoMovimentoRetorno,
