@@ -210,17 +210,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoTornevio.Cnab240
             recordString.Substring(13, 1).Equals("Y") &&
             recordString.Substring(17, 2).Equals(codigo);
 
-        private static bool SeForSegmentoY52(string recordString) =>
-            recordString.StartsWith("756") &&
-            recordString.Substring(7, 1).Equals("3") &&
-            recordString.Substring(13, 1).Equals("Y") &&
-            recordString.Substring(17, 2).Equals("52");
+        private static bool SeForSegmentoY52(string recordString) => SeForSegmentoY(recordString, "52");
 
-        private static bool SeForSegmentoY53(string recordString) =>
-            recordString.StartsWith("756") &&
-            recordString.Substring(7, 1).Equals("3") &&
-            recordString.Substring(13, 1).Equals("Y") &&
-            recordString.Substring(17, 2).Equals("53");
+        private static bool SeForSegmentoY53(string recordString) => SeForSegmentoY(recordString, "53");
 
         #endregion
 
