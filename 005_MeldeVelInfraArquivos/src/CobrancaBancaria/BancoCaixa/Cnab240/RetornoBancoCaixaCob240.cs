@@ -137,9 +137,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCaixa.Cnab240
 		private static bool SeForSegmentoT(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("T");
 		private static bool SeForSegmentoU(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("U");
 		private static bool SeForSegmentoY(string recordString, string codigo) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals(codigo);
-		private static bool SeForSegmentoY52(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("52");
-		private static bool SeForSegmentoY53(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("53");
-		private static bool SeForSegmentoY65(string recordString) => recordString.StartsWith("104") && recordString.Substring(7, 1).Equals("3") && recordString.Substring(13, 1).Equals("Y") && recordString.Substring(17, 2).Equals("65");
+		private static bool SeForSegmentoY52(string recordString) => SeForSegmentoY(recordString, "52");
+		private static bool SeForSegmentoY53(string recordString) => SeForSegmentoY(recordString, "53");
+		private static bool SeForSegmentoY65(string recordString) => SeForSegmentoY(recordString, "65");
 
 		private void PreencheListaDeRegistro(object[] listaDeRegistrosDoArquivo, Action<int, int, string> progresso = null)
 		{
