@@ -103,7 +103,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoAbc.Cnab240.Registros
 
         // 143
         [FieldFixedLength(8)]
-        [FieldConverter(typeof(DataDdMMyyyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyyyy")]
         public DateTime DataSaldo;
 
         // 151

@@ -93,7 +93,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.BancoViacred.Cnab240.Regis
         /// DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(typeof(DataDdMMyyyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyyyy")]
         public DateTime DataSaldo;
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Bradesco.Cnab240.Registros
         /// Columns 143-150, as ddMMyyyy; a zero-filled or blank balance date reads as
         /// DateTime.MinValue.
         /// </summary>
-        [FieldFixedLength(8), FieldConverter(typeof(DataDdMMyyyyConverter))]
+        [FieldFixedLength(8), FieldConverter(typeof(DataOuZerosConverter), "ddMMyyyy")]
         public DateTime DataSaldo;
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Dycoval.Cnab240.Registros
         /// balance date, is read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(typeof(DataDdMMyyyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyyyy")]
         public DateTime DataSaldo; // Neste campo serão enviados a data do saldo inicial para os bancos que utilizam controles distintos para data de saldo e data do lançamento, caso contrário será enviado zeros.
 
         /// <summary>

@@ -91,7 +91,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Industrial.Cnab240.Registr
         /// which are kept as strings.
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(typeof(DataDdMMyyyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyyyy")]
         public DateTime DataSaldo;
 
         /// <summary>

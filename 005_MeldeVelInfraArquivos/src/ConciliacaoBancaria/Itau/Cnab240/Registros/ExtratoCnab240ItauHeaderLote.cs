@@ -67,7 +67,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Itau.Cnab240.Registros {
         /// The date is day, month, four-digit year across 8 columns, for example 05032021. Zeros or
         /// blanks read as DateTime.MinValue; text in any other shape fails conversion of the record.
         /// </summary>
-        [FieldFixedLength(8), FieldConverter(typeof(DataDdMMyyyyConverter))]
+        [FieldFixedLength(8), FieldConverter(typeof(DataOuZerosConverter), "ddMMyyyy")]
         public DateTime DataSaldo;
         /// <summary>
         /// The 18-column amount goes through TwoDecimalsConverter, so its scaling and sign handling

@@ -149,7 +149,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Santander.Cnab240.Registro
         /// [143 - 150] - Data do saldo 
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(typeof(DataDdMMyyyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyyyy")]
         public DateTime DataSaldo;
 
         /// <summary>

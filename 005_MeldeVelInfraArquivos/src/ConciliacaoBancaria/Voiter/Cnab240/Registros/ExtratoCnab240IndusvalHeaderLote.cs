@@ -154,7 +154,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Voiter.Cnab240.Registros
         /// Campo 018 Data Pretendida para Saldo Inicial 
         /// </summary>
         [FieldFixedLength(8)]
-        [FieldConverter(typeof(DataDdMMyyyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyyyy")]
         public DateTime DataSaldoInicial;
 
         /// <summary>

@@ -159,7 +159,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros.Re
         public string ErrosRetorno;
 
         [FieldFixedLength(6)]
-        [FieldConverter(typeof(DataDdMMyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyy")]
         public DateTime DataDoCredito;
 
         [FieldFixedLength(3)]

@@ -114,7 +114,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RUBI.Reg
         /// Parsed as ddMMyy. A zero-filled or blank payment date is read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(6)]
-        [FieldConverter(typeof(DataDdMMyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyy")]
         public System.DateTime DataPagamento;
 
         [FieldFixedLength(17)]

@@ -162,7 +162,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoIxmevik.Cnab400.Registro
         /// Credit date in ddMMyy; zero-filled or blank columns read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(6)]
-        [FieldConverter(typeof(DataDdMMyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyy")]
         public DateTime DataDoCredito;
 
         [FieldFixedLength(3)]

@@ -240,7 +240,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMiradex.Cnab400.Registro
         public string MotivoOcorrencia;
 
         [FieldFixedLength(6)]
-        [FieldConverter(typeof(DataDdMMyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyy")]
         public DateTime DataCredito;
 
         [FieldFixedLength(3)]

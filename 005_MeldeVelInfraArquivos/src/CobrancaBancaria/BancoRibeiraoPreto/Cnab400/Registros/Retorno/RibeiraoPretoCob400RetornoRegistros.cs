@@ -108,7 +108,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400.Re
         [FieldFixedLength(8)] [FieldAlign(AlignMode.Left, ' ')] public string ErrosRetorno;
 
         [FieldFixedLength(6)]
-        [FieldConverter(typeof(DataDdMMyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyy")]
         public DateTime DataDoCredito;
 
         [FieldFixedLength(3)] [FieldAlign(AlignMode.Right, '0')] public string Zeros2;

@@ -218,7 +218,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoCCB.Cnab400.Registros.Re
         /// Credit date in ddMMyy; zero-filled or blank columns read as DateTime.MinValue.
         /// </summary>
         [FieldFixedLength(6)]
-        [FieldConverter(typeof(DataDdMMyyConverter))]
+        [FieldConverter(typeof(DataOuZerosConverter), "ddMMyy")]
         public DateTime DataCredito;
         #endregion
         #region Posição: 299 a 311

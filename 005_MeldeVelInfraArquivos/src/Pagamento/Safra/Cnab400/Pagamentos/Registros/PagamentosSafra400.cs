@@ -409,7 +409,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Pagamentos.Registros
 		//137 a 142
 		//Data da Negociação UTILIZAR DIA ZERADO CASO EH tipo pagamento for 497 – RETIRAR PARA BAIXAR
 		[FieldFixedLength(6)]
-		[FieldConverter(typeof(DataDdMMyyConverter))]
+		[FieldConverter(typeof(DataOuZerosConverter), "ddMMyy")]
 		public DateTime DataNegociacao;
 		
 		//143 a 145
@@ -472,7 +472,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Safra.Cnab400.Pagamentos.Registros
 		//281 a 286
 		//Data de Vencimento com Desconto  ZERADO SIGNIFICA SEM DESCONTO
 		[FieldFixedLength(6)]
-		[FieldConverter(typeof(DataDdMMyyConverter))]
+		[FieldConverter(typeof(DataOuZerosConverter), "ddMMyy")]
 		public DateTime DataDesconto;
 		
 		//287 a 299
