@@ -884,9 +884,7 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento.Arquivos
                 case TiposDeFormaDePagamentoBancoEnum.TributoGnre:
                     return EnumModalidadesDePagamentoGenerico.GNRE;
                 case TiposDeFormaDePagamentoBancoEnum.TributoGps:
-                    return pagamento.TipoMeioPagamentoEnum == TiposDeMeioPagamento.TributoSemCodigoDeBarras
-                        ? EnumModalidadesDePagamentoGenerico.GPS
-                        : EnumModalidadesDePagamentoGenerico.GPS;
+                    return EnumModalidadesDePagamentoGenerico.GPS;
                 case TiposDeFormaDePagamentoBancoEnum.TributoIpva:
                     return EnumModalidadesDePagamentoGenerico.Ipva;
                 case TiposDeFormaDePagamentoBancoEnum.OutrosTributosComCodigoDeBarras:
