@@ -280,15 +280,8 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
 
             // DateTime.MinValue means no date was given. The date filter is added when either end
             // is set.
-            if (filtrosRetornoDePagamento.dataDaOrdemIni != DateTime.MinValue)
-                _filtraRetornoDeOrdemDePagamentoPorData.DataDeInicio = filtrosRetornoDePagamento.dataDaOrdemIni;
-            else
-                _filtraRetornoDeOrdemDePagamentoPorData.DataDeInicio = default;
-
-            if (filtrosRetornoDePagamento.dataDaOrdemFim != DateTime.MinValue)
-                _filtraRetornoDeOrdemDePagamentoPorData.DataDeTermino = filtrosRetornoDePagamento.dataDaOrdemFim;
-            else
-                _filtraRetornoDeOrdemDePagamentoPorData.DataDeTermino = default;
+            _filtraRetornoDeOrdemDePagamentoPorData.DataDeInicio = filtrosRetornoDePagamento.dataDaOrdemIni != DateTime.MinValue ? filtrosRetornoDePagamento.dataDaOrdemIni : null;
+            _filtraRetornoDeOrdemDePagamentoPorData.DataDeTermino = filtrosRetornoDePagamento.dataDaOrdemFim != DateTime.MinValue ? filtrosRetornoDePagamento.dataDaOrdemFim : null;
 
             if (filtrosRetornoDePagamento.dataDaOrdemIni != DateTime.MinValue || filtrosRetornoDePagamento.dataDaOrdemFim != DateTime.MinValue)
                 filtros.Add(_filtraRetornoDeOrdemDePagamentoPorData);
