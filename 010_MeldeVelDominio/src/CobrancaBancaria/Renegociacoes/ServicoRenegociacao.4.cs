@@ -57,15 +57,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
 
                     string motivoCancelamento = string.Format("Cancelamento da renegociação {0}", renegociacao.Codigo);
                     _servicoDeBoletoDeCobranca.CancelarBoletos(boletos, motivoCancelamento);
-                    // Slips are reloaded after cancelling so the list holds only those now in a
-                    // cancelled status. A slip whose cancellation did not take effect therefore
-                    // keeps its proposal's entry out of the reversal.
-                    boletos = _servicoDeBoletoDeCobranca.ObterPor(numeroControles).Where(b => statusBoletoCancelado.Contains(b.StatusEnum)).ToList();
                 }
-                else
-                {
-                    boletos = _servicoDeBoletoDeCobranca.ObterPor(numeroControles).Where(b => statusBoletoCancelado.Contains(b.StatusEnum)).ToList();
-                }
+
+                // Slips are reloaded, after any cancelling, so the list holds only those in a
+                // cancelled status. A slip whose cancellation did not take effect therefore
+                // keeps its proposal's entry out of the reversal.
+                boletos = _servicoDeBoletoDeCobranca.ObterPor(numeroControles).Where(b => statusBoletoCancelado.Contains(b.StatusEnum)).ToList();
 
                 IEnumerable<string> numeroControlesBoletoCancelado = boletos.Select(b => b.NumeroDeControle);
                 // Only proposals that have a charge entry (id greater than 0) and a cancelled slip
