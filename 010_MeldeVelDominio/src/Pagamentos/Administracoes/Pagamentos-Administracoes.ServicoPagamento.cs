@@ -124,7 +124,6 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                             case TiposDeMeioPagamento.OrdemDePagamentoADisposicao:
                                 string msg = "Funcionalidade não implementada para o meio de pagamento [" + nova.TipoMeioPagamentoEnum.GetDescription() + "] selecionado!";
                                 throw new Exception(msg);
-                                break;
                         }
 
                         // Parcels are loaded by the old BoeNum, so this has to run while the old
