@@ -270,8 +270,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
             listaParaLog.AddRange(logs);
 
             // When any changed proposal has split instalments, its split rows are deleted and
-            // reinserted under the same proposal id. In that branch the proposal rows themselves
-            // are updated before the method returns.
+            // reinserted under the same proposal id. The proposal rows are updated in either case.
             if (logsProposta.Exists(p => p.ParcelasRateio.Count > 0))
             {
                 // Deletion uses the proposal codes, so all split rows of each changed proposal are
@@ -283,8 +282,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                     proposta.ParcelasRateio.ForEach(p => p.PropostaId = proposta.Codigo);
                     _todasAsRenegociacaoParcelaRateio.Adicionar(proposta.ParcelasRateio);
                 });
-                _todasAsRenegociacaoProposta.Atualizar(logsProposta);
-                return;
             }
             _todasAsRenegociacaoProposta.Atualizar(logsProposta);
         }
