@@ -195,8 +195,6 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente
         /// </summary>
         public void Baixar(List<TransferenciaParaCliente> transferenciaParaClientes)
         {
-            var ocorrencias = new List<OcorrenciasDoPagamento>();
-
             // Payment-on-account instalments are referenced in the ERP by their transaction id
             // rather than the internal number, so any missing one (zero or less) is looked up
             // before the payable lines are built.
@@ -304,12 +302,9 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasParaCliente
                     // code so cancellation can later cancel the same payable.
                     transferencia.CodigoTransferenciaSap = contaPagar.NumeroInterno;
 
-                    // Only the current transfer's events are gathered; the list is cleared on each
-                    // iteration so each event is inserted once.
-                    ocorrencias.Clear();
-                    ocorrencias.AddRange(transferencia.Ocorrencias);
-
-                    _todasOcorrenciasDoPagamento.Incluir(ocorrencias);
+                    // Only the current transfer's events are inserted, so each event is inserted
+                    // once.
+                    _todasOcorrenciasDoPagamento.Incluir(transferencia.Ocorrencias);
                     controleDeTransacoes.Complete();
                 }
             }
