@@ -42,7 +42,6 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                                                && ct.DigitoVerificadoDaConta?.Trim() == contrato.ContaDigito?.Trim()
                                                && ct.NumeroDaAgencia?.Trim().TrimStart('0').Split('-')[0] == contrato.Agencia?.Trim().TrimStart('0').Split('-')[0]);
 
-            var lancamentoCompensacao = new List<LancamentoContabilLinha>();
             var parcelas = boleto.Parcelas;
 
             var listaLancamentoCompensacao = new List<LancamentoContabil>();
@@ -59,6 +58,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 if (!filial.Transitoria) return;
 
                 var grupoParcelas = grupo.ToList();
+                var lancamentoCompensacao = new List<LancamentoContabilLinha>();
 
                 // DateTime.MinValue means no processing date was given, so the slip's due date is
                 // used instead.
@@ -126,10 +126,9 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                         });
                 });
                 
-                // The line list is declared outside the group loop and emptied after each group,
-                // so each entry receives only its own group's lines.
+                // The line list is declared per group, so each entry receives only its own
+                // group's lines.
                 compensacao.Linhas.AddRange(lancamentoCompensacao);
-                lancamentoCompensacao.Clear();
                 listaLancamentoCompensacao.Add(compensacao);
             });
 
