@@ -538,7 +538,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
 
             var boletosDeCobrancas = _servicoDeBoletoDeCobranca.ObterPor(boletosIds);
             var boletosParaAtualizar = new List<BoletoDeCobranca>();
-            var boletosParaGerarDocumentos = new List<BoletoDeCobranca>();
             var boletosParaAtualizarVencimento = new List<BoletoDeCobranca>();
             var boletosParaAtualizarLancamento = new List<BoletoDeCobranca>();
             var boletosParaCalcularLinhaDigitavel = new List<BoletoDeCobranca>();
@@ -554,7 +553,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
 
             foreach (var grupoBoleto in boletosDeCobrancas.GroupBy(p => p.ModalidadeId))
             {
-                boletosParaGerarDocumentos = new List<BoletoDeCobranca>();
+                var boletosParaGerarDocumentos = new List<BoletoDeCobranca>();
                 // Each modality writes its own file. The per-day count and the contract sequence
                 // both step once per group. The contract is saved right away, so a retry after a
                 // failure does not reuse the number.
