@@ -172,7 +172,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5
                         ValorLiquido = valorDeVendaL,
                         ValorVenda = valorDaVenda,
                         NumeroDaParacelaRv = parcela.ToString("00"),
-                        NumeroRvRo = (cobranca.last_transaction.acquirer_nsu?.Trim()).To<int>(),
+                        NumeroRvRo = numeroDocNsu.To<int>(),
                         NumeroDocNsu = numeroDocNsu,
                         NumeroAutorizacao = cobranca.last_transaction.acquirer_auth_code,
                         NumeroCv = numeroDocNsu,
@@ -193,7 +193,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.PagarMe.V5
                         StatusTransacao = "1",
                         ValorTaxaDeDesconto = taxa,
                         PercentualTaxaDeDesconto = percentualDeTaxaDeDesconto,
-                        ResumoId = cobranca.last_transaction.acquirer_nsu?.Trim(),
+                        ResumoId = numeroDocNsu,
                         Tid = cobranca.last_transaction.acquirer_tid,
                         TransacaoId = cobranca.id,
                         TipoDeTransacao = tipoDeTransacao
