@@ -311,6 +311,9 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Zoop
             else
                 valorPercentual = decimal.Zero;
 
+            // Without a file header the summary and processing dates stay empty.
+            var dataDoArquivo = headerArquivo == null ? default : headerArquivo.DataArquivo.ConverteStringParaData("yyyyMMdd");
+
             var transacaoPreenchida = new TransacaoDeCartao
             {
                 TipoDeOperacao = ObterTipoDeOperacao(comprovante, recebivel),
@@ -318,11 +321,11 @@ namespace MeldeVel.Infra.Conciliacao.Arquivos.ConciliacaoDeCartao.Zoop
                 NumeroFilial = recebivel.IdentificacaoDestinatario,
                 Bandeira = comprovante.Bandeira?.Trim(),
                 NumeroRvRo = comprovante.NsuAutorizacao.Trim().To<int>(),
-                DataRvRo = headerArquivo == null ? default : headerArquivo.DataArquivo.ConverteStringParaData("yyyyMMdd"),
+                DataRvRo = dataDoArquivo,
                 DataTransacaoCv = comprovante.DataTransacao.ConverteStringParaData("yyyyMMdd"),
                 NumeroCv = comprovante.NsuAutorizacao.Trim(),
                 NumeroDocNsu = comprovante.NsuAutorizacao.Trim(),
-                DataProcessamento = headerArquivo == null ? default : headerArquivo.DataArquivo.ConverteStringParaData("yyyyMMdd"),
+                DataProcessamento = dataDoArquivo,
                 DataDebitoCredito = recebivel.DataLancamento.ConverteStringParaData("yyyyMMdd"),
                 ValorVenda = valorBruto,
                 ValorTaxaDeDesconto = valorTaxaDesconto,
