@@ -134,16 +134,7 @@ namespace MeldeVel.UI.Comum.ListaDeSelecao.Extencoes
                 // screen with those results already loaded.
                 if (repositorioBanco.Count == 1)
                 {
-                    var unicoSelecionado = repositorioBanco.FirstOrDefault();
-                    if (sender.GetType() == typeof(GridColumn))
-                    {
-                        var campoPadraoUnico = unicoSelecionado.GetType().GetProperty(listaDeSelecaoParam.CampoPadraoPesquisa)?.GetValue(unicoSelecionado);
-                        if (campoPadraoUnico != null)
-                        {
-                            gridView?.SetFocusedValue(campoPadraoUnico);
-                        }
-                    }
-                    aposSelecionar(sender, new ListaDeSelecaoEventArg<T> { ObjetoSelecionado = unicoSelecionado });
+                    AplicarSelecao(sender, repositorioBanco.FirstOrDefault(), listaDeSelecaoParam, aposSelecionar, gridView);
                     return;
                 }
             }
@@ -163,27 +154,39 @@ namespace MeldeVel.UI.Comum.ListaDeSelecao.Extencoes
                 // If the user cancels, the value is left as it is and aposSelecionar is not
                 // called.
                 if (selView.ShowDialog(form) != DialogResult.OK) return;
-                var selecionado = selView.ObjetoSelecionado;
-
-                // This is an exact type match, so only a GridColumn sender writes to the focused
-                // cell. Text fields rely on aposSelecionar to set their value.
-                if (sender.GetType() == typeof(GridColumn))
-                {
-                    // Reflection reads the property named by CampoPadraoPesquisa. If that property
-                    // is missing or its value is null, the cell is not changed.
-                    var campoPadraoValue = selecionado.GetType().GetProperty(listaDeSelecaoParam.CampoPadraoPesquisa)?.GetValue(selecionado);
-                    if (campoPadraoValue != null)
-                    {
-                        gridView?.SetFocusedValue(campoPadraoValue);
-                    }
-                }
-
-                aposSelecionar(sender, new ListaDeSelecaoEventArg<T> { ObjetoSelecionado = selecionado });
+                AplicarSelecao(sender, selView.ObjetoSelecionado, listaDeSelecaoParam, aposSelecionar, gridView);
             }
             catch (Exception ex)
             {
                 form.ShowMessageError(ex);
             }
+        }
+
+        /// <summary>
+        /// Hands the chosen object on, whether it was the single match or picked on the screen:
+        /// a grid column gets its CampoPadraoPesquisa value in the focused cell, then
+        /// aposSelecionar runs.
+        /// </summary>
+        private static void AplicarSelecao<T>(
+            object sender, T selecionado,
+            IListaDeSelecaoParametro listaDeSelecaoParam,
+            Action<object, ListaDeSelecaoEventArg<T>> aposSelecionar,
+            GridView gridView)
+        {
+            // This is an exact type match, so only a GridColumn sender writes to the focused
+            // cell. Text fields rely on aposSelecionar to set their value.
+            if (sender.GetType() == typeof(GridColumn))
+            {
+                // Reflection reads the property named by CampoPadraoPesquisa. If that property
+                // is missing or its value is null, the cell is not changed.
+                var campoPadraoValue = selecionado.GetType().GetProperty(listaDeSelecaoParam.CampoPadraoPesquisa)?.GetValue(selecionado);
+                if (campoPadraoValue != null)
+                {
+                    gridView?.SetFocusedValue(campoPadraoValue);
+                }
+            }
+
+            aposSelecionar(sender, new ListaDeSelecaoEventArg<T> { ObjetoSelecionado = selecionado });
         }
     }
 }
