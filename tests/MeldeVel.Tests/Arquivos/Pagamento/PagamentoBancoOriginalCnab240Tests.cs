@@ -24,7 +24,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                 NumeroDoConvenio = "123456",
                 NumeroDaRemessa = 7,
                 DataEHoraDaRemessa = new DateTime(2025, 3, 5, 12, 0, 0),
-                Sacado = Entidade("EMPRESA TESTE LTDA", "11.222.333/0001-81", EnumTipoDeInscricaoGenerico.Cnpj),
+                Sacado = RemessaDePagamentoTests.Entidade("EMPRESA TESTE LTDA", "11.222.333/0001-81"),
                 NumeroDaConta = new IdentificacaoDaContaCorrente { CodigoDoBanco = "212", NumeroDaAgencia = "0001", NumeroDaConta = "123456", DigitoVerificadorDaConta = "7" }
             };
             conta.ListaDePagamentos.Add(Credito("PAG001", 100.00m));
@@ -42,18 +42,12 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.CreditoEmContaCorrente,
             TipoDePagamento = EnumTipoDePagamentoGenerico.Fornecedores,
             TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
-            Cedente = Entidade("FORNECEDOR EXEMPLO LTDA", "44.555.666/0001-99", EnumTipoDeInscricaoGenerico.Cnpj),
+            Cedente = RemessaDePagamentoTests.Entidade("FORNECEDOR EXEMPLO LTDA", "44.555.666/0001-99"),
             ContaFavorecido = new IdentificacaoDaContaCorrente { CodigoDoBanco = "212", NumeroDaAgencia = "0001", NumeroDaConta = "654321", DigitoVerificadorDaConta = "0" },
             SeuNumero = seuNumero,
             DataDePagamento = new DateTime(2025, 3, 6),
             ValorDoPagamento = valor,
             FinalidadeDocTedTransferenciaPorBanco = ""
-        };
-
-        private static EntidadeBancaria Entidade(string nome, string cnpj, EnumTipoDeInscricaoGenerico tipo) => new EntidadeBancaria
-        {
-            Nome = nome, CnpjCpf = cnpj, TipoDeInscricao = tipo, Endereco = "RUA A", NumeroDoEndereco = "10", ComplementoDoEndereco = "SALA 1",
-            BairroDoFavorecido = "CENTRO", Cidade = "SAO PAULO", Cep = "01001000", Uf = "SP", EnderecoDeEmail = "financeiro@exemplo.com.br"
         };
     }
 }

@@ -23,7 +23,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                 NomeDoBanco = "BANCO INTER",
                 NumeroDaRemessa = 7,
                 DataEHoraDaRemessa = new DateTime(2025, 3, 5, 12, 0, 0),
-                Sacado = Entidade("EMPRESA TESTE LTDA", "11.222.333/0001-81"),
+                Sacado = RemessaDePagamentoTests.Entidade("EMPRESA TESTE LTDA", "11.222.333/0001-81"),
                 NumeroDaConta = new IdentificacaoDaContaCorrente { CodigoDoBanco = "077", NumeroDaAgencia = "0001", DigitoVerificadorDaAgencia = "9", NumeroDaConta = "123456", DigitoVerificadorDaConta = "7" }
             };
             conta.ListaDePagamentos.Add(new TransacaoDePagamento
@@ -31,7 +31,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                 ModalidadeDePagamento = EnumModalidadesDePagamentoGenerico.TedStr,
                 TipoDePagamento = EnumTipoDePagamentoGenerico.Fornecedores,
                 TipoDeMovimento = EnumTiposDeMovimentoGenerico.Inclusao,
-                Cedente = Entidade("FORNECEDOR EXEMPLO LTDA", "44.555.666/0001-99"),
+                Cedente = RemessaDePagamentoTests.Entidade("FORNECEDOR EXEMPLO LTDA", "44.555.666/0001-99"),
                 NomeDoFavorecido = "FORNECEDOR EXEMPLO LTDA",
                 ContaFavorecido = new IdentificacaoDaContaCorrente { CodigoDoBanco = "237", NumeroDaAgencia = "1234", DigitoVerificadorDaAgencia = "5", NumeroDaConta = "654321", DigitoVerificadorDaConta = "0" },
                 SeuNumero = "PAG001",
@@ -46,11 +46,5 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             var segmentoA = Assert.Single(linhas, l => CnabTeste.Colunas(l, 8, 8) == "3" && CnabTeste.Colunas(l, 14, 14) == "A");
             Assert.Equal("00010", CnabTeste.Colunas(segmentoA, 220, 224));
         }
-
-        private static EntidadeBancaria Entidade(string nome, string cnpj) => new EntidadeBancaria
-        {
-            Nome = nome, CnpjCpf = cnpj, TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj, Endereco = "RUA A", NumeroDoEndereco = "10", ComplementoDoEndereco = "SALA 1",
-            BairroDoFavorecido = "CENTRO", Cidade = "SAO PAULO", Cep = "01001000", Uf = "SP", EnderecoDeEmail = "financeiro@exemplo.com.br"
-        };
     }
 }

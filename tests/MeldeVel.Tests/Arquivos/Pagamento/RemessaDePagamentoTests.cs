@@ -35,6 +35,13 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             Cidade = "SAO PAULO", Cep = "01001-000", Uf = "SP"
         };
 
+        /// <summary>A company with its full address and e-mail, as the Banco Original and Inter tests give their payer and payee.</summary>
+        internal static EntidadeBancaria Entidade(string nome, string cnpj) => new EntidadeBancaria
+        {
+            Nome = nome, CnpjCpf = cnpj, TipoDeInscricao = EnumTipoDeInscricaoGenerico.Cnpj, Endereco = "RUA A", NumeroDoEndereco = "10", ComplementoDoEndereco = "SALA 1",
+            BairroDoFavorecido = "CENTRO", Cidade = "SAO PAULO", Cep = "01001000", Uf = "SP", EnderecoDeEmail = "financeiro@exemplo.com.br"
+        };
+
         internal static string[] Remessa(ContaCorrente conta)
         {
             var caminho = Path.Combine(Path.GetTempPath(), "pag_" + Guid.NewGuid().ToString("N") + ".txt");
