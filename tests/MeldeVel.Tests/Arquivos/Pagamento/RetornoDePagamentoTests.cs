@@ -163,12 +163,10 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                     ValorDoDocumento = valor,
                     ValorDoPagamento = valor
                 });
-            var arquivo = Path.Combine(Path.GetTempPath(), "pag_" + Guid.NewGuid().ToString("N") + ".txt");
-            remessa.GereArquivoDeRemessaParaPagamento(arquivo);
-            var linhas = File.ReadAllLines(arquivo).ToList();
+            var linhas = RemessaDePagamentoTests.Remessa(remessa).ToList();
             // The second payment's B is left out, so the last A of the batch has none.
             linhas.RemoveAt(linhas.FindLastIndex(l => l.Length > 13 && l[7] == '3' && l[13] == 'B'));
-            File.WriteAllLines(arquivo, linhas);
+            var arquivo = CnabTeste.ArquivoTemporario(linhas.ToArray());
             var conta = new ContaCorrente { LayoutDePagamento = "104_CNAB240", CodigoDoBanco = "104" };
 
             conta.LeiaArquivoDeRetornoDePagamento(arquivo);
