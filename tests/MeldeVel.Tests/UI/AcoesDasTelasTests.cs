@@ -243,11 +243,7 @@ namespace MeldeVel.Tests.UI
                 CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
                 form.Show();
                 var semRetorno = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "cmdValidade_Click"));
-                EmpresaDasTelas.QuandoAbrir<System.Windows.Forms.Form>(d =>
-                {
-                    d.ActiveControl.Text = arquivo;
-                    ((System.Windows.Forms.Button)d.AcceptButton).PerformClick();
-                }, d => d.Modal);
+                EmpresaDasTelas.QuandoPedirArquivo(arquivo);
                 var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "menuItemSelecionarArquivo_Click"));
                 EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(form, "ViewOpen").FocusedRowHandle = 0;
                 var ocorrencias = EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(form, "grdOccOpen2").DataSource;
@@ -359,11 +355,7 @@ namespace MeldeVel.Tests.UI
                 CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
                 form.Show();
                 EmpresaDasTelas.Controle<Obberel.UI.EditDateTime>(form, "dataDoExtratoDeEdit").EditValue = null;
-                EmpresaDasTelas.QuandoAbrir<System.Windows.Forms.Form>(d =>
-                {
-                    d.ActiveControl.Text = Path.Combine(BancoDeTeste.Dados, "Arquivos", "extrato-001.ofx");
-                    ((System.Windows.Forms.Button)d.AcceptButton).PerformClick();
-                }, d => d.Modal);
+                EmpresaDasTelas.QuandoPedirArquivo(Path.Combine(BancoDeTeste.Dados, "Arquivos", "extrato-001.ofx"));
                 var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "menuItemSelecionarArquivo_Click"));
 
                 Assert.True("150.75 42.10" == BancoDeTeste.Escalar(conexao, conexao.CompanyDb,
@@ -397,11 +389,7 @@ namespace MeldeVel.Tests.UI
                 CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
                 form.Show();
                 EmpresaDasTelas.Controle<Obberel.UI.EditDateTime>(form, "dataDoExtratoDeEdit").EditValue = null;
-                EmpresaDasTelas.QuandoAbrir<System.Windows.Forms.Form>(d =>
-                {
-                    d.ActiveControl.Text = arquivo;
-                    ((System.Windows.Forms.Button)d.AcceptButton).PerformClick();
-                }, d => d.Modal);
+                EmpresaDasTelas.QuandoPedirArquivo(arquivo);
                 var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(form, "menuItemSelecionarArquivo_Click"));
 
                 Assert.True("1 1" == BancoDeTeste.Escalar(conexao, conexao.CompanyDb,

@@ -97,6 +97,15 @@ namespace MeldeVel.Tests.UI
             timer.Start();
         }
 
+        /// <summary>
+        /// Answers the file dialog the form's handler opens as a user would: the path typed in its file-name box, then Open.
+        /// </summary>
+        public static void QuandoPedirArquivo(string caminho) => QuandoAbrir<Form>(d =>
+        {
+            d.ActiveControl.Text = caminho;
+            ((Button)d.AcceptButton).PerformClick();
+        }, d => d.Modal);
+
         /// <summary>What the add-on wrote to stderr (its message boxes and error dialogs, unattended) while the action ran.</summary>
         public static string Mensagens(Action acao)
         {
