@@ -1,12 +1,12 @@
 # Generates ImagensBoleto.zip, the default bank-logo archive (Resources.ImagensBoleto): a blank 1x1 white JPEG
 # under "<bank code>.jpg" for each bank code the collection code knows (its layouts' CodigosDeBanco, the slip
 # format names "<code>_Boleto...", the logos it asks for by number). Run from the repository root:
-#   python3 004_MeldeVelInfraBancoDeDadosLinq2Db/src/Properties/ImagensBoleto.py
+#   python3 MeldeVel.Infra.BancoDeDados.Linq2Db/src/Properties/ImagensBoleto.py
 # The archive is stored (no compression) with fixed dates, so the same sources give the same bytes.
 import glob, re, struct, zipfile
 
 codigos = set()
-for arquivo in glob.glob('005_MeldeVelInfraArquivos/src/CobrancaBancaria/**/*.cs', recursive=True):
+for arquivo in glob.glob('MeldeVel.Infra.Arquivos/src/CobrancaBancaria/**/*.cs', recursive=True):
     texto = open(arquivo, encoding='utf-8-sig', errors='replace').read()
     for m in re.finditer(r'CodigosDeBanco\b[^;{]*?(=>|\{\s*get)', texto):
         codigos.update(re.findall(r'"(\d{3})"', texto[m.end():].split(';', 1)[0]))
@@ -23,7 +23,7 @@ jpg = (b'\xff\xd8'
        + b'\x47'                                                                  # DC +4 (x255: white), end of block
        + b'\xff\xd9')
 
-with zipfile.ZipFile('004_MeldeVelInfraBancoDeDadosLinq2Db/src/Properties/ImagensBoleto.zip', 'w', zipfile.ZIP_STORED) as z:
+with zipfile.ZipFile('MeldeVel.Infra.BancoDeDados.Linq2Db/src/Properties/ImagensBoleto.zip', 'w', zipfile.ZIP_STORED) as z:
     for codigo in sorted(codigos):
         z.writestr(zipfile.ZipInfo(codigo + '.jpg', (1980, 1, 1, 0, 0, 0)), jpg)
 print(len(codigos), 'logos')
