@@ -141,8 +141,7 @@ namespace MeldeVel.UI.Pagamentos
 
         private List<NumeroDocumento> ObterNumerosDocumentos()
         {
-            var dataSource = ViewNumeroDocumento.DataSource as List<NumeroDocumento>;
-            return dataSource;
+            return ViewNumeroDocumento.DataSource as List<NumeroDocumento>;
         }
 
         private void cmdCancelar_Click(object sender, EventArgs e)

@@ -640,8 +640,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.AnaliseComissaoTarifas
         {
             var analiseComissoesSeleciondas = ObterAnaliseComissoesSeleciondas();
 
-            var movimentoCartoes = _servicoDeMovimentoDeCartao.ObterPor(analiseComissoesSeleciondas.Select(c => c.CodigoMovimento).ToList());
-            return movimentoCartoes;
+            return _servicoDeMovimentoDeCartao.ObterPor(analiseComissoesSeleciondas.Select(c => c.CodigoMovimento).ToList());
         }
 
         private List<AnaliseComissaoTarifa> ObterAnaliseComissoesSeleciondas()

@@ -367,8 +367,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
 
         private List<ImportacaoDeMovimentoDeCartaoLinha> ObterTodosOsMovimentosDeCartaoLinhaSelecionados()
         {
-            var selecionado = ViewArquivoLinhas.GetRowsSelected<ImportacaoDeMovimentoDeCartaoLinha>();
-            return selecionado;
+            return ViewArquivoLinhas.GetRowsSelected<ImportacaoDeMovimentoDeCartaoLinha>();
         }
 
         private void btObservacaoMovimento_Click(object sender, EventArgs e)

@@ -358,8 +358,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoPagamento
         }
         private List<MovimentoDeCartao> ObterMovimentosConciliadosSelecionados()
         {
-            var movimentoConciliadosSelecionados = ViewMovimentoConciliado.GetRowsSelected<MovimentoDeCartao>();
-            return movimentoConciliadosSelecionados;
+            return ViewMovimentoConciliado.GetRowsSelected<MovimentoDeCartao>();
         }
 
 

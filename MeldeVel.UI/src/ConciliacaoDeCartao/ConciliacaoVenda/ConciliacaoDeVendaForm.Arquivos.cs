@@ -308,8 +308,7 @@ namespace MeldeVel.UI.ConciliacaoDeCartao.ConciliacaoVenda
 
         private List<ImportacaoDeMovimentoDeCartao> ObterArquivosSelecionados()
         {
-            var selecionados = ViewArquivos.GetRowsSelected<ImportacaoDeMovimentoDeCartao>();
-            return selecionados;
+            return ViewArquivos.GetRowsSelected<ImportacaoDeMovimentoDeCartao>();
         }
         
         private void spliContainer1_Resize(object sender, EventArgs e)

@@ -364,8 +364,7 @@ public partial class OrdemDePagamentoForm : Obberel.UI.Form
         if (string.IsNullOrEmpty(codigoDoContratoEdit.Text)) return new ContratoBancarioDePagamento();
 
         // Throws a format exception if the text box holds something that is not an integer.
-        var contratoSelecionado = _servicoDoContrato.ObterPorCodigo(Convert.ToInt32(codigoDoContratoEdit.Text), false);
-        return contratoSelecionado;
+        return _servicoDoContrato.ObterPorCodigo(Convert.ToInt32(codigoDoContratoEdit.Text), false);
     }
 
     private void cmdRemove_Click(object sender, EventArgs e)

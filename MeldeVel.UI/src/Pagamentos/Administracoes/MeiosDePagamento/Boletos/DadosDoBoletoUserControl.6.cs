@@ -195,8 +195,7 @@ public partial class DadosDoBoletoUserControl : MeioDePagamentoBase, IControleDe
     {
         if (_contratoSelecionado?.Codigo > decimal.Zero) return _contratoSelecionado;
         if (string.IsNullOrEmpty(codigoDoContratoEdit.Text) || codigoDoContratoEdit.Text.Equals(decimal.Zero.To<int>().ToString())) return new ContratoBancarioDePagamento();
-        var contratoP = _servicoDoContrato.ObterPorCodigo(Convert.ToInt32(codigoDoContratoEdit.Text), false);
-        return contratoP;
+        return _servicoDoContrato.ObterPorCodigo(Convert.ToInt32(codigoDoContratoEdit.Text), false);
     }
 
     private void ContratoCombo_EditValueChanged(object sender, EventArgs e)

@@ -297,8 +297,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.PixQrCodes {
             // Empty text gives an empty contract rather than null. This is what CmdOk_Click checks
             // through Codigo == 0.
             if (string.IsNullOrEmpty(codigoDoContratoEdit.Text)) return new ContratoBancarioDePagamento();
-            var contratoBancariodePagamento = _servicoDoContrato.ObterPorCodigo(Convert.ToInt32(codigoDoContratoEdit.Text), true);
-            return contratoBancariodePagamento;
+            return _servicoDoContrato.ObterPorCodigo(Convert.ToInt32(codigoDoContratoEdit.Text), true);
         }
 
         private void CmdOk_Click(object sender, EventArgs e) {

@@ -403,8 +403,7 @@ namespace MeldeVel.UI.Pagamentos.Administracoes.MeiosDePagamento.Transferencia
                 return _contratoSelecionado;
             }
             if (string.IsNullOrEmpty(codigoDoContratoEdit.Text)) return new ContratoBancarioDePagamento();
-            var contratoBancarioDePagamento = _servicoDoContrato.ObterPorCodigo(Convert.ToInt32(codigoDoContratoEdit.Text), false);
-            return contratoBancarioDePagamento;
+            return _servicoDoContrato.ObterPorCodigo(Convert.ToInt32(codigoDoContratoEdit.Text), false);
         }
 
         private void CmdOk_Click(object sender, EventArgs e)
