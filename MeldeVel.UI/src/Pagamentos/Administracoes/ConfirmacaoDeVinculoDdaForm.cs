@@ -357,16 +357,16 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
 
                 for (var i = 0; i < gridViewBoletoDDA.SelectedRowsCount; i++)
                 {
-                    var sss =
+                    var dda =
                         gridViewBoletoDDA.GetRow(gridViewBoletoDDA.GetSelectedRows()[i])
                                                 as Dda;
 
-                    if (sss == null)
+                    if (dda == null)
                         continue;
 
                     //Hack para inserir o contrato de vinculo direto na lista para ser persistido
-                    sss.ContratoVinculo = _contratoSelecionado.Codigo;
-                    _listaDeDda.Add(sss);
+                    dda.ContratoVinculo = _contratoSelecionado.Codigo;
+                    _listaDeDda.Add(dda);
                 }
 
                 DialogResult = DialogResult.OK;
