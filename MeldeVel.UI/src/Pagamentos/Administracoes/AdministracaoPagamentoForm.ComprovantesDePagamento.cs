@@ -368,10 +368,10 @@ namespace MeldeVel.UI.Pagamentos.Administracoes
                 if (boleto is null)
                     continue;
                     
-                // Only rows that are Pago and whose SituacaoDoBoleto is 5 go into the list. Any
+                // Only rows that are Pago and whose SituacaoDoBoleto is Liquidado go into the list. Any
                 // other row clears the flag so callers can ask before carrying on. Rows that don't
                 // resolve to a Boleto are skipped without touching the flag.
-                if (boleto.BoeStatusEnum != BoletoStatus.Pago || boleto.SituacaoDoBoleto != 5)
+                if (boleto.BoeStatusEnum != BoletoStatus.Pago || boleto.SituacaoDoBoleto != (int)BoletoSituacao.Liquidado)
                     statusPagoSituacaoLiquidado = false;
                 else
                     listaDeBoletos.Add(boleto);
