@@ -70,10 +70,10 @@ namespace DevExpress.XtraEditors.Controls
     {
         public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? a1, SerializableAppearanceObject? a2, SerializableAppearanceObject? a3, SerializableAppearanceObject? a4, string toolTip, object? tag, DevExpress.Utils.ToolTipController? tt, DevExpress.Utils.DefaultBoolean enableImageTransparency)
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? appearance, SerializableAppearanceObject? appearanceHovered, SerializableAppearanceObject? appearancePressed, SerializableAppearanceObject? appearanceDisabled, string toolTip, object? tag, DevExpress.Utils.ToolTipController? toolTipController, DevExpress.Utils.DefaultBoolean enableImageTransparency)
         { Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; ImageOptions = imageOptions ?? new EditorButtonImageOptions(); ToolTip = toolTip; Tag = tag; }
-        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? a1, SerializableAppearanceObject? a2, SerializableAppearanceObject? a3, SerializableAppearanceObject? a4, string toolTip, object? tag, DevExpress.Utils.ToolTipController? tt)
-            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, a1, a2, a3, a4, toolTip, tag, tt, DefaultBoolean.Default) { }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? appearance, SerializableAppearanceObject? appearanceHovered, SerializableAppearanceObject? appearancePressed, SerializableAppearanceObject? appearanceDisabled, string toolTip, object? tag, DevExpress.Utils.ToolTipController? toolTipController)
+            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, appearance, appearanceHovered, appearancePressed, appearanceDisabled, toolTip, tag, toolTipController, DefaultBoolean.Default) { }
         public EditorButton(object tag, ButtonPredefines kind) { Tag = tag; Kind = kind; }
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; } = "";
@@ -88,8 +88,8 @@ namespace DevExpress.XtraEditors.Controls
         public Image? Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
         public int Index { get; internal set; }
 
-        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? a1, SerializableAppearanceObject? a2, SerializableAppearanceObject? a3, SerializableAppearanceObject? a4, string toolTip, object? tag, ToolTipController? tt, ToolTipAnchor toolTipAnchor)
-            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, a1, a2, a3, a4, toolTip, tag, tt)
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions? imageOptions, KeyShortcut? shortcut, SerializableAppearanceObject? appearance, SerializableAppearanceObject? appearanceHovered, SerializableAppearanceObject? appearancePressed, SerializableAppearanceObject? appearanceDisabled, string toolTip, object? tag, ToolTipController? toolTipController, ToolTipAnchor toolTipAnchor)
+            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, appearance, appearanceHovered, appearancePressed, appearanceDisabled, toolTip, tag, toolTipController)
         {
             ToolTipAnchor = toolTipAnchor;
         }
