@@ -129,12 +129,11 @@ namespace DevExpress.Utils.Menu
         {
             if (this is DXSubMenuItem sub)
             {
-                var d = new ToolStripMenuItem(Caption);
-                foreach (var i in sub.Items) d.DropDownItems.Add(i.ToToolStrip());
-                return d;
+                var menu = new ToolStripMenuItem(Caption);
+                foreach (var i in sub.Items) menu.DropDownItems.Add(i.ToToolStrip());
+                return menu;
             }
-            var t = new ToolStripMenuItem(Caption, Image, (s, e) => PerformClick()) { Enabled = Enabled, Visible = Visible };
-            return t;
+            return new ToolStripMenuItem(Caption, Image, (s, e) => PerformClick()) { Enabled = Enabled, Visible = Visible };
         }
     }
     public partial class DXMenuCheckItem : DXMenuItem
