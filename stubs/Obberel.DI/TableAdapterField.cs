@@ -156,8 +156,7 @@ namespace Obberel.DI
 
         public TableAdapterField Clone()
         {
-            var clone = (TableAdapterField)MemberwiseClone();
-            return clone;
+            return (TableAdapterField)MemberwiseClone();
         }
 
         public override string ToString() => Name + "=" + GetString();
