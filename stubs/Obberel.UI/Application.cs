@@ -136,7 +136,7 @@ namespace Obberel.UI
         public override MenuItem GetMenu(string uid) => MenuItem.Wrap(SAPApp.Menus.Item(uid));
 
         public override void SetTextOnStatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
-            => SAPApp.StatusBar.SetText(text, (SAPbouiCOM.BoMessageTime)(int)time, (SAPbouiCOM.BoStatusBarMessageType)(int)type);
+            => SAPApp.StatusBar.SetText(text, (SAPbouiCOM.BoMessageTime)time, (SAPbouiCOM.BoStatusBarMessageType)type);
 
         public void StatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
             => SetTextOnStatusBar(text, time, type);
@@ -190,7 +190,7 @@ namespace Obberel.UI
         {
             var menus = ApplicationSAP.GetInstance().SAPApp.Menus;
             if (!_hooked) { menus.MenuClicked += Clicked; _hooked = true; }
-            _sap = parent._sap.AddSubMenu(uid, caption, (SAPbouiCOM.BoMenuType)(int)type);
+            _sap = parent._sap.AddSubMenu(uid, caption, (SAPbouiCOM.BoMenuType)type);
             Image = image;
             Items[_sap.UID] = this;
         }
@@ -210,7 +210,7 @@ namespace Obberel.UI
         public string Caption { get => _sap.String; set => _sap.String = value; }
         public bool Enabled { get => _sap.Enabled; set => _sap.Enabled = value; }
         public Image? Image { get; }
-        public BoMenuType Type => (BoMenuType)(int)_sap.Type;
+        public BoMenuType Type => (BoMenuType)_sap.Type;
         public IEnumerable<MenuItem> SubMenus => _sap.SubMenus.Select(Wrap);
 
         public event MenuEventHandler? OnBeforeClick;

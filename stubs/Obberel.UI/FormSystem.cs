@@ -85,7 +85,7 @@ namespace Obberel.UI
         {
             bubbleEvent = true;
             if (!int.TryParse(pVal.FormTypeEx, out var type)) return;
-            var e = new ItemEvent { FormUID = formUid, ItemUID = pVal.ItemUID, EventType = (BoEventTypes)(int)pVal.EventType, BeforeAction = pVal.BeforeAction, Row = pVal.Row };
+            var e = new ItemEvent { FormUID = formUid, ItemUID = pVal.ItemUID, EventType = (BoEventTypes)pVal.EventType, BeforeAction = pVal.BeforeAction, Row = pVal.Row };
             foreach (var w in _watchers.Where(w => w.FormId == type))
                 bubbleEvent &= w.Handle(e);
         }

@@ -221,7 +221,7 @@ namespace SAPbobsCOM
                                     $"VALUES ({string.Join(", ", colunas.Select((c, n) => "@p" + n))})", valores.ToArray());
                     if (Invoices.InvoiceType == BoRcptInvTypes.it_JournalEntry)
                         continue;
-                    var parcelas = Documents.Tabela((BoObjectTypes)(int)Invoices.InvoiceType).Substring(1) + "6";
+                    var parcelas = Documents.Tabela((BoObjectTypes)Invoices.InvoiceType).Substring(1) + "6";
                     Company.Execute($"UPDATE {Company.Nome(parcelas)} SET \"PaidToDate\" = COALESCE(\"PaidToDate\", 0) + @p0 WHERE \"DocEntry\" = @p1 AND \"InstlmntID\" = @p2",
                         Invoices.SumApplied + Invoices.TotalDiscount, Invoices.DocEntry, Invoices.InstallmentId);
                 }
