@@ -69,8 +69,8 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                 (94, "05032025"), (105, "000000000000000000000000010000"), (163, "000000000010000"), (230, "0BD"));
             var comZ = CnabTeste.Linha(240, (1, "7550001300002A000"), (44, "FORNECEDOR DOIS"), (74, "SEUNUM0000000002"),
                 (94, "05032025"), (105, "000000000000000000000000020000"), (163, "000000000020000"), (230, "000"));
-            var z = CnabTeste.Linha(240, (1, "7550001300003Z"), (15, "AUTENTICACAO0002"), (79, "PROTOCOLO0002"));
-            var arquivo = CnabTeste.ArquivoTemporario(semZ, comZ, z);
+            var segmentoZ = CnabTeste.Linha(240, (1, "7550001300003Z"), (15, "AUTENTICACAO0002"), (79, "PROTOCOLO0002"));
+            var arquivo = CnabTeste.ArquivoTemporario(semZ, comZ, segmentoZ);
             var conta = new ContaCorrente { LayoutDePagamento = "755_CNAB240", CodigoDoBanco = "755" };
 
             conta.LeiaArquivoDeRetornoDePagamento(arquivo);
@@ -89,8 +89,8 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
                 (94, "05032025"), (120, "000000000010000"), (163, "000000000010000"), (231, "BD"));
             var comZ = CnabTeste.Linha(240, (1, "7560001300002A0000000000"), (44, "FORNECEDOR DOIS"), (74, "SEUNUM0000000002"),
                 (94, "05032025"), (120, "000000000020000"), (163, "000000000020000"), (231, "00"));
-            var z = CnabTeste.Linha(240, (1, "7560001300003Z"), (15, "AUTENTICACAO0002"), (79, "PROTOCOLO0002"));
-            var arquivo = CnabTeste.ArquivoTemporario(headerDoLote, semZ, comZ, z);
+            var segmentoZ = CnabTeste.Linha(240, (1, "7560001300003Z"), (15, "AUTENTICACAO0002"), (79, "PROTOCOLO0002"));
+            var arquivo = CnabTeste.ArquivoTemporario(headerDoLote, semZ, comZ, segmentoZ);
             var conta = new ContaCorrente { LayoutDePagamento = "756_CNAB240", CodigoDoBanco = "756" };
 
             conta.LeiaArquivoDeRetornoDePagamento(arquivo);
@@ -127,14 +127,14 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         [Fact]
         public void Hsbc_CNAB240_le_o_J52_como_complemento_do_J_e_o_segmento_O_como_pagamento()
         {
-            var j = CnabTeste.Linha(240, (1, "3990001300001J000"), (18, "34191790010104351004791020150008291070026000"),
+            var segmentoJ = CnabTeste.Linha(240, (1, "3990001300001J000"), (18, "34191790010104351004791020150008291070026000"),
                 (62, "CEDENTE UM"), (92, "10032025"), (102, "0000000015000"), (117, "0000000000000"), (132, "0000000000000"),
                 (145, "10032025"), (155, "0000000015000"), (170, "0000000000000"), (203, "SEUNUM01"), (231, "00"));
-            var j52 = CnabTeste.Linha(240, (1, "3990001300002J"), (16, "00522011222333000181"), (36, "EMPRESA TESTE LTDA"),
+            var segmentoJ52 = CnabTeste.Linha(240, (1, "3990001300002J"), (16, "00522011222333000181"), (36, "EMPRESA TESTE LTDA"),
                 (76, "2033444555000199"), (92, "CEDENTE UM"), (132, "0000000000000000"));
-            var o = CnabTeste.Linha(240, (1, "3990002300001O000"), (18, "82650000000999000971090720250310000000000001"),
+            var segmentoO = CnabTeste.Linha(240, (1, "3990002300001O000"), (18, "82650000000999000971090720250310000000000001"),
                 (62, "PREFEITURA"), (92, "1003202510032025000000000009990"), (123, "SEUNUM02"), (231, "00"));
-            var arquivo = CnabTeste.ArquivoTemporario(j, j52, o);
+            var arquivo = CnabTeste.ArquivoTemporario(segmentoJ, segmentoJ52, segmentoO);
             var conta = new ContaCorrente { LayoutDePagamento = "399_CNAB240", CodigoDoBanco = "399" };
 
             conta.LeiaArquivoDeRetornoDePagamento(arquivo);
