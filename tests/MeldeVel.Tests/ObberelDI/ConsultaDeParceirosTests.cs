@@ -12,17 +12,17 @@ namespace MeldeVel.Tests.ObberelDI
     {
         private static void CrieTabelasDoSap()
         {
-            var c = Connection.Instance;
-            c.Execute("CREATE TABLE OCRD (CardCode TEXT PRIMARY KEY, CardName TEXT, CardType TEXT, ShipToDef TEXT, E_Mail TEXT, Phone1 TEXT, Phone2 TEXT, CntctPrsn TEXT)");
-            c.Execute("CREATE TABLE CRD1 (CardCode TEXT, Address TEXT, AdresType TEXT, Block TEXT, City TEXT, State TEXT)");
-            c.Execute("CREATE TABLE CRD7 (CardCode TEXT, Address TEXT, AddrType TEXT, TaxId0 TEXT, TaxId1 TEXT, TaxId4 TEXT)");
-            c.Execute("INSERT INTO OCRD VALUES ('C001', 'Padaria Boa', 'C', 'ENTREGA', 'pb@x.com', '1', '2', 'Ana')");
-            c.Execute("INSERT INTO OCRD VALUES ('C002', 'Sem Endereco', 'C', 'NADA', NULL, NULL, NULL, NULL)");
-            c.Execute("INSERT INTO OCRD VALUES ('F001', 'Fornecedor', 'S', 'ENTREGA', NULL, NULL, NULL, NULL)");
-            c.Execute("INSERT INTO CRD1 VALUES ('C001', 'COBRANCA', 'B', 'Centro', 'Curitiba', 'PR')");
-            c.Execute("INSERT INTO CRD1 VALUES ('C001', 'ENTREGA', 'S', 'Batel', 'Londrina', 'PR')");
-            c.Execute("INSERT INTO CRD7 VALUES ('C001', '', 'S', '11.222.333/0001-81', 'ISENTO', NULL)");
-            c.Execute("INSERT INTO CRD7 VALUES ('C001', 'ENTREGA', 'S', '99.999.999/0001-99', NULL, NULL)");
+            var conexao = Connection.Instance;
+            conexao.Execute("CREATE TABLE OCRD (CardCode TEXT PRIMARY KEY, CardName TEXT, CardType TEXT, ShipToDef TEXT, E_Mail TEXT, Phone1 TEXT, Phone2 TEXT, CntctPrsn TEXT)");
+            conexao.Execute("CREATE TABLE CRD1 (CardCode TEXT, Address TEXT, AdresType TEXT, Block TEXT, City TEXT, State TEXT)");
+            conexao.Execute("CREATE TABLE CRD7 (CardCode TEXT, Address TEXT, AddrType TEXT, TaxId0 TEXT, TaxId1 TEXT, TaxId4 TEXT)");
+            conexao.Execute("INSERT INTO OCRD VALUES ('C001', 'Padaria Boa', 'C', 'ENTREGA', 'pb@x.com', '1', '2', 'Ana')");
+            conexao.Execute("INSERT INTO OCRD VALUES ('C002', 'Sem Endereco', 'C', 'NADA', NULL, NULL, NULL, NULL)");
+            conexao.Execute("INSERT INTO OCRD VALUES ('F001', 'Fornecedor', 'S', 'ENTREGA', NULL, NULL, NULL, NULL)");
+            conexao.Execute("INSERT INTO CRD1 VALUES ('C001', 'COBRANCA', 'B', 'Centro', 'Curitiba', 'PR')");
+            conexao.Execute("INSERT INTO CRD1 VALUES ('C001', 'ENTREGA', 'S', 'Batel', 'Londrina', 'PR')");
+            conexao.Execute("INSERT INTO CRD7 VALUES ('C001', '', 'S', '11.222.333/0001-81', 'ISENTO', NULL)");
+            conexao.Execute("INSERT INTO CRD7 VALUES ('C001', 'ENTREGA', 'S', '99.999.999/0001-99', NULL, NULL)");
         }
 
         [Fact]
