@@ -374,7 +374,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 		#endregion
 
 
-		internal static string ib(string linha)
+		internal static string ZerarDiasDeProtesto(string linha)
 		{
 			/*dias de inclusao de protesto*/
 			string novaLinha = linha.InsertWithRemove(164, 166, "0".PadLeft(3, '0'));
@@ -462,7 +462,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 			return novaLinha;
 		}
 
-		private static void ii(IDocumentoCobranca doc, ref es b)
+		private static void LerDadosDeDesconto(IDocumentoCobranca doc, ref es b)
 		{
 			// All discount fields are reset first, so values from a previous document do not carry
 			// over into this one.
@@ -575,7 +575,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 			return novaLinha;
 		}
 
-		private string ik(string linha, ref et b)
+		private string AdicionarChaveNfeNaLinhaDetalhe(string linha, ref et b)
 		{
 			// indiceDetalhe follows the detail lines in order. It is advanced below, so each call
 			// consumes the next document.
@@ -595,7 +595,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 
 			// The NFe key is appended only when one is found. Lines without it keep their original
 			// length.
-			string chaveNFe = il(ref b);
+			string chaveNFe = ObterChaveNfeDoBoleto(ref b);
 			if (!string.IsNullOrEmpty(chaveNFe))
 				outputLine += chaveNFe;
 
@@ -604,7 +604,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 			return outputLine;
 		}
 
-		private string il(ref et b)
+		private string ObterChaveNfeDoBoleto(ref et b)
 		{
 			Document doc = ObterDocumentoDoBoleto(b.billOfExchange);
 
@@ -621,7 +621,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 			return invProcess.KeyNfe;
 		}
 
-		private static string im(string linha, ref eu b)
+		private static string MontarLinhaHeaderFactor(string linha, ref eu b)
 		{
 			// The first 11 characters are kept and written back from position 1.
 			string strAgencia = linha.Substring(0, 11);
@@ -638,7 +638,7 @@ namespace MeldeVel.Infra.BancoDeDados.Cobranca.Antigo.BillOfExchanges
 			return novaLinha;
 		}
 
-		// State handed to ii, ik/il and im (declared by the build they come from, which is lost).
+		// State handed to LerDadosDeDesconto, AdicionarChaveNfeNaLinhaDetalhe/ObterChaveNfeDoBoleto and MontarLinhaHeaderFactor (declared by the build they come from, which is lost).
 		private struct es { public ContractBank contract; public string codigoDescontoPorDiaDeAntecipacao, codigoDesconto2, valorDesconto2, dataDesconto2, codigoDesconto3, valorDesconto3, dataDesconto3; }
 		private struct et { public ContaCorrente conta; public ContractBank contract; public BillOfExchange billOfExchange; public int indiceDetalhe; }
 		private struct eu { public List<string> novasLinha; }
