@@ -1,6 +1,0 @@
-namespace MeldeVel.UI.Pagamentos.OrdensDePagamento
-{
-    public partial class RetornoOrdemDePagamentoForm : Obberel.UI.Form
-    {
-    }
-}
