@@ -78,14 +78,13 @@ namespace MeldeVel.UI.CobrancaEletronica.Configuracoes
             _permissao = this.Resolve<IPermissao>();
             _permissao.TemPermisssao(Seguranca.CobrancaConfiguracaoParamRetorno, TipoDePermissaoEnum.Consultar);
 
-            ITodosOsEnumeradores todosOsEnumeradores1 = todosOsEnumeradores;
             _todosOsBancos = todosOsBancos;
             _servicoDeRetornoBancoConfiguracao = servicoDeRetornoBancoConfiguracao;
             _empresaLocalLogada = empresaLocalLogada;
             _configuracaoGeral = todasConfiguracoesGerais.Obter();
             _situacoesBoletoCobranca = todasAsBoletoDeCobrancaSituacao.ObterTodos();
-            _modalidadesBoletoCobranca = todosOsEnumeradores1.ObterTodos<ModalidadeDeBoletoEnum>();
-            _statusBoletoCobranca = todosOsEnumeradores1.ObterTodos<StatusDeBoletoEnum>();
+            _modalidadesBoletoCobranca = todosOsEnumeradores.ObterTodos<ModalidadeDeBoletoEnum>();
+            _statusBoletoCobranca = todosOsEnumeradores.ObterTodos<StatusDeBoletoEnum>();
             _empresasLocal = servicoDeEmpresaLocal.ObterTodas();
             _contratosBancarios = servicoDeContratoBancario
                 .ObterTodosComLicenca(_empresasLocal.FirstOrDefault(x => x.BancoDeDados == _empresaLocalLogada.BancoDeDados));
