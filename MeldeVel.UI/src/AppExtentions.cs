@@ -18,8 +18,7 @@ namespace MeldeVel.UI
             // equal the constructor's parameter names.
             var construtorParams = parameters.Select(keyValuePair =>
                 (IParameter) new ConstructorArgument(keyValuePair.Key, keyValuePair.Value)).ToArray();
-            TT tTarget = AppMeldeVelKernel.Instance.Get<TT>(construtorParams);
-            return tTarget;
+            return AppMeldeVelKernel.Instance.Get<TT>(construtorParams);
         }
 
         public static IKernel CurrentKernel(this object anyClass)

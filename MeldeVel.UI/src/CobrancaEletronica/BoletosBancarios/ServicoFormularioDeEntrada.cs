@@ -164,7 +164,6 @@ public class ServicoFormularioDeEntrada
 
         if (form.DialogResult != DialogResult.OK) return string.Empty;
 
-        var diretorio = form.DiretorioExportacao;
-        return diretorio;
+        return form.DiretorioExportacao;
     }
 }

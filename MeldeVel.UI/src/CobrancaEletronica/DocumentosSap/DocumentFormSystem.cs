@@ -1118,8 +1118,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
         {
             var idDoDocumento = new IdDoDocumento() {TipoDoDocumento = _tipoDocumento.To<int>(), DocumentoId = idDocumento};
             var filtroBoletoCobranca = new MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca.Filtros.FiltroBoletoCobranca() {IdsDoDocumento = new List<IdDoDocumento>() {idDoDocumento}};
-            var listaDeBoletoCobrancas = _servicoDeBoletoDeCobranca.ObterPor(filtroBoletoCobranca);
-            return listaDeBoletoCobrancas;
+            return _servicoDeBoletoDeCobranca.ObterPor(filtroBoletoCobranca);
         }
     }
 }

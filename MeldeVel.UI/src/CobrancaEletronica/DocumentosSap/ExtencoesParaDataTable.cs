@@ -81,8 +81,7 @@ namespace MeldeVel.UI.CobrancaEletronica.DocumentosSap
 
         public static Object ObterValorDaPropriedade(this object instance, string name)
         {
-            var val = instance.GetType().InvokeMember(name, BindingFlags.GetProperty, null, instance, new object[] { });
-            return val;
+            return instance.GetType().InvokeMember(name, BindingFlags.GetProperty, null, instance, new object[] { });
         }
 
         public static Dictionary<string, int> ObterColumnsByName(this DataTable dataTable)

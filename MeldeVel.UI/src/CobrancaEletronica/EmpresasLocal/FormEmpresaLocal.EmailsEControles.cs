@@ -239,8 +239,7 @@ namespace MeldeVel.UI.CobrancaEletronica.EmpresasLocal
         {
             // Returns null when the grid source is not a List<TemplateEmail>, including before the
             // grid is filled.
-            var emails = grdtemplateEmail.DataSource as List<TemplateEmail>;
-            return emails;
+            return grdtemplateEmail.DataSource as List<TemplateEmail>;
         }
 
         private void AposAlteracaoDosControles(object sender, EventArgs e)

@@ -436,8 +436,7 @@ namespace MeldeVel.UI.CobrancaEletronica.EmpresasLocal
 
         private List<EmpresaLocal> ObterListaDeEmpresaLocal()
         {
-            List<EmpresaLocal> listaEmpresaLocal = grdComp.DataSource as List<EmpresaLocal>;
-            return listaEmpresaLocal;
+            return grdComp.DataSource as List<EmpresaLocal>;
         }
 
         private void cmdConfig_Click(object sender, EventArgs e)

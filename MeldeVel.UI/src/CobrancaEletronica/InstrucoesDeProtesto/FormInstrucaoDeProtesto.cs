@@ -146,8 +146,7 @@ namespace MeldeVel.UI.CobrancaEletronica.InstrucoesDeProtesto
         {
             // The grid edits this same list in place. It is null when the source is not a
             // List<InstrucaoDeProtesto>.
-            var instrucoesDeProtesto = (viewProtest.DataSource as List<InstrucaoDeProtesto>);
-            return instrucoesDeProtesto;
+            return viewProtest.DataSource as List<InstrucaoDeProtesto>;
         }
 
         protected override void Dispose(bool disposing)

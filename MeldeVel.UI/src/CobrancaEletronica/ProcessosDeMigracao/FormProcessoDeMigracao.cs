@@ -126,8 +126,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao
                 throw new Exception("Existem mais de processo Selecionado! Selecine apenas um processo!");
             }
 
-            var processo = linhas.FirstOrDefault();
-            return processo;
+            return linhas.FirstOrDefault();
         }
 
         private void cmdCancelar_Click(object sender, EventArgs e)

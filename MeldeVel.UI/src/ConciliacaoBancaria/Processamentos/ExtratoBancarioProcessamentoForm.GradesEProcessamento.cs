@@ -481,8 +481,7 @@ namespace MeldeVel.UI.ConciliacaoBancaria.Processamentos
                 // A fresh lookup is made on each call while no configuration is cached.
                 // PreencheGridExtratoProcessamentoLinha can call this up to three times per focus
                 // change.
-                var extratoConfiguracao = _servicoDeExtratoConfiguracao.ObterPor(codigoDoBancoEdit.Text);
-                return extratoConfiguracao;
+                return _servicoDeExtratoConfiguracao.ObterPor(codigoDoBancoEdit.Text);
             }
 
             return new ExtratoConfiguracao();

@@ -706,8 +706,7 @@ namespace MeldeVel.UI.CobrancaEletronica.RetornosBancario.RetornosDeDebitoCc
                 return _contratoBancarioSelecionado;
             }
             if (String.IsNullOrEmpty(codigoDoBancoEdit.Text)) return new ContratoBancario();
-            var contrato = _servicoDeContratoBancario.ObterPor(codigoDoBancoEdit.Text.To<int>(), somenteAtivo: true);
-            return contrato;
+            return _servicoDeContratoBancario.ObterPor(codigoDoBancoEdit.Text.To<int>(), somenteAtivo: true);
         }
 
         private void ExtratoConfiguracaoLinkedButton_Click(object sender, EventArgs e)
