@@ -392,7 +392,7 @@ namespace MeldeVel.UI.CobrancaEletronica.ProcessosDeMigracao.BoletosB1Bank
                 var cardCode = view.OldEditValue.ToString();
                 if (string.IsNullOrEmpty(cardCode)) return;
 
-                int objetoType = ((int)(BoLinkedObject.lf_BusinessPartner)).To<int>();
+                int objetoType = (int)BoLinkedObject.lf_BusinessPartner;
 
                 var args = new LinkedButtonEventArgs()
                 {

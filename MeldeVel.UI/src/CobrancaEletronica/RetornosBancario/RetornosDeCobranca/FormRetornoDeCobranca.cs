@@ -1266,10 +1266,10 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
 
         foreach (BaseParaEnumerador<RetornoCobrancaStatusEnum> enumerador in _statusRetornoCobranca)
         {
-            cboStatusRetorno.ValidValues.Add(((int)enumerador.ID).To<int>(), enumerador.Description);
+            cboStatusRetorno.ValidValues.Add((int)enumerador.ID, enumerador.Description);
         }
 
-        cboStatusRetorno.Select(((int)RetornoCobrancaStatusEnum.Todos).To<int>());
+        cboStatusRetorno.Select((int)RetornoCobrancaStatusEnum.Todos);
     }
 
     /// <summary>
@@ -2062,7 +2062,7 @@ public class FormRetornoDeCobranca : Obberel.UI.Form
         txtReturnDateEnd.EditValue = string.Empty ;
         txtReturnDateStart.EditValue = string.Empty ;
 
-        cboStatusRetorno.Select(((int)RetornoCobrancaStatusEnum.Todos).To<int>());
+        cboStatusRetorno.Select((int)RetornoCobrancaStatusEnum.Todos);
 
         grdOpen.DataSource = null;
         grdValidated.DataSource = null;
