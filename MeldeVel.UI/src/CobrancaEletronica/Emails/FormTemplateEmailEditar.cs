@@ -464,20 +464,20 @@ namespace MeldeVel.UI.CobrancaEletronica.Emails
 
                 // The preview works on a copy of the company with the typed subject forced on, so
                 // the unsaved text can be tested without changing the shared _empresaLocal.
-                var empresaLocal1 = _empresaLocal.Copy();
-                var boletoDeCobrancaTeste = _servicoDeBoletoDeCobranca.ObterBoletoParaTeste(empresaLocal1);
+                var empresaLocalDeTeste = _empresaLocal.Copy();
+                var boletoDeCobrancaTeste = _servicoDeBoletoDeCobranca.ObterBoletoParaTeste(empresaLocalDeTeste);
 
-                empresaLocal1.EmailCustomizaAssunto = true;
-                empresaLocal1.EmailAssuntoCustomizado = txtsubjectCustom.Text;
+                empresaLocalDeTeste.EmailCustomizaAssunto = true;
+                empresaLocalDeTeste.EmailAssuntoCustomizado = txtsubjectCustom.Text;
 
-                var baixarContaAReceberParcela = _servicoDeBaixarContaAReceber.ObterParcelaParaTeste(empresaLocal1);
+                var baixarContaAReceberParcela = _servicoDeBaixarContaAReceber.ObterParcelaParaTeste(empresaLocalDeTeste);
 
                 // Receivables templates build the subject from a sample receivable installment.
                 // Every other type uses a sample payment slip, and its subject has its accents
                 // removed.
                 var assuntoDoTesteDoEmail = _templateEmail.TipoEnum == TemplateEmailTipoEnum.ContasAReceber
-                                            ? _servicoDeBaixarContaAReceber.ObterAssunto(baixarContaAReceberParcela, empresaLocal1, true)
-                                            : _servicoDeEnvioDeEmail.ObterAssunto(empresaLocal1, boletoDeCobrancaTeste, true).RemovaAcentos();
+                                            ? _servicoDeBaixarContaAReceber.ObterAssunto(baixarContaAReceberParcela, empresaLocalDeTeste, true)
+                                            : _servicoDeEnvioDeEmail.ObterAssunto(empresaLocalDeTeste, boletoDeCobrancaTeste, true).RemovaAcentos();
 
                 MessageBox(assuntoDoTesteDoEmail);
             }
