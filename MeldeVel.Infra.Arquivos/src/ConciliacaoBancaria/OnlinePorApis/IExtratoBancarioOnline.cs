@@ -1,66 +1,28 @@
-using System.Collections.Generic;
-using MeldeVel.Infra.Arquivos.Layouts;
 using MeldeVel.Infra.Arquivos.ProcessamentoOnline;
+using System;
+using System.Collections.Generic;
 
 namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis
 {
     /// <summary>
-    /// Base for online statements read from web service APIs; each bank converts its response
-    /// through ConverterRespostaRegistro.
+    /// A statement fetched online for the period from DataInicial to DataFinal instead of read from
+    /// a file.
     /// </summary>
-    public abstract class BaseExtratoBancarioOnline : BaseServicoExtratoBancarioOnline
+    public interface IExtratoBancarioOnline : IProcessoOnline
     {
-        internal List<ExtratoTransacao> ExtratoTransacoes { get; set; }
-        public EnumTipoProcessoWebService ProcessoWebService { get; set; }
-
-        
-        protected abstract IExtratoBancarioOnline ConverterRespostaRegistro(object respostaDoWebService);
-
-        private object ObterProcessarNoWebService()
-        {
-            return this.RespostaDoWebService;
-        }
-
-        private object ObterComunicacaoWebService()
-        {
-            return this.RespostaDaComunicacaoDoWebService;
-        }
+        List<ExtratoTransacao> ExtratoTransacoes { get; }
+        DateTime DataInicial { get; set; }
+        DateTime DataFinal { get; set; }
+        DateTime DataDoArquivo { get; }
+        string NomeDoArquivo { get; }
+        List<IParametroApi> ParametrosApi { get; set; }
+        List<ContasApi> ContasApi { get; set; }
 
         /// <summary>
-        /// Returns the raw response of the communication test as stored by the base class, with no
-        /// conversion.
+        /// These setters exist because NomeDoArquivo and DataDoArquivo are read-only in this
+        /// contract.
         /// </summary>
-        public object TestarComunicacaoComWebService()
-        {
-            var retorno = this.ObterComunicacaoWebService();
-            return retorno;
-        }
-
-    }
-
-
-    /// <summary>
-    /// Typed views over the shared online-process members; each getter casts, so a value of another
-    /// type stored in the base throws on read.
-    /// </summary>
-    public abstract class BaseServicoExtratoBancarioOnline : BaseServicoProcessoOnline
-    {
-        protected IExtratoBancarioOnlineComunicador ComunicadorWebService
-        {
-            get => (IExtratoBancarioOnlineComunicador) ProcessoOnlineComunicador;
-            set => ProcessoOnlineComunicador = value;
-        }
-        
-        public IExtratoBancarioOnline ExtratoBancarioOnline 
-        {
-            get => (IExtratoBancarioOnline)ProcessoOnline;
-            set => ProcessoOnline = value;
-        }
-
-        public IExtratoBancarioOnlineApi ExtratoBancarioOnlineApi
-        {
-            get => (IExtratoBancarioOnlineApi)this.ProcessoOnlineApi;
-            set => this.ProcessoOnlineApi = value;
-        }
+        void PreencherNomeDoArquivo(string nomeDoArquivo);
+        void PreecherDataDoArquivo(DateTime dataDoArquivo);
     }
 }
