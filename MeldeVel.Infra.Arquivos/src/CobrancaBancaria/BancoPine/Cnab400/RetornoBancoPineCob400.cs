@@ -120,7 +120,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
 				ContaCorrenteCobranca.Banco = resultado.Banco;
 			}
 
-			var ocorrenciasBancariasDoBancoBradesco = new TabelasDoBancoPineCob400().OcorrenciaBancarias();
+			var ocorrenciasBancariasDoBancoPine = new TabelasDoBancoPineCob400().OcorrenciaBancarias();
 			var num = 0;
 			var count = ocorrenciaDoChorinho.Count;
 			foreach (var detalhe1Retorno in ocorrenciaDoChorinho)
@@ -133,11 +133,11 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
 						$"Realizando a leitura do arquivo, ocorrências lidas {num} de {count}");
 				// The rejection field holds several two-character reason codes side by side, so it
 				// is split into pairs before lookup.
-				var source = detalhe1Retorno.MotivoRejeicao.ListaDeStringsPorGroupDe(2);
+				var codigosDosMotivos = detalhe1Retorno.MotivoRejeicao.ListaDeStringsPorGroupDe(2);
 				var ocorrenciaBancaria =
-					ocorrenciasBancariasDoBancoBradesco.FirstOrDefault(x => x.Codigo == detalhe1Retorno.Ocorrencia);
-				var source1 = new List<MotivoOcorrencia>();
-				foreach (var motivo in source)
+					ocorrenciasBancariasDoBancoPine.FirstOrDefault(x => x.Codigo == detalhe1Retorno.Ocorrencia);
+				var motivosOcorrencia = new List<MotivoOcorrencia>();
+				foreach (var motivo in codigosDosMotivos)
 				{
 					var ocorrenciaBancariaMotivo =
 						ocorrenciaBancaria?.Motivos.FirstOrDefault(m => m.Codigo == motivo);
@@ -150,7 +150,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
 						Codigo = ocorrenciaBancariaMotivo?.Codigo ?? motivo,
 						Descricao = ocorrenciaBancariaMotivo?.Descricao ?? ""
 					};
-					source1.Add(motivoOcorrencia);
+					motivosOcorrencia.Add(motivoOcorrencia);
 				}
 
 				var dateTime =
@@ -160,27 +160,27 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
 				var ocorr = detalhe1Retorno.DataOcorrencia.ConverteDataParaString("dd/MM/yyyy");
 				// A payment needs both a parseable credit date and a positive paid amount; an
 				// unparseable date is taken to come back as DateTime.MinValue.
-				var flag = dateTime != DateTime.MinValue && detalhe1Retorno.ValorPago > 0;
+				var pago = dateTime != DateTime.MinValue && detalhe1Retorno.ValorPago > 0;
 				// A title whose occurrence maps to the Baixado status and has a positive paid
 				// amount still counts as paid, using the occurrence date as the credit date when
 				// no credit date came.
-				if (!flag && ocorrenciaBancaria?.StatusTitulo == StatusDeBoletoEnum.Baixado.To<int>() &&
+				if (!pago && ocorrenciaBancaria?.StatusTitulo == StatusDeBoletoEnum.Baixado.To<int>() &&
 					detalhe1Retorno.ValorPago > 0)
 				{
 					dateTime = detalhe1Retorno.DataOcorrencia;
-					flag = true;
+					pago = true;
 				}
 
-				var num1 = 0.0M;
-				var num2 = 0.0M;
-				var num3 = 0.0M;
-				var num4 = 0.0M;
+				var valorJurosPago = 0.0M;
+				var valorAbatimento = 0.0M;
+				var valorIof = 0.0M;
+				var valorTaxaCobranca = 0.0M;
 				var contaBancaria = detalhe1Retorno.TipoCarteira?.Trim();
-				var source2 = new List<string> { "00", "GF" };
+				var carteirasComJuros = new List<string> { "00", "GF" };
 				// Interest and fine are only recorded for the "00" and "GF" wallet types; the
 				// comparison uses the untrimmed field, so padded values do not match.
-				if (source2.Contains(detalhe1Retorno.TipoCarteira))
-					num1 = detalhe1Retorno.ValorJurosEMulta;
+				if (carteirasComJuros.Contains(detalhe1Retorno.TipoCarteira))
+					valorJurosPago = detalhe1Retorno.ValorJurosEMulta;
 
 				var ocorrenciaCobranca = new OcorrenciaCobranca
 				{
@@ -193,16 +193,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
 					Carteira = detalhe1Retorno.CodigoCarteira,
 					Agencia = detalhe1Retorno.AgenciaCobradora,
 					DataOcorrencia = ocorr,
-					MotivosOcorrencia = source1,
+					MotivosOcorrencia = motivosOcorrencia,
 					NumeroControle = detalhe1Retorno.SeuNumero?.TrimStart('0').Trim(),
 					NumeroDocumento = detalhe1Retorno.NumeroDocumento,
 					ValorPago = detalhe1Retorno.ValorDoTitulo,
-					ValorAbatimento = num2,
-					ValorJurosPago = num1,
-					ValorIof = num3,
-					ValorTaxaCobranca = num4,
+					ValorAbatimento = valorAbatimento,
+					ValorJurosPago = valorJurosPago,
+					ValorIof = valorIof,
+					ValorTaxaCobranca = valorTaxaCobranca,
 					ValorDesconto = detalhe1Retorno.ValorDesconto,
-					Pagamento = flag
+					Pagamento = pago
 				};
 				ContaCorrenteCobranca.OcorrenciasCobranca.Add(ocorrenciaCobranca);
 			}
