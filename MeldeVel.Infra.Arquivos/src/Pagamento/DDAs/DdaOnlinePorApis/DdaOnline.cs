@@ -49,7 +49,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.DdaOnlinePorApis
         /// </summary>
         public void ProcessarNoWebService(List<IDocumento> documentosCobranca, EnumTipoProcessoWebService processoWebService)
         {
-            documentosCobranca.ForEach(f3 => DdaTransacoes.Add((DdaTransacao)f3));
+            documentosCobranca.ForEach(documento => DdaTransacoes.Add((DdaTransacao)documento));
             var registrar = ObtenhaRegistradorDeDda();
             registrar.DdaTransacaos = DdaTransacoes;
             registrar.ProcessoWebService = processoWebService;
