@@ -48,10 +48,10 @@ public class RemessaBancoItauCob240Debito : BaseGerarArquivoRemessaCobranca
 
 	private void AdicioneTrailler(List<object> listaDeRegistros)
 	{
-		object item = ObterTrailerDoLote(listaDeRegistros);
-		listaDeRegistros.Add(item);
-		BancoItauCob240DebTrailer item2 = ObterTrailer(listaDeRegistros);
-		listaDeRegistros.Add(item2);
+		object trailerDoLote = ObterTrailerDoLote(listaDeRegistros);
+		listaDeRegistros.Add(trailerDoLote);
+		BancoItauCob240DebTrailer trailer = ObterTrailer(listaDeRegistros);
+		listaDeRegistros.Add(trailer);
 	}
 
 	/// <summary>
@@ -60,14 +60,14 @@ public class RemessaBancoItauCob240Debito : BaseGerarArquivoRemessaCobranca
 	/// </summary>
 	private BancoItauCob240DebTrailer ObterTrailer(List<object> listaDeRegistros)
 	{
-		int num = ++QtdeRegistros;
+		int quantidadeDeRegistros = ++QtdeRegistros;
 		// This counts the batch headers already in the list. Only one is ever added, so this is 1.
-		int num2 = listaDeRegistros.Where((object x) => x.GetType() == typeof(BancoItauCob240DebHeaderLote)).Cast<BancoItauCob240DebHeaderLote>().Count();
+		int quantidadeDeLotes = listaDeRegistros.Where((object x) => x.GetType() == typeof(BancoItauCob240DebHeaderLote)).Cast<BancoItauCob240DebHeaderLote>().Count();
 		return new BancoItauCob240DebTrailer
 		{
 			Banco = "341",
-			QuantidadeLote = num2.To<string>(),
-			QuantidadeRegistro = num.To<string>()
+			QuantidadeLote = quantidadeDeLotes.To<string>(),
+			QuantidadeRegistro = quantidadeDeRegistros.To<string>()
 		};
 	}
 
@@ -77,18 +77,18 @@ public class RemessaBancoItauCob240Debito : BaseGerarArquivoRemessaCobranca
 	/// </summary>
 	private object ObterTrailerDoLote(List<object> listaDeRegistros)
 	{
-		int num = ++TotalRegistroLote;
-		int num2 = ++QtdeRegistros;
-		BancoItauCob240DebHeaderLote source = (BancoItauCob240DebHeaderLote)listaDeRegistros.FirstOrDefault((object x) => x.GetType() == typeof(BancoItauCob240DebHeaderLote));
-		IEnumerable<BancoItauCob240DebSegmentoA> enumerable = listaDeRegistros.Where((object x) => x.GetType() == typeof(BancoItauCob240DebSegmentoA)).Cast<BancoItauCob240DebSegmentoA>();
+		++TotalRegistroLote;
+		++QtdeRegistros;
+		BancoItauCob240DebHeaderLote headerDoLote = (BancoItauCob240DebHeaderLote)listaDeRegistros.FirstOrDefault((object x) => x.GetType() == typeof(BancoItauCob240DebHeaderLote));
+		IEnumerable<BancoItauCob240DebSegmentoA> segmentosA = listaDeRegistros.Where((object x) => x.GetType() == typeof(BancoItauCob240DebSegmentoA)).Cast<BancoItauCob240DebSegmentoA>();
 		// The batch total is the sum of the segment amounts. It is 0 when there are no documents.
-		decimal num3 = enumerable.Sum((BancoItauCob240DebSegmentoA x) => x.ValorDoLancamento);
+		decimal totalDeDebitos = segmentosA.Sum((BancoItauCob240DebSegmentoA x) => x.ValorDoLancamento);
 		return new BancoItauCob240DebTrailerLote
 		{
 			Banco = "341",
-			LoteDeServico = source?.LoteDeServico,
+			LoteDeServico = headerDoLote?.LoteDeServico,
 			QuantidadeRegistroLote = TotalRegistroLote.ToString(),
-			TotalDeDebitos = num3
+			TotalDeDebitos = totalDeDebitos
 		};
 	}
 
@@ -98,9 +98,9 @@ public class RemessaBancoItauCob240Debito : BaseGerarArquivoRemessaCobranca
 		listaDeRegistros.Add(bancoItauCob240DebHeaderLote);
 		foreach (DocumentoCobranca documentosCobranca in ContaCorrenteCobranca.DocumentosCobranca)
 		{
-			BancoItauCob240DebSegmentoA item = ObterSegmentoA(documentosCobranca, bancoItauCob240DebHeaderLote.LoteDeServico);
-			item.LoteDeServico = bancoItauCob240DebHeaderLote.LoteDeServico;
-			listaDeRegistros.Add(item);
+			BancoItauCob240DebSegmentoA segmentoA = ObterSegmentoA(documentosCobranca, bancoItauCob240DebHeaderLote.LoteDeServico);
+			segmentoA.LoteDeServico = bancoItauCob240DebHeaderLote.LoteDeServico;
+			listaDeRegistros.Add(segmentoA);
 			TotalRegistroLote++;
 			QtdeRegistros++;
 		}
