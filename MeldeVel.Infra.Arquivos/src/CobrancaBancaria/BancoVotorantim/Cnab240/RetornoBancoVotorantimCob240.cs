@@ -114,7 +114,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
       // results across files.
       this.ContaCorrenteCobranca.OcorrenciasCobranca.Clear();
       BancoVotorantimCob240HeaderRetorno headerRetorno = ((IEnumerable<BancoVotorantimCob240HeaderRetorno>) ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240HeaderRetorno))).Cast<BancoVotorantimCob240HeaderRetorno>()).FirstOrDefault<BancoVotorantimCob240HeaderRetorno>();
-      IEnumerable<BancoVotorantimCob240HeaderLote> source = ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240HeaderLote))).Cast<BancoVotorantimCob240HeaderLote>();
+      IEnumerable<BancoVotorantimCob240HeaderLote> headersDeLote = ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240HeaderLote))).Cast<BancoVotorantimCob240HeaderLote>();
       List<BancoVotorantimCob240SegmentoT> listT = ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240SegmentoT))).Cast<BancoVotorantimCob240SegmentoT>().ToList<BancoVotorantimCob240SegmentoT>();
       List<BancoVotorantimCob240SegmentoU> listU = ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240SegmentoU))).Cast<BancoVotorantimCob240SegmentoU>().ToList<BancoVotorantimCob240SegmentoU>();
       // Without a file header the date, bank and file name keep whatever values they already had.
@@ -125,23 +125,23 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
         this.ContaCorrenteCobranca.Banco = headerRetorno.Banco;
       }
       List<OcorrenciaBancaria> ocorrenciaBancarias = new TabelasDoBancoVotorantimCnab240().OcorrenciaBancarias();
-      foreach (BancoVotorantimCob240HeaderLote headerLote in source)
+      foreach (BancoVotorantimCob240HeaderLote headerLote in headersDeLote)
       {
         // T segments are grouped by batch number; if two batch headers share a number, the same T
         // segments are turned into occurrences twice.
-        List<BancoVotorantimCob240SegmentoT> list = listT.Where<BancoVotorantimCob240SegmentoT>((Func<BancoVotorantimCob240SegmentoT, bool>) (t => t.LoteDeServico == headerLote.LoteDeServico)).ToList<BancoVotorantimCob240SegmentoT>();
-        int num1 = 0;
-        int count = list.Count;
-        foreach (BancoVotorantimCob240SegmentoT segmentoT in list)
+        List<BancoVotorantimCob240SegmentoT> segmentosTDoLote = listT.Where<BancoVotorantimCob240SegmentoT>((Func<BancoVotorantimCob240SegmentoT, bool>) (t => t.LoteDeServico == headerLote.LoteDeServico)).ToList<BancoVotorantimCob240SegmentoT>();
+        int lidas = 0;
+        int count = segmentosTDoLote.Count;
+        foreach (BancoVotorantimCob240SegmentoT segmentoT in segmentosTDoLote)
         {
-          ++num1;
+          ++lidas;
           // Progress fires only on every 500th T of a batch, so a batch of 499 or fewer never
           // reports, and counts restart at each batch.
-          if (num1 % 500 == 0)
+          if (lidas % 500 == 0)
           {
-            string progressMessage = string.Format("Realizando a leitura do arquivo, ocorrências lidas {0} de {1}", (object) num1, (object) count);
+            string progressMessage = string.Format("Realizando a leitura do arquivo, ocorrências lidas {0} de {1}", lidas, count);
             if (progresso != null)
-                progresso(num1, count, progressMessage);
+                progresso(lidas, count, progressMessage);
           }
                     // The U segment of a pair is the record whose in-batch sequence is the T's
                     // sequence plus one in the same batch; a T with no such U produces no
@@ -151,10 +151,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
           if (segmentoU != null)
           {
             // The reason field is split into two-character codes, e.g. "0312" gives "03" and "12".
-            List<string> list1 = segmentoT.MotivosOcorrencia.ListaDeStringsPorGroupDe(2);
+            List<string> codigosDosMotivos = segmentoT.MotivosOcorrencia.ListaDeStringsPorGroupDe(2);
             OcorrenciaBancaria ocorrenciaBancaria = ocorrenciaBancarias.FirstOrDefault<OcorrenciaBancaria>((Func<OcorrenciaBancaria, bool>) (x => x.Codigo == segmentoT.CodigoMovimentoRetorno));
             List<MotivoOcorrencia> motivoOcorrenciaList = new List<MotivoOcorrencia>();
-            foreach (string motivo in list1)
+            foreach (string motivo in codigosDosMotivos)
             {
               OcorrenciaBancariaMotivo bancariaMotivo = ocorrenciaBancaria != null ? ocorrenciaBancaria.Motivos.FirstOrDefault<OcorrenciaBancariaMotivo>((Func<OcorrenciaBancariaMotivo, bool>) (m => m.Codigo == motivo)) : (OcorrenciaBancariaMotivo) null;
               // A code found in the bank's table is always kept; an unknown code is kept with an
@@ -173,7 +173,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
             DateTime dataOcorrencia = segmentoU.DataOcorrencia.ConverteStringParaData("ddMMyyyy");
             // Counted as a payment only when the credit date parsed to something other than
             // DateTime.MinValue and the paid amount is above zero.
-            bool flag = dateTime != DateTime.MinValue && segmentoU.ValorPago > Decimal.Zero;
+            bool pago = dateTime != DateTime.MinValue && segmentoU.ValorPago > Decimal.Zero;
             OcorrenciaCobranca ocorrenciaCobranca = new OcorrenciaCobranca();
             ocorrenciaCobranca.NossoNumero = segmentoT.NossoNumero.RemovaEspacos();
             ocorrenciaCobranca.Banco = segmentoT.Banco;
@@ -198,9 +198,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
             ocorrenciaCobranca.ValorOutrosAcrescimos = segmentoU.OutrosCreditos;
             ocorrenciaCobranca.ValorOutrasDespesas = segmentoU.OutrasDespesas;
             ocorrenciaCobranca.ValorDesconto = segmentoU.ValorDescontos;
-            ocorrenciaCobranca.Pagamento = flag;
-            OcorrenciaCobranca ocorrenciaCobranca1 = ocorrenciaCobranca;
-            this.ContaCorrenteCobranca.OcorrenciasCobranca.Add(ocorrenciaCobranca1);
+            ocorrenciaCobranca.Pagamento = pago;
+            this.ContaCorrenteCobranca.OcorrenciasCobranca.Add(ocorrenciaCobranca);
           }
         }
       }
