@@ -16,14 +16,14 @@ namespace MeldeVel.Service.Servicos.Api.v2
 {
     public partial class ApiCobrancaV2 : NancyModule
     {
-        private sealed partial class ck
+        private sealed partial class ConsultaDeBoletosDaNota
         {
             /// <summary>
             /// Handles one request for a company, document type and invoice number. It returns 200
             /// with the matching slips as JSON, or 400 when the type does not convert or no slip
             /// matches. Any exception becomes the error response built from the request URL.
             /// </summary>
-            internal Response sd(object parameters)
+            internal Response ObterBoletosDaNota(object parameters)
             {
                 Response result;
                 // The whole request runs under one shared lock, so calls to this handler in the
@@ -32,7 +32,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                 {
                     try
                     {
-                        rw._log.LogInformation($"Chamada do Metodo {rw.Request.Method}, Url: {rw.Request.Url}]");
+                        modulo._log.LogInformation($"Chamada do Metodo {modulo.Request.Method}, Url: {modulo.Request.Url}]");
 
                         // Route values are read dynamically, so a missing or mistyped value only
                         // fails at runtime, inside the try, and becomes the error response.
@@ -46,10 +46,10 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         // request stops before any query.
                         if (tipoDoDocumento == 0)
                         {
-                            return rw.Context.ObterJsonResponse(string.Format("Tipo de Documento [{0}] inválido!", (object)obterTipoDeDocumento), HttpStatusCode.BadRequest);
+                            return modulo.Context.ObterJsonResponse(string.Format("Tipo de Documento [{0}] inválido!", (object)obterTipoDeDocumento), HttpStatusCode.BadRequest);
                         }
 
-                        string order = ((dynamic)rw.Request.Query)["ordem"];
+                        string order = ((dynamic)modulo.Request.Query)["ordem"];
                         // A missing "ordem" becomes an empty string, so the sort keeps the enum
                         // default.
                         order = order?.Trim() ?? "";
@@ -68,7 +68,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         // cancelled slips are never returned. A status added to the enum is
                         // included automatically.
                         var parametroStatus =
-                            rw.todosOsEnumeradores
+                            modulo.todosOsEnumeradores
                                 .ObterTodos<StatusDeBoletoEnum>()
                                 .Where(x => x.ID != StatusDeBoletoEnum.Cancelado)
                                 .Select(s => (int)s.ID)
@@ -92,12 +92,12 @@ namespace MeldeVel.Service.Servicos.Api.v2
                         };
 
                         List<BoletoDeCobranca> boletosPotencial =
-                            rw.Resolve<IServicoDeBoletoDeCobranca>().ObterPor(filtro);
+                            modulo.Resolve<IServicoDeBoletoDeCobranca>().ObterPor(filtro);
 
                         // An empty result answers 400, not an empty list with 200.
                         if (!boletosPotencial.Any())
                         {
-                            return rw.Context.ObterJsonResponse(string.Format("Nenhum boleto encontrado para o [{0}:{1}] passado!", (object)obterTipoDeDocumento, (object)obterNumeroDoDocumento), HttpStatusCode.BadRequest);
+                            return modulo.Context.ObterJsonResponse(string.Format("Nenhum boleto encontrado para o [{0}:{1}] passado!", (object)obterTipoDeDocumento, (object)obterNumeroDoDocumento), HttpStatusCode.BadRequest);
                         }
 
                         var boletosFiltrados = boletosPotencial.Select(x => new Boleto
@@ -127,7 +127,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
                         // The list is materialised here, so the mapping runs once, inside the lock
                         // and the try.
-                        var json = new JsonResponse<List<Boleto>>(boletosFiltrados.ToList(), new DefaultJsonSerializer(rw.Context.Environment), rw.Context.Environment)
+                        var json = new JsonResponse<List<Boleto>>(boletosFiltrados.ToList(), new DefaultJsonSerializer(modulo.Context.Environment), modulo.Context.Environment)
                         {
                             StatusCode = HttpStatusCode.OK
                         };
@@ -136,7 +136,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                     }
                     catch (Exception ex)
                     {
-                        result = rw.Context.ObterResponseDeErro(ex, rw.Request.Url);
+                        result = modulo.Context.ObterResponseDeErro(ex, modulo.Request.Url);
                     }
                 }
                 // Early returns inside the lock leave it as well, since lock releases on any exit.
