@@ -32,8 +32,7 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.OnlinePorApis
         /// </summary>
         public object TestarComunicacaoComWebService()
         {
-            var retorno = this.ObterComunicacaoWebService();
-            return retorno;
+            return this.ObterComunicacaoWebService();
         }
 
     }
