@@ -131,8 +131,7 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis
 		{ 
 			var integracaoAdminCreditoOnline = ObtenhaIntegracaoVan(); 
 			// Throws NullReferenceException if the handler returns null.
-			var result = integracaoAdminCreditoOnline.TestarComunicacaoComWebService().ToString();
-			return result;
+			return integracaoAdminCreditoOnline.TestarComunicacaoComWebService().ToString();
 		}
 	}
 }

@@ -126,8 +126,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto
             var carteira = this.ContaCorrenteCobranca.Carteira.Codigo.PadLeft(3, '0');
             var str = numeroDaAgencia + carteira + nossoNumero;
             var dig = _moduloDeCalculo.CalculaDigitoModulo10(str, true);
-            var retorno = $"{nossoNumero}-{dig}";
-            return retorno;
+            return $"{nossoNumero}-{dig}";
         }
         public override Dictionary<DocumentoCobranca, System.IO.MemoryStream> ObterBoletoParaImpressao(List<DocumentoCobranca> documentosCobranca)
         {

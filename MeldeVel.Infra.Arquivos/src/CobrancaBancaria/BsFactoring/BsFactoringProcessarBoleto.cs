@@ -160,8 +160,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BsFactoring
 
             var digitoNossoNumero = _moduloDeCalculo.ObterRestoDoCalculoModulo11Base7(numeroBaser11);
 
-            var retorno = nossoNumero + "-" + digitoNossoNumero;
-            return retorno;
+            return nossoNumero + "-" + digitoNossoNumero;
         }
 
         public override Dictionary<DocumentoCobranca, MemoryStream> ObterBoletoParaImpressao(

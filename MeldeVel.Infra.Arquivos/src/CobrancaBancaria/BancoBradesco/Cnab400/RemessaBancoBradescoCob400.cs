@@ -471,8 +471,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400
             // Increments before returning, so a new instance numbers the header 1 and every later
             // record one higher. The trailer's value is therefore the total record count. The
             // counter is never reset here.
-            var result = SequencialRegistroArquivo += 1;
-            return result;
+            return SequencialRegistroArquivo += 1;
         }
 
         /// <summary>

@@ -271,8 +271,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV
         {
             // A missing part leaves its separators in place. Example: with no complement the text
             // ends in " -", because only surrounding whitespace is trimmed.
-            var resultado = $"{documento.Sacado?.TipoDeEndereco?.NoAccents().ToUpper()} {documento.Sacado?.Endereco?.NoAccents().ToUpper()}, {documento.Sacado?.NumeroDoEndereco?.NoAccents().ToUpper()} - {documento.Sacado?.ComplementoDoEndereco?.NoAccents().ToUpper()}".Trim().TrimStart();
-            return resultado;
+            return $"{documento.Sacado?.TipoDeEndereco?.NoAccents().ToUpper()} {documento.Sacado?.Endereco?.NoAccents().ToUpper()}, {documento.Sacado?.NumeroDoEndereco?.NoAccents().ToUpper()} - {documento.Sacado?.ComplementoDoEndereco?.NoAccents().ToUpper()}".Trim().TrimStart();
         }
 
         private void AdicioneTrailler(List<object> listaDeRegistros)

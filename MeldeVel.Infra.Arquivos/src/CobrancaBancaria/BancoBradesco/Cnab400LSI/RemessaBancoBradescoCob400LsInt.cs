@@ -414,8 +414,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400LSI
         /// </summary>
         private int ObterSequencialRegistroNoArquivo()
         {
-            var retorno = ++SequencialRegistroArquivo;
-            return retorno;
+            return ++SequencialRegistroArquivo;
         }
         /// <summary>
         /// Maps the payer's inscription type: CNPJ to "2", CPF to "1", any other value to "0".

@@ -409,8 +409,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SOF
             }
 
 
-            var ret = '0' + codigoCarteira + agenciaSemDigito + conta + digito;
-            return ret;
+            return '0' + codigoCarteira + agenciaSemDigito + conta + digito;
         }
 
 

@@ -113,24 +113,21 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400
         {
             // A header must start with "0", the return file type code and "RETORNO", and carry
             // bank code 341 at columns 76 to 78.
-            var result = recordString.StartsWith($"0{EnumTipoDeArquivo.Retorno.To<int>()}RETORNO") && recordString.Substring(76, 3).Equals("341");
-            return result;
+            return recordString.StartsWith($"0{EnumTipoDeArquivo.Retorno.To<int>()}RETORNO") && recordString.Substring(76, 3).Equals("341");
         }
 
         private static bool SeForTrailerDoArquivo(string recordString)
         {
             // A trailer starts with "9" and the return type code, with bank code 341 at columns 4
             // to 6.
-            var result = recordString.StartsWith($"9{EnumTipoDeArquivo.Retorno.To<int>()}") && recordString.Substring(4, 3).Equals("341");
-            return result;
+            return recordString.StartsWith($"9{EnumTipoDeArquivo.Retorno.To<int>()}") && recordString.Substring(4, 3).Equals("341");
         }
 
         private static bool SeForDetalhe1(string recordString)
         {
             // Only lines starting "101" or "102" with "00" at columns 21 and 22 count as a type 1
             // detail; other type 1 lines fall through and raise the selector exception.
-            var result = (recordString.StartsWith("101") || recordString.StartsWith("102")) && recordString.Substring(21, 2).Equals("00");
-            return result;
+            return (recordString.StartsWith("101") || recordString.StartsWith("102")) && recordString.Substring(21, 2).Equals("00");
         }
 
         private const string ocorrenciaTarifa80 = "80";

@@ -266,8 +266,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoPine.Cnab400
             if ((documento.BancoEmiteBoleto || documento.BancoGeraNossoNumero) && ContaCorrenteCobranca.AcaoRemessa == "01")
                 nossoNumero = 0.ToString();
 
-            var retorno = nossoNumero.NoSimbols();
-            return retorno;
+            return nossoNumero.NoSimbols();
         }
 
         private void PreencherDesconto1(BancoPineCob400Detalhe1 registroDetalhe1, DocumentoCobranca documento)

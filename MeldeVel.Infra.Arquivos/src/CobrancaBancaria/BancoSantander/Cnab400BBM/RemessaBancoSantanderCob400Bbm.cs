@@ -210,8 +210,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400BBM
             // Example: wallet 1, branch 123 with check digit 4, account 56789 with check digit 0
             // gives "0001" + "0123" + "4" + "56789" + "0" = "00001012345678 90" without the space.
             // The account itself is not padded, so its length sets the total length.
-            var retorno = "0" + carteira + agencia + dvAgencia + conta + dvConta;
-            return retorno;
+            return "0" + carteira + agencia + dvAgencia + conta + dvConta;
         }
 
         private string ObterMensagem(List<string> mensagens, int indice)

@@ -35,8 +35,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.DdaOnlinePorApis
         public object TestarComunicacaoComWebService()
         {
             
-            var retorno = ObterComunicacaoWebService();
-            return retorno;
+            return ObterComunicacaoWebService();
         }
     }
 }

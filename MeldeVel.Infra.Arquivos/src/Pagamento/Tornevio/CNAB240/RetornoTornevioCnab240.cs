@@ -586,8 +586,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Tornevio.CNAB240
             // with a greater sequence number and before the next segment A of the batch.
             var retorno = BuscarDetalheSegmento<Tornevio240SegmentoZ>(listaDeDetalhesSegmento).OrderBy(c => c.NumeroSequencialDoRegistroDoLote);
             var proximoA = BuscarDetalheSegmentoA(listaDeDetalhesSegmento, loteDeServico).Where(c => c.NumeroSequencialDoRegistroNoLote > numeroDaSequenciaDoBouA).Select(c => (int?)c.NumeroSequencialDoRegistroNoLote).Min();
-            var x = retorno.Where(c => c.LoteDeServico == loteDeServico && c.NumeroSequencialDoRegistroDoLote > numeroDaSequenciaDoBouA && (proximoA == null || c.NumeroSequencialDoRegistroDoLote < proximoA)).FirstOrDefault();
-            return x;
+            return retorno.Where(c => c.LoteDeServico == loteDeServico && c.NumeroSequencialDoRegistroDoLote > numeroDaSequenciaDoBouA && (proximoA == null || c.NumeroSequencialDoRegistroDoLote < proximoA)).FirstOrDefault();
         }
 
         public static List<Tornevio240SegmentoJ> ObterDetalheSegmentoJ(object[] listaDeDetalhesSegmento, int loteDeServiço)

@@ -641,8 +641,7 @@ namespace MeldeVel.Infra.Arquivos.AdministracoesDeCredito.OnlineApis.Assertiva.V
         {
             var erroToken = ObterEPreencherTokenSeNecessario();
             // On success the current token is returned, and on failure the error text is returned.
-            var retorno = erroToken ?? IntegracaoAdminCreditoOnline.Token;
-            return retorno;
+            return erroToken ?? IntegracaoAdminCreditoOnline.Token;
         }
 
         protected override IIntegracaoAdminCreditoOnline ConverterRespostaRegistro(object respostaDoWebService)

@@ -222,8 +222,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoDoBrasil.
 					// The body may arrive as a quoted, escaped JSON string, which is unescaped
 					// once before the object is read.
 					string json = restResponse.Content.StartsWith("\"") ? JsonConvert.DeserializeObject<string>(restResponse.Content) : restResponse.Content;
-					var resultado = JsonConvert.DeserializeObject<RetornoSucessoBancoDoBrasilPixV23>(json);
-					return resultado;
+					return JsonConvert.DeserializeObject<RetornoSucessoBancoDoBrasilPixV23>(json);
 				case System.Net.HttpStatusCode.BadRequest:
 					var resultadoErro2 = ObterRetornoErro(restResponse);
 					resultadoErro2.status = ((int)restResponse.StatusCode).ToString();

@@ -481,8 +481,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoFitBank.A
             var response = (IRestResponse)retorno;
             var cmClick = new JsonDeserializer();
 
-            var result = cmClick.Deserialize<RetornoFitBankApiV10>(response);
-            return result;
+            return cmClick.Deserialize<RetornoFitBankApiV10>(response);
         }
 
         private StatusDeBoletoEnum ObterStatusRetornoBoleto(RetornoFitBankApiV10 sucesso)

@@ -292,8 +292,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoItau.ApiV
             };
             // A document type that is not in the table is sent unchanged. Several distinct types
             // share code 99.
-            var retorno = dictDespecieApi.ToList().FirstOrDefault(x => x.Key == documentoCobranca.TipoDocumento).Value ?? documentoCobranca.TipoDocumento;
-            return retorno;
+            return dictDespecieApi.ToList().FirstOrDefault(x => x.Key == documentoCobranca.TipoDocumento).Value ?? documentoCobranca.TipoDocumento;
         }
 
         private static void PreencherAbatimento(DocumentoCobranca documentoCobranca, JsonObject objCorpo)

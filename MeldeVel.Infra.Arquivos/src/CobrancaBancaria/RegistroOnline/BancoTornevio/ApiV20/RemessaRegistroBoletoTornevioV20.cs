@@ -587,8 +587,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.RegistroOnline.BancoTornevio.
             objCorpo.Add("pagador", objPagador);
 
             documentoCobranca.JsonEnviadoNaApi = objCorpo?.ToString();
-            var retorno = new List<object> { objCorpo };
-            return retorno;
+            return new List<object> { objCorpo };
         }
 
         private string ObterEspecieTitulo(DocumentoCobranca documentoCobranca)

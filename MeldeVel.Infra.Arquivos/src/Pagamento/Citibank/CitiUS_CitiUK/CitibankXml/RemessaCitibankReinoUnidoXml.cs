@@ -195,8 +195,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.Citibank.CitiUS_CitiUK.CitibankXml
         /// </summary>
         private static string FormatarValor(decimal valor, int casasDecimais = 2)
         {
-            var retorno = valor > 0 ? valor.ToString($"F{casasDecimais}", CultureInfo.InvariantCulture) : 0.ToString(CultureInfo.InvariantCulture);
-            return retorno;
+            return valor > 0 ? valor.ToString($"F{casasDecimais}", CultureInfo.InvariantCulture) : 0.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>

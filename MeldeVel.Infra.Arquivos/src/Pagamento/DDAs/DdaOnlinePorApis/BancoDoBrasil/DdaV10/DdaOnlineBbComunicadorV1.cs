@@ -85,8 +85,7 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.DDAs.DdaOnlinePorApis.BancoDoBrasil.
             request.AddQueryParameter(AplicacaoIdKey, aplicacaoIdVariavel);
             request.AddBody(corpo);
 
-            var retorno = client.Execute(request);
-            return retorno;
+            return client.Execute(request);
         }
         private string UriProxy
         {
