@@ -53,8 +53,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stripe.V10
 
             // Returns the raw RestSharp response. Transport failures come back in the response
             // status and are not thrown, so the caller must check it.
-            var ret = client.Execute(request);
-            return ret;
+            return client.Execute(request);
         }
 
         /// <summary>

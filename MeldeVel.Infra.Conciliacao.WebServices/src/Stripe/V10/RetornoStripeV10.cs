@@ -313,8 +313,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stripe.V10
 
             RestSharp.Deserializers.JsonDeserializer jsonDeserializer = new RestSharp.Deserializers.JsonDeserializer();
             // Only the page returned by this request is read. Further pages are not requested.
-            var retorno = jsonDeserializer.Deserialize<RetornoTransacaoVendaStripeV10>(resposta);
-            return retorno;
+            return jsonDeserializer.Deserialize<RetornoTransacaoVendaStripeV10>(resposta);
         }
 
         private RetornoTransacaoTransferenciaStripeV10 ObterTransferenciaRequisicaoApi()
@@ -363,8 +362,7 @@ namespace MeldeVel.Infra.Conciliacao.WebServices.ConciliacaoDeCartao.Stripe.V10
                 throw new System.Exception("Erro [" + ObterDescricaoDoErro(resposta) + "] na comunicação com o webservice", resposta.ErrorException);
 
             RestSharp.Deserializers.JsonDeserializer jsonDeserializer = new RestSharp.Deserializers.JsonDeserializer();
-            var retorno = jsonDeserializer.Deserialize<RetornoTransacaoPagamentoStripeV10>(resposta);
-            return retorno;
+            return jsonDeserializer.Deserialize<RetornoTransacaoPagamentoStripeV10>(resposta);
         }
 
         private static string ObterDescricaoDoErro(RestSharp.IRestResponse resposta)
