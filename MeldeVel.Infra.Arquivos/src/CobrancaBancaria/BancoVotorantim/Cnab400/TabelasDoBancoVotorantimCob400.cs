@@ -22,7 +22,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 			List<OcorrenciaBancaria> ocorrenciaBancarias = new List<OcorrenciaBancaria>();
 			// The entry is accepted by the bank. This is the status that later change
 			// confirmations are expected to follow.
-			OcorrenciaBancaria item = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia2 = new OcorrenciaBancaria
 			{
 				Codigo = "2",
 				Descricao = "ENTRADA CONFIRMADA",
@@ -30,7 +30,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 			};
 			// Entry rejected. Every reason below also sets Rejeitado, so the status does not
 			// depend on which reason is reported.
-			OcorrenciaBancaria item2 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia3 = new OcorrenciaBancaria
 			{
 				Codigo = "3",
 				Descricao = "ENTRADA REJEITADA",
@@ -272,13 +272,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 			};
 			// Normal and partial settlement both map to Baixado, so the status alone cannot tell a
 			// partial payment from a full one. The occurrence code is what separates them.
-			OcorrenciaBancaria item3 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia6 = new OcorrenciaBancaria
 			{
 				Codigo = "6",
 				Descricao = "LIQUIDAÇÃO NORMAL                                                  ",
 				StatusTitulo = StatusDeBoletoEnum.Baixado.To<int>()
 			};
-			OcorrenciaBancaria item4 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia7 = new OcorrenciaBancaria
 			{
 				Codigo = "7",
 				Descricao = "LIQUIDAÇÃO PARCIAL                                                 ",
@@ -286,26 +286,26 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 			};
 			// Settlement at the notary's office gets its own status, distinct from an ordinary
 			// settlement.
-			OcorrenciaBancaria item5 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia8 = new OcorrenciaBancaria
 			{
 				Codigo = "8",
 				Descricao = "LIQUIDAÇÃO EM CARTÓRIO                                             ",
 				StatusTitulo = StatusDeBoletoEnum.BaixaEmCartorio.To<int>()
 			};
 			// A simple write-off maps to Cancelado, not Baixado, because no payment was received.
-			OcorrenciaBancaria item6 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia9 = new OcorrenciaBancaria
 			{
 				Codigo = "9",
 				Descricao = "BAIXA SIMPLES                                                      ",
 				StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
 			};
-			OcorrenciaBancaria item7 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia12 = new OcorrenciaBancaria
 			{
 				Codigo = "12",
 				Descricao = "ABATIMENTO CONCEDIDO                                               ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item8 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia14 = new OcorrenciaBancaria
 			{
 				Codigo = "14",
 				Descricao = "VENCIMENTO ALTERADO                                                ",
@@ -313,7 +313,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 			};
 			// Rejections of instructions, as opposed to rejections of entry. These also map the
 			// slip to Rejeitado.
-			OcorrenciaBancaria item9 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia16 = new OcorrenciaBancaria
 			{
 				Codigo = "16",
 				Descricao = "INSTRUÇÕES REJEITADAS",
@@ -422,37 +422,37 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 					}
 				}
 			};
-			OcorrenciaBancaria item10 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia18 = new OcorrenciaBancaria
 			{
 				Codigo = "18",
 				Descricao = "CONFIRMAÇÃO DA INSTRUÇÃO DE ALTERAÇÃO DE DIAS PARA BAIXA AUTOMATICA",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item11 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia19 = new OcorrenciaBancaria
 			{
 				Codigo = "19",
 				Descricao = "CONFIRMAÇÃO DA INSTRUÇÃO DE PROTESTO                               ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item12 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia20 = new OcorrenciaBancaria
 			{
 				Codigo = "20",
 				Descricao = "CONFIRMAÇÃO DA INSTRUÇÃO DE SUSTAÇÃO DE PROTESTO                   ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item13 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia21 = new OcorrenciaBancaria
 			{
 				Codigo = "21",
 				Descricao = "CONFIRMAÇÃO DA INSTRUÇÃO DE NÃO PROTESTAR                          ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item14 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia22 = new OcorrenciaBancaria
 			{
 				Codigo = "22",
 				Descricao = "CONFIRMAÇÃO DA INSTRUÇÃO DE NÃO BAIXAR AUTOMATICAMENTE             ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item15 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia23 = new OcorrenciaBancaria
 			{
 				Codigo = "23",
 				Descricao = "PROTESTO ENVIADO A CARTÓRIO                                        ",
@@ -461,92 +461,92 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 			// Changes to write-off days, nominal value and minimum/maximum percentages map to
 			// NaoAlterar. The slip's current status is meant to stay as it is; these codes only
 			// confirm a change of terms.
-			OcorrenciaBancaria item16 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia24 = new OcorrenciaBancaria
 			{
 				Codigo = "24",
 				Descricao = "CONFIRMAÇÃO DE ALTERAÇÃO DE DIAS PARA BAIXA AUTOMATICA             ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
-			OcorrenciaBancaria item17 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia25 = new OcorrenciaBancaria
 			{
 				Codigo = "25",
 				Descricao = "CONFIRMAÇÃO DE CANCELAMENTO DE BAIXA AUTOMATICA                    ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
-			OcorrenciaBancaria item18 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia26 = new OcorrenciaBancaria
 			{
 				Codigo = "26",
 				Descricao = "CONFIRMAÇÃO DE ALTERAÇÃO DO VALOR NOMINAL                          ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
-			OcorrenciaBancaria item19 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia27 = new OcorrenciaBancaria
 			{
 				Codigo = "27",
 				Descricao = "CONFIRMAÇÃO DE ALTERAÇÃO DE VALOR/PERCENTUAL MINIMO                ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
-			OcorrenciaBancaria item20 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia28 = new OcorrenciaBancaria
 			{
 				Codigo = "28",
 				Descricao = "CONFIRMAÇÃO DE ALTERAÇÃO DE VALOR/PERCENTUAL MAXIMO                ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
-			OcorrenciaBancaria item21 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia29 = new OcorrenciaBancaria
 			{
 				Codigo = "29",
 				Descricao = "CONFIRMAÇÃO DE ALTERAÇÃO DE VALOR/PERCENTUAL MÍNIMO E MAXIMO       ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
 			// A write-off after protest maps to Cancelado, the same as a simple write-off.
-			OcorrenciaBancaria item22 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia32 = new OcorrenciaBancaria
 			{
 				Codigo = "32",
 				Descricao = "BAIXA POR TER SIDO PROTESTADO                                      ",
 				StatusTitulo = StatusDeBoletoEnum.Cancelado.To<int>()
 			};
-			OcorrenciaBancaria item23 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia33 = new OcorrenciaBancaria
 			{
 				Codigo = "33",
 				Descricao = "CONFIRMAÇÃO DE PROTESTO                                            ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item24 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia34 = new OcorrenciaBancaria
 			{
 				Codigo = "34",
 				Descricao = "CONFIRMAÇÃO DE SUSTAÇÃO                                            ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item25 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia35 = new OcorrenciaBancaria
 			{
 				Codigo = "35",
 				Descricao = "PROTESTO SUSTADO JUDICIALMENTE                                     ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item26 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia47 = new OcorrenciaBancaria
 			{
 				Codigo = "47",
 				Descricao = "TRANSFERÊNCIA DE CARTEIRA                                          ",
 				StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
 			};
-			OcorrenciaBancaria item27 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia48 = new OcorrenciaBancaria
 			{
 				Codigo = "48",
 				Descricao = "ALTERAÇÃO DE PERCENTUAL MÍNIMO/ MÁXIMO                             ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
-			OcorrenciaBancaria item28 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia49 = new OcorrenciaBancaria
 			{
 				Codigo = "49",
 				Descricao = "ALTERAÇÃO DE PERCENTUAL MÍNIMO                                     ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
-			OcorrenciaBancaria item29 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia50 = new OcorrenciaBancaria
 			{
 				Codigo = "50",
 				Descricao = "ALTERAÇÃO DE PERCENTUAL MÁXIMO                                     ",
 				StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>()
 			};
-			OcorrenciaBancaria item30 = new OcorrenciaBancaria
+			OcorrenciaBancaria ocorrencia51 = new OcorrenciaBancaria
 			{
 				Codigo = "51",
 				Descricao = "ALTERAÇÃO DA QUANTIDADE DE PARCELAS                                ",
@@ -555,43 +555,43 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab400
 			// The array size must equal the number of items listed. Adding an occurrence means
 			// declaring a new item, adding it here and raising the size, or the array initializer
 			// fails to compile.
-			OcorrenciaBancaria[] array = new OcorrenciaBancaria[30]
+			OcorrenciaBancaria[] todasAsOcorrencias = new OcorrenciaBancaria[30]
 			{
-				item,
-				item2,
-				item3,
-				item4,
-				item5,
-				item6,
-				item7,
-				item8,
-				item9,
-				item10,
-				item11,
-				item12,
-				item13,
-				item14,
-				item15,
-				item16,
-				item17,
-				item18,
-				item19,
-				item20,
-				item21,
-				item22,
-				item23,
-				item24,
-				item25,
-				item26,
-				item27,
-				item28,
-				item29,
-				item30
+				ocorrencia2,
+				ocorrencia3,
+				ocorrencia6,
+				ocorrencia7,
+				ocorrencia8,
+				ocorrencia9,
+				ocorrencia12,
+				ocorrencia14,
+				ocorrencia16,
+				ocorrencia18,
+				ocorrencia19,
+				ocorrencia20,
+				ocorrencia21,
+				ocorrencia22,
+				ocorrencia23,
+				ocorrencia24,
+				ocorrencia25,
+				ocorrencia26,
+				ocorrencia27,
+				ocorrencia28,
+				ocorrencia29,
+				ocorrencia32,
+				ocorrencia33,
+				ocorrencia34,
+				ocorrencia35,
+				ocorrencia47,
+				ocorrencia48,
+				ocorrencia49,
+				ocorrencia50,
+				ocorrencia51
 			};
 			// A new list is built on every call, so callers may change the result without
 			// affecting later calls. Occurrence codes are strings and are not checked for
 			// duplicates; a repeated code would produce two entries.
-			ocorrenciaBancarias.AddRange(array);
+			ocorrenciaBancarias.AddRange(todasAsOcorrencias);
 			return ocorrenciaBancarias;
 		}
 
