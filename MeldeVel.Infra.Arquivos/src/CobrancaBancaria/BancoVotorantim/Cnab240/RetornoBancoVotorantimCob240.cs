@@ -113,10 +113,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
       // Occurrences from a previous read are discarded so a reused reader does not accumulate
       // results across files.
       this.ContaCorrenteCobranca.OcorrenciasCobranca.Clear();
-      BancoVotorantimCob240HeaderRetorno headerRetorno = ((IEnumerable<BancoVotorantimCob240HeaderRetorno>) ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240HeaderRetorno))).Cast<BancoVotorantimCob240HeaderRetorno>()).FirstOrDefault<BancoVotorantimCob240HeaderRetorno>();
-      IEnumerable<BancoVotorantimCob240HeaderLote> headersDeLote = ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240HeaderLote))).Cast<BancoVotorantimCob240HeaderLote>();
-      List<BancoVotorantimCob240SegmentoT> listT = ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240SegmentoT))).Cast<BancoVotorantimCob240SegmentoT>().ToList<BancoVotorantimCob240SegmentoT>();
-      List<BancoVotorantimCob240SegmentoU> listU = ((IEnumerable<object>) listaDeRegistrosDoArquivo).Where<object>((Func<object, bool>) (c => c.GetType() == typeof (BancoVotorantimCob240SegmentoU))).Cast<BancoVotorantimCob240SegmentoU>().ToList<BancoVotorantimCob240SegmentoU>();
+      BancoVotorantimCob240HeaderRetorno headerRetorno = ((IEnumerable<BancoVotorantimCob240HeaderRetorno>) listaDeRegistrosDoArquivo.Where<object>(c => c.GetType() == typeof (BancoVotorantimCob240HeaderRetorno)).Cast<BancoVotorantimCob240HeaderRetorno>()).FirstOrDefault<BancoVotorantimCob240HeaderRetorno>();
+      IEnumerable<BancoVotorantimCob240HeaderLote> headersDeLote = listaDeRegistrosDoArquivo.Where<object>(c => c.GetType() == typeof (BancoVotorantimCob240HeaderLote)).Cast<BancoVotorantimCob240HeaderLote>();
+      List<BancoVotorantimCob240SegmentoT> listT = listaDeRegistrosDoArquivo.Where<object>(c => c.GetType() == typeof (BancoVotorantimCob240SegmentoT)).Cast<BancoVotorantimCob240SegmentoT>().ToList<BancoVotorantimCob240SegmentoT>();
+      List<BancoVotorantimCob240SegmentoU> listU = listaDeRegistrosDoArquivo.Where<object>(c => c.GetType() == typeof (BancoVotorantimCob240SegmentoU)).Cast<BancoVotorantimCob240SegmentoU>().ToList<BancoVotorantimCob240SegmentoU>();
       // Without a file header the date, bank and file name keep whatever values they already had.
       if (headerRetorno != null)
       {
@@ -129,7 +129,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
       {
         // T segments are grouped by batch number; if two batch headers share a number, the same T
         // segments are turned into occurrences twice.
-        List<BancoVotorantimCob240SegmentoT> segmentosTDoLote = listT.Where<BancoVotorantimCob240SegmentoT>((Func<BancoVotorantimCob240SegmentoT, bool>) (t => t.LoteDeServico == headerLote.LoteDeServico)).ToList<BancoVotorantimCob240SegmentoT>();
+        List<BancoVotorantimCob240SegmentoT> segmentosTDoLote = listT.Where<BancoVotorantimCob240SegmentoT>(t => t.LoteDeServico == headerLote.LoteDeServico).ToList<BancoVotorantimCob240SegmentoT>();
         int lidas = 0;
         int count = segmentosTDoLote.Count;
         foreach (BancoVotorantimCob240SegmentoT segmentoT in segmentosTDoLote)
@@ -147,16 +147,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240
                     // sequence plus one in the same batch; a T with no such U produces no
                     // occurrence. This lookup scans the whole U list for every T, so cost grows
                     // with T count times U count.
-                    BancoVotorantimCob240SegmentoU segmentoU = listU.FirstOrDefault<BancoVotorantimCob240SegmentoU>((Func<BancoVotorantimCob240SegmentoU, bool>) (u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() == segmentoT.SequencialRegistroLote.To<int>() + 1));
+                    BancoVotorantimCob240SegmentoU segmentoU = listU.FirstOrDefault<BancoVotorantimCob240SegmentoU>(u => u.LoteDeServico == segmentoT.LoteDeServico && u.SequencialRegistroLote.To<int>() == segmentoT.SequencialRegistroLote.To<int>() + 1);
           if (segmentoU != null)
           {
             // The reason field is split into two-character codes, e.g. "0312" gives "03" and "12".
             List<string> codigosDosMotivos = segmentoT.MotivosOcorrencia.ListaDeStringsPorGroupDe(2);
-            OcorrenciaBancaria ocorrenciaBancaria = ocorrenciaBancarias.FirstOrDefault<OcorrenciaBancaria>((Func<OcorrenciaBancaria, bool>) (x => x.Codigo == segmentoT.CodigoMovimentoRetorno));
+            OcorrenciaBancaria ocorrenciaBancaria = ocorrenciaBancarias.FirstOrDefault<OcorrenciaBancaria>(x => x.Codigo == segmentoT.CodigoMovimentoRetorno);
             List<MotivoOcorrencia> motivoOcorrenciaList = new List<MotivoOcorrencia>();
             foreach (string motivo in codigosDosMotivos)
             {
-              OcorrenciaBancariaMotivo bancariaMotivo = ocorrenciaBancaria != null ? ocorrenciaBancaria.Motivos.FirstOrDefault<OcorrenciaBancariaMotivo>((Func<OcorrenciaBancariaMotivo, bool>) (m => m.Codigo == motivo)) : (OcorrenciaBancariaMotivo) null;
+              OcorrenciaBancariaMotivo bancariaMotivo = ocorrenciaBancaria != null ? ocorrenciaBancaria.Motivos.FirstOrDefault<OcorrenciaBancariaMotivo>(m => m.Codigo == motivo) : (OcorrenciaBancariaMotivo) null;
               // A code found in the bank's table is always kept; an unknown code is kept with an
               // empty description unless it is "00", which is dropped as filler.
               if (bancariaMotivo != null || !(motivo == "00"))
