@@ -56,7 +56,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
               // Mutates the caller's document: only messages meant for the slip (Boleto or
               // BoletoERemessa) are kept, and a null list becomes empty so the template never
               // binds to null.
-              doc.Mensagens = (doc.Mensagens != null ? doc.Mensagens.Where<IMensagem>((Func<IMensagem, bool>) (m => messages.Contains(m.DestinoEnum))).ToList<IMensagem>() : (List<IMensagem>) null) ?? new List<IMensagem>();
+              doc.Mensagens = (doc.Mensagens != null ? doc.Mensagens.Where<IMensagem>(m => messages.Contains(m.DestinoEnum)).ToList<IMensagem>() : (List<IMensagem>) null) ?? new List<IMensagem>();
               report.RegisterData((IEnumerable) new List<DocumentoCobranca>()
               {
                 documento
@@ -229,7 +229,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
               documento.CarnesCobranca.ForEach((Action<DocumentoCobranca>) (d =>
               {
                 DocumentoCobranca doc = d;
-                doc.Mensagens = (d.Mensagens != null ? d.Mensagens.Where<IMensagem>((Func<IMensagem, bool>) (m => messages.Contains(m.DestinoEnum))).ToList<IMensagem>() : (List<IMensagem>) null) ?? new List<IMensagem>();
+                doc.Mensagens = (d.Mensagens != null ? d.Mensagens.Where<IMensagem>(m => messages.Contains(m.DestinoEnum)).ToList<IMensagem>() : (List<IMensagem>) null) ?? new List<IMensagem>();
               }));
               report.RegisterData((IEnumerable) new List<DocumentoCobranca>()
               {
@@ -268,7 +268,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
         {
             Type type = typeof (IImpressaoBoleto);
             System.Reflection.Assembly assembly = type.Assembly;
-            string str = ((IEnumerable<string>) assembly.GetManifestResourceNames()).FirstOrDefault<string>((Func<string, bool>) (p => p.EndsWith(formatoBoleto + ".frx")));
+            string str = assembly.GetManifestResourceNames().FirstOrDefault<string>(p => p.EndsWith(formatoBoleto + ".frx"));
             if (string.IsNullOrEmpty(str) & gerarExcessao)
                 throw new Exception("Resource com o nome [" + formatoBoleto + ".frx] não encontrado no assembly [" + assembly.GetName().Name + "]");
             return str == null ? null : assembly.GetManifestResourceStream(str);
