@@ -64,13 +64,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
               report.GetDataSource("DocumentosCobranca").Enabled = true;
               // Only DataTable values are registered as extra data sources; other value types in
               // TabelasCustomizadas are ignored.
-              doc.TabelasCustomizadas?.ToList<KeyValuePair<string, object>>().ForEach((Action<KeyValuePair<string, object>>) (t =>
+              doc.TabelasCustomizadas?.ToList<KeyValuePair<string, object>>().ForEach(t =>
               {
                 if (!(t.Value is DataTable table))
                   return;
                 report.RegisterData(table, t.Key);
                 report.GetDataSource(t.Key).Enabled = true;
-              }));
+              });
               // A document whose report fails to prepare is skipped without an error.
               if (!report.Report.Prepare())
                 continue;
@@ -174,18 +174,18 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
             {
               documento
             }, "DocumentosCobranca", BOConverterFlags.None, 4);
-            documento.TabelasCustomizadas?.ToList<KeyValuePair<string, object>>().ForEach((Action<KeyValuePair<string, object>>) (t =>
+            documento.TabelasCustomizadas?.ToList<KeyValuePair<string, object>>().ForEach(t =>
             {
               if (!(t.Value is DataTable table))
                 return;
               report.RegisterData(table, t.Key);
               report.GetDataSource(t.Key).Enabled = true;
-            }));
+            });
             report.GetDataSource("DocumentosCobranca").Enabled = true;
             report.Prepare();
-            string str = Path.GetTempPath() + "\\" + nomeDoFormato + ".frx";
-            report.Save(str);
-            memoryStream = new MemoryStream(File.ReadAllBytes(str));
+            string caminhoDoRelatorio = Path.GetTempPath() + "\\" + nomeDoFormato + ".frx";
+            report.Save(caminhoDoRelatorio);
+            memoryStream = new MemoryStream(File.ReadAllBytes(caminhoDoRelatorio));
           }
           return memoryStream;
         }
@@ -226,23 +226,23 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
             {
               // Message filtering is applied to each instalment in CarnesCobranca, not to the
               // parent document; CarnesCobranca must be non-null.
-              documento.CarnesCobranca.ForEach((Action<DocumentoCobranca>) (d =>
+              documento.CarnesCobranca.ForEach(d =>
               {
                 DocumentoCobranca doc = d;
                 doc.Mensagens = (d.Mensagens != null ? d.Mensagens.Where<IMensagem>(m => messages.Contains(m.DestinoEnum)).ToList<IMensagem>() : (List<IMensagem>) null) ?? new List<IMensagem>();
-              }));
+              });
               report.RegisterData((IEnumerable) new List<DocumentoCobranca>()
               {
                 documento
               }, "DocumentosCobranca", BOConverterFlags.None, 4);
               report.GetDataSource("DocumentosCobranca").Enabled = true;
-              documento.TabelasCustomizadas?.ToList<KeyValuePair<string, object>>().ForEach((Action<KeyValuePair<string, object>>) (t =>
+              documento.TabelasCustomizadas?.ToList<KeyValuePair<string, object>>().ForEach(t =>
               {
                 if (!(t.Value is DataTable table))
                   return;
                 report.RegisterData(table, t.Key);
                 report.GetDataSource(t.Key).Enabled = true;
-              }));
+              });
               if (!report.Report.Prepare())
                 continue;
               var memoryStream = new MemoryStream();
@@ -268,10 +268,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria
         {
             Type type = typeof (IImpressaoBoleto);
             System.Reflection.Assembly assembly = type.Assembly;
-            string str = assembly.GetManifestResourceNames().FirstOrDefault<string>(p => p.EndsWith(formatoBoleto + ".frx"));
-            if (string.IsNullOrEmpty(str) & gerarExcessao)
+            string nomeDoRecurso = assembly.GetManifestResourceNames().FirstOrDefault<string>(p => p.EndsWith(formatoBoleto + ".frx"));
+            if (string.IsNullOrEmpty(nomeDoRecurso) & gerarExcessao)
                 throw new Exception("Resource com o nome [" + formatoBoleto + ".frx] não encontrado no assembly [" + assembly.GetName().Name + "]");
-            return str == null ? null : assembly.GetManifestResourceStream(str);
+            return nomeDoRecurso == null ? null : assembly.GetManifestResourceStream(nomeDoRecurso);
         }
 
       public void Dispose()
