@@ -64,9 +64,8 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria
 
         public List<ILayoutDeExtrato> ObterLayoutsDoBanco(string banco)
         {
-            List<ILayoutDeExtrato> layoutDeConciliacao =  new LayoutDeExtrato().ObterTodosOsLayouts().Where(x => x.TipoLayout == 5
+            return new LayoutDeExtrato().ObterTodosOsLayouts().Where(x => x.TipoLayout == 5
                                                                     && x.CodigosDeBanco.Contains(banco)).ToList();
-            return layoutDeConciliacao;
         }
         public ILayoutDeExtrato ObterLayoutDoBanco(string banco, string codigoDoLayout)
         {

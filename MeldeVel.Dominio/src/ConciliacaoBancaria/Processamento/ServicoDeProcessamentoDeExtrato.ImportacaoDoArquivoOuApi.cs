@@ -132,9 +132,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 
                             var parametrosApi = extratoConfiguracao.ParametrosApi.SelectMany(x =>
                             {
-                                var v = new List<IParametroApi> { new ParametroApi { Nome = x.Nome, Valor = x.Valor } };
-
-                                return v;
+                                return new List<IParametroApi> { new ParametroApi { Nome = x.Nome, Valor = x.Valor } };
                             }).ToList();
 
                             var filiais = _todasAsFiliais.ObterTodas(null);

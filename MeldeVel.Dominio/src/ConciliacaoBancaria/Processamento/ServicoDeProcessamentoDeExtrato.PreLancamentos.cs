@@ -450,9 +450,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
 
             preLancamento.Linhas.Add(preLancamentoLinha2);
 
-            int numeroDoPreLancamento = _todosOsPreLancamentoContabilSap.Incluir(preLancamento);
-
-            return numeroDoPreLancamento;
+            return _todosOsPreLancamentoContabilSap.Incluir(preLancamento);
         }
     }
 }

@@ -199,8 +199,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
                 reconciliacaoExternaLinha.Referencia = linha.Documento;
 
             reconciliacaoExterna.Linha = reconciliacaoExternaLinha;
-            var conciliacaoId = _todasAsReconciliacaoExternaSap.Incluir(reconciliacaoExterna);
-            return conciliacaoId;
+            return _todasAsReconciliacaoExternaSap.Incluir(reconciliacaoExterna);
         }
 
         /// <summary>
@@ -429,8 +428,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria.Processamento
             // value.
             PreencherProjetoEDimessoes(linhaContaCategoria, linha);
             lancamentoContabil.Linhas.Add(linhaContaCategoria);
-            var lancamentoContabilId = _todosOsLancamentoContabilDoSap.Incluir(lancamentoContabil);
-            return lancamentoContabilId;
+            return _todosOsLancamentoContabilDoSap.Incluir(lancamentoContabil);
         }
 
         /// <summary>
