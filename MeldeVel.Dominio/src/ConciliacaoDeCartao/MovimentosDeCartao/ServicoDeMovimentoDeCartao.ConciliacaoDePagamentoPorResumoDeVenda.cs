@@ -329,9 +329,7 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             _filtroComprovanteDeCartaoPorStatusCancelado.Cancelado = Convert.ToInt32(false);
             _filtroComprovanteDeCartaoPorStatusBaixa.Baixado = Convert.ToInt32(false);
             
-            var comprovantesDoResumo = _todosComprovanteDeCartaoDoSap.ObterPor(filtros.ToArray());
-
-            return comprovantesDoResumo;
+            return _todosComprovanteDeCartaoDoSap.ObterPor(filtros.ToArray());
         }
     }
 }

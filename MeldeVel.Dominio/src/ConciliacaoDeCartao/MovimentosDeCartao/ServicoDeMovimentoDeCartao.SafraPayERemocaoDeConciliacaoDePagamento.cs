@@ -410,14 +410,12 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
             var contratosQueGeraLcm = contratos.Where(x => x.GerarLcmAgrupadoComprovanteCartao)
                                                .Select(c => c.Codigo).ToList();
 
-            var movimentosValidos = movimentos.Where(m => contratosQueGeraLcm.Contains(m.ContratoCodigo) &&
+            return movimentos.Where(m => contratosQueGeraLcm.Contains(m.ContratoCodigo) &&
                                                           listaDeTiposDeMovimento.Contains(m.TipoDeMovimentoEnum) &&
                                                           m.OrigemEnum != TipoDeConciliacao.Automatica &&
                                                         m.LancamentoContabilId > 0 &&
                                                         m.StatusEnum == StatusDoMovimentoDeCartaoEnum.Processado)
                 .ToList();
-
-            return movimentosValidos;
         }
 
         public void ProcessarCancelamentoDeLancamentoContabilDeMovimentoDeCartao(List<MovimentoDeCartao> movimentos, Action<string> progresso)
