@@ -149,12 +149,10 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
             var props = parcela.GetType().GetProperties();
 
-            var retorno = props
+            return props
                .Where(p => camposAdicionar.Contains(p.Name))
                .ToDictionary(c => c.Name, c => c.Name)
                .ToList();
-
-            return retorno;
         }
 
         /// <summary>

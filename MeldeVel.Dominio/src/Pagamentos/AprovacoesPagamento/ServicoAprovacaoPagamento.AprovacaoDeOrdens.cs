@@ -135,8 +135,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
             // later reports. The filters therefore share and mutate that list.
             var ordensFiltradasPorContrato = FiltraOrdensPorContrato(ordensDisponiveis, ordensNaoDisponivel, admAprovacaoLinha);
             var ordensFiltradasPorValor = FiltraOrdensPorValor(ordensFiltradasPorContrato, ordensNaoDisponivel, admAprovacaoLinha);
-            var ordensFiltradasPorAssinaturas = FiltraOrdensPorAssinaturas(ordensFiltradasPorValor, ordensNaoDisponivel, admAprovacaoLinha);
-            return ordensFiltradasPorAssinaturas;
+            return FiltraOrdensPorAssinaturas(ordensFiltradasPorValor, ordensNaoDisponivel, admAprovacaoLinha);
         }
 
         private void DispararExcessaoParaOrdensNaoAprovadasSeNecessario(List<OrdemDePagamento.OrdemDePagamento> ordensNaoDisponivel, string usuarioAprovador)

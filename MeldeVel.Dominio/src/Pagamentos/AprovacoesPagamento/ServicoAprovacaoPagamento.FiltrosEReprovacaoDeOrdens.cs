@@ -127,9 +127,8 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
 
             _filtraOrdemDePagamentosPorCodigos.ListaIds = ordemDePagamentos.Select(x => x.Codigo).ToList();
 
-            var ordensParaAprovacoes = _servicoDeOrdemDePagamento.
+            return _servicoDeOrdemDePagamento.
                 ObterPor(filtros.ToArray());
-            return ordensParaAprovacoes;
         }
 
         public void ReprovarOrdemPagamento(List<OrdemDePagamento.OrdemDePagamento> ordemDePagamentos, string usuarioAprovador, string motivoReprovacao)

@@ -72,8 +72,7 @@ namespace MeldeVel.Dominio.Pagamentos.Bancos
                 }
             }
             // Sorting by code gives a stable order no matter how layouts are listed.
-            var finalidadesGenericas = retorno.OrderBy(f => f.Codigo).ToList();
-            return finalidadesGenericas;
+            return retorno.OrderBy(f => f.Codigo).ToList();
         }
 
         /// <summary>
@@ -101,8 +100,7 @@ namespace MeldeVel.Dominio.Pagamentos.Bancos
                     retorno.Add(new OcorrenciaDeRetorno { CodigoDoBanco = codigoDoBanco, Codigo = ocorrenciaLay.Key, Descricao = ocorrenciaLay.Value, SituacaoDoBoleto = situacaoDaOcorrencia == 0 ? Convert.ToInt32(BoletoSituacao.Rejeitado) : situacaoDaOcorrencia, Layout = layoutDePagamento.CodigoDoLayout });
                 }
             }
-            var todasAsOcorrenciasOrdenadas = retorno.OrderBy(o => o.Codigo).ToList();
-            return todasAsOcorrenciasOrdenadas;
+            return retorno.OrderBy(o => o.Codigo).ToList();
         }
 
         /// <summary>

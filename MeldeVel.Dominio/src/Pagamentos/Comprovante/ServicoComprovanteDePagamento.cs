@@ -392,8 +392,7 @@ namespace MeldeVel.Dominio.Pagamentos.Comprovante
             // An empty template throws instead of falling back to a default subject.
             if (string.IsNullOrEmpty(template)) throw new Exception("Nenhum Template Informado!");
             var camposEValoresComprovante = _todosOsComprovantes.ObterCamposEValoresParaComprovante(comprovantePagamento, ehTeste);
-            var assunto = _todasAsTemplateDeString.ObterTemplateDaString(camposEValoresComprovante, template);
-            return assunto;
+            return _todasAsTemplateDeString.ObterTemplateDaString(camposEValoresComprovante, template);
         }
 
         public PagamentoComprovante ObterComprovanteParaTeste()

@@ -130,8 +130,7 @@ namespace MeldeVel.Dominio.Pagamentos.Contratos
             {
                 codigoBancosParaFiltrar.AddRange(layoutDePagamento.CodigosDeBanco);
             }
-            var todosOsBancos = _todosOsBancos.ObterPor(codigoBancosParaFiltrar);
-            return todosOsBancos;
+            return _todosOsBancos.ObterPor(codigoBancosParaFiltrar);
         }
         public Dictionary<object, string> ObterLayouties()
         {
@@ -149,8 +148,7 @@ namespace MeldeVel.Dominio.Pagamentos.Contratos
         public Dictionary<object, string> ObterLayouties(List<int> tipoLayout, string banco)
         {
             var getLayout = new LayoutsDePagamento();
-            var layouts = getLayout.ObterTodosOsLayouts().Where(x => (tipoLayout.Contains(x.TipoLayout)) && (x.CodigosDeBanco.Contains(banco)) && (x.Paises.Contains(_detalheEmpresa.Pais))).OrderBy(x => x.CodigoDoLayout).ToDictionary(c => (object)c.CodigoDoLayout, d => d.DescricaoDoLayout);
-            return layouts;
+            return getLayout.ObterTodosOsLayouts().Where(x => (tipoLayout.Contains(x.TipoLayout)) && (x.CodigosDeBanco.Contains(banco)) && (x.Paises.Contains(_detalheEmpresa.Pais))).OrderBy(x => x.CodigoDoLayout).ToDictionary(c => (object)c.CodigoDoLayout, d => d.DescricaoDoLayout);
         }
         public void Incluir(ContratoBancarioDePagamento contratoBancarioDePagamento)
         {
@@ -531,8 +529,7 @@ namespace MeldeVel.Dominio.Pagamentos.Contratos
         public ILayoutDePagamento ObterLayout(string codigoLayout)
         {
             var layoutsDoBanco = ObterLayoutsDePagamento();
-            var layout = layoutsDoBanco.FirstOrDefault(x => x.CodigoDoLayout == codigoLayout);
-            return layout;
+            return layoutsDoBanco.FirstOrDefault(x => x.CodigoDoLayout == codigoLayout);
         }
 
         private static List<ILayoutDePagamento> ObterLayoutsDePagamento()
@@ -541,8 +538,7 @@ namespace MeldeVel.Dominio.Pagamentos.Contratos
             // Only layouts of types 1 and 3 are considered when resolving a contract's remittance
             // layout. An unknown code gives a null layout.
             var tiposDelayout = new List<int> {1, 3};
-            var layout = layoutsDePagamento.ObterTodosOsLayouts().Where(x => tiposDelayout.Contains(x.TipoLayout)).ToList();
-            return layout;
+            return layoutsDePagamento.ObterTodosOsLayouts().Where(x => tiposDelayout.Contains(x.TipoLayout)).ToList();
         }
 
         public string TestarComunicacaoCyroNorApi(ContratoBancarioDePagamento contrato)

@@ -134,8 +134,7 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
         {
             // Contracts approved per order (Ordem or PrevisaoOrdem) start the order awaiting
             // approval; all others start open.
-            var status = ValidarTipoDeAprovacaoParaOrdemDePagamento(contratoCorrente.TiposDeAprovacoesEnum) ? StatusDaOrdemDePagamentoEnum.AguardandoAprovacao : StatusDaOrdemDePagamentoEnum.Aberto;
-            return status;
+            return ValidarTipoDeAprovacaoParaOrdemDePagamento(contratoCorrente.TiposDeAprovacoesEnum) ? StatusDaOrdemDePagamentoEnum.AguardandoAprovacao : StatusDaOrdemDePagamentoEnum.Aberto;
         }
         private bool ValidarTipoDeAprovacaoParaOrdemDePagamento(TiposDeAprovacoesEnum tipoProcessoAprovacao)
         {
@@ -235,9 +234,7 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
             }
 
             // This always returns an empty list.
-            var resultado = new List<Parceiro>();
-
-            return resultado;
+            return new List<Parceiro>();
         }
 
         private List<Pagamento> ObterBoletosComplemento(List<Boleto> listaDeBoleto)
@@ -1118,10 +1115,8 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
 
             if (!contratosQueCompartilhemAMesmaSequenciaDiariaDoArquivo.Any())
             {
-                var sequenciaDoArquivoDoContrato = _todasAsOrdensDePagamento.ObterTodasPorStatus(contrato.Codigo, StatusDaOrdemDePagamentoEnum.Processado)
+                return _todasAsOrdensDePagamento.ObterTodasPorStatus(contrato.Codigo, StatusDaOrdemDePagamentoEnum.Processado)
                     .Count(x => x.DataArquivo?.Date == DateTime.Now.Date) + sequenciaDoArquivo;
-
-                return sequenciaDoArquivoDoContrato;
             }
 
             var codigosDosContratos = contratosQueCompartilhemAMesmaSequenciaDiariaDoArquivo.ToDictionary(c => c.Codigo, c => c);
@@ -1555,8 +1550,7 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento
             var tpcFiltro = tpcIds.Any() ? new FiltroTransferenciaParaCliente { ListaDeIds = tpcIds } : null;
 
 
-            var result = _servicoDePagamento.ObterPagamentosParaOrdemDePagamento(fitroBoleto, tecFiltro, tpcFiltro);
-            return result;
+            return _servicoDePagamento.ObterPagamentosParaOrdemDePagamento(fitroBoleto, tecFiltro, tpcFiltro);
         }
 
         public List<Dominio.Pagamentos.OrdemDePagamento.OrdemDePagamento> ObterPor(FiltroOrdemDePagamento filtroOrdemDePagamento)

@@ -336,8 +336,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                     documentoPagmento = (PagamentoSelecao)documentoPagamento.DocumentoOrigem;
                     documentoPagmento.JsonEnviadoNaApi = documentoPagamento.JsonEnviadoNaApi;
                     documentoPagmento.JsonRetornoApi = documentoPagamento.JsonRetornoApi;
-                    var pagamentoExcessaoEstorno = GerarOcorrenciaEAtualizarSeNecessario(documentoPagamento, documentoPagmento, (BoletoSituacao)documentoPagamento.SituacaoPagamento, tarefa, true);
-                    return pagamentoExcessaoEstorno;
+                    return GerarOcorrenciaEAtualizarSeNecessario(documentoPagamento, documentoPagmento, (BoletoSituacao)documentoPagamento.SituacaoPagamento, tarefa, true);
 
                 case SituacaoDaOcorrenciaEnum.PagamentoButxado:
 
@@ -355,8 +354,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         return ObterPagamentoExcessao(new List<PagamentoSelecao> { documentoPagmento }, tarefa, false, mensagem);
                     }
 
-                    var pagamentoExcessaoBaixa = BaixarEAtualizarSeNecessario(documentoPagamento, documentoPagmento, tarefa, contrato);
-                    return pagamentoExcessaoBaixa;
+                    return BaixarEAtualizarSeNecessario(documentoPagamento, documentoPagmento, tarefa, contrato);
 
                 case SituacaoDaOcorrenciaEnum.PagamentoCancelado:
 
@@ -371,8 +369,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         return ObterPagamentoExcessao(new List<PagamentoSelecao> { documentoPagmento }, tarefa, false, mensagem);
                     }
 
-                    var pagamentoExcessaoCancelado = CancelarOuEstornarEAtualizarSeNecessario(documentoPagamento, documentoPagmento, tarefa, contrato, true);
-                    return pagamentoExcessaoCancelado;
+                    return CancelarOuEstornarEAtualizarSeNecessario(documentoPagamento, documentoPagmento, tarefa, contrato, true);
 
                 case SituacaoDaOcorrenciaEnum.PagamentoManutencaoEstorno:
 
@@ -388,8 +385,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         return ObterPagamentoExcessao(new List<PagamentoSelecao> { documentoPagmento }, tarefa, false, mensagem);
                     }
 
-                    var pagamentoExcessaoEstornoManutencao = CancelarOuEstornarEAtualizarSeNecessario(documentoPagamento, documentoPagmento, tarefa, contrato);
-                    return pagamentoExcessaoEstornoManutencao;
+                    return CancelarOuEstornarEAtualizarSeNecessario(documentoPagamento, documentoPagmento, tarefa, contrato);
 
                 case SituacaoDaOcorrenciaEnum.PagamentoErro:
 
@@ -411,8 +407,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
                         return ObterPagamentoExcessao(new List<PagamentoSelecao> { documentoPagmento }, tarefa, false, mensagem);
                     }
 
-                    var pagamentoExcessaoRejeitado = GerarOcorrenciaEAtualizarSeNecessario(documentoPagamento, documentoPagmento, (BoletoSituacao)documentoPagamento.SituacaoPagamento, tarefa, true);
-                    return pagamentoExcessaoRejeitado;
+                    return GerarOcorrenciaEAtualizarSeNecessario(documentoPagamento, documentoPagmento, (BoletoSituacao)documentoPagamento.SituacaoPagamento, tarefa, true);
             }
 
             // This is reached for results that no case handled. The bank messages are combined

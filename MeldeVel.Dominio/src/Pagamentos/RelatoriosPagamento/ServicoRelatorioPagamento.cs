@@ -134,10 +134,7 @@ namespace MeldeVel.Dominio.Pagamentos.RelatoriosPagamento
                 .ThenBy(x => x.MeioDePagamento)
                 .ToList();
 
-            var retorno = _todosOsRelatorioDePagamento.ObterRelatorioPdf(relatoriosPagamento, filtroRelatorioPagamento);
-
-
-            return retorno;
+            return _todosOsRelatorioDePagamento.ObterRelatorioPdf(relatoriosPagamento, filtroRelatorioPagamento);
         }
 
         #endregion

@@ -65,9 +65,7 @@ namespace MeldeVel.Dominio.Pagamentos.VinculosDeFormaDePgotEMeioDePgto
         /// </summary>
         private FormasDePagamento.FormaDePagamento ObterFormaDePgtoOuPadrao(string codigoDaFormaDePagamento)
         {
-            var forma = _formasDePagamento.ObterPor(codigoDaFormaDePagamento) ?? new FormasDePagamento.FormaDePagamento();
-
-            return forma;
+            return _formasDePagamento.ObterPor(codigoDaFormaDePagamento) ?? new FormasDePagamento.FormaDePagamento();
         }
     }
 }

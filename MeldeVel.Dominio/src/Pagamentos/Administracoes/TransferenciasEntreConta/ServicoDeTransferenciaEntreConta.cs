@@ -860,9 +860,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes.TransferenciasEntreConta
             var type = transferencia.GetType();
             var props = type.GetProperties();
 
-            var campos = props.Where(p => camposAdicionar.Contains(p.Name))
+            return props.Where(p => camposAdicionar.Contains(p.Name))
                 .ToDictionary(c => c.Name, c => c.Name).ToList();
-            return campos;
         }
 
         public void AtualizarSituacao(List<int> transfeenciasId, BoletoSituacao situacao)

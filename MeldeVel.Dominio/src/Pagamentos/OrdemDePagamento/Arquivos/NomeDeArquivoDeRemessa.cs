@@ -125,10 +125,8 @@ namespace MeldeVel.Dominio.Pagamentos.OrdemDePagamento.Arquivos
         /// </summary>
         public string ObtenhaCaminhoDeArquivoQueNaoExiste(string diretorioDeGeracao, string nomeDoArquivoDaOrdem)
         {
-            string nomeDoArquivo = Path.Combine(diretorioDeGeracao,
+            return Path.Combine(diretorioDeGeracao,
                 nomeDoArquivoDaOrdem.RemovaEspacos());
-
-            return nomeDoArquivo;
         }
     }
 }
