@@ -48,7 +48,7 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria
         {
             // Only layouts with TipoLayout 5 are kept, as in the other layout lookups here; this
             // is the set treated as online layouts.
-            List<ILayoutDeExtrato> dados = new LayoutDeExtrato().ObterTodosOsLayouts().Where(x=>x.TipoLayout == 5).ToList();
+            List<ILayoutDeExtrato> dados = new LayoutDeExtrato().ObterTodosOsLayouts().Where(x=>x.TipoLayout == (int)EnumTipoLayoutGenerico.LayoutExtrato).ToList();
             // ToDictionary throws if two online layouts share a CodigoDoLayout, so layout codes
             // must stay unique within this type.
             return dados.ToDictionary(x => x.CodigoDoLayout, x => x.DescricaoDoLayout);
@@ -58,19 +58,19 @@ namespace MeldeVel.Dominio.ConciliacaoBancaria
         {
             // Same filter, narrowed to layouts whose CodigosDeBanco holds the exact bank code; an
             // unknown code gives an empty dictionary.
-            List<ILayoutDeExtrato> dados = new LayoutDeExtrato().ObterTodosOsLayouts().Where(x => x.TipoLayout == 5 && x.CodigosDeBanco.Contains(banco)).ToList();
+            List<ILayoutDeExtrato> dados = new LayoutDeExtrato().ObterTodosOsLayouts().Where(x => x.TipoLayout == (int)EnumTipoLayoutGenerico.LayoutExtrato && x.CodigosDeBanco.Contains(banco)).ToList();
             return dados.ToDictionary(x => x.CodigoDoLayout, x => x.DescricaoDoLayout);
         }
 
         public List<ILayoutDeExtrato> ObterLayoutsDoBanco(string banco)
         {
-            return new LayoutDeExtrato().ObterTodosOsLayouts().Where(x => x.TipoLayout == 5
+            return new LayoutDeExtrato().ObterTodosOsLayouts().Where(x => x.TipoLayout == (int)EnumTipoLayoutGenerico.LayoutExtrato
                                                                     && x.CodigosDeBanco.Contains(banco)).ToList();
         }
         public ILayoutDeExtrato ObterLayoutDoBanco(string banco, string codigoDoLayout)
         {
             // Returns null when no online layout matches both the bank and the layout code.
-            return new LayoutDeExtrato().ObterTodosOsLayouts().FirstOrDefault(x => x.TipoLayout == 5
+            return new LayoutDeExtrato().ObterTodosOsLayouts().FirstOrDefault(x => x.TipoLayout == (int)EnumTipoLayoutGenerico.LayoutExtrato
                                                                     && x.CodigosDeBanco.Contains(banco) 
                                                                 && (x.CodigoDoLayout == codigoDoLayout));
         }
