@@ -537,7 +537,7 @@ namespace MeldeVel.Dominio.Pagamentos.Contratos
             var layoutsDePagamento = new LayoutsDePagamento();
             // Only layouts of types 1 and 3 are considered when resolving a contract's remittance
             // layout. An unknown code gives a null layout.
-            var tiposDelayout = new List<int> {1, 3};
+            var tiposDelayout = new List<int> {(int)EnumTipoLayoutGenerico.LayoutRemessa, (int)EnumTipoLayoutGenerico.LayoutRemessaERetorno};
             return layoutsDePagamento.ObterTodosOsLayouts().Where(x => tiposDelayout.Contains(x.TipoLayout)).ToList();
         }
 
