@@ -415,12 +415,12 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
             }
             else
             {
-                if (!isOrdemBordero) filtroBoleto.SituacaoIds = new List<int> { 1 };
-                if (isOrdemBordero) filtroBoleto.SituacaoIds = new List<int> { 3 };
+                if (!isOrdemBordero) filtroBoleto.SituacaoIds = new List<int> { (int)BoletoSituacao.Gerado };
+                if (isOrdemBordero) filtroBoleto.SituacaoIds = new List<int> { (int)BoletoSituacao.Agendado };
             }
 
             // When no status is given, status 1 is the default.
-            filtroBoleto.StatusIds = filtroPagamentoSelecao.StatusIds.Any() ? filtroPagamentoSelecao.StatusIds : new List<int> { 1 };
+            filtroBoleto.StatusIds = filtroPagamentoSelecao.StatusIds.Any() ? filtroPagamentoSelecao.StatusIds : new List<int> { (int)BoletoStatus.Gerado };
 
             // A type of 0 means no payment-type filter, so TipoPagamento keeps its default.
             if (Convert.ToInt32(tipoDePagamento) == 0) return filtroBoleto;

@@ -225,7 +225,7 @@ namespace MeldeVel.Dominio.Pagamentos.AprovacoesPagamento
       filtrosDeBusca.VencimentoInicio = filtro.DataDeInicio;
       filtrosDeBusca.VencimentoTermino = filtro.DataDeTermino;
       // The status is always fixed to 1, whatever the incoming filter says.
-      filtrosDeBusca.StatusIds = new List<int> { 1 };
+      filtrosDeBusca.StatusIds = new List<int> { (int)BoletoStatus.Gerado };
 
       return filtrosDeBusca;
     }
