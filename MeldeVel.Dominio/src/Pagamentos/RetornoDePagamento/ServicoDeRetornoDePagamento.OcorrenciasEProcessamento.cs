@@ -146,7 +146,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                     // the new situation and not the one from the file.
                     ocorrencia.Situacao = Convert.ToInt32(configuracao.Situacao);
                     ocorrencia.DescricaoDaOcorrencia = configuracao.Descricao;
-                    //[Tasky 4666] - Só muda para pago se o situação for baixa
+                    //Só muda para pago se o situação for baixa
                     ocorrencia.Pago = ocorrencia.Situacao == (int)BoletoSituacao.Liquidado;
                 }
                 else
@@ -314,7 +314,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                     ocorrencia.Status = tecDoPagamento.Situacao;
                     ocorrencia.Situacao = Convert.ToInt32(configuracao.Situacao);
                     ocorrencia.DescricaoDaOcorrencia = configuracao.Descricao;
-                    //[Tasky 4666] - Só muda para pago se o situação for baixa
+                    //Só muda para pago se o situação for baixa
                     ocorrencia.Pago = ocorrencia.Situacao == (int)BoletoSituacao.Liquidada;
                 }
                 else
