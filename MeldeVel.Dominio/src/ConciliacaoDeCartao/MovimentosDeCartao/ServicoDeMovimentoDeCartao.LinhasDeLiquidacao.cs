@@ -165,7 +165,7 @@ public partial class ServicoDeMovimentoDeCartao : IServicoDeMovimentoDeCartao
         List<MeldeVel.Dominio.ConciliacaoDeCartao.ContratoDeCartao.ProdutosDoContrato.ProdutoDoContrato>
             produtosDosContratos)
     {
-        // AJUSTA-01-CRQAICTJ7 - Consolidador 011, inclui modalidade Débito
+        // Consolidador 011, inclui modalidade Débito
         string[] consolidadoresQueUsamDebito = ["002", "011", "007", "001"];
 
         // Credit and debit settlements are both handled here. The movement type is part of the
