@@ -121,21 +121,21 @@ namespace MeldeVel.Dominio.ConciliacaoDeCartao.MovimentosDeCartao
                 foreach (var movimento in relatoriosPorData)
                 {
                     var contrato = contratos.FirstOrDefault(x => x.Codigo == movimento.ContratoCodigo);
-                    // Operadora is expected as "code - name"; a value without a hyphen makes t[1]
+                    // Operadora is expected as "code - name"; a value without a hyphen makes partesDaOperadora[1]
                     // throw.
-                    var t = movimento.Operadora.Split('-');
-                    var operadora = t[1].Trim().ToUpper();
+                    var partesDaOperadora = movimento.Operadora.Split('-');
+                    var operadora = partesDaOperadora[1].Trim().ToUpper();
 
-                    var y = movimento.Produto.Split('-');
+                    var partesDoProduto = movimento.Produto.Split('-');
                     // A product without a hyphen is used whole both as the text and, below, as the
                     // product code.
-                    var produto = y.Length > 1 ? y[1].Trim().ToUpper() : y[0].Trim().ToUpper();
+                    var produto = partesDoProduto.Length > 1 ? partesDoProduto[1].Trim().ToUpper() : partesDoProduto[0].Trim().ToUpper();
                     var historico = operadora + " - " + produto;
                     // The name part is cut to 37 characters so the suffix fits; the whole text is
                     // then capped at 50.
                     historico = (historico.MaxLength(37) + " - TAXA ADMIN").MaxLength(50);
                     var desconto = movimento.Desconto;
-                    var produtoCodigo = y[0].Trim().ToUpper();
+                    var produtoCodigo = partesDoProduto[0].Trim().ToUpper();
 
                     var produtoContrato = produtos.FirstOrDefault(p => p.Codigo == produtoCodigo && p.CodigoDoContrato == contrato?.Codigo);
                     var contaContabilComissao = contrato?.ContaContabilComissao;
