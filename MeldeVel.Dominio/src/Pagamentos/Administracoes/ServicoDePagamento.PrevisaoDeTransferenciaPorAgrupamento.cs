@@ -145,8 +145,8 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 ObtemTipoDeTransferencia(parametroDaTransferenciaEmLote, contratoBancario, contaPadraoDoParceiro, bancoDoPagamento, boleto);
                 parametroDaTransferenciaEmLote.TipoDeTransferenciaEnum = tipoDeTransferenciaDoLote;
 
-                var ap = ObtemOcorrenciaPagamento(EnumOrigemOcorrenciaDoPagamento.GeracaoPagamento, "Inclusão de Pagamento no SAP");
-                boleto.ListaDeOcorrenciasDoPagamento.Add(ap);
+                var ocorrencia = ObtemOcorrenciaPagamento(EnumOrigemOcorrenciaDoPagamento.GeracaoPagamento, "Inclusão de Pagamento no SAP");
+                boleto.ListaDeOcorrenciasDoPagamento.Add(ocorrencia);
                 UpdateDadosTransferencia(contratoBancario, boleto, bancoDoPagamento);
                 ObterFormaDePagamentoBancoTransferenciaEmLote(boleto);
                 // Runs before the installments are attached, so the converted totals are what the
