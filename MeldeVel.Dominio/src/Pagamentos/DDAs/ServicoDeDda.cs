@@ -444,10 +444,10 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
                 var initConnectedApi = 20;
                 var momentoDeProcessar = 15000;
                 var count = 0;
-                foreach (var origemDeImportacaoDeDdaApi1 in origemDeImportacaoDeDdaApi)
+                foreach (var origemDaApi in origemDeImportacaoDeDdaApi)
                 {
                     count++;
-                    contrato = origemDeImportacaoDeDdaApi1.Contrato;
+                    contrato = origemDaApi.Contrato;
                     try
                     {
                         errorConnected++;
@@ -460,15 +460,15 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
                         // checked before the service is called. This avoids a remote request for a
                         // period that was already imported. A match is recorded as an error for
                         // this origin and the origin is skipped.
-                        if (!string.IsNullOrEmpty(origemDeImportacaoDeDdaApi1.DdaOnlineApi?.TemplateNomeArquivo) && !contrato.PermitirImportarArquivosComMesmoNome)
+                        if (!string.IsNullOrEmpty(origemDaApi.DdaOnlineApi?.TemplateNomeArquivo) && !contrato.PermitirImportarArquivosComMesmoNome)
                         {
                             try {
-                                var templateNomeArquivo = ObterTemPlateNomeArquivo(origemDeImportacaoDeDdaApi1.DdaOnlineApi?.TemplateNomeArquivo, origemDeImportacaoDeDdaApi1.DataVencimentoInicial, origemDeImportacaoDeDdaApi1.BancoCodigo, origemDeImportacaoDeDdaApi1.DdaOnlineApi.CodigoApi);
-                                ValidaSeExisteRetornoParaArquivo(templateNomeArquivo, origemDeImportacaoDeDdaApi1.DataVencimentoInicial, contrato);     
+                                var templateNomeArquivo = ObterTemPlateNomeArquivo(origemDaApi.DdaOnlineApi?.TemplateNomeArquivo, origemDaApi.DataVencimentoInicial, origemDaApi.BancoCodigo, origemDaApi.DdaOnlineApi.CodigoApi);
+                                ValidaSeExisteRetornoParaArquivo(templateNomeArquivo, origemDaApi.DataVencimentoInicial, contrato);     
                             }catch(Exception e)
                             {
                                 mensagemDeErro.Add(string.Format("Erro [{0}] no processamento do WebService [{1} - {2}], vencimento [{3:dd/MM/yyyy} - {4:dd/MM/yyyy}]"
-                                    , e.Message, origemDeImportacaoDeDdaApi1.BancoCodigo, origemDeImportacaoDeDdaApi1.BancoNome, origemDeImportacaoDeDdaApi1.DataVencimentoInicial, origemDeImportacaoDeDdaApi1.DataVencimentoFinal));
+                                    , e.Message, origemDaApi.BancoCodigo, origemDaApi.BancoNome, origemDaApi.DataVencimentoInicial, origemDaApi.DataVencimentoFinal));
                                 continue;                                
                             }
                         }
@@ -476,25 +476,25 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
                         // is cleared and all inputs are set again on each pass, so no data from
                         // the previous origin carries over.
                         _ddaOnline.DdaTransacoes.Clear();
-                        _ddaOnline.BancoCodigo = origemDeImportacaoDeDdaApi1.BancoCodigo;
-                        _ddaOnline.ChaveAutenticacao1 = origemDeImportacaoDeDdaApi1.ChaveAutenticacao1Api;
-                        _ddaOnline.ChaveAutenticacao2 = origemDeImportacaoDeDdaApi1.ChaveAutenticacao2Api;
-                        _ddaOnline.ChaveAutenticacao3 = origemDeImportacaoDeDdaApi1.ChaveAutenticacao3Api;
-                        _ddaOnline.DataInicial = origemDeImportacaoDeDdaApi1.DataVencimentoInicial;
-                        _ddaOnline.DataFinal = origemDeImportacaoDeDdaApi1.DataVencimentoFinal;
-                        _ddaOnline.CodigoApi = origemDeImportacaoDeDdaApi1.VersaoApi;
-                        _ddaOnline.WsUriRegistro = origemDeImportacaoDeDdaApi1.UrlProcessoApi;
-                        _ddaOnline.WsUriToken = origemDeImportacaoDeDdaApi1.UrlTokenApi;
-                        _ddaOnline.TipoDeAmbiente = (EnumTipoAmbienteProcessoApi)origemDeImportacaoDeDdaApi1.TipoAmbienteApi;
+                        _ddaOnline.BancoCodigo = origemDaApi.BancoCodigo;
+                        _ddaOnline.ChaveAutenticacao1 = origemDaApi.ChaveAutenticacao1Api;
+                        _ddaOnline.ChaveAutenticacao2 = origemDaApi.ChaveAutenticacao2Api;
+                        _ddaOnline.ChaveAutenticacao3 = origemDaApi.ChaveAutenticacao3Api;
+                        _ddaOnline.DataInicial = origemDaApi.DataVencimentoInicial;
+                        _ddaOnline.DataFinal = origemDaApi.DataVencimentoFinal;
+                        _ddaOnline.CodigoApi = origemDaApi.VersaoApi;
+                        _ddaOnline.WsUriRegistro = origemDaApi.UrlProcessoApi;
+                        _ddaOnline.WsUriToken = origemDaApi.UrlTokenApi;
+                        _ddaOnline.TipoDeAmbiente = (EnumTipoAmbienteProcessoApi)origemDaApi.TipoAmbienteApi;
                         _ddaOnline.Sacado = ObterSacado(contrato);
                         _ddaOnline.ContaSacado = ObterContaSacado(contrato);
-                        _ddaOnline.NrUltimoRegistro = origemDeImportacaoDeDdaApi1.NrUltimoRegistro;
+                        _ddaOnline.NrUltimoRegistro = origemDaApi.NrUltimoRegistro;
                         // This must run after the other fields are set and before
                         // ProcessarNoWebService. When the API needs a certificate, this throws,
                         // and the shared catch turns the failure into an error message for this
                         // origin.
-                        PreencherCertificadoDdaSeNecessario(contrato, origemDeImportacaoDeDdaApi1.DdaOnlineApi,_ddaOnline);
-                        barraDeProgresso?.Invoke(count,origemDeImportacaoDeDdaApi.Count,string.Format("Aguarde...Fazendo a requisição no WebService [{0} - {1}] para o Vencimento [[{2:dd/MM/yyyy} - {3:dd/MM/yyyy}]]...", origemDeImportacaoDeDdaApi1.BancoCodigo, origemDeImportacaoDeDdaApi1.BancoNome, origemDeImportacaoDeDdaApi1.DataVencimentoInicial, origemDeImportacaoDeDdaApi1.DataVencimentoFinal));
+                        PreencherCertificadoDdaSeNecessario(contrato, origemDaApi.DdaOnlineApi,_ddaOnline);
+                        barraDeProgresso?.Invoke(count,origemDeImportacaoDeDdaApi.Count,string.Format("Aguarde...Fazendo a requisição no WebService [{0} - {1}] para o Vencimento [[{2:dd/MM/yyyy} - {3:dd/MM/yyyy}]]...", origemDaApi.BancoCodigo, origemDaApi.BancoNome, origemDaApi.DataVencimentoInicial, origemDaApi.DataVencimentoFinal));
                         _ddaOnline.ProcessarNoWebService(new List<IDocumento>(), EnumTipoProcessoWebService.ObterDda);
                         // An origin that returns no slips is skipped before the contract is
                         // updated. Its last-record number and token are therefore not saved, and
@@ -505,7 +505,7 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
                         // after the request, because the template check above may not apply or may
                         // produce a different name.
                         if(!contrato.PermitirImportarArquivosComMesmoNome)
-                            ValidaSeExisteRetornoParaArquivo(_ddaOnline.NomeDoArquivo, _ddaOnline.DataDoArquivo, origemDeImportacaoDeDdaApi1.Contrato);
+                            ValidaSeExisteRetornoParaArquivo(_ddaOnline.NomeDoArquivo, _ddaOnline.DataDoArquivo, origemDaApi.Contrato);
                         
                         // The cursor (last record number) and the token data returned by the
                         // service are saved on the contract right away, outside the import
@@ -523,7 +523,7 @@ namespace MeldeVel.Dominio.Pagamentos.DDAs
                     catch (Exception e)
                     {
                         mensagemDeErro.Add(string.Format("Erro [{0}] no processamento do WebService [{1} - {2}], vencimento [{3:dd/MM/yyyy} - {4:dd/MM/yyyy}]"
-                            , e.Message, origemDeImportacaoDeDdaApi1.BancoCodigo, origemDeImportacaoDeDdaApi1.BancoNome, origemDeImportacaoDeDdaApi1.DataVencimentoInicial, origemDeImportacaoDeDdaApi1.DataVencimentoFinal));
+                            , e.Message, origemDaApi.BancoCodigo, origemDaApi.BancoNome, origemDaApi.DataVencimentoInicial, origemDaApi.DataVencimentoFinal));
 
                     }
                 }
