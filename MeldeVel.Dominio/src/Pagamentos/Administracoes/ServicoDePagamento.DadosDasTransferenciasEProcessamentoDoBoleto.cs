@@ -252,7 +252,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
                 // The write-offs, the compensation links and the payment entries share one
                 // transaction. Nothing is committed unless every step reaches Complete.
-                using (var using1 = _controleDeTransacao.Crie())
+                using (var transacao = _controleDeTransacao.Crie())
                 {
                     //itera a lista das contas a pagar a serem pagar e efeutua as baixas de cada
                     contasPagarApagar.ForEach(contaAPagar =>
@@ -294,7 +294,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                         _todosOsLancamentoPagamento.IncluirListaDeLancamento(lp);
                     });
 
-                    using1.Complete();
+                    transacao.Complete();
                 }
 
                 return;
@@ -302,7 +302,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
 
             //caso o parametro esteja desligado obriga a baixar o boleto diretamente na sap b1 service
 
-            using (var using2 = _controleDeTransacao.Crie())
+            using (var transacao = _controleDeTransacao.Crie())
             {
                 // Only the date part of the processing timestamp is stored as the payment date.
                 var statusTransacao = new TransacaoDeStatusDeBaixa
@@ -330,7 +330,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                 statusTransacao.ContasAPagas = contasAPagar;
                 _todasAsTransacoesDeStatusDeBaixa.AtualizarStatus(statusTransacao);
 
-                using2.Complete();
+                transacao.Complete();
             }
         }
     }
