@@ -26,7 +26,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
             // Occurrences with Situacao 3 are skipped entirely: they are neither settled nor
             // passed to the grouped ledger entries below. Sorting by the bank's occurrence code
             // fixes the order in which the same bill's instructions are handled.
-            var ocorrencias = ocorrenciasDoRetorno.Where(x => x.Situacao != 3).OrderBy(x => x.Ocorrencia).ToList();
+            var ocorrencias = ocorrenciasDoRetorno.Where(x => x.Situacao != (int)BoletoSituacao.Agendado).OrderBy(x => x.Ocorrencia).ToList();
 
             // The branch code is stamped from the contract before any processing, so every
             // occurrence, including those saved later with errors, carries it.

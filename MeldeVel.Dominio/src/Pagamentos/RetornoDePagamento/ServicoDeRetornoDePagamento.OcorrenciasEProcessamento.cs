@@ -127,7 +127,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                 // Situacao here still holds the value copied from the bank configuration when the
                 // file was opened. 8 is refused against a cancelled slip, and the occurrence stays
                 // identified and validated with only an observation.
-                if (ocorrencia.Situacao == 8 &&
+                if (ocorrencia.Situacao == (int)BoletoSituacao.Estorno &&
                         boletoDoPagamento.SituacaoDoBoleto == (int)BoletoSituacao.Cancelado)
                 {
                     ocorrencia.Observacao = $@"{BoletoSituacao.Estorno} não permitido para pagamentos com situação [{BoletoSituacao.Cancelado}]";
@@ -139,7 +139,7 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                 // custody. The && binds tighter than the ||s, so the last three conditions apply
                 // regardless of the slip status.
                 if (boletoDoPagamento.BoeStatusEnum == BoletoStatus.Gerado && (boletoDoPagamento.SituacaoDoBoleto == (int)BoletoSituacao.Agendado || boletoDoPagamento.SituacaoDoBoleto == (int)BoletoSituacao.Rejeitado)
-                        || ocorrencia.Situacao == 8 || ocorrencia.Situacao == 9 || boletoDoPagamento.SituacaoDoBoleto == (int)BoletoSituacao.Custodia)
+                        || ocorrencia.Situacao == (int)BoletoSituacao.Estorno || ocorrencia.Situacao == (int)BoletoSituacao.Antecipado || boletoDoPagamento.SituacaoDoBoleto == (int)BoletoSituacao.Custodia)
                 {
                     ocorrencia.Status = boletoDoPagamento.SituacaoDoBoleto;
                     // Situacao is overwritten with the configured value, so the checks below see

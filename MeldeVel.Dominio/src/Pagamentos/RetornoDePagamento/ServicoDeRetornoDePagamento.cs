@@ -324,12 +324,12 @@ namespace MeldeVel.Dominio.Pagamentos.RetornoDePagamento
                 // case the status and situation are still recorded, but Pago is left unchanged and
                 // the observation explains that the change was not allowed.
                 if (transferenciaParaCliente.StatusEnum == BoletoStatus.Gerado
-                    && (transferenciaParaCliente.Situacao == 3 || transferenciaParaCliente.Situacao == 2))
+                    && (transferenciaParaCliente.Situacao == (int)BoletoSituacao.Agendado || transferenciaParaCliente.Situacao == (int)BoletoSituacao.Remessa))
                 {
                     ocorrencaDeRetornoDePagamento.Status = transferenciaParaCliente.Situacao;
                     ocorrencaDeRetornoDePagamento.Situacao = Convert.ToInt32(ocorrenciaDeRetorno.Situacao);
                     ocorrencaDeRetornoDePagamento.DescricaoDaOcorrencia = ocorrenciaDeRetorno.Descricao;
-                    ocorrencaDeRetornoDePagamento.Pago = ocorrencaDeRetornoDePagamento.Situacao == 5;
+                    ocorrencaDeRetornoDePagamento.Pago = ocorrencaDeRetornoDePagamento.Situacao == (int)BoletoSituacao.Liquidado;
                 }
                 else
                 {
