@@ -239,7 +239,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
             // list of pairs gives a default pair, so the form becomes 0.
             if (boleto.TipoContaFornecedor == TipoContaBancariaEnum.IndiretaNaoDocumentoNaoTed &&
                 boleto.TipoMeioPagamentoEnum == TiposDeMeioPagamento.Transferencia &&
-                boleto.FormaDePagamentoBanco == 1)
+                boleto.FormaDePagamentoBanco == (int)TiposDeFormaDePagamentoBancoEnum.CreditoEmContaCorrenteSalario)
             {
                 boleto.FormaDePagamentoBanco = Convert.ToInt32(TiposDeFormaDePagamentoBancoEnum.CreditoEmContaPoupança);
             }
