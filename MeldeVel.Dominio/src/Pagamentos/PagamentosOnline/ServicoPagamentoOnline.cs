@@ -1043,7 +1043,7 @@ namespace MeldeVel.Dominio.Pagamentos.PagamentosOnline
         {
             if (!string.IsNullOrEmpty(pagamento.BoletoOrigem.NumeroParcelaNotificacao))
                 return pagamento.BoletoOrigem.NumeroParcelaNotificacao.RemovaSimbolos().RemovaEspacos();
-            else if (pagamento.BoletoOrigem.TipoIdentificacaoContribuite == 4)
+            else if (pagamento.BoletoOrigem.TipoIdentificacaoContribuite == (int)EnumTipoDeInscricaoGenerico.Cei)
                 return contrato.CodigoCei.RemovaSimbolos().RemovaEspacos();
             else
                 return null;
