@@ -120,7 +120,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                      TipoBoleto = Convert.ToInt32(TiposDeMeioDePagamentoBoleto.NaoDefinido).ToString(),
                      SituacaoDoBoleto = Convert.ToInt32(BoletoSituacao.Gerado),
                      TipoMeioPagamentoEnum = TiposDeMeioPagamento.TributoSemCodigoDeBarras,
-                     TipoMeioPagamento = 4,
+                     TipoMeioPagamento = (int)TiposDeMeioPagamento.TributoSemCodigoDeBarras,
                      SegmentoDoBoleto = 0,
                      DataVencimento = dataVencimento,
                      TipoDePagamentoBancoEnum = TipoDePagamentoBancoEnum.Tributo,

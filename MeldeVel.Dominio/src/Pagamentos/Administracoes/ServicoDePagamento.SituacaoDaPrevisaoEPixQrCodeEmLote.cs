@@ -161,7 +161,7 @@ namespace MeldeVel.Dominio.Pagamentos.Administracoes
                         // SituacaoDoBoleto is overwritten below.
                         ChaveBoleto = boleto.BoeKey, DataProcesso = DateTime.Now,
                         Ocorrencia = $"Alteração da Situação de [{((BoletoSituacao)boleto.SituacaoDoBoleto).ToString()}] para [{boletoSituacao.ToString()}]",
-                        Origem = 8, UsuarioProcesso = _usuarioConectado.UserName
+                        Origem = (int)EnumOrigemOcorrenciaDoPagamento.AlteracaoDeSituacaoDePagamento, UsuarioProcesso = _usuarioConectado.UserName
                     }
                 };
 
