@@ -169,7 +169,7 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
 
             if (parametro != null && parametro.PermitirInformarPagamentoTerceiroDocumento)
             {
-                var beneficiarioDePagamento = lParcelas.Where(x => (int)x.BeneficiarioDePagamento > 0)
+                var beneficiarioDePagamento = lParcelas.Where(x => x.BeneficiarioDePagamento > 0)
                                                        .GroupBy(b => b.BeneficiarioDePagamento)
                                                        .Select(s => s.Key).ToList();
 
