@@ -445,7 +445,7 @@ namespace MeldeVel.Dominio.Pagamentos.Parcelas
                             }
                         case "PorcentagemJurosMora":
                             {
-                                var porcentagemJuros = (decimal)parcela.PorcentagemJurosMora / 100;
+                                var porcentagemJuros = parcela.PorcentagemJurosMora / 100;
                                 parcela.ValorTotalJurosMora = Math.Round(porcentagemJuros * parcela.TotalAPagar, 8, MidpointRounding.ToEven);
                                 // The daily value in manual mode is the total spread over a fixed
                                 // 30-day month.
