@@ -1,6 +1,0 @@
-namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
-{
-    public partial class ServicoDeBoletoDeCobranca : IServicoDeBoletoDeCobranca
-    {
-    }
-}
