@@ -366,7 +366,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             ChamadoPeloServico = geradoPeloServico;
             var boletos = new List<BoletoDeCobranca>();
             var excessoes = new List<DocumentoExcessao>();
-            var contrato = _servicoDeContratoBancario.ObterPor(contratoId, true, false);//java não pegar contrato Pai ou Pai de Pai: chamado #1080934
+            var contrato = _servicoDeContratoBancario.ObterPor(contratoId, true, false);//java não pegar contrato Pai ou Pai de Pai
 
             // Companies, contracts, parameters, installments and partners are loaded once for the
             // whole batch, so the loop does not query per document.

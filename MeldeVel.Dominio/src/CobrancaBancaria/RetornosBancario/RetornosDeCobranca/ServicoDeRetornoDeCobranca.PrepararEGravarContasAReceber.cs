@@ -322,7 +322,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 
                 contaReceberADebitar.MensagemExcessao = mensagemDeExcessao;
                 contaReceberADebitar.Moeda =
-                    boletoDeCobranca.MoedaDoBoleto; // Chamado #3948 – Alteração da identificação da moeda do contas a receber no retorno pela identificação do BoletoDeCobranca.MoedaDoBoleto;
+                    boletoDeCobranca.MoedaDoBoleto; // A moeda do contas a receber no retorno é a do BoletoDeCobranca.MoedaDoBoleto.
 
                 contaReceberADebitar.TaxaMoeda = boletoDeCobranca.TaxaMoeda;
                 // Only the paid amount is converted to the boleto currency. ValorTotal and the
@@ -336,7 +336,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
             var ehMoedaEstrangeiraACobranca =
                 ehUmaMoedaEstrangeira && boletoDeCobranca.TaxaMoeda > 0;
 
-            // Chamado #3953 — Arredondando o valor da Tarifa Bancária para atender ao valor na  moeda da Cobrança.
+            // Arredondando o valor da Tarifa Bancária para atender ao valor na  moeda da Cobrança.
             var tarifaBancariaDaFilial = decimal.Zero;
             if (contratoBancario.SomarTarifaBancariaValorDoCredito)
             {
@@ -376,7 +376,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                    // The budget check is made only after the receivable has been included.
                    if (!string.IsNullOrEmpty(contaReceberADebitar.MensagemExcessao) && _todosOsContasAReceberDoSap.ValidaMensagemOrcamento(contaReceberADebitar.MensagemExcessao))
                    {
-                       // Chamado #3920 - Rebaixar ocorrência para "Com divergência" quando houver orçamento bloqueado para o projeto.
+                       // Rebaixar ocorrência para "Com divergência" quando houver orçamento bloqueado para o projeto.
                        ocorrencia.StatusEnum = StatusDeBoletoEnum.BoletoComDivergencia;
                        ocorrencia.Divergencia = contaReceberADebitar.MensagemExcessao.Replace("\n", " ");
                        ocorrencia.LogDoProcessamento =
