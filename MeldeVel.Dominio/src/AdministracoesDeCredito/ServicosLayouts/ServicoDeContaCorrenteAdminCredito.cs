@@ -39,7 +39,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ServicosLayouts
             var layoutDoConvenio = convenio.LayoutsDoConvenio.FirstOrDefault(x => x.Layout == layoutRemessa);
             _administracaoCredito.Periodicidade = layoutDoConvenio.TipoPeriodo;
             _administracaoCredito.GerarRegistroComplementar = layoutDoConvenio.GerarRegistroComplementar;
-            _administracaoCredito.Cedente = (IEntidadeBancaria)_servicoDeFilial.ObterEntidadeFilial(filial.Codigo, null, false);
+            _administracaoCredito.Cedente = _servicoDeFilial.ObterEntidadeFilial(filial.Codigo, null, false);
             // This must run after Periodicidade is set, because the dates are computed from it.
             PreencherDataInicioEFimDoPeriodo(_administracaoCredito);
             return _administracaoCredito;

@@ -230,7 +230,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     // A slip already present in the result (manual entry, stand-alone, or matched
                     // for an earlier company) is skipped, so each slip code appears once in the
                     // list and the dictionary Add below never sees a duplicate key.
-                    if ((decimal) boletosDasNotas.Count(x => x.Codigo == boletoDocumento.Key) > 0.000m)
+                    if (boletosDasNotas.Count(x => x.Codigo == boletoDocumento.Key) > 0.000m)
                         continue;
 
                     // Slips of another company are skipped, since boletosDocumentoIds covers

@@ -16,7 +16,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                                                                   Dictionary<int, List<Parceiro>> dicParceiros, 
                                                                   ContratoBancario contrato)
         {
-            var boletosPorEmpresa = boletosDeCobrancas.GroupBy(g => (int)g.EmpresaId).ToList();
+            var boletosPorEmpresa = boletosDeCobrancas.GroupBy(g => g.EmpresaId).ToList();
             // Declared outside the loop, so when the consolidator setting is off it stays empty
             // and no beneficiary is linked; when on, it is replaced for each company.
             List<Parceiro> beneficiariosFinal = new();
@@ -210,7 +210,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
         private void ObterDadosFiscaisEEnderecoDoParceiro(List<BoletoDeCobranca> boletosDeCobrancas, List<EmpresaLocal> empresasLocal, Dictionary<int, List<Parceiro>> dicParceiros, ContratoBancario contrato)
         {
-            var boletosPorEmpresa = boletosDeCobrancas.GroupBy(g => (int)g.EmpresaId).ToList();
+            var boletosPorEmpresa = boletosDeCobrancas.GroupBy(g => g.EmpresaId).ToList();
 
             foreach (var boletosDaEmpresa in boletosPorEmpresa)
             {

@@ -61,7 +61,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             var documentoExcessao = new DocumentoExcessao()
                                         {
                                             DocumentoId = documento.DocumentoId,
-                                            DocumentoTipo = ((TipoDeDocumentoDeBoletoEnum)documento.TipoDeDocumentoEnum).To<int>(),
+                                            DocumentoTipo = documento.TipoDeDocumentoEnum.To<int>(),
                                             Parcela = documento.ParcelaId,
                                             ParceiroCodigo = documento.ParceiroCodigo,
                                             ParceiroNome = documento.ParceiroNome,
@@ -374,7 +374,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             // The slip number is computed without inserting or incrementing it here; the
             // contract's next number is only persisted later in SalvarBoleto.
             var contaCorrente = ObterContaCorrente(contrato, boletoDeCobranca.ModalidadeId, ehRemessa: false, null, true);
-            var documentosCobrancas = ObterDocumentosDeCobranca(contrato, (IContaCorrenteCobranca)contaCorrente, new List<BoletoDeCobranca>() { boletoDeCobranca },
+            var documentosCobrancas = ObterDocumentosDeCobranca(contrato, contaCorrente, new List<BoletoDeCobranca>() { boletoDeCobranca },
                 empresaLocal, false, false, false, true, false);
 
             contaCorrente.CalcularBoleto(documentosCobrancas);

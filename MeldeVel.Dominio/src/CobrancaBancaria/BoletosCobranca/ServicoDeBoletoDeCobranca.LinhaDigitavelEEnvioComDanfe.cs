@@ -213,7 +213,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
             //Outros boletos de lançamentos contabeis e boletos avulsos devem ser desconsiderados pois ja foram enviados
             var tipoDeDocumentoParaNaoEnviar = new List<TipoDeDocumentoDeBoletoEnum>() { TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual, TipoDeDocumentoDeBoletoEnum.BoletoAvulso };
-            var outrosBoletos = boletosDeCobranca.Where(b => !tipoDeDocumentoParaNaoEnviar.Contains((TipoDeDocumentoDeBoletoEnum)b.TipoDeDocumentoEnum)).ToList();
+            var outrosBoletos = boletosDeCobranca.Where(b => !tipoDeDocumentoParaNaoEnviar.Contains(b.TipoDeDocumentoEnum)).ToList();
 
             // When only manual entry and standalone slips exist, the document-based send is
             // skipped entirely.

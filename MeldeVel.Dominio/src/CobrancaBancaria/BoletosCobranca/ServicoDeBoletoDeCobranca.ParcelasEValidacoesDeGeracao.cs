@@ -244,7 +244,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             if (docTypeSemImpostoRetido.Contains(documentoOuParcela.TipoDeDocumentoEnum)) return 0;
             // Spreads the document's withheld tax over installments by their percentage. For
             // example, 30.00 withheld with an InstPrcnt of 50 gives 15.0000.
-            var impostoRetidoParcela = (decimal) decimal.Round((documentoOuParcela.TotalImpostoRetidoNoPagamento *
+            var impostoRetidoParcela = decimal.Round((documentoOuParcela.TotalImpostoRetidoNoPagamento *
                                                              parcelaDoDocumentoDoSap.InstPrcnt) / 100, 4,
                 MidpointRounding.AwayFromZero);
             if (parcelaDoDocumentoDoSap.Paid > 0 && impostoRetidoParcela > 0)
@@ -255,7 +255,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 // a divide by zero.
                 var percentual = parcelaDoDocumentoDoSap.Paid / parcelaDoDocumentoDoSap.InsTotal * 100;
                 var impostoRetidoPago = impostoRetidoParcela * percentual / 100;
-                impostoRetidoParcela = (decimal) Math.Round(impostoRetidoParcela - impostoRetidoPago, 4,
+                impostoRetidoParcela = Math.Round(impostoRetidoParcela - impostoRetidoPago, 4,
                     MidpointRounding.AwayFromZero);
             }
 

@@ -367,7 +367,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
             if (contrato.NaoContabilizarRetorno)
                 return true;
 
-            return !(((decimal)contrato.Empresas.Count(x => x.ContaContabilParaBaixa == contrato.ContaContabil))
+            return !(contrato.Empresas.Count(x => x.ContaContabilParaBaixa == contrato.ContaContabil)
                      > decimal.Zero);
         }
 
@@ -508,7 +508,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         /// </summary>
         private static bool EValidoDiasParaDescontoAvancado(int diasParaVencimento)
         {
-            return ((decimal)diasParaVencimento) >= decimal.Zero;
+            return diasParaVencimento >= decimal.Zero;
         }
 
         /// <summary>
@@ -516,7 +516,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         /// </summary>
         private static bool TemLicencaDescontada(ContratoBancario contrato)
         {
-            return ((decimal)contrato.Licencas.Count(l => l.ModalidadeEnum == ModalidadeDeBoletoEnum.Desconto)) > decimal.Zero;
+            return contrato.Licencas.Count(l => l.ModalidadeEnum == ModalidadeDeBoletoEnum.Desconto) > decimal.Zero;
         }
 
         /// <summary>

@@ -519,7 +519,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques
                                                                                   13});
             foreach (var layout in layouts)
             {
-                numeroBancoLayout.AddRange(((ILayoutBancario)layout).CodigosDeBanco.GroupBy(numeroBanco => numeroBanco).Select(numeroBanco=>numeroBanco.Key));
+                numeroBancoLayout.AddRange(layout.CodigosDeBanco.GroupBy(numeroBanco => numeroBanco).Select(numeroBanco=>numeroBanco.Key));
             }
             
             var bancosLayoutCheque = _todosOsBancos.ObterPor(numeroBancoLayout).ToList();

@@ -412,7 +412,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao
                     boletoB1Bank.NossoNumero.Length < 18)
                 {
                     var baseNoseNumero = contaCorrente.Carteira.Codigo + boletoB1Bank.NossoNumero;
-                    var restoDaDivisao = (int)_moduloDeCalculo.ObterRestoDoCalculoModulo11(baseNoseNumero, 1);
+                    var restoDaDivisao = _moduloDeCalculo.ObterRestoDoCalculoModulo11(baseNoseNumero, 1);
 
                     // The check digit is 11 minus the remainder, and any result above 9 becomes 0.
                     // For example, remainder 5 gives 6, while remainder 0 or 1 gives 11 or 10,

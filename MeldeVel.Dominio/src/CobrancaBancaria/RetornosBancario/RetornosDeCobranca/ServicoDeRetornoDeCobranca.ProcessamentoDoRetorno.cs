@@ -112,7 +112,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 
         private List<StatusDeBoletoEnum> ObterTodosOsStatusDeBoletoDeCobranca()
         {
-            return _todosOsEnumeradores.ObterTodos<StatusDeBoletoEnum>().Select(x => (StatusDeBoletoEnum)x.ID).ToList();
+            return _todosOsEnumeradores.ObterTodos<StatusDeBoletoEnum>().Select(x => x.ID).ToList();
         }
 
 
