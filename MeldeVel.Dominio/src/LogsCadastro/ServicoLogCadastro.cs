@@ -25,7 +25,7 @@ namespace MeldeVel.Dominio.LogsCadastro
         {
             var log = _todosOsLogCadastro.ObterPor(ambiente, classe, objeto);
 
-            var logs = log.GroupBy(x => new {x.Versao, x.Usuario, x.DataHora})
+            return log.GroupBy(x => new {x.Versao, x.Usuario, x.DataHora})
                 .Select(x => new Infra.Tipos.LogsCadastro.LogCadastro()
                 {
                     Versao = x.Key.Versao,
@@ -34,8 +34,6 @@ namespace MeldeVel.Dominio.LogsCadastro
                     LogItems = x.ToList()
                 })
                 .OrderByDescending(x => x.Versao).ToList();
-
-            return logs;
         }
 
         public void Incluir(List<Infra.Tipos.LogsCadastro.LogCadastro> logsCadastro)

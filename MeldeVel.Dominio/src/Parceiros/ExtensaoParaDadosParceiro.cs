@@ -17,9 +17,7 @@ namespace MeldeVel.Dominio.Parceiros
                 return false;
 
             // The value is converted to int and then to bool, so any non-zero value means true.
-            var parceiroParaDadosCadastrais = Convert.ToBoolean((parceiro.CamposDeUsuario.FirstOrDefault(x=>x.Key == CampoUsuarioParaDadosCadastraisEnviados).Value ?? 0).To<int>());
-
-            return parceiroParaDadosCadastrais;
+            return Convert.ToBoolean((parceiro.CamposDeUsuario.FirstOrDefault(x=>x.Key == CampoUsuarioParaDadosCadastraisEnviados).Value ?? 0).To<int>());
         }
     }
 }

@@ -151,12 +151,11 @@ namespace MeldeVel.Dominio.Parceiros
 
             // Municipality, postcode, district, street and state must all hold non-blank text; any
             // missing one makes the address invalid.
-            var valido = !string.IsNullOrWhiteSpace(endereco.CodigoDoMunicipio) &&
+            return !string.IsNullOrWhiteSpace(endereco.CodigoDoMunicipio) &&
                          !string.IsNullOrWhiteSpace(endereco.Cep) &&
                          !string.IsNullOrWhiteSpace(endereco.Bairro) &&
                          !string.IsNullOrWhiteSpace(endereco.Logradouro) &&
                          !string.IsNullOrWhiteSpace(endereco.Estado);
-            return valido;
         }
 
         public bool ValidaCnpjParaPagamentoEletronico(Parceiro parceiro)
@@ -283,14 +282,12 @@ namespace MeldeVel.Dominio.Parceiros
         public List<Parceiro> ObterPor(FiltroParceiro filtro)
         {
             var filtros = ObterFiltros(filtro);
-            var listaDeParceiros = _todosOsParceiros.ObterPor(filtros.ToArray());
-            return listaDeParceiros;
+            return _todosOsParceiros.ObterPor(filtros.ToArray());
         }
 
         public List<Parceiro> ObterPorCodigos(List<string> codigos)
         {
-            var listaDeParceiros = _todosOsParceiros.ObterTodosPor(codigos);
-            return listaDeParceiros;
+            return _todosOsParceiros.ObterTodosPor(codigos);
         }
 
         /// <summary>
@@ -368,8 +365,7 @@ namespace MeldeVel.Dominio.Parceiros
         public List<ParceiroContato> ObterContatosPor(FIltroParceiroContato filtro)
         {
             var filtros = ObterFiltros(filtro);
-            var listaDeParceiroContato = _todosOsParceiroContato.ObterPor(filtros.ToArray());
-            return listaDeParceiroContato;
+            return _todosOsParceiroContato.ObterPor(filtros.ToArray());
         }
 
         public ParceiroContato ObterContatoPor(int contatoId)

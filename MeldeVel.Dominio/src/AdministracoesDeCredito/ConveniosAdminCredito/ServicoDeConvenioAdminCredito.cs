@@ -243,13 +243,11 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito
         /// </summary>
         public ConvenioAdminCredito NovoConvenio()
         {
-            var convenio = new ConvenioAdminCredito()
+            return new ConvenioAdminCredito()
             {
                 DataConvenio = DateTime.Today,
                 EntidadeEnum = EntidadeAdminEnum.NaoInformado
             };
-
-            return convenio;
         }
         /// <summary>
         /// Appends every branch not yet linked to the agreement. The agreement's own list is

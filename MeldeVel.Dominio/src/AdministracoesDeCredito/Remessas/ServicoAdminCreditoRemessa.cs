@@ -327,7 +327,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
 
         private AdminCreditoRemessa ObterNovaRemessaAdministracaoCredito(ConvenioAdminCredito convenio, string layoutRemessa, int tipoMovimento)
         {
-            var customRemessa = new AdminCreditoRemessa
+            return new AdminCreditoRemessa
             {
                 DataRemessa = DateTime.Now,
                 StatusEnum = RemessaCobrancaStatusEnum.EmAberto,
@@ -336,8 +336,6 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
                 TipoMovimentoId = tipoMovimento,
                 Usuario = _usuarioConectado.UserName
             };
-
-            return customRemessa;
         }
 
         /// <summary>
@@ -833,8 +831,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
         private List<AdminCreditoRemessaLinha> ObterRemessaReciprocidade(FiltroAdminCreditoRemessaLinha filtro, List<AdminCreditoRemessaLinha> listaRemessa)
         {
             var lstFiltroBoleto = ObterNovaListaDeFiltros(filtro, listaRemessa);
-            var remessaLinhaNova = _todasAsAdminCreditoRemessaLinha.ObterPor(lstFiltroBoleto.ToArray());
-            return remessaLinhaNova;
+            return _todasAsAdminCreditoRemessaLinha.ObterPor(lstFiltroBoleto.ToArray());
         }
 
         /// <summary>
@@ -848,8 +845,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
             filtro.PagamentoFinal = filtro.EmissaoFinal;
             filtro.EmissaoInicio = null;
             filtro.EmissaoFinal = null;
-            var lstFiltroBoleto = ObterListaDeFiltros(filtro);
-            return lstFiltroBoleto;
+            return ObterListaDeFiltros(filtro);
         }
         
         /// <summary>

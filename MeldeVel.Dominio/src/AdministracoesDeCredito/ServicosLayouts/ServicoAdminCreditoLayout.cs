@@ -121,8 +121,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ServicosLayouts
         public IIntegracaoAdminCreditoOnlineApi ObterApiPor(EntidadeAdminEnum entidade, string codigoApi)
         {
             // Returns null when the bureau has no API with that code.
-            var api = ObterApisPor(entidade).FirstOrDefault(x => x.CodigoApi == codigoApi);
-            return api;
+            return ObterApisPor(entidade).FirstOrDefault(x => x.CodigoApi == codigoApi);
         }
     }
 }

@@ -885,9 +885,7 @@ namespace MeldeVel.Dominio.AnalisesFinanceiras.AnalisesDeFluxo
                 ? dataCalculo.AddDays(-(periodResto - 1))
                 : dataCalculo.AddDays(-(diasIntervalo - 1));
 
-            var retorno = $"{period:00} -> {dataFinalPeriodo:dd.MM.yyyy}";
-
-            return retorno;
+            return $"{period:00} -> {dataFinalPeriodo:dd.MM.yyyy}";
         }
 
         /// <summary>

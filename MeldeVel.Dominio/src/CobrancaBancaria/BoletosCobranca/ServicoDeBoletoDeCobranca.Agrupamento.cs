@@ -34,8 +34,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 			// Partner codes are deduplicated so each partner is fetched once from the company's
 			// database.
 			var codigosDosParceiros = documentos.GroupBy(x => x.ParceiroCodigo).Select(p => p.Key).ToList();
-			var parceiros = _todosOsParceiros.ObterTodosPor(codigosDosParceiros, empresaLocal.BancoDeDados);
-			return parceiros;
+			return _todosOsParceiros.ObterTodosPor(codigosDosParceiros, empresaLocal.BancoDeDados);
 		}
 
 		private List<EmpresaLocal> ObterEmpresasDosDocumentos(List<DocumentoOuParcela> documentos, EmpresaLocal empresaLocal)
@@ -47,8 +46,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 				.ToList();
 
 			var filtroEmpresaLocal = new FiltroEmpresaLocal { CodigosDeFilial = codigosDasEmpresas, BancoDeDados = empresaLocal.BancoDeDados };
-			var empresasLocais = _servicoDeEmpresaLocal.ObterPor(filtroEmpresaLocal);
-			return empresasLocais;
+			return _servicoDeEmpresaLocal.ObterPor(filtroEmpresaLocal);
 		}
 
 

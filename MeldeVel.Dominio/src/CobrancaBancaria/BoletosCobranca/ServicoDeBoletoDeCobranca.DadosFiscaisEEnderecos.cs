@@ -258,8 +258,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
         private List<EnderecoDoParceiro> ObterEnderecosDosParceiros(List<string> parceirosCodigos, EmpresaLocal empresaLocal)
         {
-            var enderecosDosParceiros = _todosOsEnderecosDoParceiro.ObterTodosPor(parceirosCodigos, TiposDeEndereco.TipoDeEnderecoEnum.Pagamento, empresaLocal.BancoDeDados);
-            return enderecosDosParceiros;
+            return _todosOsEnderecosDoParceiro.ObterTodosPor(parceirosCodigos, TiposDeEndereco.TipoDeEnderecoEnum.Pagamento, empresaLocal.BancoDeDados);
         }
 
         private List<DadosFiscaisDoParceiro> ObterDadosFiscaisDoParceiros(List<string> parceirosCodigos, EmpresaLocal empresaLocal)

@@ -458,11 +458,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             // installment is appended only when positive, e.g. "1234 2".
             if (contrato.OrigemNrDocumentoEnum == OrigemNrDocumentoEnum.UsarNumeroNfse && !string.IsNullOrEmpty(boletoDeCobranca.NumeroNfse))
             {
-                var numeroNfse = boletoDeCobranca.ParcelaId > 0
+                return boletoDeCobranca.ParcelaId > 0
                     ? $"{boletoDeCobranca.NumeroNfse} {boletoDeCobranca.ParcelaId}"
                     : boletoDeCobranca.NumeroNfse;
-
-                return numeroNfse;
             }
 
             if (boletoDeCobranca.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.AdiantamentoDeCliente && !usarProcessoCustomizado)

@@ -144,8 +144,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                                                 && empresaLocal.NaoImprimirBoletosRenegociacao,
                 EmissaoInicio = Math.Abs(empresaLocal.DiaBuscaDocumento) > 0M ? DateTime.Today.AddDays(-empresaLocal.DiaBuscaDocumento) : DateTime.Today
             };
-            var boletosDeCobranca = ObterPor(filtroGeral);
-            return boletosDeCobranca;
+            return ObterPor(filtroGeral);
         }
 
         public void CancelarBoletos(List<BoletoDeCobranca> boletosDeCobranca, string motivoCancelamento)

@@ -157,8 +157,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 .Select(x => new IdDoDocumento { DocumentoId = x.DocumentoId, TipoDoDocumento = (int)x.TipoDeDocumentoEnum })
                 .ToList();
 
-            var parcelasDoDocumentoDoSap = ObterParcelasDoDocumento(empresaLocal, null, idsDosDocumentos);
-            return parcelasDoDocumentoDoSap;
+            return ObterParcelasDoDocumento(empresaLocal, null, idsDosDocumentos);
         }
 
 

@@ -425,8 +425,6 @@ public partial class ServicoDeBoletoDeCobranca : IServicoDeBoletoDeCobranca
         if (!idsDocumentos.Any() && documentoOuParcela == null)
             return new List<ParcelaDoDocumentoDoSap>();
 
-        var parcelasDosDocumentos = _todasAsParcelasDosDocumentosDoSap.ObterTodasPor(empresaDoDocumento, idsDocumentos.ToArray());
-
-        return parcelasDosDocumentos;
+        return _todasAsParcelasDosDocumentosDoSap.ObterTodasPor(empresaDoDocumento, idsDocumentos.ToArray());
     }
 }

@@ -58,7 +58,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         /// </summary>
         private static DocumentoExcessao ObterDocumentoExcessao(DocumentoOuParcela documento, System.Exception ex)
         {
-            var documentoExcessao = new DocumentoExcessao()
+            return new DocumentoExcessao()
                                         {
                                             DocumentoId = documento.DocumentoId,
                                             DocumentoTipo = documento.TipoDeDocumentoEnum.To<int>(),
@@ -71,7 +71,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                                             MensagemErro = ex.Message,
                                             StackDoErro = ex.StackTrace,
                                         };
-            return documentoExcessao;
         }
 
         private IEnumerable<BoletoDeCobranca> GerarPeloDocumento(List<EmpresaLocal> empresasDoDocumento, DocumentoOuParcela documentoOuParcela, List<ParametroCobranca> parametrosCobranca, List<ContratoBancario> contratos, List<ParcelaDoDocumentoDoSap> listaParcelasDoDocumento, Parceiro parceiro, decimal descontoDoBoleto = 0, decimal multaDoBoleto = 0, decimal jurosDoBoleto = 0, DateTime dataDeVencimento = default(DateTime), ContratoBancario contrato = null)
@@ -327,12 +326,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             // the company.
             if (string.IsNullOrEmpty(formaDePagamento)) return contrato;
 
-            var contratoDaParcela = contratoBancarios
+            return contratoBancarios
                 .FirstOrDefault(x => x.FormaDePagamento == parcela.FormaDePagamento &&
                 ((x.EmpresaId == empresaLocal.Codigo) ||
                  x.Empresas.Any(e => e.EmpresaCodigo == empresaLocal.Codigo)));
-
-            return contratoDaParcela;
         }
 
         /// <summary>

@@ -332,15 +332,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
     {
       var parceiroConsulta = _todosOsParceiros.ObterPor(parceiroCodigo, empresaLocal.BancoDeDados);
       var imprimir = parceiroConsulta.ImprimirBoleto?.Trim();
-      var bIImprimirBolo = string.IsNullOrEmpty(imprimir) || imprimir == "1";
-      return bIImprimirBolo;
+      return string.IsNullOrEmpty(imprimir) || imprimir == "1";
     }
 
     private bool ObterParceiroImprimirBoleto(Parceiro parceiro)
     {
       var imprimir = parceiro.ImprimirBoleto?.Trim();
-      var bIImprimirBolo = string.IsNullOrEmpty(imprimir) || imprimir == "1";
-      return bIImprimirBolo;
+      return string.IsNullOrEmpty(imprimir) || imprimir == "1";
     }
   }
 }

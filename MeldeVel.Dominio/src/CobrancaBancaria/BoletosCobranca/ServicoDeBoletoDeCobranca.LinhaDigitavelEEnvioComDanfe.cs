@@ -165,14 +165,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             var parcelaIds = boletosDeCobranca.Where(b => b.ParcelasAgrupadas).SelectMany(b => b.Parcelas).SelectMany(p => new List<IdDoDocumento>() { new IdDoDocumento() { DocumentoId = p.DocumentoId, TipoDoDocumento = p.TipoDocumento } }).ToList();
             documentosIds.AddRange(parcelaIds);
 
-            var documentosOuParcelasSemBoleto = documentoOuParcelas
+            return documentoOuParcelas
                                                 .Where(n => 
                                                         !documentosIds.Any(d => d.DocumentoId == n.DocumentoId && d.TipoDoDocumento == (int)n.TipoDeDocumentoEnum) && 
                                                         n.TipoDeDocumentoEnum != TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual &&
                                                         modelosPermitidos.Contains(n.ModeloDaNota?.ToUpper())
                                                         )
                                                 .ToList();
-            return documentosOuParcelasSemBoleto;
         }
 
         /// <summary>

@@ -86,8 +86,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         {
             // Positive when the chosen due date is after the installment due date. The time on
             // DueDate is not removed, so a time part can shift the count by one day.
-            var numeroDeDiasFixo = dataDeVencimento.Date.Subtract(parcela.DueDate).Days;
-            return numeroDeDiasFixo;
+            return dataDeVencimento.Date.Subtract(parcela.DueDate).Days;
         }
 
         private DateTime ObterNovaDataDeVencimento(EmpresaLocal empresaLocal, ContratoBancario contrato,
@@ -312,8 +311,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
         private bool ExisteBoletoNaoCancelado(EmpresaLocal empresaLocal, int documentoId, int parcelaId, int documentoTipo)
         {
             var idDoDocumento = new IdDoDocumento { DocumentoId = documentoId, TipoDoDocumento = documentoTipo };
-            var existeBoleto = _todosOsBoletosDeCobranca.ExisteBoletoNaoCanceladoParaNota(empresaLocal, idDoDocumento, parcelaId);
-            return existeBoleto;
+            return _todosOsBoletosDeCobranca.ExisteBoletoNaoCanceladoParaNota(empresaLocal, idDoDocumento, parcelaId);
         }
 
         private List<StatusDeBoletoEnum> ObterTodosOsStatusDeBoletoDeCobranca()

@@ -227,10 +227,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             throw new Exception($"Cobranças com status [{statusDeCobrancas}] não permitidas para alteração de vencimento");
          }
 
-         var boletosDeCobrancasPermitidas = boletosDeCobrancas.Where(c => boletosDeCobrancaDoBanco.Exists(b => b.Codigo == c.Codigo && c.DataVencimento != b.DataVencimento)
+         return boletosDeCobrancas.Where(c => boletosDeCobrancaDoBanco.Exists(b => b.Codigo == c.Codigo && c.DataVencimento != b.DataVencimento)
                                                                           && !statusNaoPermitidosAlteracaoVencimento.Contains(c.StatusEnum))
                                                               .ToList();
-         return boletosDeCobrancasPermitidas;
       }
 
       public bool AtualizarVencimentoBoletoPelaApi(int boletoId, DateTime dataVencimento, ref string mensagem)

@@ -540,8 +540,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
                 var empresasId = empresasLocais.Select(x=>x.Codigo).ToList();
                 filtro.EmpresasIds = empresasId;
             }
-            var contratos = ObterPor(filtro);
-            return contratos;
+            return ObterPor(filtro);
         }
 
         public List<ContratoBancario> ObterTodos(bool preencherCombo = false)
@@ -1304,8 +1303,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
 
         private Banco ObterBancoDoSap(ContratoBancario contratoBancario, IEmpresaLocal empresaLocal)
         {
-            var banco = _todosOsBancos.ObterPor(contratoBancario.BancoId, empresaLocal?.BancoDeDados);
-            return banco;
+            return _todosOsBancos.ObterPor(contratoBancario.BancoId, empresaLocal?.BancoDeDados);
         }
 
         public bool EhBancoItau(string numeroDoBanco)
@@ -1636,7 +1634,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
 
         public ContratoBancario NovoContrato()
         {
-            var contratoBancario = new ContratoBancario
+            return new ContratoBancario
             {
                 Data = DateTime.Today,
                 MultaEmPercentual = true,
@@ -1653,7 +1651,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
                     }
                 }
             };
-            return contratoBancario;
         }
 
         public void ValidaEmpresasDoContrato(ContratoBancario contratoBancario, List<ContratoBancarioEmpresa> empresasDoContrato)

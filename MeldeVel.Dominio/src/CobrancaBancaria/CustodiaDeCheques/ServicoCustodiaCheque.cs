@@ -183,17 +183,14 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques
 
         public List<CustodiaDeChequeOcorrencia> ObterOcorrenciaPor(int custodiaDeChequeId)
         {
-            var custodiaDeChequeOcorrencia = _todasAsCustodiaDeChequeOcorrencia.ObterPor(custodiaDeChequeId);
-            return custodiaDeChequeOcorrencia;
+            return _todasAsCustodiaDeChequeOcorrencia.ObterPor(custodiaDeChequeId);
         }
 
         public List<CustodiaDeCheque> ObterPor(FiltroCustodiaDeCheque filtroCustodiaDeCheque)
         {
             var filtro = ObterFiltros(filtroCustodiaDeCheque);
 
-            var custodiaDeCheque = _todosAsCustodiaDeCheque.ObterPor(filtro.ToArray());
-
-            return custodiaDeCheque;
+            return _todosAsCustodiaDeCheque.ObterPor(filtro.ToArray());
         }
 
         /// <summary>
@@ -337,16 +334,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques
 
         public List<CustodiaDeCheque> ObterPor(List<int> codigos)
         {
-            var custodiaDeCheque = _todosAsCustodiaDeCheque.ObterPor(codigos);
-
-            return custodiaDeCheque;
+            return _todosAsCustodiaDeCheque.ObterPor(codigos);
         }
 
         public List<CustodiaDeCheque> ObterPor(int remessaId, CustodiaDeChequeStatusEnum statusEnum)
         {
-            var custodiaDeCheque = _todosAsCustodiaDeCheque.ObterTodosPor(remessaId, statusEnum);
-
-            return custodiaDeCheque;
+            return _todosAsCustodiaDeCheque.ObterTodosPor(remessaId, statusEnum);
         }
 
         /// <summary>
@@ -484,8 +477,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques
         {
             // Addresses are loaded with the Entrega address type. The payer address then comes
             // from the partner's EnderecoPadraoPagamento.
-            var parceiros = _servicoDeParceiro.ObterParceirosComEnderecoEDadosFiscais(TipoDeEnderecoEnum.Entrega, parceirosCodigos);
-            return parceiros;
+            return _servicoDeParceiro.ObterParceirosComEnderecoEDadosFiscais(TipoDeEnderecoEnum.Entrega, parceirosCodigos);
         }
 
         /// <summary>
@@ -522,14 +514,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques
                 numeroBancoLayout.AddRange(layout.CodigosDeBanco.GroupBy(numeroBanco => numeroBanco).Select(numeroBanco=>numeroBanco.Key));
             }
             
-            var bancosLayoutCheque = _todosOsBancos.ObterPor(numeroBancoLayout).ToList();
-            return bancosLayoutCheque;
+            return _todosOsBancos.ObterPor(numeroBancoLayout).ToList();
         }
 
         public CustodiaDeCheque ObterPor(int codigo)
         {
-            var custodiaDeCheques = _todosAsCustodiaDeCheque.ObterPor(codigo);
-            return custodiaDeCheques;
+            return _todosAsCustodiaDeCheque.ObterPor(codigo);
         }
 
         public void AtualizarCamposRetornoCustodiaCheque(CustodiaDeCheque custodiaDeCheques)

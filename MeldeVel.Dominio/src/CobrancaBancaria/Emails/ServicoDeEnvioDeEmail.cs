@@ -180,10 +180,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Emails
 
             // Collapses duplicates by code and name. A partner can be added more than once when it
             // appears under several slips or documents.
-            var retorno = boletosInvalidos.GroupBy(x => new {x.ParceiroCodigo, x.ParceiroNome}).Select(x => new ParceiroEmail
+            return boletosInvalidos.GroupBy(x => new {x.ParceiroCodigo, x.ParceiroNome}).Select(x => new ParceiroEmail
                 {ParceiroCodigo = x.Key.ParceiroCodigo, ParceiroNome = x.Key.ParceiroNome}).ToList<IParceiroEmail>();
-
-            return retorno;
 
         }
 
@@ -356,14 +354,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Emails
 
         public string ObterAssunto(EmpresaLocal empresaLocal, BoletoDeCobranca boletoTeste, bool ehTeste)
         {
-            var assunto = ObterAssunto(empresaLocal, boletoTeste);
-            return assunto;
+            return ObterAssunto(empresaLocal, boletoTeste);
         }
 
         public string ObterAssunto(EmpresaLocal empresaLocal, DocumentoOuParcela documentoOuParcela, bool ehTeste)
         {
-            var assunto = ObterAssunto(empresaLocal, documentoOuParcela);
-            return assunto;
+            return ObterAssunto(empresaLocal, documentoOuParcela);
         }
 
         /// <summary>
@@ -1595,10 +1591,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Emails
             var mensagemCustomizada = relatorio.RenegociacaoParametro?.EmailMensagemCustomizada;
             // Unlike the slip templates, the renegotiation template is filled without converting
             // old field names first.
-            var template = string.IsNullOrEmpty(mensagemCustomizada) ?
+            return string.IsNullOrEmpty(mensagemCustomizada) ?
                             ObterHtmlMensagemPadraoRelatorioRenegociacao(relatorio, renegociacao, enderecoEmailsPara) :
                             _todasAsTemplateDeString.ObterTemplateDaString(campos, relatorio.RenegociacaoParametro?.EmailMensagemCustomizada);
-            return template;
         }
 
         private string ObterHtmlMensagemPadraoRelatorioRenegociacao(RenegociacaoRelatorio relatorio, Renegociacao renegociacao, List<EnderecoEmail> enderecoEmailsPara)
@@ -1635,11 +1630,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Emails
 
             // The default subject is used when the renegotiation parameters have no custom
             // subject.
-            var template = string.IsNullOrEmpty(relatorio.RenegociacaoParametro?.EmailAssuntoCustomizado) ?
+            return string.IsNullOrEmpty(relatorio.RenegociacaoParametro?.EmailAssuntoCustomizado) ?
                         $"Proposta de renegociação {relatorio.EmpresaLocal.NomeDaEmpresa}" :
                         _todasAsTemplateDeString.ObterTemplateDaString(campos, relatorio.RenegociacaoParametro?.EmailAssuntoCustomizado);
-
-            return template;
         }
 
     }

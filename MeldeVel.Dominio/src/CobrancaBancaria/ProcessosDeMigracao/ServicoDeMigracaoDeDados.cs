@@ -141,8 +141,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao
         public List<BoletoB1Bank> ObterBoletosReceberB1Bank(FiltroBoletoB1Bank filtro)
         {
             var filtros = ObterFiltroBoletoB1Bank(filtro);
-            var boletosReceber = _todosOsBoletoB1Bank.ObterPor(filtros.ToArray());
-            return boletosReceber;
+            return _todosOsBoletoB1Bank.ObterPor(filtros.ToArray());
         }
 
         public List<BoletoExcecao> ProcessarBoletoB1Bank(List<BoletoB1Bank> boletosB1Bank, ProcessoDeMigracao processoDeMigracao, Action<int, int, string> barraProgresso = null)
@@ -591,8 +590,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao
         {
             // For example, bank "341" with layout "400" gives "341_CNAB400". Callers compare this
             // key against layout codes converted to upper case.
-            var codigoDoLayout = carteira.CodigoBanco + "_CNAB" + layout ;
-            return codigoDoLayout;
+            return carteira.CodigoBanco + "_CNAB" + layout ;
         }
 
         /// <summary>
@@ -939,8 +937,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao
             else
             {
                 var boletoSap = boletosDoSap.FirstOrDefault();
-                var boletoDeCobranca = ObterBoletoDeCobranca(boletoSap, contratoBancario, empresaLocal.Codigo, trasacaoId, processoDeMigracao);
-                return boletoDeCobranca;
+                return ObterBoletoDeCobranca(boletoSap, contratoBancario, empresaLocal.Codigo, trasacaoId, processoDeMigracao);
             }
 
         }
@@ -1034,8 +1031,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ProcessosDeMigracao
             };
             lancamentoContabil.Linhas.Add(lancamentoContabilLinhaCredit);
 
-            var transacaoId = _todosOsLancamentoContabilDoSap.Incluir(lancamentoContabil, empresaLocal);
-            return transacaoId;
+            return _todosOsLancamentoContabilDoSap.Incluir(lancamentoContabil, empresaLocal);
 
         }
 

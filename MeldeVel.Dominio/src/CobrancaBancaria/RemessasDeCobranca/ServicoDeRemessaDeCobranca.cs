@@ -1178,8 +1178,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RemessasDeCobranca
                 return null;
             }
 
-            var novaRemessa = AdicionarRemessa(remessaBoletoDisponiveisParaRemessa, codigoAcaoDaRemessa, contratoBancario, DateTime.MinValue, 0);
-            return novaRemessa;
+            return AdicionarRemessa(remessaBoletoDisponiveisParaRemessa, codigoAcaoDaRemessa, contratoBancario, DateTime.MinValue, 0);
         }
 
         #region Campos

@@ -39,10 +39,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                 idsParaAprovacao.AddRange(ids.Where(renegociacaoId => !documentoAssinadoIds.Contains(renegociacaoId)));
             }
 
-            var renegociacaoIdComAprovacao = renegociacaoDentroValorLimite
+            return renegociacaoDentroValorLimite
                 .Where(c => idsParaAprovacao.Contains(c.Codigo.ToString()))
                 .ToList();
-            return renegociacaoIdComAprovacao;
         }
 
         public void CalcularValoresEncargos(Renegociacao renegociacao)

@@ -166,8 +166,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
         public string ObterAssunto(EmpresaLocal empresaLocal, Renegociacao renegociacao, string template, bool ehTeste = false)
         {
             var camposDaPropostaEValor = _todasAsRenegociacao.ObterCamposDaRenegociacaoEValor(renegociacao, empresaLocal, false);
-            var assuntoFinal = _todasAsTemplateDeString.ObterTemplateDaString(camposDaPropostaEValor, template);
-            return assuntoFinal;
+            return _todasAsTemplateDeString.ObterTemplateDaString(camposDaPropostaEValor, template);
         }
 
         public Dictionary<string, object> ObterCamposDaRenegociacaoEValor(Renegociacao renegociacao, EmpresaLocal empresaLocal, bool somenteRenegociacao = false)

@@ -236,7 +236,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
             var propostasReneciacao = _todasAsRenegociacaoProposta.ObterPor(codReneciacao);
             var parametroEmpresa = _servicoDeRenegociacaoParametro.ObterTodosPor(renegociacoes.GroupBy(c => c.EmpresaId).Select(c => c.Key).ToList(), true);
 
-            var relatorio = renegociacoes.Select(r => new RelatorioRenegociacao
+            return renegociacoes.Select(r => new RelatorioRenegociacao
             {
                 Codigo = r.Codigo,
                 CodigoParceiro = r.CodigoParceiro,
@@ -313,8 +313,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                 },
                 AjustarDpiNoPdf = _parametroGerais.AjustarDpiNoPdf
             }).ToList();
-
-            return relatorio;
         }
 
         public void VisualiarRelatorio(List<Renegociacao> renegociacoes, string diretorioOuNomeDoArquivo = null)

@@ -71,9 +71,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts
 		public ILayoutDeCobranca ObterPor(string codigo, string carteira)
 		{
 			var todosOsLayoutCDB = new LayoutsDeCobranca();
-            var layoutSelecionado = todosOsLayoutCDB.ObterTodosOsLayouts().
+            return todosOsLayoutCDB.ObterTodosOsLayouts().
 				FirstOrDefault(x => x.CodigoDoLayout == codigo && x.Paises.Contains(_detalheEmpresa.Pais) && x.Carteiras.Exists(c => c.Codigo == carteira));
-			return layoutSelecionado;
         }
 
 		/// <summary>
@@ -84,9 +83,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ServicoDeLayouts
 		{
 			var todosOsLayoutCDB = new LayoutsDeCobranca();
 			
-			var layouts = todosOsLayoutCDB.ObterTodosOsLayouts().
+			return todosOsLayoutCDB.ObterTodosOsLayouts().
 				Where(x => x.CodigosDeBanco.Contains(codigo) && x.Paises.Contains(_detalheEmpresa.Pais) && x.Carteiras.Exists(c => c.Codigo == carteira)).ToList();
-			return layouts;
 		}
 
         public List<ILayoutDeCobranca> ObterPor(List<int> tipoLayout, string banco)

@@ -412,8 +412,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.WhatsApps
             var campoQueryPrint = "U_TX_QueryPrint";
             var documento = _todosOsDocumentosDoSap.ObterComCampoDeUsuario(empresaLocal, idDoDocumento, new[] { campoQueryPrint });
             if (documento == null) return null;
-            var queryCodigo = documento.CamposDeUsuario?.FirstOrDefault(c => c.Key == campoQueryPrint).Value?.ToString();
-            return queryCodigo;
+            return documento.CamposDeUsuario?.FirstOrDefault(c => c.Key == campoQueryPrint).Value?.ToString();
         }
 
         public string ObterMensagem(EmpresaLocal empresaLocal, BoletoDeCobranca boletoTeste, bool ehTeste)

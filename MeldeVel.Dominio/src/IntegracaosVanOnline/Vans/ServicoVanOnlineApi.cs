@@ -238,8 +238,7 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline.Vans
             listaCodigoDeVanIntegradas.AddRange(configuracaoConciliacaoBancaria.Select(x => x.VanApiCodigo).ToList());
             // Adds 0 to the id list, so a record with id 0 is also returned when one exists.
             listaCodigoDeVanIntegradas.Add(0);
-            var list = ObterPor(listaCodigoDeVanIntegradas);
-            return list;
+            return ObterPor(listaCodigoDeVanIntegradas);
 
         }
     }

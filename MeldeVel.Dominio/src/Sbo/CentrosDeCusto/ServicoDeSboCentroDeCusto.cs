@@ -30,23 +30,17 @@ namespace MeldeVel.Dominio.Sbo.CentrosDeCusto
         /// </summary>
         public SboDimensao ObterDimensaoPor(int dimensaoId, IEmpresaLocal empresaLocal = null)
         {
-            var dimensao = _todasAsSboDimensao.ObterPor(dimensaoId, empresaLocal);
-
-            return dimensao;
+            return _todasAsSboDimensao.ObterPor(dimensaoId, empresaLocal);
         }
 
         public List<SboDimensao> ObterTodasDimensaoPor(IEmpresaLocal empresaLocal = null)
         {
-            var dimensao = _todasAsSboDimensao.ObterTodosPor(empresaLocal);
-
-            return dimensao;
+            return _todasAsSboDimensao.ObterTodosPor(empresaLocal);
         }
 
         public SboCentroDeCusto ObterCentroDeCustoPor(string codigo, IEmpresaLocal empresaLocal = null)
         {
-            var centroDeCusto = _todosOsSboCentroDeCusto.ObterPor(codigo, empresaLocal);
-
-            return centroDeCusto;
+            return _todosOsSboCentroDeCusto.ObterPor(codigo, empresaLocal);
         }
 
         /// <summary>

@@ -118,7 +118,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais
 
         AdminCreditoRemessaDadosParceiros ObterNovaRemessaDeDadosCadastrais(ConvenioAdminCredito convenio, string layoutRemessa, int tipoMovimento)
         {
-            var remessa = new AdminCreditoRemessaDadosParceiros
+            return new AdminCreditoRemessaDadosParceiros
             {
                 DataRemessa = DateTime.Now,
                 StatusEnum = RemessaCobrancaStatusEnum.EmAberto,
@@ -127,7 +127,6 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais
                 TipoMovimentoId = tipoMovimento,
                 Usuario = _usuarioConectado.UserName
             };
-            return remessa;
         }
 
         public bool Processar(AdminCreditoRemessaDadosParceiros remessaDadosParceiros, EmpresaLocal empresaLocal = null, List<RemessaDadosParceirosArquivo> remessaArquivos = null, Action<int, int, string> progressoArgs = null)
@@ -406,9 +405,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas.DadosCadastrais
                 DadosDoParceiro = ObterDadosParceiro(parametros, dadosEnderecosParceirro)
             };
 
-            var lista = new List<TransacaoAnaliseCredito>() { transacaoAnaliseCredito };
-
-            return lista;
+            return new List<TransacaoAnaliseCredito>() { transacaoAnaliseCredito };
         }
 
         /// <summary>

@@ -55,9 +55,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Scores.RelatoriosScore
             this.ConverterScoreEmRelatorio (score, 
                                             relatoriosScores);
 
-            var relatPdf = _todosOsRelatoriosScore.ObterRelatorioPdf(relatoriosScores);
-
-            return relatPdf;
+            return _todosOsRelatoriosScore.ObterRelatorioPdf(relatoriosScores);
         }
 
         /// <summary>
@@ -237,9 +235,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Scores.RelatoriosScore
             var filialId  = filialPadrao.FilialCodigo;
             var filial    = _servicoDeFilial.ObterPor(filialId);
             // An empty or null CNPJ falls back to the CPF, which may itself be null.
-            var cpfOuCnpj = string.IsNullOrEmpty(filial.Cnpj) ? filial.Cpf : filial.Cnpj;
-
-            return cpfOuCnpj;
+            return string.IsNullOrEmpty(filial.Cnpj) ? filial.Cpf : filial.Cnpj;
         }
     }
 }

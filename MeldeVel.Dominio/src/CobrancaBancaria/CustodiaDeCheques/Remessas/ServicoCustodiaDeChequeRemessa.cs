@@ -87,7 +87,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas
 
         private CustodiaDeChequeRemessa ObterNovaRemessa(ContratoBancario contratroBancario)
         {
-            var novaRemessa = new CustodiaDeChequeRemessa
+            return new CustodiaDeChequeRemessa
             {
                 Data = DateTime.Now,
                 StatusEnum = CustodiaDeChequeRemessaStatusEnum.EmAberto,
@@ -95,7 +95,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Remessas
                 Usuario = _usuarioConectado.UserName,
                 AgenciaEntrega = contratroBancario.ParametroCustodiaDeCheque?.AgenciaEntrega ?? string.Empty
             };
-            return novaRemessa;
         }
 
         /// <summary>

@@ -1014,10 +1014,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Retornos
         /// </summary>
         private DateTime ObterDataCreditoPreDatado(DateTime dataOcorrencia)
         {
-            var dataCredito = _servicoVencimentoDiaUtil.EhDiaUtil(dataOcorrencia)
+            return _servicoVencimentoDiaUtil.EhDiaUtil(dataOcorrencia)
                 ? _servicoVencimentoDiaUtil.ObterProximoVencimentoDiaUtil(dataOcorrencia.AddDays(1))
                 : _servicoVencimentoDiaUtil.ObterProximoVencimentoDiaUtil(dataOcorrencia).AddDays(1);
-            return dataCredito;
         }
 
         /// <summary>

@@ -557,8 +557,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                     break;
             }
 
-            var lcm = _todosOsLancamentoContabilDoSap.Incluir(lancamentoContabil, contratoBancario.EmpresaLocal);
-            return lcm;
+            return _todosOsLancamentoContabilDoSap.Incluir(lancamentoContabil, contratoBancario.EmpresaLocal);
         }
 
         /// <summary>

@@ -271,8 +271,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
             }
 
             var id = new IdDoDocumento { DocumentoId = documentoId, TipoDoDocumento = (int)tipoDeDocumento };
-            var fechada = _todasAsParcelasDosDocumentosDoSap.EhParcelaPagaOuFechada(empresaLocal, id, parcelaId);
-            return fechada;
+            return _todasAsParcelasDosDocumentosDoSap.EhParcelaPagaOuFechada(empresaLocal, id, parcelaId);
         }
 
         /// <summary>
@@ -296,8 +295,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
             }
 
             var id = new IdDoDocumento { DocumentoId = documentoId, TipoDoDocumento = (int)tipoDeDocumento };
-            var fechado = _todosOsDocumentosDoSap.EhDocumentoFechado(empresaLocal, id);
-            return fechado;
+            return _todosOsDocumentosDoSap.EhDocumentoFechado(empresaLocal, id);
         }
 
         private bool ValidaTipoDeDocumentoDoBoleto(TipoDeDocumentoDeBoletoEnum tipoDeDocumento)

@@ -235,7 +235,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
         /// </summary>
         public Dictionary<string, object> ObterCamposParaObservacaoNoDiario(DocumentoDoSap documentoSap, RetornoCobranca retornoCobranca, BoletoDeCobranca boletoDeCobranca)
         {
-            var listSapDiario = new Dictionary<string, object>
+            return new Dictionary<string, object>
                 {
                     { "ParceiroCodigo", documentoSap.ParceiroCodigo },
                     { "ParceiroNome", documentoSap.ParceiroNome },
@@ -244,7 +244,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                     { "Codigo", retornoCobranca.Codigo },
                     { "ParcelaId", boletoDeCobranca.ParcelaId }
                 };
-            return listSapDiario;
         }
 
         /// <summary>

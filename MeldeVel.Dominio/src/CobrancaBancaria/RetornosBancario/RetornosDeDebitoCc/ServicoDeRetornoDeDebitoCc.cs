@@ -201,7 +201,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeDebitoCc
         }
         private RetornoDeDebitoCc ObterNovoRetornoDeDebitoCc(string fileName, ContratoBancario contratoBancario)
         {
-            var retornoDeDebitoCc = new RetornoDeDebitoCc
+            return new RetornoDeDebitoCc
             {
                 ContratoId = contratoBancario.Codigo,
                 DataDoProcesso = _dataDoServidor.DataAgora(),
@@ -210,8 +210,6 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeDebitoCc
                 StatusEnum = RetornoBancarioStatusEnum.Aberto,
                 UsuarioProcesso = _usuarioConectado.UserName,
             };
-
-            return retornoDeDebitoCc;
         }
 
         private void ValidaSeExisteRetornoParaArquivo(string fileName, ContratoBancario contratoBancario)
