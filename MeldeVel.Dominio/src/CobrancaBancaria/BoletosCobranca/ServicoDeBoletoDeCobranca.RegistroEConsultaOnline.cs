@@ -62,7 +62,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
             List<int> statusIds = statusDeBoletoCobrancas.Where(x => x != StatusDeBoletoEnum.Inativo).Select(x => x.To<int>()).ToList();
             // A ParcelaId of -1 marks a whole document with no installment. GroupBy removes
             // duplicates, so ids 3, 3, 5 become 3, 5.
-            List<int> parcelaIds = documentoOuParcelas.Where(p => p.ParcelaId != -1).GroupBy(p => p.ParcelaId).Select(p => p.Key).ToList();
+            List<int> parcelaIds = documentoOuParcelas.Where(p => p.ParcelaId != NaoBuscarPorParcela).GroupBy(p => p.ParcelaId).Select(p => p.Key).ToList();
 
             // The installment filter is added only when some installment id exists. Otherwise the
             // search covers all slips of the documents.

@@ -335,7 +335,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     FormaDePagamento = x.FormaDePagamento,
                     SerialDaNota = x.SerialDaNota,
                     SerieStr = x.SerieStr,
-                    ParcelaId = x.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual ? x.ParcelaId : -1
+                    ParcelaId = x.TipoDeDocumentoEnum == TipoDeDocumentoDeBoletoEnum.LancamentoContabilManual ? x.ParcelaId : NaoBuscarPorParcela
                 };
 
                 listaDeDocumentos.Add(documentoOuParcela);

@@ -191,7 +191,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 
                 // For Itaú, an occurrence "6" settled with liquidation code "CC" counts as paid
                 // only when the contract is set to treat cheque settlements as paid.
-                if (dadoOcorrencia.Nome == "CÓD. DE LIQUIDAÇÃO" && dadoOcorrencia.ValorTexto == "CC" && novaOcorrencia.OcorrenciaCodigo == "6" && contratoBancario.ConsiderarComoPagoDocumentoBaixaPagoComCheque && _servicoDeContratoBancario.EhBancoItau(conta.BancoNumero))
+                if (dadoOcorrencia.Nome == "CÓD. DE LIQUIDAÇÃO" && dadoOcorrencia.ValorTexto == "CC" && novaOcorrencia.OcorrenciaCodigo == CodigoOcorrenciaBaixaItau && contratoBancario.ConsiderarComoPagoDocumentoBaixaPagoComCheque && _servicoDeContratoBancario.EhBancoItau(conta.BancoNumero))
                     novaOcorrencia.Pago = true;
 
 
