@@ -353,7 +353,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
             return possuiAcoesMarcadas.Any() == false;
         }
 
-        private bool EhFormaDePagamentoValido(ContratoBancario contratoBancario, string arg2)
+        private bool EhFormaDePagamentoValido(ContratoBancario contratoBancario, string formaDePagamento)
         {
             return !string.IsNullOrEmpty(contratoBancario.FormaDePagamento) || contratoBancario.ViaImportacao;
         }
@@ -563,7 +563,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         /// Applies only to a fixed percentage. The range is above 0 and up to 100, so 100 passes
         /// and 0 fails.
         /// </summary>
-        private static bool EValidoOPercentualDeDescontoDoBoleto(ContratoBancario contrato, decimal arg2)
+        private static bool EValidoOPercentualDeDescontoDoBoleto(ContratoBancario contrato, decimal descontoBoletoPercentual)
         {
             if(contrato.ModalidadeDeDescontoEnum != ModalidadeDeDescontoEnum.PercentualFixo)
                 return true;
@@ -571,7 +571,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
             return contrato.DescontoBoletoPercentual > decimal.Zero && contrato.DescontoBoletoPercentual <= 100;
         }
 
-        private bool EValidoOCentroDeCusto(ContratoBancario contrato, string arg2)
+        private bool EValidoOCentroDeCusto(ContratoBancario contrato, string centroDeLucro)
         {
             if (string.IsNullOrEmpty(contrato.CentroDeLucro) && string.IsNullOrEmpty(contrato.CentroDeLucro2) 
                                                              && string.IsNullOrEmpty(contrato.CentroDeLucro3) 
@@ -588,7 +588,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         /// Blank accounts are accepted only for imported contracts. When NaoContabilizarRetorno is
         /// set, the bank account and the settlement account may be the same.
         /// </summary>
-        private bool EValidaAContaContabilEContaContabilDaBaixa(ContratoBancario contrato, string arg2)
+        private bool EValidaAContaContabilEContaContabilDaBaixa(ContratoBancario contrato, string contaContabil)
         {
             if ((string.IsNullOrEmpty(contrato.ContaContabil)) && !contrato.ViaImportacao)
                 return false;
@@ -606,7 +606,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.ContratrosBancario
         /// When the due date comes from an installment user field, the interest field name must be
         /// filled in. Every other origin passes.
         /// </summary>
-        private static bool EValidoCampoDeUsuarioDaParcelaParaJurosDoBoleto(ContratoBancario contratoBancario, bool arg2)
+        private static bool EValidoCampoDeUsuarioDaParcelaParaJurosDoBoleto(ContratoBancario contratoBancario, bool jurosBoletoAtivado)
         {
             if(contratoBancario.ModoOrigemVencimentoEnum != OrigemDeVencimentoDoBoletoEnum.CampoDeUsuarioDaParcela)
                 return true;

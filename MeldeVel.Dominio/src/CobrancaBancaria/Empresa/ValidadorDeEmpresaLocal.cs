@@ -262,9 +262,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Empresa
 		/// Ignores the validated property value: passes when any one of the four recipient sources
 		/// is selected. Both rules that call it therefore pass or fail together.
 		/// </summary>
-		private static bool ETipoDeContatoValido(EmpresaLocal arg1, bool arg2)
+		private static bool ETipoDeContatoValido(EmpresaLocal empresaLocal, bool enviarEmail)
 		{
-			return arg1.EnviarEmailContato || arg1.EnviarEmailParceiro || arg1.EnviarEmailProjeto || arg1.EmailCustomizarQuery;
+			return empresaLocal.EnviarEmailContato || empresaLocal.EnviarEmailParceiro || empresaLocal.EnviarEmailProjeto || empresaLocal.EmailCustomizarQuery;
 		}
 	}
 }

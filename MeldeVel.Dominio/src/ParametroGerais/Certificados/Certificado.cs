@@ -311,7 +311,7 @@ namespace MeldeVel.Dominio.ParametroGerais.Certificados
             return cert?.HasPrivateKey ?? true;
         }
 
-        private bool AsSenhasSaoIguais(Certificado certificado, string arg2)
+        private bool AsSenhasSaoIguais(Certificado certificado, string senhaCertificado)
         {
             return certificado.SenhaConfirmada();
         }
