@@ -580,9 +580,9 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline
             // nothing to process.
             if (!origensIntegracaoVan.Any())
             {
-                var msg1 = "Nenhum processo configurado para intregração com VAN via API";
-                LogErroServico?.Invoke(msg1, null);
-                if (!this.ChamadoPeloServico) throw new Exception(msg1);
+                var mensagemSemProcesso = "Nenhum processo configurado para intregração com VAN via API";
+                LogErroServico?.Invoke(mensagemSemProcesso, null);
+                if (!this.ChamadoPeloServico) throw new Exception(mensagemSemProcesso);
             }
             #region Processo de Cobranca - Vans online      
 
@@ -955,9 +955,9 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline
         {
             if (!origensIntegracaoVan.Any())
             {
-                var msg1 = "Nenhum processo configurado para intregração com VAN via API";
-                LogErroServico?.Invoke(msg1, null);
-                if (!this.ChamadoPeloServico) throw new Exception(msg1);
+                var mensagemSemProcesso = "Nenhum processo configurado para intregração com VAN via API";
+                LogErroServico?.Invoke(mensagemSemProcesso, null);
+                if (!this.ChamadoPeloServico) throw new Exception(mensagemSemProcesso);
             }
 
             #region Processo de Cobranca - Vans online      

@@ -362,7 +362,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
             remessa.DataRemessa = DateTime.Now;
             remessa.StatusEnum = RemessaCobrancaStatusEnum.Processada;
 
-            var remessaArquivos1 = new List<AdminCreditoRemessaArquivo>();
+            var novosArquivosDaRemessa = new List<AdminCreditoRemessaArquivo>();
             // The count of batches already processed for the agreement on this date, plus one, is
             // the upper bound of the in-day file sequence tried below. Example: 2 processed
             // earlier gives tries 1 to 3.
@@ -408,7 +408,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
             contaCorrente.GeraArquivoDeRemessa(arquivoParaRemessa);
 
             var arquivo = ObterRemessaArquivo(remessa, arquivoParaRemessa);
-            remessaArquivos1.Add(arquivo);
+            novosArquivosDaRemessa.Add(arquivo);
 
             if (progressoArgs == null)
             {
@@ -416,7 +416,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
 
             using (var transicao = _controleDeTransacao.Crie())
             {
-                IncluirRemessaArquivo(remessaArquivos1);
+                IncluirRemessaArquivo(novosArquivosDaRemessa);
 
                 _todasAsAdminCreditoRemessa.Atualizar(remessa);
                 _todosOsAdminCreditoLayout.Atualizar(layoutSelecionado);
@@ -439,7 +439,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
             if (remessaArquivos != null)
             {
                 remessaArquivos.Clear();
-                remessaArquivos1.ForEach(remessaArquivos.Add);
+                novosArquivosDaRemessa.ForEach(remessaArquivos.Add);
             }
             
             return true;
@@ -637,10 +637,10 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.Remessas
                 documentoIdsRemessaAberta = _todasAsAdminCreditoRemessaLinha.ObterPor(documentoIds, tipoMovimento);
             }
 
-            var documentoIdsRemessaAberta1 =
+            var idsDosDocumentosEmRemessaAberta =
                 documentoIdsRemessaAberta.Select(b => b.DocumentoId).ToList();
 
-            return boletosDisponiveis.Where(b => !documentoIdsRemessaAberta1.Contains(b.DocumentoId)).ToList();
+            return boletosDisponiveis.Where(b => !idsDosDocumentosEmRemessaAberta.Contains(b.DocumentoId)).ToList();
         }
 
         private List<AdminCreditoRemessaLinha> ObterBoletosPefin(FiltroAdminCreditoRemessaLinha filtroRemessa)

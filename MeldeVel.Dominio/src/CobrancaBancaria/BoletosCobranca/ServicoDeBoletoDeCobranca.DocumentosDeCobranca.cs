@@ -142,10 +142,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
                         if (boletosQueBuscarAsParcelas.Any())
                         {
-                            var documentoDoSaps2 =
+                            var documentoDoSapsDasParcelas =
                                 _todosOsDocumentosDoSap.ObterComCampoDeUsuario(empresa, boletosQueBuscarAsParcelas, campoUsuarioJurosEMulta.ToArray());
 
-                            documentoDoSaps.AddRange(documentoDoSaps2);
+                            documentoDoSaps.AddRange(documentoDoSapsDasParcelas);
                         }
 
                         var boletosQueBuscarLancamentoContabil = grupoBoleto

@@ -120,10 +120,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     if (key == null) continue;
                     // Document type enums are passed as their integer value so the query receives
                     // a number.
-                    var valor1 = key.GetType() == typeof(TipoDeDocumentoDeBoletoEnum)
+                    var valorDoParametro = key.GetType() == typeof(TipoDeDocumentoDeBoletoEnum)
                         ? ((TipoDeDocumentoDeBoletoEnum)key).To<int>()
                         : key;
-                    parametrosString.Add(hash.ToString(), valor1);
+                    parametrosString.Add(hash.ToString(), valorDoParametro);
                 }
             }
 

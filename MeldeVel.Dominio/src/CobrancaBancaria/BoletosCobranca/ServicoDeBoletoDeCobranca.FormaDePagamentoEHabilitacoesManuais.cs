@@ -260,8 +260,8 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     {
                         var contaCorrente = ObterContaCorrente(contrato, boletosDaModalidade.Key,false,null,false);
                         contaCorrente.EhImpressaoCarne = ehCarne;
-                        var boletos2 = boletosDaModalidade.ToList();
-                        var documentosDeCobranca = ObterDocumentosDeCobranca(contrato, contaCorrente, boletos2, empresa, false, true, ehTeste,false,false);
+                        var listaDeBoletosDaModalidade = boletosDaModalidade.ToList();
+                        var documentosDeCobranca = ObterDocumentosDeCobranca(contrato, contaCorrente, listaDeBoletosDaModalidade, empresa, false, true, ehTeste,false,false);
                         // Sorting by control number keeps each modality's output in a fixed order.
                         documentosDeCobranca = documentosDeCobranca.OrderBy(x => x.NumeroControle).ToList();
                         Dictionary<DocumentoCobranca, MemoryStream> entradaBoleto = contaCorrente.ObterBoletoParaImpressao(documentosDeCobranca);
@@ -269,7 +269,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                         {
                             // Streams are matched back to slips by control number; a stream with
                             // no matching slip is dropped.
-                            var boleto = boletos2.FirstOrDefault(b => b.NumeroDeControle == documentoEStream.Key.NumeroControle);
+                            var boleto = listaDeBoletosDaModalidade.FirstOrDefault(b => b.NumeroDeControle == documentoEStream.Key.NumeroControle);
                             if (boleto == null) continue;
                             // A slip already in the result is not added twice, and no second
                             // invoice report is attached for it.

@@ -115,9 +115,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     // recorded as an exception instead. Any other status goes on to settlement.
                     if (statuSAceitaLiquidacao.Contains(boleto.StatusEnum))
                     {
-                        var erroBaixa2 = $"Erro: [{boletoOuPix} com status {boleto.StatusEnum.GetDescription()} não pode ser Liquidado] pela {processoRetorno} online do {boletoOuPix}".MaxLength(400);
-                        boletosComExcessao.AddRange(ObterBoletosExcecao(new List<BoletoDeCobranca> { boleto }, null, erroBaixa2));
-                        GerarHistoricoBoleto(new List<BoletoDeCobranca> { boleto }, false, erroBaixa2);
+                        var erroLiquidacao = $"Erro: [{boletoOuPix} com status {boleto.StatusEnum.GetDescription()} não pode ser Liquidado] pela {processoRetorno} online do {boletoOuPix}".MaxLength(400);
+                        boletosComExcessao.AddRange(ObterBoletosExcecao(new List<BoletoDeCobranca> { boleto }, null, erroLiquidacao));
+                        GerarHistoricoBoleto(new List<BoletoDeCobranca> { boleto }, false, erroLiquidacao);
                     }
                     else
                     {

@@ -382,9 +382,9 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                             }
 
                             case StatusDeBoletoEnum.DescontoDeDuplicata:
-                                var boleto001 = boletoDeCobranca.Copy2<BoletoDeCobranca>();
+                                var boletoDescontado = boletoDeCobranca.Copy2<BoletoDeCobranca>();
 
-                                var ocoDebaixa001 = ocorrencia.Copy2<RetornoCobrancaOcorrencia>();
+                                var ocoDebaixaDescontada = ocorrencia.Copy2<RetornoCobrancaOcorrencia>();
                                 // The discount account comes from the contract when the slip
                                 // belongs to the contract's own company, otherwise from that
                                 // company's entry in the contract; it is null when no entry
@@ -406,27 +406,27 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
 
                                 if (contratoBancario.NaoConsiderarConfiguracaoMoedas)
                                 {
-                                    boleto001.DescontoFinanceiro = 0;
-                                    boleto001.ValorDeAbatimento = 0;
+                                    boletoDescontado.DescontoFinanceiro = 0;
+                                    boletoDescontado.ValorDeAbatimento = 0;
 
-                                    ocoDebaixa001.Desconto = 0;
-                                    ocoDebaixa001.ValorAbatimento = 0;
-                                    ocoDebaixa001.TaxaBancaria = 0;
+                                    ocoDebaixaDescontada.Desconto = 0;
+                                    ocoDebaixaDescontada.ValorAbatimento = 0;
+                                    ocoDebaixaDescontada.TaxaBancaria = 0;
                                     valoPago = boletoDeCobranca.ValorDocumento;
                                 }
 
-                                PrepararEGravarContasAReceber(empresa, contaContabilParaLancar, retornoCobranca, ocoDebaixa001, boleto001, observacaoDaBaixa,
+                                PrepararEGravarContasAReceber(empresa, contaContabilParaLancar, retornoCobranca, ocoDebaixaDescontada, boletoDescontado, observacaoDaBaixa,
                                     projetoCodigo, valoPago,
                                     parcelas, contratoBancario, filialId, documentosDoSapParaAReceber, listaDeLinhasLancamentoContabil);
 
-                                boletoDeCobranca.CodigoDoContasReceber = boleto001.CodigoDoContasReceber;
-                                boletoDeCobranca.DataDoPagamento = boleto001.DataDoPagamento;
+                                boletoDeCobranca.CodigoDoContasReceber = boletoDescontado.CodigoDoContasReceber;
+                                boletoDeCobranca.DataDoPagamento = boletoDescontado.DataDoPagamento;
 
-                                ocorrencia.CodigoContaReceber = boleto001.CodigoDoContasReceber;
-                                ocorrencia.Processado = ocoDebaixa001.Processado;
-                                ocorrencia.StatusEnum = ocoDebaixa001.StatusEnum;
-                                ocorrencia.Divergencia = ocoDebaixa001.Divergencia;
-                                ocorrencia.LogDoProcessamento = ocoDebaixa001.LogDoProcessamento;
+                                ocorrencia.CodigoContaReceber = boletoDescontado.CodigoDoContasReceber;
+                                ocorrencia.Processado = ocoDebaixaDescontada.Processado;
+                                ocorrencia.StatusEnum = ocoDebaixaDescontada.StatusEnum;
+                                ocorrencia.Divergencia = ocoDebaixaDescontada.Divergencia;
+                                ocorrencia.LogDoProcessamento = ocoDebaixaDescontada.LogDoProcessamento;
                                 break;
                         }
 

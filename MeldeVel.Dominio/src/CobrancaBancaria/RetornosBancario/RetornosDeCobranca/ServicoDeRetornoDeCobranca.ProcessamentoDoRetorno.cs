@@ -227,13 +227,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.RetornosBancario.RetornosDeCobranca
                 // Each stage returns its own error count and the total is stored on the file. The
                 // stages run in this fixed order: other entries, settlements, advances, then
                 // journal entries.
-                var erros2 = 0;
-                erros2 += ProcessarOutrasOcorrencias(retornoCobranca, contratoBancario, boletosDasOcorrencias, barraDeProgresso, contaCorrente);
-                erros2 += ProcessarOcorrenciasDeBaixaDeTitulos(retornoCobranca, contratoBancario, empresaLocal, observacaoParaDiario, boletosDasOcorrencias, barraDeProgresso, contaCorrente);
-                erros2 += ProcessarOcorrenciaAdiantamento(retornoCobranca, contratoBancario, empresaLocal, boletosDasOcorrencias, barraDeProgresso);
-                erros2 += ProcessarLancamentoContabil(retornoCobranca, contratoBancario, empresaLocal, barraDeProgresso);
+                var erros = 0;
+                erros += ProcessarOutrasOcorrencias(retornoCobranca, contratoBancario, boletosDasOcorrencias, barraDeProgresso, contaCorrente);
+                erros += ProcessarOcorrenciasDeBaixaDeTitulos(retornoCobranca, contratoBancario, empresaLocal, observacaoParaDiario, boletosDasOcorrencias, barraDeProgresso, contaCorrente);
+                erros += ProcessarOcorrenciaAdiantamento(retornoCobranca, contratoBancario, empresaLocal, boletosDasOcorrencias, barraDeProgresso);
+                erros += ProcessarLancamentoContabil(retornoCobranca, contratoBancario, empresaLocal, barraDeProgresso);
 
-                AtualizarRetornoComoProcessado(retornoCobranca, erros2);
+                AtualizarRetornoComoProcessado(retornoCobranca, erros);
             }
             catch (Exception)
             {
