@@ -154,7 +154,7 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline
         /// </summary>
         private void Salvar(List<HistoricoIntegracaoVanApi> historicosIntegracaoVan)
         {
-            using (var tit = this._controleDeTransacao.Crie())
+            using (var transacao = this._controleDeTransacao.Crie())
             {
                 historicosIntegracaoVan.ForEach(h =>
                 {
@@ -167,7 +167,7 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline
                         this._todosOsHistoricoIntegracaoVanApi.Incluir(new List<HistoricoIntegracaoVanApi>() { h});
                     }
                 });
-                tit.Complete();
+                transacao.Complete();
             }
         }
 
@@ -208,32 +208,32 @@ namespace MeldeVel.Dominio.IntegracaosVanOnline
                     // Pendente.
                     var contratoCobranca = contratosDeCobrancaIntegradosComApiDaVan.FirstOrDefault(x => x.Codigo == grupo.Key.ContratoId);
                     if (contratoCobranca == null) continue;
-                    var vb = vanOnlineApi.FirstOrDefault(x => x.Id == contratoCobranca?.VanApiCodigo);
+                    var vanApiDoContrato = vanOnlineApi.FirstOrDefault(x => x.Id == contratoCobranca?.VanApiCodigo);
                     var historicos = grupo.ToList();
                     var arquivosDosHistoricos = this._servicoDeArquivo.ObterTodosPor(historicos.Select(x => x.ArquivoId).ToList());
                     historicos.ForEach(hist =>
                     {
                         progressoAtual++;
-                        barraDeProgresso?.Invoke(progressoAtual, historicos.Count, "Enviando o arquivo de cobrança [" + hist.NomeDoArquivo + "], para a VAN [" + vb?.DescricaoApi + "] ..Aguarde..");
+                        barraDeProgresso?.Invoke(progressoAtual, historicos.Count, "Enviando o arquivo de cobrança [" + hist.NomeDoArquivo + "], para a VAN [" + vanApiDoContrato?.DescricaoApi + "] ..Aguarde..");
                         // Matches the loaded file by ArquivoId. If the file no longer exists, the
                         // list is empty and the send goes out with no document.
                         var arquivos = arquivosDosHistoricos.Where(x => x.Id == hist.ArquivoId).ToList();
-                        this.ProcessarEnvio(contratoCobranca, arquivos, vb, hist, barraDeProgresso);
+                        this.ProcessarEnvio(contratoCobranca, arquivos, vanApiDoContrato, hist, barraDeProgresso);
                     });
                 }
                 else
                 {
                     var progressoAtual = 0;
                     var contratoDePagamento = cacheContratoPagamento.FirstOrDefault(x => x.Codigo == grupo.Key.ContratoId);
-                    var vp = vanOnlineApi.FirstOrDefault(x => x.Id == contratoDePagamento?.VanApiCodigo);
+                    var vanApiDoContrato = vanOnlineApi.FirstOrDefault(x => x.Id == contratoDePagamento?.VanApiCodigo);
                     var historicos = grupo.ToList();
                     var arquivosDosHistoricos = this._servicoDeArquivo.ObterTodosPor(historicos.Select(x => x.ArquivoId).ToList());
                     historicos.ForEach(hist =>
                     {
                         progressoAtual++;
-                        barraDeProgresso?.Invoke(progressoAtual, historicos.Count, "Enviando o arquivo de Pagamento [" + hist.NomeDoArquivo + "], para a VAN [" + vp?.DescricaoApi + "] ..Aguarde..");
+                        barraDeProgresso?.Invoke(progressoAtual, historicos.Count, "Enviando o arquivo de Pagamento [" + hist.NomeDoArquivo + "], para a VAN [" + vanApiDoContrato?.DescricaoApi + "] ..Aguarde..");
                         var arquivos = arquivosDosHistoricos.Where(x => x.Id == hist.ArquivoId).ToList();
-                        this.ProcessarEnvio(contratoDePagamento, arquivos, vp, hist, barraDeProgresso);
+                        this.ProcessarEnvio(contratoDePagamento, arquivos, vanApiDoContrato, hist, barraDeProgresso);
                     });
                 }
             }
