@@ -143,7 +143,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito
             if (convenioAdminCredito == null || convenioAdminCreditoDoBanco != null)
                 return;
 
-            using (var t = _controleDeTransacao.Crie())
+            using (var transacao = _controleDeTransacao.Crie())
             {
                 // Only an empty date is filled, so a date the user typed is kept.
                 if (convenioAdminCredito.Inativo && string.IsNullOrEmpty(convenioAdminCredito.DataInativacao))
@@ -166,7 +166,7 @@ namespace MeldeVel.Dominio.AdministracoesDeCredito.ConveniosAdminCredito
                     _todosOsAdminCreditoFilial.Incluir(convenioAdminCredito.FiliaisDoConvenio);
                 }
 
-                t.Complete();
+                transacao.Complete();
             }
         }
         /// <summary>

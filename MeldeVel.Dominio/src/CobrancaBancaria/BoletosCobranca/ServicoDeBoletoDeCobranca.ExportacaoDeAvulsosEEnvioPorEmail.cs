@@ -82,10 +82,10 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 
 				// Slips are flagged as saved only after their files are written. The flag goes in
 				// its own transaction per document.
-				using (var tds = _controleDeTransacao.Crie())
+				using (var transacao = _controleDeTransacao.Crie())
 				{
 					_todosOsBoletosDeCobranca.AtualizarBoletoComoSalvoNoDisco(boletosListaDeIds.ToList());
-					tds.Complete();
+					transacao.Complete();
 				}
 			}
         }
@@ -119,11 +119,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
 				var idDoDocumentos = boletoComNotas.Value.Select(n => new IdDoDocumento { DocumentoId = n.DocumentoId, TipoDoDocumento = n.TipoDeDocumentoEnum.To<int>() }).ToList();
 				// The slip flag and the flags on its SAP documents commit together, so neither is
 				// marked without the other.
-				using (var tds = _controleDeTransacao.Crie())
+				using (var transacao = _controleDeTransacao.Crie())
 				{
 					_todosOsBoletosDeCobranca.AtualizarBoletoComoSalvoNoDisco(new List<int> { boletoComNotas.Key });
 					_todosOsDocumentosDoSap.AtualizarNotaComoBoletoSalvoNoDisco(empresaLocal, idDoDocumentos);
-					tds.Complete();
+					transacao.Complete();
 				}
 			}
 		}

@@ -101,7 +101,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                 // Marking is done only after the files are written, so a failed save leaves the
                 // slips and the document unmarked. Without Complete the transaction is not
                 // committed.
-                using (var ct = _controleDeTransacao.Crie())
+                using (var transacao = _controleDeTransacao.Crie())
                 {
                     _todosOsBoletosDeCobranca.AtualizarBoletoComoSalvoNoDisco(
                         boletosIds.ToList());
@@ -116,7 +116,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                         };
 
                     _todosOsDocumentosDoSap.AtualizarNotaComoBoletoSalvoNoDisco(empresaLocal, idsDoDocumentos);
-                    ct.Complete();
+                    transacao.Complete();
                 }
             }
 
@@ -169,7 +169,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                             TipoDoDocumento = x.Key.TipoDocumento
                         }).ToList();
 
-                    using (var ct = _controleDeTransacao.Crie())
+                    using (var transacao = _controleDeTransacao.Crie())
                     {
                         _todosOsBoletosDeCobranca.AtualizarBoletoComoSalvoNoDisco(
                             new List<int> { boletoImpressao.Key.Codigo });
@@ -179,7 +179,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                         if (documentosIds.Any())
                             _todosOsDocumentosDoSap.AtualizarNotaComoBoletoSalvoNoDisco(empresaLocal, documentosIds);
 
-                        ct.Complete();
+                        transacao.Complete();
                     }
                 }
             }
@@ -250,12 +250,12 @@ namespace MeldeVel.Dominio.CobrancaBancaria.BoletosCobranca
                     _todasAsExportacaoDeBoletoDeCobrancaStream.SalvarEObterNomeDoArquivoDePdfDoBoletoDeCobranca(boletosImpressaoDaNota, empresaLocal, DiretorioOuNomeDoArquivoParaExportacao, null);
                 }
 
-                using (var ct = _controleDeTransacao.Crie())
+                using (var transacao = _controleDeTransacao.Crie())
                 {
                     _todosOsBoletosDeCobranca.AtualizarBoletoComoSalvoNoDisco(
                         boletosIds.ToList());
 
-                    ct.Complete();
+                    transacao.Complete();
                 }
             }
         }

@@ -298,7 +298,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                         
                         var proprostaParaCancelarLcms = new List<RenegociacaoProposta>();
 
-                        using (var cdt = _controleDeTransacao.Crie())
+                        using (var transacao = _controleDeTransacao.Crie())
                         {
                             var observacaoParaReconciliacaoOrigina = string.Empty;
                             // A failed reconciliation reversal does not stop the cancellation. Its
@@ -335,7 +335,7 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
                                 UsuarioProcesso = _usuarioConectado.UserName
                             });
 
-                            cdt.Complete();
+                            transacao.Complete();
                         }
 
                         // Runs outside the transaction, so an error here is caught by the outer
@@ -355,13 +355,13 @@ namespace MeldeVel.Dominio.CobrancaBancaria.Renegociacoes
 
             // Renegotiations that failed are saved as well, so their error observation is stored
             // even though their status was not changed.
-            using (var cdt = _controleDeTransacao.Crie())
+            using (var transacao = _controleDeTransacao.Crie())
             {
                 _todasAsRenegociacao.Atualizar(renegociacoesFiltradas);
 
                 _todasAsRenegociacaoHistorico.Incluir(renegociacoesHistoricos);
 
-                cdt.Complete();
+                transacao.Complete();
             }
 
         }

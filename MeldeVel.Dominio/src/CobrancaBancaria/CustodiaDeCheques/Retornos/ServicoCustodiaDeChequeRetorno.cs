@@ -368,11 +368,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Retornos
 
             // The header and occurrences are updated together so the status and the cleared logs
             // cannot diverge.
-            using (var bd = _controleDeTransacao.Crie())
+            using (var transacao = _controleDeTransacao.Crie())
             {
                 Atualizar(retorno);
                 AtualizarOcorrencias(ocorrencias);
-                bd.Complete();
+                transacao.Complete();
             }
         }
 
@@ -984,11 +984,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Retornos
                 msgNoStatus = $"Finalizando a atualização do retorno bancário!";
                 barraDeProgresso?.Invoke(processado, retorno.Ocorrencias.Count, msgNoStatus);
 
-                using (var bd = _controleDeTransacao.Crie())
+                using (var transacao = _controleDeTransacao.Crie())
                 {
                     AtualizarOcorrencias(retorno.Ocorrencias);
                     Atualizar(retorno);
-                    bd.Complete();
+                    transacao.Complete();
                 }
             }
             catch (Exception)
@@ -998,11 +998,11 @@ namespace MeldeVel.Dominio.CobrancaBancaria.CustodiaDeCheques.Retornos
 
             if (retornoCopia.ErroProcessamento)
             {
-                using (var bd = _controleDeTransacao.Crie())
+                using (var transacao = _controleDeTransacao.Crie())
                 {
                     retornoCopia.StatusEnum = CustodiaDeChequeRetornoStatusEnum.EmAberto;
                     Atualizar(retornoCopia);
-                    bd.Complete();
+                    transacao.Complete();
                 }
             }
         }
