@@ -133,7 +133,7 @@ namespace MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber
             // This is true only when every instalment shares one (CodigoParceiro, FilialId) pair.
             // Two customers, or one customer across two branches, give a count of 2, which makes
             // it false.
-            var parceirosDiferentes = BaixarContaAReceber.Parcelas.GroupBy(c => new { c.CodigoParceiro, c.FilialId }).Count() == 1 ? true : false;
+            var parceirosDiferentes = BaixarContaAReceber.Parcelas.GroupBy(c => new { c.CodigoParceiro, c.FilialId }).Count() == 1;
             if (!parceirosDiferentes) SetTextOnStatusBar("Não é possílvel recebimento de cheque, quando selecionado mais de 1 cliente ou documentos com filiais diferente!", BoMessageTime.WaitFiveSeconds, BoStatusBarMessageType.smt_Warning);
             // The cheque tab and the cash amount are offered only for a single partner and branch.
             // AntesDeSelecionarUmaContaBancaria relies on this when it takes the partner from the
