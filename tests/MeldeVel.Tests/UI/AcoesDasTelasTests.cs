@@ -11,6 +11,7 @@ using MeldeVel.UI.CobrancaEletronica.BaixarDeContasAReceber;
 using MeldeVel.UI.CobrancaEletronica.Configuracoes;
 using MeldeVel.UI.CobrancaEletronica.ContratosBancarios;
 using MeldeVel.UI.CobrancaEletronica.CustodiaDeCheques;
+using MeldeVel.UI.CobrancaEletronica.Renegociacoes;
 using MeldeVel.UI.ConciliacaoBancaria.Configuracoes;
 using MeldeVel.UI.ConciliacaoBancaria.Processamentos;
 using MeldeVel.UI.ConciliacaoDeCartao.Contratos;
@@ -652,6 +653,43 @@ namespace MeldeVel.Tests.UI
             finally
             {
                 form.Close();
+            }
+        }
+
+        /// <summary>
+        /// "Renegociação" for a user who is not a superuser, with the rights to the renegotiation process and to update
+        /// renegotiations (USR3): "Editar" on a renegotiation awaiting approval opens it for editing.
+        /// </summary>
+        [Fact]
+        public void Renegociacao_em_aprovacao_abre_para_editar_com_o_direito_de_atualizar()
+        {
+            var conexao = EmpresaDasTelas.Conexao;
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "UPDATE OUSR SET \"SUPERUSER\" = 'N' WHERE \"USER_CODE\" = 'manager'",
+                "INSERT INTO USR3 (\"UserLink\", \"PermId\", \"Permission\") VALUES (1, 'IB2_CBE_RE_PR', 'F'), (1, 'IB2_CBE_RE_A', 'F')",
+                "INSERT INTO \"IV_IB_Renegociacao\" (\"EmpresaId\", \"FilialId\", \"CodigoParceiro\", \"NomeParceiro\", \"Data\", \"StatusId\") VALUES (1, 1, 'C001', 'Cliente Um', CURRENT_DATE, 2)");
+            var lista = AppMeldeVelKernel.Instance.Get<FormRenegociacao>();
+            try
+            {
+                lista.Show();
+                EmpresaDasTelas.Acionar(lista, "BtListar_Click");
+                var renegociacoes = ((IEnumerable)EmpresaDasTelas.Controle<Obberel.UI.DataGrid>(lista, "gridRenegociacao").DataSource).Cast<dynamic>().ToList();
+                EmpresaDasTelas.Controle<DevExpress.XtraGrid.Views.Grid.GridView>(lista, "viewRenegociacao").FocusedRowHandle =
+                    renegociacoes.FindIndex(r => (string)r.CodigoParceiro == "C001");
+                Obberel.UI.BoFormMode? modo = null;
+                EmpresaDasTelas.QuandoAbrir<FormRenegociacaoEditar>(f => modo = EmpresaDasTelas.Controle<Obberel.UI.BoFormMode>(f, "_statusFormulario"));
+                var mensagens = EmpresaDasTelas.Mensagens(() => EmpresaDasTelas.Acionar(lista, "BtEditar_Click"));
+
+                Assert.DoesNotContain("Usuário não tem permissão", mensagens);
+                Assert.True(modo == Obberel.UI.BoFormMode.omUpdate, mensagens);
+            }
+            finally
+            {
+                lista.Close();
+                BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                    "DELETE FROM \"IV_IB_Renegociacao\" WHERE \"CodigoParceiro\" = 'C001'",
+                    "DELETE FROM USR3 WHERE \"UserLink\" = 1",
+                    "UPDATE OUSR SET \"SUPERUSER\" = 'Y' WHERE \"USER_CODE\" = 'manager'");
             }
         }
     }

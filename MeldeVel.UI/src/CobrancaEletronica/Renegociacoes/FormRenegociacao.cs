@@ -288,11 +288,11 @@ namespace MeldeVel.UI.CobrancaEletronica.Renegociacoes
 
             if (bfm == BoFormMode.omUpdate)
             {
-                _permissao.TemPermisssao(Seguranca.ProcessoRenegociacaoVisualizar, TipoDePermissaoEnum.ModuloServicoCobrancaBancaria);
+                _permissao.TemPermisssao(Seguranca.ProcessoRenegociacaoAtualizar, TipoDePermissaoEnum.ModuloServicoCobrancaBancaria);
             }
             else
             {
-                _permissao.TemPermisssao(Seguranca.ProcessoRenegociacaoAtualizar, TipoDePermissaoEnum.ModuloServicoCobrancaBancaria);
+                _permissao.TemPermisssao(Seguranca.ProcessoRenegociacaoVisualizar, TipoDePermissaoEnum.ModuloServicoCobrancaBancaria);
             }
 
             FormRenegociacaoEditar form = new FormRenegociacaoEditar(renegociacaoSelecionado, bfm);
