@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Collections.Generic;
 using MeldeVel.Dominio.AnalisesFinanceiras.VisaosFluxo;
 using MeldeVel.Dominio.CobrancaBancaria.Empresa;
@@ -68,16 +69,12 @@ namespace MeldeVel.Tests.BancoDeDados
         }
 
         /// <summary>
-        /// As the add-on starts: the collection pre-migrations, then the company migrations, on MariaDB in the HANA mode,
-        /// through the kernel the migrations resolve from. They create the SAP views the jobs read with the columns the code
-        /// reads: card receipts (read by their receivable's number through the repository the module binds) and the
-        /// instalments paid through SAP's outgoing boletos. They reach the newest version, the cost-centre fields'
-        /// formatted searches included (the kernel binds what 004's module binds for them).
+        /// A company as the add-on's start migrates it, through the kernel the migrations resolve from, with the collection
+        /// pre-migrations run: its company migrations are still to run.
         /// </summary>
-        [Fact]
-        public void As_migracoes_da_empresa_rodam_e_criam_as_views_do_SAP_com_as_colunas_que_o_codigo_le()
+        static (IKernel kernel, MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DbConnectionString conexao, MeldeVelMigrationRunner migracoes) EmpresaParaMigrar(string companhia)
         {
-            var kernel = RepositoriosNoBancoTests.Kernel("SBOMIGRACOES");
+            var kernel = RepositoriosNoBancoTests.Kernel(companhia);
             var conexao = (MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados.DbConnectionString)kernel.Get<IDbConnectionString>();
             BancoDeTeste.Executar(conexao, "", "CREATE DATABASE IF NOT EXISTS \"IntegrationBank\"");
             BancoDeTeste.Executar(conexao, "IntegrationBank", File.ReadAllText(Path.Combine(BancoDeTeste.Dados, "TabelasDoAddonAntigo.sql")));
@@ -90,7 +87,24 @@ namespace MeldeVel.Tests.BancoDeDados
             DefaultKernelBaseForDb.Instance = kernel;
 
             new BankPlusCobrancaPreMigrationRunner(conexao, ambiente).MigrateUpAll();
-            var migracoes = new MeldeVelMigrationRunner(kernel.Get<ITiposDeConexaoComBancoDeDados>(), conexao);
+            return (kernel, conexao, new MeldeVelMigrationRunner(kernel.Get<ITiposDeConexaoComBancoDeDados>(), conexao));
+        }
+
+        /// <summary>The FluentMigrator runner the company migrations run through, to go up or down to a version.</summary>
+        static FluentMigrator.Runner.MigrationRunner Executor(MeldeVelMigrationRunner migracoes) =>
+            (FluentMigrator.Runner.MigrationRunner)typeof(MeldeVelMigrationRunner).GetMethod("GetMigrationRunner", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(migracoes, null);
+
+        /// <summary>
+        /// As the add-on starts: the collection pre-migrations, then the company migrations, on MariaDB in the HANA mode,
+        /// through the kernel the migrations resolve from. They create the SAP views the jobs read with the columns the code
+        /// reads: card receipts (read by their receivable's number through the repository the module binds) and the
+        /// instalments paid through SAP's outgoing boletos. They reach the newest version, the cost-centre fields'
+        /// formatted searches included (the kernel binds what 004's module binds for them).
+        /// </summary>
+        [Fact]
+        public void As_migracoes_da_empresa_rodam_e_criam_as_views_do_SAP_com_as_colunas_que_o_codigo_le()
+        {
+            var (kernel, conexao, migracoes) = EmpresaParaMigrar("SBOMIGRACOES");
             migracoes.MigrateUpAll();
 
             var maisNova = typeof(VersionTable).Assembly.GetTypes()
@@ -131,6 +145,25 @@ namespace MeldeVel.Tests.BancoDeDados
             kernel.Get<ITodosTiposDeTransacao>().Incluir(new List<TipoDeTransacaoDaOperadora> { new TipoDeTransacaoDaOperadora { ConsolidadorCodigo = "1", OperadoraCodigo = "2", Codigo = "V", Descricao = "Venda" } });
             Assert.Equal("Venda", kernel.Get<ITodosTiposDeTransacao>().ObterPor("1", "2", "V").Descricao);
             Assert.Empty(kernel.Get<ITodosTiposDeAjuste>().ObterTodos());
+        }
+
+        /// <summary>
+        /// An outgoing boleto entered before the payment data moved from OBOE's user fields to the boleto complement (the
+        /// later Pagamento table) keeps its "boleto with fine/interest" flag there once OBOE's fields are removed.
+        /// </summary>
+        [Fact]
+        public void O_boleto_com_multa_e_juros_do_OBOE_passa_ao_complemento_do_boleto()
+        {
+            var (_, conexao, migracoes) = EmpresaParaMigrar("SBOMIGRACAOMULTAJUROS");
+            Executor(migracoes).MigrateUp(20210217134301);
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "INSERT INTO OBOE (\"BoeKey\", \"BoeNum\", \"BoeType\", \"U_TipoMeioPagamento\", \"U_BoletoMultaJuros\") VALUES (40, 888, 'O', 2, '1')",
+                "INSERT INTO \"IV_IB_BoletoComplemento\" (\"BoletoId\") VALUES (40)");
+
+            migracoes.MigrateUpAll();
+
+            Assert.Equal(2, Convert.ToInt32(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"TipoMeioPagamento\" FROM \"IV_IB_Pagamento\" WHERE \"BoletoId\" = 40")));
+            Assert.Equal(true, BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"BoletoMultaJuros\" FROM \"IV_IB_Pagamento\" WHERE \"BoletoId\" = 40"));
         }
 
         /// <summary>

@@ -57,8 +57,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
             Create.Column("ItemDeFormulario").OnTable(_nomeDaTabelaBoletoComplemento).AsInt32().Nullable();
             Create.Column("BeneficPag").OnTable(_nomeDaTabelaBoletoComplemento).AsInt32().Nullable();
             Create.Column("CnpjContribuinte").OnTable(_nomeDaTabelaBoletoComplemento).AsString(20).Nullable();
-            // BoletoMultaJuros and DataDaTransf are created here but are not among the columns
-            // filled by migration 20210217150701, so existing rows keep NULL in both.
+            // DataDaTransf is created here but is not among the columns filled by migration
+            // 20210217150701 (OBOE lost U_DataDaTransf in 20160922105630), so existing rows keep
+            // NULL in it.
             Create.Column("BoletoMultaJuros").OnTable(_nomeDaTabelaBoletoComplemento).AsBoolean().Nullable();
             Create.Column("DataDaTransf").OnTable(_nomeDaTabelaBoletoComplemento).AsDate().Nullable();
         }
