@@ -148,6 +148,24 @@ namespace MeldeVel.Tests.BancoDeDados
         }
 
         /// <summary>
+        /// The payment occurrences' migration that trades the control number for the bank's own number is taken back
+        /// and applied again: its rollback gives the table back its control number, which the migration drops again.
+        /// </summary>
+        [Fact]
+        public void A_migracao_do_nosso_numero_das_ocorrencias_desfeita_roda_de_novo()
+        {
+            var (_, conexao, migracoes) = EmpresaParaMigrar("SBOMIGRACAONOSSONUMERO");
+            var executor = Executor(migracoes);
+            executor.MigrateUp(20160712164930);
+
+            executor.MigrateDown(20160712164929);
+            Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, "", $"SELECT COUNT(*) FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = '{conexao.CompanyDb}' AND TABLE_NAME = 'IV_IB_OcorrenciaDoRetornoDeOrdemDePagamento' AND COLUMN_NAME = 'NumeroDoControle'")));
+            executor.MigrateUp(20160712164930);
+
+            Assert.Equal(20160712164930L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, $"SELECT MAX(\"Version\") FROM \"{new VersionTable().TableName}\"")));
+        }
+
+        /// <summary>
         /// An outgoing boleto entered before the payment data moved from OBOE's user fields to the boleto complement (the
         /// later Pagamento table) keeps its "boleto with fine/interest" flag there once OBOE's fields are removed.
         /// </summary>

@@ -21,12 +21,15 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 
 
         /// <summary>
-        /// Down removes NossoNumero only and does not recreate NumeroDoControle, so rolling back
-        /// leaves the occurrence table without that column.
+        /// Down removes NossoNumero and recreates NumeroDoControle, nullable and empty: the values
+        /// Up dropped are not restored.
         /// </summary>
         public override void Down()
         {
             Delete.Column("NossoNumero").FromTable(_nomeDaTabelaOcorrenciaDeRetornoDeOrdemDePagamento);
+
+            Alter.Table(_nomeDaTabelaOcorrenciaDeRetornoDeOrdemDePagamento)
+             .AddColumn("NumeroDoControle").AsInt32().Nullable();
         }
     }
 }
