@@ -28,6 +28,12 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.VinculosDeFormaDePgotEMeioD
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco._00PreMigrations.PreMigrations;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoes;
+using FluentMigrator;
+using FluentMigrator.Expressions;
+using FluentMigrator.Infrastructure;
+using Moq;
 using Ninject;
 using Xunit;
 
@@ -182,6 +188,38 @@ namespace MeldeVel.Tests.BancoDeDados
 
             Assert.Equal(2, Convert.ToInt32(BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"TipoMeioPagamento\" FROM \"IV_IB_Pagamento\" WHERE \"BoletoId\" = 40")));
             Assert.Equal(true, BancoDeTeste.Escalar(conexao, conexao.CompanyDb, "SELECT \"BoletoMultaJuros\" FROM \"IV_IB_Pagamento\" WHERE \"BoletoId\" = 40"));
+        }
+
+        /// <summary>
+        /// The bank contract's slip-layout table takes its layout column at 5000 bytes on HANA and at the largest binary
+        /// size on the other databases (SQL Server), as the company's file table takes its content column.
+        /// </summary>
+        [Fact]
+        public void O_formato_do_layout_do_boleto_tem_5000_bytes_na_HANA_e_o_maior_tamanho_nos_outros_bancos()
+        {
+            var tipoDeConexao = new TiposDeConexaoComBancoDeDados();
+            var kernel = new StandardKernel();
+            kernel.Bind<ITiposDeConexaoComBancoDeDados>().ToConstant(tipoDeConexao);
+            var anterior = DefaultKernelBaseForDb.Instance;
+            DefaultKernelBaseForDb.Instance = kernel;
+            int? TamanhoDoFormato(string banco)
+            {
+                var expressoes = new List<IMigrationExpression>();
+                var esquema = Mock.Of<IQuerySchema>(q => q.DatabaseType == banco && q.DatabaseTypeAliases == new List<string>());
+                new _20191211150301_Criacao_da_Tabela_ContratoBancarioLayoutBoleto().GetUpExpressions(Mock.Of<IMigrationContext>(c => c.Expressions == expressoes && c.QuerySchema == esquema));
+                return expressoes.OfType<CreateTableExpression>().Single().Columns.Single(c => c.Name == "Formato").Size;
+            }
+
+            try
+            {
+                Assert.Equal(int.MaxValue, TamanhoDoFormato(ConstantesDoBancoDados.SqlServerForMigration));
+                tipoDeConexao.EhHana = true;
+                Assert.Equal(5000, TamanhoDoFormato(ConstantesDoBancoDados.HanaForMigration));
+            }
+            finally
+            {
+                DefaultKernelBaseForDb.Instance = anterior;
+            }
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using FluentMigrator;
+using MeldeVel.Dominio.ContextoDaAplicacao;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 
 namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoes
@@ -10,9 +11,9 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Cobranca.Migracoe
 
         public override void Up()
         {
-            // IfDatabase returns null when the running database is not HANA. Then the binary
-            // column gets int.MaxValue as its length, and on HANA it gets 5000.
-            var imageLenght = IfDatabase(ConstantesDoBancoDados.HanaForMigration) == null ? int.MaxValue : 5000;
+            // The connection type is resolved at run time: on HANA the binary column gets 5000 as
+            // its length, and on other databases int.MaxValue.
+            var imageLenght = DefaultKernelBaseForDb.Resolve<ITiposDeConexaoComBancoDeDados>(this).IsHana() ? 5000 : int.MaxValue;
 
             Create.Table(_nomeDaTabela)
                   .WithColumn("Codigo").AsInt32().PrimaryKey("PK_" + _nomeDaTabela + "_Codigo").Identity()
