@@ -22,8 +22,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes
 
         public override void Up()
         {
-            // As written, Codigo gets 6, MeioDePagamentoCodigo gets 0 from the transfer-type field
-            // and TipoDeTransferenciaCodigo gets 0 from the boleto-segment field.
+            // One link row: payment means 6 to bank payment form 10, with no transfer type and no
+            // boleto segment; Codigo is the table's identity.
             Insert.IntoTable(_nomeDaTabela).Row(new
             {
                 MeioDePagamento = _meioDePagamentoOrdemOP,
