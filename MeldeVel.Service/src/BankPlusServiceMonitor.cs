@@ -10,7 +10,8 @@ namespace MeldeVel.Service
 {
     /// <summary>
     /// Hosted as a Windows service; every 3 minutes it walks every other service definition,
-    /// restarts it and clears the log directory when it grows past 500 MB.
+    /// restarts it when its memory is over the configured limit and clears the log directory
+    /// when it grows past 500 MB.
     /// </summary>
     internal class BankPlusServiceMonitor : ServiceBase
     {
@@ -219,12 +220,15 @@ namespace MeldeVel.Service
         }
 
         /// <summary>
-        /// Restarts unconditionally on every pass; the name suggests a condition that the code does
-        /// not apply.
+        /// Restarts the service only when its memory, as sampled at the start of the pass, is above
+        /// ServiceConfig.MemoriaParaReiniciarServico (MB); exactly the limit does not restart.
         /// </summary>
         private void ReniciarServicoCasoNecessario(DefinicaoDeServico source)
         {
             Log.Info(Servicos.ProcessoDoServico.ObterTextoCompletoDoServico(source));
+
+            if (Servicos.ProcessoDoServico.ObterConsumoDoServico(source.NomeDoServico) <= Configuration.ServiceConfig.MemoriaParaReiniciarServico)
+                return;
 
             Servicos.ProcessoDoServico.Reiniciar(source.NomeDoServico, aguardar: true);
         }
