@@ -124,7 +124,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
                 }
             });
 
-            Get("consultarboleto/{codigoDeBoleto}", cancelarBoleto);
+            Get("consultarboleto/{codigoDeBoleto}", consultarBoleto);
             Get("consultarboletoporparceiro/{codigoDoParceiro}", parameters =>
             {
                 lock (StaticObject)
@@ -374,6 +374,63 @@ namespace MeldeVel.Service.Servicos.Api.v2
             });
         }
 #pragma warning restore OPENAPI0001 // Use RoutePrefix instead of full path in route
+
+        private Nancy.Response consultarBoleto(dynamic parameters)
+        {
+            lock (StaticObject)
+            {
+                try
+                {
+                    _log.LogInformation($"Chamada do Metodo {Request.Method}, Url: {Request.Url}]");
+
+                    var codigoDeBoleto = (int)parameters.codigoDeBoleto;
+
+                    if (codigoDeBoleto == 0)
+                    {
+                        return Context.ObterJsonResponse($"Código [{codigoDeBoleto}] de boleto inválido!", HttpStatusCode.BadRequest);
+                    }
+
+                    var servico = AppExtentions.Resolve<IServicoDeBoletoDeCobranca>(this);
+                    servico.ChamadoPeloServico = true;
+
+                    var boletoRetorno = servico.ConsultarBoletoPorParceiroViaApi(null)
+                        .Where(c => c.Codigo == codigoDeBoleto)
+                        .Select(x => new Boleto
+                        {
+                            Id = x.Codigo,
+                            DataDoVencimento = x.DataVencimento,
+                            CodigoDoParceiro = x.ParceiroCodigo,
+                            NomeDoParceiro = x.ParceiroNome,
+                            NossoNumero = x.NossoNumero,
+                            NotaFiscal = x.DocumentoId,
+                            NumeroDaParcela = x.ParcelaId,
+                            TipoDeDocumento = ConverteTipoDeDocumento.ObterTipoDeDocumento(x.TipoDeDocumentoEnum),
+                            ValorDoBoleto = x.ValorDocumento,
+                            ValorDoDesconto = x.Desconto,
+                            ValorDeAbatimento = x.ValorDeAbatimento,
+                            ValorDeJuros = x.JurosPorAtraso,
+                            ValorDeMulta = x.MultaPorAtraso,
+                            LinhaDigitavel = x.LinhaDigitavel,
+                            SituacaoId = x.Situacao,
+                            StatusId = x.Status,
+                            StatusDescricao = x.StatusEnum.GetDescription(),
+                            LinkUrl = x.LinkUrlPix,
+                            TipoCobranca = x.TipoCobrancaEnum.GetDescription(),
+                            SerialDaNf = x.SerialDaNf
+                        })
+                        .ToList();
+
+                    return new JsonResponse<List<Boleto>>(boletoRetorno, new DefaultJsonSerializer(Context.Environment), Context.Environment)
+                    {
+                        StatusCode = HttpStatusCode.OK
+                    };
+                }
+                catch (Exception ex)
+                {
+                    return Context.ObterResponseDeErro(ex, Request.Url);
+                }
+            }
+        }
 
         private Nancy.Response cancelarBoleto(dynamic parameters)
         {
