@@ -22,7 +22,7 @@ namespace MeldeVel.Service.Servicos.Api.v2
 
         public ApiCobrancaV2(ITodosOsEnumeradores todosOsEnumeradores)
         {
-            Get("cobranca/v2/boletos", parameters =>
+            Get("cobranca/v2/{codigoDaEmpresa}/boletos", parameters =>
             {
                 lock (StaticObject)
                 {
