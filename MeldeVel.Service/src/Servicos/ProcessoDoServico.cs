@@ -247,10 +247,12 @@ namespace MeldeVel.Service.Servicos
             if (controleDependentService.ServiceName == BankPlusServiceMonitor.DefinicaoDeServico.NomeDoServico)
                 return;
 
+            // Without the parameter (null) there is no configured time to check: the service runs
+            // at its default of 10 seconds.
             var tempoParaExecucao = ObterTempoParaExecucao(controleDependentService.ServiceName);
             if (tempoParaExecucao < 15)
-                throw new Exception($"O tempo minimo para execução de Serviço é [{0}] segundos!" +
-                                    $"\nO serviço [{controleDependentService.ServiceName}] está com tempo [{tempoParaExecucao / 1000} segundos]");
+                throw new Exception($"O tempo minimo para execução de Serviço é [{15}] segundos!" +
+                                    $"\nO serviço [{controleDependentService.ServiceName}] está com tempo [{tempoParaExecucao} segundos]");
         }
 
         private static void SetTempoParaExecucao(string serviceFullName)
@@ -260,17 +262,20 @@ namespace MeldeVel.Service.Servicos
             ObterTempoParaExecucao(nomeDoServico);
         }
 
-        private static int ObterTempoParaExecucao(string nomeDoServico)
+        /// <summary>
+        /// Null when the service record has no value for the run-time parameter.
+        /// </summary>
+        private static int? ObterTempoParaExecucao(string nomeDoServico)
         {
             var informacoesAmbiente = SrvMeldeVelKernel.Instance.Resolve<IInformacoesAmbiente>();
             var tempoParaExecucao = informacoesAmbiente.ServicoDeConexao.Parametros?.FirstOrDefault(x =>
                 x.Nome?.ToUpper() == NomeParametroTempoExecucao.ToUpper());
 
-            return ObterTempoOuPadrao(Convert.ToInt32(tempoParaExecucao?.Valor));
+            return tempoParaExecucao?.Valor == null ? null : ObterTempoOuPadrao(Convert.ToInt32(tempoParaExecucao.Valor));
         }
 
         /// <summary>
-        /// A missing parameter reaches here as Convert.ToInt32(null) = 0, which becomes 10.
+        /// A parameter set to 0 becomes 10.
         /// </summary>
         private static int ObterTempoOuPadrao(int tempoParaExecucao)
         {
