@@ -9,6 +9,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Re
     [FileHelpers.FixedLengthRecord()]
     public class BancoBmpCob400Detalhe1Retorno
     {
+        /// <summary>
+        /// The "1" initializer only applies to instances built in code. When reading, FileHelpers
+        /// overwrites it with the file's first column.
+        /// </summary>
+        [FileHelpers.FieldFixedLength(1)]
+        [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
 
         /// <summary>
         /// Declared as int, so FileHelpers must parse these two columns as a number. A blank or
@@ -180,14 +187,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Re
         [FileHelpers.FieldFixedLength(6)]
         [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// The "1" initializer only applies to instances built in code. When reading, FileHelpers
-        /// overwrites it with the file's last column.
-        /// </summary>
-        [FileHelpers.FieldFixedLength(1)]
-        [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
-
     }
 }

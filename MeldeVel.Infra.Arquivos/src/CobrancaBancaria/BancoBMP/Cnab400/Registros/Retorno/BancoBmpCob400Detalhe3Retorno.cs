@@ -9,6 +9,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Re
     [FileHelpers.FixedLengthRecord()]
     public class BancoBmpCob400Detalhe3Retorno
     {
+        /// <summary>
+        /// Only a default for instances built in code. Reading replaces it with the value in the
+        /// file.
+        /// </summary>
+        [FileHelpers.FieldFixedLength(1)]
+        [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
         [FileHelpers.FieldFixedLength(16)]
         [FileHelpers.FieldAlign(FileHelpers.AlignMode.Left, ' ')]
         public string IdentificacaoBanco;
@@ -186,13 +194,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Re
         [FileHelpers.FieldFixedLength(6)]
         [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Only a default for instances built in code. Reading replaces it with the value in the
-        /// file.
-        /// </summary>
-        [FileHelpers.FieldFixedLength(1)]
-        [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
     }
 }

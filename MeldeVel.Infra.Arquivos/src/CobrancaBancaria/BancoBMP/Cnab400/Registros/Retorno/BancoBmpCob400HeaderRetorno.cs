@@ -3,13 +3,17 @@ using System;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Retorno
 {
     /// <summary>
-    /// Header layout. The widths add up to 400 columns: 1+7+2+15+20+30+3+15+6+8+5+266+6+9+6+1.
+    /// Header layout. The widths add up to 400 columns: 1+1+7+2+15+20+30+3+15+6+8+5+266+6+9+6.
     /// </summary>
     [FileHelpers.FixedLengthRecord()]
     public class BancoBmpCob400HeaderRetorno
     {
+        [FileHelpers.FieldFixedLength(1)]
+        [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
-        /// Parsed as int. A non-digit in column 1 fails the header read.
+        /// Parsed as int. A non-digit in column 2 fails the header read.
         /// </summary>
         [FileHelpers.FieldFixedLength(1)]
         [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
@@ -78,9 +82,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Re
         [FileHelpers.FieldFixedLength(6)]
         [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FileHelpers.FieldFixedLength(1)]
-        [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
     }
 }

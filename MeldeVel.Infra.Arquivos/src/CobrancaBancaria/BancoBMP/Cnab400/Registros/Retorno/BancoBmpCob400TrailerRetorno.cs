@@ -8,6 +8,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Re
     {
         [FileHelpers.FieldFixedLength(1)]
         [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
+        [FileHelpers.FieldFixedLength(1)]
+        [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
         public int Operacao;
 
         [FileHelpers.FieldFixedLength(2)]
@@ -101,9 +105,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBMP.Cnab400.Registros.Re
         [FileHelpers.FieldFixedLength(6)]
         [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        [FileHelpers.FieldFixedLength(1)]
-        [FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
     }
 }
