@@ -40,6 +40,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutLote = "060";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
@@ -109,10 +113,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Right, '0')]
         public string DataCredito;
-
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutLote = "060";
 
         [FieldFixedLength(33)]
         [FieldAlign(AlignMode.Left, ' ')]
