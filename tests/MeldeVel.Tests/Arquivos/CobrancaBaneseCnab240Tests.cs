@@ -6,20 +6,22 @@ using Xunit;
 namespace MeldeVel.Tests.Arquivos
 {
     /// <summary>
-    /// Banese (bank 047) CNAB 240 collection through ContaCorrenteCobranca: the batch header holds
-    /// the batch layout version in columns 14 to 16, so the company, messages and dates follow in
-    /// their FEBRABAN columns.
+    /// Banese (bank 047) CNAB 240 collection through ContaCorrenteCobranca: the file header holds
+    /// the file layout version in columns 164 to 166 and the batch header the batch layout version
+    /// in columns 14 to 16, so the fields after them follow in their FEBRABAN columns.
     /// </summary>
     public class CobrancaBaneseCnab240Tests
     {
         [Fact]
-        public void RemessaGravaAVersaoDoLayoutDoLoteNasSuasColunas()
+        public void RemessaGravaAsVersoesDoLayoutNasSuasColunas()
         {
             var conta = CnabTeste.Conta("047_Cnab240", "047", "1234", "123456789", "0", "1");
             var documento = CnabTeste.Documento();
             documento.CodigoConvenio = conta.CodigoConvenio;
             conta.DocumentosCobranca.Add(documento);
             var linhas = CnabTeste.Remessa(conta);
+            Assert.Equal("101", CnabTeste.Colunas(linhas[0], 164, 166));
+            Assert.Equal("00000", CnabTeste.Colunas(linhas[0], 167, 171));
             var headerLote = linhas.Single(l => l.Substring(7, 1) == "1");
             Assert.Equal("060", CnabTeste.Colunas(headerLote, 14, 16));
             Assert.Equal("2", CnabTeste.Colunas(headerLote, 18, 18));

@@ -100,6 +100,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
 
+        /// <summary>
+        /// The default applies only when a record is built in code; parsing takes the value from
+        /// the line.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutArquivo = "101";
+
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Densidade;
@@ -111,14 +119,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanese.Cnab240.Registros
         [FieldFixedLength(20)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string UsoDaEmpresa;
-
-        /// <summary>
-        /// The default applies only when a record is built in code; parsing takes the value from
-        /// the line.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutArquivo = "101";
 
         [FieldFixedLength(29)]
         [FieldAlign(AlignMode.Left, ' ')]
