@@ -164,7 +164,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400
                 CodigoRegistro = "4",
                 NumeroSequencial = ObterSequenciaRegistro(),
                 NotaFiscal1 = notaFiscalEletronica.Numero,
-                ValorNotaFiscal1 = notaFiscalEletronica.ValorNota.ToString(),
+                ValorNotaFiscal1 = notaFiscalEletronica.ValorNota,
                 DataEmissaoNota1 = notaFiscalEletronica.DataEmissao,
                 ChaveAcessoNota1 = notaFiscalEletronica.Chave
             };
@@ -172,14 +172,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400
             var notaFiscalEletronica2 = documento.NotasFiscais.Skip(1).FirstOrDefault();
             if (notaFiscalEletronica2 == null) return registroNotaFiscalEletronica;
             registroNotaFiscalEletronica.NotaFiscal2 = notaFiscalEletronica2.Numero;
-            registroNotaFiscalEletronica.ValorNotaFiscal2 = notaFiscalEletronica2.ValorNota.ToString();
+            registroNotaFiscalEletronica.ValorNotaFiscal2 = notaFiscalEletronica2.ValorNota;
             registroNotaFiscalEletronica.DataEmissaoNota2 = notaFiscalEletronica2.DataEmissao.ConverteDataParaString("ddMMyyyy");
             registroNotaFiscalEletronica.ChaveAcessoNota2 = notaFiscalEletronica2.Chave;
 
             var notaFiscalEletronica3 = documento.NotasFiscais.Skip(2).FirstOrDefault();
             if (notaFiscalEletronica3 == null) return registroNotaFiscalEletronica;
             registroNotaFiscalEletronica.NotaFiscal3 = notaFiscalEletronica3.Numero;
-            registroNotaFiscalEletronica.ValorNotaFiscal3 = notaFiscalEletronica3.ValorNota.ToString();
+            registroNotaFiscalEletronica.ValorNotaFiscal3 = notaFiscalEletronica3.ValorNota;
             registroNotaFiscalEletronica.DataEmissaoNota3 = notaFiscalEletronica3.DataEmissao.ConverteDataParaString("ddMMyyyy");
             registroNotaFiscalEletronica.ChaveAcessoNota3 = notaFiscalEletronica3.Chave;
 

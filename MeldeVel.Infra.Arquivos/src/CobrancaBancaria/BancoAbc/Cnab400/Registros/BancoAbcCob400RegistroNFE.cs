@@ -31,7 +31,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
         [FieldFixedLength(13)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
-        public string ValorNotaFiscal1;
+        public decimal ValorNotaFiscal1;
 
         /// <summary>
         /// Data de emissão da nota 1.
@@ -60,7 +60,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
         [FieldFixedLength(13)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
-        public string ValorNotaFiscal2;
+        public decimal ValorNotaFiscal2;
 
         /// <summary>
         /// Data de emissão da nota 2.
@@ -89,7 +89,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
         [FieldFixedLength(13)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
-        public string ValorNotaFiscal3;
+        public decimal ValorNotaFiscal3;
 
         /// <summary>
         /// Data de emissão da nota 3.
