@@ -178,7 +178,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400
                 CodigoRegistro = "4",
                 NumeroSequencial = ObterSequenciaRegistro(),
                 NotaFiscal1 = notaFiscal.Numero,
-                ValorNotaFiscal1 = notaFiscal.ValorNota.ToString(),
+                ValorNotaFiscal1 = notaFiscal.ValorNota,
                 DataEmissaoNota1 = notaFiscal.DataEmissao,
                 ChaveAcessoNota1 = notaFiscal.Chave
             };
@@ -187,7 +187,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400
             if (nextNota == null) return registroNotaFiscal;
 
             registroNotaFiscal.NotaFiscal2 = nextNota.Numero;
-            registroNotaFiscal.ValorNotaFiscal2 = nextNota.ValorNota.ToString();
+            registroNotaFiscal.ValorNotaFiscal2 = nextNota.ValorNota;
             registroNotaFiscal.DataEmissaoNota2 = nextNota.DataEmissao.ConverteDataParaString("ddMMyyyy");
             registroNotaFiscal.ChaveAcessoNota2 = nextNota.Chave;
 
@@ -195,7 +195,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400
             if (liteNota == null) return registroNotaFiscal;
 
             registroNotaFiscal.NotaFiscal3 = liteNota.Numero;
-            registroNotaFiscal.ValorNotaFiscal3 = liteNota.ValorNota.ToString();
+            registroNotaFiscal.ValorNotaFiscal3 = liteNota.ValorNota;
             registroNotaFiscal.DataEmissaoNota3 = liteNota.DataEmissao.ConverteDataParaString("ddMMyyyy");
             registroNotaFiscal.ChaveAcessoNota3 = liteNota.Chave;
 

@@ -26,7 +26,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400.Re
         [FieldFixedLength(13)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
-        public string ValorNotaFiscal1;
+        public decimal ValorNotaFiscal1;
 
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -46,7 +46,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400.Re
         [FieldFixedLength(13)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
-        public string ValorNotaFiscal2;
+        public decimal ValorNotaFiscal2;
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Right, '0')]
         public string DataEmissaoNota2;
@@ -62,7 +62,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoRibeiraoPreto.Cnab400.Re
         [FieldFixedLength(13)]
         [FieldConverter(typeof(TwoDecimalsConverter))]
         [FieldAlign(AlignMode.Right, '0')]
-        public string ValorNotaFiscal3;
+        public decimal ValorNotaFiscal3;
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Right, '0')]
         public string DataEmissaoNota3;
