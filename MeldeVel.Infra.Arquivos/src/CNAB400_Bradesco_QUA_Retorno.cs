@@ -10,7 +10,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
     /// <summary>
     /// Header line of the return file. FileHelpers cuts the line into fields in declaration order,
     /// so the widths and their order decide the columns, not the positions written in the
-    /// summaries. The widths add up to exactly 400 (1+7+2+15+20+30+3+15+6+8+5+266+6+9+6+1).
+    /// summaries. The widths add up to exactly 400 (1+1+7+2+15+20+30+3+15+6+8+5+266+6+9+6).
     /// Changing any width or reordering fields moves every field after it.
     /// </summary>
     [FixedLengthRecord]
@@ -156,14 +156,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
     #region CNAB 400 - SEGUNDA - DETALHE
 
     /// <summary>
-    /// Detail (transaction) line. FileHelpers reads fields in declaration order, so TipoInscricao
-    /// takes columns 1-2 and each later field starts where the previous one ends. For example,
-    /// ValorDoTitulo covers columns 152-164 and MotivoRejeicao covers columns 318-327. The widths
-    /// add up to exactly 400, the same length as the header and trailer lines, and that total must
-    /// be kept when editing. The monetary fields are 13 characters wide and are turned into decimal
-    /// by TwoDecimalsConverter. The date fields that are kept as strings (DataVencimento,
-    /// DataCredito) are not parsed, so a blank or zero-filled value stays as text. DataOcorrencia
-    /// is parsed with "ddMMyy", so a value such as "150324" becomes day 15, month 03.
+    /// Detail (transaction) line. FileHelpers reads fields in declaration order, so TipoDeRegistro
+    /// takes column 1, TipoInscricao columns 2-3, and each later field starts where the previous
+    /// one ends. For example, ValorDoTitulo covers columns 153-165 and MotivoRejeicao covers
+    /// columns 319-328. The widths add up to exactly 400, the same length as the header and
+    /// trailer lines, and that total must be kept when editing. The monetary fields are 13
+    /// characters wide and are turned into decimal by TwoDecimalsConverter. The date fields that
+    /// are kept as strings (DataVencimento, DataCredito) are not parsed, so a blank or zero-filled
+    /// value stays as text. DataOcorrencia is parsed with "ddMMyy", so a value such as "150324"
+    /// becomes day 15, month 03.
     /// </summary>
     [FixedLengthRecord]
     public class BancoBradescoCob400Detalhe1RetornoZenveren
@@ -641,9 +642,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
 
     /// <summary>
     /// Trailer line. Its fields also follow declaration order, and the widths add up to exactly
-    /// 400. The running column ends are 38 after TotalCobrancaSimples, 187 after
-    /// ValorTitulosProtesto, 361 after Brancos4 and 399 after SequencialRegistro, with
-    /// TipoDeRegistro last. The totals are kept as strings, so they are not converted to numbers
+    /// 400. The running column ends are 39 after TotalCobrancaSimples, 188 after
+    /// ValorTitulosProtesto, 362 after Brancos4 and 400 after SequencialRegistro, with
+    /// TipoDeRegistro first. The totals are kept as strings, so they are not converted to numbers
     /// while reading.
     /// </summary>
     [FixedLengthRecord]
