@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
     public class BancoAbcCob400RegistroMensagem
     {
         /// <summary>
+        /// Código do registro interno do banco, sempre será "2" para esse tipo.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoRegistro = "2";
+
+        /// <summary>
         /// Campo preenchido com zero.
         /// </summary>
         [FieldFixedLength(1)]
@@ -17,7 +24,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
         public string Zeros;
 
         /// <summary>
-        /// The field widths 1 + 5×69 + 47 + 6 + 1 add up to the 400-column record. Changing any
+        /// The field widths 1 + 1 + 5×69 + 47 + 6 add up to the 400-column record. Changing any
         /// width shifts every field after it.
         /// </summary>
         [FieldFixedLength(69)]
@@ -48,8 +55,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
         public string Mensagem4;
 
         /// <summary>
-        /// This is the last message slot. It is followed by the blank filler, the sequence number
-        /// and the record type "2" at the end of the line.
+        /// This is the last message slot. It is followed by the blank filler and the sequence number
+        /// at the end of the line.
         /// </summary>
         [FieldFixedLength(69)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -69,12 +76,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        /// <summary>
-        /// Código do registro interno do banco, sempre será "2" para esse tipo.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoRegistro = "2";
     }
 }

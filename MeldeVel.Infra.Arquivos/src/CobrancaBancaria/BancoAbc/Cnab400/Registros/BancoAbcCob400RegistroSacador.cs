@@ -9,6 +9,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
     public class BancoAbcCob400RegistroSacador
     {
         /// <summary>
+        /// Codigo do registro que representa o opcional de ABC.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoRegistro = "5";
+
+        /// <summary>
         /// Preenchimento em branco conforme detalhado na página 31 do layout do banco.
         /// </summary>
         [FieldFixedLength(120)]
@@ -78,12 +85,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        /// <summary>
-        /// Codigo do registro que representa o opcional de ABC.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoRegistro = "5";
     }
 }

@@ -11,6 +11,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
     [FixedLengthRecord()]
     public class BancoAbcCob400RegistroTransacao
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoRegistro = "1";
+
         /// <summary>
         /// Left-padded with '0' to its width, so a value of "2" is written as "02". The same
         /// applies to every zero-aligned text field below.
@@ -212,9 +216,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoRegistro = "1";
     }
 }

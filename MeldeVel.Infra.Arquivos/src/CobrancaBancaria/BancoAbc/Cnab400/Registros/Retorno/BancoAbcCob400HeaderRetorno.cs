@@ -10,6 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros.Re
     [FixedLengthRecord()]
     public class BancoAbcCob400HeaderRetorno
     {
+        /// <summary>
+        /// Defaults to "0", the header marker. On reading, the value comes from the file.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoRegistro = "0";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoRetorno;
@@ -67,7 +74,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros.Re
         public string Brancos;
 
         /// <summary>
-        /// Filler that pads the record out to the sequence number at column 394.
+        /// Filler that pads the record out to the sequence number at column 395.
         /// </summary>
         [FieldFixedLength(275)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -76,12 +83,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros.Re
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        /// <summary>
-        /// Defaults to "0", the header marker. On reading, the value comes from the file.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoRegistro = "0";
     }
 }

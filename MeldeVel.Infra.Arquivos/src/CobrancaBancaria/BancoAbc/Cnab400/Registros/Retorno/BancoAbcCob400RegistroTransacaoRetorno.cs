@@ -11,6 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros.Re
     [FixedLengthRecord()]
     public class BancoAbcCob400RegistroTransacaoRetorno
     {
+        /// <summary>
+        /// Defaults to "1" when constructed; on reading, the value comes from the file.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoRegistro = "1";
+
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoInscricaoEmpresa;
@@ -169,12 +176,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros.Re
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        /// <summary>
-        /// Defaults to "1" when constructed; on reading, the value comes from the file.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoRegistro = "1";
     }
 }

@@ -3,11 +3,18 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros.Retorno
 {
     /// <summary>
-    /// Return trailer. The widths 1+2+3+98+289+6+1 add up to 400 columns.
+    /// Return trailer. The widths 1+1+2+3+98+289+6 add up to 400 columns.
     /// </summary>
     [FixedLengthRecord()]
     public class BancoAbcCob400TrailerRetorno
     {
+        /// <summary>
+        /// Lowercase name, as declared. Defaults to "9", the trailer marker.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string codigoRegistro = "9";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoRetorno;
@@ -34,12 +41,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoAbc.Cnab400.Registros.Re
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        /// <summary>
-        /// Lowercase name, as declared. Defaults to "9", the trailer marker.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string codigoRegistro = "9";
     }
 }
