@@ -19,6 +19,9 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Projetos;
+using MeldeVel.Dominio.Sbo.SaldosContaContabil;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil.Filtros;
 using Ninject;
 using SAPbobsCOM;
 using Xunit;
@@ -150,6 +153,28 @@ namespace MeldeVel.Tests.BancoDeDados
 
             Assert.Equal(1L, Convert.ToInt64(BancoDeTeste.Escalar(conexao, outra, "SELECT COUNT(*) FROM CUFD WHERE \"TableID\" = 'OINV' AND \"AliasID\" = 'IB_Info01'")));
             BancoDeTeste.Executar(conexao, outra, "INSERT INTO OINV (\"DocEntry\", \"U_IB_Info01\") VALUES (1, 'Pedido 15')");
+        }
+
+        /// <summary>
+        /// The cash account's balance at a base date (the cash flow's opening balance) sums only the lines posted
+        /// before that date.
+        /// </summary>
+        [Fact]
+        public void O_saldo_da_conta_caixa_na_data_base_soma_so_as_linhas_lancadas_antes_dela()
+        {
+            var kernel = Kernel("SBOSALDOCONTA");
+            var conexao = (DbConnectionString)kernel.Get<IDbConnectionString>();
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "INSERT INTO OACT (\"AcctCode\", \"AcctName\", \"CfwRlvnt\") VALUES ('1.01.01', 'Caixa', 'Y')",
+                "INSERT INTO JDT1 (\"TransId\", \"Line_ID\", \"Account\", \"RefDate\", \"Debit\", \"Credit\") VALUES " +
+                "(1, 0, '1.01.01', '2024-05-02', 100, 0), (2, 0, '1.01.01', '2024-05-20', 0, 30), (3, 0, '1.01.01', '2024-06-01', 500, 0)");
+            kernel.Bind<ITodoOsSaldoContaContabil>().To<TodoOsSaldoContaContabil>();
+
+            var saldos = kernel.Get<ITodoOsSaldoContaContabil>().ObterPor(
+                new FiltroSaldoContaContabilPorContaCaixa { ContaCaixa = true },
+                new FiltroSaldoContaContabilPorDataBase { DataBase = new DateTime(2024, 6, 1) });
+
+            Assert.Equal(70m, Assert.Single(saldos).Saldo);
         }
     }
 }

@@ -35,8 +35,8 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil
         /// </summary>
         public List<Dominio.Sbo.SaldosContaContabil.SaldoContaContabil> ObterPor(params IFiltroSaldoContaContabil[] filtros)
         {
-            // The predicate is built before the query runs, so it can be applied to the grouped
-            // query and translated to SQL.
+            // The predicate is built before the query runs, so it can be applied to the account
+            // lines and translated to SQL.
             var filtroSaldoCaixa = MontaExpressaoDeFiltro(filtros);
 
             return Executar(_empresaLogada.CompanyDb, db =>
@@ -52,8 +52,14 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil
                                                     Conta = conta.Codigo,
                                                     ContaNome = conta.Nome,
                                                     ContaCaixa = conta.RelevanteNoFluxoDeCaixa == "Y",
-                                                    Saldo = saldo.ValorDebito - saldo.ValorCredito
+                                                    Saldo = saldo.ValorDebito - saldo.ValorCredito,
+                                                    DataSaldo = saldo.DataReferencia
                                                 };
+
+                // The filter is applied to the lines before grouping, so the base date limits
+                // which lines are summed into each balance.
+                if (filtroSaldoCaixa != null)
+                    qryContaCaixa = qryContaCaixa.Where(filtroSaldoCaixa);
 
                 // Grouping by code, name and cash flag gives one row per account. The two lines
                 // above sum to a balance of 70.
@@ -67,12 +73,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil
                                        Saldo = doc.Sum(d => d.Saldo)
                                    };
 
-
-                // The filter is applied after grouping, so it tests the summed balances rather
-                // than individual lines.
-                return filtroSaldoCaixa != null
-                    ? qryAgrupados.Where(filtroSaldoCaixa).ToList()
-                    : qryAgrupados.ToList();
+                return qryAgrupados.ToList();
             });
         }
 
