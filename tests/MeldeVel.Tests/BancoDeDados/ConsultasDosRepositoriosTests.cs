@@ -99,5 +99,18 @@ namespace MeldeVel.Tests.BancoDeDados
 
             Assert.Equal(esperados, consulta.Select(p => p.NumeroDocumento).ToArray());
         }
+
+        [Fact]
+        public void O_periodo_de_lancamento_das_parcelas_do_cliente_le_a_data_de_lancamento()
+        {
+            var parcelas = new List<ParcelaCliente>
+            {
+                new ParcelaCliente { NumeroDocumento = 1, DataLancamento = new DateTime(2024, 5, 10), DataDocumento = new DateTime(2024, 4, 30) },
+                new ParcelaCliente { NumeroDocumento = 2, DataLancamento = new DateTime(2024, 4, 30), DataDocumento = new DateTime(2024, 5, 10) },
+            };
+            var filtro = new FiltroParcelasClientePorDataLancamento { DataDeInicio = new DateTime(2024, 5, 1), DataDeTermino = new DateTime(2024, 5, 31) };
+
+            Assert.Equal(new[] { 1 }, parcelas.AsQueryable().Where(filtro.ObterExpressaoLambdaParaFiltro()).Select(p => p.NumeroDocumento).ToArray());
+        }
     }
 }

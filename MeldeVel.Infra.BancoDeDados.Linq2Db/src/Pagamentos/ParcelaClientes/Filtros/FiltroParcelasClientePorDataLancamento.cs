@@ -11,22 +11,22 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Pagamentos.ParcelaClientes.Filtros
         public DateTime? DataDeTermino { get; set; }
 
         /// <summary>
-        /// Inclusive bounds compared against DataDocumento. One missing bound leaves that side
+        /// Inclusive bounds compared against DataLancamento. One missing bound leaves that side
         /// open; with neither set this returns null and the repository skips it.
         /// </summary>
         public Expression<Func<ParcelaCliente, bool>> ObterExpressaoLambdaParaFiltro()
         {
             if (DataDeInicio.HasValue && DataDeTermino.HasValue)
             {
-                return c => c.DataDocumento >= DataDeInicio && c.DataDocumento <= DataDeTermino;
+                return c => c.DataLancamento >= DataDeInicio && c.DataLancamento <= DataDeTermino;
             }
             else if (!DataDeInicio.HasValue && DataDeTermino.HasValue)
             {
-                return c => c.DataDocumento <= DataDeTermino;
+                return c => c.DataLancamento <= DataDeTermino;
             }
             else if (DataDeInicio.HasValue && !DataDeTermino.HasValue)
             {
-                return c => c.DataDocumento >= DataDeInicio;
+                return c => c.DataLancamento >= DataDeInicio;
             }
             else
                 return null;
