@@ -20,6 +20,9 @@ using MeldeVel.Infra.BancoDeDados.Linq2Db.EstruturaDoBanco.Migracoes.SBO;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Integridade;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Projetos;
 using MeldeVel.Dominio.Sbo.SaldosContaContabil;
+using MeldeVel.Dominio.CobrancaBancaria.BancoCamposDaOcorrencia;
+using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
+using MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BancoCamposDaOcorrencia;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil.Filtros;
 using Ninject;
@@ -175,6 +178,27 @@ namespace MeldeVel.Tests.BancoDeDados
                 new FiltroSaldoContaContabilPorDataBase { DataBase = new DateTime(2024, 6, 1) });
 
             Assert.Equal(70m, Assert.Single(saldos).Saldo);
+        }
+
+        /// <summary>
+        /// The bank's return-file fields stored under the older occurrence column names come back under the
+        /// occurrence's property names: collection type, wallet and posting value each to their own.
+        /// </summary>
+        [Fact]
+        public void Os_campos_do_retorno_gravados_com_os_nomes_antigos_vem_com_os_nomes_da_ocorrencia()
+        {
+            var (kernel, conexao) = KernelDosRepositorios.Novo("SBOCAMPOSRETORNO");
+            BancoDeTeste.Executar(conexao, conexao.BancoDoAddon,
+                "CREATE TABLE \"IV_IB_BankFieldOccr\" (\"ID\" INT, \"BankCode\" VARCHAR(10), \"BankField\" VARCHAR(100), \"OccrField\" VARCHAR(100))",
+                "INSERT INTO \"IV_IB_BankFieldOccr\" VALUES (1, '341', 'TIPO COBRANCA', 'TypeCollect'), (2, '341', 'CARTEIRA', 'BankPurse'), (3, '341', 'VALOR LANCAMENTO', 'ValueRelease')");
+            kernel.Bind<ITipoDeAmbiente>().ToConstant(new TipoDeAmbiente());
+            kernel.Bind<ITodosOsBancoCampoDaOcorrencia>().To<TodosOsBancoCampoDaOcorrencia>();
+
+            var campos = kernel.Get<ITodosOsBancoCampoDaOcorrencia>().ObterAgrupadoComNovosCampos("341").ToDictionary(c => c.CampoDoBanco, c => c.CampoDaOcorrencia);
+
+            Assert.Equal("TipoDeCobranca", campos["TIPO COBRANCA"]);
+            Assert.Equal("Carteira", campos["CARTEIRA"]);
+            Assert.Equal("ValorDeLancamento", campos["VALOR LANCAMENTO"]);
         }
     }
 }

@@ -57,8 +57,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BancoCamposDaOco
 
         /// <summary>
         /// Maps legacy occurrence-field names to their current names. Because these are indexer
-        /// assignments, a repeated key overwrites the earlier one. "TypeCollect" therefore ends up
-        /// mapped to "Carteira".
+        /// assignments, a repeated key would overwrite the earlier one.
         /// </summary>
         private Dictionary<string,string> NovosCanmposParaConversao()
         {
@@ -69,7 +68,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BancoCamposDaOco
                 ["ValueRelease"] = "ValorDeLancamento",
                 ["ValueIOF"] = "IofDoDesconto",
                 ["ValueTax"] = "TaxaBancaria",
-                ["TypeCollect"] = "Carteira",
+                ["BankPurse"] = "Carteira",
             };
         }
 
