@@ -23,6 +23,9 @@ using MeldeVel.Dominio.Sbo.SaldosContaContabil;
 using MeldeVel.Dominio.CobrancaBancaria.BancoCamposDaOcorrencia;
 using MeldeVel.Dominio.CobrancaBancaria.TipoDeAmbiente;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BancoCamposDaOcorrencia;
+using MeldeVel.Dominio.Sbo.Documentos;
+using MeldeVel.Dominio.Templates;
+using Moq;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.SaldosContaContabil.Filtros;
 using Ninject;
@@ -199,6 +202,29 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal("TipoDeCobranca", campos["TIPO COBRANCA"]);
             Assert.Equal("Carteira", campos["CARTEIRA"]);
             Assert.Equal("ValorDeLancamento", campos["VALOR LANCAMENTO"]);
+        }
+
+        /// <summary>
+        /// The user fields of loaded instalments are read by their keys; a row of the table that only pairs one
+        /// instalment's document with another's number belongs to none of them and is left out.
+        /// </summary>
+        [Fact]
+        public void Os_campos_de_usuario_vem_para_as_parcelas_carregadas_e_a_linha_de_outra_combinacao_fica_de_fora()
+        {
+            var (kernel, conexao) = KernelDosRepositorios.Novo("SBOCAMPOSPARCELAS");
+            BancoDeTeste.Executar(conexao, conexao.CompanyDb,
+                "CREATE TABLE INV6 (\"DocEntry\" INT, \"InstlmntID\" INT, \"U_Rota\" VARCHAR(20))",
+                "INSERT INTO INV6 VALUES (10, 1, 'R-1'), (10, 2, 'R-2'), (11, 2, 'R-3')");
+            var parcelas = new List<ParcelaDoDocumentoDoSap>
+            {
+                new ParcelaDoDocumentoDoSap { DocEntry = 10, InstlmntID = 1 },
+                new ParcelaDoDocumentoDoSap { DocEntry = 11, InstlmntID = 2 },
+            };
+            using var db = kernel.Get<IDataConnectionFactory>().Crie(conexao.CompanyDb);
+
+            var comCampos = parcelas.ComCamposDeUsuarios(db, new[] { "DocEntry", "InstlmntID" }, new[] { "U_Rota" }, new Mock<ITodasAsTemplateDeString>().Object, "INV6");
+
+            Assert.Equal(new object[] { "R-1", "R-3" }, comCampos.OrderBy(p => p.DocEntry).Select(p => p.CamposDeUsuario["U_Rota"]));
         }
     }
 }

@@ -56,15 +56,19 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.CamposDeUsuario
                     tabelasPai = tabelasPai.Where(c => Equals(c.ObterValordAPropriedade(ed.Columns.FirstOrDefault(coluna => coluna.ColumnName == campoChave).MemberName).ToString(), valorDoCampo)).ToList();
                 }
 
+                // A row matching only a cross combination of the records' keys belongs to no
+                // loaded record, so it is skipped.
+                if (!tabelasPai.Any())
+                    return default;
+
                 foreach (var campoDeUsuario in camposDeUsuario)
                 {
                     var valorDoCampoUsuario = x[campoDeUsuario];
-                    // First throws if no loaded record matches the row's keys.
                     tabelasPai.First().AtribirValorDoCampoDeUsuario(campoDeUsuario, valorDoCampoUsuario);
                 }
 
                 return tabelasPai.First();
-            }, query).ToList();
+            }, query).Where(registro => registro != null).ToList();
 
             return resultado;
         }
