@@ -167,9 +167,10 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     documentInstallmentJsonArray.Add(documentInstallment);
 
                     data.Add("DocumentInstallments", documentInstallmentJsonArray);
-                    // The request always targets the Invoices entity, whatever document type the
-                    // item carries.
-                    var task = serviceLayer.Request("Invoices", documentoOuParcela.DocumentoId).PatchAsync(data);
+                    // The request targets the entity of the item's document type: the DI object's
+                    // name without its "o" (oInvoices is Invoices, oDownPayments is DownPayments).
+                    var entidade = ((SAPbobsCOM.BoObjectTypes)documentoOuParcela.TipoDoDocumento).ToString().Substring(1);
+                    var task = serviceLayer.Request(entidade, documentoOuParcela.DocumentoId).PatchAsync(data);
                     // Blocks until the PATCH completes so that errors surface inside this try
                     // block. Failures then arrive wrapped in an AggregateException, so ex.Message
                     // is that wrapper's message.
