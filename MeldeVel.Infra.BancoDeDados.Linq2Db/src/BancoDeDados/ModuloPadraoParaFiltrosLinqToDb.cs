@@ -771,9 +771,8 @@ public class ModuloPadraoParaFiltrosLinqToDb : NinjectModule
     /// </summary>
     private void BindsFiltrosDoPagamento()
     {
-        // Here the interface is given as its own target.
         Bind<Dominio.Pagamentos.Parcelas.Filtros.IFiltroDaParcela>()
-            .To<Dominio.Pagamentos.Parcelas.Filtros.IFiltroDaParcela>();
+            .To<Pagamentos.Parcelas.Filtros.FiltroParaParcela>();
 
         Bind<Dominio.Pagamentos.Parcelas.Filtros.IFiltroPorChave>()
             .To<Pagamentos.Parcelas.Filtros.FiltroPorChave>();

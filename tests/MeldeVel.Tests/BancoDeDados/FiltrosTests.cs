@@ -10,7 +10,9 @@ using MeldeVel.Dominio.Sbo.Documentos;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.BancoDeDados;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BoletosDeCobranca.Filtros;
 using MeldeVel.Infra.BancoDeDados.Linq2Db.Parceiros.Filtros;
+using Moq;
 using Ninject;
+using Ninject.Activation;
 using Xunit;
 
 namespace MeldeVel.Tests.BancoDeDados
@@ -27,13 +29,17 @@ namespace MeldeVel.Tests.BancoDeDados
             var modulo = new ModuloPadraoParaFiltrosLinqToDb();
             using var kernel = new StandardKernel(modulo);
 
-            // The base interface of each filter family is bound to its abstract base (IFiltroRelatorioPagamento to
-            // itself); nothing resolves those, so only the filters themselves are asked for.
+            // The base interface of each filter family is bound to its abstract base (IFiltroRelatorioPagamento, which
+            // no class implements, to itself); nothing resolves those, so only the filters themselves are asked for.
             var todos = modulo.Bindings.Select(b => b.Service).ToList();
             var servicos = todos.Where(s => s != typeof(IFiltroRelatorioPagamento) && !todos.Any(o => o != s && s.IsAssignableFrom(o))).ToList();
+            var contexto = new Mock<IContext>();
+            contexto.Setup(c => c.Kernel).Returns(kernel);
+            var bases = modulo.Bindings.Where(b => b.Service != typeof(IFiltroRelatorioPagamento) && !servicos.Contains(b.Service)).ToList();
 
             Assert.True(servicos.Count > 300);
             Assert.All(servicos, s => Assert.IsAssignableFrom(s, kernel.Get(s)));
+            Assert.All(bases, b => Assert.True(b.ProviderCallback(contexto.Object).Type is var alvo && alvo.IsClass && b.Service.IsAssignableFrom(alvo), b.Service.Name));
         }
 
         static readonly List<BoletoDeCobranca> Boletos = new List<BoletoDeCobranca>
