@@ -185,7 +185,8 @@ namespace MeldeVel.Tests.BancoDeDados
 
         /// <summary>
         /// The bank's return-file fields stored under the older occurrence column names come back under the
-        /// occurrence's property names: collection type, wallet and posting value each to their own.
+        /// occurrence's property names: collection type, wallet, posting value and discount interest each to its
+        /// own.
         /// </summary>
         [Fact]
         public void Os_campos_do_retorno_gravados_com_os_nomes_antigos_vem_com_os_nomes_da_ocorrencia()
@@ -193,7 +194,7 @@ namespace MeldeVel.Tests.BancoDeDados
             var (kernel, conexao) = KernelDosRepositorios.Novo("SBOCAMPOSRETORNO");
             BancoDeTeste.Executar(conexao, conexao.BancoDoAddon,
                 "CREATE TABLE \"IV_IB_BankFieldOccr\" (\"ID\" INT, \"BankCode\" VARCHAR(10), \"BankField\" VARCHAR(100), \"OccrField\" VARCHAR(100))",
-                "INSERT INTO \"IV_IB_BankFieldOccr\" VALUES (1, '341', 'TIPO COBRANCA', 'TypeCollect'), (2, '341', 'CARTEIRA', 'BankPurse'), (3, '341', 'VALOR LANCAMENTO', 'ValueRelease')");
+                "INSERT INTO \"IV_IB_BankFieldOccr\" VALUES (1, '341', 'TIPO COBRANCA', 'TypeCollect'), (2, '341', 'CARTEIRA', 'BankPurse'), (3, '341', 'VALOR LANCAMENTO', 'ValueRelease'), (4, '341', 'JUROS DESCONTO', 'ValueTax')");
             kernel.Bind<ITipoDeAmbiente>().ToConstant(new TipoDeAmbiente());
             kernel.Bind<ITodosOsBancoCampoDaOcorrencia>().To<TodosOsBancoCampoDaOcorrencia>();
 
@@ -202,6 +203,7 @@ namespace MeldeVel.Tests.BancoDeDados
             Assert.Equal("TipoDeCobranca", campos["TIPO COBRANCA"]);
             Assert.Equal("Carteira", campos["CARTEIRA"]);
             Assert.Equal("ValorDeLancamento", campos["VALOR LANCAMENTO"]);
+            Assert.Equal("JurosDoDesconto", campos["JUROS DESCONTO"]);
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.CobrancasBancaria.BancoCamposDaOco
                 ["TypeCollectPrev"] = "TipoDeCobrancaAnterior",
                 ["ValueRelease"] = "ValorDeLancamento",
                 ["ValueIOF"] = "IofDoDesconto",
-                ["ValueTax"] = "TaxaBancaria",
+                ["ValueTax"] = "JurosDoDesconto",
                 ["BankPurse"] = "Carteira",
             };
         }
