@@ -55,7 +55,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                 var docEntriesDoPrimeiroRegistro = parcelaPrimeiroTipoDeDocumento.Select(x => x.DocumentoId).ToList();
                 var parcelasQuery = db.
                    GetTable<ParcelaDoDocumentoDoSap>().
-                   TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto()).
+                   TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento)).
                    Where(x => docEntriesDoPrimeiroRegistro.Contains((int)x.DocEntry));
 
                 // The first group seeds the query and each further group is chained with Union.
@@ -65,7 +65,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     var idDoDocumento = parcelaDoTipoDeDocumento.Select(x => x.DocumentoId).ToList();
                     parcelasQuery = parcelasQuery.Union(db.
                    GetTable<ParcelaDoDocumentoDoSap>().
-                   TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto()).
+                   TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento)).
                    Where(x => idDoDocumento.Contains((int)x.DocEntry)));
                 }
 
@@ -91,14 +91,14 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
                 var parcelasQuery = db.
                   GetTable<ParcelaDoDocumentoDoSap>().
-                  TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto()).
+                  TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento)).
                   Where(x => docEntriesDoPrimeiroRegistro.Contains((int)x.DocEntry) && x.InstlmntID == parcelaId);
                 foreach (var parcelaDoTipoDeDocumento in grupoDeIdDoDocumento.Skip(1))
                 {
                     var idDoDocumento = parcelaDoTipoDeDocumento.Select(x => x.DocumentoId).ToList();
                     parcelasQuery = parcelasQuery.Union(db.
                     GetTable<ParcelaDoDocumentoDoSap>().
-                    TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto()).
+                    TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento)).
                     Where(x => idDoDocumento.Contains((int)x.DocEntry) && x.InstlmntID == parcelaId));
                 }
 
@@ -118,7 +118,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             return Executar(empresaLocal.BancoDeDados, (db) =>
             {
-                var tabela = idDodocumento.TipoDoDocumento.ObterTabelaParaObjeto();
+                var tabela = idDodocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento);
                 // Reads from a single table chosen by the document type, so only one document is
                 // looked up here.
                 var registrosQuery = ObterTabela<ParcelaDoDocumentoDoSap>(db, null).
@@ -205,7 +205,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
         {
             return Executar(empresaLocal.BancoDeDados, db =>
             {
-                var tabela = idDoDocumento.TipoDoDocumento.ObterTabelaParaObjeto();
+                var tabela = idDoDocumento.TipoDoDocumento.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento);
                 var registrosQuery = ObterTabela<ParcelaDoDocumentoDoSap>(db, null).
                     TableName(tabela);
 
@@ -241,7 +241,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
                 var parcelasQuery = db.
                    GetTable<ParcelaDoDocumentoDoSap>().
-                   TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto()).
+                   TableName(parcelaPrimeiroTipoDeDocumento.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento)).
                    Where(x => docEntriesDoPrimeiroRegistro.Contains((int)x.DocEntry) && parcelasIds.Contains((int)x.InstlmntID));
 
                 foreach (var parcelaDoTipoDeDocumento in grupoDeIdDoDocumento.Skip(1))
@@ -249,7 +249,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
                     var idDoDocumento = parcelaDoTipoDeDocumento.Select(x => x.DocumentoId).ToList();
                     parcelasQuery = parcelasQuery.Union(db.
                    GetTable<ParcelaDoDocumentoDoSap>().
-                   TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto()).
+                   TableName(parcelaDoTipoDeDocumento.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento)).
                    Where(x => idDoDocumento.Contains((int)x.DocEntry) && parcelasIds.Contains((int)x.InstlmntID)));
                 }
 
@@ -260,7 +260,7 @@ namespace MeldeVel.Infra.BancoDeDados.Linq2Db.Sbo.Documentos
 
                 listaDeParcelasSemCampoPorTipoDeObjeto.ForEach(g =>
                 {
-                   var valUser = g.Key.ObterTabelaParaObjeto();
+                   var valUser = g.Key.ObterTabelaParaObjeto(TipoDeObjectoEnum.ParcelasDoDocumento);
                    // The output order follows the ObjType groups, not the order of the input ids.
                    var listaDeParcelasListaDeCampos = g.ToList().ComCamposDeUsuarios(db, new[] { "DocEntry", "InstlmntID" }, camposDeUsuario, _todasAsTemplateDeString, valUser);
                    listaDeParcelas.AddRange(listaDeParcelasListaDeCampos);
