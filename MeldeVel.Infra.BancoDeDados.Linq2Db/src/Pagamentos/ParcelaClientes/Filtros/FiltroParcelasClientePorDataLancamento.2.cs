@@ -16,15 +16,15 @@ public class FiltroParcelasClientePorDataLancamento : IFiltroParcelasClientePorD
     {
         if (DataDeInicio.HasValue && DataDeTermino.HasValue)
         {
-            return c => c.DataDocumento >= DataDeInicio && c.DataDocumento <= DataDeTermino;
+            return c => c.DataLancamento >= DataDeInicio && c.DataLancamento <= DataDeTermino;
         }
         if (DataDeInicio == null && DataDeTermino.HasValue)
         {
-            return c => c.DataDocumento <= DataDeTermino;
+            return c => c.DataLancamento <= DataDeTermino;
         }
         if (DataDeInicio.HasValue && DataDeTermino == null)
         {
-            return c => c.DataDocumento >= DataDeInicio;
+            return c => c.DataLancamento >= DataDeInicio;
         }
         return null;
     }
