@@ -251,7 +251,7 @@ namespace MeldeVel.Service.Servicos
             // at its default of 10 seconds.
             var tempoParaExecucao = ObterTempoParaExecucao(controleDependentService.ServiceName);
             if (tempoParaExecucao < 15)
-                throw new Exception($"O tempo minimo para execução de Serviço é [{15}] segundos!" +
+                throw new Exception("O tempo minimo para execução de Serviço é [15] segundos!" +
                                     $"\nO serviço [{controleDependentService.ServiceName}] está com tempo [{tempoParaExecucao} segundos]");
         }
 
