@@ -772,17 +772,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanestes
                 Descricao = "Remessa em cartório                                                   ",
                 StatusTitulo = ((int)StatusDeBoletoEnum.NaoAlterar).To<int>() });
 
-            // Withdrawal from the cartório maps to Cancelado. This is the only protest event in
-            // the table that changes the bill's status.
+            // Withdrawal from the cartório keeps the bill in the carteira, so its status is left
+            // unchanged like the protest steps before it.
             ocorrencias.Add(new OcorrenciaBancaria() { Codigo = "24",
                 Descricao = "Retirada de cartorio e manutenção em carteira                         ",
-                StatusTitulo = ((int)StatusDeBoletoEnum.Cancelado).To<int>() });
+                StatusTitulo = ((int)StatusDeBoletoEnum.NaoAlterar).To<int>() });
 
-            // Protested and written off maps to NaoAlterar. It does not set Cancelado the way the
-            // Baixa event does.
+            // Protested and written off maps to Cancelado, the same status the Baixa event sets.
+            // This is the only protest event in the table that changes the bill's status.
             ocorrencias.Add(new OcorrenciaBancaria() { Codigo = "25",
                 Descricao = "Protestado e baixado                                                  ",
-                StatusTitulo = ((int)StatusDeBoletoEnum.NaoAlterar).To<int>() });
+                StatusTitulo = ((int)StatusDeBoletoEnum.Cancelado).To<int>() });
 
             // Instruction rejection maps to Rejeitado and carries the same reason list as entry
             // rejection, event 03. A rejected instruction therefore marks the bill Rejeitado in
