@@ -4,13 +4,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
 {
     /// <summary>
     /// Fixed-width 150-column header record. FileHelpers reads and writes fields in declaration
-    /// order, so the widths add up to exactly 150: 1+5+15+20+3+20+8+6+2+17+52+1. Reordering a field
-    /// or changing a width shifts every column after it. The record type letter "A" is the last
-    /// field here, not the first.
+    /// order, so the widths add up to exactly 150: 1+1+5+15+20+3+20+8+6+2+17+52. Reordering a field
+    /// or changing a width shifts every column after it. The record type letter "A" is the first
+    /// field, in column 1.
     /// </summary>
     [FixedLengthRecord()]
     public class BancoBanrisulCob150SegmentoAHeader
     {
+        /// <summary>
+        ///     Tipo do Registro Tipo do Registro = “A”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "A";
+
         /// <summary>
         ///     Código de Remessa
         /// </summary>
@@ -75,7 +82,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         public string LayoutArquivo;
 
         /// <summary>
-        /// Takes columns 81 to 97 of the line, left-aligned and padded with spaces.
+        /// Takes columns 82 to 98 of the line, left-aligned and padded with spaces.
         /// </summary>
         [FieldFixedLength(17)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -87,12 +94,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         [FieldFixedLength(52)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        ///     Tipo do Registro Tipo do Registro = “A”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "A";
     }
 }

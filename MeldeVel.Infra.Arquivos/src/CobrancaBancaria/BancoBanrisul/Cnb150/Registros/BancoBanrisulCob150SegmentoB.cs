@@ -3,12 +3,19 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registros
 {
     /// <summary>
-    /// Registration record "B". Its widths add up to 150: 25+4+10+4+8+97+1+1. Fields must stay in
+    /// Registration record "B". Its widths add up to 150: 1+25+4+10+4+8+97+1. Fields must stay in
     /// declaration order, because FileHelpers maps columns by that order.
     /// </summary>
     [FixedLengthRecord()]
     public class BancoBanrisulCob150SegmentoB
     {
+        /// <summary>
+        ///     Tipo do Registro Sempre igual a “B”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "B";
+
         /// <summary>
         /// Left-aligned and space-padded. A value longer than 25 characters does not fit the fixed
         /// width.
@@ -25,7 +32,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         public string AgenciaDebito;
 
         /// <summary>
-        /// Customer identifier at the bank, in columns 30 to 39, padded with spaces on the right.
+        /// Customer identifier at the bank, in columns 31 to 40, padded with spaces on the right.
         /// </summary>
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -60,12 +67,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        /// <summary>
-        ///     Tipo do Registro Sempre igual a “B”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "B";
     }
 }

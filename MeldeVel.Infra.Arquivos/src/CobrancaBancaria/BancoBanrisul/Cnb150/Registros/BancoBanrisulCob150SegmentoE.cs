@@ -4,15 +4,22 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registros
 {
     /// <summary>
-    /// Debit request record "E". Its widths add up to 150: 25+4+10+4+8+15+2+60+1+15+4+1+1. A change
+    /// Debit request record "E". Its widths add up to 150: 1+25+4+10+4+8+15+2+60+1+15+4+1. A change
     /// to any width moves every field after it.
     /// </summary>
     [FixedLengthRecord()]
     public class BancoBanrisulCob150SegmentoE
     {
         /// <summary>
-        /// The first three fields keep the same positions as in records B and F, so one customer
-        /// key lines up across all three.
+        ///     Tipo do Registro Sempre igual a “E”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "E";
+
+        /// <summary>
+        /// This field and the two after it keep the same positions as in records B and F, so one
+        /// customer key lines up across all three.
         /// </summary>
         [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -26,7 +33,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         public string AgenciaDebito;
 
         /// <summary>
-        /// Columns 30 to 39, the same slot as IdClienteNoBanco in record B, even though the field
+        /// Columns 31 to 40, the same slot as IdClienteNoBanco in record B, even though the field
         /// name differs.
         /// </summary>
         [FieldFixedLength(10)]
@@ -99,12 +106,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        /// <summary>
-        ///     Tipo do Registro Sempre igual a “E”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "E";
     }
 }

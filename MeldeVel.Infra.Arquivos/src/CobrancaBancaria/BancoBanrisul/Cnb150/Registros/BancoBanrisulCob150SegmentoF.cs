@@ -12,6 +12,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
     public class BancoBanrisulCob150SegmentoF
     {
         /// <summary>
+        ///     Tipo do Registro Sempre igual a “F”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "F";
+
+        /// <summary>
         /// Same positions as in record E, so a return line can be matched to its request by these
         /// key fields.
         /// </summary>
@@ -27,7 +34,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         public string AgenciaDebito;
 
         /// <summary>
-        /// Columns 30 to 39. They must match the value sent in record E for the same customer.
+        /// Columns 31 to 40. They must match the value sent in record E for the same customer.
         /// </summary>
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -100,12 +107,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBanrisul.Cnb150.Registro
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        /// <summary>
-        ///     Tipo do Registro Sempre igual a “F”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "F";
     }
 }
