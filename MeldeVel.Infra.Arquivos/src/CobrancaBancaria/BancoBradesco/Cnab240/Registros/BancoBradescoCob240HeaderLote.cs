@@ -41,6 +41,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240.Registr
 		[FieldAlign(AlignMode.Left, ' ')]
 		public string Brancos;
 
+		/// <summary>
+		/// The default lot layout value is written unless overwritten.
+		/// </summary>
+		[FieldFixedLength(3)]
+		[FieldAlign(AlignMode.Right, '0')]
+		public string LayoutLote = "042";
+
 		[FieldFixedLength(1)]
 		[FieldAlign(AlignMode.Left, ' ')]
 		public string Brancos2;
@@ -56,13 +63,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240.Registr
 		[FieldFixedLength(15)]
 		[FieldAlign(AlignMode.Right, '0')]
 		public string NumeroInscricao;
-
-		/// <summary>
-		/// The default lot layout value is written unless overwritten.
-		/// </summary>
-		[FieldFixedLength(3)]
-		[FieldAlign(AlignMode.Right, '0')]
-		public string LayoutLote = "042";
 
 		[FieldFixedLength(20)]
 		[FieldAlign(AlignMode.Right, '0')]
