@@ -1,10 +1,13 @@
 using System.Linq;
+using FileHelpers;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240.Registros;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos
 {
     /// <summary>
-    /// Bradesco CNAB 240 collection: the lot header's layout version in columns 14 to 16.
+    /// Bradesco CNAB 240 collection: the lot header's layout version in columns 14 to 16 and the
+    /// optional record code of segment Y in columns 18 and 19.
     /// </summary>
     public class CobrancaBradescoCnab240Tests
     {
@@ -25,6 +28,21 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal("011222333000181", CnabTeste.Colunas(headerLote, 19, 33));
             Assert.Equal("00000000000004567890", CnabTeste.Colunas(headerLote, 34, 53));
             Assert.Equal("01234", CnabTeste.Colunas(headerLote, 54, 58));
+        }
+
+        [Fact]
+        public void SegmentoYGravaOCodigoOpcionalNasColunas18e19()
+        {
+            var engine = new FileHelperEngine<BancoBradescoCob240SegmentoY>();
+            var linha = engine.WriteString(new[]
+            {
+                new BancoBradescoCob240SegmentoY { Banco = "237", LoteDeServico = "1", SequencialRegistroLote = "3", AcaoRemessa = "01",
+                    TipoDeInscricaoSacador = "2", NumeroInscricaoSacador = "11222333000181", NomeDoSacador = "SACADOR LTDA" }
+            }).TrimEnd('\r', '\n');
+            Assert.Equal(240, linha.Length);
+            Assert.Equal("2370001300003Y 0101", CnabTeste.Colunas(linha, 1, 19));
+            Assert.Equal("2011222333000181", CnabTeste.Colunas(linha, 20, 35));
+            Assert.Equal("SACADOR LTDA", CnabTeste.Colunas(linha, 36, 75).Trim());
         }
     }
 }

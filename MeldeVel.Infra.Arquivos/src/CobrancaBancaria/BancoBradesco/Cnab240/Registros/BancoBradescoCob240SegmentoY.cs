@@ -2,7 +2,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240.Registr
 using FileHelpers;
 
 /// <summary>
-/// Optional segment Y for the drawer's data. Its widths total 240: 17+1+15+40+40+15+8+15+2+2+85.
+/// Optional segment Y for the drawer's data. Its widths total 240: 17+2+1+15+40+40+15+8+15+2+85.
 /// </summary>
 [FixedLengthRecord]
 public class BancoBradescoCob240SegmentoY
@@ -37,6 +37,14 @@ public class BancoBradescoCob240SegmentoY
     [FieldFixedLength(2)]            
     [FieldAlign(AlignMode.Right, '0')]
     public string AcaoRemessa;
+
+    /// <summary>
+    /// Optional record code 01 marks this layout as the drawer variant. The return record Y uses 03
+    /// instead.
+    /// </summary>
+    [FieldFixedLength(2)]
+    [FieldAlign(AlignMode.Right, '0')]
+    public string CodigoRegistroOpcional = "01";
 
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, '0')]
@@ -73,14 +81,6 @@ public class BancoBradescoCob240SegmentoY
     [FieldFixedLength(2)]
     [FieldAlign(AlignMode.Left, ' ')]
     public string UfSacador;
-
-    /// <summary>
-    /// Optional record code 01 marks this layout as the drawer variant. The return record Y uses 03
-    /// instead.
-    /// </summary>
-    [FieldFixedLength(2)]
-    [FieldAlign(AlignMode.Right, '0')]
-    public string CodigoRegistroOpcional = "01";
 
     [FieldFixedLength(85)]
     [FieldAlign(AlignMode.Left, ' ')]

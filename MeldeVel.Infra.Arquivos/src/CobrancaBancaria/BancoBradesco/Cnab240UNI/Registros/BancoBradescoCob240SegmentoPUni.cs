@@ -17,7 +17,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 		/// </summary>
 		[FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')] public string Banco;
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')] public string LoteDeServico;
+		/// <summary>
+		/// Because fields are laid out in declaration order, the record type and segment letter are
+		/// columns 8 and 14.
+		/// </summary>
+		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] public string SequencialRegistroLote;
+		/// <summary>
+		/// The segment letter is fixed at construction. Readers that route lines by segment depend
+		/// on this letter staying in column 14.
+		/// </summary>
+		[FieldFixedLength(1)] public string Segmento = "P";
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')] public string Brancos;
 		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')] public string AcaoRemessa;
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] public string Agencia;
@@ -69,15 +79,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')] public string CodigoMoeda;
 		[FieldFixedLength(10), FieldAlign(AlignMode.Right, '0')] public string NumeroDoContrato;
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')] public string Brancos8;
-		/// <summary>
-		/// Because fields are laid out in declaration order, the record type and segment letter are
-		/// the last two columns, 239 and 240.
-		/// </summary>
-		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
-		/// <summary>
-		/// The segment letter is fixed at construction. Readers that route lines by segment depend
-		/// on this letter staying in the final column.
-		/// </summary>
-		[FieldFixedLength(1)] public string Segmento = "P";
 	}
 }

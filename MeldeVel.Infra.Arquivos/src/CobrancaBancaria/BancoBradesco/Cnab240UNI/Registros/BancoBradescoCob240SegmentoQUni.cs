@@ -4,15 +4,20 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 	using MeldeVel.Infra.Arquivos.Conversores;
 
 	/// <summary>
-	/// The payer segment has the same 15-column prefix as P, covering bank, batch, sequence, blank
-	/// and action. All widths add up to 240.
+	/// The payer segment has the same 17-column prefix as P, covering bank, batch, record type,
+	/// sequence, segment letter, blank and action. All widths add up to 240.
 	/// </summary>
 	[FixedLengthRecord()]
 	public class BancoBradescoCob240SegmentoQUni
 	{
 		[FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')] public string Banco;
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')] public string LoteDeServico;
+		/// <summary>
+		/// The record type and the letter Q sit in columns 8 and 14, before the data fields.
+		/// </summary>
+		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] public string SequencialRegistroLote;
+		[FieldFixedLength(1)] public string Segmento = "Q";
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')] public string Brancos;
 		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')] public string AcaoRemessa;
 		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoInscricaoSacado;
@@ -37,10 +42,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 		[FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')] public string BancoCorrespondente;
 		[FieldFixedLength(20), FieldAlign(AlignMode.Left, ' ')] public string NossoNumeroBancoCorrespondente;
 		[FieldFixedLength(8), FieldAlign(AlignMode.Left, ' ')] public string Brancos5;
-		/// <summary>
-		/// The record type and the letter Q sit in columns 239 and 240, after all the data fields.
-		/// </summary>
-		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
-		[FieldFixedLength(1)] public string Segmento = "Q";
 	}
 }

@@ -12,7 +12,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 	{
 		[FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')] public string Banco;
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')] public string LoteDeServico;
+		/// <summary>
+		/// The record type and the letter R take columns 8 and 14.
+		/// </summary>
+		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] public string SequencialRegistroLote;
+		[FieldFixedLength(1)] public string Segmento = "R";
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')] public string Brancos;
 		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')] public string AcaoRemessa;
 		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string CodigoDesconto2;
@@ -48,11 +53,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')] public string Brancos6;
 		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string AvisoDebitoAutomatico;
 		[FieldFixedLength(9), FieldAlign(AlignMode.Left, ' ')] public string Brancos7;
-
-		/// <summary>
-		/// The record type and the letter R take columns 239 and 240.
-		/// </summary>
-		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
-		[FieldFixedLength(1)] public string Segmento = "R";
 	}
 }

@@ -10,7 +10,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 	{
 		[FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')] public string Banco;
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')] public string LoteDeServico;
+		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] public string SequencialRegistroLote;
+		/// <summary>
+		/// This class and BancoBradescoCob240SegmentoS3Uni both carry the letter S, so the segment
+		/// letter alone cannot tell which layout a line uses.
+		/// </summary>
+		[FieldFixedLength(1)] public string Segmento = "S";
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')] public string Brancos;
 		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')] public string CodigoMovimentoRemessa;
 		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoImpressao;
@@ -22,11 +28,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 		[FieldFixedLength(140), FieldAlign(AlignMode.Left, ' ')] public string Mensagem;
 		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')] public string TipoFonte;
 		[FieldFixedLength(78), FieldAlign(AlignMode.Left, ' ')] public string Brancos2;
-		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
-		/// <summary>
-		/// This class and BancoBradescoCob240SegmentoS3Uni both end in the letter S, so the segment
-		/// letter alone cannot tell which layout a line uses.
-		/// </summary>
-		[FieldFixedLength(1)] public string Segmento = "S";
 	}
 }

@@ -11,7 +11,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 	{
 		[FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')] public string Banco;
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')] public string LoteDeServico;
+		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] public string SequencialRegistroLote;
+		/// <summary>
+		/// The letter S is shared with BancoBradescoCob240SegmentoS1E2Uni, so the two layouts must
+		/// be told apart by something other than this field.
+		/// </summary>
+		[FieldFixedLength(1)] public string Segmento = "S";
 		[FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')] public string Brancos;
 		[FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')] public string CodigoMovimentoRemessa;
 		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoImpressao;
@@ -25,11 +31,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 		[FieldFixedLength(40), FieldAlign(AlignMode.Left, ' ')] public string Mensagem8;
 		[FieldFixedLength(40), FieldAlign(AlignMode.Left, ' ')] public string Mensagem9;
 		[FieldFixedLength(22), FieldAlign(AlignMode.Left, ' ')] public string Brancos2;
-		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
-		/// <summary>
-		/// The letter S is shared with BancoBradescoCob240SegmentoS1E2Uni, so the two layouts must
-		/// be told apart by something other than this field.
-		/// </summary>
-		[FieldFixedLength(1)] public string Segmento = "S";
 	}
 }

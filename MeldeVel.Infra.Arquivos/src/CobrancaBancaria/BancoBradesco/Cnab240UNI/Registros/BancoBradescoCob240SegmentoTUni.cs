@@ -13,7 +13,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 	{ 
 		[FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')] public string Banco;
 		[FieldFixedLength(4), FieldAlign(AlignMode.Right, '0')] public string LoteDeServico;
+		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
 		[FieldFixedLength(5), FieldAlign(AlignMode.Right, '0')] public string SequencialRegistroLote;
+		/// <summary>
+		/// The record type and the letter T are columns 8 and 14.
+		/// </summary>
+		[FieldFixedLength(1)] public string Segmento = "T";
 		/// <summary>
 		/// Unlike the outgoing segments, this column holds BoletoDda where they have a blank
 		/// filler.
@@ -52,10 +57,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
 		/// </summary>
 		[FieldFixedLength(10), FieldAlign(AlignMode.Right, '0')] public string MotivosOcorrencia;
 		[FieldFixedLength(17), FieldAlign(AlignMode.Left, ' ')] public string Brancos8;
-		[FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "3";
-		/// <summary>
-		/// The record type and the letter T are the last two columns, 239 and 240.
-		/// </summary>
-		[FieldFixedLength(1)] public string Segmento = "T";
 	}
 }

@@ -23,11 +23,24 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         public string LoteDeServico;
 
         /// <summary>
+        /// 3-Identificação do Registro Detalhe“3”
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "3";
+
+        /// <summary>
         /// 5 - Número Sequencial do Registro no Lote
         /// </summary>
         [FieldFixedLength(5)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
+
+        /// <summary>
+        /// 3 - Código do Segmento
+        /// </summary>
+        [FieldFixedLength(1)]
+        public string Segmento = "Y";
 
         /// <summary>
         /// 1 - Brancos
@@ -42,6 +55,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string AcaoRemessa;
+
+        /// <summary>
+        /// 5 - Código do registro opcional 
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoRegistroOpcional = "01";
 
         /// <summary>
         /// 5 - Tipo de Inscrição do sacador avalista
@@ -105,26 +125,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab240UNI.Regi
         [FieldFixedLength(85)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
-
-        /// <summary>
-        /// 3-Identificação do Registro Detalhe“3”
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "3";
-
-
-        /// <summary>
-        /// 3 - Código do Segmento
-        /// </summary>
-        [FieldFixedLength(1)]
-        public string Segmento = "Y";
-
-        /// <summary>
-        /// 5 - Código do registro opcional 
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoRegistroOpcional = "01";
     }
 }
