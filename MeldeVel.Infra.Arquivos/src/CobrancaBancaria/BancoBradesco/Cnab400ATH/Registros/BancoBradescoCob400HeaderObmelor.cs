@@ -6,11 +6,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH.Regi
 {
     /// <summary>
     /// Remittance header layout. Its fields add up to 400 columns, with the 3-digit bank code at
-    /// zero-based columns 75 to 77.
+    /// zero-based columns 76 to 78.
     /// </summary>
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderObmelor
     {
+        [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
         /// Parsed as an int, so this field must be a single digit.
         /// </summary>
@@ -55,6 +58,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH.Regi
         public string Brancos3;
 
         /// <summary>
+        /// Declared after the blanks, so these two characters sit just before the remittance number.
+        /// </summary>
+        [FieldFixedLength(2)] [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
+
+        /// <summary>
         /// Seven-digit zero-padded remittance number.
         /// </summary>
         [FieldFixedLength(7)]
@@ -72,14 +81,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400ATH.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-
-        /// <summary>
-        /// Declared last, so these two characters follow the record type in the written line.
-        /// </summary>
-        [FieldFixedLength(2)] [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
     }
 }
