@@ -60,16 +60,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BELSAVEX
         [FieldAlign(AlignMode.Left, ' ')]
         public String Brancos3;
 
-        [FieldFixedLength(7)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public String NumeroDaRemessa;
-
         /// <summary>
         /// Defaults to "MX" when written.
         /// </summary>
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Left, ' ')]
         public String IdentificacaoDoSistema = "MX";
+
+        [FieldFixedLength(7)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public String NumeroDaRemessa;
 
 
         [FieldFixedLength(277)]
