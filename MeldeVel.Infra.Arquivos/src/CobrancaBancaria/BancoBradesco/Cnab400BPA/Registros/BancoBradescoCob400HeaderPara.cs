@@ -4,15 +4,16 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Registros
 {
     /// <summary>
-    /// Header for outgoing files. Its widths add up to 402, so the two characters in
-    /// IdentificacaoDoSistema fall after column 400.
+    /// Header for outgoing files. Its widths add up to 400.
     /// </summary>
     [FixedLengthRecord()]
     public class BancoBradescoCob400HeaderPara
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public String TipoDeRegistro = "0";
         /// <summary>
-        /// A single digit ahead of the literal. The header type code also has its own
-        /// TipoDeRegistro field further on.
+        /// A single digit ahead of the literal, after the header type code.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -47,6 +48,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
          [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Left, ' ')]
         public String Brancos3;
+        /// <summary>
+        /// Defaults to "MX", placed between the blanks and the remittance number.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public String IdentificacaoDoSistema = "MX";
          /// <summary>
          /// Seven digits padded on the left with zeros.
          /// </summary>
@@ -59,14 +66,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BPA.Regi
          [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialArquivo;
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public String TipoDeRegistro = "0";
-        /// <summary>
-        /// Defaults to "MX", placed after the type code at the end of the line.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public String IdentificacaoDoSistema = "MX";
     }
 }
