@@ -9,8 +9,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoBradescoCob400HeaderBsMelranix
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
-        /// First column of the line, one digit for the operation.
+        /// Second column of the line, one digit for the operation.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -55,6 +59,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
 
+        /// <summary>
+        /// Two columns after the blanks, before the remittance number; their "MX" default is
+        /// part of the line and counts toward its exact length.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
+
         [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaRemessa;
@@ -69,17 +81,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400BSF.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-        /// <summary>
-        /// Two more columns after the record type; their "MX" default is part of the line and
-        /// counts toward its exact length.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
 
     }
 }
