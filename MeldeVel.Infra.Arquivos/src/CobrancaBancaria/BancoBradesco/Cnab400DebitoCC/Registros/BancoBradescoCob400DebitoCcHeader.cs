@@ -4,12 +4,17 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC.Registros
 {
     /// <summary>
-    /// Outgoing file header. With the trailing two-character field included, the widths add up to
-    /// 400 characters; the bank code sits at offset 75.
+    /// Outgoing file header. The widths add up to 400 characters; the bank code sits at offset 76.
     /// </summary>
     [FixedLengthRecord]
     public class BancoBradescoCob400DebitoCcHeader
     {
+        /// <summary>
+        /// The default "0" marks the header record.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public String TipoDeRegistro = "0";
 
         /// <summary>
         /// One-digit numeric operation code, zero-padded.
@@ -57,6 +62,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
         [FieldAlign(AlignMode.Left, ' ')]
         public String Brancos3;
 
+        /// <summary>
+        /// Written after the blanks, right before the remittance number.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public String IdentificacaoDoSistema = "MX"; 
+
         [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Right, '0')]
         public String NumeroDaRemessa;
@@ -72,19 +84,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DebitoCC
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialArquivo;
-
-        /// <summary>
-        /// The default "0" marks the header record.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public String TipoDeRegistro = "0";
-
-        /// <summary>
-        /// Written after the record type, in the last two positions of the line.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public String IdentificacaoDoSistema = "MX"; 
     }
 }
