@@ -39,14 +39,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
         [FieldAlign(AlignMode.Left, ' ')]
         public string ContaDebitoDigito;
 
-        /// <summary>
-        /// Left alignment with '0' pads on the right, so a shorter value would become e.g. "23"
-        /// becoming "230". Keep this field at three characters.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Left, '0')]
-        public string CodigoDoBanco = "237";
-
         [FieldFixedLength(17)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdentificacaoDaEmpresaNoBanco;
@@ -54,6 +46,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
         [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string SeuNumero;
+
+        /// <summary>
+        /// Left alignment with '0' pads on the right, so a shorter value would become e.g. "23"
+        /// becoming "230". Keep this field at three characters.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Left, '0')]
+        public string CodigoDoBanco = "237";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
