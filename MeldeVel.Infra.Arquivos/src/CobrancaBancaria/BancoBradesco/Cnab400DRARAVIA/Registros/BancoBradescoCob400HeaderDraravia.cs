@@ -62,6 +62,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
         public string Brancos3;
 
         /// <summary>
+        /// The system identifier defaults to "MX".
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
+
+        /// <summary>
         /// The remittance number is zero-filled to seven digits.
         /// </summary>
         [FieldFixedLength(7)]
@@ -71,13 +78,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400DRARAVIA
         [FieldFixedLength(277)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos4;
-
-        /// <summary>
-        /// The system identifier defaults to "MX".
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
 
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
