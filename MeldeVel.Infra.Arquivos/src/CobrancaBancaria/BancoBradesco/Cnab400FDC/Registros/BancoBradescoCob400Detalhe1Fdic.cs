@@ -273,9 +273,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400FDC.Regi
         [FieldFixedLength(1), FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
 
-        [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
-
         [FieldFixedLength(7), FieldAlign(AlignMode.Left, ' ')]
         public string LiteralRemessa;
 
@@ -305,6 +302,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400FDC.Regi
 
         [FieldFixedLength(8), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
+
+        [FieldFixedLength(2), FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
 
         [FieldFixedLength(7), FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaRemessa;
