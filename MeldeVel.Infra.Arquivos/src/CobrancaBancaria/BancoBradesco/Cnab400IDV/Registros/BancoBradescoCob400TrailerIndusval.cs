@@ -3,15 +3,14 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400IDV.Registros
 {
     /// <summary>
-    /// Trailer for sending slips: 393 filler columns, a 6-digit sequence number and the type code
-    /// "9", for 400 columns in all. Resizing the filler changes where the sequence number and type
-    /// code land.
+    /// Trailer for sending slips: the type code "9", 393 filler columns and a 6-digit sequence
+    /// number, for 400 columns in all. Resizing the filler changes where the sequence number lands.
     /// </summary>
     [FixedLengthRecord]
   public class BancoBradescoCob400TrailerIndusval
   {
     /// <summary>
-    /// Posição: 394 a 394 cod do registro FIXO 9
+    /// Posição: 001 a 001 cod do registro FIXO 9
     /// </summary>
     [FieldFixedLength(1)]
     [FieldAlign(AlignMode.Right, '0')]
