@@ -13,6 +13,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
     public class BancoBradescoCob400HeaderKsf
     {
         /// <summary>
+        /// Column 1 holds the record type. It defaults to "0" so a new instance is already marked
+        /// as a header.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
+        /// <summary>
         /// Declared as int but only one column wide, so only a single digit fits.
         /// </summary>
         [FieldFixedLength(1)]
@@ -57,12 +65,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
 
+        /// <summary>
+        /// Columns 109-110 hold the system identification, "MX" by default.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
+
         [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaRemessa;
 
         /// <summary>
-        /// Wide filler that brings the line to column 391. If any field before it changes width,
+        /// Wide filler that brings the line to column 394. If any field before it changes width,
         /// this one must change by the opposite amount to keep the total at 400.
         /// </summary>
         [FieldFixedLength(277)]
@@ -70,33 +85,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         public string Brancos4;
 
         /// <summary>
-        /// Columns 392-397 hold the line's sequence number within the file. It comes before the
-        /// record type here, not after it.
+        /// Columns 395-400 hold the line's sequence number within the file.
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
 
-        /// <summary>
-        /// Column 398 holds the record type. It defaults to "0" so a new instance is already marked
-        /// as a header.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-
-        /// <summary>
-        /// Columns 399-400 default to "MX", which fills the line to its 400th column.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
-
     }
 
     /// <summary>
     /// Title line, record type "1". Its widths also total 400. The sequence number ends at column
-    /// 399 and the type sits in column 1.
+    /// 400 and the type sits in column 1.
     /// </summary>
     [FixedLengthRecordAttribute()]
     public class BancoBradescoCob400Detalhe1Ksf
@@ -303,7 +302,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         public string Cep;
 
         /// <summary>
-        /// Ends at column 393, followed by the 6-column sequence number and the 1-column type.
+        /// Ends at column 394, followed by the 6-column sequence number.
         /// </summary>
         [FieldFixedLength(60)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -400,7 +399,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
     }
 
     /// <summary>
-    /// Invoice line, record type "4". The widths 15 + 13 + 8 + 44 + 313 + 6 + 1 total 400.
+    /// Invoice line, record type "4". The widths 1 + 15 + 13 + 8 + 44 + 313 + 6 total 400.
     /// </summary>
     [FixedLengthRecordAttribute()]
     public class BancoBradescoCob400Detalhe4Ksf
@@ -432,7 +431,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
         public string ChaveAcesso;
 
         /// <summary>
-        /// Filler sized so the sequence number starts at column 394.
+        /// Filler sized so the sequence number starts at column 395.
         /// </summary>
         [FieldFixedLength(313)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -444,8 +443,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400KSF.Regi
     }
 
     /// <summary>
-    /// Trailer line, record type "9". It has 393 blank columns, a 6-column sequence number and the
-    /// type, for 400 in all.
+    /// Trailer line, record type "9". It has the type, 393 blank columns and a 6-column sequence
+    /// number, for 400 in all.
     /// </summary>
     [FixedLengthRecordAttribute()]
     public class BancoBradescoCob400TrailerKsf
