@@ -4,7 +4,7 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7.Registros
 {
     /// <summary>
-    /// Widths add up to exactly 400: 1+1+7+2+15+20+30+3+15+6+2+8+7+277+6. ExactLength rejects lines
+    /// Widths add up to exactly 400: 1+1+7+2+15+20+30+3+15+6+8+2+7+277+6. ExactLength rejects lines
     /// of any other length.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
@@ -47,16 +47,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400M7.Regis
         [FieldFixedLength(06)]
         [FieldConverter(ConverterKind.Date, "ddMMyy")]
         public DateTime DataGeracao;
+        [FieldFixedLength(08)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos3;
+
         /// <summary>
         /// Defaults to "MX" in every header unless the caller sets it.
         /// </summary>
         [FieldFixedLength(02)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdentificacaoDoSistema = "MX";
-
-        [FieldFixedLength(08)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos3;
 
         [FieldFixedLength(07)]
         [FieldAlign(AlignMode.Right,'0')]
