@@ -4,8 +4,8 @@ using System;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU.Registros
 {
     /// <summary>
-    /// File header with record type 0; its widths sum to 400, including the two system columns
-    /// after the sequence number.
+    /// File header with record type 0; its widths sum to 400, with the two system columns
+    /// between the blanks after the date and the remittance number.
     /// </summary>
     [FixedLengthRecord()]
     public class BancoBradescoCob400HeaderPlu
@@ -62,6 +62,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU.Regi
         public string Brancos3;
 
         /// <summary>
+        /// Columns 109-110, the system identification, "MX" by default.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
+
+        /// <summary>
         /// Seven zero-padded digits, for example remittance 42 is written as 0000042.
         /// </summary>
         [FieldFixedLength(7)]
@@ -69,7 +76,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU.Regi
         public string NumeroDaRemessa;
 
         /// <summary>
-        /// Spans columns 116 to 392 so that the sequence number lands on 393 to 398.
+        /// Spans columns 118 to 394 so that the sequence number lands on 395 to 400.
         /// </summary>
         [FieldFixedLength(277)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -78,13 +85,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PLU.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Defaults to "MX" and fills the last two columns, after SequencialArquivo, unlike the
-        /// other records, which end on the sequence number.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
     }
 }
