@@ -4,12 +4,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Reg
     using Conversores;
 
     /// <summary>
-    /// Each field is a column in declaration order, and the type code sits at the end of the line.
+    /// Each field is a column in declaration order, and the type code sits at the start of the line.
     /// Reordering or resizing fields moves every column after it.
     /// </summary>
     [FixedLengthRecordAttribute]
     public class BancoBradescoCob400Detalhe1RetornoPrem
     {
+        /// <summary>
+        /// This "1" marks a detail line.
+        /// </summary>
+        [FieldFixedLength(01)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "1";
+
         [FieldFixedLength(02)]
         [FieldAlign(AlignMode.Right, '0')]
         public int TipoInscricao;
@@ -121,12 +128,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Reg
         public decimal TarifaCobranca;
 
         /// <summary>
-        /// The converter is attached, but the target is a string, so the result is held as text.
+        /// The digits are read with the two-decimal conversion.
         /// </summary>
         [FieldFixedLength(13)]
         [FieldAlign(AlignMode.Right, '0')]
         [FieldConverter(typeof(TwoDecimalsConverter))]
-        public string OutrasDespesas;
+        public decimal OutrasDespesas;
 
         /// <summary>
         /// Has no converter, so the 13 digits stay as unscaled text.
@@ -222,12 +229,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Reg
         [FieldFixedLength(06)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// This "1" marks a detail line.
-        /// </summary>
-        [FieldFixedLength(01)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "1";
     }
 }

@@ -3,12 +3,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Reg
     using FileHelpers;
 
     /// <summary>
-    /// The widths add up to 400: 1+24+12+8+30+3+15+6+8+5+6+5+12+258+6+1. Field order is the column
+    /// The widths add up to 400: 1+1+24+12+8+30+3+15+6+8+5+6+5+12+258+6. Field order is the column
     /// order.
     /// </summary>
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderRetornoPrem
     {
+        /// <summary>
+        /// This "0" identifies the return header.
+        /// </summary>
+        [FieldFixedLength(1)][FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "0";
         [FieldFixedLength(1)][FieldAlign(AlignMode.Right, '0')] public int Operacao;
         [FieldFixedLength(24)][FieldAlign(AlignMode.Left, ' ')] public string Literal;
         [FieldFixedLength(12)][FieldAlign(AlignMode.Right, '0')] public string Convenio;
@@ -31,9 +35,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Reg
         /// </summary>
         [FieldFixedLength(258)][FieldAlign(AlignMode.Left, ' ')] public string Brancos3;
         [FieldFixedLength(6)][FieldAlign(AlignMode.Right, '0')] public string SequencialRegistro;
-        /// <summary>
-        /// This "0" identifies the return header.
-        /// </summary>
-        [FieldFixedLength(1)][FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "0";
     }
 }
