@@ -4,12 +4,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Reg
 
     /// <summary>
     /// Field declaration order is the column order, and the widths add up to 400 characters:
-    /// 1+7+2+15+20+30+4+14+6+10+7+277+6+1. Resizing one field without adjusting a filler shifts
+    /// 1+1+7+2+15+20+30+4+14+6+10+7+277+6. Resizing one field without adjusting a filler shifts
     /// every later column.
     /// </summary>
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderPrem
     {
+        /// <summary>
+        /// This "0" marks the header record. Keep it as the first character of the line.
+        /// </summary>
+        [FieldFixedLength(01)] [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "0";
         [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')] public int Operacao;
         [FieldFixedLength(7)] [FieldAlign(AlignMode.Left, ' ')] public string LiteralRemessa;
         [FieldFixedLength(2)] [FieldAlign(AlignMode.Right, '0')] public string TipoDeServico;
@@ -30,9 +34,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Reg
         /// </summary>
         [FieldFixedLength(277)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos4;
         [FieldFixedLength(06)] [FieldAlign(AlignMode.Right, '0')] public string SequencialRegistro;
-        /// <summary>
-        /// This "0" marks the header record. Keep it as the last character of the line.
-        /// </summary>
-        [FieldFixedLength(01)] [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "0";
     }
 }
