@@ -23,5 +23,13 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal("01REMESSA01COBRANCA", CnabTeste.Colunas(linhas[0], 1, 19));
             Assert.Equal("9" + new string(' ', 393), CnabTeste.Colunas(linhas.Last(), 1, 394));
         }
+
+        [Fact]
+        public void RemessaGravaONumeroDaRemessaENumeraOsRegistrosAPartirDe1()
+        {
+            var linhas = Remessa();
+            Assert.Equal("0000007", CnabTeste.Colunas(linhas[0], 111, 117));
+            Assert.Equal(new[] { "000001", "000002", "000003" }, linhas.Select(l => CnabTeste.Colunas(l, 395, 400)));
+        }
     }
 }

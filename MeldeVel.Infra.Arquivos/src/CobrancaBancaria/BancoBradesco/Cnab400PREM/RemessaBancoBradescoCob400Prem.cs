@@ -70,15 +70,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM
 
     private BancoBradescoCob400HeaderPrem ObterRegistroHeaderArquivo()
     {
-      // SequencialArquivo and SequencialRegistro both draw from the counter, so the header uses
-      // two numbers (1 and 2) and the first detail starts at 3.
+      // SequencialArquivo is the remittance number; SequencialRegistro draws 1 from the counter,
+      // so the first detail starts at 2.
       return new BancoBradescoCob400HeaderPrem
                {
                  Operacao = EnumTipoDeArquivo.Remessa.To<int>(),
                  LiteralRemessa = "REMESSA",
                  LiteralServico = "COBRANCA",
                  TipoDeServico = "01",
-                 SequencialArquivo = this.ObterSequencialRegistroNoArquivo().ToString(),
+                 SequencialArquivo = this.ContaCorrenteCobranca.NumeroRemessa.ToString(),
                  Convenio = this.ContaCorrenteCobranca.CodigoConvenio.RemovaEspacos().RemovaSimbolos(),
                  DataGravacao = DateTime.Today,
                  NomeDaEmpresa = this.ContaCorrenteCobranca.Cedente.Nome.RemoverAcentos().ToUpper(),
