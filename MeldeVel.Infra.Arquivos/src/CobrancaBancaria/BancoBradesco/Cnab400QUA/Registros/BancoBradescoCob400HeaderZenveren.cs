@@ -92,6 +92,17 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
 
+        #region Identificacao do sistema
+
+        /// <summary>
+        /// Default value used when a header is written; on reading, the file content replaces it.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
+
+        #endregion Identificacao do sistema
+
         [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaRemessa;
@@ -109,17 +120,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400QUA.Regi
         public string SequencialArquivo;
 
         #endregion Campos do complemeto do registro
-
-        #region Identificacao do sistema
-
-        /// <summary>
-        /// Default value used when a header is written; on reading, the file content replaces it.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
-
-        #endregion Identificacao do sistema
 
         #endregion Campos do Registro
     }
