@@ -4,12 +4,15 @@ using System;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX.Registros
 {
     /// <summary>
-    /// Outgoing file header. Its fields total 400 columns without IdentificacaoDoSistema, and that
-    /// field adds 2 more after the record type.
+    /// Outgoing file header. Its fields total 400 columns.
     /// </summary>
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderRnx
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         /// <summary>
         /// An int written as one zero-padded digit, so the value must be 0 to 9.
         /// </summary>
@@ -53,6 +56,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX.Regi
         [FieldAlign(AlignMode.Left)]
         public string Brancos3;
 
+        /// <summary>
+        /// Columns 109-110, between the eight blanks and the remittance number.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left)]
+        public string IdentificacaoDoSistema = "MX";
+
         [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaRemessa;
@@ -64,17 +74,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400RNX.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-
-        /// <summary>
-        /// This field is written after TipoDeRegistro, past column 400. Moving it changes every
-        /// position that a reader of this layout expects.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left)]
-        public string IdentificacaoDoSistema = "MX";
     }
 }
