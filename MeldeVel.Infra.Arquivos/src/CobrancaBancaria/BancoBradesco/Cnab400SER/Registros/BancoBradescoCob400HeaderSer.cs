@@ -6,13 +6,19 @@ using System;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Registros
 {
     /// <summary>
-    /// Field widths sum to 400, with IdentificacaoDoSistema taking the last two columns after the
-    /// record type. Brancos4 (277) absorbs the remainder, so resize it whenever another field
-    /// changes.
+    /// Field widths sum to 400. Brancos4 (277) absorbs the remainder, so resize it whenever
+    /// another field changes.
     /// </summary>
     [FixedLengthRecord(FileHelpers.FixedMode.ExactLength)]
     public class BancoBradescoCob400HeaderSer
     {
+        /// <summary>
+        /// ‘0’ Identificação de header de arquivo
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         //Uso da empresa:
         /// <summary>
         /// Operação Remessa
@@ -89,6 +95,25 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
         public string Brancos3;
 
         /// <summary>
+        /// Após contratar o serviço para tratamento do campo, 
+        /// constará nesta posição a literal MX – o qual, nas 
+        /// transmissões de arquivos via VAN´s, a IBM fará a 
+        /// tradução e irá gerar os arquivos com as extensões conforme informado abaixo:
+        /// “MX” – Translation MX (sem tradução) Ext: REM/RET;
+        /// “MG” – Translation MAILING Ext: 400/RET400; 
+        /// “XLL” – Translation BOLETO AUTOMÁTICO Ext: LL/LLX;
+        /// “DF” – Translation FBL Ext: TXT/.DF;
+        /// “DW” – Translation PROTESTO Ext: TXT/TReg00.
+        /// Obs.: Essa identificação é importante para 
+        /// a definição dos arquivos na hora da transmissão dos 
+        /// dados via VAN´s onde as extensões são fundamentais para 
+        /// a devida tradução de cada arquivo.
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
+
+        /// <summary>
         /// Número da remessa gerado pela empresa
         /// Se houver mais de uma remessa no mesmo dia, 
         /// acrescente sempre o número em sequência.
@@ -113,31 +138,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SER.Regi
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// ‘0’ Identificação de header de arquivo
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-
-        /// <summary>
-        /// Após contratar o serviço para tratamento do campo, 
-        /// constará nesta posição a literal MX – o qual, nas 
-        /// transmissões de arquivos via VAN´s, a IBM fará a 
-        /// tradução e irá gerar os arquivos com as extensões conforme informado abaixo:
-        /// “MX” – Translation MX (sem tradução) Ext: REM/RET;
-        /// “MG” – Translation MAILING Ext: 400/RET400; 
-        /// “XLL” – Translation BOLETO AUTOMÁTICO Ext: LL/LLX;
-        /// “DF” – Translation FBL Ext: TXT/.DF;
-        /// “DW” – Translation PROTESTO Ext: TXT/TReg00.
-        /// Obs.: Essa identificação é importante para 
-        /// a definição dos arquivos na hora da transmissão dos 
-        /// dados via VAN´s onde as extensões são fundamentais para 
-        /// a devida tradução de cada arquivo.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
     }
 }
