@@ -88,6 +88,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SIF.Regi
         public String Brancos3;
 
         /// <summary>
+        /// (*) NÃO UTILIZAR – SEMPRE INFORMAR MX
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public String IdentificacaoDoSistema = "MX";
+
+        /// <summary>
         /// TESTE SEQUENCIAL DE REMESSA Numérico
         /// </summary>
         [FieldFixedLength(7)]
@@ -108,12 +115,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400SIF.Regi
         [FieldAlign(AlignMode.Right, '0')]
         public String SequencialArquivo;
         #endregion Layout
-        
-        /// <summary>
-        /// (*) NÃO UTILIZAR – SEMPRE INFORMAR MX
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public String IdentificacaoDoSistema = "MX";
     }
 }
