@@ -5,11 +5,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
     /// <summary>
     /// Fixed 400-column remittance header. FileHelpers maps fields by declaration order, so
     /// reordering or resizing any field shifts every later column. The widths add up to
-    /// 1+7+2+15+20+30+3+15+6+8+7+277+6+1+2 = 400.
+    /// 1+1+7+2+15+20+30+3+15+6+8+2+7+277+6 = 400.
     /// </summary>
     [FixedLengthRecord]
     public class BancoBradescoCob400HeaderTelvelorAsset
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "0";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int Operacao;
@@ -53,6 +57,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
 
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string IdentificacaoDoSistema = "MX";
+
         [FieldFixedLength(7)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroDaRemessa;
@@ -64,17 +72,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400TELVELOR
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
-
-        /// <summary>
-        /// Sits at column 398, after the sequential number, so a record-type check cannot read the
-        /// first column here.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "0";
-
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string IdentificacaoDoSistema = "MX";
     }
 }
