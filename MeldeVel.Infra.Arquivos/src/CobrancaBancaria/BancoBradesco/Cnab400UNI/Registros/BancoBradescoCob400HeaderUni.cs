@@ -30,6 +30,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400UNI.Regi
         /// </summary>
         [FieldFixedLength(6)][FieldConverter(FileHelpers.ConverterKind.Date, "ddMMyy")] public DateTime DataGeracao;
         [FieldFixedLength(8)][FieldAlign(AlignMode.Left, ' ')] public string Brancos3;
+        /// <summary>
+        /// Defaults to "MX" in columns 109-110, right after the eight blanks.
+        /// </summary>
+        [FieldFixedLength(2)][FieldAlign(AlignMode.Left, ' ')] public string IdentificacaoDoSistema = "MX";
         [FieldFixedLength(7)][FieldAlign(AlignMode.Right, '0')] public string NumeroDaRemessa;
         /// <summary>
         /// A filler block of 277 spaces. Its size is what brings the record to exactly 400
@@ -37,9 +41,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400UNI.Regi
         /// </summary>
         [FieldFixedLength(277)][FieldAlign(AlignMode.Left, ' ')] public string Brancos4;
         [FieldFixedLength(6)][FieldAlign(AlignMode.Right, '0')] public string SequencialArquivo;
-        /// <summary>
-        /// Defaults to "MX" in the last two columns, right after the sequence number.
-        /// </summary>
-        [FieldFixedLength(2)][FieldAlign(AlignMode.Left, ' ')] public string IdentificacaoDoSistema = "MX";
     }
 }
