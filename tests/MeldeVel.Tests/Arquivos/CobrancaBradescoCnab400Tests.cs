@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using FileHelpers;
+using MeldeVel.Infra.Arquivos.Bancos;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoBradesco.Cnab400PREM.Registros.Retorno;
 using MeldeVel.Tests.Arquivos;
 using Xunit;
 
@@ -192,6 +195,111 @@ namespace MeldeVel.Tests.Arquivos
             Assert.False(conta.OcorrenciasCobranca[0].Pagamento);
             Assert.True(conta.OcorrenciasCobranca[1].Pagamento);
             Assert.Equal(147.50m, conta.OcorrenciasCobranca[1].ValorCredito);
+        }
+
+        /// <summary>
+        /// The correspondents' remittance headers: type "0" and the literals from column 1, the system id
+        /// "MX" at 109-110 before the remittance number (111-117), and the header's sequence at 395-400.
+        /// </summary>
+        [Theory]
+        [InlineData("237_CNAB400_ATH")]
+        [InlineData("237_CNAB400_MKM")]
+        [InlineData("237_CNAB400_BPA")]
+        [InlineData("237_CNAB400_BSF")]
+        [InlineData("237_DebitoCC")]
+        [InlineData("237_CNAB400_Draravia")]
+        [InlineData("237_CNAB400_FDC")]
+        [InlineData("237_CNAB400_KSF")]
+        [InlineData("237_CNAB400_M7")]
+        [InlineData("237_CNAB400_PLU")]
+        [InlineData("237_Cnab400Q")]
+        [InlineData("237_CNAB400_RNX")]
+        [InlineData("237_Cnab400SER")]
+        [InlineData("237_CNAB400_SIF")]
+        [InlineData("237_CNAB400_TELVELOR")]
+        [InlineData("237_CNAB400_UNI")]
+        public void VariantesGravamOHeaderNasColunasDoLayout(string layout)
+        {
+            var conta = CnabTeste.Conta(layout, "237", "1234-5", "0012345", "6", "09");
+            var documento = CnabTeste.Documento();
+            documento.CodigoConvenio = conta.CodigoConvenio;
+            // The account-debit layout needs the payer's account.
+            documento.ContaCorrenteSacado = new IdentificacaoDaContaCorrente
+            {
+                CodigoDoBanco = "237", NumeroDaAgencia = "4321", DigitoVerificadorDaAgencia = "0", NumeroDaConta = "0098765", DigitoVerificadorDaConta = "1"
+            };
+            conta.DocumentosCobranca.Add(documento);
+            var header = CnabTeste.Remessa(conta)[0];
+            Assert.Equal(400, header.Length);
+            Assert.Equal("01REMESSA01COBRANCA", CnabTeste.Colunas(header, 1, 19));
+            Assert.Equal("MX0000007", CnabTeste.Colunas(header, 109, 117));
+            Assert.Equal("000001", CnabTeste.Colunas(header, 395, 400));
+        }
+
+        /// <summary>Draravia: detail 1 holds the company id from column 21, the participant's control number at 38-62 and the bank at 63-65.</summary>
+        [Fact]
+        public void DraraviaRemessaGravaOBancoDepoisDoNumeroDeControleDoParticipante()
+        {
+            var conta = CnabTeste.Conta("237_CNAB400_Draravia", "237", "1234-5", "0012345", "6", "09");
+            conta.DocumentosCobranca.Add(CnabTeste.Documento());
+            var detalhe = CnabTeste.Remessa(conta)[1];
+            Assert.Equal(400, detalhe.Length);
+            Assert.Equal("1", CnabTeste.Colunas(detalhe, 1, 1));
+            Assert.Equal("0", CnabTeste.Colunas(detalhe, 21, 21));
+            Assert.Equal("55", CnabTeste.Colunas(detalhe, 38, 62).Trim());
+            Assert.Equal("237", CnabTeste.Colunas(detalhe, 63, 65));
+            Assert.Equal("000002", CnabTeste.Colunas(detalhe, 395, 400));
+        }
+
+        /// <summary>PREM: the header and trailer types are in column 1, the header holds the remittance number, and the records are numbered from 1.</summary>
+        [Fact]
+        public void PremRemessaGravaOsTiposNaColuna1ENumeraOsRegistrosAPartirDe1()
+        {
+            var conta = CnabTeste.Conta("237_CNAB400_PREM", "237", "1234", "0012345", "6", "9");
+            var documento = CnabTeste.Documento();
+            documento.CodigoConvenio = conta.CodigoConvenio;
+            conta.DocumentosCobranca.Add(documento);
+            var linhas = CnabTeste.Remessa(conta);
+            Assert.All(linhas, l => Assert.Equal(400, l.Length));
+            Assert.Equal("01REMESSA01COBRANCA", CnabTeste.Colunas(linhas[0], 1, 19));
+            Assert.Equal("0000007", CnabTeste.Colunas(linhas[0], 111, 117));
+            Assert.Equal("9" + new string(' ', 393), CnabTeste.Colunas(linhas.Last(), 1, 394));
+            Assert.Equal(new[] { "000001", "000002", "000003" }, linhas.Select(l => CnabTeste.Colunas(l, 395, 400)));
+        }
+
+        /// <summary>PREM: a return's header, settlement detail and trailer are read from their layout columns.</summary>
+        [Fact]
+        public void PremRetornoLeLiquidacaoComValoresEDatas()
+        {
+            var conta = CnabTeste.Conta("237_CNAB400_PREM", "237", "1234-5", "0012345", "6", "09");
+            var header = CnabTeste.Linha(400, (1, "02RETORNO01COBRANCA"), (27, "00000000000004567890"),
+                (47, "EMPRESA TESTE LTDA"), (77, "237BRADESCO"), (95, "040325"), (395, "000001"));
+            var detalhe = CnabTeste.Linha(400, (1, "102"), (4, "11222333000181"), (153, new string('0', 140)),
+                (21, "00090123400123456"), (38, "55"), (71, "000000001239"), (108, "9"), (109, "06"), (111, "040325"),
+                (117, "NF1001"), (127, "00000000000000001239"), (147, "030325"), (153, "0000000015000237"),
+                (176, "0000000000250"), (254, "0000000014750"), (296, "050325"), (395, "000002"));
+            var trailer = CnabTeste.Linha(400, (1, "9201237"), (395, "000003"));
+            var arquivo = CnabTeste.ArquivoTemporario(header, detalhe, trailer);
+
+            conta.LeiaArquivoDeRetorno(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(new DateTime(2025, 3, 4), conta.DataDoArquivo);
+            Assert.Equal("237", conta.Banco);
+            var ocorrencia = Assert.Single(conta.OcorrenciasCobranca);
+            Assert.Equal("06", ocorrencia.OcorrenciaCodigo);
+            Assert.Equal("00000000000000001239", ocorrencia.NossoNumero);
+            Assert.Equal("55", ocorrencia.NumeroControle);
+            Assert.Equal("NF1001", ocorrencia.NumeroDocumento.Trim());
+            Assert.Equal("9", ocorrencia.Carteira);
+            Assert.Equal(150.00m, ocorrencia.ValorPago);
+            Assert.Equal(147.50m, ocorrencia.ValorCredito);
+            Assert.Equal("04/03/2025", ocorrencia.DataOcorrencia);
+            Assert.Equal("05/03/2025", ocorrencia.DataCredito);
+            Assert.True(ocorrencia.Pagamento);
+            var lido = new FileHelperEngine<BancoBradescoCob400TrailerRetornoPrem>().ReadString(trailer).Single();
+            Assert.Equal("9", lido.TipoDeRegistro);
+            Assert.Equal("000003", lido.SequencialRegistro);
         }
     }
 }
