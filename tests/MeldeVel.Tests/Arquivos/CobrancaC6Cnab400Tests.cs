@@ -1,11 +1,15 @@
 using System.IO;
+using System.Linq;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using MeldeVel.Infra.Tipos.Extensoes;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos
 {
     /// <summary>
     /// C6 CNAB 400 collection through ContaCorrenteCobranca: a return's reason field holds
-    /// four-digit codes, each looked up in the reasons of its occurrence.
+    /// four-digit codes, each looked up in the reasons of its occurrence, and each reason carries
+    /// the status its table gives it.
     /// </summary>
     public class CobrancaC6Cnab400Tests
     {
@@ -28,6 +32,16 @@ namespace MeldeVel.Tests.Arquivos
             var motivo = Assert.Single(lida.MotivosOcorrencia);
             Assert.Equal("9202", motivo.Codigo);
             Assert.Equal("Liquidação no Guichê de Caixa em Dinheiro", motivo.Descricao);
+        }
+
+        [Theory]
+        [InlineData("9238", StatusDeBoletoEnum.Rejeitado)]
+        [InlineData("9239", StatusDeBoletoEnum.Confirmado)]
+        public void AlegacaoDoPagadorRejeitaOuConfirmaOBoleto(string motivo, StatusDeBoletoEnum status)
+        {
+            var layout = new LayoutsDeCobranca().ObterTodosOsLayouts().First(l => l.CodigoDoLayout == "336_Cnab400");
+            var alegacao = layout.ObterOcorrenciaBancarias().Single(o => o.Codigo == "35");
+            Assert.Equal(status.To<int>(), alegacao.Motivos.Single(m => m.Codigo == motivo).StatusTitulo);
         }
     }
 }

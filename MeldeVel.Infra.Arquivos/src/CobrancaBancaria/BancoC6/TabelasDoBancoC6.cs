@@ -1348,14 +1348,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoC6
                                                            {
                                                                Codigo = "9238",
                                                                Descricao = "Pagador Rejeita Boleto",
-                                                               StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
+                                                               StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
                                                            }
                                                               );
             ocorrenciaBancariaMotivosCodigosOcorrencia35.Add(new OcorrenciaBancariaMotivo
                                                            {
                                                                Codigo = "9239",
                                                                Descricao = "Pagador Aceita Boleto",
-                                                               StatusTitulo = StatusDeBoletoEnum.Rejeitado.To<int>()
+                                                               StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>()
                                                            }
                                                               );
             ocorrenciaBancaria.Motivos = ocorrenciaBancariaMotivosCodigosOcorrencia35;
