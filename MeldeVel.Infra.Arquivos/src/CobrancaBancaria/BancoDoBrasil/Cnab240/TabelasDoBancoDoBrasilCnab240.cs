@@ -203,7 +203,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab240
         new OcorrenciaBancaria{ Codigo = "72", Descricao = "Alteração de tipo de cobrança (específico para boletos das carteiras 11 e 17)  ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
         new OcorrenciaBancaria{ Codigo = "73", Descricao = "Confirmação de Instrução de Parâmetro de Pagamento Parcial                     ", StatusTitulo = StatusDeBoletoEnum.Confirmado.To<int>() },
         new OcorrenciaBancaria{ Codigo = "85", Descricao = "Inclusão de Negativação                                                        ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
-        new OcorrenciaBancaria{ Codigo = "46", Descricao = "Exclusão de Negativação                                                        ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
+        new OcorrenciaBancaria{ Codigo = "86", Descricao = "Exclusão de Negativação                                                        ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
         new OcorrenciaBancaria{ Codigo = "96", Descricao = "Despesas de Protesto                                                           ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
         new OcorrenciaBancaria{ Codigo = "97", Descricao = "Despesas de Sustação de Protesto                                               ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
         new OcorrenciaBancaria{ Codigo = "98", Descricao = "Débito de Custas Antecipada                                                    ", StatusTitulo = StatusDeBoletoEnum.NaoAlterar.To<int>() },
