@@ -251,10 +251,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoDoBrasil.Cnab400.Conveni
 
                 if (detalhe1Retorno.Ocorrencia == "72")
                 {
-                    // For occurrence "72", ValorCredito is still unset here and keeps the object's
-                    // initial value. The duplicate-discount mode (ModalidadeId 2) is flagged only
-                    // when that is below the paid value and discount interest is positive.
-                    if (ocorrencia.ValorCredito < ocorrencia.ValorPago && ocorrencia.JurosDoDesconto > decimal.Zero)
+                    // For occurrence "72", the duplicate-discount mode (ModalidadeId 2) is flagged
+                    // only when the credited amount is below the paid value and discount interest
+                    // is positive.
+                    if (valorCredito < ocorrencia.ValorPago && ocorrencia.JurosDoDesconto > decimal.Zero)
                     {
                         ocorrencia.ValoresDescontoDuplicataVemDoLayout = true;
                         ocorrencia.ModalidadeId = 2;
