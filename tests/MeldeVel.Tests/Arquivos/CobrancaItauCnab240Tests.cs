@@ -36,11 +36,28 @@ namespace MeldeVel.Tests.Arquivos
             Assert.StartsWith("JOSE DA SILVA", CnabTeste.Colunas(segmentoQ, 34, 73));
         }
 
+        /// <summary>
+        /// The remittance lot header carries the layout version at columns 14-16, right after the zeros, and the
+        /// company's registration, account and name from column 18 on.
+        /// </summary>
+        [Fact]
+        public void RemessaGravaOHeaderDeLoteNasColunas()
+        {
+            var conta = CnabTeste.Conta("341_Cnab240", "341", "1234", "12345", "6", "109");
+            conta.DocumentosCobranca.Add(CnabTeste.Documento());
+            var headerLote = CnabTeste.Remessa(conta)[1];
+            Assert.Equal("34100011R0100040 2011222333000181", CnabTeste.Colunas(headerLote, 1, 33));
+            Assert.Equal("1234", CnabTeste.Colunas(headerLote, 55, 58));
+            Assert.Equal("12345", CnabTeste.Colunas(headerLote, 67, 71));
+            Assert.StartsWith("EMPRESA TESTE LTDA", CnabTeste.Colunas(headerLote, 74, 103));
+            Assert.Equal("00000007" + System.DateTime.Today.ToString("ddMMyyyy"), CnabTeste.Colunas(headerLote, 184, 199));
+        }
+
         private static string[] Retorno(string segmentoT)
         {
             var header = CnabTeste.Linha(240, (1, "34100000"), (18, "211222333000181"), (54, "1234"), (66, "12345"), (72, "6"),
                 (73, "EMPRESA TESTE LTDA"), (103, "BANCO ITAU SA"), (143, "2040320251200000000001040"));
-            var headerLote = CnabTeste.Linha(240, (1, "34100011T01"), (189, "04032025"));
+            var headerLote = CnabTeste.Linha(240, (1, "34100011T0100030"), (192, "04032025"));
             var segmentoU = CnabTeste.Linha(240, (1, "3410001300002U 06"), (18, new string('0', 90)),
                 (78, "000000000015000"), (93, "000000000014750"), (138, "0403202505032025"), (166, new string('0', 15)));
             var trailerLote = CnabTeste.Linha(240, (1, "34100015"), (18, "000004"), (30, new string('0', 17)), (53, new string('0', 17)));

@@ -32,6 +32,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public string Zeros;
 
+        [FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')]
+        public string LayoutLote = "030";
+
         [FieldFixedLength(1), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
 
@@ -87,9 +90,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         /// </summary>
         [FieldFixedLength(8), FieldAlign(AlignMode.Right, '0')]
         public string DataCredito;
-
-        [FieldFixedLength(3), FieldAlign(AlignMode.Right, '0')]
-        public string LayoutLote = "030";
 
         [FieldFixedLength(33), FieldAlign(AlignMode.Left, ' ')]
         public string Brancos5;
