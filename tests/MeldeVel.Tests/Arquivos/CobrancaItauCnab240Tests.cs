@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using FileHelpers;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos
@@ -51,6 +53,21 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal("12345", CnabTeste.Colunas(headerLote, 67, 71));
             Assert.StartsWith("EMPRESA TESTE LTDA", CnabTeste.Colunas(headerLote, 74, 103));
             Assert.Equal("00000007" + System.DateTime.Today.ToString("ddMMyyyy"), CnabTeste.Colunas(headerLote, 184, 199));
+        }
+
+        /// <summary>
+        /// Segment Y carries the optional record code at columns 18-19, before the drawer's registration and name.
+        /// </summary>
+        [Fact]
+        public void SegmentoYGravaOSacadorNasColunas()
+        {
+            var segmentoY = new BancoItauCob240SegmentoY { Banco = "341", LoteDeServico = "1", SequencialRegistroLote = "3",
+                AcaoRemessa = "01", TipoDeInscricaoSacador = "2", NumeroInscricaoSacador = "11222333000181",
+                NomeDoSacador = "EMPRESA AVALISTA", UfSacador = "SP" };
+            var linha = new FileHelperEngine<BancoItauCob240SegmentoY>().WriteString(new[] { segmentoY }).TrimEnd('\r', '\n');
+            Assert.Equal(240, linha.Length);
+            Assert.Equal("3410001300003Y 01012011222333000181EMPRESA AVALISTA", CnabTeste.Colunas(linha, 1, 51));
+            Assert.Equal("SP", CnabTeste.Colunas(linha, 154, 155));
         }
 
         private static string[] Retorno(string segmentoT)

@@ -59,6 +59,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         public string AcaoRemessa;
 
         /// <summary>
+        /// Identificação do registro opcional (colunas 018 a 019):
+        /// 01 – Sacador
+        /// </summary>
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, CharAlign.Zero)]
+        public string CodigoRegistroOpcional = "01";
+
+        /// <summary>
         /// Tipo de inscrição do sacador:
         /// 0 – Não informado 
         /// 1 – CPF
@@ -126,20 +134,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab240.Registros
         [FieldFixedLength(85)]
         [FieldAlign(AlignMode.Left, CharAlign.Space)]
         public string Brancos2;
-        #endregion
-
-
-        #region Outros campos
-        /// <summary>
-        /// Declared last, so it is written at columns 239-240, after Brancos2, with "01" unless
-        /// changed. The widths before it add up to 238 (13 for the service fields, 140 for the
-        /// segment fields and 85 for Brancos2), so this field is what makes the record 240 columns.
-        /// Moving it above Brancos2, dropping it, or changing any width shifts every later column
-        /// out of place.
-        /// </summary>
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, CharAlign.Zero)]
-        public string CodigoRegistroOpcional = "01";
         #endregion
     }
 }
