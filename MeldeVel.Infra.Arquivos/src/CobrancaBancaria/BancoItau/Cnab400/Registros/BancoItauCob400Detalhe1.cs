@@ -131,15 +131,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400.Registros
          public DateTime DataEmissao;
 
          /// <summary>
-         /// Left-aligned with zero padding, so a one-digit "7" is written as "70", not "07". The
-         /// same applies to Instrucao2.
+         /// Right-aligned with zero padding, so a one-digit "7" is written as "07". The same
+         /// applies to Instrucao2.
          /// </summary>
          [FieldFixedLength(2)]
-         [FieldAlign(AlignMode.Left, '0')]
+         [FieldAlign(AlignMode.Right, '0')]
          public string Instrucao1;
 
          [FieldFixedLength(2)]
-         [FieldAlign(AlignMode.Left, '0')]
+         [FieldAlign(AlignMode.Right, '0')]
          public string Instrucao2;
 
          [FieldFixedLength(13)]
