@@ -13,6 +13,7 @@ namespace MeldeVel.Tests.Arquivos
         /// </summary>
         [Theory]
         [InlineData("341_Cnab400", "0705")]
+        [InlineData("341_Cnab400Vnd", "07  ")]
         public void RemessaGravaInstrucaoDeUmDigitoComZeroAEsquerda(string layout, string colunas157a160)
         {
             var conta = CnabTeste.Conta(layout, "341", "1234", "12345", "6", "109");

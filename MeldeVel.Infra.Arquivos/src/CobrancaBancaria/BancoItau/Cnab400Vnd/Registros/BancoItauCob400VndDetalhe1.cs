@@ -147,10 +147,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400Vnd.Registro
         public DateTime DataEmissao;
 
         /// <summary>
-        /// Left-aligned with '0', so a one-character value is padded on its right with '0'.
+        /// Right-aligned with '0', so a one-character value is padded on its left with '0'.
         /// </summary>
         [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Left, '0')]
+        [FieldAlign(AlignMode.Right, '0')]
         public string Instrucao1;
 
         /// <summary>
