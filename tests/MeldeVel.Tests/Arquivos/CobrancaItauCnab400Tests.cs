@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -23,6 +24,23 @@ namespace MeldeVel.Tests.Arquivos
             conta.DocumentosCobranca.Add(documento);
             var detalhe = CnabTeste.Remessa(conta).Single(l => l.StartsWith("1"));
             Assert.Equal(colunas157a160, CnabTeste.Colunas(detalhe, 157, 160));
+        }
+
+        /// <summary>
+        /// The discount-of-duplicates (Ddp) remittance header opens with its type "0" and operation "1", and has the
+        /// bank 341 at columns 77-79 and the date at 95-100.
+        /// </summary>
+        [Fact]
+        public void DdpRemessaGravaOHeaderNasColunas()
+        {
+            var conta = CnabTeste.Conta("341_Cnab400Ddp", "341", "1234", "12345", "6", "352");
+            conta.DocumentosCobranca.Add(CnabTeste.Documento());
+            var header = CnabTeste.Remessa(conta)[0];
+            Assert.Equal(400, header.Length);
+            Assert.Equal("01REMESSA04EMPRESTIMO     123400123456", CnabTeste.Colunas(header, 1, 38));
+            Assert.StartsWith("EMPRESA TESTE LTDA", CnabTeste.Colunas(header, 47, 76));
+            Assert.Equal("341BANCO ITAU SA  " + DateTime.Today.ToString("ddMMyy"), CnabTeste.Colunas(header, 77, 100));
+            Assert.Equal("000001", CnabTeste.Colunas(header, 395, 400));
         }
     }
 }

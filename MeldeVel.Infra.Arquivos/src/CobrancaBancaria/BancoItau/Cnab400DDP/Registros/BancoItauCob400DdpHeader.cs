@@ -9,6 +9,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
     [FixedLengthRecord]
     public class BancoItauCob400DdpHeader
     {
+        [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "0";
+
         [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')] public int Operacao;
 
         [FieldFixedLength(7)] [FieldAlign(AlignMode.Left, ' ')] public string LiteralRemessa;
@@ -46,7 +48,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
         [FieldFixedLength(294)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos3;
 
         [FieldFixedLength(6)] [FieldAlign(AlignMode.Right, '0')] public string SequencialArquivo;
-
-        [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "0";
     }
 }
