@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria.Enums;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos
@@ -41,6 +42,28 @@ namespace MeldeVel.Tests.Arquivos
             Assert.StartsWith("EMPRESA TESTE LTDA", CnabTeste.Colunas(header, 47, 76));
             Assert.Equal("341BANCO ITAU SA  " + DateTime.Today.ToString("ddMMyy"), CnabTeste.Colunas(header, 77, 100));
             Assert.Equal("000001", CnabTeste.Colunas(header, 395, 400));
+        }
+
+        /// <summary>
+        /// Every Ddp remittance record carries its type in column 1 and its sequence at 395-400; the detail has the
+        /// wallet type at 108 and the occurrence at 109-110, and the e-mail record has the address from column 2.
+        /// </summary>
+        [Fact]
+        public void DdpRemessaGravaODetalheOEmailEOTrailerNasColunas()
+        {
+            var conta = CnabTeste.Conta("341_Cnab400Ddp", "341", "1234", "12345", "6", "352");
+            conta.Carteira.Tipo = "D";
+            var documento = CnabTeste.Documento();
+            documento.TipoEmissaoDistribuicaoTituloEnum = TipoEmissaoDistribuicaoTituloGenericoEnum.EmpresaEmiteBancoEnviaEmail;
+            documento.Sacado.EnderecoDeEmail = "jose@exemplo.com";
+            conta.DocumentosCobranca.Add(documento);
+            var linhas = CnabTeste.Remessa(conta);
+            Assert.Equal(new[] { "0", "1", "5", "9" }, linhas.Select(l => l.Substring(0, 1)));
+            Assert.Equal(new[] { "000001", "000002", "000003", "000004" }, linhas.Select(l => CnabTeste.Colunas(l, 395, 400)));
+            Assert.Equal("10211222333000181", CnabTeste.Colunas(linhas[1], 1, 17));
+            Assert.Equal("D01NF1001", CnabTeste.Colunas(linhas[1], 108, 116));
+            Assert.Equal("0303250000000015000341", CnabTeste.Colunas(linhas[1], 121, 142));
+            Assert.StartsWith("jose@exemplo.com ", CnabTeste.Colunas(linhas[2], 2, 121));
         }
     }
 }

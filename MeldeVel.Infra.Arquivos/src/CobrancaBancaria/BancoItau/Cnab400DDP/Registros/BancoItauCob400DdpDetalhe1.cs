@@ -11,6 +11,12 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
     [FixedLengthRecord]
     public class BancoItauCob400DdpDetalhe1
     {
+        /// <summary>
+        /// These initialisers only take effect when a record is written; on read the value comes
+        /// from the line.
+        /// </summary>
+        [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "1";
+
         [FieldFixedLength(2)] [FieldAlign(AlignMode.Right, '0')] public string EmpresaTipoInscricao;
 
         [FieldFixedLength(14)] [FieldAlign(AlignMode.Left, ' ')] public string EmpresaInscricao;
@@ -39,6 +45,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
         [FieldFixedLength(3)] [FieldAlign(AlignMode.Left, ' ')] public string CarteiraDesconto;
 
         [FieldFixedLength(21)] [FieldAlign(AlignMode.Left, ' ')] public string Brancos3;
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, ' ')]
+        public string CarteiraTipo = "D";
 
         [FieldFixedLength(2)] [FieldAlign(AlignMode.Right, '0')] public string Ocorrencia;
 
@@ -113,15 +123,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoItau.Cnab400DDP.Registro
         [FieldFixedLength(1)] [FieldAlign(AlignMode.Left, ' ')] public string CodigoDescontoCobranca;
 
         [FieldFixedLength(6)] [FieldAlign(AlignMode.Right, '0')] public string SequencialArquivo;
-
-        /// <summary>
-        /// These initialisers only take effect when a record is written; on read the value comes
-        /// from the line.
-        /// </summary>
-        [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')] public string TipoDeRegistro = "1";
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, ' ')]
-        public string CarteiraTipo = "D";
     }
 }
