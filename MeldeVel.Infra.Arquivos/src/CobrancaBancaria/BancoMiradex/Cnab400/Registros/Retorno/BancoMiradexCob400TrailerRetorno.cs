@@ -13,9 +13,24 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMiradex.Cnab400.Registro
     [FixedLengthRecord]
     public class BancoMiradexCob400TrailerRetorno
     {
+        /// <summary>
+        /// Type, operation, service and bank open the line, at columns 1, 2, 3-4 and 5-7.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "9";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string Operacao;
+
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeServico = "01";
+
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string Banco = "237";
 
         [FieldFixedLength(10)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -125,21 +140,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMiradex.Cnab400.Registro
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistro;
-
-        /// <summary>
-        /// Type, service and bank are declared after the sequence number, so they are written at
-        /// the end of the line in this order.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "9";
-
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeServico = "01";
-
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string Banco = "237";
     }
 }
