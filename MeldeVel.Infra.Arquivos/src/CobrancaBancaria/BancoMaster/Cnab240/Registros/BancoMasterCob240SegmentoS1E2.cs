@@ -5,7 +5,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
 {
     /// <summary>
     /// Segment S detail record, carrying one printed message line. The 140-character Mensagem field
-    /// occupies columns 020/159, and its widths add up to 240. FileHelpers works on fixed widths,
+    /// occupies columns 021/160, and its widths add up to 240. FileHelpers works on fixed widths,
     /// so a message longer than 140 characters does not fit the slot and has to be shortened
     /// beforehand, or the line will no longer be 240 characters long.
     /// </summary>
@@ -32,41 +32,41 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoMaster.Cnab240.Registros
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialRegistroLote;
 
-        // 240/240 - Código do Segmento "S"
+        // 014/014 - Código do Segmento "S"
         [FieldFixedLength(1)]
         public string Segmento = "S";
 
-        // 014/014 - Preencher com caracteres em branco
+        // 015/015 - Preencher com caracteres em branco
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
 
-        // 015/016 - Preencher -> "99"
+        // 016/017 - Preencher -> "99"
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string CodigoMovimentoRemessa;
 
-        // 017/017 - Preencher -> "3"
+        // 018/018 - Preencher -> "3"
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoImpressao;
 
-        // 018/019 - Preencher -> "01"
+        // 019/020 - Preencher -> "01"
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NrLinhaImpressao;
 
-        // 020-159 - Preencher -> Descrição da Mensagem
+        // 021-160 - Preencher -> Descrição da Mensagem
         [FieldFixedLength(140)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Mensagem;
 
-        // 160/161 - Preenchido com o código constante "1"
+        // 161/162 - Preenchido com o código constante "1"
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoFonte;
 
-        // 162/239 - Preencher com espaço
+        // 163/240 - Preencher com espaço
         [FieldFixedLength(78)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos2;
