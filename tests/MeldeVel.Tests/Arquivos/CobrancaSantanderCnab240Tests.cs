@@ -1,14 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FileHelpers;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240.Registros.Retorno;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos
 {
     /// <summary>
     /// Santander CNAB 240 remittance through ContaCorrenteCobranca: segment P carries the first
-    /// discount and segment R the next one, beside the fine.
+    /// discount and segment R the next one, beside the fine. The return's file and batch headers
+    /// read their layout versions from their own columns.
     /// </summary>
     public class CobrancaSantanderCnab240Tests
     {
@@ -28,6 +31,27 @@ namespace MeldeVel.Tests.Arquivos
             var linhas = CnabTeste.Remessa(conta);
             var segmentoR = linhas.Single(l => l.Substring(7, 1) == "3" && l.Substring(13, 1) == "R");
             Assert.Equal("128022025000000000000500", CnabTeste.Colunas(segmentoR, 18, 41));
+        }
+
+        /// <summary>
+        /// The return file header has its layout version in columns 164-166, after the file
+        /// sequence; the batch header has its own in columns 14-16, before the company's inscription.
+        /// </summary>
+        [Fact]
+        public void RetornoLeAVersaoDoLayoutDoHeaderDoArquivoEDoHeaderDoLote()
+        {
+            var header = CnabTeste.Linha(240, (1, "03300000"), (17, "2011222333000181"), (73, "EMPRESA TESTE LTDA"),
+                (103, "BANCO SANTANDER"), (143, "204032025"), (158, "000007040"));
+            var headerLote = CnabTeste.Linha(240, (1, "03300011T01  030 2011222333000181"), (74, "EMPRESA TESTE LTDA"),
+                (184, "0000000704032025"));
+
+            var lido = new FileHelperEngine<BancoSantanderCob240RetornoHeader>().ReadString(header).Single();
+            var loteLido = new FileHelperEngine<BancoSantanderCob240RetornoHeaderLote>().ReadString(headerLote).Single();
+
+            Assert.Equal("000007", lido.SequencialArquivo);
+            Assert.Equal("040", lido.LayoutArquivo);
+            Assert.Equal("030", loteLido.LayoutLote);
+            Assert.Equal("011222333000181", loteLido.NumeroInscricao);
         }
     }
 }

@@ -98,10 +98,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240.Regist
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
 
-        [FieldFixedLength(74)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos6;
-
         /// <summary>
         /// As with the record type, this value is only a default. A file with another layout
         /// version is still read without error.
@@ -109,5 +105,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240.Regist
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LayoutArquivo = "040";
+
+        [FieldFixedLength(74)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string Brancos6;
     }
 }

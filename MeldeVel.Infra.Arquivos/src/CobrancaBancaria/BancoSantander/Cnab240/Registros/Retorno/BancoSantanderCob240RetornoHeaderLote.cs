@@ -34,12 +34,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240.Regist
         public string TipoServico;
 
         /// <summary>
-        /// Brancos and Brancos2 are two adjacent filler columns of 2 and 1 characters. Merging them
-        /// into one 3-wide field would keep every other offset unchanged.
+        /// Brancos and Brancos2 are filler columns of 2 and 1 characters on either side of the
+        /// layout version (columns 12-13 and 17).
         /// </summary>
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
+
+        /// <summary>
+        /// This is only a default for new instances. Values read from a file replace it.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutLote = "040";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -104,12 +111,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240.Regist
         [FieldFixedLength(41)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos5;
-
-        /// <summary>
-        /// This is only a default for new instances. Values read from a file replace it.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutLote = "040";
     }
 }
