@@ -11,7 +11,8 @@ namespace MeldeVel.Tests.Arquivos
     /// <summary>
     /// Santander CNAB 240 remittance through ContaCorrenteCobranca: segment P carries the first
     /// discount and segment R the next one, beside the fine. The return's file and batch headers
-    /// read their layout versions from their own columns.
+    /// read their layout versions from their own columns, and the Jalravio remittance writes its
+    /// batch header's version in columns 14-16.
     /// </summary>
     public class CobrancaSantanderCnab240Tests
     {
@@ -52,6 +53,24 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal("040", lido.LayoutArquivo);
             Assert.Equal("030", loteLido.LayoutLote);
             Assert.Equal("011222333000181", loteLido.NumeroInscricao);
+        }
+
+        /// <summary>
+        /// The Jalravio remittance's batch header has its layout version "030" in columns 14-16,
+        /// between the blanks, and the transmission parameter in columns 54-68.
+        /// </summary>
+        [Fact]
+        public void RemessaJalravioGravaAVersaoDoLayoutDoLoteNasColunas14A16()
+        {
+            var conta = CnabTeste.Conta("033_CNAB240_JALRAVIO", "033", "1234", "12345678", "9", "1");
+            conta.OutrasInformacoes1 = "123456789012345";
+            var documento = CnabTeste.Documento();
+            documento.CodigoConvenio = conta.CodigoConvenio;
+            conta.DocumentosCobranca.Add(documento);
+            var headerLote = CnabTeste.Remessa(conta).Single(l => l.Substring(7, 1) == "1");
+            Assert.Equal(240, headerLote.Length);
+            Assert.Equal("1R01  030 2", CnabTeste.Colunas(headerLote, 8, 18));
+            Assert.Equal("123456789012345", CnabTeste.Colunas(headerLote, 54, 68));
         }
     }
 }

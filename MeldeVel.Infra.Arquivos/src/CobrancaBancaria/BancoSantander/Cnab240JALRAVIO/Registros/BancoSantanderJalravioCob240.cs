@@ -102,7 +102,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
 
     /// <summary>
     /// Batch header record with record type "1". Its widths also add up to 240
-    /// (3+4+1+1+2+2+1+1+15+20+15+5+30+40+40+8+8+41+3).
+    /// (3+4+1+1+2+2+3+1+1+15+20+15+5+30+40+40+8+8+41).
     /// </summary>
     [FixedLengthRecord]
     public class BancoSantanderJalravioCob240HeaderLote
@@ -138,6 +138,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldFixedLength(2)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;// [2] X(002) Uso Exclusivo FEBRABAN / CNAB - BRANCOS (Fixo).
+
+        /// <summary>
+        /// The batch layout version defaults to "030". It sits in columns 14-16 of the 240-column
+        /// batch header.
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutLote = "030";
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -190,14 +198,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldFixedLength(41)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos5;// [41] X(041) Uso Exclusivo FEBRABAN / CNAB - BRANCOS (Fixo).
-
-        /// <summary>
-        /// The batch layout version defaults to "030". This is the first column of the 240-column
-        /// batch header.
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutLote = "030";
     }
     #endregion
 
