@@ -4,6 +4,7 @@ using System.Linq;
 using FileHelpers;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240.Registros.Retorno;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVIO.Registros.Retorno;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos
@@ -11,8 +12,8 @@ namespace MeldeVel.Tests.Arquivos
     /// <summary>
     /// Santander CNAB 240 remittance through ContaCorrenteCobranca: segment P carries the first
     /// discount and segment R the next one, beside the fine. The return's file and batch headers
-    /// read their layout versions from their own columns, and the Jalravio remittance writes its
-    /// batch header's version in columns 14-16.
+    /// read their layout versions from their own columns, as does the Jalravio return's file
+    /// header, and the Jalravio remittance writes its batch header's version in columns 14-16.
     /// </summary>
     public class CobrancaSantanderCnab240Tests
     {
@@ -71,6 +72,22 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal(240, headerLote.Length);
             Assert.Equal("1R01  030 2", CnabTeste.Colunas(headerLote, 8, 18));
             Assert.Equal("123456789012345", CnabTeste.Colunas(headerLote, 54, 68));
+        }
+
+        /// <summary>
+        /// The Jalravio return file header has its layout version in columns 164-166, after the file
+        /// sequence, with blanks after it.
+        /// </summary>
+        [Fact]
+        public void RetornoJalravioLeAVersaoDoLayoutDoHeaderDoArquivo()
+        {
+            var header = CnabTeste.Linha(240, (1, "03300000"), (17, "2011222333000181"), (73, "EMPRESA TESTE LTDA"),
+                (103, "BANCO SANTANDER"), (143, "204032025"), (158, "000007040"));
+
+            var lido = new FileHelperEngine<BancoSantanderJalravioCob240RetornoHeader>().ReadString(header).Single();
+
+            Assert.Equal("040", lido.LayoutArquivo);
+            Assert.Equal("", lido.Brancos6.Trim());
         }
     }
 }

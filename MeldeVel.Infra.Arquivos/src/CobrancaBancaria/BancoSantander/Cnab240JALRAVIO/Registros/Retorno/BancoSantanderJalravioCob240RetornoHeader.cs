@@ -103,16 +103,16 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab240JALRAVI
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialArquivo;
         
-        [FieldFixedLength(74)]
-        [FieldAlign(AlignMode.Left)]
-        public string Brancos6;
-
         /// <summary>
         /// Defaults to 040. When a line is read, the value in the file replaces it.
         /// </summary>
         [FieldFixedLength(3)]
         [FieldAlign(AlignMode.Right, '0')]
         public string LayoutArquivo = "040";
+
+        [FieldFixedLength(74)]
+        [FieldAlign(AlignMode.Left)]
+        public string Brancos6;
 
         #endregion
     }
