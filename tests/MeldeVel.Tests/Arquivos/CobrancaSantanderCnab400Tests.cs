@@ -1,10 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
+using MeldeVel.Infra.Arquivos.NotasFiscais;
 using Xunit;
 
 namespace MeldeVel.Tests.Arquivos
 {
-    /// <summary>Santander CNAB 400 return through ContaCorrenteCobranca: the header's movement date.</summary>
+    /// <summary>
+    /// Santander CNAB 400 through ContaCorrenteCobranca: the return header's movement date, and the
+    /// remittance's record types in column 1 with the sequence in columns 395 to 400.
+    /// </summary>
     public class CobrancaSantanderCnab400Tests
     {
         [Fact]
@@ -19,6 +24,40 @@ namespace MeldeVel.Tests.Arquivos
             File.Delete(arquivo);
 
             Assert.Equal(new DateTime(2025, 3, 4), conta.DataDoArquivo);
+        }
+
+        /// <summary>
+        /// Every remittance record (header 0, detail 1, Pix 8, trailer 9) has its type in column 1
+        /// and its sequence in columns 395-400; a detail with an invoice key carries the key in
+        /// columns 401-444.
+        /// </summary>
+        [Theory]
+        [InlineData(false, 400)]
+        [InlineData(true, 444)]
+        public void RemessaGravaOTipoDeRegistroNaColuna1EASequenciaNasColunas395A400(bool comNotaFiscal, int larguraDoDetalhe)
+        {
+            var conta = CnabTeste.Conta("033_Cnab400", "033", "1234", "12345678", "9", "1");
+            conta.OutrasInformacoes1 = "12345678901234567890";
+            conta.OutrasInformacoes3 = "01";
+            var documento = CnabTeste.Documento();
+            documento.CodigoConvenio = conta.CodigoConvenio;
+            documento.ChavePix = "pix@empresa.com.br";
+            documento.TipoChavePix = 2;
+            documento.GerarRegistroNotaFiscalNaRemessa = comNotaFiscal;
+            documento.NotasFiscais.Add(new NotaFiscal { Numero = "1001", Chave = new string('1', 44) });
+            conta.DocumentosCobranca.Add(documento);
+
+            var linhas = CnabTeste.Remessa(conta);
+
+            Assert.Equal(new[] { "0", "1", "8", "9" }, linhas.Select(l => l.Substring(0, 1)));
+            Assert.Equal(new[] { 400, larguraDoDetalhe, 400, 400 }, linhas.Select(l => l.Length));
+            Assert.Equal(new[] { "000001", "000002", "000003", "000004" }, linhas.Select(l => CnabTeste.Colunas(l, 395, 400)));
+            Assert.Equal("01REMESSA01COBRANCA", CnabTeste.Colunas(linhas[0], 1, 19));
+            Assert.Equal("0211222333000181", CnabTeste.Colunas(linhas[1], 2, 17));
+            Assert.Equal("0000000015000033", CnabTeste.Colunas(linhas[1], 127, 142));
+            Assert.Equal("000004", CnabTeste.Colunas(linhas[3], 2, 7));
+            if (comNotaFiscal)
+                Assert.Equal(new string('1', 44), CnabTeste.Colunas(linhas[1], 401, 444));
         }
     }
 }

@@ -13,7 +13,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 		#region Seção Empresa
 
 		/// <summary>
-		/// Columns 1-2. Everything before the title section occupies columns 1-109.
+		/// The record type sits in the first column, before the company fields. Each record class
+		/// defaults it to its own code.
+		/// </summary>
+		[FileHelpers.FieldFixedLength(1), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+		public string TipoDeRegistro = "1";
+
+		/// <summary>
+		/// Columns 2-3. Everything before the title section occupies columns 1-110.
 		/// </summary>
 		[FileHelpers.FieldFixedLength(2), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
 		public string EmpresaTipoInscricao;
@@ -87,7 +94,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 		#region Seção Título
 
 		/// <summary>
-		/// Title section starts at column 110 and ends at column 393.
+		/// Title section starts at column 111 and ends at column 394.
 		/// </summary>
 		[FileHelpers.FieldFixedLength(10), FileHelpers.FieldAlign(FileHelpers.AlignMode.Left, ' ')]
 		public string NumeroDocumento;
@@ -203,17 +210,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 		#region Rodapé-Registro
 
 		/// <summary>
-		/// Columns 394-399. Callers must fill this per line; nothing here numbers it.
+		/// Columns 395-400. Callers must fill this per line; nothing here numbers it.
 		/// </summary>
 		[FileHelpers.FieldFixedLength(6), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
 		public string SequencialArquivo;
-
-		/// <summary>
-		/// The record type sits in the last column (400), not the first. Each record class defaults
-		/// it to its own code.
-		/// </summary>
-		[FileHelpers.FieldFixedLength(1), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-		public string TipoDeRegistro = "1";
 		#endregion
 	}
 }

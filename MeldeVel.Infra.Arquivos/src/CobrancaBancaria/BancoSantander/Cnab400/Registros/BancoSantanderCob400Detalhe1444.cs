@@ -2,7 +2,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 {
 	/// <summary>
 	/// Extends the base detail with a 44-digit key. Base fields are emitted first, so the key
-	/// follows the type column and the line grows to 444 columns, not 400.
+	/// follows the sequence number and the line grows to 444 columns, not 400.
 	/// </summary>
 	[FileHelpers.FixedLengthRecordAttribute()]
 	public class BancoSantanderCob400Detalhe1444 : BancoSantanderCob400Detalhe1

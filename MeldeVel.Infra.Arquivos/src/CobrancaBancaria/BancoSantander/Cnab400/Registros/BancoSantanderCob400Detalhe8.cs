@@ -1,12 +1,15 @@
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Registros
 {
 	/// <summary>
-	/// Instant-payment detail line, type "8". Widths sum to 400 with the type in column 400.
+	/// Instant-payment detail line, type "8". Widths sum to 400 with the type in column 1.
 	/// </summary>
 	[FileHelpers.FixedLengthRecordAttribute()]
 	public class BancoSantanderCob400Detalhe8
 	{
 		#region Seção Empresa
+
+		[FileHelpers.FieldFixedLength(1), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+		public string TipoDeRegistro = "8";
 
 		[FileHelpers.FieldFixedLength(2), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
 		public string TipoDePagamento;
@@ -46,16 +49,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 		public string Txid;
 
 		/// <summary>
-		/// 239 blanks pad the line from column 155 to 393 so the sequence lands at 394.
+		/// 239 blanks pad the line from column 156 to 394 so the sequence lands at 395.
 		/// </summary>
 		[FileHelpers.FieldFixedLength(239), FileHelpers.FieldAlign(FileHelpers.AlignMode.Left, ' ')]
 		public string Brancos;
 
 		[FileHelpers.FieldFixedLength(6), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
 		public string SequencialArquivo;
-
-		[FileHelpers.FieldFixedLength(1), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-		public string TipoDeRegistro = "8";
 		#endregion
 	}
 }

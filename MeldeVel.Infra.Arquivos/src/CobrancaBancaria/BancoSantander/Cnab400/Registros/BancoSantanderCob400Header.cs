@@ -10,6 +10,9 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 	{
 		#region Área no Header-Arquivo
 
+		[FileHelpers.FieldFixedLength(1), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
+		public string TipoDeRegistro = "0";
+
 		/// <summary>
 		/// One digit wide, so only 0-9 fit.
 		/// </summary>
@@ -50,7 +53,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 		public string Zeros1;
 
 		/// <summary>
-		/// Five 47-column message fields cover columns 116-350. Longer text does not fit its
+		/// Five 47-column message fields cover columns 117-351. Longer text does not fit its
 		/// column.
 		/// </summary>
 		[FileHelpers.FieldFixedLength(47), FileHelpers.FieldAlign(FileHelpers.AlignMode.Left, ' ')]
@@ -75,7 +78,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 		public string Brancos3;
 
 		/// <summary>
-		/// Columns 391-393, immediately before the sequence.
+		/// Columns 392-394, immediately before the sequence.
 		/// </summary>
 		[FileHelpers.FieldFixedLength(3), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
 		public string VersaoDaRemessa;
@@ -85,9 +88,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSantander.Cnab400.Regist
 
 		[FileHelpers.FieldFixedLength(6), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
 		public string SequencialArquivo;
-
-		[FileHelpers.FieldFixedLength(1), FileHelpers.FieldAlign(FileHelpers.AlignMode.Right, '0')]
-		public string TipoDeRegistro = "0";
 		#endregion
 	}
 }
