@@ -7,8 +7,9 @@ using Xunit;
 namespace MeldeVel.Tests.Arquivos
 {
     /// <summary>
-    /// Santander CNAB 400 through ContaCorrenteCobranca: the return header's movement date, and the
-    /// remittance's record types in column 1 with the sequence in columns 395 to 400.
+    /// Santander CNAB 400 through ContaCorrenteCobranca: the return header's movement date, the
+    /// remittance's record types in column 1 with the sequence in columns 395 to 400, and the BBM
+    /// remittance header's literals and system id in their columns.
     /// </summary>
     public class CobrancaSantanderCnab400Tests
     {
@@ -58,6 +59,29 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal("000004", CnabTeste.Colunas(linhas[3], 2, 7));
             if (comNotaFiscal)
                 Assert.Equal(new string('1', 44), CnabTeste.Colunas(linhas[1], 401, 444));
+        }
+
+        /// <summary>
+        /// The BBM remittance header opens with the record type, operation and literals
+        /// (columns 1-26), has "MX" in columns 109-110 before the remittance number, and ends with
+        /// its sequence.
+        /// </summary>
+        [Fact]
+        public void RemessaBbmGravaOHeaderNasColunasDoLayout()
+        {
+            var conta = CnabTeste.Conta("033_CNAB400_BBM", "033", "1234", "12345678", "9", "1");
+            conta.OutrasInformacoes3 = "1234567";
+            var documento = CnabTeste.Documento();
+            documento.CodigoConvenio = conta.CodigoConvenio;
+            conta.DocumentosCobranca.Add(documento);
+
+            var header = CnabTeste.Remessa(conta)[0];
+
+            Assert.Equal(400, header.Length);
+            Assert.Equal("01REMESSA01COBRANCA       00000000000004567890", CnabTeste.Colunas(header, 1, 46));
+            Assert.Equal("033SANTANDER", CnabTeste.Colunas(header, 77, 88));
+            Assert.Equal("MX0000007", CnabTeste.Colunas(header, 109, 117));
+            Assert.Equal("000001", CnabTeste.Colunas(header, 395, 400));
         }
     }
 }
