@@ -12,8 +12,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240.Registr
     public class BancoUniprimeCob240Detalhe1_Ret400
     {
         /// <summary>
-        /// The position comments start at 69, so the columns before 69 are not mapped by this
-        /// class.
+        /// Default "1" applies only when an instance is built in code; reading a file overwrites it
+        /// with the file's value.
+        /// </summary>
+        [FieldFixedLength(1), FieldAlign (AlignMode.Right, '0' ) ]
+        public string IdentificacaoRegistro = "1"; //001 a 001
+
+        /// <summary>
+        /// The position comments from here on do not give the real columns: this field is read
+        /// from columns 2-3, right after the record type, and each later field follows by width.
         /// </summary>
         [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
         public string TipoInscricaoEmpresa; //69 a 70
@@ -151,12 +158,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240.Registr
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial; //441 a 446
-
-        /// <summary>
-        /// Default "1" applies only when an instance is built in code; reading a file overwrites it
-        /// with the file's value.
-        /// </summary>
-        [FieldFixedLength(1), FieldAlign (AlignMode.Right, '0' ) ]
-        public string IdentificacaoRegistro = "1"; //447 a 447
     }
 }
