@@ -12,6 +12,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab150.Registro
     public class BancoSicrediCob150SegmentoAHeader
     {
         /// <summary>
+        /// Record type letter, always the first character of the line.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "A";
+
+        /// <summary>
         /// Single digit that distinguishes remittance from return. A value above 9 would not fit
         /// the one-character field.
         /// </summary>
@@ -60,12 +67,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab150.Registro
         [FieldFixedLength(52)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
-
-        /// <summary>
-        /// Record type letter, always the last character of the line.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "A";
     }
 }

@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using MeldeVel.Infra.Arquivos.Bancos;
+using Xunit;
+
+namespace MeldeVel.Tests.Arquivos
+{
+    /// <summary>
+    /// Sicredi CNAB 150 automatic debit through ContaCorrenteCobranca: every record carries its
+    /// letter (A, B, E, F, Z) in column 1 and its fields at FEBRABAN's columns.
+    /// </summary>
+    public class CobrancaSicrediCnab150Tests
+    {
+        [Theory]
+        [InlineData(0, 1, 12, "A1CONVENIO01")]
+        [InlineData(0, 43, 52, "748SICREDI")]
+        [InlineData(0, 74, 98, "00000704DEBITO AUTOMATICO")]
+        public void RemessaGravaCadaCampoNaSuaColuna(int registro, int de, int ate, string esperado)
+        {
+            var conta = CnabTeste.Conta("748_DebitoCC150", "748", "1234", "123456", "7", "1");
+            conta.ContaCedente.DigitoVerificadorDaAgencia = "02";
+            conta.OutrasInformacoes2 = "CONVENIO01";
+            var documento = CnabTeste.Documento();
+            documento.ContaCorrenteSacado = new IdentificacaoDaContaCorrente { NumeroDaAgencia = "4321", NumeroDaConta = "98765", DigitoVerificadorDaConta = "1" };
+            conta.DocumentosCobranca.Add(documento);
+            var linhas = CnabTeste.Remessa(conta);
+            Assert.All(linhas, l => Assert.Equal(150, l.Length));
+            Assert.Equal(esperado, CnabTeste.Colunas(linhas[registro], de, ate));
+        }
+
+    }
+}
