@@ -15,6 +15,9 @@ namespace MeldeVel.Tests.Arquivos
         [InlineData(0, 1, 12, "A1CONVENIO01")]
         [InlineData(0, 43, 52, "748SICREDI")]
         [InlineData(0, 74, 98, "00000704DEBITO AUTOMATICO")]
+        [InlineData(1, 1, 7, "E987651")]
+        [InlineData(1, 27, 30, "4321")]
+        [InlineData(1, 45, 71, "20250303" + "000000000015000" + "03" + "55")]
         public void RemessaGravaCadaCampoNaSuaColuna(int registro, int de, int ate, string esperado)
         {
             var conta = CnabTeste.Conta("748_DebitoCC150", "748", "1234", "123456", "7", "1");

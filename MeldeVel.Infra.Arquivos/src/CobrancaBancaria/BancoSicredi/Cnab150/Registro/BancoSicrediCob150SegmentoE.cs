@@ -5,11 +5,15 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab150.Registro
 {
     /// <summary>
-    /// Debit record E, exactly 150 characters: 25+4+14+8+15+2+60+20+1+1.
+    /// Debit record E, exactly 150 characters: 1+25+4+14+8+15+2+60+20+1.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoSicrediCob150SegmentoE
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "E";
+
         [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdClienteNaEmpresa;
@@ -51,14 +55,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab150.Registro
         public string Brancos;
 
         /// <summary>
-        /// One-digit movement code placed just before the record letter.
+        /// One-digit movement code, the last character of the line.
         /// </summary>
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "E";
     }
 }
