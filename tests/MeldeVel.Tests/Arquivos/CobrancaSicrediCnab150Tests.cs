@@ -18,6 +18,7 @@ namespace MeldeVel.Tests.Arquivos
         [InlineData(1, 1, 7, "E987651")]
         [InlineData(1, 27, 30, "4321")]
         [InlineData(1, 45, 71, "20250303" + "000000000015000" + "03" + "55")]
+        [InlineData(2, 1, 24, "Z000003" + "00000000000015000")]
         public void RemessaGravaCadaCampoNaSuaColuna(int registro, int de, int ate, string esperado)
         {
             var conta = CnabTeste.Conta("748_DebitoCC150", "748", "1234", "123456", "7", "1");

@@ -4,11 +4,15 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab150.Registro
 {
     /// <summary>
-    /// Trailer Z, exactly 150 characters: 6+17+126+1.
+    /// Trailer Z, exactly 150 characters: 1+6+17+126.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoSicrediCob150SegmentoZTrailer
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "Z";
+
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TotalRegistro;
@@ -25,9 +29,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab150.Registro
         [FieldFixedLength(126)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "Z";
     }
 }
