@@ -32,5 +32,28 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal(esperado, CnabTeste.Colunas(linhas[registro], de, ate));
         }
 
+        [Fact]
+        public void RetornoLeODebitoEfetuadoNasColunasDoLayout()
+        {
+            var conta = CnabTeste.Conta("748_DebitoCC150", "748", "1234", "123456", "7", "1");
+            var header = CnabTeste.Linha(150, (1, "A2CONVENIO01"), (23, "EMPRESA TESTE LTDA"), (43, "748SICREDI"),
+                (66, "2025030400000704DEBITO AUTOMATICO"));
+            var detalhe = CnabTeste.Linha(150, (1, "F987651"), (27, "4321987651"),
+                (45, "20250303" + "000000000015000" + "00" + "55"), (150, "0"));
+            var trailer = CnabTeste.Linha(150, (1, "Z000003" + "00000000000015000"));
+            var arquivo = CnabTeste.ArquivoTemporario(header, detalhe, trailer);
+
+            conta.LeiaArquivoDeRetorno(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal("748", conta.Banco);
+            Assert.Equal(new DateTime(2025, 3, 4), conta.DataDoArquivo);
+            var lida = Assert.Single(conta.OcorrenciasCobranca);
+            Assert.Equal("00", lida.OcorrenciaCodigo);
+            Assert.Equal("4321", lida.Agencia);
+            Assert.Equal(150.00m, lida.ValorCredito);
+            Assert.Equal("55", lida.NumeroControle);
+            Assert.True(lida.Pagamento);
+        }
     }
 }

@@ -4,11 +4,15 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab150.Registro
 {
     /// <summary>
-    /// Return record F, exactly 150 characters: 25+4+14+8+15+2+70+10+1+1.
+    /// Return record F, exactly 150 characters: 1+25+4+14+8+15+2+70+10+1.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class BancoSicrediCob150SegmentoF
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "F";
+
         [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdClienteNaEmpresa;
@@ -52,9 +56,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoSicredi.Cnab150.Registro
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "F";
     }
 }
