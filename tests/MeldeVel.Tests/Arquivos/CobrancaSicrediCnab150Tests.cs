@@ -32,16 +32,21 @@ namespace MeldeVel.Tests.Arquivos
             Assert.Equal(esperado, CnabTeste.Colunas(linhas[registro], de, ate));
         }
 
-        [Fact]
-        public void RetornoLeODebitoEfetuadoNasColunasDoLayout()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RetornoLeODebitoEfetuadoNasColunasDoLayout(bool comRegistroB)
         {
             var conta = CnabTeste.Conta("748_DebitoCC150", "748", "1234", "123456", "7", "1");
             var header = CnabTeste.Linha(150, (1, "A2CONVENIO01"), (23, "EMPRESA TESTE LTDA"), (43, "748SICREDI"),
                 (66, "2025030400000704DEBITO AUTOMATICO"));
+            var optante = CnabTeste.Linha(150, (1, "B987651"), (27, "4321987651"), (45, "20250301"), (150, "1"));
             var detalhe = CnabTeste.Linha(150, (1, "F987651"), (27, "4321987651"),
                 (45, "20250303" + "000000000015000" + "00" + "55"), (150, "0"));
             var trailer = CnabTeste.Linha(150, (1, "Z000003" + "00000000000015000"));
-            var arquivo = CnabTeste.ArquivoTemporario(header, detalhe, trailer);
+            var arquivo = comRegistroB
+                ? CnabTeste.ArquivoTemporario(header, optante, detalhe, trailer)
+                : CnabTeste.ArquivoTemporario(header, detalhe, trailer);
 
             conta.LeiaArquivoDeRetorno(arquivo);
             File.Delete(arquivo);
