@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using FileHelpers;
+using MeldeVel.Infra.Arquivos.CobrancaBancaria;
 using MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240.Registros.Retorno_400;
 using Xunit;
 
@@ -10,10 +12,30 @@ namespace MeldeVel.Tests.Arquivos
     /// <summary>
     /// Uniprime (bank 084) collection, whose return comes in 400 columns, through
     /// ContaCorrenteCobranca: header, detail and trailer carry their record type in column 1 and
-    /// their fields after it.
+    /// their fields after it. The remittance's segment R carries the second and third discounts,
+    /// each with its code, date and value.
     /// </summary>
     public class CobrancaUniprimeCnab240Tests
     {
+        [Fact]
+        public void RemessaComSegundoETerceiroDescontosGravaOsCodigosNoSegmentoR()
+        {
+            var conta = CnabTeste.Conta("084_CNAB240", "084", "1234", "12345678", "9", "009");
+            var documento = CnabTeste.Documento();
+            documento.NossoNumero = "00000000123-4";
+            documento.CodigoConvenio = conta.CodigoConvenio;
+            documento.Mensagens = new List<IMensagem>
+            {
+                new Mensagem { TipoEnum = TipoMensagemEnum.Desconto, DestinoEnum = DestinoMensagenEnum.Remessa, Codigo = 2, CodigoInstrucao = "1", Data = new DateTime(2025, 2, 25), Valor = 10.00m },
+                new Mensagem { TipoEnum = TipoMensagemEnum.Desconto, DestinoEnum = DestinoMensagenEnum.Remessa, Codigo = 3, CodigoInstrucao = "2", Data = new DateTime(2025, 2, 28), Valor = 5.00m }
+            };
+            conta.DocumentosCobranca.Add(documento);
+            var segmentoR = CnabTeste.Remessa(conta).Single(l => l.Substring(7, 1) == "3" && l.Substring(13, 1) == "R");
+            Assert.Equal(240, segmentoR.Length);
+            Assert.Equal("125022025000000000001000", CnabTeste.Colunas(segmentoR, 18, 41));
+            Assert.Equal("228022025000000000000500", CnabTeste.Colunas(segmentoR, 42, 65));
+        }
+
         [Fact]
         public void RetornoDe400ColunasLeOsCamposNasColunasDoLayout()
         {

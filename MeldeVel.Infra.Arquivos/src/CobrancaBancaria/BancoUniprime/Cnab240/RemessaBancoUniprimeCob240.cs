@@ -303,17 +303,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240
             var primeiroDesconto = segundoEterceiroDescontos.FirstOrDefault();
             if (primeiroDesconto != null)
             {
-                segmentoR.SegundaDataDesconto = primeiroDesconto.CodigoInstrucao;
+                segmentoR.SegundoCodigoDesconto = primeiroDesconto.CodigoInstrucao;
                 segmentoR.SegundoValorDesconto = primeiroDesconto.Valor;
-                // This overwrites the instruction code assigned two lines above, so the date is
-                // what remains in the field.
                 segmentoR.SegundaDataDesconto = primeiroDesconto.Data.ToString("ddMMyyyy");
             }
 
             var segundoDesconto = segundoEterceiroDescontos.Skip(1).FirstOrDefault();
             if (segundoDesconto != null)
             {
-                segmentoR.TerceiraDataDesconto = segundoDesconto.CodigoInstrucao;
+                segmentoR.TerceiroCodigoDesconto = segundoDesconto.CodigoInstrucao;
                 segmentoR.TerceiroValorDesconto = segundoDesconto.Valor;
                 segmentoR.TerceiraDataDesconto = segundoDesconto.Data.ToString("ddMMyyyy");
             }

@@ -42,7 +42,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240.Registr
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos2;
+        public string SegundoCodigoDesconto;
 
         /// <summary>
         /// These discount dates are strings padded with zeros, so an unused date is written as
@@ -59,7 +59,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab240.Registr
 
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Left, ' ')]
-        public string Brancos3;
+        public string TerceiroCodigoDesconto;
 
         [FieldFixedLength(8)]
         [FieldAlign(AlignMode.Right, '0')]
