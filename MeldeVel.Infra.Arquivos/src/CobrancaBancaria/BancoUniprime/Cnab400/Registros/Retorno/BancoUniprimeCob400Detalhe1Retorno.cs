@@ -11,6 +11,14 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registr
     [FixedLengthRecord]
     public class BancoUniprimeCob400Detalhe1Retorno
     {
+        /// <summary>
+        /// The record-type digit is the first column. The default "1" only marks this as a detail
+        /// record type. On reading, the value comes from the line itself.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string IdentificacaoRegistro = "1";
+
         [FieldFixedLength(2)] [FieldAlign(AlignMode.Right, '0')] public string TipoInscricaoEmpresa;
 
         [FieldFixedLength(14)]
@@ -22,8 +30,8 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registr
         [FieldFixedLength(1)] [FieldAlign(AlignMode.Right, '0')] public string Zero;
 
         /// <summary>
-        /// The 3-column wallet code sits at columns 21-23. It is distinct from the 1-column
-        /// Carteira at column 107.
+        /// The 3-column wallet code sits at columns 22-24. It is distinct from the 1-column
+        /// Carteira at column 108.
         /// </summary>
         [FieldFixedLength(3)] [FieldAlign(AlignMode.Left)] public string CodigoCarteira;
 
@@ -165,19 +173,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registr
         [FieldFixedLength(66)] [FieldAlign(AlignMode.Left)] public string Brancos3;
 
         /// <summary>
-        /// The sequence number comes before the record-type digit. The type digit is the last
-        /// column, 400, not the first.
+        /// The sequence number takes the last six columns, 395-400.
         /// </summary>
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        /// <summary>
-        /// The default "1" only marks this as a detail record type. On reading, the value comes
-        /// from the line itself.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string IdentificacaoRegistro = "1";
     }
 }

@@ -3,12 +3,16 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registros.Retorno
 {
     /// <summary>
-    /// The header widths also total exactly 400. The record-type digit "0" is at column 400, after
-    /// the sequence number.
+    /// The header widths also total exactly 400. The record-type digit "0" is at column 1, and the
+    /// sequence number takes the last six columns.
     /// </summary>
     [FixedLengthRecord]
     public class BancoUniprimeCob400HeaderRetorno
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string IdentificacaoDoRegistro = "0";
+
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string IdentificacaoRetorno;
@@ -22,7 +26,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registr
         [FieldFixedLength(15)] [FieldAlign(AlignMode.Left)] public string LiteralServico;
 
         /// <summary>
-        /// The company code is 20 zero-padded digits at columns 26-45.
+        /// The company code is 20 zero-padded digits at columns 27-46.
         /// </summary>
         [FieldFixedLength(20)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -51,7 +55,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registr
 
         /// <summary>
         /// This 266-column filler separates the advice number from the credit date. Its width keeps
-        /// DataCredito at columns 379-384.
+        /// DataCredito at columns 380-385.
         /// </summary>
         [FieldFixedLength(266)] [FieldAlign(AlignMode.Left)] public string Brancos2;
 
@@ -64,9 +68,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registr
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string NumeroSequencial;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string IdentificacaoDoRegistro = "0";
     }
 }

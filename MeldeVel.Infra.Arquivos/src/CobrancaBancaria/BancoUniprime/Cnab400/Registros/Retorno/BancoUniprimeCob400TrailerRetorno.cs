@@ -3,15 +3,30 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registros.Retorno
 {
     /// <summary>
-    /// The trailer widths total 400. Its last six columns are "9", "01" and the bank code "084", in
-    /// that order.
+    /// The trailer widths total 400. Its first seven columns are "9", the return id, "01" and the
+    /// bank code "084", in that order.
     /// </summary>
     [FixedLengthRecord]
     public class BancoUniprimeCob400TrailerRetorno
     {
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
+        public string IdentificacaoRegistro = "9";
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Right, '0')]
         public string IdentificacaoRetorno;
+
+        [FieldFixedLength(2)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string TipoDeRegistro = "01";
+
+        /// <summary>
+        /// The fixed bank code matches CodigosDeBanco in the CNAB240 layout, "084".
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string CodigoBanco = "084";
 
         [FieldFixedLength(10)] [FieldAlign(AlignMode.Left)] public string Brancos;
 
@@ -103,20 +118,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoUniprime.Cnab400.Registr
         [FieldFixedLength(6)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string NumeroSequecial;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string IdentificacaoRegistro = "9";
-
-        [FieldFixedLength(2)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string TipoDeRegistro = "01";
-
-        /// <summary>
-        /// The fixed bank code matches CodigosDeBanco in the CNAB240 layout, "084".
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string CodigoBanco = "084";
     }
 }
