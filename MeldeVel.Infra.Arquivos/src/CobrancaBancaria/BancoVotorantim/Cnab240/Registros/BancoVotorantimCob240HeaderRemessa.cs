@@ -148,6 +148,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         public string SequencialArquivo;
 
         /// <summary>
+        /// Layout do arquivo
+        /// </summary>
+        [FieldFixedLength(3)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string LayoutArquivo = "080";
+
+        /// <summary>
         /// Densidade de gravacao
         /// </summary>
         [FieldFixedLength(5)]
@@ -174,13 +181,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         [FieldFixedLength(29)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos3;
-
-        /// <summary>
-        /// Layout do arquivo
-        /// </summary>
-        [FieldFixedLength(3)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string LayoutArquivo = "080";
         #endregion
     }
 }
