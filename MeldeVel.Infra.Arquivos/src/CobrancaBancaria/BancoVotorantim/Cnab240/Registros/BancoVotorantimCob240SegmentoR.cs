@@ -23,10 +23,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico; //4
 
-        [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string SequencialRegistroLote; //5
-
         /// <summary>
         /// Set to "3" by default so a new instance writes as a detail record without the caller
         /// filling it in.
@@ -34,6 +30,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = @"3"; //1
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string SequencialRegistroLote; //5
 
         /// <summary>
         /// Defaults to "R". It has no FieldAlign, so any value must already be exactly one
