@@ -21,13 +21,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.BancoVotorantim.Cnab240.Regis
         [FieldAlign(AlignMode.Right, '0')]
         public string LoteDeServico; //4
 
-        [FieldFixedLength(5)]
-        [FieldAlign(AlignMode.Right, '0')]
-        public string SequencialRegistroLote; //5
-
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public string TipoDeRegistro = @"3"; //1
+
+        [FieldFixedLength(5)]
+        [FieldAlign(AlignMode.Right, '0')]
+        public string SequencialRegistroLote; //5
 
         [FieldFixedLength(1)]
         public string Segmento = @"U"; //1
