@@ -6,11 +6,19 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
 {
     /// <summary>
     /// ExactLength makes the engine reject any line whose length differs from the sum of the field
-    /// widths. For this record that sum is 1+20+20+3+20+8+6+2+17+52+1 = 150.
+    /// widths. For this record that sum is 1+1+20+20+3+20+8+6+2+17+52 = 150.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoAHeader
     {
+
+        /// <summary>
+        /// The default value only applies when writing. On reading, this field takes whatever is in
+        /// the first column.
+        /// </summary>
+        [FieldFixedLength( 1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "A";
 
         [FieldFixedLength( 1)]
         [FieldAlign(AlignMode.Right, '0')]
@@ -55,14 +63,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength( 52)]
         [FieldAlign(AlignMode.Right, ' ')]
         public string Brancos;
-
-        /// <summary>
-        /// The default value only applies when writing. On reading, this field takes whatever is in
-        /// the last column.
-        /// </summary>
-        [FieldFixedLength( 1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "A";
 
     }
 }
