@@ -5,11 +5,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
 {
     /// <summary>
     /// Movement record, the only type turned into a debit document. Its widths add up to
-    /// 25+4+14+8+97+1+1 = 150.
+    /// 1+25+4+14+8+97+1 = 150.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoB
     {
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "B";
+
         [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdClienteNaEmpresa;
@@ -39,10 +43,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "B";
 
     }
 }

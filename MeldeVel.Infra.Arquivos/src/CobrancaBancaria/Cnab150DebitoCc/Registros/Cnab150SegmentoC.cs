@@ -3,11 +3,15 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
 {
     /// <summary>
-    /// Occurrence record with two 40-column texts. Its widths add up to 25+4+14+40+40+25+1+1 = 150.
+    /// Occurrence record with two 40-column texts. Its widths add up to 1+25+4+14+40+40+25+1 = 150.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoC
     {
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "C";
 
         [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -39,10 +43,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "C";
 
 
     }

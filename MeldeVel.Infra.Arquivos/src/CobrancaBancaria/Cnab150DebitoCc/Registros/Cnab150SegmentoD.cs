@@ -8,6 +8,13 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoD
     {
+        /// <summary>
+        /// The default value only applies when writing.
+        /// </summary>
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "D";
+
         [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdClienteNaEmpresa;
@@ -43,13 +50,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        /// <summary>
-        /// The default value only applies when writing.
-        /// </summary>
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "D";
 
     }
 }

@@ -5,11 +5,15 @@ using MeldeVel.Infra.Arquivos.Conversores;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
 {
     /// <summary>
-    /// Debit result record. Its widths add up to 25+4+14+8+15+2+70+10+1+1 = 150.
+    /// Debit result record. Its widths add up to 1+25+4+14+8+15+2+70+10+1 = 150.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoF
     {
+
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "F";
 
         [FieldFixedLength(25)]
         [FieldAlign(AlignMode.Left, ' ')]
@@ -56,10 +60,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength(1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "F";
 
     }
 }

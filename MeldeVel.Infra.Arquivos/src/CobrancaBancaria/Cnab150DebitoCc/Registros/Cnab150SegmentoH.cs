@@ -4,11 +4,15 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
 {
     /// <summary>
     /// Record that maps the previous client id to the current one. Its widths add up to
-    /// 25+4+14+25+58+22+1+1 = 150.
+    /// 1+25+4+14+25+58+22+1 = 150.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoH
     {
+        [FieldFixedLength( 1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "H";
+
         [FieldFixedLength( 25)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdClienteNaEmpresaAnterior;
@@ -39,10 +43,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength( 1)]
         [FieldAlign(AlignMode.Right, '0')]
         public int CodigoDoMovimento;
-
-        [FieldFixedLength( 1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "H";
 
     }
 }

@@ -3,11 +3,19 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
 {
     /// <summary>
-    /// Client identification record. Its field widths add up to 25+1+14+40+30+2+37+1 = 150.
+    /// Client identification record. Its field widths add up to 1+25+1+14+40+30+2+37 = 150.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoI
     {
+        /// <summary>
+        /// The default value only applies when writing. On reading, this field takes the text in
+        /// the first column.
+        /// </summary>
+        [FieldFixedLength( 1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "I";
+
         [FieldFixedLength( 25)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string IdClienteNaEmpresa;
@@ -40,13 +48,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength( 37)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
-
-        /// <summary>
-        /// The default value only applies when writing. On reading, this field takes the text in
-        /// the last column.
-        /// </summary>
-        [FieldFixedLength( 1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "I";
     }
 }

@@ -4,11 +4,15 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
 {
     /// <summary>
-    /// Processing summary record. Its field widths add up to 6+8+6+17+8+104+1 = 150.
+    /// Processing summary record. Its field widths add up to 1+6+8+6+17+8+104 = 150.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoJ
     {
+        [FieldFixedLength( 1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "J";
+
         [FieldFixedLength( 6)]
         [FieldAlign(AlignMode.Right, '0')]
         public string SequencialNsa;
@@ -38,10 +42,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength( 104)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
-
-        [FieldFixedLength( 1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "J";
 
     }
 }

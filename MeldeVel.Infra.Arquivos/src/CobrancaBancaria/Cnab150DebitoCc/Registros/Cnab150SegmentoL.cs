@@ -10,6 +10,10 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
     public class Cnab150SegmentoL
     {
         
+        [FieldFixedLength(1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "L";
+
         /// <summary>
         /// A date that cannot be parsed in the yyyyMMdd format fails the whole read.
         /// </summary>
@@ -32,10 +36,6 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength(117)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
-
-        [FieldFixedLength(1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "L";
 
     }
 }

@@ -3,11 +3,15 @@ using FileHelpers;
 namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
 {
     /// <summary>
-    /// Debited totals record. Its widths add up to 6+17+126+1 = 150.
+    /// Debited totals record. Its widths add up to 1+6+17+126 = 150.
     /// </summary>
     [FixedLengthRecord(FixedMode.ExactLength)]
     public class Cnab150SegmentoT
     {
+
+        [FieldFixedLength( 1)]
+        [FieldAlign(AlignMode.Left, ' ')]
+        public string CodigoRegistro = "T";
 
         /// <summary>
         /// This field is parsed as an int, so it must hold digits only.
@@ -26,9 +30,5 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.Cnab150DebitoCc.Registros
         [FieldFixedLength( 126)]
         [FieldAlign(AlignMode.Left, ' ')]
         public string Brancos;
-
-        [FieldFixedLength( 1)]
-        [FieldAlign(AlignMode.Left, ' ')]
-        public string CodigoRegistro = "T";
     }
 }
