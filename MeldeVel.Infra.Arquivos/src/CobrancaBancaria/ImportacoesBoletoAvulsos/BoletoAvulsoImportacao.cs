@@ -8,7 +8,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.ImportacoesBoletoAvulsos
     public class BoletoAvulsoImportacao
     {
         public int ContratoId { get; set; }
-        public DateTime Data { get; set; }
+        public DateTime? Data { get; set; }
         public DateTime DataVencimento { get; set; }
         public int EmpresaId { get; set; }
         public decimal ValorDaParcela { get; set; }

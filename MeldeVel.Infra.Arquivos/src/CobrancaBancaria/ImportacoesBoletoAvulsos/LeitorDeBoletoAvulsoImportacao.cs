@@ -44,7 +44,7 @@ namespace MeldeVel.Infra.Arquivos.CobrancaBancaria.ImportacoesBoletoAvulsos
                 {
                     ContratoId = registro.ContratoId,
                     CodigoParceiro = registro.CodigoParceiro,
-                    Data = registro.Data.Value,
+                    Data = registro.Data,
                     DataVencimento = registro.DataVencimento,
                     EmpresaId = registro.EmpresaId,
                     ParcelaId = registro.ParcelaId,
