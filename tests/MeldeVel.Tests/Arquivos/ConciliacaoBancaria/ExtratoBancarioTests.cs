@@ -64,5 +64,23 @@ namespace MeldeVel.Tests.Arquivos.ConciliacaoBancaria
             Assert.Equal(2, extrato.ListaExtratoTransacao.Count);
             Assert.Equal(1500.75m, extrato.ListaExtratoTransacao[0].ValorLancamento);
         }
+
+        [Fact]
+        public void Chase_le_o_cheque_compensado_como_debito()
+        {
+            // The reader rewrites the file in place before parsing, so it reads a copy.
+            var arquivo = Path.Combine(Path.GetTempPath(), "chase_" + Guid.NewGuid().ToString("N") + ".csv");
+            File.Copy(Path.Combine(Dados, "ExtratoChase.csv"), arquivo);
+            var extrato = new ExtratoArquivo { LayoutDeExtrato = "10002_EXT_CHASE" };
+            extrato.LeiaArquivoDeExtrato(arquivo);
+            File.Delete(arquivo);
+
+            Assert.Equal(2, extrato.ListaExtratoTransacao.Count);
+            var cheque = extrato.ListaExtratoTransacao[0];
+            Assert.Equal("CHECK", cheque.TipoOcorrencia);
+            Assert.Equal(new DateTime(2025, 3, 5), cheque.DataLancamento);
+            Assert.Equal((int)ExtratoTipoDebitoCreditoEnum.Debito, cheque.TipoLancamento);
+            Assert.Equal((int)ExtratoTipoDebitoCreditoEnum.Credito, extrato.ListaExtratoTransacao[1].TipoLancamento);
+        }
     }
 }

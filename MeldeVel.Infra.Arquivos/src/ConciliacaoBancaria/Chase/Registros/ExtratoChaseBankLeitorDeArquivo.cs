@@ -85,7 +85,8 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Chase.Registros
         }
 
         /// <summary>
-        /// Blank or null type gives NaoInformado. Otherwise the result is decided only by a
+        /// Blank or null type gives NaoInformado. A type the layout lists (DEBIT, CREDIT, CHECK,
+        /// DSLIP) takes the layout's debit or credit. Otherwise the result is decided by a
         /// case-insensitive "DEBIT" prefix: "debit card" gives Debito, and any other text gives
         /// Credito.
         /// </summary>
@@ -95,6 +96,9 @@ namespace MeldeVel.Infra.Arquivos.ConciliacaoBancaria.Chase.Registros
 
             if (string.IsNullOrEmpty(tipoLancamento))
                 return ExtratoTipoDebitoCreditoEnum.NaoInformado.To<int>();
+
+            if (((ILayoutDeExtrato)LayoutBancario).ObterSituacaoDasCategorias().TryGetValue(tipoLancamento.ToUpper(), out var situacao))
+                return situacao;
 
             return tipoLancamento.ToUpper().StartsWith("DEBIT")
             ? ExtratoTipoDebitoCreditoEnum.Debito.To<int>()
