@@ -73,7 +73,7 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
 
             var detalhe = Assert.Single(linhas, l => l.StartsWith("1"));
             Assert.Equal("000000000098765", CnabTeste.Colunas(detalhe, 205, 219));
-            Assert.Equal(new string(' ', 40), CnabTeste.Colunas(detalhe, 372, 411));
+            Assert.Equal(new string(' ', 40), CnabTeste.Colunas(detalhe, 374, 413));
         }
 
         [Fact]

@@ -124,6 +124,12 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.PagFor
         public string Moeda;
 
         /// <summary>
+        /// Defaults to 1, so a new record is written as "01" unless this is set.
+        /// </summary>
+        [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
+        public int SituacaoDoAgendamento = 1;
+
+        /// <summary>
         /// The five two-character return-information fields are consecutive, 10 characters in
         /// total.
         /// </summary>
@@ -202,11 +208,5 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.PagFor
 
         [FieldFixedLength(6), FieldAlign(AlignMode.Right, '0')]
         public int NumeroSequencialDoRegistro;
-
-        /// <summary>
-        /// Defaults to 1, so a new record is written as "01" unless this is set.
-        /// </summary>
-        [FieldFixedLength(2), FieldAlign(AlignMode.Right, '0')]
-        public int SituacaoDoAgendamento = 1;
     }
 }
