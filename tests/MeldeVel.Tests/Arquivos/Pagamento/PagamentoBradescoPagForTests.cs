@@ -69,5 +69,13 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             Assert.Equal(new[] { "BW" }, pagamento.OcorrenciasDeRetorno);
             Assert.Equal(987.65m, pagamento.ValorDoPagamento);
         }
+
+        [Fact]
+        public void RetornoLeTodasAsOcorrenciasDe279a288()
+        {
+            var pagamento = Assert.Single(Leia("BDAEAB").ListaDePagamentos);
+
+            Assert.Equal(new[] { "BD", "AE", "AB" }, pagamento.OcorrenciasDeRetorno);
+        }
     }
 }

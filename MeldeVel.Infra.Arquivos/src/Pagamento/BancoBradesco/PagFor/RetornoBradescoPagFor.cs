@@ -58,7 +58,8 @@ namespace MeldeVel.Infra.Arquivos.Pagamento.BancoBradesco.PagFor
 				ValorDoDocumento = registroTransacao.ValorDoDocumento,
 				ValorDoDesconto = registroTransacao.ValorDoDesconto,
 				NomeDoFavorecido = registroTransacao.NomeDoFornecedor,
-				OcorrenciasDeRetorno = registroTransacao.InformacaoDeRetorno.ListaDeStringsPorGroupDe(2)
+				OcorrenciasDeRetorno = (registroTransacao.InformacaoDeRetorno + registroTransacao.InformacaoDeRetorno2 + registroTransacao.InformacaoDeRetorno3
+					+ registroTransacao.InformacaoDeRetorno4 + registroTransacao.InformacaoDeRetorno5).ListaDeStringsPorGroupDe(2)
 			};
 		}
 
