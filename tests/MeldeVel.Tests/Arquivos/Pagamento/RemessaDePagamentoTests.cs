@@ -72,8 +72,15 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
             var linhas = Remessa(conta);
 
             var detalhe = Assert.Single(linhas, l => l.StartsWith("1"));
+            Assert.Equal(500, detalhe.Length);
             Assert.Equal("000000000098765", CnabTeste.Colunas(detalhe, 205, 219));
+            // The scheduling status at 277-278, the return information's movement type and code at 289-291, the
+            // sequence in the last six columns.
+            Assert.Equal("01", CnabTeste.Colunas(detalhe, 277, 278));
+            Assert.Equal("0", CnabTeste.Colunas(detalhe, 289, 289));
+            Assert.Equal("00", CnabTeste.Colunas(detalhe, 290, 291));
             Assert.Equal(new string(' ', 40), CnabTeste.Colunas(detalhe, 374, 413));
+            Assert.Equal("000002", CnabTeste.Colunas(detalhe, 495, 500));
         }
 
         [Fact]

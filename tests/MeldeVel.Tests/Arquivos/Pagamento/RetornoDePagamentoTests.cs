@@ -48,6 +48,27 @@ namespace MeldeVel.Tests.Arquivos.Pagamento
         }
 
         [Fact]
+        public void Bradesco_PagFor_500_le_todas_as_ocorrencias_de_279_a_288()
+        {
+            var header = CnabTeste.Linha(500, (1, "0"), (2, "00012345"), (10, "2"), (11, "011222333000181"), (26, "EMPRESA TESTE LTDA"),
+                (66, "20"), (68, "2"), (69, "00003"), (74, "00003"), (79, "20250310"), (87, "103000"), (106, "0"), (495, "000001"));
+            var detalhe = CnabTeste.Linha(500, (1, "1"), (2, "2"), (3, "033444555000199"), (18, "FORNECEDOR EXEMPLO LTDA"),
+                (96, "237"), (99, "04321"), (104, "1"), (105, "0000000098765"), (118, "2"), (120, "PAG000123"),
+                (166, "20250310"), (190, "00000"), (195, "0000098765"), (205, "000000000098765"), (220, "000000000000000"), (235, "000000000000000"),
+                (250, "05"), (252, "0000000000"), (264, "01"), (266, "20250310"), (277, "01"), (279, "BDAEAB"),
+                (289, "0"), (290, "00"), (473, "00000"), (479, "1"), (495, "000002"));
+            var trailer = CnabTeste.Linha(500, (1, "9"), (2, "000003"), (8, "00000000000098765"), (495, "000003"));
+            var arquivo = CnabTeste.ArquivoTemporario(header, detalhe, trailer);
+            var conta = new ContaCorrente { LayoutDePagamento = "237_PagFor" };
+            conta.LeiaArquivoDeRetornoDePagamento(arquivo);
+            File.Delete(arquivo);
+
+            var pagamento = Assert.Single(conta.ListaDePagamentos);
+            Assert.Equal(new[] { "BD", "AE", "AB" }, pagamento.OcorrenciasDeRetorno);
+            Assert.Equal(987.65m, pagamento.ValorDoPagamento);
+        }
+
+        [Fact]
         public void Bank_of_America_CNAB240_le_o_segmento_N_de_GPS_com_tipo_de_registro_na_coluna_8_e_segmento_na_14()
         {
             var conta = new ContaCorrente { LayoutDePagamento = "755_CNAB240", CodigoDoBanco = "755" };
